@@ -1,16 +1,7 @@
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.SemanticModel;
-using OBLAVIK.Common.Properties;
-using OBLAVIK.Common.Classes.Lexer;
-using OBLAVIK.Common.Classes.CSP.Lexer;
-using OBLAVIK.Common.GUI;
-using OBLAVIK.Common.Classes.CSP.Parser;
-using OBLAVIK.Common.Classes.CSP.JIT;
-using OBLAVIK.Common.Classes.CSP.ModelChecker;
+using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using Microsoft.Msagl.Drawing;
 using System.ComponentModel;
-using OBLAVIK.Common.Classes.CSP.EventLabels;
 
 namespace OBLAVIK.Common.Classes.Assertion
 {
@@ -46,16 +37,16 @@ namespace OBLAVIK.Common.Classes.Assertion
 	    // Both processes are saved before the first run, since the reverse check needs them in
 	    // swapped roles.
 	    ProcessBase savedSpec = Spec;
-	    ProcessBase savedProcess = StartingProcess;
+	    ProcessBase savedProcess = ProcessDef;
 
 	    base.RunVerification();
 
 	    // The reverse direction runs only after the first one passes; if the first fails, that
 	    // failure is the final result.
-	    if (VerificationResult == VerificationResult.PASSED)
+	    if (VerificationResult == VerificationResultType.VALID)
 	    {
 		// Reverse case
-		StartingProcess = savedSpec;
+		ProcessDef = savedSpec;
 		Spec = savedProcess;
 
 		// Initialization runs again so the second check starts fresh with the swapped processes

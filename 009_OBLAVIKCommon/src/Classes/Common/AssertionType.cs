@@ -1,0 +1,17 @@
+namespace OBLAVIK.Common
+{
+    public enum AssertionType
+    {
+        DeadlockFree,
+        Reachability,
+        LTL,
+        Divergence,
+        Deterministic,
+        TraceRefinement,
+        FailureRefinement,
+        FailureDivergenceRefinement,
+        TraceEquivalence,
+        FailureEquivalence,
+        FailureDivergenceEquivalence,
+    }
+}
