@@ -4,7 +4,6 @@ using Antlr.Runtime.Tree;
 using OBLAVIK.ModelChecking.ModelChecking;
 using System.Linq;
 using OBLAVIK.ModelChecking.Expressions.ExpressionClass;
-using OBLAVIK.ModelChecking.Expressions.ActionClass;
 using Antlr.Runtime;
 		namespace OBLAVIK.ModelChecking.CSP {
 	public partial  class CSPTreeWalker : Antlr.Runtime.Tree.TreeParser	{
@@ -19,7 +18,7 @@ using Antlr.Runtime;
         // anything else is a recognition error.
         Expression expBack = null;
     
-        int statement_StartIndex = input.Index();
+        int statement_StartIndex = input.Index;
         Expression block1 = default(Expression);
 
         Expression ifExpression2 = default(Expression);
@@ -99,7 +98,7 @@ using Antlr.Runtime;
                     {
                     	PushFollow(FOLLOW_block_in_statement980);
                     	block1 = block(vars);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return expBack;
                     	// Expression objects are built only when not backtracking, so a
                     	// speculative pass never creates results or side effects.
@@ -116,7 +115,7 @@ using Antlr.Runtime;
                     {
                     	PushFollow(FOLLOW_ifExpression_in_statement1020);
                     	ifExpression2 = ifExpression(vars);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return expBack;
                     	if ( state.backtracking == 0 )
                     	{
@@ -131,7 +130,7 @@ using Antlr.Runtime;
                     {
                     	PushFollow(FOLLOW_whileExpression_in_statement1036);
                     	whileExpression3 = whileExpression(vars);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return expBack;
                     	if ( state.backtracking == 0 )
                     	{
@@ -147,7 +146,7 @@ using Antlr.Runtime;
                     	PushFollow(FOLLOW_expression_in_statement1053);
                     	// Statements always parse their expression with check set to true.
                     	expression4 = expression(vars, true);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return expBack;
                     	if ( state.backtracking == 0 )
                     	{
@@ -191,7 +190,7 @@ using Antlr.Runtime;
         // may itself be an assignment, so a = b = c nests to the right.
         Expression expBack = null;
     
-        int expression_StartIndex = input.Index();
+        int expression_StartIndex = input.Index;
         CommonTree asc = null;
         Expression exp1 = default(Expression);
 
@@ -238,7 +237,7 @@ using Antlr.Runtime;
                     {
                     	PushFollow(FOLLOW_conditionalOrExpression_in_expression1096);
                     	conditionalOrExpression5 = conditionalOrExpression(vars, check);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return expBack;
                     	if ( state.backtracking == 0 )
                     	{
@@ -255,17 +254,17 @@ using Antlr.Runtime;
 
                     	// DOWN and UP bracket the children of the assignment node; the target and
                     	// value must be matched between them in this order.
-                    	Match(input, Token.DOWN, null); if (state.failed) return expBack;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return expBack;
                     	PushFollow(FOLLOW_conditionalOrExpression_in_expression1109);
                     	exp1 = conditionalOrExpression(vars, check);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return expBack;
                     	PushFollow(FOLLOW_expression_in_expression1114);
                     	exp2 = expression(vars, check);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return expBack;
 
-                    	Match(input, Token.UP, null); if (state.failed) return expBack;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return expBack;
                     	if ( state.backtracking == 0 )
                     	{
                     		

@@ -25,7 +25,7 @@ namespace OBLAVIK.ModelChecking.CSP
         public Expression conditionalOrExpression(List<string> vars, bool check)
         {
             Expression result = null;
-            int conditionalOrExpression_StartIndex = input.Index();
+            int conditionalOrExpression_StartIndex = input.Index;
             try
             {
                 // While backtracking, a rule already tried at this input index is skipped and the
@@ -171,21 +171,21 @@ namespace OBLAVIK.ModelChecking.CSP
                         	// operands are walked in the order they appear, left operand first.
                         	Match(input,58,FOLLOW_58_in_conditionalOrExpression1147); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1151);
                         	// Each recursive call is bracketed by PushFollow and the
                         	// followingStackPointer decrement, which keeps the follow-set stack
                         	// balanced. Dropping either half would corrupt error recovery in the
                         	// rules that follow.
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1156);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	// Expression objects are built only when not backtracking. A
                         	// speculative pass therefore checks the structure without creating
                         	// objects or reporting undeclared names.
@@ -203,17 +203,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,57,FOLLOW_57_in_conditionalOrExpression1166); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1170);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1175);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("&&", c1, c2); 
@@ -225,17 +225,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,81,FOLLOW_81_in_conditionalOrExpression1185); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1189);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1194);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("==", c1, c2); 
@@ -247,17 +247,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,82,FOLLOW_82_in_conditionalOrExpression1205); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1209);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1214);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("!=", c1, c2); 
@@ -269,17 +269,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,83,FOLLOW_83_in_conditionalOrExpression1227); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1231);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1236);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("<", c1, c2); 
@@ -291,17 +291,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,84,FOLLOW_84_in_conditionalOrExpression1250); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1254);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1259);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication(">", c1, c2); 
@@ -313,17 +313,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,85,FOLLOW_85_in_conditionalOrExpression1274); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1278);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1283);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("<=", c1, c2); 
@@ -335,17 +335,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,86,FOLLOW_86_in_conditionalOrExpression1297); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1301);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1306);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication(">=", c1, c2); 
@@ -357,17 +357,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,87,FOLLOW_87_in_conditionalOrExpression1322); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1326);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1331);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("+", c1, c2); 
@@ -379,17 +379,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,77,FOLLOW_77_in_conditionalOrExpression1345); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1349);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1354);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("-", c1, c2); 
@@ -401,17 +401,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,88,FOLLOW_88_in_conditionalOrExpression1370); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1374);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1379);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("*", c1, c2); 
@@ -423,17 +423,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,89,FOLLOW_89_in_conditionalOrExpression1393); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1397);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1402);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("/", c1, c2); 
@@ -445,17 +445,17 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,90,FOLLOW_90_in_conditionalOrExpression1419); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1423);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1428);
                         	Expression c2 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("mod", c1, c2); 
@@ -470,13 +470,13 @@ namespace OBLAVIK.ModelChecking.CSP
                         	// negation and logical negation stay distinct.
                         	Match(input,UNARY_NODE,FOLLOW_UNARY_NODE_in_conditionalOrExpression1446); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1450);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("~", c1); 
@@ -488,7 +488,7 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,VAR_NODE,FOLLOW_VAR_NODE_in_conditionalOrExpression1460); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	// A VAR_NODE holds a name and, optionally, a second child. A lone name
                         	// becomes a variable. A name followed by a subexpression becomes a
                         	// record field access, built as "." applied to the name and that
@@ -513,14 +513,14 @@ namespace OBLAVIK.ModelChecking.CSP
                         	        {
                         	        	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1466);
                         	        	c1 = conditionalOrExpression(vars, check);
-                        	        	state.followingStackPointer--;
+                        	        	state._fsp--;
                         	        	if (state.failed) return result;
                         	        }
                         	        break;
 
                         	}
 
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	   	// A null c1 means no child followed the name, so this is a plain
@@ -588,13 +588,13 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,56,FOLLOW_56_in_conditionalOrExpression1502); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1506);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 result = new PrimitiveApplication("!", c1); 
@@ -606,13 +606,13 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,115,FOLLOW_115_in_conditionalOrExpression1516); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1520);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 // Token 115 has a single child and becomes the "empty" test, applied
@@ -626,14 +626,14 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                         	Match(input,CALL_NODE,FOLLOW_CALL_NODE_in_conditionalOrExpression1530); if (state.failed) return result;
                         	
-                        	Match(input, Token.DOWN, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Down, null); if (state.failed) return result;
                         	// A CALL_NODE needs a function name and at least one argument, and it
                         	// takes at most one more. A call with one argument leaves c2 null, so
                         	// PrimitiveApplication receives a null second operand in that case.
                         	CommonTree ID4 = (CommonTree)Match(input,ID,FOLLOW_ID_in_conditionalOrExpression1532); if (state.failed) return result;
                         	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1536);
                         	Expression c1 = conditionalOrExpression(vars, check);
-                        	state.followingStackPointer--;
+                        	state._fsp--;
                         	if (state.failed) return result;
                         	Expression c2 = null;
                         	int alt3 = 2;
@@ -652,14 +652,14 @@ namespace OBLAVIK.ModelChecking.CSP
                         	        {
                         	        	PushFollow(FOLLOW_conditionalOrExpression_in_conditionalOrExpression1542);
                         	        	c2 = conditionalOrExpression(vars, check);
-                        	        	state.followingStackPointer--;
+                        	        	state._fsp--;
                         	        	if (state.failed) return result;
                         	        }
                         	        break;
 
                         	}
 
-                        	Match(input, Token.UP, null); if (state.failed) return result;
+                        	Match(input, TokenTypes.Up, null); if (state.failed) return result;
                         	if (state.backtracking == 0)
                         	{
                         	 // The name of the called function becomes the operator string, so a

@@ -17,7 +17,7 @@ namespace OBLAVIK.ModelChecking.CSP
 
             LetDefinition letDefintion = null;
 
-            int letDefintion_StartIndex = input.Index();
+            int letDefintion_StartIndex = input.Index;
             Antlr.Runtime.Tree.CommonTree i = null;
             Antlr.Runtime.Tree.CommonTree ID2 = null;
             Expression expression3 = null;
@@ -63,7 +63,7 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                             Match(input, 7, FOLLOW_LET_NODE_in_letDefintion1572);
                             if (state.failed) return letDefintion;
-                            Match(input, Token.DOWN, null); if (state.failed) return letDefintion;
+                            Match(input, TokenTypes.Down, null); if (state.failed) return letDefintion;
                             i = (Antlr.Runtime.Tree.CommonTree)Match(input, ID, FOLLOW_ID_in_letDefintion1574); if (state.failed) return letDefintion;
                             int alt1 = 3;
                             int LA1_0 = input.LA(1);
@@ -88,7 +88,7 @@ namespace OBLAVIK.ModelChecking.CSP
                                         // Pops the follow set pushed just above; every PushFollow
                                         // must be paired with this decrement, even when the call
                                         // fails.
-                                        state.followingStackPointer--;
+                                        state._fsp--;
                                         if (state.failed) return letDefintion;
 
                                     }
@@ -97,7 +97,7 @@ namespace OBLAVIK.ModelChecking.CSP
                                     {
                                         PushFollow(FOLLOW_recordExpression_in_letDefintion1586);
                                         expression3 = recordExpression(vars);
-                                        state.followingStackPointer--;
+                                        state._fsp--;
                                         if (state.failed) return letDefintion;
 
                                     }
@@ -105,7 +105,7 @@ namespace OBLAVIK.ModelChecking.CSP
 
                             }
 
-                            Match(input, Token.UP, null); if (state.failed) return letDefintion;
+                            Match(input, TokenTypes.Up, null); if (state.failed) return letDefintion;
                             // Side effects such as registration and evaluation run only outside
                             // backtracking, so a speculative parse never declares anything.
                             if (state.backtracking == 0)
@@ -145,13 +145,13 @@ namespace OBLAVIK.ModelChecking.CSP
                         {
                             Match(input, LET_ARRAY_NODE, FOLLOW_LET_ARRAY_NODE_in_letDefintion1601);
                             if (state.failed) return letDefintion;
-                            Match(input, Token.DOWN, null); if (state.failed) return letDefintion;
+                            Match(input, TokenTypes.Down, null); if (state.failed) return letDefintion;
                             ID2 = (Antlr.Runtime.Tree.CommonTree)Match(input, ID, FOLLOW_ID_in_letDefintion1603); if (state.failed) return letDefintion;
                             PushFollow(FOLLOW_expression_in_letDefintion1607);
                             expression3 = expression(vars, true);
-                            state.followingStackPointer--;
+                            state._fsp--;
                             if (state.failed) return letDefintion;
-                            Match(input, Token.UP, null); if (state.failed) return letDefintion;
+                            Match(input, TokenTypes.Up, null); if (state.failed) return letDefintion;
                             if (state.backtracking == 0)
                             {
                                 CheckDuplicatedDeclaration(ID2.Token);
@@ -223,7 +223,7 @@ namespace OBLAVIK.ModelChecking.CSP
         public Expression ifExpression(List<string> vars)
         {
             Expression pCase = null;
-            int ifExpression_StartIndex = input.Index();
+            int ifExpression_StartIndex = input.Index;
             Expression expression4 = null;
             Expression statement5 = null;
             Expression statement6 = null;
@@ -243,14 +243,14 @@ namespace OBLAVIK.ModelChecking.CSP
                 {
                     Match(input, T__95, FOLLOW_95_in_ifExpression1656);
                     if (state.failed) return pCase;
-                    Match(input, Token.DOWN, null); if (state.failed) return pCase;
+                    Match(input, TokenTypes.Down, null); if (state.failed) return pCase;
                     PushFollow(FOLLOW_expression_in_ifExpression1660);
                     expression4 = expression(vars, true);
-                    state.followingStackPointer--;
+                    state._fsp--;
                     if (state.failed) return pCase;
                     PushFollow(FOLLOW_statement_in_ifExpression1666);
                     statement5 = statement(vars);
-                    state.followingStackPointer--;
+                    state._fsp--;
                     if (state.failed) return pCase;
                     int alt3 = 2;
                     int LA3_0 = input.LA(1);
@@ -267,7 +267,7 @@ namespace OBLAVIK.ModelChecking.CSP
                             {
                                 PushFollow(FOLLOW_statement_in_ifExpression1671);
                                 statement6 = statement(vars);
-                                state.followingStackPointer--;
+                                state._fsp--;
                                 if (state.failed) return pCase;
 
                             }
@@ -275,7 +275,7 @@ namespace OBLAVIK.ModelChecking.CSP
 
                     }
 
-                    Match(input, Token.UP, null); if (state.failed) return pCase;
+                    Match(input, TokenTypes.Up, null); if (state.failed) return pCase;
                     if (state.backtracking == 0)
                     {
                         pCase = new If(expression4, statement5,  /*Equal to no else branch*/ statement6);
@@ -307,7 +307,7 @@ namespace OBLAVIK.ModelChecking.CSP
         public Expression whileExpression(List<string> vars)
         {
             Expression whileExpression = null;
-            int whileExpression_StartIndex = input.Index();
+            int whileExpression_StartIndex = input.Index;
             Expression expression7 = null;
             Expression statement8 = null;
 
@@ -329,16 +329,16 @@ namespace OBLAVIK.ModelChecking.CSP
                 {
                     Match(input, 97, FOLLOW_97_in_whileExpression1708);
                     if (state.failed) return whileExpression;
-                    Match(input, Token.DOWN, null); if (state.failed) return whileExpression;
+                    Match(input, TokenTypes.Down, null); if (state.failed) return whileExpression;
                     PushFollow(FOLLOW_expression_in_whileExpression1712);
                     expression7 = expression(vars, true);
-                    state.followingStackPointer--;
+                    state._fsp--;
                     if (state.failed) return whileExpression;
                     PushFollow(FOLLOW_statement_in_whileExpression1717);
                     statement8 = statement(vars);
-                    state.followingStackPointer--;
+                    state._fsp--;
                     if (state.failed) return whileExpression;
-                    Match(input, Token.UP, null); if (state.failed) return whileExpression;
+                    Match(input, TokenTypes.Up, null); if (state.failed) return whileExpression;
                     if (state.backtracking == 0)
                     {
                         whileExpression = new While(expression7, statement8);
@@ -371,7 +371,7 @@ namespace OBLAVIK.ModelChecking.CSP
         public Expression recordExpression(List<string> vars)
         {
             Expression pCase = null;
-            int recordExpression_StartIndex = input.Index();
+            int recordExpression_StartIndex = input.Index;
 
 
             Expression expression9 = null;
@@ -391,7 +391,7 @@ namespace OBLAVIK.ModelChecking.CSP
                 {
                     Match(input, RECORD_NODE, FOLLOW_RECORD_NODE_in_recordExpression1770);
                     if (state.failed) return pCase;
-                    Match(input, Token.DOWN, null); if (state.failed) return pCase;
+                    Match(input, TokenTypes.Down, null); if (state.failed) return pCase;
                     // cnt4 counts the elements read; a record with no elements raises an
                     // EarlyExitException when not backtracking.
                     int cnt4 = 0;
@@ -416,7 +416,7 @@ namespace OBLAVIK.ModelChecking.CSP
 
                         PushFollow(FOLLOW_expression_in_recordExpression1775);
                         expression9 = expression(vars, true);
-                        state.followingStackPointer--;
+                        state._fsp--;
                         if (state.failed) return pCase;
                         // Elements are collected only outside backtracking, so a speculative pass
                         // leaves expList empty and builds no Record.
@@ -428,7 +428,7 @@ namespace OBLAVIK.ModelChecking.CSP
                         cnt4++;
                     }
 
-                    Match(input, Token.UP, null); if (state.failed) return pCase;
+                    Match(input, TokenTypes.Up, null); if (state.failed) return pCase;
                     if (state.backtracking == 0)
                     {
                         pCase = new Record(expList.ToArray());
@@ -464,7 +464,7 @@ namespace OBLAVIK.ModelChecking.CSP
         public Definition definition()
         {
             Definition definition = null;
-            int definition_StartIndex = input.Index();
+            int definition_StartIndex = input.Index;
             Antlr.Runtime.Tree.CommonTree DefinitionName = null;
             Antlr.Runtime.Tree.CommonTree Pid = null;
             ProcessBase processExpr10;
@@ -485,7 +485,7 @@ namespace OBLAVIK.ModelChecking.CSP
                 {
                     Match(input, DEFINITION_NODE, FOLLOW_DEFINITION_NODE_in_definition1813);
                     if (state.failed) return definition;
-                    Match(input, Token.DOWN, null); if (state.failed) return definition;
+                    Match(input, TokenTypes.Down, null); if (state.failed) return definition;
                     DefinitionName = (Antlr.Runtime.Tree.CommonTree)Match(input, ID, FOLLOW_ID_in_definition1817); if (state.failed) return definition;
                     // Every ID after the definition name is a parameter; each one is checked
                     // against existing declarations, so a parameter cannot reuse a declared name.
@@ -514,9 +514,9 @@ namespace OBLAVIK.ModelChecking.CSP
                     // Parameters are collected before the body is parsed, so the body sees them as
                     // variables together with the definition's own name.
                     processExpr10 = processExpr(parList, ((Antlr.Runtime.Tree.CommonTree)DefinitionName).Text);
-                    state.followingStackPointer--;
+                    state._fsp--;
                     if (state.failed) return definition;
-                    Match(input, Token.UP, null); if (state.failed) return definition;
+                    Match(input, TokenTypes.Up, null); if (state.failed) return definition;
                     if (state.backtracking == 0)
                     {
                         // The name is checked for duplicates only after the body is parsed, so a

@@ -24,7 +24,7 @@ namespace  OBLAVIK.ModelChecking.CSP
 
 	    // The start index serves both as the memoization key and as the position used for errors
 	    // from instantiation.
-	    int processExpr_StartIndex = input.Index();
+	    int processExpr_StartIndex = input.Index;
 
 	    Antlr.Runtime.Tree.CommonTree id = null;
 	    Antlr.Runtime.Tree.CommonTree s1 = null;
@@ -140,7 +140,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,CASE_PROCESS_NODE,FOLLOW_CASE_PROCESS_NODE_in_processExpr1864); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	// A case expression needs at least one condition. A zero count on the
                     	// first non-condition node raises EarlyExitException, or sets failed while
                     	// backtracking.
@@ -161,7 +161,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    	caseExprCondition(vars, conditionList, expressionList, defID);
                     	    	// Every nested rule call pushes a follow set, and that set must be
                     	    	// popped here, before the failed check returns.
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    }
                     	    else
@@ -190,7 +190,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	        {
                     	        	PushFollow(FOLLOW_processExpr_in_processExpr1874);
                     	        	p = processExpr(vars, defID);
-                    	        	state.followingStackPointer--;
+                    	        	state._fsp--;
                     	        	if (state.failed) return process;
 
                     	        }
@@ -198,7 +198,7 @@ namespace  OBLAVIK.ModelChecking.CSP
 
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   // An optional trailing process becomes a last branch with condition
@@ -213,7 +213,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,98,FOLLOW_98_in_processExpr1886); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	// Each indexed composition needs at least one child process, and the
                     	// children are kept in source order.
                     	int cnt22 = 0;
@@ -231,7 +231,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    {
                     	    	PushFollow(FOLLOW_processExpr_in_processExpr1891);
                     	    	p = processExpr(vars, defID);
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    	if ( state.backtracking == 0 )
                     	    	{
@@ -249,7 +249,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    cnt22++;
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   process = new IndexInterleave(conditionList); 
@@ -261,7 +261,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,INTERLEAVE_NODE,FOLLOW_INTERLEAVE_NODE_in_processExpr1908); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	// At least one index definition is required. The index-0 access in the
                     	// product code depends on this.
                     	int cnt23 = 0;
@@ -279,7 +279,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    {
                     	    	PushFollow(FOLLOW_paralDef_in_processExpr1913);
                     	    	paradef = paralDef(vars);
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    	if ( state.backtracking == 0 )
                     	    	{
@@ -306,10 +306,10 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	}
                     	PushFollow(FOLLOW_processExpr_in_processExpr1924);
                     	q = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   
@@ -382,10 +382,10 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    			}
                     	    			catch (Exception e)
                     	    			{
-                    	    				// input.Get(processExpr_StartIndex) is the node this
+                    	    				// input[processExpr_StartIndex] is the node this
                     	    				// rule started on, so the error points at the whole
                     	    				// indexed construct rather than at a nested node.
-                    	    				throw new ParsingException(e.Message, (input.Get(processExpr_StartIndex) as Antlr.Runtime.Tree.CommonTree).Token);
+                    	    				throw new ParsingException(e.Message, (input[processExpr_StartIndex] as Antlr.Runtime.Tree.CommonTree).Token);
                     	    			}
                     	    		}
 
@@ -400,7 +400,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,58,FOLLOW_58_in_processExpr1935); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	int cnt24 = 0;
                     	while (true) 
                     	{
@@ -416,7 +416,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    {
                     	    	PushFollow(FOLLOW_processExpr_in_processExpr1940);
                     	    	p = processExpr(vars, defID);
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    	if ( state.backtracking == 0 )
                     	    	{
@@ -434,7 +434,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    cnt24++;
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   process = new IndexParallel(conditionList); 
@@ -446,7 +446,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,PARALLEL_NODE,FOLLOW_PARALLEL_NODE_in_processExpr1961); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	int cnt25 = 0;
                     	while (true) 
                     	{
@@ -462,7 +462,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    {
                     	    	PushFollow(FOLLOW_paralDef_in_processExpr1966);
                     	    	paradef = paralDef(vars);
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    	if ( state.backtracking == 0 )
                     	    	{
@@ -486,10 +486,10 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	}
                     	PushFollow(FOLLOW_processExpr_in_processExpr1977);
                     	q = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   
@@ -537,7 +537,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    			}
                     	    			catch (Exception e)
                     	    			{
-                    	    				throw new ParsingException(e.Message, (input.Get(processExpr_StartIndex) as Antlr.Runtime.Tree.CommonTree).Token);
+                    	    				throw new ParsingException(e.Message, (input[processExpr_StartIndex] as Antlr.Runtime.Tree.CommonTree).Token);
                     	    			}
                     	    		}
 
@@ -552,7 +552,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,55,FOLLOW_55_in_processExpr1990); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	int cnt26 = 0;
                     	while (true) 
                     	{
@@ -568,7 +568,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    {
                     	    	PushFollow(FOLLOW_processExpr_in_processExpr1995);
                     	    	p = processExpr(vars, defID);
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    	if ( state.backtracking == 0 )
                     	    	{
@@ -586,7 +586,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    cnt26++;
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   process = new IndexInternalChoice(conditionList); 
@@ -598,7 +598,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,INTERNAL_CHOICE_NODE,FOLLOW_INTERNAL_CHOICE_NODE_in_processExpr2013); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	int cnt27 = 0;
                     	while (true) 
                     	{
@@ -614,7 +614,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    {
                     	    	PushFollow(FOLLOW_paralDef_in_processExpr2018);
                     	    	paradef = paralDef(vars);
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    	if ( state.backtracking == 0 )
                     	    	{
@@ -638,10 +638,10 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	}
                     	PushFollow(FOLLOW_processExpr_in_processExpr2029);
                     	q = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   
@@ -689,7 +689,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    			}
                     	    			catch (Exception e)
                     	    			{
-                    	    				throw new ParsingException(e.Message, (input.Get(processExpr_StartIndex) as Antlr.Runtime.Tree.CommonTree).Token);
+                    	    				throw new ParsingException(e.Message, (input[processExpr_StartIndex] as Antlr.Runtime.Tree.CommonTree).Token);
                     	    			}
                     	    		}
 
@@ -703,14 +703,14 @@ namespace  OBLAVIK.ModelChecking.CSP
                 case 8 :
                     {
                     	ifNode=(Antlr.Runtime.Tree.CommonTree)Match(input,IF_PROCESS_NODE,FOLLOW_IF_PROCESS_NODE_in_processExpr2042); if (state.failed) return process;
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	PushFollow(FOLLOW_conditionalOrExpression_in_processExpr2046);
                     	expre = conditionalOrExpression(vars, true);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	PushFollow(FOLLOW_processExpr_in_processExpr2051);
                     	p = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	int alt28 = 2;
                     	int LA28_0 = input.LA(1);
@@ -725,7 +725,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	        {
                     	        	PushFollow(FOLLOW_processExpr_in_processExpr2058);
                     	        	q = processExpr(vars, defID);
-                    	        	state.followingStackPointer--;
+                    	        	state._fsp--;
                     	        	if (state.failed) return process;
 
                     	        }
@@ -733,7 +733,7 @@ namespace  OBLAVIK.ModelChecking.CSP
 
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   
@@ -763,7 +763,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,54,FOLLOW_54_in_processExpr2074); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	int cnt29 = 0;
                     	while (true) 
                     	{
@@ -779,7 +779,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    {
                     	    	PushFollow(FOLLOW_processExpr_in_processExpr2079);
                     	    	p = processExpr(vars, defID);
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    	if ( state.backtracking == 0 )
                     	    	{
@@ -797,7 +797,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    cnt29++;
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   process = new IndexExternalChoice(conditionList); 
@@ -809,7 +809,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,EXTERNAL_CHOICE_NODE,FOLLOW_EXTERNAL_CHOICE_NODE_in_processExpr2097); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	int cnt30 = 0;
                     	while (true) 
                     	{
@@ -825,7 +825,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    {
                     	    	PushFollow(FOLLOW_paralDef_in_processExpr2102);
                     	    	paradef = paralDef(vars);
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    	if ( state.backtracking == 0 )
                     	    	{
@@ -849,10 +849,10 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	}
                     	PushFollow(FOLLOW_processExpr_in_processExpr2113);
                     	q = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   
@@ -900,7 +900,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    			}
                     	    			catch (Exception e)
                     	    			{
-                    	    				throw new ParsingException(e.Message, (input.Get(processExpr_StartIndex) as Antlr.Runtime.Tree.CommonTree).Token);
+                    	    				throw new ParsingException(e.Message, (input[processExpr_StartIndex] as Antlr.Runtime.Tree.CommonTree).Token);
                     	    			}
                     	    		}
 
@@ -915,17 +915,17 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,102,FOLLOW_102_in_processExpr2123); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	PushFollow(FOLLOW_processExpr_in_processExpr2127);
                     	p = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	PushFollow(FOLLOW_processExpr_in_processExpr2133);
                     	q = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   // The first child is the interrupted process and the second is the one
@@ -939,10 +939,10 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,HIDING_ALPHA_NODE,FOLLOW_HIDING_ALPHA_NODE_in_processExpr2143); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	PushFollow(FOLLOW_processExpr_in_processExpr2147);
                     	p = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	// Hiding needs at least one event name, and the names are collected into
                     	// the shared eventCollection.
@@ -961,7 +961,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    {
                     	    	PushFollow(FOLLOW_eventName_in_processExpr2153);
                     	    	eventM3 = eventName(vars, true, defID);
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    	if ( state.backtracking == 0 )
                     	    	{
@@ -979,7 +979,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    cnt31++;
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   process = new Hiding(p, eventCollection); 
@@ -991,10 +991,10 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,SELECTING_NODE,FOLLOW_SELECTING_NODE_in_processExpr2167); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	PushFollow(FOLLOW_processExpr_in_processExpr2171);
                     	p = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	// Selection, like hiding, needs at least one event name.
                     	int cnt32 = 0;
@@ -1012,7 +1012,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    {
                     	    	PushFollow(FOLLOW_eventName_in_processExpr2177);
                     	    	eventM3 = eventName(vars, true, defID);
-                    	    	state.followingStackPointer--;
+                    	    	state._fsp--;
                     	    	if (state.failed) return process;
                     	    	if ( state.backtracking == 0 )
                     	    	{
@@ -1030,7 +1030,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    cnt32++;
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   process = new Selecting(p, eventCollection); 
@@ -1042,17 +1042,17 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,48,FOLLOW_48_in_processExpr2191); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	PushFollow(FOLLOW_processExpr_in_processExpr2195);
                     	p = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	PushFollow(FOLLOW_processExpr_in_processExpr2201);
                     	q = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   // The order is the first process, then the second.
@@ -1065,17 +1065,17 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	guardNode=(Antlr.Runtime.Tree.CommonTree)Match(input,GUARD_NODE,FOLLOW_GUARD_NODE_in_processExpr2211); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	PushFollow(FOLLOW_conditionalOrExpression_in_processExpr2215);
                     	expre = conditionalOrExpression(vars, true);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	PushFollow(FOLLOW_processExpr_in_processExpr2220);
                     	p = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   
@@ -1095,15 +1095,15 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,CHANNEL_OUT_NODE,FOLLOW_CHANNEL_OUT_NODE_in_processExpr2232); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	id=(Antlr.Runtime.Tree.CommonTree)Match(input,ID,FOLLOW_ID_in_processExpr2236); if (state.failed) return process;
                     	PushFollow(FOLLOW_expression_in_processExpr2240);
                     	expre = expression(vars, true);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	PushFollow(FOLLOW_processExpr_in_processExpr2245);
                     	p = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	int alt33 = 2;
                     	int LA33_0 = input.LA(1);
@@ -1123,7 +1123,7 @@ namespace  OBLAVIK.ModelChecking.CSP
 
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   
@@ -1169,7 +1169,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,CHANNEL_IN_NODE,FOLLOW_CHANNEL_IN_NODE_in_processExpr2261); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	id=(Antlr.Runtime.Tree.CommonTree)Match(input,ID,FOLLOW_ID_in_processExpr2265); if (state.failed) return process;
                     	v=(Antlr.Runtime.Tree.CommonTree)Match(input,ID,FOLLOW_ID_in_processExpr2270); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
@@ -1191,7 +1191,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	}
                     	PushFollow(FOLLOW_processExpr_in_processExpr2282);
                     	p = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
@@ -1218,7 +1218,7 @@ namespace  OBLAVIK.ModelChecking.CSP
 
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   
@@ -1256,14 +1256,14 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,EVENT_NODE,FOLLOW_EVENT_NODE_in_processExpr2312); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	PushFollow(FOLLOW_eventM_in_processExpr2316);
                     	eventM3 = eventM(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	PushFollow(FOLLOW_processExpr_in_processExpr2321);
                     	p = processExpr(vars, defID);
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return process;
                     	int alt35 = 2;
                     	int LA35_0 = input.LA(1);
@@ -1281,7 +1281,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	        {
                     	        	PushFollow(FOLLOW_block_in_processExpr2326);
                     	        	block1 = block(vars);
-                    	        	state.followingStackPointer--;
+                    	        	state._fsp--;
                     	        	if (state.failed) return process;
 
                     	        }
@@ -1289,7 +1289,7 @@ namespace  OBLAVIK.ModelChecking.CSP
 
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	   
@@ -1321,7 +1321,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     {
                     	Match(input,ATOM_NODE,FOLLOW_ATOM_NODE_in_processExpr2340); if (state.failed) return process;
 
-                    	Match(input, Token.DOWN, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return process;
                     	id=(Antlr.Runtime.Tree.CommonTree)Match(input,ID,FOLLOW_ID_in_processExpr2342); if (state.failed) return process;
                     	// Arguments of a process reference are optional, so this loop may run zero
                     	// times, unlike the one-or-more loops above.
@@ -1339,7 +1339,7 @@ namespace  OBLAVIK.ModelChecking.CSP
 
                     	    PushFollow(FOLLOW_expression_in_processExpr2357);
                     	    expre = expression(vars, true);
-                    	    state.followingStackPointer--;
+                    	    state._fsp--;
                     	    if (state.failed) return process;
                     	    if ( state.backtracking == 0 )
                     	    {
@@ -1361,7 +1361,7 @@ namespace  OBLAVIK.ModelChecking.CSP
                     	    }
                     	}
 
-                    	Match(input, Token.UP, null); if (state.failed) return process;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return process;
                     	if ( state.backtracking == 0 )
                     	{
                     	     

@@ -138,106 +138,24 @@ public partial class CSPTreeWalker : TreeParser
 		ITokenStream tokStream = input.TokenStream;
 		CommonTokenStream cts = tokStream as CommonTokenStream;
 		if (cts != null)
-			tokens = cts.TokenSource as CSPParserParserSpliter;
+			tokens = cts.TokenSource as CSPTreeLexer;
 		InitializeCyclicDFAs();
     }
     
 
-	protected CSPParserParserSpliter tokens;
+	protected CSPTreeLexer tokens;
     public override string[] TokenNames { get {  return tokenNames; } }
-    public override string GrammarFileName { get { return "OBLAVIK\\ModelChecking\\CSP_Walker.g"; } }
 
     protected virtual void Init(CommonTokenStream tokens)
     {
-        this.tokens = (CSPParserParserSpliter)tokens.TokenSource;
+        this.tokens = (CSPTreeLexer)tokens.TokenSource;
     }
 
-    	private DFA5 dfa5;
+	// The regenerated walker (CSPTreeWalker.g) decides every choice with fixed lookahead, so no
+	// DFA is created here.
 	private void InitializeCyclicDFAs()
 	{
-    	this.dfa5 = new DFA5(this);
-	    this.dfa12 = new DFA12(this);
 	}
-
-    const string DFA5_eotS =
-        "\u0014\uffff";
-    const string DFA5_eofS =
-        "\u0014\uffff";
-    const string DFA5_minS =
-        "\u000a\u0004\u0006\uffff\u0001\u0002\u0001\u0006";
-    const string DFA5_maxS =
-        "\u000c\u0047\u0006\uffff\u0001\u0002\u0001\u002e";
-    const string DFA5_acceptS =
-        "\u000c\uffff\u0001\u0009\u0002\uffff\u0002\u0008\u0001\uffff\u0001\u000a\u0001\u0001\u0001\u0002\u0001\u0003\u0001\u0004\u0001\u0005\u0001"+
-        "\u0006\u0001\u0007";
-    const string DFA5_specialS =
-        "\u0010\uffff}>";
-    static readonly string[] DFA5_transitionS = {
-            "\u0001\u0002\u0001\uffff\u0001\u0003\u0001\u0004\u0001\uffff\u0001\u0001\u0001\u0006\u0001\u0005\u0001\u0007\u0001\uffff\u0001\u0008\u0001"+
-            "\u0009\u0006\uffff\u0001\u000a\u001d\uffff\u0001\u000a",
-            "\u0001\u0006\u0001\u000d\u0003\uffff\u0002\u0006\u0003\uffff\u0001\u0006\u0002\uffff\u0001\u000d\u0006\uffff\u0001\u000b"+
-            "\u0001\uffff\u0001\u000c\u001d\uffff\u0001\u000b\u0005\uffff\u0004\u0006\u0001\uffff\u0003\u0006\u0002\u000d",
-            "\u0001\u0006\u0001\u000d\u0003\uffff\u0002\u0006\u0003\uffff\u0001\u0006\u0002\uffff\u0001\u000d\u0006\uffff\u0001\u000e"+
-            "\u0001\uffff\u0001\u000f\u001d\uffff\u0001\u000e\u0005\uffff\u0004\u0006\u0001\uffff\u0003\u0006\u0002\u000d",
-            "\u0001\u0006\u0001\u000d\u0003\uffff\u0002\u0006\u0003\uffff\u0001\u0006\u0002\uffff\u0001\u000d\u0012\uffff\u0001\u000d"+
-            "\u001d\uffff\u0001\u000d\u0005\uffff\u0004\u0006\u0001\uffff\u0003\u0006\u0002\u000d",
-            "\u0001\u0006\u0001\u000d\u0003\uffff\u0002\u0006\u0003\uffff\u0001\u0006\u0002\uffff\u0001\u000d\u0012\uffff\u0001\u000d"+
-            "\u001d\uffff\u0001\u000d\u0005\uffff\u0004\u0006\u0001\uffff\u0003\u0006\u0002\u000d",
-            "\u0001\u0006\u0001\u000d\u0003\uffff\u0002\u0006\u0003\uffff\u0001\u0006\u0002\uffff\u0001\u000d\u0012\uffff\u0001\u000d"+
-            "\u001d\uffff\u0001\u000d\u0005\uffff\u0004\u0006\u0001\uffff\u0003\u0006\u0002\u000d",
-            "\u0001\u0006\u0001\u000d\u0003\uffff\u0002\u0006\u0003\uffff\u0001\u0006\u0002\uffff\u0001\u000d\u0006\uffff\u0001\u000b"+
-            "\u0001\uffff\u0001\u000c\u001d\uffff\u0001\u000b\u0005\uffff\u0004\u0006\u0001\uffff\u0003\u0006\u0002\u000d",
-            "\u0001\u0006\u0001\u000d\u0003\uffff\u0002\u0006\u0003\uffff\u0001\u0006\u0002\uffff\u0001\u000d\u0012\uffff\u0001\u000d"+
-            "\u001d\uffff\u0001\u000d\u0005\uffff\u0004\u0006\u0001\uffff\u0003\u0006\u0002\u000d",
-            "\u0001\u0006\u0001\u000d\u0003\uffff\u0002\u0006\u0003\uffff\u0001\u0006\u0002\uffff\u0001\u000d\u0012\uffff\u0001\u000d"+
-            "\u001d\uffff\u0001\u000d\u0005\uffff\u0004\u0006\u0001\uffff\u0003\u0006\u0002\u000d",
-            "\u0001\u0006\u0001\u000d\u0003\uffff\u0002\u0006\u0003\uffff\u0001\u0006\u0002\uffff\u0001\u000d\u0006\uffff\u0001\u000e"+
-            "\u0001\uffff\u0001\u000f\u001d\uffff\u0001\u000e\u0005\uffff\u0004\u0006\u0001\uffff\u0003\u0006\u0002\u000d",
-            "",
-            "",
-            "",
-            "",
-            "",
-            "",
-            "\u0001\u0006\u0001\uffff\u0008\u0006\u0001\uffff\u0007\u0006\u000b\uffff\u0001\u0006\u0003\uffff\u0001\u0006\u0004\uffff"+
-            "\u0007\u0006\u0002\uffff\u0002\u0006\u0002\uffff\u0001\u0006\u0002\uffff\u0003\u0006\u0001\uffff\u0005\u0006\u0001\uffff"+
-            "\u0001\u0006\u0001\uffff\u0004\u0006\u0001\uffff\u0003\u0006\u0002\uffff\u0001\u0006",
-            "\u0002\u000b\u0003\uffff\u0002\u000b\u0003\uffff\u0001\u000b\u000b\uffff\u0001\u000b\u0012\uffff\u0001\u000b"+
-            "\u001d\uffff\u0001\u000b\u0005\uffff\u0004\u000b\u0001\uffff\u0003\u000b\u0002\uffff\u0001\u000a\u0022\uffff"+
-            "\u0001\u000a",
-            "",
-            "" };
-
-    static readonly short[] DFA5_eot = DFA.UnpackEncodedString(DFA5_eotS);
-    static readonly short[] DFA5_eof = DFA.UnpackEncodedString(DFA5_eofS);
-    static readonly char[] DFA5_min = DFA.UnpackEncodedStringToUnsignedChars(DFA5_minS);
-    static readonly char[] DFA5_max = DFA.UnpackEncodedStringToUnsignedChars(DFA5_maxS);
-    static readonly short[] DFA5_accept = DFA.UnpackEncodedString(DFA5_acceptS);
-    static readonly short[] DFA5_special = DFA.UnpackEncodedString(DFA5_specialS);
-    static readonly short[][] DFA5_transition = DFA.UnpackEncodedStringArray(DFA5_transitionS);
-
-    protected class DFA5 : DFA
-    {
-        public DFA5(BaseRecognizer recognizer)
-        {
-            this.recognizer = recognizer;
-            this.decisionNumber = 5;
-            this.eot = DFA5_eot;
-            this.eof = DFA5_eof;
-            this.min = DFA5_min;
-            this.max = DFA5_max;
-            this.accept = DFA5_accept;
-            this.special = DFA5_special;
-            this.transition = DFA5_transition;
-
-        }
-
-        public override string Description
-        {
-            get { return "()* loopback of 56:19: (eventName )*"; }
-        }
-
-    }
 
     private static BitSet FOLLOW_specBody_in_specification93 = new BitSet(new ulong[]{1267839986050178ul});
     private static BitSet FOLLOW_letDefintion_in_specBody107 = new BitSet(new ulong[]{2ul});

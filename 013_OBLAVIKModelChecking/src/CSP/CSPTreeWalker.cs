@@ -57,7 +57,7 @@ public void program(string opt){
 				// dtokens is filled in step with dlist, so the same index gives the token of the
 				// reference. IndexOf finds the first equal entry, so this assumes each
 				// DefinitionRef appears only once in dlist.
-				IToken idToken = this.dtokens[dlist.IndexOf(dref)];
+				IToken idToken = dtokens[dlist.IndexOf(dref)];
                 		throw new ParsingException("Undefined process definition: " + idToken.Text, idToken);
 			}
 
@@ -67,7 +67,7 @@ public void program(string opt){
         		// parameter is rejected.
         		if (dref.Args.Length != des.LocalVariables.Length)
 			{
-				IToken idToken = this.dtokens[dlist.IndexOf(dref)];
+				IToken idToken = dtokens[dlist.IndexOf(dref)];
                 		throw new ParsingException("Definition reference " + idToken.Text + " has different number of arguments from the definition!", idToken);	
 			}
 			// The reference is bound to its definition only after both checks pass, so no
@@ -373,7 +373,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 	// $ANTLR start "specification"
 	public void specification() // throws RecognitionException [1]
 	{   
-		int specification_StartIndex = input.Index();
+		int specification_StartIndex = input.Index;
 		try 
     	{
 			// Under backtracking, a rule already tried at this input index is skipped using the
@@ -409,7 +409,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 					{
 					PushFollow(FOLLOW_specBody_in_specification93);
 					specBody();
-					state.followingStackPointer--;
+					state._fsp--;
 					if (state.failed) return ;
 					
 					}
@@ -449,7 +449,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 	// $ANTLR start "specBody"
 	public void specBody() // throws RecognitionException [1]
 	{   
-		int specBody_StartIndex = input.Index();
+		int specBody_StartIndex = input.Index;
 		try 
     	{
 			if ( (state.backtracking > 0) && AlreadyParsedRule(input, 2) ) 
@@ -507,7 +507,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 				{
 				PushFollow(FOLLOW_letDefintion_in_specBody107);
 				letDefintion();
-				state.followingStackPointer--;
+				state._fsp--;
 				if (state.failed) return ;
 				
 				}
@@ -516,7 +516,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 				{
 				PushFollow(FOLLOW_definition_in_specBody112);
 				definition();
-				state.followingStackPointer--;
+				state._fsp--;
 				if (state.failed) return ;
 				
 				}
@@ -525,7 +525,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 				{
 				PushFollow(FOLLOW_assertion_in_specBody118);
 				assertion();
-				state.followingStackPointer--;
+				state._fsp--;
 				if (state.failed) return ;
 				
 				}
@@ -534,7 +534,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 				{
 				PushFollow(FOLLOW_alphabet_in_specBody124);
 				alphabet();
-				state.followingStackPointer--;
+				state._fsp--;
 				if (state.failed) return ;
 				
 				}
@@ -543,7 +543,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 				{
 				PushFollow(FOLLOW_define_in_specBody129);
 				define();
-				state.followingStackPointer--;
+				state._fsp--;
 				if (state.failed) return ;
 				
 				}
@@ -552,7 +552,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 				{
 				PushFollow(FOLLOW_channel_in_specBody134);
 				channel();
-				state.followingStackPointer--;
+				state._fsp--;
 				if (state.failed) return ;
 				
 				}
@@ -581,7 +581,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 	// $ANTLR start "alphabet"
 	public void alphabet() // throws RecognitionException [1]
 	{   
-		int alphabet_StartIndex = input.Index();
+		int alphabet_StartIndex = input.Index;
 		CommonTree ID2 = null;
 		Event eventName3 = null;
 
@@ -599,7 +599,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 			{
 			Match(input,ALPHABET_NOTE,FOLLOW_ALPHABET_NOTE_in_alphabet158); if (state.failed) return ;
 			
-			Match(input, Token.DOWN, null); if (state.failed) return ;
+			Match(input, TokenTypes.Down, null); if (state.failed) return ;
 			ID2=(CommonTree)Match(input,ID,FOLLOW_ID_in_alphabet160); if (state.failed) return ;
 			// cnt3 enforces at least one event. An alphabet with no events raises
 			// EarlyExitException.
@@ -623,7 +623,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 					// against the process parameters later, in program(), once all definitions are
 					// known.
 					eventName3 = eventName(new List<string>(), false, null);
-					state.followingStackPointer--;
+					state._fsp--;
 					if (state.failed) return ;
 					// Side effects happen only when not backtracking, so a speculative parse does
 					// not add events twice.
@@ -648,7 +648,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 				;	// Stops C# compiler whinging that label 'loop3' has no statements
 
 			
-			Match(input, Token.UP, null); if (state.failed) return ;
+			Match(input, TokenTypes.Up, null); if (state.failed) return ;
 			
 			}
 
@@ -684,7 +684,8 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 	// $ANTLR start "channel"
 	public void channel() // throws RecognitionException [1]
 	{   
-		int channel_StartIndex = input.Index();
+		int channel_StartIndex = input.Index;
+		CommonTree channelNode = null;
 		CommonTree ID4 = null;
 		Expression expression5 = null;
 
@@ -697,16 +698,16 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 				return ; 
 			}
 			{
-			Match(input,T__47,FOLLOW_47_in_channel201); if (state.failed) return ;
+			channelNode = (CommonTree)Match(input,T__47,FOLLOW_47_in_channel201); if (state.failed) return ;
 			
-			Match(input, Token.DOWN, null); if (state.failed) return ;
+			Match(input, TokenTypes.Down, null); if (state.failed) return ;
 			ID4=(CommonTree)Match(input,ID,FOLLOW_ID_in_channel203); if (state.failed) return ;
 			PushFollow(FOLLOW_expression_in_channel207);
 			expression5 = expression(new List<string>(), true);
-			state.followingStackPointer--;
+			state._fsp--;
 			if (state.failed) return ;
 			
-			Match(input, Token.UP, null); if (state.failed) return ;
+			Match(input, TokenTypes.Up, null); if (state.failed) return ;
 			
 			}
 
@@ -718,7 +719,7 @@ public override string GetErrorMessage(RecognitionException e, string[] tokenNam
 				CheckDuplicatedDeclaration(ID4.Token);
 
 				// evaluate the size of the declared expression
-				CommonTree expressionToken = (CommonTree)((BaseTree)input.TreeSource).GetChild(1);
+				CommonTree expressionToken = (CommonTree)channelNode.GetChild(1);
 				int size =  EvaluateExpression(expression5, expressionToken.Token);
 				// A size must be at least 1. Zero and negative values are rejected, and so is any
 				// non-integer result, inside EvaluateExpression.

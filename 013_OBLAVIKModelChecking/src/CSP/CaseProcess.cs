@@ -31,15 +31,14 @@ namespace OBLAVIK.ModelChecking.CSP
 
 			for (int i = 0; i < Processes.Length; i++)
 			{
-				// Each condition gets its own ID, and the case ID joins them as "cond:proc;" pairs
-				// in order.
-				processIDString.Append(ModelChecking.Specification.DataManager.InitializeProcessID(Conditions[i].ToString()));
+				// The case ID joins the conditions and branches as "cond:proc;" pairs in order.
+				processIDString.Append(Conditions[i].ToString());
 				processIDString.Append(":");
 				processIDString.Append(Processes[i].ProcessID);
 				processIDString.Append(";");
 			}
 
-			this.ProcessID = ModelChecking.Specification.DataManager.InitializeProcessID(processIDString.ToString());
+			this.ProcessID = processIDString.ToString();
 		}
 
 		public override List<string> GetGlobalVariables(List<string> visitedDef)
@@ -160,7 +159,7 @@ namespace OBLAVIK.ModelChecking.CSP
 			for (int i = 0; i < Processes.Length; i++)
 			{
 				ProcessBase pc = Processes[i];
-				ModelChecking.Ultility.Ultility.AddList(alphabets, pc.GetAlphabets(visitedDefinitionRefs));
+				Ultility.Ultility.AddList(alphabets, pc.GetAlphabets(visitedDefinitionRefs));
 			}
 
 			return alphabets;
@@ -277,7 +276,7 @@ namespace OBLAVIK.ModelChecking.CSP
 			return p;
 		}
 
-		public override ProcessBase Instantiate(List<string> avoidsVars, Dictionary<string, OBLAVIK.ModelChecking.Expressions.ExpressionClass.Expression> constMapping)
+		public override ProcessBase Instantiate(List<string> avoidsVars, Dictionary<string, OBLAVIK.ModelChecking.Expressions.ExpressionClass.Expression> constMapping, DataManagerBase dataManager)
 		{
 			List<ProcessBase> newProcesses = new List<ProcessBase>(Processes.Length);
 			List<OBLAVIK.ModelChecking.Expressions.ExpressionClass.Expression> newConds = new List<OBLAVIK.ModelChecking.Expressions.ExpressionClass.Expression>(Processes.Length);
@@ -295,55 +294,30 @@ namespace OBLAVIK.ModelChecking.CSP
 					{
 						if (newProcesses.Count == 0)
 						{
-							return this.Processes[i].Instantiate(avoidsVars, constMapping);
+							return this.Processes[i].Instantiate(avoidsVars, constMapping, dataManager);
 						}
 
 						newConds.Add(cond);
-						ProcessBase pc = Processes[i].Instantiate(avoidsVars, constMapping);
+						ProcessBase pc = Processes[i].Instantiate(avoidsVars, constMapping, dataManager);
 						newProcesses.Add(pc);
 					}
 				}
 				else
 				{
 					newConds.Add(cond);
-					ProcessBase pc = Processes[i].Instantiate(avoidsVars, constMapping);
+					ProcessBase pc = Processes[i].Instantiate(avoidsVars, constMapping, dataManager);
 					newProcesses.Add(pc);
 				}
 			}
 
 			if (newProcesses.Count > 0)
 			{
-				return new CaseProcess(newProcesses.ToArray(), newConds.ToArray());
+				CaseProcess instance = new CaseProcess(newProcesses.ToArray(), newConds.ToArray());
+				instance.ProcessID = dataManager.InitializeProcessID(instance.ProcessID);
+				return instance;
 			}
 
 			return new Skip();
 		}
-
-        public override bool SetCutNumber(List<string> visitedDef)
-        {
-            bool notEndRecur = false;
-
-            // Every branch is visited without stopping early so each gets its cut number; the
-            // result is true if any branch returned true.
-            for (int i = 0; i < Processes.Length; i++)
-            {
-                if(Processes[i].SetCutNumber(visitedDef)){
-                    notEndRecur = true;
-                }
-            }
-            return notEndRecur;
-        }
-
-        public override bool MustBeAbstracted(List<string> visitedDef)
-        {
-            // Returns at the first branch that must be abstracted.
-            for (int i = 0; i < Processes.Length; i++)
-			{
-				if (Processes[i].MustBeAbstracted(visitedDef))
-					return true;
-			}
-
-            return false;
-        }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using OBLAVIK.ModelChecking.Expressions;
 using OBLAVIK.ModelChecking.Ultility;
-using OBLAVIK.ModelChecking.Procedures;
 using OBLAVIK.ModelChecking.ModelChecking;
 using OBLAVIK.ModelChecking.CSP;
 
@@ -30,6 +29,7 @@ namespace OBLAVIK.ModelChecking.CSP
 					if (!this.HidingAlphabets.Contains(e))
 						this.HidingAlphabets.Add(e);
 				}
+				this.HidingAlphabets.ProcessID = "{" + Ultility.Ultility.PPStringList(this.HidingAlphabets) + "}";
 
 			}
 			else
@@ -38,7 +38,7 @@ namespace OBLAVIK.ModelChecking.CSP
 				this.HidingAlphabets = alphabets;
 			}
 
-			this.ProcessID = ModelChecking.Specification.DataManager.InitializeProcessID("\\" + Process.ProcessID + "=" + HidingAlphabets.ProcessID);
+			this.ProcessID = "\\" + Process.ProcessID + "=" + HidingAlphabets.ProcessID;
 		}
 
         public override void CheckNameConflictBetweenSynAndLocalAction(Dictionary<string, int> table, List<string> visitedDef)
@@ -176,11 +176,6 @@ namespace OBLAVIK.ModelChecking.CSP
 			return unhidenEvents;
 		}
 
-		public override List<string> GetEnabledProcesses(VM eStep)
-		{
-			return Process.GetEnabledProcesses(eStep);
-		}
-
 		/// <summary>
 		/// Hidden events are dropped here with no τ in their place, unlike GetEnabled.
 		/// </summary>
@@ -220,7 +215,7 @@ namespace OBLAVIK.ModelChecking.CSP
 
 		public override string ToString()
 		{
-			return "(" + Process.ToString() + " \\ {" + ModelChecking.Ultility.Ultility.PPStringList(HidingAlphabets) + "})";
+			return "(" + Process.ToString() + " \\ {" + Ultility.Ultility.PPStringList(HidingAlphabets) + "})";
 		}
 
 		public override List<string> GetAlphabets(Dictionary<string, string> visitedDefinitionRefs)
@@ -273,27 +268,12 @@ namespace OBLAVIK.ModelChecking.CSP
 		}
 
 
-		public override ProcessBase Instantiate(List<string> avoidsVars, Dictionary<string, OBLAVIK.ModelChecking.Expressions.ExpressionClass.Expression> constMapping)
+		public override ProcessBase Instantiate(List<string> avoidsVars, Dictionary<string, OBLAVIK.ModelChecking.Expressions.ExpressionClass.Expression> constMapping, DataManagerBase dataManager)
 		{
-			ProcessBase innerpc = Process.Instantiate(avoidsVars, constMapping);
-			EventCollection newHeild = HidingAlphabets.Instantiate(avoidsVars, constMapping);
+			ProcessBase innerpc = Process.Instantiate(avoidsVars, constMapping, dataManager);
+			EventCollection newHeild = HidingAlphabets.Instantiate(avoidsVars, constMapping, dataManager);
 
 			return new Hiding(innerpc, newHeild);
 		}
-
-        public override bool SetCutNumber(List<string> visitedDef)
-        {
-            return Process.SetCutNumber(visitedDef);
-        }
-
-        public override bool MustBeAbstracted(List<string> visitedDef)
-        {
-            return Process.MustBeAbstracted(visitedDef);
-        }
-
-        public override ProcessBase GetTopLevelConcurrency(List<string> visitedDef)
-        {
-            return Process.GetTopLevelConcurrency(visitedDef);
-        }
     }
 }

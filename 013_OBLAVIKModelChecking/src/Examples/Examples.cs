@@ -522,5 +522,70 @@ spec.AppendLine("#assert Implementation() refines <FD> Specification();");
 spec.AppendLine("#assert Specification() refines <FD> Implementation();");
 return spec.ToString();
         }
+
+        /// <summary>
+        /// Returns the dining philosophers with N philosophers and N forks. think adds a think.i
+        /// event before a philosopher picks up its forks; fair marks the philosophers' events
+        /// weakly live (wl) when live is set and weakly fair (wf) otherwise; all asks the liveness
+        /// assertion for every philosopher instead of philosopher 0 only.
+        /// </summary>
+        public static string LoadDP(int N, bool fair, bool all, bool think, bool live)
+        {
+            string open = fair ? (live ? "wl(" : "wf(") : "";
+            string close = fair ? ")" : "";
+
+            StringBuilder spec = new StringBuilder();
+spec.AppendLine("//The classic Dining Philosophers: philosopher i needs fork i and fork (i+1)%N to eat.");
+spec.AppendLine();
+spec.AppendLine("////////////////The Model//////////////////");
+spec.AppendLine("#define N " + N + ";");
+spec.AppendLine();
+spec.AppendLine("Phil(i) = " + (think ? open + "think.i" + close + " -> " : "") + open + "get.i.i" + close + " -> " + open + "get.i.(i+1)%N" + close + " -> " + open + "eat.i" + close + " -> " + open + "put.i.i" + close + " -> " + open + "put.i.(i+1)%N" + close + " -> Phil(i);");
+// Fork x is picked up either by philosopher x or by its other neighbour (x+N-1)%N.
+spec.AppendLine("Fork(x) = get.x.x -> put.x.x -> Fork(x) [] get.(x+N-1)%N.x -> put.(x+N-1)%N.x -> Fork(x);");
+spec.AppendLine();
+spec.AppendLine("College() = ||x:{0..N-1}@(Phil(x)||Fork(x));");
+spec.AppendLine();
+spec.AppendLine("////////////////The Properties//////////////////");
+spec.AppendLine("#assert College() deadlockfree;");
+            for (int i = 0; i < (all ? N : 1); i++)
+            {
+spec.AppendLine("#assert College() |= []<>eat." + i + ";");
+            }
+            return spec.ToString();
+        }
+
+        /// <summary>
+        /// Returns leader election in a complete graph of N nodes: every node can hear from every
+        /// other node, a node that hears from a bigger node loses, and the node left when N-1 nodes
+        /// have lost is elected. fair marks hearing and the election weakly fair (wf), so the
+        /// losers' idling can not put them off forever.
+        /// </summary>
+        public static string LoadLeaderElectionCompleteGraph(int N, bool fair)
+        {
+            StringBuilder spec = new StringBuilder();
+spec.AppendLine("//Leader Election in a complete graph of N nodes.");
+spec.AppendLine();
+spec.AppendLine("////////////////The Model//////////////////");
+spec.AppendLine("#define N " + N + ";");
+spec.AppendLine();
+spec.AppendLine("var lost[N];");
+spec.AppendLine("var losers = 0;");
+spec.AppendLine();
+spec.AppendLine("Node(i) = ([] j:{0..N-1}@([j > i && lost[i] == 0] " + (fair ? "wf(hear.j.i)" : "hear.j.i") + "{lost[i] = 1; losers = losers + 1;} -> Lost(i)))");
+spec.AppendLine("          [] [lost[i] == 0 && losers == N-1] " + (fair ? "wf(elected.i)" : "elected.i") + " -> Leader(i);");
+spec.AppendLine("Lost(i) = idle.i -> Lost(i);");
+spec.AppendLine("Leader(i) = lead.i -> Leader(i);");
+spec.AppendLine();
+spec.AppendLine("Election() = ||| i:{0..N-1}@Node(i);");
+spec.AppendLine();
+spec.AppendLine("////////////////The Properties//////////////////");
+spec.AppendLine("#define decided (losers == N-1);");
+spec.AppendLine("#assert Election() deadlockfree;");
+spec.AppendLine("#assert Election() reaches decided;");
+// The biggest node is the only one that can be elected.
+spec.AppendLine("#assert Election() |= <>elected." + (N - 1) + ";");
+            return spec.ToString();
+        }
     }
 }

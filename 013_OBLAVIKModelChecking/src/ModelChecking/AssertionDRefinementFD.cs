@@ -58,11 +58,11 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             depths.Push(0);
             List<int> CETDepth = new List<int>(1000);
 
-            VM cur = new VM(ProcessDef, "init", GlobalEnv, Channels);
+            VM cur = new VM(ProcessDef.GetProcess(null), "init", GlobalEnv, Channels);
             openSet.Push(cur);
 
             List<VM> specStates = new List<VM>();
-            specStates.Add(new VM(Spec, "init", GlobalEnv, Channels));
+            specStates.Add(new VM(Spec.GetProcess(null), "init", GlobalEnv, Channels));
             // The specification starts from the tau closure of its initial state; divergentClosed
             // caches divergence results for later isDivergence calls.
             NormalizedState cur2 = new NormalizedState(NormalizedState.TAUALL(specStates, divergentClosed));

@@ -59,6 +59,8 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 HasFairEvents = false;
             }
             SCC2EventStepMapping = new Dictionary<int, VM>(1024);
+            // Stays empty when the automaton settles the result without a search.
+            FairSCC = new List<int>(0);
 
             // The tables are created before base initialisation so that they exist when the base
             // class sets up the checking.
@@ -170,6 +172,12 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 TaskStack.Push(pair);
                 DataManager.VisitWithID(pair.GetCompressedState(), beginIndex);
                 OutgoingTransitionTable.Add(beginIndex, new List<int>(8));
+                // An accepting initial pair is recorded like any other pair, for a model that
+                // deadlocks at once.
+                if (pair.state.isFinal)
+                {
+                    BuchiFairTable.Add(beginIndex.ToString());
+                }
 
                 stackByString.Add(vm.GetID());
             }
@@ -833,14 +841,15 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
         /// <summary>
         /// Tarjan search limited to the given state set and its recorded edges, starting from its
-        /// first element. Each component found is handed back to IsFair, which may recurse further.
+        /// first element and then from any element not reached yet. Each component found is handed
+        /// back to IsFair, which may recurse further.
         /// </summary>
         private bool TarjanModelChecking2(List<int> SCC)
         {
             List<int> component = new List<int>(64);               //stack
             Dictionary<int, int> search = new Dictionary<int, int>(64);
             Dictionary<int, int> low = new Dictionary<int, int>(64);
-            Queue<int> backTraceStack = new Queue<int>(64);
+            Stack<int> backTraceStack = new Stack<int>(64);
             StringHashTable onComponent = new StringHashTable(64);   //those components are in stack controled by Tarjan's algorithm, but not ended yet.
 
             int index = 0;
@@ -908,7 +917,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
                         while (backTraceStack.Count > 0 && search[backTraceStack.Peek()] > search[peekOne])
                         {
-                            int temp = backTraceStack.Dequeue();
+                            int temp = backTraceStack.Pop();
 
                             component.Add(temp);
                             onComponent.Add(temp.ToString());
@@ -929,8 +938,16 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                     }
                     else
                     {
-                        backTraceStack.Enqueue(peekOne);
+                        backTraceStack.Push(peekOne);
                     }
+                }
+                // After states were removed the set need not be connected, so a state no search
+                // has reached starts a new one.
+                if (intStack.Count == 0)
+                {
+                    int unsearched = SCC.FindIndex(delegate(int id) { return !search.ContainsKey(id); });
+                    if (unsearched >= 0)
+                        intStack.Push(SCC[unsearched]);
                 }
             } while (intStack.Count > 0);
 
@@ -1202,6 +1219,13 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 EventBAPair temp = TaskStack.Pop();
                 // Dictionary.Add throws on an ID that is already present.
                 this.SCC2EventStepMapping.Add(temp.ID, temp.vm);
+            }
+
+            // An empty stack means the fair component is the first initial pair itself (a
+            // deadlock at once), so the path is that step alone.
+            if (TaskStack.Count == 0)
+            {
+                return new List<VM> { SCC2EventStepMapping[FairSCC[0]] };
             }
 
             int vmPrefixID = TaskStack.Peek().ID;

@@ -9,8 +9,6 @@ using Antlr.Runtime.Tree;
 using OBLAVIK.ModelChecking.Expressions;
 using OBLAVIK.ModelChecking.Expressions.ExpressionClass;
 using OBLAVIK.ModelChecking.Ultility;
-using Microsoft.Msagl.Drawing;
-using Graph = Microsoft.Msagl.Drawing.Graph;
 
 
 namespace OBLAVIK.ModelChecking.ModelChecking
@@ -88,7 +86,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             CSPTreeLexer cspLexer = new CSPTreeLexer(inputStream);
             CommonTokenStream tokenStream = new CommonTokenStream(cspLexer);
             CSPTreeParser cspParser = new CSPTreeParser(tokenStream);
-            CSPTreeParser.specification_return astTree = cspParser.specification();
+            AstParserRuleReturnScope<CommonTree, IToken> astTree = cspParser.specification();
 
 
             //create the tree grammar
@@ -240,6 +238,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             switch (dbType)
             {
                 case DataManagerType.DataManagerTable:
+                case DataManagerType.RecursiveUnifiedMap:
                     if (DataManager == null)
                         DataManager = new DataManagerTable();
                     else
@@ -279,43 +278,6 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
         public List<string> GetQueryNames()
         {
-            return null;
-        }
-
-        /// <summary>
-        /// Returns null if the assertion name is unknown, or if the assertion is neither LTL nor a
-        /// reachability check derived from LTL.
-        /// </summary>
-        public Microsoft.Msagl.Drawing.Graph GenerateBAGraph(string assert)
-        {
-            if (AssertionDatabase.ContainsKey(assert))
-            {
-                AssertionBase assertion = AssertionDatabase[assert];
-                //the assertion is a LTL property, itself
-                AssertionLTL ltl = null;
-
-                //if it is not a LTL assertion, get its original assertion
-                if (assertion.AssertionType == AssertionType.LTL)
-                {
-                    ltl = assertion as AssertionLTL;
-                }
-                else if (assertion.AssertionType == AssertionType.Reachability)
-                {
-                    // A reachability assertion written directly has no EquivelantLTLAssertion, so
-                    // this yields null.
-                    ltl = (assertion as AssertionReachability).EquivelantLTLAssertion;
-                }
-
-                if (ltl != null)
-                {
-                    Graph graph = LTL2BA.AutomatonToDot(ltl.BA);
-
-                    //pass the LTL String
-                    graph.UserData = ltl.LTLString;
-                    return graph;
-                }
-            }
-
             return null;
         }
 

@@ -21,13 +21,15 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
 
 
-        private FairnessType FairnessType;
+        protected FairnessType FairnessType;
 
-        private Dictionary<Int32, List<Int32>> OutgoingTransitionTable;
-        private StringHashTable BuchiFairTable;
-        private Dictionary<int, VM> SCC2EventStepMapping;
+        protected Dictionary<Int32, List<Int32>> OutgoingTransitionTable;
+        protected StringHashTable BuchiFairTable;
+        public Dictionary<int, VM> SCC2EventStepMapping;
         // (state, id)
-        private Stack<EventBAPair> TaskStack;
+        public Stack<EventBAPair> TaskStack;
+        // The fair accepting component a FairThread found; null when none was found.
+        public List<int> FairSCC;
         private DataManagerBase DataManager;
         private BuchiAutomata BA;
         private bool ApplyPOR;
@@ -83,6 +85,11 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 TaskStack.Push(newBAPair);
                 DataManager.VisitWithID(newBAPair.GetCompressedState(), initialStateID);
                 OutgoingTransitionTable.Add(initialStateID, new List<int>(8));
+                // An accepting initial pair is recorded like any other pair.
+                if (newBAPair.state.isFinal)
+                {
+                    BuchiFairTable.Add(initialStateID.ToString());
+                }
                 labelStack.Add(initialStep.GetID());
             }
 

@@ -29,6 +29,35 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 		}
 
 		/// <summary>
+		/// The IDs given by VisitWithID, keyed by the sequence's text.
+		/// </summary>
+		private Dictionary<string, int> ids = new Dictionary<string, int>();
+
+		/// <summary>
+		/// Records the sequence; true when it was not in the tree before.
+		/// </summary>
+		public bool Visit(List<int> value)
+		{
+			return Add(value);
+		}
+
+		public void VisitWithID(List<int> value, int ID)
+		{
+			Add(value);
+			ids[Ultility.Ultility.ListIntsToString(value)] = ID;
+		}
+
+		public bool ContainsKey(List<int> value)
+		{
+			return ids.ContainsKey(Ultility.Ultility.ListIntsToString(value));
+		}
+
+		public int GetID(List<int> value)
+		{
+			return ids[Ultility.Ultility.ListIntsToString(value)];
+		}
+
+		/// <summary>
 		/// Returns true, and increments count, only if at least one new node is created. Adding
 		/// [1,3] after [1,2] returns true, adding [1] after [1,2] returns false, and an empty list
 		/// always returns false.

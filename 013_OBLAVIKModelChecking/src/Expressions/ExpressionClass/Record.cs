@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 
 using OBLAVIK.ModelChecking.Ultility;
-using OBLAVIK.ModelChecking.Exceptions;
 
 namespace OBLAVIK.ModelChecking.Expressions.ExpressionClass
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using OBLAVIK.ModelChecking.Exceptions;
 
 namespace OBLAVIK.ModelChecking.Expressions.ExpressionClass
 {

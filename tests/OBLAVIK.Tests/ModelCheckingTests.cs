@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using OBLAVIK.ModelChecking.ModelChecking;
+using Xunit;
+
+namespace OBLAVIK.Tests
+{
+    /// <summary>The rules 013's verdicts rest on, checked on small models through Specification.</summary>
+    public class ModelCheckingTests
+    {
+        /// <summary>Each assertion's text with its verdict.</summary>
+        static Dictionary<string, bool> Check(string model, FairnessType fairness = FairnessType.NoFairness)
+        {
+            var spec = new Specification(model, "");
+            spec.AssignDataManager(DataManagerType.RecursiveUnifiedMap);
+            var verdicts = new Dictionary<string, bool>();
+            foreach (var assertion in spec.AssertionDatabase.Values)
+            {
+                assertion.Initialize(null, spec, fairness);
+                assertion.RunVerification();
+                verdicts[assertion.ToString()] = assertion.VerificationResult;
+            }
+            return verdicts;
+        }
+
+        [Fact]
+        public void ParallelSynchronizesOnSharedEventsAndTerminatesTogether()
+        {
+            var v = Check("P() = a -> b -> P(); Q() = b -> a -> Q(); R() = a -> Stop [] c -> R();\n"
+                + "Par() = P() || Q(); Inter() = P() ||| Q(); Part() = R() || P();\n"
+                + "Both() = (a -> Skip || b -> Skip); c -> Stop; Order() = a -> b -> c -> Stop [] b -> a -> c -> Stop;\n"
+                + "#assert Par() deadlockfree;\n#assert Inter() deadlockfree;\n#assert Part() deadlockfree;\n"
+                + "#assert Both() refines Order();\n#assert Order() refines Both();\n");
+            Assert.False(v["Par() deadlockfree"]);
+            Assert.True(v["Inter() deadlockfree"]);
+            Assert.False(v["Part() deadlockfree"]);
+            Assert.True(v["Both() refines Order()"]);
+            Assert.True(v["Order() refines Both()"]);
+        }
+
+        [Fact]
+        public void ReachabilityFollowsAssignmentsGuardsArraysAndLoops()
+        {
+            var v = Check("var a[3]; var i = 0;\n"
+                + "P() = [i == 0] fill{while (i < 3) { a[i] = i * 2; i = i + 1; }} -> P();\n"
+                + "#define filled (a[2] == 4 && i == 3);\n#define over (i > 3);\n"
+                + "#assert P() reaches filled;\n#assert P() reaches over;\n");
+            Assert.True(v["P() reaches filled"]);
+            Assert.False(v["P() reaches over"]);
+        }
+
+        [Fact]
+        public void FailuresSeeInternalChoiceWhereTracesDoNot()
+        {
+            var v = Check("Int() = a -> Stop <> b -> Stop; Ext() = a -> Stop [] b -> Stop;\n"
+                + "#assert Int() refines Ext();\n#assert Int() refines <F> Ext();\n#assert Ext() refines <F> Int();\n");
+            Assert.True(v["Int() refines Ext()"]);
+            Assert.False(v["Int() refines <F> Ext()"]);
+            Assert.True(v["Ext() refines <F> Int()"]);
+        }
+
+        [Fact]
+        public void WeakFairnessRulesOutStarvation()
+        {
+            const string model = "A() = a -> A(); B() = b -> B(); Sys() = A() ||| B();\n#assert Sys() |= []<> b;\n";
+            Assert.False(Check(model)["Sys() |= []<> b"]);
+            Assert.True(Check(model, FairnessType.WeakFairness)["Sys() |= []<> b"]);
+        }
+    }
+}

@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using OBLAVIK.Common;
+using OBLAVIK.Common.Classes.Assertion;
+using OBLAVIK.Common.Classes.LTS;
+using OBLAVIK.Common.Classes.ModuleInterface;
+using Xunit;
+
+namespace OBLAVIK.Tests
+{
+    public class ModuleHostTests
+    {
+        // A line "P = a b c" is a process doing a, b and c and then stopping; "#assert P deadlockfree" asks for no deadlock.
+        const string Model = "P = a b c\nQ = \n#assert P deadlockfree\n";
+
+        [Fact]
+        public void TheHostParsesThroughTheFacadeAndVerifiesAnAssertionInTheModelCheckingWindow()
+        {
+            var dir = ProcessRunner.Folder("m.txt", Model);
+            var (code, output) = ProcessRunner.Run("ModuleHost.exe", "\"" + typeof(TinyFacade).Assembly.Location + "\" " + typeof(TinyFacade).FullName + " m.txt -m -v -s -x 0", dir);
+            Assert.Equal(0, code);
+            Assert.Contains("Parsed m.txt with Tiny Module: processes P, Q; assertions P deadlockfree", output);
+            Assert.Contains("Opened the model-checking window: Verification - m.txt", output);
+            Assert.Contains("Verified P deadlockfree: INVALID", output);
+            Assert.Contains("<init -> a -> b -> c>", output);
+            Assert.Contains("Opened the simulation window.", output);
+        }
+
+        [Fact]
+        public void TheHostReportsAParsingError()
+        {
+            var dir = ProcessRunner.Folder("m.txt", "P a b\n");
+            var (code, output) = ProcessRunner.Run("ModuleHost.exe", "\"" + typeof(TinyFacade).Assembly.Location + "\" " + typeof(TinyFacade).FullName + " m.txt -m -x 0", dir);
+            Assert.Equal(1, code);
+            Assert.Contains("Parsing error: '=' expected", output);
+            Assert.DoesNotContain("model-checking window", output);
+        }
+    }
+
+    /// <summary>A facade of the newer kind: it only says how to build its specification.</summary>
+    public class TinyFacade : ModuleFacadeBase
+    {
+        public override string ModuleName
+        {
+            get { return "Tiny Module"; }
+        }
+
+        protected override SpecificationBase InstanciateSpecification(string text, string options, string filePath)
+        {
+            return new TinySpecification(text);
+        }
+    }
+
+    public class TinySpecification : SpecificationBase
+    {
+        private readonly Dictionary<string, string[]> Processes = new Dictionary<string, string[]>();
+
+        public TinySpecification(string text) : base(text, null)
+        {
+            string[] lines = text.Replace("\r", "").Split('\n');
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string[] words = lines[i].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0)
+                {
+                    continue;
+                }
+                if (words[0] == "#assert")
+                {
+                    AssertionDatabase.Add(words[1] + " deadlockfree", new TinyDeadlockAssertion(words[1]));
+                }
+                else if (words.Length > 1 && words[1] == "=")
+                {
+                    Processes.Add(words[0], System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(words, 2)));
+                }
+                else
+                {
+                    throw new ParsingException("'=' expected", i + 1, 0, lines[i]);
+                }
+            }
+        }
+
+        public override List<string> GetProcessNames()
+        {
+            return new List<string>(Processes.Keys);
+        }
+
+        public override ConfigurationBase SimulationInitialization(string startingProcess)
+        {
+            return new TinyConfiguration(Processes[startingProcess], 0);
+        }
+
+        public override void AssertionInitialization(AssertionBase assertion)
+        {
+            assertion.InitialStep = SimulationInitialization(((TinyDeadlockAssertion)assertion).Process);
+        }
+    }
+
+    public class TinyConfiguration : ConfigurationBase
+    {
+        private readonly string[] Events;
+        private readonly int Done;
+
+        public TinyConfiguration(string[] events, int done)
+        {
+            Events = events;
+            Done = done;
+            Event = done == 0 ? "init" : events[done - 1];
+        }
+
+        public override IEnumerable<ConfigurationBase> MakeOneMove()
+        {
+            if (Done < Events.Length)
+            {
+                yield return new TinyConfiguration(Events, Done + 1);
+            }
+        }
+
+        public override string GetID()
+        {
+            return Done.ToString();
+        }
+    }
+
+    /// <summary>Deadlock freedom of one process, checked by the common deadlock search.</summary>
+    public class TinyDeadlockAssertion : AssertionDeadLock
+    {
+        public readonly string Process;
+
+        public TinyDeadlockAssertion(string process)
+        {
+            Process = process;
+        }
+
+        public override string StartingProcess
+        {
+            get { return Process; }
+        }
+    }
+}
