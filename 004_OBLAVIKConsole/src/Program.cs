@@ -40,13 +40,14 @@ namespace OBLAVIK.Console
                     switch (option)
                     {
                         case "-help":
+                        case "-h":
                             PrintHelp();
                             return;
                         case "-ver":
                             PrintVersion();
                             return;
                         default:
-                            // Any single argument other than -help or -ver is rejected, because a
+                            // Any single argument other than -help (-h) or -ver is rejected, because a
                             // run needs both an input and an output file. The throw is caught
                             // below, which prints the usage text.
                             throw new Exception();
@@ -95,6 +96,7 @@ namespace OBLAVIK.Console
                                 break;
 
                             case "-help":
+                            case "-h":
                                 PrintHelp();
                                 return;
 

@@ -54,6 +54,20 @@ namespace ModuleHost
             HostForm host = new HostForm(facade, args[2], options);
             host.Shown += delegate
             {
+                // Started first, so that a message box left open by the module does not keep the host running.
+                if (closeAfter >= 0)
+                {
+                    Timer timer = new Timer();
+                    timer.Interval = Math.Max(1, closeAfter * 1000);
+                    timer.Tick += delegate
+                    {
+                        if (!host.Verifying)
+                        {
+                            Environment.Exit(host.ExitCode);
+                        }
+                    };
+                    timer.Start();
+                }
                 bool parsed = host.Parse();
                 if (parsed && modelChecking)
                 {
@@ -62,13 +76,6 @@ namespace ModuleHost
                 if (parsed && simulation)
                 {
                     host.OpenSimulation();
-                }
-                if (closeAfter >= 0)
-                {
-                    Timer timer = new Timer();
-                    timer.Interval = Math.Max(1, closeAfter * 1000);
-                    timer.Tick += delegate { timer.Stop(); Application.Exit(); };
-                    timer.Start();
                 }
             };
             Application.Run(host);
@@ -86,6 +93,9 @@ namespace ModuleHost
         private string FileName;
 
         public int ExitCode;
+
+        /// <summary>Whether the host is waiting for a verification it started (-v).</summary>
+        public bool Verifying;
 
         public HostForm(ModuleFacadeBase facade, string fileName, string options)
         {
@@ -191,6 +201,7 @@ namespace ModuleHost
             {
                 assertions.SelectedItems.Clear();
                 item.Selected = true;
+                Verifying = true;
                 verifyButton.PerformClick();
                 // The window verifies in the background and enables its button again when done.
                 while (!verifyButton.Enabled)
@@ -198,6 +209,7 @@ namespace ModuleHost
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(10);
                 }
+                Verifying = false;
                 Report("Verified " + item.SubItems[2].Text + ": " + item.SubItems[0].Text);
                 Console.WriteLine(output.Text);
             }

@@ -56,7 +56,7 @@ namespace OBLAVIK.Tests
                 + "#assert Sys() |= []<> b;\n";
 
         /// <summary>Assertion text to VALID (true) / NOT valid (false), read from an output file.</summary>
-        static Dictionary<string, bool> Verdicts(string output)
+        internal static Dictionary<string, bool> Verdicts(string output)
         {
             var verdicts = new Dictionary<string, bool>();
             foreach (Match m in Regex.Matches(output, @"Assertion: (.*?)\r?\nVerification Result:\s*\r?\n\s*\*\*\*The Assertion (is NOT valid|\(.*\) is VALID)"))
@@ -123,6 +123,7 @@ namespace OBLAVIK.Tests
         public void HelpVersionAndBadArguments()
         {
             Assert.Contains("usage: OBLAVIK.Concole [options] inputFile outputFile", ProcessRunner.Run("OBLAVIK.Console.exe", "-help").Output);
+            Assert.StartsWith("usage:", ProcessRunner.Run("OBLAVIK.Console.exe", "-h").Output);
             Assert.Contains("Version ", ProcessRunner.Run("OBLAVIK.Console.exe", "-ver").Output);
             Assert.StartsWith("Invalid arguments.usage:", ProcessRunner.Run("OBLAVIK.Console.exe", "-x a.csp b.txt").Output);
             var dir = ProcessRunner.Folder("x.txt", "");

@@ -102,14 +102,16 @@ namespace OBLAVIK.Tests
         }
 
         // An unsatisfiable property is settled by its automaton without a search; a model that
-        // deadlocks at once is a run that never does a.
+        // deadlocks at once is a run that never does a; partial order reduction is left off for a
+        // formula with X (c may come first).
         [Theory]
-        [InlineData("P() = a -> P();\n#assert P() |= [] a && <> !a;\n", "The LTL formula is UNSATISFIABLE!")]
-        [InlineData("P() = Stop;\n#assert P() |= <> a;\n", "Counterexample: ***init -> deadlock!")]
-        public void ConsoleReportsLTLResultsWithoutALoop(string model, string expected)
+        [InlineData("", "P() = a -> P();\n#assert P() |= [] a && <> !a;\n", "The LTL formula is UNSATISFIABLE!")]
+        [InlineData("", "P() = Stop;\nQ() = a -> Q();\n#assert P() |= <> a;\n", "Counterexample: ***init -> deadlock!")]
+        [InlineData("-p", "P() = b -> P();\nQ() = c -> Q();\nS() = P() ||| Q();\n#assert S() |= ! X c;\n", "Counterexample: ***init -> c -> ")]
+        public void ConsoleLTLEdgeCases(string options, string model, string expected)
         {
             var dir = ProcessRunner.Folder("m.csp", model);
-            var (_, output) = ProcessRunner.Run("OBLAVIK.Console.exe", "m.csp out.txt", dir);
+            var (_, output) = ProcessRunner.Run("OBLAVIK.Console.exe", options + " m.csp out.txt", dir);
             Assert.Contains("OBLAVIK finished successfully.", output);
             Assert.Contains(expected, File.ReadAllText(Path.Combine(dir, "out.txt")));
         }

@@ -1,25 +1,18 @@
 using System.Collections.Generic;
-using OBLAVIK.ModelChecking.ModelChecking;
+using System.IO;
 using Xunit;
 
 namespace OBLAVIK.Tests
 {
-    /// <summary>The rules 013's verdicts rest on, checked on small models through Specification.</summary>
+    /// <summary>The rules 013's verdicts rest on, checked on small models.</summary>
     public class ModelCheckingTests
     {
-        /// <summary>Each assertion's text with its verdict.</summary>
-        static Dictionary<string, bool> Check(string model, FairnessType fairness = FairnessType.NoFairness)
+        /// <summary>Each assertion's text with its verdict, from a console run with the given options.</summary>
+        static Dictionary<string, bool> Check(string model, string options = "")
         {
-            var spec = new Specification(model, "");
-            spec.AssignDataManager(DataManagerType.RecursiveUnifiedMap);
-            var verdicts = new Dictionary<string, bool>();
-            foreach (var assertion in spec.AssertionDatabase.Values)
-            {
-                assertion.Initialize(null, spec, fairness);
-                assertion.RunVerification();
-                verdicts[assertion.ToString()] = assertion.VerificationResult;
-            }
-            return verdicts;
+            var dir = ProcessRunner.Folder("m.csp", model);
+            ProcessRunner.Run("OBLAVIK.Console.exe", options + " m.csp out.txt", dir);
+            return ConsoleTests.Verdicts(File.ReadAllText(Path.Combine(dir, "out.txt")));
         }
 
         [Fact]
@@ -63,7 +56,7 @@ namespace OBLAVIK.Tests
         {
             const string model = "A() = a -> A(); B() = b -> B(); Sys() = A() ||| B();\n#assert Sys() |= []<> b;\n";
             Assert.False(Check(model)["Sys() |= []<> b"]);
-            Assert.True(Check(model, FairnessType.WeakFairness)["Sys() |= []<> b"]);
+            Assert.True(Check(model, "-wf")["Sys() |= []<> b"]);
         }
     }
 }

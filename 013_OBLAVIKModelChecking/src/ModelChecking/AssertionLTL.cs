@@ -104,8 +104,9 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             
             Process = ProcessDef.GetProcess(null);
             // Partial order reduction is kept only when the top process is an IndexInterleave or
-            // IndexParallel. For any other process it is switched off.
-            ApplyPOR = (ApplyPOR && (Process is IndexInterleave || Process is IndexParallel));
+            // IndexParallel, and the formula has no X (the ample sets are for next-free LTL). For
+            // any other case it is switched off.
+            ApplyPOR = (ApplyPOR && !BA.HasXOperator && (Process is IndexInterleave || Process is IndexParallel));
 
             if (ParallelVerification)
             {
