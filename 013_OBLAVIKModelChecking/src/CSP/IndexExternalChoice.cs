@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using OBLAVIK.ModelChecking.Expressions.ExpressionClass;
-using OBLAVIK.ModelChecking.ModelChecking;
 
 namespace OBLAVIK.ModelChecking.CSP
 {
@@ -9,31 +7,15 @@ namespace OBLAVIK.ModelChecking.CSP
     /// The first visible event (termination included) of a branch decides the choice for that
     /// branch; a τ step of a branch leaves the choice open with that branch moved on.
     /// </remarks>
-    public sealed class IndexExternalChoice : ProcessBase
+    public sealed class IndexExternalChoice : IndexProcessBase
     {
-        public List<ProcessBase> Processes;
-
         /// <summary>
         /// Nested external choices are inlined, e.g. (P [] (Q [] R)) becomes [P, Q, R].
         /// </summary>
         public IndexExternalChoice(List<ProcessBase> processes)
         {
-            Processes = new List<ProcessBase>();
-            foreach (ProcessBase process in processes)
-            {
-                if (process is IndexExternalChoice)
-                    Processes.AddRange((process as IndexExternalChoice).Processes);
-                else
-                    Processes.Add(process);
-            }
-
-            List<string> IDs = new List<string>(Processes.Count);
-            foreach (ProcessBase process in Processes)
-            {
-                IDs.Add(process.ProcessID);
-            }
-            IDs.Sort(string.CompareOrdinal);
-            ProcessID = "[" + string.Join("=", IDs.ToArray()) + "]";
+            Processes = Inline<IndexExternalChoice>(processes);
+            ProcessID = "[" + SortedProcessIDs() + "]";
         }
 
         public override List<VM> MoveOneStep(VM eStep, string evt)
@@ -55,111 +37,14 @@ namespace OBLAVIK.ModelChecking.CSP
             return result;
         }
 
-        public override List<string> GetEnabled(VM eStep)
+        protected override string Operator
         {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetEnabled(eStep));
-            }
-            return acc;
+            get { return "[]"; }
         }
 
-        public override List<string> GetFairEvents(VM eStep, bool isWeak, bool isLive)
+        protected override ProcessBase Create(List<ProcessBase> processes)
         {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetFairEvents(eStep, isWeak, isLive));
-            }
-            return acc;
-        }
-
-        public override List<string> GetCurrentEvents(VM eStep)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetCurrentEvents(eStep));
-            }
-            return acc;
-        }
-
-        public override List<string> GetAlphabets(Dictionary<string, string> visitedDefinitionRefs)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetAlphabets(visitedDefinitionRefs));
-            }
-            return acc;
-        }
-
-        public override List<string> GetGlobalVariables(List<string> visitedDef)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetGlobalVariables(visitedDef));
-            }
-            return acc;
-        }
-
-        public override List<string> GetChannels(List<string> visitedDef)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetChannels(visitedDef));
-            }
-            return acc;
-        }
-
-        public override void CheckNameConflictBetweenSynAndLocalAction(Dictionary<string, int> table, List<string> visitedDef)
-        {
-            foreach (ProcessBase proc in Processes)
-            {
-                proc.CheckNameConflictBetweenSynAndLocalAction(table, visitedDef);
-            }
-        }
-
-        public override string ToString()
-        {
-            List<string> texts = new List<string>(Processes.Count);
-            foreach (ProcessBase proc in Processes)
-            {
-                texts.Add(proc.ToString());
-            }
-            return "(" + string.Join("\r\n[]", texts.ToArray()) + ")";
-        }
-
-        public override ProcessBase ClearConstant(List<string> avoidsVars, Dictionary<string, Expression> constMapping, bool needClone)
-        {
-            if (!needClone)
-            {
-                for (int i = 0; i < Processes.Count; i++)
-                {
-                    Processes[i] = Processes[i].ClearConstant(avoidsVars, constMapping, needClone);
-                }
-                return this;
-            }
-
-            List<ProcessBase> cleared = new List<ProcessBase>(Processes.Count);
-            foreach (ProcessBase proc in Processes)
-            {
-                cleared.Add(proc.ClearConstant(avoidsVars, constMapping, needClone));
-            }
-            return new IndexExternalChoice(cleared);
-        }
-
-        public override ProcessBase Instantiate(List<string> avoidsVars, Dictionary<string, Expression> constMapping, DataManagerBase dataManager)
-        {
-            List<ProcessBase> instances = new List<ProcessBase>(Processes.Count);
-            foreach (ProcessBase proc in Processes)
-            {
-                instances.Add(proc.Instantiate(avoidsVars, constMapping, dataManager));
-            }
-            return new IndexExternalChoice(instances);
+            return new IndexExternalChoice(processes);
         }
     }
 }

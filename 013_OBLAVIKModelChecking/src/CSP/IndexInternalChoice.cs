@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using OBLAVIK.ModelChecking.Expressions.ExpressionClass;
-using OBLAVIK.ModelChecking.ModelChecking;
 
 namespace OBLAVIK.ModelChecking.CSP
 {
@@ -8,21 +6,12 @@ namespace OBLAVIK.ModelChecking.CSP
     /// <remarks>
     /// The process itself picks a branch by a τ step; the environment has no say.
     /// </remarks>
-    public sealed class IndexInternalChoice : ProcessBase
+    public sealed class IndexInternalChoice : IndexProcessBase
     {
-        public List<ProcessBase> Processes;
-
         public IndexInternalChoice(List<ProcessBase> processes)
         {
             Processes = processes;
-
-            List<string> IDs = new List<string>(Processes.Count);
-            foreach (ProcessBase process in Processes)
-            {
-                IDs.Add(process.ProcessID);
-            }
-            IDs.Sort(string.CompareOrdinal);
-            ProcessID = "<" + string.Join("=", IDs.ToArray()) + ">";
+            ProcessID = "<" + SortedProcessIDs() + ">";
         }
 
         public override List<VM> MoveOneStep(VM eStep, string evt)
@@ -53,81 +42,14 @@ namespace OBLAVIK.ModelChecking.CSP
             return new List<string>(1) { Event.TAU_STRING };
         }
 
-        public override List<string> GetAlphabets(Dictionary<string, string> visitedDefinitionRefs)
+        protected override string Operator
         {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetAlphabets(visitedDefinitionRefs));
-            }
-            return acc;
+            get { return "<>"; }
         }
 
-        public override List<string> GetGlobalVariables(List<string> visitedDef)
+        protected override ProcessBase Create(List<ProcessBase> processes)
         {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetGlobalVariables(visitedDef));
-            }
-            return acc;
-        }
-
-        public override List<string> GetChannels(List<string> visitedDef)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetChannels(visitedDef));
-            }
-            return acc;
-        }
-
-        public override void CheckNameConflictBetweenSynAndLocalAction(Dictionary<string, int> table, List<string> visitedDef)
-        {
-            foreach (ProcessBase proc in Processes)
-            {
-                proc.CheckNameConflictBetweenSynAndLocalAction(table, visitedDef);
-            }
-        }
-
-        public override string ToString()
-        {
-            List<string> texts = new List<string>(Processes.Count);
-            foreach (ProcessBase proc in Processes)
-            {
-                texts.Add(proc.ToString());
-            }
-            return "(" + string.Join("\r\n<>", texts.ToArray()) + ")";
-        }
-
-        public override ProcessBase ClearConstant(List<string> avoidsVars, Dictionary<string, Expression> constMapping, bool needClone)
-        {
-            if (!needClone)
-            {
-                for (int i = 0; i < Processes.Count; i++)
-                {
-                    Processes[i] = Processes[i].ClearConstant(avoidsVars, constMapping, needClone);
-                }
-                return this;
-            }
-
-            List<ProcessBase> cleared = new List<ProcessBase>(Processes.Count);
-            foreach (ProcessBase proc in Processes)
-            {
-                cleared.Add(proc.ClearConstant(avoidsVars, constMapping, needClone));
-            }
-            return new IndexInternalChoice(cleared);
-        }
-
-        public override ProcessBase Instantiate(List<string> avoidsVars, Dictionary<string, Expression> constMapping, DataManagerBase dataManager)
-        {
-            List<ProcessBase> instances = new List<ProcessBase>(Processes.Count);
-            foreach (ProcessBase proc in Processes)
-            {
-                instances.Add(proc.Instantiate(avoidsVars, constMapping, dataManager));
-            }
-            return new IndexInternalChoice(instances);
+            return new IndexInternalChoice(processes);
         }
     }
 }

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using OBLAVIK.ModelChecking.Expressions.ExpressionClass;
-using OBLAVIK.ModelChecking.ModelChecking;
 
 namespace OBLAVIK.ModelChecking.CSP
 {
@@ -15,30 +13,20 @@ namespace OBLAVIK.ModelChecking.CSP
     /// its alphabet takes it together; other events (τ, data actions, channel events, events
     /// outside the other alphabets) interleave. The family terminates when all branches terminate.
     /// </remarks>
-    public sealed class IndexParallel : ProcessBase
+    public sealed class IndexParallel : IndexProcessBase
     {
-        /// <summary>
-        /// Flat list of the branches; nested IndexParallel children are inlined by the public
-        /// constructor.
-        /// </summary>
-        public List<ProcessBase> Processes;
-
         /// <summary>
         /// The alphabet of each branch, built lazily from the branches of the composition and then
         /// shared with every successor, since a branch's alphabet is fixed by the composition.
         /// </summary>
         private List<string>[] Alphabets = null;
 
+        /// <summary>
+        /// Nested IndexParallel children are inlined.
+        /// </summary>
         public IndexParallel(List<ProcessBase> processes)
         {
-            Processes = new List<ProcessBase>();
-            foreach (ProcessBase process in processes)
-            {
-                if (process is IndexParallel)
-                    Processes.AddRange((process as IndexParallel).Processes);
-                else
-                    Processes.Add(process);
-            }
+            Processes = Inline<IndexParallel>(processes);
             BuildProcessID();
         }
 
@@ -54,13 +42,7 @@ namespace OBLAVIK.ModelChecking.CSP
         /// </summary>
         private void BuildProcessID()
         {
-            List<string> IDs = new List<string>(Processes.Count);
-            foreach (ProcessBase process in Processes)
-            {
-                IDs.Add(process.ProcessID);
-            }
-            IDs.Sort(string.CompareOrdinal);
-            ProcessID = "&" + string.Join("=", IDs.ToArray());
+            ProcessID = "&" + SortedProcessIDs();
         }
 
         private void BuildAlphabets()
@@ -237,101 +219,14 @@ namespace OBLAVIK.ModelChecking.CSP
             return result;
         }
 
-        public override List<string> GetFairEvents(VM eStep, bool isWeak, bool isLive)
+        protected override string Operator
         {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetFairEvents(eStep, isWeak, isLive));
-            }
-            return acc;
+            get { return "||"; }
         }
 
-        public override List<string> GetCurrentEvents(VM eStep)
+        protected override ProcessBase Create(List<ProcessBase> processes)
         {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetCurrentEvents(eStep));
-            }
-            return acc;
-        }
-
-        public override List<string> GetAlphabets(Dictionary<string, string> visitedDefinitionRefs)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetAlphabets(visitedDefinitionRefs));
-            }
-            return acc;
-        }
-
-        public override List<string> GetGlobalVariables(List<string> visitedDef)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetGlobalVariables(visitedDef));
-            }
-            return acc;
-        }
-
-        public override List<string> GetChannels(List<string> visitedDef)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetChannels(visitedDef));
-            }
-            return acc;
-        }
-
-        public override void CheckNameConflictBetweenSynAndLocalAction(Dictionary<string, int> table, List<string> visitedDef)
-        {
-            foreach (ProcessBase proc in Processes)
-            {
-                proc.CheckNameConflictBetweenSynAndLocalAction(table, visitedDef);
-            }
-        }
-
-        public override string ToString()
-        {
-            List<string> texts = new List<string>(Processes.Count);
-            foreach (ProcessBase proc in Processes)
-            {
-                texts.Add(proc.ToString());
-            }
-            return "(" + string.Join("\r\n||", texts.ToArray()) + ")";
-        }
-
-        public override ProcessBase ClearConstant(List<string> avoidsVars, Dictionary<string, Expression> constMapping, bool needClone)
-        {
-            if (!needClone)
-            {
-                for (int i = 0; i < Processes.Count; i++)
-                {
-                    Processes[i] = Processes[i].ClearConstant(avoidsVars, constMapping, needClone);
-                }
-                return this;
-            }
-
-            List<ProcessBase> cleared = new List<ProcessBase>(Processes.Count);
-            foreach (ProcessBase proc in Processes)
-            {
-                cleared.Add(proc.ClearConstant(avoidsVars, constMapping, needClone));
-            }
-            return new IndexParallel(cleared);
-        }
-
-        public override ProcessBase Instantiate(List<string> avoidsVars, Dictionary<string, Expression> constMapping, DataManagerBase dataManager)
-        {
-            List<ProcessBase> instances = new List<ProcessBase>(Processes.Count);
-            foreach (ProcessBase proc in Processes)
-            {
-                instances.Add(proc.Instantiate(avoidsVars, constMapping, dataManager));
-            }
-            return new IndexParallel(instances);
+            return new IndexParallel(processes);
         }
     }
 }

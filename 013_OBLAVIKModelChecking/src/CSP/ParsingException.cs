@@ -6,7 +6,7 @@ namespace OBLAVIK.ModelChecking.CSP
     /// <summary>
     /// An error in the model text, with the position of the offending token.
     /// </summary>
-    public sealed class ParsingException : Exception
+    public class ParsingException : Exception
     {
         public int Line;
         public int CharPositionInLine;

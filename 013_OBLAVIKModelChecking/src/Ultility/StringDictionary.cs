@@ -5,7 +5,7 @@ namespace OBLAVIK.ModelChecking.Ultility
     /// <summary>
     /// A map from strings to values, e.g. from process texts to their IDs.
     /// </summary>
-    public sealed class StringDictionary<T>
+    public class StringDictionary<T>
     {
         private readonly Dictionary<string, T> table = new Dictionary<string, T>();
 

@@ -5,7 +5,7 @@ namespace OBLAVIK.ModelChecking.Ultility
     /// <summary>
     /// A set of strings, e.g. the IDs of the visited states.
     /// </summary>
-    public sealed class StringHashTable
+    public class StringHashTable
     {
         private readonly HashSet<string> table = new HashSet<string>();
 

@@ -142,12 +142,6 @@ namespace OBLAVIK.Common.Classes.Assertion
             public SearchNode Parent;
         }
 
-        /// <summary>
-        /// Explores the states reachable from InitialStep (depth first, or breadth first for a
-        /// shortest trace) until one satisfies goal, which is given the state and its successors.
-        /// Returns the trace from InitialStep to that state, or null when no state does (or the
-        /// search was cancelled). Counts the states and transitions visited.
-        /// </summary>
         private SearchNode searchCurrent;
 
         /// <summary>
@@ -164,6 +158,12 @@ namespace OBLAVIK.Common.Classes.Assertion
             return trace;
         }
 
+        /// <summary>
+        /// Explores the states reachable from InitialStep (depth first, or breadth first for a
+        /// shortest trace) until one satisfies goal, which is given the state and its successors.
+        /// Returns the trace from InitialStep to that state, or null when no state does (or the
+        /// search was cancelled). Counts the states and transitions visited.
+        /// </summary>
         protected List<ConfigurationBase> FindState(Func<ConfigurationBase, List<ConfigurationBase>, bool> goal, bool breadthFirst)
         {
             HashSet<string> visited = new HashSet<string>();

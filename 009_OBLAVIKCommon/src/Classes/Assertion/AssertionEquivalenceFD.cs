@@ -3,9 +3,7 @@ using OBLAVIK.Common.Classes.LTS;
 namespace OBLAVIK.Common.Classes.Assertion
 {
     /// <summary>
-    /// Equivalence in the <FD> model: refinement in both directions. The reverse check runs only
-    /// when the first holds, with the implementation and specification (and their initial states)
-    /// swapped back afterwards.
+    /// Equivalence in the <FD> model: refinement in both directions (see CheckBothWays).
     /// </summary>
     public class AssertionEquivalenceFD : AssertionRefinementFD
     {
@@ -21,29 +19,7 @@ namespace OBLAVIK.Common.Classes.Assertion
 
         public override void RunVerification()
         {
-            base.RunVerification();
-            if (VerificationResult == VerificationResultType.VALID)
-            {
-                Swap();
-                try
-                {
-                    base.RunVerification();
-                }
-                finally
-                {
-                    Swap();
-                }
-            }
-        }
-
-        private void Swap()
-        {
-            ProcessBase process = ProcessDef;
-            ProcessDef = Spec;
-            Spec = process;
-            ConfigurationBase step = InitialStep;
-            InitialStep = InitSpecStep;
-            InitSpecStep = step;
+            CheckBothWays(base.RunVerification);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Text;
 using OBLAVIK.Common.Classes.DataStructure;
@@ -108,6 +109,38 @@ namespace OBLAVIK.Common.Classes.Assertion
         public void TraceInclusionCheckBFSAntiChain(Automata spec)
         {
             CheckInclusion(new AntichainSpec(spec), true, false, false);
+        }
+
+        /// <summary>
+        /// Equivalence as refinement in both directions: runs check, and only when it holds, runs it
+        /// again with the implementation and specification (and their initial states) swapped, and
+        /// swaps them back afterwards.
+        /// </summary>
+        protected void CheckBothWays(Action check)
+        {
+            check();
+            if (VerificationResult == VerificationResultType.VALID)
+            {
+                SwapSides();
+                try
+                {
+                    check();
+                }
+                finally
+                {
+                    SwapSides();
+                }
+            }
+        }
+
+        private void SwapSides()
+        {
+            ProcessBase process = ProcessDef;
+            ProcessDef = Spec;
+            Spec = process;
+            ConfigurationBase step = InitialStep;
+            InitialStep = InitSpecStep;
+            InitSpecStep = step;
         }
 
         public override void GetCounterxampleString(StringBuilder sb)

@@ -1,33 +1,19 @@
-using System;
 using Antlr.Runtime;
 
 namespace OBLAVIK.Common
 {
     /// <summary>
     /// An error in a model text, with the position (line, column) and text of the token it was
-    /// found at.
+    /// found at (OBLAVIK.ModelChecking's parsing error).
     /// </summary>
-    public class ParsingException : Exception
+    public class ParsingException : OBLAVIK.ModelChecking.CSP.ParsingException
     {
-        public int Line;
-        public int CharPositionInLine;
-        public string Text;
-
-        public ParsingException(string message, IToken token) : base(message)
+        public ParsingException(string message, IToken token) : base(message, token)
         {
-            if (token != null)
-            {
-                Line = token.Line;
-                CharPositionInLine = token.CharPositionInLine;
-                Text = token.Text;
-            }
         }
 
-        public ParsingException(string message, int line, int col, string text) : base(message)
+        public ParsingException(string message, int line, int col, string text) : base(message, line, col, text)
         {
-            Line = line;
-            CharPositionInLine = col;
-            Text = text;
         }
     }
 }

@@ -1,57 +1,25 @@
-using System.Collections.Generic;
-
 namespace OBLAVIK.Common.Classes.DataStructure
 {
     /// <summary>
-    /// A map from strings to values, e.g. from process texts to their IDs.
+    /// A map from strings to values, e.g. from process texts to their IDs (OBLAVIK.ModelChecking's
+    /// map, where Add replaces the value of a key already present).
     /// </summary>
-    public sealed class StringDictionary<T>
+    public sealed class StringDictionary<T> : OBLAVIK.ModelChecking.Ultility.StringDictionary<T>
     {
-        private readonly Dictionary<string, T> table = new Dictionary<string, T>();
-
         public StringDictionary()
         {
         }
 
-        /// <summary>
-        /// capacity is the expected size; the map grows as entries are added.
-        /// </summary>
-        public StringDictionary(int capacity)
+        public StringDictionary(int capacity) : base(capacity)
         {
-        }
-
-        public int Count
-        {
-            get { return table.Count; }
         }
 
         /// <summary>
         /// Adds the key or replaces the value already stored under it.
         /// </summary>
-        public void Add(string key, T value)
+        public new void Add(string key, T value)
         {
-            table[key] = value;
-        }
-
-        public bool ContainsKey(string key)
-        {
-            return table.ContainsKey(key);
-        }
-
-        /// <summary>
-        /// The value of key, or the default value (null for classes) when key is absent.
-        /// </summary>
-        public T GetContainsKey(string key)
-        {
-            T value;
-            table.TryGetValue(key, out value);
-            return value;
-        }
-
-        public T this[string key]
-        {
-            get { return table[key]; }
-            set { table[key] = value; }
+            this[key] = value;
         }
     }
 }

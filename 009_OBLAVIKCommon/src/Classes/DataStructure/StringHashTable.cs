@@ -1,40 +1,12 @@
-using System.Collections.Generic;
-
 namespace OBLAVIK.Common.Classes.DataStructure
 {
     /// <summary>
-    /// A set of strings, e.g. the IDs of the visited states.
+    /// A set of strings, e.g. the IDs of the visited states (the same table as OBLAVIK.ModelChecking's).
     /// </summary>
-    public sealed class StringHashTable
+    public sealed class StringHashTable : OBLAVIK.ModelChecking.Ultility.StringHashTable
     {
-        private readonly HashSet<string> table;
-
-        /// <summary>
-        /// capacity is the expected size; the table grows as entries are added.
-        /// </summary>
-        public StringHashTable(int capacity)
+        public StringHashTable(int capacity) : base(capacity)
         {
-            table = new HashSet<string>();
-        }
-
-        public int Count
-        {
-            get { return table.Count; }
-        }
-
-        public void Add(string key)
-        {
-            table.Add(key);
-        }
-
-        public bool ContainsKey(string key)
-        {
-            return table.Contains(key);
-        }
-
-        public void Remove(string key)
-        {
-            table.Remove(key);
         }
     }
 }
