@@ -115,7 +115,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 				// first.
 				if (diff != null)
 				{
-                    CounterExampleMessage = "\r\nAfter the execution, event " + diff + " is enabled in " + Spec + ", but not in " + ProcessDef;
+                    CounterExampleMessage = "\r\nAfter the execution, event " + diff + " is enabled in " + ProcessDef + ", but not in " + Spec;
 					VerificationResult = false;
 					return;
 				}

@@ -130,7 +130,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 String message = ns.TraceRefines(initialEvents);
                 if (message != null)
                 {
-                    this.CounterExampleMessage = "After the execution, event " + message + " is enabled in " + this.Spec.ToString() + ", but not in " + this.ProcessDef.ToString();
+                    this.CounterExampleMessage = "After the execution, event " + message + " is enabled in " + this.ProcessDef.ToString() + ", but not in " + this.Spec.ToString();
                     this.VerificationResult = false;
                     return;
                 }

@@ -112,7 +112,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 string missEvent = cur2.TraceRefines(currentEnableEvents);
                 if (missEvent != null)
                 {
-                    CounterExampleMessage = "After the execution, event " + missEvent + " is enabled in " + Spec + ", but not in " + ProcessDef;
+                    CounterExampleMessage = "After the execution, event " + missEvent + " is enabled in " + ProcessDef + ", but not in " + Spec;
                     VerificationResult = false;
                     return;
                 }

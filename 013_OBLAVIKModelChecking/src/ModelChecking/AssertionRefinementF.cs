@@ -117,7 +117,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 string traceRefinesEvtFail = specCurrentStage.TraceRefines(expandedImplEvents);
                 if (traceRefinesEvtFail != null)
                 {
-                    this.CounterExampleMessage = "After the execution, event " + traceRefinesEvtFail + " is enabled in " + this.Spec + ", but not in " + this.ProcessDef;
+                    this.CounterExampleMessage = "After the execution, event " + traceRefinesEvtFail + " is enabled in " + this.ProcessDef + ", but not in " + this.Spec;
                     this.VerificationResult = false;
                     return;
                 }
