@@ -102,11 +102,15 @@ namespace OBLAVIK.Tests
         }
 
         // An unsatisfiable property is settled by its automaton without a search; a model that
-        // deadlocks at once is a run that never does a; partial order reduction is left off for a
-        // formula with X (c may come first).
+        // deadlocks is a run that idles for ever (never a again, and !a for ever); a weak live event
+        // blocked by its synchronisation does not make the deadlock unfair; partial order reduction
+        // is left off for a formula with X (c may come first).
         [Theory]
         [InlineData("", "P() = a -> P();\n#assert P() |= [] a && <> !a;\n", "The LTL formula is UNSATISFIABLE!")]
         [InlineData("", "P() = Stop;\nQ() = a -> Q();\n#assert P() |= <> a;\n", "Counterexample: ***init -> deadlock!")]
+        [InlineData("", "Q() = a -> Stop;\n#assert Q() |= []<> a;\n", "Counterexample: ***init -> a -> deadlock!")]
+        [InlineData("", "Q() = a -> Stop;\n#assert Q() |= <>[] !a;\n", "is VALID.***")]
+        [InlineData("", "P() = wl(a) -> Stop;\nQ() = b -> Stop [] c -> a -> Stop;\nR() = P() || Q();\n#assert R() |= <> a;\n", "Counterexample: ***init -> b -> deadlock!")]
         [InlineData("-p", "P() = b -> P();\nQ() = c -> Q();\nS() = P() ||| Q();\n#assert S() |= ! X c;\n", "Counterexample: ***init -> c -> ")]
         public void ConsoleLTLEdgeCases(string options, string model, string expected)
         {

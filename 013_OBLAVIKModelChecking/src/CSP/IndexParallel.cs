@@ -219,6 +219,14 @@ namespace OBLAVIK.ModelChecking.CSP
             return result;
         }
 
+        // A fair event of one branch counts only when the branches it synchronises with let it
+        // happen.
+        public override List<string> GetFairEvents(VM eStep, bool isWeak, bool isLive)
+        {
+            List<string> enabled = GetEnabled(eStep);
+            return base.GetFairEvents(eStep, isWeak, isLive).FindAll(delegate(string evt) { return enabled.Contains(evt); });
+        }
+
         protected override string Operator
         {
             get { return "||"; }

@@ -258,6 +258,15 @@ namespace OBLAVIK.ModelChecking.LTL
                 }
             }
 
+            // A deadlocked step idles for ever, so the automaton goes on reading idle steps there.
+            if (steps.Count == 0 && startingEvt.IsDeadLock)
+            {
+                foreach (State target in MakeOneMove(BAState, startingEvt.GlobalEnv, Event.TAU_STRING))
+                {
+                    result.Add(new EventBAPair(startingEvt, target));
+                }
+            }
+
             return result;
         }
 

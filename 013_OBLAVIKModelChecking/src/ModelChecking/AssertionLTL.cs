@@ -394,12 +394,10 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                             SCC2EventStepMapping.Add(tempID, temp.vm);
                         }
 
-                        // A single state without a self loop is a trivial SCC. It is checked only
-                        // when it is a deadlock, because a deadlock state is treated as looping on
-                        // itself.
+                        // A single state without a self loop is a trivial SCC and is not checked. A
+                        // deadlock state loops through the automaton's idle steps (BuchiAutomata.Next).
                         int scc_count = component.Count;
-                        // if there's no transition and the error is that the machine is not fair, it must still be caught, since if it's a dead lock, <FairState> will be true.
-                        if (vmPeek.IsDeadLock || scc_count > 1 || hasSelfLoop)
+                        if (scc_count > 1 || hasSelfLoop)
                         {
                             PrintMessage("A SCC of size " + scc_count + " is found");
 
@@ -1007,9 +1005,10 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                             }
                         }
 
-                        // A self loop on the single state gives a loop of one step. Without one,
-                        // the run ends in deadlock, unless its last step was terminate.
-                        if (OutgoingTransitionTable[firstID].Contains(firstID))
+                        // A self loop on the single state gives a loop of one step. At a deadlock
+                        // the loop is idle: the run ends in deadlock, unless its last step was
+                        // terminate.
+                        if (OutgoingTransitionTable[firstID].Contains(firstID) && !peekVM.IsDeadLock)
                         {
                             CounterExampleTrace.Add(peekVM);
                             sbCounterexample.Append("(" + peekVM.Event + " -> )*");

@@ -305,8 +305,8 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                         }
 
                         // A single-state component goes to the fairness check only when it
-                        // deadlocks or loops to itself.
-                        if (StepVM.IsDeadLock || StronglyConnectedComponents.Count > 1 || isSelfContainedCycle)
+                        // loops to itself (a deadlock loops through its idle steps).
+                        if (StronglyConnectedComponents.Count > 1 || isSelfContainedCycle)
                         {
                             // A copy is passed because StronglyConnectedComponents is cleared
                             // right after.
