@@ -20,7 +20,7 @@ namespace OBLAVIK.Console
             // Every flag is off by default, so a run with only the two file names uses no
             // fairness, no reduction and sequential search.
             bool isBatch = false;
-            OBLAVIK.ModelChecking.ModelChecking.FairnessType fairnessType = OBLAVIK.ModelChecking.ModelChecking.FairnessType.NoFairness;
+            OBLAVIK.ModelChecking.ModelChecking.FairnessType fairnessType = OBLAVIK.ModelChecking.ModelChecking.FairnessType.NO_FAIRNESS;
             bool USE_POR = false;
             bool USE_PARALLEL = false;
             string inputFile;
@@ -84,15 +84,15 @@ namespace OBLAVIK.Console
                             case "-gf":
                                 // The fairness options overwrite each other, so the last one given
                                 // wins.
-                                fairnessType = OBLAVIK.ModelChecking.ModelChecking.FairnessType.GlobalFairness;
+                                fairnessType = OBLAVIK.ModelChecking.ModelChecking.FairnessType.GLOBAL_FAIRNESS;
                                 break;
 
                             case "-sf":
-                                fairnessType = OBLAVIK.ModelChecking.ModelChecking.FairnessType.StrongFairness;
+                                fairnessType = OBLAVIK.ModelChecking.ModelChecking.FairnessType.STRONG_FAIRNESS;
                                 break;
 
                             case "-wf":
-                                fairnessType = OBLAVIK.ModelChecking.ModelChecking.FairnessType.WeakFairness;
+                                fairnessType = OBLAVIK.ModelChecking.ModelChecking.FairnessType.WEAK_FAIRNESS;
                                 break;
 
                             case "-help":

@@ -47,7 +47,7 @@ namespace LINK
 
                 spec.AssignDataManager(DataManagerType.RecursiveUnifiedMap);
                 AssertionBase assertion = spec.AssertionDatabase[spec.Assertions[0]];
-                assertion.Initialize(null, spec, FairnessType.NoFairness);
+                assertion.Initialize(null, spec, FairnessType.NO_FAIRNESS);
                 assertion.RunVerification();
                 Console.Out.WriteLine(assertion.VerificationResult ? "1" : "0");
                 return 0;

@@ -318,6 +318,24 @@ namespace OBLAVIK.Tests
             safety.RunVerification();
             Assert.Equal(VerificationResultType.INVALID, safety.VerificationResult);
             Assert.Equal("init a c", Trace(safety));
+
+            // a run that can never reach an accepting state again is no run: after "!low" only the
+            // non-accepting q1 is left, so the prefix is bad
+            State q0 = new State("q0", true, true), q1 = new State("q1", false, false);
+            BuchiAutomata dead = new BuchiAutomata(new List<State> { q0 }, new List<State> { q0, q1 },
+                new List<Transition>
+                {
+                    new Transition(new List<Proposition> { new Proposition("low", false) }, q0, q0),
+                    new Transition(new List<Proposition> { new Proposition("low", true) }, q0, q1),
+                    new Transition(new List<Proposition> { new Proposition(Proposition.SIGMA, false) }, q1, q1),
+                },
+                new List<State> { q0 });
+            Assert.False(LivenessChecking.isLiveness(dead));
+            dead.Initialize(always.DeclarationDatabase);
+            AssertionLTLSafety deadEnd = new AssertionLTLSafety("[] low") { BA = dead, InitialStep = Init(P("P", "0 a 1 1", "1 b 0 0", "1 c 2 2")) };
+            deadEnd.RunVerification();
+            Assert.Equal(VerificationResultType.INVALID, deadEnd.VerificationResult);
+            Assert.Equal("init a c", Trace(deadEnd));
         }
     }
 }

@@ -138,9 +138,7 @@ namespace OBLAVIK.Common.GUI
             {
                 return;
             }
-            Trace.Clear();
-            Trace.Add(initial);
-            Show(initial);
+            Show(new List<ConfigurationBase> { initial });
         }
 
         /// <summary>Takes the enabled move at the index.</summary>
@@ -150,9 +148,9 @@ namespace OBLAVIK.Common.GUI
             {
                 return;
             }
-            ConfigurationBase next = Enabled[index];
-            Trace.Add(next);
-            Show(next);
+            List<ConfigurationBase> trace = new List<ConfigurationBase>(Trace);
+            trace.Add(Enabled[index]);
+            Show(trace);
         }
 
         /// <summary>Undoes the last move.</summary>
@@ -160,16 +158,22 @@ namespace OBLAVIK.Common.GUI
         {
             if (Trace.Count > 1)
             {
-                Trace.RemoveAt(Trace.Count - 1);
-                Show(Trace[Trace.Count - 1]);
+                Show(Trace.GetRange(0, Trace.Count - 1));
             }
         }
 
-        private void Show(ConfigurationBase current)
+        /// <summary>Makes trace the current one and shows its last configuration with its moves; nothing changes if another job holds the specification.</summary>
+        private void Show(List<ConfigurationBase> trace)
         {
+            ConfigurationBase current = trace[trace.Count - 1];
             List<ConfigurationBase> moves = new List<ConfigurationBase>();
-            WithSharedData(delegate { moves.AddRange(current.MakeOneMove()); });
+            if (!WithSharedData(delegate { moves.AddRange(current.MakeOneMove()); }))
+            {
+                return;
+            }
 
+            Trace.Clear();
+            Trace.AddRange(trace);
             Enabled.Clear();
             Enabled.AddRange(moves);
             ListBox_Enabled.Items.Clear();

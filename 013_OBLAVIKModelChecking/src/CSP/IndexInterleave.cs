@@ -13,31 +13,15 @@ namespace OBLAVIK.ModelChecking.CSP
     /// N() = |||x:I@(P(x);Signal(x));N();
     /// </code>
     /// </example>
-    public sealed class IndexInterleave : ProcessBase
+    public sealed class IndexInterleave : IndexProcessBase
     {
-        /// <summary>
-        /// Flat list of interleaved branches. The public constructor inlines nested IndexInterleave
-        /// children, so this list never holds another IndexInterleave built that way.
-        /// </summary>
-        private List<ProcessBase> Processes;
-
         /// <summary>
         /// Flattens nested interleavings, e.g. (P ||| (Q ||| R)) becomes [P, Q, R], so equal
         /// families get equal IDs however they were nested. An empty list throws at IDs[0].
         /// </summary>
         public IndexInterleave(List<ProcessBase> processes)
         {
-            Processes = new List<ProcessBase>();
-
-            foreach(ProcessBase process in processes)
-            {
-                if(process is IndexInterleave)
-                    Processes.AddRange((process as IndexInterleave).Processes);
-                else
-                    Processes.Add(process);
-                
-
-            }
+            Processes = Inline<IndexInterleave>(processes);
 
 
             // The capacity is only a hint. After flattening, Processes.Count can exceed
@@ -107,14 +91,6 @@ namespace OBLAVIK.ModelChecking.CSP
             }
 
             return false;
-        }
-
-        public override void CheckNameConflictBetweenSynAndLocalAction(Dictionary<string, int> table, List<string> visitedDef)
-        {
-            foreach (ProcessBase proc in Processes)
-            {
-                proc.CheckNameConflictBetweenSynAndLocalAction(table, visitedDef);
-            }
         }
 
         /// <summary>
@@ -704,81 +680,6 @@ namespace OBLAVIK.ModelChecking.CSP
 
         }
 
-        /// <summary>
-        /// AddList merges the lists. Enabled events of the family are all events enabled in any
-        /// branch.
-        /// </summary>
-        public override List<string> GetEnabled(VM eStep)
-        {
-            //The current set of enabled events is the union of all events and current events of each process
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetEnabled(eStep));
-            }
-
-            return acc;
-        }
-
-        public override List<string> GetFairEvents(VM eStep, bool isWeak, bool isLive)
-        {
-            //The current set of enabled events is the union of all events and current events of each process
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetFairEvents(eStep, isWeak, isLive));
-            }
-
-            return acc;
-
-        }
-
-        public override List<string> GetCurrentEvents(VM eStep)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetCurrentEvents(eStep));
-            }
-
-            return acc;
-        }
-
-        public override List<string> GetAlphabets(Dictionary<string, string> visitedDefinitionRefs)
-        {
-            List<string> acc = new List<string>();
-            for (int i = 0; i < Processes.Count; i++)
-            {
-                ProcessBase proc = Processes[i];
-                Ultility.Ultility.AddList(acc, proc.GetAlphabets(visitedDefinitionRefs));
-            }
-
-            return acc;
-        }
-
-        public override List<string> GetGlobalVariables(List<string> visitedDef)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetGlobalVariables(visitedDef));
-            }
-
-            return acc;
-
-        }
-
-        public override List<string> GetChannels(List<string> visitedDef)
-        {
-            List<string> acc = new List<string>();
-            foreach (ProcessBase proc in Processes)
-            {
-                Ultility.Ultility.AddList(acc, proc.GetChannels(visitedDef));
-            }
-
-            return acc;
-        }
-
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
@@ -793,47 +694,16 @@ namespace OBLAVIK.ModelChecking.CSP
 
         }
 
-        /// <summary>
-        /// When needClone is false, the branches are rewritten in place and the ID is not
-        /// recomputed. When needClone is true, a new node is built through the flattening
-        /// constructor.
-        /// </summary>
-        public override ProcessBase ClearConstant(List<string> avoidsVars, Dictionary<string, Expression> constMapping, bool needClone)
+        protected override string Operator
         {
-            if (!needClone)
-            {
-                for (int i = 0; i < Processes.Count; i++)
-                {
-                    Processes[i] = Processes[i].ClearConstant(avoidsVars, constMapping, needClone);
-                }
-
-                return this;
-            }
-            else
-            {
-                List<ProcessBase> clearedProcess = new List<ProcessBase>(Processes.Count);
-                for (int i = 0; i < Processes.Count; i++)
-                {
-                    clearedProcess.Add(Processes[i].ClearConstant(avoidsVars, constMapping, needClone));
-                }
-
-                IndexInterleave res = new IndexInterleave(clearedProcess);
-                return res;
-            }
-
+            get { return "|||"; }
         }
 
-        public override ProcessBase Instantiate(List<string> avoidsVars, Dictionary<string, Expression> constMapping, OBLAVIK.ModelChecking.ModelChecking.DataManagerBase dataManager)
+        protected override ProcessBase Create(List<ProcessBase> processes)
         {
-            List<ProcessBase> clearedProcess = new List<ProcessBase>(Processes.Count);
-            for (int i = 0; i < Processes.Count; i++)
-            {
-                clearedProcess.Add(Processes[i].Instantiate(avoidsVars, constMapping, dataManager));
-            }
-
-            IndexInterleave res = new IndexInterleave(clearedProcess);
-            return res;
+            return new IndexInterleave(processes);
         }
+
 
     }
 }

@@ -5,8 +5,8 @@ using OBLAVIK.ModelChecking.ModelChecking;
 namespace OBLAVIK.ModelChecking.CSP
 {
     ///<summary>
-    /// A family of processes joined by one operator (IndexExternalChoice, IndexInternalChoice,
-    /// IndexParallel): the signatures are the union of the branches' signatures, and ClearConstant
+    /// A family of processes joined by one operator (IndexInterleave, IndexExternalChoice,
+    /// IndexInternalChoice, IndexParallel): the signatures are the union of the branches' signatures, and ClearConstant
     /// and Instantiate rebuild the family from the rewritten branches.
     /// </summary>
     public abstract class IndexProcessBase : ProcessBase

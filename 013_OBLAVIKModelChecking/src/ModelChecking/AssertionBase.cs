@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using OBLAVIK.ModelChecking.CSP;
@@ -94,6 +95,94 @@ namespace OBLAVIK.ModelChecking.ModelChecking
         }
 
         public abstract void RunVerification();
+
+        /// <summary>
+        /// Check all reachable states from root by DFS Depth Bounded Model checking, stopping at
+        /// the first state that isTarget accepts (asked once the state's successors are made, so
+        /// IsDeadLock is known); CounterExampleTrace then leads to it. Returns whether such a
+        /// state was found, or null when the search was cancelled.
+        /// </summary>
+        protected bool? DepthFirstSearch(VM rootVM, Func<VM, List<VM>> successors, Predicate<VM> isTarget)
+        {
+            this.CounterExampleTrace = new List<VM>(64);
+
+            Stack<VM> stack = new Stack<VM>(1024);
+            // The root is marked visited before the search, so no successor can push it again.
+            this.DataManager.Visit(rootVM.GetID());
+            stack.Push(rootVM);
+
+            //record depth information
+            Stack<int> stackDepth = new Stack<int>(1024);
+            stackDepth.Push(0);
+
+            List<int> stackPath = new List<int>(1024);
+
+            //DFS
+            while (stack.Count > 0)
+            {
+                if (this.CancelRequested) //user terminate the verification
+                {
+                    return null;
+                }
+
+
+                VM currentVM = stack.Pop();
+                int parentDepth = stackDepth.Pop();
+
+                if (this.SearchedDepth < parentDepth)
+                {
+                    SearchedDepth = parentDepth;
+                }
+
+                // stackPath holds the depth of each entry in CounterExampleTrace. Entries at or
+                // below the popped state's depth are dropped, so the trace stays the path from the
+                // root. For example, with depths [0,1,2] and a popped state at depth 1, entries 2
+                // and 1 are removed before the new state is added.
+                while (parentDepth > 0 && stackPath[stackPath.Count - 1] >= parentDepth)
+                {
+                    stackPath.RemoveAt(stackPath.Count - 1);
+                    CounterExampleTrace.RemoveAt(stackPath.Count);
+                }
+
+
+                //counter example
+                CounterExampleTrace.Add(currentVM);
+                stackPath.Add(parentDepth);
+
+
+                List<VM> nextstates = successors(currentVM);
+
+                this.Transitions += nextstates.Count;
+
+                if (isTarget(currentVM))
+                {
+                    return true;
+                }
+
+                //add to the stack
+                if (parentDepth + 1 <= SearchDepth)
+                {
+                    // Successors are pushed in reverse so the first one is popped and explored
+                    // first.
+                    for (int i = nextstates.Count - 1; i >= 0; i--)
+                    {
+                        var succ = nextstates[i];
+                        // A successor is pushed only when Visit reports it as newly seen, so each
+                        // state is expanded at most once.
+                        if (!this.DataManager.Visit(succ.GetID()))
+                        {
+                            stack.Push(succ);
+                            stackDepth.Push(parentDepth + 1);
+                        }
+                    }
+                }
+
+            }
+
+            // This is reached only after the bounded state space is exhausted with no target
+            // found.
+            return false;
+        }
 
         public abstract string GetResultString();
 

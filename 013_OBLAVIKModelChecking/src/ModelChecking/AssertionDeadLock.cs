@@ -41,97 +41,15 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             ApplyPOR = ApplyPOR
                 && (process is IndexInterleave || process is IndexParallel);
 
-            this.CounterExampleTrace = new List<VM>(64);
-            VM rootVM = new VM(process, "init", GlobalEnv, Channels);
+            bool? deadlockFound = DepthFirstSearch(new VM(process, "init", GlobalEnv, Channels),
+                delegate(VM vm) { return ApplyPOR ? vm.Ample4Deadlock() : vm.MakeOneMove(null); },
+                delegate(VM vm) { return vm.IsDeadLock; });
 
-            Stack<VM> stack = new Stack<VM>(1024);
-            // The root is marked visited before the search, so no successor can push it again.
-            this.DataManager.Visit(rootVM.GetID());
-            stack.Push(rootVM);
-
-            //record depth information
-            Stack<int> stackDepth = new Stack<int>(1024);
-            stackDepth.Push(0);
-
-            List<int> stackPath = new List<int>(1024);
-
-            //DFS
-            while (stack.Count > 0)
+            // Cancelling returns without assigning VerificationResult.
+            if (deadlockFound.HasValue)
             {
-                if (this.CancelRequested) //user terminate the verification
-                {
-                    // Cancelling returns without assigning VerificationResult.
-                    return;
-                }
-
-
-                VM currentVM = stack.Pop();
-                int parentDepth = stackDepth.Pop();
-
-                if (this.SearchedDepth < parentDepth)
-                {
-                    SearchedDepth = parentDepth;
-                }
-
-                // stackPath holds the depth of each entry in CounterExampleTrace. Entries at or
-                // below the popped state's depth are dropped, so the trace stays the path from the
-                // root. For example, with depths [0,1,2] and a popped state at depth 1, entries 2
-                // and 1 are removed before the new state is added.
-                while (parentDepth > 0 && stackPath[stackPath.Count - 1] >= parentDepth)
-                {
-                    stackPath.RemoveAt(stackPath.Count - 1);
-                    CounterExampleTrace.RemoveAt(stackPath.Count);
-                }
-
-
-                //counter example
-                CounterExampleTrace.Add(currentVM);
-                stackPath.Add(parentDepth);
-
-
-                List<VM> nextstates;
-                if (ApplyPOR)
-                {
-                    nextstates = currentVM.Ample4Deadlock();
-                }
-                else
-                {
-                    nextstates = currentVM.MakeOneMove(null);
-                }
-
-                this.Transitions += nextstates.Count;
-
-                //check deadlock state
-                if (currentVM.IsDeadLock)
-                {
-                    VerificationResult = false;
-                    return;
-                }
-
-                //add to the stack
-                if (parentDepth + 1 <= SearchDepth)
-                {
-                    // Successors are pushed in reverse so the first one is popped and explored
-                    // first.
-                    for (int i = nextstates.Count - 1; i >= 0; i--)
-                    {
-                        var succ = nextstates[i];
-                        // A successor is pushed only when Visit reports it as newly seen, so each
-                        // state is expanded at most once.
-                        if (!this.DataManager.Visit(succ.GetID()))
-                        {
-                            stack.Push(succ);
-                            stackDepth.Push(parentDepth + 1);
-                        }
-                    }
-                }
-
+                VerificationResult = !deadlockFound.Value;
             }
-
-            // This is reached only after the bounded state space is exhausted with no deadlock
-            // found.
-            VerificationResult = true;
-
         }
 
         public override string GetResultString()

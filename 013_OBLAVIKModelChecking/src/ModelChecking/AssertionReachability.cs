@@ -47,70 +47,29 @@ namespace OBLAVIK.ModelChecking.ModelChecking
         }
 
         /// <summary>
-        /// Depth-first search, as in AssertionDeadLock, that stops at the first state satisfying
-        /// the condition; the trace then leads to it.
+        /// The depth-first search of AssertionDeadLock, stopping at the first state satisfying the
+        /// condition; the trace then leads to it.
         /// </summary>
         public override void RunVerification()
         {
-            ProcessBase process = ProcessDef.GetProcess(null);
-            CounterExampleTrace = new List<VM>(64);
+            // Every successor is searched: the ample sets keep deadlocks, not the states a
+            // condition looks at.
+            ApplyPOR = false;
             Reached = false;
 
-            VM rootVM = new VM(process, Event.INIT_EVENT_NAME, GlobalEnv, Channels);
-            Stack<VM> stack = new Stack<VM>(1024);
-            Stack<int> stackDepth = new Stack<int>(1024);
-            List<int> stackPath = new List<int>(1024);
-            DataManager.Visit(rootVM.GetID());
-            stack.Push(rootVM);
-            stackDepth.Push(0);
+            bool? found = DepthFirstSearch(new VM(ProcessDef.GetProcess(null), Event.INIT_EVENT_NAME, GlobalEnv, Channels),
+                delegate(VM vm) { return vm.MakeOneMove(null); },
+                delegate(VM vm)
+                {
+                    BoolConstant holds = EvaluatorDenotational.Evaluate(ReachableStateCondition, vm.GlobalEnv) as BoolConstant;
+                    return holds != null && holds.Value;
+                });
 
-            while (stack.Count > 0)
+            if (found.HasValue)
             {
-                if (CancelRequested)
-                {
-                    return;
-                }
-
-                VM currentVM = stack.Pop();
-                int depth = stackDepth.Pop();
-                if (SearchedDepth < depth)
-                {
-                    SearchedDepth = depth;
-                }
-
-                // The trace keeps the path from the root to the current state.
-                while (depth > 0 && stackPath[stackPath.Count - 1] >= depth)
-                {
-                    stackPath.RemoveAt(stackPath.Count - 1);
-                    CounterExampleTrace.RemoveAt(stackPath.Count);
-                }
-                CounterExampleTrace.Add(currentVM);
-                stackPath.Add(depth);
-
-                BoolConstant holds = EvaluatorDenotational.Evaluate(ReachableStateCondition, currentVM.GlobalEnv) as BoolConstant;
-                if (holds != null && holds.Value)
-                {
-                    Reached = true;
-                    break;
-                }
-
-                List<VM> nextStates = currentVM.MakeOneMove(null);
-                Transitions += nextStates.Count;
-
-                if (depth + 1 <= SearchDepth)
-                {
-                    for (int i = nextStates.Count - 1; i >= 0; i--)
-                    {
-                        if (!DataManager.Visit(nextStates[i].GetID()))
-                        {
-                            stack.Push(nextStates[i]);
-                            stackDepth.Push(depth + 1);
-                        }
-                    }
-                }
+                Reached = found.Value;
+                VerificationResult = (EquivelantLTLAssertion == null) ? Reached : !Reached;
             }
-
-            VerificationResult = (EquivelantLTLAssertion == null) ? Reached : !Reached;
         }
 
         public override string GetResultString()

@@ -13,7 +13,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
     /// itself touches nothing the search is still changing. When done, FairSCC holds the fair
     /// component (null if there is none) and ReturnAction is raised.
     /// </summary>
-    public class FairThread : TarjanThread
+    public class FairThread
     {
         private sealed class StepInfo
         {
@@ -31,13 +31,30 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
         private List<int> SCC;
         private Dictionary<int, StepInfo> Info = new Dictionary<int, StepInfo>();
+        private FairnessType FairnessType;
+        private Dictionary<int, List<int>> OutgoingTransitionTable;
+        private StringHashTable BuchiFairTable;
+
+        /// <summary>
+        /// The steps of the model by ID and the search stack that leads to the component, for the
+        /// counterexample.
+        /// </summary>
+        public Dictionary<int, VM> SCC2EventStepMapping;
+        public Stack<EventBAPair> TaskStack;
+
+        // The fair accepting component found; null when none was found.
+        public List<int> FairSCC;
 
         public event ReturnEvent ReturnAction;
 
         public FairThread(List<int> scc, FairnessType type, Dictionary<int, List<int>> outgoing, StringHashTable buchiFair, Dictionary<int, VM> sccMapping, Stack<EventBAPair> taskStack)
-            : base(null, type, CopyEdges(scc, outgoing), CopyAccepting(scc, buchiFair), false, taskStack, null, null, sccMapping, null)
         {
             SCC = scc;
+            FairnessType = type;
+            OutgoingTransitionTable = CopyEdges(scc, outgoing);
+            BuchiFairTable = CopyAccepting(scc, buchiFair);
+            SCC2EventStepMapping = sccMapping;
+            TaskStack = taskStack;
             foreach (int id in scc)
             {
                 VM vm = sccMapping[id];

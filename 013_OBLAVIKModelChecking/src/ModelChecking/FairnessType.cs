@@ -9,11 +9,5 @@ namespace OBLAVIK.ModelChecking.ModelChecking
         GLOBAL_FAIRNESS = 1,
         STRONG_FAIRNESS = 2,
         WEAK_FAIRNESS = 3,
-
-        // The names the console uses for the same settings.
-        NoFairness = NO_FAIRNESS,
-        GlobalFairness = GLOBAL_FAIRNESS,
-        StrongFairness = STRONG_FAIRNESS,
-        WeakFairness = WEAK_FAIRNESS,
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Threading;
 
 namespace OBLAVIK.ModelChecking.ModelChecking
@@ -11,16 +10,12 @@ namespace OBLAVIK.ModelChecking.ModelChecking
     public class OBLAVIKThreadPool
     {
         public bool JobFinished;
-        public TarjanThread ResultThread;
+        public FairThread ResultThread;
         public int FinishedThread;
 
         private int StartedThread;
         private TarjanThread SearchThread;
         private readonly object Lock = new object();
-
-        public OBLAVIKThreadPool()
-        {
-        }
 
         public void StartModelChecking(TarjanThread thread)
         {

@@ -125,8 +125,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
                         reach = new AssertionReachability(internalBase.ProcessDef, internalBase.BA.ReachibilityCondition.ToString());
                         // The LTL assertion is replaced by an equivalent reachability check. The
-                        // original assertion and its automaton are kept so GenerateBAGraph can
-                        // still draw it.
+                        // original assertion is kept for its text and its automaton.
                         reach.ReachableStateCondition = internalBase.BA.ReachibilityCondition;
                         reach.EquivelantLTLAssertion = internalBase as AssertionLTL;
                         reach.BA = internalBase.BA;

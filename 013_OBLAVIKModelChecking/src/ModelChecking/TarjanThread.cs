@@ -21,15 +21,13 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
 
 
-        protected FairnessType FairnessType;
+        private FairnessType FairnessType;
 
-        protected Dictionary<Int32, List<Int32>> OutgoingTransitionTable;
-        protected StringHashTable BuchiFairTable;
-        public Dictionary<int, VM> SCC2EventStepMapping;
+        private Dictionary<Int32, List<Int32>> OutgoingTransitionTable;
+        private StringHashTable BuchiFairTable;
+        private Dictionary<int, VM> SCC2EventStepMapping;
         // (state, id)
-        public Stack<EventBAPair> TaskStack;
-        // The fair accepting component a FairThread found; null when none was found.
-        public List<int> FairSCC;
+        private Stack<EventBAPair> TaskStack;
         private DataManagerBase DataManager;
         private BuchiAutomata BA;
         private bool ApplyPOR;

@@ -80,8 +80,6 @@ namespace ltl2ba
             Cache entry = new Cache();
             entry.before = before;
             entry.after = result;
-            // same is 1 when the formula was already in normal form.
-            entry.same = before.ToString() == result.ToString() ? 1 : 0;
             entry.nxt = stored;
             stored = entry;
             return result;

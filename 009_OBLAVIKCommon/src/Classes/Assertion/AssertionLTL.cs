@@ -95,7 +95,6 @@ namespace OBLAVIK.Common.Classes.Assertion
         {
             LoopIndex = -1;
             CounterExampleTrace = new List<ConfigurationBase>();
-            BA.Initialize(BA.DeclarationDatabase);
 
             // the product graph
             List<Node> nodes = new List<Node>();
@@ -294,7 +293,6 @@ namespace OBLAVIK.Common.Classes.Assertion
         {
             LoopIndex = -1;
             CounterExampleTrace = new List<ConfigurationBase>();
-            BA.Initialize(BA.DeclarationDatabase);
             HashSet<State> useful = UsefulStates();
 
             HashSet<string> visited = new HashSet<string>();
@@ -373,15 +371,13 @@ namespace OBLAVIK.Common.Classes.Assertion
         }
 
         /// <summary>
-        /// The states from which an accepting cycle of BA can be reached (ignoring labels).
+        /// The states that start an infinite path (ignoring labels) through states that can reach
+        /// an accepting one. For a safety automaton, where each such state is accepting, these are
+        /// the states from which an accepting run can go on.
         /// </summary>
         private HashSet<State> UsefulStates()
         {
-            HashSet<State> useful = new HashSet<State>();
-            foreach (State s in BA.States)
-            {
-                useful.Add(s);
-            }
+            HashSet<State> useful = BA.StatesReachingFairSet();
             bool changed = true;
             while (changed)
             {

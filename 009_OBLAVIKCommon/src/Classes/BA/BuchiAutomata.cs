@@ -119,22 +119,41 @@ namespace OBLAVIK.Common.Classes.BA
         }
 
         /// <summary>
-        /// The events the automaton refers to (labels that are not declared conditions).
+        /// The states from which an accepting state can be reached (ignoring labels), the accepting
+        /// states included.
         /// </summary>
-        public List<string> VisibleEvents()
+        public HashSet<State> StatesReachingFairSet()
         {
-            List<string> events = new List<string>();
+            Dictionary<State, List<State>> predecessors = new Dictionary<State, List<State>>();
+            foreach (State s in States)
+            {
+                predecessors[s] = new List<State>();
+            }
             foreach (Transition t in Transitions)
             {
-                foreach (Proposition p in t.labels)
+                predecessors[t.ToState].Add(t.FromState);
+            }
+
+            HashSet<State> reaching = new HashSet<State>();
+            Stack<State> working = new Stack<State>();
+            foreach (State s in FairSet)
+            {
+                if (reaching.Add(s))
                 {
-                    if (!p.IsSigmal && !DeclarationDatabase.ContainsKey(p.Label) && !events.Contains(p.Label))
+                    working.Push(s);
+                }
+            }
+            while (working.Count > 0)
+            {
+                foreach (State p in predecessors[working.Pop()])
+                {
+                    if (reaching.Add(p))
                     {
-                        events.Add(p.Label);
+                        working.Push(p);
                     }
                 }
             }
-            return events;
+            return reaching;
         }
 
         /// <summary>

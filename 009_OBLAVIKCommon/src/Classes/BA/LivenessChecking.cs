@@ -12,36 +12,7 @@ namespace OBLAVIK.Common.Classes.BA
         /// </summary>
         public static bool isLiveness(BuchiAutomata ba)
         {
-            Dictionary<State, List<State>> predecessors = new Dictionary<State, List<State>>();
-            foreach (State s in ba.States)
-            {
-                predecessors[s] = new List<State>();
-            }
-            foreach (Transition t in ba.Transitions)
-            {
-                predecessors[t.ToState].Add(t.FromState);
-            }
-
-            HashSet<State> useful = new HashSet<State>();
-            Stack<State> working = new Stack<State>();
-            foreach (State s in ba.FairSet)
-            {
-                if (useful.Add(s))
-                {
-                    working.Push(s);
-                }
-            }
-            while (working.Count > 0)
-            {
-                foreach (State p in predecessors[working.Pop()])
-                {
-                    if (useful.Add(p))
-                    {
-                        working.Push(p);
-                    }
-                }
-            }
-
+            HashSet<State> useful = ba.StatesReachingFairSet();
             foreach (State s in useful)
             {
                 if (!s.isFinal)

@@ -38,11 +38,6 @@ namespace OBLAVIK.Common.Classes.Expressions
             Variables.Add(name, value);
         }
 
-        protected virtual Valuation NewValuation(StringDictionaryWithKey<ExpressionValue> vars, Dictionary<string, ChannelQueue> channels)
-        {
-            return new Valuation(vars, channels);
-        }
-
         private StringDictionaryWithKey<ExpressionValue> CloneVariables(List<string> names)
         {
             if (Variables == null)
@@ -82,7 +77,7 @@ namespace OBLAVIK.Common.Classes.Expressions
         /// </summary>
         public virtual Valuation GetVariableClone()
         {
-            return NewValuation(CloneVariables(null), Channels);
+            return new Valuation(CloneVariables(null), Channels);
         }
 
         /// <summary>
@@ -90,7 +85,7 @@ namespace OBLAVIK.Common.Classes.Expressions
         /// </summary>
         public virtual Valuation GetVariableClone(List<string> names)
         {
-            return NewValuation(CloneVariables(names), null);
+            return new Valuation(CloneVariables(names), null);
         }
 
         /// <summary>
@@ -98,7 +93,7 @@ namespace OBLAVIK.Common.Classes.Expressions
         /// </summary>
         public virtual Valuation GetChannelClone()
         {
-            return NewValuation(Variables, CloneChannels(null));
+            return new Valuation(Variables, CloneChannels(null));
         }
 
         /// <summary>
@@ -106,12 +101,12 @@ namespace OBLAVIK.Common.Classes.Expressions
         /// </summary>
         public virtual Valuation GetVariableChannelClone(List<string> varNames, List<string> channelNames)
         {
-            return NewValuation(CloneVariables(varNames), CloneChannels(channelNames));
+            return new Valuation(CloneVariables(varNames), CloneChannels(channelNames));
         }
 
         public virtual Valuation GetClone()
         {
-            return NewValuation(CloneVariables(null), CloneChannels(null));
+            return new Valuation(CloneVariables(null), CloneChannels(null));
         }
 
         public virtual bool IsEmpty()

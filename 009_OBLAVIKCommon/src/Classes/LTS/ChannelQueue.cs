@@ -24,16 +24,6 @@ namespace OBLAVIK.Common.Classes.LTS
             get { return queue.Count; }
         }
 
-        public bool IsFull()
-        {
-            return queue.Count >= Size;
-        }
-
-        public bool IsEmpty()
-        {
-            return queue.Count == 0;
-        }
-
         public void Enqueue(ExpressionValue[] message)
         {
             queue.Enqueue(message);

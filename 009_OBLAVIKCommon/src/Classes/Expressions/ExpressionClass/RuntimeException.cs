@@ -7,10 +7,6 @@ namespace OBLAVIK.Common.Classes.Expressions.ExpressionClass
     /// </summary>
     public class RuntimeException : Exception
     {
-        public RuntimeException() : base("Runtime error")
-        {
-        }
-
         public RuntimeException(string message) : base(message)
         {
         }
@@ -18,10 +14,6 @@ namespace OBLAVIK.Common.Classes.Expressions.ExpressionClass
 
     public class IndexOutOfBoundsException : RuntimeException
     {
-        public IndexOutOfBoundsException() : base("Index out of bounds")
-        {
-        }
-
         public IndexOutOfBoundsException(string message) : base(message)
         {
         }
@@ -29,10 +21,6 @@ namespace OBLAVIK.Common.Classes.Expressions.ExpressionClass
 
     public class NegativeArraySizeException : RuntimeException
     {
-        public NegativeArraySizeException() : base("Negative array index")
-        {
-        }
-
         public NegativeArraySizeException(string message) : base(message)
         {
         }
