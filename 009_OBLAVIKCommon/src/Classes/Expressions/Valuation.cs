@@ -8,13 +8,15 @@ namespace OBLAVIK.Common.Classes.Expressions
 {
     /// <summary>
     /// The data part of a state: the values of the global variables and the buffers of the
-    /// asynchronous channels. Clones copy what a step may change, so a successor state never
-    /// writes into its predecessor.
+    /// asynchronous channels, and in timed models the zone of the clocks (DBM, null when no
+    /// clock runs). Clones copy what a step may change, so a successor state never writes into
+    /// its predecessor; the zone is shared until GetDBMClone copies it.
     /// </summary>
     public class Valuation
     {
         public StringDictionaryWithKey<ExpressionValue> Variables;
         public Dictionary<string, ChannelQueue> Channels;
+        public DBM DBM;
 
         public Valuation()
         {
@@ -24,6 +26,21 @@ namespace OBLAVIK.Common.Classes.Expressions
         {
             Variables = vars;
             Channels = channels;
+        }
+
+        public Valuation(StringDictionaryWithKey<ExpressionValue> vars, Dictionary<string, ChannelQueue> channels, DBM dbm)
+            : this(vars, channels)
+        {
+            DBM = dbm;
+        }
+
+        /// <summary>
+        /// A copy with its own zone (an empty one, of no clocks, when there was none); variables
+        /// and channels are shared.
+        /// </summary>
+        public virtual Valuation GetDBMClone()
+        {
+            return new Valuation(Variables, Channels, DBM == null ? new DBM() : DBM.Clone());
         }
 
         /// <summary>
@@ -77,7 +94,7 @@ namespace OBLAVIK.Common.Classes.Expressions
         /// </summary>
         public virtual Valuation GetVariableClone()
         {
-            return new Valuation(CloneVariables(null), Channels);
+            return new Valuation(CloneVariables(null), Channels, DBM);
         }
 
         /// <summary>
@@ -85,7 +102,7 @@ namespace OBLAVIK.Common.Classes.Expressions
         /// </summary>
         public virtual Valuation GetVariableClone(List<string> names)
         {
-            return new Valuation(CloneVariables(names), null);
+            return new Valuation(CloneVariables(names), null, DBM);
         }
 
         /// <summary>
@@ -93,7 +110,7 @@ namespace OBLAVIK.Common.Classes.Expressions
         /// </summary>
         public virtual Valuation GetChannelClone()
         {
-            return new Valuation(Variables, CloneChannels(null));
+            return new Valuation(Variables, CloneChannels(null), DBM);
         }
 
         /// <summary>
@@ -101,17 +118,17 @@ namespace OBLAVIK.Common.Classes.Expressions
         /// </summary>
         public virtual Valuation GetVariableChannelClone(List<string> varNames, List<string> channelNames)
         {
-            return new Valuation(CloneVariables(varNames), CloneChannels(channelNames));
+            return new Valuation(CloneVariables(varNames), CloneChannels(channelNames), DBM);
         }
 
         public virtual Valuation GetClone()
         {
-            return new Valuation(CloneVariables(null), CloneChannels(null));
+            return new Valuation(CloneVariables(null), CloneChannels(null), DBM == null ? null : DBM.Clone());
         }
 
         public virtual bool IsEmpty()
         {
-            return (Variables == null || Variables.Count == 0) && (Channels == null || Channels.Count == 0);
+            return (Variables == null || Variables.Count == 0) && (Channels == null || Channels.Count == 0) && (DBM == null || DBM.Timers.Count == 0);
         }
 
         /// <summary>
@@ -139,6 +156,10 @@ namespace OBLAVIK.Common.Classes.Expressions
                     sb.Append(key).Append(Channels[key]).Append(";");
                 }
             }
+            if (DBM != null && DBM.Timers.Count > 0)
+            {
+                sb.Append(DBM.GetID());
+            }
             return sb.ToString();
         }
 
@@ -161,6 +182,10 @@ namespace OBLAVIK.Common.Classes.Expressions
                 {
                     sb.AppendLine(pair.Key + " = " + pair.Value);
                 }
+            }
+            if (DBM != null && DBM.Timers.Count > 0)
+            {
+                sb.AppendLine("clocks: " + DBM);
             }
             return sb.ToString();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 
 namespace OBLAVIK.Common.Classes.LTS
@@ -126,6 +127,15 @@ namespace OBLAVIK.Common.Classes.LTS
         public virtual List<byte> GetActiveTimer()
         {
             return new List<byte>();
+        }
+
+        /// <summary>
+        /// Timed processes: narrows delayDBM (eStep's zone after a delay) to the times this
+        /// process can idle, i.e. wait without taking a step; an untimed process can idle for
+        /// ever and leaves it as it is.
+        /// </summary>
+        public virtual void CalculateIdleTime(Configuration eStep, DBM delayDBM)
+        {
         }
 
         /// <summary>
