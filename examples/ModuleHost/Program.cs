@@ -4,13 +4,21 @@
 // facade's toolbar buttons and examples menu, calls its parse, and opens its model-checking and
 // simulation windows on request.
 //
-//   ModuleHost.exe <facade assembly> <facade type> <model file> [-o options] [-m] [-v] [-s] [-x seconds]
+//   ModuleHost.exe <facade assembly> <facade type> <model file> [-o options] [-e item[=n1,n2,...]] [-t template]
+//                  [-m] [-v] [-s] [-b button] [-l] [-x seconds]
 //     -o options  module options passed to the parse (default none)
+//     -e item     before the parse: click the Examples menu item with that text, fill the example
+//                 dialog's numbers with n1, n2, ... (if given) and press its OK
+//     -t template print the module's templates, and put the named template's model in the editor
 //     -m          open the model-checking window after the parse
 //     -v          with -m: verify every assertion in that window and print each result
 //     -s          open the simulation window after the parse
+//     -b button   after the parse: click the module's toolbar button with that text, answer Yes/OK to
+//                 a question box it raises, and print each window it opens
+//     -l          print the module's LaTeX export of the parsed model
 //     -x seconds  close the host after that many seconds (unattended runs)
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -27,12 +35,12 @@ namespace ModuleHost
         {
             if (args.Length < 3)
             {
-                Console.WriteLine("Usage: ModuleHost.exe <facade assembly> <facade type> <model file> [-o options] [-m] [-v] [-s] [-x seconds]");
+                Console.WriteLine("Usage: ModuleHost.exe <facade assembly> <facade type> <model file> [-o options] [-e item[=n1,n2,...]] [-t template] [-m] [-v] [-s] [-b button] [-l] [-x seconds]");
                 return 2;
             }
 
-            string options = "";
-            bool modelChecking = false, verify = false, simulation = false;
+            string options = "", example = null, template = null, button = null;
+            bool modelChecking = false, verify = false, simulation = false, latex = false;
             int closeAfter = -1;
             for (int i = 3; i < args.Length; i++)
             {
@@ -42,6 +50,10 @@ namespace ModuleHost
                     case "-m": modelChecking = true; break;
                     case "-v": verify = true; break;
                     case "-s": simulation = true; break;
+                    case "-e": example = args[++i]; break;
+                    case "-t": template = args[++i]; break;
+                    case "-b": button = args[++i]; break;
+                    case "-l": latex = true; break;
                     case "-x": closeAfter = int.Parse(args[++i]); break;
                     default:
                         Console.WriteLine("Unknown switch: " + args[i]);
@@ -51,7 +63,7 @@ namespace ModuleHost
 
             ModuleFacadeBase facade = (ModuleFacadeBase)Activator.CreateInstance(Assembly.LoadFrom(args[0]).GetType(args[1], true));
             Application.EnableVisualStyles();
-            HostForm host = new HostForm(facade, args[2], options);
+            HostForm host = new HostForm(facade, args[2], options, example != null || template != null);
             host.Shown += delegate
             {
                 // Started first, so that a message box left open by the module does not keep the host running.
@@ -61,12 +73,16 @@ namespace ModuleHost
                     timer.Interval = Math.Max(1, closeAfter * 1000);
                     timer.Tick += delegate
                     {
-                        if (!host.Verifying)
+                        if (!host.Busy)
                         {
                             Environment.Exit(host.ExitCode);
                         }
                     };
                     timer.Start();
+                }
+                if ((example != null && !host.ClickExample(example)) || (template != null && !host.ShowTemplates(template)))
+                {
+                    Environment.Exit(host.ExitCode);
                 }
                 bool parsed = host.Parse();
                 if (parsed && modelChecking)
@@ -76,6 +92,14 @@ namespace ModuleHost
                 if (parsed && simulation)
                 {
                     host.OpenSimulation();
+                }
+                if (parsed && button != null && !host.ClickButton(button))
+                {
+                    Environment.Exit(host.ExitCode);
+                }
+                if (parsed && latex)
+                {
+                    Console.WriteLine(facade.PrintLaTexString());
                 }
             };
             Application.Run(host);
@@ -88,16 +112,19 @@ namespace ModuleHost
     {
         private readonly ModuleFacadeBase Facade;
         private readonly TextBox Editor = new TextBox();
+        private readonly ToolStrip ToolStrip = new ToolStrip();
+        private readonly ToolStripMenuItem Examples = new ToolStripMenuItem("Examples");
         private readonly ToolStripStatusLabel Status = new ToolStripStatusLabel();
         private readonly string Options;
         private string FileName;
 
         public int ExitCode;
 
-        /// <summary>Whether the host is waiting for a verification it started (-v).</summary>
-        public bool Verifying;
+        /// <summary>Whether the host is waiting for a verification (-v) or a dialog (-e, -b) that it started.</summary>
+        public bool Busy;
 
-        public HostForm(ModuleFacadeBase facade, string fileName, string options)
+        /// <param name="generated">whether the model comes from the module (-e, -t), so that the file may not exist yet</param>
+        public HostForm(ModuleFacadeBase facade, string fileName, string options, bool generated)
         {
             Facade = facade;
             Options = options;
@@ -110,10 +137,10 @@ namespace ModuleHost
             Editor.WordWrap = false;
             Editor.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F);
             Editor.Dock = DockStyle.Fill;
-            Editor.Text = File.ReadAllText(FileName);
+            Editor.Text = generated && !File.Exists(FileName) ? "" : File.ReadAllText(FileName);
             Controls.Add(Editor);
 
-            ToolStrip toolStrip = new ToolStrip();
+            ToolStrip toolStrip = ToolStrip;
             toolStrip.Items.Add(new ToolStripButton("Parse", null, delegate { Parse(); }));
             toolStrip.Items.Add(new ToolStripButton("Verification", null, delegate { if (Parse()) OpenModelChecking(false); }));
             toolStrip.Items.Add(new ToolStripButton("Simulation", null, delegate { if (Parse()) OpenSimulation(); }));
@@ -122,7 +149,7 @@ namespace ModuleHost
             Controls.Add(toolStrip);
 
             MenuStrip menu = new MenuStrip();
-            ToolStripMenuItem examples = new ToolStripMenuItem("Examples");
+            ToolStripMenuItem examples = Examples;
             Facade.ExampleMenualToolbarInitialize(examples);
             menu.Items.Add(examples);
             Controls.Add(menu);
@@ -201,7 +228,7 @@ namespace ModuleHost
             {
                 assertions.SelectedItems.Clear();
                 item.Selected = true;
-                Verifying = true;
+                Busy = true;
                 verifyButton.PerformClick();
                 // The window verifies in the background and enables its button again when done.
                 while (!verifyButton.Enabled)
@@ -209,7 +236,7 @@ namespace ModuleHost
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(10);
                 }
-                Verifying = false;
+                Busy = false;
                 Report("Verified " + item.SubItems[2].Text + ": " + item.SubItems[0].Text);
                 Console.WriteLine(output.Text);
             }
@@ -221,6 +248,183 @@ namespace ModuleHost
             int before = Application.OpenForms.Count;
             Facade.ShowSimulationWindow(TabName);
             Report(Application.OpenForms.Count > before ? "Opened the simulation window." : "No simulation window opened.");
+        }
+
+        /// <summary>Clicks the module's toolbar button with that text (-b) and prints the windows the click opens.</summary>
+        public bool ClickButton(string text)
+        {
+            ToolStripItem button = Find(ToolStrip.Items, text);
+            if (button == null)
+            {
+                return Missing("toolbar button", text);
+            }
+            Report("Clicked the toolbar button " + text + ".");
+            WhileOpen(button.PerformClick, delegate (Form dialog)
+            {
+                PrintWindow(dialog);
+                // A user who accepts answers a question box with Yes, a message with OK.
+                foreach (Control control in dialog.Controls)
+                {
+                    string answer = control.Text.Replace("&", "");
+                    if (control is Button && (answer == "Yes" || answer == "OK"))
+                    {
+                        ((Button)control).PerformClick();
+                        return;
+                    }
+                }
+                dialog.Close();
+            });
+            return true;
+        }
+
+        /// <summary>Clicks the Examples menu item "text[=n1,n2,...]" (-e): fills the example dialog's numbers and presses its OK.</summary>
+        public bool ClickExample(string item)
+        {
+            string[] parts = item.Split(new char[] { '=' }, 2);
+            ToolStripItem menuItem = Find(Examples.DropDownItems, parts[0]);
+            if (menuItem == null)
+            {
+                return Missing("Examples menu item", parts[0]);
+            }
+            Report("Clicked the Examples menu item " + parts[0] + ".");
+            WhileOpen(menuItem.PerformClick, delegate (Form dialog)
+            {
+                if (dialog is ExampleForm && parts.Length > 1)
+                {
+                    string[] values = parts[1].Split(',');
+                    int next = 0;
+                    foreach (Control control in dialog.Controls)
+                    {
+                        if (control is NumericUpDown && control.Visible && next < values.Length)
+                        {
+                            ((NumericUpDown)control).Value = decimal.Parse(values[next++]);
+                        }
+                    }
+                }
+                PrintWindow(dialog);
+                if (dialog.AcceptButton != null)
+                {
+                    dialog.AcceptButton.PerformClick();
+                }
+                else
+                {
+                    dialog.Close();
+                }
+            });
+            return true;
+        }
+
+        /// <summary>Prints the module's template types and names (-t), and puts the named template's model in the editor.</summary>
+        public bool ShowTemplates(string name)
+        {
+            bool found = false;
+            foreach (string type in Facade.GetTemplateTypes())
+            {
+                foreach (KeyValuePair<string, string> template in Facade.GetTemplateNames(type))
+                {
+                    Console.WriteLine("Template " + type + " / " + template.Key + ": " + template.Value);
+                    found |= template.Key == name;
+                }
+            }
+            if (!found)
+            {
+                return Missing("template", name);
+            }
+            Editor.Text = Facade.GetTemplateModel(name);
+            Report("Opened the template " + name + ".");
+            return true;
+        }
+
+        private bool Missing(string what, string text)
+        {
+            Report("The module offers no " + what + " " + text + ".");
+            ExitCode = 2;
+            return false;
+        }
+
+        private static ToolStripItem Find(ToolStripItemCollection items, string text)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Text == text)
+                {
+                    return item;
+                }
+                ToolStripDropDownItem menu = item as ToolStripDropDownItem;
+                ToolStripItem found = menu == null ? null : Find(menu.DropDownItems, text);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Runs a click; a dialog that it opens (modal, so the click waits for it) is handed to answer; windows left open are printed.</summary>
+        private void WhileOpen(Action click, Action<Form> answer)
+        {
+            List<Form> before = OpenForms();
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in OpenForms())
+                {
+                    if (form.Modal && !before.Contains(form))
+                    {
+                        before.Add(form);
+                        answer(form);
+                    }
+                }
+            };
+            timer.Start();
+            Busy = true;
+            click();
+            Busy = false;
+            timer.Stop();
+            foreach (Form form in OpenForms())
+            {
+                if (!before.Contains(form))
+                {
+                    PrintWindow(form);
+                }
+            }
+        }
+
+        private static List<Form> OpenForms()
+        {
+            List<Form> forms = new List<Form>();
+            foreach (Form form in Application.OpenForms)
+            {
+                forms.Add(form);
+            }
+            return forms;
+        }
+
+        /// <summary>Prints a window's title and the text it shows.</summary>
+        private static void PrintWindow(Form form)
+        {
+            List<string> texts = new List<string>();
+            // A message box draws its text itself (under Mono it keeps it in a field).
+            FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (message != null)
+            {
+                texts.Add((string)message.GetValue(form));
+            }
+            CollectTexts(form.Controls, texts);
+            Console.WriteLine("Window \"" + form.Text + "\":" + Environment.NewLine + string.Join(Environment.NewLine, texts));
+        }
+
+        private static void CollectTexts(Control.ControlCollection controls, List<string> texts)
+        {
+            foreach (Control control in controls)
+            {
+                if ((control is Label || control is TextBoxBase) && control.Visible && control.Text.Length > 0)
+                {
+                    texts.Add(control.Text);
+                }
+                CollectTexts(control.Controls, texts);
+            }
         }
 
         private void ModuleButton_Click(object sender, EventArgs e)

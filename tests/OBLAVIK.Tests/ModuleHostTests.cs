@@ -6,6 +6,7 @@ using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.ModuleInterface;
+using OBLAVIK.Common.GUI;
 using Xunit;
 
 namespace OBLAVIK.Tests
@@ -26,6 +27,26 @@ namespace OBLAVIK.Tests
             Assert.Contains("Verified P deadlockfree: INVALID", output);
             Assert.Contains("<init -> a -> b -> c>", output);
             Assert.Contains("Opened the simulation window.", output);
+        }
+
+        [Fact]
+        public void TheHostClicksAnExampleItemAToolbarButtonAndATemplateAsTheUserWould()
+        {
+            var facade = "\"" + typeof(TinyFacade).Assembly.Location + "\" " + typeof(TinyFacade).FullName;
+            var (code, output) = ProcessRunner.Run("ModuleHost.exe", facade + " new.txt -e Chain=3 -m -v -b Count -l -x 0", ProcessRunner.Folder());
+            Assert.Equal(0, code);
+            Assert.Contains("Window \"Example: Sliding Game\"", output);
+            Assert.Contains("Parsed new.txt with Tiny Module: processes P; assertions P deadlockfree", output);
+            Assert.Contains("<init -> e -> e -> e>", output);
+            Assert.Contains("Window \"Tiny\":" + Environment.NewLine + "Count the processes?", output);
+            Assert.Contains("Window \"Count\":" + Environment.NewLine + "1 processes", output);
+            Assert.Contains("\\begin{tiny}P\\end{tiny}", output);
+
+            (code, output) = ProcessRunner.Run("ModuleHost.exe", facade + " new.txt -t Pair -b Sum -x 0", ProcessRunner.Folder());
+            Assert.Equal(2, code);
+            Assert.Contains("Template Tiny / Pair: two events", output);
+            Assert.Contains("Parsed new.txt with Tiny Module: processes P; assertions ", output);
+            Assert.Contains("The module offers no toolbar button Sum.", output);
         }
 
         [Fact]
@@ -50,6 +71,56 @@ namespace OBLAVIK.Tests
         protected override SpecificationBase InstanciateSpecification(string text, string options, string filePath)
         {
             return new TinySpecification(text);
+        }
+
+        // The user's other clicks: a toolbar button that asks first, an example with one number, a template, the LaTeX export.
+        public override void ToolbarInitialize(ToolStrip toolStrip, Toolbar_Button_Click_Delegate clickMethod)
+        {
+            toolStrip.Items.Add(new ToolStripButton("Count", null, new EventHandler(clickMethod)) { Tag = "Count" });
+        }
+
+        public override void PerformButtonClick(string tabName, string button)
+        {
+            if (MessageBox.Show("Count the processes?", "Tiny", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                var window = new DataStoreWindow { Text = "Count" };
+                window.TextBox.Text = Specification.GetProcessNames().Count + " processes";
+                window.Show();
+            }
+        }
+
+        public override void ExampleMenualToolbarInitialize(ToolStripMenuItem ExampleMenu)
+        {
+            var tiny = new ToolStripMenuItem("Tiny Examples");
+            ExampleMenu.DropDownItems.Add(tiny);
+            tiny.DropDownItems.Add("Chain", null, delegate
+            {
+                var form = new ExampleForm(OBLAVIKExample.SlidingGame);
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    ShowModel("P =" + string.Concat(System.Linq.Enumerable.Repeat(" e", form.Number)) + "\n#assert P deadlockfree", ModuleName);
+                }
+            });
+        }
+
+        public override List<string> GetTemplateTypes()
+        {
+            return new List<string> { "Tiny" };
+        }
+
+        public override SortedList<string, string> GetTemplateNames(string type)
+        {
+            return new SortedList<string, string> { { "Pair", "two events" } };
+        }
+
+        public override string GetTemplateModel(string templateName)
+        {
+            return "P = a b\n";
+        }
+
+        public override string PrintLaTexString()
+        {
+            return "\\begin{tiny}" + string.Join(",", Specification.GetProcessNames()) + "\\end{tiny}";
         }
     }
 
