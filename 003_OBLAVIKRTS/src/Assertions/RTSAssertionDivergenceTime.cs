@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 
+using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.Expressions.ExpressionInterface;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.Ultility;
 using OBLAVIK.RTS.LTS;
-using OBLAVIK.Common.Classes.SemanticModel.VariableBinder;
 
 using OBLAVIK.RTS.RTSUltility;
 
@@ -23,7 +22,7 @@ namespace OBLAVIK.RTS.Assertions
             Process = processDef;
         }
 
-        public override void Initialize(OBLAVIK.Common.Classes.LTS.SpecificationBase spec)
+        public override void Initialize(OBLAVIK.Common.Classes.ModuleInterface.SpecificationBase spec)
         {
             RTSAssertion.Initialize(this, Process, spec);
         }

@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
+using OBLAVIK.Common.Classes.Assertion;
+using OBLAVIK.CSP.ModelChecking;
 using OBLAVIK.RTS.LTS;
 
 namespace OBLAVIK.RTS.Assertions
@@ -23,6 +24,7 @@ namespace OBLAVIK.RTS.Assertions
         /// refine.
         /// </summary>
         public RTSAssertionRefinement(DefinitionRef processDef, DefinitionRef target)
+            : base(processDef, target)
         {
             ImplementationProcess = processDef;
             SpecificationProcess = target;
@@ -30,6 +32,8 @@ namespace OBLAVIK.RTS.Assertions
 
         public override void Initialize(SpecificationBase spec)
         {
+            // the specification sets the initial states (with the zones) that the timed search starts from
+            base.Initialize(spec);
             Specification lspec = spec as Specification;
 
             List<string> implGVs = ImplementationProcess.GetGlobalVariables();

@@ -7,7 +7,8 @@ using OBLAVIK.RTS.LTS;
 
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
+using OBLAVIK.Common.Classes.Assertion;
+using OBLAVIK.CSP.ModelChecking;
 
 namespace OBLAVIK.RTS.Assertions
 {

@@ -6,6 +6,7 @@ using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Ultility;
 using OBLAVIK.RTS.LTS;
+using OBLAVIK.CSP.ModelChecking;
 
 namespace OBLAVIK.RTS.Assertions
 {

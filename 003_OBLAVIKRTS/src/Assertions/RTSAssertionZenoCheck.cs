@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Text;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common;
+using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.RTS.LTS;
 #pragma warning disable CS1591
 

@@ -7,6 +7,7 @@ using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.LTS;
+using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.Ultility;
 using OBLAVIK.RTS.Assertions;
 

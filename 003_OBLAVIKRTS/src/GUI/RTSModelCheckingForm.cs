@@ -1,10 +1,12 @@
 using System.Windows.Forms;
 
-using OBLAVIK.Common.GUI.ModelChecker;
+using OBLAVIK.Common.GUI;
 
 using OBLAVIK.Common.Classes.ModuleInterface;
 
 using OBLAVIK.RTS.LTS;
+
+using OBLAVIK.CSP.ModelChecking;
 
 
 
@@ -23,6 +25,15 @@ namespace OBLAVIK.RTS.GUI
 
             this.GroupBox_Options.Height = 77;
 
+        }
+
+        /// <summary>
+        /// The window for the modules built on the real-time classes (nesC): the fairness and
+        /// search options shown as asked.
+        /// </summary>
+        public RTSModelCheckingForm(string Name, SpecificationBase spec, bool showFairness, bool showSearchOptions)
+            : base(Name, spec, showFairness, showSearchOptions)
+        {
         }
 
 

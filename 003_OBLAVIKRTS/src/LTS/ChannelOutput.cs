@@ -6,7 +6,7 @@ using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.RTS.Semantics;
+using OBLAVIK.CSP.ModelChecking;
 using OBLAVIK.RTS.Assertions;
 
 namespace OBLAVIK.RTS.LTS
@@ -22,6 +22,11 @@ namespace OBLAVIK.RTS.LTS
         public Expression[] ExpressionList;        
         public RTSProcess Process;
         public bool IsUrgent;
+
+        public ChannelOutput(string evtName, Expression[] e, ProcessBase process)
+            : this(evtName, null, e, Of(process), false)
+        {
+        }
 
         public ChannelOutput(string evtName, Expression index, Expression[] e, RTSProcess process, bool isUrgent)
         {
@@ -66,10 +71,10 @@ namespace OBLAVIK.RTS.LTS
                 if (queue.Count < queue.Size)
                 {
                     ExpressionValue[] valueList = new ExpressionValue[ExpressionList.Length];
-                    // Two labels are built: "c!1.2" with printed values and "c?" with expression
+                    // Two labels are built: "c!1.2" with printed values and "c!" with expression
                     // IDs; the second is used as the event ID and the first only when it differs.
                     string eventName = name + "!";
-                    string eventNameWithID = name + "?";
+                    string eventNameWithID = name + "!";
                     
                     for (int i = 0; i < ExpressionList.Length; i++)
                     {
@@ -134,7 +139,7 @@ namespace OBLAVIK.RTS.LTS
                 {
                     ExpressionValue[] valueList = new ExpressionValue[ExpressionList.Length];
                     string eventName = name + "!";
-                    string eventNameWithID = name + "?";
+                    string eventNameWithID = name + "!";
 
                     for (int i = 0; i < ExpressionList.Length; i++)
                     {

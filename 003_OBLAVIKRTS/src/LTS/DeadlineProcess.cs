@@ -5,6 +5,8 @@ using System.Text;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.Ultility;
 using OBLAVIK.Common.Classes.Expressions;
+using OBLAVIK.Common.Classes.DataStructure;
+using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.RTS.Assertions;
 
 namespace OBLAVIK.RTS.LTS
@@ -47,6 +49,17 @@ namespace OBLAVIK.RTS.LTS
         public override List<string> GetChannels()
         {
             return Process.GetChannels();
+        }
+
+        /// <summary>
+        /// Time may pass only while timer TimerID is at most DelayTime (and the inner process
+        /// allows it).
+        /// </summary>
+        public override void CalculateIdleTime(Configuration eStep, DBM delayDBM)
+        {
+            Process.CalculateIdleTime(eStep, delayDBM);
+            int condValue = ((EvaluatorDenotational.Evaluate(DelayTime, eStep.GlobalEnv)) as IntConstant).Value;
+            delayDBM.AddConstraint(TimerID, TimerOperationType.LessThanOrEqualTo, condValue);
         }
 
         public override List<ZoneConfiguration> MoveOneStep(ZoneConfiguration eStep)

@@ -5,8 +5,8 @@ using System.Text;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.LTS;
+using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.RTS.Semantics;
 using OBLAVIK.RTS.Assertions;
 
 namespace OBLAVIK.RTS.LTS
@@ -138,7 +138,7 @@ namespace OBLAVIK.RTS.LTS
             lock (RTSDataStore.DataManager)
             {
                 //add the local variable and global variable as constant mappings
-                reuseInstance = Def.Process.ClearConstant(constMapping);
+                reuseInstance = Of(Def.Process.ClearConstant(constMapping));
 
                 //backup the existing process ID, and assume it as starting process also
                 RTSDataStore.DataManager.SetLastProcessID(ProcessID);
@@ -151,6 +151,11 @@ namespace OBLAVIK.RTS.LTS
             RTSDataStore.DataManager.DefinitionInstanceDatabase.Add(fullName, reuseInstance);
 
             return reuseInstance;
+        }
+
+        public override void CalculateIdleTime(Configuration eStep, DBM delayDBM)
+        {
+            GetProcess(eStep.GlobalEnv).CalculateIdleTime(eStep, delayDBM);
         }
 
         public override List<ZoneConfiguration> MoveOneStep(ZoneConfiguration eStep)
@@ -367,7 +372,7 @@ namespace OBLAVIK.RTS.LTS
             {
                 List<string> newVisitedDef = new List<string>(visitedDef);
                 newVisitedDef.Add(Name);
-                return Def.Process.GetTopLevelConcurrency(newVisitedDef);
+                return (RTSProcess)Def.Process.GetTopLevelConcurrency(newVisitedDef);
             }
         }
 
@@ -379,7 +384,7 @@ namespace OBLAVIK.RTS.LTS
 
         public override bool IsTimeImmediate()
         {
-            return Def.Process.IsTimeImmediate();
+            return Of(Def.Process).IsTimeImmediate();
         }
     }
 }

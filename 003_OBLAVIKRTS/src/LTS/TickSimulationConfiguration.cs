@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.RTS.Expressions;
+using OBLAVIK.Common.Classes.LTS;
 
 namespace OBLAVIK.RTS.LTS
 {

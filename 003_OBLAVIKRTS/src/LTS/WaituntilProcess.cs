@@ -10,6 +10,8 @@ using OBLAVIK.Common.Classes.Expressions;
 
 using OBLAVIK.Common.Classes.DataStructure;
 
+using OBLAVIK.Common.Classes.LTS;
+
 using OBLAVIK.Common.Classes.Ultility;
 
 
@@ -85,6 +87,11 @@ namespace OBLAVIK.RTS.LTS
         }
 
 
+
+        public override void CalculateIdleTime(Configuration eStep, DBM delayDBM)
+        {
+            Process.CalculateIdleTime(eStep, delayDBM);
+        }
 
         public override List<ZoneConfiguration> MoveOneStep(ZoneConfiguration eStep)
 

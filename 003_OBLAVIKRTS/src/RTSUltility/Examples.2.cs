@@ -7,7 +7,7 @@ namespace OBLAVIK.RTS.RTSUltility
     /// Generates the source text of example models for the model checker; every method returns a
     /// complete model whose last lines are the properties to verify.
     /// </summary>
-    public class Examples
+    public partial class Examples
     {
         /// <summary>
         /// Emits the Needham-Schroeder public-key model; isCorrect chooses the corrected protocol,

@@ -1,17 +1,11 @@
 using System.Linq;
 using System.Text;
-using OBLAVIK.Common.Classes.CircusType;
-using OBLAVIK.Common.Classes.CircusType.CircusExpressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.SemanticModels.CircusModel;
-using OBLAVIK.Common.Classes.DataType;
-using OBLAVIK.Common.Classes.SemanticModels;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.Common.Classes.Expressions.ExpressionInterface;
 
 namespace OBLAVIK.RTS.RTSUltility
 {
-    public class Examples
+    public partial class Examples
     {
         /// <summary>
         /// Produces the untimed lift model. The sizes become #define constants, and NoOfLifts lifts

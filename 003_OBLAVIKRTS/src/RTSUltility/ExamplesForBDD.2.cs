@@ -3,10 +3,8 @@ using System.Text;
 using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.Common.Compiler;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.Common.Classes.SemanticModel;
 
 namespace OBLAVIK.RTS.RTSUltility
 {
@@ -14,7 +12,7 @@ namespace OBLAVIK.RTS.RTSUltility
     /// Builds complete sample model texts for the real-time module. Each method returns the model
     /// source with its own assertions, and only the N parameter varies.
     /// </summary>
-    public class ExamplesForBDD
+    public partial class ExamplesForBDD
     {
         /// <summary>
         /// The properties name stations 0 and 1, and Relaxed covers stations 2..N-1, so the text

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace OBLAVIK.RTS.RTSUltility
 {
-    public class ExamplesForBDD
+    public partial class ExamplesForBDD
     {
         /// <summary>
         /// Builds an untimed multi-lift model from three sizes that are written directly into

@@ -190,6 +190,28 @@ namespace OBLAVIK.Common.Classes.DataStructure
         }
 
         /// <summary>
+        /// Renames the clocks above keepBelow by mapping (old ID to new ID, all at once) and drops
+        /// those mapping does not name; the clocks up to keepBelow stay as they are.
+        /// </summary>
+        public void RenameTimers(Dictionary<int, int> mapping, int keepBelow)
+        {
+            foreach (byte t in new List<byte>(Timers))
+            {
+                if (t > keepBelow && !mapping.ContainsKey(t))
+                {
+                    RemoveTimer(t);
+                }
+            }
+            for (int i = 0; i < Timers.Count; i++)
+            {
+                if (Timers[i] > keepBelow)
+                {
+                    Timers[i] = (byte)mapping[Timers[i]];
+                }
+            }
+        }
+
+        /// <summary>
         /// Lets time pass: every clock may grow by the same amount, without upper limit. After
         /// AddUrgency no time passes (once).
         /// </summary>

@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using OBLAVIK.Common.Classes.LTS;
+using OBLAVIK.Common.Classes.Ultility;
+
+namespace OBLAVIK.RTS.LTS
+{
+    /// <summary>
+    /// [] P1 ... Pn, the general choice: the first visible event (or termination) of a component
+    /// decides for it; a tau step of a component keeps the choice open.
+    /// </summary>
+    public class IndexChoice : IndexProcess
+    {
+        public IndexChoice(List<ProcessBase> processes)
+            : this(processes, "[]")
+        {
+        }
+
+        protected IndexChoice(List<ProcessBase> processes, string op)
+            : base(processes, op)
+        {
+        }
+
+        protected override IndexProcess Make(List<RTSProcess> processes)
+        {
+            return new IndexChoice(new List<ProcessBase>(processes));
+        }
+
+        protected override string Operator
+        {
+            get { return " [] "; }
+        }
+
+        public override List<ZoneConfiguration> MoveOneStep(ZoneConfiguration eStep)
+        {
+            List<ZoneConfiguration> steps = new List<ZoneConfiguration>();
+            for (int i = 0; i < Processes.Count; i++)
+            {
+                foreach (ZoneConfiguration step in Processes[i].MoveOneStep(eStep))
+                {
+                    if (step.Event == Ultility.TAU)
+                    {
+                        step.Process = Replace(i, step.Process);
+                    }
+                    steps.Add(step);
+                }
+            }
+            return steps;
+        }
+
+        public override List<ZoneConfigurationWithChannelData> SyncOutput(ZoneConfiguration eStep)
+        {
+            List<ZoneConfigurationWithChannelData> steps = new List<ZoneConfigurationWithChannelData>();
+            foreach (RTSProcess process in Processes)
+            {
+                steps.AddRange(process.SyncOutput(eStep));
+            }
+            return steps;
+        }
+
+        public override List<ZoneConfiguration> SyncInput(ZoneConfigurationWithChannelData eStep)
+        {
+            List<ZoneConfiguration> steps = new List<ZoneConfiguration>();
+            foreach (RTSProcess process in Processes)
+            {
+                steps.AddRange(process.SyncInput(eStep));
+            }
+            return steps;
+        }
+    }
+}
