@@ -42,7 +42,7 @@ namespace OBLAVIK.Common.Classes.Ultility
         /// <summary>
         /// [a,b] gives "a,b"; null items are skipped; a null list gives "".
         /// </summary>
-        public static string PPStringList<T>(IEnumerable<T> list)
+        public static string PPStringList<T>(this IEnumerable<T> list)
         {
             if (list == null)
             {
@@ -67,7 +67,7 @@ namespace OBLAVIK.Common.Classes.Ultility
         /// <summary>
         /// [a,b] gives ".a.b"; an empty or null list gives "".
         /// </summary>
-        public static string PPStringListDot<T>(IEnumerable<T> list)
+        public static string PPStringListDot<T>(this IEnumerable<T> list)
         {
             if (list == null)
             {
