@@ -179,7 +179,12 @@ namespace OBLAVIK.Common.Classes.BA
                     }
                     bool holds;
                     Expression condition;
-                    if (DeclarationDatabase.TryGetValue(prop.Label, out condition))
+                    bool? own = env == null ? null : env.HoldsProposition(prop.Label);
+                    if (own.HasValue)
+                    {
+                        holds = own.Value;
+                    }
+                    else if (DeclarationDatabase.TryGetValue(prop.Label, out condition))
                     {
                         BoolConstant value = EvaluatorDenotational.Evaluate(condition, env) as BoolConstant;
                         holds = value != null && value.Value;

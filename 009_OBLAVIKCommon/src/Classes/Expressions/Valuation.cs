@@ -189,5 +189,15 @@ namespace OBLAVIK.Common.Classes.Expressions
             }
             return sb.ToString();
         }
+
+        /// <summary>
+        /// The truth of the state proposition label in this valuation, for a module whose
+        /// conditions are not framework expressions; null when the module does not define label
+        /// (the automaton then reads its own declarations, or label as an event).
+        /// </summary>
+        public virtual bool? HoldsProposition(string label)
+        {
+            return null;
+        }
     }
 }

@@ -17,6 +17,11 @@ namespace OBLAVIK.Common.Classes.Ultility
         public const string TAU = "τ";
 
         /// <summary>
+        /// The C# methods of the model that holds the shared data (name to method).
+        /// </summary>
+        public static Dictionary<string, System.Reflection.MethodInfo> CSharpMethods = new Dictionary<string, System.Reflection.MethodInfo>();
+
+        /// <summary>
         /// Adds to list1 the items of list2 it does not hold yet.
         /// </summary>
         public static void AddList<T>(this List<T> list1, List<T> list2)
