@@ -41,10 +41,10 @@ namespace OBLAVIK.RTS.Assertions
             // The implementation valuation clones the global variables of both processes but only
             // the implementation's channels. The specification valuation below holds only its own
             // variables and channels.
-            GlobalEnvImpl = lspec.SpecValuation.GetVariableChannelClone(implGVs, lspec.GetChannelNames(ImplementationProcess.GetChannels()));
+            GlobalEnvImpl = lspec.GetEnvironment().GetVariableChannelClone(implGVs, lspec.GetChannelNames(ImplementationProcess.GetChannels()));
 
             implGVs = SpecificationProcess.GetGlobalVariables();
-            GlobalEnvSpec = lspec.SpecValuation.GetVariableChannelClone(implGVs, lspec.GetChannelNames(SpecificationProcess.GetChannels()));
+            GlobalEnvSpec = lspec.GetEnvironment().GetVariableChannelClone(implGVs, lspec.GetChannelNames(SpecificationProcess.GetChannels()));
 
             MustAbstract = ImplementationProcess.MustBeAbstracted();
             // The specification is turned into an automaton before the check, so it must have

@@ -38,12 +38,12 @@ namespace OBLAVIK.RTS.Assertions
             // variable shared by both processes is present in each clone; the specification clone
             // below takes only its own globals.
             variablesToConsider.AddRange(SpecificationProcess.GetGlobalVariables());
-            GlobalEnvImpl = currentSpec.SpecValuation.GetVariableChannelClone(variablesToConsider, currentSpec.GetChannelNames(ImplementationProcess.GetChannels()));
+            GlobalEnvImpl = currentSpec.GetEnvironment().GetVariableChannelClone(variablesToConsider, currentSpec.GetChannelNames(ImplementationProcess.GetChannels()));
             // GetGlobalVariables is called again because the list from the first call was extended
             // with AddRange; reusing it would give the specification the implementation's
             // variables too.
             variablesToConsider = SpecificationProcess.GetGlobalVariables();
-            GlobalEnvSpec = currentSpec.SpecValuation.GetVariableChannelClone(variablesToConsider, currentSpec.GetChannelNames(SpecificationProcess.GetChannels()));
+            GlobalEnvSpec = currentSpec.GetEnvironment().GetVariableChannelClone(variablesToConsider, currentSpec.GetChannelNames(SpecificationProcess.GetChannels()));
 
             MustAbstract = ImplementationProcess.MustBeAbstracted();
 

@@ -47,6 +47,39 @@ namespace OBLAVIK.RTS.LTS
             return steps;
         }
 
+        public override void GetDiscretEventTransitions(TickConfiguration eStep, List<TickConfiguration> toReturn)
+        {
+            for (int i = 0; i < Processes.Count; i++)
+            {
+                List<TickConfiguration> steps = new List<TickConfiguration>();
+                Processes[i].GetDiscretEventTransitions(eStep, steps);
+                foreach (TickConfiguration step in steps)
+                {
+                    if (step.Event == Ultility.TAU)
+                    {
+                        step.Process = Replace(i, step.Process);
+                    }
+                    toReturn.Add(step);
+                }
+            }
+        }
+
+        public override void SyncOutput(TickConfiguration eStep, List<TickConfigurationWithChannelData> toReturn)
+        {
+            foreach (RTSProcess process in Processes)
+            {
+                process.SyncOutput(eStep, toReturn);
+            }
+        }
+
+        public override void SyncInput(TickConfigurationWithChannelData eStep, List<TickConfiguration> toReturn)
+        {
+            foreach (RTSProcess process in Processes)
+            {
+                process.SyncInput(eStep, toReturn);
+            }
+        }
+
         public override List<ZoneConfigurationWithChannelData> SyncOutput(ZoneConfiguration eStep)
         {
             List<ZoneConfigurationWithChannelData> steps = new List<ZoneConfigurationWithChannelData>();

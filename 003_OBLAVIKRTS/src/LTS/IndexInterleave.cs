@@ -108,9 +108,103 @@ namespace OBLAVIK.RTS.LTS
             }
         }
 
-        private static bool SpecificationBaseHasSynchronousChannel()
+        protected static bool SpecificationBaseHasSynchronousChannel()
         {
             return Common.Classes.ModuleInterface.SpecificationBase.SyncrhonousChannelNames.Count > 0;
+        }
+
+        public override void GetDiscretEventTransitions(TickConfiguration eStep, List<TickConfiguration> toReturn)
+        {
+            int terminating = 0;
+            for (int i = 0; i < Processes.Count; i++)
+            {
+                bool canTerminate = false;
+                List<TickConfiguration> steps = new List<TickConfiguration>();
+                Processes[i].GetDiscretEventTransitions(eStep, steps);
+                foreach (TickConfiguration step in steps)
+                {
+                    if (step.Event == "terminate")
+                    {
+                        canTerminate = true;
+                    }
+                    else if (IsLocal(i, step.Event))
+                    {
+                        step.Process = Replace(i, step.Process);
+                        toReturn.Add(step);
+                    }
+                }
+                if (canTerminate)
+                {
+                    terminating++;
+                }
+            }
+            if (terminating == Processes.Count)
+            {
+                toReturn.Add(new TickConfiguration(new Stop(), "terminate", null, eStep.GlobalEnv, false, false));
+            }
+            if (SpecificationBaseHasSynchronousChannel())
+            {
+                for (int i = 0; i < Processes.Count; i++)
+                {
+                    List<TickConfigurationWithChannelData> outputs = new List<TickConfigurationWithChannelData>();
+                    Processes[i].SyncOutput(eStep, outputs);
+                    foreach (TickConfigurationWithChannelData output in outputs)
+                    {
+                        for (int j = 0; j < Processes.Count; j++)
+                        {
+                            if (j == i)
+                            {
+                                continue;
+                            }
+                            List<TickConfiguration> inputs = new List<TickConfiguration>();
+                            Processes[j].SyncInput(output, inputs);
+                            foreach (TickConfiguration input in inputs)
+                            {
+                                List<RTSProcess> processes = new List<RTSProcess>(Processes);
+                                processes[i] = output.Process;
+                                processes[j] = input.Process;
+                                toReturn.Add(new TickConfiguration(Make(processes), output.Event, output.DisplayName, input.GlobalEnv, false, output.IsUrgent || input.IsUrgent));
+                            }
+                        }
+                    }
+                }
+            }
+            AddJointSteps(eStep, toReturn);
+        }
+
+        /// <summary>
+        /// The tick steps in which the components share an event (none in an interleaving).
+        /// </summary>
+        protected virtual void AddJointSteps(TickConfiguration eStep, List<TickConfiguration> steps)
+        {
+        }
+
+        public override void SyncOutput(TickConfiguration eStep, List<TickConfigurationWithChannelData> toReturn)
+        {
+            for (int i = 0; i < Processes.Count; i++)
+            {
+                List<TickConfigurationWithChannelData> steps = new List<TickConfigurationWithChannelData>();
+                Processes[i].SyncOutput(eStep, steps);
+                foreach (TickConfigurationWithChannelData step in steps)
+                {
+                    step.Process = Replace(i, step.Process);
+                    toReturn.Add(step);
+                }
+            }
+        }
+
+        public override void SyncInput(TickConfigurationWithChannelData eStep, List<TickConfiguration> toReturn)
+        {
+            for (int i = 0; i < Processes.Count; i++)
+            {
+                List<TickConfiguration> steps = new List<TickConfiguration>();
+                Processes[i].SyncInput(eStep, steps);
+                foreach (TickConfiguration step in steps)
+                {
+                    step.Process = Replace(i, step.Process);
+                    toReturn.Add(step);
+                }
+            }
         }
 
         public override List<ZoneConfigurationWithChannelData> SyncOutput(ZoneConfiguration eStep)

@@ -54,6 +54,48 @@ namespace OBLAVIK.RTS.LTS
             return evt == Ultility.TAU || Sharing(evt).Count < 2;
         }
 
+        protected override void AddJointSteps(TickConfiguration eStep, List<TickConfiguration> steps)
+        {
+            Dictionary<string, List<int>> shared = new Dictionary<string, List<int>>();
+            for (int i = 0; i < Processes.Count; i++)
+            {
+                List<TickConfiguration> own = new List<TickConfiguration>();
+                Processes[i].GetDiscretEventTransitions(eStep, own);
+                foreach (TickConfiguration step in own)
+                {
+                    if (step.Event != "terminate" && !IsLocal(i, step.Event) && !shared.ContainsKey(step.Event))
+                    {
+                        shared.Add(step.Event, Sharing(step.Event));
+                    }
+                }
+            }
+            foreach (KeyValuePair<string, List<int>> pair in shared)
+            {
+                List<TickConfiguration> partial = new List<TickConfiguration>();
+                partial.Add(new TickConfiguration(this, pair.Key, null, eStep.GlobalEnv, false, false));
+                foreach (int i in pair.Value)
+                {
+                    List<TickConfiguration> extended = new List<TickConfiguration>();
+                    foreach (TickConfiguration combined in partial)
+                    {
+                        List<TickConfiguration> own = new List<TickConfiguration>();
+                        Processes[i].GetDiscretEventTransitions(new TickConfiguration(Processes[i], eStep.Event, null, combined.GlobalEnv, false, false), own);
+                        foreach (TickConfiguration step in own)
+                        {
+                            if (step.Event == pair.Key)
+                            {
+                                List<RTSProcess> processes = new List<RTSProcess>(((IndexProcess)combined.Process).Processes);
+                                processes[i] = step.Process;
+                                extended.Add(new TickConfiguration(Make(processes), pair.Key, step.DisplayName, step.GlobalEnv, step.IsDataOperation, combined.IsUrgent || step.IsUrgent));
+                            }
+                        }
+                    }
+                    partial = extended;
+                }
+                steps.AddRange(partial);
+            }
+        }
+
         protected override void AddJointSteps(ZoneConfiguration eStep, List<ZoneConfiguration> steps)
         {
             // the shared events the first component of their alphabet offers

@@ -60,6 +60,47 @@ namespace OBLAVIK.RTS.LTS
             return steps;
         }
 
+        public override void GetDiscretEventTransitions(TickConfiguration eStep, List<TickConfiguration> toReturn)
+        {
+            List<TickConfiguration> steps = new List<TickConfiguration>();
+            FirstProcess.GetDiscretEventTransitions(eStep, steps);
+            foreach (TickConfiguration step in steps)
+            {
+                if (step.Event == "terminate")
+                {
+                    step.Event = Ultility.TAU;
+                    step.Process = SecondProcess;
+                }
+                else
+                {
+                    step.Process = new Sequence(step.Process, SecondProcess);
+                }
+            }
+            toReturn.AddRange(steps);
+        }
+
+        public override void SyncOutput(TickConfiguration eStep, List<TickConfigurationWithChannelData> toReturn)
+        {
+            List<TickConfigurationWithChannelData> steps = new List<TickConfigurationWithChannelData>();
+            FirstProcess.SyncOutput(eStep, steps);
+            foreach (TickConfigurationWithChannelData step in steps)
+            {
+                step.Process = new Sequence(step.Process, SecondProcess);
+            }
+            toReturn.AddRange(steps);
+        }
+
+        public override void SyncInput(TickConfigurationWithChannelData eStep, List<TickConfiguration> toReturn)
+        {
+            List<TickConfiguration> steps = new List<TickConfiguration>();
+            FirstProcess.SyncInput(eStep, steps);
+            foreach (TickConfiguration step in steps)
+            {
+                step.Process = new Sequence(step.Process, SecondProcess);
+            }
+            toReturn.AddRange(steps);
+        }
+
         public override RTSProcess GetProcessAfterDelay(TickConfiguration eStep)
         {
             RTSProcess first = FirstProcess.GetProcessAfterDelay(eStep);

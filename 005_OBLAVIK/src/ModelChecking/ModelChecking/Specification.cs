@@ -158,19 +158,25 @@ namespace OBLAVIK.CSP.ModelChecking
 
         /// <summary>
         /// The initial valuation: the global variables with their initial values and the buffered
-        /// channels, empty.
+        /// channels, empty; the channels of size 0 become the synchronous ones.
         /// </summary>
         public override Valuation GetEnvironment()
         {
             Valuation env = SpecValuation.GetClone();
             Dictionary<string, ChannelQueue> channels = new Dictionary<string, ChannelQueue>();
+            SyncrhonousChannelNames = new List<string>();
             foreach (KeyValuePair<string, ChannelQueue> pair in ChannelDatabase)
             {
                 if (pair.Value.Size > 0)
                 {
                     channels.Add(pair.Key, pair.Value.Clone());
                 }
+                else
+                {
+                    SyncrhonousChannelNames.Add(pair.Key);
+                }
             }
+            HasSyncrhonousChannel = SyncrhonousChannelNames.Count > 0;
             env.Channels = channels;
             return env;
         }
