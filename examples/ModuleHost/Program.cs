@@ -204,7 +204,7 @@ namespace ModuleHost
             }
             catch (ParsingException ex)
             {
-                Report("Parsing error: " + ex.Message);
+                Report("Parsing error at line " + ex.Line + ", column " + ex.CharPositionInLine + ": " + ex.Message);
                 ExitCode = 1;
                 return false;
             }

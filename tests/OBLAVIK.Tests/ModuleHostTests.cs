@@ -55,7 +55,7 @@ namespace OBLAVIK.Tests
             var dir = ProcessRunner.Folder("m.txt", "P a b\n");
             var (code, output) = ProcessRunner.Run("ModuleHost.exe", "\"" + typeof(TinyFacade).Assembly.Location + "\" " + typeof(TinyFacade).FullName + " m.txt -m -x 0", dir);
             Assert.Equal(1, code);
-            Assert.Contains("Parsing error: '=' expected", output);
+            Assert.Contains("Parsing error at line 1, column 0: '=' expected", output);
             Assert.DoesNotContain("model-checking window", output);
         }
     }
