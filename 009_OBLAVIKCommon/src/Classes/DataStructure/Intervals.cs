@@ -44,5 +44,22 @@ namespace OBLAVIK.Common.Classes.DataStructure
             }
             return false;
         }
+
+        /// <summary>
+        /// "[1,3] [5,∞]"; an upper bound int.MaxValue is unbounded (∞); no interval gives "[]".
+        /// </summary>
+        public override string ToString()
+        {
+            if (lowerbounds.Count == 0)
+            {
+                return "[]";
+            }
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            for (int i = 0; i < lowerbounds.Count; i++)
+            {
+                sb.Append(i > 0 ? " [" : "[").Append(lowerbounds[i]).Append(",").Append(upperbounds[i] == int.MaxValue ? "∞" : upperbounds[i].ToString()).Append("]");
+            }
+            return sb.ToString();
+        }
     }
 }
