@@ -4,11 +4,10 @@ using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.WS.ModelChecking;
-using OBLAVIK.Common.Classes.SemanticModel;
 using System.Linq;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 
 namespace OBLAVIK.WS.LTS
 {

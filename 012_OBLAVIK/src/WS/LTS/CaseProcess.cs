@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.Common.Classes.SemanticModels.ProcessModels;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.Assertion;

@@ -5,9 +5,8 @@ using System.Linq;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.SemanticModel;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 using OBLAVIK.WS.ModelChecking;
 
 namespace OBLAVIK.WS.LTS

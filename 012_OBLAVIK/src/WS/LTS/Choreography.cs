@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 
-using OBLAVIK.Common.Utility;
 
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass; 
-using OBLAVIK.Common.Classes.Expressions.LTL;
 using OBLAVIK.Common.Classes.DataStructure;  
-using OBLAVIK.Common.Classes.ProcessModel;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Ultility;
 using OBLAVIK.Common.Classes.BA;
  
-using OBLAVIK.Common.Classes.Expressions.ExpressionClass.Operators;
 
 using OBLAVIK.WS.ModelChecking;   
 

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using OBLAVIK.Common.Classes.Expressions;
+using ExpressionClass = OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 
 namespace OBLAVIK.WS.LTS
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.Collections.Generic;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Ultility;
@@ -148,7 +148,7 @@ namespace OBLAVIK.WS.LTS
             for (int i = 0; i < Processes.Count; i++)
             {
                 List<string> vars = Processes[i].GetGlobalVariables(visitedDef);
-                Ultility.AddList(rt, vars);
+                OBLAVIK.Common.Classes.Ultility.Ultility.AddList(rt, vars);
             }
 
             return rt;
@@ -164,7 +164,7 @@ namespace OBLAVIK.WS.LTS
 
             for (int i = 0; i < Processes.Count; i++)
             {
-                Ultility.AddList(rt, Processes[i].GetEnabled(eStep));
+                OBLAVIK.Common.Classes.Ultility.Ultility.AddList(rt, Processes[i].GetEnabled(eStep));
             }
 
             return rt;
@@ -220,7 +220,7 @@ namespace OBLAVIK.WS.LTS
             List<string> rt = new List<string>();
             for (int i = 0; i < Processes.Count; i++)
             {
-                Ultility.AddList(rt, Processes[i].GetInitialRole(visitedDef));
+                OBLAVIK.Common.Classes.Ultility.Ultility.AddList(rt, Processes[i].GetInitialRole(visitedDef));
             }
 
             return rt;

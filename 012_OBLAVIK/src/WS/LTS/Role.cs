@@ -2,18 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using OBLAVIK.Common.Utility;
 
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass; 
-using OBLAVIK.Common.Classes.Expressions.LTL;
 using OBLAVIK.Common.Classes.DataStructure; 
-using OBLAVIK.Common.Classes.ProcessModel;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Ultility;
 using OBLAVIK.Common.Classes.BA;
  
-using OBLAVIK.Common.Classes.Expressions.ExpressionClass.Operators;
 
 using OBLAVIK.WS.ModelChecking;   
 

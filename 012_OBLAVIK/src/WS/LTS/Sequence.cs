@@ -2,7 +2,7 @@ using System.Linq;
 using System.Collections.Generic;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 using OBLAVIK.Common.Classes.Ultility;
 
 namespace OBLAVIK.WS.LTS

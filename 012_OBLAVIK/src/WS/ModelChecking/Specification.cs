@@ -5,13 +5,13 @@ using OBLAVIK.WS.LTS;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.Culture;
 using OBLAVIK.Common.Classes.Assertion;
+using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.WS.Ultility;
 
 namespace OBLAVIK.WS.ModelChecking
 {
-    public sealed class Specification : SpecificationBase
+    public sealed class Specification : SpecificationBase, OBLAVIK.Common.SpecificationInterface
     {
         public Choreography Chor;
         public Orchestration Orch;
@@ -77,7 +77,7 @@ namespace OBLAVIK.WS.ModelChecking
             Antlr.Runtime.CommonTokenStream tokens = new Antlr.Runtime.CommonTokenStream(lexer);
 
             WSTreeParser parser = new WSTreeParser(tokens);
-            WSTreeParser.specification_return r = parser.specification();
+            var r = parser.specification();
 
             Antlr.Runtime.Tree.CommonTreeNodeStream nodes = new Antlr.Runtime.Tree.CommonTreeNodeStream(r.Tree);
             nodes.TokenStream = tokens;
@@ -221,7 +221,7 @@ namespace OBLAVIK.WS.ModelChecking
             newVal.Channels = new Dictionary<string, ChannelQueue>();
             newVal.ServiceChannels = newServiceQ;
 
-            assertionBase.InitialStep = new Configuration(assertionBase.StartingProcess, "init", null, newVal);
+            assertionBase.InitialStep = new Configuration(assertionBase.ProcessDef, "init", null, newVal);
             if (assertionBase is AssertionRefinement)
             {
                 AssertionRefinement temp = assertionBase as AssertionRefinement;

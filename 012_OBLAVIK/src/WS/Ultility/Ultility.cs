@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using OBLAVIK.Common.Classes.ModelChecking;
-using OBLAVIK.WS.Parser;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 
 namespace OBLAVIK.WS.Ultility
@@ -44,7 +42,7 @@ namespace OBLAVIK.WS.Ultility
                     ModelChecking.Specification.HasSyncrhonousChannel = specification.SharedData.HasSyncrhonousChannel;
                     ModelChecking.Specification.SyncrhonousChannelNames = specification.SharedData.SyncrhonousChannelNames;
 
-                    Common.Ultility.Ultility.CSharpMethods = specification.SharedData.CSharpMethods;
+                    Common.Classes.Ultility.Ultility.CSharpMethods = specification.SharedData.CSharpMethods;
                 }
             }
         }
