@@ -1,7 +1,8 @@
 using System;
 using System.Windows.Forms;
 using OBLAVIK.Common;
-using OBLAVIK.ModelChecking.ModelChecking;
+using OBLAVIK.WS.ModelChecking;
+using GUI = OBLAVIK.Common.GUI;
 
 namespace OBLAVIK.ModelChecking
 {
@@ -20,7 +21,7 @@ namespace OBLAVIK.ModelChecking
 		/// </summary>
 		public override SpecificationInterface ParseSpecification (String text, String options)
 		{
-			this.Specification = new Specification (text, options);
+			this.Specification = new Specification (text, options, null);
 			return this.Specification;
 		}
 
@@ -82,7 +83,7 @@ namespace OBLAVIK.ModelChecking
         {
             ToolStripButton synthesisToolStripButton = new ToolStripButton();
 
-            synthesisToolStripButton.Image = OBLAVIK.Common.Ultility.GetImage(Synthesis);
+            synthesisToolStripButton.Image = OBLAVIK.Common.Classes.Ultility.Ultility.GetImage(Synthesis);
             synthesisToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             // PerformButtonClick matches on this same constant, so the Tag and that check must
             // stay equal.

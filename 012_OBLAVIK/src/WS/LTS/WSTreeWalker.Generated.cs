@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 WSTreeWalker.g 2026-12-13 12:52:03
+// $ANTLR 3.5.3 WSTreeWalker.g 2026-12-13 12:54:12
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -1897,7 +1897,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 					            if (Spec.Chor == null || (s!=null?s.Text:default(string)) != Spec.Chor.Name)
 					                throw new ParsingException("The choreography " + (s!=null?s.Text:default(string)) + " must be defined before the assertion.", s.Token);
-					            assertion = new AssertionRefinement(process, Spec.Chor.Process);
+					            assertion = new WSAssertionRefinement(process, Spec.Chor.Process);
 					        
 				}
 

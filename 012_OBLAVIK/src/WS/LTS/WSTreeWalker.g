@@ -426,7 +426,7 @@ assertion
         {
             if (Spec.Chor == null || $s.text != Spec.Chor.Name)
                 throw new ParsingException("The choreography " + $s.text + " must be defined before the assertion.", $s.Token);
-            assertion = new AssertionRefinement(process, Spec.Chor.Process);
+            assertion = new WSAssertionRefinement(process, Spec.Chor.Process);
         }
       | 'equals' s=ID
         {

@@ -45,6 +45,7 @@ namespace OBLAVIK.WS.ModelChecking
             SharedData = new SharedDataObjects(new DataStore());
             // The shared-data lock is held for the whole parse and released in the finally block
             // even if parsing throws.
+            Ultility.Ultility.GrabSharedDataLock();
             Ultility.Ultility.LockSharedData(this);
 
             try

@@ -21,10 +21,10 @@ namespace OBLAVIK.WS.ModelChecking
         public override void RunVerification()
         {
             //*******************************Initialization*********************************
-            StringHashTable hashtable = new StringHashTable(Ultility.MC_INITIAL_SIZE);
+            StringHashTable hashtable = new StringHashTable(OBLAVIK.Common.Classes.Ultility.Ultility.MC_INITIAL_SIZE);
             Stack<Configuration> stack = new Stack<Configuration>(1024);
             Stack<NormalizedState> implStack = new Stack<NormalizedState>(1024);
-            CounterExampleTrace = new List<Configuration>(64);
+            CounterExampleTrace = new List<ConfigurationBase>(64);
 
             //This stack is used to detect when to pop.
             Stack<int> depthStack = new Stack<int>(1024);
@@ -34,11 +34,11 @@ namespace OBLAVIK.WS.ModelChecking
             List<int> traceDepthList = new List<int>(1024);
 
             //*******************************Initialization*********************************
-            Configuration currStep = InitialStep;
+            Configuration currStep = (Configuration)InitialStep;
             stack.Push(currStep);
 
             List<Configuration> initSpecSteps = new List<Configuration>();
-            initSpecSteps.Add(InitSpecStep);
+            initSpecSteps.Add((Configuration)InitSpecStep);
 
             NormalizedState tobeCheckedState = NormalizedState.TauReachable(initSpecSteps);
             implStack.Push(tobeCheckedState);
