@@ -17,6 +17,11 @@ namespace OBLAVIK.Common.Classes.Ultility
         public const string TAU = "τ";
 
         /// <summary>
+        /// The C# methods of the model that holds the shared data (name to method).
+        /// </summary>
+        public static Dictionary<string, System.Reflection.MethodInfo> CSharpMethods = new Dictionary<string, System.Reflection.MethodInfo>();
+
+        /// <summary>
         /// Adds to list1 the items of list2 it does not hold yet.
         /// </summary>
         public static void AddList<T>(this List<T> list1, List<T> list2)
@@ -42,7 +47,7 @@ namespace OBLAVIK.Common.Classes.Ultility
         /// <summary>
         /// [a,b] gives "a,b"; null items are skipped; a null list gives "".
         /// </summary>
-        public static string PPStringList<T>(IEnumerable<T> list)
+        public static string PPStringList<T>(this IEnumerable<T> list)
         {
             if (list == null)
             {
@@ -67,7 +72,7 @@ namespace OBLAVIK.Common.Classes.Ultility
         /// <summary>
         /// [a,b] gives ".a.b"; an empty or null list gives "".
         /// </summary>
-        public static string PPStringListDot<T>(IEnumerable<T> list)
+        public static string PPStringListDot<T>(this IEnumerable<T> list)
         {
             if (list == null)
             {
