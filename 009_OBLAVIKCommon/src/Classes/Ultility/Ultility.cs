@@ -113,6 +113,15 @@ namespace OBLAVIK.Common.Classes.Ultility
             return dict;
         }
 
+        /// <summary>
+        /// The toolbar image of the given name. The art is not in the repository, so every name
+        /// gives a blank placeholder.
+        /// </summary>
+        public static System.Drawing.Image GetImage(string name)
+        {
+            return new System.Drawing.Bitmap(16, 16);
+        }
+
         private static object ShareDataLock;
         private static readonly object ShareDataGuard = new object();
 
