@@ -232,6 +232,18 @@ namespace OBLAVIK.WS.ModelChecking
             }
         }
 
+        /// <summary>
+        /// The orchestration's first state for simulation: its variables, empty channels and the
+        /// declared service channels, as an assertion starts from.
+        /// </summary>
+        public override ConfigurationBase SimulationInitialization(string startingProcess)
+        {
+            WSValuation valuation = Orch.OrchValuation.GetVariableClone() as WSValuation;
+            valuation.Channels = new Dictionary<string, ChannelQueue>();
+            valuation.ServiceChannels = new Dictionary<string, ServiceQueue>(ServiceChannelDatabase);
+            return new Configuration(GetProcessDef(startingProcess), "init", null, valuation);
+        }
+
         public override Valuation GetEnvironment()
         {
             return this.Orch.OrchValuation;
