@@ -1,0 +1,126 @@
+using System;
+using OBLAVIK.WS.ModelChecking;
+using Xunit;
+
+namespace OBLAVIK.Tests
+{
+    /// <summary>The web-service module (part 012) through its facade, as the module host loads it.</summary>
+    public class WSTests
+    {
+        // A buyer invokes the seller's service S over a session channel c; the seller answers first,
+        // so each message is sent by the role that received the one before (connected).
+        const string Shop = @"channel S 1;
+Chor Shop {
+    Main() = S(Buyer, Seller, {c}) -> c(Seller, Buyer, hello) -> c(Buyer, Seller, req) -> c(Seller, Buyer, offer) -> Skip;
+}
+Orch Net {
+    Role Buyer {
+        var got = 0;
+        Main() = S!{c} -> c?hello -> c!req -> c?offer -> {got = 1} -> Skip;
+    }
+    Role Seller[1] {
+        Main() = S?{c} -> c!hello -> c?req -> c!offer -> Skip;
+    }
+}
+#define done Buyer.got == 1;
+#assert Net deadlockfree;
+#assert Net refines Shop;
+#assert Net |= [] !done;
+";
+
+        // After the invocation the seller holds the turn, but the buyer sends next (not connected).
+        const string Unconnected = @"channel S 1;
+Chor Shop {
+    Main() = S(Buyer, Seller, {c}) -> c(Buyer, Seller, req) -> c(Seller, Buyer, offer) -> Skip;
+}
+Orch Net {
+    Role Buyer { Main() = S!{c} -> c!req -> c?offer -> Skip; }
+    Role Seller { Main() = S?{c} -> c?req -> c!offer -> Skip; }
+}
+#assert Net refines Shop;
+";
+
+        static (int, string) Host(string model, string switches)
+        {
+            var dir = ProcessRunner.Folder("m.ws", model);
+            var facade = "\"" + typeof(OBLAVIK.ModelChecking.ModuleFacade).Assembly.Location + "\" " + typeof(OBLAVIK.ModelChecking.ModuleFacade).FullName;
+            return ProcessRunner.Run("ModuleHost.exe", facade + " m.ws " + switches + " -x 0", dir);
+        }
+
+        [Fact]
+        public void ParseListsTheOrchestrationAndTheAssertionsAndReportsASyntaxError()
+        {
+            var (code, output) = Host(Shop, "");
+            Assert.Equal(0, code);
+            Assert.Contains("processes Net; assertions Net() deadlockfree, Net() refines Shop(), Net() |= []! done", output);
+
+            (code, output) = Host(Shop.Replace("c!offer -> Skip;", "c!offer -> Skip"), "-m");
+            Assert.Equal(1, code);
+            Assert.Contains("missing ';' at '}'", output);
+            Assert.DoesNotContain("model-checking window", output);
+        }
+
+        [Fact]
+        public void TheModelCheckingWindowGivesEachAssertionItsVerdict()
+        {
+            var (code, output) = Host(Shop, "-m -v");
+            Assert.Equal(0, code);
+            Assert.Contains("Verified Net() deadlockfree: VALID", output);
+            Assert.Contains("Verified Net() refines Shop(): VALID", output);
+            Assert.Contains("Verified Net() |= []! done: INVALID", output);
+            Assert.Contains("<init -> S!1 -> S?1 -> c:1!hello -> c:1?hello -> c:1!req -> c:1?req -> c:1!offer -> c:1?offer -> τ", output);
+        }
+
+        [Fact]
+        public void TheChoreographyFollowsTheOrchestrationsSessionChannelsInARefinementCheck()
+        {
+            // The buyer may send before the seller has taken the invocation, which the choreography forbids.
+            var (code, output) = Host(Unconnected, "-m -v");
+            Assert.Equal(0, code);
+            Assert.Contains("Verified Net() refines Shop(): INVALID", output);
+            Assert.Contains("<init -> S!1 -> c:1!req>", output);
+        }
+
+        [Fact]
+        public void TheSimulationWindowOpensOnTheOrchestration()
+        {
+            var (code, output) = Host(Shop, "-s");
+            Assert.Equal(0, code);
+            Assert.Contains("Opened the simulation window.", output);
+        }
+
+        [Fact]
+        public void SynthesisOfAConnectedChoreographyGivesEachRoleItsPart()
+        {
+            var (code, output) = Host(Shop, "-b \"Choreography Synthesis\"");
+            Assert.Equal(0, code);
+            Assert.Contains("Window \"Choreography Synthesis Result\":", output);
+            Assert.Contains("Orch oShop {", output);
+            Assert.Contains("Main() = (S!{c[1]} ->c?hello->c!req->c?offer->Skip);", output);
+            Assert.Contains("Main() = (S?{c} ->c!hello->c?req->c!offer->Skip);", output);
+        }
+
+        [Fact]
+        public void AnUnconnectedChoreographyGetsAMessageThatPassesTheTurn()
+        {
+            var (code, output) = Host(Unconnected, "-b \"Choreography Synthesis\"");
+            Assert.Equal(0, code);
+            Assert.Contains("Do you want to get some suggestions to correct it?", output);
+            Assert.Contains("Window \"Choreography Correction Result\":", output);
+            Assert.Contains("Main() = S(Buyer,Seller,{c})->c(Seller,Buyer,HiThereEvent)->c(Buyer,Seller,req)->c(Seller,Buyer,offer)->Skip;", output);
+        }
+
+        [Fact]
+        public void AChoreographyIsConnectedWhenEachStepStartsWithTheRoleThatActedLast()
+        {
+            var facade = new OBLAVIK.ModelChecking.ModuleFacade();
+            Assert.True(((Specification)facade.ParseSpecification(Shop, "")).Chor.IsStronglyConnected());
+            Assert.False(((Specification)facade.ParseSpecification(Unconnected, "")).Chor.IsStronglyConnected());
+
+            // A guard is decided by the role whose variable it reads: after req the seller holds the turn.
+            string guarded = Unconnected.Replace("c(Buyer, Seller, req) -> c(Seller, Buyer, offer) -> Skip", "c(Seller, Buyer, hello) -> c(Buyer, Seller, req.x) -> ([x > 0] c(Seller, Buyer, offer) -> Skip)");
+            Assert.True(((Specification)facade.ParseSpecification(guarded, "")).Chor.IsStronglyConnected());
+            Assert.False(((Specification)facade.ParseSpecification(guarded.Replace("[x > 0]", "[Buyer.y > 0]"), "")).Chor.IsStronglyConnected());
+        }
+    }
+}
