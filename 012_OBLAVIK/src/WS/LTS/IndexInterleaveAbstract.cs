@@ -72,6 +72,22 @@ namespace OBLAVIK.WS.LTS
 
         public override List<Configuration> MoveOneStep(Configuration eStep, string evt)
         {
+            return MoveOneCopy(p => p.MoveOneStep(eStep, evt));
+        }
+
+        public override List<Configuration> SyncOutput(Configuration eStep)
+        {
+            return MoveOneCopy(p => p.SyncOutput(eStep));
+        }
+
+        public override List<Configuration> SyncInput(Configuration eStep, string syncChannel, Expression[] values)
+        {
+            return MoveOneCopy(p => p.SyncInput(eStep, syncChannel, values));
+        }
+
+        /// <summary>The moves of one copy: its counter goes down and its successor's up.</summary>
+        private List<Configuration> MoveOneCopy(System.Func<WSProcessBase, List<Configuration>> moves)
+        {
             List<Configuration> result = new List<Configuration>();
             HashSet<string> seen = new HashSet<string>();
             foreach (WSProcessBase process in Processes)
@@ -81,7 +97,7 @@ namespace OBLAVIK.WS.LTS
                 {
                     continue;
                 }
-                foreach (Configuration successor in process.MoveOneStep(eStep, evt))
+                foreach (Configuration successor in moves(process))
                 {
                     Dictionary<string, int> counters = new Dictionary<string, int>(ProcessesCounter);
                     counters[process.ProcessID] = count == -1 ? -1 : count - 1;
