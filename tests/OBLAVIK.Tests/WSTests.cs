@@ -56,7 +56,7 @@ Orch Net {
 
             (code, output) = Host(Shop.Replace("c!offer -> Skip;", "c!offer -> Skip"), "-m");
             Assert.Equal(1, code);
-            Assert.Contains("missing ';' at '}'", output);
+            Assert.Contains("Parsing error at line 12, column 4: missing ';' at '}'", output);
             Assert.DoesNotContain("model-checking window", output);
         }
 
