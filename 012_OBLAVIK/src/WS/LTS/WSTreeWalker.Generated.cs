@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 WSTreeWalker.g 2026-12-13 12:54:12
+// $ANTLR 3.5.3 WSTreeWalker.g 2026-12-13 13:01:11
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -203,8 +203,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	    protected System.Collections.Stack paraphrases = new System.Collections.Stack();
 
 	    /// <summary>
-	    /// Walks the whole tree into Spec, then checks that the propositions of the LTL assertions
-	    /// the conditions of the reachability assertions are declared.
+	    /// Walks the whole tree into Spec, then checks that the conditions of the reachability
+	    /// assertions are declared.
 	    /// </summary>
 	    public void program(string opt)
 	    {
@@ -1694,16 +1694,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking == 0)
 			{
 
-				          if (Spec.Orch != null && Spec.Orch.Process != null && (p!=null?p.Text:default(string)) == Spec.Orch.Process.Name)
-				              process = Spec.Orch.Process;
-				          else if (Spec.Chor != null && (p!=null?p.Text:default(string)) == Spec.Chor.Name)
-				              process = Spec.Chor.Process;
-				          else
-				              throw new ParsingException("The choreography or orchestration " + (p!=null?p.Text:default(string)) + " must be defined before the assertion.", p.Token);
+				          if (OrchName != (p!=null?p.Text:default(string)))
+				              throw new ParsingException("Only the orchestration model can be checked!", p.Token);
+				          if (Spec.Orch == null || Spec.Orch.Process == null)
+				              throw new ParsingException("The orchestration " + (p!=null?p.Text:default(string)) + " must be defined before the assertion.", p.Token);
+				          process = Spec.Orch.Process;
 				      
 			}
-			DebugLocation(387, 7);
-			// WSTreeWalker.g:387:7: ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID )
+			DebugLocation(386, 7);
+			// WSTreeWalker.g:386:7: ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID )
 			int alt13=5;
 			try { DebugEnterSubRule(13);
 			try { DebugEnterDecision(13, false);
@@ -1748,12 +1747,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:387:9: '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
+				// WSTreeWalker.g:386:9: '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
 				{
-				DebugLocation(387, 9);
+				DebugLocation(386, 9);
 				Match(input,69,Follow._69_in_assertion691); if (state.failed) return;
-				DebugLocation(388, 9);
-				// WSTreeWalker.g:388:9: (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
+				DebugLocation(387, 9);
+				// WSTreeWalker.g:387:9: (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
 				int cnt12=0;
 				try { DebugEnterSubRule(12);
 				while (true)
@@ -1773,9 +1772,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:388:11: v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT )
+						// WSTreeWalker.g:387:11: v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT )
 						{
-						DebugLocation(388, 12);
+						DebugLocation(387, 12);
 
 						v=(CommonTree)input.LT(1);
 						if ((input.LA(1)>=STRING && input.LA(1)<=INT)||(input.LA(1)>=70 && input.LA(1)<=82))
@@ -1791,12 +1790,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 							throw mse;
 						}
 
-						DebugLocation(389, 11);
+						DebugLocation(388, 11);
 						if (state.backtracking == 0)
 						{
 
 							              // The formula is rebuilt as text for the LTL translator: G, F and R are written as
-							              // [], <> and V; any other identifier is a proposition, checked in program().
+							              // [], <> and V; any other identifier is a proposition (a declaration or an event).
 							              string txt = (v!=null?v.Text:default(string));
 							              if ((v!=null?v.Type:0) == ID)
 							              {
@@ -1839,7 +1838,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(12); }
 
-				DebugLocation(414, 9);
+				DebugLocation(413, 9);
 				if (state.backtracking == 0)
 				{
 
@@ -1855,11 +1854,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:421:9: 'deadlockfree'
+				// WSTreeWalker.g:420:9: 'deadlockfree'
 				{
-				DebugLocation(421, 9);
+				DebugLocation(420, 9);
 				Match(input,83,Follow._83_in_assertion812); if (state.failed) return;
-				DebugLocation(422, 9);
+				DebugLocation(421, 9);
 				if (state.backtracking == 0)
 				{
 					 assertion = new AssertionDeadLock(); assertion.ProcessDef = process; 
@@ -1869,13 +1868,13 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:423:9: 'reaches' r= ID
+				// WSTreeWalker.g:422:9: 'reaches' r= ID
 				{
-				DebugLocation(423, 9);
+				DebugLocation(422, 9);
 				Match(input,84,Follow._84_in_assertion832); if (state.failed) return;
-				DebugLocation(423, 20);
+				DebugLocation(422, 20);
 				r=(CommonTree)Match(input,ID,Follow._ID_in_assertion836); if (state.failed) return;
-				DebugLocation(424, 9);
+				DebugLocation(423, 9);
 				if (state.backtracking == 0)
 				{
 					 assertion = new AssertionReachability(process, (r!=null?r.Text:default(string))); declareTokens.Add(r.Token); 
@@ -1885,17 +1884,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:425:9: 'refines' s= ID
+				// WSTreeWalker.g:424:9: 'refines' s= ID
 				{
-				DebugLocation(425, 9);
+				DebugLocation(424, 9);
 				Match(input,85,Follow._85_in_assertion856); if (state.failed) return;
-				DebugLocation(425, 20);
+				DebugLocation(424, 20);
 				s=(CommonTree)Match(input,ID,Follow._ID_in_assertion860); if (state.failed) return;
-				DebugLocation(426, 9);
+				DebugLocation(425, 9);
 				if (state.backtracking == 0)
 				{
 
-					            if (Spec.Chor == null || (s!=null?s.Text:default(string)) != Spec.Chor.Name)
+					            if (ChorName != (s!=null?s.Text:default(string)))
+					                throw new ParsingException("Only the choreography model can be refined!", s.Token);
+					            if (Spec.Chor == null)
 					                throw new ParsingException("The choreography " + (s!=null?s.Text:default(string)) + " must be defined before the assertion.", s.Token);
 					            assertion = new WSAssertionRefinement(process, Spec.Chor.Process);
 					        
@@ -1905,19 +1906,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:431:9: 'equals' s= ID
+				// WSTreeWalker.g:432:9: 'equals' s= ID
 				{
-				DebugLocation(431, 9);
-				Match(input,86,Follow._86_in_assertion880); if (state.failed) return;
-				DebugLocation(431, 19);
-				s=(CommonTree)Match(input,ID,Follow._ID_in_assertion884); if (state.failed) return;
 				DebugLocation(432, 9);
+				Match(input,86,Follow._86_in_assertion880); if (state.failed) return;
+				DebugLocation(432, 19);
+				s=(CommonTree)Match(input,ID,Follow._ID_in_assertion884); if (state.failed) return;
+				DebugLocation(433, 9);
 				if (state.backtracking == 0)
 				{
 
-					            if (Spec.Chor == null || (s!=null?s.Text:default(string)) != Spec.Chor.Name)
-					                throw new ParsingException("The choreography " + (s!=null?s.Text:default(string)) + " must be defined before the assertion.", s.Token);
-					            assertion = new AssertionEquivalence(process, Spec.Chor.Process);
+					            // The choreography moves along the orchestration's messages, so it is refined; an
+					            // equivalence has no check here.
+					            throw new ParsingException("Only the refinement of the choreography can be checked: use 'refines'.", s.Token);
 					        
 				}
 
@@ -1927,7 +1928,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			}
 			} finally { DebugExitSubRule(13); }
 
-			DebugLocation(438, 7);
+			DebugLocation(439, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -1958,7 +1959,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 10, assertion_StartIndex); }
 
 		}
-		DebugLocation(444, 4);
+		DebugLocation(445, 4);
 		} finally { DebugExitRule(GrammarFileName, "assertion"); }
 		return;
 
@@ -1968,7 +1969,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_block();
 	partial void LeaveRule_block();
 	// $ANTLR start "block"
-	// WSTreeWalker.g:446:1: block[List<string> vars] returns [Expression e] : ^( BLOCK_NODE (s= statement[vars] )* ) ;
+	// WSTreeWalker.g:447:1: block[List<string> vars] returns [Expression e] : ^( BLOCK_NODE (s= statement[vars] )* ) ;
 	[GrammarRule("block")]
 	private Expression block(List<string> vars)
 	{
@@ -1983,24 +1984,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 List<Expression> parts = new List<Expression>(); 
 		try { DebugEnterRule(GrammarFileName, "block");
-		DebugLocation(446, 4);
+		DebugLocation(447, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 11)) { return e; }
 
-			// WSTreeWalker.g:448:5: ( ^( BLOCK_NODE (s= statement[vars] )* ) )
+			// WSTreeWalker.g:449:5: ( ^( BLOCK_NODE (s= statement[vars] )* ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:448:7: ^( BLOCK_NODE (s= statement[vars] )* )
+			// WSTreeWalker.g:449:7: ^( BLOCK_NODE (s= statement[vars] )* )
 			{
-			DebugLocation(448, 7);
-			DebugLocation(448, 9);
+			DebugLocation(449, 7);
+			DebugLocation(449, 9);
 			Match(input,BLOCK_NODE,Follow._BLOCK_NODE_in_block938); if (state.failed) return e;
 
 			if (input.LA(1) == TokenTypes.Down)
 			{
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(448, 20);
-				// WSTreeWalker.g:448:20: (s= statement[vars] )*
+				DebugLocation(449, 20);
+				// WSTreeWalker.g:449:20: (s= statement[vars] )*
 				try { DebugEnterSubRule(14);
 				while (true)
 				{
@@ -2019,14 +2020,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:448:22: s= statement[vars]
+						// WSTreeWalker.g:449:22: s= statement[vars]
 						{
-						DebugLocation(448, 23);
+						DebugLocation(449, 23);
 						PushFollow(Follow._statement_in_block944);
 						s=statement(vars);
 						PopFollow();
 						if (state.failed) return e;
-						DebugLocation(448, 40);
+						DebugLocation(449, 40);
 						if (state.backtracking == 0)
 						{
 							 parts.Add(s); 
@@ -2049,7 +2050,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 			}
 
-			DebugLocation(449, 7);
+			DebugLocation(450, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -2081,7 +2082,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 11, block_StartIndex); }
 
 		}
-		DebugLocation(460, 4);
+		DebugLocation(461, 4);
 		} finally { DebugExitRule(GrammarFileName, "block"); }
 		return e;
 
@@ -2091,7 +2092,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_statement();
 	partial void LeaveRule_statement();
 	// $ANTLR start "statement"
-	// WSTreeWalker.g:462:1: statement[List<string> vars] returns [Expression e] : (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] );
+	// WSTreeWalker.g:463:1: statement[List<string> vars] returns [Expression e] : (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] );
 	[GrammarRule("statement")]
 	private Expression statement(List<string> vars)
 	{
@@ -2109,12 +2110,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression x = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "statement");
-		DebugLocation(462, 4);
+		DebugLocation(463, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 12)) { return e; }
 
-			// WSTreeWalker.g:463:5: (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] )
+			// WSTreeWalker.g:464:5: (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] )
 			int alt15=5;
 			try { DebugEnterDecision(15, false);
 			switch (input.LA(1))
@@ -2178,14 +2179,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:463:7: b= block[vars]
+				// WSTreeWalker.g:464:7: b= block[vars]
 				{
-				DebugLocation(463, 8);
+				DebugLocation(464, 8);
 				PushFollow(Follow._block_in_statement984);
 				b=block(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(463, 21);
+				DebugLocation(464, 21);
 				if (state.backtracking == 0)
 				{
 					 e = b; 
@@ -2195,14 +2196,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:464:7: l= localVariableDeclaration[vars]
+				// WSTreeWalker.g:465:7: l= localVariableDeclaration[vars]
 				{
-				DebugLocation(464, 8);
+				DebugLocation(465, 8);
 				PushFollow(Follow._localVariableDeclaration_in_statement997);
 				l=localVariableDeclaration(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(464, 40);
+				DebugLocation(465, 40);
 				if (state.backtracking == 0)
 				{
 					 e = l; 
@@ -2212,14 +2213,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:465:7: i= ifExpression[vars]
+				// WSTreeWalker.g:466:7: i= ifExpression[vars]
 				{
-				DebugLocation(465, 8);
+				DebugLocation(466, 8);
 				PushFollow(Follow._ifExpression_in_statement1010);
 				i=ifExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(465, 28);
+				DebugLocation(466, 28);
 				if (state.backtracking == 0)
 				{
 					 e = i; 
@@ -2229,14 +2230,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:466:7: w= whileExpression[vars]
+				// WSTreeWalker.g:467:7: w= whileExpression[vars]
 				{
-				DebugLocation(466, 8);
+				DebugLocation(467, 8);
 				PushFollow(Follow._whileExpression_in_statement1023);
 				w=whileExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(466, 31);
+				DebugLocation(467, 31);
 				if (state.backtracking == 0)
 				{
 					 e = w; 
@@ -2246,14 +2247,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:467:7: x= conditionalOrExpression[vars]
+				// WSTreeWalker.g:468:7: x= conditionalOrExpression[vars]
 				{
-				DebugLocation(467, 8);
+				DebugLocation(468, 8);
 				PushFollow(Follow._conditionalOrExpression_in_statement1036);
 				x=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(467, 39);
+				DebugLocation(468, 39);
 				if (state.backtracking == 0)
 				{
 					 e = x; 
@@ -2277,7 +2278,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 12, statement_StartIndex); }
 
 		}
-		DebugLocation(468, 4);
+		DebugLocation(469, 4);
 		} finally { DebugExitRule(GrammarFileName, "statement"); }
 		return e;
 
@@ -2287,7 +2288,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_localVariableDeclaration();
 	partial void LeaveRule_localVariableDeclaration();
 	// $ANTLR start "localVariableDeclaration"
-	// WSTreeWalker.g:470:1: localVariableDeclaration[List<string> vars] returns [Expression e] : ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) ;
+	// WSTreeWalker.g:471:1: localVariableDeclaration[List<string> vars] returns [Expression e] : ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) ;
 	[GrammarRule("localVariableDeclaration")]
 	private Expression localVariableDeclaration(List<string> vars)
 	{
@@ -2303,24 +2304,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression r = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "localVariableDeclaration");
-		DebugLocation(470, 4);
+		DebugLocation(471, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 13)) { return e; }
 
-			// WSTreeWalker.g:471:5: ( ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) )
+			// WSTreeWalker.g:472:5: ( ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:471:7: ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? )
+			// WSTreeWalker.g:472:7: ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? )
 			{
-			DebugLocation(471, 7);
-			DebugLocation(471, 9);
+			DebugLocation(472, 7);
+			DebugLocation(472, 9);
 			Match(input,LOCAL_VAR_NODE,Follow._LOCAL_VAR_NODE_in_localVariableDeclaration1062); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(471, 24);
+			DebugLocation(472, 24);
 			ID6=(CommonTree)Match(input,ID,Follow._ID_in_localVariableDeclaration1064); if (state.failed) return e;
-			DebugLocation(471, 27);
-			// WSTreeWalker.g:471:27: (x= conditionalOrExpression[vars] |r= recordExpression[vars] )?
+			DebugLocation(472, 27);
+			// WSTreeWalker.g:472:27: (x= conditionalOrExpression[vars] |r= recordExpression[vars] )?
 			int alt16=3;
 			try { DebugEnterSubRule(16);
 			try { DebugEnterDecision(16, false);
@@ -2339,9 +2340,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:471:29: x= conditionalOrExpression[vars]
+				// WSTreeWalker.g:472:29: x= conditionalOrExpression[vars]
 				{
-				DebugLocation(471, 30);
+				DebugLocation(472, 30);
 				PushFollow(Follow._conditionalOrExpression_in_localVariableDeclaration1070);
 				x=conditionalOrExpression(vars);
 				PopFollow();
@@ -2351,9 +2352,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:471:63: r= recordExpression[vars]
+				// WSTreeWalker.g:472:63: r= recordExpression[vars]
 				{
-				DebugLocation(471, 64);
+				DebugLocation(472, 64);
 				PushFollow(Follow._recordExpression_in_localVariableDeclaration1077);
 				r=recordExpression(vars);
 				PopFollow();
@@ -2368,7 +2369,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(472, 7);
+			DebugLocation(473, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -2394,7 +2395,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 13, localVariableDeclaration_StartIndex); }
 
 		}
-		DebugLocation(477, 4);
+		DebugLocation(478, 4);
 		} finally { DebugExitRule(GrammarFileName, "localVariableDeclaration"); }
 		return e;
 
@@ -2404,7 +2405,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_ifExpression();
 	partial void LeaveRule_ifExpression();
 	// $ANTLR start "ifExpression"
-	// WSTreeWalker.g:479:1: ifExpression[List<string> vars] returns [Expression e] : ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) ;
+	// WSTreeWalker.g:480:1: ifExpression[List<string> vars] returns [Expression e] : ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) ;
 	[GrammarRule("ifExpression")]
 	private Expression ifExpression(List<string> vars)
 	{
@@ -2420,32 +2421,32 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression s2 = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "ifExpression");
-		DebugLocation(479, 4);
+		DebugLocation(480, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 14)) { return e; }
 
-			// WSTreeWalker.g:480:5: ( ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) )
+			// WSTreeWalker.g:481:5: ( ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:480:7: ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? )
+			// WSTreeWalker.g:481:7: ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? )
 			{
-			DebugLocation(480, 7);
-			DebugLocation(480, 9);
+			DebugLocation(481, 7);
+			DebugLocation(481, 9);
 			Match(input,103,Follow._103_in_ifExpression1114); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(480, 15);
+			DebugLocation(481, 15);
 			PushFollow(Follow._conditionalOrExpression_in_ifExpression1118);
 			c=conditionalOrExpression(vars);
 			PopFollow();
 			if (state.failed) return e;
-			DebugLocation(480, 48);
+			DebugLocation(481, 48);
 			PushFollow(Follow._statement_in_ifExpression1123);
 			s1=statement(vars);
 			PopFollow();
 			if (state.failed) return e;
-			DebugLocation(480, 65);
-			// WSTreeWalker.g:480:65: (s2= statement[vars] )?
+			DebugLocation(481, 65);
+			// WSTreeWalker.g:481:65: (s2= statement[vars] )?
 			int alt17=2;
 			try { DebugEnterSubRule(17);
 			try { DebugEnterDecision(17, false);
@@ -2460,9 +2461,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:480:67: s2= statement[vars]
+				// WSTreeWalker.g:481:67: s2= statement[vars]
 				{
-				DebugLocation(480, 69);
+				DebugLocation(481, 69);
 				PushFollow(Follow._statement_in_ifExpression1130);
 				s2=statement(vars);
 				PopFollow();
@@ -2477,7 +2478,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(481, 7);
+			DebugLocation(482, 7);
 			if (state.backtracking == 0)
 			{
 				 e = new If(c, s1, s2); 
@@ -2499,7 +2500,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 14, ifExpression_StartIndex); }
 
 		}
-		DebugLocation(482, 4);
+		DebugLocation(483, 4);
 		} finally { DebugExitRule(GrammarFileName, "ifExpression"); }
 		return e;
 
@@ -2509,7 +2510,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_whileExpression();
 	partial void LeaveRule_whileExpression();
 	// $ANTLR start "whileExpression"
-	// WSTreeWalker.g:484:1: whileExpression[List<string> vars] returns [Expression e] : ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) ;
+	// WSTreeWalker.g:485:1: whileExpression[List<string> vars] returns [Expression e] : ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) ;
 	[GrammarRule("whileExpression")]
 	private Expression whileExpression(List<string> vars)
 	{
@@ -2524,26 +2525,26 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression s = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "whileExpression");
-		DebugLocation(484, 4);
+		DebugLocation(485, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 15)) { return e; }
 
-			// WSTreeWalker.g:485:5: ( ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) )
+			// WSTreeWalker.g:486:5: ( ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:485:7: ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] )
+			// WSTreeWalker.g:486:7: ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] )
 			{
-			DebugLocation(485, 7);
-			DebugLocation(485, 9);
+			DebugLocation(486, 7);
+			DebugLocation(486, 9);
 			Match(input,105,Follow._105_in_whileExpression1167); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(485, 18);
+			DebugLocation(486, 18);
 			PushFollow(Follow._conditionalOrExpression_in_whileExpression1171);
 			c=conditionalOrExpression(vars);
 			PopFollow();
 			if (state.failed) return e;
-			DebugLocation(485, 50);
+			DebugLocation(486, 50);
 			PushFollow(Follow._statement_in_whileExpression1176);
 			s=statement(vars);
 			PopFollow();
@@ -2551,7 +2552,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(486, 7);
+			DebugLocation(487, 7);
 			if (state.backtracking == 0)
 			{
 				 e = new While(c, s); 
@@ -2573,7 +2574,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 15, whileExpression_StartIndex); }
 
 		}
-		DebugLocation(487, 4);
+		DebugLocation(488, 4);
 		} finally { DebugExitRule(GrammarFileName, "whileExpression"); }
 		return e;
 
@@ -2583,7 +2584,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_conditionalOrExpression();
 	partial void LeaveRule_conditionalOrExpression();
 	// $ANTLR start "conditionalOrExpression"
-	// WSTreeWalker.g:489:1: conditionalOrExpression[List<string> vars] returns [Expression e] : ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) );
+	// WSTreeWalker.g:490:1: conditionalOrExpression[List<string> vars] returns [Expression e] : ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) );
 	[GrammarRule("conditionalOrExpression")]
 	private Expression conditionalOrExpression(List<string> vars)
 	{
@@ -2606,12 +2607,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression i = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "conditionalOrExpression");
-		DebugLocation(489, 4);
+		DebugLocation(490, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 16)) { return e; }
 
-			// WSTreeWalker.g:490:5: ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) )
+			// WSTreeWalker.g:491:5: ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) )
 			int alt20=23;
 			try { DebugEnterDecision(20, false);
 			switch (input.LA(1))
@@ -2791,19 +2792,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:490:7: ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:491:7: ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] )
 				{
-				DebugLocation(490, 7);
-				DebugLocation(490, 9);
+				DebugLocation(491, 7);
+				DebugLocation(491, 9);
 				Match(input,ASSIGNMENT_NODE,Follow._ASSIGNMENT_NODE_in_conditionalOrExpression1209); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(490, 26);
+				DebugLocation(491, 26);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1213);
 				l=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(490, 58);
+				DebugLocation(491, 58);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1218);
 				r=conditionalOrExpression(vars);
 				PopFollow();
@@ -2811,7 +2812,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(491, 7);
+				DebugLocation(492, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -2828,50 +2829,20 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:499:7: ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:500:7: ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(499, 7);
-				DebugLocation(499, 9);
+				DebugLocation(500, 7);
+				DebugLocation(500, 9);
 				Match(input,77,Follow._77_in_conditionalOrExpression1237); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(499, 15);
+				DebugLocation(500, 15);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1241);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(499, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1246);
-				b=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-
-				Match(input, TokenTypes.Up, null); if (state.failed) return e;
-
-				DebugLocation(499, 79);
-				if (state.backtracking == 0)
-				{
-					 e = new PrimitiveApplication("||", a, b); 
-				}
-
-				}
-				break;
-			case 3:
-				DebugEnterAlt(3);
-				// WSTreeWalker.g:500:7: ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
-				{
-				DebugLocation(500, 7);
-				DebugLocation(500, 9);
-				Match(input,76,Follow._76_in_conditionalOrExpression1259); if (state.failed) return e;
-
-				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(500, 15);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1263);
-				a=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
 				DebugLocation(500, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1268);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1246);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -2881,27 +2852,27 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(500, 79);
 				if (state.backtracking == 0)
 				{
-					 e = new PrimitiveApplication("&&", a, b); 
+					 e = new PrimitiveApplication("||", a, b); 
 				}
 
 				}
 				break;
-			case 4:
-				DebugEnterAlt(4);
-				// WSTreeWalker.g:501:7: ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+			case 3:
+				DebugEnterAlt(3);
+				// WSTreeWalker.g:501:7: ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
 				DebugLocation(501, 7);
 				DebugLocation(501, 9);
-				Match(input,89,Follow._89_in_conditionalOrExpression1281); if (state.failed) return e;
+				Match(input,76,Follow._76_in_conditionalOrExpression1259); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
 				DebugLocation(501, 15);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1285);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1263);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
 				DebugLocation(501, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1290);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1268);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -2911,27 +2882,27 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(501, 79);
 				if (state.backtracking == 0)
 				{
-					 e = new PrimitiveApplication("==", a, b); 
+					 e = new PrimitiveApplication("&&", a, b); 
 				}
 
 				}
 				break;
-			case 5:
-				DebugEnterAlt(5);
-				// WSTreeWalker.g:502:7: ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+			case 4:
+				DebugEnterAlt(4);
+				// WSTreeWalker.g:502:7: ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
 				DebugLocation(502, 7);
 				DebugLocation(502, 9);
-				Match(input,90,Follow._90_in_conditionalOrExpression1303); if (state.failed) return e;
+				Match(input,89,Follow._89_in_conditionalOrExpression1281); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
 				DebugLocation(502, 15);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1307);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1285);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
 				DebugLocation(502, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1312);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1290);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -2941,6 +2912,36 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(502, 79);
 				if (state.backtracking == 0)
 				{
+					 e = new PrimitiveApplication("==", a, b); 
+				}
+
+				}
+				break;
+			case 5:
+				DebugEnterAlt(5);
+				// WSTreeWalker.g:503:7: ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				{
+				DebugLocation(503, 7);
+				DebugLocation(503, 9);
+				Match(input,90,Follow._90_in_conditionalOrExpression1303); if (state.failed) return e;
+
+				Match(input, TokenTypes.Down, null); if (state.failed) return e;
+				DebugLocation(503, 15);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1307);
+				a=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+				DebugLocation(503, 47);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1312);
+				b=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+
+				Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+				DebugLocation(503, 79);
+				if (state.backtracking == 0)
+				{
 					 e = new PrimitiveApplication("!=", a, b); 
 				}
 
@@ -2948,50 +2949,20 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// WSTreeWalker.g:503:7: ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:504:7: ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(503, 7);
-				DebugLocation(503, 9);
+				DebugLocation(504, 7);
+				DebugLocation(504, 9);
 				Match(input,91,Follow._91_in_conditionalOrExpression1325); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(503, 14);
+				DebugLocation(504, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1329);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(503, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1334);
-				b=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-
-				Match(input, TokenTypes.Up, null); if (state.failed) return e;
-
-				DebugLocation(503, 78);
-				if (state.backtracking == 0)
-				{
-					 e = new PrimitiveApplication("<", a, b); 
-				}
-
-				}
-				break;
-			case 7:
-				DebugEnterAlt(7);
-				// WSTreeWalker.g:504:7: ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
-				{
-				DebugLocation(504, 7);
-				DebugLocation(504, 9);
-				Match(input,92,Follow._92_in_conditionalOrExpression1347); if (state.failed) return e;
-
-				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(504, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1351);
-				a=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
 				DebugLocation(504, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1356);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1334);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -3001,6 +2972,36 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(504, 78);
 				if (state.backtracking == 0)
 				{
+					 e = new PrimitiveApplication("<", a, b); 
+				}
+
+				}
+				break;
+			case 7:
+				DebugEnterAlt(7);
+				// WSTreeWalker.g:505:7: ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				{
+				DebugLocation(505, 7);
+				DebugLocation(505, 9);
+				Match(input,92,Follow._92_in_conditionalOrExpression1347); if (state.failed) return e;
+
+				Match(input, TokenTypes.Down, null); if (state.failed) return e;
+				DebugLocation(505, 14);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1351);
+				a=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+				DebugLocation(505, 46);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1356);
+				b=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+
+				Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+				DebugLocation(505, 78);
+				if (state.backtracking == 0)
+				{
 					 e = new PrimitiveApplication(">", a, b); 
 				}
 
@@ -3008,50 +3009,20 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 8:
 				DebugEnterAlt(8);
-				// WSTreeWalker.g:505:7: ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:506:7: ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(505, 7);
-				DebugLocation(505, 9);
+				DebugLocation(506, 7);
+				DebugLocation(506, 9);
 				Match(input,93,Follow._93_in_conditionalOrExpression1369); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(505, 15);
+				DebugLocation(506, 15);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1373);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(505, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1378);
-				b=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-
-				Match(input, TokenTypes.Up, null); if (state.failed) return e;
-
-				DebugLocation(505, 79);
-				if (state.backtracking == 0)
-				{
-					 e = new PrimitiveApplication("<=", a, b); 
-				}
-
-				}
-				break;
-			case 9:
-				DebugEnterAlt(9);
-				// WSTreeWalker.g:506:7: ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
-				{
-				DebugLocation(506, 7);
-				DebugLocation(506, 9);
-				Match(input,94,Follow._94_in_conditionalOrExpression1391); if (state.failed) return e;
-
-				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(506, 15);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1395);
-				a=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
 				DebugLocation(506, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1400);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1378);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -3061,6 +3032,36 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(506, 79);
 				if (state.backtracking == 0)
 				{
+					 e = new PrimitiveApplication("<=", a, b); 
+				}
+
+				}
+				break;
+			case 9:
+				DebugEnterAlt(9);
+				// WSTreeWalker.g:507:7: ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				{
+				DebugLocation(507, 7);
+				DebugLocation(507, 9);
+				Match(input,94,Follow._94_in_conditionalOrExpression1391); if (state.failed) return e;
+
+				Match(input, TokenTypes.Down, null); if (state.failed) return e;
+				DebugLocation(507, 15);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1395);
+				a=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+				DebugLocation(507, 47);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1400);
+				b=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+
+				Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+				DebugLocation(507, 79);
+				if (state.backtracking == 0)
+				{
 					 e = new PrimitiveApplication(">=", a, b); 
 				}
 
@@ -3068,50 +3069,20 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 10:
 				DebugEnterAlt(10);
-				// WSTreeWalker.g:507:7: ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:508:7: ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(507, 7);
-				DebugLocation(507, 9);
+				DebugLocation(508, 7);
+				DebugLocation(508, 9);
 				Match(input,95,Follow._95_in_conditionalOrExpression1413); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(507, 14);
+				DebugLocation(508, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1417);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(507, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1422);
-				b=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-
-				Match(input, TokenTypes.Up, null); if (state.failed) return e;
-
-				DebugLocation(507, 78);
-				if (state.backtracking == 0)
-				{
-					 e = new PrimitiveApplication("+", a, b); 
-				}
-
-				}
-				break;
-			case 11:
-				DebugEnterAlt(11);
-				// WSTreeWalker.g:508:7: ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
-				{
-				DebugLocation(508, 7);
-				DebugLocation(508, 9);
-				Match(input,63,Follow._63_in_conditionalOrExpression1435); if (state.failed) return e;
-
-				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(508, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1439);
-				a=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
 				DebugLocation(508, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1444);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1422);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -3121,27 +3092,27 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(508, 78);
 				if (state.backtracking == 0)
 				{
-					 e = new PrimitiveApplication("-", a, b); 
+					 e = new PrimitiveApplication("+", a, b); 
 				}
 
 				}
 				break;
-			case 12:
-				DebugEnterAlt(12);
-				// WSTreeWalker.g:509:7: ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+			case 11:
+				DebugEnterAlt(11);
+				// WSTreeWalker.g:509:7: ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
 				DebugLocation(509, 7);
 				DebugLocation(509, 9);
-				Match(input,61,Follow._61_in_conditionalOrExpression1457); if (state.failed) return e;
+				Match(input,63,Follow._63_in_conditionalOrExpression1435); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
 				DebugLocation(509, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1461);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1439);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
 				DebugLocation(509, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1466);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1444);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -3151,27 +3122,27 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(509, 78);
 				if (state.backtracking == 0)
 				{
-					 e = new PrimitiveApplication("*", a, b); 
+					 e = new PrimitiveApplication("-", a, b); 
 				}
 
 				}
 				break;
-			case 13:
-				DebugEnterAlt(13);
-				// WSTreeWalker.g:510:7: ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+			case 12:
+				DebugEnterAlt(12);
+				// WSTreeWalker.g:510:7: ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
 				DebugLocation(510, 7);
 				DebugLocation(510, 9);
-				Match(input,96,Follow._96_in_conditionalOrExpression1479); if (state.failed) return e;
+				Match(input,61,Follow._61_in_conditionalOrExpression1457); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
 				DebugLocation(510, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1483);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1461);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
 				DebugLocation(510, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1488);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1466);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -3181,27 +3152,27 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(510, 78);
 				if (state.backtracking == 0)
 				{
-					 e = new PrimitiveApplication("/", a, b); 
+					 e = new PrimitiveApplication("*", a, b); 
 				}
 
 				}
 				break;
-			case 14:
-				DebugEnterAlt(14);
-				// WSTreeWalker.g:511:7: ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+			case 13:
+				DebugEnterAlt(13);
+				// WSTreeWalker.g:511:7: ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
 				DebugLocation(511, 7);
 				DebugLocation(511, 9);
-				Match(input,97,Follow._97_in_conditionalOrExpression1501); if (state.failed) return e;
+				Match(input,96,Follow._96_in_conditionalOrExpression1479); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
 				DebugLocation(511, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1505);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1483);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
 				DebugLocation(511, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1510);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1488);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -3211,6 +3182,36 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(511, 78);
 				if (state.backtracking == 0)
 				{
+					 e = new PrimitiveApplication("/", a, b); 
+				}
+
+				}
+				break;
+			case 14:
+				DebugEnterAlt(14);
+				// WSTreeWalker.g:512:7: ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				{
+				DebugLocation(512, 7);
+				DebugLocation(512, 9);
+				Match(input,97,Follow._97_in_conditionalOrExpression1501); if (state.failed) return e;
+
+				Match(input, TokenTypes.Down, null); if (state.failed) return e;
+				DebugLocation(512, 14);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1505);
+				a=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+				DebugLocation(512, 46);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1510);
+				b=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+
+				Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+				DebugLocation(512, 78);
+				if (state.backtracking == 0)
+				{
 					 e = new PrimitiveApplication("mod", a, b); 
 				}
 
@@ -3218,14 +3219,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 15:
 				DebugEnterAlt(15);
-				// WSTreeWalker.g:512:7: ^( UNARY_NODE a= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:513:7: ^( UNARY_NODE a= conditionalOrExpression[vars] )
 				{
-				DebugLocation(512, 7);
-				DebugLocation(512, 9);
+				DebugLocation(513, 7);
+				DebugLocation(513, 9);
 				Match(input,UNARY_NODE,Follow._UNARY_NODE_in_conditionalOrExpression1523); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(512, 21);
+				DebugLocation(513, 21);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1527);
 				a=conditionalOrExpression(vars);
 				PopFollow();
@@ -3233,7 +3234,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(512, 53);
+				DebugLocation(513, 53);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("~", a); 
@@ -3243,14 +3244,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 16:
 				DebugEnterAlt(16);
-				// WSTreeWalker.g:513:7: ^( '!' a= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:514:7: ^( '!' a= conditionalOrExpression[vars] )
 				{
-				DebugLocation(513, 7);
-				DebugLocation(513, 9);
+				DebugLocation(514, 7);
+				DebugLocation(514, 9);
 				Match(input,74,Follow._74_in_conditionalOrExpression1540); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(513, 14);
+				DebugLocation(514, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1544);
 				a=conditionalOrExpression(vars);
 				PopFollow();
@@ -3258,7 +3259,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(513, 46);
+				DebugLocation(514, 46);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("!", a); 
@@ -3268,18 +3269,18 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 17:
 				DebugEnterAlt(17);
-				// WSTreeWalker.g:514:7: ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:515:7: ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] )
 				{
-				DebugLocation(514, 7);
-				DebugLocation(514, 9);
+				DebugLocation(515, 7);
+				DebugLocation(515, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_conditionalOrExpression1557); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(514, 20);
+				DebugLocation(515, 20);
 				r1=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1561); if (state.failed) return e;
-				DebugLocation(514, 26);
+				DebugLocation(515, 26);
 				r2=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1565); if (state.failed) return e;
-				DebugLocation(514, 31);
+				DebugLocation(515, 31);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1569);
 				i=conditionalOrExpression(vars);
 				PopFollow();
@@ -3287,7 +3288,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(515, 7);
+				DebugLocation(516, 7);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication(".", new Variable((r1!=null?r1.Text:default(string)) + "." + (r2!=null?r2.Text:default(string))), i); 
@@ -3297,21 +3298,21 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 18:
 				DebugEnterAlt(18);
-				// WSTreeWalker.g:516:7: ^( VAR_NODE r1= ID r2= ID )
+				// WSTreeWalker.g:517:7: ^( VAR_NODE r1= ID r2= ID )
 				{
-				DebugLocation(516, 7);
-				DebugLocation(516, 9);
+				DebugLocation(517, 7);
+				DebugLocation(517, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_conditionalOrExpression1588); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(516, 20);
+				DebugLocation(517, 20);
 				r1=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1592); if (state.failed) return e;
-				DebugLocation(516, 26);
+				DebugLocation(517, 26);
 				r2=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1596); if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(516, 31);
+				DebugLocation(517, 31);
 				if (state.backtracking == 0)
 				{
 					 e = new Variable((r1!=null?r1.Text:default(string)) + "." + (r2!=null?r2.Text:default(string))); 
@@ -3321,19 +3322,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 19:
 				DebugEnterAlt(19);
-				// WSTreeWalker.g:517:7: ^( VAR_NODE ID )
+				// WSTreeWalker.g:518:7: ^( VAR_NODE ID )
 				{
-				DebugLocation(517, 7);
-				DebugLocation(517, 9);
+				DebugLocation(518, 7);
+				DebugLocation(518, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_conditionalOrExpression1608); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(517, 18);
+				DebugLocation(518, 18);
 				ID7=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1610); if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(517, 22);
+				DebugLocation(518, 22);
 				if (state.backtracking == 0)
 				{
 					 e = VariableOf(vars, ID7.Token); 
@@ -3343,11 +3344,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 20:
 				DebugEnterAlt(20);
-				// WSTreeWalker.g:518:7: INT
+				// WSTreeWalker.g:519:7: INT
 				{
-				DebugLocation(518, 7);
+				DebugLocation(519, 7);
 				INT8=(CommonTree)Match(input,INT,Follow._INT_in_conditionalOrExpression1621); if (state.failed) return e;
-				DebugLocation(518, 11);
+				DebugLocation(519, 11);
 				if (state.backtracking == 0)
 				{
 					 e = new IntConstant(int.Parse((INT8!=null?INT8.Text:default(string)))); 
@@ -3357,11 +3358,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 21:
 				DebugEnterAlt(21);
-				// WSTreeWalker.g:519:7: 'true'
+				// WSTreeWalker.g:520:7: 'true'
 				{
-				DebugLocation(519, 7);
+				DebugLocation(520, 7);
 				Match(input,64,Follow._64_in_conditionalOrExpression1631); if (state.failed) return e;
-				DebugLocation(519, 14);
+				DebugLocation(520, 14);
 				if (state.backtracking == 0)
 				{
 					 e = new BoolConstant(true); 
@@ -3371,11 +3372,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 22:
 				DebugEnterAlt(22);
-				// WSTreeWalker.g:520:7: 'false'
+				// WSTreeWalker.g:521:7: 'false'
 				{
-				DebugLocation(520, 7);
+				DebugLocation(521, 7);
 				Match(input,65,Follow._65_in_conditionalOrExpression1641); if (state.failed) return e;
-				DebugLocation(520, 15);
+				DebugLocation(521, 15);
 				if (state.backtracking == 0)
 				{
 					 e = new BoolConstant(false); 
@@ -3385,17 +3386,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 23:
 				DebugEnterAlt(23);
-				// WSTreeWalker.g:521:7: ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? )
+				// WSTreeWalker.g:522:7: ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? )
 				{
-				DebugLocation(521, 7);
-				DebugLocation(521, 9);
+				DebugLocation(522, 7);
+				DebugLocation(522, 9);
 				Match(input,CALL_NODE,Follow._CALL_NODE_in_conditionalOrExpression1652); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(521, 20);
+				DebugLocation(522, 20);
 				f=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1656); if (state.failed) return e;
-				DebugLocation(521, 24);
-				// WSTreeWalker.g:521:24: (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )?
+				DebugLocation(522, 24);
+				// WSTreeWalker.g:522:24: (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )?
 				int alt19=2;
 				try { DebugEnterSubRule(19);
 				try { DebugEnterDecision(19, false);
@@ -3410,15 +3411,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:521:26: a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )?
+					// WSTreeWalker.g:522:26: a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )?
 					{
-					DebugLocation(521, 27);
+					DebugLocation(522, 27);
 					PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1662);
 					a=conditionalOrExpression(vars);
 					PopFollow();
 					if (state.failed) return e;
-					DebugLocation(521, 58);
-					// WSTreeWalker.g:521:58: (b= conditionalOrExpression[vars] )?
+					DebugLocation(522, 58);
+					// WSTreeWalker.g:522:58: (b= conditionalOrExpression[vars] )?
 					int alt18=2;
 					try { DebugEnterSubRule(18);
 					try { DebugEnterDecision(18, false);
@@ -3433,9 +3434,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:521:60: b= conditionalOrExpression[vars]
+						// WSTreeWalker.g:522:60: b= conditionalOrExpression[vars]
 						{
-						DebugLocation(521, 61);
+						DebugLocation(522, 61);
 						PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1669);
 						b=conditionalOrExpression(vars);
 						PopFollow();
@@ -3457,7 +3458,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(522, 7);
+				DebugLocation(523, 7);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication((f!=null?f.Text:default(string)), a, b); 
@@ -3481,7 +3482,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 16, conditionalOrExpression_StartIndex); }
 
 		}
-		DebugLocation(523, 4);
+		DebugLocation(524, 4);
 		} finally { DebugExitRule(GrammarFileName, "conditionalOrExpression"); }
 		return e;
 
@@ -3491,7 +3492,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_letDefintion();
 	partial void LeaveRule_letDefintion();
 	// $ANTLR start "letDefintion"
-	// WSTreeWalker.g:525:1: letDefintion[Role role] : ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) );
+	// WSTreeWalker.g:526:1: letDefintion[Role role] : ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) );
 	[GrammarRule("letDefintion")]
 	private void letDefintion(Role role)
 	{
@@ -3509,12 +3510,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in variable definition"); ExpressionValue value = null; 
 		try { DebugEnterRule(GrammarFileName, "letDefintion");
-		DebugLocation(525, 4);
+		DebugLocation(526, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 17)) { return; }
 
-			// WSTreeWalker.g:528:5: ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) )
+			// WSTreeWalker.g:529:5: ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) )
 			int alt25=2;
 			try { DebugEnterDecision(25, false);
 			int LA25_1 = input.LA(1);
@@ -3539,17 +3540,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:528:7: ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? )
+				// WSTreeWalker.g:529:7: ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? )
 				{
-				DebugLocation(528, 7);
-				DebugLocation(528, 9);
+				DebugLocation(529, 7);
+				DebugLocation(529, 9);
 				Match(input,LET_NODE,Follow._LET_NODE_in_letDefintion1715); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(528, 18);
+				DebugLocation(529, 18);
 				ID9=(CommonTree)Match(input,ID,Follow._ID_in_letDefintion1717); if (state.failed) return;
-				DebugLocation(528, 21);
-				// WSTreeWalker.g:528:21: (vr= varaibleRange )?
+				DebugLocation(529, 21);
+				// WSTreeWalker.g:529:21: (vr= varaibleRange )?
 				int alt21=2;
 				try { DebugEnterSubRule(21);
 				try { DebugEnterDecision(21, false);
@@ -3564,9 +3565,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:528:23: vr= varaibleRange
+					// WSTreeWalker.g:529:23: vr= varaibleRange
 					{
-					DebugLocation(528, 25);
+					DebugLocation(529, 25);
 					PushFollow(Follow._varaibleRange_in_letDefintion1723);
 					vr=varaibleRange();
 					PopFollow();
@@ -3578,8 +3579,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				}
 				} finally { DebugExitSubRule(21); }
 
-				DebugLocation(528, 43);
-				// WSTreeWalker.g:528:43: (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )?
+				DebugLocation(529, 43);
+				// WSTreeWalker.g:529:43: (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )?
 				int alt22=3;
 				try { DebugEnterSubRule(22);
 				try { DebugEnterDecision(22, false);
@@ -3598,9 +3599,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:528:45: x= conditionalOrExpression[new List<string>()]
+					// WSTreeWalker.g:529:45: x= conditionalOrExpression[new List<string>()]
 					{
-					DebugLocation(528, 46);
+					DebugLocation(529, 46);
 					PushFollow(Follow._conditionalOrExpression_in_letDefintion1732);
 					x=conditionalOrExpression(new List<string>());
 					PopFollow();
@@ -3610,9 +3611,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// WSTreeWalker.g:528:93: r= recordExpression[new List<string>()]
+					// WSTreeWalker.g:529:93: r= recordExpression[new List<string>()]
 					{
-					DebugLocation(528, 94);
+					DebugLocation(529, 94);
 					PushFollow(Follow._recordExpression_in_letDefintion1739);
 					r=recordExpression(new List<string>());
 					PopFollow();
@@ -3627,7 +3628,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(529, 7);
+				DebugLocation(530, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -3646,22 +3647,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:539:7: ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? )
+				// WSTreeWalker.g:540:7: ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? )
 				{
-				DebugLocation(539, 7);
-				DebugLocation(539, 9);
+				DebugLocation(540, 7);
+				DebugLocation(540, 9);
 				Match(input,LET_ARRAY_NODE,Follow._LET_ARRAY_NODE_in_letDefintion1762); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(539, 24);
+				DebugLocation(540, 24);
 				ID10=(CommonTree)Match(input,ID,Follow._ID_in_letDefintion1764); if (state.failed) return;
-				DebugLocation(539, 28);
+				DebugLocation(540, 28);
 				PushFollow(Follow._conditionalOrExpression_in_letDefintion1768);
 				s=conditionalOrExpression(new List<string>());
 				PopFollow();
 				if (state.failed) return;
-				DebugLocation(539, 73);
-				// WSTreeWalker.g:539:73: (vr= varaibleRange )?
+				DebugLocation(540, 73);
+				// WSTreeWalker.g:540:73: (vr= varaibleRange )?
 				int alt23=2;
 				try { DebugEnterSubRule(23);
 				try { DebugEnterDecision(23, false);
@@ -3676,9 +3677,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:539:75: vr= varaibleRange
+					// WSTreeWalker.g:540:75: vr= varaibleRange
 					{
-					DebugLocation(539, 77);
+					DebugLocation(540, 77);
 					PushFollow(Follow._varaibleRange_in_letDefintion1775);
 					vr=varaibleRange();
 					PopFollow();
@@ -3690,8 +3691,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				}
 				} finally { DebugExitSubRule(23); }
 
-				DebugLocation(539, 95);
-				// WSTreeWalker.g:539:95: (r= recordExpression[new List<string>()] )?
+				DebugLocation(540, 95);
+				// WSTreeWalker.g:540:95: (r= recordExpression[new List<string>()] )?
 				int alt24=2;
 				try { DebugEnterSubRule(24);
 				try { DebugEnterDecision(24, false);
@@ -3706,9 +3707,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:539:97: r= recordExpression[new List<string>()]
+					// WSTreeWalker.g:540:97: r= recordExpression[new List<string>()]
 					{
-					DebugLocation(539, 98);
+					DebugLocation(540, 98);
 					PushFollow(Follow._recordExpression_in_letDefintion1784);
 					r=recordExpression(new List<string>());
 					PopFollow();
@@ -3723,7 +3724,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(540, 7);
+				DebugLocation(541, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -3757,7 +3758,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 17, letDefintion_StartIndex); }
 
 		}
-		DebugLocation(547, 4);
+		DebugLocation(548, 4);
 		} finally { DebugExitRule(GrammarFileName, "letDefintion"); }
 		return;
 
@@ -3767,7 +3768,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_varaibleRange();
 	partial void LeaveRule_varaibleRange();
 	// $ANTLR start "varaibleRange"
-	// WSTreeWalker.g:549:1: varaibleRange returns [List<IntConstant> range] : ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) ;
+	// WSTreeWalker.g:550:1: varaibleRange returns [List<IntConstant> range] : ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) ;
 	[GrammarRule("varaibleRange")]
 	private List<IntConstant> varaibleRange()
 	{
@@ -3783,29 +3784,29 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 range = new List<IntConstant> { null, null }; 
 		try { DebugEnterRule(GrammarFileName, "varaibleRange");
-		DebugLocation(549, 4);
+		DebugLocation(550, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 18)) { return range; }
 
-			// WSTreeWalker.g:551:5: ( ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) )
+			// WSTreeWalker.g:552:5: ( ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:551:7: ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) )
+			// WSTreeWalker.g:552:7: ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) )
 			{
-			DebugLocation(551, 7);
-			DebugLocation(551, 9);
+			DebugLocation(552, 7);
+			DebugLocation(552, 9);
 			Match(input,VARIABLE_RANGE_NODE,Follow._VARIABLE_RANGE_NODE_in_varaibleRange1825); if (state.failed) return range;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return range;
-			DebugLocation(552, 9);
-			DebugLocation(552, 11);
+			DebugLocation(553, 9);
+			DebugLocation(553, 11);
 			Match(input,VARIABLE_RANGE_NODE,Follow._VARIABLE_RANGE_NODE_in_varaibleRange1836); if (state.failed) return range;
 
 			if (input.LA(1) == TokenTypes.Down)
 			{
 				Match(input, TokenTypes.Down, null); if (state.failed) return range;
-				DebugLocation(552, 31);
-				// WSTreeWalker.g:552:31: (a= conditionalOrExpression[new List<string>()] )?
+				DebugLocation(553, 31);
+				// WSTreeWalker.g:553:31: (a= conditionalOrExpression[new List<string>()] )?
 				int alt26=2;
 				try { DebugEnterSubRule(26);
 				try { DebugEnterDecision(26, false);
@@ -3820,14 +3821,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:552:33: a= conditionalOrExpression[new List<string>()]
+					// WSTreeWalker.g:553:33: a= conditionalOrExpression[new List<string>()]
 					{
-					DebugLocation(552, 34);
+					DebugLocation(553, 34);
 					PushFollow(Follow._conditionalOrExpression_in_varaibleRange1842);
 					a=conditionalOrExpression(new List<string>());
 					PopFollow();
 					if (state.failed) return range;
-					DebugLocation(552, 79);
+					DebugLocation(553, 79);
 					if (state.backtracking == 0)
 					{
 						 range[0] = new IntConstant(EvaluateInt(a, null)); 
@@ -3843,15 +3844,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				Match(input, TokenTypes.Up, null); if (state.failed) return range;
 			}
 
-			DebugLocation(553, 9);
-			DebugLocation(553, 11);
+			DebugLocation(554, 9);
+			DebugLocation(554, 11);
 			Match(input,VARIABLE_RANGE_NODE,Follow._VARIABLE_RANGE_NODE_in_varaibleRange1861); if (state.failed) return range;
 
 			if (input.LA(1) == TokenTypes.Down)
 			{
 				Match(input, TokenTypes.Down, null); if (state.failed) return range;
-				DebugLocation(553, 31);
-				// WSTreeWalker.g:553:31: (b= conditionalOrExpression[new List<string>()] )?
+				DebugLocation(554, 31);
+				// WSTreeWalker.g:554:31: (b= conditionalOrExpression[new List<string>()] )?
 				int alt27=2;
 				try { DebugEnterSubRule(27);
 				try { DebugEnterDecision(27, false);
@@ -3866,14 +3867,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:553:33: b= conditionalOrExpression[new List<string>()]
+					// WSTreeWalker.g:554:33: b= conditionalOrExpression[new List<string>()]
 					{
-					DebugLocation(553, 34);
+					DebugLocation(554, 34);
 					PushFollow(Follow._conditionalOrExpression_in_varaibleRange1867);
 					b=conditionalOrExpression(new List<string>());
 					PopFollow();
 					if (state.failed) return range;
-					DebugLocation(553, 79);
+					DebugLocation(554, 79);
 					if (state.backtracking == 0)
 					{
 						 range[1] = new IntConstant(EvaluateInt(b, null)); 
@@ -3909,7 +3910,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 18, varaibleRange_StartIndex); }
 
 		}
-		DebugLocation(555, 4);
+		DebugLocation(556, 4);
 		} finally { DebugExitRule(GrammarFileName, "varaibleRange"); }
 		return range;
 
@@ -3919,7 +3920,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_recordExpression();
 	partial void LeaveRule_recordExpression();
 	// $ANTLR start "recordExpression"
-	// WSTreeWalker.g:557:1: recordExpression[List<string> vars] returns [Expression e] : ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) ;
+	// WSTreeWalker.g:558:1: recordExpression[List<string> vars] returns [Expression e] : ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) ;
 	[GrammarRule("recordExpression")]
 	private Expression recordExpression(List<string> vars)
 	{
@@ -3937,22 +3938,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 List<Expression> fields = new List<Expression>(); 
 		try { DebugEnterRule(GrammarFileName, "recordExpression");
-		DebugLocation(557, 4);
+		DebugLocation(558, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 19)) { return e; }
 
-			// WSTreeWalker.g:559:5: ( ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) )
+			// WSTreeWalker.g:560:5: ( ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:559:7: ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ )
+			// WSTreeWalker.g:560:7: ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ )
 			{
-			DebugLocation(559, 7);
-			DebugLocation(559, 9);
+			DebugLocation(560, 7);
+			DebugLocation(560, 9);
 			Match(input,RECORD_NODE,Follow._RECORD_NODE_in_recordExpression1911); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(560, 9);
-			// WSTreeWalker.g:560:9: ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+
+			DebugLocation(561, 9);
+			// WSTreeWalker.g:561:9: ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+
 			int cnt29=0;
 			try { DebugEnterSubRule(29);
 			while (true)
@@ -3976,20 +3977,20 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:560:11: ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? )
+					// WSTreeWalker.g:561:11: ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? )
 					{
-					DebugLocation(560, 11);
-					DebugLocation(560, 13);
+					DebugLocation(561, 11);
+					DebugLocation(561, 13);
 					Match(input,RECORD_ELEMENT_NODE,Follow._RECORD_ELEMENT_NODE_in_recordExpression1924); if (state.failed) return e;
 
 					Match(input, TokenTypes.Down, null); if (state.failed) return e;
-					DebugLocation(560, 34);
+					DebugLocation(561, 34);
 					PushFollow(Follow._conditionalOrExpression_in_recordExpression1928);
 					v=conditionalOrExpression(vars);
 					PopFollow();
 					if (state.failed) return e;
-					DebugLocation(560, 65);
-					// WSTreeWalker.g:560:65: (n= conditionalOrExpression[vars] )?
+					DebugLocation(561, 65);
+					// WSTreeWalker.g:561:65: (n= conditionalOrExpression[vars] )?
 					int alt28=2;
 					try { DebugEnterSubRule(28);
 					try { DebugEnterDecision(28, false);
@@ -4004,9 +4005,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:560:67: n= conditionalOrExpression[vars]
+						// WSTreeWalker.g:561:67: n= conditionalOrExpression[vars]
 						{
-						DebugLocation(560, 68);
+						DebugLocation(561, 68);
 						PushFollow(Follow._conditionalOrExpression_in_recordExpression1935);
 						n=conditionalOrExpression(vars);
 						PopFollow();
@@ -4021,7 +4022,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 					Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-					DebugLocation(561, 11);
+					DebugLocation(562, 11);
 					if (state.backtracking == 0)
 					{
 
@@ -4035,19 +4036,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// WSTreeWalker.g:566:11: ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
+					// WSTreeWalker.g:567:11: ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
 					{
-					DebugLocation(566, 11);
-					DebugLocation(566, 13);
+					DebugLocation(567, 11);
+					DebugLocation(567, 13);
 					Match(input,RECORD_ELEMENT_RANGE_NODE,Follow._RECORD_ELEMENT_RANGE_NODE_in_recordExpression1966); if (state.failed) return e;
 
 					Match(input, TokenTypes.Down, null); if (state.failed) return e;
-					DebugLocation(566, 40);
+					DebugLocation(567, 40);
 					PushFollow(Follow._conditionalOrExpression_in_recordExpression1970);
 					f=conditionalOrExpression(vars);
 					PopFollow();
 					if (state.failed) return e;
-					DebugLocation(566, 72);
+					DebugLocation(567, 72);
 					PushFollow(Follow._conditionalOrExpression_in_recordExpression1975);
 					t=conditionalOrExpression(vars);
 					PopFollow();
@@ -4055,7 +4056,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 					Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-					DebugLocation(567, 11);
+					DebugLocation(568, 11);
 					if (state.backtracking == 0)
 					{
 
@@ -4086,7 +4087,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(573, 7);
+			DebugLocation(574, 7);
 			if (state.backtracking == 0)
 			{
 				 e = new Record(fields.ToArray()); 
@@ -4108,7 +4109,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 19, recordExpression_StartIndex); }
 
 		}
-		DebugLocation(574, 4);
+		DebugLocation(575, 4);
 		} finally { DebugExitRule(GrammarFileName, "recordExpression"); }
 		return e;
 
@@ -4118,7 +4119,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_definition();
 	partial void LeaveRule_definition();
 	// $ANTLR start "definition"
-	// WSTreeWalker.g:576:1: definition[Dictionary<string, Definition> definitions] returns [Definition d] : ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) ;
+	// WSTreeWalker.g:577:1: definition[Dictionary<string, Definition> definitions] returns [Definition d] : ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) ;
 	[GrammarRule("definition")]
 	private Definition definition(Dictionary<string, Definition> definitions)
 	{
@@ -4135,24 +4136,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in process definition"); List<string> parameters = new List<string>(); 
 		try { DebugEnterRule(GrammarFileName, "definition");
-		DebugLocation(576, 4);
+		DebugLocation(577, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 20)) { return d; }
 
-			// WSTreeWalker.g:579:5: ( ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) )
+			// WSTreeWalker.g:580:5: ( ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:579:7: ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] )
+			// WSTreeWalker.g:580:7: ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] )
 			{
-			DebugLocation(579, 7);
-			DebugLocation(579, 9);
+			DebugLocation(580, 7);
+			DebugLocation(580, 9);
 			Match(input,DEFINITION_NODE,Follow._DEFINITION_NODE_in_definition2049); if (state.failed) return d;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return d;
-			DebugLocation(579, 29);
+			DebugLocation(580, 29);
 			name=(CommonTree)Match(input,ID,Follow._ID_in_definition2053); if (state.failed) return d;
-			DebugLocation(579, 33);
-			// WSTreeWalker.g:579:33: (p= ID )*
+			DebugLocation(580, 33);
+			// WSTreeWalker.g:580:33: (p= ID )*
 			try { DebugEnterSubRule(30);
 			while (true)
 			{
@@ -4171,11 +4172,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:579:35: p= ID
+					// WSTreeWalker.g:580:35: p= ID
 					{
-					DebugLocation(579, 36);
+					DebugLocation(580, 36);
 					p=(CommonTree)Match(input,ID,Follow._ID_in_definition2059); if (state.failed) return d;
-					DebugLocation(579, 40);
+					DebugLocation(580, 40);
 					if (state.backtracking == 0)
 					{
 						 parameters.Add((p!=null?p.Text:default(string))); 
@@ -4194,7 +4195,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			} finally { DebugExitSubRule(30); }
 
-			DebugLocation(579, 76);
+			DebugLocation(580, 76);
 			PushFollow(Follow._processExpr_in_definition2068);
 			body=processExpr(parameters);
 			PopFollow();
@@ -4202,7 +4203,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return d;
 
-			DebugLocation(580, 7);
+			DebugLocation(581, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -4233,7 +4234,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 20, definition_StartIndex); }
 
 		}
-		DebugLocation(586, 4);
+		DebugLocation(587, 4);
 		} finally { DebugExitRule(GrammarFileName, "definition"); }
 		return d;
 
@@ -4243,7 +4244,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_processExpr();
 	partial void LeaveRule_processExpr();
 	// $ANTLR start "processExpr"
-	// WSTreeWalker.g:588:1: processExpr[List<string> vars] returns [WSProcessBase p] : ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' );
+	// WSTreeWalker.g:589:1: processExpr[List<string> vars] returns [WSProcessBase p] : ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' );
 	[GrammarRule("processExpr")]
 	private WSProcessBase processExpr(List<string> vars)
 	{
@@ -4280,12 +4281,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		    IToken start = ((CommonTree)input.LT(1)).Token;
 
 		try { DebugEnterRule(GrammarFileName, "processExpr");
-		DebugLocation(588, 4);
+		DebugLocation(589, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 21)) { return p; }
 
-			// WSTreeWalker.g:599:5: ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' )
+			// WSTreeWalker.g:600:5: ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' )
 			int alt47=19;
 			try { DebugEnterDecision(47, false);
 			switch (input.LA(1))
@@ -4422,15 +4423,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:599:7: ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? )
+				// WSTreeWalker.g:600:7: ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? )
 				{
-				DebugLocation(599, 7);
-				DebugLocation(599, 9);
+				DebugLocation(600, 7);
+				DebugLocation(600, 9);
 				Match(input,CASE_PROCESS_NODE,Follow._CASE_PROCESS_NODE_in_processExpr2106); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(600, 9);
-				// WSTreeWalker.g:600:9: ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+
+				DebugLocation(601, 9);
+				// WSTreeWalker.g:601:9: ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+
 				int cnt31=0;
 				try { DebugEnterSubRule(31);
 				while (true)
@@ -4450,19 +4451,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:600:11: ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
+						// WSTreeWalker.g:601:11: ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
 						{
-						DebugLocation(600, 11);
-						DebugLocation(600, 13);
+						DebugLocation(601, 11);
+						DebugLocation(601, 13);
 						Match(input,CASE_PROCESS_CONDITION_NODE,Follow._CASE_PROCESS_CONDITION_NODE_in_processExpr2119); if (state.failed) return p;
 
 						Match(input, TokenTypes.Down, null); if (state.failed) return p;
-						DebugLocation(600, 42);
+						DebugLocation(601, 42);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2123);
 						c=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(600, 74);
+						DebugLocation(601, 74);
 						PushFollow(Follow._processExpr_in_processExpr2128);
 						q=processExpr(vars);
 						PopFollow();
@@ -4470,7 +4471,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 						Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-						DebugLocation(601, 11);
+						DebugLocation(602, 11);
 						if (state.backtracking == 0)
 						{
 							 TestIsBooleanExpression(c, start, "in case process"); c.BuildVars(); conditions.Add(c); processes.Add(q); 
@@ -4495,8 +4496,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(31); }
 
-				DebugLocation(603, 9);
-				// WSTreeWalker.g:603:9: (d= processExpr[vars] )?
+				DebugLocation(604, 9);
+				// WSTreeWalker.g:604:9: (d= processExpr[vars] )?
 				int alt32=2;
 				try { DebugEnterSubRule(32);
 				try { DebugEnterDecision(32, false);
@@ -4511,9 +4512,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:603:11: d= processExpr[vars]
+					// WSTreeWalker.g:604:11: d= processExpr[vars]
 					{
-					DebugLocation(603, 12);
+					DebugLocation(604, 12);
 					PushFollow(Follow._processExpr_in_processExpr2167);
 					d=processExpr(vars);
 					PopFollow();
@@ -4528,7 +4529,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(605, 7);
+				DebugLocation(606, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -4549,15 +4550,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:617:7: ^( '|||' (q= processExpr[vars] )+ )
+				// WSTreeWalker.g:618:7: ^( '|||' (q= processExpr[vars] )+ )
 				{
-				DebugLocation(617, 7);
-				DebugLocation(617, 9);
+				DebugLocation(618, 7);
+				DebugLocation(618, 9);
 				Match(input,106,Follow._106_in_processExpr2196); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(617, 15);
-				// WSTreeWalker.g:617:15: (q= processExpr[vars] )+
+				DebugLocation(618, 15);
+				// WSTreeWalker.g:618:15: (q= processExpr[vars] )+
 				int cnt33=0;
 				try { DebugEnterSubRule(33);
 				while (true)
@@ -4577,14 +4578,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:617:17: q= processExpr[vars]
+						// WSTreeWalker.g:618:17: q= processExpr[vars]
 						{
-						DebugLocation(617, 18);
+						DebugLocation(618, 18);
 						PushFollow(Follow._processExpr_in_processExpr2202);
 						q=processExpr(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(617, 37);
+						DebugLocation(618, 37);
 						if (state.backtracking == 0)
 						{
 							 processes.Add(q); 
@@ -4612,7 +4613,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(618, 7);
+				DebugLocation(619, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexInterleave(processes, null); 
@@ -4622,15 +4623,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:619:7: ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
+				// WSTreeWalker.g:620:7: ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
 				{
-				DebugLocation(619, 7);
-				DebugLocation(619, 9);
+				DebugLocation(620, 7);
+				DebugLocation(620, 9);
 				Match(input,INTERLEAVE_NODE,Follow._INTERLEAVE_NODE_in_processExpr2227); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(619, 25);
-				// WSTreeWalker.g:619:25: (pd= paralDef[vars] )+
+				DebugLocation(620, 25);
+				// WSTreeWalker.g:620:25: (pd= paralDef[vars] )+
 				int cnt34=0;
 				try { DebugEnterSubRule(34);
 				while (true)
@@ -4650,14 +4651,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:619:27: pd= paralDef[vars]
+						// WSTreeWalker.g:620:27: pd= paralDef[vars]
 						{
-						DebugLocation(619, 29);
+						DebugLocation(620, 29);
 						PushFollow(Follow._paralDef_in_processExpr2233);
 						pd=paralDef(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(619, 45);
+						DebugLocation(620, 45);
 						if (state.backtracking == 0)
 						{
 							 pds.Add(pd); locals.Add(pd.Parameter); 
@@ -4682,7 +4683,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(34); }
 
-				DebugLocation(619, 92);
+				DebugLocation(620, 92);
 				PushFollow(Follow._processExpr_in_processExpr2243);
 				q=processExpr(locals);
 				PopFollow();
@@ -4690,7 +4691,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(620, 7);
+				DebugLocation(621, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexInterleave(Expand(pds, q, start), null); 
@@ -4700,22 +4701,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:621:7: ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] )
+				// WSTreeWalker.g:622:7: ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] )
 				{
-				DebugLocation(621, 7);
-				DebugLocation(621, 9);
+				DebugLocation(622, 7);
+				DebugLocation(622, 9);
 				Match(input,INTERLEAVE_NODE,Follow._INTERLEAVE_NODE_in_processExpr2262); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(621, 25);
-				DebugLocation(621, 27);
+				DebugLocation(622, 25);
+				DebugLocation(622, 27);
 				Match(input,PARADEF2_NODE,Follow._PARADEF2_NODE_in_processExpr2265); if (state.failed) return p;
 
 				if (input.LA(1) == TokenTypes.Down)
 				{
 					Match(input, TokenTypes.Down, null); if (state.failed) return p;
-					DebugLocation(621, 41);
-					// WSTreeWalker.g:621:41: (n= conditionalOrExpression[vars] )?
+					DebugLocation(622, 41);
+					// WSTreeWalker.g:622:41: (n= conditionalOrExpression[vars] )?
 					int alt35=2;
 					try { DebugEnterSubRule(35);
 					try { DebugEnterDecision(35, false);
@@ -4730,9 +4731,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:621:43: n= conditionalOrExpression[vars]
+						// WSTreeWalker.g:622:43: n= conditionalOrExpression[vars]
 						{
-						DebugLocation(621, 44);
+						DebugLocation(622, 44);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2271);
 						n=conditionalOrExpression(vars);
 						PopFollow();
@@ -4748,7 +4749,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					Match(input, TokenTypes.Up, null); if (state.failed) return p;
 				}
 
-				DebugLocation(621, 81);
+				DebugLocation(622, 81);
 				PushFollow(Follow._processExpr_in_processExpr2281);
 				q=processExpr(vars);
 				PopFollow();
@@ -4756,7 +4757,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(622, 7);
+				DebugLocation(623, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -4777,25 +4778,25 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:634:7: ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? )
+				// WSTreeWalker.g:635:7: ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? )
 				{
-				DebugLocation(634, 7);
-				DebugLocation(634, 9);
+				DebugLocation(635, 7);
+				DebugLocation(635, 9);
 				Match(input,IF_PROCESS_NODE,Follow._IF_PROCESS_NODE_in_processExpr2300); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(634, 26);
+				DebugLocation(635, 26);
 				PushFollow(Follow._conditionalOrExpression_in_processExpr2304);
 				c=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(634, 58);
+				DebugLocation(635, 58);
 				PushFollow(Follow._processExpr_in_processExpr2309);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(634, 77);
-				// WSTreeWalker.g:634:77: (d= processExpr[vars] )?
+				DebugLocation(635, 77);
+				// WSTreeWalker.g:635:77: (d= processExpr[vars] )?
 				int alt36=2;
 				try { DebugEnterSubRule(36);
 				try { DebugEnterDecision(36, false);
@@ -4810,9 +4811,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:634:79: d= processExpr[vars]
+					// WSTreeWalker.g:635:79: d= processExpr[vars]
 					{
-					DebugLocation(634, 80);
+					DebugLocation(635, 80);
 					PushFollow(Follow._processExpr_in_processExpr2316);
 					d=processExpr(vars);
 					PopFollow();
@@ -4827,7 +4828,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(635, 7);
+				DebugLocation(636, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -4841,15 +4842,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// WSTreeWalker.g:640:7: ^( '[]' (q= processExpr[vars] )+ )
+				// WSTreeWalker.g:641:7: ^( '[]' (q= processExpr[vars] )+ )
 				{
-				DebugLocation(640, 7);
-				DebugLocation(640, 9);
+				DebugLocation(641, 7);
+				DebugLocation(641, 9);
 				Match(input,72,Follow._72_in_processExpr2339); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(640, 14);
-				// WSTreeWalker.g:640:14: (q= processExpr[vars] )+
+				DebugLocation(641, 14);
+				// WSTreeWalker.g:641:14: (q= processExpr[vars] )+
 				int cnt37=0;
 				try { DebugEnterSubRule(37);
 				while (true)
@@ -4869,14 +4870,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:640:16: q= processExpr[vars]
+						// WSTreeWalker.g:641:16: q= processExpr[vars]
 						{
-						DebugLocation(640, 17);
+						DebugLocation(641, 17);
 						PushFollow(Follow._processExpr_in_processExpr2345);
 						q=processExpr(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(640, 36);
+						DebugLocation(641, 36);
 						if (state.backtracking == 0)
 						{
 							 processes.Add(q); 
@@ -4904,7 +4905,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(641, 7);
+				DebugLocation(642, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexExternalChoice(processes); 
@@ -4914,15 +4915,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// WSTreeWalker.g:642:7: ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
+				// WSTreeWalker.g:643:7: ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
 				{
-				DebugLocation(642, 7);
-				DebugLocation(642, 9);
+				DebugLocation(643, 7);
+				DebugLocation(643, 9);
 				Match(input,EXTERNAL_CHOICE_NODE,Follow._EXTERNAL_CHOICE_NODE_in_processExpr2370); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(642, 30);
-				// WSTreeWalker.g:642:30: (pd= paralDef[vars] )+
+				DebugLocation(643, 30);
+				// WSTreeWalker.g:643:30: (pd= paralDef[vars] )+
 				int cnt38=0;
 				try { DebugEnterSubRule(38);
 				while (true)
@@ -4942,14 +4943,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:642:32: pd= paralDef[vars]
+						// WSTreeWalker.g:643:32: pd= paralDef[vars]
 						{
-						DebugLocation(642, 34);
+						DebugLocation(643, 34);
 						PushFollow(Follow._paralDef_in_processExpr2376);
 						pd=paralDef(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(642, 50);
+						DebugLocation(643, 50);
 						if (state.backtracking == 0)
 						{
 							 pds.Add(pd); locals.Add(pd.Parameter); 
@@ -4974,7 +4975,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(38); }
 
-				DebugLocation(642, 97);
+				DebugLocation(643, 97);
 				PushFollow(Follow._processExpr_in_processExpr2386);
 				q=processExpr(locals);
 				PopFollow();
@@ -4982,7 +4983,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(643, 7);
+				DebugLocation(644, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexExternalChoice(Expand(pds, q, start)); 
@@ -4992,19 +4993,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 8:
 				DebugEnterAlt(8);
-				// WSTreeWalker.g:644:7: ^( ';' q= processExpr[vars] d= processExpr[vars] )
+				// WSTreeWalker.g:645:7: ^( ';' q= processExpr[vars] d= processExpr[vars] )
 				{
-				DebugLocation(644, 7);
-				DebugLocation(644, 9);
+				DebugLocation(645, 7);
+				DebugLocation(645, 9);
 				Match(input,52,Follow._52_in_processExpr2405); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(644, 14);
+				DebugLocation(645, 14);
 				PushFollow(Follow._processExpr_in_processExpr2409);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(644, 34);
+				DebugLocation(645, 34);
 				PushFollow(Follow._processExpr_in_processExpr2414);
 				d=processExpr(vars);
 				PopFollow();
@@ -5012,7 +5013,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(645, 7);
+				DebugLocation(646, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new Sequence(q, d); 
@@ -5022,19 +5023,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 9:
 				DebugEnterAlt(9);
-				// WSTreeWalker.g:646:7: ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] )
+				// WSTreeWalker.g:647:7: ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] )
 				{
-				DebugLocation(646, 7);
-				DebugLocation(646, 9);
+				DebugLocation(647, 7);
+				DebugLocation(647, 9);
 				Match(input,CHANNEL_OUT_NODE,Follow._CHANNEL_OUT_NODE_in_processExpr2433); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(646, 28);
+				DebugLocation(647, 28);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2437); if (state.failed) return p;
-				DebugLocation(646, 35);
+				DebugLocation(647, 35);
 				msg=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2441); if (state.failed) return p;
-				DebugLocation(646, 39);
-				// WSTreeWalker.g:646:39: (c= conditionalOrExpression[vars] )*
+				DebugLocation(647, 39);
+				// WSTreeWalker.g:647:39: (c= conditionalOrExpression[vars] )*
 				try { DebugEnterSubRule(39);
 				while (true)
 				{
@@ -5053,14 +5054,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:646:41: c= conditionalOrExpression[vars]
+						// WSTreeWalker.g:647:41: c= conditionalOrExpression[vars]
 						{
-						DebugLocation(646, 42);
+						DebugLocation(647, 42);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2447);
 						c=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(646, 73);
+						DebugLocation(647, 73);
 						if (state.backtracking == 0)
 						{
 							 c.BuildVars(); exprs.Add(c); 
@@ -5079,7 +5080,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(39); }
 
-				DebugLocation(646, 110);
+				DebugLocation(647, 110);
 				PushFollow(Follow._processExpr_in_processExpr2457);
 				q=processExpr(vars);
 				PopFollow();
@@ -5087,7 +5088,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(647, 7);
+				DebugLocation(648, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new ChannelOutput((ch!=null?ch.Text:default(string)), (msg!=null?msg.Text:default(string)), exprs.ToArray(), q, CurrentRoleName); 
@@ -5097,19 +5098,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 10:
 				DebugEnterAlt(10);
-				// WSTreeWalker.g:648:7: ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] )
+				// WSTreeWalker.g:649:7: ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] )
 				{
-				DebugLocation(648, 7);
-				DebugLocation(648, 9);
+				DebugLocation(649, 7);
+				DebugLocation(649, 9);
 				Match(input,CHANNEL_IN_NODE,Follow._CHANNEL_IN_NODE_in_processExpr2476); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(648, 27);
+				DebugLocation(649, 27);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2480); if (state.failed) return p;
-				DebugLocation(648, 34);
+				DebugLocation(649, 34);
 				msg=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2484); if (state.failed) return p;
-				DebugLocation(648, 38);
-				// WSTreeWalker.g:648:38: (ip= inputPattern[locals] )*
+				DebugLocation(649, 38);
+				// WSTreeWalker.g:649:38: (ip= inputPattern[locals] )*
 				try { DebugEnterSubRule(40);
 				while (true)
 				{
@@ -5128,14 +5129,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:648:40: ip= inputPattern[locals]
+						// WSTreeWalker.g:649:40: ip= inputPattern[locals]
 						{
-						DebugLocation(648, 42);
+						DebugLocation(649, 42);
 						PushFollow(Follow._inputPattern_in_processExpr2490);
 						ip=inputPattern(locals);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(648, 64);
+						DebugLocation(649, 64);
 						if (state.backtracking == 0)
 						{
 							 exprs.Add(ip); 
@@ -5154,7 +5155,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(40); }
 
-				DebugLocation(648, 87);
+				DebugLocation(649, 87);
 				PushFollow(Follow._processExpr_in_processExpr2500);
 				q=processExpr(locals);
 				PopFollow();
@@ -5162,7 +5163,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(649, 7);
+				DebugLocation(650, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new ChannelInput((ch!=null?ch.Text:default(string)), (msg!=null?msg.Text:default(string)), exprs.ToArray(), q, CurrentRoleName); 
@@ -5172,19 +5173,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 11:
 				DebugEnterAlt(11);
-				// WSTreeWalker.g:650:7: ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] )
+				// WSTreeWalker.g:651:7: ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] )
 				{
-				DebugLocation(650, 7);
-				DebugLocation(650, 9);
+				DebugLocation(651, 7);
+				DebugLocation(651, 9);
 				Match(input,ASSIGNMENT_EXP_NODE,Follow._ASSIGNMENT_EXP_NODE_in_processExpr2519); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(650, 30);
+				DebugLocation(651, 30);
 				PushFollow(Follow._block_in_processExpr2523);
 				b=block(locals);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(650, 46);
+				DebugLocation(651, 46);
 				PushFollow(Follow._processExpr_in_processExpr2528);
 				q=processExpr(vars);
 				PopFollow();
@@ -5192,7 +5193,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(651, 7);
+				DebugLocation(652, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5205,23 +5206,23 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 12:
 				DebugEnterAlt(12);
-				// WSTreeWalker.g:655:7: ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] )
+				// WSTreeWalker.g:656:7: ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] )
 				{
-				DebugLocation(655, 7);
-				DebugLocation(655, 9);
+				DebugLocation(656, 7);
+				DebugLocation(656, 9);
 				Match(input,CHANNEL_COMMUNICATE_NODE,Follow._CHANNEL_COMMUNICATE_NODE_in_processExpr2547); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(655, 36);
+				DebugLocation(656, 36);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2551); if (state.failed) return p;
-				DebugLocation(655, 46);
+				DebugLocation(656, 46);
 				caller=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2555); if (state.failed) return p;
-				DebugLocation(655, 56);
+				DebugLocation(656, 56);
 				callee=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2559); if (state.failed) return p;
-				DebugLocation(655, 63);
+				DebugLocation(656, 63);
 				msg=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2563); if (state.failed) return p;
-				DebugLocation(655, 67);
-				// WSTreeWalker.g:655:67: (c= conditionalOrExpression[vars] )?
+				DebugLocation(656, 67);
+				// WSTreeWalker.g:656:67: (c= conditionalOrExpression[vars] )?
 				int alt41=2;
 				try { DebugEnterSubRule(41);
 				try { DebugEnterDecision(41, false);
@@ -5236,9 +5237,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:655:69: c= conditionalOrExpression[vars]
+					// WSTreeWalker.g:656:69: c= conditionalOrExpression[vars]
 					{
-					DebugLocation(655, 70);
+					DebugLocation(656, 70);
 					PushFollow(Follow._conditionalOrExpression_in_processExpr2569);
 					c=conditionalOrExpression(vars);
 					PopFollow();
@@ -5250,7 +5251,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				}
 				} finally { DebugExitSubRule(41); }
 
-				DebugLocation(655, 105);
+				DebugLocation(656, 105);
 				PushFollow(Follow._processExpr_in_processExpr2577);
 				q=processExpr(vars);
 				PopFollow();
@@ -5258,7 +5259,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(656, 7);
+				DebugLocation(657, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5271,21 +5272,21 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 13:
 				DebugEnterAlt(13);
-				// WSTreeWalker.g:660:7: ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] )
+				// WSTreeWalker.g:661:7: ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] )
 				{
-				DebugLocation(660, 7);
-				DebugLocation(660, 9);
+				DebugLocation(661, 7);
+				DebugLocation(661, 9);
 				Match(input,SERVICE_INVOCATION_NODE,Follow._SERVICE_INVOCATION_NODE_in_processExpr2596); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(660, 35);
+				DebugLocation(661, 35);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2600); if (state.failed) return p;
-				DebugLocation(660, 45);
+				DebugLocation(661, 45);
 				caller=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2604); if (state.failed) return p;
-				DebugLocation(660, 55);
+				DebugLocation(661, 55);
 				callee=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2608); if (state.failed) return p;
-				DebugLocation(660, 59);
-				// WSTreeWalker.g:660:59: (c= conditionalOrExpression[vars] )+
+				DebugLocation(661, 59);
+				// WSTreeWalker.g:661:59: (c= conditionalOrExpression[vars] )+
 				int cnt42=0;
 				try { DebugEnterSubRule(42);
 				while (true)
@@ -5305,14 +5306,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:660:61: c= conditionalOrExpression[vars]
+						// WSTreeWalker.g:661:61: c= conditionalOrExpression[vars]
 						{
-						DebugLocation(660, 62);
+						DebugLocation(661, 62);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2614);
 						c=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(660, 93);
+						DebugLocation(661, 93);
 						if (state.backtracking == 0)
 						{
 							 c.BuildVars(); conditions.Add(c); 
@@ -5337,7 +5338,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(42); }
 
-				DebugLocation(660, 135);
+				DebugLocation(661, 135);
 				PushFollow(Follow._processExpr_in_processExpr2624);
 				q=processExpr(vars);
 				PopFollow();
@@ -5345,7 +5346,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(661, 7);
+				DebugLocation(662, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexInterleaveAbstract(new ServiceInvocation((ch!=null?ch.Text:default(string)), (caller!=null?caller.Text:default(string)), (callee!=null?callee.Text:default(string)), conditions, q), ThreadNumber); 
@@ -5355,19 +5356,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 14:
 				DebugEnterAlt(14);
-				// WSTreeWalker.g:662:7: ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
+				// WSTreeWalker.g:663:7: ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
 				{
-				DebugLocation(662, 7);
-				DebugLocation(662, 9);
+				DebugLocation(663, 7);
+				DebugLocation(663, 9);
 				Match(input,GUARD_NODE,Follow._GUARD_NODE_in_processExpr2643); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(662, 21);
+				DebugLocation(663, 21);
 				PushFollow(Follow._conditionalOrExpression_in_processExpr2647);
 				c=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(662, 53);
+				DebugLocation(663, 53);
 				PushFollow(Follow._processExpr_in_processExpr2652);
 				q=processExpr(vars);
 				PopFollow();
@@ -5375,7 +5376,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(663, 7);
+				DebugLocation(664, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5389,22 +5390,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 15:
 				DebugEnterAlt(15);
-				// WSTreeWalker.g:668:7: ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ )
+				// WSTreeWalker.g:669:7: ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ )
 				{
-				DebugLocation(668, 7);
-				DebugLocation(668, 9);
+				DebugLocation(669, 7);
+				DebugLocation(669, 9);
 				Match(input,SERVICE_INVOKING_NODE,Follow._SERVICE_INVOKING_NODE_in_processExpr2671); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(668, 33);
+				DebugLocation(669, 33);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2675); if (state.failed) return p;
-				DebugLocation(668, 38);
+				DebugLocation(669, 38);
 				PushFollow(Follow._processExpr_in_processExpr2679);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(669, 9);
-				// WSTreeWalker.g:669:9: ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+
+				DebugLocation(670, 9);
+				// WSTreeWalker.g:670:9: ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+
 				int cnt44=0;
 				try { DebugEnterSubRule(44);
 				while (true)
@@ -5424,17 +5425,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:669:11: ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? )
+						// WSTreeWalker.g:670:11: ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? )
 						{
-						DebugLocation(669, 11);
-						DebugLocation(669, 13);
+						DebugLocation(670, 11);
+						DebugLocation(670, 13);
 						Match(input,CHANNEL_ELEMENT_NODE,Follow._CHANNEL_ELEMENT_NODE_in_processExpr2693); if (state.failed) return p;
 
 						Match(input, TokenTypes.Down, null); if (state.failed) return p;
-						DebugLocation(669, 35);
+						DebugLocation(670, 35);
 						e=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2697); if (state.failed) return p;
-						DebugLocation(669, 39);
-						// WSTreeWalker.g:669:39: (c= conditionalOrExpression[vars] )?
+						DebugLocation(670, 39);
+						// WSTreeWalker.g:670:39: (c= conditionalOrExpression[vars] )?
 						int alt43=2;
 						try { DebugEnterSubRule(43);
 						try { DebugEnterDecision(43, false);
@@ -5449,9 +5450,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// WSTreeWalker.g:669:41: c= conditionalOrExpression[vars]
+							// WSTreeWalker.g:670:41: c= conditionalOrExpression[vars]
 							{
-							DebugLocation(669, 42);
+							DebugLocation(670, 42);
 							PushFollow(Follow._conditionalOrExpression_in_processExpr2703);
 							c=conditionalOrExpression(vars);
 							PopFollow();
@@ -5466,7 +5467,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 						Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-						DebugLocation(670, 11);
+						DebugLocation(671, 11);
 						if (state.backtracking == 0)
 						{
 
@@ -5504,7 +5505,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(683, 7);
+				DebugLocation(684, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5518,17 +5519,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 16:
 				DebugEnterAlt(16);
-				// WSTreeWalker.g:688:7: ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] )
+				// WSTreeWalker.g:689:7: ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] )
 				{
-				DebugLocation(688, 7);
-				DebugLocation(688, 9);
+				DebugLocation(689, 7);
+				DebugLocation(689, 9);
 				Match(input,SERVICE_INVOKED_NODE,Follow._SERVICE_INVOKED_NODE_in_processExpr2757); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(688, 32);
+				DebugLocation(689, 32);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2761); if (state.failed) return p;
-				DebugLocation(688, 36);
-				// WSTreeWalker.g:688:36: (e= ID )+
+				DebugLocation(689, 36);
+				// WSTreeWalker.g:689:36: (e= ID )+
 				int cnt45=0;
 				try { DebugEnterSubRule(45);
 				while (true)
@@ -5548,11 +5549,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:688:38: e= ID
+						// WSTreeWalker.g:689:38: e= ID
 						{
-						DebugLocation(688, 39);
+						DebugLocation(689, 39);
 						e=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2767); if (state.failed) return p;
-						DebugLocation(688, 43);
+						DebugLocation(689, 43);
 						if (state.backtracking == 0)
 						{
 							 names.Add((e!=null?e.Text:default(string))); 
@@ -5577,7 +5578,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(45); }
 
-				DebugLocation(688, 71);
+				DebugLocation(689, 71);
 				PushFollow(Follow._processExpr_in_processExpr2776);
 				q=processExpr(vars);
 				PopFollow();
@@ -5585,7 +5586,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(689, 7);
+				DebugLocation(690, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5599,17 +5600,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 17:
 				DebugEnterAlt(17);
-				// WSTreeWalker.g:694:7: ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* )
+				// WSTreeWalker.g:695:7: ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* )
 				{
-				DebugLocation(694, 7);
-				DebugLocation(694, 9);
+				DebugLocation(695, 7);
+				DebugLocation(695, 9);
 				Match(input,ATOM_NODE,Follow._ATOM_NODE_in_processExpr2795); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(694, 20);
+				DebugLocation(695, 20);
 				g=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2799); if (state.failed) return p;
-				DebugLocation(694, 24);
-				// WSTreeWalker.g:694:24: (a= conditionalOrExpression[vars] )*
+				DebugLocation(695, 24);
+				// WSTreeWalker.g:695:24: (a= conditionalOrExpression[vars] )*
 				try { DebugEnterSubRule(46);
 				while (true)
 				{
@@ -5628,14 +5629,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:694:26: a= conditionalOrExpression[vars]
+						// WSTreeWalker.g:695:26: a= conditionalOrExpression[vars]
 						{
-						DebugLocation(694, 27);
+						DebugLocation(695, 27);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2805);
 						a=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(694, 58);
+						DebugLocation(695, 58);
 						if (state.backtracking == 0)
 						{
 							 a.BuildVars(); exprs.Add(a); 
@@ -5657,7 +5658,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(695, 7);
+				DebugLocation(696, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5672,11 +5673,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 18:
 				DebugEnterAlt(18);
-				// WSTreeWalker.g:701:7: 'Skip'
+				// WSTreeWalker.g:702:7: 'Skip'
 				{
-				DebugLocation(701, 7);
+				DebugLocation(702, 7);
 				Match(input,110,Follow._110_in_processExpr2829); if (state.failed) return p;
-				DebugLocation(701, 14);
+				DebugLocation(702, 14);
 				if (state.backtracking == 0)
 				{
 					 p = new Skip(); 
@@ -5686,11 +5687,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 19:
 				DebugEnterAlt(19);
-				// WSTreeWalker.g:702:7: 'Stop'
+				// WSTreeWalker.g:703:7: 'Stop'
 				{
-				DebugLocation(702, 7);
+				DebugLocation(703, 7);
 				Match(input,111,Follow._111_in_processExpr2839); if (state.failed) return p;
-				DebugLocation(702, 14);
+				DebugLocation(703, 14);
 				if (state.backtracking == 0)
 				{
 					 p = new Stop(); 
@@ -5714,7 +5715,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 21, processExpr_StartIndex); }
 
 		}
-		DebugLocation(703, 4);
+		DebugLocation(704, 4);
 		} finally { DebugExitRule(GrammarFileName, "processExpr"); }
 		return p;
 
@@ -5724,7 +5725,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_inputPattern();
 	partial void LeaveRule_inputPattern();
 	// $ANTLR start "inputPattern"
-	// WSTreeWalker.g:705:1: inputPattern[List<string> locals] returns [Expression e] : ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] );
+	// WSTreeWalker.g:706:1: inputPattern[List<string> locals] returns [Expression e] : ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] );
 	[GrammarRule("inputPattern")]
 	private Expression inputPattern(List<string> locals)
 	{
@@ -5739,12 +5740,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression c = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "inputPattern");
-		DebugLocation(705, 4);
+		DebugLocation(706, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 22)) { return e; }
 
-			// WSTreeWalker.g:706:5: ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] )
+			// WSTreeWalker.g:707:5: ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] )
 			int alt48=2;
 			try { DebugEnterDecision(48, false);
 			int LA48_1 = input.LA(1);
@@ -5825,19 +5826,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:706:7: ^( VAR_NODE ID )
+				// WSTreeWalker.g:707:7: ^( VAR_NODE ID )
 				{
-				DebugLocation(706, 7);
-				DebugLocation(706, 9);
+				DebugLocation(707, 7);
+				DebugLocation(707, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_inputPattern2864); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(706, 18);
+				DebugLocation(707, 18);
 				ID11=(CommonTree)Match(input,ID,Follow._ID_in_inputPattern2866); if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(707, 7);
+				DebugLocation(708, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5851,14 +5852,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:712:7: c= conditionalOrExpression[locals]
+				// WSTreeWalker.g:713:7: c= conditionalOrExpression[locals]
 				{
-				DebugLocation(712, 8);
+				DebugLocation(713, 8);
 				PushFollow(Follow._conditionalOrExpression_in_inputPattern2885);
 				c=conditionalOrExpression(locals);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(712, 41);
+				DebugLocation(713, 41);
 				if (state.backtracking == 0)
 				{
 					 e = c; 
@@ -5882,7 +5883,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 22, inputPattern_StartIndex); }
 
 		}
-		DebugLocation(713, 4);
+		DebugLocation(714, 4);
 		} finally { DebugExitRule(GrammarFileName, "inputPattern"); }
 		return e;
 
@@ -5892,7 +5893,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_paralDef();
 	partial void LeaveRule_paralDef();
 	// $ANTLR start "paralDef"
-	// WSTreeWalker.g:715:1: paralDef[List<string> vars] returns [ParallelDefinition pd] : ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) );
+	// WSTreeWalker.g:716:1: paralDef[List<string> vars] returns [ParallelDefinition pd] : ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) );
 	[GrammarRule("paralDef")]
 	private ParallelDefinition paralDef(List<string> vars)
 	{
@@ -5910,12 +5911,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression t = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "paralDef");
-		DebugLocation(715, 4);
+		DebugLocation(716, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 23)) { return pd; }
 
-			// WSTreeWalker.g:716:5: ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )
+			// WSTreeWalker.g:717:5: ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )
 			int alt50=2;
 			try { DebugEnterDecision(50, false);
 			int LA50_1 = input.LA(1);
@@ -5940,22 +5941,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:716:7: ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ )
+				// WSTreeWalker.g:717:7: ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ )
 				{
-				DebugLocation(716, 7);
-				DebugLocation(716, 9);
+				DebugLocation(717, 7);
+				DebugLocation(717, 9);
 				Match(input,PARADEF_NODE,Follow._PARADEF_NODE_in_paralDef2911); if (state.failed) return pd;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return pd;
-				DebugLocation(716, 22);
+				DebugLocation(717, 22);
 				ID12=(CommonTree)Match(input,ID,Follow._ID_in_paralDef2913); if (state.failed) return pd;
-				DebugLocation(716, 25);
+				DebugLocation(717, 25);
 				if (state.backtracking == 0)
 				{
 					 pd = new ParallelDefinition((ID12!=null?ID12.Text:default(string))); 
 				}
-				DebugLocation(716, 68);
-				// WSTreeWalker.g:716:68: (v= conditionalOrExpression[vars] )+
+				DebugLocation(717, 68);
+				// WSTreeWalker.g:717:68: (v= conditionalOrExpression[vars] )+
 				int cnt49=0;
 				try { DebugEnterSubRule(49);
 				while (true)
@@ -5975,14 +5976,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:716:70: v= conditionalOrExpression[vars]
+						// WSTreeWalker.g:717:70: v= conditionalOrExpression[vars]
 						{
-						DebugLocation(716, 71);
+						DebugLocation(717, 71);
 						PushFollow(Follow._conditionalOrExpression_in_paralDef2921);
 						v=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return pd;
-						DebugLocation(716, 102);
+						DebugLocation(717, 102);
 						if (state.backtracking == 0)
 						{
 							 pd.Domain.Add(v); 
@@ -6015,21 +6016,21 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:717:7: ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:718:7: ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
 				{
-				DebugLocation(717, 7);
-				DebugLocation(717, 9);
+				DebugLocation(718, 7);
+				DebugLocation(718, 9);
 				Match(input,PARADEF1_NODE,Follow._PARADEF1_NODE_in_paralDef2938); if (state.failed) return pd;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return pd;
-				DebugLocation(717, 23);
+				DebugLocation(718, 23);
 				ID13=(CommonTree)Match(input,ID,Follow._ID_in_paralDef2940); if (state.failed) return pd;
-				DebugLocation(717, 27);
+				DebugLocation(718, 27);
 				PushFollow(Follow._conditionalOrExpression_in_paralDef2944);
 				f=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return pd;
-				DebugLocation(717, 59);
+				DebugLocation(718, 59);
 				PushFollow(Follow._conditionalOrExpression_in_paralDef2949);
 				t=conditionalOrExpression(vars);
 				PopFollow();
@@ -6037,7 +6038,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return pd;
 
-				DebugLocation(718, 7);
+				DebugLocation(719, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -6065,7 +6066,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 23, paralDef_StartIndex); }
 
 		}
-		DebugLocation(723, 4);
+		DebugLocation(724, 4);
 		} finally { DebugExitRule(GrammarFileName, "paralDef"); }
 		return pd;
 
@@ -6083,16 +6084,16 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		TraceIn("synpred118_WSTreeWalker_fragment", 141);
 		try
 		{
-			// WSTreeWalker.g:706:7: ( ^( VAR_NODE ID ) )
+			// WSTreeWalker.g:707:7: ( ^( VAR_NODE ID ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:706:7: ^( VAR_NODE ID )
+			// WSTreeWalker.g:707:7: ^( VAR_NODE ID )
 			{
-			DebugLocation(706, 7);
-			DebugLocation(706, 9);
+			DebugLocation(707, 7);
+			DebugLocation(707, 9);
 			Match(input,VAR_NODE,Follow._VAR_NODE_in_synpred118_WSTreeWalker2864); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(706, 18);
+			DebugLocation(707, 18);
 			Match(input,ID,Follow._ID_in_synpred118_WSTreeWalker2866); if (state.failed) return;
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;

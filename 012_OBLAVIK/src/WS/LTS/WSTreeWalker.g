@@ -61,8 +61,8 @@ using OBLAVIK.WS.ModelChecking;
     protected System.Collections.Stack paraphrases = new System.Collections.Stack();
 
     /// <summary>
-    /// Walks the whole tree into Spec, then checks that the propositions of the LTL assertions
-    /// the conditions of the reachability assertions are declared.
+    /// Walks the whole tree into Spec, then checks that the conditions of the reachability
+    /// assertions are declared.
     /// </summary>
     public void program(string opt)
     {
@@ -377,18 +377,17 @@ assertion
 @after { paraphrases.Pop(); }
     : a='assert' p=ID
       {
-          if (Spec.Orch != null && Spec.Orch.Process != null && $p.text == Spec.Orch.Process.Name)
-              process = Spec.Orch.Process;
-          else if (Spec.Chor != null && $p.text == Spec.Chor.Name)
-              process = Spec.Chor.Process;
-          else
-              throw new ParsingException("The choreography or orchestration " + $p.text + " must be defined before the assertion.", $p.Token);
+          if (OrchName != $p.text)
+              throw new ParsingException("Only the orchestration model can be checked!", $p.Token);
+          if (Spec.Orch == null || Spec.Orch.Process == null)
+              throw new ParsingException("The orchestration " + $p.text + " must be defined before the assertion.", $p.Token);
+          process = Spec.Orch.Process;
       }
       ( '|='
         ( v=( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\' | '\\/' | '.' | INT )
           {
               // The formula is rebuilt as text for the LTL translator: G, F and R are written as
-              // [], <> and V; any other identifier is a proposition, checked in program().
+              // [], <> and V; any other identifier is a proposition (a declaration or an event).
               string txt = $v.text;
               if ($v.type == ID)
               {
@@ -424,15 +423,17 @@ assertion
         { assertion = new AssertionReachability(process, $r.text); declareTokens.Add($r.Token); }
       | 'refines' s=ID
         {
-            if (Spec.Chor == null || $s.text != Spec.Chor.Name)
+            if (ChorName != $s.text)
+                throw new ParsingException("Only the choreography model can be refined!", $s.Token);
+            if (Spec.Chor == null)
                 throw new ParsingException("The choreography " + $s.text + " must be defined before the assertion.", $s.Token);
             assertion = new WSAssertionRefinement(process, Spec.Chor.Process);
         }
       | 'equals' s=ID
         {
-            if (Spec.Chor == null || $s.text != Spec.Chor.Name)
-                throw new ParsingException("The choreography " + $s.text + " must be defined before the assertion.", $s.Token);
-            assertion = new AssertionEquivalence(process, Spec.Chor.Process);
+            // The choreography moves along the orchestration's messages, so it is refined; an
+            // equivalence has no check here.
+            throw new ParsingException("Only the refinement of the choreography can be checked: use 'refines'.", $s.Token);
         }
       )
       {
