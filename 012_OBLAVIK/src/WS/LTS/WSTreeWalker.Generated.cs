@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 WSTreeWalker.g 2026-12-13 13:01:11
+// $ANTLR 3.5.3 WSTreeWalker.g 2026-12-13 13:01:34
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -342,24 +342,33 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	        dtokens.Clear();
 	    }
 
-	    /// <summary>The processes of an indexed operator: its body once for each combination of index values.</summary>
-	    private List<WSProcessBase> Expand(List<ParallelDefinition> pds, WSProcessBase body, IToken token)
+	    /// <summary>The index ranges with their values; a range must be constant.</summary>
+	    private List<ParallelDefinition> ConstantRanges(List<ParallelDefinition> pds, IToken token)
 	    {
-	        List<Dictionary<string, Expression>> combinations = new List<Dictionary<string, Expression>>();
-	        combinations.Add(new Dictionary<string, Expression>());
+	        List<ParallelDefinition> cleared = new List<ParallelDefinition>(pds.Count);
 	        foreach (ParallelDefinition pd in pds)
 	        {
-	            ParallelDefinition cleared;
 	            try
 	            {
-	                cleared = pd.ClearConstant(new Dictionary<string, Expression>());
+	                cleared.Add(pd.ClearConstant(new Dictionary<string, Expression>()));
 	            }
 	            catch (Exception ex)
 	            {
 	                throw new ParsingException(ex.Message, token);
 	            }
-	            if (cleared.HasVaraible)
+	            if (cleared[cleared.Count - 1].HasVaraible)
 	                throw new ParsingException("The range of " + pd.Parameter + " must be constant.", token);
+	        }
+	        return cleared;
+	    }
+
+	    /// <summary>The processes of an indexed interleaving: its body once for each combination of index values.</summary>
+	    private List<WSProcessBase> Expand(List<ParallelDefinition> pds, WSProcessBase body, IToken token)
+	    {
+	        List<Dictionary<string, Expression>> combinations = new List<Dictionary<string, Expression>>();
+	        combinations.Add(new Dictionary<string, Expression>());
+	        foreach (ParallelDefinition cleared in ConstantRanges(pds, token))
+	        {
 	            cleared.DomainValues.Sort();
 	            List<Dictionary<string, Expression>> next = new List<Dictionary<string, Expression>>();
 	            foreach (Dictionary<string, Expression> c in combinations)
@@ -367,7 +376,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	                foreach (int v in cleared.DomainValues)
 	                {
 	                    Dictionary<string, Expression> d = new Dictionary<string, Expression>(c);
-	                    d.Add(pd.Parameter, new IntConstant(v));
+	                    d.Add(cleared.Parameter, new IntConstant(v));
 	                    next.Add(d);
 	                }
 	            }
@@ -388,7 +397,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_specification();
 	partial void LeaveRule_specification();
 	// $ANTLR start "specification"
-	// WSTreeWalker.g:241:1: specification : ( specBody )* ;
+	// WSTreeWalker.g:250:1: specification : ( specBody )* ;
 	[GrammarRule("specification")]
 	private void specification()
 	{
@@ -398,17 +407,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		int specification_StartIndex = input.Index;
 
 		try { DebugEnterRule(GrammarFileName, "specification");
-		DebugLocation(241, 4);
+		DebugLocation(250, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 1)) { return; }
 
-			// WSTreeWalker.g:242:5: ( ( specBody )* )
+			// WSTreeWalker.g:251:5: ( ( specBody )* )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:242:7: ( specBody )*
+			// WSTreeWalker.g:251:7: ( specBody )*
 			{
-			DebugLocation(242, 7);
-			// WSTreeWalker.g:242:7: ( specBody )*
+			DebugLocation(251, 7);
+			// WSTreeWalker.g:251:7: ( specBody )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -427,9 +436,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:242:7: specBody
+					// WSTreeWalker.g:251:7: specBody
 					{
-					DebugLocation(242, 7);
+					DebugLocation(251, 7);
 					PushFollow(Follow._specBody_in_specification96);
 					specBody();
 					PopFollow();
@@ -465,7 +474,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 1, specification_StartIndex); }
 
 		}
-		DebugLocation(243, 4);
+		DebugLocation(252, 4);
 		} finally { DebugExitRule(GrammarFileName, "specification"); }
 		return;
 
@@ -475,7 +484,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_specBody();
 	partial void LeaveRule_specBody();
 	// $ANTLR start "specBody"
-	// WSTreeWalker.g:245:1: specBody : ( library | channel | choreography | orchstration | assertion | define );
+	// WSTreeWalker.g:254:1: specBody : ( library | channel | choreography | orchstration | assertion | define );
 	[GrammarRule("specBody")]
 	private void specBody()
 	{
@@ -485,12 +494,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		int specBody_StartIndex = input.Index;
 
 		try { DebugEnterRule(GrammarFileName, "specBody");
-		DebugLocation(245, 4);
+		DebugLocation(254, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 2)) { return; }
 
-			// WSTreeWalker.g:246:5: ( library | channel | choreography | orchstration | assertion | define )
+			// WSTreeWalker.g:255:5: ( library | channel | choreography | orchstration | assertion | define )
 			int alt2=6;
 			try { DebugEnterDecision(2, false);
 			switch (input.LA(1))
@@ -540,9 +549,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:246:7: library
+				// WSTreeWalker.g:255:7: library
 				{
-				DebugLocation(246, 7);
+				DebugLocation(255, 7);
 				PushFollow(Follow._library_in_specBody114);
 				library();
 				PopFollow();
@@ -552,9 +561,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:247:7: channel
+				// WSTreeWalker.g:256:7: channel
 				{
-				DebugLocation(247, 7);
+				DebugLocation(256, 7);
 				PushFollow(Follow._channel_in_specBody122);
 				channel();
 				PopFollow();
@@ -564,9 +573,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:248:7: choreography
+				// WSTreeWalker.g:257:7: choreography
 				{
-				DebugLocation(248, 7);
+				DebugLocation(257, 7);
 				PushFollow(Follow._choreography_in_specBody130);
 				choreography();
 				PopFollow();
@@ -576,9 +585,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:249:7: orchstration
+				// WSTreeWalker.g:258:7: orchstration
 				{
-				DebugLocation(249, 7);
+				DebugLocation(258, 7);
 				PushFollow(Follow._orchstration_in_specBody138);
 				orchstration();
 				PopFollow();
@@ -588,9 +597,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:250:7: assertion
+				// WSTreeWalker.g:259:7: assertion
 				{
-				DebugLocation(250, 7);
+				DebugLocation(259, 7);
 				PushFollow(Follow._assertion_in_specBody146);
 				assertion();
 				PopFollow();
@@ -600,9 +609,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// WSTreeWalker.g:251:7: define
+				// WSTreeWalker.g:260:7: define
 				{
-				DebugLocation(251, 7);
+				DebugLocation(260, 7);
 				PushFollow(Follow._define_in_specBody154);
 				define();
 				PopFollow();
@@ -626,7 +635,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 2, specBody_StartIndex); }
 
 		}
-		DebugLocation(252, 4);
+		DebugLocation(261, 4);
 		} finally { DebugExitRule(GrammarFileName, "specBody"); }
 		return;
 
@@ -636,7 +645,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_library();
 	partial void LeaveRule_library();
 	// $ANTLR start "library"
-	// WSTreeWalker.g:254:1: library : ^( USING_NODE s= STRING ) ;
+	// WSTreeWalker.g:263:1: library : ^( USING_NODE s= STRING ) ;
 	[GrammarRule("library")]
 	private void library()
 	{
@@ -648,26 +657,26 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		CommonTree s = default(CommonTree);
 
 		try { DebugEnterRule(GrammarFileName, "library");
-		DebugLocation(254, 4);
+		DebugLocation(263, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 3)) { return; }
 
-			// WSTreeWalker.g:255:5: ( ^( USING_NODE s= STRING ) )
+			// WSTreeWalker.g:264:5: ( ^( USING_NODE s= STRING ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:255:7: ^( USING_NODE s= STRING )
+			// WSTreeWalker.g:264:7: ^( USING_NODE s= STRING )
 			{
-			DebugLocation(255, 7);
-			DebugLocation(255, 9);
+			DebugLocation(264, 7);
+			DebugLocation(264, 9);
 			Match(input,USING_NODE,Follow._USING_NODE_in_library172); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(255, 21);
+			DebugLocation(264, 21);
 			s=(CommonTree)Match(input,STRING,Follow._STRING_in_library176); if (state.failed) return;
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-			DebugLocation(256, 7);
+			DebugLocation(265, 7);
 			if (state.backtracking == 0)
 			{
 				 throw new ParsingException("C# libraries can not be imported here: " + (s!=null?s.Text:default(string)), s.Token); 
@@ -689,7 +698,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 3, library_StartIndex); }
 
 		}
-		DebugLocation(257, 4);
+		DebugLocation(266, 4);
 		} finally { DebugExitRule(GrammarFileName, "library"); }
 		return;
 
@@ -699,7 +708,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_channel();
 	partial void LeaveRule_channel();
 	// $ANTLR start "channel"
-	// WSTreeWalker.g:259:1: channel : ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? ) ;
+	// WSTreeWalker.g:268:1: channel : ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? ) ;
 	[GrammarRule("channel")]
 	private void channel()
 	{
@@ -713,24 +722,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in channel declaration"); 
 		try { DebugEnterRule(GrammarFileName, "channel");
-		DebugLocation(259, 4);
+		DebugLocation(268, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 4)) { return; }
 
-			// WSTreeWalker.g:262:5: ( ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? ) )
+			// WSTreeWalker.g:271:5: ( ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:262:7: ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? )
+			// WSTreeWalker.g:271:7: ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? )
 			{
-			DebugLocation(262, 7);
-			DebugLocation(262, 9);
+			DebugLocation(271, 7);
+			DebugLocation(271, 9);
 			Match(input,53,Follow._53_in_channel213); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(262, 19);
+			DebugLocation(271, 19);
 			ID1=(CommonTree)Match(input,ID,Follow._ID_in_channel215); if (state.failed) return;
-			DebugLocation(262, 22);
-			// WSTreeWalker.g:262:22: (e= conditionalOrExpression[new List<string>()] )?
+			DebugLocation(271, 22);
+			// WSTreeWalker.g:271:22: (e= conditionalOrExpression[new List<string>()] )?
 			int alt3=2;
 			try { DebugEnterSubRule(3);
 			try { DebugEnterDecision(3, false);
@@ -745,9 +754,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:262:24: e= conditionalOrExpression[new List<string>()]
+				// WSTreeWalker.g:271:24: e= conditionalOrExpression[new List<string>()]
 				{
-				DebugLocation(262, 25);
+				DebugLocation(271, 25);
 				PushFollow(Follow._conditionalOrExpression_in_channel221);
 				e=conditionalOrExpression(new List<string>());
 				PopFollow();
@@ -762,7 +771,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-			DebugLocation(263, 7);
+			DebugLocation(272, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -799,7 +808,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 4, channel_StartIndex); }
 
 		}
-		DebugLocation(275, 4);
+		DebugLocation(284, 4);
 		} finally { DebugExitRule(GrammarFileName, "channel"); }
 		return;
 
@@ -809,7 +818,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_choreography();
 	partial void LeaveRule_choreography();
 	// $ANTLR start "choreography"
-	// WSTreeWalker.g:277:1: choreography : ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* ) ;
+	// WSTreeWalker.g:286:1: choreography : ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* ) ;
 	[GrammarRule("choreography")]
 	private void choreography()
 	{
@@ -823,23 +832,23 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in choreography declaration"); 
 		try { DebugEnterRule(GrammarFileName, "choreography");
-		DebugLocation(277, 4);
+		DebugLocation(286, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 5)) { return; }
 
-			// WSTreeWalker.g:280:5: ( ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* ) )
+			// WSTreeWalker.g:289:5: ( ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:280:7: ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* )
+			// WSTreeWalker.g:289:7: ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* )
 			{
-			DebugLocation(280, 7);
-			DebugLocation(280, 9);
+			DebugLocation(289, 7);
+			DebugLocation(289, 9);
 			Match(input,54,Follow._54_in_choreography263); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(280, 18);
+			DebugLocation(289, 18);
 			ch=(CommonTree)Match(input,ID,Follow._ID_in_choreography267); if (state.failed) return;
-			DebugLocation(281, 9);
+			DebugLocation(290, 9);
 			if (state.backtracking == 0)
 			{
 
@@ -850,8 +859,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				            ThreadNumber = 1;
 				        
 			}
-			DebugLocation(288, 9);
-			// WSTreeWalker.g:288:9: (d= definition[Spec.Chor.DefinitionDatabase] )*
+			DebugLocation(297, 9);
+			// WSTreeWalker.g:297:9: (d= definition[Spec.Chor.DefinitionDatabase] )*
 			try { DebugEnterSubRule(4);
 			while (true)
 			{
@@ -870,14 +879,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:288:11: d= definition[Spec.Chor.DefinitionDatabase]
+					// WSTreeWalker.g:297:11: d= definition[Spec.Chor.DefinitionDatabase]
 					{
-					DebugLocation(288, 12);
+					DebugLocation(297, 12);
 					PushFollow(Follow._definition_in_choreography291);
 					d=definition(Spec.Chor.DefinitionDatabase);
 					PopFollow();
 					if (state.failed) return;
-					DebugLocation(289, 11);
+					DebugLocation(298, 11);
 					if (state.backtracking == 0)
 					{
 						 if (d.Name == "Main") Spec.Chor.MainProcess = d.Process; 
@@ -899,7 +908,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-			DebugLocation(292, 7);
+			DebugLocation(301, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -931,7 +940,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 5, choreography_StartIndex); }
 
 		}
-		DebugLocation(299, 4);
+		DebugLocation(308, 4);
 		} finally { DebugExitRule(GrammarFileName, "choreography"); }
 		return;
 
@@ -941,7 +950,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_orchstration();
 	partial void LeaveRule_orchstration();
 	// $ANTLR start "orchstration"
-	// WSTreeWalker.g:301:1: orchstration : ^( 'Orch' oc= ID ( role )+ ) ;
+	// WSTreeWalker.g:310:1: orchstration : ^( 'Orch' oc= ID ( role )+ ) ;
 	[GrammarRule("orchstration")]
 	private void orchstration()
 	{
@@ -954,23 +963,23 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in orchstration declaration"); 
 		try { DebugEnterRule(GrammarFileName, "orchstration");
-		DebugLocation(301, 4);
+		DebugLocation(310, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 6)) { return; }
 
-			// WSTreeWalker.g:304:5: ( ^( 'Orch' oc= ID ( role )+ ) )
+			// WSTreeWalker.g:313:5: ( ^( 'Orch' oc= ID ( role )+ ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:304:7: ^( 'Orch' oc= ID ( role )+ )
+			// WSTreeWalker.g:313:7: ^( 'Orch' oc= ID ( role )+ )
 			{
-			DebugLocation(304, 7);
-			DebugLocation(304, 9);
+			DebugLocation(313, 7);
+			DebugLocation(313, 9);
 			Match(input,57,Follow._57_in_orchstration359); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(304, 18);
+			DebugLocation(313, 18);
 			oc=(CommonTree)Match(input,ID,Follow._ID_in_orchstration363); if (state.failed) return;
-			DebugLocation(305, 9);
+			DebugLocation(314, 9);
 			if (state.backtracking == 0)
 			{
 
@@ -979,8 +988,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				            Spec.Orch = new Orchestration((oc!=null?oc.Text:default(string)));
 				        
 			}
-			DebugLocation(310, 9);
-			// WSTreeWalker.g:310:9: ( role )+
+			DebugLocation(319, 9);
+			// WSTreeWalker.g:319:9: ( role )+
 			int cnt5=0;
 			try { DebugEnterSubRule(5);
 			while (true)
@@ -1000,9 +1009,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:310:9: role
+					// WSTreeWalker.g:319:9: role
 					{
-					DebugLocation(310, 9);
+					DebugLocation(319, 9);
 					PushFollow(Follow._role_in_orchstration383);
 					role();
 					PopFollow();
@@ -1030,7 +1039,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-			DebugLocation(312, 7);
+			DebugLocation(321, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -1059,7 +1068,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 6, orchstration_StartIndex); }
 
 		}
-		DebugLocation(316, 4);
+		DebugLocation(325, 4);
 		} finally { DebugExitRule(GrammarFileName, "orchstration"); }
 		return;
 
@@ -1069,7 +1078,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_role();
 	partial void LeaveRule_role();
 	// $ANTLR start "role"
-	// WSTreeWalker.g:318:1: role : ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* ) ;
+	// WSTreeWalker.g:327:1: role : ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* ) ;
 	[GrammarRule("role")]
 	private void role()
 	{
@@ -1084,24 +1093,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in role declaration"); Role r = null; 
 		try { DebugEnterRule(GrammarFileName, "role");
-		DebugLocation(318, 4);
+		DebugLocation(327, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 7)) { return; }
 
-			// WSTreeWalker.g:321:5: ( ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* ) )
+			// WSTreeWalker.g:330:5: ( ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:321:7: ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* )
+			// WSTreeWalker.g:330:7: ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* )
 			{
-			DebugLocation(321, 7);
-			DebugLocation(321, 9);
+			DebugLocation(330, 7);
+			DebugLocation(330, 9);
 			Match(input,58,Follow._58_in_role428); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(321, 20);
+			DebugLocation(330, 20);
 			name=(CommonTree)Match(input,ID,Follow._ID_in_role432); if (state.failed) return;
-			DebugLocation(321, 24);
-			// WSTreeWalker.g:321:24: (t= INT |s= '*' )?
+			DebugLocation(330, 24);
+			// WSTreeWalker.g:330:24: (t= INT |s= '*' )?
 			int alt6=3;
 			try { DebugEnterSubRule(6);
 			try { DebugEnterDecision(6, false);
@@ -1120,18 +1129,18 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:321:26: t= INT
+				// WSTreeWalker.g:330:26: t= INT
 				{
-				DebugLocation(321, 27);
+				DebugLocation(330, 27);
 				t=(CommonTree)Match(input,INT,Follow._INT_in_role438); if (state.failed) return;
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:321:34: s= '*'
+				// WSTreeWalker.g:330:34: s= '*'
 				{
-				DebugLocation(321, 35);
+				DebugLocation(330, 35);
 				s=(CommonTree)Match(input,61,Follow._61_in_role444); if (state.failed) return;
 
 				}
@@ -1140,7 +1149,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			}
 			} finally { DebugExitSubRule(6); }
 
-			DebugLocation(322, 9);
+			DebugLocation(331, 9);
 			if (state.backtracking == 0)
 			{
 
@@ -1162,8 +1171,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				            CurrentRoleName = (name!=null?name.Text:default(string));
 				        
 			}
-			DebugLocation(340, 9);
-			// WSTreeWalker.g:340:9: ( roleBody[r] )*
+			DebugLocation(349, 9);
+			// WSTreeWalker.g:349:9: ( roleBody[r] )*
 			try { DebugEnterSubRule(7);
 			while (true)
 			{
@@ -1182,9 +1191,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:340:9: roleBody[r]
+					// WSTreeWalker.g:349:9: roleBody[r]
 					{
-					DebugLocation(340, 9);
+					DebugLocation(349, 9);
 					PushFollow(Follow._roleBody_in_role467);
 					roleBody(r);
 					PopFollow();
@@ -1206,7 +1215,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-			DebugLocation(342, 7);
+			DebugLocation(351, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -1241,7 +1250,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 7, role_StartIndex); }
 
 		}
-		DebugLocation(352, 4);
+		DebugLocation(361, 4);
 		} finally { DebugExitRule(GrammarFileName, "role"); }
 		return;
 
@@ -1251,7 +1260,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_roleBody();
 	partial void LeaveRule_roleBody();
 	// $ANTLR start "roleBody"
-	// WSTreeWalker.g:354:1: roleBody[Role r] : ( letDefintion[r] |d= definition[r.DefinitionDatabase] );
+	// WSTreeWalker.g:363:1: roleBody[Role r] : ( letDefintion[r] |d= definition[r.DefinitionDatabase] );
 	[GrammarRule("roleBody")]
 	private void roleBody(Role r)
 	{
@@ -1263,12 +1272,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Definition d = default(Definition);
 
 		try { DebugEnterRule(GrammarFileName, "roleBody");
-		DebugLocation(354, 4);
+		DebugLocation(363, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 8)) { return; }
 
-			// WSTreeWalker.g:355:5: ( letDefintion[r] |d= definition[r.DefinitionDatabase] )
+			// WSTreeWalker.g:364:5: ( letDefintion[r] |d= definition[r.DefinitionDatabase] )
 			int alt8=2;
 			try { DebugEnterDecision(8, false);
 			int LA8_1 = input.LA(1);
@@ -1293,9 +1302,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:355:7: letDefintion[r]
+				// WSTreeWalker.g:364:7: letDefintion[r]
 				{
-				DebugLocation(355, 7);
+				DebugLocation(364, 7);
 				PushFollow(Follow._letDefintion_in_roleBody503);
 				letDefintion(r);
 				PopFollow();
@@ -1305,14 +1314,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:356:7: d= definition[r.DefinitionDatabase]
+				// WSTreeWalker.g:365:7: d= definition[r.DefinitionDatabase]
 				{
-				DebugLocation(356, 8);
+				DebugLocation(365, 8);
 				PushFollow(Follow._definition_in_roleBody514);
 				d=definition(r.DefinitionDatabase);
 				PopFollow();
 				if (state.failed) return;
-				DebugLocation(356, 42);
+				DebugLocation(365, 42);
 				if (state.backtracking == 0)
 				{
 					 if (d.Name == "Main") r.MainDefinition = d; 
@@ -1336,7 +1345,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 8, roleBody_StartIndex); }
 
 		}
-		DebugLocation(357, 4);
+		DebugLocation(366, 4);
 		} finally { DebugExitRule(GrammarFileName, "roleBody"); }
 		return;
 
@@ -1346,7 +1355,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_define();
 	partial void LeaveRule_define();
 	// $ANTLR start "define"
-	// WSTreeWalker.g:359:1: define : ( ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? ) | ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) ) | ^( DEFINE_CONSTANT_NODE (e= ID )+ ) | ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] ) );
+	// WSTreeWalker.g:368:1: define : ( ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? ) | ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) ) | ^( DEFINE_CONSTANT_NODE (e= ID )+ ) | ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] ) );
 	[GrammarRule("define")]
 	private void define()
 	{
@@ -1366,12 +1375,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in constant/(LTL state condition) definition"); 
 		try { DebugEnterRule(GrammarFileName, "define");
-		DebugLocation(359, 4);
+		DebugLocation(368, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 9)) { return; }
 
-			// WSTreeWalker.g:362:5: ( ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? ) | ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) ) | ^( DEFINE_CONSTANT_NODE (e= ID )+ ) | ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] ) )
+			// WSTreeWalker.g:371:5: ( ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? ) | ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) ) | ^( DEFINE_CONSTANT_NODE (e= ID )+ ) | ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] ) )
 			int alt11=4;
 			try { DebugEnterDecision(11, false);
 			int LA11_1 = input.LA(1);
@@ -1447,19 +1456,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:362:7: ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? )
+				// WSTreeWalker.g:371:7: ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? )
 				{
-				DebugLocation(362, 7);
-				DebugLocation(362, 9);
+				DebugLocation(371, 7);
+				DebugLocation(371, 9);
 				Match(input,DEFINE_CONSTANT_NODE,Follow._DEFINE_CONSTANT_NODE_in_define545); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(362, 30);
+				DebugLocation(371, 30);
 				ID2=(CommonTree)Match(input,ID,Follow._ID_in_define547); if (state.failed) return;
-				DebugLocation(362, 33);
+				DebugLocation(371, 33);
 				INT3=(CommonTree)Match(input,INT,Follow._INT_in_define549); if (state.failed) return;
-				DebugLocation(362, 38);
-				// WSTreeWalker.g:362:38: (m= '-' )?
+				DebugLocation(371, 38);
+				// WSTreeWalker.g:371:38: (m= '-' )?
 				int alt9=2;
 				try { DebugEnterSubRule(9);
 				try { DebugEnterDecision(9, false);
@@ -1474,9 +1483,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:362:38: m= '-'
+					// WSTreeWalker.g:371:38: m= '-'
 					{
-					DebugLocation(362, 38);
+					DebugLocation(371, 38);
 					m=(CommonTree)Match(input,63,Follow._63_in_define553); if (state.failed) return;
 
 					}
@@ -1488,7 +1497,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(363, 7);
+				DebugLocation(372, 7);
 				if (state.backtracking == 0)
 				{
 					 ConstantDatabase[(ID2!=null?ID2.Text:default(string))] = new IntConstant(int.Parse((INT3!=null?INT3.Text:default(string))) * (m == null ? 1 : -1)); 
@@ -1498,16 +1507,16 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:364:7: ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) )
+				// WSTreeWalker.g:373:7: ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) )
 				{
-				DebugLocation(364, 7);
-				DebugLocation(364, 9);
+				DebugLocation(373, 7);
+				DebugLocation(373, 9);
 				Match(input,DEFINE_CONSTANT_NODE,Follow._DEFINE_CONSTANT_NODE_in_define572); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(364, 30);
+				DebugLocation(373, 30);
 				ID4=(CommonTree)Match(input,ID,Follow._ID_in_define574); if (state.failed) return;
-				DebugLocation(364, 34);
+				DebugLocation(373, 34);
 
 				v=(CommonTree)input.LT(1);
 				if ((input.LA(1)>=64 && input.LA(1)<=65))
@@ -1526,7 +1535,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(365, 7);
+				DebugLocation(374, 7);
 				if (state.backtracking == 0)
 				{
 					 ConstantDatabase[(ID4!=null?ID4.Text:default(string))] = new BoolConstant((v!=null?v.Text:default(string)) == "true"); 
@@ -1536,15 +1545,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:366:7: ^( DEFINE_CONSTANT_NODE (e= ID )+ )
+				// WSTreeWalker.g:375:7: ^( DEFINE_CONSTANT_NODE (e= ID )+ )
 				{
-				DebugLocation(366, 7);
-				DebugLocation(366, 9);
+				DebugLocation(375, 7);
+				DebugLocation(375, 9);
 				Match(input,DEFINE_CONSTANT_NODE,Follow._DEFINE_CONSTANT_NODE_in_define602); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(366, 30);
-				// WSTreeWalker.g:366:30: (e= ID )+
+				DebugLocation(375, 30);
+				// WSTreeWalker.g:375:30: (e= ID )+
 				int cnt10=0;
 				try { DebugEnterSubRule(10);
 				while (true)
@@ -1564,11 +1573,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:366:32: e= ID
+						// WSTreeWalker.g:375:32: e= ID
 						{
-						DebugLocation(366, 33);
+						DebugLocation(375, 33);
 						e=(CommonTree)Match(input,ID,Follow._ID_in_define608); if (state.failed) return;
-						DebugLocation(366, 37);
+						DebugLocation(375, 37);
 						if (state.backtracking == 0)
 						{
 							 ConstantDatabase[(e!=null?e.Text:default(string))] = new IntConstant(ConstantDatabase.Count); 
@@ -1601,16 +1610,16 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:367:7: ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] )
+				// WSTreeWalker.g:376:7: ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] )
 				{
-				DebugLocation(367, 7);
-				DebugLocation(367, 9);
+				DebugLocation(376, 7);
+				DebugLocation(376, 9);
 				Match(input,DEFINE_NODE,Follow._DEFINE_NODE_in_define624); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(367, 21);
+				DebugLocation(376, 21);
 				ID5=(CommonTree)Match(input,ID,Follow._ID_in_define626); if (state.failed) return;
-				DebugLocation(367, 25);
+				DebugLocation(376, 25);
 				PushFollow(Follow._conditionalOrExpression_in_define630);
 				c=conditionalOrExpression(new List<string>());
 				PopFollow();
@@ -1618,7 +1627,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(368, 7);
+				DebugLocation(377, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -1650,7 +1659,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 9, define_StartIndex); }
 
 		}
-		DebugLocation(373, 4);
+		DebugLocation(382, 4);
 		} finally { DebugExitRule(GrammarFileName, "define"); }
 		return;
 
@@ -1660,7 +1669,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_assertion();
 	partial void LeaveRule_assertion();
 	// $ANTLR start "assertion"
-	// WSTreeWalker.g:375:1: assertion : a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID ) ;
+	// WSTreeWalker.g:384:1: assertion : a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID ) ;
 	[GrammarRule("assertion")]
 	private void assertion()
 	{
@@ -1677,20 +1686,20 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in assertion declaration"); string ltl = ""; bool hasX = false; AssertionBase assertion = null; WSProcessBase process = null; 
 		try { DebugEnterRule(GrammarFileName, "assertion");
-		DebugLocation(375, 4);
+		DebugLocation(384, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 10)) { return; }
 
-			// WSTreeWalker.g:378:5: (a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID ) )
+			// WSTreeWalker.g:387:5: (a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:378:7: a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID )
+			// WSTreeWalker.g:387:7: a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID )
 			{
-			DebugLocation(378, 8);
+			DebugLocation(387, 8);
 			a=(CommonTree)Match(input,68,Follow._68_in_assertion669); if (state.failed) return;
-			DebugLocation(378, 19);
+			DebugLocation(387, 19);
 			p=(CommonTree)Match(input,ID,Follow._ID_in_assertion673); if (state.failed) return;
-			DebugLocation(379, 7);
+			DebugLocation(388, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -1701,8 +1710,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				          process = Spec.Orch.Process;
 				      
 			}
-			DebugLocation(386, 7);
-			// WSTreeWalker.g:386:7: ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID )
+			DebugLocation(395, 7);
+			// WSTreeWalker.g:395:7: ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID )
 			int alt13=5;
 			try { DebugEnterSubRule(13);
 			try { DebugEnterDecision(13, false);
@@ -1747,12 +1756,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:386:9: '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
+				// WSTreeWalker.g:395:9: '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
 				{
-				DebugLocation(386, 9);
+				DebugLocation(395, 9);
 				Match(input,69,Follow._69_in_assertion691); if (state.failed) return;
-				DebugLocation(387, 9);
-				// WSTreeWalker.g:387:9: (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
+				DebugLocation(396, 9);
+				// WSTreeWalker.g:396:9: (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
 				int cnt12=0;
 				try { DebugEnterSubRule(12);
 				while (true)
@@ -1772,9 +1781,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:387:11: v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT )
+						// WSTreeWalker.g:396:11: v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT )
 						{
-						DebugLocation(387, 12);
+						DebugLocation(396, 12);
 
 						v=(CommonTree)input.LT(1);
 						if ((input.LA(1)>=STRING && input.LA(1)<=INT)||(input.LA(1)>=70 && input.LA(1)<=82))
@@ -1790,7 +1799,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 							throw mse;
 						}
 
-						DebugLocation(388, 11);
+						DebugLocation(397, 11);
 						if (state.backtracking == 0)
 						{
 
@@ -1838,7 +1847,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(12); }
 
-				DebugLocation(413, 9);
+				DebugLocation(422, 9);
 				if (state.backtracking == 0)
 				{
 
@@ -1854,11 +1863,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:420:9: 'deadlockfree'
+				// WSTreeWalker.g:429:9: 'deadlockfree'
 				{
-				DebugLocation(420, 9);
+				DebugLocation(429, 9);
 				Match(input,83,Follow._83_in_assertion812); if (state.failed) return;
-				DebugLocation(421, 9);
+				DebugLocation(430, 9);
 				if (state.backtracking == 0)
 				{
 					 assertion = new AssertionDeadLock(); assertion.ProcessDef = process; 
@@ -1868,13 +1877,13 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:422:9: 'reaches' r= ID
+				// WSTreeWalker.g:431:9: 'reaches' r= ID
 				{
-				DebugLocation(422, 9);
+				DebugLocation(431, 9);
 				Match(input,84,Follow._84_in_assertion832); if (state.failed) return;
-				DebugLocation(422, 20);
+				DebugLocation(431, 20);
 				r=(CommonTree)Match(input,ID,Follow._ID_in_assertion836); if (state.failed) return;
-				DebugLocation(423, 9);
+				DebugLocation(432, 9);
 				if (state.backtracking == 0)
 				{
 					 assertion = new AssertionReachability(process, (r!=null?r.Text:default(string))); declareTokens.Add(r.Token); 
@@ -1884,13 +1893,13 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:424:9: 'refines' s= ID
+				// WSTreeWalker.g:433:9: 'refines' s= ID
 				{
-				DebugLocation(424, 9);
+				DebugLocation(433, 9);
 				Match(input,85,Follow._85_in_assertion856); if (state.failed) return;
-				DebugLocation(424, 20);
+				DebugLocation(433, 20);
 				s=(CommonTree)Match(input,ID,Follow._ID_in_assertion860); if (state.failed) return;
-				DebugLocation(425, 9);
+				DebugLocation(434, 9);
 				if (state.backtracking == 0)
 				{
 
@@ -1906,13 +1915,13 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:432:9: 'equals' s= ID
+				// WSTreeWalker.g:441:9: 'equals' s= ID
 				{
-				DebugLocation(432, 9);
+				DebugLocation(441, 9);
 				Match(input,86,Follow._86_in_assertion880); if (state.failed) return;
-				DebugLocation(432, 19);
+				DebugLocation(441, 19);
 				s=(CommonTree)Match(input,ID,Follow._ID_in_assertion884); if (state.failed) return;
-				DebugLocation(433, 9);
+				DebugLocation(442, 9);
 				if (state.backtracking == 0)
 				{
 
@@ -1928,7 +1937,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			}
 			} finally { DebugExitSubRule(13); }
 
-			DebugLocation(439, 7);
+			DebugLocation(448, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -1959,7 +1968,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 10, assertion_StartIndex); }
 
 		}
-		DebugLocation(445, 4);
+		DebugLocation(454, 4);
 		} finally { DebugExitRule(GrammarFileName, "assertion"); }
 		return;
 
@@ -1969,7 +1978,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_block();
 	partial void LeaveRule_block();
 	// $ANTLR start "block"
-	// WSTreeWalker.g:447:1: block[List<string> vars] returns [Expression e] : ^( BLOCK_NODE (s= statement[vars] )* ) ;
+	// WSTreeWalker.g:456:1: block[List<string> vars] returns [Expression e] : ^( BLOCK_NODE (s= statement[vars] )* ) ;
 	[GrammarRule("block")]
 	private Expression block(List<string> vars)
 	{
@@ -1984,24 +1993,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 List<Expression> parts = new List<Expression>(); 
 		try { DebugEnterRule(GrammarFileName, "block");
-		DebugLocation(447, 4);
+		DebugLocation(456, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 11)) { return e; }
 
-			// WSTreeWalker.g:449:5: ( ^( BLOCK_NODE (s= statement[vars] )* ) )
+			// WSTreeWalker.g:458:5: ( ^( BLOCK_NODE (s= statement[vars] )* ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:449:7: ^( BLOCK_NODE (s= statement[vars] )* )
+			// WSTreeWalker.g:458:7: ^( BLOCK_NODE (s= statement[vars] )* )
 			{
-			DebugLocation(449, 7);
-			DebugLocation(449, 9);
+			DebugLocation(458, 7);
+			DebugLocation(458, 9);
 			Match(input,BLOCK_NODE,Follow._BLOCK_NODE_in_block938); if (state.failed) return e;
 
 			if (input.LA(1) == TokenTypes.Down)
 			{
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(449, 20);
-				// WSTreeWalker.g:449:20: (s= statement[vars] )*
+				DebugLocation(458, 20);
+				// WSTreeWalker.g:458:20: (s= statement[vars] )*
 				try { DebugEnterSubRule(14);
 				while (true)
 				{
@@ -2020,14 +2029,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:449:22: s= statement[vars]
+						// WSTreeWalker.g:458:22: s= statement[vars]
 						{
-						DebugLocation(449, 23);
+						DebugLocation(458, 23);
 						PushFollow(Follow._statement_in_block944);
 						s=statement(vars);
 						PopFollow();
 						if (state.failed) return e;
-						DebugLocation(449, 40);
+						DebugLocation(458, 40);
 						if (state.backtracking == 0)
 						{
 							 parts.Add(s); 
@@ -2050,7 +2059,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 			}
 
-			DebugLocation(450, 7);
+			DebugLocation(459, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -2082,7 +2091,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 11, block_StartIndex); }
 
 		}
-		DebugLocation(461, 4);
+		DebugLocation(470, 4);
 		} finally { DebugExitRule(GrammarFileName, "block"); }
 		return e;
 
@@ -2092,7 +2101,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_statement();
 	partial void LeaveRule_statement();
 	// $ANTLR start "statement"
-	// WSTreeWalker.g:463:1: statement[List<string> vars] returns [Expression e] : (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] );
+	// WSTreeWalker.g:472:1: statement[List<string> vars] returns [Expression e] : (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] );
 	[GrammarRule("statement")]
 	private Expression statement(List<string> vars)
 	{
@@ -2110,12 +2119,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression x = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "statement");
-		DebugLocation(463, 4);
+		DebugLocation(472, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 12)) { return e; }
 
-			// WSTreeWalker.g:464:5: (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] )
+			// WSTreeWalker.g:473:5: (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] )
 			int alt15=5;
 			try { DebugEnterDecision(15, false);
 			switch (input.LA(1))
@@ -2179,14 +2188,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:464:7: b= block[vars]
+				// WSTreeWalker.g:473:7: b= block[vars]
 				{
-				DebugLocation(464, 8);
+				DebugLocation(473, 8);
 				PushFollow(Follow._block_in_statement984);
 				b=block(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(464, 21);
+				DebugLocation(473, 21);
 				if (state.backtracking == 0)
 				{
 					 e = b; 
@@ -2196,14 +2205,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:465:7: l= localVariableDeclaration[vars]
+				// WSTreeWalker.g:474:7: l= localVariableDeclaration[vars]
 				{
-				DebugLocation(465, 8);
+				DebugLocation(474, 8);
 				PushFollow(Follow._localVariableDeclaration_in_statement997);
 				l=localVariableDeclaration(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(465, 40);
+				DebugLocation(474, 40);
 				if (state.backtracking == 0)
 				{
 					 e = l; 
@@ -2213,14 +2222,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:466:7: i= ifExpression[vars]
+				// WSTreeWalker.g:475:7: i= ifExpression[vars]
 				{
-				DebugLocation(466, 8);
+				DebugLocation(475, 8);
 				PushFollow(Follow._ifExpression_in_statement1010);
 				i=ifExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(466, 28);
+				DebugLocation(475, 28);
 				if (state.backtracking == 0)
 				{
 					 e = i; 
@@ -2230,14 +2239,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:467:7: w= whileExpression[vars]
+				// WSTreeWalker.g:476:7: w= whileExpression[vars]
 				{
-				DebugLocation(467, 8);
+				DebugLocation(476, 8);
 				PushFollow(Follow._whileExpression_in_statement1023);
 				w=whileExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(467, 31);
+				DebugLocation(476, 31);
 				if (state.backtracking == 0)
 				{
 					 e = w; 
@@ -2247,14 +2256,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:468:7: x= conditionalOrExpression[vars]
+				// WSTreeWalker.g:477:7: x= conditionalOrExpression[vars]
 				{
-				DebugLocation(468, 8);
+				DebugLocation(477, 8);
 				PushFollow(Follow._conditionalOrExpression_in_statement1036);
 				x=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(468, 39);
+				DebugLocation(477, 39);
 				if (state.backtracking == 0)
 				{
 					 e = x; 
@@ -2278,7 +2287,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 12, statement_StartIndex); }
 
 		}
-		DebugLocation(469, 4);
+		DebugLocation(478, 4);
 		} finally { DebugExitRule(GrammarFileName, "statement"); }
 		return e;
 
@@ -2288,7 +2297,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_localVariableDeclaration();
 	partial void LeaveRule_localVariableDeclaration();
 	// $ANTLR start "localVariableDeclaration"
-	// WSTreeWalker.g:471:1: localVariableDeclaration[List<string> vars] returns [Expression e] : ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) ;
+	// WSTreeWalker.g:480:1: localVariableDeclaration[List<string> vars] returns [Expression e] : ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) ;
 	[GrammarRule("localVariableDeclaration")]
 	private Expression localVariableDeclaration(List<string> vars)
 	{
@@ -2304,24 +2313,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression r = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "localVariableDeclaration");
-		DebugLocation(471, 4);
+		DebugLocation(480, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 13)) { return e; }
 
-			// WSTreeWalker.g:472:5: ( ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) )
+			// WSTreeWalker.g:481:5: ( ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:472:7: ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? )
+			// WSTreeWalker.g:481:7: ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? )
 			{
-			DebugLocation(472, 7);
-			DebugLocation(472, 9);
+			DebugLocation(481, 7);
+			DebugLocation(481, 9);
 			Match(input,LOCAL_VAR_NODE,Follow._LOCAL_VAR_NODE_in_localVariableDeclaration1062); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(472, 24);
+			DebugLocation(481, 24);
 			ID6=(CommonTree)Match(input,ID,Follow._ID_in_localVariableDeclaration1064); if (state.failed) return e;
-			DebugLocation(472, 27);
-			// WSTreeWalker.g:472:27: (x= conditionalOrExpression[vars] |r= recordExpression[vars] )?
+			DebugLocation(481, 27);
+			// WSTreeWalker.g:481:27: (x= conditionalOrExpression[vars] |r= recordExpression[vars] )?
 			int alt16=3;
 			try { DebugEnterSubRule(16);
 			try { DebugEnterDecision(16, false);
@@ -2340,9 +2349,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:472:29: x= conditionalOrExpression[vars]
+				// WSTreeWalker.g:481:29: x= conditionalOrExpression[vars]
 				{
-				DebugLocation(472, 30);
+				DebugLocation(481, 30);
 				PushFollow(Follow._conditionalOrExpression_in_localVariableDeclaration1070);
 				x=conditionalOrExpression(vars);
 				PopFollow();
@@ -2352,9 +2361,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:472:63: r= recordExpression[vars]
+				// WSTreeWalker.g:481:63: r= recordExpression[vars]
 				{
-				DebugLocation(472, 64);
+				DebugLocation(481, 64);
 				PushFollow(Follow._recordExpression_in_localVariableDeclaration1077);
 				r=recordExpression(vars);
 				PopFollow();
@@ -2369,7 +2378,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(473, 7);
+			DebugLocation(482, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -2395,7 +2404,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 13, localVariableDeclaration_StartIndex); }
 
 		}
-		DebugLocation(478, 4);
+		DebugLocation(487, 4);
 		} finally { DebugExitRule(GrammarFileName, "localVariableDeclaration"); }
 		return e;
 
@@ -2405,7 +2414,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_ifExpression();
 	partial void LeaveRule_ifExpression();
 	// $ANTLR start "ifExpression"
-	// WSTreeWalker.g:480:1: ifExpression[List<string> vars] returns [Expression e] : ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) ;
+	// WSTreeWalker.g:489:1: ifExpression[List<string> vars] returns [Expression e] : ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) ;
 	[GrammarRule("ifExpression")]
 	private Expression ifExpression(List<string> vars)
 	{
@@ -2421,32 +2430,32 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression s2 = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "ifExpression");
-		DebugLocation(480, 4);
+		DebugLocation(489, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 14)) { return e; }
 
-			// WSTreeWalker.g:481:5: ( ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) )
+			// WSTreeWalker.g:490:5: ( ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:481:7: ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? )
+			// WSTreeWalker.g:490:7: ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? )
 			{
-			DebugLocation(481, 7);
-			DebugLocation(481, 9);
+			DebugLocation(490, 7);
+			DebugLocation(490, 9);
 			Match(input,103,Follow._103_in_ifExpression1114); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(481, 15);
+			DebugLocation(490, 15);
 			PushFollow(Follow._conditionalOrExpression_in_ifExpression1118);
 			c=conditionalOrExpression(vars);
 			PopFollow();
 			if (state.failed) return e;
-			DebugLocation(481, 48);
+			DebugLocation(490, 48);
 			PushFollow(Follow._statement_in_ifExpression1123);
 			s1=statement(vars);
 			PopFollow();
 			if (state.failed) return e;
-			DebugLocation(481, 65);
-			// WSTreeWalker.g:481:65: (s2= statement[vars] )?
+			DebugLocation(490, 65);
+			// WSTreeWalker.g:490:65: (s2= statement[vars] )?
 			int alt17=2;
 			try { DebugEnterSubRule(17);
 			try { DebugEnterDecision(17, false);
@@ -2461,9 +2470,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:481:67: s2= statement[vars]
+				// WSTreeWalker.g:490:67: s2= statement[vars]
 				{
-				DebugLocation(481, 69);
+				DebugLocation(490, 69);
 				PushFollow(Follow._statement_in_ifExpression1130);
 				s2=statement(vars);
 				PopFollow();
@@ -2478,7 +2487,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(482, 7);
+			DebugLocation(491, 7);
 			if (state.backtracking == 0)
 			{
 				 e = new If(c, s1, s2); 
@@ -2500,7 +2509,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 14, ifExpression_StartIndex); }
 
 		}
-		DebugLocation(483, 4);
+		DebugLocation(492, 4);
 		} finally { DebugExitRule(GrammarFileName, "ifExpression"); }
 		return e;
 
@@ -2510,7 +2519,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_whileExpression();
 	partial void LeaveRule_whileExpression();
 	// $ANTLR start "whileExpression"
-	// WSTreeWalker.g:485:1: whileExpression[List<string> vars] returns [Expression e] : ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) ;
+	// WSTreeWalker.g:494:1: whileExpression[List<string> vars] returns [Expression e] : ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) ;
 	[GrammarRule("whileExpression")]
 	private Expression whileExpression(List<string> vars)
 	{
@@ -2525,26 +2534,26 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression s = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "whileExpression");
-		DebugLocation(485, 4);
+		DebugLocation(494, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 15)) { return e; }
 
-			// WSTreeWalker.g:486:5: ( ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) )
+			// WSTreeWalker.g:495:5: ( ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:486:7: ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] )
+			// WSTreeWalker.g:495:7: ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] )
 			{
-			DebugLocation(486, 7);
-			DebugLocation(486, 9);
+			DebugLocation(495, 7);
+			DebugLocation(495, 9);
 			Match(input,105,Follow._105_in_whileExpression1167); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(486, 18);
+			DebugLocation(495, 18);
 			PushFollow(Follow._conditionalOrExpression_in_whileExpression1171);
 			c=conditionalOrExpression(vars);
 			PopFollow();
 			if (state.failed) return e;
-			DebugLocation(486, 50);
+			DebugLocation(495, 50);
 			PushFollow(Follow._statement_in_whileExpression1176);
 			s=statement(vars);
 			PopFollow();
@@ -2552,7 +2561,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(487, 7);
+			DebugLocation(496, 7);
 			if (state.backtracking == 0)
 			{
 				 e = new While(c, s); 
@@ -2574,7 +2583,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 15, whileExpression_StartIndex); }
 
 		}
-		DebugLocation(488, 4);
+		DebugLocation(497, 4);
 		} finally { DebugExitRule(GrammarFileName, "whileExpression"); }
 		return e;
 
@@ -2584,7 +2593,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_conditionalOrExpression();
 	partial void LeaveRule_conditionalOrExpression();
 	// $ANTLR start "conditionalOrExpression"
-	// WSTreeWalker.g:490:1: conditionalOrExpression[List<string> vars] returns [Expression e] : ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) );
+	// WSTreeWalker.g:499:1: conditionalOrExpression[List<string> vars] returns [Expression e] : ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) );
 	[GrammarRule("conditionalOrExpression")]
 	private Expression conditionalOrExpression(List<string> vars)
 	{
@@ -2607,12 +2616,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression i = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "conditionalOrExpression");
-		DebugLocation(490, 4);
+		DebugLocation(499, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 16)) { return e; }
 
-			// WSTreeWalker.g:491:5: ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) )
+			// WSTreeWalker.g:500:5: ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) )
 			int alt20=23;
 			try { DebugEnterDecision(20, false);
 			switch (input.LA(1))
@@ -2792,19 +2801,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:491:7: ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:500:7: ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] )
 				{
-				DebugLocation(491, 7);
-				DebugLocation(491, 9);
+				DebugLocation(500, 7);
+				DebugLocation(500, 9);
 				Match(input,ASSIGNMENT_NODE,Follow._ASSIGNMENT_NODE_in_conditionalOrExpression1209); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(491, 26);
+				DebugLocation(500, 26);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1213);
 				l=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(491, 58);
+				DebugLocation(500, 58);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1218);
 				r=conditionalOrExpression(vars);
 				PopFollow();
@@ -2812,7 +2821,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(492, 7);
+				DebugLocation(501, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -2829,19 +2838,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:500:7: ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:509:7: ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(500, 7);
-				DebugLocation(500, 9);
+				DebugLocation(509, 7);
+				DebugLocation(509, 9);
 				Match(input,77,Follow._77_in_conditionalOrExpression1237); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(500, 15);
+				DebugLocation(509, 15);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1241);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(500, 47);
+				DebugLocation(509, 47);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1246);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -2849,7 +2858,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(500, 79);
+				DebugLocation(509, 79);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("||", a, b); 
@@ -2859,19 +2868,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:501:7: ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:510:7: ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(501, 7);
-				DebugLocation(501, 9);
+				DebugLocation(510, 7);
+				DebugLocation(510, 9);
 				Match(input,76,Follow._76_in_conditionalOrExpression1259); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(501, 15);
+				DebugLocation(510, 15);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1263);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(501, 47);
+				DebugLocation(510, 47);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1268);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -2879,7 +2888,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(501, 79);
+				DebugLocation(510, 79);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("&&", a, b); 
@@ -2889,19 +2898,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:502:7: ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:511:7: ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(502, 7);
-				DebugLocation(502, 9);
+				DebugLocation(511, 7);
+				DebugLocation(511, 9);
 				Match(input,89,Follow._89_in_conditionalOrExpression1281); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(502, 15);
+				DebugLocation(511, 15);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1285);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(502, 47);
+				DebugLocation(511, 47);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1290);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -2909,7 +2918,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(502, 79);
+				DebugLocation(511, 79);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("==", a, b); 
@@ -2919,19 +2928,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:503:7: ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:512:7: ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(503, 7);
-				DebugLocation(503, 9);
+				DebugLocation(512, 7);
+				DebugLocation(512, 9);
 				Match(input,90,Follow._90_in_conditionalOrExpression1303); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(503, 15);
+				DebugLocation(512, 15);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1307);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(503, 47);
+				DebugLocation(512, 47);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1312);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -2939,7 +2948,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(503, 79);
+				DebugLocation(512, 79);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("!=", a, b); 
@@ -2949,19 +2958,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// WSTreeWalker.g:504:7: ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:513:7: ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(504, 7);
-				DebugLocation(504, 9);
+				DebugLocation(513, 7);
+				DebugLocation(513, 9);
 				Match(input,91,Follow._91_in_conditionalOrExpression1325); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(504, 14);
+				DebugLocation(513, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1329);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(504, 46);
+				DebugLocation(513, 46);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1334);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -2969,7 +2978,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(504, 78);
+				DebugLocation(513, 78);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("<", a, b); 
@@ -2979,19 +2988,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// WSTreeWalker.g:505:7: ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:514:7: ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(505, 7);
-				DebugLocation(505, 9);
+				DebugLocation(514, 7);
+				DebugLocation(514, 9);
 				Match(input,92,Follow._92_in_conditionalOrExpression1347); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(505, 14);
+				DebugLocation(514, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1351);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(505, 46);
+				DebugLocation(514, 46);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1356);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -2999,7 +3008,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(505, 78);
+				DebugLocation(514, 78);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication(">", a, b); 
@@ -3009,19 +3018,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 8:
 				DebugEnterAlt(8);
-				// WSTreeWalker.g:506:7: ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:515:7: ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(506, 7);
-				DebugLocation(506, 9);
+				DebugLocation(515, 7);
+				DebugLocation(515, 9);
 				Match(input,93,Follow._93_in_conditionalOrExpression1369); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(506, 15);
+				DebugLocation(515, 15);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1373);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(506, 47);
+				DebugLocation(515, 47);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1378);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -3029,7 +3038,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(506, 79);
+				DebugLocation(515, 79);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("<=", a, b); 
@@ -3039,19 +3048,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 9:
 				DebugEnterAlt(9);
-				// WSTreeWalker.g:507:7: ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:516:7: ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(507, 7);
-				DebugLocation(507, 9);
+				DebugLocation(516, 7);
+				DebugLocation(516, 9);
 				Match(input,94,Follow._94_in_conditionalOrExpression1391); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(507, 15);
+				DebugLocation(516, 15);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1395);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(507, 47);
+				DebugLocation(516, 47);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1400);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -3059,7 +3068,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(507, 79);
+				DebugLocation(516, 79);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication(">=", a, b); 
@@ -3069,19 +3078,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 10:
 				DebugEnterAlt(10);
-				// WSTreeWalker.g:508:7: ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:517:7: ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(508, 7);
-				DebugLocation(508, 9);
+				DebugLocation(517, 7);
+				DebugLocation(517, 9);
 				Match(input,95,Follow._95_in_conditionalOrExpression1413); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(508, 14);
+				DebugLocation(517, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1417);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(508, 46);
+				DebugLocation(517, 46);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1422);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -3089,7 +3098,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(508, 78);
+				DebugLocation(517, 78);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("+", a, b); 
@@ -3099,19 +3108,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 11:
 				DebugEnterAlt(11);
-				// WSTreeWalker.g:509:7: ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:518:7: ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(509, 7);
-				DebugLocation(509, 9);
+				DebugLocation(518, 7);
+				DebugLocation(518, 9);
 				Match(input,63,Follow._63_in_conditionalOrExpression1435); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(509, 14);
+				DebugLocation(518, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1439);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(509, 46);
+				DebugLocation(518, 46);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1444);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -3119,7 +3128,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(509, 78);
+				DebugLocation(518, 78);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("-", a, b); 
@@ -3129,19 +3138,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 12:
 				DebugEnterAlt(12);
-				// WSTreeWalker.g:510:7: ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:519:7: ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(510, 7);
-				DebugLocation(510, 9);
+				DebugLocation(519, 7);
+				DebugLocation(519, 9);
 				Match(input,61,Follow._61_in_conditionalOrExpression1457); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(510, 14);
+				DebugLocation(519, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1461);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(510, 46);
+				DebugLocation(519, 46);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1466);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -3149,7 +3158,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(510, 78);
+				DebugLocation(519, 78);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("*", a, b); 
@@ -3159,19 +3168,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 13:
 				DebugEnterAlt(13);
-				// WSTreeWalker.g:511:7: ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:520:7: ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(511, 7);
-				DebugLocation(511, 9);
+				DebugLocation(520, 7);
+				DebugLocation(520, 9);
 				Match(input,96,Follow._96_in_conditionalOrExpression1479); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(511, 14);
+				DebugLocation(520, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1483);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(511, 46);
+				DebugLocation(520, 46);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1488);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -3179,7 +3188,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(511, 78);
+				DebugLocation(520, 78);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("/", a, b); 
@@ -3189,19 +3198,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 14:
 				DebugEnterAlt(14);
-				// WSTreeWalker.g:512:7: ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:521:7: ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(512, 7);
-				DebugLocation(512, 9);
+				DebugLocation(521, 7);
+				DebugLocation(521, 9);
 				Match(input,97,Follow._97_in_conditionalOrExpression1501); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(512, 14);
+				DebugLocation(521, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1505);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(512, 46);
+				DebugLocation(521, 46);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1510);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -3209,7 +3218,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(512, 78);
+				DebugLocation(521, 78);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("mod", a, b); 
@@ -3219,14 +3228,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 15:
 				DebugEnterAlt(15);
-				// WSTreeWalker.g:513:7: ^( UNARY_NODE a= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:522:7: ^( UNARY_NODE a= conditionalOrExpression[vars] )
 				{
-				DebugLocation(513, 7);
-				DebugLocation(513, 9);
+				DebugLocation(522, 7);
+				DebugLocation(522, 9);
 				Match(input,UNARY_NODE,Follow._UNARY_NODE_in_conditionalOrExpression1523); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(513, 21);
+				DebugLocation(522, 21);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1527);
 				a=conditionalOrExpression(vars);
 				PopFollow();
@@ -3234,7 +3243,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(513, 53);
+				DebugLocation(522, 53);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("~", a); 
@@ -3244,14 +3253,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 16:
 				DebugEnterAlt(16);
-				// WSTreeWalker.g:514:7: ^( '!' a= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:523:7: ^( '!' a= conditionalOrExpression[vars] )
 				{
-				DebugLocation(514, 7);
-				DebugLocation(514, 9);
+				DebugLocation(523, 7);
+				DebugLocation(523, 9);
 				Match(input,74,Follow._74_in_conditionalOrExpression1540); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(514, 14);
+				DebugLocation(523, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1544);
 				a=conditionalOrExpression(vars);
 				PopFollow();
@@ -3259,7 +3268,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(514, 46);
+				DebugLocation(523, 46);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("!", a); 
@@ -3269,18 +3278,18 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 17:
 				DebugEnterAlt(17);
-				// WSTreeWalker.g:515:7: ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:524:7: ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] )
 				{
-				DebugLocation(515, 7);
-				DebugLocation(515, 9);
+				DebugLocation(524, 7);
+				DebugLocation(524, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_conditionalOrExpression1557); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(515, 20);
+				DebugLocation(524, 20);
 				r1=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1561); if (state.failed) return e;
-				DebugLocation(515, 26);
+				DebugLocation(524, 26);
 				r2=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1565); if (state.failed) return e;
-				DebugLocation(515, 31);
+				DebugLocation(524, 31);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1569);
 				i=conditionalOrExpression(vars);
 				PopFollow();
@@ -3288,7 +3297,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(516, 7);
+				DebugLocation(525, 7);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication(".", new Variable((r1!=null?r1.Text:default(string)) + "." + (r2!=null?r2.Text:default(string))), i); 
@@ -3298,21 +3307,21 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 18:
 				DebugEnterAlt(18);
-				// WSTreeWalker.g:517:7: ^( VAR_NODE r1= ID r2= ID )
+				// WSTreeWalker.g:526:7: ^( VAR_NODE r1= ID r2= ID )
 				{
-				DebugLocation(517, 7);
-				DebugLocation(517, 9);
+				DebugLocation(526, 7);
+				DebugLocation(526, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_conditionalOrExpression1588); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(517, 20);
+				DebugLocation(526, 20);
 				r1=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1592); if (state.failed) return e;
-				DebugLocation(517, 26);
+				DebugLocation(526, 26);
 				r2=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1596); if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(517, 31);
+				DebugLocation(526, 31);
 				if (state.backtracking == 0)
 				{
 					 e = new Variable((r1!=null?r1.Text:default(string)) + "." + (r2!=null?r2.Text:default(string))); 
@@ -3322,19 +3331,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 19:
 				DebugEnterAlt(19);
-				// WSTreeWalker.g:518:7: ^( VAR_NODE ID )
+				// WSTreeWalker.g:527:7: ^( VAR_NODE ID )
 				{
-				DebugLocation(518, 7);
-				DebugLocation(518, 9);
+				DebugLocation(527, 7);
+				DebugLocation(527, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_conditionalOrExpression1608); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(518, 18);
+				DebugLocation(527, 18);
 				ID7=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1610); if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(518, 22);
+				DebugLocation(527, 22);
 				if (state.backtracking == 0)
 				{
 					 e = VariableOf(vars, ID7.Token); 
@@ -3344,11 +3353,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 20:
 				DebugEnterAlt(20);
-				// WSTreeWalker.g:519:7: INT
+				// WSTreeWalker.g:528:7: INT
 				{
-				DebugLocation(519, 7);
+				DebugLocation(528, 7);
 				INT8=(CommonTree)Match(input,INT,Follow._INT_in_conditionalOrExpression1621); if (state.failed) return e;
-				DebugLocation(519, 11);
+				DebugLocation(528, 11);
 				if (state.backtracking == 0)
 				{
 					 e = new IntConstant(int.Parse((INT8!=null?INT8.Text:default(string)))); 
@@ -3358,11 +3367,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 21:
 				DebugEnterAlt(21);
-				// WSTreeWalker.g:520:7: 'true'
+				// WSTreeWalker.g:529:7: 'true'
 				{
-				DebugLocation(520, 7);
+				DebugLocation(529, 7);
 				Match(input,64,Follow._64_in_conditionalOrExpression1631); if (state.failed) return e;
-				DebugLocation(520, 14);
+				DebugLocation(529, 14);
 				if (state.backtracking == 0)
 				{
 					 e = new BoolConstant(true); 
@@ -3372,11 +3381,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 22:
 				DebugEnterAlt(22);
-				// WSTreeWalker.g:521:7: 'false'
+				// WSTreeWalker.g:530:7: 'false'
 				{
-				DebugLocation(521, 7);
+				DebugLocation(530, 7);
 				Match(input,65,Follow._65_in_conditionalOrExpression1641); if (state.failed) return e;
-				DebugLocation(521, 15);
+				DebugLocation(530, 15);
 				if (state.backtracking == 0)
 				{
 					 e = new BoolConstant(false); 
@@ -3386,17 +3395,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 23:
 				DebugEnterAlt(23);
-				// WSTreeWalker.g:522:7: ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? )
+				// WSTreeWalker.g:531:7: ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? )
 				{
-				DebugLocation(522, 7);
-				DebugLocation(522, 9);
+				DebugLocation(531, 7);
+				DebugLocation(531, 9);
 				Match(input,CALL_NODE,Follow._CALL_NODE_in_conditionalOrExpression1652); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(522, 20);
+				DebugLocation(531, 20);
 				f=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1656); if (state.failed) return e;
-				DebugLocation(522, 24);
-				// WSTreeWalker.g:522:24: (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )?
+				DebugLocation(531, 24);
+				// WSTreeWalker.g:531:24: (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )?
 				int alt19=2;
 				try { DebugEnterSubRule(19);
 				try { DebugEnterDecision(19, false);
@@ -3411,15 +3420,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:522:26: a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )?
+					// WSTreeWalker.g:531:26: a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )?
 					{
-					DebugLocation(522, 27);
+					DebugLocation(531, 27);
 					PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1662);
 					a=conditionalOrExpression(vars);
 					PopFollow();
 					if (state.failed) return e;
-					DebugLocation(522, 58);
-					// WSTreeWalker.g:522:58: (b= conditionalOrExpression[vars] )?
+					DebugLocation(531, 58);
+					// WSTreeWalker.g:531:58: (b= conditionalOrExpression[vars] )?
 					int alt18=2;
 					try { DebugEnterSubRule(18);
 					try { DebugEnterDecision(18, false);
@@ -3434,9 +3443,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:522:60: b= conditionalOrExpression[vars]
+						// WSTreeWalker.g:531:60: b= conditionalOrExpression[vars]
 						{
-						DebugLocation(522, 61);
+						DebugLocation(531, 61);
 						PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1669);
 						b=conditionalOrExpression(vars);
 						PopFollow();
@@ -3458,7 +3467,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(523, 7);
+				DebugLocation(532, 7);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication((f!=null?f.Text:default(string)), a, b); 
@@ -3482,7 +3491,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 16, conditionalOrExpression_StartIndex); }
 
 		}
-		DebugLocation(524, 4);
+		DebugLocation(533, 4);
 		} finally { DebugExitRule(GrammarFileName, "conditionalOrExpression"); }
 		return e;
 
@@ -3492,7 +3501,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_letDefintion();
 	partial void LeaveRule_letDefintion();
 	// $ANTLR start "letDefintion"
-	// WSTreeWalker.g:526:1: letDefintion[Role role] : ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) );
+	// WSTreeWalker.g:535:1: letDefintion[Role role] : ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) );
 	[GrammarRule("letDefintion")]
 	private void letDefintion(Role role)
 	{
@@ -3510,12 +3519,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in variable definition"); ExpressionValue value = null; 
 		try { DebugEnterRule(GrammarFileName, "letDefintion");
-		DebugLocation(526, 4);
+		DebugLocation(535, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 17)) { return; }
 
-			// WSTreeWalker.g:529:5: ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) )
+			// WSTreeWalker.g:538:5: ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) )
 			int alt25=2;
 			try { DebugEnterDecision(25, false);
 			int LA25_1 = input.LA(1);
@@ -3540,17 +3549,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:529:7: ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? )
+				// WSTreeWalker.g:538:7: ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? )
 				{
-				DebugLocation(529, 7);
-				DebugLocation(529, 9);
+				DebugLocation(538, 7);
+				DebugLocation(538, 9);
 				Match(input,LET_NODE,Follow._LET_NODE_in_letDefintion1715); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(529, 18);
+				DebugLocation(538, 18);
 				ID9=(CommonTree)Match(input,ID,Follow._ID_in_letDefintion1717); if (state.failed) return;
-				DebugLocation(529, 21);
-				// WSTreeWalker.g:529:21: (vr= varaibleRange )?
+				DebugLocation(538, 21);
+				// WSTreeWalker.g:538:21: (vr= varaibleRange )?
 				int alt21=2;
 				try { DebugEnterSubRule(21);
 				try { DebugEnterDecision(21, false);
@@ -3565,9 +3574,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:529:23: vr= varaibleRange
+					// WSTreeWalker.g:538:23: vr= varaibleRange
 					{
-					DebugLocation(529, 25);
+					DebugLocation(538, 25);
 					PushFollow(Follow._varaibleRange_in_letDefintion1723);
 					vr=varaibleRange();
 					PopFollow();
@@ -3579,8 +3588,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				}
 				} finally { DebugExitSubRule(21); }
 
-				DebugLocation(529, 43);
-				// WSTreeWalker.g:529:43: (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )?
+				DebugLocation(538, 43);
+				// WSTreeWalker.g:538:43: (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )?
 				int alt22=3;
 				try { DebugEnterSubRule(22);
 				try { DebugEnterDecision(22, false);
@@ -3599,9 +3608,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:529:45: x= conditionalOrExpression[new List<string>()]
+					// WSTreeWalker.g:538:45: x= conditionalOrExpression[new List<string>()]
 					{
-					DebugLocation(529, 46);
+					DebugLocation(538, 46);
 					PushFollow(Follow._conditionalOrExpression_in_letDefintion1732);
 					x=conditionalOrExpression(new List<string>());
 					PopFollow();
@@ -3611,9 +3620,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// WSTreeWalker.g:529:93: r= recordExpression[new List<string>()]
+					// WSTreeWalker.g:538:93: r= recordExpression[new List<string>()]
 					{
-					DebugLocation(529, 94);
+					DebugLocation(538, 94);
 					PushFollow(Follow._recordExpression_in_letDefintion1739);
 					r=recordExpression(new List<string>());
 					PopFollow();
@@ -3628,7 +3637,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(530, 7);
+				DebugLocation(539, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -3647,22 +3656,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:540:7: ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? )
+				// WSTreeWalker.g:549:7: ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? )
 				{
-				DebugLocation(540, 7);
-				DebugLocation(540, 9);
+				DebugLocation(549, 7);
+				DebugLocation(549, 9);
 				Match(input,LET_ARRAY_NODE,Follow._LET_ARRAY_NODE_in_letDefintion1762); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(540, 24);
+				DebugLocation(549, 24);
 				ID10=(CommonTree)Match(input,ID,Follow._ID_in_letDefintion1764); if (state.failed) return;
-				DebugLocation(540, 28);
+				DebugLocation(549, 28);
 				PushFollow(Follow._conditionalOrExpression_in_letDefintion1768);
 				s=conditionalOrExpression(new List<string>());
 				PopFollow();
 				if (state.failed) return;
-				DebugLocation(540, 73);
-				// WSTreeWalker.g:540:73: (vr= varaibleRange )?
+				DebugLocation(549, 73);
+				// WSTreeWalker.g:549:73: (vr= varaibleRange )?
 				int alt23=2;
 				try { DebugEnterSubRule(23);
 				try { DebugEnterDecision(23, false);
@@ -3677,9 +3686,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:540:75: vr= varaibleRange
+					// WSTreeWalker.g:549:75: vr= varaibleRange
 					{
-					DebugLocation(540, 77);
+					DebugLocation(549, 77);
 					PushFollow(Follow._varaibleRange_in_letDefintion1775);
 					vr=varaibleRange();
 					PopFollow();
@@ -3691,8 +3700,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				}
 				} finally { DebugExitSubRule(23); }
 
-				DebugLocation(540, 95);
-				// WSTreeWalker.g:540:95: (r= recordExpression[new List<string>()] )?
+				DebugLocation(549, 95);
+				// WSTreeWalker.g:549:95: (r= recordExpression[new List<string>()] )?
 				int alt24=2;
 				try { DebugEnterSubRule(24);
 				try { DebugEnterDecision(24, false);
@@ -3707,9 +3716,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:540:97: r= recordExpression[new List<string>()]
+					// WSTreeWalker.g:549:97: r= recordExpression[new List<string>()]
 					{
-					DebugLocation(540, 98);
+					DebugLocation(549, 98);
 					PushFollow(Follow._recordExpression_in_letDefintion1784);
 					r=recordExpression(new List<string>());
 					PopFollow();
@@ -3724,7 +3733,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(541, 7);
+				DebugLocation(550, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -3758,7 +3767,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 17, letDefintion_StartIndex); }
 
 		}
-		DebugLocation(548, 4);
+		DebugLocation(557, 4);
 		} finally { DebugExitRule(GrammarFileName, "letDefintion"); }
 		return;
 
@@ -3768,7 +3777,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_varaibleRange();
 	partial void LeaveRule_varaibleRange();
 	// $ANTLR start "varaibleRange"
-	// WSTreeWalker.g:550:1: varaibleRange returns [List<IntConstant> range] : ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) ;
+	// WSTreeWalker.g:559:1: varaibleRange returns [List<IntConstant> range] : ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) ;
 	[GrammarRule("varaibleRange")]
 	private List<IntConstant> varaibleRange()
 	{
@@ -3784,29 +3793,29 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 range = new List<IntConstant> { null, null }; 
 		try { DebugEnterRule(GrammarFileName, "varaibleRange");
-		DebugLocation(550, 4);
+		DebugLocation(559, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 18)) { return range; }
 
-			// WSTreeWalker.g:552:5: ( ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) )
+			// WSTreeWalker.g:561:5: ( ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:552:7: ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) )
+			// WSTreeWalker.g:561:7: ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) )
 			{
-			DebugLocation(552, 7);
-			DebugLocation(552, 9);
+			DebugLocation(561, 7);
+			DebugLocation(561, 9);
 			Match(input,VARIABLE_RANGE_NODE,Follow._VARIABLE_RANGE_NODE_in_varaibleRange1825); if (state.failed) return range;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return range;
-			DebugLocation(553, 9);
-			DebugLocation(553, 11);
+			DebugLocation(562, 9);
+			DebugLocation(562, 11);
 			Match(input,VARIABLE_RANGE_NODE,Follow._VARIABLE_RANGE_NODE_in_varaibleRange1836); if (state.failed) return range;
 
 			if (input.LA(1) == TokenTypes.Down)
 			{
 				Match(input, TokenTypes.Down, null); if (state.failed) return range;
-				DebugLocation(553, 31);
-				// WSTreeWalker.g:553:31: (a= conditionalOrExpression[new List<string>()] )?
+				DebugLocation(562, 31);
+				// WSTreeWalker.g:562:31: (a= conditionalOrExpression[new List<string>()] )?
 				int alt26=2;
 				try { DebugEnterSubRule(26);
 				try { DebugEnterDecision(26, false);
@@ -3821,14 +3830,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:553:33: a= conditionalOrExpression[new List<string>()]
+					// WSTreeWalker.g:562:33: a= conditionalOrExpression[new List<string>()]
 					{
-					DebugLocation(553, 34);
+					DebugLocation(562, 34);
 					PushFollow(Follow._conditionalOrExpression_in_varaibleRange1842);
 					a=conditionalOrExpression(new List<string>());
 					PopFollow();
 					if (state.failed) return range;
-					DebugLocation(553, 79);
+					DebugLocation(562, 79);
 					if (state.backtracking == 0)
 					{
 						 range[0] = new IntConstant(EvaluateInt(a, null)); 
@@ -3844,15 +3853,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				Match(input, TokenTypes.Up, null); if (state.failed) return range;
 			}
 
-			DebugLocation(554, 9);
-			DebugLocation(554, 11);
+			DebugLocation(563, 9);
+			DebugLocation(563, 11);
 			Match(input,VARIABLE_RANGE_NODE,Follow._VARIABLE_RANGE_NODE_in_varaibleRange1861); if (state.failed) return range;
 
 			if (input.LA(1) == TokenTypes.Down)
 			{
 				Match(input, TokenTypes.Down, null); if (state.failed) return range;
-				DebugLocation(554, 31);
-				// WSTreeWalker.g:554:31: (b= conditionalOrExpression[new List<string>()] )?
+				DebugLocation(563, 31);
+				// WSTreeWalker.g:563:31: (b= conditionalOrExpression[new List<string>()] )?
 				int alt27=2;
 				try { DebugEnterSubRule(27);
 				try { DebugEnterDecision(27, false);
@@ -3867,14 +3876,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:554:33: b= conditionalOrExpression[new List<string>()]
+					// WSTreeWalker.g:563:33: b= conditionalOrExpression[new List<string>()]
 					{
-					DebugLocation(554, 34);
+					DebugLocation(563, 34);
 					PushFollow(Follow._conditionalOrExpression_in_varaibleRange1867);
 					b=conditionalOrExpression(new List<string>());
 					PopFollow();
 					if (state.failed) return range;
-					DebugLocation(554, 79);
+					DebugLocation(563, 79);
 					if (state.backtracking == 0)
 					{
 						 range[1] = new IntConstant(EvaluateInt(b, null)); 
@@ -3910,7 +3919,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 18, varaibleRange_StartIndex); }
 
 		}
-		DebugLocation(556, 4);
+		DebugLocation(565, 4);
 		} finally { DebugExitRule(GrammarFileName, "varaibleRange"); }
 		return range;
 
@@ -3920,7 +3929,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_recordExpression();
 	partial void LeaveRule_recordExpression();
 	// $ANTLR start "recordExpression"
-	// WSTreeWalker.g:558:1: recordExpression[List<string> vars] returns [Expression e] : ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) ;
+	// WSTreeWalker.g:567:1: recordExpression[List<string> vars] returns [Expression e] : ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) ;
 	[GrammarRule("recordExpression")]
 	private Expression recordExpression(List<string> vars)
 	{
@@ -3938,22 +3947,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 List<Expression> fields = new List<Expression>(); 
 		try { DebugEnterRule(GrammarFileName, "recordExpression");
-		DebugLocation(558, 4);
+		DebugLocation(567, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 19)) { return e; }
 
-			// WSTreeWalker.g:560:5: ( ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) )
+			// WSTreeWalker.g:569:5: ( ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:560:7: ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ )
+			// WSTreeWalker.g:569:7: ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ )
 			{
-			DebugLocation(560, 7);
-			DebugLocation(560, 9);
+			DebugLocation(569, 7);
+			DebugLocation(569, 9);
 			Match(input,RECORD_NODE,Follow._RECORD_NODE_in_recordExpression1911); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(561, 9);
-			// WSTreeWalker.g:561:9: ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+
+			DebugLocation(570, 9);
+			// WSTreeWalker.g:570:9: ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+
 			int cnt29=0;
 			try { DebugEnterSubRule(29);
 			while (true)
@@ -3977,20 +3986,20 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:561:11: ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? )
+					// WSTreeWalker.g:570:11: ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? )
 					{
-					DebugLocation(561, 11);
-					DebugLocation(561, 13);
+					DebugLocation(570, 11);
+					DebugLocation(570, 13);
 					Match(input,RECORD_ELEMENT_NODE,Follow._RECORD_ELEMENT_NODE_in_recordExpression1924); if (state.failed) return e;
 
 					Match(input, TokenTypes.Down, null); if (state.failed) return e;
-					DebugLocation(561, 34);
+					DebugLocation(570, 34);
 					PushFollow(Follow._conditionalOrExpression_in_recordExpression1928);
 					v=conditionalOrExpression(vars);
 					PopFollow();
 					if (state.failed) return e;
-					DebugLocation(561, 65);
-					// WSTreeWalker.g:561:65: (n= conditionalOrExpression[vars] )?
+					DebugLocation(570, 65);
+					// WSTreeWalker.g:570:65: (n= conditionalOrExpression[vars] )?
 					int alt28=2;
 					try { DebugEnterSubRule(28);
 					try { DebugEnterDecision(28, false);
@@ -4005,9 +4014,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:561:67: n= conditionalOrExpression[vars]
+						// WSTreeWalker.g:570:67: n= conditionalOrExpression[vars]
 						{
-						DebugLocation(561, 68);
+						DebugLocation(570, 68);
 						PushFollow(Follow._conditionalOrExpression_in_recordExpression1935);
 						n=conditionalOrExpression(vars);
 						PopFollow();
@@ -4022,7 +4031,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 					Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-					DebugLocation(562, 11);
+					DebugLocation(571, 11);
 					if (state.backtracking == 0)
 					{
 
@@ -4036,19 +4045,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// WSTreeWalker.g:567:11: ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
+					// WSTreeWalker.g:576:11: ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
 					{
-					DebugLocation(567, 11);
-					DebugLocation(567, 13);
+					DebugLocation(576, 11);
+					DebugLocation(576, 13);
 					Match(input,RECORD_ELEMENT_RANGE_NODE,Follow._RECORD_ELEMENT_RANGE_NODE_in_recordExpression1966); if (state.failed) return e;
 
 					Match(input, TokenTypes.Down, null); if (state.failed) return e;
-					DebugLocation(567, 40);
+					DebugLocation(576, 40);
 					PushFollow(Follow._conditionalOrExpression_in_recordExpression1970);
 					f=conditionalOrExpression(vars);
 					PopFollow();
 					if (state.failed) return e;
-					DebugLocation(567, 72);
+					DebugLocation(576, 72);
 					PushFollow(Follow._conditionalOrExpression_in_recordExpression1975);
 					t=conditionalOrExpression(vars);
 					PopFollow();
@@ -4056,7 +4065,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 					Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-					DebugLocation(568, 11);
+					DebugLocation(577, 11);
 					if (state.backtracking == 0)
 					{
 
@@ -4087,7 +4096,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(574, 7);
+			DebugLocation(583, 7);
 			if (state.backtracking == 0)
 			{
 				 e = new Record(fields.ToArray()); 
@@ -4109,7 +4118,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 19, recordExpression_StartIndex); }
 
 		}
-		DebugLocation(575, 4);
+		DebugLocation(584, 4);
 		} finally { DebugExitRule(GrammarFileName, "recordExpression"); }
 		return e;
 
@@ -4119,7 +4128,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_definition();
 	partial void LeaveRule_definition();
 	// $ANTLR start "definition"
-	// WSTreeWalker.g:577:1: definition[Dictionary<string, Definition> definitions] returns [Definition d] : ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) ;
+	// WSTreeWalker.g:586:1: definition[Dictionary<string, Definition> definitions] returns [Definition d] : ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) ;
 	[GrammarRule("definition")]
 	private Definition definition(Dictionary<string, Definition> definitions)
 	{
@@ -4136,24 +4145,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in process definition"); List<string> parameters = new List<string>(); 
 		try { DebugEnterRule(GrammarFileName, "definition");
-		DebugLocation(577, 4);
+		DebugLocation(586, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 20)) { return d; }
 
-			// WSTreeWalker.g:580:5: ( ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) )
+			// WSTreeWalker.g:589:5: ( ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:580:7: ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] )
+			// WSTreeWalker.g:589:7: ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] )
 			{
-			DebugLocation(580, 7);
-			DebugLocation(580, 9);
+			DebugLocation(589, 7);
+			DebugLocation(589, 9);
 			Match(input,DEFINITION_NODE,Follow._DEFINITION_NODE_in_definition2049); if (state.failed) return d;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return d;
-			DebugLocation(580, 29);
+			DebugLocation(589, 29);
 			name=(CommonTree)Match(input,ID,Follow._ID_in_definition2053); if (state.failed) return d;
-			DebugLocation(580, 33);
-			// WSTreeWalker.g:580:33: (p= ID )*
+			DebugLocation(589, 33);
+			// WSTreeWalker.g:589:33: (p= ID )*
 			try { DebugEnterSubRule(30);
 			while (true)
 			{
@@ -4172,11 +4181,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:580:35: p= ID
+					// WSTreeWalker.g:589:35: p= ID
 					{
-					DebugLocation(580, 36);
+					DebugLocation(589, 36);
 					p=(CommonTree)Match(input,ID,Follow._ID_in_definition2059); if (state.failed) return d;
-					DebugLocation(580, 40);
+					DebugLocation(589, 40);
 					if (state.backtracking == 0)
 					{
 						 parameters.Add((p!=null?p.Text:default(string))); 
@@ -4195,7 +4204,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			} finally { DebugExitSubRule(30); }
 
-			DebugLocation(580, 76);
+			DebugLocation(589, 76);
 			PushFollow(Follow._processExpr_in_definition2068);
 			body=processExpr(parameters);
 			PopFollow();
@@ -4203,7 +4212,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return d;
 
-			DebugLocation(581, 7);
+			DebugLocation(590, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -4234,7 +4243,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 20, definition_StartIndex); }
 
 		}
-		DebugLocation(587, 4);
+		DebugLocation(596, 4);
 		} finally { DebugExitRule(GrammarFileName, "definition"); }
 		return d;
 
@@ -4244,7 +4253,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_processExpr();
 	partial void LeaveRule_processExpr();
 	// $ANTLR start "processExpr"
-	// WSTreeWalker.g:589:1: processExpr[List<string> vars] returns [WSProcessBase p] : ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' );
+	// WSTreeWalker.g:598:1: processExpr[List<string> vars] returns [WSProcessBase p] : ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' );
 	[GrammarRule("processExpr")]
 	private WSProcessBase processExpr(List<string> vars)
 	{
@@ -4281,12 +4290,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		    IToken start = ((CommonTree)input.LT(1)).Token;
 
 		try { DebugEnterRule(GrammarFileName, "processExpr");
-		DebugLocation(589, 4);
+		DebugLocation(598, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 21)) { return p; }
 
-			// WSTreeWalker.g:600:5: ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' )
+			// WSTreeWalker.g:609:5: ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' )
 			int alt47=19;
 			try { DebugEnterDecision(47, false);
 			switch (input.LA(1))
@@ -4423,15 +4432,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:600:7: ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? )
+				// WSTreeWalker.g:609:7: ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? )
 				{
-				DebugLocation(600, 7);
-				DebugLocation(600, 9);
+				DebugLocation(609, 7);
+				DebugLocation(609, 9);
 				Match(input,CASE_PROCESS_NODE,Follow._CASE_PROCESS_NODE_in_processExpr2106); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(601, 9);
-				// WSTreeWalker.g:601:9: ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+
+				DebugLocation(610, 9);
+				// WSTreeWalker.g:610:9: ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+
 				int cnt31=0;
 				try { DebugEnterSubRule(31);
 				while (true)
@@ -4451,19 +4460,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:601:11: ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
+						// WSTreeWalker.g:610:11: ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
 						{
-						DebugLocation(601, 11);
-						DebugLocation(601, 13);
+						DebugLocation(610, 11);
+						DebugLocation(610, 13);
 						Match(input,CASE_PROCESS_CONDITION_NODE,Follow._CASE_PROCESS_CONDITION_NODE_in_processExpr2119); if (state.failed) return p;
 
 						Match(input, TokenTypes.Down, null); if (state.failed) return p;
-						DebugLocation(601, 42);
+						DebugLocation(610, 42);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2123);
 						c=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(601, 74);
+						DebugLocation(610, 74);
 						PushFollow(Follow._processExpr_in_processExpr2128);
 						q=processExpr(vars);
 						PopFollow();
@@ -4471,7 +4480,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 						Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-						DebugLocation(602, 11);
+						DebugLocation(611, 11);
 						if (state.backtracking == 0)
 						{
 							 TestIsBooleanExpression(c, start, "in case process"); c.BuildVars(); conditions.Add(c); processes.Add(q); 
@@ -4496,8 +4505,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(31); }
 
-				DebugLocation(604, 9);
-				// WSTreeWalker.g:604:9: (d= processExpr[vars] )?
+				DebugLocation(613, 9);
+				// WSTreeWalker.g:613:9: (d= processExpr[vars] )?
 				int alt32=2;
 				try { DebugEnterSubRule(32);
 				try { DebugEnterDecision(32, false);
@@ -4512,9 +4521,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:604:11: d= processExpr[vars]
+					// WSTreeWalker.g:613:11: d= processExpr[vars]
 					{
-					DebugLocation(604, 12);
+					DebugLocation(613, 12);
 					PushFollow(Follow._processExpr_in_processExpr2167);
 					d=processExpr(vars);
 					PopFollow();
@@ -4529,7 +4538,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(606, 7);
+				DebugLocation(615, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -4550,15 +4559,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:618:7: ^( '|||' (q= processExpr[vars] )+ )
+				// WSTreeWalker.g:627:7: ^( '|||' (q= processExpr[vars] )+ )
 				{
-				DebugLocation(618, 7);
-				DebugLocation(618, 9);
+				DebugLocation(627, 7);
+				DebugLocation(627, 9);
 				Match(input,106,Follow._106_in_processExpr2196); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(618, 15);
-				// WSTreeWalker.g:618:15: (q= processExpr[vars] )+
+				DebugLocation(627, 15);
+				// WSTreeWalker.g:627:15: (q= processExpr[vars] )+
 				int cnt33=0;
 				try { DebugEnterSubRule(33);
 				while (true)
@@ -4578,14 +4587,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:618:17: q= processExpr[vars]
+						// WSTreeWalker.g:627:17: q= processExpr[vars]
 						{
-						DebugLocation(618, 18);
+						DebugLocation(627, 18);
 						PushFollow(Follow._processExpr_in_processExpr2202);
 						q=processExpr(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(618, 37);
+						DebugLocation(627, 37);
 						if (state.backtracking == 0)
 						{
 							 processes.Add(q); 
@@ -4613,7 +4622,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(619, 7);
+				DebugLocation(628, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexInterleave(processes, null); 
@@ -4623,15 +4632,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:620:7: ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
+				// WSTreeWalker.g:629:7: ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
 				{
-				DebugLocation(620, 7);
-				DebugLocation(620, 9);
+				DebugLocation(629, 7);
+				DebugLocation(629, 9);
 				Match(input,INTERLEAVE_NODE,Follow._INTERLEAVE_NODE_in_processExpr2227); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(620, 25);
-				// WSTreeWalker.g:620:25: (pd= paralDef[vars] )+
+				DebugLocation(629, 25);
+				// WSTreeWalker.g:629:25: (pd= paralDef[vars] )+
 				int cnt34=0;
 				try { DebugEnterSubRule(34);
 				while (true)
@@ -4651,14 +4660,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:620:27: pd= paralDef[vars]
+						// WSTreeWalker.g:629:27: pd= paralDef[vars]
 						{
-						DebugLocation(620, 29);
+						DebugLocation(629, 29);
 						PushFollow(Follow._paralDef_in_processExpr2233);
 						pd=paralDef(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(620, 45);
+						DebugLocation(629, 45);
 						if (state.backtracking == 0)
 						{
 							 pds.Add(pd); locals.Add(pd.Parameter); 
@@ -4683,7 +4692,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(34); }
 
-				DebugLocation(620, 92);
+				DebugLocation(629, 92);
 				PushFollow(Follow._processExpr_in_processExpr2243);
 				q=processExpr(locals);
 				PopFollow();
@@ -4691,7 +4700,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(621, 7);
+				DebugLocation(630, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexInterleave(Expand(pds, q, start), null); 
@@ -4701,22 +4710,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:622:7: ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] )
+				// WSTreeWalker.g:631:7: ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] )
 				{
-				DebugLocation(622, 7);
-				DebugLocation(622, 9);
+				DebugLocation(631, 7);
+				DebugLocation(631, 9);
 				Match(input,INTERLEAVE_NODE,Follow._INTERLEAVE_NODE_in_processExpr2262); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(622, 25);
-				DebugLocation(622, 27);
+				DebugLocation(631, 25);
+				DebugLocation(631, 27);
 				Match(input,PARADEF2_NODE,Follow._PARADEF2_NODE_in_processExpr2265); if (state.failed) return p;
 
 				if (input.LA(1) == TokenTypes.Down)
 				{
 					Match(input, TokenTypes.Down, null); if (state.failed) return p;
-					DebugLocation(622, 41);
-					// WSTreeWalker.g:622:41: (n= conditionalOrExpression[vars] )?
+					DebugLocation(631, 41);
+					// WSTreeWalker.g:631:41: (n= conditionalOrExpression[vars] )?
 					int alt35=2;
 					try { DebugEnterSubRule(35);
 					try { DebugEnterDecision(35, false);
@@ -4731,9 +4740,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:622:43: n= conditionalOrExpression[vars]
+						// WSTreeWalker.g:631:43: n= conditionalOrExpression[vars]
 						{
-						DebugLocation(622, 44);
+						DebugLocation(631, 44);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2271);
 						n=conditionalOrExpression(vars);
 						PopFollow();
@@ -4749,7 +4758,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					Match(input, TokenTypes.Up, null); if (state.failed) return p;
 				}
 
-				DebugLocation(622, 81);
+				DebugLocation(631, 81);
 				PushFollow(Follow._processExpr_in_processExpr2281);
 				q=processExpr(vars);
 				PopFollow();
@@ -4757,7 +4766,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(623, 7);
+				DebugLocation(632, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -4778,25 +4787,25 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:635:7: ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? )
+				// WSTreeWalker.g:644:7: ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? )
 				{
-				DebugLocation(635, 7);
-				DebugLocation(635, 9);
+				DebugLocation(644, 7);
+				DebugLocation(644, 9);
 				Match(input,IF_PROCESS_NODE,Follow._IF_PROCESS_NODE_in_processExpr2300); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(635, 26);
+				DebugLocation(644, 26);
 				PushFollow(Follow._conditionalOrExpression_in_processExpr2304);
 				c=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(635, 58);
+				DebugLocation(644, 58);
 				PushFollow(Follow._processExpr_in_processExpr2309);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(635, 77);
-				// WSTreeWalker.g:635:77: (d= processExpr[vars] )?
+				DebugLocation(644, 77);
+				// WSTreeWalker.g:644:77: (d= processExpr[vars] )?
 				int alt36=2;
 				try { DebugEnterSubRule(36);
 				try { DebugEnterDecision(36, false);
@@ -4811,9 +4820,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:635:79: d= processExpr[vars]
+					// WSTreeWalker.g:644:79: d= processExpr[vars]
 					{
-					DebugLocation(635, 80);
+					DebugLocation(644, 80);
 					PushFollow(Follow._processExpr_in_processExpr2316);
 					d=processExpr(vars);
 					PopFollow();
@@ -4828,7 +4837,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(636, 7);
+				DebugLocation(645, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -4842,15 +4851,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// WSTreeWalker.g:641:7: ^( '[]' (q= processExpr[vars] )+ )
+				// WSTreeWalker.g:650:7: ^( '[]' (q= processExpr[vars] )+ )
 				{
-				DebugLocation(641, 7);
-				DebugLocation(641, 9);
+				DebugLocation(650, 7);
+				DebugLocation(650, 9);
 				Match(input,72,Follow._72_in_processExpr2339); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(641, 14);
-				// WSTreeWalker.g:641:14: (q= processExpr[vars] )+
+				DebugLocation(650, 14);
+				// WSTreeWalker.g:650:14: (q= processExpr[vars] )+
 				int cnt37=0;
 				try { DebugEnterSubRule(37);
 				while (true)
@@ -4870,14 +4879,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:641:16: q= processExpr[vars]
+						// WSTreeWalker.g:650:16: q= processExpr[vars]
 						{
-						DebugLocation(641, 17);
+						DebugLocation(650, 17);
 						PushFollow(Follow._processExpr_in_processExpr2345);
 						q=processExpr(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(641, 36);
+						DebugLocation(650, 36);
 						if (state.backtracking == 0)
 						{
 							 processes.Add(q); 
@@ -4905,7 +4914,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(642, 7);
+				DebugLocation(651, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexExternalChoice(processes); 
@@ -4915,15 +4924,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// WSTreeWalker.g:643:7: ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
+				// WSTreeWalker.g:652:7: ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
 				{
-				DebugLocation(643, 7);
-				DebugLocation(643, 9);
+				DebugLocation(652, 7);
+				DebugLocation(652, 9);
 				Match(input,EXTERNAL_CHOICE_NODE,Follow._EXTERNAL_CHOICE_NODE_in_processExpr2370); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(643, 30);
-				// WSTreeWalker.g:643:30: (pd= paralDef[vars] )+
+				DebugLocation(652, 30);
+				// WSTreeWalker.g:652:30: (pd= paralDef[vars] )+
 				int cnt38=0;
 				try { DebugEnterSubRule(38);
 				while (true)
@@ -4943,14 +4952,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:643:32: pd= paralDef[vars]
+						// WSTreeWalker.g:652:32: pd= paralDef[vars]
 						{
-						DebugLocation(643, 34);
+						DebugLocation(652, 34);
 						PushFollow(Follow._paralDef_in_processExpr2376);
 						pd=paralDef(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(643, 50);
+						DebugLocation(652, 50);
 						if (state.backtracking == 0)
 						{
 							 pds.Add(pd); locals.Add(pd.Parameter); 
@@ -4975,7 +4984,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(38); }
 
-				DebugLocation(643, 97);
+				DebugLocation(652, 97);
 				PushFollow(Follow._processExpr_in_processExpr2386);
 				q=processExpr(locals);
 				PopFollow();
@@ -4983,29 +4992,29 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(644, 7);
+				DebugLocation(653, 7);
 				if (state.backtracking == 0)
 				{
-					 p = new IndexExternalChoice(Expand(pds, q, start)); 
+					 p = (WSProcessBase)new IndexExternalChoiceTemp(q, ConstantRanges(pds, start)).ClearConstant(new Dictionary<string, Expression>()); 
 				}
 
 				}
 				break;
 			case 8:
 				DebugEnterAlt(8);
-				// WSTreeWalker.g:645:7: ^( ';' q= processExpr[vars] d= processExpr[vars] )
+				// WSTreeWalker.g:654:7: ^( ';' q= processExpr[vars] d= processExpr[vars] )
 				{
-				DebugLocation(645, 7);
-				DebugLocation(645, 9);
+				DebugLocation(654, 7);
+				DebugLocation(654, 9);
 				Match(input,52,Follow._52_in_processExpr2405); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(645, 14);
+				DebugLocation(654, 14);
 				PushFollow(Follow._processExpr_in_processExpr2409);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(645, 34);
+				DebugLocation(654, 34);
 				PushFollow(Follow._processExpr_in_processExpr2414);
 				d=processExpr(vars);
 				PopFollow();
@@ -5013,7 +5022,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(646, 7);
+				DebugLocation(655, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new Sequence(q, d); 
@@ -5023,19 +5032,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 9:
 				DebugEnterAlt(9);
-				// WSTreeWalker.g:647:7: ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] )
+				// WSTreeWalker.g:656:7: ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] )
 				{
-				DebugLocation(647, 7);
-				DebugLocation(647, 9);
+				DebugLocation(656, 7);
+				DebugLocation(656, 9);
 				Match(input,CHANNEL_OUT_NODE,Follow._CHANNEL_OUT_NODE_in_processExpr2433); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(647, 28);
+				DebugLocation(656, 28);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2437); if (state.failed) return p;
-				DebugLocation(647, 35);
+				DebugLocation(656, 35);
 				msg=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2441); if (state.failed) return p;
-				DebugLocation(647, 39);
-				// WSTreeWalker.g:647:39: (c= conditionalOrExpression[vars] )*
+				DebugLocation(656, 39);
+				// WSTreeWalker.g:656:39: (c= conditionalOrExpression[vars] )*
 				try { DebugEnterSubRule(39);
 				while (true)
 				{
@@ -5054,14 +5063,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:647:41: c= conditionalOrExpression[vars]
+						// WSTreeWalker.g:656:41: c= conditionalOrExpression[vars]
 						{
-						DebugLocation(647, 42);
+						DebugLocation(656, 42);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2447);
 						c=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(647, 73);
+						DebugLocation(656, 73);
 						if (state.backtracking == 0)
 						{
 							 c.BuildVars(); exprs.Add(c); 
@@ -5080,7 +5089,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(39); }
 
-				DebugLocation(647, 110);
+				DebugLocation(656, 110);
 				PushFollow(Follow._processExpr_in_processExpr2457);
 				q=processExpr(vars);
 				PopFollow();
@@ -5088,7 +5097,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(648, 7);
+				DebugLocation(657, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new ChannelOutput((ch!=null?ch.Text:default(string)), (msg!=null?msg.Text:default(string)), exprs.ToArray(), q, CurrentRoleName); 
@@ -5098,19 +5107,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 10:
 				DebugEnterAlt(10);
-				// WSTreeWalker.g:649:7: ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] )
+				// WSTreeWalker.g:658:7: ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] )
 				{
-				DebugLocation(649, 7);
-				DebugLocation(649, 9);
+				DebugLocation(658, 7);
+				DebugLocation(658, 9);
 				Match(input,CHANNEL_IN_NODE,Follow._CHANNEL_IN_NODE_in_processExpr2476); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(649, 27);
+				DebugLocation(658, 27);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2480); if (state.failed) return p;
-				DebugLocation(649, 34);
+				DebugLocation(658, 34);
 				msg=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2484); if (state.failed) return p;
-				DebugLocation(649, 38);
-				// WSTreeWalker.g:649:38: (ip= inputPattern[locals] )*
+				DebugLocation(658, 38);
+				// WSTreeWalker.g:658:38: (ip= inputPattern[locals] )*
 				try { DebugEnterSubRule(40);
 				while (true)
 				{
@@ -5129,14 +5138,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:649:40: ip= inputPattern[locals]
+						// WSTreeWalker.g:658:40: ip= inputPattern[locals]
 						{
-						DebugLocation(649, 42);
+						DebugLocation(658, 42);
 						PushFollow(Follow._inputPattern_in_processExpr2490);
 						ip=inputPattern(locals);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(649, 64);
+						DebugLocation(658, 64);
 						if (state.backtracking == 0)
 						{
 							 exprs.Add(ip); 
@@ -5155,7 +5164,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(40); }
 
-				DebugLocation(649, 87);
+				DebugLocation(658, 87);
 				PushFollow(Follow._processExpr_in_processExpr2500);
 				q=processExpr(locals);
 				PopFollow();
@@ -5163,7 +5172,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(650, 7);
+				DebugLocation(659, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new ChannelInput((ch!=null?ch.Text:default(string)), (msg!=null?msg.Text:default(string)), exprs.ToArray(), q, CurrentRoleName); 
@@ -5173,19 +5182,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 11:
 				DebugEnterAlt(11);
-				// WSTreeWalker.g:651:7: ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] )
+				// WSTreeWalker.g:660:7: ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] )
 				{
-				DebugLocation(651, 7);
-				DebugLocation(651, 9);
+				DebugLocation(660, 7);
+				DebugLocation(660, 9);
 				Match(input,ASSIGNMENT_EXP_NODE,Follow._ASSIGNMENT_EXP_NODE_in_processExpr2519); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(651, 30);
+				DebugLocation(660, 30);
 				PushFollow(Follow._block_in_processExpr2523);
 				b=block(locals);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(651, 46);
+				DebugLocation(660, 46);
 				PushFollow(Follow._processExpr_in_processExpr2528);
 				q=processExpr(vars);
 				PopFollow();
@@ -5193,7 +5202,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(652, 7);
+				DebugLocation(661, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5206,23 +5215,23 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 12:
 				DebugEnterAlt(12);
-				// WSTreeWalker.g:656:7: ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] )
+				// WSTreeWalker.g:665:7: ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] )
 				{
-				DebugLocation(656, 7);
-				DebugLocation(656, 9);
+				DebugLocation(665, 7);
+				DebugLocation(665, 9);
 				Match(input,CHANNEL_COMMUNICATE_NODE,Follow._CHANNEL_COMMUNICATE_NODE_in_processExpr2547); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(656, 36);
+				DebugLocation(665, 36);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2551); if (state.failed) return p;
-				DebugLocation(656, 46);
+				DebugLocation(665, 46);
 				caller=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2555); if (state.failed) return p;
-				DebugLocation(656, 56);
+				DebugLocation(665, 56);
 				callee=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2559); if (state.failed) return p;
-				DebugLocation(656, 63);
+				DebugLocation(665, 63);
 				msg=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2563); if (state.failed) return p;
-				DebugLocation(656, 67);
-				// WSTreeWalker.g:656:67: (c= conditionalOrExpression[vars] )?
+				DebugLocation(665, 67);
+				// WSTreeWalker.g:665:67: (c= conditionalOrExpression[vars] )?
 				int alt41=2;
 				try { DebugEnterSubRule(41);
 				try { DebugEnterDecision(41, false);
@@ -5237,9 +5246,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:656:69: c= conditionalOrExpression[vars]
+					// WSTreeWalker.g:665:69: c= conditionalOrExpression[vars]
 					{
-					DebugLocation(656, 70);
+					DebugLocation(665, 70);
 					PushFollow(Follow._conditionalOrExpression_in_processExpr2569);
 					c=conditionalOrExpression(vars);
 					PopFollow();
@@ -5251,7 +5260,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				}
 				} finally { DebugExitSubRule(41); }
 
-				DebugLocation(656, 105);
+				DebugLocation(665, 105);
 				PushFollow(Follow._processExpr_in_processExpr2577);
 				q=processExpr(vars);
 				PopFollow();
@@ -5259,7 +5268,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(657, 7);
+				DebugLocation(666, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5272,21 +5281,21 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 13:
 				DebugEnterAlt(13);
-				// WSTreeWalker.g:661:7: ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] )
+				// WSTreeWalker.g:670:7: ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] )
 				{
-				DebugLocation(661, 7);
-				DebugLocation(661, 9);
+				DebugLocation(670, 7);
+				DebugLocation(670, 9);
 				Match(input,SERVICE_INVOCATION_NODE,Follow._SERVICE_INVOCATION_NODE_in_processExpr2596); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(661, 35);
+				DebugLocation(670, 35);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2600); if (state.failed) return p;
-				DebugLocation(661, 45);
+				DebugLocation(670, 45);
 				caller=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2604); if (state.failed) return p;
-				DebugLocation(661, 55);
+				DebugLocation(670, 55);
 				callee=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2608); if (state.failed) return p;
-				DebugLocation(661, 59);
-				// WSTreeWalker.g:661:59: (c= conditionalOrExpression[vars] )+
+				DebugLocation(670, 59);
+				// WSTreeWalker.g:670:59: (c= conditionalOrExpression[vars] )+
 				int cnt42=0;
 				try { DebugEnterSubRule(42);
 				while (true)
@@ -5306,14 +5315,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:661:61: c= conditionalOrExpression[vars]
+						// WSTreeWalker.g:670:61: c= conditionalOrExpression[vars]
 						{
-						DebugLocation(661, 62);
+						DebugLocation(670, 62);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2614);
 						c=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(661, 93);
+						DebugLocation(670, 93);
 						if (state.backtracking == 0)
 						{
 							 c.BuildVars(); conditions.Add(c); 
@@ -5338,7 +5347,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(42); }
 
-				DebugLocation(661, 135);
+				DebugLocation(670, 135);
 				PushFollow(Follow._processExpr_in_processExpr2624);
 				q=processExpr(vars);
 				PopFollow();
@@ -5346,7 +5355,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(662, 7);
+				DebugLocation(671, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexInterleaveAbstract(new ServiceInvocation((ch!=null?ch.Text:default(string)), (caller!=null?caller.Text:default(string)), (callee!=null?callee.Text:default(string)), conditions, q), ThreadNumber); 
@@ -5356,19 +5365,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 14:
 				DebugEnterAlt(14);
-				// WSTreeWalker.g:663:7: ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
+				// WSTreeWalker.g:672:7: ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
 				{
-				DebugLocation(663, 7);
-				DebugLocation(663, 9);
+				DebugLocation(672, 7);
+				DebugLocation(672, 9);
 				Match(input,GUARD_NODE,Follow._GUARD_NODE_in_processExpr2643); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(663, 21);
+				DebugLocation(672, 21);
 				PushFollow(Follow._conditionalOrExpression_in_processExpr2647);
 				c=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(663, 53);
+				DebugLocation(672, 53);
 				PushFollow(Follow._processExpr_in_processExpr2652);
 				q=processExpr(vars);
 				PopFollow();
@@ -5376,7 +5385,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(664, 7);
+				DebugLocation(673, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5390,22 +5399,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 15:
 				DebugEnterAlt(15);
-				// WSTreeWalker.g:669:7: ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ )
+				// WSTreeWalker.g:678:7: ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ )
 				{
-				DebugLocation(669, 7);
-				DebugLocation(669, 9);
+				DebugLocation(678, 7);
+				DebugLocation(678, 9);
 				Match(input,SERVICE_INVOKING_NODE,Follow._SERVICE_INVOKING_NODE_in_processExpr2671); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(669, 33);
+				DebugLocation(678, 33);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2675); if (state.failed) return p;
-				DebugLocation(669, 38);
+				DebugLocation(678, 38);
 				PushFollow(Follow._processExpr_in_processExpr2679);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(670, 9);
-				// WSTreeWalker.g:670:9: ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+
+				DebugLocation(679, 9);
+				// WSTreeWalker.g:679:9: ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+
 				int cnt44=0;
 				try { DebugEnterSubRule(44);
 				while (true)
@@ -5425,17 +5434,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:670:11: ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? )
+						// WSTreeWalker.g:679:11: ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? )
 						{
-						DebugLocation(670, 11);
-						DebugLocation(670, 13);
+						DebugLocation(679, 11);
+						DebugLocation(679, 13);
 						Match(input,CHANNEL_ELEMENT_NODE,Follow._CHANNEL_ELEMENT_NODE_in_processExpr2693); if (state.failed) return p;
 
 						Match(input, TokenTypes.Down, null); if (state.failed) return p;
-						DebugLocation(670, 35);
+						DebugLocation(679, 35);
 						e=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2697); if (state.failed) return p;
-						DebugLocation(670, 39);
-						// WSTreeWalker.g:670:39: (c= conditionalOrExpression[vars] )?
+						DebugLocation(679, 39);
+						// WSTreeWalker.g:679:39: (c= conditionalOrExpression[vars] )?
 						int alt43=2;
 						try { DebugEnterSubRule(43);
 						try { DebugEnterDecision(43, false);
@@ -5450,9 +5459,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// WSTreeWalker.g:670:41: c= conditionalOrExpression[vars]
+							// WSTreeWalker.g:679:41: c= conditionalOrExpression[vars]
 							{
-							DebugLocation(670, 42);
+							DebugLocation(679, 42);
 							PushFollow(Follow._conditionalOrExpression_in_processExpr2703);
 							c=conditionalOrExpression(vars);
 							PopFollow();
@@ -5467,7 +5476,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 						Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-						DebugLocation(671, 11);
+						DebugLocation(680, 11);
 						if (state.backtracking == 0)
 						{
 
@@ -5505,7 +5514,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(684, 7);
+				DebugLocation(693, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5519,17 +5528,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 16:
 				DebugEnterAlt(16);
-				// WSTreeWalker.g:689:7: ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] )
+				// WSTreeWalker.g:698:7: ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] )
 				{
-				DebugLocation(689, 7);
-				DebugLocation(689, 9);
+				DebugLocation(698, 7);
+				DebugLocation(698, 9);
 				Match(input,SERVICE_INVOKED_NODE,Follow._SERVICE_INVOKED_NODE_in_processExpr2757); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(689, 32);
+				DebugLocation(698, 32);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2761); if (state.failed) return p;
-				DebugLocation(689, 36);
-				// WSTreeWalker.g:689:36: (e= ID )+
+				DebugLocation(698, 36);
+				// WSTreeWalker.g:698:36: (e= ID )+
 				int cnt45=0;
 				try { DebugEnterSubRule(45);
 				while (true)
@@ -5549,11 +5558,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:689:38: e= ID
+						// WSTreeWalker.g:698:38: e= ID
 						{
-						DebugLocation(689, 39);
+						DebugLocation(698, 39);
 						e=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2767); if (state.failed) return p;
-						DebugLocation(689, 43);
+						DebugLocation(698, 43);
 						if (state.backtracking == 0)
 						{
 							 names.Add((e!=null?e.Text:default(string))); 
@@ -5578,7 +5587,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(45); }
 
-				DebugLocation(689, 71);
+				DebugLocation(698, 71);
 				PushFollow(Follow._processExpr_in_processExpr2776);
 				q=processExpr(vars);
 				PopFollow();
@@ -5586,7 +5595,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(690, 7);
+				DebugLocation(699, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5600,17 +5609,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 17:
 				DebugEnterAlt(17);
-				// WSTreeWalker.g:695:7: ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* )
+				// WSTreeWalker.g:704:7: ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* )
 				{
-				DebugLocation(695, 7);
-				DebugLocation(695, 9);
+				DebugLocation(704, 7);
+				DebugLocation(704, 9);
 				Match(input,ATOM_NODE,Follow._ATOM_NODE_in_processExpr2795); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(695, 20);
+				DebugLocation(704, 20);
 				g=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2799); if (state.failed) return p;
-				DebugLocation(695, 24);
-				// WSTreeWalker.g:695:24: (a= conditionalOrExpression[vars] )*
+				DebugLocation(704, 24);
+				// WSTreeWalker.g:704:24: (a= conditionalOrExpression[vars] )*
 				try { DebugEnterSubRule(46);
 				while (true)
 				{
@@ -5629,14 +5638,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:695:26: a= conditionalOrExpression[vars]
+						// WSTreeWalker.g:704:26: a= conditionalOrExpression[vars]
 						{
-						DebugLocation(695, 27);
+						DebugLocation(704, 27);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2805);
 						a=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(695, 58);
+						DebugLocation(704, 58);
 						if (state.backtracking == 0)
 						{
 							 a.BuildVars(); exprs.Add(a); 
@@ -5658,7 +5667,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(696, 7);
+				DebugLocation(705, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5673,11 +5682,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 18:
 				DebugEnterAlt(18);
-				// WSTreeWalker.g:702:7: 'Skip'
+				// WSTreeWalker.g:711:7: 'Skip'
 				{
-				DebugLocation(702, 7);
+				DebugLocation(711, 7);
 				Match(input,110,Follow._110_in_processExpr2829); if (state.failed) return p;
-				DebugLocation(702, 14);
+				DebugLocation(711, 14);
 				if (state.backtracking == 0)
 				{
 					 p = new Skip(); 
@@ -5687,11 +5696,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 19:
 				DebugEnterAlt(19);
-				// WSTreeWalker.g:703:7: 'Stop'
+				// WSTreeWalker.g:712:7: 'Stop'
 				{
-				DebugLocation(703, 7);
+				DebugLocation(712, 7);
 				Match(input,111,Follow._111_in_processExpr2839); if (state.failed) return p;
-				DebugLocation(703, 14);
+				DebugLocation(712, 14);
 				if (state.backtracking == 0)
 				{
 					 p = new Stop(); 
@@ -5715,7 +5724,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 21, processExpr_StartIndex); }
 
 		}
-		DebugLocation(704, 4);
+		DebugLocation(713, 4);
 		} finally { DebugExitRule(GrammarFileName, "processExpr"); }
 		return p;
 
@@ -5725,7 +5734,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_inputPattern();
 	partial void LeaveRule_inputPattern();
 	// $ANTLR start "inputPattern"
-	// WSTreeWalker.g:706:1: inputPattern[List<string> locals] returns [Expression e] : ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] );
+	// WSTreeWalker.g:715:1: inputPattern[List<string> locals] returns [Expression e] : ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] );
 	[GrammarRule("inputPattern")]
 	private Expression inputPattern(List<string> locals)
 	{
@@ -5740,12 +5749,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression c = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "inputPattern");
-		DebugLocation(706, 4);
+		DebugLocation(715, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 22)) { return e; }
 
-			// WSTreeWalker.g:707:5: ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] )
+			// WSTreeWalker.g:716:5: ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] )
 			int alt48=2;
 			try { DebugEnterDecision(48, false);
 			int LA48_1 = input.LA(1);
@@ -5826,19 +5835,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:707:7: ^( VAR_NODE ID )
+				// WSTreeWalker.g:716:7: ^( VAR_NODE ID )
 				{
-				DebugLocation(707, 7);
-				DebugLocation(707, 9);
+				DebugLocation(716, 7);
+				DebugLocation(716, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_inputPattern2864); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(707, 18);
+				DebugLocation(716, 18);
 				ID11=(CommonTree)Match(input,ID,Follow._ID_in_inputPattern2866); if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(708, 7);
+				DebugLocation(717, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5852,14 +5861,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:713:7: c= conditionalOrExpression[locals]
+				// WSTreeWalker.g:722:7: c= conditionalOrExpression[locals]
 				{
-				DebugLocation(713, 8);
+				DebugLocation(722, 8);
 				PushFollow(Follow._conditionalOrExpression_in_inputPattern2885);
 				c=conditionalOrExpression(locals);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(713, 41);
+				DebugLocation(722, 41);
 				if (state.backtracking == 0)
 				{
 					 e = c; 
@@ -5883,7 +5892,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 22, inputPattern_StartIndex); }
 
 		}
-		DebugLocation(714, 4);
+		DebugLocation(723, 4);
 		} finally { DebugExitRule(GrammarFileName, "inputPattern"); }
 		return e;
 
@@ -5893,7 +5902,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_paralDef();
 	partial void LeaveRule_paralDef();
 	// $ANTLR start "paralDef"
-	// WSTreeWalker.g:716:1: paralDef[List<string> vars] returns [ParallelDefinition pd] : ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) );
+	// WSTreeWalker.g:725:1: paralDef[List<string> vars] returns [ParallelDefinition pd] : ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) );
 	[GrammarRule("paralDef")]
 	private ParallelDefinition paralDef(List<string> vars)
 	{
@@ -5911,12 +5920,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression t = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "paralDef");
-		DebugLocation(716, 4);
+		DebugLocation(725, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 23)) { return pd; }
 
-			// WSTreeWalker.g:717:5: ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )
+			// WSTreeWalker.g:726:5: ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )
 			int alt50=2;
 			try { DebugEnterDecision(50, false);
 			int LA50_1 = input.LA(1);
@@ -5941,22 +5950,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:717:7: ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ )
+				// WSTreeWalker.g:726:7: ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ )
 				{
-				DebugLocation(717, 7);
-				DebugLocation(717, 9);
+				DebugLocation(726, 7);
+				DebugLocation(726, 9);
 				Match(input,PARADEF_NODE,Follow._PARADEF_NODE_in_paralDef2911); if (state.failed) return pd;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return pd;
-				DebugLocation(717, 22);
+				DebugLocation(726, 22);
 				ID12=(CommonTree)Match(input,ID,Follow._ID_in_paralDef2913); if (state.failed) return pd;
-				DebugLocation(717, 25);
+				DebugLocation(726, 25);
 				if (state.backtracking == 0)
 				{
 					 pd = new ParallelDefinition((ID12!=null?ID12.Text:default(string))); 
 				}
-				DebugLocation(717, 68);
-				// WSTreeWalker.g:717:68: (v= conditionalOrExpression[vars] )+
+				DebugLocation(726, 68);
+				// WSTreeWalker.g:726:68: (v= conditionalOrExpression[vars] )+
 				int cnt49=0;
 				try { DebugEnterSubRule(49);
 				while (true)
@@ -5976,14 +5985,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:717:70: v= conditionalOrExpression[vars]
+						// WSTreeWalker.g:726:70: v= conditionalOrExpression[vars]
 						{
-						DebugLocation(717, 71);
+						DebugLocation(726, 71);
 						PushFollow(Follow._conditionalOrExpression_in_paralDef2921);
 						v=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return pd;
-						DebugLocation(717, 102);
+						DebugLocation(726, 102);
 						if (state.backtracking == 0)
 						{
 							 pd.Domain.Add(v); 
@@ -6016,21 +6025,21 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:718:7: ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:727:7: ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
 				{
-				DebugLocation(718, 7);
-				DebugLocation(718, 9);
+				DebugLocation(727, 7);
+				DebugLocation(727, 9);
 				Match(input,PARADEF1_NODE,Follow._PARADEF1_NODE_in_paralDef2938); if (state.failed) return pd;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return pd;
-				DebugLocation(718, 23);
+				DebugLocation(727, 23);
 				ID13=(CommonTree)Match(input,ID,Follow._ID_in_paralDef2940); if (state.failed) return pd;
-				DebugLocation(718, 27);
+				DebugLocation(727, 27);
 				PushFollow(Follow._conditionalOrExpression_in_paralDef2944);
 				f=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return pd;
-				DebugLocation(718, 59);
+				DebugLocation(727, 59);
 				PushFollow(Follow._conditionalOrExpression_in_paralDef2949);
 				t=conditionalOrExpression(vars);
 				PopFollow();
@@ -6038,7 +6047,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return pd;
 
-				DebugLocation(719, 7);
+				DebugLocation(728, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -6066,7 +6075,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 23, paralDef_StartIndex); }
 
 		}
-		DebugLocation(724, 4);
+		DebugLocation(733, 4);
 		} finally { DebugExitRule(GrammarFileName, "paralDef"); }
 		return pd;
 
@@ -6084,16 +6093,16 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		TraceIn("synpred118_WSTreeWalker_fragment", 141);
 		try
 		{
-			// WSTreeWalker.g:707:7: ( ^( VAR_NODE ID ) )
+			// WSTreeWalker.g:716:7: ( ^( VAR_NODE ID ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:707:7: ^( VAR_NODE ID )
+			// WSTreeWalker.g:716:7: ^( VAR_NODE ID )
 			{
-			DebugLocation(707, 7);
-			DebugLocation(707, 9);
+			DebugLocation(716, 7);
+			DebugLocation(716, 9);
 			Match(input,VAR_NODE,Follow._VAR_NODE_in_synpred118_WSTreeWalker2864); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(707, 18);
+			DebugLocation(716, 18);
 			Match(input,ID,Follow._ID_in_synpred118_WSTreeWalker2866); if (state.failed) return;
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;

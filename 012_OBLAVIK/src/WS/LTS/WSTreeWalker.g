@@ -200,24 +200,33 @@ using OBLAVIK.WS.ModelChecking;
         dtokens.Clear();
     }
 
-    /// <summary>The processes of an indexed operator: its body once for each combination of index values.</summary>
-    private List<WSProcessBase> Expand(List<ParallelDefinition> pds, WSProcessBase body, IToken token)
+    /// <summary>The index ranges with their values; a range must be constant.</summary>
+    private List<ParallelDefinition> ConstantRanges(List<ParallelDefinition> pds, IToken token)
     {
-        List<Dictionary<string, Expression>> combinations = new List<Dictionary<string, Expression>>();
-        combinations.Add(new Dictionary<string, Expression>());
+        List<ParallelDefinition> cleared = new List<ParallelDefinition>(pds.Count);
         foreach (ParallelDefinition pd in pds)
         {
-            ParallelDefinition cleared;
             try
             {
-                cleared = pd.ClearConstant(new Dictionary<string, Expression>());
+                cleared.Add(pd.ClearConstant(new Dictionary<string, Expression>()));
             }
             catch (Exception ex)
             {
                 throw new ParsingException(ex.Message, token);
             }
-            if (cleared.HasVaraible)
+            if (cleared[cleared.Count - 1].HasVaraible)
                 throw new ParsingException("The range of " + pd.Parameter + " must be constant.", token);
+        }
+        return cleared;
+    }
+
+    /// <summary>The processes of an indexed interleaving: its body once for each combination of index values.</summary>
+    private List<WSProcessBase> Expand(List<ParallelDefinition> pds, WSProcessBase body, IToken token)
+    {
+        List<Dictionary<string, Expression>> combinations = new List<Dictionary<string, Expression>>();
+        combinations.Add(new Dictionary<string, Expression>());
+        foreach (ParallelDefinition cleared in ConstantRanges(pds, token))
+        {
             cleared.DomainValues.Sort();
             List<Dictionary<string, Expression>> next = new List<Dictionary<string, Expression>>();
             foreach (Dictionary<string, Expression> c in combinations)
@@ -225,7 +234,7 @@ using OBLAVIK.WS.ModelChecking;
                 foreach (int v in cleared.DomainValues)
                 {
                     Dictionary<string, Expression> d = new Dictionary<string, Expression>(c);
-                    d.Add(pd.Parameter, new IntConstant(v));
+                    d.Add(cleared.Parameter, new IntConstant(v));
                     next.Add(d);
                 }
             }
@@ -641,7 +650,7 @@ processExpr[List<string> vars] returns [WSProcessBase p]
     | ^('[]' ( q=processExpr[vars] { processes.Add(q); } )+ )
       { p = new IndexExternalChoice(processes); }
     | ^(EXTERNAL_CHOICE_NODE ( pd=paralDef[vars] { pds.Add(pd); locals.Add(pd.Parameter); } )+ q=processExpr[locals])
-      { p = new IndexExternalChoice(Expand(pds, q, start)); }
+      { p = (WSProcessBase)new IndexExternalChoiceTemp(q, ConstantRanges(pds, start)).ClearConstant(new Dictionary<string, Expression>()); }
     | ^(';' q=processExpr[vars] d=processExpr[vars])
       { p = new Sequence(q, d); }
     | ^(CHANNEL_OUT_NODE ch=ID msg=ID ( c=conditionalOrExpression[vars] { c.BuildVars(); exprs.Add(c); } )* q=processExpr[vars])
