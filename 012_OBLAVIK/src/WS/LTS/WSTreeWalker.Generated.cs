@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 WSTreeWalker.g 2026-12-13 13:01:34
+// $ANTLR 3.5.3 WSTreeWalker.g 2026-12-13 13:03:28
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -162,7 +162,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	public WSTreeWalker(ITreeNodeStream input, RecognizerSharedState state)
 		: base(input, state)
 	{
-		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[143+1];
+		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[144+1];
 
 
 		OnCreated();
@@ -297,7 +297,13 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	        if (CurrentRoleName == null)
 	            return new Variable(name);
 	        if (CurrentRoleName == ChorName)
-	            return new Variable(VarRoleMapping.ContainsKey(name) ? VarRoleMapping[name] + name : name);
+	        {
+	            if (!VarRoleMapping.ContainsKey(name))
+	                throw new ParsingException("Varaible is used without initialization in any channel communication.", id);
+	            return new Variable(VarRoleMapping[name] + name);
+	        }
+	        if (!GlobalVarNames.Exists(t => t.Text == name) && !GlobalRecordNames.Exists(t => t.Text == name))
+	            throw new ParsingException("Variable is used without declaration!", id);
 	        return new Variable(CurrentRoleName + "." + name);
 	    }
 
@@ -397,7 +403,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_specification();
 	partial void LeaveRule_specification();
 	// $ANTLR start "specification"
-	// WSTreeWalker.g:250:1: specification : ( specBody )* ;
+	// WSTreeWalker.g:256:1: specification : ( specBody )* ;
 	[GrammarRule("specification")]
 	private void specification()
 	{
@@ -407,17 +413,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		int specification_StartIndex = input.Index;
 
 		try { DebugEnterRule(GrammarFileName, "specification");
-		DebugLocation(250, 4);
+		DebugLocation(256, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 1)) { return; }
 
-			// WSTreeWalker.g:251:5: ( ( specBody )* )
+			// WSTreeWalker.g:257:5: ( ( specBody )* )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:251:7: ( specBody )*
+			// WSTreeWalker.g:257:7: ( specBody )*
 			{
-			DebugLocation(251, 7);
-			// WSTreeWalker.g:251:7: ( specBody )*
+			DebugLocation(257, 7);
+			// WSTreeWalker.g:257:7: ( specBody )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -436,9 +442,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:251:7: specBody
+					// WSTreeWalker.g:257:7: specBody
 					{
-					DebugLocation(251, 7);
+					DebugLocation(257, 7);
 					PushFollow(Follow._specBody_in_specification96);
 					specBody();
 					PopFollow();
@@ -474,7 +480,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 1, specification_StartIndex); }
 
 		}
-		DebugLocation(252, 4);
+		DebugLocation(258, 4);
 		} finally { DebugExitRule(GrammarFileName, "specification"); }
 		return;
 
@@ -484,7 +490,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_specBody();
 	partial void LeaveRule_specBody();
 	// $ANTLR start "specBody"
-	// WSTreeWalker.g:254:1: specBody : ( library | channel | choreography | orchstration | assertion | define );
+	// WSTreeWalker.g:260:1: specBody : ( library | channel | choreography | orchstration | assertion | define );
 	[GrammarRule("specBody")]
 	private void specBody()
 	{
@@ -494,12 +500,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		int specBody_StartIndex = input.Index;
 
 		try { DebugEnterRule(GrammarFileName, "specBody");
-		DebugLocation(254, 4);
+		DebugLocation(260, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 2)) { return; }
 
-			// WSTreeWalker.g:255:5: ( library | channel | choreography | orchstration | assertion | define )
+			// WSTreeWalker.g:261:5: ( library | channel | choreography | orchstration | assertion | define )
 			int alt2=6;
 			try { DebugEnterDecision(2, false);
 			switch (input.LA(1))
@@ -549,9 +555,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:255:7: library
+				// WSTreeWalker.g:261:7: library
 				{
-				DebugLocation(255, 7);
+				DebugLocation(261, 7);
 				PushFollow(Follow._library_in_specBody114);
 				library();
 				PopFollow();
@@ -561,9 +567,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:256:7: channel
+				// WSTreeWalker.g:262:7: channel
 				{
-				DebugLocation(256, 7);
+				DebugLocation(262, 7);
 				PushFollow(Follow._channel_in_specBody122);
 				channel();
 				PopFollow();
@@ -573,9 +579,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:257:7: choreography
+				// WSTreeWalker.g:263:7: choreography
 				{
-				DebugLocation(257, 7);
+				DebugLocation(263, 7);
 				PushFollow(Follow._choreography_in_specBody130);
 				choreography();
 				PopFollow();
@@ -585,9 +591,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:258:7: orchstration
+				// WSTreeWalker.g:264:7: orchstration
 				{
-				DebugLocation(258, 7);
+				DebugLocation(264, 7);
 				PushFollow(Follow._orchstration_in_specBody138);
 				orchstration();
 				PopFollow();
@@ -597,9 +603,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:259:7: assertion
+				// WSTreeWalker.g:265:7: assertion
 				{
-				DebugLocation(259, 7);
+				DebugLocation(265, 7);
 				PushFollow(Follow._assertion_in_specBody146);
 				assertion();
 				PopFollow();
@@ -609,9 +615,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// WSTreeWalker.g:260:7: define
+				// WSTreeWalker.g:266:7: define
 				{
-				DebugLocation(260, 7);
+				DebugLocation(266, 7);
 				PushFollow(Follow._define_in_specBody154);
 				define();
 				PopFollow();
@@ -635,7 +641,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 2, specBody_StartIndex); }
 
 		}
-		DebugLocation(261, 4);
+		DebugLocation(267, 4);
 		} finally { DebugExitRule(GrammarFileName, "specBody"); }
 		return;
 
@@ -645,7 +651,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_library();
 	partial void LeaveRule_library();
 	// $ANTLR start "library"
-	// WSTreeWalker.g:263:1: library : ^( USING_NODE s= STRING ) ;
+	// WSTreeWalker.g:269:1: library : ^( USING_NODE s= STRING ) ;
 	[GrammarRule("library")]
 	private void library()
 	{
@@ -657,26 +663,26 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		CommonTree s = default(CommonTree);
 
 		try { DebugEnterRule(GrammarFileName, "library");
-		DebugLocation(263, 4);
+		DebugLocation(269, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 3)) { return; }
 
-			// WSTreeWalker.g:264:5: ( ^( USING_NODE s= STRING ) )
+			// WSTreeWalker.g:270:5: ( ^( USING_NODE s= STRING ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:264:7: ^( USING_NODE s= STRING )
+			// WSTreeWalker.g:270:7: ^( USING_NODE s= STRING )
 			{
-			DebugLocation(264, 7);
-			DebugLocation(264, 9);
+			DebugLocation(270, 7);
+			DebugLocation(270, 9);
 			Match(input,USING_NODE,Follow._USING_NODE_in_library172); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(264, 21);
+			DebugLocation(270, 21);
 			s=(CommonTree)Match(input,STRING,Follow._STRING_in_library176); if (state.failed) return;
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-			DebugLocation(265, 7);
+			DebugLocation(271, 7);
 			if (state.backtracking == 0)
 			{
 				 throw new ParsingException("C# libraries can not be imported here: " + (s!=null?s.Text:default(string)), s.Token); 
@@ -698,7 +704,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 3, library_StartIndex); }
 
 		}
-		DebugLocation(266, 4);
+		DebugLocation(272, 4);
 		} finally { DebugExitRule(GrammarFileName, "library"); }
 		return;
 
@@ -708,7 +714,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_channel();
 	partial void LeaveRule_channel();
 	// $ANTLR start "channel"
-	// WSTreeWalker.g:268:1: channel : ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? ) ;
+	// WSTreeWalker.g:274:1: channel : ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? ) ;
 	[GrammarRule("channel")]
 	private void channel()
 	{
@@ -722,24 +728,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in channel declaration"); 
 		try { DebugEnterRule(GrammarFileName, "channel");
-		DebugLocation(268, 4);
+		DebugLocation(274, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 4)) { return; }
 
-			// WSTreeWalker.g:271:5: ( ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? ) )
+			// WSTreeWalker.g:277:5: ( ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:271:7: ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? )
+			// WSTreeWalker.g:277:7: ^( 'channel' ID (e= conditionalOrExpression[new List<string>()] )? )
 			{
-			DebugLocation(271, 7);
-			DebugLocation(271, 9);
+			DebugLocation(277, 7);
+			DebugLocation(277, 9);
 			Match(input,53,Follow._53_in_channel213); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(271, 19);
+			DebugLocation(277, 19);
 			ID1=(CommonTree)Match(input,ID,Follow._ID_in_channel215); if (state.failed) return;
-			DebugLocation(271, 22);
-			// WSTreeWalker.g:271:22: (e= conditionalOrExpression[new List<string>()] )?
+			DebugLocation(277, 22);
+			// WSTreeWalker.g:277:22: (e= conditionalOrExpression[new List<string>()] )?
 			int alt3=2;
 			try { DebugEnterSubRule(3);
 			try { DebugEnterDecision(3, false);
@@ -754,9 +760,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:271:24: e= conditionalOrExpression[new List<string>()]
+				// WSTreeWalker.g:277:24: e= conditionalOrExpression[new List<string>()]
 				{
-				DebugLocation(271, 25);
+				DebugLocation(277, 25);
 				PushFollow(Follow._conditionalOrExpression_in_channel221);
 				e=conditionalOrExpression(new List<string>());
 				PopFollow();
@@ -771,7 +777,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-			DebugLocation(272, 7);
+			DebugLocation(278, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -808,7 +814,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 4, channel_StartIndex); }
 
 		}
-		DebugLocation(284, 4);
+		DebugLocation(290, 4);
 		} finally { DebugExitRule(GrammarFileName, "channel"); }
 		return;
 
@@ -818,7 +824,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_choreography();
 	partial void LeaveRule_choreography();
 	// $ANTLR start "choreography"
-	// WSTreeWalker.g:286:1: choreography : ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* ) ;
+	// WSTreeWalker.g:292:1: choreography : ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* ) ;
 	[GrammarRule("choreography")]
 	private void choreography()
 	{
@@ -832,23 +838,23 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in choreography declaration"); 
 		try { DebugEnterRule(GrammarFileName, "choreography");
-		DebugLocation(286, 4);
+		DebugLocation(292, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 5)) { return; }
 
-			// WSTreeWalker.g:289:5: ( ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* ) )
+			// WSTreeWalker.g:295:5: ( ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:289:7: ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* )
+			// WSTreeWalker.g:295:7: ^( 'Chor' ch= ID (d= definition[Spec.Chor.DefinitionDatabase] )* )
 			{
-			DebugLocation(289, 7);
-			DebugLocation(289, 9);
+			DebugLocation(295, 7);
+			DebugLocation(295, 9);
 			Match(input,54,Follow._54_in_choreography263); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(289, 18);
+			DebugLocation(295, 18);
 			ch=(CommonTree)Match(input,ID,Follow._ID_in_choreography267); if (state.failed) return;
-			DebugLocation(290, 9);
+			DebugLocation(296, 9);
 			if (state.backtracking == 0)
 			{
 
@@ -859,8 +865,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				            ThreadNumber = 1;
 				        
 			}
-			DebugLocation(297, 9);
-			// WSTreeWalker.g:297:9: (d= definition[Spec.Chor.DefinitionDatabase] )*
+			DebugLocation(303, 9);
+			// WSTreeWalker.g:303:9: (d= definition[Spec.Chor.DefinitionDatabase] )*
 			try { DebugEnterSubRule(4);
 			while (true)
 			{
@@ -879,14 +885,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:297:11: d= definition[Spec.Chor.DefinitionDatabase]
+					// WSTreeWalker.g:303:11: d= definition[Spec.Chor.DefinitionDatabase]
 					{
-					DebugLocation(297, 12);
+					DebugLocation(303, 12);
 					PushFollow(Follow._definition_in_choreography291);
 					d=definition(Spec.Chor.DefinitionDatabase);
 					PopFollow();
 					if (state.failed) return;
-					DebugLocation(298, 11);
+					DebugLocation(304, 11);
 					if (state.backtracking == 0)
 					{
 						 if (d.Name == "Main") Spec.Chor.MainProcess = d.Process; 
@@ -908,7 +914,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-			DebugLocation(301, 7);
+			DebugLocation(307, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -940,7 +946,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 5, choreography_StartIndex); }
 
 		}
-		DebugLocation(308, 4);
+		DebugLocation(314, 4);
 		} finally { DebugExitRule(GrammarFileName, "choreography"); }
 		return;
 
@@ -950,7 +956,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_orchstration();
 	partial void LeaveRule_orchstration();
 	// $ANTLR start "orchstration"
-	// WSTreeWalker.g:310:1: orchstration : ^( 'Orch' oc= ID ( role )+ ) ;
+	// WSTreeWalker.g:316:1: orchstration : ^( 'Orch' oc= ID ( role )+ ) ;
 	[GrammarRule("orchstration")]
 	private void orchstration()
 	{
@@ -963,23 +969,23 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in orchstration declaration"); 
 		try { DebugEnterRule(GrammarFileName, "orchstration");
-		DebugLocation(310, 4);
+		DebugLocation(316, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 6)) { return; }
 
-			// WSTreeWalker.g:313:5: ( ^( 'Orch' oc= ID ( role )+ ) )
+			// WSTreeWalker.g:319:5: ( ^( 'Orch' oc= ID ( role )+ ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:313:7: ^( 'Orch' oc= ID ( role )+ )
+			// WSTreeWalker.g:319:7: ^( 'Orch' oc= ID ( role )+ )
 			{
-			DebugLocation(313, 7);
-			DebugLocation(313, 9);
+			DebugLocation(319, 7);
+			DebugLocation(319, 9);
 			Match(input,57,Follow._57_in_orchstration359); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(313, 18);
+			DebugLocation(319, 18);
 			oc=(CommonTree)Match(input,ID,Follow._ID_in_orchstration363); if (state.failed) return;
-			DebugLocation(314, 9);
+			DebugLocation(320, 9);
 			if (state.backtracking == 0)
 			{
 
@@ -988,8 +994,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				            Spec.Orch = new Orchestration((oc!=null?oc.Text:default(string)));
 				        
 			}
-			DebugLocation(319, 9);
-			// WSTreeWalker.g:319:9: ( role )+
+			DebugLocation(325, 9);
+			// WSTreeWalker.g:325:9: ( role )+
 			int cnt5=0;
 			try { DebugEnterSubRule(5);
 			while (true)
@@ -1009,9 +1015,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:319:9: role
+					// WSTreeWalker.g:325:9: role
 					{
-					DebugLocation(319, 9);
+					DebugLocation(325, 9);
 					PushFollow(Follow._role_in_orchstration383);
 					role();
 					PopFollow();
@@ -1039,7 +1045,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-			DebugLocation(321, 7);
+			DebugLocation(327, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -1068,7 +1074,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 6, orchstration_StartIndex); }
 
 		}
-		DebugLocation(325, 4);
+		DebugLocation(331, 4);
 		} finally { DebugExitRule(GrammarFileName, "orchstration"); }
 		return;
 
@@ -1078,7 +1084,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_role();
 	partial void LeaveRule_role();
 	// $ANTLR start "role"
-	// WSTreeWalker.g:327:1: role : ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* ) ;
+	// WSTreeWalker.g:333:1: role : ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* ) ;
 	[GrammarRule("role")]
 	private void role()
 	{
@@ -1093,24 +1099,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in role declaration"); Role r = null; 
 		try { DebugEnterRule(GrammarFileName, "role");
-		DebugLocation(327, 4);
+		DebugLocation(333, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 7)) { return; }
 
-			// WSTreeWalker.g:330:5: ( ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* ) )
+			// WSTreeWalker.g:336:5: ( ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:330:7: ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* )
+			// WSTreeWalker.g:336:7: ^( 'Role' name= ID (t= INT |s= '*' )? ( roleBody[r] )* )
 			{
-			DebugLocation(330, 7);
-			DebugLocation(330, 9);
+			DebugLocation(336, 7);
+			DebugLocation(336, 9);
 			Match(input,58,Follow._58_in_role428); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(330, 20);
+			DebugLocation(336, 20);
 			name=(CommonTree)Match(input,ID,Follow._ID_in_role432); if (state.failed) return;
-			DebugLocation(330, 24);
-			// WSTreeWalker.g:330:24: (t= INT |s= '*' )?
+			DebugLocation(336, 24);
+			// WSTreeWalker.g:336:24: (t= INT |s= '*' )?
 			int alt6=3;
 			try { DebugEnterSubRule(6);
 			try { DebugEnterDecision(6, false);
@@ -1129,18 +1135,18 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:330:26: t= INT
+				// WSTreeWalker.g:336:26: t= INT
 				{
-				DebugLocation(330, 27);
+				DebugLocation(336, 27);
 				t=(CommonTree)Match(input,INT,Follow._INT_in_role438); if (state.failed) return;
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:330:34: s= '*'
+				// WSTreeWalker.g:336:34: s= '*'
 				{
-				DebugLocation(330, 35);
+				DebugLocation(336, 35);
 				s=(CommonTree)Match(input,61,Follow._61_in_role444); if (state.failed) return;
 
 				}
@@ -1149,7 +1155,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			}
 			} finally { DebugExitSubRule(6); }
 
-			DebugLocation(331, 9);
+			DebugLocation(337, 9);
 			if (state.backtracking == 0)
 			{
 
@@ -1171,8 +1177,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				            CurrentRoleName = (name!=null?name.Text:default(string));
 				        
 			}
-			DebugLocation(349, 9);
-			// WSTreeWalker.g:349:9: ( roleBody[r] )*
+			DebugLocation(355, 9);
+			// WSTreeWalker.g:355:9: ( roleBody[r] )*
 			try { DebugEnterSubRule(7);
 			while (true)
 			{
@@ -1191,9 +1197,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:349:9: roleBody[r]
+					// WSTreeWalker.g:355:9: roleBody[r]
 					{
-					DebugLocation(349, 9);
+					DebugLocation(355, 9);
 					PushFollow(Follow._roleBody_in_role467);
 					roleBody(r);
 					PopFollow();
@@ -1215,7 +1221,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-			DebugLocation(351, 7);
+			DebugLocation(357, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -1250,7 +1256,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 7, role_StartIndex); }
 
 		}
-		DebugLocation(361, 4);
+		DebugLocation(367, 4);
 		} finally { DebugExitRule(GrammarFileName, "role"); }
 		return;
 
@@ -1260,7 +1266,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_roleBody();
 	partial void LeaveRule_roleBody();
 	// $ANTLR start "roleBody"
-	// WSTreeWalker.g:363:1: roleBody[Role r] : ( letDefintion[r] |d= definition[r.DefinitionDatabase] );
+	// WSTreeWalker.g:369:1: roleBody[Role r] : ( letDefintion[r] |d= definition[r.DefinitionDatabase] );
 	[GrammarRule("roleBody")]
 	private void roleBody(Role r)
 	{
@@ -1272,12 +1278,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Definition d = default(Definition);
 
 		try { DebugEnterRule(GrammarFileName, "roleBody");
-		DebugLocation(363, 4);
+		DebugLocation(369, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 8)) { return; }
 
-			// WSTreeWalker.g:364:5: ( letDefintion[r] |d= definition[r.DefinitionDatabase] )
+			// WSTreeWalker.g:370:5: ( letDefintion[r] |d= definition[r.DefinitionDatabase] )
 			int alt8=2;
 			try { DebugEnterDecision(8, false);
 			int LA8_1 = input.LA(1);
@@ -1302,9 +1308,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:364:7: letDefintion[r]
+				// WSTreeWalker.g:370:7: letDefintion[r]
 				{
-				DebugLocation(364, 7);
+				DebugLocation(370, 7);
 				PushFollow(Follow._letDefintion_in_roleBody503);
 				letDefintion(r);
 				PopFollow();
@@ -1314,14 +1320,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:365:7: d= definition[r.DefinitionDatabase]
+				// WSTreeWalker.g:371:7: d= definition[r.DefinitionDatabase]
 				{
-				DebugLocation(365, 8);
+				DebugLocation(371, 8);
 				PushFollow(Follow._definition_in_roleBody514);
 				d=definition(r.DefinitionDatabase);
 				PopFollow();
 				if (state.failed) return;
-				DebugLocation(365, 42);
+				DebugLocation(371, 42);
 				if (state.backtracking == 0)
 				{
 					 if (d.Name == "Main") r.MainDefinition = d; 
@@ -1345,7 +1351,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 8, roleBody_StartIndex); }
 
 		}
-		DebugLocation(366, 4);
+		DebugLocation(372, 4);
 		} finally { DebugExitRule(GrammarFileName, "roleBody"); }
 		return;
 
@@ -1355,7 +1361,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_define();
 	partial void LeaveRule_define();
 	// $ANTLR start "define"
-	// WSTreeWalker.g:368:1: define : ( ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? ) | ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) ) | ^( DEFINE_CONSTANT_NODE (e= ID )+ ) | ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] ) );
+	// WSTreeWalker.g:374:1: define : ( ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? ) | ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) ) | ^( DEFINE_CONSTANT_NODE (e= ID )+ ) | ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] ) );
 	[GrammarRule("define")]
 	private void define()
 	{
@@ -1375,12 +1381,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in constant/(LTL state condition) definition"); 
 		try { DebugEnterRule(GrammarFileName, "define");
-		DebugLocation(368, 4);
+		DebugLocation(374, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 9)) { return; }
 
-			// WSTreeWalker.g:371:5: ( ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? ) | ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) ) | ^( DEFINE_CONSTANT_NODE (e= ID )+ ) | ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] ) )
+			// WSTreeWalker.g:377:5: ( ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? ) | ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) ) | ^( DEFINE_CONSTANT_NODE (e= ID )+ ) | ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] ) )
 			int alt11=4;
 			try { DebugEnterDecision(11, false);
 			int LA11_1 = input.LA(1);
@@ -1456,19 +1462,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:371:7: ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? )
+				// WSTreeWalker.g:377:7: ^( DEFINE_CONSTANT_NODE ID INT (m= '-' )? )
 				{
-				DebugLocation(371, 7);
-				DebugLocation(371, 9);
+				DebugLocation(377, 7);
+				DebugLocation(377, 9);
 				Match(input,DEFINE_CONSTANT_NODE,Follow._DEFINE_CONSTANT_NODE_in_define545); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(371, 30);
+				DebugLocation(377, 30);
 				ID2=(CommonTree)Match(input,ID,Follow._ID_in_define547); if (state.failed) return;
-				DebugLocation(371, 33);
+				DebugLocation(377, 33);
 				INT3=(CommonTree)Match(input,INT,Follow._INT_in_define549); if (state.failed) return;
-				DebugLocation(371, 38);
-				// WSTreeWalker.g:371:38: (m= '-' )?
+				DebugLocation(377, 38);
+				// WSTreeWalker.g:377:38: (m= '-' )?
 				int alt9=2;
 				try { DebugEnterSubRule(9);
 				try { DebugEnterDecision(9, false);
@@ -1483,9 +1489,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:371:38: m= '-'
+					// WSTreeWalker.g:377:38: m= '-'
 					{
-					DebugLocation(371, 38);
+					DebugLocation(377, 38);
 					m=(CommonTree)Match(input,63,Follow._63_in_define553); if (state.failed) return;
 
 					}
@@ -1497,7 +1503,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(372, 7);
+				DebugLocation(378, 7);
 				if (state.backtracking == 0)
 				{
 					 ConstantDatabase[(ID2!=null?ID2.Text:default(string))] = new IntConstant(int.Parse((INT3!=null?INT3.Text:default(string))) * (m == null ? 1 : -1)); 
@@ -1507,16 +1513,16 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:373:7: ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) )
+				// WSTreeWalker.g:379:7: ^( DEFINE_CONSTANT_NODE ID v= ( 'true' | 'false' ) )
 				{
-				DebugLocation(373, 7);
-				DebugLocation(373, 9);
+				DebugLocation(379, 7);
+				DebugLocation(379, 9);
 				Match(input,DEFINE_CONSTANT_NODE,Follow._DEFINE_CONSTANT_NODE_in_define572); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(373, 30);
+				DebugLocation(379, 30);
 				ID4=(CommonTree)Match(input,ID,Follow._ID_in_define574); if (state.failed) return;
-				DebugLocation(373, 34);
+				DebugLocation(379, 34);
 
 				v=(CommonTree)input.LT(1);
 				if ((input.LA(1)>=64 && input.LA(1)<=65))
@@ -1535,7 +1541,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(374, 7);
+				DebugLocation(380, 7);
 				if (state.backtracking == 0)
 				{
 					 ConstantDatabase[(ID4!=null?ID4.Text:default(string))] = new BoolConstant((v!=null?v.Text:default(string)) == "true"); 
@@ -1545,15 +1551,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:375:7: ^( DEFINE_CONSTANT_NODE (e= ID )+ )
+				// WSTreeWalker.g:381:7: ^( DEFINE_CONSTANT_NODE (e= ID )+ )
 				{
-				DebugLocation(375, 7);
-				DebugLocation(375, 9);
+				DebugLocation(381, 7);
+				DebugLocation(381, 9);
 				Match(input,DEFINE_CONSTANT_NODE,Follow._DEFINE_CONSTANT_NODE_in_define602); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(375, 30);
-				// WSTreeWalker.g:375:30: (e= ID )+
+				DebugLocation(381, 30);
+				// WSTreeWalker.g:381:30: (e= ID )+
 				int cnt10=0;
 				try { DebugEnterSubRule(10);
 				while (true)
@@ -1573,11 +1579,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:375:32: e= ID
+						// WSTreeWalker.g:381:32: e= ID
 						{
-						DebugLocation(375, 33);
+						DebugLocation(381, 33);
 						e=(CommonTree)Match(input,ID,Follow._ID_in_define608); if (state.failed) return;
-						DebugLocation(375, 37);
+						DebugLocation(381, 37);
 						if (state.backtracking == 0)
 						{
 							 ConstantDatabase[(e!=null?e.Text:default(string))] = new IntConstant(ConstantDatabase.Count); 
@@ -1610,16 +1616,16 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:376:7: ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] )
+				// WSTreeWalker.g:382:7: ^( DEFINE_NODE ID c= conditionalOrExpression[new List<string>()] )
 				{
-				DebugLocation(376, 7);
-				DebugLocation(376, 9);
+				DebugLocation(382, 7);
+				DebugLocation(382, 9);
 				Match(input,DEFINE_NODE,Follow._DEFINE_NODE_in_define624); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(376, 21);
+				DebugLocation(382, 21);
 				ID5=(CommonTree)Match(input,ID,Follow._ID_in_define626); if (state.failed) return;
-				DebugLocation(376, 25);
+				DebugLocation(382, 25);
 				PushFollow(Follow._conditionalOrExpression_in_define630);
 				c=conditionalOrExpression(new List<string>());
 				PopFollow();
@@ -1627,7 +1633,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(377, 7);
+				DebugLocation(383, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -1659,7 +1665,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 9, define_StartIndex); }
 
 		}
-		DebugLocation(382, 4);
+		DebugLocation(388, 4);
 		} finally { DebugExitRule(GrammarFileName, "define"); }
 		return;
 
@@ -1669,7 +1675,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_assertion();
 	partial void LeaveRule_assertion();
 	// $ANTLR start "assertion"
-	// WSTreeWalker.g:384:1: assertion : a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID ) ;
+	// WSTreeWalker.g:390:1: assertion : a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID ) ;
 	[GrammarRule("assertion")]
 	private void assertion()
 	{
@@ -1686,20 +1692,20 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in assertion declaration"); string ltl = ""; bool hasX = false; AssertionBase assertion = null; WSProcessBase process = null; 
 		try { DebugEnterRule(GrammarFileName, "assertion");
-		DebugLocation(384, 4);
+		DebugLocation(390, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 10)) { return; }
 
-			// WSTreeWalker.g:387:5: (a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID ) )
+			// WSTreeWalker.g:393:5: (a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:387:7: a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID )
+			// WSTreeWalker.g:393:7: a= 'assert' p= ID ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID )
 			{
-			DebugLocation(387, 8);
+			DebugLocation(393, 8);
 			a=(CommonTree)Match(input,68,Follow._68_in_assertion669); if (state.failed) return;
-			DebugLocation(387, 19);
+			DebugLocation(393, 19);
 			p=(CommonTree)Match(input,ID,Follow._ID_in_assertion673); if (state.failed) return;
-			DebugLocation(388, 7);
+			DebugLocation(394, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -1710,8 +1716,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				          process = Spec.Orch.Process;
 				      
 			}
-			DebugLocation(395, 7);
-			// WSTreeWalker.g:395:7: ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID )
+			DebugLocation(401, 7);
+			// WSTreeWalker.g:401:7: ( '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+ | 'deadlockfree' | 'reaches' r= ID | 'refines' s= ID | 'equals' s= ID )
 			int alt13=5;
 			try { DebugEnterSubRule(13);
 			try { DebugEnterDecision(13, false);
@@ -1756,12 +1762,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:395:9: '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
+				// WSTreeWalker.g:401:9: '|=' (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
 				{
-				DebugLocation(395, 9);
+				DebugLocation(401, 9);
 				Match(input,69,Follow._69_in_assertion691); if (state.failed) return;
-				DebugLocation(396, 9);
-				// WSTreeWalker.g:396:9: (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
+				DebugLocation(402, 9);
+				// WSTreeWalker.g:402:9: (v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT ) )+
 				int cnt12=0;
 				try { DebugEnterSubRule(12);
 				while (true)
@@ -1781,9 +1787,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:396:11: v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT )
+						// WSTreeWalker.g:402:11: v= ( '(' | ')' | '[]' | '<>' | ID | STRING | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT )
 						{
-						DebugLocation(396, 12);
+						DebugLocation(402, 12);
 
 						v=(CommonTree)input.LT(1);
 						if ((input.LA(1)>=STRING && input.LA(1)<=INT)||(input.LA(1)>=70 && input.LA(1)<=82))
@@ -1799,7 +1805,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 							throw mse;
 						}
 
-						DebugLocation(397, 11);
+						DebugLocation(403, 11);
 						if (state.backtracking == 0)
 						{
 
@@ -1847,7 +1853,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(12); }
 
-				DebugLocation(422, 9);
+				DebugLocation(428, 9);
 				if (state.backtracking == 0)
 				{
 
@@ -1863,11 +1869,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:429:9: 'deadlockfree'
+				// WSTreeWalker.g:435:9: 'deadlockfree'
 				{
-				DebugLocation(429, 9);
+				DebugLocation(435, 9);
 				Match(input,83,Follow._83_in_assertion812); if (state.failed) return;
-				DebugLocation(430, 9);
+				DebugLocation(436, 9);
 				if (state.backtracking == 0)
 				{
 					 assertion = new AssertionDeadLock(); assertion.ProcessDef = process; 
@@ -1877,13 +1883,13 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:431:9: 'reaches' r= ID
+				// WSTreeWalker.g:437:9: 'reaches' r= ID
 				{
-				DebugLocation(431, 9);
+				DebugLocation(437, 9);
 				Match(input,84,Follow._84_in_assertion832); if (state.failed) return;
-				DebugLocation(431, 20);
+				DebugLocation(437, 20);
 				r=(CommonTree)Match(input,ID,Follow._ID_in_assertion836); if (state.failed) return;
-				DebugLocation(432, 9);
+				DebugLocation(438, 9);
 				if (state.backtracking == 0)
 				{
 					 assertion = new AssertionReachability(process, (r!=null?r.Text:default(string))); declareTokens.Add(r.Token); 
@@ -1893,13 +1899,13 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:433:9: 'refines' s= ID
+				// WSTreeWalker.g:439:9: 'refines' s= ID
 				{
-				DebugLocation(433, 9);
+				DebugLocation(439, 9);
 				Match(input,85,Follow._85_in_assertion856); if (state.failed) return;
-				DebugLocation(433, 20);
+				DebugLocation(439, 20);
 				s=(CommonTree)Match(input,ID,Follow._ID_in_assertion860); if (state.failed) return;
-				DebugLocation(434, 9);
+				DebugLocation(440, 9);
 				if (state.backtracking == 0)
 				{
 
@@ -1915,13 +1921,13 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:441:9: 'equals' s= ID
+				// WSTreeWalker.g:447:9: 'equals' s= ID
 				{
-				DebugLocation(441, 9);
+				DebugLocation(447, 9);
 				Match(input,86,Follow._86_in_assertion880); if (state.failed) return;
-				DebugLocation(441, 19);
+				DebugLocation(447, 19);
 				s=(CommonTree)Match(input,ID,Follow._ID_in_assertion884); if (state.failed) return;
-				DebugLocation(442, 9);
+				DebugLocation(448, 9);
 				if (state.backtracking == 0)
 				{
 
@@ -1937,7 +1943,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			}
 			} finally { DebugExitSubRule(13); }
 
-			DebugLocation(448, 7);
+			DebugLocation(454, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -1968,7 +1974,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 10, assertion_StartIndex); }
 
 		}
-		DebugLocation(454, 4);
+		DebugLocation(460, 4);
 		} finally { DebugExitRule(GrammarFileName, "assertion"); }
 		return;
 
@@ -1978,7 +1984,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_block();
 	partial void LeaveRule_block();
 	// $ANTLR start "block"
-	// WSTreeWalker.g:456:1: block[List<string> vars] returns [Expression e] : ^( BLOCK_NODE (s= statement[vars] )* ) ;
+	// WSTreeWalker.g:462:1: block[List<string> vars] returns [Expression e] : ^( BLOCK_NODE (s= statement[vars] )* ) ;
 	[GrammarRule("block")]
 	private Expression block(List<string> vars)
 	{
@@ -1993,24 +1999,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 List<Expression> parts = new List<Expression>(); 
 		try { DebugEnterRule(GrammarFileName, "block");
-		DebugLocation(456, 4);
+		DebugLocation(462, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 11)) { return e; }
 
-			// WSTreeWalker.g:458:5: ( ^( BLOCK_NODE (s= statement[vars] )* ) )
+			// WSTreeWalker.g:464:5: ( ^( BLOCK_NODE (s= statement[vars] )* ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:458:7: ^( BLOCK_NODE (s= statement[vars] )* )
+			// WSTreeWalker.g:464:7: ^( BLOCK_NODE (s= statement[vars] )* )
 			{
-			DebugLocation(458, 7);
-			DebugLocation(458, 9);
+			DebugLocation(464, 7);
+			DebugLocation(464, 9);
 			Match(input,BLOCK_NODE,Follow._BLOCK_NODE_in_block938); if (state.failed) return e;
 
 			if (input.LA(1) == TokenTypes.Down)
 			{
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(458, 20);
-				// WSTreeWalker.g:458:20: (s= statement[vars] )*
+				DebugLocation(464, 20);
+				// WSTreeWalker.g:464:20: (s= statement[vars] )*
 				try { DebugEnterSubRule(14);
 				while (true)
 				{
@@ -2029,14 +2035,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:458:22: s= statement[vars]
+						// WSTreeWalker.g:464:22: s= statement[vars]
 						{
-						DebugLocation(458, 23);
+						DebugLocation(464, 23);
 						PushFollow(Follow._statement_in_block944);
 						s=statement(vars);
 						PopFollow();
 						if (state.failed) return e;
-						DebugLocation(458, 40);
+						DebugLocation(464, 40);
 						if (state.backtracking == 0)
 						{
 							 parts.Add(s); 
@@ -2059,7 +2065,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 			}
 
-			DebugLocation(459, 7);
+			DebugLocation(465, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -2091,7 +2097,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 11, block_StartIndex); }
 
 		}
-		DebugLocation(470, 4);
+		DebugLocation(476, 4);
 		} finally { DebugExitRule(GrammarFileName, "block"); }
 		return e;
 
@@ -2101,7 +2107,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_statement();
 	partial void LeaveRule_statement();
 	// $ANTLR start "statement"
-	// WSTreeWalker.g:472:1: statement[List<string> vars] returns [Expression e] : (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] );
+	// WSTreeWalker.g:478:1: statement[List<string> vars] returns [Expression e] : (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] );
 	[GrammarRule("statement")]
 	private Expression statement(List<string> vars)
 	{
@@ -2119,12 +2125,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression x = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "statement");
-		DebugLocation(472, 4);
+		DebugLocation(478, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 12)) { return e; }
 
-			// WSTreeWalker.g:473:5: (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] )
+			// WSTreeWalker.g:479:5: (b= block[vars] |l= localVariableDeclaration[vars] |i= ifExpression[vars] |w= whileExpression[vars] |x= conditionalOrExpression[vars] )
 			int alt15=5;
 			try { DebugEnterDecision(15, false);
 			switch (input.LA(1))
@@ -2188,14 +2194,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:473:7: b= block[vars]
+				// WSTreeWalker.g:479:7: b= block[vars]
 				{
-				DebugLocation(473, 8);
+				DebugLocation(479, 8);
 				PushFollow(Follow._block_in_statement984);
 				b=block(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(473, 21);
+				DebugLocation(479, 21);
 				if (state.backtracking == 0)
 				{
 					 e = b; 
@@ -2205,14 +2211,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:474:7: l= localVariableDeclaration[vars]
+				// WSTreeWalker.g:480:7: l= localVariableDeclaration[vars]
 				{
-				DebugLocation(474, 8);
+				DebugLocation(480, 8);
 				PushFollow(Follow._localVariableDeclaration_in_statement997);
 				l=localVariableDeclaration(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(474, 40);
+				DebugLocation(480, 40);
 				if (state.backtracking == 0)
 				{
 					 e = l; 
@@ -2222,14 +2228,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:475:7: i= ifExpression[vars]
+				// WSTreeWalker.g:481:7: i= ifExpression[vars]
 				{
-				DebugLocation(475, 8);
+				DebugLocation(481, 8);
 				PushFollow(Follow._ifExpression_in_statement1010);
 				i=ifExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(475, 28);
+				DebugLocation(481, 28);
 				if (state.backtracking == 0)
 				{
 					 e = i; 
@@ -2239,14 +2245,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:476:7: w= whileExpression[vars]
+				// WSTreeWalker.g:482:7: w= whileExpression[vars]
 				{
-				DebugLocation(476, 8);
+				DebugLocation(482, 8);
 				PushFollow(Follow._whileExpression_in_statement1023);
 				w=whileExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(476, 31);
+				DebugLocation(482, 31);
 				if (state.backtracking == 0)
 				{
 					 e = w; 
@@ -2256,14 +2262,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:477:7: x= conditionalOrExpression[vars]
+				// WSTreeWalker.g:483:7: x= conditionalOrExpression[vars]
 				{
-				DebugLocation(477, 8);
+				DebugLocation(483, 8);
 				PushFollow(Follow._conditionalOrExpression_in_statement1036);
 				x=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(477, 39);
+				DebugLocation(483, 39);
 				if (state.backtracking == 0)
 				{
 					 e = x; 
@@ -2287,7 +2293,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 12, statement_StartIndex); }
 
 		}
-		DebugLocation(478, 4);
+		DebugLocation(484, 4);
 		} finally { DebugExitRule(GrammarFileName, "statement"); }
 		return e;
 
@@ -2297,7 +2303,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_localVariableDeclaration();
 	partial void LeaveRule_localVariableDeclaration();
 	// $ANTLR start "localVariableDeclaration"
-	// WSTreeWalker.g:480:1: localVariableDeclaration[List<string> vars] returns [Expression e] : ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) ;
+	// WSTreeWalker.g:486:1: localVariableDeclaration[List<string> vars] returns [Expression e] : ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) ;
 	[GrammarRule("localVariableDeclaration")]
 	private Expression localVariableDeclaration(List<string> vars)
 	{
@@ -2313,24 +2319,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression r = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "localVariableDeclaration");
-		DebugLocation(480, 4);
+		DebugLocation(486, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 13)) { return e; }
 
-			// WSTreeWalker.g:481:5: ( ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) )
+			// WSTreeWalker.g:487:5: ( ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:481:7: ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? )
+			// WSTreeWalker.g:487:7: ^( LOCAL_VAR_NODE ID (x= conditionalOrExpression[vars] |r= recordExpression[vars] )? )
 			{
-			DebugLocation(481, 7);
-			DebugLocation(481, 9);
+			DebugLocation(487, 7);
+			DebugLocation(487, 9);
 			Match(input,LOCAL_VAR_NODE,Follow._LOCAL_VAR_NODE_in_localVariableDeclaration1062); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(481, 24);
+			DebugLocation(487, 24);
 			ID6=(CommonTree)Match(input,ID,Follow._ID_in_localVariableDeclaration1064); if (state.failed) return e;
-			DebugLocation(481, 27);
-			// WSTreeWalker.g:481:27: (x= conditionalOrExpression[vars] |r= recordExpression[vars] )?
+			DebugLocation(487, 27);
+			// WSTreeWalker.g:487:27: (x= conditionalOrExpression[vars] |r= recordExpression[vars] )?
 			int alt16=3;
 			try { DebugEnterSubRule(16);
 			try { DebugEnterDecision(16, false);
@@ -2349,9 +2355,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:481:29: x= conditionalOrExpression[vars]
+				// WSTreeWalker.g:487:29: x= conditionalOrExpression[vars]
 				{
-				DebugLocation(481, 30);
+				DebugLocation(487, 30);
 				PushFollow(Follow._conditionalOrExpression_in_localVariableDeclaration1070);
 				x=conditionalOrExpression(vars);
 				PopFollow();
@@ -2361,9 +2367,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:481:63: r= recordExpression[vars]
+				// WSTreeWalker.g:487:63: r= recordExpression[vars]
 				{
-				DebugLocation(481, 64);
+				DebugLocation(487, 64);
 				PushFollow(Follow._recordExpression_in_localVariableDeclaration1077);
 				r=recordExpression(vars);
 				PopFollow();
@@ -2378,7 +2384,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(482, 7);
+			DebugLocation(488, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -2404,7 +2410,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 13, localVariableDeclaration_StartIndex); }
 
 		}
-		DebugLocation(487, 4);
+		DebugLocation(493, 4);
 		} finally { DebugExitRule(GrammarFileName, "localVariableDeclaration"); }
 		return e;
 
@@ -2414,7 +2420,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_ifExpression();
 	partial void LeaveRule_ifExpression();
 	// $ANTLR start "ifExpression"
-	// WSTreeWalker.g:489:1: ifExpression[List<string> vars] returns [Expression e] : ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) ;
+	// WSTreeWalker.g:495:1: ifExpression[List<string> vars] returns [Expression e] : ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) ;
 	[GrammarRule("ifExpression")]
 	private Expression ifExpression(List<string> vars)
 	{
@@ -2430,32 +2436,32 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression s2 = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "ifExpression");
-		DebugLocation(489, 4);
+		DebugLocation(495, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 14)) { return e; }
 
-			// WSTreeWalker.g:490:5: ( ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) )
+			// WSTreeWalker.g:496:5: ( ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:490:7: ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? )
+			// WSTreeWalker.g:496:7: ^( 'if' c= conditionalOrExpression[vars] s1= statement[vars] (s2= statement[vars] )? )
 			{
-			DebugLocation(490, 7);
-			DebugLocation(490, 9);
+			DebugLocation(496, 7);
+			DebugLocation(496, 9);
 			Match(input,103,Follow._103_in_ifExpression1114); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(490, 15);
+			DebugLocation(496, 15);
 			PushFollow(Follow._conditionalOrExpression_in_ifExpression1118);
 			c=conditionalOrExpression(vars);
 			PopFollow();
 			if (state.failed) return e;
-			DebugLocation(490, 48);
+			DebugLocation(496, 48);
 			PushFollow(Follow._statement_in_ifExpression1123);
 			s1=statement(vars);
 			PopFollow();
 			if (state.failed) return e;
-			DebugLocation(490, 65);
-			// WSTreeWalker.g:490:65: (s2= statement[vars] )?
+			DebugLocation(496, 65);
+			// WSTreeWalker.g:496:65: (s2= statement[vars] )?
 			int alt17=2;
 			try { DebugEnterSubRule(17);
 			try { DebugEnterDecision(17, false);
@@ -2470,9 +2476,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:490:67: s2= statement[vars]
+				// WSTreeWalker.g:496:67: s2= statement[vars]
 				{
-				DebugLocation(490, 69);
+				DebugLocation(496, 69);
 				PushFollow(Follow._statement_in_ifExpression1130);
 				s2=statement(vars);
 				PopFollow();
@@ -2487,7 +2493,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(491, 7);
+			DebugLocation(497, 7);
 			if (state.backtracking == 0)
 			{
 				 e = new If(c, s1, s2); 
@@ -2509,7 +2515,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 14, ifExpression_StartIndex); }
 
 		}
-		DebugLocation(492, 4);
+		DebugLocation(498, 4);
 		} finally { DebugExitRule(GrammarFileName, "ifExpression"); }
 		return e;
 
@@ -2519,7 +2525,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_whileExpression();
 	partial void LeaveRule_whileExpression();
 	// $ANTLR start "whileExpression"
-	// WSTreeWalker.g:494:1: whileExpression[List<string> vars] returns [Expression e] : ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) ;
+	// WSTreeWalker.g:500:1: whileExpression[List<string> vars] returns [Expression e] : ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) ;
 	[GrammarRule("whileExpression")]
 	private Expression whileExpression(List<string> vars)
 	{
@@ -2534,26 +2540,26 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression s = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "whileExpression");
-		DebugLocation(494, 4);
+		DebugLocation(500, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 15)) { return e; }
 
-			// WSTreeWalker.g:495:5: ( ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) )
+			// WSTreeWalker.g:501:5: ( ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:495:7: ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] )
+			// WSTreeWalker.g:501:7: ^( 'while' c= conditionalOrExpression[vars] s= statement[vars] )
 			{
-			DebugLocation(495, 7);
-			DebugLocation(495, 9);
+			DebugLocation(501, 7);
+			DebugLocation(501, 9);
 			Match(input,105,Follow._105_in_whileExpression1167); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(495, 18);
+			DebugLocation(501, 18);
 			PushFollow(Follow._conditionalOrExpression_in_whileExpression1171);
 			c=conditionalOrExpression(vars);
 			PopFollow();
 			if (state.failed) return e;
-			DebugLocation(495, 50);
+			DebugLocation(501, 50);
 			PushFollow(Follow._statement_in_whileExpression1176);
 			s=statement(vars);
 			PopFollow();
@@ -2561,7 +2567,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(496, 7);
+			DebugLocation(502, 7);
 			if (state.backtracking == 0)
 			{
 				 e = new While(c, s); 
@@ -2583,7 +2589,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 15, whileExpression_StartIndex); }
 
 		}
-		DebugLocation(497, 4);
+		DebugLocation(503, 4);
 		} finally { DebugExitRule(GrammarFileName, "whileExpression"); }
 		return e;
 
@@ -2593,7 +2599,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_conditionalOrExpression();
 	partial void LeaveRule_conditionalOrExpression();
 	// $ANTLR start "conditionalOrExpression"
-	// WSTreeWalker.g:499:1: conditionalOrExpression[List<string> vars] returns [Expression e] : ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) );
+	// WSTreeWalker.g:505:1: conditionalOrExpression[List<string> vars] returns [Expression e] : ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) );
 	[GrammarRule("conditionalOrExpression")]
 	private Expression conditionalOrExpression(List<string> vars)
 	{
@@ -2616,12 +2622,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression i = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "conditionalOrExpression");
-		DebugLocation(499, 4);
+		DebugLocation(505, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 16)) { return e; }
 
-			// WSTreeWalker.g:500:5: ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) )
+			// WSTreeWalker.g:506:5: ( ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] ) | ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] ) | ^( UNARY_NODE a= conditionalOrExpression[vars] ) | ^( '!' a= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] ) | ^( VAR_NODE r1= ID r2= ID ) | ^( VAR_NODE ID ) | INT | 'true' | 'false' | ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? ) )
 			int alt20=23;
 			try { DebugEnterDecision(20, false);
 			switch (input.LA(1))
@@ -2801,19 +2807,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:500:7: ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:506:7: ^( ASSIGNMENT_NODE l= conditionalOrExpression[vars] r= conditionalOrExpression[vars] )
 				{
-				DebugLocation(500, 7);
-				DebugLocation(500, 9);
+				DebugLocation(506, 7);
+				DebugLocation(506, 9);
 				Match(input,ASSIGNMENT_NODE,Follow._ASSIGNMENT_NODE_in_conditionalOrExpression1209); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(500, 26);
+				DebugLocation(506, 26);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1213);
 				l=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(500, 58);
+				DebugLocation(506, 58);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1218);
 				r=conditionalOrExpression(vars);
 				PopFollow();
@@ -2821,7 +2827,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(501, 7);
+				DebugLocation(507, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -2838,200 +2844,20 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:509:7: ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:515:7: ^( '||' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(509, 7);
-				DebugLocation(509, 9);
+				DebugLocation(515, 7);
+				DebugLocation(515, 9);
 				Match(input,77,Follow._77_in_conditionalOrExpression1237); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(509, 15);
+				DebugLocation(515, 15);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1241);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(509, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1246);
-				b=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-
-				Match(input, TokenTypes.Up, null); if (state.failed) return e;
-
-				DebugLocation(509, 79);
-				if (state.backtracking == 0)
-				{
-					 e = new PrimitiveApplication("||", a, b); 
-				}
-
-				}
-				break;
-			case 3:
-				DebugEnterAlt(3);
-				// WSTreeWalker.g:510:7: ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
-				{
-				DebugLocation(510, 7);
-				DebugLocation(510, 9);
-				Match(input,76,Follow._76_in_conditionalOrExpression1259); if (state.failed) return e;
-
-				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(510, 15);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1263);
-				a=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-				DebugLocation(510, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1268);
-				b=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-
-				Match(input, TokenTypes.Up, null); if (state.failed) return e;
-
-				DebugLocation(510, 79);
-				if (state.backtracking == 0)
-				{
-					 e = new PrimitiveApplication("&&", a, b); 
-				}
-
-				}
-				break;
-			case 4:
-				DebugEnterAlt(4);
-				// WSTreeWalker.g:511:7: ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
-				{
-				DebugLocation(511, 7);
-				DebugLocation(511, 9);
-				Match(input,89,Follow._89_in_conditionalOrExpression1281); if (state.failed) return e;
-
-				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(511, 15);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1285);
-				a=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-				DebugLocation(511, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1290);
-				b=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-
-				Match(input, TokenTypes.Up, null); if (state.failed) return e;
-
-				DebugLocation(511, 79);
-				if (state.backtracking == 0)
-				{
-					 e = new PrimitiveApplication("==", a, b); 
-				}
-
-				}
-				break;
-			case 5:
-				DebugEnterAlt(5);
-				// WSTreeWalker.g:512:7: ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
-				{
-				DebugLocation(512, 7);
-				DebugLocation(512, 9);
-				Match(input,90,Follow._90_in_conditionalOrExpression1303); if (state.failed) return e;
-
-				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(512, 15);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1307);
-				a=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-				DebugLocation(512, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1312);
-				b=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-
-				Match(input, TokenTypes.Up, null); if (state.failed) return e;
-
-				DebugLocation(512, 79);
-				if (state.backtracking == 0)
-				{
-					 e = new PrimitiveApplication("!=", a, b); 
-				}
-
-				}
-				break;
-			case 6:
-				DebugEnterAlt(6);
-				// WSTreeWalker.g:513:7: ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
-				{
-				DebugLocation(513, 7);
-				DebugLocation(513, 9);
-				Match(input,91,Follow._91_in_conditionalOrExpression1325); if (state.failed) return e;
-
-				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(513, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1329);
-				a=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-				DebugLocation(513, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1334);
-				b=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-
-				Match(input, TokenTypes.Up, null); if (state.failed) return e;
-
-				DebugLocation(513, 78);
-				if (state.backtracking == 0)
-				{
-					 e = new PrimitiveApplication("<", a, b); 
-				}
-
-				}
-				break;
-			case 7:
-				DebugEnterAlt(7);
-				// WSTreeWalker.g:514:7: ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
-				{
-				DebugLocation(514, 7);
-				DebugLocation(514, 9);
-				Match(input,92,Follow._92_in_conditionalOrExpression1347); if (state.failed) return e;
-
-				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(514, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1351);
-				a=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-				DebugLocation(514, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1356);
-				b=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
-
-				Match(input, TokenTypes.Up, null); if (state.failed) return e;
-
-				DebugLocation(514, 78);
-				if (state.backtracking == 0)
-				{
-					 e = new PrimitiveApplication(">", a, b); 
-				}
-
-				}
-				break;
-			case 8:
-				DebugEnterAlt(8);
-				// WSTreeWalker.g:515:7: ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
-				{
-				DebugLocation(515, 7);
-				DebugLocation(515, 9);
-				Match(input,93,Follow._93_in_conditionalOrExpression1369); if (state.failed) return e;
-
-				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(515, 15);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1373);
-				a=conditionalOrExpression(vars);
-				PopFollow();
-				if (state.failed) return e;
 				DebugLocation(515, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1378);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1246);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -3041,27 +2867,27 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(515, 79);
 				if (state.backtracking == 0)
 				{
-					 e = new PrimitiveApplication("<=", a, b); 
+					 e = new PrimitiveApplication("||", a, b); 
 				}
 
 				}
 				break;
-			case 9:
-				DebugEnterAlt(9);
-				// WSTreeWalker.g:516:7: ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+			case 3:
+				DebugEnterAlt(3);
+				// WSTreeWalker.g:516:7: ^( '&&' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
 				DebugLocation(516, 7);
 				DebugLocation(516, 9);
-				Match(input,94,Follow._94_in_conditionalOrExpression1391); if (state.failed) return e;
+				Match(input,76,Follow._76_in_conditionalOrExpression1259); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
 				DebugLocation(516, 15);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1395);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1263);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
 				DebugLocation(516, 47);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1400);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1268);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -3071,87 +2897,87 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(516, 79);
 				if (state.backtracking == 0)
 				{
-					 e = new PrimitiveApplication(">=", a, b); 
+					 e = new PrimitiveApplication("&&", a, b); 
 				}
 
 				}
 				break;
-			case 10:
-				DebugEnterAlt(10);
-				// WSTreeWalker.g:517:7: ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+			case 4:
+				DebugEnterAlt(4);
+				// WSTreeWalker.g:517:7: ^( '==' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
 				DebugLocation(517, 7);
 				DebugLocation(517, 9);
-				Match(input,95,Follow._95_in_conditionalOrExpression1413); if (state.failed) return e;
+				Match(input,89,Follow._89_in_conditionalOrExpression1281); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(517, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1417);
+				DebugLocation(517, 15);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1285);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(517, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1422);
+				DebugLocation(517, 47);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1290);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(517, 78);
+				DebugLocation(517, 79);
 				if (state.backtracking == 0)
 				{
-					 e = new PrimitiveApplication("+", a, b); 
+					 e = new PrimitiveApplication("==", a, b); 
 				}
 
 				}
 				break;
-			case 11:
-				DebugEnterAlt(11);
-				// WSTreeWalker.g:518:7: ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+			case 5:
+				DebugEnterAlt(5);
+				// WSTreeWalker.g:518:7: ^( '!=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
 				DebugLocation(518, 7);
 				DebugLocation(518, 9);
-				Match(input,63,Follow._63_in_conditionalOrExpression1435); if (state.failed) return e;
+				Match(input,90,Follow._90_in_conditionalOrExpression1303); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(518, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1439);
+				DebugLocation(518, 15);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1307);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(518, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1444);
+				DebugLocation(518, 47);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1312);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(518, 78);
+				DebugLocation(518, 79);
 				if (state.backtracking == 0)
 				{
-					 e = new PrimitiveApplication("-", a, b); 
+					 e = new PrimitiveApplication("!=", a, b); 
 				}
 
 				}
 				break;
-			case 12:
-				DebugEnterAlt(12);
-				// WSTreeWalker.g:519:7: ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+			case 6:
+				DebugEnterAlt(6);
+				// WSTreeWalker.g:519:7: ^( '<' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
 				DebugLocation(519, 7);
 				DebugLocation(519, 9);
-				Match(input,61,Follow._61_in_conditionalOrExpression1457); if (state.failed) return e;
+				Match(input,91,Follow._91_in_conditionalOrExpression1325); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
 				DebugLocation(519, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1461);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1329);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
 				DebugLocation(519, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1466);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1334);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -3161,27 +2987,27 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(519, 78);
 				if (state.backtracking == 0)
 				{
-					 e = new PrimitiveApplication("*", a, b); 
+					 e = new PrimitiveApplication("<", a, b); 
 				}
 
 				}
 				break;
-			case 13:
-				DebugEnterAlt(13);
-				// WSTreeWalker.g:520:7: ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+			case 7:
+				DebugEnterAlt(7);
+				// WSTreeWalker.g:520:7: ^( '>' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
 				DebugLocation(520, 7);
 				DebugLocation(520, 9);
-				Match(input,96,Follow._96_in_conditionalOrExpression1479); if (state.failed) return e;
+				Match(input,92,Follow._92_in_conditionalOrExpression1347); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
 				DebugLocation(520, 14);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1483);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1351);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
 				DebugLocation(520, 46);
-				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1488);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1356);
 				b=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
@@ -3191,6 +3017,186 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				DebugLocation(520, 78);
 				if (state.backtracking == 0)
 				{
+					 e = new PrimitiveApplication(">", a, b); 
+				}
+
+				}
+				break;
+			case 8:
+				DebugEnterAlt(8);
+				// WSTreeWalker.g:521:7: ^( '<=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				{
+				DebugLocation(521, 7);
+				DebugLocation(521, 9);
+				Match(input,93,Follow._93_in_conditionalOrExpression1369); if (state.failed) return e;
+
+				Match(input, TokenTypes.Down, null); if (state.failed) return e;
+				DebugLocation(521, 15);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1373);
+				a=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+				DebugLocation(521, 47);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1378);
+				b=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+
+				Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+				DebugLocation(521, 79);
+				if (state.backtracking == 0)
+				{
+					 e = new PrimitiveApplication("<=", a, b); 
+				}
+
+				}
+				break;
+			case 9:
+				DebugEnterAlt(9);
+				// WSTreeWalker.g:522:7: ^( '>=' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				{
+				DebugLocation(522, 7);
+				DebugLocation(522, 9);
+				Match(input,94,Follow._94_in_conditionalOrExpression1391); if (state.failed) return e;
+
+				Match(input, TokenTypes.Down, null); if (state.failed) return e;
+				DebugLocation(522, 15);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1395);
+				a=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+				DebugLocation(522, 47);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1400);
+				b=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+
+				Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+				DebugLocation(522, 79);
+				if (state.backtracking == 0)
+				{
+					 e = new PrimitiveApplication(">=", a, b); 
+				}
+
+				}
+				break;
+			case 10:
+				DebugEnterAlt(10);
+				// WSTreeWalker.g:523:7: ^( '+' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				{
+				DebugLocation(523, 7);
+				DebugLocation(523, 9);
+				Match(input,95,Follow._95_in_conditionalOrExpression1413); if (state.failed) return e;
+
+				Match(input, TokenTypes.Down, null); if (state.failed) return e;
+				DebugLocation(523, 14);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1417);
+				a=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+				DebugLocation(523, 46);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1422);
+				b=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+
+				Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+				DebugLocation(523, 78);
+				if (state.backtracking == 0)
+				{
+					 e = new PrimitiveApplication("+", a, b); 
+				}
+
+				}
+				break;
+			case 11:
+				DebugEnterAlt(11);
+				// WSTreeWalker.g:524:7: ^( '-' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				{
+				DebugLocation(524, 7);
+				DebugLocation(524, 9);
+				Match(input,63,Follow._63_in_conditionalOrExpression1435); if (state.failed) return e;
+
+				Match(input, TokenTypes.Down, null); if (state.failed) return e;
+				DebugLocation(524, 14);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1439);
+				a=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+				DebugLocation(524, 46);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1444);
+				b=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+
+				Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+				DebugLocation(524, 78);
+				if (state.backtracking == 0)
+				{
+					 e = new PrimitiveApplication("-", a, b); 
+				}
+
+				}
+				break;
+			case 12:
+				DebugEnterAlt(12);
+				// WSTreeWalker.g:525:7: ^( '*' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				{
+				DebugLocation(525, 7);
+				DebugLocation(525, 9);
+				Match(input,61,Follow._61_in_conditionalOrExpression1457); if (state.failed) return e;
+
+				Match(input, TokenTypes.Down, null); if (state.failed) return e;
+				DebugLocation(525, 14);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1461);
+				a=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+				DebugLocation(525, 46);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1466);
+				b=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+
+				Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+				DebugLocation(525, 78);
+				if (state.backtracking == 0)
+				{
+					 e = new PrimitiveApplication("*", a, b); 
+				}
+
+				}
+				break;
+			case 13:
+				DebugEnterAlt(13);
+				// WSTreeWalker.g:526:7: ^( '/' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				{
+				DebugLocation(526, 7);
+				DebugLocation(526, 9);
+				Match(input,96,Follow._96_in_conditionalOrExpression1479); if (state.failed) return e;
+
+				Match(input, TokenTypes.Down, null); if (state.failed) return e;
+				DebugLocation(526, 14);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1483);
+				a=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+				DebugLocation(526, 46);
+				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1488);
+				b=conditionalOrExpression(vars);
+				PopFollow();
+				if (state.failed) return e;
+
+				Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+				DebugLocation(526, 78);
+				if (state.backtracking == 0)
+				{
 					 e = new PrimitiveApplication("/", a, b); 
 				}
 
@@ -3198,19 +3204,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 14:
 				DebugEnterAlt(14);
-				// WSTreeWalker.g:521:7: ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:527:7: ^( '%' a= conditionalOrExpression[vars] b= conditionalOrExpression[vars] )
 				{
-				DebugLocation(521, 7);
-				DebugLocation(521, 9);
+				DebugLocation(527, 7);
+				DebugLocation(527, 9);
 				Match(input,97,Follow._97_in_conditionalOrExpression1501); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(521, 14);
+				DebugLocation(527, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1505);
 				a=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(521, 46);
+				DebugLocation(527, 46);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1510);
 				b=conditionalOrExpression(vars);
 				PopFollow();
@@ -3218,7 +3224,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(521, 78);
+				DebugLocation(527, 78);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("mod", a, b); 
@@ -3228,14 +3234,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 15:
 				DebugEnterAlt(15);
-				// WSTreeWalker.g:522:7: ^( UNARY_NODE a= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:528:7: ^( UNARY_NODE a= conditionalOrExpression[vars] )
 				{
-				DebugLocation(522, 7);
-				DebugLocation(522, 9);
+				DebugLocation(528, 7);
+				DebugLocation(528, 9);
 				Match(input,UNARY_NODE,Follow._UNARY_NODE_in_conditionalOrExpression1523); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(522, 21);
+				DebugLocation(528, 21);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1527);
 				a=conditionalOrExpression(vars);
 				PopFollow();
@@ -3243,7 +3249,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(522, 53);
+				DebugLocation(528, 53);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("~", a); 
@@ -3253,14 +3259,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 16:
 				DebugEnterAlt(16);
-				// WSTreeWalker.g:523:7: ^( '!' a= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:529:7: ^( '!' a= conditionalOrExpression[vars] )
 				{
-				DebugLocation(523, 7);
-				DebugLocation(523, 9);
+				DebugLocation(529, 7);
+				DebugLocation(529, 9);
 				Match(input,74,Follow._74_in_conditionalOrExpression1540); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(523, 14);
+				DebugLocation(529, 14);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1544);
 				a=conditionalOrExpression(vars);
 				PopFollow();
@@ -3268,7 +3274,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(523, 46);
+				DebugLocation(529, 46);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication("!", a); 
@@ -3278,18 +3284,18 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 17:
 				DebugEnterAlt(17);
-				// WSTreeWalker.g:524:7: ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:530:7: ^( VAR_NODE r1= ID r2= ID i= conditionalOrExpression[vars] )
 				{
-				DebugLocation(524, 7);
-				DebugLocation(524, 9);
+				DebugLocation(530, 7);
+				DebugLocation(530, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_conditionalOrExpression1557); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(524, 20);
+				DebugLocation(530, 20);
 				r1=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1561); if (state.failed) return e;
-				DebugLocation(524, 26);
+				DebugLocation(530, 26);
 				r2=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1565); if (state.failed) return e;
-				DebugLocation(524, 31);
+				DebugLocation(530, 31);
 				PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1569);
 				i=conditionalOrExpression(vars);
 				PopFollow();
@@ -3297,7 +3303,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(525, 7);
+				DebugLocation(531, 7);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication(".", new Variable((r1!=null?r1.Text:default(string)) + "." + (r2!=null?r2.Text:default(string))), i); 
@@ -3307,21 +3313,21 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 18:
 				DebugEnterAlt(18);
-				// WSTreeWalker.g:526:7: ^( VAR_NODE r1= ID r2= ID )
+				// WSTreeWalker.g:532:7: ^( VAR_NODE r1= ID r2= ID )
 				{
-				DebugLocation(526, 7);
-				DebugLocation(526, 9);
+				DebugLocation(532, 7);
+				DebugLocation(532, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_conditionalOrExpression1588); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(526, 20);
+				DebugLocation(532, 20);
 				r1=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1592); if (state.failed) return e;
-				DebugLocation(526, 26);
+				DebugLocation(532, 26);
 				r2=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1596); if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(526, 31);
+				DebugLocation(532, 31);
 				if (state.backtracking == 0)
 				{
 					 e = new Variable((r1!=null?r1.Text:default(string)) + "." + (r2!=null?r2.Text:default(string))); 
@@ -3331,19 +3337,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 19:
 				DebugEnterAlt(19);
-				// WSTreeWalker.g:527:7: ^( VAR_NODE ID )
+				// WSTreeWalker.g:533:7: ^( VAR_NODE ID )
 				{
-				DebugLocation(527, 7);
-				DebugLocation(527, 9);
+				DebugLocation(533, 7);
+				DebugLocation(533, 9);
 				Match(input,VAR_NODE,Follow._VAR_NODE_in_conditionalOrExpression1608); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(527, 18);
+				DebugLocation(533, 18);
 				ID7=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1610); if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(527, 22);
+				DebugLocation(533, 22);
 				if (state.backtracking == 0)
 				{
 					 e = VariableOf(vars, ID7.Token); 
@@ -3353,11 +3359,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 20:
 				DebugEnterAlt(20);
-				// WSTreeWalker.g:528:7: INT
+				// WSTreeWalker.g:534:7: INT
 				{
-				DebugLocation(528, 7);
+				DebugLocation(534, 7);
 				INT8=(CommonTree)Match(input,INT,Follow._INT_in_conditionalOrExpression1621); if (state.failed) return e;
-				DebugLocation(528, 11);
+				DebugLocation(534, 11);
 				if (state.backtracking == 0)
 				{
 					 e = new IntConstant(int.Parse((INT8!=null?INT8.Text:default(string)))); 
@@ -3367,11 +3373,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 21:
 				DebugEnterAlt(21);
-				// WSTreeWalker.g:529:7: 'true'
+				// WSTreeWalker.g:535:7: 'true'
 				{
-				DebugLocation(529, 7);
+				DebugLocation(535, 7);
 				Match(input,64,Follow._64_in_conditionalOrExpression1631); if (state.failed) return e;
-				DebugLocation(529, 14);
+				DebugLocation(535, 14);
 				if (state.backtracking == 0)
 				{
 					 e = new BoolConstant(true); 
@@ -3381,11 +3387,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 22:
 				DebugEnterAlt(22);
-				// WSTreeWalker.g:530:7: 'false'
+				// WSTreeWalker.g:536:7: 'false'
 				{
-				DebugLocation(530, 7);
+				DebugLocation(536, 7);
 				Match(input,65,Follow._65_in_conditionalOrExpression1641); if (state.failed) return e;
-				DebugLocation(530, 15);
+				DebugLocation(536, 15);
 				if (state.backtracking == 0)
 				{
 					 e = new BoolConstant(false); 
@@ -3395,17 +3401,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 23:
 				DebugEnterAlt(23);
-				// WSTreeWalker.g:531:7: ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? )
+				// WSTreeWalker.g:537:7: ^( CALL_NODE f= ID (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )? )
 				{
-				DebugLocation(531, 7);
-				DebugLocation(531, 9);
+				DebugLocation(537, 7);
+				DebugLocation(537, 9);
 				Match(input,CALL_NODE,Follow._CALL_NODE_in_conditionalOrExpression1652); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(531, 20);
+				DebugLocation(537, 20);
 				f=(CommonTree)Match(input,ID,Follow._ID_in_conditionalOrExpression1656); if (state.failed) return e;
-				DebugLocation(531, 24);
-				// WSTreeWalker.g:531:24: (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )?
+				DebugLocation(537, 24);
+				// WSTreeWalker.g:537:24: (a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )? )?
 				int alt19=2;
 				try { DebugEnterSubRule(19);
 				try { DebugEnterDecision(19, false);
@@ -3420,15 +3426,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:531:26: a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )?
+					// WSTreeWalker.g:537:26: a= conditionalOrExpression[vars] (b= conditionalOrExpression[vars] )?
 					{
-					DebugLocation(531, 27);
+					DebugLocation(537, 27);
 					PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1662);
 					a=conditionalOrExpression(vars);
 					PopFollow();
 					if (state.failed) return e;
-					DebugLocation(531, 58);
-					// WSTreeWalker.g:531:58: (b= conditionalOrExpression[vars] )?
+					DebugLocation(537, 58);
+					// WSTreeWalker.g:537:58: (b= conditionalOrExpression[vars] )?
 					int alt18=2;
 					try { DebugEnterSubRule(18);
 					try { DebugEnterDecision(18, false);
@@ -3443,9 +3449,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:531:60: b= conditionalOrExpression[vars]
+						// WSTreeWalker.g:537:60: b= conditionalOrExpression[vars]
 						{
-						DebugLocation(531, 61);
+						DebugLocation(537, 61);
 						PushFollow(Follow._conditionalOrExpression_in_conditionalOrExpression1669);
 						b=conditionalOrExpression(vars);
 						PopFollow();
@@ -3467,7 +3473,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(532, 7);
+				DebugLocation(538, 7);
 				if (state.backtracking == 0)
 				{
 					 e = new PrimitiveApplication((f!=null?f.Text:default(string)), a, b); 
@@ -3491,7 +3497,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 16, conditionalOrExpression_StartIndex); }
 
 		}
-		DebugLocation(533, 4);
+		DebugLocation(539, 4);
 		} finally { DebugExitRule(GrammarFileName, "conditionalOrExpression"); }
 		return e;
 
@@ -3501,7 +3507,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_letDefintion();
 	partial void LeaveRule_letDefintion();
 	// $ANTLR start "letDefintion"
-	// WSTreeWalker.g:535:1: letDefintion[Role role] : ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) );
+	// WSTreeWalker.g:541:1: letDefintion[Role role] : ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) );
 	[GrammarRule("letDefintion")]
 	private void letDefintion(Role role)
 	{
@@ -3519,12 +3525,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in variable definition"); ExpressionValue value = null; 
 		try { DebugEnterRule(GrammarFileName, "letDefintion");
-		DebugLocation(535, 4);
+		DebugLocation(541, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 17)) { return; }
 
-			// WSTreeWalker.g:538:5: ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) )
+			// WSTreeWalker.g:544:5: ( ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? ) | ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? ) )
 			int alt25=2;
 			try { DebugEnterDecision(25, false);
 			int LA25_1 = input.LA(1);
@@ -3549,17 +3555,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:538:7: ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? )
+				// WSTreeWalker.g:544:7: ^( LET_NODE ID (vr= varaibleRange )? (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )? )
 				{
-				DebugLocation(538, 7);
-				DebugLocation(538, 9);
+				DebugLocation(544, 7);
+				DebugLocation(544, 9);
 				Match(input,LET_NODE,Follow._LET_NODE_in_letDefintion1715); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(538, 18);
+				DebugLocation(544, 18);
 				ID9=(CommonTree)Match(input,ID,Follow._ID_in_letDefintion1717); if (state.failed) return;
-				DebugLocation(538, 21);
-				// WSTreeWalker.g:538:21: (vr= varaibleRange )?
+				DebugLocation(544, 21);
+				// WSTreeWalker.g:544:21: (vr= varaibleRange )?
 				int alt21=2;
 				try { DebugEnterSubRule(21);
 				try { DebugEnterDecision(21, false);
@@ -3574,9 +3580,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:538:23: vr= varaibleRange
+					// WSTreeWalker.g:544:23: vr= varaibleRange
 					{
-					DebugLocation(538, 25);
+					DebugLocation(544, 25);
 					PushFollow(Follow._varaibleRange_in_letDefintion1723);
 					vr=varaibleRange();
 					PopFollow();
@@ -3588,8 +3594,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				}
 				} finally { DebugExitSubRule(21); }
 
-				DebugLocation(538, 43);
-				// WSTreeWalker.g:538:43: (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )?
+				DebugLocation(544, 43);
+				// WSTreeWalker.g:544:43: (x= conditionalOrExpression[new List<string>()] |r= recordExpression[new List<string>()] )?
 				int alt22=3;
 				try { DebugEnterSubRule(22);
 				try { DebugEnterDecision(22, false);
@@ -3608,9 +3614,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:538:45: x= conditionalOrExpression[new List<string>()]
+					// WSTreeWalker.g:544:45: x= conditionalOrExpression[new List<string>()]
 					{
-					DebugLocation(538, 46);
+					DebugLocation(544, 46);
 					PushFollow(Follow._conditionalOrExpression_in_letDefintion1732);
 					x=conditionalOrExpression(new List<string>());
 					PopFollow();
@@ -3620,9 +3626,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// WSTreeWalker.g:538:93: r= recordExpression[new List<string>()]
+					// WSTreeWalker.g:544:93: r= recordExpression[new List<string>()]
 					{
-					DebugLocation(538, 94);
+					DebugLocation(544, 94);
 					PushFollow(Follow._recordExpression_in_letDefintion1739);
 					r=recordExpression(new List<string>());
 					PopFollow();
@@ -3637,7 +3643,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(539, 7);
+				DebugLocation(545, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -3656,22 +3662,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:549:7: ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? )
+				// WSTreeWalker.g:555:7: ^( LET_ARRAY_NODE ID s= conditionalOrExpression[new List<string>()] (vr= varaibleRange )? (r= recordExpression[new List<string>()] )? )
 				{
-				DebugLocation(549, 7);
-				DebugLocation(549, 9);
+				DebugLocation(555, 7);
+				DebugLocation(555, 9);
 				Match(input,LET_ARRAY_NODE,Follow._LET_ARRAY_NODE_in_letDefintion1762); if (state.failed) return;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return;
-				DebugLocation(549, 24);
+				DebugLocation(555, 24);
 				ID10=(CommonTree)Match(input,ID,Follow._ID_in_letDefintion1764); if (state.failed) return;
-				DebugLocation(549, 28);
+				DebugLocation(555, 28);
 				PushFollow(Follow._conditionalOrExpression_in_letDefintion1768);
 				s=conditionalOrExpression(new List<string>());
 				PopFollow();
 				if (state.failed) return;
-				DebugLocation(549, 73);
-				// WSTreeWalker.g:549:73: (vr= varaibleRange )?
+				DebugLocation(555, 73);
+				// WSTreeWalker.g:555:73: (vr= varaibleRange )?
 				int alt23=2;
 				try { DebugEnterSubRule(23);
 				try { DebugEnterDecision(23, false);
@@ -3686,9 +3692,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:549:75: vr= varaibleRange
+					// WSTreeWalker.g:555:75: vr= varaibleRange
 					{
-					DebugLocation(549, 77);
+					DebugLocation(555, 77);
 					PushFollow(Follow._varaibleRange_in_letDefintion1775);
 					vr=varaibleRange();
 					PopFollow();
@@ -3700,8 +3706,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				}
 				} finally { DebugExitSubRule(23); }
 
-				DebugLocation(549, 95);
-				// WSTreeWalker.g:549:95: (r= recordExpression[new List<string>()] )?
+				DebugLocation(555, 95);
+				// WSTreeWalker.g:555:95: (r= recordExpression[new List<string>()] )?
 				int alt24=2;
 				try { DebugEnterSubRule(24);
 				try { DebugEnterDecision(24, false);
@@ -3716,9 +3722,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:549:97: r= recordExpression[new List<string>()]
+					// WSTreeWalker.g:555:97: r= recordExpression[new List<string>()]
 					{
-					DebugLocation(549, 98);
+					DebugLocation(555, 98);
 					PushFollow(Follow._recordExpression_in_letDefintion1784);
 					r=recordExpression(new List<string>());
 					PopFollow();
@@ -3733,7 +3739,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return;
 
-				DebugLocation(550, 7);
+				DebugLocation(556, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -3767,7 +3773,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 17, letDefintion_StartIndex); }
 
 		}
-		DebugLocation(557, 4);
+		DebugLocation(563, 4);
 		} finally { DebugExitRule(GrammarFileName, "letDefintion"); }
 		return;
 
@@ -3777,7 +3783,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_varaibleRange();
 	partial void LeaveRule_varaibleRange();
 	// $ANTLR start "varaibleRange"
-	// WSTreeWalker.g:559:1: varaibleRange returns [List<IntConstant> range] : ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) ;
+	// WSTreeWalker.g:565:1: varaibleRange returns [List<IntConstant> range] : ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) ;
 	[GrammarRule("varaibleRange")]
 	private List<IntConstant> varaibleRange()
 	{
@@ -3793,29 +3799,29 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 range = new List<IntConstant> { null, null }; 
 		try { DebugEnterRule(GrammarFileName, "varaibleRange");
-		DebugLocation(559, 4);
+		DebugLocation(565, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 18)) { return range; }
 
-			// WSTreeWalker.g:561:5: ( ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) )
+			// WSTreeWalker.g:567:5: ( ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:561:7: ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) )
+			// WSTreeWalker.g:567:7: ^( VARIABLE_RANGE_NODE ^( VARIABLE_RANGE_NODE (a= conditionalOrExpression[new List<string>()] )? ) ^( VARIABLE_RANGE_NODE (b= conditionalOrExpression[new List<string>()] )? ) )
 			{
-			DebugLocation(561, 7);
-			DebugLocation(561, 9);
+			DebugLocation(567, 7);
+			DebugLocation(567, 9);
 			Match(input,VARIABLE_RANGE_NODE,Follow._VARIABLE_RANGE_NODE_in_varaibleRange1825); if (state.failed) return range;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return range;
-			DebugLocation(562, 9);
-			DebugLocation(562, 11);
+			DebugLocation(568, 9);
+			DebugLocation(568, 11);
 			Match(input,VARIABLE_RANGE_NODE,Follow._VARIABLE_RANGE_NODE_in_varaibleRange1836); if (state.failed) return range;
 
 			if (input.LA(1) == TokenTypes.Down)
 			{
 				Match(input, TokenTypes.Down, null); if (state.failed) return range;
-				DebugLocation(562, 31);
-				// WSTreeWalker.g:562:31: (a= conditionalOrExpression[new List<string>()] )?
+				DebugLocation(568, 31);
+				// WSTreeWalker.g:568:31: (a= conditionalOrExpression[new List<string>()] )?
 				int alt26=2;
 				try { DebugEnterSubRule(26);
 				try { DebugEnterDecision(26, false);
@@ -3830,14 +3836,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:562:33: a= conditionalOrExpression[new List<string>()]
+					// WSTreeWalker.g:568:33: a= conditionalOrExpression[new List<string>()]
 					{
-					DebugLocation(562, 34);
+					DebugLocation(568, 34);
 					PushFollow(Follow._conditionalOrExpression_in_varaibleRange1842);
 					a=conditionalOrExpression(new List<string>());
 					PopFollow();
 					if (state.failed) return range;
-					DebugLocation(562, 79);
+					DebugLocation(568, 79);
 					if (state.backtracking == 0)
 					{
 						 range[0] = new IntConstant(EvaluateInt(a, null)); 
@@ -3853,15 +3859,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				Match(input, TokenTypes.Up, null); if (state.failed) return range;
 			}
 
-			DebugLocation(563, 9);
-			DebugLocation(563, 11);
+			DebugLocation(569, 9);
+			DebugLocation(569, 11);
 			Match(input,VARIABLE_RANGE_NODE,Follow._VARIABLE_RANGE_NODE_in_varaibleRange1861); if (state.failed) return range;
 
 			if (input.LA(1) == TokenTypes.Down)
 			{
 				Match(input, TokenTypes.Down, null); if (state.failed) return range;
-				DebugLocation(563, 31);
-				// WSTreeWalker.g:563:31: (b= conditionalOrExpression[new List<string>()] )?
+				DebugLocation(569, 31);
+				// WSTreeWalker.g:569:31: (b= conditionalOrExpression[new List<string>()] )?
 				int alt27=2;
 				try { DebugEnterSubRule(27);
 				try { DebugEnterDecision(27, false);
@@ -3876,14 +3882,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:563:33: b= conditionalOrExpression[new List<string>()]
+					// WSTreeWalker.g:569:33: b= conditionalOrExpression[new List<string>()]
 					{
-					DebugLocation(563, 34);
+					DebugLocation(569, 34);
 					PushFollow(Follow._conditionalOrExpression_in_varaibleRange1867);
 					b=conditionalOrExpression(new List<string>());
 					PopFollow();
 					if (state.failed) return range;
-					DebugLocation(563, 79);
+					DebugLocation(569, 79);
 					if (state.backtracking == 0)
 					{
 						 range[1] = new IntConstant(EvaluateInt(b, null)); 
@@ -3919,7 +3925,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 18, varaibleRange_StartIndex); }
 
 		}
-		DebugLocation(565, 4);
+		DebugLocation(571, 4);
 		} finally { DebugExitRule(GrammarFileName, "varaibleRange"); }
 		return range;
 
@@ -3929,7 +3935,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_recordExpression();
 	partial void LeaveRule_recordExpression();
 	// $ANTLR start "recordExpression"
-	// WSTreeWalker.g:567:1: recordExpression[List<string> vars] returns [Expression e] : ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) ;
+	// WSTreeWalker.g:573:1: recordExpression[List<string> vars] returns [Expression e] : ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) ;
 	[GrammarRule("recordExpression")]
 	private Expression recordExpression(List<string> vars)
 	{
@@ -3947,22 +3953,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 List<Expression> fields = new List<Expression>(); 
 		try { DebugEnterRule(GrammarFileName, "recordExpression");
-		DebugLocation(567, 4);
+		DebugLocation(573, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 19)) { return e; }
 
-			// WSTreeWalker.g:569:5: ( ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) )
+			// WSTreeWalker.g:575:5: ( ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:569:7: ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ )
+			// WSTreeWalker.g:575:7: ^( RECORD_NODE ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+ )
 			{
-			DebugLocation(569, 7);
-			DebugLocation(569, 9);
+			DebugLocation(575, 7);
+			DebugLocation(575, 9);
 			Match(input,RECORD_NODE,Follow._RECORD_NODE_in_recordExpression1911); if (state.failed) return e;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return e;
-			DebugLocation(570, 9);
-			// WSTreeWalker.g:570:9: ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+
+			DebugLocation(576, 9);
+			// WSTreeWalker.g:576:9: ( ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? ) | ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )+
 			int cnt29=0;
 			try { DebugEnterSubRule(29);
 			while (true)
@@ -3986,20 +3992,20 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:570:11: ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? )
+					// WSTreeWalker.g:576:11: ^( RECORD_ELEMENT_NODE v= conditionalOrExpression[vars] (n= conditionalOrExpression[vars] )? )
 					{
-					DebugLocation(570, 11);
-					DebugLocation(570, 13);
+					DebugLocation(576, 11);
+					DebugLocation(576, 13);
 					Match(input,RECORD_ELEMENT_NODE,Follow._RECORD_ELEMENT_NODE_in_recordExpression1924); if (state.failed) return e;
 
 					Match(input, TokenTypes.Down, null); if (state.failed) return e;
-					DebugLocation(570, 34);
+					DebugLocation(576, 34);
 					PushFollow(Follow._conditionalOrExpression_in_recordExpression1928);
 					v=conditionalOrExpression(vars);
 					PopFollow();
 					if (state.failed) return e;
-					DebugLocation(570, 65);
-					// WSTreeWalker.g:570:65: (n= conditionalOrExpression[vars] )?
+					DebugLocation(576, 65);
+					// WSTreeWalker.g:576:65: (n= conditionalOrExpression[vars] )?
 					int alt28=2;
 					try { DebugEnterSubRule(28);
 					try { DebugEnterDecision(28, false);
@@ -4014,9 +4020,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:570:67: n= conditionalOrExpression[vars]
+						// WSTreeWalker.g:576:67: n= conditionalOrExpression[vars]
 						{
-						DebugLocation(570, 68);
+						DebugLocation(576, 68);
 						PushFollow(Follow._conditionalOrExpression_in_recordExpression1935);
 						n=conditionalOrExpression(vars);
 						PopFollow();
@@ -4031,7 +4037,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 					Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-					DebugLocation(571, 11);
+					DebugLocation(577, 11);
 					if (state.backtracking == 0)
 					{
 
@@ -4045,19 +4051,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// WSTreeWalker.g:576:11: ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
+					// WSTreeWalker.g:582:11: ^( RECORD_ELEMENT_RANGE_NODE f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
 					{
-					DebugLocation(576, 11);
-					DebugLocation(576, 13);
+					DebugLocation(582, 11);
+					DebugLocation(582, 13);
 					Match(input,RECORD_ELEMENT_RANGE_NODE,Follow._RECORD_ELEMENT_RANGE_NODE_in_recordExpression1966); if (state.failed) return e;
 
 					Match(input, TokenTypes.Down, null); if (state.failed) return e;
-					DebugLocation(576, 40);
+					DebugLocation(582, 40);
 					PushFollow(Follow._conditionalOrExpression_in_recordExpression1970);
 					f=conditionalOrExpression(vars);
 					PopFollow();
 					if (state.failed) return e;
-					DebugLocation(576, 72);
+					DebugLocation(582, 72);
 					PushFollow(Follow._conditionalOrExpression_in_recordExpression1975);
 					t=conditionalOrExpression(vars);
 					PopFollow();
@@ -4065,7 +4071,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 					Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-					DebugLocation(577, 11);
+					DebugLocation(583, 11);
 					if (state.backtracking == 0)
 					{
 
@@ -4096,7 +4102,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-			DebugLocation(583, 7);
+			DebugLocation(589, 7);
 			if (state.backtracking == 0)
 			{
 				 e = new Record(fields.ToArray()); 
@@ -4118,7 +4124,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 19, recordExpression_StartIndex); }
 
 		}
-		DebugLocation(584, 4);
+		DebugLocation(590, 4);
 		} finally { DebugExitRule(GrammarFileName, "recordExpression"); }
 		return e;
 
@@ -4128,7 +4134,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_definition();
 	partial void LeaveRule_definition();
 	// $ANTLR start "definition"
-	// WSTreeWalker.g:586:1: definition[Dictionary<string, Definition> definitions] returns [Definition d] : ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) ;
+	// WSTreeWalker.g:592:1: definition[Dictionary<string, Definition> definitions] returns [Definition d] : ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) ;
 	[GrammarRule("definition")]
 	private Definition definition(Dictionary<string, Definition> definitions)
 	{
@@ -4145,24 +4151,24 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 		 paraphrases.Push("in process definition"); List<string> parameters = new List<string>(); 
 		try { DebugEnterRule(GrammarFileName, "definition");
-		DebugLocation(586, 4);
+		DebugLocation(592, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 20)) { return d; }
 
-			// WSTreeWalker.g:589:5: ( ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) )
+			// WSTreeWalker.g:595:5: ( ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:589:7: ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] )
+			// WSTreeWalker.g:595:7: ^( DEFINITION_NODE name= ID (p= ID )* body= processExpr[parameters] )
 			{
-			DebugLocation(589, 7);
-			DebugLocation(589, 9);
+			DebugLocation(595, 7);
+			DebugLocation(595, 9);
 			Match(input,DEFINITION_NODE,Follow._DEFINITION_NODE_in_definition2049); if (state.failed) return d;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return d;
-			DebugLocation(589, 29);
+			DebugLocation(595, 29);
 			name=(CommonTree)Match(input,ID,Follow._ID_in_definition2053); if (state.failed) return d;
-			DebugLocation(589, 33);
-			// WSTreeWalker.g:589:33: (p= ID )*
+			DebugLocation(595, 33);
+			// WSTreeWalker.g:595:33: (p= ID )*
 			try { DebugEnterSubRule(30);
 			while (true)
 			{
@@ -4181,11 +4187,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:589:35: p= ID
+					// WSTreeWalker.g:595:35: p= ID
 					{
-					DebugLocation(589, 36);
+					DebugLocation(595, 36);
 					p=(CommonTree)Match(input,ID,Follow._ID_in_definition2059); if (state.failed) return d;
-					DebugLocation(589, 40);
+					DebugLocation(595, 40);
 					if (state.backtracking == 0)
 					{
 						 parameters.Add((p!=null?p.Text:default(string))); 
@@ -4204,7 +4210,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			} finally { DebugExitSubRule(30); }
 
-			DebugLocation(589, 76);
+			DebugLocation(595, 76);
 			PushFollow(Follow._processExpr_in_definition2068);
 			body=processExpr(parameters);
 			PopFollow();
@@ -4212,7 +4218,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return d;
 
-			DebugLocation(590, 7);
+			DebugLocation(596, 7);
 			if (state.backtracking == 0)
 			{
 
@@ -4243,7 +4249,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 20, definition_StartIndex); }
 
 		}
-		DebugLocation(596, 4);
+		DebugLocation(602, 4);
 		} finally { DebugExitRule(GrammarFileName, "definition"); }
 		return d;
 
@@ -4253,7 +4259,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_processExpr();
 	partial void LeaveRule_processExpr();
 	// $ANTLR start "processExpr"
-	// WSTreeWalker.g:598:1: processExpr[List<string> vars] returns [WSProcessBase p] : ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' );
+	// WSTreeWalker.g:604:1: processExpr[List<string> vars] returns [WSProcessBase p] : ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (cn= channelName )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' );
 	[GrammarRule("processExpr")]
 	private WSProcessBase processExpr(List<string> vars)
 	{
@@ -4277,6 +4283,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		Expression n = default(Expression);
 		Expression ip = default(Expression);
 		Expression b = default(Expression);
+		Expression cn = default(Expression);
 		Expression a = default(Expression);
 
 
@@ -4290,12 +4297,12 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		    IToken start = ((CommonTree)input.LT(1)).Token;
 
 		try { DebugEnterRule(GrammarFileName, "processExpr");
-		DebugLocation(598, 4);
+		DebugLocation(604, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 21)) { return p; }
 
-			// WSTreeWalker.g:609:5: ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' )
+			// WSTreeWalker.g:615:5: ( ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? ) | ^( '|||' (q= processExpr[vars] )+ ) | ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] ) | ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? ) | ^( '[]' (q= processExpr[vars] )+ ) | ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] ) | ^( ';' q= processExpr[vars] d= processExpr[vars] ) | ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] ) | ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] ) | ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] ) | ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] ) | ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (cn= channelName )+ q= processExpr[vars] ) | ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) | ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ ) | ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] ) | ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* ) | 'Skip' | 'Stop' )
 			int alt47=19;
 			try { DebugEnterDecision(47, false);
 			switch (input.LA(1))
@@ -4432,15 +4439,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:609:7: ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? )
+				// WSTreeWalker.g:615:7: ^( CASE_PROCESS_NODE ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+ (d= processExpr[vars] )? )
 				{
-				DebugLocation(609, 7);
-				DebugLocation(609, 9);
+				DebugLocation(615, 7);
+				DebugLocation(615, 9);
 				Match(input,CASE_PROCESS_NODE,Follow._CASE_PROCESS_NODE_in_processExpr2106); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(610, 9);
-				// WSTreeWalker.g:610:9: ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+
+				DebugLocation(616, 9);
+				// WSTreeWalker.g:616:9: ( ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] ) )+
 				int cnt31=0;
 				try { DebugEnterSubRule(31);
 				while (true)
@@ -4460,19 +4467,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:610:11: ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
+						// WSTreeWalker.g:616:11: ^( CASE_PROCESS_CONDITION_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
 						{
-						DebugLocation(610, 11);
-						DebugLocation(610, 13);
+						DebugLocation(616, 11);
+						DebugLocation(616, 13);
 						Match(input,CASE_PROCESS_CONDITION_NODE,Follow._CASE_PROCESS_CONDITION_NODE_in_processExpr2119); if (state.failed) return p;
 
 						Match(input, TokenTypes.Down, null); if (state.failed) return p;
-						DebugLocation(610, 42);
+						DebugLocation(616, 42);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2123);
 						c=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(610, 74);
+						DebugLocation(616, 74);
 						PushFollow(Follow._processExpr_in_processExpr2128);
 						q=processExpr(vars);
 						PopFollow();
@@ -4480,7 +4487,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 						Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-						DebugLocation(611, 11);
+						DebugLocation(617, 11);
 						if (state.backtracking == 0)
 						{
 							 TestIsBooleanExpression(c, start, "in case process"); c.BuildVars(); conditions.Add(c); processes.Add(q); 
@@ -4505,8 +4512,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(31); }
 
-				DebugLocation(613, 9);
-				// WSTreeWalker.g:613:9: (d= processExpr[vars] )?
+				DebugLocation(619, 9);
+				// WSTreeWalker.g:619:9: (d= processExpr[vars] )?
 				int alt32=2;
 				try { DebugEnterSubRule(32);
 				try { DebugEnterDecision(32, false);
@@ -4521,9 +4528,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:613:11: d= processExpr[vars]
+					// WSTreeWalker.g:619:11: d= processExpr[vars]
 					{
-					DebugLocation(613, 12);
+					DebugLocation(619, 12);
 					PushFollow(Follow._processExpr_in_processExpr2167);
 					d=processExpr(vars);
 					PopFollow();
@@ -4538,7 +4545,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(615, 7);
+				DebugLocation(621, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -4559,15 +4566,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:627:7: ^( '|||' (q= processExpr[vars] )+ )
+				// WSTreeWalker.g:633:7: ^( '|||' (q= processExpr[vars] )+ )
 				{
-				DebugLocation(627, 7);
-				DebugLocation(627, 9);
+				DebugLocation(633, 7);
+				DebugLocation(633, 9);
 				Match(input,106,Follow._106_in_processExpr2196); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(627, 15);
-				// WSTreeWalker.g:627:15: (q= processExpr[vars] )+
+				DebugLocation(633, 15);
+				// WSTreeWalker.g:633:15: (q= processExpr[vars] )+
 				int cnt33=0;
 				try { DebugEnterSubRule(33);
 				while (true)
@@ -4587,14 +4594,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:627:17: q= processExpr[vars]
+						// WSTreeWalker.g:633:17: q= processExpr[vars]
 						{
-						DebugLocation(627, 18);
+						DebugLocation(633, 18);
 						PushFollow(Follow._processExpr_in_processExpr2202);
 						q=processExpr(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(627, 37);
+						DebugLocation(633, 37);
 						if (state.backtracking == 0)
 						{
 							 processes.Add(q); 
@@ -4622,7 +4629,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(628, 7);
+				DebugLocation(634, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexInterleave(processes, null); 
@@ -4632,15 +4639,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// WSTreeWalker.g:629:7: ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
+				// WSTreeWalker.g:635:7: ^( INTERLEAVE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
 				{
-				DebugLocation(629, 7);
-				DebugLocation(629, 9);
+				DebugLocation(635, 7);
+				DebugLocation(635, 9);
 				Match(input,INTERLEAVE_NODE,Follow._INTERLEAVE_NODE_in_processExpr2227); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(629, 25);
-				// WSTreeWalker.g:629:25: (pd= paralDef[vars] )+
+				DebugLocation(635, 25);
+				// WSTreeWalker.g:635:25: (pd= paralDef[vars] )+
 				int cnt34=0;
 				try { DebugEnterSubRule(34);
 				while (true)
@@ -4660,14 +4667,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:629:27: pd= paralDef[vars]
+						// WSTreeWalker.g:635:27: pd= paralDef[vars]
 						{
-						DebugLocation(629, 29);
+						DebugLocation(635, 29);
 						PushFollow(Follow._paralDef_in_processExpr2233);
 						pd=paralDef(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(629, 45);
+						DebugLocation(635, 45);
 						if (state.backtracking == 0)
 						{
 							 pds.Add(pd); locals.Add(pd.Parameter); 
@@ -4692,7 +4699,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(34); }
 
-				DebugLocation(629, 92);
+				DebugLocation(635, 92);
 				PushFollow(Follow._processExpr_in_processExpr2243);
 				q=processExpr(locals);
 				PopFollow();
@@ -4700,7 +4707,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(630, 7);
+				DebugLocation(636, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexInterleave(Expand(pds, q, start), null); 
@@ -4710,22 +4717,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// WSTreeWalker.g:631:7: ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] )
+				// WSTreeWalker.g:637:7: ^( INTERLEAVE_NODE ^( PARADEF2_NODE (n= conditionalOrExpression[vars] )? ) q= processExpr[vars] )
 				{
-				DebugLocation(631, 7);
-				DebugLocation(631, 9);
+				DebugLocation(637, 7);
+				DebugLocation(637, 9);
 				Match(input,INTERLEAVE_NODE,Follow._INTERLEAVE_NODE_in_processExpr2262); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(631, 25);
-				DebugLocation(631, 27);
+				DebugLocation(637, 25);
+				DebugLocation(637, 27);
 				Match(input,PARADEF2_NODE,Follow._PARADEF2_NODE_in_processExpr2265); if (state.failed) return p;
 
 				if (input.LA(1) == TokenTypes.Down)
 				{
 					Match(input, TokenTypes.Down, null); if (state.failed) return p;
-					DebugLocation(631, 41);
-					// WSTreeWalker.g:631:41: (n= conditionalOrExpression[vars] )?
+					DebugLocation(637, 41);
+					// WSTreeWalker.g:637:41: (n= conditionalOrExpression[vars] )?
 					int alt35=2;
 					try { DebugEnterSubRule(35);
 					try { DebugEnterDecision(35, false);
@@ -4740,9 +4747,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:631:43: n= conditionalOrExpression[vars]
+						// WSTreeWalker.g:637:43: n= conditionalOrExpression[vars]
 						{
-						DebugLocation(631, 44);
+						DebugLocation(637, 44);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2271);
 						n=conditionalOrExpression(vars);
 						PopFollow();
@@ -4758,7 +4765,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					Match(input, TokenTypes.Up, null); if (state.failed) return p;
 				}
 
-				DebugLocation(631, 81);
+				DebugLocation(637, 81);
 				PushFollow(Follow._processExpr_in_processExpr2281);
 				q=processExpr(vars);
 				PopFollow();
@@ -4766,7 +4773,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(632, 7);
+				DebugLocation(638, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -4787,25 +4794,25 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// WSTreeWalker.g:644:7: ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? )
+				// WSTreeWalker.g:650:7: ^( IF_PROCESS_NODE c= conditionalOrExpression[vars] q= processExpr[vars] (d= processExpr[vars] )? )
 				{
-				DebugLocation(644, 7);
-				DebugLocation(644, 9);
+				DebugLocation(650, 7);
+				DebugLocation(650, 9);
 				Match(input,IF_PROCESS_NODE,Follow._IF_PROCESS_NODE_in_processExpr2300); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(644, 26);
+				DebugLocation(650, 26);
 				PushFollow(Follow._conditionalOrExpression_in_processExpr2304);
 				c=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(644, 58);
+				DebugLocation(650, 58);
 				PushFollow(Follow._processExpr_in_processExpr2309);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(644, 77);
-				// WSTreeWalker.g:644:77: (d= processExpr[vars] )?
+				DebugLocation(650, 77);
+				// WSTreeWalker.g:650:77: (d= processExpr[vars] )?
 				int alt36=2;
 				try { DebugEnterSubRule(36);
 				try { DebugEnterDecision(36, false);
@@ -4820,9 +4827,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:644:79: d= processExpr[vars]
+					// WSTreeWalker.g:650:79: d= processExpr[vars]
 					{
-					DebugLocation(644, 80);
+					DebugLocation(650, 80);
 					PushFollow(Follow._processExpr_in_processExpr2316);
 					d=processExpr(vars);
 					PopFollow();
@@ -4837,7 +4844,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(645, 7);
+				DebugLocation(651, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -4851,15 +4858,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// WSTreeWalker.g:650:7: ^( '[]' (q= processExpr[vars] )+ )
+				// WSTreeWalker.g:656:7: ^( '[]' (q= processExpr[vars] )+ )
 				{
-				DebugLocation(650, 7);
-				DebugLocation(650, 9);
+				DebugLocation(656, 7);
+				DebugLocation(656, 9);
 				Match(input,72,Follow._72_in_processExpr2339); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(650, 14);
-				// WSTreeWalker.g:650:14: (q= processExpr[vars] )+
+				DebugLocation(656, 14);
+				// WSTreeWalker.g:656:14: (q= processExpr[vars] )+
 				int cnt37=0;
 				try { DebugEnterSubRule(37);
 				while (true)
@@ -4879,14 +4886,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:650:16: q= processExpr[vars]
+						// WSTreeWalker.g:656:16: q= processExpr[vars]
 						{
-						DebugLocation(650, 17);
+						DebugLocation(656, 17);
 						PushFollow(Follow._processExpr_in_processExpr2345);
 						q=processExpr(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(650, 36);
+						DebugLocation(656, 36);
 						if (state.backtracking == 0)
 						{
 							 processes.Add(q); 
@@ -4914,7 +4921,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(651, 7);
+				DebugLocation(657, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexExternalChoice(processes); 
@@ -4924,15 +4931,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// WSTreeWalker.g:652:7: ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
+				// WSTreeWalker.g:658:7: ^( EXTERNAL_CHOICE_NODE (pd= paralDef[vars] )+ q= processExpr[locals] )
 				{
-				DebugLocation(652, 7);
-				DebugLocation(652, 9);
+				DebugLocation(658, 7);
+				DebugLocation(658, 9);
 				Match(input,EXTERNAL_CHOICE_NODE,Follow._EXTERNAL_CHOICE_NODE_in_processExpr2370); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(652, 30);
-				// WSTreeWalker.g:652:30: (pd= paralDef[vars] )+
+				DebugLocation(658, 30);
+				// WSTreeWalker.g:658:30: (pd= paralDef[vars] )+
 				int cnt38=0;
 				try { DebugEnterSubRule(38);
 				while (true)
@@ -4952,14 +4959,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:652:32: pd= paralDef[vars]
+						// WSTreeWalker.g:658:32: pd= paralDef[vars]
 						{
-						DebugLocation(652, 34);
+						DebugLocation(658, 34);
 						PushFollow(Follow._paralDef_in_processExpr2376);
 						pd=paralDef(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(652, 50);
+						DebugLocation(658, 50);
 						if (state.backtracking == 0)
 						{
 							 pds.Add(pd); locals.Add(pd.Parameter); 
@@ -4984,7 +4991,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(38); }
 
-				DebugLocation(652, 97);
+				DebugLocation(658, 97);
 				PushFollow(Follow._processExpr_in_processExpr2386);
 				q=processExpr(locals);
 				PopFollow();
@@ -4992,7 +4999,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(653, 7);
+				DebugLocation(659, 7);
 				if (state.backtracking == 0)
 				{
 					 p = (WSProcessBase)new IndexExternalChoiceTemp(q, ConstantRanges(pds, start)).ClearConstant(new Dictionary<string, Expression>()); 
@@ -5002,19 +5009,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 8:
 				DebugEnterAlt(8);
-				// WSTreeWalker.g:654:7: ^( ';' q= processExpr[vars] d= processExpr[vars] )
+				// WSTreeWalker.g:660:7: ^( ';' q= processExpr[vars] d= processExpr[vars] )
 				{
-				DebugLocation(654, 7);
-				DebugLocation(654, 9);
+				DebugLocation(660, 7);
+				DebugLocation(660, 9);
 				Match(input,52,Follow._52_in_processExpr2405); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(654, 14);
+				DebugLocation(660, 14);
 				PushFollow(Follow._processExpr_in_processExpr2409);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(654, 34);
+				DebugLocation(660, 34);
 				PushFollow(Follow._processExpr_in_processExpr2414);
 				d=processExpr(vars);
 				PopFollow();
@@ -5022,7 +5029,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(655, 7);
+				DebugLocation(661, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new Sequence(q, d); 
@@ -5032,19 +5039,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 9:
 				DebugEnterAlt(9);
-				// WSTreeWalker.g:656:7: ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] )
+				// WSTreeWalker.g:662:7: ^( CHANNEL_OUT_NODE ch= ID msg= ID (c= conditionalOrExpression[vars] )* q= processExpr[vars] )
 				{
-				DebugLocation(656, 7);
-				DebugLocation(656, 9);
+				DebugLocation(662, 7);
+				DebugLocation(662, 9);
 				Match(input,CHANNEL_OUT_NODE,Follow._CHANNEL_OUT_NODE_in_processExpr2433); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(656, 28);
+				DebugLocation(662, 28);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2437); if (state.failed) return p;
-				DebugLocation(656, 35);
+				DebugLocation(662, 35);
 				msg=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2441); if (state.failed) return p;
-				DebugLocation(656, 39);
-				// WSTreeWalker.g:656:39: (c= conditionalOrExpression[vars] )*
+				DebugLocation(662, 39);
+				// WSTreeWalker.g:662:39: (c= conditionalOrExpression[vars] )*
 				try { DebugEnterSubRule(39);
 				while (true)
 				{
@@ -5063,14 +5070,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:656:41: c= conditionalOrExpression[vars]
+						// WSTreeWalker.g:662:41: c= conditionalOrExpression[vars]
 						{
-						DebugLocation(656, 42);
+						DebugLocation(662, 42);
 						PushFollow(Follow._conditionalOrExpression_in_processExpr2447);
 						c=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(656, 73);
+						DebugLocation(662, 73);
 						if (state.backtracking == 0)
 						{
 							 c.BuildVars(); exprs.Add(c); 
@@ -5089,7 +5096,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(39); }
 
-				DebugLocation(656, 110);
+				DebugLocation(662, 110);
 				PushFollow(Follow._processExpr_in_processExpr2457);
 				q=processExpr(vars);
 				PopFollow();
@@ -5097,7 +5104,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(657, 7);
+				DebugLocation(663, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new ChannelOutput((ch!=null?ch.Text:default(string)), (msg!=null?msg.Text:default(string)), exprs.ToArray(), q, CurrentRoleName); 
@@ -5107,19 +5114,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 10:
 				DebugEnterAlt(10);
-				// WSTreeWalker.g:658:7: ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] )
+				// WSTreeWalker.g:664:7: ^( CHANNEL_IN_NODE ch= ID msg= ID (ip= inputPattern[locals] )* q= processExpr[locals] )
 				{
-				DebugLocation(658, 7);
-				DebugLocation(658, 9);
+				DebugLocation(664, 7);
+				DebugLocation(664, 9);
 				Match(input,CHANNEL_IN_NODE,Follow._CHANNEL_IN_NODE_in_processExpr2476); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(658, 27);
+				DebugLocation(664, 27);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2480); if (state.failed) return p;
-				DebugLocation(658, 34);
+				DebugLocation(664, 34);
 				msg=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2484); if (state.failed) return p;
-				DebugLocation(658, 38);
-				// WSTreeWalker.g:658:38: (ip= inputPattern[locals] )*
+				DebugLocation(664, 38);
+				// WSTreeWalker.g:664:38: (ip= inputPattern[locals] )*
 				try { DebugEnterSubRule(40);
 				while (true)
 				{
@@ -5138,14 +5145,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:658:40: ip= inputPattern[locals]
+						// WSTreeWalker.g:664:40: ip= inputPattern[locals]
 						{
-						DebugLocation(658, 42);
+						DebugLocation(664, 42);
 						PushFollow(Follow._inputPattern_in_processExpr2490);
 						ip=inputPattern(locals);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(658, 64);
+						DebugLocation(664, 64);
 						if (state.backtracking == 0)
 						{
 							 exprs.Add(ip); 
@@ -5164,7 +5171,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(40); }
 
-				DebugLocation(658, 87);
+				DebugLocation(664, 87);
 				PushFollow(Follow._processExpr_in_processExpr2500);
 				q=processExpr(locals);
 				PopFollow();
@@ -5172,7 +5179,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(659, 7);
+				DebugLocation(665, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new ChannelInput((ch!=null?ch.Text:default(string)), (msg!=null?msg.Text:default(string)), exprs.ToArray(), q, CurrentRoleName); 
@@ -5182,19 +5189,19 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 11:
 				DebugEnterAlt(11);
-				// WSTreeWalker.g:660:7: ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] )
+				// WSTreeWalker.g:666:7: ^( ASSIGNMENT_EXP_NODE b= block[locals] q= processExpr[vars] )
 				{
-				DebugLocation(660, 7);
-				DebugLocation(660, 9);
+				DebugLocation(666, 7);
+				DebugLocation(666, 9);
 				Match(input,ASSIGNMENT_EXP_NODE,Follow._ASSIGNMENT_EXP_NODE_in_processExpr2519); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(660, 30);
+				DebugLocation(666, 30);
 				PushFollow(Follow._block_in_processExpr2523);
 				b=block(locals);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(660, 46);
+				DebugLocation(666, 46);
 				PushFollow(Follow._processExpr_in_processExpr2528);
 				q=processExpr(vars);
 				PopFollow();
@@ -5202,7 +5209,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(661, 7);
+				DebugLocation(667, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5215,23 +5222,23 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 12:
 				DebugEnterAlt(12);
-				// WSTreeWalker.g:665:7: ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] )
+				// WSTreeWalker.g:671:7: ^( CHANNEL_COMMUNICATE_NODE ch= ID caller= ID callee= ID msg= ID (c= conditionalOrExpression[vars] )? q= processExpr[vars] )
 				{
-				DebugLocation(665, 7);
-				DebugLocation(665, 9);
+				DebugLocation(671, 7);
+				DebugLocation(671, 9);
 				Match(input,CHANNEL_COMMUNICATE_NODE,Follow._CHANNEL_COMMUNICATE_NODE_in_processExpr2547); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(665, 36);
+				DebugLocation(671, 36);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2551); if (state.failed) return p;
-				DebugLocation(665, 46);
+				DebugLocation(671, 46);
 				caller=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2555); if (state.failed) return p;
-				DebugLocation(665, 56);
+				DebugLocation(671, 56);
 				callee=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2559); if (state.failed) return p;
-				DebugLocation(665, 63);
+				DebugLocation(671, 63);
 				msg=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2563); if (state.failed) return p;
-				DebugLocation(665, 67);
-				// WSTreeWalker.g:665:67: (c= conditionalOrExpression[vars] )?
+				DebugLocation(671, 67);
+				// WSTreeWalker.g:671:67: (c= conditionalOrExpression[vars] )?
 				int alt41=2;
 				try { DebugEnterSubRule(41);
 				try { DebugEnterDecision(41, false);
@@ -5246,9 +5253,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// WSTreeWalker.g:665:69: c= conditionalOrExpression[vars]
+					// WSTreeWalker.g:671:69: c= conditionalOrExpression[vars]
 					{
-					DebugLocation(665, 70);
+					DebugLocation(671, 70);
 					PushFollow(Follow._conditionalOrExpression_in_processExpr2569);
 					c=conditionalOrExpression(vars);
 					PopFollow();
@@ -5260,7 +5267,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				}
 				} finally { DebugExitSubRule(41); }
 
-				DebugLocation(665, 105);
+				DebugLocation(671, 105);
 				PushFollow(Follow._processExpr_in_processExpr2577);
 				q=processExpr(vars);
 				PopFollow();
@@ -5268,7 +5275,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(666, 7);
+				DebugLocation(672, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5281,21 +5288,21 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 13:
 				DebugEnterAlt(13);
-				// WSTreeWalker.g:670:7: ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (c= conditionalOrExpression[vars] )+ q= processExpr[vars] )
+				// WSTreeWalker.g:676:7: ^( SERVICE_INVOCATION_NODE ch= ID caller= ID callee= ID (cn= channelName )+ q= processExpr[vars] )
 				{
-				DebugLocation(670, 7);
-				DebugLocation(670, 9);
+				DebugLocation(676, 7);
+				DebugLocation(676, 9);
 				Match(input,SERVICE_INVOCATION_NODE,Follow._SERVICE_INVOCATION_NODE_in_processExpr2596); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(670, 35);
+				DebugLocation(676, 35);
 				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2600); if (state.failed) return p;
-				DebugLocation(670, 45);
+				DebugLocation(676, 45);
 				caller=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2604); if (state.failed) return p;
-				DebugLocation(670, 55);
+				DebugLocation(676, 55);
 				callee=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2608); if (state.failed) return p;
-				DebugLocation(670, 59);
-				// WSTreeWalker.g:670:59: (c= conditionalOrExpression[vars] )+
+				DebugLocation(676, 59);
+				// WSTreeWalker.g:676:59: (cn= channelName )+
 				int cnt42=0;
 				try { DebugEnterSubRule(42);
 				while (true)
@@ -5304,7 +5311,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					try { DebugEnterDecision(42, false);
 					int LA42_1 = input.LA(1);
 
-					if (((LA42_1>=CALL_NODE && LA42_1<=VAR_NODE)||LA42_1==ASSIGNMENT_NODE||LA42_1==UNARY_NODE||LA42_1==INT||LA42_1==61||(LA42_1>=63 && LA42_1<=65)||LA42_1==74||(LA42_1>=76 && LA42_1<=77)||(LA42_1>=89 && LA42_1<=97)))
+					if ((LA42_1==VAR_NODE))
 					{
 						alt42 = 1;
 					}
@@ -5315,17 +5322,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:670:61: c= conditionalOrExpression[vars]
+						// WSTreeWalker.g:676:61: cn= channelName
 						{
-						DebugLocation(670, 62);
-						PushFollow(Follow._conditionalOrExpression_in_processExpr2614);
-						c=conditionalOrExpression(vars);
+						DebugLocation(676, 63);
+						PushFollow(Follow._channelName_in_processExpr2614);
+						cn=channelName();
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(670, 93);
+						DebugLocation(676, 76);
 						if (state.backtracking == 0)
 						{
-							 c.BuildVars(); conditions.Add(c); 
+							 conditions.Add(cn); 
 						}
 
 						}
@@ -5347,15 +5354,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(42); }
 
-				DebugLocation(670, 135);
-				PushFollow(Follow._processExpr_in_processExpr2624);
+				DebugLocation(676, 104);
+				PushFollow(Follow._processExpr_in_processExpr2623);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(671, 7);
+				DebugLocation(677, 7);
 				if (state.backtracking == 0)
 				{
 					 p = new IndexInterleaveAbstract(new ServiceInvocation((ch!=null?ch.Text:default(string)), (caller!=null?caller.Text:default(string)), (callee!=null?callee.Text:default(string)), conditions, q), ThreadNumber); 
@@ -5365,27 +5372,27 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 14:
 				DebugEnterAlt(14);
-				// WSTreeWalker.g:672:7: ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
+				// WSTreeWalker.g:678:7: ^( GUARD_NODE c= conditionalOrExpression[vars] q= processExpr[vars] )
 				{
-				DebugLocation(672, 7);
-				DebugLocation(672, 9);
-				Match(input,GUARD_NODE,Follow._GUARD_NODE_in_processExpr2643); if (state.failed) return p;
+				DebugLocation(678, 7);
+				DebugLocation(678, 9);
+				Match(input,GUARD_NODE,Follow._GUARD_NODE_in_processExpr2642); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(672, 21);
-				PushFollow(Follow._conditionalOrExpression_in_processExpr2647);
+				DebugLocation(678, 21);
+				PushFollow(Follow._conditionalOrExpression_in_processExpr2646);
 				c=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(672, 53);
-				PushFollow(Follow._processExpr_in_processExpr2652);
+				DebugLocation(678, 53);
+				PushFollow(Follow._processExpr_in_processExpr2651);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(673, 7);
+				DebugLocation(679, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5399,22 +5406,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 15:
 				DebugEnterAlt(15);
-				// WSTreeWalker.g:678:7: ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ )
+				// WSTreeWalker.g:684:7: ^( SERVICE_INVOKING_NODE ch= ID q= processExpr[vars] ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+ )
 				{
-				DebugLocation(678, 7);
-				DebugLocation(678, 9);
-				Match(input,SERVICE_INVOKING_NODE,Follow._SERVICE_INVOKING_NODE_in_processExpr2671); if (state.failed) return p;
+				DebugLocation(684, 7);
+				DebugLocation(684, 9);
+				Match(input,SERVICE_INVOKING_NODE,Follow._SERVICE_INVOKING_NODE_in_processExpr2670); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(678, 33);
-				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2675); if (state.failed) return p;
-				DebugLocation(678, 38);
-				PushFollow(Follow._processExpr_in_processExpr2679);
+				DebugLocation(684, 33);
+				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2674); if (state.failed) return p;
+				DebugLocation(684, 38);
+				PushFollow(Follow._processExpr_in_processExpr2678);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
-				DebugLocation(679, 9);
-				// WSTreeWalker.g:679:9: ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+
+				DebugLocation(685, 9);
+				// WSTreeWalker.g:685:9: ( ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? ) )+
 				int cnt44=0;
 				try { DebugEnterSubRule(44);
 				while (true)
@@ -5434,17 +5441,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:679:11: ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? )
+						// WSTreeWalker.g:685:11: ^( CHANNEL_ELEMENT_NODE e= ID (c= conditionalOrExpression[vars] )? )
 						{
-						DebugLocation(679, 11);
-						DebugLocation(679, 13);
-						Match(input,CHANNEL_ELEMENT_NODE,Follow._CHANNEL_ELEMENT_NODE_in_processExpr2693); if (state.failed) return p;
+						DebugLocation(685, 11);
+						DebugLocation(685, 13);
+						Match(input,CHANNEL_ELEMENT_NODE,Follow._CHANNEL_ELEMENT_NODE_in_processExpr2692); if (state.failed) return p;
 
 						Match(input, TokenTypes.Down, null); if (state.failed) return p;
-						DebugLocation(679, 35);
-						e=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2697); if (state.failed) return p;
-						DebugLocation(679, 39);
-						// WSTreeWalker.g:679:39: (c= conditionalOrExpression[vars] )?
+						DebugLocation(685, 35);
+						e=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2696); if (state.failed) return p;
+						DebugLocation(685, 39);
+						// WSTreeWalker.g:685:39: (c= conditionalOrExpression[vars] )?
 						int alt43=2;
 						try { DebugEnterSubRule(43);
 						try { DebugEnterDecision(43, false);
@@ -5459,10 +5466,10 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// WSTreeWalker.g:679:41: c= conditionalOrExpression[vars]
+							// WSTreeWalker.g:685:41: c= conditionalOrExpression[vars]
 							{
-							DebugLocation(679, 42);
-							PushFollow(Follow._conditionalOrExpression_in_processExpr2703);
+							DebugLocation(685, 42);
+							PushFollow(Follow._conditionalOrExpression_in_processExpr2702);
 							c=conditionalOrExpression(vars);
 							PopFollow();
 							if (state.failed) return p;
@@ -5476,7 +5483,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 						Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-						DebugLocation(680, 11);
+						DebugLocation(686, 11);
 						if (state.backtracking == 0)
 						{
 
@@ -5514,7 +5521,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(693, 7);
+				DebugLocation(699, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5528,17 +5535,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 16:
 				DebugEnterAlt(16);
-				// WSTreeWalker.g:698:7: ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] )
+				// WSTreeWalker.g:704:7: ^( SERVICE_INVOKED_NODE ch= ID (e= ID )+ q= processExpr[vars] )
 				{
-				DebugLocation(698, 7);
-				DebugLocation(698, 9);
-				Match(input,SERVICE_INVOKED_NODE,Follow._SERVICE_INVOKED_NODE_in_processExpr2757); if (state.failed) return p;
+				DebugLocation(704, 7);
+				DebugLocation(704, 9);
+				Match(input,SERVICE_INVOKED_NODE,Follow._SERVICE_INVOKED_NODE_in_processExpr2756); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(698, 32);
-				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2761); if (state.failed) return p;
-				DebugLocation(698, 36);
-				// WSTreeWalker.g:698:36: (e= ID )+
+				DebugLocation(704, 32);
+				ch=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2760); if (state.failed) return p;
+				DebugLocation(704, 36);
+				// WSTreeWalker.g:704:36: (e= ID )+
 				int cnt45=0;
 				try { DebugEnterSubRule(45);
 				while (true)
@@ -5558,11 +5565,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:698:38: e= ID
+						// WSTreeWalker.g:704:38: e= ID
 						{
-						DebugLocation(698, 39);
-						e=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2767); if (state.failed) return p;
-						DebugLocation(698, 43);
+						DebugLocation(704, 39);
+						e=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2766); if (state.failed) return p;
+						DebugLocation(704, 43);
 						if (state.backtracking == 0)
 						{
 							 names.Add((e!=null?e.Text:default(string))); 
@@ -5587,15 +5594,15 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				} finally { DebugExitSubRule(45); }
 
-				DebugLocation(698, 71);
-				PushFollow(Follow._processExpr_in_processExpr2776);
+				DebugLocation(704, 71);
+				PushFollow(Follow._processExpr_in_processExpr2775);
 				q=processExpr(vars);
 				PopFollow();
 				if (state.failed) return p;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(699, 7);
+				DebugLocation(705, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5609,17 +5616,17 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 17:
 				DebugEnterAlt(17);
-				// WSTreeWalker.g:704:7: ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* )
+				// WSTreeWalker.g:710:7: ^( ATOM_NODE g= ID (a= conditionalOrExpression[vars] )* )
 				{
-				DebugLocation(704, 7);
-				DebugLocation(704, 9);
-				Match(input,ATOM_NODE,Follow._ATOM_NODE_in_processExpr2795); if (state.failed) return p;
+				DebugLocation(710, 7);
+				DebugLocation(710, 9);
+				Match(input,ATOM_NODE,Follow._ATOM_NODE_in_processExpr2794); if (state.failed) return p;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return p;
-				DebugLocation(704, 20);
-				g=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2799); if (state.failed) return p;
-				DebugLocation(704, 24);
-				// WSTreeWalker.g:704:24: (a= conditionalOrExpression[vars] )*
+				DebugLocation(710, 20);
+				g=(CommonTree)Match(input,ID,Follow._ID_in_processExpr2798); if (state.failed) return p;
+				DebugLocation(710, 24);
+				// WSTreeWalker.g:710:24: (a= conditionalOrExpression[vars] )*
 				try { DebugEnterSubRule(46);
 				while (true)
 				{
@@ -5638,14 +5645,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:704:26: a= conditionalOrExpression[vars]
+						// WSTreeWalker.g:710:26: a= conditionalOrExpression[vars]
 						{
-						DebugLocation(704, 27);
-						PushFollow(Follow._conditionalOrExpression_in_processExpr2805);
+						DebugLocation(710, 27);
+						PushFollow(Follow._conditionalOrExpression_in_processExpr2804);
 						a=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return p;
-						DebugLocation(704, 58);
+						DebugLocation(710, 58);
 						if (state.backtracking == 0)
 						{
 							 a.BuildVars(); exprs.Add(a); 
@@ -5667,7 +5674,7 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return p;
 
-				DebugLocation(705, 7);
+				DebugLocation(711, 7);
 				if (state.backtracking == 0)
 				{
 
@@ -5682,11 +5689,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 18:
 				DebugEnterAlt(18);
-				// WSTreeWalker.g:711:7: 'Skip'
+				// WSTreeWalker.g:717:7: 'Skip'
 				{
-				DebugLocation(711, 7);
-				Match(input,110,Follow._110_in_processExpr2829); if (state.failed) return p;
-				DebugLocation(711, 14);
+				DebugLocation(717, 7);
+				Match(input,110,Follow._110_in_processExpr2828); if (state.failed) return p;
+				DebugLocation(717, 14);
 				if (state.backtracking == 0)
 				{
 					 p = new Skip(); 
@@ -5696,11 +5703,11 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 19:
 				DebugEnterAlt(19);
-				// WSTreeWalker.g:712:7: 'Stop'
+				// WSTreeWalker.g:718:7: 'Stop'
 				{
-				DebugLocation(712, 7);
-				Match(input,111,Follow._111_in_processExpr2839); if (state.failed) return p;
-				DebugLocation(712, 14);
+				DebugLocation(718, 7);
+				Match(input,111,Follow._111_in_processExpr2838); if (state.failed) return p;
+				DebugLocation(718, 14);
 				if (state.backtracking == 0)
 				{
 					 p = new Stop(); 
@@ -5724,37 +5731,102 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			if (state.backtracking > 0) { Memoize(input, 21, processExpr_StartIndex); }
 
 		}
-		DebugLocation(713, 4);
+		DebugLocation(719, 4);
 		} finally { DebugExitRule(GrammarFileName, "processExpr"); }
 		return p;
 
 	}
 	// $ANTLR end "processExpr"
 
-	partial void EnterRule_inputPattern();
-	partial void LeaveRule_inputPattern();
-	// $ANTLR start "inputPattern"
-	// WSTreeWalker.g:715:1: inputPattern[List<string> locals] returns [Expression e] : ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] );
-	[GrammarRule("inputPattern")]
-	private Expression inputPattern(List<string> locals)
+	partial void EnterRule_channelName();
+	partial void LeaveRule_channelName();
+	// $ANTLR start "channelName"
+	// WSTreeWalker.g:721:1: channelName returns [Expression e] : ^( VAR_NODE ID ) ;
+	[GrammarRule("channelName")]
+	private Expression channelName()
 	{
-		EnterRule_inputPattern();
-		EnterRule("inputPattern", 22);
-		TraceIn("inputPattern", 22);
+		EnterRule_channelName();
+		EnterRule("channelName", 22);
+		TraceIn("channelName", 22);
 		Expression e = default(Expression);
 
-		int inputPattern_StartIndex = input.Index;
+		int channelName_StartIndex = input.Index;
 
 		CommonTree ID11 = default(CommonTree);
-		Expression c = default(Expression);
 
-		try { DebugEnterRule(GrammarFileName, "inputPattern");
-		DebugLocation(715, 4);
+		try { DebugEnterRule(GrammarFileName, "channelName");
+		DebugLocation(721, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 22)) { return e; }
 
-			// WSTreeWalker.g:716:5: ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] )
+			// WSTreeWalker.g:722:5: ( ^( VAR_NODE ID ) )
+			DebugEnterAlt(1);
+			// WSTreeWalker.g:722:7: ^( VAR_NODE ID )
+			{
+			DebugLocation(722, 7);
+			DebugLocation(722, 9);
+			Match(input,VAR_NODE,Follow._VAR_NODE_in_channelName2862); if (state.failed) return e;
+
+			Match(input, TokenTypes.Down, null); if (state.failed) return e;
+			DebugLocation(722, 18);
+			ID11=(CommonTree)Match(input,ID,Follow._ID_in_channelName2864); if (state.failed) return e;
+
+			Match(input, TokenTypes.Up, null); if (state.failed) return e;
+
+			DebugLocation(722, 22);
+			if (state.backtracking == 0)
+			{
+				 e = new Variable((ID11!=null?ID11.Text:default(string))); 
+			}
+
+			}
+
+		}
+		catch (RecognitionException re)
+		{
+			ReportError(re);
+			Recover(input,re);
+		}
+		finally
+		{
+			TraceOut("channelName", 22);
+			LeaveRule("channelName", 22);
+			LeaveRule_channelName();
+			if (state.backtracking > 0) { Memoize(input, 22, channelName_StartIndex); }
+
+		}
+		DebugLocation(723, 4);
+		} finally { DebugExitRule(GrammarFileName, "channelName"); }
+		return e;
+
+	}
+	// $ANTLR end "channelName"
+
+	partial void EnterRule_inputPattern();
+	partial void LeaveRule_inputPattern();
+	// $ANTLR start "inputPattern"
+	// WSTreeWalker.g:725:1: inputPattern[List<string> locals] returns [Expression e] : ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] );
+	[GrammarRule("inputPattern")]
+	private Expression inputPattern(List<string> locals)
+	{
+		EnterRule_inputPattern();
+		EnterRule("inputPattern", 23);
+		TraceIn("inputPattern", 23);
+		Expression e = default(Expression);
+
+		int inputPattern_StartIndex = input.Index;
+
+		CommonTree ID12 = default(CommonTree);
+		Expression c = default(Expression);
+
+		try { DebugEnterRule(GrammarFileName, "inputPattern");
+		DebugLocation(725, 4);
+		try
+		{
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 23)) { return e; }
+
+			// WSTreeWalker.g:726:5: ( ^( VAR_NODE ID ) |c= conditionalOrExpression[locals] )
 			int alt48=2;
 			try { DebugEnterDecision(48, false);
 			int LA48_1 = input.LA(1);
@@ -5835,25 +5907,25 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:716:7: ^( VAR_NODE ID )
+				// WSTreeWalker.g:726:7: ^( VAR_NODE ID )
 				{
-				DebugLocation(716, 7);
-				DebugLocation(716, 9);
-				Match(input,VAR_NODE,Follow._VAR_NODE_in_inputPattern2864); if (state.failed) return e;
+				DebugLocation(726, 7);
+				DebugLocation(726, 9);
+				Match(input,VAR_NODE,Follow._VAR_NODE_in_inputPattern2890); if (state.failed) return e;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return e;
-				DebugLocation(716, 18);
-				ID11=(CommonTree)Match(input,ID,Follow._ID_in_inputPattern2866); if (state.failed) return e;
+				DebugLocation(726, 18);
+				ID12=(CommonTree)Match(input,ID,Follow._ID_in_inputPattern2892); if (state.failed) return e;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return e;
 
-				DebugLocation(717, 7);
+				DebugLocation(727, 7);
 				if (state.backtracking == 0)
 				{
 
 					          // A received name is bound in the rest of the process.
-					          if (!locals.Contains((ID11!=null?ID11.Text:default(string)))) locals.Add((ID11!=null?ID11.Text:default(string)));
-					          e = new Variable((ID11!=null?ID11.Text:default(string)));
+					          if (!locals.Contains((ID12!=null?ID12.Text:default(string)))) locals.Add((ID12!=null?ID12.Text:default(string)));
+					          e = new Variable((ID12!=null?ID12.Text:default(string)));
 					      
 				}
 
@@ -5861,14 +5933,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:722:7: c= conditionalOrExpression[locals]
+				// WSTreeWalker.g:732:7: c= conditionalOrExpression[locals]
 				{
-				DebugLocation(722, 8);
-				PushFollow(Follow._conditionalOrExpression_in_inputPattern2885);
+				DebugLocation(732, 8);
+				PushFollow(Follow._conditionalOrExpression_in_inputPattern2911);
 				c=conditionalOrExpression(locals);
 				PopFollow();
 				if (state.failed) return e;
-				DebugLocation(722, 41);
+				DebugLocation(732, 41);
 				if (state.backtracking == 0)
 				{
 					 e = c; 
@@ -5886,13 +5958,13 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		}
 		finally
 		{
-			TraceOut("inputPattern", 22);
-			LeaveRule("inputPattern", 22);
+			TraceOut("inputPattern", 23);
+			LeaveRule("inputPattern", 23);
 			LeaveRule_inputPattern();
-			if (state.backtracking > 0) { Memoize(input, 22, inputPattern_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 23, inputPattern_StartIndex); }
 
 		}
-		DebugLocation(723, 4);
+		DebugLocation(733, 4);
 		} finally { DebugExitRule(GrammarFileName, "inputPattern"); }
 		return e;
 
@@ -5902,30 +5974,30 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_paralDef();
 	partial void LeaveRule_paralDef();
 	// $ANTLR start "paralDef"
-	// WSTreeWalker.g:725:1: paralDef[List<string> vars] returns [ParallelDefinition pd] : ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) );
+	// WSTreeWalker.g:735:1: paralDef[List<string> vars] returns [ParallelDefinition pd] : ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) );
 	[GrammarRule("paralDef")]
 	private ParallelDefinition paralDef(List<string> vars)
 	{
 		EnterRule_paralDef();
-		EnterRule("paralDef", 23);
-		TraceIn("paralDef", 23);
+		EnterRule("paralDef", 24);
+		TraceIn("paralDef", 24);
 		ParallelDefinition pd = default(ParallelDefinition);
 
 		int paralDef_StartIndex = input.Index;
 
-		CommonTree ID12 = default(CommonTree);
 		CommonTree ID13 = default(CommonTree);
+		CommonTree ID14 = default(CommonTree);
 		Expression v = default(Expression);
 		Expression f = default(Expression);
 		Expression t = default(Expression);
 
 		try { DebugEnterRule(GrammarFileName, "paralDef");
-		DebugLocation(725, 4);
+		DebugLocation(735, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 23)) { return pd; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 24)) { return pd; }
 
-			// WSTreeWalker.g:726:5: ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )
+			// WSTreeWalker.g:736:5: ( ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ ) | ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] ) )
 			int alt50=2;
 			try { DebugEnterDecision(50, false);
 			int LA50_1 = input.LA(1);
@@ -5950,22 +6022,22 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// WSTreeWalker.g:726:7: ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ )
+				// WSTreeWalker.g:736:7: ^( PARADEF_NODE ID (v= conditionalOrExpression[vars] )+ )
 				{
-				DebugLocation(726, 7);
-				DebugLocation(726, 9);
-				Match(input,PARADEF_NODE,Follow._PARADEF_NODE_in_paralDef2911); if (state.failed) return pd;
+				DebugLocation(736, 7);
+				DebugLocation(736, 9);
+				Match(input,PARADEF_NODE,Follow._PARADEF_NODE_in_paralDef2937); if (state.failed) return pd;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return pd;
-				DebugLocation(726, 22);
-				ID12=(CommonTree)Match(input,ID,Follow._ID_in_paralDef2913); if (state.failed) return pd;
-				DebugLocation(726, 25);
+				DebugLocation(736, 22);
+				ID13=(CommonTree)Match(input,ID,Follow._ID_in_paralDef2939); if (state.failed) return pd;
+				DebugLocation(736, 25);
 				if (state.backtracking == 0)
 				{
-					 pd = new ParallelDefinition((ID12!=null?ID12.Text:default(string))); 
+					 pd = new ParallelDefinition((ID13!=null?ID13.Text:default(string))); 
 				}
-				DebugLocation(726, 68);
-				// WSTreeWalker.g:726:68: (v= conditionalOrExpression[vars] )+
+				DebugLocation(736, 68);
+				// WSTreeWalker.g:736:68: (v= conditionalOrExpression[vars] )+
 				int cnt49=0;
 				try { DebugEnterSubRule(49);
 				while (true)
@@ -5985,14 +6057,14 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// WSTreeWalker.g:726:70: v= conditionalOrExpression[vars]
+						// WSTreeWalker.g:736:70: v= conditionalOrExpression[vars]
 						{
-						DebugLocation(726, 71);
-						PushFollow(Follow._conditionalOrExpression_in_paralDef2921);
+						DebugLocation(736, 71);
+						PushFollow(Follow._conditionalOrExpression_in_paralDef2947);
 						v=conditionalOrExpression(vars);
 						PopFollow();
 						if (state.failed) return pd;
-						DebugLocation(726, 102);
+						DebugLocation(736, 102);
 						if (state.backtracking == 0)
 						{
 							 pd.Domain.Add(v); 
@@ -6025,34 +6097,34 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// WSTreeWalker.g:727:7: ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
+				// WSTreeWalker.g:737:7: ^( PARADEF1_NODE ID f= conditionalOrExpression[vars] t= conditionalOrExpression[vars] )
 				{
-				DebugLocation(727, 7);
-				DebugLocation(727, 9);
-				Match(input,PARADEF1_NODE,Follow._PARADEF1_NODE_in_paralDef2938); if (state.failed) return pd;
+				DebugLocation(737, 7);
+				DebugLocation(737, 9);
+				Match(input,PARADEF1_NODE,Follow._PARADEF1_NODE_in_paralDef2964); if (state.failed) return pd;
 
 				Match(input, TokenTypes.Down, null); if (state.failed) return pd;
-				DebugLocation(727, 23);
-				ID13=(CommonTree)Match(input,ID,Follow._ID_in_paralDef2940); if (state.failed) return pd;
-				DebugLocation(727, 27);
-				PushFollow(Follow._conditionalOrExpression_in_paralDef2944);
+				DebugLocation(737, 23);
+				ID14=(CommonTree)Match(input,ID,Follow._ID_in_paralDef2966); if (state.failed) return pd;
+				DebugLocation(737, 27);
+				PushFollow(Follow._conditionalOrExpression_in_paralDef2970);
 				f=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return pd;
-				DebugLocation(727, 59);
-				PushFollow(Follow._conditionalOrExpression_in_paralDef2949);
+				DebugLocation(737, 59);
+				PushFollow(Follow._conditionalOrExpression_in_paralDef2975);
 				t=conditionalOrExpression(vars);
 				PopFollow();
 				if (state.failed) return pd;
 
 				Match(input, TokenTypes.Up, null); if (state.failed) return pd;
 
-				DebugLocation(728, 7);
+				DebugLocation(738, 7);
 				if (state.backtracking == 0)
 				{
 
-					          pd = new ParallelDefinition((ID13!=null?ID13.Text:default(string)));
-					          int from = EvaluateInt(f, ID13.Token), to = EvaluateInt(t, ID13.Token);
+					          pd = new ParallelDefinition((ID14!=null?ID14.Text:default(string)));
+					          int from = EvaluateInt(f, ID14.Token), to = EvaluateInt(t, ID14.Token);
 					          for (int i = from; i <= to; i++) pd.Domain.Add(new IntConstant(i));
 					      
 				}
@@ -6069,13 +6141,13 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		}
 		finally
 		{
-			TraceOut("paralDef", 23);
-			LeaveRule("paralDef", 23);
+			TraceOut("paralDef", 24);
+			LeaveRule("paralDef", 24);
 			LeaveRule_paralDef();
-			if (state.backtracking > 0) { Memoize(input, 23, paralDef_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 24, paralDef_StartIndex); }
 
 		}
-		DebugLocation(733, 4);
+		DebugLocation(743, 4);
 		} finally { DebugExitRule(GrammarFileName, "paralDef"); }
 		return pd;
 
@@ -6089,21 +6161,21 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 	private void synpred118_WSTreeWalker_fragment()
 	{
 		EnterRule_synpred118_WSTreeWalker_fragment();
-		EnterRule("synpred118_WSTreeWalker_fragment", 141);
-		TraceIn("synpred118_WSTreeWalker_fragment", 141);
+		EnterRule("synpred118_WSTreeWalker_fragment", 142);
+		TraceIn("synpred118_WSTreeWalker_fragment", 142);
 		try
 		{
-			// WSTreeWalker.g:716:7: ( ^( VAR_NODE ID ) )
+			// WSTreeWalker.g:726:7: ( ^( VAR_NODE ID ) )
 			DebugEnterAlt(1);
-			// WSTreeWalker.g:716:7: ^( VAR_NODE ID )
+			// WSTreeWalker.g:726:7: ^( VAR_NODE ID )
 			{
-			DebugLocation(716, 7);
-			DebugLocation(716, 9);
-			Match(input,VAR_NODE,Follow._VAR_NODE_in_synpred118_WSTreeWalker2864); if (state.failed) return;
+			DebugLocation(726, 7);
+			DebugLocation(726, 9);
+			Match(input,VAR_NODE,Follow._VAR_NODE_in_synpred118_WSTreeWalker2890); if (state.failed) return;
 
 			Match(input, TokenTypes.Down, null); if (state.failed) return;
-			DebugLocation(716, 18);
-			Match(input,ID,Follow._ID_in_synpred118_WSTreeWalker2866); if (state.failed) return;
+			DebugLocation(726, 18);
+			Match(input,ID,Follow._ID_in_synpred118_WSTreeWalker2892); if (state.failed) return;
 
 			Match(input, TokenTypes.Up, null); if (state.failed) return;
 
@@ -6113,8 +6185,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		}
 		finally
 		{
-			TraceOut("synpred118_WSTreeWalker_fragment", 141);
-			LeaveRule("synpred118_WSTreeWalker_fragment", 141);
+			TraceOut("synpred118_WSTreeWalker_fragment", 142);
+			LeaveRule("synpred118_WSTreeWalker_fragment", 142);
 			LeaveRule_synpred118_WSTreeWalker_fragment();
 		}
 	}
@@ -6352,39 +6424,41 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
 		public static readonly BitSet _SERVICE_INVOCATION_NODE_in_processExpr2596 = new BitSet(new ulong[]{0x4UL});
 		public static readonly BitSet _ID_in_processExpr2600 = new BitSet(new ulong[]{0x200000000000UL});
 		public static readonly BitSet _ID_in_processExpr2604 = new BitSet(new ulong[]{0x200000000000UL});
-		public static readonly BitSet _ID_in_processExpr2608 = new BitSet(new ulong[]{0xA000400210000300UL,0x3FE003403UL});
-		public static readonly BitSet _conditionalOrExpression_in_processExpr2614 = new BitSet(new ulong[]{0xA010400F38F6C300UL,0xC403FE003503UL});
-		public static readonly BitSet _processExpr_in_processExpr2624 = new BitSet(new ulong[]{0x8UL});
-		public static readonly BitSet _GUARD_NODE_in_processExpr2643 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _conditionalOrExpression_in_processExpr2647 = new BitSet(new ulong[]{0x10000D28F6C000UL,0xC40000000100UL});
-		public static readonly BitSet _processExpr_in_processExpr2652 = new BitSet(new ulong[]{0x8UL});
-		public static readonly BitSet _SERVICE_INVOKING_NODE_in_processExpr2671 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _ID_in_processExpr2675 = new BitSet(new ulong[]{0x10000D28F6C000UL,0xC40000000100UL});
-		public static readonly BitSet _processExpr_in_processExpr2679 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _CHANNEL_ELEMENT_NODE_in_processExpr2693 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _ID_in_processExpr2697 = new BitSet(new ulong[]{0xA000400210000308UL,0x3FE003403UL});
-		public static readonly BitSet _conditionalOrExpression_in_processExpr2703 = new BitSet(new ulong[]{0x8UL});
-		public static readonly BitSet _SERVICE_INVOKED_NODE_in_processExpr2757 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _ID_in_processExpr2761 = new BitSet(new ulong[]{0x200000000000UL});
-		public static readonly BitSet _ID_in_processExpr2767 = new BitSet(new ulong[]{0x10200D28F6C000UL,0xC40000000100UL});
-		public static readonly BitSet _processExpr_in_processExpr2776 = new BitSet(new ulong[]{0x8UL});
-		public static readonly BitSet _ATOM_NODE_in_processExpr2795 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _ID_in_processExpr2799 = new BitSet(new ulong[]{0xA000400210000308UL,0x3FE003403UL});
-		public static readonly BitSet _conditionalOrExpression_in_processExpr2805 = new BitSet(new ulong[]{0xA000400210000308UL,0x3FE003403UL});
-		public static readonly BitSet _110_in_processExpr2829 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _111_in_processExpr2839 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_NODE_in_inputPattern2864 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _ID_in_inputPattern2866 = new BitSet(new ulong[]{0x8UL});
-		public static readonly BitSet _conditionalOrExpression_in_inputPattern2885 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _PARADEF_NODE_in_paralDef2911 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _ID_in_paralDef2913 = new BitSet(new ulong[]{0xA000400210000300UL,0x3FE003403UL});
-		public static readonly BitSet _conditionalOrExpression_in_paralDef2921 = new BitSet(new ulong[]{0xA000400210000308UL,0x3FE003403UL});
-		public static readonly BitSet _PARADEF1_NODE_in_paralDef2938 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _ID_in_paralDef2940 = new BitSet(new ulong[]{0xA000400210000300UL,0x3FE003403UL});
-		public static readonly BitSet _conditionalOrExpression_in_paralDef2944 = new BitSet(new ulong[]{0xA000400210000300UL,0x3FE003403UL});
-		public static readonly BitSet _conditionalOrExpression_in_paralDef2949 = new BitSet(new ulong[]{0x8UL});
-		public static readonly BitSet _VAR_NODE_in_synpred118_WSTreeWalker2864 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _ID_in_synpred118_WSTreeWalker2866 = new BitSet(new ulong[]{0x8UL});
+		public static readonly BitSet _ID_in_processExpr2608 = new BitSet(new ulong[]{0x200UL});
+		public static readonly BitSet _channelName_in_processExpr2614 = new BitSet(new ulong[]{0x10000D28F6C200UL,0xC40000000100UL});
+		public static readonly BitSet _processExpr_in_processExpr2623 = new BitSet(new ulong[]{0x8UL});
+		public static readonly BitSet _GUARD_NODE_in_processExpr2642 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _conditionalOrExpression_in_processExpr2646 = new BitSet(new ulong[]{0x10000D28F6C000UL,0xC40000000100UL});
+		public static readonly BitSet _processExpr_in_processExpr2651 = new BitSet(new ulong[]{0x8UL});
+		public static readonly BitSet _SERVICE_INVOKING_NODE_in_processExpr2670 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _ID_in_processExpr2674 = new BitSet(new ulong[]{0x10000D28F6C000UL,0xC40000000100UL});
+		public static readonly BitSet _processExpr_in_processExpr2678 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _CHANNEL_ELEMENT_NODE_in_processExpr2692 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _ID_in_processExpr2696 = new BitSet(new ulong[]{0xA000400210000308UL,0x3FE003403UL});
+		public static readonly BitSet _conditionalOrExpression_in_processExpr2702 = new BitSet(new ulong[]{0x8UL});
+		public static readonly BitSet _SERVICE_INVOKED_NODE_in_processExpr2756 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _ID_in_processExpr2760 = new BitSet(new ulong[]{0x200000000000UL});
+		public static readonly BitSet _ID_in_processExpr2766 = new BitSet(new ulong[]{0x10200D28F6C000UL,0xC40000000100UL});
+		public static readonly BitSet _processExpr_in_processExpr2775 = new BitSet(new ulong[]{0x8UL});
+		public static readonly BitSet _ATOM_NODE_in_processExpr2794 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _ID_in_processExpr2798 = new BitSet(new ulong[]{0xA000400210000308UL,0x3FE003403UL});
+		public static readonly BitSet _conditionalOrExpression_in_processExpr2804 = new BitSet(new ulong[]{0xA000400210000308UL,0x3FE003403UL});
+		public static readonly BitSet _110_in_processExpr2828 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _111_in_processExpr2838 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_NODE_in_channelName2862 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _ID_in_channelName2864 = new BitSet(new ulong[]{0x8UL});
+		public static readonly BitSet _VAR_NODE_in_inputPattern2890 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _ID_in_inputPattern2892 = new BitSet(new ulong[]{0x8UL});
+		public static readonly BitSet _conditionalOrExpression_in_inputPattern2911 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _PARADEF_NODE_in_paralDef2937 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _ID_in_paralDef2939 = new BitSet(new ulong[]{0xA000400210000300UL,0x3FE003403UL});
+		public static readonly BitSet _conditionalOrExpression_in_paralDef2947 = new BitSet(new ulong[]{0xA000400210000308UL,0x3FE003403UL});
+		public static readonly BitSet _PARADEF1_NODE_in_paralDef2964 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _ID_in_paralDef2966 = new BitSet(new ulong[]{0xA000400210000300UL,0x3FE003403UL});
+		public static readonly BitSet _conditionalOrExpression_in_paralDef2970 = new BitSet(new ulong[]{0xA000400210000300UL,0x3FE003403UL});
+		public static readonly BitSet _conditionalOrExpression_in_paralDef2975 = new BitSet(new ulong[]{0x8UL});
+		public static readonly BitSet _VAR_NODE_in_synpred118_WSTreeWalker2890 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _ID_in_synpred118_WSTreeWalker2892 = new BitSet(new ulong[]{0x8UL});
 	}
 	#endregion Follow sets
 }

@@ -155,7 +155,13 @@ using OBLAVIK.WS.ModelChecking;
         if (CurrentRoleName == null)
             return new Variable(name);
         if (CurrentRoleName == ChorName)
-            return new Variable(VarRoleMapping.ContainsKey(name) ? VarRoleMapping[name] + name : name);
+        {
+            if (!VarRoleMapping.ContainsKey(name))
+                throw new ParsingException("Varaible is used without initialization in any channel communication.", id);
+            return new Variable(VarRoleMapping[name] + name);
+        }
+        if (!GlobalVarNames.Exists(t => t.Text == name) && !GlobalRecordNames.Exists(t => t.Text == name))
+            throw new ParsingException("Variable is used without declaration!", id);
         return new Variable(CurrentRoleName + "." + name);
     }
 
@@ -667,7 +673,7 @@ processExpr[List<string> vars] returns [WSProcessBase p]
           if (c != null) c.BuildVars();
           p = new ChannelCommunication($ch.text, $caller.text, $callee.text, $msg.text, c, q, false);
       }
-    | ^(SERVICE_INVOCATION_NODE ch=ID caller=ID callee=ID ( c=conditionalOrExpression[vars] { c.BuildVars(); conditions.Add(c); } )+ q=processExpr[vars])
+    | ^(SERVICE_INVOCATION_NODE ch=ID caller=ID callee=ID ( cn=channelName { conditions.Add(cn); } )+ q=processExpr[vars])
       { p = new IndexInterleaveAbstract(new ServiceInvocation($ch.text, $caller.text, $callee.text, conditions, q), ThreadNumber); }
     | ^(GUARD_NODE c=conditionalOrExpression[vars] q=processExpr[vars])
       {
@@ -710,6 +716,10 @@ processExpr[List<string> vars] returns [WSProcessBase p]
       }
     | 'Skip' { p = new Skip(); }
     | 'Stop' { p = new Stop(); }
+    ;
+
+channelName returns [Expression e]
+    : ^(VAR_NODE ID) { e = new Variable($ID.text); }
     ;
 
 inputPattern[List<string> locals] returns [Expression e]
