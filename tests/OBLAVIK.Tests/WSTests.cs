@@ -82,6 +82,43 @@ Orch Net {
         }
 
         [Fact]
+        public void CaseIfChoiceAndDataOperationsRunAsWritten()
+        {
+            // The bank quotes 0 and 1 (case on i < N), counting each ok; the client adds the quotes up.
+            const string deal = @"#define N 2;
+channel S 1;
+Chor Deal {
+    Main() = S(Client, Bank, {c, d}) -> Talk(0);
+    Talk(i) = if (i < N) { c(Bank, Client, quote.i) -> c(Client, Bank, ok) -> Talk(i + 1) } else { d(Bank, Client, bye) -> Skip };
+}
+Orch Org {
+    Role Client {
+        var n = 0;
+        var log[3] = [0(3)];
+        Main() = S!{c, d} -> Loop();
+        Loop() = c?quote.q -> {n = n + q; Client.log[0] = q; var t = 2; while (t > 0) { t = t - 1; }} -> c!ok -> Loop() [] d?bye -> Skip;
+    }
+    Role Bank {
+        var count = 0;
+        Main() = S?{c, d} -> Serve(0);
+        Serve(i) = case { i < N : c!quote.i -> c?ok -> {count++} -> Serve(i + 1) default : d!bye -> Skip };
+    }
+}
+#define paid Client.n == 1;
+#define many Bank.count > N;
+#assert Org reaches paid;
+#assert Org reaches many;
+#assert Org refines Deal;
+";
+            var (code, output) = Host(deal, "-m -v");
+            Assert.Equal(0, code);
+            Assert.Contains("Verified Org() reaches paid: VALID", output);
+            Assert.Contains("<init -> S!2 -> S?2 -> c:1!quote -> c:1?quote -> τ -> c:1!ok -> c:1?ok -> τ -> c:1!quote -> c:1?quote -> τ>", output);
+            Assert.Contains("Verified Org() reaches many: INVALID", output);
+            Assert.Contains("Verified Org() refines Deal(): VALID", output);
+        }
+
+        [Fact]
         public void TheSimulationWindowOpensOnTheOrchestration()
         {
             var (code, output) = Host(Shop, "-s");
