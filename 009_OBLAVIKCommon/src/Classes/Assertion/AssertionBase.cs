@@ -162,9 +162,11 @@ namespace OBLAVIK.Common.Classes.Assertion
         /// Explores the states reachable from InitialStep (depth first, or breadth first for a
         /// shortest trace) until one satisfies goal, which is given the state and its successors.
         /// Returns the trace from InitialStep to that state, or null when no state does (or the
-        /// search was cancelled). Counts the states and transitions visited.
+        /// search was cancelled). Counts the states and transitions visited. A goal that does not
+        /// need the successors (goalNeedsSuccessors false, given null) is tested before they are
+        /// computed, so a goal state whose moves fail (e.g. a variable leaving its range) is found.
         /// </summary>
-        protected List<ConfigurationBase> FindState(Func<ConfigurationBase, List<ConfigurationBase>, bool> goal, bool breadthFirst)
+        protected List<ConfigurationBase> FindState(Func<ConfigurationBase, List<ConfigurationBase>, bool> goal, bool breadthFirst, bool goalNeedsSuccessors = true)
         {
             HashSet<string> visited = new HashSet<string>();
             LinkedList<SearchNode> working = new LinkedList<SearchNode>();
@@ -192,11 +194,15 @@ namespace OBLAVIK.Common.Classes.Assertion
                         working.RemoveLast();
                     }
 
+                    searchCurrent = current;
+                    if (!goalNeedsSuccessors && goal(current.Config, null))
+                    {
+                        return CurrentTrace();
+                    }
                     List<ConfigurationBase> nexts = new List<ConfigurationBase>(current.Config.MakeOneMove());
                     Transitions += nexts.Count;
 
-                    searchCurrent = current;
-                    if (goal(current.Config, nexts))
+                    if (goalNeedsSuccessors && goal(current.Config, nexts))
                     {
                         return CurrentTrace();
                     }

@@ -53,7 +53,7 @@ namespace OBLAVIK.Common.Classes.Assertion
 
         public override void RunVerification()
         {
-            List<ConfigurationBase> trace = FindState((state, nexts) => Satisfies(state, ReachableStateCondition), UseBreadthFirst());
+            List<ConfigurationBase> trace = FindState((state, nexts) => Satisfies(state, ReachableStateCondition), UseBreadthFirst(), false);
             if (trace != null)
             {
                 CounterExampleTrace = trace;
