@@ -169,12 +169,21 @@ namespace OBLAVIK.RTS.LTS
         }
 
         /// <summary>
-        /// Whether the state may let time pass (its invariant leaves a delay).
+        /// Whether the state may let time pass: it is not urgent, and no clock runs or its
+        /// invariant leaves a delay.
         /// </summary>
         public bool IsTimeConsuming
         {
             get
             {
+                if (DBM.IsUrgent)
+                {
+                    return false;
+                }
+                if (DBM.Timers.Count == 0)
+                {
+                    return true;
+                }
                 DBM zone = DBM.Clone();
                 zone.Delay();
                 Process.CalculateIdleTime(this, zone);

@@ -16,8 +16,8 @@ namespace OBLAVIK.RTS.RTSUltility
     {
         /// <summary>
         /// Records the state in visited, which keeps for each process and data state the zones
-        /// seen with it. Returns false when the state's zone lies in one seen already (nothing new
-        /// to explore), true when it was added.
+        /// seen with it. Returns true when the state's zone lies in one seen already (nothing new
+        /// to explore), false when it is new and was recorded.
         /// </summary>
         public static bool Visit(StringDictionary<List<DBM>> visited, RTSConfiguration state)
         {
@@ -32,11 +32,11 @@ namespace OBLAVIK.RTS.RTSUltility
             {
                 if (state.DBM.IsSubSetOf(zone))
                 {
-                    return false;
+                    return true;
                 }
             }
             zones.Add(state.DBM);
-            return true;
+            return false;
         }
 
         /// <summary>
