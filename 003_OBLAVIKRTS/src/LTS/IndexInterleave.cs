@@ -43,7 +43,6 @@ namespace OBLAVIK.RTS.LTS
         {
             List<ZoneConfiguration> steps = new List<ZoneConfiguration>();
             int terminating = 0;
-            ZoneConfiguration lastTermination = null;
             for (int i = 0; i < Processes.Count; i++)
             {
                 bool canTerminate = false;
@@ -52,7 +51,6 @@ namespace OBLAVIK.RTS.LTS
                     if (step.Event == "terminate")
                     {
                         canTerminate = true;
-                        lastTermination = step;
                     }
                     else if (IsLocal(i, step.Event))
                     {
@@ -65,7 +63,7 @@ namespace OBLAVIK.RTS.LTS
                     terminating++;
                 }
             }
-            if (terminating == Processes.Count && lastTermination != null)
+            if (terminating == Processes.Count)
             {
                 steps.Add(new ZoneConfiguration(new Stop(), "terminate", null, eStep.GlobalEnv, false, eStep.DBM));
             }
