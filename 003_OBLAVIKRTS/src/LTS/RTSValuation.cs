@@ -16,5 +16,13 @@ namespace OBLAVIK.RTS.LTS
             : base(env.Variables, env.Channels, env.DBM)
         {
         }
+
+        /// <summary>
+        /// A copy (of its own variables, channels and zone) that is again an RTSValuation.
+        /// </summary>
+        public override Valuation GetClone()
+        {
+            return new RTSValuation(base.GetClone());
+        }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
@@ -119,11 +118,6 @@ namespace OBLAVIK.CSP.ModelChecking
             return names;
         }
 
-        public override List<string> GetChannelNames()
-        {
-            return new List<string>(ChannelDatabase.Keys);
-        }
-
         /// <summary>
         /// The processes that can be run on their own: the definitions without parameters.
         /// </summary>
@@ -138,22 +132,6 @@ namespace OBLAVIK.CSP.ModelChecking
                 }
             }
             return names;
-        }
-
-        public override List<string> GetAllProcessNames()
-        {
-            return new List<string>(DefinitionDatabase.Keys);
-        }
-
-        public override List<string> GetGlobalVarNames()
-        {
-            return SpecValuation.Variables == null ? new List<string>() : SpecValuation.Variables.Keys;
-        }
-
-        public override string[] GetParameterNames(string process)
-        {
-            Definition def;
-            return DefinitionDatabase.TryGetValue(process, out def) ? def.LocalVariables : new string[0];
         }
 
         /// <summary>
@@ -193,10 +171,6 @@ namespace OBLAVIK.CSP.ModelChecking
         public virtual Configuration SimulationInitialization(ProcessBase startingProcess)
         {
             return new Configuration(startingProcess, "init", null, GetEnvironment());
-        }
-
-        public override void AssertionInitialization(AssertionBase assertion)
-        {
         }
     }
 }

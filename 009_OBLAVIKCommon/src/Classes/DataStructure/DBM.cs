@@ -11,7 +11,6 @@ namespace OBLAVIK.Common.Classes.DataStructure
     {
         GreaterThanOrEqualTo,
         LessThanOrEqualTo,
-        Equals,
         ISBIGGEROREQUAL = GreaterThanOrEqualTo,
         ISSMALLERTHANOREQUAL = LessThanOrEqualTo,
     }
@@ -80,22 +79,6 @@ namespace OBLAVIK.Common.Classes.DataStructure
         public bool HasTimer(int timerID)
         {
             return IndexOf(timerID) > 0;
-        }
-
-        /// <summary>
-        /// The largest timer ID in use (0 when there is no clock).
-        /// </summary>
-        public byte GetMaxTimer()
-        {
-            byte max = 0;
-            foreach (byte t in Timers)
-            {
-                if (t > max)
-                {
-                    max = t;
-                }
-            }
-            return max;
         }
 
         /// <summary>
@@ -239,8 +222,7 @@ namespace OBLAVIK.Common.Classes.DataStructure
         }
 
         /// <summary>
-        /// Adds x_timerID &gt;= value, &lt;= value or == value. A clock the zone lacks is not
-        /// constrained.
+        /// Adds x_timerID &gt;= value or &lt;= value. A clock the zone lacks is not constrained.
         /// </summary>
         public void AddConstraint(int timerID, TimerOperationType op, int value)
         {
@@ -249,11 +231,11 @@ namespace OBLAVIK.Common.Classes.DataStructure
             {
                 return;
             }
-            if (op != TimerOperationType.GreaterThanOrEqualTo)
+            if (op == TimerOperationType.LessThanOrEqualTo)
             {
                 Tighten(k, 0, value);
             }
-            if (op != TimerOperationType.LessThanOrEqualTo)
+            else
             {
                 Tighten(0, k, -value);
             }
