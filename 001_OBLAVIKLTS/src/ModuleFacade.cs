@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using OBLAVIK.Common.GUI.ModelChecker;
 using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.GUI;
 using OBLAVIK.Common;

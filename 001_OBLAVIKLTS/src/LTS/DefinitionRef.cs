@@ -5,12 +5,7 @@ using System.Text;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.SemanticModels.LTS.BDD;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.AbstractConfig;
-using OBLAVIK.Common.Classes.Concurrency;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.Common.Classes.AbstractConfig.ConfigUnit;
-using OBLAVIK.Common.Classes.Expressions.ModelManager;
-using OBLAVIK.Common.Classes.Concurrency.Strategies;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.LTS.Assertions;
@@ -201,7 +196,7 @@ namespace OBLAVIK.LTS.LTS
 
         public override string ToString()
         {
-            return (this.Name + "(" + Ultility.PPStringList(Args) + ")");
+            return (this.Name + "(" + OBLAVIK.Common.Classes.Ultility.Ultility.PPStringList(Args) + ")");
         }
 
 
@@ -394,7 +389,7 @@ namespace OBLAVIK.LTS.LTS
 
             foreach (Expression arg in Args)
             {
-                Ultility.Union<string>(varsList, arg.GetVars());
+                OBLAVIK.Common.Classes.Ultility.Ultility.Union<string>(varsList, arg.GetVars());
             }
 
             return varsList;
