@@ -109,7 +109,6 @@ namespace OBLAVIK.LTS.LTS
                             }
                             Definition def = new Definition(c[0].Text, new List<string>(locals));
                             def.Process = Process(c[c.Count - 1]);
-                            def.GlobalVars = def.Process.GetGlobalVariables();
                             Spec.DefinitionDatabase.Add(def.Name, def);
                             break;
                         }
@@ -477,7 +476,8 @@ namespace OBLAVIK.LTS.LTS
                 case "!":
                     return new PrimitiveApplication("!", Expr(c[0]));
                 case "%":
-                    return new PrimitiveApplication("mod", Expr(c[0]), Expr(c[1]));
+                    // the models index rings with (x-1)%N, so the remainder is taken non-negative
+                    return new PrimitiveApplication("non_negative_mode", Expr(c[0]), Expr(c[1]));
                 case "||": case "&&": case "==": case "!=": case "<": case ">": case "<=": case ">=":
                 case "+": case "-": case "*": case "/":
                     return new PrimitiveApplication(tree.Text, Expr(c[0]), Expr(c[1]));

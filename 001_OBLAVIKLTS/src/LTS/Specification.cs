@@ -91,9 +91,11 @@ namespace OBLAVIK.LTS.LTS
 
         private static ParsingException Place(XElement part, string name, OBLAVIK.ModelChecking.CSP.ParsingException ex)
         {
+            // the place in the document: the part's text starts after its tag
             IXmlLineInfo info = part;
             int line = info.HasLineInfo() ? info.LineNumber + Math.Max(ex.Line, 1) - 1 : ex.Line;
-            return new ParsingException(ex.Message + " (" + name + ", line " + line + ", column " + ex.CharPositionInLine + (string.IsNullOrEmpty(ex.Text) ? "" : ", at '" + ex.Text + "'") + ")", line, ex.CharPositionInLine, ex.Text);
+            int column = ex.CharPositionInLine + (info.HasLineInfo() && ex.Line <= 1 ? info.LinePosition + part.Name.LocalName.Length + 1 : 1);
+            return new ParsingException(ex.Message + " (" + name + ", line " + line + ", column " + column + (string.IsNullOrEmpty(ex.Text) ? "" : ", at '" + ex.Text + "'") + ")", line, column, ex.Text);
         }
 
         private static string Text(XElement link, string name)
@@ -180,6 +182,15 @@ namespace OBLAVIK.LTS.LTS
                 if (parameters != reference.Args.Length)
                 {
                     throw Error("Process " + reference.Name + " takes " + parameters + " parameter(s) but is given " + reference.Args.Length + ".", token);
+                }
+            }
+
+            // the variables of a definition include those of the definitions it names
+            for (int round = 0; round < DefinitionDatabase.Count; round++)
+            {
+                foreach (Definition def in DefinitionDatabase.Values)
+                {
+                    def.GlobalVars = new List<string>(def.Process.GetGlobalVariables().Distinct());
                 }
             }
 

@@ -234,33 +234,28 @@ Mutex() = []i:{0..N-1}@(wait.i -> signal.i -> Mutex());
         }
 
         /// <summary>
-        /// A telephone call: the caller dials, the phone rings until it is answered or the caller
-        /// hangs up. Nothing makes the callee answer, so a dial need not be followed by an answer
-        /// or a hang-up.
+        /// Ringing in the New Year: three bells ring every 2, 3 and 4 seconds from midnight; each
+        /// bell rings when its time comes, before the clock goes on. The New Year is rung in when
+        /// the three ring together again (at 12 seconds); the clock stops there.
         /// </summary>
         public static string Ringing()
         {
-            StringBuilder sb = BeginModel(@"//@@Ringing@@
-var connected:{0..1} = 0;
+            StringBuilder sb = BeginModel(@"//@@Ringing in New Year@@
+#define END 12;
+var t:{0..END} = 0;
+var last[3]:{0..END} = [0, 0, 0];
 
-Ringing() = Caller() || Phone();
+NewYear() = Clock() ||| Bell(0, 2) ||| Bell(1, 3) ||| Bell(2, 4);
 
-#define talking connected == 1;
-#assert Ringing() deadlockfree;
-#assert Ringing() reaches talking;
-#assert Ringing() |= [] (dial -> <> (answer || hangup));
+#define together t > 0 && last[0] == t && last[1] == t && last[2] == t;
+#assert NewYear() reaches together;
+#assert NewYear() |= <> together;
+#assert NewYear() deadlockfree;
 ");
-            AddProcess(sb, "Caller", "", new string[] { "Idle", "Waiting", "Talking" },
-                Link("Idle", "Waiting", "", "dial", "", ""),
-                Link("Waiting", "Talking", "", "answer", "", "connected = 1;"),
-                Link("Waiting", "Idle", "", "hangup", "", ""),
-                Link("Talking", "Idle", "", "hangup", "", "connected = 0;"));
-            AddProcess(sb, "Phone", "", new string[] { "Idle", "Ringing", "Talking" },
-                Link("Idle", "Ringing", "", "dial", "", ""),
-                Link("Ringing", "Ringing", "", "ring", "", ""),
-                Link("Ringing", "Talking", "", "answer", "", ""),
-                Link("Ringing", "Idle", "", "hangup", "", ""),
-                Link("Talking", "Idle", "", "hangup", "", ""));
+            AddProcess(sb, "Clock", "", new string[] { "Midnight" },
+                Link("Midnight", "Midnight", "", "tick", "t < END && (t % 2 != 0 || last[0] == t) && (t % 3 != 0 || last[1] == t) && (t % 4 != 0 || last[2] == t)", "t = t + 1;"));
+            AddProcess(sb, "Bell", "i, period", new string[] { "Silent" },
+                Link("Silent", "Silent", "", "ring.i", "t > 0 && t % period == 0 && last[i] != t", "last[i] = t;"));
             return EndModel(sb);
         }
     }
