@@ -1,4 +1,7 @@
+using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
+using OBLAVIK.Common.Classes.SemanticModels.LTS.BDD;
 using OBLAVIK.LTS;
+using OBLAVIK.LTS.LTS;
 using Xunit;
 
 namespace OBLAVIK.Tests
@@ -161,6 +164,25 @@ while (a &lt; 8) {
             Assert.Contains("<init -> fill.0 -> set.1 -> set.2>", output);
             Assert.Contains("Verified P() reaches over: VALID", output);
             Assert.Contains("Variable x's current value 10 is out of the range {0..9} after x=(x + 5);", output);
+        }
+
+        [Fact]
+        public void TheBDDEncodingReachesTheStatesOfTheModel()
+        {
+            // P || Q: S0/T0 x=0, S1/T0 x=1, S0/T1 x=1, S1/T1 x=2, S1/T0 x=2, S0/T0 x=1, S0/T1 x=2, S0/T0 x=2
+            var spec = new Specification(TwoProcesses, "", "m.xml");
+            spec.LockSharedData();
+            try
+            {
+                var system = new DefinitionRef("System", new Expression[0]) { Def = spec.DefinitionDatabase["System"] };
+                var encoder = new BDDEncoder(spec.SpecValuation);
+                var automata = system.Encode(encoder);
+                Assert.Equal(8, AutomataBDD.CountStates(encoder, automata.ReachableStates(encoder)));
+            }
+            finally
+            {
+                spec.UnLockSharedData();
+            }
         }
     }
 }

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using OBLAVIK.Common.Classes.Assertion;
+using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.LTS.LTS;
 
 namespace OBLAVIK.LTS.Assertions
@@ -14,6 +16,10 @@ namespace OBLAVIK.LTS.Assertions
         public LTSAssertionReachability(DefinitionRef processRef, string reachableState) : base(reachableState)
         {
             ProcessRef = processRef;
+
+            // most LTS models are puzzles, whose shortest solution is wanted: breadth first comes first
+            ModelCheckingOptions = new ModelCheckingOptions();
+            ModelCheckingOptions.AddAddimissibleBehavior("All", new List<string> { "Breadth First Search", "Depth First Search" });
         }
 
         public override string StartingProcess
