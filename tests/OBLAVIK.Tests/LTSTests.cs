@@ -122,7 +122,7 @@ while (a &lt; 8) {
             var (code, output) = Host("new.xml -e \"Bridge Crossing Problem=17\" -m -v -x 0");
             Assert.Equal(0, code);
             Assert.Contains("Verified System() reaches goal: VALID", output);
-            Assert.Contains("<init -> go_knight_lady -> back_knight -> go_king_queen -> back_lady -> go_knight_lady>", output);
+            Assert.Contains("<init -> go_knight_lady -> back_lady -> go_king_queen -> back_knight -> go_knight_lady>", output);
 
             (code, output) = Host("new.xml -e \"Bridge Crossing Problem=16\" -m -v -x 0");
             Assert.Contains("Verified System() reaches goal: INVALID", output);
@@ -161,7 +161,7 @@ while (a &lt; 8) {
         public void ProgramsRunOnEachSelectedValueWithinTheDeclaredRanges()
         {
             var (code, output) = Host("m.xml -m -v -x 0", "m.xml", Programs);
-            Assert.Contains("<init -> fill.0 -> set.1 -> set.2>", output);
+            Assert.Contains("<init -> fill.0 -> set.2 -> set.1>", output);
             Assert.Contains("Verified P() reaches over: VALID", output);
             Assert.Contains("Variable x's current value 10 is out of the range {0..9} after x=(x + 5);", output);
         }

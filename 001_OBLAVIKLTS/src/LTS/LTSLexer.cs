@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 LTS.g 2026-12-13 12:47:32
+// $ANTLR 3.5.3 LTS.g 2026-12-13 13:05:41
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -84,9 +84,6 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	public const int T__85=85;
 	public const int T__86=86;
 	public const int T__87=87;
-	public const int T__88=88;
-	public const int T__89=89;
-	public const int T__90=90;
 	public const int ALPHABET_NODE=4;
 	public const int ARRAY_SIZE_NODE=5;
 	public const int ASSERT_NODE=6;
@@ -1193,12 +1190,13 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__64;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:45:7: ( 'R' )
+			// LTS.g:45:7: ( 'Skip' )
 			DebugEnterAlt(1);
-			// LTS.g:45:9: 'R'
+			// LTS.g:45:9: 'Skip'
 			{
 			DebugLocation(45, 9);
-			Match('R'); 
+			Match("Skip"); 
+
 
 			}
 
@@ -1228,12 +1226,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__65;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:46:7: ( 'Skip' )
+			// LTS.g:46:7: ( 'Stop' )
 			DebugEnterAlt(1);
-			// LTS.g:46:9: 'Skip'
+			// LTS.g:46:9: 'Stop'
 			{
 			DebugLocation(46, 9);
-			Match("Skip"); 
+			Match("Stop"); 
 
 
 			}
@@ -1264,13 +1262,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__66;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:47:7: ( 'Stop' )
+			// LTS.g:47:7: ( '[' )
 			DebugEnterAlt(1);
-			// LTS.g:47:9: 'Stop'
+			// LTS.g:47:9: '['
 			{
 			DebugLocation(47, 9);
-			Match("Stop"); 
-
+			Match('['); 
 
 			}
 
@@ -1300,12 +1297,13 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__67;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:48:7: ( 'U' )
+			// LTS.g:48:7: ( '[]' )
 			DebugEnterAlt(1);
-			// LTS.g:48:9: 'U'
+			// LTS.g:48:9: '[]'
 			{
 			DebugLocation(48, 9);
-			Match('U'); 
+			Match("[]"); 
+
 
 			}
 
@@ -1335,12 +1333,13 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__68;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:49:7: ( 'X' )
+			// LTS.g:49:7: ( '\\\\/' )
 			DebugEnterAlt(1);
-			// LTS.g:49:9: 'X'
+			// LTS.g:49:9: '\\\\/'
 			{
 			DebugLocation(49, 9);
-			Match('X'); 
+			Match("\\/"); 
+
 
 			}
 
@@ -1370,12 +1369,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__69;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:50:7: ( '[' )
+			// LTS.g:50:7: ( ']' )
 			DebugEnterAlt(1);
-			// LTS.g:50:9: '['
+			// LTS.g:50:9: ']'
 			{
 			DebugLocation(50, 9);
-			Match('['); 
+			Match(']'); 
 
 			}
 
@@ -1405,12 +1404,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__70;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:51:7: ( '[]' )
+			// LTS.g:51:7: ( 'alphabet' )
 			DebugEnterAlt(1);
-			// LTS.g:51:9: '[]'
+			// LTS.g:51:9: 'alphabet'
 			{
 			DebugLocation(51, 9);
-			Match("[]"); 
+			Match("alphabet"); 
 
 
 			}
@@ -1441,12 +1440,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__71;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:52:7: ( '\\\\/' )
+			// LTS.g:52:7: ( 'assert' )
 			DebugEnterAlt(1);
-			// LTS.g:52:9: '\\\\/'
+			// LTS.g:52:9: 'assert'
 			{
 			DebugLocation(52, 9);
-			Match("\\/"); 
+			Match("assert"); 
 
 
 			}
@@ -1477,12 +1476,13 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__72;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:53:7: ( ']' )
+			// LTS.g:53:7: ( 'deadlockfree' )
 			DebugEnterAlt(1);
-			// LTS.g:53:9: ']'
+			// LTS.g:53:9: 'deadlockfree'
 			{
 			DebugLocation(53, 9);
-			Match(']'); 
+			Match("deadlockfree"); 
+
 
 			}
 
@@ -1512,12 +1512,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__73;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:54:7: ( 'alphabet' )
+			// LTS.g:54:7: ( 'define' )
 			DebugEnterAlt(1);
-			// LTS.g:54:9: 'alphabet'
+			// LTS.g:54:9: 'define'
 			{
 			DebugLocation(54, 9);
-			Match("alphabet"); 
+			Match("define"); 
 
 
 			}
@@ -1548,12 +1548,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__74;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:55:7: ( 'assert' )
+			// LTS.g:55:7: ( 'else' )
 			DebugEnterAlt(1);
-			// LTS.g:55:9: 'assert'
+			// LTS.g:55:9: 'else'
 			{
 			DebugLocation(55, 9);
-			Match("assert"); 
+			Match("else"); 
 
 
 			}
@@ -1584,12 +1584,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__75;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:56:7: ( 'deadlockfree' )
+			// LTS.g:56:7: ( 'false' )
 			DebugEnterAlt(1);
-			// LTS.g:56:9: 'deadlockfree'
+			// LTS.g:56:9: 'false'
 			{
 			DebugLocation(56, 9);
-			Match("deadlockfree"); 
+			Match("false"); 
 
 
 			}
@@ -1620,12 +1620,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__76;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:57:7: ( 'define' )
+			// LTS.g:57:7: ( 'if' )
 			DebugEnterAlt(1);
-			// LTS.g:57:9: 'define'
+			// LTS.g:57:9: 'if'
 			{
 			DebugLocation(57, 9);
-			Match("define"); 
+			Match("if"); 
 
 
 			}
@@ -1656,12 +1656,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__77;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:58:7: ( 'else' )
+			// LTS.g:58:7: ( 'nonterminating' )
 			DebugEnterAlt(1);
-			// LTS.g:58:9: 'else'
+			// LTS.g:58:9: 'nonterminating'
 			{
 			DebugLocation(58, 9);
-			Match("else"); 
+			Match("nonterminating"); 
 
 
 			}
@@ -1692,12 +1692,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__78;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:59:7: ( 'false' )
+			// LTS.g:59:7: ( 'reaches' )
 			DebugEnterAlt(1);
-			// LTS.g:59:9: 'false'
+			// LTS.g:59:9: 'reaches'
 			{
 			DebugLocation(59, 9);
-			Match("false"); 
+			Match("reaches"); 
 
 
 			}
@@ -1728,12 +1728,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__79;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:60:7: ( 'if' )
+			// LTS.g:60:7: ( 'refines' )
 			DebugEnterAlt(1);
-			// LTS.g:60:9: 'if'
+			// LTS.g:60:9: 'refines'
 			{
 			DebugLocation(60, 9);
-			Match("if"); 
+			Match("refines"); 
 
 
 			}
@@ -1764,12 +1764,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__80;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:61:7: ( 'nonterminating' )
+			// LTS.g:61:7: ( 'true' )
 			DebugEnterAlt(1);
-			// LTS.g:61:9: 'nonterminating'
+			// LTS.g:61:9: 'true'
 			{
 			DebugLocation(61, 9);
-			Match("nonterminating"); 
+			Match("true"); 
 
 
 			}
@@ -1800,12 +1800,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__81;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:62:7: ( 'reaches' )
+			// LTS.g:62:7: ( 'var' )
 			DebugEnterAlt(1);
-			// LTS.g:62:9: 'reaches'
+			// LTS.g:62:9: 'var'
 			{
 			DebugLocation(62, 9);
-			Match("reaches"); 
+			Match("var"); 
 
 
 			}
@@ -1836,12 +1836,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__82;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:63:7: ( 'refines' )
+			// LTS.g:63:7: ( 'while' )
 			DebugEnterAlt(1);
-			// LTS.g:63:9: 'refines'
+			// LTS.g:63:9: 'while'
 			{
 			DebugLocation(63, 9);
-			Match("refines"); 
+			Match("while"); 
 
 
 			}
@@ -1872,13 +1872,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__83;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:64:7: ( 'true' )
+			// LTS.g:64:7: ( '{' )
 			DebugEnterAlt(1);
-			// LTS.g:64:9: 'true'
+			// LTS.g:64:9: '{'
 			{
 			DebugLocation(64, 9);
-			Match("true"); 
-
+			Match('{'); 
 
 			}
 
@@ -1908,12 +1907,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__84;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:65:7: ( 'var' )
+			// LTS.g:65:7: ( '|=' )
 			DebugEnterAlt(1);
-			// LTS.g:65:9: 'var'
+			// LTS.g:65:9: '|='
 			{
 			DebugLocation(65, 9);
-			Match("var"); 
+			Match("|="); 
 
 
 			}
@@ -1944,12 +1943,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__85;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:66:7: ( 'while' )
+			// LTS.g:66:7: ( '||' )
 			DebugEnterAlt(1);
-			// LTS.g:66:9: 'while'
+			// LTS.g:66:9: '||'
 			{
 			DebugLocation(66, 9);
-			Match("while"); 
+			Match("||"); 
 
 
 			}
@@ -1980,12 +1979,13 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__86;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:67:7: ( '{' )
+			// LTS.g:67:7: ( '|||' )
 			DebugEnterAlt(1);
-			// LTS.g:67:9: '{'
+			// LTS.g:67:9: '|||'
 			{
 			DebugLocation(67, 9);
-			Match('{'); 
+			Match("|||"); 
+
 
 			}
 
@@ -2015,13 +2015,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__87;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:68:7: ( '|=' )
+			// LTS.g:68:7: ( '}' )
 			DebugEnterAlt(1);
-			// LTS.g:68:9: '|='
+			// LTS.g:68:9: '}'
 			{
 			DebugLocation(68, 9);
-			Match("|="); 
-
+			Match('}'); 
 
 			}
 
@@ -2037,113 +2036,6 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	}
 	// $ANTLR end "T__87"
 
-	partial void EnterRule_T__88();
-	partial void LeaveRule_T__88();
-
-	// $ANTLR start "T__88"
-	[GrammarRule("T__88")]
-	private void mT__88()
-	{
-		EnterRule_T__88();
-		EnterRule("T__88", 54);
-		TraceIn("T__88", 54);
-		try
-		{
-			int _type = T__88;
-			int _channel = DefaultTokenChannel;
-			// LTS.g:69:7: ( '||' )
-			DebugEnterAlt(1);
-			// LTS.g:69:9: '||'
-			{
-			DebugLocation(69, 9);
-			Match("||"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__88", 54);
-			LeaveRule("T__88", 54);
-			LeaveRule_T__88();
-		}
-	}
-	// $ANTLR end "T__88"
-
-	partial void EnterRule_T__89();
-	partial void LeaveRule_T__89();
-
-	// $ANTLR start "T__89"
-	[GrammarRule("T__89")]
-	private void mT__89()
-	{
-		EnterRule_T__89();
-		EnterRule("T__89", 55);
-		TraceIn("T__89", 55);
-		try
-		{
-			int _type = T__89;
-			int _channel = DefaultTokenChannel;
-			// LTS.g:70:7: ( '|||' )
-			DebugEnterAlt(1);
-			// LTS.g:70:9: '|||'
-			{
-			DebugLocation(70, 9);
-			Match("|||"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__89", 55);
-			LeaveRule("T__89", 55);
-			LeaveRule_T__89();
-		}
-	}
-	// $ANTLR end "T__89"
-
-	partial void EnterRule_T__90();
-	partial void LeaveRule_T__90();
-
-	// $ANTLR start "T__90"
-	[GrammarRule("T__90")]
-	private void mT__90()
-	{
-		EnterRule_T__90();
-		EnterRule("T__90", 56);
-		TraceIn("T__90", 56);
-		try
-		{
-			int _type = T__90;
-			int _channel = DefaultTokenChannel;
-			// LTS.g:71:7: ( '}' )
-			DebugEnterAlt(1);
-			// LTS.g:71:9: '}'
-			{
-			DebugLocation(71, 9);
-			Match('}'); 
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__90", 56);
-			LeaveRule("T__90", 56);
-			LeaveRule_T__90();
-		}
-	}
-	// $ANTLR end "T__90"
-
 	partial void EnterRule_ID();
 	partial void LeaveRule_ID();
 
@@ -2152,8 +2044,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private void mID()
 	{
 		EnterRule_ID();
-		EnterRule("ID", 57);
-		TraceIn("ID", 57);
+		EnterRule("ID", 54);
+		TraceIn("ID", 54);
 		try
 		{
 			int _type = ID;
@@ -2222,8 +2114,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("ID", 57);
-			LeaveRule("ID", 57);
+			TraceOut("ID", 54);
+			LeaveRule("ID", 54);
 			LeaveRule_ID();
 		}
 	}
@@ -2237,8 +2129,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private void mINT()
 	{
 		EnterRule_INT();
-		EnterRule("INT", 58);
-		TraceIn("INT", 58);
+		EnterRule("INT", 55);
+		TraceIn("INT", 55);
 		try
 		{
 			int _type = INT;
@@ -2300,8 +2192,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("INT", 58);
-			LeaveRule("INT", 58);
+			TraceOut("INT", 55);
+			LeaveRule("INT", 55);
 			LeaveRule_INT();
 		}
 	}
@@ -2315,8 +2207,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private void mWS()
 	{
 		EnterRule_WS();
-		EnterRule("WS", 59);
-		TraceIn("WS", 59);
+		EnterRule("WS", 56);
+		TraceIn("WS", 56);
 		try
 		{
 			int _type = WS;
@@ -2348,8 +2240,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("WS", 59);
-			LeaveRule("WS", 59);
+			TraceOut("WS", 56);
+			LeaveRule("WS", 56);
 			LeaveRule_WS();
 		}
 	}
@@ -2363,8 +2255,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private void mCOMMENT()
 	{
 		EnterRule_COMMENT();
-		EnterRule("COMMENT", 60);
-		TraceIn("COMMENT", 60);
+		EnterRule("COMMENT", 57);
+		TraceIn("COMMENT", 57);
 		try
 		{
 			int _type = COMMENT;
@@ -2442,8 +2334,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("COMMENT", 60);
-			LeaveRule("COMMENT", 60);
+			TraceOut("COMMENT", 57);
+			LeaveRule("COMMENT", 57);
 			LeaveRule_COMMENT();
 		}
 	}
@@ -2457,8 +2349,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private void mLINE_COMMENT()
 	{
 		EnterRule_LINE_COMMENT();
-		EnterRule("LINE_COMMENT", 61);
-		TraceIn("LINE_COMMENT", 61);
+		EnterRule("LINE_COMMENT", 58);
+		TraceIn("LINE_COMMENT", 58);
 		try
 		{
 			int _type = LINE_COMMENT;
@@ -2519,8 +2411,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("LINE_COMMENT", 61);
-			LeaveRule("LINE_COMMENT", 61);
+			TraceOut("LINE_COMMENT", 58);
+			LeaveRule("LINE_COMMENT", 58);
 			LeaveRule_LINE_COMMENT();
 		}
 	}
@@ -2528,8 +2420,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 
 	public override void mTokens()
 	{
-		// LTS.g:1:8: ( T__35 | T__36 | T__37 | T__38 | T__39 | T__40 | T__41 | T__42 | T__43 | T__44 | T__45 | T__46 | T__47 | T__48 | T__49 | T__50 | T__51 | T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | ID | INT | WS | COMMENT | LINE_COMMENT )
-		int alt5=61;
+		// LTS.g:1:8: ( T__35 | T__36 | T__37 | T__38 | T__39 | T__40 | T__41 | T__42 | T__43 | T__44 | T__45 | T__46 | T__47 | T__48 | T__49 | T__50 | T__51 | T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | ID | INT | WS | COMMENT | LINE_COMMENT )
+		int alt5=58;
 		try { DebugEnterDecision(5, false);
 		try
 		{
@@ -3022,72 +2914,45 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 			break;
 		case 54:
 			DebugEnterAlt(54);
-			// LTS.g:1:328: T__88
+			// LTS.g:1:328: ID
 			{
 			DebugLocation(1, 328);
-			mT__88(); 
+			mID(); 
 
 			}
 			break;
 		case 55:
 			DebugEnterAlt(55);
-			// LTS.g:1:334: T__89
+			// LTS.g:1:331: INT
 			{
-			DebugLocation(1, 334);
-			mT__89(); 
+			DebugLocation(1, 331);
+			mINT(); 
 
 			}
 			break;
 		case 56:
 			DebugEnterAlt(56);
-			// LTS.g:1:340: T__90
+			// LTS.g:1:335: WS
 			{
-			DebugLocation(1, 340);
-			mT__90(); 
+			DebugLocation(1, 335);
+			mWS(); 
 
 			}
 			break;
 		case 57:
 			DebugEnterAlt(57);
-			// LTS.g:1:346: ID
+			// LTS.g:1:338: COMMENT
 			{
-			DebugLocation(1, 346);
-			mID(); 
+			DebugLocation(1, 338);
+			mCOMMENT(); 
 
 			}
 			break;
 		case 58:
 			DebugEnterAlt(58);
-			// LTS.g:1:349: INT
+			// LTS.g:1:346: LINE_COMMENT
 			{
-			DebugLocation(1, 349);
-			mINT(); 
-
-			}
-			break;
-		case 59:
-			DebugEnterAlt(59);
-			// LTS.g:1:353: WS
-			{
-			DebugLocation(1, 353);
-			mWS(); 
-
-			}
-			break;
-		case 60:
-			DebugEnterAlt(60);
-			// LTS.g:1:356: COMMENT
-			{
-			DebugLocation(1, 356);
-			mCOMMENT(); 
-
-			}
-			break;
-		case 61:
-			DebugEnterAlt(61);
-			// LTS.g:1:364: LINE_COMMENT
-			{
-			DebugLocation(1, 364);
+			DebugLocation(1, 346);
 			mLINE_COMMENT(); 
 
 			}
@@ -3110,66 +2975,63 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private class DFA5 : DFA
 	{
 		private const string DFA5_eotS =
-			"\x1\xFFFF\x1\x2B\x8\xFFFF\x1\x2D\x1\x2F\x1\x33\x2\xFFFF\x1\x38\x1\x3A"+
-			"\x1\x3C\x1\xFFFF\x1\x3D\x1\x27\x1\x40\x1\x41\x1\x43\x2\xFFFF\xA\x27\x1A"+
-			"\xFFFF\x2\x27\x4\xFFFF\x5\x27\x1\x5B\x5\x27\x1\xFFFF\x1\x63\x2\xFFFF"+
-			"\x8\x27\x1\xFFFF\x4\x27\x1\x70\x1\x27\x2\xFFFF\x1\x72\x1\x73\x4\x27\x1"+
-			"\x78\x4\x27\x1\x7D\x1\xFFFF\x1\x27\x2\xFFFF\x4\x27\x1\xFFFF\x1\x83\x3"+
-			"\x27\x1\xFFFF\x1\x87\x1\x27\x1\x89\x1\x27\x1\x8B\x1\xFFFF\x3\x27\x1\xFFFF"+
-			"\x1\x27\x1\xFFFF\x1\x27\x1\xFFFF\x1\x27\x1\x92\x1\x93\x1\x94\x2\x27\x3"+
-			"\xFFFF\x6\x27\x1\x9D\x1\x27\x1\xFFFF\x1\x27\x1\xA0\x1\xFFFF";
+			"\x1\xFFFF\x1\x28\x8\xFFFF\x1\x2A\x1\x2C\x1\x30\x2\xFFFF\x1\x35\x1\x37"+
+			"\x1\x39\x1\xFFFF\x1\x24\x1\x3D\x2\xFFFF\xA\x24\x19\xFFFF\x2\x24\x2\xFFFF"+
+			"\x5\x24\x1\x55\x5\x24\x1\xFFFF\x1\x5D\x2\xFFFF\x8\x24\x1\xFFFF\x4\x24"+
+			"\x1\x6A\x1\x24\x2\xFFFF\x1\x6C\x1\x6D\x4\x24\x1\x72\x4\x24\x1\x77\x1"+
+			"\xFFFF\x1\x24\x2\xFFFF\x4\x24\x1\xFFFF\x1\x7D\x3\x24\x1\xFFFF\x1\x81"+
+			"\x1\x24\x1\x83\x1\x24\x1\x85\x1\xFFFF\x3\x24\x1\xFFFF\x1\x24\x1\xFFFF"+
+			"\x1\x24\x1\xFFFF\x1\x24\x1\x8C\x1\x8D\x1\x8E\x2\x24\x3\xFFFF\x6\x24\x1"+
+			"\x97\x1\x24\x1\xFFFF\x1\x24\x1\x9A\x1\xFFFF";
 		private const string DFA5_eofS =
-			"\xA1\xFFFF";
+			"\x9B\xFFFF";
 		private const string DFA5_minS =
 			"\x1\x9\x1\x3D\x8\xFFFF\x1\x3E\x1\x2E\x1\x2A\x2\xFFFF\x1\x2D\x2\x3D\x1"+
-			"\xFFFF\x1\x30\x1\x6B\x2\x30\x1\x5D\x2\xFFFF\x1\x6C\x1\x65\x1\x6C\x1\x61"+
-			"\x1\x66\x1\x6F\x1\x65\x1\x72\x1\x61\x1\x68\x1\xFFFF\x1\x3D\x11\xFFFF"+
-			"\x1\x3E\x6\xFFFF\x1\x69\x1\x6F\x4\xFFFF\x1\x70\x1\x73\x1\x61\x1\x73\x1"+
-			"\x6C\x1\x30\x1\x6E\x1\x61\x1\x75\x1\x72\x1\x69\x1\xFFFF\x1\x7C\x2\xFFFF"+
-			"\x2\x70\x1\x68\x1\x65\x1\x64\x1\x69\x1\x65\x1\x73\x1\xFFFF\x1\x74\x1"+
-			"\x63\x1\x69\x1\x65\x1\x30\x1\x6C\x2\xFFFF\x2\x30\x1\x61\x1\x72\x1\x6C"+
-			"\x1\x6E\x1\x30\x2\x65\x1\x68\x1\x6E\x1\x30\x1\xFFFF\x1\x65\x2\xFFFF\x1"+
-			"\x62\x1\x74\x1\x6F\x1\x65\x1\xFFFF\x1\x30\x1\x72\x2\x65\x1\xFFFF\x1\x30"+
-			"\x1\x65\x1\x30\x1\x63\x1\x30\x1\xFFFF\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x1"+
-			"\xFFFF\x1\x6B\x1\xFFFF\x1\x69\x3\x30\x1\x66\x1\x6E\x3\xFFFF\x1\x72\x1"+
-			"\x61\x1\x65\x1\x74\x1\x65\x1\x69\x1\x30\x1\x6E\x1\xFFFF\x1\x67\x1\x30"+
-			"\x1\xFFFF";
+			"\xFFFF\x1\x6B\x1\x5D\x2\xFFFF\x1\x6C\x1\x65\x1\x6C\x1\x61\x1\x66\x1\x6F"+
+			"\x1\x65\x1\x72\x1\x61\x1\x68\x1\xFFFF\x1\x3D\x11\xFFFF\x1\x3E\x5\xFFFF"+
+			"\x1\x69\x1\x6F\x2\xFFFF\x1\x70\x1\x73\x1\x61\x1\x73\x1\x6C\x1\x30\x1"+
+			"\x6E\x1\x61\x1\x75\x1\x72\x1\x69\x1\xFFFF\x1\x7C\x2\xFFFF\x2\x70\x1\x68"+
+			"\x1\x65\x1\x64\x1\x69\x1\x65\x1\x73\x1\xFFFF\x1\x74\x1\x63\x1\x69\x1"+
+			"\x65\x1\x30\x1\x6C\x2\xFFFF\x2\x30\x1\x61\x1\x72\x1\x6C\x1\x6E\x1\x30"+
+			"\x2\x65\x1\x68\x1\x6E\x1\x30\x1\xFFFF\x1\x65\x2\xFFFF\x1\x62\x1\x74\x1"+
+			"\x6F\x1\x65\x1\xFFFF\x1\x30\x1\x72\x2\x65\x1\xFFFF\x1\x30\x1\x65\x1\x30"+
+			"\x1\x63\x1\x30\x1\xFFFF\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x1\xFFFF\x1\x6B"+
+			"\x1\xFFFF\x1\x69\x3\x30\x1\x66\x1\x6E\x3\xFFFF\x1\x72\x1\x61\x1\x65\x1"+
+			"\x74\x1\x65\x1\x69\x1\x30\x1\x6E\x1\xFFFF\x1\x67\x1\x30\x1\xFFFF";
 		private const string DFA5_maxS =
 			"\x1\x7D\x1\x3D\x8\xFFFF\x1\x3E\x1\x2E\x1\x5C\x2\xFFFF\x1\x46\x2\x3D\x1"+
-			"\xFFFF\x1\x7A\x1\x74\x2\x7A\x1\x5D\x2\xFFFF\x1\x73\x1\x65\x1\x6C\x1\x61"+
-			"\x1\x66\x1\x6F\x1\x65\x1\x72\x1\x61\x1\x68\x1\xFFFF\x1\x7C\x11\xFFFF"+
-			"\x1\x44\x6\xFFFF\x1\x69\x1\x6F\x4\xFFFF\x1\x70\x1\x73\x1\x66\x1\x73\x1"+
-			"\x6C\x1\x7A\x1\x6E\x1\x66\x1\x75\x1\x72\x1\x69\x1\xFFFF\x1\x7C\x2\xFFFF"+
-			"\x2\x70\x1\x68\x1\x65\x1\x64\x1\x69\x1\x65\x1\x73\x1\xFFFF\x1\x74\x1"+
-			"\x63\x1\x69\x1\x65\x1\x7A\x1\x6C\x2\xFFFF\x2\x7A\x1\x61\x1\x72\x1\x6C"+
-			"\x1\x6E\x1\x7A\x2\x65\x1\x68\x1\x6E\x1\x7A\x1\xFFFF\x1\x65\x2\xFFFF\x1"+
-			"\x62\x1\x74\x1\x6F\x1\x65\x1\xFFFF\x1\x7A\x1\x72\x2\x65\x1\xFFFF\x1\x7A"+
-			"\x1\x65\x1\x7A\x1\x63\x1\x7A\x1\xFFFF\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x1"+
-			"\xFFFF\x1\x6B\x1\xFFFF\x1\x69\x3\x7A\x1\x66\x1\x6E\x3\xFFFF\x1\x72\x1"+
-			"\x61\x1\x65\x1\x74\x1\x65\x1\x69\x1\x7A\x1\x6E\x1\xFFFF\x1\x67\x1\x7A"+
-			"\x1\xFFFF";
+			"\xFFFF\x1\x74\x1\x5D\x2\xFFFF\x1\x73\x1\x65\x1\x6C\x1\x61\x1\x66\x1\x6F"+
+			"\x1\x65\x1\x72\x1\x61\x1\x68\x1\xFFFF\x1\x7C\x11\xFFFF\x1\x44\x5\xFFFF"+
+			"\x1\x69\x1\x6F\x2\xFFFF\x1\x70\x1\x73\x1\x66\x1\x73\x1\x6C\x1\x7A\x1"+
+			"\x6E\x1\x66\x1\x75\x1\x72\x1\x69\x1\xFFFF\x1\x7C\x2\xFFFF\x2\x70\x1\x68"+
+			"\x1\x65\x1\x64\x1\x69\x1\x65\x1\x73\x1\xFFFF\x1\x74\x1\x63\x1\x69\x1"+
+			"\x65\x1\x7A\x1\x6C\x2\xFFFF\x2\x7A\x1\x61\x1\x72\x1\x6C\x1\x6E\x1\x7A"+
+			"\x2\x65\x1\x68\x1\x6E\x1\x7A\x1\xFFFF\x1\x65\x2\xFFFF\x1\x62\x1\x74\x1"+
+			"\x6F\x1\x65\x1\xFFFF\x1\x7A\x1\x72\x2\x65\x1\xFFFF\x1\x7A\x1\x65\x1\x7A"+
+			"\x1\x63\x1\x7A\x1\xFFFF\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x1\xFFFF\x1\x6B"+
+			"\x1\xFFFF\x1\x69\x3\x7A\x1\x66\x1\x6E\x3\xFFFF\x1\x72\x1\x61\x1\x65\x1"+
+			"\x74\x1\x65\x1\x69\x1\x7A\x1\x6E\x1\xFFFF\x1\x67\x1\x7A\x1\xFFFF";
 		private const string DFA5_acceptS =
 			"\x2\xFFFF\x1\x3\x1\x4\x1\x5\x1\x6\x1\x7\x1\x8\x1\x9\x1\xA\x3\xFFFF\x1"+
-			"\x11\x1\x12\x3\xFFFF\x1\x1D\x5\xFFFF\x1\x25\x1\x26\xA\xFFFF\x1\x34\x1"+
-			"\xFFFF\x1\x38\x1\x39\x1\x3A\x1\x3B\x1\x2\x1\x1\x1\xC\x1\xB\x1\xE\x1\xD"+
-			"\x1\x10\x1\x3C\x1\x3D\x1\xF\x1\x14\x1\x15\x1\x16\x1\xFFFF\x1\x13\x1\x1A"+
-			"\x1\x19\x1\x1C\x1\x1B\x1\x1E\x2\xFFFF\x1\x21\x1\x22\x1\x24\x1\x23\xB"+
-			"\xFFFF\x1\x35\x1\xFFFF\x1\x17\x1\x18\x8\xFFFF\x1\x2D\x6\xFFFF\x1\x37"+
-			"\x1\x36\xC\xFFFF\x1\x32\x1\xFFFF\x1\x1F\x1\x20\x4\xFFFF\x1\x2B\x4\xFFFF"+
-			"\x1\x31\x5\xFFFF\x1\x2C\x3\xFFFF\x1\x33\x1\xFFFF\x1\x28\x1\xFFFF\x1\x2A"+
-			"\x6\xFFFF\x1\x2F\x1\x30\x1\x27\x8\xFFFF\x1\x29\x2\xFFFF\x1\x2E";
+			"\x11\x1\x12\x3\xFFFF\x1\x1D\x2\xFFFF\x1\x22\x1\x23\xA\xFFFF\x1\x31\x1"+
+			"\xFFFF\x1\x35\x1\x36\x1\x37\x1\x38\x1\x2\x1\x1\x1\xC\x1\xB\x1\xE\x1\xD"+
+			"\x1\x10\x1\x39\x1\x3A\x1\xF\x1\x14\x1\x15\x1\x16\x1\xFFFF\x1\x13\x1\x1A"+
+			"\x1\x19\x1\x1C\x1\x1B\x2\xFFFF\x1\x21\x1\x20\xB\xFFFF\x1\x32\x1\xFFFF"+
+			"\x1\x17\x1\x18\x8\xFFFF\x1\x2A\x6\xFFFF\x1\x34\x1\x33\xC\xFFFF\x1\x2F"+
+			"\x1\xFFFF\x1\x1E\x1\x1F\x4\xFFFF\x1\x28\x4\xFFFF\x1\x2E\x5\xFFFF\x1\x29"+
+			"\x3\xFFFF\x1\x30\x1\xFFFF\x1\x25\x1\xFFFF\x1\x27\x6\xFFFF\x1\x2C\x1\x2D"+
+			"\x1\x24\x8\xFFFF\x1\x26\x2\xFFFF\x1\x2B";
 		private const string DFA5_specialS =
-			"\xA1\xFFFF}>";
+			"\x9B\xFFFF}>";
 		private static readonly string[] DFA5_transitionS =
 			{
-				"\x2\x29\x1\xFFFF\x2\x29\x12\xFFFF\x1\x29\x1\x1\x1\xFFFF\x1\x2\x1\xFFFF"+
+				"\x2\x26\x1\xFFFF\x2\x26\x12\xFFFF\x1\x26\x1\x1\x1\xFFFF\x1\x2\x1\xFFFF"+
 				"\x1\x3\x1\x4\x1\xFFFF\x1\x5\x1\x6\x1\x7\x1\x8\x1\x9\x1\xA\x1\xB\x1\xC"+
-				"\xA\x28\x1\xD\x1\xE\x1\xF\x1\x10\x1\x11\x1\xFFFF\x1\x12\x11\x27\x1\x13"+
-				"\x1\x14\x1\x27\x1\x15\x2\x27\x1\x16\x2\x27\x1\x17\x1\x18\x1\x19\x1\xFFFF"+
-				"\x1\x27\x1\xFFFF\x1\x1A\x2\x27\x1\x1B\x1\x1C\x1\x1D\x2\x27\x1\x1E\x4"+
-				"\x27\x1\x1F\x3\x27\x1\x20\x1\x27\x1\x21\x1\x27\x1\x22\x1\x23\x3\x27"+
-				"\x1\x24\x1\x25\x1\x26",
-				"\x1\x2A",
+				"\xA\x25\x1\xD\x1\xE\x1\xF\x1\x10\x1\x11\x1\xFFFF\x1\x12\x12\x24\x1\x13"+
+				"\x7\x24\x1\x14\x1\x15\x1\x16\x1\xFFFF\x1\x24\x1\xFFFF\x1\x17\x2\x24"+
+				"\x1\x18\x1\x19\x1\x1A\x2\x24\x1\x1B\x4\x24\x1\x1C\x3\x24\x1\x1D\x1\x24"+
+				"\x1\x1E\x1\x24\x1\x1F\x1\x20\x3\x24\x1\x21\x1\x22\x1\x23",
+				"\x1\x27",
 				"",
 				"",
 				"",
@@ -3178,156 +3040,150 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 				"",
 				"",
 				"",
-				"\x1\x2C",
-				"\x1\x2E",
-				"\x1\x31\x4\xFFFF\x1\x32\x2C\xFFFF\x1\x30",
+				"\x1\x29",
+				"\x1\x2B",
+				"\x1\x2E\x4\xFFFF\x1\x2F\x2C\xFFFF\x1\x2D",
 				"",
 				"",
-				"\x1\x34\xF\xFFFF\x1\x35\x1\x36\x7\xFFFF\x1\x37",
-				"\x1\x39",
-				"\x1\x3B",
+				"\x1\x31\xF\xFFFF\x1\x32\x1\x33\x7\xFFFF\x1\x34",
+				"\x1\x36",
+				"\x1\x38",
 				"",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\x1\x3E\x8\xFFFF\x1\x3F",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\x3A\x8\xFFFF\x1\x3B",
+				"\x1\x3C",
+				"",
+				"",
+				"\x1\x3E\x6\xFFFF\x1\x3F",
+				"\x1\x40",
+				"\x1\x41",
 				"\x1\x42",
-				"",
-				"",
-				"\x1\x44\x6\xFFFF\x1\x45",
+				"\x1\x43",
+				"\x1\x44",
+				"\x1\x45",
 				"\x1\x46",
 				"\x1\x47",
 				"\x1\x48",
-				"\x1\x49",
-				"\x1\x4A",
-				"\x1\x4B",
-				"\x1\x4C",
+				"",
+				"\x1\x49\x3E\xFFFF\x1\x4A",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"\x1\x4B\x5\xFFFF\x1\x4C",
+				"",
+				"",
+				"",
+				"",
+				"",
 				"\x1\x4D",
 				"\x1\x4E",
 				"",
-				"\x1\x4F\x3E\xFFFF\x1\x50",
 				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"\x1\x51\x5\xFFFF\x1\x52",
-				"",
-				"",
-				"",
-				"",
-				"",
-				"",
+				"\x1\x4F",
+				"\x1\x50",
+				"\x1\x51\x4\xFFFF\x1\x52",
 				"\x1\x53",
 				"\x1\x54",
-				"",
-				"",
-				"",
-				"",
-				"\x1\x55",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
 				"\x1\x56",
 				"\x1\x57\x4\xFFFF\x1\x58",
 				"\x1\x59",
 				"\x1\x5A",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\x5B",
+				"",
 				"\x1\x5C",
-				"\x1\x5D\x4\xFFFF\x1\x5E",
+				"",
+				"",
+				"\x1\x5E",
 				"\x1\x5F",
 				"\x1\x60",
 				"\x1\x61",
-				"",
 				"\x1\x62",
-				"",
-				"",
+				"\x1\x63",
 				"\x1\x64",
 				"\x1\x65",
+				"",
 				"\x1\x66",
 				"\x1\x67",
 				"\x1\x68",
 				"\x1\x69",
-				"\x1\x6A",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
 				"\x1\x6B",
 				"",
-				"\x1\x6C",
-				"\x1\x6D",
+				"",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
 				"\x1\x6E",
 				"\x1\x6F",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\x70",
 				"\x1\x71",
-				"",
-				"",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x73",
 				"\x1\x74",
 				"\x1\x75",
 				"\x1\x76",
-				"\x1\x77",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"",
+				"\x1\x78",
+				"",
+				"",
 				"\x1\x79",
 				"\x1\x7A",
 				"\x1\x7B",
 				"\x1\x7C",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
 				"\x1\x7E",
-				"",
-				"",
 				"\x1\x7F",
 				"\x1\x80",
-				"\x1\x81",
+				"",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
 				"\x1\x82",
-				"",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
 				"\x1\x84",
-				"\x1\x85",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"",
 				"\x1\x86",
-				"",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\x87",
 				"\x1\x88",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"",
+				"\x1\x89",
+				"",
 				"\x1\x8A",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"",
-				"\x1\x8C",
-				"\x1\x8D",
-				"\x1\x8E",
-				"",
+				"\x1\x8B",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
 				"\x1\x8F",
-				"",
 				"\x1\x90",
 				"",
+				"",
+				"",
 				"\x1\x91",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\x92",
+				"\x1\x93",
+				"\x1\x94",
 				"\x1\x95",
 				"\x1\x96",
-				"",
-				"",
-				"",
-				"\x1\x97",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
 				"\x1\x98",
-				"\x1\x99",
-				"\x1\x9A",
-				"\x1\x9B",
-				"\x1\x9C",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\x1\x9E",
 				"",
-				"\x1\x9F",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\x99",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
 				""
 			};
 
@@ -3362,7 +3218,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 			this.transition = DFA5_transition;
 		}
 
-		public override string Description { get { return "1:1: Tokens : ( T__35 | T__36 | T__37 | T__38 | T__39 | T__40 | T__41 | T__42 | T__43 | T__44 | T__45 | T__46 | T__47 | T__48 | T__49 | T__50 | T__51 | T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | ID | INT | WS | COMMENT | LINE_COMMENT );"; } }
+		public override string Description { get { return "1:1: Tokens : ( T__35 | T__36 | T__37 | T__38 | T__39 | T__40 | T__41 | T__42 | T__43 | T__44 | T__45 | T__46 | T__47 | T__48 | T__49 | T__50 | T__51 | T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | ID | INT | WS | COMMENT | LINE_COMMENT );"; } }
 
 		public override void Error(NoViableAltException nvae)
 		{

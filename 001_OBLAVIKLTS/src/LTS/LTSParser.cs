@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 LTS.g 2026-12-13 12:47:31
+// $ANTLR 3.5.3 LTS.g 2026-12-13 13:05:41
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -35,7 +35,7 @@ namespace  OBLAVIK.LTS.LTS
 public partial class LTSParser : Antlr.Runtime.Parser
 {
 	internal static readonly string[] tokenNames = new string[] {
-		"<invalid>", "<EOR>", "<DOWN>", "<UP>", "ALPHABET_NODE", "ARRAY_SIZE_NODE", "ASSERT_NODE", "ASSIGNMENT_NODE", "ATOM_NODE", "BLOCK_NODE", "COMMENT", "DEFINE_CONSTANT_NODE", "DEFINE_NODE", "DEFINITION_NODE", "DEFINITION_REF_NODE", "EVENT_NAME_NODE", "EVENT_NODE", "EXTERNAL_CHOICE_NODE", "GUARD_NODE", "ID", "INT", "INTERLEAVE_NODE", "LET_ARRAY_NODE", "LET_NODE", "LINE_COMMENT", "LTL_NODE", "PARADEF1_NODE", "PARADEF_NODE", "PARALLEL_NODE", "PROGRAM_NODE", "RECORD_NODE", "SELECT_NODE", "UNARY_NODE", "VAR_NODE", "WS", "'!'", "'!='", "'#'", "'%'", "'&&'", "'('", "')'", "'*'", "'+'", "','", "'-'", "'->'", "'.'", "'..'", "'/'", "'/\\\\'", "':'", "';'", "'<'", "'<->'", "'<='", "'<>'", "'<F>'", "'<FD>'", "'='", "'=='", "'>'", "'>='", "'@'", "'R'", "'Skip'", "'Stop'", "'U'", "'X'", "'['", "'[]'", "'\\\\/'", "']'", "'alphabet'", "'assert'", "'deadlockfree'", "'define'", "'else'", "'false'", "'if'", "'nonterminating'", "'reaches'", "'refines'", "'true'", "'var'", "'while'", "'{'", "'|='", "'||'", "'|||'", "'}'"
+		"<invalid>", "<EOR>", "<DOWN>", "<UP>", "ALPHABET_NODE", "ARRAY_SIZE_NODE", "ASSERT_NODE", "ASSIGNMENT_NODE", "ATOM_NODE", "BLOCK_NODE", "COMMENT", "DEFINE_CONSTANT_NODE", "DEFINE_NODE", "DEFINITION_NODE", "DEFINITION_REF_NODE", "EVENT_NAME_NODE", "EVENT_NODE", "EXTERNAL_CHOICE_NODE", "GUARD_NODE", "ID", "INT", "INTERLEAVE_NODE", "LET_ARRAY_NODE", "LET_NODE", "LINE_COMMENT", "LTL_NODE", "PARADEF1_NODE", "PARADEF_NODE", "PARALLEL_NODE", "PROGRAM_NODE", "RECORD_NODE", "SELECT_NODE", "UNARY_NODE", "VAR_NODE", "WS", "'!'", "'!='", "'#'", "'%'", "'&&'", "'('", "')'", "'*'", "'+'", "','", "'-'", "'->'", "'.'", "'..'", "'/'", "'/\\\\'", "':'", "';'", "'<'", "'<->'", "'<='", "'<>'", "'<F>'", "'<FD>'", "'='", "'=='", "'>'", "'>='", "'@'", "'Skip'", "'Stop'", "'['", "'[]'", "'\\\\/'", "']'", "'alphabet'", "'assert'", "'deadlockfree'", "'define'", "'else'", "'false'", "'if'", "'nonterminating'", "'reaches'", "'refines'", "'true'", "'var'", "'while'", "'{'", "'|='", "'||'", "'|||'", "'}'"
 	};
 	public const int EOF=-1;
 	public const int T__35=35;
@@ -91,9 +91,6 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	public const int T__85=85;
 	public const int T__86=86;
 	public const int T__87=87;
-	public const int T__88=88;
-	public const int T__89=89;
-	public const int T__90=90;
 	public const int ALPHABET_NODE=4;
 	public const int ARRAY_SIZE_NODE=5;
 	public const int ASSERT_NODE=6;
@@ -133,7 +130,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	public LTSParser(ITokenStream input, RecognizerSharedState state)
 		: base(input, state)
 	{
-		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[144+1];
+		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[141+1];
 
 
 		ITreeAdaptor treeAdaptor = default(ITreeAdaptor);
@@ -218,7 +215,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(1, false);
 				int LA1_1 = input.LA(1);
 
-				if ((LA1_1==ID||LA1_1==37||LA1_1==84))
+				if ((LA1_1==ID||LA1_1==37||LA1_1==81))
 				{
 					alt1 = 1;
 				}
@@ -317,7 +314,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(2, false);
 			switch (input.LA(1))
 			{
-			case 84:
+			case 81:
 				{
 				alt2 = 1;
 				}
@@ -331,17 +328,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				switch (input.LA(2))
 				{
-				case 74:
+				case 71:
 					{
 					alt2 = 3;
 					}
 					break;
-				case 76:
+				case 73:
 					{
 					alt2 = 4;
 					}
 					break;
-				case 73:
+				case 70:
 					{
 					alt2 = 5;
 					}
@@ -509,11 +506,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree char_literal16_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_44=new RewriteRuleITokenStream(adaptor,"token 44");
 		RewriteRuleITokenStream stream_37=new RewriteRuleITokenStream(adaptor,"token 37");
-		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
+		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_73=new RewriteRuleITokenStream(adaptor,"token 73");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
+		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
 		try { DebugEnterRule(GrammarFileName, "alphabet");
 		DebugLocation(67, 4);
@@ -530,16 +527,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking == 0) stream_37.Add(char_literal8);
 
 			DebugLocation(68, 11);
-			string_literal9=(IToken)Match(input,73,Follow._73_in_alphabet290); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_73.Add(string_literal9);
+			string_literal9=(IToken)Match(input,70,Follow._70_in_alphabet290); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_70.Add(string_literal9);
 
 			DebugLocation(68, 22);
 			ID10=(IToken)Match(input,ID,Follow._ID_in_alphabet292); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID10);
 
 			DebugLocation(68, 25);
-			char_literal11=(IToken)Match(input,86,Follow._86_in_alphabet294); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_86.Add(char_literal11);
+			char_literal11=(IToken)Match(input,83,Follow._83_in_alphabet294); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_83.Add(char_literal11);
 
 			DebugLocation(68, 29);
 			PushFollow(Follow._eventName_in_alphabet296);
@@ -594,8 +591,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(3); }
 
 			DebugLocation(68, 58);
-			char_literal15=(IToken)Match(input,90,Follow._90_in_alphabet307); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_90.Add(char_literal15);
+			char_literal15=(IToken)Match(input,87,Follow._87_in_alphabet307); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_87.Add(char_literal15);
 
 			DebugLocation(68, 62);
 			char_literal16=(IToken)Match(input,52,Follow._52_in_alphabet309); if (state.failed) return retval; 
@@ -719,17 +716,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree ID25_tree = default(CommonTree);
 		CommonTree string_literal26_tree = default(CommonTree);
 		CommonTree char_literal28_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_77=new RewriteRuleITokenStream(adaptor,"token 77");
+		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
+		RewriteRuleITokenStream stream_79=new RewriteRuleITokenStream(adaptor,"token 79");
 		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
 		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
 		RewriteRuleITokenStream stream_37=new RewriteRuleITokenStream(adaptor,"token 37");
-		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
-		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
+		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
+		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
-		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
-		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_definitionRef=new RewriteRuleSubtreeStream(adaptor,"rule definitionRef");
 		RewriteRuleSubtreeStream stream_ltlToken=new RewriteRuleSubtreeStream(adaptor,"rule ltlToken");
 		try { DebugEnterRule(GrammarFileName, "assertion");
@@ -747,8 +744,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking == 0) stream_37.Add(char_literal17);
 
 			DebugLocation(72, 11);
-			string_literal18=(IToken)Match(input,74,Follow._74_in_assertion339); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_74.Add(string_literal18);
+			string_literal18=(IToken)Match(input,71,Follow._71_in_assertion339); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_71.Add(string_literal18);
 
 			DebugLocation(72, 20);
 			PushFollow(Follow._definitionRef_in_assertion341);
@@ -763,27 +760,27 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(6, false);
 			switch (input.LA(1))
 			{
-			case 87:
+			case 84:
 				{
 				alt6 = 1;
 				}
 				break;
-			case 75:
+			case 72:
 				{
 				alt6 = 2;
 				}
 				break;
-			case 80:
+			case 77:
 				{
 				alt6 = 3;
 				}
 				break;
-			case 81:
+			case 78:
 				{
 				alt6 = 4;
 				}
 				break;
-			case 82:
+			case 79:
 				{
 				alt6 = 5;
 				}
@@ -805,8 +802,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:73:9: '|=' ( ltlToken )+
 				{
 				DebugLocation(73, 9);
-				string_literal20=(IToken)Match(input,87,Follow._87_in_assertion351); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_87.Add(string_literal20);
+				string_literal20=(IToken)Match(input,84,Follow._84_in_assertion351); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(string_literal20);
 
 				DebugLocation(73, 14);
 				// LTS.g:73:14: ( ltlToken )+
@@ -818,7 +815,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					try { DebugEnterDecision(4, false);
 					int LA4_1 = input.LA(1);
 
-					if (((LA4_1>=ID && LA4_1<=INT)||LA4_1==35||(LA4_1>=39 && LA4_1<=41)||(LA4_1>=46 && LA4_1<=47)||LA4_1==50||LA4_1==54||LA4_1==56||LA4_1==64||(LA4_1>=67 && LA4_1<=68)||(LA4_1>=70 && LA4_1<=71)||LA4_1==88))
+					if (((LA4_1>=ID && LA4_1<=INT)||LA4_1==35||(LA4_1>=39 && LA4_1<=41)||(LA4_1>=46 && LA4_1<=47)||LA4_1==50||LA4_1==54||LA4_1==56||(LA4_1>=67 && LA4_1<=68)||LA4_1==85))
 					{
 						alt4 = 1;
 					}
@@ -912,14 +909,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:74:9: 'deadlockfree'
 				{
 				DebugLocation(74, 9);
-				string_literal22=(IToken)Match(input,75,Follow._75_in_assertion375); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_75.Add(string_literal22);
+				string_literal22=(IToken)Match(input,72,Follow._72_in_assertion375); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_72.Add(string_literal22);
 
 
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 75
+				// elements: definitionRef, 72
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -942,7 +939,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					DebugLocation(74, 41);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
 					DebugLocation(74, 55);
-					adaptor.AddChild(root_1, stream_75.NextNode());
+					adaptor.AddChild(root_1, stream_72.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
 					}
@@ -960,14 +957,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:75:9: 'nonterminating'
 				{
 				DebugLocation(75, 9);
-				string_literal23=(IToken)Match(input,80,Follow._80_in_assertion395); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_80.Add(string_literal23);
+				string_literal23=(IToken)Match(input,77,Follow._77_in_assertion395); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_77.Add(string_literal23);
 
 
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 80
+				// elements: definitionRef, 77
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -990,7 +987,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					DebugLocation(75, 43);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
 					DebugLocation(75, 57);
-					adaptor.AddChild(root_1, stream_80.NextNode());
+					adaptor.AddChild(root_1, stream_77.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
 					}
@@ -1008,8 +1005,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:76:9: 'reaches' ID
 				{
 				DebugLocation(76, 9);
-				string_literal24=(IToken)Match(input,81,Follow._81_in_assertion415); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_81.Add(string_literal24);
+				string_literal24=(IToken)Match(input,78,Follow._78_in_assertion415); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_78.Add(string_literal24);
 
 				DebugLocation(76, 19);
 				ID25=(IToken)Match(input,ID,Follow._ID_in_assertion417); if (state.failed) return retval; 
@@ -1019,7 +1016,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 81, ID
+				// elements: definitionRef, 78, ID
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -1042,7 +1039,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					DebugLocation(76, 39);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
 					DebugLocation(76, 53);
-					adaptor.AddChild(root_1, stream_81.NextNode());
+					adaptor.AddChild(root_1, stream_78.NextNode());
 					DebugLocation(76, 63);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
 
@@ -1062,8 +1059,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:77:9: 'refines' (m= '<F>' |m= '<FD>' )? definitionRef
 				{
 				DebugLocation(77, 9);
-				string_literal26=(IToken)Match(input,82,Follow._82_in_assertion439); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_82.Add(string_literal26);
+				string_literal26=(IToken)Match(input,79,Follow._79_in_assertion439); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_79.Add(string_literal26);
 
 				DebugLocation(77, 19);
 				// LTS.g:77:19: (m= '<F>' |m= '<FD>' )?
@@ -1119,7 +1116,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 82, definitionRef, m
+				// elements: definitionRef, 79, definitionRef, m
 				// token labels: m
 				// rule labels: retval
 				// token list labels: 
@@ -1143,7 +1140,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					DebugLocation(77, 74);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
 					DebugLocation(77, 88);
-					adaptor.AddChild(root_1, stream_82.NextNode());
+					adaptor.AddChild(root_1, stream_79.NextNode());
 					DebugLocation(77, 98);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
 					DebugLocation(77, 113);
@@ -1209,7 +1206,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_ltlToken();
 	partial void LeaveRule_ltlToken();
 	// $ANTLR start "ltlToken"
-	// LTS.g:81:1: ltlToken : ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT | 'X' | 'U' | 'R' );
+	// LTS.g:81:1: ltlToken : ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT );
 	[GrammarRule("ltlToken")]
 	private AstParserRuleReturnScope<CommonTree, IToken> ltlToken()
 	{
@@ -1231,7 +1228,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 5)) { return retval; }
 
-			// LTS.g:82:5: ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT | 'X' | 'U' | 'R' )
+			// LTS.g:82:5: ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT )
 			DebugEnterAlt(1);
 			// LTS.g:
 			{
@@ -1240,7 +1237,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			DebugLocation(82, 5);
 
 			set29=(IToken)input.LT(1);
-			if ((input.LA(1)>=ID && input.LA(1)<=INT)||input.LA(1)==35||(input.LA(1)>=39 && input.LA(1)<=41)||(input.LA(1)>=46 && input.LA(1)<=47)||input.LA(1)==50||input.LA(1)==54||input.LA(1)==56||input.LA(1)==64||(input.LA(1)>=67 && input.LA(1)<=68)||(input.LA(1)>=70 && input.LA(1)<=71)||input.LA(1)==88)
+			if ((input.LA(1)>=ID && input.LA(1)<=INT)||input.LA(1)==35||(input.LA(1)>=39 && input.LA(1)<=41)||(input.LA(1)>=46 && input.LA(1)<=47)||input.LA(1)==50||input.LA(1)==54||input.LA(1)==56||(input.LA(1)>=67 && input.LA(1)<=68)||input.LA(1)==85)
 			{
 				input.Consume();
 				if (state.backtracking == 0) adaptor.AddChild(root_0, (CommonTree)adaptor.Create(set29));
@@ -1328,7 +1325,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:86:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
 			{
 			DebugLocation(86, 7);
-			ID30=(IToken)Match(input,ID,Follow._ID_in_definitionRef580); if (state.failed) return retval; 
+			ID30=(IToken)Match(input,ID,Follow._ID_in_definitionRef568); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID30);
 
 			DebugLocation(86, 10);
@@ -1350,7 +1347,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:86:12: '(' ( expression ( ',' expression )* )? ')'
 				{
 				DebugLocation(86, 12);
-				char_literal31=(IToken)Match(input,40,Follow._40_in_definitionRef584); if (state.failed) return retval; 
+				char_literal31=(IToken)Match(input,40,Follow._40_in_definitionRef572); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_40.Add(char_literal31);
 
 				DebugLocation(86, 16);
@@ -1360,7 +1357,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(8, false);
 				int LA8_1 = input.LA(1);
 
-				if (((LA8_1>=ID && LA8_1<=INT)||LA8_1==35||LA8_1==40||LA8_1==43||LA8_1==45||LA8_1==78||LA8_1==83))
+				if (((LA8_1>=ID && LA8_1<=INT)||LA8_1==35||LA8_1==40||LA8_1==43||LA8_1==45||LA8_1==75||LA8_1==80))
 				{
 					alt8 = 1;
 				}
@@ -1372,7 +1369,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:86:18: expression ( ',' expression )*
 					{
 					DebugLocation(86, 18);
-					PushFollow(Follow._expression_in_definitionRef588);
+					PushFollow(Follow._expression_in_definitionRef576);
 					expression32=expression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1400,11 +1397,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							// LTS.g:86:31: ',' expression
 							{
 							DebugLocation(86, 31);
-							char_literal33=(IToken)Match(input,44,Follow._44_in_definitionRef592); if (state.failed) return retval; 
+							char_literal33=(IToken)Match(input,44,Follow._44_in_definitionRef580); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_44.Add(char_literal33);
 
 							DebugLocation(86, 35);
-							PushFollow(Follow._expression_in_definitionRef594);
+							PushFollow(Follow._expression_in_definitionRef582);
 							expression34=expression();
 							PopFollow();
 							if (state.failed) return retval;
@@ -1431,7 +1428,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(8); }
 
 				DebugLocation(86, 52);
-				char_literal35=(IToken)Match(input,41,Follow._41_in_definitionRef602); if (state.failed) return retval; 
+				char_literal35=(IToken)Match(input,41,Follow._41_in_definitionRef590); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal35);
 
 
@@ -1565,13 +1562,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree ID48_tree = default(CommonTree);
 		CommonTree char_literal50_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_45=new RewriteRuleITokenStream(adaptor,"token 45");
-		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
 		RewriteRuleITokenStream stream_37=new RewriteRuleITokenStream(adaptor,"token 37");
+		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		RewriteRuleITokenStream stream_73=new RewriteRuleITokenStream(adaptor,"token 73");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleITokenStream stream_INT=new RewriteRuleITokenStream(adaptor,"token INT");
-		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "define");
 		DebugLocation(89, 4);
@@ -1588,7 +1585,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 				int LA12_2 = input.LA(2);
 
-				if ((LA12_2==76))
+				if ((LA12_2==73))
 				{
 					int LA12_3 = input.LA(3);
 
@@ -1608,7 +1605,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 								{
 									int LA12_7 = input.LA(7);
 
-									if ((EvaluatePredicate(synpred34_LTS_fragment)))
+									if ((EvaluatePredicate(synpred31_LTS_fragment)))
 									{
 										alt12 = 1;
 									}
@@ -1624,7 +1621,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 										throw nvae;
 									}
 								}
-								else if ((LA12_6==36||(LA12_6>=38 && LA12_6<=39)||(LA12_6>=42 && LA12_6<=43)||LA12_6==45||LA12_6==49||LA12_6==53||LA12_6==55||(LA12_6>=60 && LA12_6<=62)||LA12_6==88))
+								else if ((LA12_6==36||(LA12_6>=38 && LA12_6<=39)||(LA12_6>=42 && LA12_6<=43)||LA12_6==45||LA12_6==49||LA12_6==53||LA12_6==55||(LA12_6>=60 && LA12_6<=62)||LA12_6==85))
 								{
 									alt12 = 3;
 								}
@@ -1636,7 +1633,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA12_5==ID||LA12_5==35||LA12_5==40||LA12_5==43||LA12_5==45||LA12_5==78||LA12_5==83))
+							else if ((LA12_5==ID||LA12_5==35||LA12_5==40||LA12_5==43||LA12_5==45||LA12_5==75||LA12_5==80))
 							{
 								alt12 = 3;
 							}
@@ -1657,7 +1654,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							{
 								int LA12_6 = input.LA(6);
 
-								if ((EvaluatePredicate(synpred34_LTS_fragment)))
+								if ((EvaluatePredicate(synpred31_LTS_fragment)))
 								{
 									alt12 = 1;
 								}
@@ -1673,7 +1670,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==88))
+							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==85))
 							{
 								alt12 = 3;
 							}
@@ -1686,7 +1683,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							}
 							}
 							break;
-						case 83:
+						case 80:
 							{
 							int LA12_5 = input.LA(5);
 
@@ -1694,7 +1691,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							{
 								int LA12_6 = input.LA(6);
 
-								if ((EvaluatePredicate(synpred36_LTS_fragment)))
+								if ((EvaluatePredicate(synpred33_LTS_fragment)))
 								{
 									alt12 = 2;
 								}
@@ -1710,7 +1707,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==88))
+							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==85))
 							{
 								alt12 = 3;
 							}
@@ -1723,7 +1720,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							}
 							}
 							break;
-						case 78:
+						case 75:
 							{
 							int LA12_5 = input.LA(5);
 
@@ -1731,7 +1728,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							{
 								int LA12_6 = input.LA(6);
 
-								if ((EvaluatePredicate(synpred36_LTS_fragment)))
+								if ((EvaluatePredicate(synpred33_LTS_fragment)))
 								{
 									alt12 = 2;
 								}
@@ -1747,7 +1744,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==88))
+							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==85))
 							{
 								alt12 = 3;
 							}
@@ -1809,15 +1806,15 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:90:7: '#' 'define' ID ( '-' )? INT ';'
 				{
 				DebugLocation(90, 7);
-				char_literal36=(IToken)Match(input,37,Follow._37_in_define633); if (state.failed) return retval; 
+				char_literal36=(IToken)Match(input,37,Follow._37_in_define621); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_37.Add(char_literal36);
 
 				DebugLocation(90, 11);
-				string_literal37=(IToken)Match(input,76,Follow._76_in_define635); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_76.Add(string_literal37);
+				string_literal37=(IToken)Match(input,73,Follow._73_in_define623); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_73.Add(string_literal37);
 
 				DebugLocation(90, 20);
-				ID38=(IToken)Match(input,ID,Follow._ID_in_define637); if (state.failed) return retval; 
+				ID38=(IToken)Match(input,ID,Follow._ID_in_define625); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID38);
 
 				DebugLocation(90, 23);
@@ -1839,7 +1836,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:90:23: '-'
 					{
 					DebugLocation(90, 23);
-					char_literal39=(IToken)Match(input,45,Follow._45_in_define639); if (state.failed) return retval; 
+					char_literal39=(IToken)Match(input,45,Follow._45_in_define627); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_45.Add(char_literal39);
 
 
@@ -1850,11 +1847,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(10); }
 
 				DebugLocation(90, 28);
-				INT40=(IToken)Match(input,INT,Follow._INT_in_define642); if (state.failed) return retval; 
+				INT40=(IToken)Match(input,INT,Follow._INT_in_define630); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_INT.Add(INT40);
 
 				DebugLocation(90, 32);
-				char_literal41=(IToken)Match(input,52,Follow._52_in_define644); if (state.failed) return retval; 
+				char_literal41=(IToken)Match(input,52,Follow._52_in_define632); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal41);
 
 
@@ -1911,15 +1908,15 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:91:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
 				{
 				DebugLocation(91, 7);
-				char_literal42=(IToken)Match(input,37,Follow._37_in_define665); if (state.failed) return retval; 
+				char_literal42=(IToken)Match(input,37,Follow._37_in_define653); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_37.Add(char_literal42);
 
 				DebugLocation(91, 11);
-				string_literal43=(IToken)Match(input,76,Follow._76_in_define667); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_76.Add(string_literal43);
+				string_literal43=(IToken)Match(input,73,Follow._73_in_define655); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_73.Add(string_literal43);
 
 				DebugLocation(91, 20);
-				ID44=(IToken)Match(input,ID,Follow._ID_in_define669); if (state.failed) return retval; 
+				ID44=(IToken)Match(input,ID,Follow._ID_in_define657); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID44);
 
 				DebugLocation(91, 23);
@@ -1929,11 +1926,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(11, false);
 				int LA11_1 = input.LA(1);
 
-				if ((LA11_1==83))
+				if ((LA11_1==80))
 				{
 					alt11 = 1;
 				}
-				else if ((LA11_1==78))
+				else if ((LA11_1==75))
 				{
 					alt11 = 2;
 				}
@@ -1952,8 +1949,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:91:25: v= 'true'
 					{
 					DebugLocation(91, 26);
-					v=(IToken)Match(input,83,Follow._83_in_define675); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_83.Add(v);
+					v=(IToken)Match(input,80,Follow._80_in_define663); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_80.Add(v);
 
 
 					}
@@ -1963,8 +1960,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:91:36: v= 'false'
 					{
 					DebugLocation(91, 37);
-					v=(IToken)Match(input,78,Follow._78_in_define681); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_78.Add(v);
+					v=(IToken)Match(input,75,Follow._75_in_define669); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_75.Add(v);
 
 
 					}
@@ -1974,7 +1971,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(11); }
 
 				DebugLocation(91, 48);
-				char_literal45=(IToken)Match(input,52,Follow._52_in_define685); if (state.failed) return retval; 
+				char_literal45=(IToken)Match(input,52,Follow._52_in_define673); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal45);
 
 
@@ -2023,25 +2020,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:92:7: '#' 'define' ID conditionalOrExpression ';'
 				{
 				DebugLocation(92, 7);
-				char_literal46=(IToken)Match(input,37,Follow._37_in_define704); if (state.failed) return retval; 
+				char_literal46=(IToken)Match(input,37,Follow._37_in_define692); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_37.Add(char_literal46);
 
 				DebugLocation(92, 11);
-				string_literal47=(IToken)Match(input,76,Follow._76_in_define706); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_76.Add(string_literal47);
+				string_literal47=(IToken)Match(input,73,Follow._73_in_define694); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_73.Add(string_literal47);
 
 				DebugLocation(92, 20);
-				ID48=(IToken)Match(input,ID,Follow._ID_in_define708); if (state.failed) return retval; 
+				ID48=(IToken)Match(input,ID,Follow._ID_in_define696); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID48);
 
 				DebugLocation(92, 23);
-				PushFollow(Follow._conditionalOrExpression_in_define710);
+				PushFollow(Follow._conditionalOrExpression_in_define698);
 				conditionalOrExpression49=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression49.Tree);
 				DebugLocation(92, 47);
-				char_literal50=(IToken)Match(input,52,Follow._52_in_define712); if (state.failed) return retval; 
+				char_literal50=(IToken)Match(input,52,Follow._52_in_define700); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal50);
 
 
@@ -2166,11 +2163,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree ID67_tree = default(CommonTree);
 		CommonTree char_literal69_tree = default(CommonTree);
 		CommonTree char_literal71_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
 		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
 		RewriteRuleITokenStream stream_59=new RewriteRuleITokenStream(adaptor,"token 59");
+		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
-		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleSubtreeStream stream_recordExpression=new RewriteRuleSubtreeStream(adaptor,"rule recordExpression");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
@@ -2186,15 +2183,15 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(18, false);
 			int LA18_1 = input.LA(1);
 
-			if ((LA18_1==84))
+			if ((LA18_1==81))
 			{
 				int LA18_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred38_LTS_fragment)))
+				if ((EvaluatePredicate(synpred35_LTS_fragment)))
 				{
 					alt18 = 1;
 				}
-				else if ((EvaluatePredicate(synpred41_LTS_fragment)))
+				else if ((EvaluatePredicate(synpred38_LTS_fragment)))
 				{
 					alt18 = 2;
 				}
@@ -2225,11 +2222,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:96:7: 'var' ID ( range )? '=' recordExpression ';'
 				{
 				DebugLocation(96, 7);
-				string_literal51=(IToken)Match(input,84,Follow._84_in_letDefinition739); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_84.Add(string_literal51);
+				string_literal51=(IToken)Match(input,81,Follow._81_in_letDefinition727); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_81.Add(string_literal51);
 
 				DebugLocation(96, 13);
-				ID52=(IToken)Match(input,ID,Follow._ID_in_letDefinition741); if (state.failed) return retval; 
+				ID52=(IToken)Match(input,ID,Follow._ID_in_letDefinition729); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID52);
 
 				DebugLocation(96, 16);
@@ -2251,7 +2248,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:96:16: range
 					{
 					DebugLocation(96, 16);
-					PushFollow(Follow._range_in_letDefinition743);
+					PushFollow(Follow._range_in_letDefinition731);
 					range53=range();
 					PopFollow();
 					if (state.failed) return retval;
@@ -2264,17 +2261,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(13); }
 
 				DebugLocation(96, 23);
-				char_literal54=(IToken)Match(input,59,Follow._59_in_letDefinition746); if (state.failed) return retval; 
+				char_literal54=(IToken)Match(input,59,Follow._59_in_letDefinition734); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_59.Add(char_literal54);
 
 				DebugLocation(96, 27);
-				PushFollow(Follow._recordExpression_in_letDefinition748);
+				PushFollow(Follow._recordExpression_in_letDefinition736);
 				recordExpression55=recordExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_recordExpression.Add(recordExpression55.Tree);
 				DebugLocation(96, 44);
-				char_literal56=(IToken)Match(input,52,Follow._52_in_letDefinition750); if (state.failed) return retval; 
+				char_literal56=(IToken)Match(input,52,Follow._52_in_letDefinition738); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal56);
 
 
@@ -2331,26 +2328,26 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:97:7: 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';'
 				{
 				DebugLocation(97, 7);
-				string_literal57=(IToken)Match(input,84,Follow._84_in_letDefinition771); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_84.Add(string_literal57);
+				string_literal57=(IToken)Match(input,81,Follow._81_in_letDefinition759); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_81.Add(string_literal57);
 
 				DebugLocation(97, 13);
-				ID58=(IToken)Match(input,ID,Follow._ID_in_letDefinition773); if (state.failed) return retval; 
+				ID58=(IToken)Match(input,ID,Follow._ID_in_letDefinition761); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID58);
 
 				DebugLocation(97, 16);
-				char_literal59=(IToken)Match(input,69,Follow._69_in_letDefinition775); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_69.Add(char_literal59);
+				char_literal59=(IToken)Match(input,66,Follow._66_in_letDefinition763); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_66.Add(char_literal59);
 
 				DebugLocation(97, 20);
-				PushFollow(Follow._expression_in_letDefinition777);
+				PushFollow(Follow._expression_in_letDefinition765);
 				expression60=expression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_expression.Add(expression60.Tree);
 				DebugLocation(97, 31);
-				char_literal61=(IToken)Match(input,72,Follow._72_in_letDefinition779); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_72.Add(char_literal61);
+				char_literal61=(IToken)Match(input,69,Follow._69_in_letDefinition767); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_69.Add(char_literal61);
 
 				DebugLocation(97, 35);
 				// LTS.g:97:35: ( range )?
@@ -2371,7 +2368,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:97:35: range
 					{
 					DebugLocation(97, 35);
-					PushFollow(Follow._range_in_letDefinition781);
+					PushFollow(Follow._range_in_letDefinition769);
 					range62=range();
 					PopFollow();
 					if (state.failed) return retval;
@@ -2402,11 +2399,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:97:44: '=' recordExpression
 					{
 					DebugLocation(97, 44);
-					char_literal63=(IToken)Match(input,59,Follow._59_in_letDefinition786); if (state.failed) return retval; 
+					char_literal63=(IToken)Match(input,59,Follow._59_in_letDefinition774); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_59.Add(char_literal63);
 
 					DebugLocation(97, 48);
-					PushFollow(Follow._recordExpression_in_letDefinition788);
+					PushFollow(Follow._recordExpression_in_letDefinition776);
 					recordExpression64=recordExpression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -2419,7 +2416,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(15); }
 
 				DebugLocation(97, 68);
-				char_literal65=(IToken)Match(input,52,Follow._52_in_letDefinition793); if (state.failed) return retval; 
+				char_literal65=(IToken)Match(input,52,Follow._52_in_letDefinition781); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal65);
 
 
@@ -2495,11 +2492,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:98:7: 'var' ID ( range )? ( '=' expression )? ';'
 				{
 				DebugLocation(98, 7);
-				string_literal66=(IToken)Match(input,84,Follow._84_in_letDefinition821); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_84.Add(string_literal66);
+				string_literal66=(IToken)Match(input,81,Follow._81_in_letDefinition809); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_81.Add(string_literal66);
 
 				DebugLocation(98, 13);
-				ID67=(IToken)Match(input,ID,Follow._ID_in_letDefinition823); if (state.failed) return retval; 
+				ID67=(IToken)Match(input,ID,Follow._ID_in_letDefinition811); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID67);
 
 				DebugLocation(98, 16);
@@ -2521,7 +2518,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:98:16: range
 					{
 					DebugLocation(98, 16);
-					PushFollow(Follow._range_in_letDefinition825);
+					PushFollow(Follow._range_in_letDefinition813);
 					range68=range();
 					PopFollow();
 					if (state.failed) return retval;
@@ -2552,11 +2549,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:98:25: '=' expression
 					{
 					DebugLocation(98, 25);
-					char_literal69=(IToken)Match(input,59,Follow._59_in_letDefinition830); if (state.failed) return retval; 
+					char_literal69=(IToken)Match(input,59,Follow._59_in_letDefinition818); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_59.Add(char_literal69);
 
 					DebugLocation(98, 29);
-					PushFollow(Follow._expression_in_letDefinition832);
+					PushFollow(Follow._expression_in_letDefinition820);
 					expression70=expression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -2569,7 +2566,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(17); }
 
 				DebugLocation(98, 43);
-				char_literal71=(IToken)Match(input,52,Follow._52_in_letDefinition837); if (state.failed) return retval; 
+				char_literal71=(IToken)Match(input,52,Follow._52_in_letDefinition825); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal71);
 
 
@@ -2686,9 +2683,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal74_tree = default(CommonTree);
 		CommonTree char_literal75_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_48=new RewriteRuleITokenStream(adaptor,"token 48");
-		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
 		RewriteRuleITokenStream stream_51=new RewriteRuleITokenStream(adaptor,"token 51");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
+		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "range");
 		DebugLocation(101, 4);
@@ -2701,32 +2698,32 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:102:7: ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 			{
 			DebugLocation(102, 7);
-			char_literal72=(IToken)Match(input,51,Follow._51_in_range868); if (state.failed) return retval; 
+			char_literal72=(IToken)Match(input,51,Follow._51_in_range856); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_51.Add(char_literal72);
 
 			DebugLocation(102, 11);
-			char_literal73=(IToken)Match(input,86,Follow._86_in_range870); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_86.Add(char_literal73);
+			char_literal73=(IToken)Match(input,83,Follow._83_in_range858); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_83.Add(char_literal73);
 
 			DebugLocation(102, 16);
-			PushFollow(Follow._additiveExpression_in_range874);
+			PushFollow(Follow._additiveExpression_in_range862);
 			a=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(a.Tree);
 			DebugLocation(102, 36);
-			string_literal74=(IToken)Match(input,48,Follow._48_in_range876); if (state.failed) return retval; 
+			string_literal74=(IToken)Match(input,48,Follow._48_in_range864); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_48.Add(string_literal74);
 
 			DebugLocation(102, 42);
-			PushFollow(Follow._additiveExpression_in_range880);
+			PushFollow(Follow._additiveExpression_in_range868);
 			b=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(b.Tree);
 			DebugLocation(102, 62);
-			char_literal75=(IToken)Match(input,90,Follow._90_in_range882); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_90.Add(char_literal75);
+			char_literal75=(IToken)Match(input,87,Follow._87_in_range870); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_87.Add(char_literal75);
 
 
 
@@ -2824,8 +2821,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree char_literal78_tree = default(CommonTree);
 		CommonTree char_literal80_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_44=new RewriteRuleITokenStream(adaptor,"token 44");
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
 		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
-		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "recordExpression");
 		DebugLocation(105, 4);
@@ -2838,11 +2835,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:106:7: '[' expression ( ',' expression )* ']'
 			{
 			DebugLocation(106, 7);
-			char_literal76=(IToken)Match(input,69,Follow._69_in_recordExpression911); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_69.Add(char_literal76);
+			char_literal76=(IToken)Match(input,66,Follow._66_in_recordExpression899); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_66.Add(char_literal76);
 
 			DebugLocation(106, 11);
-			PushFollow(Follow._expression_in_recordExpression913);
+			PushFollow(Follow._expression_in_recordExpression901);
 			expression77=expression();
 			PopFollow();
 			if (state.failed) return retval;
@@ -2870,11 +2867,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:106:24: ',' expression
 					{
 					DebugLocation(106, 24);
-					char_literal78=(IToken)Match(input,44,Follow._44_in_recordExpression917); if (state.failed) return retval; 
+					char_literal78=(IToken)Match(input,44,Follow._44_in_recordExpression905); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_44.Add(char_literal78);
 
 					DebugLocation(106, 28);
-					PushFollow(Follow._expression_in_recordExpression919);
+					PushFollow(Follow._expression_in_recordExpression907);
 					expression79=expression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -2894,8 +2891,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(19); }
 
 			DebugLocation(106, 42);
-			char_literal80=(IToken)Match(input,72,Follow._72_in_recordExpression924); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_72.Add(char_literal80);
+			char_literal80=(IToken)Match(input,69,Follow._69_in_recordExpression912); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_69.Add(char_literal80);
 
 
 
@@ -3025,7 +3022,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:110:7: ID ( '(' ( ID ( ',' ID )* )? ')' )? '=' interleaveExpr ';'
 			{
 			DebugLocation(110, 7);
-			ID81=(IToken)Match(input,ID,Follow._ID_in_definition950); if (state.failed) return retval; 
+			ID81=(IToken)Match(input,ID,Follow._ID_in_definition938); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID81);
 
 			DebugLocation(110, 10);
@@ -3047,7 +3044,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:110:12: '(' ( ID ( ',' ID )* )? ')'
 				{
 				DebugLocation(110, 12);
-				char_literal82=(IToken)Match(input,40,Follow._40_in_definition954); if (state.failed) return retval; 
+				char_literal82=(IToken)Match(input,40,Follow._40_in_definition942); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_40.Add(char_literal82);
 
 				DebugLocation(110, 16);
@@ -3069,7 +3066,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:110:18: ID ( ',' ID )*
 					{
 					DebugLocation(110, 18);
-					ID83=(IToken)Match(input,ID,Follow._ID_in_definition958); if (state.failed) return retval; 
+					ID83=(IToken)Match(input,ID,Follow._ID_in_definition946); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_ID.Add(ID83);
 
 					DebugLocation(110, 21);
@@ -3095,11 +3092,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							// LTS.g:110:23: ',' ID
 							{
 							DebugLocation(110, 23);
-							char_literal84=(IToken)Match(input,44,Follow._44_in_definition962); if (state.failed) return retval; 
+							char_literal84=(IToken)Match(input,44,Follow._44_in_definition950); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_44.Add(char_literal84);
 
 							DebugLocation(110, 27);
-							ID85=(IToken)Match(input,ID,Follow._ID_in_definition964); if (state.failed) return retval; 
+							ID85=(IToken)Match(input,ID,Follow._ID_in_definition952); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_ID.Add(ID85);
 
 
@@ -3124,7 +3121,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(21); }
 
 				DebugLocation(110, 36);
-				char_literal86=(IToken)Match(input,41,Follow._41_in_definition972); if (state.failed) return retval; 
+				char_literal86=(IToken)Match(input,41,Follow._41_in_definition960); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal86);
 
 
@@ -3135,17 +3132,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(22); }
 
 			DebugLocation(110, 43);
-			char_literal87=(IToken)Match(input,59,Follow._59_in_definition977); if (state.failed) return retval; 
+			char_literal87=(IToken)Match(input,59,Follow._59_in_definition965); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_59.Add(char_literal87);
 
 			DebugLocation(110, 47);
-			PushFollow(Follow._interleaveExpr_in_definition979);
+			PushFollow(Follow._interleaveExpr_in_definition967);
 			interleaveExpr88=interleaveExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr88.Tree);
 			DebugLocation(110, 62);
-			char_literal89=(IToken)Match(input,52,Follow._52_in_definition981); if (state.failed) return retval; 
+			char_literal89=(IToken)Match(input,52,Follow._52_in_definition969); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_52.Add(char_literal89);
 
 
@@ -3256,9 +3253,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal92_tree = default(CommonTree);
 		CommonTree char_literal94_tree = default(CommonTree);
 		CommonTree char_literal96_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_89=new RewriteRuleITokenStream(adaptor,"token 89");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
+		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_parallelExpr=new RewriteRuleSubtreeStream(adaptor,"rule parallelExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
@@ -3273,11 +3270,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(26, false);
 			int LA26_1 = input.LA(1);
 
-			if ((LA26_1==ID||LA26_1==40||(LA26_1>=65 && LA26_1<=66)||(LA26_1>=69 && LA26_1<=70)||LA26_1==88))
+			if ((LA26_1==ID||LA26_1==40||(LA26_1>=64 && LA26_1<=67)||LA26_1==85))
 			{
 				alt26 = 1;
 			}
-			else if ((LA26_1==89))
+			else if ((LA26_1==86))
 			{
 				alt26 = 2;
 			}
@@ -3296,7 +3293,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:114:7: p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
 				{
 				DebugLocation(114, 8);
-				PushFollow(Follow._parallelExpr_in_interleaveExpr1011);
+				PushFollow(Follow._parallelExpr_in_interleaveExpr999);
 				p=parallelExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -3308,11 +3305,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(24, false);
 				int LA24_1 = input.LA(1);
 
-				if ((LA24_1==89))
+				if ((LA24_1==86))
 				{
 					int LA24_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred49_LTS_fragment)))
+					if ((EvaluatePredicate(synpred46_LTS_fragment)))
 					{
 						alt24 = 1;
 					}
@@ -3328,7 +3325,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						throw nvae;
 					}
 				}
-				else if ((LA24_1==EOF||LA24_1==41||LA24_1==52||LA24_1==88))
+				else if ((LA24_1==EOF||LA24_1==41||LA24_1==52||LA24_1==85))
 				{
 					alt24 = 2;
 				}
@@ -3356,11 +3353,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(23, false);
 						int LA23_1 = input.LA(1);
 
-						if ((LA23_1==89))
+						if ((LA23_1==86))
 						{
 							int LA23_2 = input.LA(2);
 
-							if ((EvaluatePredicate(synpred48_LTS_fragment)))
+							if ((EvaluatePredicate(synpred45_LTS_fragment)))
 							{
 								alt23 = 1;
 							}
@@ -3377,11 +3374,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							// LTS.g:115:40: '|||' parallelExpr
 							{
 							DebugLocation(115, 40);
-							string_literal90=(IToken)Match(input,89,Follow._89_in_interleaveExpr1036); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_89.Add(string_literal90);
+							string_literal90=(IToken)Match(input,86,Follow._86_in_interleaveExpr1024); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_86.Add(string_literal90);
 
 							DebugLocation(115, 46);
-							PushFollow(Follow._parallelExpr_in_interleaveExpr1038);
+							PushFollow(Follow._parallelExpr_in_interleaveExpr1026);
 							parallelExpr91=parallelExpr();
 							PopFollow();
 							if (state.failed) return retval;
@@ -3410,7 +3407,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 					{
 					// AST REWRITE
-					// elements: 89, parallelExpr
+					// elements: 86, parallelExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -3428,7 +3425,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
 						DebugLocation(115, 67);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_89.NextNode(), root_1);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_86.NextNode(), root_1);
 
 						DebugLocation(115, 73);
 						if (!(stream_parallelExpr.HasNext))
@@ -3498,11 +3495,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:118:7: '|||' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
 				DebugLocation(118, 7);
-				string_literal92=(IToken)Match(input,89,Follow._89_in_interleaveExpr1079); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_89.Add(string_literal92);
+				string_literal92=(IToken)Match(input,86,Follow._86_in_interleaveExpr1067); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_86.Add(string_literal92);
 
 				DebugLocation(118, 13);
-				PushFollow(Follow._paralDef_in_interleaveExpr1081);
+				PushFollow(Follow._paralDef_in_interleaveExpr1069);
 				paralDef93=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
@@ -3530,11 +3527,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						// LTS.g:118:24: ';' paralDef
 						{
 						DebugLocation(118, 24);
-						char_literal94=(IToken)Match(input,52,Follow._52_in_interleaveExpr1085); if (state.failed) return retval; 
+						char_literal94=(IToken)Match(input,52,Follow._52_in_interleaveExpr1073); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_52.Add(char_literal94);
 
 						DebugLocation(118, 28);
-						PushFollow(Follow._paralDef_in_interleaveExpr1087);
+						PushFollow(Follow._paralDef_in_interleaveExpr1075);
 						paralDef95=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
@@ -3554,11 +3551,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(25); }
 
 				DebugLocation(118, 40);
-				char_literal96=(IToken)Match(input,63,Follow._63_in_interleaveExpr1092); if (state.failed) return retval; 
+				char_literal96=(IToken)Match(input,63,Follow._63_in_interleaveExpr1080); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal96);
 
 				DebugLocation(118, 44);
-				PushFollow(Follow._interleaveExpr_in_interleaveExpr1094);
+				PushFollow(Follow._interleaveExpr_in_interleaveExpr1082);
 				interleaveExpr97=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -3673,7 +3670,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal100_tree = default(CommonTree);
 		CommonTree char_literal102_tree = default(CommonTree);
 		CommonTree char_literal104_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_88=new RewriteRuleITokenStream(adaptor,"token 88");
+		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
@@ -3690,11 +3687,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(30, false);
 			int LA30_1 = input.LA(1);
 
-			if ((LA30_1==ID||LA30_1==40||(LA30_1>=65 && LA30_1<=66)||(LA30_1>=69 && LA30_1<=70)))
+			if ((LA30_1==ID||LA30_1==40||(LA30_1>=64 && LA30_1<=67)))
 			{
 				alt30 = 1;
 			}
-			else if ((LA30_1==88))
+			else if ((LA30_1==85))
 			{
 				alt30 = 2;
 			}
@@ -3713,7 +3710,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:122:7: p= externalChoiceExpr ( ( options {greedy=true; } : '||' externalChoiceExpr )+ -> ^( '||' ( externalChoiceExpr )+ ) | -> $p)
 				{
 				DebugLocation(122, 8);
-				PushFollow(Follow._externalChoiceExpr_in_parallelExpr1124);
+				PushFollow(Follow._externalChoiceExpr_in_parallelExpr1112);
 				p=externalChoiceExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -3725,11 +3722,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(28, false);
 				int LA28_1 = input.LA(1);
 
-				if ((LA28_1==88))
+				if ((LA28_1==85))
 				{
 					int LA28_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred53_LTS_fragment)))
+					if ((EvaluatePredicate(synpred50_LTS_fragment)))
 					{
 						alt28 = 1;
 					}
@@ -3745,7 +3742,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						throw nvae;
 					}
 				}
-				else if ((LA28_1==EOF||LA28_1==41||LA28_1==52||LA28_1==89))
+				else if ((LA28_1==EOF||LA28_1==41||LA28_1==52||LA28_1==86))
 				{
 					alt28 = 2;
 				}
@@ -3773,11 +3770,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(27, false);
 						int LA27_1 = input.LA(1);
 
-						if ((LA27_1==88))
+						if ((LA27_1==85))
 						{
 							int LA27_2 = input.LA(2);
 
-							if ((EvaluatePredicate(synpred52_LTS_fragment)))
+							if ((EvaluatePredicate(synpred49_LTS_fragment)))
 							{
 								alt27 = 1;
 							}
@@ -3794,11 +3791,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							// LTS.g:123:40: '||' externalChoiceExpr
 							{
 							DebugLocation(123, 40);
-							string_literal98=(IToken)Match(input,88,Follow._88_in_parallelExpr1149); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_88.Add(string_literal98);
+							string_literal98=(IToken)Match(input,85,Follow._85_in_parallelExpr1137); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_85.Add(string_literal98);
 
 							DebugLocation(123, 45);
-							PushFollow(Follow._externalChoiceExpr_in_parallelExpr1151);
+							PushFollow(Follow._externalChoiceExpr_in_parallelExpr1139);
 							externalChoiceExpr99=externalChoiceExpr();
 							PopFollow();
 							if (state.failed) return retval;
@@ -3827,7 +3824,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 					{
 					// AST REWRITE
-					// elements: 88, externalChoiceExpr
+					// elements: 85, externalChoiceExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -3845,7 +3842,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
 						DebugLocation(123, 72);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_88.NextNode(), root_1);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_85.NextNode(), root_1);
 
 						DebugLocation(123, 77);
 						if (!(stream_externalChoiceExpr.HasNext))
@@ -3915,11 +3912,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:126:7: '||' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
 				DebugLocation(126, 7);
-				string_literal100=(IToken)Match(input,88,Follow._88_in_parallelExpr1192); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_88.Add(string_literal100);
+				string_literal100=(IToken)Match(input,85,Follow._85_in_parallelExpr1180); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_85.Add(string_literal100);
 
 				DebugLocation(126, 12);
-				PushFollow(Follow._paralDef_in_parallelExpr1194);
+				PushFollow(Follow._paralDef_in_parallelExpr1182);
 				paralDef101=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
@@ -3947,11 +3944,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						// LTS.g:126:23: ';' paralDef
 						{
 						DebugLocation(126, 23);
-						char_literal102=(IToken)Match(input,52,Follow._52_in_parallelExpr1198); if (state.failed) return retval; 
+						char_literal102=(IToken)Match(input,52,Follow._52_in_parallelExpr1186); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_52.Add(char_literal102);
 
 						DebugLocation(126, 27);
-						PushFollow(Follow._paralDef_in_parallelExpr1200);
+						PushFollow(Follow._paralDef_in_parallelExpr1188);
 						paralDef103=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
@@ -3971,11 +3968,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(29); }
 
 				DebugLocation(126, 39);
-				char_literal104=(IToken)Match(input,63,Follow._63_in_parallelExpr1205); if (state.failed) return retval; 
+				char_literal104=(IToken)Match(input,63,Follow._63_in_parallelExpr1193); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal104);
 
 				DebugLocation(126, 43);
-				PushFollow(Follow._interleaveExpr_in_parallelExpr1207);
+				PushFollow(Follow._interleaveExpr_in_parallelExpr1195);
 				interleaveExpr105=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -4090,7 +4087,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal108_tree = default(CommonTree);
 		CommonTree char_literal110_tree = default(CommonTree);
 		CommonTree char_literal112_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
+		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
@@ -4107,11 +4104,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(34, false);
 			int LA34_1 = input.LA(1);
 
-			if ((LA34_1==ID||LA34_1==40||(LA34_1>=65 && LA34_1<=66)||LA34_1==69))
+			if ((LA34_1==ID||LA34_1==40||(LA34_1>=64 && LA34_1<=66)))
 			{
 				alt34 = 1;
 			}
-			else if ((LA34_1==70))
+			else if ((LA34_1==67))
 			{
 				alt34 = 2;
 			}
@@ -4130,7 +4127,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:130:7: p= guardExpr ( ( options {greedy=true; } : '[]' guardExpr )+ -> ^( '[]' ( guardExpr )+ ) | -> $p)
 				{
 				DebugLocation(130, 8);
-				PushFollow(Follow._guardExpr_in_externalChoiceExpr1237);
+				PushFollow(Follow._guardExpr_in_externalChoiceExpr1225);
 				p=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -4142,11 +4139,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(32, false);
 				int LA32_1 = input.LA(1);
 
-				if ((LA32_1==70))
+				if ((LA32_1==67))
 				{
 					alt32 = 1;
 				}
-				else if ((LA32_1==EOF||LA32_1==41||LA32_1==52||(LA32_1>=88 && LA32_1<=89)))
+				else if ((LA32_1==EOF||LA32_1==41||LA32_1==52||(LA32_1>=85 && LA32_1<=86)))
 				{
 					alt32 = 2;
 				}
@@ -4174,7 +4171,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(31, false);
 						int LA31_1 = input.LA(1);
 
-						if ((LA31_1==70))
+						if ((LA31_1==67))
 						{
 							alt31 = 1;
 						}
@@ -4188,11 +4185,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							// LTS.g:131:40: '[]' guardExpr
 							{
 							DebugLocation(131, 40);
-							string_literal106=(IToken)Match(input,70,Follow._70_in_externalChoiceExpr1262); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_70.Add(string_literal106);
+							string_literal106=(IToken)Match(input,67,Follow._67_in_externalChoiceExpr1250); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_67.Add(string_literal106);
 
 							DebugLocation(131, 45);
-							PushFollow(Follow._guardExpr_in_externalChoiceExpr1264);
+							PushFollow(Follow._guardExpr_in_externalChoiceExpr1252);
 							guardExpr107=guardExpr();
 							PopFollow();
 							if (state.failed) return retval;
@@ -4221,7 +4218,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 					{
 					// AST REWRITE
-					// elements: 70, guardExpr
+					// elements: 67, guardExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -4239,7 +4236,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
 						DebugLocation(131, 63);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_70.NextNode(), root_1);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_67.NextNode(), root_1);
 
 						DebugLocation(131, 68);
 						if (!(stream_guardExpr.HasNext))
@@ -4309,11 +4306,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:134:7: '[]' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
 				DebugLocation(134, 7);
-				string_literal108=(IToken)Match(input,70,Follow._70_in_externalChoiceExpr1305); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_70.Add(string_literal108);
+				string_literal108=(IToken)Match(input,67,Follow._67_in_externalChoiceExpr1293); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_67.Add(string_literal108);
 
 				DebugLocation(134, 12);
-				PushFollow(Follow._paralDef_in_externalChoiceExpr1307);
+				PushFollow(Follow._paralDef_in_externalChoiceExpr1295);
 				paralDef109=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
@@ -4341,11 +4338,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						// LTS.g:134:23: ';' paralDef
 						{
 						DebugLocation(134, 23);
-						char_literal110=(IToken)Match(input,52,Follow._52_in_externalChoiceExpr1311); if (state.failed) return retval; 
+						char_literal110=(IToken)Match(input,52,Follow._52_in_externalChoiceExpr1299); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_52.Add(char_literal110);
 
 						DebugLocation(134, 27);
-						PushFollow(Follow._paralDef_in_externalChoiceExpr1313);
+						PushFollow(Follow._paralDef_in_externalChoiceExpr1301);
 						paralDef111=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
@@ -4365,11 +4362,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(33); }
 
 				DebugLocation(134, 39);
-				char_literal112=(IToken)Match(input,63,Follow._63_in_externalChoiceExpr1318); if (state.failed) return retval; 
+				char_literal112=(IToken)Match(input,63,Follow._63_in_externalChoiceExpr1306); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal112);
 
 				DebugLocation(134, 43);
-				PushFollow(Follow._interleaveExpr_in_externalChoiceExpr1320);
+				PushFollow(Follow._interleaveExpr_in_externalChoiceExpr1308);
 				interleaveExpr113=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -4497,10 +4494,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree char_literal125_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_44=new RewriteRuleITokenStream(adaptor,"token 44");
 		RewriteRuleITokenStream stream_48=new RewriteRuleITokenStream(adaptor,"token 48");
-		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_51=new RewriteRuleITokenStream(adaptor,"token 51");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
+		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "paralDef");
 		DebugLocation(137, 4);
@@ -4517,7 +4514,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 				int LA36_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred60_LTS_fragment)))
+				if ((EvaluatePredicate(synpred57_LTS_fragment)))
 				{
 					alt36 = 1;
 				}
@@ -4548,36 +4545,36 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:138:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 				{
 				DebugLocation(138, 7);
-				ID114=(IToken)Match(input,ID,Follow._ID_in_paralDef1348); if (state.failed) return retval; 
+				ID114=(IToken)Match(input,ID,Follow._ID_in_paralDef1336); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID114);
 
 				DebugLocation(138, 10);
-				char_literal115=(IToken)Match(input,51,Follow._51_in_paralDef1350); if (state.failed) return retval; 
+				char_literal115=(IToken)Match(input,51,Follow._51_in_paralDef1338); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_51.Add(char_literal115);
 
 				DebugLocation(138, 14);
-				char_literal116=(IToken)Match(input,86,Follow._86_in_paralDef1352); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_86.Add(char_literal116);
+				char_literal116=(IToken)Match(input,83,Follow._83_in_paralDef1340); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_83.Add(char_literal116);
 
 				DebugLocation(138, 19);
-				PushFollow(Follow._additiveExpression_in_paralDef1356);
+				PushFollow(Follow._additiveExpression_in_paralDef1344);
 				a=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(a.Tree);
 				DebugLocation(138, 39);
-				string_literal117=(IToken)Match(input,48,Follow._48_in_paralDef1358); if (state.failed) return retval; 
+				string_literal117=(IToken)Match(input,48,Follow._48_in_paralDef1346); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_48.Add(string_literal117);
 
 				DebugLocation(138, 45);
-				PushFollow(Follow._additiveExpression_in_paralDef1362);
+				PushFollow(Follow._additiveExpression_in_paralDef1350);
 				b=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(b.Tree);
 				DebugLocation(138, 65);
-				char_literal118=(IToken)Match(input,90,Follow._90_in_paralDef1364); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_90.Add(char_literal118);
+				char_literal118=(IToken)Match(input,87,Follow._87_in_paralDef1352); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_87.Add(char_literal118);
 
 
 
@@ -4628,19 +4625,19 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:139:7: ID ':' '{' additiveExpression ( ',' additiveExpression )* '}'
 				{
 				DebugLocation(139, 7);
-				ID119=(IToken)Match(input,ID,Follow._ID_in_paralDef1386); if (state.failed) return retval; 
+				ID119=(IToken)Match(input,ID,Follow._ID_in_paralDef1374); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID119);
 
 				DebugLocation(139, 10);
-				char_literal120=(IToken)Match(input,51,Follow._51_in_paralDef1388); if (state.failed) return retval; 
+				char_literal120=(IToken)Match(input,51,Follow._51_in_paralDef1376); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_51.Add(char_literal120);
 
 				DebugLocation(139, 14);
-				char_literal121=(IToken)Match(input,86,Follow._86_in_paralDef1390); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_86.Add(char_literal121);
+				char_literal121=(IToken)Match(input,83,Follow._83_in_paralDef1378); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_83.Add(char_literal121);
 
 				DebugLocation(139, 18);
-				PushFollow(Follow._additiveExpression_in_paralDef1392);
+				PushFollow(Follow._additiveExpression_in_paralDef1380);
 				additiveExpression122=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
@@ -4668,11 +4665,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						// LTS.g:139:39: ',' additiveExpression
 						{
 						DebugLocation(139, 39);
-						char_literal123=(IToken)Match(input,44,Follow._44_in_paralDef1396); if (state.failed) return retval; 
+						char_literal123=(IToken)Match(input,44,Follow._44_in_paralDef1384); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_44.Add(char_literal123);
 
 						DebugLocation(139, 43);
-						PushFollow(Follow._additiveExpression_in_paralDef1398);
+						PushFollow(Follow._additiveExpression_in_paralDef1386);
 						additiveExpression124=additiveExpression();
 						PopFollow();
 						if (state.failed) return retval;
@@ -4692,8 +4689,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(35); }
 
 				DebugLocation(139, 65);
-				char_literal125=(IToken)Match(input,90,Follow._90_in_paralDef1403); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_90.Add(char_literal125);
+				char_literal125=(IToken)Match(input,87,Follow._87_in_paralDef1391); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_87.Add(char_literal125);
 
 
 
@@ -4799,8 +4796,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree char_literal126_tree = default(CommonTree);
 		CommonTree char_literal128_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
 		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
-		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		try { DebugEnterRule(GrammarFileName, "guardExpr");
@@ -4814,11 +4811,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(37, false);
 			int LA37_1 = input.LA(1);
 
-			if ((LA37_1==69))
+			if ((LA37_1==66))
 			{
 				alt37 = 1;
 			}
-			else if ((LA37_1==ID||LA37_1==40||(LA37_1>=65 && LA37_1<=66)))
+			else if ((LA37_1==ID||LA37_1==40||(LA37_1>=64 && LA37_1<=65)))
 			{
 				alt37 = 2;
 			}
@@ -4837,21 +4834,21 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:143:7: '[' conditionalOrExpression ']' guardExpr
 				{
 				DebugLocation(143, 7);
-				char_literal126=(IToken)Match(input,69,Follow._69_in_guardExpr1431); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_69.Add(char_literal126);
+				char_literal126=(IToken)Match(input,66,Follow._66_in_guardExpr1419); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_66.Add(char_literal126);
 
 				DebugLocation(143, 11);
-				PushFollow(Follow._conditionalOrExpression_in_guardExpr1433);
+				PushFollow(Follow._conditionalOrExpression_in_guardExpr1421);
 				conditionalOrExpression127=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression127.Tree);
 				DebugLocation(143, 35);
-				char_literal128=(IToken)Match(input,72,Follow._72_in_guardExpr1435); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_72.Add(char_literal128);
+				char_literal128=(IToken)Match(input,69,Follow._69_in_guardExpr1423); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_69.Add(char_literal128);
 
 				DebugLocation(143, 39);
-				PushFollow(Follow._guardExpr_in_guardExpr1437);
+				PushFollow(Follow._guardExpr_in_guardExpr1425);
 				guardExpr129=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -4903,7 +4900,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(144, 7);
-				PushFollow(Follow._eventExpr_in_guardExpr1455);
+				PushFollow(Follow._eventExpr_in_guardExpr1443);
 				eventExpr130=eventExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -4983,11 +4980,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 				int LA39_2 = input.LA(2);
 
-				if (((LA39_2>=46 && LA39_2<=47)||LA39_2==86))
+				if (((LA39_2>=46 && LA39_2<=47)||LA39_2==83))
 				{
 					alt39 = 1;
 				}
-				else if ((LA39_2==EOF||(LA39_2>=40 && LA39_2<=41)||LA39_2==52||LA39_2==70||(LA39_2>=88 && LA39_2<=89)))
+				else if ((LA39_2==EOF||(LA39_2>=40 && LA39_2<=41)||LA39_2==52||LA39_2==67||(LA39_2>=85 && LA39_2<=86)))
 				{
 					alt39 = 2;
 				}
@@ -4999,7 +4996,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					throw nvae;
 				}
 			}
-			else if ((LA39_1==40||(LA39_1>=65 && LA39_1<=66)))
+			else if ((LA39_1==40||(LA39_1>=64 && LA39_1<=65)))
 			{
 				alt39 = 2;
 			}
@@ -5018,7 +5015,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:148:7: eventName ( block )? '->' guardExpr
 				{
 				DebugLocation(148, 7);
-				PushFollow(Follow._eventName_in_eventExpr1472);
+				PushFollow(Follow._eventName_in_eventExpr1460);
 				eventName131=eventName();
 				PopFollow();
 				if (state.failed) return retval;
@@ -5030,7 +5027,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(38, false);
 				int LA38_1 = input.LA(1);
 
-				if ((LA38_1==86))
+				if ((LA38_1==83))
 				{
 					alt38 = 1;
 				}
@@ -5042,7 +5039,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:148:17: block
 					{
 					DebugLocation(148, 17);
-					PushFollow(Follow._block_in_eventExpr1474);
+					PushFollow(Follow._block_in_eventExpr1462);
 					block132=block();
 					PopFollow();
 					if (state.failed) return retval;
@@ -5055,11 +5052,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(38); }
 
 				DebugLocation(148, 24);
-				string_literal133=(IToken)Match(input,46,Follow._46_in_eventExpr1477); if (state.failed) return retval; 
+				string_literal133=(IToken)Match(input,46,Follow._46_in_eventExpr1465); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_46.Add(string_literal133);
 
 				DebugLocation(148, 29);
-				PushFollow(Follow._guardExpr_in_eventExpr1479);
+				PushFollow(Follow._guardExpr_in_eventExpr1467);
 				guardExpr134=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -5120,7 +5117,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(149, 7);
-				PushFollow(Follow._atom_in_eventExpr1500);
+				PushFollow(Follow._atom_in_eventExpr1488);
 				atom135=atom();
 				PopFollow();
 				if (state.failed) return retval;
@@ -5224,12 +5221,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				alt45 = 1;
 				}
 				break;
-			case 66:
+			case 65:
 				{
 				alt45 = 2;
 				}
 				break;
-			case 65:
+			case 64:
 				{
 				alt45 = 3;
 				}
@@ -5256,7 +5253,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:153:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
 				{
 				DebugLocation(153, 7);
-				ID136=(IToken)Match(input,ID,Follow._ID_in_atom1517); if (state.failed) return retval; 
+				ID136=(IToken)Match(input,ID,Follow._ID_in_atom1505); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID136);
 
 				DebugLocation(153, 10);
@@ -5278,7 +5275,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:153:12: '(' ( expression ( ',' expression )* )? ')'
 					{
 					DebugLocation(153, 12);
-					char_literal137=(IToken)Match(input,40,Follow._40_in_atom1521); if (state.failed) return retval; 
+					char_literal137=(IToken)Match(input,40,Follow._40_in_atom1509); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_40.Add(char_literal137);
 
 					DebugLocation(153, 16);
@@ -5288,7 +5285,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					try { DebugEnterDecision(41, false);
 					int LA41_1 = input.LA(1);
 
-					if (((LA41_1>=ID && LA41_1<=INT)||LA41_1==35||LA41_1==40||LA41_1==43||LA41_1==45||LA41_1==78||LA41_1==83))
+					if (((LA41_1>=ID && LA41_1<=INT)||LA41_1==35||LA41_1==40||LA41_1==43||LA41_1==45||LA41_1==75||LA41_1==80))
 					{
 						alt41 = 1;
 					}
@@ -5300,7 +5297,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						// LTS.g:153:18: expression ( ',' expression )*
 						{
 						DebugLocation(153, 18);
-						PushFollow(Follow._expression_in_atom1525);
+						PushFollow(Follow._expression_in_atom1513);
 						expression138=expression();
 						PopFollow();
 						if (state.failed) return retval;
@@ -5328,11 +5325,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 								// LTS.g:153:31: ',' expression
 								{
 								DebugLocation(153, 31);
-								char_literal139=(IToken)Match(input,44,Follow._44_in_atom1529); if (state.failed) return retval; 
+								char_literal139=(IToken)Match(input,44,Follow._44_in_atom1517); if (state.failed) return retval; 
 								if (state.backtracking == 0) stream_44.Add(char_literal139);
 
 								DebugLocation(153, 35);
-								PushFollow(Follow._expression_in_atom1531);
+								PushFollow(Follow._expression_in_atom1519);
 								expression140=expression();
 								PopFollow();
 								if (state.failed) return retval;
@@ -5359,7 +5356,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					} finally { DebugExitSubRule(41); }
 
 					DebugLocation(153, 52);
-					char_literal141=(IToken)Match(input,41,Follow._41_in_atom1539); if (state.failed) return retval; 
+					char_literal141=(IToken)Match(input,41,Follow._41_in_atom1527); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_41.Add(char_literal141);
 
 
@@ -5423,7 +5420,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(154, 7);
-				string_literal142=(IToken)Match(input,66,Follow._66_in_atom1561); if (state.failed) return retval;
+				string_literal142=(IToken)Match(input,65,Follow._65_in_atom1549); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal142_tree = (CommonTree)adaptor.Create(string_literal142);
 				adaptor.AddChild(root_0, string_literal142_tree);
@@ -5447,9 +5444,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:154:16: '(' ! ')' !
 					{
 					DebugLocation(154, 19);
-					char_literal143=(IToken)Match(input,40,Follow._40_in_atom1565); if (state.failed) return retval;
+					char_literal143=(IToken)Match(input,40,Follow._40_in_atom1553); if (state.failed) return retval;
 					DebugLocation(154, 24);
-					char_literal144=(IToken)Match(input,41,Follow._41_in_atom1568); if (state.failed) return retval;
+					char_literal144=(IToken)Match(input,41,Follow._41_in_atom1556); if (state.failed) return retval;
 
 					}
 					break;
@@ -5467,7 +5464,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(155, 7);
-				string_literal145=(IToken)Match(input,65,Follow._65_in_atom1580); if (state.failed) return retval;
+				string_literal145=(IToken)Match(input,64,Follow._64_in_atom1568); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal145_tree = (CommonTree)adaptor.Create(string_literal145);
 				adaptor.AddChild(root_0, string_literal145_tree);
@@ -5491,9 +5488,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:155:16: '(' ! ')' !
 					{
 					DebugLocation(155, 19);
-					char_literal146=(IToken)Match(input,40,Follow._40_in_atom1584); if (state.failed) return retval;
+					char_literal146=(IToken)Match(input,40,Follow._40_in_atom1572); if (state.failed) return retval;
 					DebugLocation(155, 24);
-					char_literal147=(IToken)Match(input,41,Follow._41_in_atom1587); if (state.failed) return retval;
+					char_literal147=(IToken)Match(input,41,Follow._41_in_atom1575); if (state.failed) return retval;
 
 					}
 					break;
@@ -5509,17 +5506,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:156:7: '(' interleaveExpr ')'
 				{
 				DebugLocation(156, 7);
-				char_literal148=(IToken)Match(input,40,Follow._40_in_atom1599); if (state.failed) return retval; 
+				char_literal148=(IToken)Match(input,40,Follow._40_in_atom1587); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_40.Add(char_literal148);
 
 				DebugLocation(156, 11);
-				PushFollow(Follow._interleaveExpr_in_atom1601);
+				PushFollow(Follow._interleaveExpr_in_atom1589);
 				interleaveExpr149=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr149.Tree);
 				DebugLocation(156, 26);
-				char_literal150=(IToken)Match(input,41,Follow._41_in_atom1603); if (state.failed) return retval; 
+				char_literal150=(IToken)Match(input,41,Follow._41_in_atom1591); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal150);
 
 
@@ -5616,7 +5613,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:160:7: ID ( '.' additiveExpression )*
 			{
 			DebugLocation(160, 7);
-			ID151=(IToken)Match(input,ID,Follow._ID_in_eventName1624); if (state.failed) return retval; 
+			ID151=(IToken)Match(input,ID,Follow._ID_in_eventName1612); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID151);
 
 			DebugLocation(160, 10);
@@ -5642,11 +5639,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:160:12: '.' additiveExpression
 					{
 					DebugLocation(160, 12);
-					char_literal152=(IToken)Match(input,47,Follow._47_in_eventName1628); if (state.failed) return retval; 
+					char_literal152=(IToken)Match(input,47,Follow._47_in_eventName1616); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_47.Add(char_literal152);
 
 					DebugLocation(160, 16);
-					PushFollow(Follow._additiveExpression_in_eventName1630);
+					PushFollow(Follow._additiveExpression_in_eventName1618);
 					additiveExpression153=additiveExpression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -5779,7 +5776,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(47, false);
 			int LA47_1 = input.LA(1);
 
-			if (((LA47_1>=ID && LA47_1<=INT)||LA47_1==35||LA47_1==40||LA47_1==43||LA47_1==45||LA47_1==78||LA47_1==83))
+			if (((LA47_1>=ID && LA47_1<=INT)||LA47_1==35||LA47_1==40||LA47_1==43||LA47_1==45||LA47_1==75||LA47_1==80))
 			{
 				alt47 = 1;
 			}
@@ -5791,7 +5788,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:166:7: conditionalOrExpression
 				{
 				DebugLocation(166, 7);
-				PushFollow(Follow._conditionalOrExpression_in_guard1666);
+				PushFollow(Follow._conditionalOrExpression_in_guard1654);
 				conditionalOrExpression154=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
@@ -5804,7 +5801,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(47); }
 
 			DebugLocation(166, 35);
-			EOF155=(IToken)Match(input,EOF,Follow._EOF_in_guard1669); if (state.failed) return retval;
+			EOF155=(IToken)Match(input,EOF,Follow._EOF_in_guard1657); if (state.failed) return retval;
 
 			}
 
@@ -5877,7 +5874,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(48, false);
 				int LA48_1 = input.LA(1);
 
-				if (((LA48_1>=ID && LA48_1<=INT)||LA48_1==35||LA48_1==40||LA48_1==43||LA48_1==45||(LA48_1>=78 && LA48_1<=79)||LA48_1==83||(LA48_1>=85 && LA48_1<=86)))
+				if (((LA48_1>=ID && LA48_1<=INT)||LA48_1==35||LA48_1==40||LA48_1==43||LA48_1==45||(LA48_1>=75 && LA48_1<=76)||LA48_1==80||(LA48_1>=82 && LA48_1<=83)))
 				{
 					alt48 = 1;
 				}
@@ -5891,7 +5888,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:170:7: statement
 					{
 					DebugLocation(170, 7);
-					PushFollow(Follow._statement_in_program1689);
+					PushFollow(Follow._statement_in_program1677);
 					statement156=statement();
 					PopFollow();
 					if (state.failed) return retval;
@@ -5911,7 +5908,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(48); }
 
 			DebugLocation(170, 18);
-			EOF157=(IToken)Match(input,EOF,Follow._EOF_in_program1692); if (state.failed) return retval; 
+			EOF157=(IToken)Match(input,EOF,Follow._EOF_in_program1680); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_EOF.Add(EOF157);
 
 
@@ -6020,13 +6017,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(174, 7);
-			PushFollow(Follow._eventName_in_eventLabel1720);
+			PushFollow(Follow._eventName_in_eventLabel1708);
 			eventName158=eventName();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, eventName158.Tree);
 			DebugLocation(174, 20);
-			EOF159=(IToken)Match(input,EOF,Follow._EOF_in_eventLabel1722); if (state.failed) return retval;
+			EOF159=(IToken)Match(input,EOF,Follow._EOF_in_eventLabel1710); if (state.failed) return retval;
 
 			}
 
@@ -6116,7 +6113,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:178:9: paralDef ( ( ';' | ',' ) paralDef )*
 				{
 				DebugLocation(178, 9);
-				PushFollow(Follow._paralDef_in_select1744);
+				PushFollow(Follow._paralDef_in_select1732);
 				paralDef160=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
@@ -6173,7 +6170,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							// LTS.g:178:22: ';'
 							{
 							DebugLocation(178, 22);
-							char_literal161=(IToken)Match(input,52,Follow._52_in_select1750); if (state.failed) return retval; 
+							char_literal161=(IToken)Match(input,52,Follow._52_in_select1738); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_52.Add(char_literal161);
 
 
@@ -6184,7 +6181,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							// LTS.g:178:28: ','
 							{
 							DebugLocation(178, 28);
-							char_literal162=(IToken)Match(input,44,Follow._44_in_select1754); if (state.failed) return retval; 
+							char_literal162=(IToken)Match(input,44,Follow._44_in_select1742); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_44.Add(char_literal162);
 
 
@@ -6195,7 +6192,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						} finally { DebugExitSubRule(49); }
 
 						DebugLocation(178, 34);
-						PushFollow(Follow._paralDef_in_select1758);
+						PushFollow(Follow._paralDef_in_select1746);
 						paralDef163=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
@@ -6222,7 +6219,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(51); }
 
 			DebugLocation(178, 49);
-			EOF164=(IToken)Match(input,EOF,Follow._EOF_in_select1766); if (state.failed) return retval; 
+			EOF164=(IToken)Match(input,EOF,Follow._EOF_in_select1754); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_EOF.Add(EOF164);
 
 
@@ -6320,8 +6317,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree char_literal165_tree = default(CommonTree);
 		CommonTree char_literal167_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "block");
 		DebugLocation(183, 4);
@@ -6334,8 +6331,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:184:7: '{' ( statement )* '}'
 			{
 			DebugLocation(184, 7);
-			char_literal165=(IToken)Match(input,86,Follow._86_in_block1795); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_86.Add(char_literal165);
+			char_literal165=(IToken)Match(input,83,Follow._83_in_block1783); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_83.Add(char_literal165);
 
 			DebugLocation(184, 11);
 			// LTS.g:184:11: ( statement )*
@@ -6346,7 +6343,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(52, false);
 				int LA52_1 = input.LA(1);
 
-				if (((LA52_1>=ID && LA52_1<=INT)||LA52_1==35||LA52_1==40||LA52_1==43||LA52_1==45||(LA52_1>=78 && LA52_1<=79)||LA52_1==83||(LA52_1>=85 && LA52_1<=86)))
+				if (((LA52_1>=ID && LA52_1<=INT)||LA52_1==35||LA52_1==40||LA52_1==43||LA52_1==45||(LA52_1>=75 && LA52_1<=76)||LA52_1==80||(LA52_1>=82 && LA52_1<=83)))
 				{
 					alt52 = 1;
 				}
@@ -6360,7 +6357,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:184:11: statement
 					{
 					DebugLocation(184, 11);
-					PushFollow(Follow._statement_in_block1797);
+					PushFollow(Follow._statement_in_block1785);
 					statement166=statement();
 					PopFollow();
 					if (state.failed) return retval;
@@ -6380,8 +6377,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(52); }
 
 			DebugLocation(184, 22);
-			char_literal167=(IToken)Match(input,90,Follow._90_in_block1800); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_90.Add(char_literal167);
+			char_literal167=(IToken)Match(input,87,Follow._87_in_block1788); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_87.Add(char_literal167);
 
 
 
@@ -6496,17 +6493,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(56, false);
 			switch (input.LA(1))
 			{
-			case 86:
+			case 83:
 				{
 				alt56 = 1;
 				}
 				break;
-			case 79:
+			case 76:
 				{
 				alt56 = 2;
 				}
 				break;
-			case 85:
+			case 82:
 				{
 				alt56 = 3;
 				}
@@ -6517,8 +6514,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			case 40:
 			case 43:
 			case 45:
-			case 78:
-			case 83:
+			case 75:
+			case 80:
 				{
 				alt56 = 4;
 				}
@@ -6542,7 +6539,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(188, 7);
-				PushFollow(Follow._block_in_statement1826);
+				PushFollow(Follow._block_in_statement1814);
 				block168=block();
 				PopFollow();
 				if (state.failed) return retval;
@@ -6558,7 +6555,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 					int LA53_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred80_LTS_fragment)))
+					if ((EvaluatePredicate(synpred77_LTS_fragment)))
 					{
 						alt53 = 1;
 					}
@@ -6571,7 +6568,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:188:16: ';' !
 					{
 					DebugLocation(188, 16);
-					char_literal169=(IToken)Match(input,52,Follow._52_in_statement1828); if (state.failed) return retval;
+					char_literal169=(IToken)Match(input,52,Follow._52_in_statement1816); if (state.failed) return retval;
 
 					}
 					break;
@@ -6589,7 +6586,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(189, 7);
-				PushFollow(Follow._ifExpression_in_statement1838);
+				PushFollow(Follow._ifExpression_in_statement1826);
 				ifExpression170=ifExpression();
 				PopFollow();
 				if (state.failed) return retval;
@@ -6605,7 +6602,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 					int LA54_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred82_LTS_fragment)))
+					if ((EvaluatePredicate(synpred79_LTS_fragment)))
 					{
 						alt54 = 1;
 					}
@@ -6618,7 +6615,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:189:23: ';' !
 					{
 					DebugLocation(189, 23);
-					char_literal171=(IToken)Match(input,52,Follow._52_in_statement1840); if (state.failed) return retval;
+					char_literal171=(IToken)Match(input,52,Follow._52_in_statement1828); if (state.failed) return retval;
 
 					}
 					break;
@@ -6636,7 +6633,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(190, 7);
-				PushFollow(Follow._whileExpression_in_statement1850);
+				PushFollow(Follow._whileExpression_in_statement1838);
 				whileExpression172=whileExpression();
 				PopFollow();
 				if (state.failed) return retval;
@@ -6652,7 +6649,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 					int LA55_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred84_LTS_fragment)))
+					if ((EvaluatePredicate(synpred81_LTS_fragment)))
 					{
 						alt55 = 1;
 					}
@@ -6665,7 +6662,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:190:26: ';' !
 					{
 					DebugLocation(190, 26);
-					char_literal173=(IToken)Match(input,52,Follow._52_in_statement1852); if (state.failed) return retval;
+					char_literal173=(IToken)Match(input,52,Follow._52_in_statement1840); if (state.failed) return retval;
 
 					}
 					break;
@@ -6683,13 +6680,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(191, 7);
-				PushFollow(Follow._expression_in_statement1862);
+				PushFollow(Follow._expression_in_statement1850);
 				expression174=expression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) adaptor.AddChild(root_0, expression174.Tree);
 				DebugLocation(191, 21);
-				char_literal175=(IToken)Match(input,52,Follow._52_in_statement1864); if (state.failed) return retval;
+				char_literal175=(IToken)Match(input,52,Follow._52_in_statement1852); if (state.failed) return retval;
 
 				}
 				break;
@@ -6751,10 +6748,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree char_literal177_tree = default(CommonTree);
 		CommonTree char_literal179_tree = default(CommonTree);
 		CommonTree string_literal180_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_77=new RewriteRuleITokenStream(adaptor,"token 77");
-		RewriteRuleITokenStream stream_79=new RewriteRuleITokenStream(adaptor,"token 79");
 		RewriteRuleITokenStream stream_40=new RewriteRuleITokenStream(adaptor,"token 40");
 		RewriteRuleITokenStream stream_41=new RewriteRuleITokenStream(adaptor,"token 41");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
+		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "ifExpression");
@@ -6768,25 +6765,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:195:7: 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )?
 			{
 			DebugLocation(195, 7);
-			string_literal176=(IToken)Match(input,79,Follow._79_in_ifExpression1882); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_79.Add(string_literal176);
+			string_literal176=(IToken)Match(input,76,Follow._76_in_ifExpression1870); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_76.Add(string_literal176);
 
 			DebugLocation(195, 12);
-			char_literal177=(IToken)Match(input,40,Follow._40_in_ifExpression1884); if (state.failed) return retval; 
+			char_literal177=(IToken)Match(input,40,Follow._40_in_ifExpression1872); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_40.Add(char_literal177);
 
 			DebugLocation(195, 16);
-			PushFollow(Follow._expression_in_ifExpression1886);
+			PushFollow(Follow._expression_in_ifExpression1874);
 			expression178=expression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_expression.Add(expression178.Tree);
 			DebugLocation(195, 27);
-			char_literal179=(IToken)Match(input,41,Follow._41_in_ifExpression1888); if (state.failed) return retval; 
+			char_literal179=(IToken)Match(input,41,Follow._41_in_ifExpression1876); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_41.Add(char_literal179);
 
 			DebugLocation(195, 33);
-			PushFollow(Follow._statement_in_ifExpression1892);
+			PushFollow(Follow._statement_in_ifExpression1880);
 			s1=statement();
 			PopFollow();
 			if (state.failed) return retval;
@@ -6798,11 +6795,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(57, false);
 			int LA57_1 = input.LA(1);
 
-			if ((LA57_1==77))
+			if ((LA57_1==74))
 			{
 				int LA57_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred86_LTS_fragment)))
+				if ((EvaluatePredicate(synpred83_LTS_fragment)))
 				{
 					alt57 = 1;
 				}
@@ -6815,11 +6812,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:195:75: 'else' s2= statement
 				{
 				DebugLocation(195, 75);
-				string_literal180=(IToken)Match(input,77,Follow._77_in_ifExpression1909); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_77.Add(string_literal180);
+				string_literal180=(IToken)Match(input,74,Follow._74_in_ifExpression1897); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_74.Add(string_literal180);
 
 				DebugLocation(195, 84);
-				PushFollow(Follow._statement_in_ifExpression1913);
+				PushFollow(Follow._statement_in_ifExpression1901);
 				s2=statement();
 				PopFollow();
 				if (state.failed) return retval;
@@ -6835,7 +6832,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 			{
 			// AST REWRITE
-			// elements: 79, expression, s1, s2
+			// elements: 76, expression, s1, s2
 			// token labels: 
 			// rule labels: s1, retval, s2
 			// token list labels: 
@@ -6855,7 +6852,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
 				DebugLocation(195, 103);
-				root_1 = (CommonTree)adaptor.BecomeRoot(stream_79.NextNode(), root_1);
+				root_1 = (CommonTree)adaptor.BecomeRoot(stream_76.NextNode(), root_1);
 
 				DebugLocation(195, 108);
 				adaptor.AddChild(root_1, stream_expression.NextTree());
@@ -6935,8 +6932,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal181_tree = default(CommonTree);
 		CommonTree char_literal182_tree = default(CommonTree);
 		CommonTree char_literal184_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
 		RewriteRuleITokenStream stream_40=new RewriteRuleITokenStream(adaptor,"token 40");
-		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
 		RewriteRuleITokenStream stream_41=new RewriteRuleITokenStream(adaptor,"token 41");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
@@ -6951,25 +6948,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:199:7: 'while' '(' expression ')' statement
 			{
 			DebugLocation(199, 7);
-			string_literal181=(IToken)Match(input,85,Follow._85_in_whileExpression1948); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_85.Add(string_literal181);
+			string_literal181=(IToken)Match(input,82,Follow._82_in_whileExpression1936); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_82.Add(string_literal181);
 
 			DebugLocation(199, 15);
-			char_literal182=(IToken)Match(input,40,Follow._40_in_whileExpression1950); if (state.failed) return retval; 
+			char_literal182=(IToken)Match(input,40,Follow._40_in_whileExpression1938); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_40.Add(char_literal182);
 
 			DebugLocation(199, 19);
-			PushFollow(Follow._expression_in_whileExpression1952);
+			PushFollow(Follow._expression_in_whileExpression1940);
 			expression183=expression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_expression.Add(expression183.Tree);
 			DebugLocation(199, 30);
-			char_literal184=(IToken)Match(input,41,Follow._41_in_whileExpression1954); if (state.failed) return retval; 
+			char_literal184=(IToken)Match(input,41,Follow._41_in_whileExpression1942); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_41.Add(char_literal184);
 
 			DebugLocation(199, 34);
-			PushFollow(Follow._statement_in_whileExpression1956);
+			PushFollow(Follow._statement_in_whileExpression1944);
 			statement185=statement();
 			PopFollow();
 			if (state.failed) return retval;
@@ -6978,7 +6975,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 			{
 			// AST REWRITE
-			// elements: 85, expression, statement
+			// elements: 82, expression, statement
 			// token labels: 
 			// rule labels: retval
 			// token list labels: 
@@ -6996,7 +6993,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
 				DebugLocation(199, 49);
-				root_1 = (CommonTree)adaptor.BecomeRoot(stream_85.NextNode(), root_1);
+				root_1 = (CommonTree)adaptor.BecomeRoot(stream_82.NextNode(), root_1);
 
 				DebugLocation(199, 57);
 				adaptor.AddChild(root_1, stream_expression.NextTree());
@@ -7077,7 +7074,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:203:7: conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
 			{
 			DebugLocation(203, 7);
-			PushFollow(Follow._conditionalOrExpression_in_expression1983);
+			PushFollow(Follow._conditionalOrExpression_in_expression1971);
 			conditionalOrExpression186=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
@@ -7093,7 +7090,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 				alt58 = 1;
 			}
-			else if ((LA58_1==EOF||LA58_1==41||LA58_1==44||LA58_1==52||LA58_1==72))
+			else if ((LA58_1==EOF||LA58_1==41||LA58_1==44||LA58_1==52||LA58_1==69))
 			{
 				alt58 = 2;
 			}
@@ -7112,11 +7109,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:204:9: '=' expression
 				{
 				DebugLocation(204, 9);
-				char_literal187=(IToken)Match(input,59,Follow._59_in_expression1993); if (state.failed) return retval; 
+				char_literal187=(IToken)Match(input,59,Follow._59_in_expression1981); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_59.Add(char_literal187);
 
 				DebugLocation(204, 13);
-				PushFollow(Follow._expression_in_expression1995);
+				PushFollow(Follow._expression_in_expression1983);
 				expression188=expression();
 				PopFollow();
 				if (state.failed) return retval;
@@ -7261,7 +7258,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(210, 7);
-			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression2042);
+			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression2030);
 			conditionalAndExpression189=conditionalAndExpression();
 			PopFollow();
 			if (state.failed) return retval;
@@ -7275,7 +7272,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(59, false);
 				int LA59_1 = input.LA(1);
 
-				if ((LA59_1==88))
+				if ((LA59_1==85))
 				{
 					alt59 = 1;
 				}
@@ -7289,13 +7286,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:210:34: '||' ^ conditionalAndExpression
 					{
 					DebugLocation(210, 38);
-					string_literal190=(IToken)Match(input,88,Follow._88_in_conditionalOrExpression2046); if (state.failed) return retval;
+					string_literal190=(IToken)Match(input,85,Follow._85_in_conditionalOrExpression2034); if (state.failed) return retval;
 					if (state.backtracking == 0) {
 					string_literal190_tree = (CommonTree)adaptor.Create(string_literal190);
 					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal190_tree, root_0);
 					}
 					DebugLocation(210, 40);
-					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression2049);
+					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression2037);
 					conditionalAndExpression191=conditionalAndExpression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7379,7 +7376,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(214, 7);
-			PushFollow(Follow._equalityExpression_in_conditionalAndExpression2069);
+			PushFollow(Follow._equalityExpression_in_conditionalAndExpression2057);
 			equalityExpression192=equalityExpression();
 			PopFollow();
 			if (state.failed) return retval;
@@ -7407,13 +7404,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:214:28: '&&' ^ equalityExpression
 					{
 					DebugLocation(214, 32);
-					string_literal193=(IToken)Match(input,39,Follow._39_in_conditionalAndExpression2073); if (state.failed) return retval;
+					string_literal193=(IToken)Match(input,39,Follow._39_in_conditionalAndExpression2061); if (state.failed) return retval;
 					if (state.backtracking == 0) {
 					string_literal193_tree = (CommonTree)adaptor.Create(string_literal193);
 					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal193_tree, root_0);
 					}
 					DebugLocation(214, 34);
-					PushFollow(Follow._equalityExpression_in_conditionalAndExpression2076);
+					PushFollow(Follow._equalityExpression_in_conditionalAndExpression2064);
 					equalityExpression194=equalityExpression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7497,7 +7494,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(218, 7);
-			PushFollow(Follow._relationalExpression_in_equalityExpression2096);
+			PushFollow(Follow._relationalExpression_in_equalityExpression2084);
 			relationalExpression195=relationalExpression();
 			PopFollow();
 			if (state.failed) return retval;
@@ -7543,7 +7540,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(218, 47);
-					PushFollow(Follow._relationalExpression_in_equalityExpression2111);
+					PushFollow(Follow._relationalExpression_in_equalityExpression2099);
 					relationalExpression197=relationalExpression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7627,7 +7624,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(222, 7);
-			PushFollow(Follow._additiveExpression_in_relationalExpression2131);
+			PushFollow(Follow._additiveExpression_in_relationalExpression2119);
 			additiveExpression198=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
@@ -7673,7 +7670,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(222, 57);
-					PushFollow(Follow._additiveExpression_in_relationalExpression2154);
+					PushFollow(Follow._additiveExpression_in_relationalExpression2142);
 					additiveExpression200=additiveExpression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7757,7 +7754,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(226, 7);
-			PushFollow(Follow._multiplicativeExpression_in_additiveExpression2174);
+			PushFollow(Follow._multiplicativeExpression_in_additiveExpression2162);
 			multiplicativeExpression201=multiplicativeExpression();
 			PopFollow();
 			if (state.failed) return retval;
@@ -7803,7 +7800,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(226, 49);
-					PushFollow(Follow._multiplicativeExpression_in_additiveExpression2189);
+					PushFollow(Follow._multiplicativeExpression_in_additiveExpression2177);
 					multiplicativeExpression203=multiplicativeExpression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7887,7 +7884,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(230, 7);
-			PushFollow(Follow._unaryExpression_in_multiplicativeExpression2209);
+			PushFollow(Follow._unaryExpression_in_multiplicativeExpression2197);
 			unaryExpression204=unaryExpression();
 			PopFollow();
 			if (state.failed) return retval;
@@ -7933,7 +7930,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(230, 46);
-					PushFollow(Follow._unaryExpression_in_multiplicativeExpression2228);
+					PushFollow(Follow._unaryExpression_in_multiplicativeExpression2216);
 					unaryExpression206=unaryExpression();
 					PopFollow();
 					if (state.failed) return retval;
@@ -8041,8 +8038,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			case ID:
 			case INT:
 			case 40:
-			case 78:
-			case 83:
+			case 75:
+			case 80:
 				{
 				alt65 = 4;
 				}
@@ -8066,9 +8063,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(234, 10);
-				char_literal207=(IToken)Match(input,43,Follow._43_in_unaryExpression2248); if (state.failed) return retval;
+				char_literal207=(IToken)Match(input,43,Follow._43_in_unaryExpression2236); if (state.failed) return retval;
 				DebugLocation(234, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression2251);
+				PushFollow(Follow._unaryExpression_in_unaryExpression2239);
 				unaryExpression208=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
@@ -8081,11 +8078,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:235:7: '-' unaryExpression
 				{
 				DebugLocation(235, 7);
-				char_literal209=(IToken)Match(input,45,Follow._45_in_unaryExpression2259); if (state.failed) return retval; 
+				char_literal209=(IToken)Match(input,45,Follow._45_in_unaryExpression2247); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_45.Add(char_literal209);
 
 				DebugLocation(235, 11);
-				PushFollow(Follow._unaryExpression_in_unaryExpression2261);
+				PushFollow(Follow._unaryExpression_in_unaryExpression2249);
 				unaryExpression210=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
@@ -8135,13 +8132,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(236, 10);
-				char_literal211=(IToken)Match(input,35,Follow._35_in_unaryExpression2277); if (state.failed) return retval;
+				char_literal211=(IToken)Match(input,35,Follow._35_in_unaryExpression2265); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				char_literal211_tree = (CommonTree)adaptor.Create(char_literal211);
 				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal211_tree, root_0);
 				}
 				DebugLocation(236, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression2280);
+				PushFollow(Follow._unaryExpression_in_unaryExpression2268);
 				unaryExpression212=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
@@ -8156,7 +8153,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(237, 7);
-				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression2288);
+				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression2276);
 				unaryExpressionNotPlusMinus213=unaryExpressionNotPlusMinus();
 				PopFollow();
 				if (state.failed) return retval;
@@ -8231,8 +8228,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree ID221_tree = default(CommonTree);
 		CommonTree char_literal222_tree = default(CommonTree);
 		CommonTree char_literal224_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
 		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
-		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_40=new RewriteRuleITokenStream(adaptor,"token 40");
 		RewriteRuleITokenStream stream_41=new RewriteRuleITokenStream(adaptor,"token 41");
@@ -8253,12 +8250,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				alt66 = 1;
 				}
 				break;
-			case 83:
+			case 80:
 				{
 				alt66 = 2;
 				}
 				break;
-			case 78:
+			case 75:
 				{
 				alt66 = 3;
 				}
@@ -8267,11 +8264,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				int LA66_2 = input.LA(2);
 
-				if ((LA66_2==69))
+				if ((LA66_2==66))
 				{
 					alt66 = 4;
 				}
-				else if ((LA66_2==EOF||LA66_2==36||(LA66_2>=38 && LA66_2<=39)||(LA66_2>=41 && LA66_2<=49)||(LA66_2>=52 && LA66_2<=53)||LA66_2==55||(LA66_2>=59 && LA66_2<=62)||LA66_2==72||LA66_2==86||LA66_2==88||LA66_2==90))
+				else if ((LA66_2==EOF||LA66_2==36||(LA66_2>=38 && LA66_2<=39)||(LA66_2>=41 && LA66_2<=49)||(LA66_2>=52 && LA66_2<=53)||LA66_2==55||(LA66_2>=59 && LA66_2<=62)||LA66_2==69||LA66_2==83||LA66_2==85||LA66_2==87))
 				{
 					alt66 = 5;
 				}
@@ -8308,7 +8305,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(241, 7);
-				INT214=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus2305); if (state.failed) return retval;
+				INT214=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus2293); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				INT214_tree = (CommonTree)adaptor.Create(INT214);
 				adaptor.AddChild(root_0, INT214_tree);
@@ -8323,7 +8320,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(242, 7);
-				string_literal215=(IToken)Match(input,83,Follow._83_in_unaryExpressionNotPlusMinus2313); if (state.failed) return retval;
+				string_literal215=(IToken)Match(input,80,Follow._80_in_unaryExpressionNotPlusMinus2301); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal215_tree = (CommonTree)adaptor.Create(string_literal215);
 				adaptor.AddChild(root_0, string_literal215_tree);
@@ -8338,7 +8335,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(243, 7);
-				string_literal216=(IToken)Match(input,78,Follow._78_in_unaryExpressionNotPlusMinus2321); if (state.failed) return retval;
+				string_literal216=(IToken)Match(input,75,Follow._75_in_unaryExpressionNotPlusMinus2309); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal216_tree = (CommonTree)adaptor.Create(string_literal216);
 				adaptor.AddChild(root_0, string_literal216_tree);
@@ -8351,22 +8348,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:244:7: ID '[' conditionalOrExpression ']'
 				{
 				DebugLocation(244, 7);
-				ID217=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2329); if (state.failed) return retval; 
+				ID217=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2317); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID217);
 
 				DebugLocation(244, 10);
-				char_literal218=(IToken)Match(input,69,Follow._69_in_unaryExpressionNotPlusMinus2331); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_69.Add(char_literal218);
+				char_literal218=(IToken)Match(input,66,Follow._66_in_unaryExpressionNotPlusMinus2319); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_66.Add(char_literal218);
 
 				DebugLocation(244, 14);
-				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2333);
+				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2321);
 				conditionalOrExpression219=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression219.Tree);
 				DebugLocation(244, 38);
-				char_literal220=(IToken)Match(input,72,Follow._72_in_unaryExpressionNotPlusMinus2335); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_72.Add(char_literal220);
+				char_literal220=(IToken)Match(input,69,Follow._69_in_unaryExpressionNotPlusMinus2323); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_69.Add(char_literal220);
 
 
 
@@ -8413,7 +8410,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:245:7: ID
 				{
 				DebugLocation(245, 7);
-				ID221=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2353); if (state.failed) return retval; 
+				ID221=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2341); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID221);
 
 
@@ -8459,17 +8456,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:246:7: '(' conditionalOrExpression ')'
 				{
 				DebugLocation(246, 7);
-				char_literal222=(IToken)Match(input,40,Follow._40_in_unaryExpressionNotPlusMinus2369); if (state.failed) return retval; 
+				char_literal222=(IToken)Match(input,40,Follow._40_in_unaryExpressionNotPlusMinus2357); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_40.Add(char_literal222);
 
 				DebugLocation(246, 11);
-				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2371);
+				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2359);
 				conditionalOrExpression223=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression223.Tree);
 				DebugLocation(246, 35);
-				char_literal224=(IToken)Match(input,41,Follow._41_in_unaryExpressionNotPlusMinus2373); if (state.failed) return retval; 
+				char_literal224=(IToken)Match(input,41,Follow._41_in_unaryExpressionNotPlusMinus2361); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal224);
 
 
@@ -8530,15 +8527,15 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	}
 	// $ANTLR end "unaryExpressionNotPlusMinus"
 
-	partial void EnterRule_synpred34_LTS_fragment();
-	partial void LeaveRule_synpred34_LTS_fragment();
+	partial void EnterRule_synpred31_LTS_fragment();
+	partial void LeaveRule_synpred31_LTS_fragment();
 
-	// $ANTLR start synpred34_LTS
-	private void synpred34_LTS_fragment()
+	// $ANTLR start synpred31_LTS
+	private void synpred31_LTS_fragment()
 	{
-		EnterRule_synpred34_LTS_fragment();
-		EnterRule("synpred34_LTS_fragment", 70);
-		TraceIn("synpred34_LTS_fragment", 70);
+		EnterRule_synpred31_LTS_fragment();
+		EnterRule("synpred31_LTS_fragment", 67);
+		TraceIn("synpred31_LTS_fragment", 67);
 		try
 		{
 			// LTS.g:90:7: ( '#' 'define' ID ( '-' )? INT ';' )
@@ -8546,11 +8543,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:90:7: '#' 'define' ID ( '-' )? INT ';'
 			{
 			DebugLocation(90, 7);
-			Match(input,37,Follow._37_in_synpred34_LTS633); if (state.failed) return;
+			Match(input,37,Follow._37_in_synpred31_LTS621); if (state.failed) return;
 			DebugLocation(90, 11);
-			Match(input,76,Follow._76_in_synpred34_LTS635); if (state.failed) return;
+			Match(input,73,Follow._73_in_synpred31_LTS623); if (state.failed) return;
 			DebugLocation(90, 20);
-			Match(input,ID,Follow._ID_in_synpred34_LTS637); if (state.failed) return;
+			Match(input,ID,Follow._ID_in_synpred31_LTS625); if (state.failed) return;
 			DebugLocation(90, 23);
 			// LTS.g:90:23: ( '-' )?
 			int alt71=2;
@@ -8570,7 +8567,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:90:23: '-'
 				{
 				DebugLocation(90, 23);
-				Match(input,45,Follow._45_in_synpred34_LTS639); if (state.failed) return;
+				Match(input,45,Follow._45_in_synpred31_LTS627); if (state.failed) return;
 
 				}
 				break;
@@ -8579,33 +8576,33 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(71); }
 
 			DebugLocation(90, 28);
-			Match(input,INT,Follow._INT_in_synpred34_LTS642); if (state.failed) return;
+			Match(input,INT,Follow._INT_in_synpred31_LTS630); if (state.failed) return;
 			DebugLocation(90, 32);
-			Match(input,52,Follow._52_in_synpred34_LTS644); if (state.failed) return;
+			Match(input,52,Follow._52_in_synpred31_LTS632); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred34_LTS_fragment", 70);
-			LeaveRule("synpred34_LTS_fragment", 70);
-			LeaveRule_synpred34_LTS_fragment();
+			TraceOut("synpred31_LTS_fragment", 67);
+			LeaveRule("synpred31_LTS_fragment", 67);
+			LeaveRule_synpred31_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred34_LTS
+	// $ANTLR end synpred31_LTS
 
-	partial void EnterRule_synpred36_LTS_fragment();
-	partial void LeaveRule_synpred36_LTS_fragment();
+	partial void EnterRule_synpred33_LTS_fragment();
+	partial void LeaveRule_synpred33_LTS_fragment();
 
-	// $ANTLR start synpred36_LTS
-	private void synpred36_LTS_fragment()
+	// $ANTLR start synpred33_LTS
+	private void synpred33_LTS_fragment()
 	{
 		IToken v = default(IToken);
 
-		EnterRule_synpred36_LTS_fragment();
-		EnterRule("synpred36_LTS_fragment", 72);
-		TraceIn("synpred36_LTS_fragment", 72);
+		EnterRule_synpred33_LTS_fragment();
+		EnterRule("synpred33_LTS_fragment", 69);
+		TraceIn("synpred33_LTS_fragment", 69);
 		try
 		{
 			// LTS.g:91:7: ( '#' 'define' ID (v= 'true' |v= 'false' ) ';' )
@@ -8613,11 +8610,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:91:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
 			{
 			DebugLocation(91, 7);
-			Match(input,37,Follow._37_in_synpred36_LTS665); if (state.failed) return;
+			Match(input,37,Follow._37_in_synpred33_LTS653); if (state.failed) return;
 			DebugLocation(91, 11);
-			Match(input,76,Follow._76_in_synpred36_LTS667); if (state.failed) return;
+			Match(input,73,Follow._73_in_synpred33_LTS655); if (state.failed) return;
 			DebugLocation(91, 20);
-			Match(input,ID,Follow._ID_in_synpred36_LTS669); if (state.failed) return;
+			Match(input,ID,Follow._ID_in_synpred33_LTS657); if (state.failed) return;
 			DebugLocation(91, 23);
 			// LTS.g:91:23: (v= 'true' |v= 'false' )
 			int alt72=2;
@@ -8625,11 +8622,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(72, false);
 			int LA72_1 = input.LA(1);
 
-			if ((LA72_1==83))
+			if ((LA72_1==80))
 			{
 				alt72 = 1;
 			}
-			else if ((LA72_1==78))
+			else if ((LA72_1==75))
 			{
 				alt72 = 2;
 			}
@@ -8648,7 +8645,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:91:25: v= 'true'
 				{
 				DebugLocation(91, 26);
-				v=(IToken)Match(input,83,Follow._83_in_synpred36_LTS675); if (state.failed) return;
+				v=(IToken)Match(input,80,Follow._80_in_synpred33_LTS663); if (state.failed) return;
 
 				}
 				break;
@@ -8657,7 +8654,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:91:36: v= 'false'
 				{
 				DebugLocation(91, 37);
-				v=(IToken)Match(input,78,Follow._78_in_synpred36_LTS681); if (state.failed) return;
+				v=(IToken)Match(input,75,Follow._75_in_synpred33_LTS669); if (state.failed) return;
 
 				}
 				break;
@@ -8666,29 +8663,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(72); }
 
 			DebugLocation(91, 48);
-			Match(input,52,Follow._52_in_synpred36_LTS685); if (state.failed) return;
+			Match(input,52,Follow._52_in_synpred33_LTS673); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred36_LTS_fragment", 72);
-			LeaveRule("synpred36_LTS_fragment", 72);
-			LeaveRule_synpred36_LTS_fragment();
+			TraceOut("synpred33_LTS_fragment", 69);
+			LeaveRule("synpred33_LTS_fragment", 69);
+			LeaveRule_synpred33_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred36_LTS
+	// $ANTLR end synpred33_LTS
 
-	partial void EnterRule_synpred38_LTS_fragment();
-	partial void LeaveRule_synpred38_LTS_fragment();
+	partial void EnterRule_synpred35_LTS_fragment();
+	partial void LeaveRule_synpred35_LTS_fragment();
 
-	// $ANTLR start synpred38_LTS
-	private void synpred38_LTS_fragment()
+	// $ANTLR start synpred35_LTS
+	private void synpred35_LTS_fragment()
 	{
-		EnterRule_synpred38_LTS_fragment();
-		EnterRule("synpred38_LTS_fragment", 74);
-		TraceIn("synpred38_LTS_fragment", 74);
+		EnterRule_synpred35_LTS_fragment();
+		EnterRule("synpred35_LTS_fragment", 71);
+		TraceIn("synpred35_LTS_fragment", 71);
 		try
 		{
 			// LTS.g:96:7: ( 'var' ID ( range )? '=' recordExpression ';' )
@@ -8696,9 +8693,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:96:7: 'var' ID ( range )? '=' recordExpression ';'
 			{
 			DebugLocation(96, 7);
-			Match(input,84,Follow._84_in_synpred38_LTS739); if (state.failed) return;
+			Match(input,81,Follow._81_in_synpred35_LTS727); if (state.failed) return;
 			DebugLocation(96, 13);
-			Match(input,ID,Follow._ID_in_synpred38_LTS741); if (state.failed) return;
+			Match(input,ID,Follow._ID_in_synpred35_LTS729); if (state.failed) return;
 			DebugLocation(96, 16);
 			// LTS.g:96:16: ( range )?
 			int alt73=2;
@@ -8718,7 +8715,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:96:16: range
 				{
 				DebugLocation(96, 16);
-				PushFollow(Follow._range_in_synpred38_LTS743);
+				PushFollow(Follow._range_in_synpred35_LTS731);
 				range();
 				PopFollow();
 				if (state.failed) return;
@@ -8730,36 +8727,36 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(73); }
 
 			DebugLocation(96, 23);
-			Match(input,59,Follow._59_in_synpred38_LTS746); if (state.failed) return;
+			Match(input,59,Follow._59_in_synpred35_LTS734); if (state.failed) return;
 			DebugLocation(96, 27);
-			PushFollow(Follow._recordExpression_in_synpred38_LTS748);
+			PushFollow(Follow._recordExpression_in_synpred35_LTS736);
 			recordExpression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(96, 44);
-			Match(input,52,Follow._52_in_synpred38_LTS750); if (state.failed) return;
+			Match(input,52,Follow._52_in_synpred35_LTS738); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred38_LTS_fragment", 74);
-			LeaveRule("synpred38_LTS_fragment", 74);
-			LeaveRule_synpred38_LTS_fragment();
+			TraceOut("synpred35_LTS_fragment", 71);
+			LeaveRule("synpred35_LTS_fragment", 71);
+			LeaveRule_synpred35_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred38_LTS
+	// $ANTLR end synpred35_LTS
 
-	partial void EnterRule_synpred41_LTS_fragment();
-	partial void LeaveRule_synpred41_LTS_fragment();
+	partial void EnterRule_synpred38_LTS_fragment();
+	partial void LeaveRule_synpred38_LTS_fragment();
 
-	// $ANTLR start synpred41_LTS
-	private void synpred41_LTS_fragment()
+	// $ANTLR start synpred38_LTS
+	private void synpred38_LTS_fragment()
 	{
-		EnterRule_synpred41_LTS_fragment();
-		EnterRule("synpred41_LTS_fragment", 77);
-		TraceIn("synpred41_LTS_fragment", 77);
+		EnterRule_synpred38_LTS_fragment();
+		EnterRule("synpred38_LTS_fragment", 74);
+		TraceIn("synpred38_LTS_fragment", 74);
 		try
 		{
 			// LTS.g:97:7: ( 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';' )
@@ -8767,18 +8764,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:97:7: 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';'
 			{
 			DebugLocation(97, 7);
-			Match(input,84,Follow._84_in_synpred41_LTS771); if (state.failed) return;
+			Match(input,81,Follow._81_in_synpred38_LTS759); if (state.failed) return;
 			DebugLocation(97, 13);
-			Match(input,ID,Follow._ID_in_synpred41_LTS773); if (state.failed) return;
+			Match(input,ID,Follow._ID_in_synpred38_LTS761); if (state.failed) return;
 			DebugLocation(97, 16);
-			Match(input,69,Follow._69_in_synpred41_LTS775); if (state.failed) return;
+			Match(input,66,Follow._66_in_synpred38_LTS763); if (state.failed) return;
 			DebugLocation(97, 20);
-			PushFollow(Follow._expression_in_synpred41_LTS777);
+			PushFollow(Follow._expression_in_synpred38_LTS765);
 			expression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(97, 31);
-			Match(input,72,Follow._72_in_synpred41_LTS779); if (state.failed) return;
+			Match(input,69,Follow._69_in_synpred38_LTS767); if (state.failed) return;
 			DebugLocation(97, 35);
 			// LTS.g:97:35: ( range )?
 			int alt74=2;
@@ -8798,7 +8795,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:97:35: range
 				{
 				DebugLocation(97, 35);
-				PushFollow(Follow._range_in_synpred41_LTS781);
+				PushFollow(Follow._range_in_synpred38_LTS769);
 				range();
 				PopFollow();
 				if (state.failed) return;
@@ -8828,9 +8825,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:97:44: '=' recordExpression
 				{
 				DebugLocation(97, 44);
-				Match(input,59,Follow._59_in_synpred41_LTS786); if (state.failed) return;
+				Match(input,59,Follow._59_in_synpred38_LTS774); if (state.failed) return;
 				DebugLocation(97, 48);
-				PushFollow(Follow._recordExpression_in_synpred41_LTS788);
+				PushFollow(Follow._recordExpression_in_synpred38_LTS776);
 				recordExpression();
 				PopFollow();
 				if (state.failed) return;
@@ -8842,29 +8839,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(75); }
 
 			DebugLocation(97, 68);
-			Match(input,52,Follow._52_in_synpred41_LTS793); if (state.failed) return;
+			Match(input,52,Follow._52_in_synpred38_LTS781); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred41_LTS_fragment", 77);
-			LeaveRule("synpred41_LTS_fragment", 77);
-			LeaveRule_synpred41_LTS_fragment();
+			TraceOut("synpred38_LTS_fragment", 74);
+			LeaveRule("synpred38_LTS_fragment", 74);
+			LeaveRule_synpred38_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred41_LTS
+	// $ANTLR end synpred38_LTS
 
-	partial void EnterRule_synpred48_LTS_fragment();
-	partial void LeaveRule_synpred48_LTS_fragment();
+	partial void EnterRule_synpred45_LTS_fragment();
+	partial void LeaveRule_synpred45_LTS_fragment();
 
-	// $ANTLR start synpred48_LTS
-	private void synpred48_LTS_fragment()
+	// $ANTLR start synpred45_LTS
+	private void synpred45_LTS_fragment()
 	{
-		EnterRule_synpred48_LTS_fragment();
-		EnterRule("synpred48_LTS_fragment", 84);
-		TraceIn("synpred48_LTS_fragment", 84);
+		EnterRule_synpred45_LTS_fragment();
+		EnterRule("synpred45_LTS_fragment", 81);
+		TraceIn("synpred45_LTS_fragment", 81);
 		try
 		{
 			// LTS.g:115:40: ( '|||' parallelExpr )
@@ -8872,9 +8869,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:115:40: '|||' parallelExpr
 			{
 			DebugLocation(115, 40);
-			Match(input,89,Follow._89_in_synpred48_LTS1036); if (state.failed) return;
+			Match(input,86,Follow._86_in_synpred45_LTS1024); if (state.failed) return;
 			DebugLocation(115, 46);
-			PushFollow(Follow._parallelExpr_in_synpred48_LTS1038);
+			PushFollow(Follow._parallelExpr_in_synpred45_LTS1026);
 			parallelExpr();
 			PopFollow();
 			if (state.failed) return;
@@ -8884,22 +8881,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred48_LTS_fragment", 84);
-			LeaveRule("synpred48_LTS_fragment", 84);
-			LeaveRule_synpred48_LTS_fragment();
+			TraceOut("synpred45_LTS_fragment", 81);
+			LeaveRule("synpred45_LTS_fragment", 81);
+			LeaveRule_synpred45_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred48_LTS
+	// $ANTLR end synpred45_LTS
 
-	partial void EnterRule_synpred49_LTS_fragment();
-	partial void LeaveRule_synpred49_LTS_fragment();
+	partial void EnterRule_synpred46_LTS_fragment();
+	partial void LeaveRule_synpred46_LTS_fragment();
 
-	// $ANTLR start synpred49_LTS
-	private void synpred49_LTS_fragment()
+	// $ANTLR start synpred46_LTS
+	private void synpred46_LTS_fragment()
 	{
-		EnterRule_synpred49_LTS_fragment();
-		EnterRule("synpred49_LTS_fragment", 85);
-		TraceIn("synpred49_LTS_fragment", 85);
+		EnterRule_synpred46_LTS_fragment();
+		EnterRule("synpred46_LTS_fragment", 82);
+		TraceIn("synpred46_LTS_fragment", 82);
 		try
 		{
 			// LTS.g:115:9: ( ( options {greedy=true; } : '|||' parallelExpr )+ )
@@ -8916,7 +8913,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(79, false);
 				int LA79_1 = input.LA(1);
 
-				if ((LA79_1==89))
+				if ((LA79_1==86))
 				{
 					alt79 = 1;
 				}
@@ -8930,9 +8927,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:115:40: '|||' parallelExpr
 					{
 					DebugLocation(115, 40);
-					Match(input,89,Follow._89_in_synpred49_LTS1036); if (state.failed) return;
+					Match(input,86,Follow._86_in_synpred46_LTS1024); if (state.failed) return;
 					DebugLocation(115, 46);
-					PushFollow(Follow._parallelExpr_in_synpred49_LTS1038);
+					PushFollow(Follow._parallelExpr_in_synpred46_LTS1026);
 					parallelExpr();
 					PopFollow();
 					if (state.failed) return;
@@ -8962,22 +8959,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred49_LTS_fragment", 85);
-			LeaveRule("synpred49_LTS_fragment", 85);
-			LeaveRule_synpred49_LTS_fragment();
+			TraceOut("synpred46_LTS_fragment", 82);
+			LeaveRule("synpred46_LTS_fragment", 82);
+			LeaveRule_synpred46_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred49_LTS
+	// $ANTLR end synpred46_LTS
 
-	partial void EnterRule_synpred52_LTS_fragment();
-	partial void LeaveRule_synpred52_LTS_fragment();
+	partial void EnterRule_synpred49_LTS_fragment();
+	partial void LeaveRule_synpred49_LTS_fragment();
 
-	// $ANTLR start synpred52_LTS
-	private void synpred52_LTS_fragment()
+	// $ANTLR start synpred49_LTS
+	private void synpred49_LTS_fragment()
 	{
-		EnterRule_synpred52_LTS_fragment();
-		EnterRule("synpred52_LTS_fragment", 88);
-		TraceIn("synpred52_LTS_fragment", 88);
+		EnterRule_synpred49_LTS_fragment();
+		EnterRule("synpred49_LTS_fragment", 85);
+		TraceIn("synpred49_LTS_fragment", 85);
 		try
 		{
 			// LTS.g:123:40: ( '||' externalChoiceExpr )
@@ -8985,9 +8982,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:123:40: '||' externalChoiceExpr
 			{
 			DebugLocation(123, 40);
-			Match(input,88,Follow._88_in_synpred52_LTS1149); if (state.failed) return;
+			Match(input,85,Follow._85_in_synpred49_LTS1137); if (state.failed) return;
 			DebugLocation(123, 45);
-			PushFollow(Follow._externalChoiceExpr_in_synpred52_LTS1151);
+			PushFollow(Follow._externalChoiceExpr_in_synpred49_LTS1139);
 			externalChoiceExpr();
 			PopFollow();
 			if (state.failed) return;
@@ -8997,22 +8994,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred52_LTS_fragment", 88);
-			LeaveRule("synpred52_LTS_fragment", 88);
-			LeaveRule_synpred52_LTS_fragment();
+			TraceOut("synpred49_LTS_fragment", 85);
+			LeaveRule("synpred49_LTS_fragment", 85);
+			LeaveRule_synpred49_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred52_LTS
+	// $ANTLR end synpred49_LTS
 
-	partial void EnterRule_synpred53_LTS_fragment();
-	partial void LeaveRule_synpred53_LTS_fragment();
+	partial void EnterRule_synpred50_LTS_fragment();
+	partial void LeaveRule_synpred50_LTS_fragment();
 
-	// $ANTLR start synpred53_LTS
-	private void synpred53_LTS_fragment()
+	// $ANTLR start synpred50_LTS
+	private void synpred50_LTS_fragment()
 	{
-		EnterRule_synpred53_LTS_fragment();
-		EnterRule("synpred53_LTS_fragment", 89);
-		TraceIn("synpred53_LTS_fragment", 89);
+		EnterRule_synpred50_LTS_fragment();
+		EnterRule("synpred50_LTS_fragment", 86);
+		TraceIn("synpred50_LTS_fragment", 86);
 		try
 		{
 			// LTS.g:123:9: ( ( options {greedy=true; } : '||' externalChoiceExpr )+ )
@@ -9029,7 +9026,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(82, false);
 				int LA82_1 = input.LA(1);
 
-				if ((LA82_1==88))
+				if ((LA82_1==85))
 				{
 					alt82 = 1;
 				}
@@ -9043,9 +9040,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:123:40: '||' externalChoiceExpr
 					{
 					DebugLocation(123, 40);
-					Match(input,88,Follow._88_in_synpred53_LTS1149); if (state.failed) return;
+					Match(input,85,Follow._85_in_synpred50_LTS1137); if (state.failed) return;
 					DebugLocation(123, 45);
-					PushFollow(Follow._externalChoiceExpr_in_synpred53_LTS1151);
+					PushFollow(Follow._externalChoiceExpr_in_synpred50_LTS1139);
 					externalChoiceExpr();
 					PopFollow();
 					if (state.failed) return;
@@ -9075,25 +9072,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred53_LTS_fragment", 89);
-			LeaveRule("synpred53_LTS_fragment", 89);
-			LeaveRule_synpred53_LTS_fragment();
+			TraceOut("synpred50_LTS_fragment", 86);
+			LeaveRule("synpred50_LTS_fragment", 86);
+			LeaveRule_synpred50_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred53_LTS
+	// $ANTLR end synpred50_LTS
 
-	partial void EnterRule_synpred60_LTS_fragment();
-	partial void LeaveRule_synpred60_LTS_fragment();
+	partial void EnterRule_synpred57_LTS_fragment();
+	partial void LeaveRule_synpred57_LTS_fragment();
 
-	// $ANTLR start synpred60_LTS
-	private void synpred60_LTS_fragment()
+	// $ANTLR start synpred57_LTS
+	private void synpred57_LTS_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred60_LTS_fragment();
-		EnterRule("synpred60_LTS_fragment", 96);
-		TraceIn("synpred60_LTS_fragment", 96);
+		EnterRule_synpred57_LTS_fragment();
+		EnterRule("synpred57_LTS_fragment", 93);
+		TraceIn("synpred57_LTS_fragment", 93);
 		try
 		{
 			// LTS.g:138:7: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' )
@@ -9101,47 +9098,47 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:138:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 			{
 			DebugLocation(138, 7);
-			Match(input,ID,Follow._ID_in_synpred60_LTS1348); if (state.failed) return;
+			Match(input,ID,Follow._ID_in_synpred57_LTS1336); if (state.failed) return;
 			DebugLocation(138, 10);
-			Match(input,51,Follow._51_in_synpred60_LTS1350); if (state.failed) return;
+			Match(input,51,Follow._51_in_synpred57_LTS1338); if (state.failed) return;
 			DebugLocation(138, 14);
-			Match(input,86,Follow._86_in_synpred60_LTS1352); if (state.failed) return;
+			Match(input,83,Follow._83_in_synpred57_LTS1340); if (state.failed) return;
 			DebugLocation(138, 19);
-			PushFollow(Follow._additiveExpression_in_synpred60_LTS1356);
+			PushFollow(Follow._additiveExpression_in_synpred57_LTS1344);
 			a=additiveExpression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(138, 39);
-			Match(input,48,Follow._48_in_synpred60_LTS1358); if (state.failed) return;
+			Match(input,48,Follow._48_in_synpred57_LTS1346); if (state.failed) return;
 			DebugLocation(138, 45);
-			PushFollow(Follow._additiveExpression_in_synpred60_LTS1362);
+			PushFollow(Follow._additiveExpression_in_synpred57_LTS1350);
 			b=additiveExpression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(138, 65);
-			Match(input,90,Follow._90_in_synpred60_LTS1364); if (state.failed) return;
+			Match(input,87,Follow._87_in_synpred57_LTS1352); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred60_LTS_fragment", 96);
-			LeaveRule("synpred60_LTS_fragment", 96);
-			LeaveRule_synpred60_LTS_fragment();
+			TraceOut("synpred57_LTS_fragment", 93);
+			LeaveRule("synpred57_LTS_fragment", 93);
+			LeaveRule_synpred57_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred60_LTS
+	// $ANTLR end synpred57_LTS
 
-	partial void EnterRule_synpred80_LTS_fragment();
-	partial void LeaveRule_synpred80_LTS_fragment();
+	partial void EnterRule_synpred77_LTS_fragment();
+	partial void LeaveRule_synpred77_LTS_fragment();
 
-	// $ANTLR start synpred80_LTS
-	private void synpred80_LTS_fragment()
+	// $ANTLR start synpred77_LTS
+	private void synpred77_LTS_fragment()
 	{
-		EnterRule_synpred80_LTS_fragment();
-		EnterRule("synpred80_LTS_fragment", 116);
-		TraceIn("synpred80_LTS_fragment", 116);
+		EnterRule_synpred77_LTS_fragment();
+		EnterRule("synpred77_LTS_fragment", 113);
+		TraceIn("synpred77_LTS_fragment", 113);
 		try
 		{
 			// LTS.g:188:16: ( ';' )
@@ -9149,29 +9146,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:188:16: ';'
 			{
 			DebugLocation(188, 13);
-			Match(input,52,Follow._52_in_synpred80_LTS1828); if (state.failed) return;
+			Match(input,52,Follow._52_in_synpred77_LTS1816); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred80_LTS_fragment", 116);
-			LeaveRule("synpred80_LTS_fragment", 116);
-			LeaveRule_synpred80_LTS_fragment();
+			TraceOut("synpred77_LTS_fragment", 113);
+			LeaveRule("synpred77_LTS_fragment", 113);
+			LeaveRule_synpred77_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred80_LTS
+	// $ANTLR end synpred77_LTS
 
-	partial void EnterRule_synpred82_LTS_fragment();
-	partial void LeaveRule_synpred82_LTS_fragment();
+	partial void EnterRule_synpred79_LTS_fragment();
+	partial void LeaveRule_synpred79_LTS_fragment();
 
-	// $ANTLR start synpred82_LTS
-	private void synpred82_LTS_fragment()
+	// $ANTLR start synpred79_LTS
+	private void synpred79_LTS_fragment()
 	{
-		EnterRule_synpred82_LTS_fragment();
-		EnterRule("synpred82_LTS_fragment", 118);
-		TraceIn("synpred82_LTS_fragment", 118);
+		EnterRule_synpred79_LTS_fragment();
+		EnterRule("synpred79_LTS_fragment", 115);
+		TraceIn("synpred79_LTS_fragment", 115);
 		try
 		{
 			// LTS.g:189:23: ( ';' )
@@ -9179,29 +9176,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:189:23: ';'
 			{
 			DebugLocation(189, 20);
-			Match(input,52,Follow._52_in_synpred82_LTS1840); if (state.failed) return;
+			Match(input,52,Follow._52_in_synpred79_LTS1828); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred82_LTS_fragment", 118);
-			LeaveRule("synpred82_LTS_fragment", 118);
-			LeaveRule_synpred82_LTS_fragment();
+			TraceOut("synpred79_LTS_fragment", 115);
+			LeaveRule("synpred79_LTS_fragment", 115);
+			LeaveRule_synpred79_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred82_LTS
+	// $ANTLR end synpred79_LTS
 
-	partial void EnterRule_synpred84_LTS_fragment();
-	partial void LeaveRule_synpred84_LTS_fragment();
+	partial void EnterRule_synpred81_LTS_fragment();
+	partial void LeaveRule_synpred81_LTS_fragment();
 
-	// $ANTLR start synpred84_LTS
-	private void synpred84_LTS_fragment()
+	// $ANTLR start synpred81_LTS
+	private void synpred81_LTS_fragment()
 	{
-		EnterRule_synpred84_LTS_fragment();
-		EnterRule("synpred84_LTS_fragment", 120);
-		TraceIn("synpred84_LTS_fragment", 120);
+		EnterRule_synpred81_LTS_fragment();
+		EnterRule("synpred81_LTS_fragment", 117);
+		TraceIn("synpred81_LTS_fragment", 117);
 		try
 		{
 			// LTS.g:190:26: ( ';' )
@@ -9209,31 +9206,31 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:190:26: ';'
 			{
 			DebugLocation(190, 23);
-			Match(input,52,Follow._52_in_synpred84_LTS1852); if (state.failed) return;
+			Match(input,52,Follow._52_in_synpred81_LTS1840); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred84_LTS_fragment", 120);
-			LeaveRule("synpred84_LTS_fragment", 120);
-			LeaveRule_synpred84_LTS_fragment();
+			TraceOut("synpred81_LTS_fragment", 117);
+			LeaveRule("synpred81_LTS_fragment", 117);
+			LeaveRule_synpred81_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred84_LTS
+	// $ANTLR end synpred81_LTS
 
-	partial void EnterRule_synpred86_LTS_fragment();
-	partial void LeaveRule_synpred86_LTS_fragment();
+	partial void EnterRule_synpred83_LTS_fragment();
+	partial void LeaveRule_synpred83_LTS_fragment();
 
-	// $ANTLR start synpred86_LTS
-	private void synpred86_LTS_fragment()
+	// $ANTLR start synpred83_LTS
+	private void synpred83_LTS_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred86_LTS_fragment();
-		EnterRule("synpred86_LTS_fragment", 122);
-		TraceIn("synpred86_LTS_fragment", 122);
+		EnterRule_synpred83_LTS_fragment();
+		EnterRule("synpred83_LTS_fragment", 119);
+		TraceIn("synpred83_LTS_fragment", 119);
 		try
 		{
 			// LTS.g:195:75: ( 'else' s2= statement )
@@ -9241,9 +9238,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:195:75: 'else' s2= statement
 			{
 			DebugLocation(195, 75);
-			Match(input,77,Follow._77_in_synpred86_LTS1909); if (state.failed) return;
+			Match(input,74,Follow._74_in_synpred83_LTS1897); if (state.failed) return;
 			DebugLocation(195, 84);
-			PushFollow(Follow._statement_in_synpred86_LTS1913);
+			PushFollow(Follow._statement_in_synpred83_LTS1901);
 			s2=statement();
 			PopFollow();
 			if (state.failed) return;
@@ -9253,12 +9250,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred86_LTS_fragment", 122);
-			LeaveRule("synpred86_LTS_fragment", 122);
-			LeaveRule_synpred86_LTS_fragment();
+			TraceOut("synpred83_LTS_fragment", 119);
+			LeaveRule("synpred83_LTS_fragment", 119);
+			LeaveRule_synpred83_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred86_LTS
+	// $ANTLR end synpred83_LTS
 	#endregion Rules
 
 	#region Synpreds
@@ -9289,289 +9286,289 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	#region Follow sets
 	private static class Follow
 	{
-		public static readonly BitSet _specBody_in_specification218 = new BitSet(new ulong[]{0x2000080000UL,0x100000UL});
+		public static readonly BitSet _specBody_in_specification218 = new BitSet(new ulong[]{0x2000080000UL,0x20000UL});
 		public static readonly BitSet _EOF_in_specification221 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _letDefinition_in_specBody239 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _definition_in_specBody247 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _assertion_in_specBody255 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _define_in_specBody263 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _alphabet_in_specBody271 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_alphabet288 = new BitSet(new ulong[]{0x0UL,0x200UL});
-		public static readonly BitSet _73_in_alphabet290 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_alphabet292 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _86_in_alphabet294 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _eventName_in_alphabet296 = new BitSet(new ulong[]{0x100000000000UL,0x4000000UL});
+		public static readonly BitSet _37_in_alphabet288 = new BitSet(new ulong[]{0x0UL,0x40UL});
+		public static readonly BitSet _70_in_alphabet290 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_alphabet292 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_alphabet294 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _eventName_in_alphabet296 = new BitSet(new ulong[]{0x100000000000UL,0x800000UL});
 		public static readonly BitSet _44_in_alphabet300 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _eventName_in_alphabet302 = new BitSet(new ulong[]{0x100000000000UL,0x4000000UL});
-		public static readonly BitSet _90_in_alphabet307 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _eventName_in_alphabet302 = new BitSet(new ulong[]{0x100000000000UL,0x800000UL});
+		public static readonly BitSet _87_in_alphabet307 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_alphabet309 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_assertion337 = new BitSet(new ulong[]{0x0UL,0x400UL});
-		public static readonly BitSet _74_in_assertion339 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _definitionRef_in_assertion341 = new BitSet(new ulong[]{0x0UL,0x870800UL});
-		public static readonly BitSet _87_in_assertion351 = new BitSet(new ulong[]{0x144C38800180000UL,0x10000D9UL});
-		public static readonly BitSet _ltlToken_in_assertion353 = new BitSet(new ulong[]{0x154C38800180000UL,0x10000D9UL});
-		public static readonly BitSet _75_in_assertion375 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _80_in_assertion395 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _81_in_assertion415 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _37_in_assertion337 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_assertion339 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _definitionRef_in_assertion341 = new BitSet(new ulong[]{0x0UL,0x10E100UL});
+		public static readonly BitSet _84_in_assertion351 = new BitSet(new ulong[]{0x144C38800180000UL,0x200018UL});
+		public static readonly BitSet _ltlToken_in_assertion353 = new BitSet(new ulong[]{0x154C38800180000UL,0x200018UL});
+		public static readonly BitSet _72_in_assertion375 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _77_in_assertion395 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _78_in_assertion415 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _ID_in_assertion417 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _82_in_assertion439 = new BitSet(new ulong[]{0x600000000080000UL});
+		public static readonly BitSet _79_in_assertion439 = new BitSet(new ulong[]{0x600000000080000UL});
 		public static readonly BitSet _57_in_assertion445 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _58_in_assertion451 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _definitionRef_in_assertion456 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_assertion482 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_definitionRef580 = new BitSet(new ulong[]{0x10000000002UL});
-		public static readonly BitSet _40_in_definitionRef584 = new BitSet(new ulong[]{0x2B0800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_definitionRef588 = new BitSet(new ulong[]{0x120000000000UL});
-		public static readonly BitSet _44_in_definitionRef592 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_definitionRef594 = new BitSet(new ulong[]{0x120000000000UL});
-		public static readonly BitSet _41_in_definitionRef602 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_define633 = new BitSet(new ulong[]{0x0UL,0x1000UL});
-		public static readonly BitSet _76_in_define635 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_define637 = new BitSet(new ulong[]{0x200000100000UL});
-		public static readonly BitSet _45_in_define639 = new BitSet(new ulong[]{0x100000UL});
-		public static readonly BitSet _INT_in_define642 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_define644 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_define665 = new BitSet(new ulong[]{0x0UL,0x1000UL});
-		public static readonly BitSet _76_in_define667 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_define669 = new BitSet(new ulong[]{0x0UL,0x84000UL});
-		public static readonly BitSet _83_in_define675 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _78_in_define681 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_define685 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_define704 = new BitSet(new ulong[]{0x0UL,0x1000UL});
-		public static readonly BitSet _76_in_define706 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_define708 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _conditionalOrExpression_in_define710 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_define712 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _84_in_letDefinition739 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_letDefinition741 = new BitSet(new ulong[]{0x808000000000000UL});
-		public static readonly BitSet _range_in_letDefinition743 = new BitSet(new ulong[]{0x800000000000000UL});
-		public static readonly BitSet _59_in_letDefinition746 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _recordExpression_in_letDefinition748 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_letDefinition750 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _84_in_letDefinition771 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_letDefinition773 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _69_in_letDefinition775 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_letDefinition777 = new BitSet(new ulong[]{0x0UL,0x100UL});
-		public static readonly BitSet _72_in_letDefinition779 = new BitSet(new ulong[]{0x818000000000000UL});
-		public static readonly BitSet _range_in_letDefinition781 = new BitSet(new ulong[]{0x810000000000000UL});
-		public static readonly BitSet _59_in_letDefinition786 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _recordExpression_in_letDefinition788 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_letDefinition793 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _84_in_letDefinition821 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_letDefinition823 = new BitSet(new ulong[]{0x818000000000000UL});
-		public static readonly BitSet _range_in_letDefinition825 = new BitSet(new ulong[]{0x810000000000000UL});
-		public static readonly BitSet _59_in_letDefinition830 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_letDefinition832 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_letDefinition837 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _51_in_range868 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _86_in_range870 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _additiveExpression_in_range874 = new BitSet(new ulong[]{0x1000000000000UL});
-		public static readonly BitSet _48_in_range876 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _additiveExpression_in_range880 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_range882 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _69_in_recordExpression911 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_recordExpression913 = new BitSet(new ulong[]{0x100000000000UL,0x100UL});
-		public static readonly BitSet _44_in_recordExpression917 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_recordExpression919 = new BitSet(new ulong[]{0x100000000000UL,0x100UL});
-		public static readonly BitSet _72_in_recordExpression924 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_definition950 = new BitSet(new ulong[]{0x800010000000000UL});
-		public static readonly BitSet _40_in_definition954 = new BitSet(new ulong[]{0x20000080000UL});
-		public static readonly BitSet _ID_in_definition958 = new BitSet(new ulong[]{0x120000000000UL});
-		public static readonly BitSet _44_in_definition962 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_definition964 = new BitSet(new ulong[]{0x120000000000UL});
-		public static readonly BitSet _41_in_definition972 = new BitSet(new ulong[]{0x800000000000000UL});
-		public static readonly BitSet _59_in_definition977 = new BitSet(new ulong[]{0x10000080000UL,0x3000066UL});
-		public static readonly BitSet _interleaveExpr_in_definition979 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_definition981 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _parallelExpr_in_interleaveExpr1011 = new BitSet(new ulong[]{0x2UL,0x2000000UL});
-		public static readonly BitSet _89_in_interleaveExpr1036 = new BitSet(new ulong[]{0x10000080000UL,0x1000066UL});
-		public static readonly BitSet _parallelExpr_in_interleaveExpr1038 = new BitSet(new ulong[]{0x2UL,0x2000000UL});
-		public static readonly BitSet _89_in_interleaveExpr1079 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _paralDef_in_interleaveExpr1081 = new BitSet(new ulong[]{0x8010000000000000UL});
-		public static readonly BitSet _52_in_interleaveExpr1085 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _paralDef_in_interleaveExpr1087 = new BitSet(new ulong[]{0x8010000000000000UL});
-		public static readonly BitSet _63_in_interleaveExpr1092 = new BitSet(new ulong[]{0x10000080000UL,0x3000066UL});
-		public static readonly BitSet _interleaveExpr_in_interleaveExpr1094 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _externalChoiceExpr_in_parallelExpr1124 = new BitSet(new ulong[]{0x2UL,0x1000000UL});
-		public static readonly BitSet _88_in_parallelExpr1149 = new BitSet(new ulong[]{0x10000080000UL,0x66UL});
-		public static readonly BitSet _externalChoiceExpr_in_parallelExpr1151 = new BitSet(new ulong[]{0x2UL,0x1000000UL});
-		public static readonly BitSet _88_in_parallelExpr1192 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _paralDef_in_parallelExpr1194 = new BitSet(new ulong[]{0x8010000000000000UL});
-		public static readonly BitSet _52_in_parallelExpr1198 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _paralDef_in_parallelExpr1200 = new BitSet(new ulong[]{0x8010000000000000UL});
-		public static readonly BitSet _63_in_parallelExpr1205 = new BitSet(new ulong[]{0x10000080000UL,0x3000066UL});
-		public static readonly BitSet _interleaveExpr_in_parallelExpr1207 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _guardExpr_in_externalChoiceExpr1237 = new BitSet(new ulong[]{0x2UL,0x40UL});
-		public static readonly BitSet _70_in_externalChoiceExpr1262 = new BitSet(new ulong[]{0x10000080000UL,0x26UL});
-		public static readonly BitSet _guardExpr_in_externalChoiceExpr1264 = new BitSet(new ulong[]{0x2UL,0x40UL});
-		public static readonly BitSet _70_in_externalChoiceExpr1305 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _paralDef_in_externalChoiceExpr1307 = new BitSet(new ulong[]{0x8010000000000000UL});
-		public static readonly BitSet _52_in_externalChoiceExpr1311 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _paralDef_in_externalChoiceExpr1313 = new BitSet(new ulong[]{0x8010000000000000UL});
-		public static readonly BitSet _63_in_externalChoiceExpr1318 = new BitSet(new ulong[]{0x10000080000UL,0x3000066UL});
-		public static readonly BitSet _interleaveExpr_in_externalChoiceExpr1320 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_paralDef1348 = new BitSet(new ulong[]{0x8000000000000UL});
-		public static readonly BitSet _51_in_paralDef1350 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _86_in_paralDef1352 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1356 = new BitSet(new ulong[]{0x1000000000000UL});
-		public static readonly BitSet _48_in_paralDef1358 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1362 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_paralDef1364 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_paralDef1386 = new BitSet(new ulong[]{0x8000000000000UL});
-		public static readonly BitSet _51_in_paralDef1388 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _86_in_paralDef1390 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1392 = new BitSet(new ulong[]{0x100000000000UL,0x4000000UL});
-		public static readonly BitSet _44_in_paralDef1396 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1398 = new BitSet(new ulong[]{0x100000000000UL,0x4000000UL});
-		public static readonly BitSet _90_in_paralDef1403 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _69_in_guardExpr1431 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _conditionalOrExpression_in_guardExpr1433 = new BitSet(new ulong[]{0x0UL,0x100UL});
-		public static readonly BitSet _72_in_guardExpr1435 = new BitSet(new ulong[]{0x10000080000UL,0x26UL});
-		public static readonly BitSet _guardExpr_in_guardExpr1437 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventExpr_in_guardExpr1455 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventName_in_eventExpr1472 = new BitSet(new ulong[]{0x400000000000UL,0x400000UL});
-		public static readonly BitSet _block_in_eventExpr1474 = new BitSet(new ulong[]{0x400000000000UL});
-		public static readonly BitSet _46_in_eventExpr1477 = new BitSet(new ulong[]{0x10000080000UL,0x26UL});
-		public static readonly BitSet _guardExpr_in_eventExpr1479 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _atom_in_eventExpr1500 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_atom1517 = new BitSet(new ulong[]{0x10000000002UL});
-		public static readonly BitSet _40_in_atom1521 = new BitSet(new ulong[]{0x2B0800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_atom1525 = new BitSet(new ulong[]{0x120000000000UL});
-		public static readonly BitSet _44_in_atom1529 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_atom1531 = new BitSet(new ulong[]{0x120000000000UL});
-		public static readonly BitSet _41_in_atom1539 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _66_in_atom1561 = new BitSet(new ulong[]{0x10000000002UL});
-		public static readonly BitSet _40_in_atom1565 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_atom1568 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _65_in_atom1580 = new BitSet(new ulong[]{0x10000000002UL});
-		public static readonly BitSet _40_in_atom1584 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_atom1587 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _40_in_atom1599 = new BitSet(new ulong[]{0x10000080000UL,0x3000066UL});
-		public static readonly BitSet _interleaveExpr_in_atom1601 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_atom1603 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_eventName1624 = new BitSet(new ulong[]{0x800000000002UL});
-		public static readonly BitSet _47_in_eventName1628 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _additiveExpression_in_eventName1630 = new BitSet(new ulong[]{0x800000000002UL});
-		public static readonly BitSet _conditionalOrExpression_in_guard1666 = new BitSet(new ulong[]{0x0UL});
-		public static readonly BitSet _EOF_in_guard1669 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _statement_in_program1689 = new BitSet(new ulong[]{0x290800180000UL,0x68C000UL});
-		public static readonly BitSet _EOF_in_program1692 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventName_in_eventLabel1720 = new BitSet(new ulong[]{0x0UL});
-		public static readonly BitSet _EOF_in_eventLabel1722 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _paralDef_in_select1744 = new BitSet(new ulong[]{0x10100000000000UL});
-		public static readonly BitSet _52_in_select1750 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _44_in_select1754 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _paralDef_in_select1758 = new BitSet(new ulong[]{0x10100000000000UL});
-		public static readonly BitSet _EOF_in_select1766 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _86_in_block1795 = new BitSet(new ulong[]{0x290800180000UL,0x468C000UL});
-		public static readonly BitSet _statement_in_block1797 = new BitSet(new ulong[]{0x290800180000UL,0x468C000UL});
-		public static readonly BitSet _90_in_block1800 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _block_in_statement1826 = new BitSet(new ulong[]{0x10000000000002UL});
+		public static readonly BitSet _ID_in_definitionRef568 = new BitSet(new ulong[]{0x10000000002UL});
+		public static readonly BitSet _40_in_definitionRef572 = new BitSet(new ulong[]{0x2B0800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_definitionRef576 = new BitSet(new ulong[]{0x120000000000UL});
+		public static readonly BitSet _44_in_definitionRef580 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_definitionRef582 = new BitSet(new ulong[]{0x120000000000UL});
+		public static readonly BitSet _41_in_definitionRef590 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _37_in_define621 = new BitSet(new ulong[]{0x0UL,0x200UL});
+		public static readonly BitSet _73_in_define623 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_define625 = new BitSet(new ulong[]{0x200000100000UL});
+		public static readonly BitSet _45_in_define627 = new BitSet(new ulong[]{0x100000UL});
+		public static readonly BitSet _INT_in_define630 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_define632 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _37_in_define653 = new BitSet(new ulong[]{0x0UL,0x200UL});
+		public static readonly BitSet _73_in_define655 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_define657 = new BitSet(new ulong[]{0x0UL,0x10800UL});
+		public static readonly BitSet _80_in_define663 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _75_in_define669 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_define673 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _37_in_define692 = new BitSet(new ulong[]{0x0UL,0x200UL});
+		public static readonly BitSet _73_in_define694 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_define696 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _conditionalOrExpression_in_define698 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_define700 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _81_in_letDefinition727 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_letDefinition729 = new BitSet(new ulong[]{0x808000000000000UL});
+		public static readonly BitSet _range_in_letDefinition731 = new BitSet(new ulong[]{0x800000000000000UL});
+		public static readonly BitSet _59_in_letDefinition734 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _recordExpression_in_letDefinition736 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_letDefinition738 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _81_in_letDefinition759 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_letDefinition761 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _66_in_letDefinition763 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_letDefinition765 = new BitSet(new ulong[]{0x0UL,0x20UL});
+		public static readonly BitSet _69_in_letDefinition767 = new BitSet(new ulong[]{0x818000000000000UL});
+		public static readonly BitSet _range_in_letDefinition769 = new BitSet(new ulong[]{0x810000000000000UL});
+		public static readonly BitSet _59_in_letDefinition774 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _recordExpression_in_letDefinition776 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_letDefinition781 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _81_in_letDefinition809 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_letDefinition811 = new BitSet(new ulong[]{0x818000000000000UL});
+		public static readonly BitSet _range_in_letDefinition813 = new BitSet(new ulong[]{0x810000000000000UL});
+		public static readonly BitSet _59_in_letDefinition818 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_letDefinition820 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_letDefinition825 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _51_in_range856 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_range858 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _additiveExpression_in_range862 = new BitSet(new ulong[]{0x1000000000000UL});
+		public static readonly BitSet _48_in_range864 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _additiveExpression_in_range868 = new BitSet(new ulong[]{0x0UL,0x800000UL});
+		public static readonly BitSet _87_in_range870 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _66_in_recordExpression899 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_recordExpression901 = new BitSet(new ulong[]{0x100000000000UL,0x20UL});
+		public static readonly BitSet _44_in_recordExpression905 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_recordExpression907 = new BitSet(new ulong[]{0x100000000000UL,0x20UL});
+		public static readonly BitSet _69_in_recordExpression912 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_definition938 = new BitSet(new ulong[]{0x800010000000000UL});
+		public static readonly BitSet _40_in_definition942 = new BitSet(new ulong[]{0x20000080000UL});
+		public static readonly BitSet _ID_in_definition946 = new BitSet(new ulong[]{0x120000000000UL});
+		public static readonly BitSet _44_in_definition950 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_definition952 = new BitSet(new ulong[]{0x120000000000UL});
+		public static readonly BitSet _41_in_definition960 = new BitSet(new ulong[]{0x800000000000000UL});
+		public static readonly BitSet _59_in_definition965 = new BitSet(new ulong[]{0x10000080000UL,0x60000FUL});
+		public static readonly BitSet _interleaveExpr_in_definition967 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_definition969 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _parallelExpr_in_interleaveExpr999 = new BitSet(new ulong[]{0x2UL,0x400000UL});
+		public static readonly BitSet _86_in_interleaveExpr1024 = new BitSet(new ulong[]{0x10000080000UL,0x20000FUL});
+		public static readonly BitSet _parallelExpr_in_interleaveExpr1026 = new BitSet(new ulong[]{0x2UL,0x400000UL});
+		public static readonly BitSet _86_in_interleaveExpr1067 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _paralDef_in_interleaveExpr1069 = new BitSet(new ulong[]{0x8010000000000000UL});
+		public static readonly BitSet _52_in_interleaveExpr1073 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _paralDef_in_interleaveExpr1075 = new BitSet(new ulong[]{0x8010000000000000UL});
+		public static readonly BitSet _63_in_interleaveExpr1080 = new BitSet(new ulong[]{0x10000080000UL,0x60000FUL});
+		public static readonly BitSet _interleaveExpr_in_interleaveExpr1082 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _externalChoiceExpr_in_parallelExpr1112 = new BitSet(new ulong[]{0x2UL,0x200000UL});
+		public static readonly BitSet _85_in_parallelExpr1137 = new BitSet(new ulong[]{0x10000080000UL,0xFUL});
+		public static readonly BitSet _externalChoiceExpr_in_parallelExpr1139 = new BitSet(new ulong[]{0x2UL,0x200000UL});
+		public static readonly BitSet _85_in_parallelExpr1180 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _paralDef_in_parallelExpr1182 = new BitSet(new ulong[]{0x8010000000000000UL});
+		public static readonly BitSet _52_in_parallelExpr1186 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _paralDef_in_parallelExpr1188 = new BitSet(new ulong[]{0x8010000000000000UL});
+		public static readonly BitSet _63_in_parallelExpr1193 = new BitSet(new ulong[]{0x10000080000UL,0x60000FUL});
+		public static readonly BitSet _interleaveExpr_in_parallelExpr1195 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _guardExpr_in_externalChoiceExpr1225 = new BitSet(new ulong[]{0x2UL,0x8UL});
+		public static readonly BitSet _67_in_externalChoiceExpr1250 = new BitSet(new ulong[]{0x10000080000UL,0x7UL});
+		public static readonly BitSet _guardExpr_in_externalChoiceExpr1252 = new BitSet(new ulong[]{0x2UL,0x8UL});
+		public static readonly BitSet _67_in_externalChoiceExpr1293 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _paralDef_in_externalChoiceExpr1295 = new BitSet(new ulong[]{0x8010000000000000UL});
+		public static readonly BitSet _52_in_externalChoiceExpr1299 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _paralDef_in_externalChoiceExpr1301 = new BitSet(new ulong[]{0x8010000000000000UL});
+		public static readonly BitSet _63_in_externalChoiceExpr1306 = new BitSet(new ulong[]{0x10000080000UL,0x60000FUL});
+		public static readonly BitSet _interleaveExpr_in_externalChoiceExpr1308 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_paralDef1336 = new BitSet(new ulong[]{0x8000000000000UL});
+		public static readonly BitSet _51_in_paralDef1338 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_paralDef1340 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1344 = new BitSet(new ulong[]{0x1000000000000UL});
+		public static readonly BitSet _48_in_paralDef1346 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1350 = new BitSet(new ulong[]{0x0UL,0x800000UL});
+		public static readonly BitSet _87_in_paralDef1352 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_paralDef1374 = new BitSet(new ulong[]{0x8000000000000UL});
+		public static readonly BitSet _51_in_paralDef1376 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_paralDef1378 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1380 = new BitSet(new ulong[]{0x100000000000UL,0x800000UL});
+		public static readonly BitSet _44_in_paralDef1384 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1386 = new BitSet(new ulong[]{0x100000000000UL,0x800000UL});
+		public static readonly BitSet _87_in_paralDef1391 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _66_in_guardExpr1419 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _conditionalOrExpression_in_guardExpr1421 = new BitSet(new ulong[]{0x0UL,0x20UL});
+		public static readonly BitSet _69_in_guardExpr1423 = new BitSet(new ulong[]{0x10000080000UL,0x7UL});
+		public static readonly BitSet _guardExpr_in_guardExpr1425 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventExpr_in_guardExpr1443 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventName_in_eventExpr1460 = new BitSet(new ulong[]{0x400000000000UL,0x80000UL});
+		public static readonly BitSet _block_in_eventExpr1462 = new BitSet(new ulong[]{0x400000000000UL});
+		public static readonly BitSet _46_in_eventExpr1465 = new BitSet(new ulong[]{0x10000080000UL,0x7UL});
+		public static readonly BitSet _guardExpr_in_eventExpr1467 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _atom_in_eventExpr1488 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_atom1505 = new BitSet(new ulong[]{0x10000000002UL});
+		public static readonly BitSet _40_in_atom1509 = new BitSet(new ulong[]{0x2B0800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_atom1513 = new BitSet(new ulong[]{0x120000000000UL});
+		public static readonly BitSet _44_in_atom1517 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_atom1519 = new BitSet(new ulong[]{0x120000000000UL});
+		public static readonly BitSet _41_in_atom1527 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _65_in_atom1549 = new BitSet(new ulong[]{0x10000000002UL});
+		public static readonly BitSet _40_in_atom1553 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_atom1556 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _64_in_atom1568 = new BitSet(new ulong[]{0x10000000002UL});
+		public static readonly BitSet _40_in_atom1572 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_atom1575 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _40_in_atom1587 = new BitSet(new ulong[]{0x10000080000UL,0x60000FUL});
+		public static readonly BitSet _interleaveExpr_in_atom1589 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_atom1591 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_eventName1612 = new BitSet(new ulong[]{0x800000000002UL});
+		public static readonly BitSet _47_in_eventName1616 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _additiveExpression_in_eventName1618 = new BitSet(new ulong[]{0x800000000002UL});
+		public static readonly BitSet _conditionalOrExpression_in_guard1654 = new BitSet(new ulong[]{0x0UL});
+		public static readonly BitSet _EOF_in_guard1657 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _statement_in_program1677 = new BitSet(new ulong[]{0x290800180000UL,0xD1800UL});
+		public static readonly BitSet _EOF_in_program1680 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventName_in_eventLabel1708 = new BitSet(new ulong[]{0x0UL});
+		public static readonly BitSet _EOF_in_eventLabel1710 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _paralDef_in_select1732 = new BitSet(new ulong[]{0x10100000000000UL});
+		public static readonly BitSet _52_in_select1738 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _44_in_select1742 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _paralDef_in_select1746 = new BitSet(new ulong[]{0x10100000000000UL});
+		public static readonly BitSet _EOF_in_select1754 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _83_in_block1783 = new BitSet(new ulong[]{0x290800180000UL,0x8D1800UL});
+		public static readonly BitSet _statement_in_block1785 = new BitSet(new ulong[]{0x290800180000UL,0x8D1800UL});
+		public static readonly BitSet _87_in_block1788 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _block_in_statement1814 = new BitSet(new ulong[]{0x10000000000002UL});
+		public static readonly BitSet _52_in_statement1816 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpression_in_statement1826 = new BitSet(new ulong[]{0x10000000000002UL});
 		public static readonly BitSet _52_in_statement1828 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpression_in_statement1838 = new BitSet(new ulong[]{0x10000000000002UL});
+		public static readonly BitSet _whileExpression_in_statement1838 = new BitSet(new ulong[]{0x10000000000002UL});
 		public static readonly BitSet _52_in_statement1840 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _whileExpression_in_statement1850 = new BitSet(new ulong[]{0x10000000000002UL});
+		public static readonly BitSet _expression_in_statement1850 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_statement1852 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_statement1862 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_statement1864 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _79_in_ifExpression1882 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_ifExpression1884 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_ifExpression1886 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_ifExpression1888 = new BitSet(new ulong[]{0x290800180000UL,0x68C000UL});
-		public static readonly BitSet _statement_in_ifExpression1892 = new BitSet(new ulong[]{0x2UL,0x2000UL});
-		public static readonly BitSet _77_in_ifExpression1909 = new BitSet(new ulong[]{0x290800180000UL,0x68C000UL});
-		public static readonly BitSet _statement_in_ifExpression1913 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _85_in_whileExpression1948 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_whileExpression1950 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_whileExpression1952 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_whileExpression1954 = new BitSet(new ulong[]{0x290800180000UL,0x68C000UL});
-		public static readonly BitSet _statement_in_whileExpression1956 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalOrExpression_in_expression1983 = new BitSet(new ulong[]{0x800000000000002UL});
-		public static readonly BitSet _59_in_expression1993 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_expression1995 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression2042 = new BitSet(new ulong[]{0x2UL,0x1000000UL});
-		public static readonly BitSet _88_in_conditionalOrExpression2046 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression2049 = new BitSet(new ulong[]{0x2UL,0x1000000UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2069 = new BitSet(new ulong[]{0x8000000002UL});
-		public static readonly BitSet _39_in_conditionalAndExpression2073 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2076 = new BitSet(new ulong[]{0x8000000002UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression2096 = new BitSet(new ulong[]{0x1000001000000002UL});
-		public static readonly BitSet _set_in_equalityExpression2100 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression2111 = new BitSet(new ulong[]{0x1000001000000002UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression2131 = new BitSet(new ulong[]{0x60A0000000000002UL});
-		public static readonly BitSet _set_in_relationalExpression2135 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression2154 = new BitSet(new ulong[]{0x60A0000000000002UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2174 = new BitSet(new ulong[]{0x280000000002UL});
-		public static readonly BitSet _set_in_additiveExpression2178 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2189 = new BitSet(new ulong[]{0x280000000002UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2209 = new BitSet(new ulong[]{0x2044000000002UL});
-		public static readonly BitSet _set_in_multiplicativeExpression2213 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2228 = new BitSet(new ulong[]{0x2044000000002UL});
-		public static readonly BitSet _43_in_unaryExpression2248 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression2251 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _45_in_unaryExpression2259 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression2261 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _35_in_unaryExpression2277 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression2280 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression2288 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus2305 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _83_in_unaryExpressionNotPlusMinus2313 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _78_in_unaryExpressionNotPlusMinus2321 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2329 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _69_in_unaryExpressionNotPlusMinus2331 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2333 = new BitSet(new ulong[]{0x0UL,0x100UL});
-		public static readonly BitSet _72_in_unaryExpressionNotPlusMinus2335 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2353 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _40_in_unaryExpressionNotPlusMinus2369 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2371 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_unaryExpressionNotPlusMinus2373 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_synpred34_LTS633 = new BitSet(new ulong[]{0x0UL,0x1000UL});
-		public static readonly BitSet _76_in_synpred34_LTS635 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_synpred34_LTS637 = new BitSet(new ulong[]{0x200000100000UL});
-		public static readonly BitSet _45_in_synpred34_LTS639 = new BitSet(new ulong[]{0x100000UL});
-		public static readonly BitSet _INT_in_synpred34_LTS642 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_synpred34_LTS644 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_synpred36_LTS665 = new BitSet(new ulong[]{0x0UL,0x1000UL});
-		public static readonly BitSet _76_in_synpred36_LTS667 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_synpred36_LTS669 = new BitSet(new ulong[]{0x0UL,0x84000UL});
-		public static readonly BitSet _83_in_synpred36_LTS675 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _78_in_synpred36_LTS681 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_synpred36_LTS685 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _84_in_synpred38_LTS739 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_synpred38_LTS741 = new BitSet(new ulong[]{0x808000000000000UL});
-		public static readonly BitSet _range_in_synpred38_LTS743 = new BitSet(new ulong[]{0x800000000000000UL});
-		public static readonly BitSet _59_in_synpred38_LTS746 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _recordExpression_in_synpred38_LTS748 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_synpred38_LTS750 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _84_in_synpred41_LTS771 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_synpred41_LTS773 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _69_in_synpred41_LTS775 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _expression_in_synpred41_LTS777 = new BitSet(new ulong[]{0x0UL,0x100UL});
-		public static readonly BitSet _72_in_synpred41_LTS779 = new BitSet(new ulong[]{0x818000000000000UL});
-		public static readonly BitSet _range_in_synpred41_LTS781 = new BitSet(new ulong[]{0x810000000000000UL});
-		public static readonly BitSet _59_in_synpred41_LTS786 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _recordExpression_in_synpred41_LTS788 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_synpred41_LTS793 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _89_in_synpred48_LTS1036 = new BitSet(new ulong[]{0x10000080000UL,0x1000066UL});
-		public static readonly BitSet _parallelExpr_in_synpred48_LTS1038 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _89_in_synpred49_LTS1036 = new BitSet(new ulong[]{0x10000080000UL,0x1000066UL});
-		public static readonly BitSet _parallelExpr_in_synpred49_LTS1038 = new BitSet(new ulong[]{0x2UL,0x2000000UL});
-		public static readonly BitSet _88_in_synpred52_LTS1149 = new BitSet(new ulong[]{0x10000080000UL,0x66UL});
-		public static readonly BitSet _externalChoiceExpr_in_synpred52_LTS1151 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _88_in_synpred53_LTS1149 = new BitSet(new ulong[]{0x10000080000UL,0x66UL});
-		public static readonly BitSet _externalChoiceExpr_in_synpred53_LTS1151 = new BitSet(new ulong[]{0x2UL,0x1000000UL});
-		public static readonly BitSet _ID_in_synpred60_LTS1348 = new BitSet(new ulong[]{0x8000000000000UL});
-		public static readonly BitSet _51_in_synpred60_LTS1350 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _86_in_synpred60_LTS1352 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _additiveExpression_in_synpred60_LTS1356 = new BitSet(new ulong[]{0x1000000000000UL});
-		public static readonly BitSet _48_in_synpred60_LTS1358 = new BitSet(new ulong[]{0x290800180000UL,0x84000UL});
-		public static readonly BitSet _additiveExpression_in_synpred60_LTS1362 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_synpred60_LTS1364 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_synpred80_LTS1828 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_synpred82_LTS1840 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_synpred84_LTS1852 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _77_in_synpred86_LTS1909 = new BitSet(new ulong[]{0x290800180000UL,0x68C000UL});
-		public static readonly BitSet _statement_in_synpred86_LTS1913 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _76_in_ifExpression1870 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_ifExpression1872 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_ifExpression1874 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_ifExpression1876 = new BitSet(new ulong[]{0x290800180000UL,0xD1800UL});
+		public static readonly BitSet _statement_in_ifExpression1880 = new BitSet(new ulong[]{0x2UL,0x400UL});
+		public static readonly BitSet _74_in_ifExpression1897 = new BitSet(new ulong[]{0x290800180000UL,0xD1800UL});
+		public static readonly BitSet _statement_in_ifExpression1901 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _82_in_whileExpression1936 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_whileExpression1938 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_whileExpression1940 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_whileExpression1942 = new BitSet(new ulong[]{0x290800180000UL,0xD1800UL});
+		public static readonly BitSet _statement_in_whileExpression1944 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalOrExpression_in_expression1971 = new BitSet(new ulong[]{0x800000000000002UL});
+		public static readonly BitSet _59_in_expression1981 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_expression1983 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression2030 = new BitSet(new ulong[]{0x2UL,0x200000UL});
+		public static readonly BitSet _85_in_conditionalOrExpression2034 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression2037 = new BitSet(new ulong[]{0x2UL,0x200000UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2057 = new BitSet(new ulong[]{0x8000000002UL});
+		public static readonly BitSet _39_in_conditionalAndExpression2061 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2064 = new BitSet(new ulong[]{0x8000000002UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression2084 = new BitSet(new ulong[]{0x1000001000000002UL});
+		public static readonly BitSet _set_in_equalityExpression2088 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression2099 = new BitSet(new ulong[]{0x1000001000000002UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression2119 = new BitSet(new ulong[]{0x60A0000000000002UL});
+		public static readonly BitSet _set_in_relationalExpression2123 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression2142 = new BitSet(new ulong[]{0x60A0000000000002UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2162 = new BitSet(new ulong[]{0x280000000002UL});
+		public static readonly BitSet _set_in_additiveExpression2166 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2177 = new BitSet(new ulong[]{0x280000000002UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2197 = new BitSet(new ulong[]{0x2044000000002UL});
+		public static readonly BitSet _set_in_multiplicativeExpression2201 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2216 = new BitSet(new ulong[]{0x2044000000002UL});
+		public static readonly BitSet _43_in_unaryExpression2236 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression2239 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _45_in_unaryExpression2247 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression2249 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _35_in_unaryExpression2265 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression2268 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression2276 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus2293 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _80_in_unaryExpressionNotPlusMinus2301 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _75_in_unaryExpressionNotPlusMinus2309 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2317 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _66_in_unaryExpressionNotPlusMinus2319 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2321 = new BitSet(new ulong[]{0x0UL,0x20UL});
+		public static readonly BitSet _69_in_unaryExpressionNotPlusMinus2323 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2341 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _40_in_unaryExpressionNotPlusMinus2357 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2359 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_unaryExpressionNotPlusMinus2361 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _37_in_synpred31_LTS621 = new BitSet(new ulong[]{0x0UL,0x200UL});
+		public static readonly BitSet _73_in_synpred31_LTS623 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_synpred31_LTS625 = new BitSet(new ulong[]{0x200000100000UL});
+		public static readonly BitSet _45_in_synpred31_LTS627 = new BitSet(new ulong[]{0x100000UL});
+		public static readonly BitSet _INT_in_synpred31_LTS630 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_synpred31_LTS632 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _37_in_synpred33_LTS653 = new BitSet(new ulong[]{0x0UL,0x200UL});
+		public static readonly BitSet _73_in_synpred33_LTS655 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_synpred33_LTS657 = new BitSet(new ulong[]{0x0UL,0x10800UL});
+		public static readonly BitSet _80_in_synpred33_LTS663 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _75_in_synpred33_LTS669 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_synpred33_LTS673 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _81_in_synpred35_LTS727 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_synpred35_LTS729 = new BitSet(new ulong[]{0x808000000000000UL});
+		public static readonly BitSet _range_in_synpred35_LTS731 = new BitSet(new ulong[]{0x800000000000000UL});
+		public static readonly BitSet _59_in_synpred35_LTS734 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _recordExpression_in_synpred35_LTS736 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_synpred35_LTS738 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _81_in_synpred38_LTS759 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_synpred38_LTS761 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _66_in_synpred38_LTS763 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _expression_in_synpred38_LTS765 = new BitSet(new ulong[]{0x0UL,0x20UL});
+		public static readonly BitSet _69_in_synpred38_LTS767 = new BitSet(new ulong[]{0x818000000000000UL});
+		public static readonly BitSet _range_in_synpred38_LTS769 = new BitSet(new ulong[]{0x810000000000000UL});
+		public static readonly BitSet _59_in_synpred38_LTS774 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _recordExpression_in_synpred38_LTS776 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_synpred38_LTS781 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _86_in_synpred45_LTS1024 = new BitSet(new ulong[]{0x10000080000UL,0x20000FUL});
+		public static readonly BitSet _parallelExpr_in_synpred45_LTS1026 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _86_in_synpred46_LTS1024 = new BitSet(new ulong[]{0x10000080000UL,0x20000FUL});
+		public static readonly BitSet _parallelExpr_in_synpred46_LTS1026 = new BitSet(new ulong[]{0x2UL,0x400000UL});
+		public static readonly BitSet _85_in_synpred49_LTS1137 = new BitSet(new ulong[]{0x10000080000UL,0xFUL});
+		public static readonly BitSet _externalChoiceExpr_in_synpred49_LTS1139 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _85_in_synpred50_LTS1137 = new BitSet(new ulong[]{0x10000080000UL,0xFUL});
+		public static readonly BitSet _externalChoiceExpr_in_synpred50_LTS1139 = new BitSet(new ulong[]{0x2UL,0x200000UL});
+		public static readonly BitSet _ID_in_synpred57_LTS1336 = new BitSet(new ulong[]{0x8000000000000UL});
+		public static readonly BitSet _51_in_synpred57_LTS1338 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_synpred57_LTS1340 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _additiveExpression_in_synpred57_LTS1344 = new BitSet(new ulong[]{0x1000000000000UL});
+		public static readonly BitSet _48_in_synpred57_LTS1346 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _additiveExpression_in_synpred57_LTS1350 = new BitSet(new ulong[]{0x0UL,0x800000UL});
+		public static readonly BitSet _87_in_synpred57_LTS1352 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _52_in_synpred77_LTS1816 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _52_in_synpred79_LTS1828 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _52_in_synpred81_LTS1840 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _74_in_synpred83_LTS1897 = new BitSet(new ulong[]{0x290800180000UL,0xD1800UL});
+		public static readonly BitSet _statement_in_synpred83_LTS1901 = new BitSet(new ulong[]{0x2UL});
 	}
 	#endregion Follow sets
 }

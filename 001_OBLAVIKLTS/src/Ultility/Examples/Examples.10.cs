@@ -178,6 +178,8 @@ Dijkstra() = |||i:{0..N-1}@P(i);
         /// Lamport's bakery algorithm for N processes with tickets up to M: a process takes a
         /// ticket one higher than all it sees (when that stays within M) and enters when every
         /// other process has chosen and holds no smaller ticket (ties go to the lower number).
+        /// Mutual exclusion holds; with the tickets bounded, a process that finds a ticket at M
+        /// waits in the doorway and the system can deadlock, which deadlockfree shows.
         /// </summary>
         public static string Bakery(int N, int M)
         {
