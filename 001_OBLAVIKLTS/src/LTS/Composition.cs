@@ -9,7 +9,7 @@ namespace OBLAVIK.LTS.LTS
     /// P || Q || ... (Synchronised) and P ||| Q ||| ... (not Synchronised): the components run
     /// side by side. In a parallel composition an event in the alphabets of several components
     /// is taken by all of them together, each from the valuation the one before it left; in an
-    /// interleaving only termination is joint. "tau" is never shared.
+    /// interleaving no event is. "tau" is never shared.
     /// </summary>
     public sealed class Composition : LTSProcessBase
     {
@@ -51,7 +51,7 @@ namespace OBLAVIK.LTS.LTS
             {
                 foreach (LTSConfiguration step in Processes[i].MoveOneStep(new LTSConfiguration(Processes[i], null, null, eStep.GlobalEnv)))
                 {
-                    if (step.Event == TERMINATE || (step.Event != TAU && Alphabets.FindAll(a => a.Contains(step.Event)).Count > 1))
+                    if (step.Event != TAU && Alphabets.FindAll(a => a.Contains(step.Event)).Count > 1)
                     {
                         joint.Add(step.Event);
                         continue;
@@ -64,12 +64,12 @@ namespace OBLAVIK.LTS.LTS
 
             foreach (string evt in joint)
             {
-                // every component that knows the event (all of them for termination) takes it
+                // every component that knows the event takes it
                 List<LTSConfiguration> partial = new List<LTSConfiguration>();
                 partial.Add(new LTSConfiguration(Replace(Processes), evt, null, eStep.GlobalEnv));
                 for (int i = 0; i < Processes.Count && partial.Count > 0; i++)
                 {
-                    if (evt != TERMINATE && !Alphabets[i].Contains(evt))
+                    if (!Alphabets[i].Contains(evt))
                     {
                         continue;
                     }

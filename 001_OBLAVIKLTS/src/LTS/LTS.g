@@ -151,8 +151,6 @@ eventExpr
 
 atom
     : ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^(ATOM_NODE ID expression*)
-    | 'Stop' ( '('! ')'! )?
-    | 'Skip' ( '('! ')'! )?
     | '(' interleaveExpr ')' -> interleaveExpr
     ;
 

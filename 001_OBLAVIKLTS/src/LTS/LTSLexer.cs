@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 LTS.g 2026-12-13 13:05:41
+// $ANTLR 3.5.3 LTS.g 2026-12-13 13:07:25
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -82,8 +82,6 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	public const int T__83=83;
 	public const int T__84=84;
 	public const int T__85=85;
-	public const int T__86=86;
-	public const int T__87=87;
 	public const int ALPHABET_NODE=4;
 	public const int ARRAY_SIZE_NODE=5;
 	public const int ASSERT_NODE=6;
@@ -1190,13 +1188,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__64;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:45:7: ( 'Skip' )
+			// LTS.g:45:7: ( '[' )
 			DebugEnterAlt(1);
-			// LTS.g:45:9: 'Skip'
+			// LTS.g:45:9: '['
 			{
 			DebugLocation(45, 9);
-			Match("Skip"); 
-
+			Match('['); 
 
 			}
 
@@ -1226,12 +1223,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__65;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:46:7: ( 'Stop' )
+			// LTS.g:46:7: ( '[]' )
 			DebugEnterAlt(1);
-			// LTS.g:46:9: 'Stop'
+			// LTS.g:46:9: '[]'
 			{
 			DebugLocation(46, 9);
-			Match("Stop"); 
+			Match("[]"); 
 
 
 			}
@@ -1262,12 +1259,13 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__66;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:47:7: ( '[' )
+			// LTS.g:47:7: ( '\\\\/' )
 			DebugEnterAlt(1);
-			// LTS.g:47:9: '['
+			// LTS.g:47:9: '\\\\/'
 			{
 			DebugLocation(47, 9);
-			Match('['); 
+			Match("\\/"); 
+
 
 			}
 
@@ -1297,13 +1295,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__67;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:48:7: ( '[]' )
+			// LTS.g:48:7: ( ']' )
 			DebugEnterAlt(1);
-			// LTS.g:48:9: '[]'
+			// LTS.g:48:9: ']'
 			{
 			DebugLocation(48, 9);
-			Match("[]"); 
-
+			Match(']'); 
 
 			}
 
@@ -1333,12 +1330,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__68;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:49:7: ( '\\\\/' )
+			// LTS.g:49:7: ( 'alphabet' )
 			DebugEnterAlt(1);
-			// LTS.g:49:9: '\\\\/'
+			// LTS.g:49:9: 'alphabet'
 			{
 			DebugLocation(49, 9);
-			Match("\\/"); 
+			Match("alphabet"); 
 
 
 			}
@@ -1369,12 +1366,13 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__69;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:50:7: ( ']' )
+			// LTS.g:50:7: ( 'assert' )
 			DebugEnterAlt(1);
-			// LTS.g:50:9: ']'
+			// LTS.g:50:9: 'assert'
 			{
 			DebugLocation(50, 9);
-			Match(']'); 
+			Match("assert"); 
+
 
 			}
 
@@ -1404,12 +1402,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__70;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:51:7: ( 'alphabet' )
+			// LTS.g:51:7: ( 'deadlockfree' )
 			DebugEnterAlt(1);
-			// LTS.g:51:9: 'alphabet'
+			// LTS.g:51:9: 'deadlockfree'
 			{
 			DebugLocation(51, 9);
-			Match("alphabet"); 
+			Match("deadlockfree"); 
 
 
 			}
@@ -1440,12 +1438,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__71;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:52:7: ( 'assert' )
+			// LTS.g:52:7: ( 'define' )
 			DebugEnterAlt(1);
-			// LTS.g:52:9: 'assert'
+			// LTS.g:52:9: 'define'
 			{
 			DebugLocation(52, 9);
-			Match("assert"); 
+			Match("define"); 
 
 
 			}
@@ -1476,12 +1474,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__72;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:53:7: ( 'deadlockfree' )
+			// LTS.g:53:7: ( 'else' )
 			DebugEnterAlt(1);
-			// LTS.g:53:9: 'deadlockfree'
+			// LTS.g:53:9: 'else'
 			{
 			DebugLocation(53, 9);
-			Match("deadlockfree"); 
+			Match("else"); 
 
 
 			}
@@ -1512,12 +1510,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__73;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:54:7: ( 'define' )
+			// LTS.g:54:7: ( 'false' )
 			DebugEnterAlt(1);
-			// LTS.g:54:9: 'define'
+			// LTS.g:54:9: 'false'
 			{
 			DebugLocation(54, 9);
-			Match("define"); 
+			Match("false"); 
 
 
 			}
@@ -1548,12 +1546,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__74;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:55:7: ( 'else' )
+			// LTS.g:55:7: ( 'if' )
 			DebugEnterAlt(1);
-			// LTS.g:55:9: 'else'
+			// LTS.g:55:9: 'if'
 			{
 			DebugLocation(55, 9);
-			Match("else"); 
+			Match("if"); 
 
 
 			}
@@ -1584,12 +1582,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__75;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:56:7: ( 'false' )
+			// LTS.g:56:7: ( 'nonterminating' )
 			DebugEnterAlt(1);
-			// LTS.g:56:9: 'false'
+			// LTS.g:56:9: 'nonterminating'
 			{
 			DebugLocation(56, 9);
-			Match("false"); 
+			Match("nonterminating"); 
 
 
 			}
@@ -1620,12 +1618,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__76;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:57:7: ( 'if' )
+			// LTS.g:57:7: ( 'reaches' )
 			DebugEnterAlt(1);
-			// LTS.g:57:9: 'if'
+			// LTS.g:57:9: 'reaches'
 			{
 			DebugLocation(57, 9);
-			Match("if"); 
+			Match("reaches"); 
 
 
 			}
@@ -1656,12 +1654,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__77;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:58:7: ( 'nonterminating' )
+			// LTS.g:58:7: ( 'refines' )
 			DebugEnterAlt(1);
-			// LTS.g:58:9: 'nonterminating'
+			// LTS.g:58:9: 'refines'
 			{
 			DebugLocation(58, 9);
-			Match("nonterminating"); 
+			Match("refines"); 
 
 
 			}
@@ -1692,12 +1690,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__78;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:59:7: ( 'reaches' )
+			// LTS.g:59:7: ( 'true' )
 			DebugEnterAlt(1);
-			// LTS.g:59:9: 'reaches'
+			// LTS.g:59:9: 'true'
 			{
 			DebugLocation(59, 9);
-			Match("reaches"); 
+			Match("true"); 
 
 
 			}
@@ -1728,12 +1726,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__79;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:60:7: ( 'refines' )
+			// LTS.g:60:7: ( 'var' )
 			DebugEnterAlt(1);
-			// LTS.g:60:9: 'refines'
+			// LTS.g:60:9: 'var'
 			{
 			DebugLocation(60, 9);
-			Match("refines"); 
+			Match("var"); 
 
 
 			}
@@ -1764,12 +1762,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__80;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:61:7: ( 'true' )
+			// LTS.g:61:7: ( 'while' )
 			DebugEnterAlt(1);
-			// LTS.g:61:9: 'true'
+			// LTS.g:61:9: 'while'
 			{
 			DebugLocation(61, 9);
-			Match("true"); 
+			Match("while"); 
 
 
 			}
@@ -1800,13 +1798,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__81;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:62:7: ( 'var' )
+			// LTS.g:62:7: ( '{' )
 			DebugEnterAlt(1);
-			// LTS.g:62:9: 'var'
+			// LTS.g:62:9: '{'
 			{
 			DebugLocation(62, 9);
-			Match("var"); 
-
+			Match('{'); 
 
 			}
 
@@ -1836,12 +1833,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__82;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:63:7: ( 'while' )
+			// LTS.g:63:7: ( '|=' )
 			DebugEnterAlt(1);
-			// LTS.g:63:9: 'while'
+			// LTS.g:63:9: '|='
 			{
 			DebugLocation(63, 9);
-			Match("while"); 
+			Match("|="); 
 
 
 			}
@@ -1872,12 +1869,13 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__83;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:64:7: ( '{' )
+			// LTS.g:64:7: ( '||' )
 			DebugEnterAlt(1);
-			// LTS.g:64:9: '{'
+			// LTS.g:64:9: '||'
 			{
 			DebugLocation(64, 9);
-			Match('{'); 
+			Match("||"); 
+
 
 			}
 
@@ -1907,12 +1905,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__84;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:65:7: ( '|=' )
+			// LTS.g:65:7: ( '|||' )
 			DebugEnterAlt(1);
-			// LTS.g:65:9: '|='
+			// LTS.g:65:9: '|||'
 			{
 			DebugLocation(65, 9);
-			Match("|="); 
+			Match("|||"); 
 
 
 			}
@@ -1943,13 +1941,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = T__85;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:66:7: ( '||' )
+			// LTS.g:66:7: ( '}' )
 			DebugEnterAlt(1);
-			// LTS.g:66:9: '||'
+			// LTS.g:66:9: '}'
 			{
 			DebugLocation(66, 9);
-			Match("||"); 
-
+			Match('}'); 
 
 			}
 
@@ -1965,77 +1962,6 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	}
 	// $ANTLR end "T__85"
 
-	partial void EnterRule_T__86();
-	partial void LeaveRule_T__86();
-
-	// $ANTLR start "T__86"
-	[GrammarRule("T__86")]
-	private void mT__86()
-	{
-		EnterRule_T__86();
-		EnterRule("T__86", 52);
-		TraceIn("T__86", 52);
-		try
-		{
-			int _type = T__86;
-			int _channel = DefaultTokenChannel;
-			// LTS.g:67:7: ( '|||' )
-			DebugEnterAlt(1);
-			// LTS.g:67:9: '|||'
-			{
-			DebugLocation(67, 9);
-			Match("|||"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__86", 52);
-			LeaveRule("T__86", 52);
-			LeaveRule_T__86();
-		}
-	}
-	// $ANTLR end "T__86"
-
-	partial void EnterRule_T__87();
-	partial void LeaveRule_T__87();
-
-	// $ANTLR start "T__87"
-	[GrammarRule("T__87")]
-	private void mT__87()
-	{
-		EnterRule_T__87();
-		EnterRule("T__87", 53);
-		TraceIn("T__87", 53);
-		try
-		{
-			int _type = T__87;
-			int _channel = DefaultTokenChannel;
-			// LTS.g:68:7: ( '}' )
-			DebugEnterAlt(1);
-			// LTS.g:68:9: '}'
-			{
-			DebugLocation(68, 9);
-			Match('}'); 
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__87", 53);
-			LeaveRule("T__87", 53);
-			LeaveRule_T__87();
-		}
-	}
-	// $ANTLR end "T__87"
-
 	partial void EnterRule_ID();
 	partial void LeaveRule_ID();
 
@@ -2044,17 +1970,17 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private void mID()
 	{
 		EnterRule_ID();
-		EnterRule("ID", 54);
-		TraceIn("ID", 54);
+		EnterRule("ID", 52);
+		TraceIn("ID", 52);
 		try
 		{
 			int _type = ID;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:250:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
+			// LTS.g:248:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
 			DebugEnterAlt(1);
-			// LTS.g:250:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			// LTS.g:248:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			{
-			DebugLocation(250, 7);
+			DebugLocation(248, 7);
 			if ((input.LA(1)>='A' && input.LA(1)<='Z')||input.LA(1)=='_'||(input.LA(1)>='a' && input.LA(1)<='z'))
 			{
 				input.Consume();
@@ -2067,8 +1993,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(250, 37);
-			// LTS.g:250:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			DebugLocation(248, 37);
+			// LTS.g:248:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -2089,7 +2015,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// LTS.g:
 					{
-					DebugLocation(250, 37);
+					DebugLocation(248, 37);
 					input.Consume();
 
 
@@ -2114,8 +2040,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("ID", 54);
-			LeaveRule("ID", 54);
+			TraceOut("ID", 52);
+			LeaveRule("ID", 52);
 			LeaveRule_ID();
 		}
 	}
@@ -2129,18 +2055,18 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private void mINT()
 	{
 		EnterRule_INT();
-		EnterRule("INT", 55);
-		TraceIn("INT", 55);
+		EnterRule("INT", 53);
+		TraceIn("INT", 53);
 		try
 		{
 			int _type = INT;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:254:5: ( ( '0' .. '9' )+ )
+			// LTS.g:252:5: ( ( '0' .. '9' )+ )
 			DebugEnterAlt(1);
-			// LTS.g:254:7: ( '0' .. '9' )+
+			// LTS.g:252:7: ( '0' .. '9' )+
 			{
-			DebugLocation(254, 7);
-			// LTS.g:254:7: ( '0' .. '9' )+
+			DebugLocation(252, 7);
+			// LTS.g:252:7: ( '0' .. '9' )+
 			int cnt2=0;
 			try { DebugEnterSubRule(2);
 			while (true)
@@ -2162,7 +2088,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// LTS.g:
 					{
-					DebugLocation(254, 7);
+					DebugLocation(252, 7);
 					input.Consume();
 
 
@@ -2192,8 +2118,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("INT", 55);
-			LeaveRule("INT", 55);
+			TraceOut("INT", 53);
+			LeaveRule("INT", 53);
 			LeaveRule_INT();
 		}
 	}
@@ -2207,17 +2133,17 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private void mWS()
 	{
 		EnterRule_WS();
-		EnterRule("WS", 56);
-		TraceIn("WS", 56);
+		EnterRule("WS", 54);
+		TraceIn("WS", 54);
 		try
 		{
 			int _type = WS;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:258:5: ( ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' ) )
+			// LTS.g:256:5: ( ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' ) )
 			DebugEnterAlt(1);
-			// LTS.g:258:7: ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' )
+			// LTS.g:256:7: ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' )
 			{
-			DebugLocation(258, 7);
+			DebugLocation(256, 7);
 			if ((input.LA(1)>='\t' && input.LA(1)<='\n')||(input.LA(1)>='\f' && input.LA(1)<='\r')||input.LA(1)==' ')
 			{
 				input.Consume();
@@ -2230,7 +2156,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(258, 47);
+			DebugLocation(256, 47);
 			 _channel = Hidden; 
 
 			}
@@ -2240,8 +2166,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("WS", 56);
-			LeaveRule("WS", 56);
+			TraceOut("WS", 54);
+			LeaveRule("WS", 54);
 			LeaveRule_WS();
 		}
 	}
@@ -2255,21 +2181,21 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private void mCOMMENT()
 	{
 		EnterRule_COMMENT();
-		EnterRule("COMMENT", 57);
-		TraceIn("COMMENT", 57);
+		EnterRule("COMMENT", 55);
+		TraceIn("COMMENT", 55);
 		try
 		{
 			int _type = COMMENT;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:262:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
+			// LTS.g:260:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
 			DebugEnterAlt(1);
-			// LTS.g:262:7: '/*' ( options {greedy=false; } : . )* '*/'
+			// LTS.g:260:7: '/*' ( options {greedy=false; } : . )* '*/'
 			{
-			DebugLocation(262, 7);
+			DebugLocation(260, 7);
 			Match("/*"); 
 
-			DebugLocation(262, 12);
-			// LTS.g:262:12: ( options {greedy=false; } : . )*
+			DebugLocation(260, 12);
+			// LTS.g:260:12: ( options {greedy=false; } : . )*
 			try { DebugEnterSubRule(3);
 			while (true)
 			{
@@ -2303,9 +2229,9 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:262:44: .
+					// LTS.g:260:44: .
 					{
-					DebugLocation(262, 44);
+					DebugLocation(260, 44);
 					MatchAny(); 
 
 					}
@@ -2321,10 +2247,10 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(3); }
 
-			DebugLocation(262, 49);
+			DebugLocation(260, 49);
 			Match("*/"); 
 
-			DebugLocation(262, 54);
+			DebugLocation(260, 54);
 			 _channel = Hidden; 
 
 			}
@@ -2334,8 +2260,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("COMMENT", 57);
-			LeaveRule("COMMENT", 57);
+			TraceOut("COMMENT", 55);
+			LeaveRule("COMMENT", 55);
 			LeaveRule_COMMENT();
 		}
 	}
@@ -2349,21 +2275,21 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private void mLINE_COMMENT()
 	{
 		EnterRule_LINE_COMMENT();
-		EnterRule("LINE_COMMENT", 58);
-		TraceIn("LINE_COMMENT", 58);
+		EnterRule("LINE_COMMENT", 56);
+		TraceIn("LINE_COMMENT", 56);
 		try
 		{
 			int _type = LINE_COMMENT;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:266:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
+			// LTS.g:264:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
 			DebugEnterAlt(1);
-			// LTS.g:266:7: '//' (~ ( '\\n' | '\\r' ) )*
+			// LTS.g:264:7: '//' (~ ( '\\n' | '\\r' ) )*
 			{
-			DebugLocation(266, 7);
+			DebugLocation(264, 7);
 			Match("//"); 
 
-			DebugLocation(266, 12);
-			// LTS.g:266:12: (~ ( '\\n' | '\\r' ) )*
+			DebugLocation(264, 12);
+			// LTS.g:264:12: (~ ( '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(4);
 			while (true)
 			{
@@ -2384,7 +2310,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// LTS.g:
 					{
-					DebugLocation(266, 12);
+					DebugLocation(264, 12);
 					input.Consume();
 
 
@@ -2401,7 +2327,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(4); }
 
-			DebugLocation(266, 30);
+			DebugLocation(264, 30);
 			 _channel = Hidden; 
 
 			}
@@ -2411,8 +2337,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("LINE_COMMENT", 58);
-			LeaveRule("LINE_COMMENT", 58);
+			TraceOut("LINE_COMMENT", 56);
+			LeaveRule("LINE_COMMENT", 56);
 			LeaveRule_LINE_COMMENT();
 		}
 	}
@@ -2420,8 +2346,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 
 	public override void mTokens()
 	{
-		// LTS.g:1:8: ( T__35 | T__36 | T__37 | T__38 | T__39 | T__40 | T__41 | T__42 | T__43 | T__44 | T__45 | T__46 | T__47 | T__48 | T__49 | T__50 | T__51 | T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | ID | INT | WS | COMMENT | LINE_COMMENT )
-		int alt5=58;
+		// LTS.g:1:8: ( T__35 | T__36 | T__37 | T__38 | T__39 | T__40 | T__41 | T__42 | T__43 | T__44 | T__45 | T__46 | T__47 | T__48 | T__49 | T__50 | T__51 | T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | ID | INT | WS | COMMENT | LINE_COMMENT )
+		int alt5=56;
 		try { DebugEnterDecision(5, false);
 		try
 		{
@@ -2896,63 +2822,45 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 			break;
 		case 52:
 			DebugEnterAlt(52);
-			// LTS.g:1:316: T__86
+			// LTS.g:1:316: ID
 			{
 			DebugLocation(1, 316);
-			mT__86(); 
+			mID(); 
 
 			}
 			break;
 		case 53:
 			DebugEnterAlt(53);
-			// LTS.g:1:322: T__87
+			// LTS.g:1:319: INT
 			{
-			DebugLocation(1, 322);
-			mT__87(); 
+			DebugLocation(1, 319);
+			mINT(); 
 
 			}
 			break;
 		case 54:
 			DebugEnterAlt(54);
-			// LTS.g:1:328: ID
+			// LTS.g:1:323: WS
 			{
-			DebugLocation(1, 328);
-			mID(); 
+			DebugLocation(1, 323);
+			mWS(); 
 
 			}
 			break;
 		case 55:
 			DebugEnterAlt(55);
-			// LTS.g:1:331: INT
+			// LTS.g:1:326: COMMENT
 			{
-			DebugLocation(1, 331);
-			mINT(); 
+			DebugLocation(1, 326);
+			mCOMMENT(); 
 
 			}
 			break;
 		case 56:
 			DebugEnterAlt(56);
-			// LTS.g:1:335: WS
+			// LTS.g:1:334: LINE_COMMENT
 			{
-			DebugLocation(1, 335);
-			mWS(); 
-
-			}
-			break;
-		case 57:
-			DebugEnterAlt(57);
-			// LTS.g:1:338: COMMENT
-			{
-			DebugLocation(1, 338);
-			mCOMMENT(); 
-
-			}
-			break;
-		case 58:
-			DebugEnterAlt(58);
-			// LTS.g:1:346: LINE_COMMENT
-			{
-			DebugLocation(1, 346);
+			DebugLocation(1, 334);
 			mLINE_COMMENT(); 
 
 			}
@@ -2975,63 +2883,62 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 	private class DFA5 : DFA
 	{
 		private const string DFA5_eotS =
-			"\x1\xFFFF\x1\x28\x8\xFFFF\x1\x2A\x1\x2C\x1\x30\x2\xFFFF\x1\x35\x1\x37"+
-			"\x1\x39\x1\xFFFF\x1\x24\x1\x3D\x2\xFFFF\xA\x24\x19\xFFFF\x2\x24\x2\xFFFF"+
-			"\x5\x24\x1\x55\x5\x24\x1\xFFFF\x1\x5D\x2\xFFFF\x8\x24\x1\xFFFF\x4\x24"+
-			"\x1\x6A\x1\x24\x2\xFFFF\x1\x6C\x1\x6D\x4\x24\x1\x72\x4\x24\x1\x77\x1"+
-			"\xFFFF\x1\x24\x2\xFFFF\x4\x24\x1\xFFFF\x1\x7D\x3\x24\x1\xFFFF\x1\x81"+
-			"\x1\x24\x1\x83\x1\x24\x1\x85\x1\xFFFF\x3\x24\x1\xFFFF\x1\x24\x1\xFFFF"+
-			"\x1\x24\x1\xFFFF\x1\x24\x1\x8C\x1\x8D\x1\x8E\x2\x24\x3\xFFFF\x6\x24\x1"+
-			"\x97\x1\x24\x1\xFFFF\x1\x24\x1\x9A\x1\xFFFF";
+			"\x1\xFFFF\x1\x27\x8\xFFFF\x1\x29\x1\x2B\x1\x2F\x2\xFFFF\x1\x34\x1\x36"+
+			"\x1\x38\x1\xFFFF\x1\x3A\x2\xFFFF\xA\x23\x1B\xFFFF\x5\x23\x1\x50\x5\x23"+
+			"\x1\xFFFF\x1\x58\x2\xFFFF\x6\x23\x1\xFFFF\x4\x23\x1\x63\x1\x23\x2\xFFFF"+
+			"\x4\x23\x1\x69\x4\x23\x1\x6E\x1\xFFFF\x5\x23\x1\xFFFF\x1\x74\x3\x23\x1"+
+			"\xFFFF\x1\x78\x1\x23\x1\x7A\x1\x23\x1\x7C\x1\xFFFF\x3\x23\x1\xFFFF\x1"+
+			"\x23\x1\xFFFF\x1\x23\x1\xFFFF\x1\x23\x1\x83\x1\x84\x1\x85\x2\x23\x3\xFFFF"+
+			"\x6\x23\x1\x8E\x1\x23\x1\xFFFF\x1\x23\x1\x91\x1\xFFFF";
 		private const string DFA5_eofS =
-			"\x9B\xFFFF";
+			"\x92\xFFFF";
 		private const string DFA5_minS =
 			"\x1\x9\x1\x3D\x8\xFFFF\x1\x3E\x1\x2E\x1\x2A\x2\xFFFF\x1\x2D\x2\x3D\x1"+
-			"\xFFFF\x1\x6B\x1\x5D\x2\xFFFF\x1\x6C\x1\x65\x1\x6C\x1\x61\x1\x66\x1\x6F"+
-			"\x1\x65\x1\x72\x1\x61\x1\x68\x1\xFFFF\x1\x3D\x11\xFFFF\x1\x3E\x5\xFFFF"+
-			"\x1\x69\x1\x6F\x2\xFFFF\x1\x70\x1\x73\x1\x61\x1\x73\x1\x6C\x1\x30\x1"+
-			"\x6E\x1\x61\x1\x75\x1\x72\x1\x69\x1\xFFFF\x1\x7C\x2\xFFFF\x2\x70\x1\x68"+
-			"\x1\x65\x1\x64\x1\x69\x1\x65\x1\x73\x1\xFFFF\x1\x74\x1\x63\x1\x69\x1"+
-			"\x65\x1\x30\x1\x6C\x2\xFFFF\x2\x30\x1\x61\x1\x72\x1\x6C\x1\x6E\x1\x30"+
-			"\x2\x65\x1\x68\x1\x6E\x1\x30\x1\xFFFF\x1\x65\x2\xFFFF\x1\x62\x1\x74\x1"+
-			"\x6F\x1\x65\x1\xFFFF\x1\x30\x1\x72\x2\x65\x1\xFFFF\x1\x30\x1\x65\x1\x30"+
-			"\x1\x63\x1\x30\x1\xFFFF\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x1\xFFFF\x1\x6B"+
-			"\x1\xFFFF\x1\x69\x3\x30\x1\x66\x1\x6E\x3\xFFFF\x1\x72\x1\x61\x1\x65\x1"+
-			"\x74\x1\x65\x1\x69\x1\x30\x1\x6E\x1\xFFFF\x1\x67\x1\x30\x1\xFFFF";
+			"\xFFFF\x1\x5D\x2\xFFFF\x1\x6C\x1\x65\x1\x6C\x1\x61\x1\x66\x1\x6F\x1\x65"+
+			"\x1\x72\x1\x61\x1\x68\x1\xFFFF\x1\x3D\x11\xFFFF\x1\x3E\x7\xFFFF\x1\x70"+
+			"\x1\x73\x1\x61\x1\x73\x1\x6C\x1\x30\x1\x6E\x1\x61\x1\x75\x1\x72\x1\x69"+
+			"\x1\xFFFF\x1\x7C\x2\xFFFF\x1\x68\x1\x65\x1\x64\x1\x69\x1\x65\x1\x73\x1"+
+			"\xFFFF\x1\x74\x1\x63\x1\x69\x1\x65\x1\x30\x1\x6C\x2\xFFFF\x1\x61\x1\x72"+
+			"\x1\x6C\x1\x6E\x1\x30\x2\x65\x1\x68\x1\x6E\x1\x30\x1\xFFFF\x1\x65\x1"+
+			"\x62\x1\x74\x1\x6F\x1\x65\x1\xFFFF\x1\x30\x1\x72\x2\x65\x1\xFFFF\x1\x30"+
+			"\x1\x65\x1\x30\x1\x63\x1\x30\x1\xFFFF\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x1"+
+			"\xFFFF\x1\x6B\x1\xFFFF\x1\x69\x3\x30\x1\x66\x1\x6E\x3\xFFFF\x1\x72\x1"+
+			"\x61\x1\x65\x1\x74\x1\x65\x1\x69\x1\x30\x1\x6E\x1\xFFFF\x1\x67\x1\x30"+
+			"\x1\xFFFF";
 		private const string DFA5_maxS =
 			"\x1\x7D\x1\x3D\x8\xFFFF\x1\x3E\x1\x2E\x1\x5C\x2\xFFFF\x1\x46\x2\x3D\x1"+
-			"\xFFFF\x1\x74\x1\x5D\x2\xFFFF\x1\x73\x1\x65\x1\x6C\x1\x61\x1\x66\x1\x6F"+
-			"\x1\x65\x1\x72\x1\x61\x1\x68\x1\xFFFF\x1\x7C\x11\xFFFF\x1\x44\x5\xFFFF"+
-			"\x1\x69\x1\x6F\x2\xFFFF\x1\x70\x1\x73\x1\x66\x1\x73\x1\x6C\x1\x7A\x1"+
-			"\x6E\x1\x66\x1\x75\x1\x72\x1\x69\x1\xFFFF\x1\x7C\x2\xFFFF\x2\x70\x1\x68"+
-			"\x1\x65\x1\x64\x1\x69\x1\x65\x1\x73\x1\xFFFF\x1\x74\x1\x63\x1\x69\x1"+
-			"\x65\x1\x7A\x1\x6C\x2\xFFFF\x2\x7A\x1\x61\x1\x72\x1\x6C\x1\x6E\x1\x7A"+
-			"\x2\x65\x1\x68\x1\x6E\x1\x7A\x1\xFFFF\x1\x65\x2\xFFFF\x1\x62\x1\x74\x1"+
-			"\x6F\x1\x65\x1\xFFFF\x1\x7A\x1\x72\x2\x65\x1\xFFFF\x1\x7A\x1\x65\x1\x7A"+
-			"\x1\x63\x1\x7A\x1\xFFFF\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x1\xFFFF\x1\x6B"+
-			"\x1\xFFFF\x1\x69\x3\x7A\x1\x66\x1\x6E\x3\xFFFF\x1\x72\x1\x61\x1\x65\x1"+
-			"\x74\x1\x65\x1\x69\x1\x7A\x1\x6E\x1\xFFFF\x1\x67\x1\x7A\x1\xFFFF";
+			"\xFFFF\x1\x5D\x2\xFFFF\x1\x73\x1\x65\x1\x6C\x1\x61\x1\x66\x1\x6F\x1\x65"+
+			"\x1\x72\x1\x61\x1\x68\x1\xFFFF\x1\x7C\x11\xFFFF\x1\x44\x7\xFFFF\x1\x70"+
+			"\x1\x73\x1\x66\x1\x73\x1\x6C\x1\x7A\x1\x6E\x1\x66\x1\x75\x1\x72\x1\x69"+
+			"\x1\xFFFF\x1\x7C\x2\xFFFF\x1\x68\x1\x65\x1\x64\x1\x69\x1\x65\x1\x73\x1"+
+			"\xFFFF\x1\x74\x1\x63\x1\x69\x1\x65\x1\x7A\x1\x6C\x2\xFFFF\x1\x61\x1\x72"+
+			"\x1\x6C\x1\x6E\x1\x7A\x2\x65\x1\x68\x1\x6E\x1\x7A\x1\xFFFF\x1\x65\x1"+
+			"\x62\x1\x74\x1\x6F\x1\x65\x1\xFFFF\x1\x7A\x1\x72\x2\x65\x1\xFFFF\x1\x7A"+
+			"\x1\x65\x1\x7A\x1\x63\x1\x7A\x1\xFFFF\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x1"+
+			"\xFFFF\x1\x6B\x1\xFFFF\x1\x69\x3\x7A\x1\x66\x1\x6E\x3\xFFFF\x1\x72\x1"+
+			"\x61\x1\x65\x1\x74\x1\x65\x1\x69\x1\x7A\x1\x6E\x1\xFFFF\x1\x67\x1\x7A"+
+			"\x1\xFFFF";
 		private const string DFA5_acceptS =
 			"\x2\xFFFF\x1\x3\x1\x4\x1\x5\x1\x6\x1\x7\x1\x8\x1\x9\x1\xA\x3\xFFFF\x1"+
-			"\x11\x1\x12\x3\xFFFF\x1\x1D\x2\xFFFF\x1\x22\x1\x23\xA\xFFFF\x1\x31\x1"+
-			"\xFFFF\x1\x35\x1\x36\x1\x37\x1\x38\x1\x2\x1\x1\x1\xC\x1\xB\x1\xE\x1\xD"+
-			"\x1\x10\x1\x39\x1\x3A\x1\xF\x1\x14\x1\x15\x1\x16\x1\xFFFF\x1\x13\x1\x1A"+
-			"\x1\x19\x1\x1C\x1\x1B\x2\xFFFF\x1\x21\x1\x20\xB\xFFFF\x1\x32\x1\xFFFF"+
-			"\x1\x17\x1\x18\x8\xFFFF\x1\x2A\x6\xFFFF\x1\x34\x1\x33\xC\xFFFF\x1\x2F"+
-			"\x1\xFFFF\x1\x1E\x1\x1F\x4\xFFFF\x1\x28\x4\xFFFF\x1\x2E\x5\xFFFF\x1\x29"+
-			"\x3\xFFFF\x1\x30\x1\xFFFF\x1\x25\x1\xFFFF\x1\x27\x6\xFFFF\x1\x2C\x1\x2D"+
-			"\x1\x24\x8\xFFFF\x1\x26\x2\xFFFF\x1\x2B";
+			"\x11\x1\x12\x3\xFFFF\x1\x1D\x1\xFFFF\x1\x20\x1\x21\xA\xFFFF\x1\x2F\x1"+
+			"\xFFFF\x1\x33\x1\x34\x1\x35\x1\x36\x1\x2\x1\x1\x1\xC\x1\xB\x1\xE\x1\xD"+
+			"\x1\x10\x1\x37\x1\x38\x1\xF\x1\x14\x1\x15\x1\x16\x1\xFFFF\x1\x13\x1\x1A"+
+			"\x1\x19\x1\x1C\x1\x1B\x1\x1F\x1\x1E\xB\xFFFF\x1\x30\x1\xFFFF\x1\x17\x1"+
+			"\x18\x6\xFFFF\x1\x28\x6\xFFFF\x1\x32\x1\x31\xA\xFFFF\x1\x2D\x5\xFFFF"+
+			"\x1\x26\x4\xFFFF\x1\x2C\x5\xFFFF\x1\x27\x3\xFFFF\x1\x2E\x1\xFFFF\x1\x23"+
+			"\x1\xFFFF\x1\x25\x6\xFFFF\x1\x2A\x1\x2B\x1\x22\x8\xFFFF\x1\x24\x2\xFFFF"+
+			"\x1\x29";
 		private const string DFA5_specialS =
-			"\x9B\xFFFF}>";
+			"\x92\xFFFF}>";
 		private static readonly string[] DFA5_transitionS =
 			{
-				"\x2\x26\x1\xFFFF\x2\x26\x12\xFFFF\x1\x26\x1\x1\x1\xFFFF\x1\x2\x1\xFFFF"+
+				"\x2\x25\x1\xFFFF\x2\x25\x12\xFFFF\x1\x25\x1\x1\x1\xFFFF\x1\x2\x1\xFFFF"+
 				"\x1\x3\x1\x4\x1\xFFFF\x1\x5\x1\x6\x1\x7\x1\x8\x1\x9\x1\xA\x1\xB\x1\xC"+
-				"\xA\x25\x1\xD\x1\xE\x1\xF\x1\x10\x1\x11\x1\xFFFF\x1\x12\x12\x24\x1\x13"+
-				"\x7\x24\x1\x14\x1\x15\x1\x16\x1\xFFFF\x1\x24\x1\xFFFF\x1\x17\x2\x24"+
-				"\x1\x18\x1\x19\x1\x1A\x2\x24\x1\x1B\x4\x24\x1\x1C\x3\x24\x1\x1D\x1\x24"+
-				"\x1\x1E\x1\x24\x1\x1F\x1\x20\x3\x24\x1\x21\x1\x22\x1\x23",
-				"\x1\x27",
+				"\xA\x24\x1\xD\x1\xE\x1\xF\x1\x10\x1\x11\x1\xFFFF\x1\x12\x1A\x23\x1\x13"+
+				"\x1\x14\x1\x15\x1\xFFFF\x1\x23\x1\xFFFF\x1\x16\x2\x23\x1\x17\x1\x18"+
+				"\x1\x19\x2\x23\x1\x1A\x4\x23\x1\x1B\x3\x23\x1\x1C\x1\x23\x1\x1D\x1\x23"+
+				"\x1\x1E\x1\x1F\x3\x23\x1\x20\x1\x21\x1\x22",
+				"\x1\x26",
 				"",
 				"",
 				"",
@@ -3040,31 +2947,30 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 				"",
 				"",
 				"",
-				"\x1\x29",
-				"\x1\x2B",
-				"\x1\x2E\x4\xFFFF\x1\x2F\x2C\xFFFF\x1\x2D",
+				"\x1\x28",
+				"\x1\x2A",
+				"\x1\x2D\x4\xFFFF\x1\x2E\x2C\xFFFF\x1\x2C",
 				"",
 				"",
-				"\x1\x31\xF\xFFFF\x1\x32\x1\x33\x7\xFFFF\x1\x34",
-				"\x1\x36",
-				"\x1\x38",
+				"\x1\x30\xF\xFFFF\x1\x31\x1\x32\x7\xFFFF\x1\x33",
+				"\x1\x35",
+				"\x1\x37",
 				"",
-				"\x1\x3A\x8\xFFFF\x1\x3B",
-				"\x1\x3C",
+				"\x1\x39",
 				"",
 				"",
-				"\x1\x3E\x6\xFFFF\x1\x3F",
+				"\x1\x3B\x6\xFFFF\x1\x3C",
+				"\x1\x3D",
+				"\x1\x3E",
+				"\x1\x3F",
 				"\x1\x40",
 				"\x1\x41",
 				"\x1\x42",
 				"\x1\x43",
 				"\x1\x44",
 				"\x1\x45",
-				"\x1\x46",
-				"\x1\x47",
-				"\x1\x48",
 				"",
-				"\x1\x49\x3E\xFFFF\x1\x4A",
+				"\x1\x46\x3E\xFFFF\x1\x47",
 				"",
 				"",
 				"",
@@ -3082,108 +2988,100 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 				"",
 				"",
 				"",
-				"\x1\x4B\x5\xFFFF\x1\x4C",
+				"\x1\x48\x5\xFFFF\x1\x49",
 				"",
 				"",
 				"",
 				"",
 				"",
-				"\x1\x4D",
+				"",
+				"",
+				"\x1\x4A",
+				"\x1\x4B",
+				"\x1\x4C\x4\xFFFF\x1\x4D",
 				"\x1\x4E",
-				"",
-				"",
 				"\x1\x4F",
-				"\x1\x50",
-				"\x1\x51\x4\xFFFF\x1\x52",
-				"\x1\x53",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
+				"\x1\x51",
+				"\x1\x52\x4\xFFFF\x1\x53",
 				"\x1\x54",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x55",
 				"\x1\x56",
-				"\x1\x57\x4\xFFFF\x1\x58",
+				"",
+				"\x1\x57",
+				"",
+				"",
 				"\x1\x59",
 				"\x1\x5A",
 				"\x1\x5B",
-				"",
 				"\x1\x5C",
-				"",
-				"",
+				"\x1\x5D",
 				"\x1\x5E",
+				"",
 				"\x1\x5F",
 				"\x1\x60",
 				"\x1\x61",
 				"\x1\x62",
-				"\x1\x63",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
 				"\x1\x64",
-				"\x1\x65",
 				"",
+				"",
+				"\x1\x65",
 				"\x1\x66",
 				"\x1\x67",
 				"\x1\x68",
-				"\x1\x69",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
+				"\x1\x6A",
 				"\x1\x6B",
+				"\x1\x6C",
+				"\x1\x6D",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
 				"",
-				"",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
-				"\x1\x6E",
 				"\x1\x6F",
 				"\x1\x70",
 				"\x1\x71",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x72",
 				"\x1\x73",
-				"\x1\x74",
+				"",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
 				"\x1\x75",
 				"\x1\x76",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x77",
 				"",
-				"\x1\x78",
-				"",
-				"",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
 				"\x1\x79",
-				"\x1\x7A",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
 				"\x1\x7B",
-				"\x1\x7C",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
 				"",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x7D",
 				"\x1\x7E",
 				"\x1\x7F",
+				"",
 				"\x1\x80",
 				"",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
-				"\x1\x82",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
-				"\x1\x84",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x81",
 				"",
+				"\x1\x82",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
 				"\x1\x86",
 				"\x1\x87",
+				"",
+				"",
+				"",
 				"\x1\x88",
-				"",
 				"\x1\x89",
-				"",
 				"\x1\x8A",
-				"",
 				"\x1\x8B",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x8C",
+				"\x1\x8D",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
 				"\x1\x8F",
+				"",
 				"\x1\x90",
-				"",
-				"",
-				"",
-				"\x1\x91",
-				"\x1\x92",
-				"\x1\x93",
-				"\x1\x94",
-				"\x1\x95",
-				"\x1\x96",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
-				"\x1\x98",
-				"",
-				"\x1\x99",
-				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\xA\x23\x7\xFFFF\x1A\x23\x4\xFFFF\x1\x23\x1\xFFFF\x1A\x23",
 				""
 			};
 
@@ -3218,7 +3116,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 			this.transition = DFA5_transition;
 		}
 
-		public override string Description { get { return "1:1: Tokens : ( T__35 | T__36 | T__37 | T__38 | T__39 | T__40 | T__41 | T__42 | T__43 | T__44 | T__45 | T__46 | T__47 | T__48 | T__49 | T__50 | T__51 | T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | ID | INT | WS | COMMENT | LINE_COMMENT );"; } }
+		public override string Description { get { return "1:1: Tokens : ( T__35 | T__36 | T__37 | T__38 | T__39 | T__40 | T__41 | T__42 | T__43 | T__44 | T__45 | T__46 | T__47 | T__48 | T__49 | T__50 | T__51 | T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | ID | INT | WS | COMMENT | LINE_COMMENT );"; } }
 
 		public override void Error(NoViableAltException nvae)
 		{

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 LTS.g 2026-12-13 13:05:41
+// $ANTLR 3.5.3 LTS.g 2026-12-13 13:07:24
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -35,7 +35,7 @@ namespace  OBLAVIK.LTS.LTS
 public partial class LTSParser : Antlr.Runtime.Parser
 {
 	internal static readonly string[] tokenNames = new string[] {
-		"<invalid>", "<EOR>", "<DOWN>", "<UP>", "ALPHABET_NODE", "ARRAY_SIZE_NODE", "ASSERT_NODE", "ASSIGNMENT_NODE", "ATOM_NODE", "BLOCK_NODE", "COMMENT", "DEFINE_CONSTANT_NODE", "DEFINE_NODE", "DEFINITION_NODE", "DEFINITION_REF_NODE", "EVENT_NAME_NODE", "EVENT_NODE", "EXTERNAL_CHOICE_NODE", "GUARD_NODE", "ID", "INT", "INTERLEAVE_NODE", "LET_ARRAY_NODE", "LET_NODE", "LINE_COMMENT", "LTL_NODE", "PARADEF1_NODE", "PARADEF_NODE", "PARALLEL_NODE", "PROGRAM_NODE", "RECORD_NODE", "SELECT_NODE", "UNARY_NODE", "VAR_NODE", "WS", "'!'", "'!='", "'#'", "'%'", "'&&'", "'('", "')'", "'*'", "'+'", "','", "'-'", "'->'", "'.'", "'..'", "'/'", "'/\\\\'", "':'", "';'", "'<'", "'<->'", "'<='", "'<>'", "'<F>'", "'<FD>'", "'='", "'=='", "'>'", "'>='", "'@'", "'Skip'", "'Stop'", "'['", "'[]'", "'\\\\/'", "']'", "'alphabet'", "'assert'", "'deadlockfree'", "'define'", "'else'", "'false'", "'if'", "'nonterminating'", "'reaches'", "'refines'", "'true'", "'var'", "'while'", "'{'", "'|='", "'||'", "'|||'", "'}'"
+		"<invalid>", "<EOR>", "<DOWN>", "<UP>", "ALPHABET_NODE", "ARRAY_SIZE_NODE", "ASSERT_NODE", "ASSIGNMENT_NODE", "ATOM_NODE", "BLOCK_NODE", "COMMENT", "DEFINE_CONSTANT_NODE", "DEFINE_NODE", "DEFINITION_NODE", "DEFINITION_REF_NODE", "EVENT_NAME_NODE", "EVENT_NODE", "EXTERNAL_CHOICE_NODE", "GUARD_NODE", "ID", "INT", "INTERLEAVE_NODE", "LET_ARRAY_NODE", "LET_NODE", "LINE_COMMENT", "LTL_NODE", "PARADEF1_NODE", "PARADEF_NODE", "PARALLEL_NODE", "PROGRAM_NODE", "RECORD_NODE", "SELECT_NODE", "UNARY_NODE", "VAR_NODE", "WS", "'!'", "'!='", "'#'", "'%'", "'&&'", "'('", "')'", "'*'", "'+'", "','", "'-'", "'->'", "'.'", "'..'", "'/'", "'/\\\\'", "':'", "';'", "'<'", "'<->'", "'<='", "'<>'", "'<F>'", "'<FD>'", "'='", "'=='", "'>'", "'>='", "'@'", "'['", "'[]'", "'\\\\/'", "']'", "'alphabet'", "'assert'", "'deadlockfree'", "'define'", "'else'", "'false'", "'if'", "'nonterminating'", "'reaches'", "'refines'", "'true'", "'var'", "'while'", "'{'", "'|='", "'||'", "'|||'", "'}'"
 	};
 	public const int EOF=-1;
 	public const int T__35=35;
@@ -89,8 +89,6 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	public const int T__83=83;
 	public const int T__84=84;
 	public const int T__85=85;
-	public const int T__86=86;
-	public const int T__87=87;
 	public const int ALPHABET_NODE=4;
 	public const int ARRAY_SIZE_NODE=5;
 	public const int ASSERT_NODE=6;
@@ -130,7 +128,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	public LTSParser(ITokenStream input, RecognizerSharedState state)
 		: base(input, state)
 	{
-		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[141+1];
+		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[137+1];
 
 
 		ITreeAdaptor treeAdaptor = default(ITreeAdaptor);
@@ -215,7 +213,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(1, false);
 				int LA1_1 = input.LA(1);
 
-				if ((LA1_1==ID||LA1_1==37||LA1_1==81))
+				if ((LA1_1==ID||LA1_1==37||LA1_1==79))
 				{
 					alt1 = 1;
 				}
@@ -314,7 +312,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(2, false);
 			switch (input.LA(1))
 			{
-			case 81:
+			case 79:
 				{
 				alt2 = 1;
 				}
@@ -328,17 +326,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				switch (input.LA(2))
 				{
-				case 71:
+				case 69:
 					{
 					alt2 = 3;
 					}
 					break;
-				case 73:
+				case 71:
 					{
 					alt2 = 4;
 					}
 					break;
-				case 70:
+				case 68:
 					{
 					alt2 = 5;
 					}
@@ -505,12 +503,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree char_literal15_tree = default(CommonTree);
 		CommonTree char_literal16_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_44=new RewriteRuleITokenStream(adaptor,"token 44");
+		RewriteRuleITokenStream stream_68=new RewriteRuleITokenStream(adaptor,"token 68");
 		RewriteRuleITokenStream stream_37=new RewriteRuleITokenStream(adaptor,"token 37");
-		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
-		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
+		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
-		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
 		try { DebugEnterRule(GrammarFileName, "alphabet");
 		DebugLocation(67, 4);
@@ -527,16 +525,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking == 0) stream_37.Add(char_literal8);
 
 			DebugLocation(68, 11);
-			string_literal9=(IToken)Match(input,70,Follow._70_in_alphabet290); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_70.Add(string_literal9);
+			string_literal9=(IToken)Match(input,68,Follow._68_in_alphabet290); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_68.Add(string_literal9);
 
 			DebugLocation(68, 22);
 			ID10=(IToken)Match(input,ID,Follow._ID_in_alphabet292); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID10);
 
 			DebugLocation(68, 25);
-			char_literal11=(IToken)Match(input,83,Follow._83_in_alphabet294); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_83.Add(char_literal11);
+			char_literal11=(IToken)Match(input,81,Follow._81_in_alphabet294); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_81.Add(char_literal11);
 
 			DebugLocation(68, 29);
 			PushFollow(Follow._eventName_in_alphabet296);
@@ -591,8 +589,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(3); }
 
 			DebugLocation(68, 58);
-			char_literal15=(IToken)Match(input,87,Follow._87_in_alphabet307); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_87.Add(char_literal15);
+			char_literal15=(IToken)Match(input,85,Follow._85_in_alphabet307); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_85.Add(char_literal15);
 
 			DebugLocation(68, 62);
 			char_literal16=(IToken)Match(input,52,Follow._52_in_alphabet309); if (state.failed) return retval; 
@@ -717,16 +715,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal26_tree = default(CommonTree);
 		CommonTree char_literal28_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_77=new RewriteRuleITokenStream(adaptor,"token 77");
-		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
-		RewriteRuleITokenStream stream_79=new RewriteRuleITokenStream(adaptor,"token 79");
 		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
+		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
 		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
 		RewriteRuleITokenStream stream_37=new RewriteRuleITokenStream(adaptor,"token 37");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
+		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
-		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
+		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
 		RewriteRuleSubtreeStream stream_definitionRef=new RewriteRuleSubtreeStream(adaptor,"rule definitionRef");
 		RewriteRuleSubtreeStream stream_ltlToken=new RewriteRuleSubtreeStream(adaptor,"rule ltlToken");
 		try { DebugEnterRule(GrammarFileName, "assertion");
@@ -744,8 +742,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking == 0) stream_37.Add(char_literal17);
 
 			DebugLocation(72, 11);
-			string_literal18=(IToken)Match(input,71,Follow._71_in_assertion339); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_71.Add(string_literal18);
+			string_literal18=(IToken)Match(input,69,Follow._69_in_assertion339); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_69.Add(string_literal18);
 
 			DebugLocation(72, 20);
 			PushFollow(Follow._definitionRef_in_assertion341);
@@ -760,27 +758,27 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(6, false);
 			switch (input.LA(1))
 			{
-			case 84:
+			case 82:
 				{
 				alt6 = 1;
 				}
 				break;
-			case 72:
+			case 70:
 				{
 				alt6 = 2;
 				}
 				break;
-			case 77:
+			case 75:
 				{
 				alt6 = 3;
 				}
 				break;
-			case 78:
+			case 76:
 				{
 				alt6 = 4;
 				}
 				break;
-			case 79:
+			case 77:
 				{
 				alt6 = 5;
 				}
@@ -802,8 +800,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:73:9: '|=' ( ltlToken )+
 				{
 				DebugLocation(73, 9);
-				string_literal20=(IToken)Match(input,84,Follow._84_in_assertion351); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_84.Add(string_literal20);
+				string_literal20=(IToken)Match(input,82,Follow._82_in_assertion351); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_82.Add(string_literal20);
 
 				DebugLocation(73, 14);
 				// LTS.g:73:14: ( ltlToken )+
@@ -815,7 +813,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					try { DebugEnterDecision(4, false);
 					int LA4_1 = input.LA(1);
 
-					if (((LA4_1>=ID && LA4_1<=INT)||LA4_1==35||(LA4_1>=39 && LA4_1<=41)||(LA4_1>=46 && LA4_1<=47)||LA4_1==50||LA4_1==54||LA4_1==56||(LA4_1>=67 && LA4_1<=68)||LA4_1==85))
+					if (((LA4_1>=ID && LA4_1<=INT)||LA4_1==35||(LA4_1>=39 && LA4_1<=41)||(LA4_1>=46 && LA4_1<=47)||LA4_1==50||LA4_1==54||LA4_1==56||(LA4_1>=65 && LA4_1<=66)||LA4_1==83))
 					{
 						alt4 = 1;
 					}
@@ -909,14 +907,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:74:9: 'deadlockfree'
 				{
 				DebugLocation(74, 9);
-				string_literal22=(IToken)Match(input,72,Follow._72_in_assertion375); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_72.Add(string_literal22);
+				string_literal22=(IToken)Match(input,70,Follow._70_in_assertion375); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_70.Add(string_literal22);
 
 
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 72
+				// elements: definitionRef, 70
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -939,7 +937,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					DebugLocation(74, 41);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
 					DebugLocation(74, 55);
-					adaptor.AddChild(root_1, stream_72.NextNode());
+					adaptor.AddChild(root_1, stream_70.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
 					}
@@ -957,14 +955,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:75:9: 'nonterminating'
 				{
 				DebugLocation(75, 9);
-				string_literal23=(IToken)Match(input,77,Follow._77_in_assertion395); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_77.Add(string_literal23);
+				string_literal23=(IToken)Match(input,75,Follow._75_in_assertion395); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_75.Add(string_literal23);
 
 
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 77
+				// elements: definitionRef, 75
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -987,7 +985,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					DebugLocation(75, 43);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
 					DebugLocation(75, 57);
-					adaptor.AddChild(root_1, stream_77.NextNode());
+					adaptor.AddChild(root_1, stream_75.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
 					}
@@ -1005,8 +1003,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:76:9: 'reaches' ID
 				{
 				DebugLocation(76, 9);
-				string_literal24=(IToken)Match(input,78,Follow._78_in_assertion415); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_78.Add(string_literal24);
+				string_literal24=(IToken)Match(input,76,Follow._76_in_assertion415); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_76.Add(string_literal24);
 
 				DebugLocation(76, 19);
 				ID25=(IToken)Match(input,ID,Follow._ID_in_assertion417); if (state.failed) return retval; 
@@ -1016,7 +1014,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 78, ID
+				// elements: definitionRef, 76, ID
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -1039,7 +1037,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					DebugLocation(76, 39);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
 					DebugLocation(76, 53);
-					adaptor.AddChild(root_1, stream_78.NextNode());
+					adaptor.AddChild(root_1, stream_76.NextNode());
 					DebugLocation(76, 63);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
 
@@ -1059,8 +1057,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:77:9: 'refines' (m= '<F>' |m= '<FD>' )? definitionRef
 				{
 				DebugLocation(77, 9);
-				string_literal26=(IToken)Match(input,79,Follow._79_in_assertion439); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_79.Add(string_literal26);
+				string_literal26=(IToken)Match(input,77,Follow._77_in_assertion439); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_77.Add(string_literal26);
 
 				DebugLocation(77, 19);
 				// LTS.g:77:19: (m= '<F>' |m= '<FD>' )?
@@ -1116,7 +1114,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 79, definitionRef, m
+				// elements: definitionRef, 77, definitionRef, m
 				// token labels: m
 				// rule labels: retval
 				// token list labels: 
@@ -1140,7 +1138,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					DebugLocation(77, 74);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
 					DebugLocation(77, 88);
-					adaptor.AddChild(root_1, stream_79.NextNode());
+					adaptor.AddChild(root_1, stream_77.NextNode());
 					DebugLocation(77, 98);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
 					DebugLocation(77, 113);
@@ -1237,7 +1235,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			DebugLocation(82, 5);
 
 			set29=(IToken)input.LT(1);
-			if ((input.LA(1)>=ID && input.LA(1)<=INT)||input.LA(1)==35||(input.LA(1)>=39 && input.LA(1)<=41)||(input.LA(1)>=46 && input.LA(1)<=47)||input.LA(1)==50||input.LA(1)==54||input.LA(1)==56||(input.LA(1)>=67 && input.LA(1)<=68)||input.LA(1)==85)
+			if ((input.LA(1)>=ID && input.LA(1)<=INT)||input.LA(1)==35||(input.LA(1)>=39 && input.LA(1)<=41)||(input.LA(1)>=46 && input.LA(1)<=47)||input.LA(1)==50||input.LA(1)==54||input.LA(1)==56||(input.LA(1)>=65 && input.LA(1)<=66)||input.LA(1)==83)
 			{
 				input.Consume();
 				if (state.backtracking == 0) adaptor.AddChild(root_0, (CommonTree)adaptor.Create(set29));
@@ -1357,7 +1355,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(8, false);
 				int LA8_1 = input.LA(1);
 
-				if (((LA8_1>=ID && LA8_1<=INT)||LA8_1==35||LA8_1==40||LA8_1==43||LA8_1==45||LA8_1==75||LA8_1==80))
+				if (((LA8_1>=ID && LA8_1<=INT)||LA8_1==35||LA8_1==40||LA8_1==43||LA8_1==45||LA8_1==73||LA8_1==78))
 				{
 					alt8 = 1;
 				}
@@ -1562,13 +1560,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree ID48_tree = default(CommonTree);
 		CommonTree char_literal50_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_45=new RewriteRuleITokenStream(adaptor,"token 45");
+		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
 		RewriteRuleITokenStream stream_37=new RewriteRuleITokenStream(adaptor,"token 37");
-		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
+		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_73=new RewriteRuleITokenStream(adaptor,"token 73");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleITokenStream stream_INT=new RewriteRuleITokenStream(adaptor,"token INT");
-		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "define");
 		DebugLocation(89, 4);
@@ -1585,7 +1583,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 				int LA12_2 = input.LA(2);
 
-				if ((LA12_2==73))
+				if ((LA12_2==71))
 				{
 					int LA12_3 = input.LA(3);
 
@@ -1621,7 +1619,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 										throw nvae;
 									}
 								}
-								else if ((LA12_6==36||(LA12_6>=38 && LA12_6<=39)||(LA12_6>=42 && LA12_6<=43)||LA12_6==45||LA12_6==49||LA12_6==53||LA12_6==55||(LA12_6>=60 && LA12_6<=62)||LA12_6==85))
+								else if ((LA12_6==36||(LA12_6>=38 && LA12_6<=39)||(LA12_6>=42 && LA12_6<=43)||LA12_6==45||LA12_6==49||LA12_6==53||LA12_6==55||(LA12_6>=60 && LA12_6<=62)||LA12_6==83))
 								{
 									alt12 = 3;
 								}
@@ -1633,7 +1631,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA12_5==ID||LA12_5==35||LA12_5==40||LA12_5==43||LA12_5==45||LA12_5==75||LA12_5==80))
+							else if ((LA12_5==ID||LA12_5==35||LA12_5==40||LA12_5==43||LA12_5==45||LA12_5==73||LA12_5==78))
 							{
 								alt12 = 3;
 							}
@@ -1670,7 +1668,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==85))
+							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==83))
 							{
 								alt12 = 3;
 							}
@@ -1683,7 +1681,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							}
 							}
 							break;
-						case 80:
+						case 78:
 							{
 							int LA12_5 = input.LA(5);
 
@@ -1707,7 +1705,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==85))
+							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==83))
 							{
 								alt12 = 3;
 							}
@@ -1720,7 +1718,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							}
 							}
 							break;
-						case 75:
+						case 73:
 							{
 							int LA12_5 = input.LA(5);
 
@@ -1744,7 +1742,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==85))
+							else if ((LA12_5==36||(LA12_5>=38 && LA12_5<=39)||(LA12_5>=42 && LA12_5<=43)||LA12_5==45||LA12_5==49||LA12_5==53||LA12_5==55||(LA12_5>=60 && LA12_5<=62)||LA12_5==83))
 							{
 								alt12 = 3;
 							}
@@ -1810,8 +1808,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				if (state.backtracking == 0) stream_37.Add(char_literal36);
 
 				DebugLocation(90, 11);
-				string_literal37=(IToken)Match(input,73,Follow._73_in_define623); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_73.Add(string_literal37);
+				string_literal37=(IToken)Match(input,71,Follow._71_in_define623); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_71.Add(string_literal37);
 
 				DebugLocation(90, 20);
 				ID38=(IToken)Match(input,ID,Follow._ID_in_define625); if (state.failed) return retval; 
@@ -1912,8 +1910,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				if (state.backtracking == 0) stream_37.Add(char_literal42);
 
 				DebugLocation(91, 11);
-				string_literal43=(IToken)Match(input,73,Follow._73_in_define655); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_73.Add(string_literal43);
+				string_literal43=(IToken)Match(input,71,Follow._71_in_define655); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_71.Add(string_literal43);
 
 				DebugLocation(91, 20);
 				ID44=(IToken)Match(input,ID,Follow._ID_in_define657); if (state.failed) return retval; 
@@ -1926,11 +1924,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(11, false);
 				int LA11_1 = input.LA(1);
 
-				if ((LA11_1==80))
+				if ((LA11_1==78))
 				{
 					alt11 = 1;
 				}
-				else if ((LA11_1==75))
+				else if ((LA11_1==73))
 				{
 					alt11 = 2;
 				}
@@ -1949,8 +1947,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:91:25: v= 'true'
 					{
 					DebugLocation(91, 26);
-					v=(IToken)Match(input,80,Follow._80_in_define663); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_80.Add(v);
+					v=(IToken)Match(input,78,Follow._78_in_define663); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_78.Add(v);
 
 
 					}
@@ -1960,8 +1958,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					// LTS.g:91:36: v= 'false'
 					{
 					DebugLocation(91, 37);
-					v=(IToken)Match(input,75,Follow._75_in_define669); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_75.Add(v);
+					v=(IToken)Match(input,73,Follow._73_in_define669); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_73.Add(v);
 
 
 					}
@@ -2024,8 +2022,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				if (state.backtracking == 0) stream_37.Add(char_literal46);
 
 				DebugLocation(92, 11);
-				string_literal47=(IToken)Match(input,73,Follow._73_in_define694); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_73.Add(string_literal47);
+				string_literal47=(IToken)Match(input,71,Follow._71_in_define694); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_71.Add(string_literal47);
 
 				DebugLocation(92, 20);
 				ID48=(IToken)Match(input,ID,Follow._ID_in_define696); if (state.failed) return retval; 
@@ -2163,12 +2161,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree ID67_tree = default(CommonTree);
 		CommonTree char_literal69_tree = default(CommonTree);
 		CommonTree char_literal71_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
-		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
+		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
+		RewriteRuleITokenStream stream_79=new RewriteRuleITokenStream(adaptor,"token 79");
 		RewriteRuleITokenStream stream_59=new RewriteRuleITokenStream(adaptor,"token 59");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
+		RewriteRuleITokenStream stream_64=new RewriteRuleITokenStream(adaptor,"token 64");
 		RewriteRuleSubtreeStream stream_recordExpression=new RewriteRuleSubtreeStream(adaptor,"rule recordExpression");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_range=new RewriteRuleSubtreeStream(adaptor,"rule range");
@@ -2183,7 +2181,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(18, false);
 			int LA18_1 = input.LA(1);
 
-			if ((LA18_1==81))
+			if ((LA18_1==79))
 			{
 				int LA18_2 = input.LA(2);
 
@@ -2222,8 +2220,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:96:7: 'var' ID ( range )? '=' recordExpression ';'
 				{
 				DebugLocation(96, 7);
-				string_literal51=(IToken)Match(input,81,Follow._81_in_letDefinition727); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_81.Add(string_literal51);
+				string_literal51=(IToken)Match(input,79,Follow._79_in_letDefinition727); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_79.Add(string_literal51);
 
 				DebugLocation(96, 13);
 				ID52=(IToken)Match(input,ID,Follow._ID_in_letDefinition729); if (state.failed) return retval; 
@@ -2328,16 +2326,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:97:7: 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';'
 				{
 				DebugLocation(97, 7);
-				string_literal57=(IToken)Match(input,81,Follow._81_in_letDefinition759); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_81.Add(string_literal57);
+				string_literal57=(IToken)Match(input,79,Follow._79_in_letDefinition759); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_79.Add(string_literal57);
 
 				DebugLocation(97, 13);
 				ID58=(IToken)Match(input,ID,Follow._ID_in_letDefinition761); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID58);
 
 				DebugLocation(97, 16);
-				char_literal59=(IToken)Match(input,66,Follow._66_in_letDefinition763); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_66.Add(char_literal59);
+				char_literal59=(IToken)Match(input,64,Follow._64_in_letDefinition763); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_64.Add(char_literal59);
 
 				DebugLocation(97, 20);
 				PushFollow(Follow._expression_in_letDefinition765);
@@ -2346,8 +2344,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_expression.Add(expression60.Tree);
 				DebugLocation(97, 31);
-				char_literal61=(IToken)Match(input,69,Follow._69_in_letDefinition767); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_69.Add(char_literal61);
+				char_literal61=(IToken)Match(input,67,Follow._67_in_letDefinition767); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_67.Add(char_literal61);
 
 				DebugLocation(97, 35);
 				// LTS.g:97:35: ( range )?
@@ -2492,8 +2490,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:98:7: 'var' ID ( range )? ( '=' expression )? ';'
 				{
 				DebugLocation(98, 7);
-				string_literal66=(IToken)Match(input,81,Follow._81_in_letDefinition809); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_81.Add(string_literal66);
+				string_literal66=(IToken)Match(input,79,Follow._79_in_letDefinition809); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_79.Add(string_literal66);
 
 				DebugLocation(98, 13);
 				ID67=(IToken)Match(input,ID,Follow._ID_in_letDefinition811); if (state.failed) return retval; 
@@ -2683,9 +2681,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal74_tree = default(CommonTree);
 		CommonTree char_literal75_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_48=new RewriteRuleITokenStream(adaptor,"token 48");
-		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
 		RewriteRuleITokenStream stream_51=new RewriteRuleITokenStream(adaptor,"token 51");
-		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
+		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "range");
 		DebugLocation(101, 4);
@@ -2702,8 +2700,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking == 0) stream_51.Add(char_literal72);
 
 			DebugLocation(102, 11);
-			char_literal73=(IToken)Match(input,83,Follow._83_in_range858); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_83.Add(char_literal73);
+			char_literal73=(IToken)Match(input,81,Follow._81_in_range858); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_81.Add(char_literal73);
 
 			DebugLocation(102, 16);
 			PushFollow(Follow._additiveExpression_in_range862);
@@ -2722,8 +2720,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(b.Tree);
 			DebugLocation(102, 62);
-			char_literal75=(IToken)Match(input,87,Follow._87_in_range870); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_87.Add(char_literal75);
+			char_literal75=(IToken)Match(input,85,Follow._85_in_range870); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_85.Add(char_literal75);
 
 
 
@@ -2821,8 +2819,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree char_literal78_tree = default(CommonTree);
 		CommonTree char_literal80_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_44=new RewriteRuleITokenStream(adaptor,"token 44");
-		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
-		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
+		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
+		RewriteRuleITokenStream stream_64=new RewriteRuleITokenStream(adaptor,"token 64");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "recordExpression");
 		DebugLocation(105, 4);
@@ -2835,8 +2833,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:106:7: '[' expression ( ',' expression )* ']'
 			{
 			DebugLocation(106, 7);
-			char_literal76=(IToken)Match(input,66,Follow._66_in_recordExpression899); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_66.Add(char_literal76);
+			char_literal76=(IToken)Match(input,64,Follow._64_in_recordExpression899); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_64.Add(char_literal76);
 
 			DebugLocation(106, 11);
 			PushFollow(Follow._expression_in_recordExpression901);
@@ -2891,8 +2889,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(19); }
 
 			DebugLocation(106, 42);
-			char_literal80=(IToken)Match(input,69,Follow._69_in_recordExpression912); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_69.Add(char_literal80);
+			char_literal80=(IToken)Match(input,67,Follow._67_in_recordExpression912); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_67.Add(char_literal80);
 
 
 
@@ -3253,9 +3251,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal92_tree = default(CommonTree);
 		CommonTree char_literal94_tree = default(CommonTree);
 		CommonTree char_literal96_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_parallelExpr=new RewriteRuleSubtreeStream(adaptor,"rule parallelExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
@@ -3270,11 +3268,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(26, false);
 			int LA26_1 = input.LA(1);
 
-			if ((LA26_1==ID||LA26_1==40||(LA26_1>=64 && LA26_1<=67)||LA26_1==85))
+			if ((LA26_1==ID||LA26_1==40||(LA26_1>=64 && LA26_1<=65)||LA26_1==83))
 			{
 				alt26 = 1;
 			}
-			else if ((LA26_1==86))
+			else if ((LA26_1==84))
 			{
 				alt26 = 2;
 			}
@@ -3305,7 +3303,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(24, false);
 				int LA24_1 = input.LA(1);
 
-				if ((LA24_1==86))
+				if ((LA24_1==84))
 				{
 					int LA24_2 = input.LA(2);
 
@@ -3325,7 +3323,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						throw nvae;
 					}
 				}
-				else if ((LA24_1==EOF||LA24_1==41||LA24_1==52||LA24_1==85))
+				else if ((LA24_1==EOF||LA24_1==41||LA24_1==52||LA24_1==83))
 				{
 					alt24 = 2;
 				}
@@ -3353,7 +3351,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(23, false);
 						int LA23_1 = input.LA(1);
 
-						if ((LA23_1==86))
+						if ((LA23_1==84))
 						{
 							int LA23_2 = input.LA(2);
 
@@ -3374,8 +3372,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							// LTS.g:115:40: '|||' parallelExpr
 							{
 							DebugLocation(115, 40);
-							string_literal90=(IToken)Match(input,86,Follow._86_in_interleaveExpr1024); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_86.Add(string_literal90);
+							string_literal90=(IToken)Match(input,84,Follow._84_in_interleaveExpr1024); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_84.Add(string_literal90);
 
 							DebugLocation(115, 46);
 							PushFollow(Follow._parallelExpr_in_interleaveExpr1026);
@@ -3407,7 +3405,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 					{
 					// AST REWRITE
-					// elements: 86, parallelExpr
+					// elements: 84, parallelExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -3425,7 +3423,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
 						DebugLocation(115, 67);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_86.NextNode(), root_1);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_84.NextNode(), root_1);
 
 						DebugLocation(115, 73);
 						if (!(stream_parallelExpr.HasNext))
@@ -3495,8 +3493,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:118:7: '|||' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
 				DebugLocation(118, 7);
-				string_literal92=(IToken)Match(input,86,Follow._86_in_interleaveExpr1067); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_86.Add(string_literal92);
+				string_literal92=(IToken)Match(input,84,Follow._84_in_interleaveExpr1067); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(string_literal92);
 
 				DebugLocation(118, 13);
 				PushFollow(Follow._paralDef_in_interleaveExpr1069);
@@ -3670,7 +3668,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal100_tree = default(CommonTree);
 		CommonTree char_literal102_tree = default(CommonTree);
 		CommonTree char_literal104_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
@@ -3687,11 +3685,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(30, false);
 			int LA30_1 = input.LA(1);
 
-			if ((LA30_1==ID||LA30_1==40||(LA30_1>=64 && LA30_1<=67)))
+			if ((LA30_1==ID||LA30_1==40||(LA30_1>=64 && LA30_1<=65)))
 			{
 				alt30 = 1;
 			}
-			else if ((LA30_1==85))
+			else if ((LA30_1==83))
 			{
 				alt30 = 2;
 			}
@@ -3722,7 +3720,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(28, false);
 				int LA28_1 = input.LA(1);
 
-				if ((LA28_1==85))
+				if ((LA28_1==83))
 				{
 					int LA28_2 = input.LA(2);
 
@@ -3742,7 +3740,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						throw nvae;
 					}
 				}
-				else if ((LA28_1==EOF||LA28_1==41||LA28_1==52||LA28_1==86))
+				else if ((LA28_1==EOF||LA28_1==41||LA28_1==52||LA28_1==84))
 				{
 					alt28 = 2;
 				}
@@ -3770,7 +3768,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(27, false);
 						int LA27_1 = input.LA(1);
 
-						if ((LA27_1==85))
+						if ((LA27_1==83))
 						{
 							int LA27_2 = input.LA(2);
 
@@ -3791,8 +3789,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							// LTS.g:123:40: '||' externalChoiceExpr
 							{
 							DebugLocation(123, 40);
-							string_literal98=(IToken)Match(input,85,Follow._85_in_parallelExpr1137); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_85.Add(string_literal98);
+							string_literal98=(IToken)Match(input,83,Follow._83_in_parallelExpr1137); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_83.Add(string_literal98);
 
 							DebugLocation(123, 45);
 							PushFollow(Follow._externalChoiceExpr_in_parallelExpr1139);
@@ -3824,7 +3822,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 					{
 					// AST REWRITE
-					// elements: 85, externalChoiceExpr
+					// elements: 83, externalChoiceExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -3842,7 +3840,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
 						DebugLocation(123, 72);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_85.NextNode(), root_1);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_83.NextNode(), root_1);
 
 						DebugLocation(123, 77);
 						if (!(stream_externalChoiceExpr.HasNext))
@@ -3912,8 +3910,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:126:7: '||' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
 				DebugLocation(126, 7);
-				string_literal100=(IToken)Match(input,85,Follow._85_in_parallelExpr1180); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_85.Add(string_literal100);
+				string_literal100=(IToken)Match(input,83,Follow._83_in_parallelExpr1180); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_83.Add(string_literal100);
 
 				DebugLocation(126, 12);
 				PushFollow(Follow._paralDef_in_parallelExpr1182);
@@ -4087,9 +4085,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal108_tree = default(CommonTree);
 		CommonTree char_literal110_tree = default(CommonTree);
 		CommonTree char_literal112_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
+		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
@@ -4104,11 +4102,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(34, false);
 			int LA34_1 = input.LA(1);
 
-			if ((LA34_1==ID||LA34_1==40||(LA34_1>=64 && LA34_1<=66)))
+			if ((LA34_1==ID||LA34_1==40||LA34_1==64))
 			{
 				alt34 = 1;
 			}
-			else if ((LA34_1==67))
+			else if ((LA34_1==65))
 			{
 				alt34 = 2;
 			}
@@ -4139,11 +4137,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(32, false);
 				int LA32_1 = input.LA(1);
 
-				if ((LA32_1==67))
+				if ((LA32_1==65))
 				{
 					alt32 = 1;
 				}
-				else if ((LA32_1==EOF||LA32_1==41||LA32_1==52||(LA32_1>=85 && LA32_1<=86)))
+				else if ((LA32_1==EOF||LA32_1==41||LA32_1==52||(LA32_1>=83 && LA32_1<=84)))
 				{
 					alt32 = 2;
 				}
@@ -4171,7 +4169,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(31, false);
 						int LA31_1 = input.LA(1);
 
-						if ((LA31_1==67))
+						if ((LA31_1==65))
 						{
 							alt31 = 1;
 						}
@@ -4185,8 +4183,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							// LTS.g:131:40: '[]' guardExpr
 							{
 							DebugLocation(131, 40);
-							string_literal106=(IToken)Match(input,67,Follow._67_in_externalChoiceExpr1250); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_67.Add(string_literal106);
+							string_literal106=(IToken)Match(input,65,Follow._65_in_externalChoiceExpr1250); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_65.Add(string_literal106);
 
 							DebugLocation(131, 45);
 							PushFollow(Follow._guardExpr_in_externalChoiceExpr1252);
@@ -4218,7 +4216,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 					{
 					// AST REWRITE
-					// elements: 67, guardExpr
+					// elements: 65, guardExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -4236,7 +4234,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
 						DebugLocation(131, 63);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_67.NextNode(), root_1);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_65.NextNode(), root_1);
 
 						DebugLocation(131, 68);
 						if (!(stream_guardExpr.HasNext))
@@ -4306,8 +4304,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:134:7: '[]' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
 				DebugLocation(134, 7);
-				string_literal108=(IToken)Match(input,67,Follow._67_in_externalChoiceExpr1293); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_67.Add(string_literal108);
+				string_literal108=(IToken)Match(input,65,Follow._65_in_externalChoiceExpr1293); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_65.Add(string_literal108);
 
 				DebugLocation(134, 12);
 				PushFollow(Follow._paralDef_in_externalChoiceExpr1295);
@@ -4494,10 +4492,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree char_literal125_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_44=new RewriteRuleITokenStream(adaptor,"token 44");
 		RewriteRuleITokenStream stream_48=new RewriteRuleITokenStream(adaptor,"token 48");
-		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_51=new RewriteRuleITokenStream(adaptor,"token 51");
-		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
+		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "paralDef");
 		DebugLocation(137, 4);
@@ -4553,8 +4551,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				if (state.backtracking == 0) stream_51.Add(char_literal115);
 
 				DebugLocation(138, 14);
-				char_literal116=(IToken)Match(input,83,Follow._83_in_paralDef1340); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_83.Add(char_literal116);
+				char_literal116=(IToken)Match(input,81,Follow._81_in_paralDef1340); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_81.Add(char_literal116);
 
 				DebugLocation(138, 19);
 				PushFollow(Follow._additiveExpression_in_paralDef1344);
@@ -4573,8 +4571,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(b.Tree);
 				DebugLocation(138, 65);
-				char_literal118=(IToken)Match(input,87,Follow._87_in_paralDef1352); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_87.Add(char_literal118);
+				char_literal118=(IToken)Match(input,85,Follow._85_in_paralDef1352); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_85.Add(char_literal118);
 
 
 
@@ -4633,8 +4631,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				if (state.backtracking == 0) stream_51.Add(char_literal120);
 
 				DebugLocation(139, 14);
-				char_literal121=(IToken)Match(input,83,Follow._83_in_paralDef1378); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_83.Add(char_literal121);
+				char_literal121=(IToken)Match(input,81,Follow._81_in_paralDef1378); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_81.Add(char_literal121);
 
 				DebugLocation(139, 18);
 				PushFollow(Follow._additiveExpression_in_paralDef1380);
@@ -4689,8 +4687,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				} finally { DebugExitSubRule(35); }
 
 				DebugLocation(139, 65);
-				char_literal125=(IToken)Match(input,87,Follow._87_in_paralDef1391); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_87.Add(char_literal125);
+				char_literal125=(IToken)Match(input,85,Follow._85_in_paralDef1391); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_85.Add(char_literal125);
 
 
 
@@ -4796,8 +4794,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree char_literal126_tree = default(CommonTree);
 		CommonTree char_literal128_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
-		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
+		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
+		RewriteRuleITokenStream stream_64=new RewriteRuleITokenStream(adaptor,"token 64");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		try { DebugEnterRule(GrammarFileName, "guardExpr");
@@ -4811,11 +4809,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			try { DebugEnterDecision(37, false);
 			int LA37_1 = input.LA(1);
 
-			if ((LA37_1==66))
+			if ((LA37_1==64))
 			{
 				alt37 = 1;
 			}
-			else if ((LA37_1==ID||LA37_1==40||(LA37_1>=64 && LA37_1<=65)))
+			else if ((LA37_1==ID||LA37_1==40))
 			{
 				alt37 = 2;
 			}
@@ -4834,8 +4832,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:143:7: '[' conditionalOrExpression ']' guardExpr
 				{
 				DebugLocation(143, 7);
-				char_literal126=(IToken)Match(input,66,Follow._66_in_guardExpr1419); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_66.Add(char_literal126);
+				char_literal126=(IToken)Match(input,64,Follow._64_in_guardExpr1419); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_64.Add(char_literal126);
 
 				DebugLocation(143, 11);
 				PushFollow(Follow._conditionalOrExpression_in_guardExpr1421);
@@ -4844,8 +4842,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression127.Tree);
 				DebugLocation(143, 35);
-				char_literal128=(IToken)Match(input,69,Follow._69_in_guardExpr1423); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_69.Add(char_literal128);
+				char_literal128=(IToken)Match(input,67,Follow._67_in_guardExpr1423); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_67.Add(char_literal128);
 
 				DebugLocation(143, 39);
 				PushFollow(Follow._guardExpr_in_guardExpr1425);
@@ -4980,11 +4978,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 				int LA39_2 = input.LA(2);
 
-				if (((LA39_2>=46 && LA39_2<=47)||LA39_2==83))
+				if (((LA39_2>=46 && LA39_2<=47)||LA39_2==81))
 				{
 					alt39 = 1;
 				}
-				else if ((LA39_2==EOF||(LA39_2>=40 && LA39_2<=41)||LA39_2==52||LA39_2==67||(LA39_2>=85 && LA39_2<=86)))
+				else if ((LA39_2==EOF||(LA39_2>=40 && LA39_2<=41)||LA39_2==52||LA39_2==65||(LA39_2>=83 && LA39_2<=84)))
 				{
 					alt39 = 2;
 				}
@@ -4996,7 +4994,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					throw nvae;
 				}
 			}
-			else if ((LA39_1==40||(LA39_1>=64 && LA39_1<=65)))
+			else if ((LA39_1==40))
 			{
 				alt39 = 2;
 			}
@@ -5027,7 +5025,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(38, false);
 				int LA38_1 = input.LA(1);
 
-				if ((LA38_1==83))
+				if ((LA38_1==81))
 				{
 					alt38 = 1;
 				}
@@ -5158,7 +5156,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_atom();
 	partial void LeaveRule_atom();
 	// $ANTLR start "atom"
-	// LTS.g:152:1: atom : ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | 'Stop' ( '(' ! ')' !)? | 'Skip' ( '(' ! ')' !)? | '(' interleaveExpr ')' -> interleaveExpr );
+	// LTS.g:152:1: atom : ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | '(' interleaveExpr ')' -> interleaveExpr );
 	[GrammarRule("atom")]
 	private AstParserRuleReturnScope<CommonTree, IToken> atom()
 	{
@@ -5175,30 +5173,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		IToken char_literal137 = default(IToken);
 		IToken char_literal139 = default(IToken);
 		IToken char_literal141 = default(IToken);
-		IToken string_literal142 = default(IToken);
-		IToken char_literal143 = default(IToken);
+		IToken char_literal142 = default(IToken);
 		IToken char_literal144 = default(IToken);
-		IToken string_literal145 = default(IToken);
-		IToken char_literal146 = default(IToken);
-		IToken char_literal147 = default(IToken);
-		IToken char_literal148 = default(IToken);
-		IToken char_literal150 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> expression138 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> expression140 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr149 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr143 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree ID136_tree = default(CommonTree);
 		CommonTree char_literal137_tree = default(CommonTree);
 		CommonTree char_literal139_tree = default(CommonTree);
 		CommonTree char_literal141_tree = default(CommonTree);
-		CommonTree string_literal142_tree = default(CommonTree);
-		CommonTree char_literal143_tree = default(CommonTree);
+		CommonTree char_literal142_tree = default(CommonTree);
 		CommonTree char_literal144_tree = default(CommonTree);
-		CommonTree string_literal145_tree = default(CommonTree);
-		CommonTree char_literal146_tree = default(CommonTree);
-		CommonTree char_literal147_tree = default(CommonTree);
-		CommonTree char_literal148_tree = default(CommonTree);
-		CommonTree char_literal150_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_44=new RewriteRuleITokenStream(adaptor,"token 44");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_40=new RewriteRuleITokenStream(adaptor,"token 40");
@@ -5211,42 +5197,28 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 18)) { return retval; }
 
-			// LTS.g:153:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | 'Stop' ( '(' ! ')' !)? | 'Skip' ( '(' ! ')' !)? | '(' interleaveExpr ')' -> interleaveExpr )
-			int alt45=4;
-			try { DebugEnterDecision(45, false);
-			switch (input.LA(1))
-			{
-			case ID:
-				{
-				alt45 = 1;
-				}
-				break;
-			case 65:
-				{
-				alt45 = 2;
-				}
-				break;
-			case 64:
-				{
-				alt45 = 3;
-				}
-				break;
-			case 40:
-				{
-				alt45 = 4;
-				}
-				break;
-			default:
-				{
-					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 45, 0, input, 1);
-					DebugRecognitionException(nvae);
-					throw nvae;
-				}
-			}
+			// LTS.g:153:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | '(' interleaveExpr ')' -> interleaveExpr )
+			int alt43=2;
+			try { DebugEnterDecision(43, false);
+			int LA43_1 = input.LA(1);
 
-			} finally { DebugExitDecision(45); }
-			switch (alt45)
+			if ((LA43_1==ID))
+			{
+				alt43 = 1;
+			}
+			else if ((LA43_1==40))
+			{
+				alt43 = 2;
+			}
+			else
+			{
+				if (state.backtracking>0) {state.failed=true; return retval;}
+				NoViableAltException nvae = new NoViableAltException("", 43, 0, input, 1);
+				DebugRecognitionException(nvae);
+				throw nvae;
+			}
+			} finally { DebugExitDecision(43); }
+			switch (alt43)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -5285,7 +5257,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					try { DebugEnterDecision(41, false);
 					int LA41_1 = input.LA(1);
 
-					if (((LA41_1>=ID && LA41_1<=INT)||LA41_1==35||LA41_1==40||LA41_1==43||LA41_1==45||LA41_1==75||LA41_1==80))
+					if (((LA41_1>=ID && LA41_1<=INT)||LA41_1==35||LA41_1==40||LA41_1==43||LA41_1==45||LA41_1==73||LA41_1==78))
 					{
 						alt41 = 1;
 					}
@@ -5415,109 +5387,21 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:154:7: 'Stop' ( '(' ! ')' !)?
+				// LTS.g:154:7: '(' interleaveExpr ')'
 				{
-				root_0 = (CommonTree)adaptor.Nil();
-
 				DebugLocation(154, 7);
-				string_literal142=(IToken)Match(input,65,Follow._65_in_atom1549); if (state.failed) return retval;
-				if (state.backtracking == 0) {
-				string_literal142_tree = (CommonTree)adaptor.Create(string_literal142);
-				adaptor.AddChild(root_0, string_literal142_tree);
-				}
-				DebugLocation(154, 14);
-				// LTS.g:154:14: ( '(' ! ')' !)?
-				int alt43=2;
-				try { DebugEnterSubRule(43);
-				try { DebugEnterDecision(43, false);
-				int LA43_1 = input.LA(1);
+				char_literal142=(IToken)Match(input,40,Follow._40_in_atom1549); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_40.Add(char_literal142);
 
-				if ((LA43_1==40))
-				{
-					alt43 = 1;
-				}
-				} finally { DebugExitDecision(43); }
-				switch (alt43)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// LTS.g:154:16: '(' ! ')' !
-					{
-					DebugLocation(154, 19);
-					char_literal143=(IToken)Match(input,40,Follow._40_in_atom1553); if (state.failed) return retval;
-					DebugLocation(154, 24);
-					char_literal144=(IToken)Match(input,41,Follow._41_in_atom1556); if (state.failed) return retval;
-
-					}
-					break;
-
-				}
-				} finally { DebugExitSubRule(43); }
-
-
-				}
-				break;
-			case 3:
-				DebugEnterAlt(3);
-				// LTS.g:155:7: 'Skip' ( '(' ! ')' !)?
-				{
-				root_0 = (CommonTree)adaptor.Nil();
-
-				DebugLocation(155, 7);
-				string_literal145=(IToken)Match(input,64,Follow._64_in_atom1568); if (state.failed) return retval;
-				if (state.backtracking == 0) {
-				string_literal145_tree = (CommonTree)adaptor.Create(string_literal145);
-				adaptor.AddChild(root_0, string_literal145_tree);
-				}
-				DebugLocation(155, 14);
-				// LTS.g:155:14: ( '(' ! ')' !)?
-				int alt44=2;
-				try { DebugEnterSubRule(44);
-				try { DebugEnterDecision(44, false);
-				int LA44_1 = input.LA(1);
-
-				if ((LA44_1==40))
-				{
-					alt44 = 1;
-				}
-				} finally { DebugExitDecision(44); }
-				switch (alt44)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// LTS.g:155:16: '(' ! ')' !
-					{
-					DebugLocation(155, 19);
-					char_literal146=(IToken)Match(input,40,Follow._40_in_atom1572); if (state.failed) return retval;
-					DebugLocation(155, 24);
-					char_literal147=(IToken)Match(input,41,Follow._41_in_atom1575); if (state.failed) return retval;
-
-					}
-					break;
-
-				}
-				} finally { DebugExitSubRule(44); }
-
-
-				}
-				break;
-			case 4:
-				DebugEnterAlt(4);
-				// LTS.g:156:7: '(' interleaveExpr ')'
-				{
-				DebugLocation(156, 7);
-				char_literal148=(IToken)Match(input,40,Follow._40_in_atom1587); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_40.Add(char_literal148);
-
-				DebugLocation(156, 11);
-				PushFollow(Follow._interleaveExpr_in_atom1589);
-				interleaveExpr149=interleaveExpr();
+				DebugLocation(154, 11);
+				PushFollow(Follow._interleaveExpr_in_atom1551);
+				interleaveExpr143=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr149.Tree);
-				DebugLocation(156, 26);
-				char_literal150=(IToken)Match(input,41,Follow._41_in_atom1591); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_41.Add(char_literal150);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr143.Tree);
+				DebugLocation(154, 26);
+				char_literal144=(IToken)Match(input,41,Follow._41_in_atom1553); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_41.Add(char_literal144);
 
 
 
@@ -5534,9 +5418,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 156:30: -> interleaveExpr
+				// 154:30: -> interleaveExpr
 				{
-					DebugLocation(156, 33);
+					DebugLocation(154, 33);
 					adaptor.AddChild(root_0, stream_interleaveExpr.NextTree());
 
 				}
@@ -5570,7 +5454,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 18, atom_StartIndex); }
 
 		}
-		DebugLocation(157, 4);
+		DebugLocation(155, 4);
 		} finally { DebugExitRule(GrammarFileName, "atom"); }
 		return retval;
 
@@ -5580,7 +5464,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventName();
 	partial void LeaveRule_eventName();
 	// $ANTLR start "eventName"
-	// LTS.g:159:1: eventName : ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) ;
+	// LTS.g:157:1: eventName : ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) ;
 	[GrammarRule("eventName")]
 	private AstParserRuleReturnScope<CommonTree, IToken> eventName()
 	{
@@ -5593,74 +5477,74 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID151 = default(IToken);
-		IToken char_literal152 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression153 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken ID145 = default(IToken);
+		IToken char_literal146 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression147 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID151_tree = default(CommonTree);
-		CommonTree char_literal152_tree = default(CommonTree);
+		CommonTree ID145_tree = default(CommonTree);
+		CommonTree char_literal146_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_47=new RewriteRuleITokenStream(adaptor,"token 47");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "eventName");
-		DebugLocation(159, 4);
+		DebugLocation(157, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 19)) { return retval; }
 
-			// LTS.g:160:5: ( ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) )
+			// LTS.g:158:5: ( ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) )
 			DebugEnterAlt(1);
-			// LTS.g:160:7: ID ( '.' additiveExpression )*
+			// LTS.g:158:7: ID ( '.' additiveExpression )*
 			{
-			DebugLocation(160, 7);
-			ID151=(IToken)Match(input,ID,Follow._ID_in_eventName1612); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_ID.Add(ID151);
+			DebugLocation(158, 7);
+			ID145=(IToken)Match(input,ID,Follow._ID_in_eventName1574); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_ID.Add(ID145);
 
-			DebugLocation(160, 10);
-			// LTS.g:160:10: ( '.' additiveExpression )*
-			try { DebugEnterSubRule(46);
+			DebugLocation(158, 10);
+			// LTS.g:158:10: ( '.' additiveExpression )*
+			try { DebugEnterSubRule(44);
 			while (true)
 			{
-				int alt46=2;
-				try { DebugEnterDecision(46, false);
-				int LA46_1 = input.LA(1);
+				int alt44=2;
+				try { DebugEnterDecision(44, false);
+				int LA44_1 = input.LA(1);
 
-				if ((LA46_1==47))
+				if ((LA44_1==47))
 				{
-					alt46 = 1;
+					alt44 = 1;
 				}
 
 
-				} finally { DebugExitDecision(46); }
-				switch ( alt46 )
+				} finally { DebugExitDecision(44); }
+				switch ( alt44 )
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:160:12: '.' additiveExpression
+					// LTS.g:158:12: '.' additiveExpression
 					{
-					DebugLocation(160, 12);
-					char_literal152=(IToken)Match(input,47,Follow._47_in_eventName1616); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_47.Add(char_literal152);
+					DebugLocation(158, 12);
+					char_literal146=(IToken)Match(input,47,Follow._47_in_eventName1578); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_47.Add(char_literal146);
 
-					DebugLocation(160, 16);
-					PushFollow(Follow._additiveExpression_in_eventName1618);
-					additiveExpression153=additiveExpression();
+					DebugLocation(158, 16);
+					PushFollow(Follow._additiveExpression_in_eventName1580);
+					additiveExpression147=additiveExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression153.Tree);
+					if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression147.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop46;
+					goto loop44;
 				}
 			}
 
-			loop46:
+			loop44:
 				;
 
-			} finally { DebugExitSubRule(46); }
+			} finally { DebugExitSubRule(44); }
 
 
 
@@ -5677,22 +5561,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 160:38: -> ^( EVENT_NAME_NODE ID ( additiveExpression )* )
+			// 158:38: -> ^( EVENT_NAME_NODE ID ( additiveExpression )* )
 			{
-				DebugLocation(160, 41);
-				// LTS.g:160:41: ^( EVENT_NAME_NODE ID ( additiveExpression )* )
+				DebugLocation(158, 41);
+				// LTS.g:158:41: ^( EVENT_NAME_NODE ID ( additiveExpression )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(160, 43);
+				DebugLocation(158, 43);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EVENT_NAME_NODE, "EVENT_NAME_NODE"), root_1);
 
-				DebugLocation(160, 59);
+				DebugLocation(158, 59);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(160, 62);
-				// LTS.g:160:62: ( additiveExpression )*
+				DebugLocation(158, 62);
+				// LTS.g:158:62: ( additiveExpression )*
 				while ( stream_additiveExpression.HasNext )
 				{
-					DebugLocation(160, 62);
+					DebugLocation(158, 62);
 					adaptor.AddChild(root_1, stream_additiveExpression.NextTree());
 
 				}
@@ -5730,7 +5614,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 19, eventName_StartIndex); }
 
 		}
-		DebugLocation(161, 4);
+		DebugLocation(159, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventName"); }
 		return retval;
 
@@ -5740,7 +5624,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_guard();
 	partial void LeaveRule_guard();
 	// $ANTLR start "guard"
-	// LTS.g:165:8: public guard : ( conditionalOrExpression )? EOF !;
+	// LTS.g:163:8: public guard : ( conditionalOrExpression )? EOF !;
 	[GrammarRule("guard")]
 	public AstParserRuleReturnScope<CommonTree, IToken> guard()
 	{
@@ -5753,55 +5637,55 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken EOF155 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression154 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken EOF149 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression148 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree EOF155_tree = default(CommonTree);
+		CommonTree EOF149_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "guard");
-		DebugLocation(165, 4);
+		DebugLocation(163, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 20)) { return retval; }
 
-			// LTS.g:166:5: ( ( conditionalOrExpression )? EOF !)
+			// LTS.g:164:5: ( ( conditionalOrExpression )? EOF !)
 			DebugEnterAlt(1);
-			// LTS.g:166:7: ( conditionalOrExpression )? EOF !
+			// LTS.g:164:7: ( conditionalOrExpression )? EOF !
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(166, 7);
-			// LTS.g:166:7: ( conditionalOrExpression )?
-			int alt47=2;
-			try { DebugEnterSubRule(47);
-			try { DebugEnterDecision(47, false);
-			int LA47_1 = input.LA(1);
+			DebugLocation(164, 7);
+			// LTS.g:164:7: ( conditionalOrExpression )?
+			int alt45=2;
+			try { DebugEnterSubRule(45);
+			try { DebugEnterDecision(45, false);
+			int LA45_1 = input.LA(1);
 
-			if (((LA47_1>=ID && LA47_1<=INT)||LA47_1==35||LA47_1==40||LA47_1==43||LA47_1==45||LA47_1==75||LA47_1==80))
+			if (((LA45_1>=ID && LA45_1<=INT)||LA45_1==35||LA45_1==40||LA45_1==43||LA45_1==45||LA45_1==73||LA45_1==78))
 			{
-				alt47 = 1;
+				alt45 = 1;
 			}
-			} finally { DebugExitDecision(47); }
-			switch (alt47)
+			} finally { DebugExitDecision(45); }
+			switch (alt45)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:166:7: conditionalOrExpression
+				// LTS.g:164:7: conditionalOrExpression
 				{
-				DebugLocation(166, 7);
-				PushFollow(Follow._conditionalOrExpression_in_guard1654);
-				conditionalOrExpression154=conditionalOrExpression();
+				DebugLocation(164, 7);
+				PushFollow(Follow._conditionalOrExpression_in_guard1616);
+				conditionalOrExpression148=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalOrExpression154.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalOrExpression148.Tree);
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(47); }
+			} finally { DebugExitSubRule(45); }
 
-			DebugLocation(166, 35);
-			EOF155=(IToken)Match(input,EOF,Follow._EOF_in_guard1657); if (state.failed) return retval;
+			DebugLocation(164, 35);
+			EOF149=(IToken)Match(input,EOF,Follow._EOF_in_guard1619); if (state.failed) return retval;
 
 			}
 
@@ -5826,7 +5710,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 20, guard_StartIndex); }
 
 		}
-		DebugLocation(167, 4);
+		DebugLocation(165, 4);
 		} finally { DebugExitRule(GrammarFileName, "guard"); }
 		return retval;
 
@@ -5836,7 +5720,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_program();
 	partial void LeaveRule_program();
 	// $ANTLR start "program"
-	// LTS.g:169:8: public program : ( statement )* EOF -> ^( PROGRAM_NODE ( statement )* ) ;
+	// LTS.g:167:8: public program : ( statement )* EOF -> ^( PROGRAM_NODE ( statement )* ) ;
 	[GrammarRule("program")]
 	public AstParserRuleReturnScope<CommonTree, IToken> program()
 	{
@@ -5849,67 +5733,67 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken EOF157 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> statement156 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken EOF151 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> statement150 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree EOF157_tree = default(CommonTree);
+		CommonTree EOF151_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_EOF=new RewriteRuleITokenStream(adaptor,"token EOF");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "program");
-		DebugLocation(169, 4);
+		DebugLocation(167, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 21)) { return retval; }
 
-			// LTS.g:170:5: ( ( statement )* EOF -> ^( PROGRAM_NODE ( statement )* ) )
+			// LTS.g:168:5: ( ( statement )* EOF -> ^( PROGRAM_NODE ( statement )* ) )
 			DebugEnterAlt(1);
-			// LTS.g:170:7: ( statement )* EOF
+			// LTS.g:168:7: ( statement )* EOF
 			{
-			DebugLocation(170, 7);
-			// LTS.g:170:7: ( statement )*
-			try { DebugEnterSubRule(48);
+			DebugLocation(168, 7);
+			// LTS.g:168:7: ( statement )*
+			try { DebugEnterSubRule(46);
 			while (true)
 			{
-				int alt48=2;
-				try { DebugEnterDecision(48, false);
-				int LA48_1 = input.LA(1);
+				int alt46=2;
+				try { DebugEnterDecision(46, false);
+				int LA46_1 = input.LA(1);
 
-				if (((LA48_1>=ID && LA48_1<=INT)||LA48_1==35||LA48_1==40||LA48_1==43||LA48_1==45||(LA48_1>=75 && LA48_1<=76)||LA48_1==80||(LA48_1>=82 && LA48_1<=83)))
+				if (((LA46_1>=ID && LA46_1<=INT)||LA46_1==35||LA46_1==40||LA46_1==43||LA46_1==45||(LA46_1>=73 && LA46_1<=74)||LA46_1==78||(LA46_1>=80 && LA46_1<=81)))
 				{
-					alt48 = 1;
+					alt46 = 1;
 				}
 
 
-				} finally { DebugExitDecision(48); }
-				switch ( alt48 )
+				} finally { DebugExitDecision(46); }
+				switch ( alt46 )
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:170:7: statement
+					// LTS.g:168:7: statement
 					{
-					DebugLocation(170, 7);
-					PushFollow(Follow._statement_in_program1677);
-					statement156=statement();
+					DebugLocation(168, 7);
+					PushFollow(Follow._statement_in_program1639);
+					statement150=statement();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_statement.Add(statement156.Tree);
+					if (state.backtracking == 0) stream_statement.Add(statement150.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop48;
+					goto loop46;
 				}
 			}
 
-			loop48:
+			loop46:
 				;
 
-			} finally { DebugExitSubRule(48); }
+			} finally { DebugExitSubRule(46); }
 
-			DebugLocation(170, 18);
-			EOF157=(IToken)Match(input,EOF,Follow._EOF_in_program1680); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_EOF.Add(EOF157);
+			DebugLocation(168, 18);
+			EOF151=(IToken)Match(input,EOF,Follow._EOF_in_program1642); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_EOF.Add(EOF151);
 
 
 
@@ -5926,20 +5810,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 170:22: -> ^( PROGRAM_NODE ( statement )* )
+			// 168:22: -> ^( PROGRAM_NODE ( statement )* )
 			{
-				DebugLocation(170, 25);
-				// LTS.g:170:25: ^( PROGRAM_NODE ( statement )* )
+				DebugLocation(168, 25);
+				// LTS.g:168:25: ^( PROGRAM_NODE ( statement )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(170, 27);
+				DebugLocation(168, 27);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PROGRAM_NODE, "PROGRAM_NODE"), root_1);
 
-				DebugLocation(170, 40);
-				// LTS.g:170:40: ( statement )*
+				DebugLocation(168, 40);
+				// LTS.g:168:40: ( statement )*
 				while ( stream_statement.HasNext )
 				{
-					DebugLocation(170, 40);
+					DebugLocation(168, 40);
 					adaptor.AddChild(root_1, stream_statement.NextTree());
 
 				}
@@ -5977,7 +5861,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 21, program_StartIndex); }
 
 		}
-		DebugLocation(171, 4);
+		DebugLocation(169, 4);
 		} finally { DebugExitRule(GrammarFileName, "program"); }
 		return retval;
 
@@ -5987,7 +5871,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventLabel();
 	partial void LeaveRule_eventLabel();
 	// $ANTLR start "eventLabel"
-	// LTS.g:173:8: public eventLabel : eventName EOF !;
+	// LTS.g:171:8: public eventLabel : eventName EOF !;
 	[GrammarRule("eventLabel")]
 	public AstParserRuleReturnScope<CommonTree, IToken> eventLabel()
 	{
@@ -6000,30 +5884,30 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken EOF159 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> eventName158 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken EOF153 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> eventName152 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree EOF159_tree = default(CommonTree);
+		CommonTree EOF153_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "eventLabel");
-		DebugLocation(173, 4);
+		DebugLocation(171, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 22)) { return retval; }
 
-			// LTS.g:174:5: ( eventName EOF !)
+			// LTS.g:172:5: ( eventName EOF !)
 			DebugEnterAlt(1);
-			// LTS.g:174:7: eventName EOF !
+			// LTS.g:172:7: eventName EOF !
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(174, 7);
-			PushFollow(Follow._eventName_in_eventLabel1708);
-			eventName158=eventName();
+			DebugLocation(172, 7);
+			PushFollow(Follow._eventName_in_eventLabel1670);
+			eventName152=eventName();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, eventName158.Tree);
-			DebugLocation(174, 20);
-			EOF159=(IToken)Match(input,EOF,Follow._EOF_in_eventLabel1710); if (state.failed) return retval;
+			if (state.backtracking == 0) adaptor.AddChild(root_0, eventName152.Tree);
+			DebugLocation(172, 20);
+			EOF153=(IToken)Match(input,EOF,Follow._EOF_in_eventLabel1672); if (state.failed) return retval;
 
 			}
 
@@ -6048,7 +5932,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 22, eventLabel_StartIndex); }
 
 		}
-		DebugLocation(175, 4);
+		DebugLocation(173, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventLabel"); }
 		return retval;
 
@@ -6058,7 +5942,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_select();
 	partial void LeaveRule_select();
 	// $ANTLR start "select"
-	// LTS.g:177:8: public select : ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF -> ^( SELECT_NODE ( paralDef )* ) ;
+	// LTS.g:175:8: public select : ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF -> ^( SELECT_NODE ( paralDef )* ) ;
 	[GrammarRule("select")]
 	public AstParserRuleReturnScope<CommonTree, IToken> select()
 	{
@@ -6071,156 +5955,156 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal161 = default(IToken);
-		IToken char_literal162 = default(IToken);
-		IToken EOF164 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef160 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef163 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal155 = default(IToken);
+		IToken char_literal156 = default(IToken);
+		IToken EOF158 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef154 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef157 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal161_tree = default(CommonTree);
-		CommonTree char_literal162_tree = default(CommonTree);
-		CommonTree EOF164_tree = default(CommonTree);
+		CommonTree char_literal155_tree = default(CommonTree);
+		CommonTree char_literal156_tree = default(CommonTree);
+		CommonTree EOF158_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_44=new RewriteRuleITokenStream(adaptor,"token 44");
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleITokenStream stream_EOF=new RewriteRuleITokenStream(adaptor,"token EOF");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
 		try { DebugEnterRule(GrammarFileName, "select");
-		DebugLocation(177, 4);
+		DebugLocation(175, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 23)) { return retval; }
 
-			// LTS.g:178:5: ( ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF -> ^( SELECT_NODE ( paralDef )* ) )
+			// LTS.g:176:5: ( ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF -> ^( SELECT_NODE ( paralDef )* ) )
 			DebugEnterAlt(1);
-			// LTS.g:178:7: ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF
+			// LTS.g:176:7: ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF
 			{
-			DebugLocation(178, 7);
-			// LTS.g:178:7: ( paralDef ( ( ';' | ',' ) paralDef )* )?
-			int alt51=2;
-			try { DebugEnterSubRule(51);
-			try { DebugEnterDecision(51, false);
-			int LA51_1 = input.LA(1);
+			DebugLocation(176, 7);
+			// LTS.g:176:7: ( paralDef ( ( ';' | ',' ) paralDef )* )?
+			int alt49=2;
+			try { DebugEnterSubRule(49);
+			try { DebugEnterDecision(49, false);
+			int LA49_1 = input.LA(1);
 
-			if ((LA51_1==ID))
+			if ((LA49_1==ID))
 			{
-				alt51 = 1;
+				alt49 = 1;
 			}
-			} finally { DebugExitDecision(51); }
-			switch (alt51)
+			} finally { DebugExitDecision(49); }
+			switch (alt49)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:178:9: paralDef ( ( ';' | ',' ) paralDef )*
+				// LTS.g:176:9: paralDef ( ( ';' | ',' ) paralDef )*
 				{
-				DebugLocation(178, 9);
-				PushFollow(Follow._paralDef_in_select1732);
-				paralDef160=paralDef();
+				DebugLocation(176, 9);
+				PushFollow(Follow._paralDef_in_select1694);
+				paralDef154=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_paralDef.Add(paralDef160.Tree);
-				DebugLocation(178, 18);
-				// LTS.g:178:18: ( ( ';' | ',' ) paralDef )*
-				try { DebugEnterSubRule(50);
+				if (state.backtracking == 0) stream_paralDef.Add(paralDef154.Tree);
+				DebugLocation(176, 18);
+				// LTS.g:176:18: ( ( ';' | ',' ) paralDef )*
+				try { DebugEnterSubRule(48);
 				while (true)
 				{
-					int alt50=2;
-					try { DebugEnterDecision(50, false);
-					int LA50_1 = input.LA(1);
+					int alt48=2;
+					try { DebugEnterDecision(48, false);
+					int LA48_1 = input.LA(1);
 
-					if ((LA50_1==44||LA50_1==52))
+					if ((LA48_1==44||LA48_1==52))
 					{
-						alt50 = 1;
+						alt48 = 1;
 					}
 
 
-					} finally { DebugExitDecision(50); }
-					switch ( alt50 )
+					} finally { DebugExitDecision(48); }
+					switch ( alt48 )
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// LTS.g:178:20: ( ';' | ',' ) paralDef
+						// LTS.g:176:20: ( ';' | ',' ) paralDef
 						{
-						DebugLocation(178, 20);
-						// LTS.g:178:20: ( ';' | ',' )
-						int alt49=2;
-						try { DebugEnterSubRule(49);
-						try { DebugEnterDecision(49, false);
-						int LA49_1 = input.LA(1);
+						DebugLocation(176, 20);
+						// LTS.g:176:20: ( ';' | ',' )
+						int alt47=2;
+						try { DebugEnterSubRule(47);
+						try { DebugEnterDecision(47, false);
+						int LA47_1 = input.LA(1);
 
-						if ((LA49_1==52))
+						if ((LA47_1==52))
 						{
-							alt49 = 1;
+							alt47 = 1;
 						}
-						else if ((LA49_1==44))
+						else if ((LA47_1==44))
 						{
-							alt49 = 2;
+							alt47 = 2;
 						}
 						else
 						{
 							if (state.backtracking>0) {state.failed=true; return retval;}
-							NoViableAltException nvae = new NoViableAltException("", 49, 0, input, 1);
+							NoViableAltException nvae = new NoViableAltException("", 47, 0, input, 1);
 							DebugRecognitionException(nvae);
 							throw nvae;
 						}
-						} finally { DebugExitDecision(49); }
-						switch (alt49)
+						} finally { DebugExitDecision(47); }
+						switch (alt47)
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// LTS.g:178:22: ';'
+							// LTS.g:176:22: ';'
 							{
-							DebugLocation(178, 22);
-							char_literal161=(IToken)Match(input,52,Follow._52_in_select1738); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_52.Add(char_literal161);
+							DebugLocation(176, 22);
+							char_literal155=(IToken)Match(input,52,Follow._52_in_select1700); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_52.Add(char_literal155);
 
 
 							}
 							break;
 						case 2:
 							DebugEnterAlt(2);
-							// LTS.g:178:28: ','
+							// LTS.g:176:28: ','
 							{
-							DebugLocation(178, 28);
-							char_literal162=(IToken)Match(input,44,Follow._44_in_select1742); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_44.Add(char_literal162);
+							DebugLocation(176, 28);
+							char_literal156=(IToken)Match(input,44,Follow._44_in_select1704); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_44.Add(char_literal156);
 
 
 							}
 							break;
 
 						}
-						} finally { DebugExitSubRule(49); }
+						} finally { DebugExitSubRule(47); }
 
-						DebugLocation(178, 34);
-						PushFollow(Follow._paralDef_in_select1746);
-						paralDef163=paralDef();
+						DebugLocation(176, 34);
+						PushFollow(Follow._paralDef_in_select1708);
+						paralDef157=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_paralDef.Add(paralDef163.Tree);
+						if (state.backtracking == 0) stream_paralDef.Add(paralDef157.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop50;
+						goto loop48;
 					}
 				}
 
-				loop50:
+				loop48:
 					;
 
-				} finally { DebugExitSubRule(50); }
+				} finally { DebugExitSubRule(48); }
 
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(51); }
+			} finally { DebugExitSubRule(49); }
 
-			DebugLocation(178, 49);
-			EOF164=(IToken)Match(input,EOF,Follow._EOF_in_select1754); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_EOF.Add(EOF164);
+			DebugLocation(176, 49);
+			EOF158=(IToken)Match(input,EOF,Follow._EOF_in_select1716); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_EOF.Add(EOF158);
 
 
 
@@ -6237,20 +6121,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 178:53: -> ^( SELECT_NODE ( paralDef )* )
+			// 176:53: -> ^( SELECT_NODE ( paralDef )* )
 			{
-				DebugLocation(178, 56);
-				// LTS.g:178:56: ^( SELECT_NODE ( paralDef )* )
+				DebugLocation(176, 56);
+				// LTS.g:176:56: ^( SELECT_NODE ( paralDef )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(178, 58);
+				DebugLocation(176, 58);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(SELECT_NODE, "SELECT_NODE"), root_1);
 
-				DebugLocation(178, 70);
-				// LTS.g:178:70: ( paralDef )*
+				DebugLocation(176, 70);
+				// LTS.g:176:70: ( paralDef )*
 				while ( stream_paralDef.HasNext )
 				{
-					DebugLocation(178, 70);
+					DebugLocation(176, 70);
 					adaptor.AddChild(root_1, stream_paralDef.NextTree());
 
 				}
@@ -6288,7 +6172,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 23, select_StartIndex); }
 
 		}
-		DebugLocation(179, 4);
+		DebugLocation(177, 4);
 		} finally { DebugExitRule(GrammarFileName, "select"); }
 		return retval;
 
@@ -6298,7 +6182,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_block();
 	partial void LeaveRule_block();
 	// $ANTLR start "block"
-	// LTS.g:183:1: block : '{' ( statement )* '}' -> ^( BLOCK_NODE ( statement )* ) ;
+	// LTS.g:181:1: block : '{' ( statement )* '}' -> ^( BLOCK_NODE ( statement )* ) ;
 	[GrammarRule("block")]
 	private AstParserRuleReturnScope<CommonTree, IToken> block()
 	{
@@ -6311,74 +6195,74 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal165 = default(IToken);
-		IToken char_literal167 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> statement166 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal159 = default(IToken);
+		IToken char_literal161 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> statement160 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal165_tree = default(CommonTree);
-		CommonTree char_literal167_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
-		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
+		CommonTree char_literal159_tree = default(CommonTree);
+		CommonTree char_literal161_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
+		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "block");
-		DebugLocation(183, 4);
+		DebugLocation(181, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 24)) { return retval; }
 
-			// LTS.g:184:5: ( '{' ( statement )* '}' -> ^( BLOCK_NODE ( statement )* ) )
+			// LTS.g:182:5: ( '{' ( statement )* '}' -> ^( BLOCK_NODE ( statement )* ) )
 			DebugEnterAlt(1);
-			// LTS.g:184:7: '{' ( statement )* '}'
+			// LTS.g:182:7: '{' ( statement )* '}'
 			{
-			DebugLocation(184, 7);
-			char_literal165=(IToken)Match(input,83,Follow._83_in_block1783); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_83.Add(char_literal165);
+			DebugLocation(182, 7);
+			char_literal159=(IToken)Match(input,81,Follow._81_in_block1745); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_81.Add(char_literal159);
 
-			DebugLocation(184, 11);
-			// LTS.g:184:11: ( statement )*
-			try { DebugEnterSubRule(52);
+			DebugLocation(182, 11);
+			// LTS.g:182:11: ( statement )*
+			try { DebugEnterSubRule(50);
 			while (true)
 			{
-				int alt52=2;
-				try { DebugEnterDecision(52, false);
-				int LA52_1 = input.LA(1);
+				int alt50=2;
+				try { DebugEnterDecision(50, false);
+				int LA50_1 = input.LA(1);
 
-				if (((LA52_1>=ID && LA52_1<=INT)||LA52_1==35||LA52_1==40||LA52_1==43||LA52_1==45||(LA52_1>=75 && LA52_1<=76)||LA52_1==80||(LA52_1>=82 && LA52_1<=83)))
+				if (((LA50_1>=ID && LA50_1<=INT)||LA50_1==35||LA50_1==40||LA50_1==43||LA50_1==45||(LA50_1>=73 && LA50_1<=74)||LA50_1==78||(LA50_1>=80 && LA50_1<=81)))
 				{
-					alt52 = 1;
+					alt50 = 1;
 				}
 
 
-				} finally { DebugExitDecision(52); }
-				switch ( alt52 )
+				} finally { DebugExitDecision(50); }
+				switch ( alt50 )
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:184:11: statement
+					// LTS.g:182:11: statement
 					{
-					DebugLocation(184, 11);
-					PushFollow(Follow._statement_in_block1785);
-					statement166=statement();
+					DebugLocation(182, 11);
+					PushFollow(Follow._statement_in_block1747);
+					statement160=statement();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_statement.Add(statement166.Tree);
+					if (state.backtracking == 0) stream_statement.Add(statement160.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop52;
+					goto loop50;
 				}
 			}
 
-			loop52:
+			loop50:
 				;
 
-			} finally { DebugExitSubRule(52); }
+			} finally { DebugExitSubRule(50); }
 
-			DebugLocation(184, 22);
-			char_literal167=(IToken)Match(input,87,Follow._87_in_block1788); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_87.Add(char_literal167);
+			DebugLocation(182, 22);
+			char_literal161=(IToken)Match(input,85,Follow._85_in_block1750); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_85.Add(char_literal161);
 
 
 
@@ -6395,20 +6279,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 184:26: -> ^( BLOCK_NODE ( statement )* )
+			// 182:26: -> ^( BLOCK_NODE ( statement )* )
 			{
-				DebugLocation(184, 29);
-				// LTS.g:184:29: ^( BLOCK_NODE ( statement )* )
+				DebugLocation(182, 29);
+				// LTS.g:182:29: ^( BLOCK_NODE ( statement )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(184, 31);
+				DebugLocation(182, 31);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(BLOCK_NODE, "BLOCK_NODE"), root_1);
 
-				DebugLocation(184, 42);
-				// LTS.g:184:42: ( statement )*
+				DebugLocation(182, 42);
+				// LTS.g:182:42: ( statement )*
 				while ( stream_statement.HasNext )
 				{
-					DebugLocation(184, 42);
+					DebugLocation(182, 42);
 					adaptor.AddChild(root_1, stream_statement.NextTree());
 
 				}
@@ -6446,7 +6330,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 24, block_StartIndex); }
 
 		}
-		DebugLocation(185, 4);
+		DebugLocation(183, 4);
 		} finally { DebugExitRule(GrammarFileName, "block"); }
 		return retval;
 
@@ -6456,7 +6340,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_statement();
 	partial void LeaveRule_statement();
 	// $ANTLR start "statement"
-	// LTS.g:187:1: statement : ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !);
+	// LTS.g:185:1: statement : ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !);
 	[GrammarRule("statement")]
 	private AstParserRuleReturnScope<CommonTree, IToken> statement()
 	{
@@ -6469,43 +6353,43 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
+		IToken char_literal163 = default(IToken);
+		IToken char_literal165 = default(IToken);
+		IToken char_literal167 = default(IToken);
 		IToken char_literal169 = default(IToken);
-		IToken char_literal171 = default(IToken);
-		IToken char_literal173 = default(IToken);
-		IToken char_literal175 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> block168 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> ifExpression170 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> whileExpression172 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression174 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> block162 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> ifExpression164 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> whileExpression166 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression168 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
+		CommonTree char_literal163_tree = default(CommonTree);
+		CommonTree char_literal165_tree = default(CommonTree);
+		CommonTree char_literal167_tree = default(CommonTree);
 		CommonTree char_literal169_tree = default(CommonTree);
-		CommonTree char_literal171_tree = default(CommonTree);
-		CommonTree char_literal173_tree = default(CommonTree);
-		CommonTree char_literal175_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "statement");
-		DebugLocation(187, 4);
+		DebugLocation(185, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 25)) { return retval; }
 
-			// LTS.g:188:5: ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !)
-			int alt56=4;
-			try { DebugEnterDecision(56, false);
+			// LTS.g:186:5: ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !)
+			int alt54=4;
+			try { DebugEnterDecision(54, false);
 			switch (input.LA(1))
 			{
-			case 83:
+			case 81:
 				{
-				alt56 = 1;
+				alt54 = 1;
 				}
 				break;
-			case 76:
+			case 74:
 				{
-				alt56 = 2;
+				alt54 = 2;
 				}
 				break;
-			case 82:
+			case 80:
 				{
-				alt56 = 3;
+				alt54 = 3;
 				}
 				break;
 			case ID:
@@ -6514,38 +6398,132 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			case 40:
 			case 43:
 			case 45:
-			case 75:
-			case 80:
+			case 73:
+			case 78:
 				{
-				alt56 = 4;
+				alt54 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 56, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 54, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(56); }
-			switch (alt56)
+			} finally { DebugExitDecision(54); }
+			switch (alt54)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:188:7: block ( ';' !)?
+				// LTS.g:186:7: block ( ';' !)?
+				{
+				root_0 = (CommonTree)adaptor.Nil();
+
+				DebugLocation(186, 7);
+				PushFollow(Follow._block_in_statement1776);
+				block162=block();
+				PopFollow();
+				if (state.failed) return retval;
+				if (state.backtracking == 0) adaptor.AddChild(root_0, block162.Tree);
+				DebugLocation(186, 16);
+				// LTS.g:186:16: ( ';' !)?
+				int alt51=2;
+				try { DebugEnterSubRule(51);
+				try { DebugEnterDecision(51, false);
+				int LA51_1 = input.LA(1);
+
+				if ((LA51_1==52))
+				{
+					int LA51_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred73_LTS_fragment)))
+					{
+						alt51 = 1;
+					}
+				}
+				} finally { DebugExitDecision(51); }
+				switch (alt51)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// LTS.g:186:16: ';' !
+					{
+					DebugLocation(186, 16);
+					char_literal163=(IToken)Match(input,52,Follow._52_in_statement1778); if (state.failed) return retval;
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(51); }
+
+
+				}
+				break;
+			case 2:
+				DebugEnterAlt(2);
+				// LTS.g:187:7: ifExpression ( ';' !)?
+				{
+				root_0 = (CommonTree)adaptor.Nil();
+
+				DebugLocation(187, 7);
+				PushFollow(Follow._ifExpression_in_statement1788);
+				ifExpression164=ifExpression();
+				PopFollow();
+				if (state.failed) return retval;
+				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression164.Tree);
+				DebugLocation(187, 23);
+				// LTS.g:187:23: ( ';' !)?
+				int alt52=2;
+				try { DebugEnterSubRule(52);
+				try { DebugEnterDecision(52, false);
+				int LA52_1 = input.LA(1);
+
+				if ((LA52_1==52))
+				{
+					int LA52_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred75_LTS_fragment)))
+					{
+						alt52 = 1;
+					}
+				}
+				} finally { DebugExitDecision(52); }
+				switch (alt52)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// LTS.g:187:23: ';' !
+					{
+					DebugLocation(187, 23);
+					char_literal165=(IToken)Match(input,52,Follow._52_in_statement1790); if (state.failed) return retval;
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(52); }
+
+
+				}
+				break;
+			case 3:
+				DebugEnterAlt(3);
+				// LTS.g:188:7: whileExpression ( ';' !)?
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(188, 7);
-				PushFollow(Follow._block_in_statement1814);
-				block168=block();
+				PushFollow(Follow._whileExpression_in_statement1800);
+				whileExpression166=whileExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, block168.Tree);
-				DebugLocation(188, 16);
-				// LTS.g:188:16: ( ';' !)?
+				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression166.Tree);
+				DebugLocation(188, 26);
+				// LTS.g:188:26: ( ';' !)?
 				int alt53=2;
 				try { DebugEnterSubRule(53);
 				try { DebugEnterDecision(53, false);
@@ -6565,10 +6543,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:188:16: ';' !
+					// LTS.g:188:26: ';' !
 					{
-					DebugLocation(188, 16);
-					char_literal169=(IToken)Match(input,52,Follow._52_in_statement1816); if (state.failed) return retval;
+					DebugLocation(188, 26);
+					char_literal167=(IToken)Match(input,52,Follow._52_in_statement1802); if (state.failed) return retval;
 
 					}
 					break;
@@ -6579,114 +6557,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 				}
 				break;
-			case 2:
-				DebugEnterAlt(2);
-				// LTS.g:189:7: ifExpression ( ';' !)?
+			case 4:
+				DebugEnterAlt(4);
+				// LTS.g:189:7: expression ';' !
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(189, 7);
-				PushFollow(Follow._ifExpression_in_statement1826);
-				ifExpression170=ifExpression();
+				PushFollow(Follow._expression_in_statement1812);
+				expression168=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression170.Tree);
-				DebugLocation(189, 23);
-				// LTS.g:189:23: ( ';' !)?
-				int alt54=2;
-				try { DebugEnterSubRule(54);
-				try { DebugEnterDecision(54, false);
-				int LA54_1 = input.LA(1);
-
-				if ((LA54_1==52))
-				{
-					int LA54_2 = input.LA(2);
-
-					if ((EvaluatePredicate(synpred79_LTS_fragment)))
-					{
-						alt54 = 1;
-					}
-				}
-				} finally { DebugExitDecision(54); }
-				switch (alt54)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// LTS.g:189:23: ';' !
-					{
-					DebugLocation(189, 23);
-					char_literal171=(IToken)Match(input,52,Follow._52_in_statement1828); if (state.failed) return retval;
-
-					}
-					break;
-
-				}
-				} finally { DebugExitSubRule(54); }
-
-
-				}
-				break;
-			case 3:
-				DebugEnterAlt(3);
-				// LTS.g:190:7: whileExpression ( ';' !)?
-				{
-				root_0 = (CommonTree)adaptor.Nil();
-
-				DebugLocation(190, 7);
-				PushFollow(Follow._whileExpression_in_statement1838);
-				whileExpression172=whileExpression();
-				PopFollow();
-				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression172.Tree);
-				DebugLocation(190, 26);
-				// LTS.g:190:26: ( ';' !)?
-				int alt55=2;
-				try { DebugEnterSubRule(55);
-				try { DebugEnterDecision(55, false);
-				int LA55_1 = input.LA(1);
-
-				if ((LA55_1==52))
-				{
-					int LA55_2 = input.LA(2);
-
-					if ((EvaluatePredicate(synpred81_LTS_fragment)))
-					{
-						alt55 = 1;
-					}
-				}
-				} finally { DebugExitDecision(55); }
-				switch (alt55)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// LTS.g:190:26: ';' !
-					{
-					DebugLocation(190, 26);
-					char_literal173=(IToken)Match(input,52,Follow._52_in_statement1840); if (state.failed) return retval;
-
-					}
-					break;
-
-				}
-				} finally { DebugExitSubRule(55); }
-
-
-				}
-				break;
-			case 4:
-				DebugEnterAlt(4);
-				// LTS.g:191:7: expression ';' !
-				{
-				root_0 = (CommonTree)adaptor.Nil();
-
-				DebugLocation(191, 7);
-				PushFollow(Follow._expression_in_statement1850);
-				expression174=expression();
-				PopFollow();
-				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, expression174.Tree);
-				DebugLocation(191, 21);
-				char_literal175=(IToken)Match(input,52,Follow._52_in_statement1852); if (state.failed) return retval;
+				if (state.backtracking == 0) adaptor.AddChild(root_0, expression168.Tree);
+				DebugLocation(189, 21);
+				char_literal169=(IToken)Match(input,52,Follow._52_in_statement1814); if (state.failed) return retval;
 
 				}
 				break;
@@ -6713,7 +6597,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 25, statement_StartIndex); }
 
 		}
-		DebugLocation(192, 4);
+		DebugLocation(190, 4);
 		} finally { DebugExitRule(GrammarFileName, "statement"); }
 		return retval;
 
@@ -6723,7 +6607,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_ifExpression();
 	partial void LeaveRule_ifExpression();
 	// $ANTLR start "ifExpression"
-	// LTS.g:194:1: ifExpression : 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) ;
+	// LTS.g:192:1: ifExpression : 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) ;
 	[GrammarRule("ifExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> ifExpression()
 	{
@@ -6736,87 +6620,87 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal176 = default(IToken);
-		IToken char_literal177 = default(IToken);
-		IToken char_literal179 = default(IToken);
-		IToken string_literal180 = default(IToken);
+		IToken string_literal170 = default(IToken);
+		IToken char_literal171 = default(IToken);
+		IToken char_literal173 = default(IToken);
+		IToken string_literal174 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> s1 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression178 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression172 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal176_tree = default(CommonTree);
-		CommonTree char_literal177_tree = default(CommonTree);
-		CommonTree char_literal179_tree = default(CommonTree);
-		CommonTree string_literal180_tree = default(CommonTree);
+		CommonTree string_literal170_tree = default(CommonTree);
+		CommonTree char_literal171_tree = default(CommonTree);
+		CommonTree char_literal173_tree = default(CommonTree);
+		CommonTree string_literal174_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
 		RewriteRuleITokenStream stream_40=new RewriteRuleITokenStream(adaptor,"token 40");
-		RewriteRuleITokenStream stream_41=new RewriteRuleITokenStream(adaptor,"token 41");
 		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
-		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
+		RewriteRuleITokenStream stream_41=new RewriteRuleITokenStream(adaptor,"token 41");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "ifExpression");
-		DebugLocation(194, 4);
+		DebugLocation(192, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 26)) { return retval; }
 
-			// LTS.g:195:5: ( 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) )
+			// LTS.g:193:5: ( 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) )
 			DebugEnterAlt(1);
-			// LTS.g:195:7: 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )?
+			// LTS.g:193:7: 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )?
 			{
-			DebugLocation(195, 7);
-			string_literal176=(IToken)Match(input,76,Follow._76_in_ifExpression1870); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_76.Add(string_literal176);
+			DebugLocation(193, 7);
+			string_literal170=(IToken)Match(input,74,Follow._74_in_ifExpression1832); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_74.Add(string_literal170);
 
-			DebugLocation(195, 12);
-			char_literal177=(IToken)Match(input,40,Follow._40_in_ifExpression1872); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_40.Add(char_literal177);
+			DebugLocation(193, 12);
+			char_literal171=(IToken)Match(input,40,Follow._40_in_ifExpression1834); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_40.Add(char_literal171);
 
-			DebugLocation(195, 16);
-			PushFollow(Follow._expression_in_ifExpression1874);
-			expression178=expression();
+			DebugLocation(193, 16);
+			PushFollow(Follow._expression_in_ifExpression1836);
+			expression172=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression178.Tree);
-			DebugLocation(195, 27);
-			char_literal179=(IToken)Match(input,41,Follow._41_in_ifExpression1876); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_41.Add(char_literal179);
+			if (state.backtracking == 0) stream_expression.Add(expression172.Tree);
+			DebugLocation(193, 27);
+			char_literal173=(IToken)Match(input,41,Follow._41_in_ifExpression1838); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_41.Add(char_literal173);
 
-			DebugLocation(195, 33);
-			PushFollow(Follow._statement_in_ifExpression1880);
+			DebugLocation(193, 33);
+			PushFollow(Follow._statement_in_ifExpression1842);
 			s1=statement();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_statement.Add(s1.Tree);
-			DebugLocation(195, 44);
-			// LTS.g:195:44: ( options {greedy=true; } : 'else' s2= statement )?
-			int alt57=2;
-			try { DebugEnterSubRule(57);
-			try { DebugEnterDecision(57, false);
-			int LA57_1 = input.LA(1);
+			DebugLocation(193, 44);
+			// LTS.g:193:44: ( options {greedy=true; } : 'else' s2= statement )?
+			int alt55=2;
+			try { DebugEnterSubRule(55);
+			try { DebugEnterDecision(55, false);
+			int LA55_1 = input.LA(1);
 
-			if ((LA57_1==74))
+			if ((LA55_1==72))
 			{
-				int LA57_2 = input.LA(2);
+				int LA55_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred83_LTS_fragment)))
+				if ((EvaluatePredicate(synpred79_LTS_fragment)))
 				{
-					alt57 = 1;
+					alt55 = 1;
 				}
 			}
-			} finally { DebugExitDecision(57); }
-			switch (alt57)
+			} finally { DebugExitDecision(55); }
+			switch (alt55)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:195:75: 'else' s2= statement
+				// LTS.g:193:75: 'else' s2= statement
 				{
-				DebugLocation(195, 75);
-				string_literal180=(IToken)Match(input,74,Follow._74_in_ifExpression1897); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_74.Add(string_literal180);
+				DebugLocation(193, 75);
+				string_literal174=(IToken)Match(input,72,Follow._72_in_ifExpression1859); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_72.Add(string_literal174);
 
-				DebugLocation(195, 84);
-				PushFollow(Follow._statement_in_ifExpression1901);
+				DebugLocation(193, 84);
+				PushFollow(Follow._statement_in_ifExpression1863);
 				s2=statement();
 				PopFollow();
 				if (state.failed) return retval;
@@ -6826,13 +6710,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(57); }
+			} finally { DebugExitSubRule(55); }
 
 
 
 			{
 			// AST REWRITE
-			// elements: 76, expression, s1, s2
+			// elements: 74, expression, s1, s2
 			// token labels: 
 			// rule labels: s1, retval, s2
 			// token list labels: 
@@ -6845,24 +6729,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_s2=new RewriteRuleSubtreeStream(adaptor,"rule s2",s2!=null?s2.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 195:98: -> ^( 'if' expression $s1 ( $s2)? )
+			// 193:98: -> ^( 'if' expression $s1 ( $s2)? )
 			{
-				DebugLocation(195, 101);
-				// LTS.g:195:101: ^( 'if' expression $s1 ( $s2)? )
+				DebugLocation(193, 101);
+				// LTS.g:193:101: ^( 'if' expression $s1 ( $s2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(195, 103);
-				root_1 = (CommonTree)adaptor.BecomeRoot(stream_76.NextNode(), root_1);
+				DebugLocation(193, 103);
+				root_1 = (CommonTree)adaptor.BecomeRoot(stream_74.NextNode(), root_1);
 
-				DebugLocation(195, 108);
+				DebugLocation(193, 108);
 				adaptor.AddChild(root_1, stream_expression.NextTree());
-				DebugLocation(195, 120);
+				DebugLocation(193, 120);
 				adaptor.AddChild(root_1, stream_s1.NextTree());
-				DebugLocation(195, 124);
-				// LTS.g:195:124: ( $s2)?
+				DebugLocation(193, 124);
+				// LTS.g:193:124: ( $s2)?
 				if (stream_s2.HasNext)
 				{
-					DebugLocation(195, 124);
+					DebugLocation(193, 124);
 					adaptor.AddChild(root_1, stream_s2.NextTree());
 
 				}
@@ -6900,7 +6784,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 26, ifExpression_StartIndex); }
 
 		}
-		DebugLocation(196, 4);
+		DebugLocation(194, 4);
 		} finally { DebugExitRule(GrammarFileName, "ifExpression"); }
 		return retval;
 
@@ -6910,7 +6794,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_whileExpression();
 	partial void LeaveRule_whileExpression();
 	// $ANTLR start "whileExpression"
-	// LTS.g:198:1: whileExpression : 'while' '(' expression ')' statement -> ^( 'while' expression statement ) ;
+	// LTS.g:196:1: whileExpression : 'while' '(' expression ')' statement -> ^( 'while' expression statement ) ;
 	[GrammarRule("whileExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> whileExpression()
 	{
@@ -6923,59 +6807,59 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal181 = default(IToken);
-		IToken char_literal182 = default(IToken);
-		IToken char_literal184 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression183 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> statement185 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal175 = default(IToken);
+		IToken char_literal176 = default(IToken);
+		IToken char_literal178 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression177 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> statement179 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal181_tree = default(CommonTree);
-		CommonTree char_literal182_tree = default(CommonTree);
-		CommonTree char_literal184_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
+		CommonTree string_literal175_tree = default(CommonTree);
+		CommonTree char_literal176_tree = default(CommonTree);
+		CommonTree char_literal178_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
 		RewriteRuleITokenStream stream_40=new RewriteRuleITokenStream(adaptor,"token 40");
 		RewriteRuleITokenStream stream_41=new RewriteRuleITokenStream(adaptor,"token 41");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "whileExpression");
-		DebugLocation(198, 4);
+		DebugLocation(196, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 27)) { return retval; }
 
-			// LTS.g:199:5: ( 'while' '(' expression ')' statement -> ^( 'while' expression statement ) )
+			// LTS.g:197:5: ( 'while' '(' expression ')' statement -> ^( 'while' expression statement ) )
 			DebugEnterAlt(1);
-			// LTS.g:199:7: 'while' '(' expression ')' statement
+			// LTS.g:197:7: 'while' '(' expression ')' statement
 			{
-			DebugLocation(199, 7);
-			string_literal181=(IToken)Match(input,82,Follow._82_in_whileExpression1936); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_82.Add(string_literal181);
+			DebugLocation(197, 7);
+			string_literal175=(IToken)Match(input,80,Follow._80_in_whileExpression1898); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_80.Add(string_literal175);
 
-			DebugLocation(199, 15);
-			char_literal182=(IToken)Match(input,40,Follow._40_in_whileExpression1938); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_40.Add(char_literal182);
+			DebugLocation(197, 15);
+			char_literal176=(IToken)Match(input,40,Follow._40_in_whileExpression1900); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_40.Add(char_literal176);
 
-			DebugLocation(199, 19);
-			PushFollow(Follow._expression_in_whileExpression1940);
-			expression183=expression();
+			DebugLocation(197, 19);
+			PushFollow(Follow._expression_in_whileExpression1902);
+			expression177=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression183.Tree);
-			DebugLocation(199, 30);
-			char_literal184=(IToken)Match(input,41,Follow._41_in_whileExpression1942); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_41.Add(char_literal184);
+			if (state.backtracking == 0) stream_expression.Add(expression177.Tree);
+			DebugLocation(197, 30);
+			char_literal178=(IToken)Match(input,41,Follow._41_in_whileExpression1904); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_41.Add(char_literal178);
 
-			DebugLocation(199, 34);
-			PushFollow(Follow._statement_in_whileExpression1944);
-			statement185=statement();
+			DebugLocation(197, 34);
+			PushFollow(Follow._statement_in_whileExpression1906);
+			statement179=statement();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_statement.Add(statement185.Tree);
+			if (state.backtracking == 0) stream_statement.Add(statement179.Tree);
 
 
 			{
 			// AST REWRITE
-			// elements: 82, expression, statement
+			// elements: 80, expression, statement
 			// token labels: 
 			// rule labels: retval
 			// token list labels: 
@@ -6986,18 +6870,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 199:44: -> ^( 'while' expression statement )
+			// 197:44: -> ^( 'while' expression statement )
 			{
-				DebugLocation(199, 47);
-				// LTS.g:199:47: ^( 'while' expression statement )
+				DebugLocation(197, 47);
+				// LTS.g:197:47: ^( 'while' expression statement )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(199, 49);
-				root_1 = (CommonTree)adaptor.BecomeRoot(stream_82.NextNode(), root_1);
+				DebugLocation(197, 49);
+				root_1 = (CommonTree)adaptor.BecomeRoot(stream_80.NextNode(), root_1);
 
-				DebugLocation(199, 57);
+				DebugLocation(197, 57);
 				adaptor.AddChild(root_1, stream_expression.NextTree());
-				DebugLocation(199, 68);
+				DebugLocation(197, 68);
 				adaptor.AddChild(root_1, stream_statement.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -7032,7 +6916,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 27, whileExpression_StartIndex); }
 
 		}
-		DebugLocation(200, 4);
+		DebugLocation(198, 4);
 		} finally { DebugExitRule(GrammarFileName, "whileExpression"); }
 		return retval;
 
@@ -7042,7 +6926,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_expression();
 	partial void LeaveRule_expression();
 	// $ANTLR start "expression"
-	// LTS.g:202:1: expression : conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression ) ;
+	// LTS.g:200:1: expression : conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression ) ;
 	[GrammarRule("expression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> expression()
 	{
@@ -7055,69 +6939,69 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal187 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression186 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression188 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal181 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression180 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression182 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal187_tree = default(CommonTree);
+		CommonTree char_literal181_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_59=new RewriteRuleITokenStream(adaptor,"token 59");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "expression");
-		DebugLocation(202, 4);
+		DebugLocation(200, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 28)) { return retval; }
 
-			// LTS.g:203:5: ( conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression ) )
+			// LTS.g:201:5: ( conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression ) )
 			DebugEnterAlt(1);
-			// LTS.g:203:7: conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
+			// LTS.g:201:7: conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
 			{
-			DebugLocation(203, 7);
-			PushFollow(Follow._conditionalOrExpression_in_expression1971);
-			conditionalOrExpression186=conditionalOrExpression();
+			DebugLocation(201, 7);
+			PushFollow(Follow._conditionalOrExpression_in_expression1933);
+			conditionalOrExpression180=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression186.Tree);
-			DebugLocation(204, 7);
-			// LTS.g:204:7: ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
-			int alt58=2;
-			try { DebugEnterSubRule(58);
-			try { DebugEnterDecision(58, false);
-			int LA58_1 = input.LA(1);
+			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression180.Tree);
+			DebugLocation(202, 7);
+			// LTS.g:202:7: ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
+			int alt56=2;
+			try { DebugEnterSubRule(56);
+			try { DebugEnterDecision(56, false);
+			int LA56_1 = input.LA(1);
 
-			if ((LA58_1==59))
+			if ((LA56_1==59))
 			{
-				alt58 = 1;
+				alt56 = 1;
 			}
-			else if ((LA58_1==EOF||LA58_1==41||LA58_1==44||LA58_1==52||LA58_1==69))
+			else if ((LA56_1==EOF||LA56_1==41||LA56_1==44||LA56_1==52||LA56_1==67))
 			{
-				alt58 = 2;
+				alt56 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 58, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 56, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(58); }
-			switch (alt58)
+			} finally { DebugExitDecision(56); }
+			switch (alt56)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:204:9: '=' expression
+				// LTS.g:202:9: '=' expression
 				{
-				DebugLocation(204, 9);
-				char_literal187=(IToken)Match(input,59,Follow._59_in_expression1981); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_59.Add(char_literal187);
+				DebugLocation(202, 9);
+				char_literal181=(IToken)Match(input,59,Follow._59_in_expression1943); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_59.Add(char_literal181);
 
-				DebugLocation(204, 13);
-				PushFollow(Follow._expression_in_expression1983);
-				expression188=expression();
+				DebugLocation(202, 13);
+				PushFollow(Follow._expression_in_expression1945);
+				expression182=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression188.Tree);
+				if (state.backtracking == 0) stream_expression.Add(expression182.Tree);
 
 
 				{
@@ -7133,18 +7017,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 204:24: -> ^( ASSIGNMENT_NODE conditionalOrExpression expression )
+				// 202:24: -> ^( ASSIGNMENT_NODE conditionalOrExpression expression )
 				{
-					DebugLocation(204, 27);
-					// LTS.g:204:27: ^( ASSIGNMENT_NODE conditionalOrExpression expression )
+					DebugLocation(202, 27);
+					// LTS.g:202:27: ^( ASSIGNMENT_NODE conditionalOrExpression expression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(204, 29);
+					DebugLocation(202, 29);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSIGNMENT_NODE, "ASSIGNMENT_NODE"), root_1);
 
-					DebugLocation(204, 45);
+					DebugLocation(202, 45);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
-					DebugLocation(204, 69);
+					DebugLocation(202, 69);
 					adaptor.AddChild(root_1, stream_expression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -7160,7 +7044,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:205:9: 
+				// LTS.g:203:9: 
 				{
 
 				{
@@ -7176,9 +7060,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 205:9: -> conditionalOrExpression
+				// 203:9: -> conditionalOrExpression
 				{
-					DebugLocation(205, 12);
+					DebugLocation(203, 12);
 					adaptor.AddChild(root_0, stream_conditionalOrExpression.NextTree());
 
 				}
@@ -7191,7 +7075,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(58); }
+			} finally { DebugExitSubRule(56); }
 
 
 			}
@@ -7217,7 +7101,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 28, expression_StartIndex); }
 
 		}
-		DebugLocation(207, 4);
+		DebugLocation(205, 4);
 		} finally { DebugExitRule(GrammarFileName, "expression"); }
 		return retval;
 
@@ -7227,7 +7111,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_conditionalOrExpression();
 	partial void LeaveRule_conditionalOrExpression();
 	// $ANTLR start "conditionalOrExpression"
-	// LTS.g:209:1: conditionalOrExpression : conditionalAndExpression ( '||' ^ conditionalAndExpression )* ;
+	// LTS.g:207:1: conditionalOrExpression : conditionalAndExpression ( '||' ^ conditionalAndExpression )* ;
 	[GrammarRule("conditionalOrExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression()
 	{
@@ -7240,31 +7124,267 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal190 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression189 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression191 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal184 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression183 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression185 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal190_tree = default(CommonTree);
+		CommonTree string_literal184_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "conditionalOrExpression");
-		DebugLocation(209, 4);
+		DebugLocation(207, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 29)) { return retval; }
 
-			// LTS.g:210:5: ( conditionalAndExpression ( '||' ^ conditionalAndExpression )* )
+			// LTS.g:208:5: ( conditionalAndExpression ( '||' ^ conditionalAndExpression )* )
 			DebugEnterAlt(1);
-			// LTS.g:210:7: conditionalAndExpression ( '||' ^ conditionalAndExpression )*
+			// LTS.g:208:7: conditionalAndExpression ( '||' ^ conditionalAndExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(210, 7);
-			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression2030);
-			conditionalAndExpression189=conditionalAndExpression();
+			DebugLocation(208, 7);
+			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression1992);
+			conditionalAndExpression183=conditionalAndExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression189.Tree);
-			DebugLocation(210, 32);
-			// LTS.g:210:32: ( '||' ^ conditionalAndExpression )*
+			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression183.Tree);
+			DebugLocation(208, 32);
+			// LTS.g:208:32: ( '||' ^ conditionalAndExpression )*
+			try { DebugEnterSubRule(57);
+			while (true)
+			{
+				int alt57=2;
+				try { DebugEnterDecision(57, false);
+				int LA57_1 = input.LA(1);
+
+				if ((LA57_1==83))
+				{
+					alt57 = 1;
+				}
+
+
+				} finally { DebugExitDecision(57); }
+				switch ( alt57 )
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// LTS.g:208:34: '||' ^ conditionalAndExpression
+					{
+					DebugLocation(208, 38);
+					string_literal184=(IToken)Match(input,83,Follow._83_in_conditionalOrExpression1996); if (state.failed) return retval;
+					if (state.backtracking == 0) {
+					string_literal184_tree = (CommonTree)adaptor.Create(string_literal184);
+					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal184_tree, root_0);
+					}
+					DebugLocation(208, 40);
+					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression1999);
+					conditionalAndExpression185=conditionalAndExpression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression185.Tree);
+
+					}
+					break;
+
+				default:
+					goto loop57;
+				}
+			}
+
+			loop57:
+				;
+
+			} finally { DebugExitSubRule(57); }
+
+
+			}
+
+			retval.Stop = (IToken)input.LT(-1);
+
+			if (state.backtracking == 0) {
+			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
+			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
+			}
+		}
+
+		    catch (RecognitionException re)
+		    {
+		        ReportError(re);
+		    }
+
+		finally
+		{
+			TraceOut("conditionalOrExpression", 29);
+			LeaveRule("conditionalOrExpression", 29);
+			LeaveRule_conditionalOrExpression();
+			if (state.backtracking > 0) { Memoize(input, 29, conditionalOrExpression_StartIndex); }
+
+		}
+		DebugLocation(209, 4);
+		} finally { DebugExitRule(GrammarFileName, "conditionalOrExpression"); }
+		return retval;
+
+	}
+	// $ANTLR end "conditionalOrExpression"
+
+	partial void EnterRule_conditionalAndExpression();
+	partial void LeaveRule_conditionalAndExpression();
+	// $ANTLR start "conditionalAndExpression"
+	// LTS.g:211:1: conditionalAndExpression : equalityExpression ( '&&' ^ equalityExpression )* ;
+	[GrammarRule("conditionalAndExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression()
+	{
+		EnterRule_conditionalAndExpression();
+		EnterRule("conditionalAndExpression", 30);
+		TraceIn("conditionalAndExpression", 30);
+		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
+		retval.Start = (IToken)input.LT(1);
+		int conditionalAndExpression_StartIndex = input.Index;
+
+		CommonTree root_0 = default(CommonTree);
+
+		IToken string_literal187 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression186 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression188 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		CommonTree string_literal187_tree = default(CommonTree);
+		try { DebugEnterRule(GrammarFileName, "conditionalAndExpression");
+		DebugLocation(211, 4);
+		try
+		{
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 30)) { return retval; }
+
+			// LTS.g:212:5: ( equalityExpression ( '&&' ^ equalityExpression )* )
+			DebugEnterAlt(1);
+			// LTS.g:212:7: equalityExpression ( '&&' ^ equalityExpression )*
+			{
+			root_0 = (CommonTree)adaptor.Nil();
+
+			DebugLocation(212, 7);
+			PushFollow(Follow._equalityExpression_in_conditionalAndExpression2019);
+			equalityExpression186=equalityExpression();
+			PopFollow();
+			if (state.failed) return retval;
+			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression186.Tree);
+			DebugLocation(212, 26);
+			// LTS.g:212:26: ( '&&' ^ equalityExpression )*
+			try { DebugEnterSubRule(58);
+			while (true)
+			{
+				int alt58=2;
+				try { DebugEnterDecision(58, false);
+				int LA58_1 = input.LA(1);
+
+				if ((LA58_1==39))
+				{
+					alt58 = 1;
+				}
+
+
+				} finally { DebugExitDecision(58); }
+				switch ( alt58 )
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// LTS.g:212:28: '&&' ^ equalityExpression
+					{
+					DebugLocation(212, 32);
+					string_literal187=(IToken)Match(input,39,Follow._39_in_conditionalAndExpression2023); if (state.failed) return retval;
+					if (state.backtracking == 0) {
+					string_literal187_tree = (CommonTree)adaptor.Create(string_literal187);
+					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal187_tree, root_0);
+					}
+					DebugLocation(212, 34);
+					PushFollow(Follow._equalityExpression_in_conditionalAndExpression2026);
+					equalityExpression188=equalityExpression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression188.Tree);
+
+					}
+					break;
+
+				default:
+					goto loop58;
+				}
+			}
+
+			loop58:
+				;
+
+			} finally { DebugExitSubRule(58); }
+
+
+			}
+
+			retval.Stop = (IToken)input.LT(-1);
+
+			if (state.backtracking == 0) {
+			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
+			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
+			}
+		}
+
+		    catch (RecognitionException re)
+		    {
+		        ReportError(re);
+		    }
+
+		finally
+		{
+			TraceOut("conditionalAndExpression", 30);
+			LeaveRule("conditionalAndExpression", 30);
+			LeaveRule_conditionalAndExpression();
+			if (state.backtracking > 0) { Memoize(input, 30, conditionalAndExpression_StartIndex); }
+
+		}
+		DebugLocation(213, 4);
+		} finally { DebugExitRule(GrammarFileName, "conditionalAndExpression"); }
+		return retval;
+
+	}
+	// $ANTLR end "conditionalAndExpression"
+
+	partial void EnterRule_equalityExpression();
+	partial void LeaveRule_equalityExpression();
+	// $ANTLR start "equalityExpression"
+	// LTS.g:215:1: equalityExpression : relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* ;
+	[GrammarRule("equalityExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> equalityExpression()
+	{
+		EnterRule_equalityExpression();
+		EnterRule("equalityExpression", 31);
+		TraceIn("equalityExpression", 31);
+		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
+		retval.Start = (IToken)input.LT(1);
+		int equalityExpression_StartIndex = input.Index;
+
+		CommonTree root_0 = default(CommonTree);
+
+		IToken set190 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression189 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression191 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		CommonTree set190_tree = default(CommonTree);
+		try { DebugEnterRule(GrammarFileName, "equalityExpression");
+		DebugLocation(215, 4);
+		try
+		{
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 31)) { return retval; }
+
+			// LTS.g:216:5: ( relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* )
+			DebugEnterAlt(1);
+			// LTS.g:216:7: relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )*
+			{
+			root_0 = (CommonTree)adaptor.Nil();
+
+			DebugLocation(216, 7);
+			PushFollow(Follow._relationalExpression_in_equalityExpression2046);
+			relationalExpression189=relationalExpression();
+			PopFollow();
+			if (state.failed) return retval;
+			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression189.Tree);
+			DebugLocation(216, 28);
+			// LTS.g:216:28: ( ( '==' | '!=' ) ^ relationalExpression )*
 			try { DebugEnterSubRule(59);
 			while (true)
 			{
@@ -7272,7 +7392,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(59, false);
 				int LA59_1 = input.LA(1);
 
-				if ((LA59_1==85))
+				if ((LA59_1==36||LA59_1==60))
 				{
 					alt59 = 1;
 				}
@@ -7283,20 +7403,32 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:210:34: '||' ^ conditionalAndExpression
+					// LTS.g:216:30: ( '==' | '!=' ) ^ relationalExpression
 					{
-					DebugLocation(210, 38);
-					string_literal190=(IToken)Match(input,85,Follow._85_in_conditionalOrExpression2034); if (state.failed) return retval;
-					if (state.backtracking == 0) {
-					string_literal190_tree = (CommonTree)adaptor.Create(string_literal190);
-					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal190_tree, root_0);
+					DebugLocation(216, 45);
+
+					set190=(IToken)input.LT(1);
+					set190=(IToken)input.LT(1);
+					if (input.LA(1)==36||input.LA(1)==60)
+					{
+						input.Consume();
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set190), root_0);
+						state.errorRecovery=false;state.failed=false;
 					}
-					DebugLocation(210, 40);
-					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression2037);
-					conditionalAndExpression191=conditionalAndExpression();
+					else
+					{
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						MismatchedSetException mse = new MismatchedSetException(null,input);
+						DebugRecognitionException(mse);
+						throw mse;
+					}
+
+					DebugLocation(216, 47);
+					PushFollow(Follow._relationalExpression_in_equalityExpression2061);
+					relationalExpression191=relationalExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression191.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression191.Tree);
 
 					}
 					break;
@@ -7329,60 +7461,60 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("conditionalOrExpression", 29);
-			LeaveRule("conditionalOrExpression", 29);
-			LeaveRule_conditionalOrExpression();
-			if (state.backtracking > 0) { Memoize(input, 29, conditionalOrExpression_StartIndex); }
+			TraceOut("equalityExpression", 31);
+			LeaveRule("equalityExpression", 31);
+			LeaveRule_equalityExpression();
+			if (state.backtracking > 0) { Memoize(input, 31, equalityExpression_StartIndex); }
 
 		}
-		DebugLocation(211, 4);
-		} finally { DebugExitRule(GrammarFileName, "conditionalOrExpression"); }
+		DebugLocation(217, 4);
+		} finally { DebugExitRule(GrammarFileName, "equalityExpression"); }
 		return retval;
 
 	}
-	// $ANTLR end "conditionalOrExpression"
+	// $ANTLR end "equalityExpression"
 
-	partial void EnterRule_conditionalAndExpression();
-	partial void LeaveRule_conditionalAndExpression();
-	// $ANTLR start "conditionalAndExpression"
-	// LTS.g:213:1: conditionalAndExpression : equalityExpression ( '&&' ^ equalityExpression )* ;
-	[GrammarRule("conditionalAndExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression()
+	partial void EnterRule_relationalExpression();
+	partial void LeaveRule_relationalExpression();
+	// $ANTLR start "relationalExpression"
+	// LTS.g:219:1: relationalExpression : additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* ;
+	[GrammarRule("relationalExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> relationalExpression()
 	{
-		EnterRule_conditionalAndExpression();
-		EnterRule("conditionalAndExpression", 30);
-		TraceIn("conditionalAndExpression", 30);
+		EnterRule_relationalExpression();
+		EnterRule("relationalExpression", 32);
+		TraceIn("relationalExpression", 32);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
-		int conditionalAndExpression_StartIndex = input.Index;
+		int relationalExpression_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal193 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression192 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression194 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set193 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression192 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression194 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal193_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "conditionalAndExpression");
-		DebugLocation(213, 4);
+		CommonTree set193_tree = default(CommonTree);
+		try { DebugEnterRule(GrammarFileName, "relationalExpression");
+		DebugLocation(219, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 30)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 32)) { return retval; }
 
-			// LTS.g:214:5: ( equalityExpression ( '&&' ^ equalityExpression )* )
+			// LTS.g:220:5: ( additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* )
 			DebugEnterAlt(1);
-			// LTS.g:214:7: equalityExpression ( '&&' ^ equalityExpression )*
+			// LTS.g:220:7: additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(214, 7);
-			PushFollow(Follow._equalityExpression_in_conditionalAndExpression2057);
-			equalityExpression192=equalityExpression();
+			DebugLocation(220, 7);
+			PushFollow(Follow._additiveExpression_in_relationalExpression2081);
+			additiveExpression192=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression192.Tree);
-			DebugLocation(214, 26);
-			// LTS.g:214:26: ( '&&' ^ equalityExpression )*
+			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression192.Tree);
+			DebugLocation(220, 26);
+			// LTS.g:220:26: ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
 			try { DebugEnterSubRule(60);
 			while (true)
 			{
@@ -7390,7 +7522,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(60, false);
 				int LA60_1 = input.LA(1);
 
-				if ((LA60_1==39))
+				if ((LA60_1==53||LA60_1==55||(LA60_1>=61 && LA60_1<=62)))
 				{
 					alt60 = 1;
 				}
@@ -7401,20 +7533,32 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:214:28: '&&' ^ equalityExpression
+					// LTS.g:220:28: ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression
 					{
-					DebugLocation(214, 32);
-					string_literal193=(IToken)Match(input,39,Follow._39_in_conditionalAndExpression2061); if (state.failed) return retval;
-					if (state.backtracking == 0) {
-					string_literal193_tree = (CommonTree)adaptor.Create(string_literal193);
-					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal193_tree, root_0);
+					DebugLocation(220, 55);
+
+					set193=(IToken)input.LT(1);
+					set193=(IToken)input.LT(1);
+					if (input.LA(1)==53||input.LA(1)==55||(input.LA(1)>=61 && input.LA(1)<=62))
+					{
+						input.Consume();
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set193), root_0);
+						state.errorRecovery=false;state.failed=false;
 					}
-					DebugLocation(214, 34);
-					PushFollow(Follow._equalityExpression_in_conditionalAndExpression2064);
-					equalityExpression194=equalityExpression();
+					else
+					{
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						MismatchedSetException mse = new MismatchedSetException(null,input);
+						DebugRecognitionException(mse);
+						throw mse;
+					}
+
+					DebugLocation(220, 57);
+					PushFollow(Follow._additiveExpression_in_relationalExpression2104);
+					additiveExpression194=additiveExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression194.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression194.Tree);
 
 					}
 					break;
@@ -7447,60 +7591,60 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("conditionalAndExpression", 30);
-			LeaveRule("conditionalAndExpression", 30);
-			LeaveRule_conditionalAndExpression();
-			if (state.backtracking > 0) { Memoize(input, 30, conditionalAndExpression_StartIndex); }
+			TraceOut("relationalExpression", 32);
+			LeaveRule("relationalExpression", 32);
+			LeaveRule_relationalExpression();
+			if (state.backtracking > 0) { Memoize(input, 32, relationalExpression_StartIndex); }
 
 		}
-		DebugLocation(215, 4);
-		} finally { DebugExitRule(GrammarFileName, "conditionalAndExpression"); }
+		DebugLocation(221, 4);
+		} finally { DebugExitRule(GrammarFileName, "relationalExpression"); }
 		return retval;
 
 	}
-	// $ANTLR end "conditionalAndExpression"
+	// $ANTLR end "relationalExpression"
 
-	partial void EnterRule_equalityExpression();
-	partial void LeaveRule_equalityExpression();
-	// $ANTLR start "equalityExpression"
-	// LTS.g:217:1: equalityExpression : relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* ;
-	[GrammarRule("equalityExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> equalityExpression()
+	partial void EnterRule_additiveExpression();
+	partial void LeaveRule_additiveExpression();
+	// $ANTLR start "additiveExpression"
+	// LTS.g:223:1: additiveExpression : multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* ;
+	[GrammarRule("additiveExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> additiveExpression()
 	{
-		EnterRule_equalityExpression();
-		EnterRule("equalityExpression", 31);
-		TraceIn("equalityExpression", 31);
+		EnterRule_additiveExpression();
+		EnterRule("additiveExpression", 33);
+		TraceIn("additiveExpression", 33);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
-		int equalityExpression_StartIndex = input.Index;
+		int additiveExpression_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
 		IToken set196 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression195 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression197 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression195 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression197 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree set196_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "equalityExpression");
-		DebugLocation(217, 4);
+		try { DebugEnterRule(GrammarFileName, "additiveExpression");
+		DebugLocation(223, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 31)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 33)) { return retval; }
 
-			// LTS.g:218:5: ( relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* )
+			// LTS.g:224:5: ( multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* )
 			DebugEnterAlt(1);
-			// LTS.g:218:7: relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )*
+			// LTS.g:224:7: multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(218, 7);
-			PushFollow(Follow._relationalExpression_in_equalityExpression2084);
-			relationalExpression195=relationalExpression();
+			DebugLocation(224, 7);
+			PushFollow(Follow._multiplicativeExpression_in_additiveExpression2124);
+			multiplicativeExpression195=multiplicativeExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression195.Tree);
-			DebugLocation(218, 28);
-			// LTS.g:218:28: ( ( '==' | '!=' ) ^ relationalExpression )*
+			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression195.Tree);
+			DebugLocation(224, 32);
+			// LTS.g:224:32: ( ( '+' | '-' ) ^ multiplicativeExpression )*
 			try { DebugEnterSubRule(61);
 			while (true)
 			{
@@ -7508,7 +7652,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(61, false);
 				int LA61_1 = input.LA(1);
 
-				if ((LA61_1==36||LA61_1==60))
+				if ((LA61_1==43||LA61_1==45))
 				{
 					alt61 = 1;
 				}
@@ -7519,13 +7663,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:218:30: ( '==' | '!=' ) ^ relationalExpression
+					// LTS.g:224:34: ( '+' | '-' ) ^ multiplicativeExpression
 					{
-					DebugLocation(218, 45);
+					DebugLocation(224, 47);
 
 					set196=(IToken)input.LT(1);
 					set196=(IToken)input.LT(1);
-					if (input.LA(1)==36||input.LA(1)==60)
+					if (input.LA(1)==43||input.LA(1)==45)
 					{
 						input.Consume();
 						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set196), root_0);
@@ -7539,12 +7683,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						throw mse;
 					}
 
-					DebugLocation(218, 47);
-					PushFollow(Follow._relationalExpression_in_equalityExpression2099);
-					relationalExpression197=relationalExpression();
+					DebugLocation(224, 49);
+					PushFollow(Follow._multiplicativeExpression_in_additiveExpression2139);
+					multiplicativeExpression197=multiplicativeExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression197.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression197.Tree);
 
 					}
 					break;
@@ -7577,60 +7721,60 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("equalityExpression", 31);
-			LeaveRule("equalityExpression", 31);
-			LeaveRule_equalityExpression();
-			if (state.backtracking > 0) { Memoize(input, 31, equalityExpression_StartIndex); }
+			TraceOut("additiveExpression", 33);
+			LeaveRule("additiveExpression", 33);
+			LeaveRule_additiveExpression();
+			if (state.backtracking > 0) { Memoize(input, 33, additiveExpression_StartIndex); }
 
 		}
-		DebugLocation(219, 4);
-		} finally { DebugExitRule(GrammarFileName, "equalityExpression"); }
+		DebugLocation(225, 4);
+		} finally { DebugExitRule(GrammarFileName, "additiveExpression"); }
 		return retval;
 
 	}
-	// $ANTLR end "equalityExpression"
+	// $ANTLR end "additiveExpression"
 
-	partial void EnterRule_relationalExpression();
-	partial void LeaveRule_relationalExpression();
-	// $ANTLR start "relationalExpression"
-	// LTS.g:221:1: relationalExpression : additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* ;
-	[GrammarRule("relationalExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> relationalExpression()
+	partial void EnterRule_multiplicativeExpression();
+	partial void LeaveRule_multiplicativeExpression();
+	// $ANTLR start "multiplicativeExpression"
+	// LTS.g:227:1: multiplicativeExpression : unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* ;
+	[GrammarRule("multiplicativeExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression()
 	{
-		EnterRule_relationalExpression();
-		EnterRule("relationalExpression", 32);
-		TraceIn("relationalExpression", 32);
+		EnterRule_multiplicativeExpression();
+		EnterRule("multiplicativeExpression", 34);
+		TraceIn("multiplicativeExpression", 34);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
-		int relationalExpression_StartIndex = input.Index;
+		int multiplicativeExpression_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
 		IToken set199 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression198 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression200 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression198 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression200 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree set199_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "relationalExpression");
-		DebugLocation(221, 4);
+		try { DebugEnterRule(GrammarFileName, "multiplicativeExpression");
+		DebugLocation(227, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 32)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 34)) { return retval; }
 
-			// LTS.g:222:5: ( additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* )
+			// LTS.g:228:5: ( unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* )
 			DebugEnterAlt(1);
-			// LTS.g:222:7: additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
+			// LTS.g:228:7: unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(222, 7);
-			PushFollow(Follow._additiveExpression_in_relationalExpression2119);
-			additiveExpression198=additiveExpression();
+			DebugLocation(228, 7);
+			PushFollow(Follow._unaryExpression_in_multiplicativeExpression2159);
+			unaryExpression198=unaryExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression198.Tree);
-			DebugLocation(222, 26);
-			// LTS.g:222:26: ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
+			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression198.Tree);
+			DebugLocation(228, 23);
+			// LTS.g:228:23: ( ( '*' | '/' | '%' ) ^ unaryExpression )*
 			try { DebugEnterSubRule(62);
 			while (true)
 			{
@@ -7638,7 +7782,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(62, false);
 				int LA62_1 = input.LA(1);
 
-				if ((LA62_1==53||LA62_1==55||(LA62_1>=61 && LA62_1<=62)))
+				if ((LA62_1==38||LA62_1==42||LA62_1==49))
 				{
 					alt62 = 1;
 				}
@@ -7649,13 +7793,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:222:28: ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression
+					// LTS.g:228:25: ( '*' | '/' | '%' ) ^ unaryExpression
 					{
-					DebugLocation(222, 55);
+					DebugLocation(228, 44);
 
 					set199=(IToken)input.LT(1);
 					set199=(IToken)input.LT(1);
-					if (input.LA(1)==53||input.LA(1)==55||(input.LA(1)>=61 && input.LA(1)<=62))
+					if (input.LA(1)==38||input.LA(1)==42||input.LA(1)==49)
 					{
 						input.Consume();
 						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set199), root_0);
@@ -7669,12 +7813,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						throw mse;
 					}
 
-					DebugLocation(222, 57);
-					PushFollow(Follow._additiveExpression_in_relationalExpression2142);
-					additiveExpression200=additiveExpression();
+					DebugLocation(228, 46);
+					PushFollow(Follow._unaryExpression_in_multiplicativeExpression2178);
+					unaryExpression200=unaryExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression200.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression200.Tree);
 
 					}
 					break;
@@ -7707,273 +7851,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("relationalExpression", 32);
-			LeaveRule("relationalExpression", 32);
-			LeaveRule_relationalExpression();
-			if (state.backtracking > 0) { Memoize(input, 32, relationalExpression_StartIndex); }
-
-		}
-		DebugLocation(223, 4);
-		} finally { DebugExitRule(GrammarFileName, "relationalExpression"); }
-		return retval;
-
-	}
-	// $ANTLR end "relationalExpression"
-
-	partial void EnterRule_additiveExpression();
-	partial void LeaveRule_additiveExpression();
-	// $ANTLR start "additiveExpression"
-	// LTS.g:225:1: additiveExpression : multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* ;
-	[GrammarRule("additiveExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> additiveExpression()
-	{
-		EnterRule_additiveExpression();
-		EnterRule("additiveExpression", 33);
-		TraceIn("additiveExpression", 33);
-		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
-		retval.Start = (IToken)input.LT(1);
-		int additiveExpression_StartIndex = input.Index;
-
-		CommonTree root_0 = default(CommonTree);
-
-		IToken set202 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression201 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression203 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		CommonTree set202_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "additiveExpression");
-		DebugLocation(225, 4);
-		try
-		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 33)) { return retval; }
-
-			// LTS.g:226:5: ( multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* )
-			DebugEnterAlt(1);
-			// LTS.g:226:7: multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )*
-			{
-			root_0 = (CommonTree)adaptor.Nil();
-
-			DebugLocation(226, 7);
-			PushFollow(Follow._multiplicativeExpression_in_additiveExpression2162);
-			multiplicativeExpression201=multiplicativeExpression();
-			PopFollow();
-			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression201.Tree);
-			DebugLocation(226, 32);
-			// LTS.g:226:32: ( ( '+' | '-' ) ^ multiplicativeExpression )*
-			try { DebugEnterSubRule(63);
-			while (true)
-			{
-				int alt63=2;
-				try { DebugEnterDecision(63, false);
-				int LA63_1 = input.LA(1);
-
-				if ((LA63_1==43||LA63_1==45))
-				{
-					alt63 = 1;
-				}
-
-
-				} finally { DebugExitDecision(63); }
-				switch ( alt63 )
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// LTS.g:226:34: ( '+' | '-' ) ^ multiplicativeExpression
-					{
-					DebugLocation(226, 47);
-
-					set202=(IToken)input.LT(1);
-					set202=(IToken)input.LT(1);
-					if (input.LA(1)==43||input.LA(1)==45)
-					{
-						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set202), root_0);
-						state.errorRecovery=false;state.failed=false;
-					}
-					else
-					{
-						if (state.backtracking>0) {state.failed=true; return retval;}
-						MismatchedSetException mse = new MismatchedSetException(null,input);
-						DebugRecognitionException(mse);
-						throw mse;
-					}
-
-					DebugLocation(226, 49);
-					PushFollow(Follow._multiplicativeExpression_in_additiveExpression2177);
-					multiplicativeExpression203=multiplicativeExpression();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression203.Tree);
-
-					}
-					break;
-
-				default:
-					goto loop63;
-				}
-			}
-
-			loop63:
-				;
-
-			} finally { DebugExitSubRule(63); }
-
-
-			}
-
-			retval.Stop = (IToken)input.LT(-1);
-
-			if (state.backtracking == 0) {
-			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
-			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
-			}
-		}
-
-		    catch (RecognitionException re)
-		    {
-		        ReportError(re);
-		    }
-
-		finally
-		{
-			TraceOut("additiveExpression", 33);
-			LeaveRule("additiveExpression", 33);
-			LeaveRule_additiveExpression();
-			if (state.backtracking > 0) { Memoize(input, 33, additiveExpression_StartIndex); }
-
-		}
-		DebugLocation(227, 4);
-		} finally { DebugExitRule(GrammarFileName, "additiveExpression"); }
-		return retval;
-
-	}
-	// $ANTLR end "additiveExpression"
-
-	partial void EnterRule_multiplicativeExpression();
-	partial void LeaveRule_multiplicativeExpression();
-	// $ANTLR start "multiplicativeExpression"
-	// LTS.g:229:1: multiplicativeExpression : unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* ;
-	[GrammarRule("multiplicativeExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression()
-	{
-		EnterRule_multiplicativeExpression();
-		EnterRule("multiplicativeExpression", 34);
-		TraceIn("multiplicativeExpression", 34);
-		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
-		retval.Start = (IToken)input.LT(1);
-		int multiplicativeExpression_StartIndex = input.Index;
-
-		CommonTree root_0 = default(CommonTree);
-
-		IToken set205 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression204 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression206 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		CommonTree set205_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "multiplicativeExpression");
-		DebugLocation(229, 4);
-		try
-		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 34)) { return retval; }
-
-			// LTS.g:230:5: ( unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* )
-			DebugEnterAlt(1);
-			// LTS.g:230:7: unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )*
-			{
-			root_0 = (CommonTree)adaptor.Nil();
-
-			DebugLocation(230, 7);
-			PushFollow(Follow._unaryExpression_in_multiplicativeExpression2197);
-			unaryExpression204=unaryExpression();
-			PopFollow();
-			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression204.Tree);
-			DebugLocation(230, 23);
-			// LTS.g:230:23: ( ( '*' | '/' | '%' ) ^ unaryExpression )*
-			try { DebugEnterSubRule(64);
-			while (true)
-			{
-				int alt64=2;
-				try { DebugEnterDecision(64, false);
-				int LA64_1 = input.LA(1);
-
-				if ((LA64_1==38||LA64_1==42||LA64_1==49))
-				{
-					alt64 = 1;
-				}
-
-
-				} finally { DebugExitDecision(64); }
-				switch ( alt64 )
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// LTS.g:230:25: ( '*' | '/' | '%' ) ^ unaryExpression
-					{
-					DebugLocation(230, 44);
-
-					set205=(IToken)input.LT(1);
-					set205=(IToken)input.LT(1);
-					if (input.LA(1)==38||input.LA(1)==42||input.LA(1)==49)
-					{
-						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set205), root_0);
-						state.errorRecovery=false;state.failed=false;
-					}
-					else
-					{
-						if (state.backtracking>0) {state.failed=true; return retval;}
-						MismatchedSetException mse = new MismatchedSetException(null,input);
-						DebugRecognitionException(mse);
-						throw mse;
-					}
-
-					DebugLocation(230, 46);
-					PushFollow(Follow._unaryExpression_in_multiplicativeExpression2216);
-					unaryExpression206=unaryExpression();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression206.Tree);
-
-					}
-					break;
-
-				default:
-					goto loop64;
-				}
-			}
-
-			loop64:
-				;
-
-			} finally { DebugExitSubRule(64); }
-
-
-			}
-
-			retval.Stop = (IToken)input.LT(-1);
-
-			if (state.backtracking == 0) {
-			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
-			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
-			}
-		}
-
-		    catch (RecognitionException re)
-		    {
-		        ReportError(re);
-		    }
-
-		finally
-		{
 			TraceOut("multiplicativeExpression", 34);
 			LeaveRule("multiplicativeExpression", 34);
 			LeaveRule_multiplicativeExpression();
 			if (state.backtracking > 0) { Memoize(input, 34, multiplicativeExpression_StartIndex); }
 
 		}
-		DebugLocation(231, 4);
+		DebugLocation(229, 4);
 		} finally { DebugExitRule(GrammarFileName, "multiplicativeExpression"); }
 		return retval;
 
@@ -7983,7 +7867,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_unaryExpression();
 	partial void LeaveRule_unaryExpression();
 	// $ANTLR start "unaryExpression"
-	// LTS.g:233:1: unaryExpression : ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus );
+	// LTS.g:231:1: unaryExpression : ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus );
 	[GrammarRule("unaryExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> unaryExpression()
 	{
@@ -7996,97 +7880,97 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal207 = default(IToken);
-		IToken char_literal209 = default(IToken);
-		IToken char_literal211 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression208 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression210 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression212 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus213 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal201 = default(IToken);
+		IToken char_literal203 = default(IToken);
+		IToken char_literal205 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression202 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression204 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression206 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus207 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal207_tree = default(CommonTree);
-		CommonTree char_literal209_tree = default(CommonTree);
-		CommonTree char_literal211_tree = default(CommonTree);
+		CommonTree char_literal201_tree = default(CommonTree);
+		CommonTree char_literal203_tree = default(CommonTree);
+		CommonTree char_literal205_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_45=new RewriteRuleITokenStream(adaptor,"token 45");
 		RewriteRuleSubtreeStream stream_unaryExpression=new RewriteRuleSubtreeStream(adaptor,"rule unaryExpression");
 		try { DebugEnterRule(GrammarFileName, "unaryExpression");
-		DebugLocation(233, 4);
+		DebugLocation(231, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 35)) { return retval; }
 
-			// LTS.g:234:5: ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus )
-			int alt65=4;
-			try { DebugEnterDecision(65, false);
+			// LTS.g:232:5: ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus )
+			int alt63=4;
+			try { DebugEnterDecision(63, false);
 			switch (input.LA(1))
 			{
 			case 43:
 				{
-				alt65 = 1;
+				alt63 = 1;
 				}
 				break;
 			case 45:
 				{
-				alt65 = 2;
+				alt63 = 2;
 				}
 				break;
 			case 35:
 				{
-				alt65 = 3;
+				alt63 = 3;
 				}
 				break;
 			case ID:
 			case INT:
 			case 40:
-			case 75:
-			case 80:
+			case 73:
+			case 78:
 				{
-				alt65 = 4;
+				alt63 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 65, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 63, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(65); }
-			switch (alt65)
+			} finally { DebugExitDecision(63); }
+			switch (alt63)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:234:7: '+' ! unaryExpression
+				// LTS.g:232:7: '+' ! unaryExpression
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(234, 10);
-				char_literal207=(IToken)Match(input,43,Follow._43_in_unaryExpression2236); if (state.failed) return retval;
-				DebugLocation(234, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression2239);
-				unaryExpression208=unaryExpression();
+				DebugLocation(232, 10);
+				char_literal201=(IToken)Match(input,43,Follow._43_in_unaryExpression2198); if (state.failed) return retval;
+				DebugLocation(232, 12);
+				PushFollow(Follow._unaryExpression_in_unaryExpression2201);
+				unaryExpression202=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression208.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression202.Tree);
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:235:7: '-' unaryExpression
+				// LTS.g:233:7: '-' unaryExpression
 				{
-				DebugLocation(235, 7);
-				char_literal209=(IToken)Match(input,45,Follow._45_in_unaryExpression2247); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_45.Add(char_literal209);
+				DebugLocation(233, 7);
+				char_literal203=(IToken)Match(input,45,Follow._45_in_unaryExpression2209); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_45.Add(char_literal203);
 
-				DebugLocation(235, 11);
-				PushFollow(Follow._unaryExpression_in_unaryExpression2249);
-				unaryExpression210=unaryExpression();
+				DebugLocation(233, 11);
+				PushFollow(Follow._unaryExpression_in_unaryExpression2211);
+				unaryExpression204=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_unaryExpression.Add(unaryExpression210.Tree);
+				if (state.backtracking == 0) stream_unaryExpression.Add(unaryExpression204.Tree);
 
 
 				{
@@ -8102,16 +7986,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 235:27: -> ^( UNARY_NODE unaryExpression )
+				// 233:27: -> ^( UNARY_NODE unaryExpression )
 				{
-					DebugLocation(235, 30);
-					// LTS.g:235:30: ^( UNARY_NODE unaryExpression )
+					DebugLocation(233, 30);
+					// LTS.g:233:30: ^( UNARY_NODE unaryExpression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(235, 32);
+					DebugLocation(233, 32);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(UNARY_NODE, "UNARY_NODE"), root_1);
 
-					DebugLocation(235, 43);
+					DebugLocation(233, 43);
 					adaptor.AddChild(root_1, stream_unaryExpression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -8127,37 +8011,37 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// LTS.g:236:7: '!' ^ unaryExpression
+				// LTS.g:234:7: '!' ^ unaryExpression
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(236, 10);
-				char_literal211=(IToken)Match(input,35,Follow._35_in_unaryExpression2265); if (state.failed) return retval;
+				DebugLocation(234, 10);
+				char_literal205=(IToken)Match(input,35,Follow._35_in_unaryExpression2227); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				char_literal211_tree = (CommonTree)adaptor.Create(char_literal211);
-				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal211_tree, root_0);
+				char_literal205_tree = (CommonTree)adaptor.Create(char_literal205);
+				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal205_tree, root_0);
 				}
-				DebugLocation(236, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression2268);
-				unaryExpression212=unaryExpression();
+				DebugLocation(234, 12);
+				PushFollow(Follow._unaryExpression_in_unaryExpression2230);
+				unaryExpression206=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression212.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression206.Tree);
 
 				}
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// LTS.g:237:7: unaryExpressionNotPlusMinus
+				// LTS.g:235:7: unaryExpressionNotPlusMinus
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(237, 7);
-				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression2276);
-				unaryExpressionNotPlusMinus213=unaryExpressionNotPlusMinus();
+				DebugLocation(235, 7);
+				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression2238);
+				unaryExpressionNotPlusMinus207=unaryExpressionNotPlusMinus();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpressionNotPlusMinus213.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpressionNotPlusMinus207.Tree);
 
 				}
 				break;
@@ -8184,7 +8068,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 35, unaryExpression_StartIndex); }
 
 		}
-		DebugLocation(238, 4);
+		DebugLocation(236, 4);
 		} finally { DebugExitRule(GrammarFileName, "unaryExpression"); }
 		return retval;
 
@@ -8194,7 +8078,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_unaryExpressionNotPlusMinus();
 	partial void LeaveRule_unaryExpressionNotPlusMinus();
 	// $ANTLR start "unaryExpressionNotPlusMinus"
-	// LTS.g:240:1: unaryExpressionNotPlusMinus : ( INT | 'true' | 'false' | ID '[' conditionalOrExpression ']' -> ^( VAR_NODE ID conditionalOrExpression ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression );
+	// LTS.g:238:1: unaryExpressionNotPlusMinus : ( INT | 'true' | 'false' | ID '[' conditionalOrExpression ']' -> ^( VAR_NODE ID conditionalOrExpression ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression );
 	[GrammarRule("unaryExpressionNotPlusMinus")]
 	private AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus()
 	{
@@ -8207,75 +8091,75 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken INT214 = default(IToken);
-		IToken string_literal215 = default(IToken);
-		IToken string_literal216 = default(IToken);
-		IToken ID217 = default(IToken);
+		IToken INT208 = default(IToken);
+		IToken string_literal209 = default(IToken);
+		IToken string_literal210 = default(IToken);
+		IToken ID211 = default(IToken);
+		IToken char_literal212 = default(IToken);
+		IToken char_literal214 = default(IToken);
+		IToken ID215 = default(IToken);
+		IToken char_literal216 = default(IToken);
 		IToken char_literal218 = default(IToken);
-		IToken char_literal220 = default(IToken);
-		IToken ID221 = default(IToken);
-		IToken char_literal222 = default(IToken);
-		IToken char_literal224 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression219 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression223 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression213 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression217 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree INT214_tree = default(CommonTree);
-		CommonTree string_literal215_tree = default(CommonTree);
-		CommonTree string_literal216_tree = default(CommonTree);
-		CommonTree ID217_tree = default(CommonTree);
+		CommonTree INT208_tree = default(CommonTree);
+		CommonTree string_literal209_tree = default(CommonTree);
+		CommonTree string_literal210_tree = default(CommonTree);
+		CommonTree ID211_tree = default(CommonTree);
+		CommonTree char_literal212_tree = default(CommonTree);
+		CommonTree char_literal214_tree = default(CommonTree);
+		CommonTree ID215_tree = default(CommonTree);
+		CommonTree char_literal216_tree = default(CommonTree);
 		CommonTree char_literal218_tree = default(CommonTree);
-		CommonTree char_literal220_tree = default(CommonTree);
-		CommonTree ID221_tree = default(CommonTree);
-		CommonTree char_literal222_tree = default(CommonTree);
-		CommonTree char_literal224_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
-		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
+		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_40=new RewriteRuleITokenStream(adaptor,"token 40");
 		RewriteRuleITokenStream stream_41=new RewriteRuleITokenStream(adaptor,"token 41");
+		RewriteRuleITokenStream stream_64=new RewriteRuleITokenStream(adaptor,"token 64");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "unaryExpressionNotPlusMinus");
-		DebugLocation(240, 4);
+		DebugLocation(238, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 36)) { return retval; }
 
-			// LTS.g:241:5: ( INT | 'true' | 'false' | ID '[' conditionalOrExpression ']' -> ^( VAR_NODE ID conditionalOrExpression ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression )
-			int alt66=6;
-			try { DebugEnterDecision(66, false);
+			// LTS.g:239:5: ( INT | 'true' | 'false' | ID '[' conditionalOrExpression ']' -> ^( VAR_NODE ID conditionalOrExpression ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression )
+			int alt64=6;
+			try { DebugEnterDecision(64, false);
 			switch (input.LA(1))
 			{
 			case INT:
 				{
-				alt66 = 1;
+				alt64 = 1;
 				}
 				break;
-			case 80:
+			case 78:
 				{
-				alt66 = 2;
+				alt64 = 2;
 				}
 				break;
-			case 75:
+			case 73:
 				{
-				alt66 = 3;
+				alt64 = 3;
 				}
 				break;
 			case ID:
 				{
-				int LA66_2 = input.LA(2);
+				int LA64_2 = input.LA(2);
 
-				if ((LA66_2==66))
+				if ((LA64_2==64))
 				{
-					alt66 = 4;
+					alt64 = 4;
 				}
-				else if ((LA66_2==EOF||LA66_2==36||(LA66_2>=38 && LA66_2<=39)||(LA66_2>=41 && LA66_2<=49)||(LA66_2>=52 && LA66_2<=53)||LA66_2==55||(LA66_2>=59 && LA66_2<=62)||LA66_2==69||LA66_2==83||LA66_2==85||LA66_2==87))
+				else if ((LA64_2==EOF||LA64_2==36||(LA64_2>=38 && LA64_2<=39)||(LA64_2>=41 && LA64_2<=49)||(LA64_2>=52 && LA64_2<=53)||LA64_2==55||(LA64_2>=59 && LA64_2<=62)||LA64_2==67||LA64_2==81||LA64_2==83||LA64_2==85))
 				{
-					alt66 = 5;
+					alt64 = 5;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 66, 4, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 64, 4, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
@@ -8283,87 +8167,87 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 40:
 				{
-				alt66 = 6;
+				alt64 = 6;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 66, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 64, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(66); }
-			switch (alt66)
+			} finally { DebugExitDecision(64); }
+			switch (alt64)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:241:7: INT
+				// LTS.g:239:7: INT
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(241, 7);
-				INT214=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus2293); if (state.failed) return retval;
+				DebugLocation(239, 7);
+				INT208=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus2255); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				INT214_tree = (CommonTree)adaptor.Create(INT214);
-				adaptor.AddChild(root_0, INT214_tree);
+				INT208_tree = (CommonTree)adaptor.Create(INT208);
+				adaptor.AddChild(root_0, INT208_tree);
 				}
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:242:7: 'true'
+				// LTS.g:240:7: 'true'
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(242, 7);
-				string_literal215=(IToken)Match(input,80,Follow._80_in_unaryExpressionNotPlusMinus2301); if (state.failed) return retval;
+				DebugLocation(240, 7);
+				string_literal209=(IToken)Match(input,78,Follow._78_in_unaryExpressionNotPlusMinus2263); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				string_literal215_tree = (CommonTree)adaptor.Create(string_literal215);
-				adaptor.AddChild(root_0, string_literal215_tree);
+				string_literal209_tree = (CommonTree)adaptor.Create(string_literal209);
+				adaptor.AddChild(root_0, string_literal209_tree);
 				}
 
 				}
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// LTS.g:243:7: 'false'
+				// LTS.g:241:7: 'false'
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(243, 7);
-				string_literal216=(IToken)Match(input,75,Follow._75_in_unaryExpressionNotPlusMinus2309); if (state.failed) return retval;
+				DebugLocation(241, 7);
+				string_literal210=(IToken)Match(input,73,Follow._73_in_unaryExpressionNotPlusMinus2271); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				string_literal216_tree = (CommonTree)adaptor.Create(string_literal216);
-				adaptor.AddChild(root_0, string_literal216_tree);
+				string_literal210_tree = (CommonTree)adaptor.Create(string_literal210);
+				adaptor.AddChild(root_0, string_literal210_tree);
 				}
 
 				}
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// LTS.g:244:7: ID '[' conditionalOrExpression ']'
+				// LTS.g:242:7: ID '[' conditionalOrExpression ']'
 				{
-				DebugLocation(244, 7);
-				ID217=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2317); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID217);
+				DebugLocation(242, 7);
+				ID211=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2279); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID211);
 
-				DebugLocation(244, 10);
-				char_literal218=(IToken)Match(input,66,Follow._66_in_unaryExpressionNotPlusMinus2319); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_66.Add(char_literal218);
+				DebugLocation(242, 10);
+				char_literal212=(IToken)Match(input,64,Follow._64_in_unaryExpressionNotPlusMinus2281); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_64.Add(char_literal212);
 
-				DebugLocation(244, 14);
-				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2321);
-				conditionalOrExpression219=conditionalOrExpression();
+				DebugLocation(242, 14);
+				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2283);
+				conditionalOrExpression213=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression219.Tree);
-				DebugLocation(244, 38);
-				char_literal220=(IToken)Match(input,69,Follow._69_in_unaryExpressionNotPlusMinus2323); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_69.Add(char_literal220);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression213.Tree);
+				DebugLocation(242, 38);
+				char_literal214=(IToken)Match(input,67,Follow._67_in_unaryExpressionNotPlusMinus2285); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_67.Add(char_literal214);
 
 
 
@@ -8380,18 +8264,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 244:42: -> ^( VAR_NODE ID conditionalOrExpression )
+				// 242:42: -> ^( VAR_NODE ID conditionalOrExpression )
 				{
-					DebugLocation(244, 45);
-					// LTS.g:244:45: ^( VAR_NODE ID conditionalOrExpression )
+					DebugLocation(242, 45);
+					// LTS.g:242:45: ^( VAR_NODE ID conditionalOrExpression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(244, 47);
+					DebugLocation(242, 47);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_NODE, "VAR_NODE"), root_1);
 
-					DebugLocation(244, 56);
+					DebugLocation(242, 56);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(244, 59);
+					DebugLocation(242, 59);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -8407,11 +8291,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// LTS.g:245:7: ID
+				// LTS.g:243:7: ID
 				{
-				DebugLocation(245, 7);
-				ID221=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2341); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID221);
+				DebugLocation(243, 7);
+				ID215=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2303); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID215);
 
 
 
@@ -8428,16 +8312,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 245:10: -> ^( VAR_NODE ID )
+				// 243:10: -> ^( VAR_NODE ID )
 				{
-					DebugLocation(245, 13);
-					// LTS.g:245:13: ^( VAR_NODE ID )
+					DebugLocation(243, 13);
+					// LTS.g:243:13: ^( VAR_NODE ID )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(245, 15);
+					DebugLocation(243, 15);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_NODE, "VAR_NODE"), root_1);
 
-					DebugLocation(245, 24);
+					DebugLocation(243, 24);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -8453,21 +8337,21 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// LTS.g:246:7: '(' conditionalOrExpression ')'
+				// LTS.g:244:7: '(' conditionalOrExpression ')'
 				{
-				DebugLocation(246, 7);
-				char_literal222=(IToken)Match(input,40,Follow._40_in_unaryExpressionNotPlusMinus2357); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_40.Add(char_literal222);
+				DebugLocation(244, 7);
+				char_literal216=(IToken)Match(input,40,Follow._40_in_unaryExpressionNotPlusMinus2319); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_40.Add(char_literal216);
 
-				DebugLocation(246, 11);
-				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2359);
-				conditionalOrExpression223=conditionalOrExpression();
+				DebugLocation(244, 11);
+				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2321);
+				conditionalOrExpression217=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression223.Tree);
-				DebugLocation(246, 35);
-				char_literal224=(IToken)Match(input,41,Follow._41_in_unaryExpressionNotPlusMinus2361); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_41.Add(char_literal224);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression217.Tree);
+				DebugLocation(244, 35);
+				char_literal218=(IToken)Match(input,41,Follow._41_in_unaryExpressionNotPlusMinus2323); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_41.Add(char_literal218);
 
 
 
@@ -8484,9 +8368,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 246:39: -> conditionalOrExpression
+				// 244:39: -> conditionalOrExpression
 				{
-					DebugLocation(246, 42);
+					DebugLocation(244, 42);
 					adaptor.AddChild(root_0, stream_conditionalOrExpression.NextTree());
 
 				}
@@ -8520,7 +8404,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 36, unaryExpressionNotPlusMinus_StartIndex); }
 
 		}
-		DebugLocation(247, 4);
+		DebugLocation(245, 4);
 		} finally { DebugExitRule(GrammarFileName, "unaryExpressionNotPlusMinus"); }
 		return retval;
 
@@ -8545,22 +8429,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			DebugLocation(90, 7);
 			Match(input,37,Follow._37_in_synpred31_LTS621); if (state.failed) return;
 			DebugLocation(90, 11);
-			Match(input,73,Follow._73_in_synpred31_LTS623); if (state.failed) return;
+			Match(input,71,Follow._71_in_synpred31_LTS623); if (state.failed) return;
 			DebugLocation(90, 20);
 			Match(input,ID,Follow._ID_in_synpred31_LTS625); if (state.failed) return;
 			DebugLocation(90, 23);
 			// LTS.g:90:23: ( '-' )?
-			int alt71=2;
-			try { DebugEnterSubRule(71);
-			try { DebugEnterDecision(71, false);
-			int LA71_1 = input.LA(1);
+			int alt69=2;
+			try { DebugEnterSubRule(69);
+			try { DebugEnterDecision(69, false);
+			int LA69_1 = input.LA(1);
 
-			if ((LA71_1==45))
+			if ((LA69_1==45))
 			{
-				alt71 = 1;
+				alt69 = 1;
 			}
-			} finally { DebugExitDecision(71); }
-			switch (alt71)
+			} finally { DebugExitDecision(69); }
+			switch (alt69)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8573,7 +8457,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(71); }
+			} finally { DebugExitSubRule(69); }
 
 			DebugLocation(90, 28);
 			Match(input,INT,Follow._INT_in_synpred31_LTS630); if (state.failed) return;
@@ -8612,40 +8496,40 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			DebugLocation(91, 7);
 			Match(input,37,Follow._37_in_synpred33_LTS653); if (state.failed) return;
 			DebugLocation(91, 11);
-			Match(input,73,Follow._73_in_synpred33_LTS655); if (state.failed) return;
+			Match(input,71,Follow._71_in_synpred33_LTS655); if (state.failed) return;
 			DebugLocation(91, 20);
 			Match(input,ID,Follow._ID_in_synpred33_LTS657); if (state.failed) return;
 			DebugLocation(91, 23);
 			// LTS.g:91:23: (v= 'true' |v= 'false' )
-			int alt72=2;
-			try { DebugEnterSubRule(72);
-			try { DebugEnterDecision(72, false);
-			int LA72_1 = input.LA(1);
+			int alt70=2;
+			try { DebugEnterSubRule(70);
+			try { DebugEnterDecision(70, false);
+			int LA70_1 = input.LA(1);
 
-			if ((LA72_1==80))
+			if ((LA70_1==78))
 			{
-				alt72 = 1;
+				alt70 = 1;
 			}
-			else if ((LA72_1==75))
+			else if ((LA70_1==73))
 			{
-				alt72 = 2;
+				alt70 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return;}
-				NoViableAltException nvae = new NoViableAltException("", 72, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 70, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(72); }
-			switch (alt72)
+			} finally { DebugExitDecision(70); }
+			switch (alt70)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// LTS.g:91:25: v= 'true'
 				{
 				DebugLocation(91, 26);
-				v=(IToken)Match(input,80,Follow._80_in_synpred33_LTS663); if (state.failed) return;
+				v=(IToken)Match(input,78,Follow._78_in_synpred33_LTS663); if (state.failed) return;
 
 				}
 				break;
@@ -8654,13 +8538,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:91:36: v= 'false'
 				{
 				DebugLocation(91, 37);
-				v=(IToken)Match(input,75,Follow._75_in_synpred33_LTS669); if (state.failed) return;
+				v=(IToken)Match(input,73,Follow._73_in_synpred33_LTS669); if (state.failed) return;
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(72); }
+			} finally { DebugExitSubRule(70); }
 
 			DebugLocation(91, 48);
 			Match(input,52,Follow._52_in_synpred33_LTS673); if (state.failed) return;
@@ -8693,22 +8577,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:96:7: 'var' ID ( range )? '=' recordExpression ';'
 			{
 			DebugLocation(96, 7);
-			Match(input,81,Follow._81_in_synpred35_LTS727); if (state.failed) return;
+			Match(input,79,Follow._79_in_synpred35_LTS727); if (state.failed) return;
 			DebugLocation(96, 13);
 			Match(input,ID,Follow._ID_in_synpred35_LTS729); if (state.failed) return;
 			DebugLocation(96, 16);
 			// LTS.g:96:16: ( range )?
-			int alt73=2;
-			try { DebugEnterSubRule(73);
-			try { DebugEnterDecision(73, false);
-			int LA73_1 = input.LA(1);
+			int alt71=2;
+			try { DebugEnterSubRule(71);
+			try { DebugEnterDecision(71, false);
+			int LA71_1 = input.LA(1);
 
-			if ((LA73_1==51))
+			if ((LA71_1==51))
 			{
-				alt73 = 1;
+				alt71 = 1;
 			}
-			} finally { DebugExitDecision(73); }
-			switch (alt73)
+			} finally { DebugExitDecision(71); }
+			switch (alt71)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8724,7 +8608,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(73); }
+			} finally { DebugExitSubRule(71); }
 
 			DebugLocation(96, 23);
 			Match(input,59,Follow._59_in_synpred35_LTS734); if (state.failed) return;
@@ -8764,31 +8648,31 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:97:7: 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';'
 			{
 			DebugLocation(97, 7);
-			Match(input,81,Follow._81_in_synpred38_LTS759); if (state.failed) return;
+			Match(input,79,Follow._79_in_synpred38_LTS759); if (state.failed) return;
 			DebugLocation(97, 13);
 			Match(input,ID,Follow._ID_in_synpred38_LTS761); if (state.failed) return;
 			DebugLocation(97, 16);
-			Match(input,66,Follow._66_in_synpred38_LTS763); if (state.failed) return;
+			Match(input,64,Follow._64_in_synpred38_LTS763); if (state.failed) return;
 			DebugLocation(97, 20);
 			PushFollow(Follow._expression_in_synpred38_LTS765);
 			expression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(97, 31);
-			Match(input,69,Follow._69_in_synpred38_LTS767); if (state.failed) return;
+			Match(input,67,Follow._67_in_synpred38_LTS767); if (state.failed) return;
 			DebugLocation(97, 35);
 			// LTS.g:97:35: ( range )?
-			int alt74=2;
-			try { DebugEnterSubRule(74);
-			try { DebugEnterDecision(74, false);
-			int LA74_1 = input.LA(1);
+			int alt72=2;
+			try { DebugEnterSubRule(72);
+			try { DebugEnterDecision(72, false);
+			int LA72_1 = input.LA(1);
 
-			if ((LA74_1==51))
+			if ((LA72_1==51))
 			{
-				alt74 = 1;
+				alt72 = 1;
 			}
-			} finally { DebugExitDecision(74); }
-			switch (alt74)
+			} finally { DebugExitDecision(72); }
+			switch (alt72)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8804,21 +8688,21 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(74); }
+			} finally { DebugExitSubRule(72); }
 
 			DebugLocation(97, 42);
 			// LTS.g:97:42: ( '=' recordExpression )?
-			int alt75=2;
-			try { DebugEnterSubRule(75);
-			try { DebugEnterDecision(75, false);
-			int LA75_1 = input.LA(1);
+			int alt73=2;
+			try { DebugEnterSubRule(73);
+			try { DebugEnterDecision(73, false);
+			int LA73_1 = input.LA(1);
 
-			if ((LA75_1==59))
+			if ((LA73_1==59))
 			{
-				alt75 = 1;
+				alt73 = 1;
 			}
-			} finally { DebugExitDecision(75); }
-			switch (alt75)
+			} finally { DebugExitDecision(73); }
+			switch (alt73)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8836,7 +8720,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(75); }
+			} finally { DebugExitSubRule(73); }
 
 			DebugLocation(97, 68);
 			Match(input,52,Follow._52_in_synpred38_LTS781); if (state.failed) return;
@@ -8869,7 +8753,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:115:40: '|||' parallelExpr
 			{
 			DebugLocation(115, 40);
-			Match(input,86,Follow._86_in_synpred45_LTS1024); if (state.failed) return;
+			Match(input,84,Follow._84_in_synpred45_LTS1024); if (state.failed) return;
 			DebugLocation(115, 46);
 			PushFollow(Follow._parallelExpr_in_synpred45_LTS1026);
 			parallelExpr();
@@ -8905,29 +8789,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			DebugLocation(115, 9);
 			// LTS.g:115:9: ( options {greedy=true; } : '|||' parallelExpr )+
-			int cnt79=0;
-			try { DebugEnterSubRule(79);
+			int cnt77=0;
+			try { DebugEnterSubRule(77);
 			while (true)
 			{
-				int alt79=2;
-				try { DebugEnterDecision(79, false);
-				int LA79_1 = input.LA(1);
+				int alt77=2;
+				try { DebugEnterDecision(77, false);
+				int LA77_1 = input.LA(1);
 
-				if ((LA79_1==86))
+				if ((LA77_1==84))
 				{
-					alt79 = 1;
+					alt77 = 1;
 				}
 
 
-				} finally { DebugExitDecision(79); }
-				switch (alt79)
+				} finally { DebugExitDecision(77); }
+				switch (alt77)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// LTS.g:115:40: '|||' parallelExpr
 					{
 					DebugLocation(115, 40);
-					Match(input,86,Follow._86_in_synpred46_LTS1024); if (state.failed) return;
+					Match(input,84,Follow._84_in_synpred46_LTS1024); if (state.failed) return;
 					DebugLocation(115, 46);
 					PushFollow(Follow._parallelExpr_in_synpred46_LTS1026);
 					parallelExpr();
@@ -8938,20 +8822,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					if (cnt79 >= 1)
-						goto loop79;
+					if (cnt77 >= 1)
+						goto loop77;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee79 = new EarlyExitException( 79, input );
-					DebugRecognitionException(eee79);
-					throw eee79;
+					EarlyExitException eee77 = new EarlyExitException( 77, input );
+					DebugRecognitionException(eee77);
+					throw eee77;
 				}
-				cnt79++;
+				cnt77++;
 			}
-			loop79:
+			loop77:
 				;
 
-			} finally { DebugExitSubRule(79); }
+			} finally { DebugExitSubRule(77); }
 
 
 			}
@@ -8982,7 +8866,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:123:40: '||' externalChoiceExpr
 			{
 			DebugLocation(123, 40);
-			Match(input,85,Follow._85_in_synpred49_LTS1137); if (state.failed) return;
+			Match(input,83,Follow._83_in_synpred49_LTS1137); if (state.failed) return;
 			DebugLocation(123, 45);
 			PushFollow(Follow._externalChoiceExpr_in_synpred49_LTS1139);
 			externalChoiceExpr();
@@ -9018,29 +8902,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			DebugLocation(123, 9);
 			// LTS.g:123:9: ( options {greedy=true; } : '||' externalChoiceExpr )+
-			int cnt82=0;
-			try { DebugEnterSubRule(82);
+			int cnt80=0;
+			try { DebugEnterSubRule(80);
 			while (true)
 			{
-				int alt82=2;
-				try { DebugEnterDecision(82, false);
-				int LA82_1 = input.LA(1);
+				int alt80=2;
+				try { DebugEnterDecision(80, false);
+				int LA80_1 = input.LA(1);
 
-				if ((LA82_1==85))
+				if ((LA80_1==83))
 				{
-					alt82 = 1;
+					alt80 = 1;
 				}
 
 
-				} finally { DebugExitDecision(82); }
-				switch (alt82)
+				} finally { DebugExitDecision(80); }
+				switch (alt80)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// LTS.g:123:40: '||' externalChoiceExpr
 					{
 					DebugLocation(123, 40);
-					Match(input,85,Follow._85_in_synpred50_LTS1137); if (state.failed) return;
+					Match(input,83,Follow._83_in_synpred50_LTS1137); if (state.failed) return;
 					DebugLocation(123, 45);
 					PushFollow(Follow._externalChoiceExpr_in_synpred50_LTS1139);
 					externalChoiceExpr();
@@ -9051,20 +8935,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					if (cnt82 >= 1)
-						goto loop82;
+					if (cnt80 >= 1)
+						goto loop80;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee82 = new EarlyExitException( 82, input );
-					DebugRecognitionException(eee82);
-					throw eee82;
+					EarlyExitException eee80 = new EarlyExitException( 80, input );
+					DebugRecognitionException(eee80);
+					throw eee80;
 				}
-				cnt82++;
+				cnt80++;
 			}
-			loop82:
+			loop80:
 				;
 
-			} finally { DebugExitSubRule(82); }
+			} finally { DebugExitSubRule(80); }
 
 
 			}
@@ -9102,7 +8986,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			DebugLocation(138, 10);
 			Match(input,51,Follow._51_in_synpred57_LTS1338); if (state.failed) return;
 			DebugLocation(138, 14);
-			Match(input,83,Follow._83_in_synpred57_LTS1340); if (state.failed) return;
+			Match(input,81,Follow._81_in_synpred57_LTS1340); if (state.failed) return;
 			DebugLocation(138, 19);
 			PushFollow(Follow._additiveExpression_in_synpred57_LTS1344);
 			a=additiveExpression();
@@ -9116,7 +9000,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(138, 65);
-			Match(input,87,Follow._87_in_synpred57_LTS1352); if (state.failed) return;
+			Match(input,85,Follow._85_in_synpred57_LTS1352); if (state.failed) return;
 
 			}
 
@@ -9130,6 +9014,66 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	}
 	// $ANTLR end synpred57_LTS
 
+	partial void EnterRule_synpred73_LTS_fragment();
+	partial void LeaveRule_synpred73_LTS_fragment();
+
+	// $ANTLR start synpred73_LTS
+	private void synpred73_LTS_fragment()
+	{
+		EnterRule_synpred73_LTS_fragment();
+		EnterRule("synpred73_LTS_fragment", 109);
+		TraceIn("synpred73_LTS_fragment", 109);
+		try
+		{
+			// LTS.g:186:16: ( ';' )
+			DebugEnterAlt(1);
+			// LTS.g:186:16: ';'
+			{
+			DebugLocation(186, 13);
+			Match(input,52,Follow._52_in_synpred73_LTS1778); if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred73_LTS_fragment", 109);
+			LeaveRule("synpred73_LTS_fragment", 109);
+			LeaveRule_synpred73_LTS_fragment();
+		}
+	}
+	// $ANTLR end synpred73_LTS
+
+	partial void EnterRule_synpred75_LTS_fragment();
+	partial void LeaveRule_synpred75_LTS_fragment();
+
+	// $ANTLR start synpred75_LTS
+	private void synpred75_LTS_fragment()
+	{
+		EnterRule_synpred75_LTS_fragment();
+		EnterRule("synpred75_LTS_fragment", 111);
+		TraceIn("synpred75_LTS_fragment", 111);
+		try
+		{
+			// LTS.g:187:23: ( ';' )
+			DebugEnterAlt(1);
+			// LTS.g:187:23: ';'
+			{
+			DebugLocation(187, 20);
+			Match(input,52,Follow._52_in_synpred75_LTS1790); if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred75_LTS_fragment", 111);
+			LeaveRule("synpred75_LTS_fragment", 111);
+			LeaveRule_synpred75_LTS_fragment();
+		}
+	}
+	// $ANTLR end synpred75_LTS
+
 	partial void EnterRule_synpred77_LTS_fragment();
 	partial void LeaveRule_synpred77_LTS_fragment();
 
@@ -9141,12 +9085,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred77_LTS_fragment", 113);
 		try
 		{
-			// LTS.g:188:16: ( ';' )
+			// LTS.g:188:26: ( ';' )
 			DebugEnterAlt(1);
-			// LTS.g:188:16: ';'
+			// LTS.g:188:26: ';'
 			{
-			DebugLocation(188, 13);
-			Match(input,52,Follow._52_in_synpred77_LTS1816); if (state.failed) return;
+			DebugLocation(188, 23);
+			Match(input,52,Follow._52_in_synpred77_LTS1802); if (state.failed) return;
 
 			}
 
@@ -9166,17 +9110,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	// $ANTLR start synpred79_LTS
 	private void synpred79_LTS_fragment()
 	{
+		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
 		EnterRule_synpred79_LTS_fragment();
 		EnterRule("synpred79_LTS_fragment", 115);
 		TraceIn("synpred79_LTS_fragment", 115);
 		try
 		{
-			// LTS.g:189:23: ( ';' )
+			// LTS.g:193:75: ( 'else' s2= statement )
 			DebugEnterAlt(1);
-			// LTS.g:189:23: ';'
+			// LTS.g:193:75: 'else' s2= statement
 			{
-			DebugLocation(189, 20);
-			Match(input,52,Follow._52_in_synpred79_LTS1828); if (state.failed) return;
+			DebugLocation(193, 75);
+			Match(input,72,Follow._72_in_synpred79_LTS1859); if (state.failed) return;
+			DebugLocation(193, 84);
+			PushFollow(Follow._statement_in_synpred79_LTS1863);
+			s2=statement();
+			PopFollow();
+			if (state.failed) return;
 
 			}
 
@@ -9189,73 +9140,6 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		}
 	}
 	// $ANTLR end synpred79_LTS
-
-	partial void EnterRule_synpred81_LTS_fragment();
-	partial void LeaveRule_synpred81_LTS_fragment();
-
-	// $ANTLR start synpred81_LTS
-	private void synpred81_LTS_fragment()
-	{
-		EnterRule_synpred81_LTS_fragment();
-		EnterRule("synpred81_LTS_fragment", 117);
-		TraceIn("synpred81_LTS_fragment", 117);
-		try
-		{
-			// LTS.g:190:26: ( ';' )
-			DebugEnterAlt(1);
-			// LTS.g:190:26: ';'
-			{
-			DebugLocation(190, 23);
-			Match(input,52,Follow._52_in_synpred81_LTS1840); if (state.failed) return;
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred81_LTS_fragment", 117);
-			LeaveRule("synpred81_LTS_fragment", 117);
-			LeaveRule_synpred81_LTS_fragment();
-		}
-	}
-	// $ANTLR end synpred81_LTS
-
-	partial void EnterRule_synpred83_LTS_fragment();
-	partial void LeaveRule_synpred83_LTS_fragment();
-
-	// $ANTLR start synpred83_LTS
-	private void synpred83_LTS_fragment()
-	{
-		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		EnterRule_synpred83_LTS_fragment();
-		EnterRule("synpred83_LTS_fragment", 119);
-		TraceIn("synpred83_LTS_fragment", 119);
-		try
-		{
-			// LTS.g:195:75: ( 'else' s2= statement )
-			DebugEnterAlt(1);
-			// LTS.g:195:75: 'else' s2= statement
-			{
-			DebugLocation(195, 75);
-			Match(input,74,Follow._74_in_synpred83_LTS1897); if (state.failed) return;
-			DebugLocation(195, 84);
-			PushFollow(Follow._statement_in_synpred83_LTS1901);
-			s2=statement();
-			PopFollow();
-			if (state.failed) return;
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred83_LTS_fragment", 119);
-			LeaveRule("synpred83_LTS_fragment", 119);
-			LeaveRule_synpred83_LTS_fragment();
-		}
-	}
-	// $ANTLR end synpred83_LTS
 	#endregion Rules
 
 	#region Synpreds
@@ -9286,289 +9170,283 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	#region Follow sets
 	private static class Follow
 	{
-		public static readonly BitSet _specBody_in_specification218 = new BitSet(new ulong[]{0x2000080000UL,0x20000UL});
+		public static readonly BitSet _specBody_in_specification218 = new BitSet(new ulong[]{0x2000080000UL,0x8000UL});
 		public static readonly BitSet _EOF_in_specification221 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _letDefinition_in_specBody239 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _definition_in_specBody247 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _assertion_in_specBody255 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _define_in_specBody263 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _alphabet_in_specBody271 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_alphabet288 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_alphabet290 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_alphabet292 = new BitSet(new ulong[]{0x0UL,0x80000UL});
-		public static readonly BitSet _83_in_alphabet294 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _eventName_in_alphabet296 = new BitSet(new ulong[]{0x100000000000UL,0x800000UL});
+		public static readonly BitSet _37_in_alphabet288 = new BitSet(new ulong[]{0x0UL,0x10UL});
+		public static readonly BitSet _68_in_alphabet290 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_alphabet292 = new BitSet(new ulong[]{0x0UL,0x20000UL});
+		public static readonly BitSet _81_in_alphabet294 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _eventName_in_alphabet296 = new BitSet(new ulong[]{0x100000000000UL,0x200000UL});
 		public static readonly BitSet _44_in_alphabet300 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _eventName_in_alphabet302 = new BitSet(new ulong[]{0x100000000000UL,0x800000UL});
-		public static readonly BitSet _87_in_alphabet307 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _eventName_in_alphabet302 = new BitSet(new ulong[]{0x100000000000UL,0x200000UL});
+		public static readonly BitSet _85_in_alphabet307 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_alphabet309 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_assertion337 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_assertion339 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _definitionRef_in_assertion341 = new BitSet(new ulong[]{0x0UL,0x10E100UL});
-		public static readonly BitSet _84_in_assertion351 = new BitSet(new ulong[]{0x144C38800180000UL,0x200018UL});
-		public static readonly BitSet _ltlToken_in_assertion353 = new BitSet(new ulong[]{0x154C38800180000UL,0x200018UL});
-		public static readonly BitSet _72_in_assertion375 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _77_in_assertion395 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _78_in_assertion415 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _37_in_assertion337 = new BitSet(new ulong[]{0x0UL,0x20UL});
+		public static readonly BitSet _69_in_assertion339 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _definitionRef_in_assertion341 = new BitSet(new ulong[]{0x0UL,0x43840UL});
+		public static readonly BitSet _82_in_assertion351 = new BitSet(new ulong[]{0x144C38800180000UL,0x80006UL});
+		public static readonly BitSet _ltlToken_in_assertion353 = new BitSet(new ulong[]{0x154C38800180000UL,0x80006UL});
+		public static readonly BitSet _70_in_assertion375 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _75_in_assertion395 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _76_in_assertion415 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _ID_in_assertion417 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _79_in_assertion439 = new BitSet(new ulong[]{0x600000000080000UL});
+		public static readonly BitSet _77_in_assertion439 = new BitSet(new ulong[]{0x600000000080000UL});
 		public static readonly BitSet _57_in_assertion445 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _58_in_assertion451 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _definitionRef_in_assertion456 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_assertion482 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _ID_in_definitionRef568 = new BitSet(new ulong[]{0x10000000002UL});
-		public static readonly BitSet _40_in_definitionRef572 = new BitSet(new ulong[]{0x2B0800180000UL,0x10800UL});
+		public static readonly BitSet _40_in_definitionRef572 = new BitSet(new ulong[]{0x2B0800180000UL,0x4200UL});
 		public static readonly BitSet _expression_in_definitionRef576 = new BitSet(new ulong[]{0x120000000000UL});
-		public static readonly BitSet _44_in_definitionRef580 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _44_in_definitionRef580 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
 		public static readonly BitSet _expression_in_definitionRef582 = new BitSet(new ulong[]{0x120000000000UL});
 		public static readonly BitSet _41_in_definitionRef590 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_define621 = new BitSet(new ulong[]{0x0UL,0x200UL});
-		public static readonly BitSet _73_in_define623 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _37_in_define621 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_define623 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _ID_in_define625 = new BitSet(new ulong[]{0x200000100000UL});
 		public static readonly BitSet _45_in_define627 = new BitSet(new ulong[]{0x100000UL});
 		public static readonly BitSet _INT_in_define630 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_define632 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_define653 = new BitSet(new ulong[]{0x0UL,0x200UL});
-		public static readonly BitSet _73_in_define655 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_define657 = new BitSet(new ulong[]{0x0UL,0x10800UL});
-		public static readonly BitSet _80_in_define663 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _75_in_define669 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _37_in_define653 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_define655 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_define657 = new BitSet(new ulong[]{0x0UL,0x4200UL});
+		public static readonly BitSet _78_in_define663 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _73_in_define669 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_define673 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_define692 = new BitSet(new ulong[]{0x0UL,0x200UL});
-		public static readonly BitSet _73_in_define694 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_define696 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _37_in_define692 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_define694 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_define696 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
 		public static readonly BitSet _conditionalOrExpression_in_define698 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_define700 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_letDefinition727 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _79_in_letDefinition727 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _ID_in_letDefinition729 = new BitSet(new ulong[]{0x808000000000000UL});
 		public static readonly BitSet _range_in_letDefinition731 = new BitSet(new ulong[]{0x800000000000000UL});
-		public static readonly BitSet _59_in_letDefinition734 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _59_in_letDefinition734 = new BitSet(new ulong[]{0x0UL,0x1UL});
 		public static readonly BitSet _recordExpression_in_letDefinition736 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_letDefinition738 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_letDefinition759 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_letDefinition761 = new BitSet(new ulong[]{0x0UL,0x4UL});
-		public static readonly BitSet _66_in_letDefinition763 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _expression_in_letDefinition765 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _69_in_letDefinition767 = new BitSet(new ulong[]{0x818000000000000UL});
+		public static readonly BitSet _79_in_letDefinition759 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_letDefinition761 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_letDefinition763 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _expression_in_letDefinition765 = new BitSet(new ulong[]{0x0UL,0x8UL});
+		public static readonly BitSet _67_in_letDefinition767 = new BitSet(new ulong[]{0x818000000000000UL});
 		public static readonly BitSet _range_in_letDefinition769 = new BitSet(new ulong[]{0x810000000000000UL});
-		public static readonly BitSet _59_in_letDefinition774 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _59_in_letDefinition774 = new BitSet(new ulong[]{0x0UL,0x1UL});
 		public static readonly BitSet _recordExpression_in_letDefinition776 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_letDefinition781 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_letDefinition809 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _79_in_letDefinition809 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _ID_in_letDefinition811 = new BitSet(new ulong[]{0x818000000000000UL});
 		public static readonly BitSet _range_in_letDefinition813 = new BitSet(new ulong[]{0x810000000000000UL});
-		public static readonly BitSet _59_in_letDefinition818 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _59_in_letDefinition818 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
 		public static readonly BitSet _expression_in_letDefinition820 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_letDefinition825 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _51_in_range856 = new BitSet(new ulong[]{0x0UL,0x80000UL});
-		public static readonly BitSet _83_in_range858 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _51_in_range856 = new BitSet(new ulong[]{0x0UL,0x20000UL});
+		public static readonly BitSet _81_in_range858 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
 		public static readonly BitSet _additiveExpression_in_range862 = new BitSet(new ulong[]{0x1000000000000UL});
-		public static readonly BitSet _48_in_range864 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _additiveExpression_in_range868 = new BitSet(new ulong[]{0x0UL,0x800000UL});
-		public static readonly BitSet _87_in_range870 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _66_in_recordExpression899 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _expression_in_recordExpression901 = new BitSet(new ulong[]{0x100000000000UL,0x20UL});
-		public static readonly BitSet _44_in_recordExpression905 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _expression_in_recordExpression907 = new BitSet(new ulong[]{0x100000000000UL,0x20UL});
-		public static readonly BitSet _69_in_recordExpression912 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _48_in_range864 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _additiveExpression_in_range868 = new BitSet(new ulong[]{0x0UL,0x200000UL});
+		public static readonly BitSet _85_in_range870 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _64_in_recordExpression899 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _expression_in_recordExpression901 = new BitSet(new ulong[]{0x100000000000UL,0x8UL});
+		public static readonly BitSet _44_in_recordExpression905 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _expression_in_recordExpression907 = new BitSet(new ulong[]{0x100000000000UL,0x8UL});
+		public static readonly BitSet _67_in_recordExpression912 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _ID_in_definition938 = new BitSet(new ulong[]{0x800010000000000UL});
 		public static readonly BitSet _40_in_definition942 = new BitSet(new ulong[]{0x20000080000UL});
 		public static readonly BitSet _ID_in_definition946 = new BitSet(new ulong[]{0x120000000000UL});
 		public static readonly BitSet _44_in_definition950 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _ID_in_definition952 = new BitSet(new ulong[]{0x120000000000UL});
 		public static readonly BitSet _41_in_definition960 = new BitSet(new ulong[]{0x800000000000000UL});
-		public static readonly BitSet _59_in_definition965 = new BitSet(new ulong[]{0x10000080000UL,0x60000FUL});
+		public static readonly BitSet _59_in_definition965 = new BitSet(new ulong[]{0x10000080000UL,0x180003UL});
 		public static readonly BitSet _interleaveExpr_in_definition967 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_definition969 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _parallelExpr_in_interleaveExpr999 = new BitSet(new ulong[]{0x2UL,0x400000UL});
-		public static readonly BitSet _86_in_interleaveExpr1024 = new BitSet(new ulong[]{0x10000080000UL,0x20000FUL});
-		public static readonly BitSet _parallelExpr_in_interleaveExpr1026 = new BitSet(new ulong[]{0x2UL,0x400000UL});
-		public static readonly BitSet _86_in_interleaveExpr1067 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _parallelExpr_in_interleaveExpr999 = new BitSet(new ulong[]{0x2UL,0x100000UL});
+		public static readonly BitSet _84_in_interleaveExpr1024 = new BitSet(new ulong[]{0x10000080000UL,0x80003UL});
+		public static readonly BitSet _parallelExpr_in_interleaveExpr1026 = new BitSet(new ulong[]{0x2UL,0x100000UL});
+		public static readonly BitSet _84_in_interleaveExpr1067 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _paralDef_in_interleaveExpr1069 = new BitSet(new ulong[]{0x8010000000000000UL});
 		public static readonly BitSet _52_in_interleaveExpr1073 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _paralDef_in_interleaveExpr1075 = new BitSet(new ulong[]{0x8010000000000000UL});
-		public static readonly BitSet _63_in_interleaveExpr1080 = new BitSet(new ulong[]{0x10000080000UL,0x60000FUL});
+		public static readonly BitSet _63_in_interleaveExpr1080 = new BitSet(new ulong[]{0x10000080000UL,0x180003UL});
 		public static readonly BitSet _interleaveExpr_in_interleaveExpr1082 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _externalChoiceExpr_in_parallelExpr1112 = new BitSet(new ulong[]{0x2UL,0x200000UL});
-		public static readonly BitSet _85_in_parallelExpr1137 = new BitSet(new ulong[]{0x10000080000UL,0xFUL});
-		public static readonly BitSet _externalChoiceExpr_in_parallelExpr1139 = new BitSet(new ulong[]{0x2UL,0x200000UL});
-		public static readonly BitSet _85_in_parallelExpr1180 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _externalChoiceExpr_in_parallelExpr1112 = new BitSet(new ulong[]{0x2UL,0x80000UL});
+		public static readonly BitSet _83_in_parallelExpr1137 = new BitSet(new ulong[]{0x10000080000UL,0x3UL});
+		public static readonly BitSet _externalChoiceExpr_in_parallelExpr1139 = new BitSet(new ulong[]{0x2UL,0x80000UL});
+		public static readonly BitSet _83_in_parallelExpr1180 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _paralDef_in_parallelExpr1182 = new BitSet(new ulong[]{0x8010000000000000UL});
 		public static readonly BitSet _52_in_parallelExpr1186 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _paralDef_in_parallelExpr1188 = new BitSet(new ulong[]{0x8010000000000000UL});
-		public static readonly BitSet _63_in_parallelExpr1193 = new BitSet(new ulong[]{0x10000080000UL,0x60000FUL});
+		public static readonly BitSet _63_in_parallelExpr1193 = new BitSet(new ulong[]{0x10000080000UL,0x180003UL});
 		public static readonly BitSet _interleaveExpr_in_parallelExpr1195 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _guardExpr_in_externalChoiceExpr1225 = new BitSet(new ulong[]{0x2UL,0x8UL});
-		public static readonly BitSet _67_in_externalChoiceExpr1250 = new BitSet(new ulong[]{0x10000080000UL,0x7UL});
-		public static readonly BitSet _guardExpr_in_externalChoiceExpr1252 = new BitSet(new ulong[]{0x2UL,0x8UL});
-		public static readonly BitSet _67_in_externalChoiceExpr1293 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _guardExpr_in_externalChoiceExpr1225 = new BitSet(new ulong[]{0x2UL,0x2UL});
+		public static readonly BitSet _65_in_externalChoiceExpr1250 = new BitSet(new ulong[]{0x10000080000UL,0x1UL});
+		public static readonly BitSet _guardExpr_in_externalChoiceExpr1252 = new BitSet(new ulong[]{0x2UL,0x2UL});
+		public static readonly BitSet _65_in_externalChoiceExpr1293 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _paralDef_in_externalChoiceExpr1295 = new BitSet(new ulong[]{0x8010000000000000UL});
 		public static readonly BitSet _52_in_externalChoiceExpr1299 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _paralDef_in_externalChoiceExpr1301 = new BitSet(new ulong[]{0x8010000000000000UL});
-		public static readonly BitSet _63_in_externalChoiceExpr1306 = new BitSet(new ulong[]{0x10000080000UL,0x60000FUL});
+		public static readonly BitSet _63_in_externalChoiceExpr1306 = new BitSet(new ulong[]{0x10000080000UL,0x180003UL});
 		public static readonly BitSet _interleaveExpr_in_externalChoiceExpr1308 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _ID_in_paralDef1336 = new BitSet(new ulong[]{0x8000000000000UL});
-		public static readonly BitSet _51_in_paralDef1338 = new BitSet(new ulong[]{0x0UL,0x80000UL});
-		public static readonly BitSet _83_in_paralDef1340 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _51_in_paralDef1338 = new BitSet(new ulong[]{0x0UL,0x20000UL});
+		public static readonly BitSet _81_in_paralDef1340 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
 		public static readonly BitSet _additiveExpression_in_paralDef1344 = new BitSet(new ulong[]{0x1000000000000UL});
-		public static readonly BitSet _48_in_paralDef1346 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1350 = new BitSet(new ulong[]{0x0UL,0x800000UL});
-		public static readonly BitSet _87_in_paralDef1352 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _48_in_paralDef1346 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1350 = new BitSet(new ulong[]{0x0UL,0x200000UL});
+		public static readonly BitSet _85_in_paralDef1352 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _ID_in_paralDef1374 = new BitSet(new ulong[]{0x8000000000000UL});
-		public static readonly BitSet _51_in_paralDef1376 = new BitSet(new ulong[]{0x0UL,0x80000UL});
-		public static readonly BitSet _83_in_paralDef1378 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1380 = new BitSet(new ulong[]{0x100000000000UL,0x800000UL});
-		public static readonly BitSet _44_in_paralDef1384 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1386 = new BitSet(new ulong[]{0x100000000000UL,0x800000UL});
-		public static readonly BitSet _87_in_paralDef1391 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _66_in_guardExpr1419 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _conditionalOrExpression_in_guardExpr1421 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _69_in_guardExpr1423 = new BitSet(new ulong[]{0x10000080000UL,0x7UL});
+		public static readonly BitSet _51_in_paralDef1376 = new BitSet(new ulong[]{0x0UL,0x20000UL});
+		public static readonly BitSet _81_in_paralDef1378 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1380 = new BitSet(new ulong[]{0x100000000000UL,0x200000UL});
+		public static readonly BitSet _44_in_paralDef1384 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1386 = new BitSet(new ulong[]{0x100000000000UL,0x200000UL});
+		public static readonly BitSet _85_in_paralDef1391 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _64_in_guardExpr1419 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _conditionalOrExpression_in_guardExpr1421 = new BitSet(new ulong[]{0x0UL,0x8UL});
+		public static readonly BitSet _67_in_guardExpr1423 = new BitSet(new ulong[]{0x10000080000UL,0x1UL});
 		public static readonly BitSet _guardExpr_in_guardExpr1425 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _eventExpr_in_guardExpr1443 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventName_in_eventExpr1460 = new BitSet(new ulong[]{0x400000000000UL,0x80000UL});
+		public static readonly BitSet _eventName_in_eventExpr1460 = new BitSet(new ulong[]{0x400000000000UL,0x20000UL});
 		public static readonly BitSet _block_in_eventExpr1462 = new BitSet(new ulong[]{0x400000000000UL});
-		public static readonly BitSet _46_in_eventExpr1465 = new BitSet(new ulong[]{0x10000080000UL,0x7UL});
+		public static readonly BitSet _46_in_eventExpr1465 = new BitSet(new ulong[]{0x10000080000UL,0x1UL});
 		public static readonly BitSet _guardExpr_in_eventExpr1467 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _atom_in_eventExpr1488 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _ID_in_atom1505 = new BitSet(new ulong[]{0x10000000002UL});
-		public static readonly BitSet _40_in_atom1509 = new BitSet(new ulong[]{0x2B0800180000UL,0x10800UL});
+		public static readonly BitSet _40_in_atom1509 = new BitSet(new ulong[]{0x2B0800180000UL,0x4200UL});
 		public static readonly BitSet _expression_in_atom1513 = new BitSet(new ulong[]{0x120000000000UL});
-		public static readonly BitSet _44_in_atom1517 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _44_in_atom1517 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
 		public static readonly BitSet _expression_in_atom1519 = new BitSet(new ulong[]{0x120000000000UL});
 		public static readonly BitSet _41_in_atom1527 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _65_in_atom1549 = new BitSet(new ulong[]{0x10000000002UL});
-		public static readonly BitSet _40_in_atom1553 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_atom1556 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _64_in_atom1568 = new BitSet(new ulong[]{0x10000000002UL});
-		public static readonly BitSet _40_in_atom1572 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_atom1575 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _40_in_atom1587 = new BitSet(new ulong[]{0x10000080000UL,0x60000FUL});
-		public static readonly BitSet _interleaveExpr_in_atom1589 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_atom1591 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_eventName1612 = new BitSet(new ulong[]{0x800000000002UL});
-		public static readonly BitSet _47_in_eventName1616 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _additiveExpression_in_eventName1618 = new BitSet(new ulong[]{0x800000000002UL});
-		public static readonly BitSet _conditionalOrExpression_in_guard1654 = new BitSet(new ulong[]{0x0UL});
-		public static readonly BitSet _EOF_in_guard1657 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _statement_in_program1677 = new BitSet(new ulong[]{0x290800180000UL,0xD1800UL});
-		public static readonly BitSet _EOF_in_program1680 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventName_in_eventLabel1708 = new BitSet(new ulong[]{0x0UL});
-		public static readonly BitSet _EOF_in_eventLabel1710 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _paralDef_in_select1732 = new BitSet(new ulong[]{0x10100000000000UL});
-		public static readonly BitSet _52_in_select1738 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _44_in_select1742 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _paralDef_in_select1746 = new BitSet(new ulong[]{0x10100000000000UL});
-		public static readonly BitSet _EOF_in_select1754 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _83_in_block1783 = new BitSet(new ulong[]{0x290800180000UL,0x8D1800UL});
-		public static readonly BitSet _statement_in_block1785 = new BitSet(new ulong[]{0x290800180000UL,0x8D1800UL});
-		public static readonly BitSet _87_in_block1788 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _block_in_statement1814 = new BitSet(new ulong[]{0x10000000000002UL});
-		public static readonly BitSet _52_in_statement1816 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpression_in_statement1826 = new BitSet(new ulong[]{0x10000000000002UL});
-		public static readonly BitSet _52_in_statement1828 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _whileExpression_in_statement1838 = new BitSet(new ulong[]{0x10000000000002UL});
-		public static readonly BitSet _52_in_statement1840 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_statement1850 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_statement1852 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _76_in_ifExpression1870 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_ifExpression1872 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _expression_in_ifExpression1874 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_ifExpression1876 = new BitSet(new ulong[]{0x290800180000UL,0xD1800UL});
-		public static readonly BitSet _statement_in_ifExpression1880 = new BitSet(new ulong[]{0x2UL,0x400UL});
-		public static readonly BitSet _74_in_ifExpression1897 = new BitSet(new ulong[]{0x290800180000UL,0xD1800UL});
-		public static readonly BitSet _statement_in_ifExpression1901 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _82_in_whileExpression1936 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_whileExpression1938 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _expression_in_whileExpression1940 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_whileExpression1942 = new BitSet(new ulong[]{0x290800180000UL,0xD1800UL});
-		public static readonly BitSet _statement_in_whileExpression1944 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalOrExpression_in_expression1971 = new BitSet(new ulong[]{0x800000000000002UL});
-		public static readonly BitSet _59_in_expression1981 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _expression_in_expression1983 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression2030 = new BitSet(new ulong[]{0x2UL,0x200000UL});
-		public static readonly BitSet _85_in_conditionalOrExpression2034 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression2037 = new BitSet(new ulong[]{0x2UL,0x200000UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2057 = new BitSet(new ulong[]{0x8000000002UL});
-		public static readonly BitSet _39_in_conditionalAndExpression2061 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2064 = new BitSet(new ulong[]{0x8000000002UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression2084 = new BitSet(new ulong[]{0x1000001000000002UL});
-		public static readonly BitSet _set_in_equalityExpression2088 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression2099 = new BitSet(new ulong[]{0x1000001000000002UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression2119 = new BitSet(new ulong[]{0x60A0000000000002UL});
-		public static readonly BitSet _set_in_relationalExpression2123 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression2142 = new BitSet(new ulong[]{0x60A0000000000002UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2162 = new BitSet(new ulong[]{0x280000000002UL});
-		public static readonly BitSet _set_in_additiveExpression2166 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2177 = new BitSet(new ulong[]{0x280000000002UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2197 = new BitSet(new ulong[]{0x2044000000002UL});
-		public static readonly BitSet _set_in_multiplicativeExpression2201 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2216 = new BitSet(new ulong[]{0x2044000000002UL});
-		public static readonly BitSet _43_in_unaryExpression2236 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression2239 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _45_in_unaryExpression2247 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression2249 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _35_in_unaryExpression2265 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression2268 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression2276 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus2293 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _80_in_unaryExpressionNotPlusMinus2301 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _75_in_unaryExpressionNotPlusMinus2309 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2317 = new BitSet(new ulong[]{0x0UL,0x4UL});
-		public static readonly BitSet _66_in_unaryExpressionNotPlusMinus2319 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2321 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _69_in_unaryExpressionNotPlusMinus2323 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2341 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _40_in_unaryExpressionNotPlusMinus2357 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2359 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_unaryExpressionNotPlusMinus2361 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_synpred31_LTS621 = new BitSet(new ulong[]{0x0UL,0x200UL});
-		public static readonly BitSet _73_in_synpred31_LTS623 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _40_in_atom1549 = new BitSet(new ulong[]{0x10000080000UL,0x180003UL});
+		public static readonly BitSet _interleaveExpr_in_atom1551 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_atom1553 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_eventName1574 = new BitSet(new ulong[]{0x800000000002UL});
+		public static readonly BitSet _47_in_eventName1578 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _additiveExpression_in_eventName1580 = new BitSet(new ulong[]{0x800000000002UL});
+		public static readonly BitSet _conditionalOrExpression_in_guard1616 = new BitSet(new ulong[]{0x0UL});
+		public static readonly BitSet _EOF_in_guard1619 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _statement_in_program1639 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
+		public static readonly BitSet _EOF_in_program1642 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventName_in_eventLabel1670 = new BitSet(new ulong[]{0x0UL});
+		public static readonly BitSet _EOF_in_eventLabel1672 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _paralDef_in_select1694 = new BitSet(new ulong[]{0x10100000000000UL});
+		public static readonly BitSet _52_in_select1700 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _44_in_select1704 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _paralDef_in_select1708 = new BitSet(new ulong[]{0x10100000000000UL});
+		public static readonly BitSet _EOF_in_select1716 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _81_in_block1745 = new BitSet(new ulong[]{0x290800180000UL,0x234600UL});
+		public static readonly BitSet _statement_in_block1747 = new BitSet(new ulong[]{0x290800180000UL,0x234600UL});
+		public static readonly BitSet _85_in_block1750 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _block_in_statement1776 = new BitSet(new ulong[]{0x10000000000002UL});
+		public static readonly BitSet _52_in_statement1778 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpression_in_statement1788 = new BitSet(new ulong[]{0x10000000000002UL});
+		public static readonly BitSet _52_in_statement1790 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _whileExpression_in_statement1800 = new BitSet(new ulong[]{0x10000000000002UL});
+		public static readonly BitSet _52_in_statement1802 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_statement1812 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_statement1814 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _74_in_ifExpression1832 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_ifExpression1834 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _expression_in_ifExpression1836 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_ifExpression1838 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
+		public static readonly BitSet _statement_in_ifExpression1842 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _72_in_ifExpression1859 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
+		public static readonly BitSet _statement_in_ifExpression1863 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _80_in_whileExpression1898 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_whileExpression1900 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _expression_in_whileExpression1902 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_whileExpression1904 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
+		public static readonly BitSet _statement_in_whileExpression1906 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalOrExpression_in_expression1933 = new BitSet(new ulong[]{0x800000000000002UL});
+		public static readonly BitSet _59_in_expression1943 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _expression_in_expression1945 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression1992 = new BitSet(new ulong[]{0x2UL,0x80000UL});
+		public static readonly BitSet _83_in_conditionalOrExpression1996 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression1999 = new BitSet(new ulong[]{0x2UL,0x80000UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2019 = new BitSet(new ulong[]{0x8000000002UL});
+		public static readonly BitSet _39_in_conditionalAndExpression2023 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2026 = new BitSet(new ulong[]{0x8000000002UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression2046 = new BitSet(new ulong[]{0x1000001000000002UL});
+		public static readonly BitSet _set_in_equalityExpression2050 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression2061 = new BitSet(new ulong[]{0x1000001000000002UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression2081 = new BitSet(new ulong[]{0x60A0000000000002UL});
+		public static readonly BitSet _set_in_relationalExpression2085 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression2104 = new BitSet(new ulong[]{0x60A0000000000002UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2124 = new BitSet(new ulong[]{0x280000000002UL});
+		public static readonly BitSet _set_in_additiveExpression2128 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2139 = new BitSet(new ulong[]{0x280000000002UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2159 = new BitSet(new ulong[]{0x2044000000002UL});
+		public static readonly BitSet _set_in_multiplicativeExpression2163 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2178 = new BitSet(new ulong[]{0x2044000000002UL});
+		public static readonly BitSet _43_in_unaryExpression2198 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression2201 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _45_in_unaryExpression2209 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression2211 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _35_in_unaryExpression2227 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression2230 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression2238 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus2255 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _78_in_unaryExpressionNotPlusMinus2263 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _73_in_unaryExpressionNotPlusMinus2271 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2279 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_unaryExpressionNotPlusMinus2281 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2283 = new BitSet(new ulong[]{0x0UL,0x8UL});
+		public static readonly BitSet _67_in_unaryExpressionNotPlusMinus2285 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2303 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _40_in_unaryExpressionNotPlusMinus2319 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2321 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_unaryExpressionNotPlusMinus2323 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _37_in_synpred31_LTS621 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_synpred31_LTS623 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _ID_in_synpred31_LTS625 = new BitSet(new ulong[]{0x200000100000UL});
 		public static readonly BitSet _45_in_synpred31_LTS627 = new BitSet(new ulong[]{0x100000UL});
 		public static readonly BitSet _INT_in_synpred31_LTS630 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_synpred31_LTS632 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_synpred33_LTS653 = new BitSet(new ulong[]{0x0UL,0x200UL});
-		public static readonly BitSet _73_in_synpred33_LTS655 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_synpred33_LTS657 = new BitSet(new ulong[]{0x0UL,0x10800UL});
-		public static readonly BitSet _80_in_synpred33_LTS663 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _75_in_synpred33_LTS669 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _37_in_synpred33_LTS653 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_synpred33_LTS655 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_synpred33_LTS657 = new BitSet(new ulong[]{0x0UL,0x4200UL});
+		public static readonly BitSet _78_in_synpred33_LTS663 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _73_in_synpred33_LTS669 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_synpred33_LTS673 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_synpred35_LTS727 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _79_in_synpred35_LTS727 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _ID_in_synpred35_LTS729 = new BitSet(new ulong[]{0x808000000000000UL});
 		public static readonly BitSet _range_in_synpred35_LTS731 = new BitSet(new ulong[]{0x800000000000000UL});
-		public static readonly BitSet _59_in_synpred35_LTS734 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _59_in_synpred35_LTS734 = new BitSet(new ulong[]{0x0UL,0x1UL});
 		public static readonly BitSet _recordExpression_in_synpred35_LTS736 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_synpred35_LTS738 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_synpred38_LTS759 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _ID_in_synpred38_LTS761 = new BitSet(new ulong[]{0x0UL,0x4UL});
-		public static readonly BitSet _66_in_synpred38_LTS763 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _expression_in_synpred38_LTS765 = new BitSet(new ulong[]{0x0UL,0x20UL});
-		public static readonly BitSet _69_in_synpred38_LTS767 = new BitSet(new ulong[]{0x818000000000000UL});
+		public static readonly BitSet _79_in_synpred38_LTS759 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _ID_in_synpred38_LTS761 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_synpred38_LTS763 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _expression_in_synpred38_LTS765 = new BitSet(new ulong[]{0x0UL,0x8UL});
+		public static readonly BitSet _67_in_synpred38_LTS767 = new BitSet(new ulong[]{0x818000000000000UL});
 		public static readonly BitSet _range_in_synpred38_LTS769 = new BitSet(new ulong[]{0x810000000000000UL});
-		public static readonly BitSet _59_in_synpred38_LTS774 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _59_in_synpred38_LTS774 = new BitSet(new ulong[]{0x0UL,0x1UL});
 		public static readonly BitSet _recordExpression_in_synpred38_LTS776 = new BitSet(new ulong[]{0x10000000000000UL});
 		public static readonly BitSet _52_in_synpred38_LTS781 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _86_in_synpred45_LTS1024 = new BitSet(new ulong[]{0x10000080000UL,0x20000FUL});
+		public static readonly BitSet _84_in_synpred45_LTS1024 = new BitSet(new ulong[]{0x10000080000UL,0x80003UL});
 		public static readonly BitSet _parallelExpr_in_synpred45_LTS1026 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _86_in_synpred46_LTS1024 = new BitSet(new ulong[]{0x10000080000UL,0x20000FUL});
-		public static readonly BitSet _parallelExpr_in_synpred46_LTS1026 = new BitSet(new ulong[]{0x2UL,0x400000UL});
-		public static readonly BitSet _85_in_synpred49_LTS1137 = new BitSet(new ulong[]{0x10000080000UL,0xFUL});
+		public static readonly BitSet _84_in_synpred46_LTS1024 = new BitSet(new ulong[]{0x10000080000UL,0x80003UL});
+		public static readonly BitSet _parallelExpr_in_synpred46_LTS1026 = new BitSet(new ulong[]{0x2UL,0x100000UL});
+		public static readonly BitSet _83_in_synpred49_LTS1137 = new BitSet(new ulong[]{0x10000080000UL,0x3UL});
 		public static readonly BitSet _externalChoiceExpr_in_synpred49_LTS1139 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _85_in_synpred50_LTS1137 = new BitSet(new ulong[]{0x10000080000UL,0xFUL});
-		public static readonly BitSet _externalChoiceExpr_in_synpred50_LTS1139 = new BitSet(new ulong[]{0x2UL,0x200000UL});
+		public static readonly BitSet _83_in_synpred50_LTS1137 = new BitSet(new ulong[]{0x10000080000UL,0x3UL});
+		public static readonly BitSet _externalChoiceExpr_in_synpred50_LTS1139 = new BitSet(new ulong[]{0x2UL,0x80000UL});
 		public static readonly BitSet _ID_in_synpred57_LTS1336 = new BitSet(new ulong[]{0x8000000000000UL});
-		public static readonly BitSet _51_in_synpred57_LTS1338 = new BitSet(new ulong[]{0x0UL,0x80000UL});
-		public static readonly BitSet _83_in_synpred57_LTS1340 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
+		public static readonly BitSet _51_in_synpred57_LTS1338 = new BitSet(new ulong[]{0x0UL,0x20000UL});
+		public static readonly BitSet _81_in_synpred57_LTS1340 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
 		public static readonly BitSet _additiveExpression_in_synpred57_LTS1344 = new BitSet(new ulong[]{0x1000000000000UL});
-		public static readonly BitSet _48_in_synpred57_LTS1346 = new BitSet(new ulong[]{0x290800180000UL,0x10800UL});
-		public static readonly BitSet _additiveExpression_in_synpred57_LTS1350 = new BitSet(new ulong[]{0x0UL,0x800000UL});
-		public static readonly BitSet _87_in_synpred57_LTS1352 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_synpred77_LTS1816 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_synpred79_LTS1828 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_synpred81_LTS1840 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _74_in_synpred83_LTS1897 = new BitSet(new ulong[]{0x290800180000UL,0xD1800UL});
-		public static readonly BitSet _statement_in_synpred83_LTS1901 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _48_in_synpred57_LTS1346 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _additiveExpression_in_synpred57_LTS1350 = new BitSet(new ulong[]{0x0UL,0x200000UL});
+		public static readonly BitSet _85_in_synpred57_LTS1352 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _52_in_synpred73_LTS1778 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _52_in_synpred75_LTS1790 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _52_in_synpred77_LTS1802 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _72_in_synpred79_LTS1859 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
+		public static readonly BitSet _statement_in_synpred79_LTS1863 = new BitSet(new ulong[]{0x2UL});
 	}
 	#endregion Follow sets
 }

@@ -15,7 +15,6 @@ namespace OBLAVIK.LTS.LTS
     public abstract class LTSProcessBase
     {
         public const string TAU = "tau";
-        public const string TERMINATE = "terminate";
 
         public int ProcessID;
 

@@ -280,10 +280,6 @@ namespace OBLAVIK.LTS.LTS
             }
             switch (tree.Text)
             {
-                case "Stop":
-                    return new Stop();
-                case "Skip":
-                    return new Skip();
                 case "|||":
                     return new Composition(c.ConvertAll(Process), false);
                 case "||":
