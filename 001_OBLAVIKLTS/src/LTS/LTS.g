@@ -179,7 +179,7 @@ public select
 /* Statements and expressions (after part 013's CSPTree.g) */
 
 block
-    : '{' statement* '}' -> ^(BLOCK_NODE statement*)
+    : '{' statement* expression? '}' -> ^(BLOCK_NODE statement* expression?)
     ;
 
 statement

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 LTS.g 2026-12-13 13:07:25
+// $ANTLR 3.5.3 LTS.g 2026-12-13 13:08:06
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 LTS.g 2026-12-13 13:07:24
+// $ANTLR 3.5.3 LTS.g 2026-12-13 13:08:05
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -128,7 +128,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	public LTSParser(ITokenStream input, RecognizerSharedState state)
 		: base(input, state)
 	{
-		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[137+1];
+		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[138+1];
 
 
 		ITreeAdaptor treeAdaptor = default(ITreeAdaptor);
@@ -6182,7 +6182,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_block();
 	partial void LeaveRule_block();
 	// $ANTLR start "block"
-	// LTS.g:181:1: block : '{' ( statement )* '}' -> ^( BLOCK_NODE ( statement )* ) ;
+	// LTS.g:181:1: block : '{' ( statement )* ( expression )? '}' -> ^( BLOCK_NODE ( statement )* ( expression )? ) ;
 	[GrammarRule("block")]
 	private AstParserRuleReturnScope<CommonTree, IToken> block()
 	{
@@ -6196,13 +6196,15 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree root_0 = default(CommonTree);
 
 		IToken char_literal159 = default(IToken);
-		IToken char_literal161 = default(IToken);
+		IToken char_literal162 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> statement160 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression161 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree char_literal159_tree = default(CommonTree);
-		CommonTree char_literal161_tree = default(CommonTree);
+		CommonTree char_literal162_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
 		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
+		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "block");
 		DebugLocation(181, 4);
@@ -6210,9 +6212,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 24)) { return retval; }
 
-			// LTS.g:182:5: ( '{' ( statement )* '}' -> ^( BLOCK_NODE ( statement )* ) )
+			// LTS.g:182:5: ( '{' ( statement )* ( expression )? '}' -> ^( BLOCK_NODE ( statement )* ( expression )? ) )
 			DebugEnterAlt(1);
-			// LTS.g:182:7: '{' ( statement )* '}'
+			// LTS.g:182:7: '{' ( statement )* ( expression )? '}'
 			{
 			DebugLocation(182, 7);
 			char_literal159=(IToken)Match(input,81,Follow._81_in_block1745); if (state.failed) return retval; 
@@ -6225,13 +6227,112 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 				int alt50=2;
 				try { DebugEnterDecision(50, false);
-				int LA50_1 = input.LA(1);
-
-				if (((LA50_1>=ID && LA50_1<=INT)||LA50_1==35||LA50_1==40||LA50_1==43||LA50_1==45||(LA50_1>=73 && LA50_1<=74)||LA50_1==78||(LA50_1>=80 && LA50_1<=81)))
+				switch (input.LA(1))
 				{
-					alt50 = 1;
-				}
+				case 43:
+					{
+					int LA50_2 = input.LA(2);
 
+					if ((EvaluatePredicate(synpred72_LTS_fragment)))
+					{
+						alt50 = 1;
+					}
+
+
+					}
+					break;
+				case 45:
+					{
+					int LA50_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred72_LTS_fragment)))
+					{
+						alt50 = 1;
+					}
+
+
+					}
+					break;
+				case 35:
+					{
+					int LA50_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred72_LTS_fragment)))
+					{
+						alt50 = 1;
+					}
+
+
+					}
+					break;
+				case INT:
+					{
+					int LA50_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred72_LTS_fragment)))
+					{
+						alt50 = 1;
+					}
+
+
+					}
+					break;
+				case 78:
+					{
+					int LA50_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred72_LTS_fragment)))
+					{
+						alt50 = 1;
+					}
+
+
+					}
+					break;
+				case 73:
+					{
+					int LA50_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred72_LTS_fragment)))
+					{
+						alt50 = 1;
+					}
+
+
+					}
+					break;
+				case ID:
+					{
+					int LA50_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred72_LTS_fragment)))
+					{
+						alt50 = 1;
+					}
+
+
+					}
+					break;
+				case 40:
+					{
+					int LA50_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred72_LTS_fragment)))
+					{
+						alt50 = 1;
+					}
+
+
+					}
+					break;
+				case 74:
+				case 80:
+				case 81:
+					{
+					alt50 = 1;
+					}
+					break;
+				}
 
 				} finally { DebugExitDecision(50); }
 				switch ( alt50 )
@@ -6261,14 +6362,45 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			} finally { DebugExitSubRule(50); }
 
 			DebugLocation(182, 22);
-			char_literal161=(IToken)Match(input,85,Follow._85_in_block1750); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_85.Add(char_literal161);
+			// LTS.g:182:22: ( expression )?
+			int alt51=2;
+			try { DebugEnterSubRule(51);
+			try { DebugEnterDecision(51, false);
+			int LA51_1 = input.LA(1);
+
+			if (((LA51_1>=ID && LA51_1<=INT)||LA51_1==35||LA51_1==40||LA51_1==43||LA51_1==45||LA51_1==73||LA51_1==78))
+			{
+				alt51 = 1;
+			}
+			} finally { DebugExitDecision(51); }
+			switch (alt51)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// LTS.g:182:22: expression
+				{
+				DebugLocation(182, 22);
+				PushFollow(Follow._expression_in_block1750);
+				expression161=expression();
+				PopFollow();
+				if (state.failed) return retval;
+				if (state.backtracking == 0) stream_expression.Add(expression161.Tree);
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(51); }
+
+			DebugLocation(182, 34);
+			char_literal162=(IToken)Match(input,85,Follow._85_in_block1753); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_85.Add(char_literal162);
 
 
 
 			{
 			// AST REWRITE
-			// elements: statement
+			// elements: statement, expression
 			// token labels: 
 			// rule labels: retval
 			// token list labels: 
@@ -6279,24 +6411,33 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 182:26: -> ^( BLOCK_NODE ( statement )* )
+			// 182:38: -> ^( BLOCK_NODE ( statement )* ( expression )? )
 			{
-				DebugLocation(182, 29);
-				// LTS.g:182:29: ^( BLOCK_NODE ( statement )* )
+				DebugLocation(182, 41);
+				// LTS.g:182:41: ^( BLOCK_NODE ( statement )* ( expression )? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(182, 31);
+				DebugLocation(182, 43);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(BLOCK_NODE, "BLOCK_NODE"), root_1);
 
-				DebugLocation(182, 42);
-				// LTS.g:182:42: ( statement )*
+				DebugLocation(182, 54);
+				// LTS.g:182:54: ( statement )*
 				while ( stream_statement.HasNext )
 				{
-					DebugLocation(182, 42);
+					DebugLocation(182, 54);
 					adaptor.AddChild(root_1, stream_statement.NextTree());
 
 				}
 				stream_statement.Reset();
+				DebugLocation(182, 65);
+				// LTS.g:182:65: ( expression )?
+				if (stream_expression.HasNext)
+				{
+					DebugLocation(182, 65);
+					adaptor.AddChild(root_1, stream_expression.NextTree());
+
+				}
+				stream_expression.Reset();
 
 				adaptor.AddChild(root_0, root_1);
 				}
@@ -6353,19 +6494,19 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal163 = default(IToken);
-		IToken char_literal165 = default(IToken);
-		IToken char_literal167 = default(IToken);
-		IToken char_literal169 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> block162 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> ifExpression164 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> whileExpression166 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression168 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal164 = default(IToken);
+		IToken char_literal166 = default(IToken);
+		IToken char_literal168 = default(IToken);
+		IToken char_literal170 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> block163 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> ifExpression165 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> whileExpression167 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression169 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal163_tree = default(CommonTree);
-		CommonTree char_literal165_tree = default(CommonTree);
-		CommonTree char_literal167_tree = default(CommonTree);
-		CommonTree char_literal169_tree = default(CommonTree);
+		CommonTree char_literal164_tree = default(CommonTree);
+		CommonTree char_literal166_tree = default(CommonTree);
+		CommonTree char_literal168_tree = default(CommonTree);
+		CommonTree char_literal170_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "statement");
 		DebugLocation(185, 4);
 		try
@@ -6373,23 +6514,23 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 25)) { return retval; }
 
 			// LTS.g:186:5: ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !)
-			int alt54=4;
-			try { DebugEnterDecision(54, false);
+			int alt55=4;
+			try { DebugEnterDecision(55, false);
 			switch (input.LA(1))
 			{
 			case 81:
 				{
-				alt54 = 1;
+				alt55 = 1;
 				}
 				break;
 			case 74:
 				{
-				alt54 = 2;
+				alt55 = 2;
 				}
 				break;
 			case 80:
 				{
-				alt54 = 3;
+				alt55 = 3;
 				}
 				break;
 			case ID:
@@ -6401,20 +6542,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			case 73:
 			case 78:
 				{
-				alt54 = 4;
+				alt55 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 54, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 55, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(54); }
-			switch (alt54)
+			} finally { DebugExitDecision(55); }
+			switch (alt55)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -6423,42 +6564,42 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(186, 7);
-				PushFollow(Follow._block_in_statement1776);
-				block162=block();
+				PushFollow(Follow._block_in_statement1782);
+				block163=block();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, block162.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, block163.Tree);
 				DebugLocation(186, 16);
 				// LTS.g:186:16: ( ';' !)?
-				int alt51=2;
-				try { DebugEnterSubRule(51);
-				try { DebugEnterDecision(51, false);
-				int LA51_1 = input.LA(1);
+				int alt52=2;
+				try { DebugEnterSubRule(52);
+				try { DebugEnterDecision(52, false);
+				int LA52_1 = input.LA(1);
 
-				if ((LA51_1==52))
+				if ((LA52_1==52))
 				{
-					int LA51_2 = input.LA(2);
+					int LA52_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred73_LTS_fragment)))
+					if ((EvaluatePredicate(synpred74_LTS_fragment)))
 					{
-						alt51 = 1;
+						alt52 = 1;
 					}
 				}
-				} finally { DebugExitDecision(51); }
-				switch (alt51)
+				} finally { DebugExitDecision(52); }
+				switch (alt52)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// LTS.g:186:16: ';' !
 					{
 					DebugLocation(186, 16);
-					char_literal163=(IToken)Match(input,52,Follow._52_in_statement1778); if (state.failed) return retval;
+					char_literal164=(IToken)Match(input,52,Follow._52_in_statement1784); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(51); }
+				} finally { DebugExitSubRule(52); }
 
 
 				}
@@ -6470,42 +6611,42 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(187, 7);
-				PushFollow(Follow._ifExpression_in_statement1788);
-				ifExpression164=ifExpression();
+				PushFollow(Follow._ifExpression_in_statement1794);
+				ifExpression165=ifExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression164.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression165.Tree);
 				DebugLocation(187, 23);
 				// LTS.g:187:23: ( ';' !)?
-				int alt52=2;
-				try { DebugEnterSubRule(52);
-				try { DebugEnterDecision(52, false);
-				int LA52_1 = input.LA(1);
+				int alt53=2;
+				try { DebugEnterSubRule(53);
+				try { DebugEnterDecision(53, false);
+				int LA53_1 = input.LA(1);
 
-				if ((LA52_1==52))
+				if ((LA53_1==52))
 				{
-					int LA52_2 = input.LA(2);
+					int LA53_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred75_LTS_fragment)))
+					if ((EvaluatePredicate(synpred76_LTS_fragment)))
 					{
-						alt52 = 1;
+						alt53 = 1;
 					}
 				}
-				} finally { DebugExitDecision(52); }
-				switch (alt52)
+				} finally { DebugExitDecision(53); }
+				switch (alt53)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// LTS.g:187:23: ';' !
 					{
 					DebugLocation(187, 23);
-					char_literal165=(IToken)Match(input,52,Follow._52_in_statement1790); if (state.failed) return retval;
+					char_literal166=(IToken)Match(input,52,Follow._52_in_statement1796); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(52); }
+				} finally { DebugExitSubRule(53); }
 
 
 				}
@@ -6517,42 +6658,42 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(188, 7);
-				PushFollow(Follow._whileExpression_in_statement1800);
-				whileExpression166=whileExpression();
+				PushFollow(Follow._whileExpression_in_statement1806);
+				whileExpression167=whileExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression166.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression167.Tree);
 				DebugLocation(188, 26);
 				// LTS.g:188:26: ( ';' !)?
-				int alt53=2;
-				try { DebugEnterSubRule(53);
-				try { DebugEnterDecision(53, false);
-				int LA53_1 = input.LA(1);
+				int alt54=2;
+				try { DebugEnterSubRule(54);
+				try { DebugEnterDecision(54, false);
+				int LA54_1 = input.LA(1);
 
-				if ((LA53_1==52))
+				if ((LA54_1==52))
 				{
-					int LA53_2 = input.LA(2);
+					int LA54_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred77_LTS_fragment)))
+					if ((EvaluatePredicate(synpred78_LTS_fragment)))
 					{
-						alt53 = 1;
+						alt54 = 1;
 					}
 				}
-				} finally { DebugExitDecision(53); }
-				switch (alt53)
+				} finally { DebugExitDecision(54); }
+				switch (alt54)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// LTS.g:188:26: ';' !
 					{
 					DebugLocation(188, 26);
-					char_literal167=(IToken)Match(input,52,Follow._52_in_statement1802); if (state.failed) return retval;
+					char_literal168=(IToken)Match(input,52,Follow._52_in_statement1808); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(53); }
+				} finally { DebugExitSubRule(54); }
 
 
 				}
@@ -6564,13 +6705,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(189, 7);
-				PushFollow(Follow._expression_in_statement1812);
-				expression168=expression();
+				PushFollow(Follow._expression_in_statement1818);
+				expression169=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, expression168.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, expression169.Tree);
 				DebugLocation(189, 21);
-				char_literal169=(IToken)Match(input,52,Follow._52_in_statement1814); if (state.failed) return retval;
+				char_literal170=(IToken)Match(input,52,Follow._52_in_statement1820); if (state.failed) return retval;
 
 				}
 				break;
@@ -6620,18 +6761,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal170 = default(IToken);
-		IToken char_literal171 = default(IToken);
-		IToken char_literal173 = default(IToken);
-		IToken string_literal174 = default(IToken);
+		IToken string_literal171 = default(IToken);
+		IToken char_literal172 = default(IToken);
+		IToken char_literal174 = default(IToken);
+		IToken string_literal175 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> s1 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression172 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression173 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal170_tree = default(CommonTree);
-		CommonTree char_literal171_tree = default(CommonTree);
-		CommonTree char_literal173_tree = default(CommonTree);
-		CommonTree string_literal174_tree = default(CommonTree);
+		CommonTree string_literal171_tree = default(CommonTree);
+		CommonTree char_literal172_tree = default(CommonTree);
+		CommonTree char_literal174_tree = default(CommonTree);
+		CommonTree string_literal175_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
 		RewriteRuleITokenStream stream_40=new RewriteRuleITokenStream(adaptor,"token 40");
 		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
@@ -6649,58 +6790,58 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:193:7: 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )?
 			{
 			DebugLocation(193, 7);
-			string_literal170=(IToken)Match(input,74,Follow._74_in_ifExpression1832); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_74.Add(string_literal170);
+			string_literal171=(IToken)Match(input,74,Follow._74_in_ifExpression1838); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_74.Add(string_literal171);
 
 			DebugLocation(193, 12);
-			char_literal171=(IToken)Match(input,40,Follow._40_in_ifExpression1834); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_40.Add(char_literal171);
+			char_literal172=(IToken)Match(input,40,Follow._40_in_ifExpression1840); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_40.Add(char_literal172);
 
 			DebugLocation(193, 16);
-			PushFollow(Follow._expression_in_ifExpression1836);
-			expression172=expression();
+			PushFollow(Follow._expression_in_ifExpression1842);
+			expression173=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression172.Tree);
+			if (state.backtracking == 0) stream_expression.Add(expression173.Tree);
 			DebugLocation(193, 27);
-			char_literal173=(IToken)Match(input,41,Follow._41_in_ifExpression1838); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_41.Add(char_literal173);
+			char_literal174=(IToken)Match(input,41,Follow._41_in_ifExpression1844); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_41.Add(char_literal174);
 
 			DebugLocation(193, 33);
-			PushFollow(Follow._statement_in_ifExpression1842);
+			PushFollow(Follow._statement_in_ifExpression1848);
 			s1=statement();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_statement.Add(s1.Tree);
 			DebugLocation(193, 44);
 			// LTS.g:193:44: ( options {greedy=true; } : 'else' s2= statement )?
-			int alt55=2;
-			try { DebugEnterSubRule(55);
-			try { DebugEnterDecision(55, false);
-			int LA55_1 = input.LA(1);
+			int alt56=2;
+			try { DebugEnterSubRule(56);
+			try { DebugEnterDecision(56, false);
+			int LA56_1 = input.LA(1);
 
-			if ((LA55_1==72))
+			if ((LA56_1==72))
 			{
-				int LA55_2 = input.LA(2);
+				int LA56_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred79_LTS_fragment)))
+				if ((EvaluatePredicate(synpred80_LTS_fragment)))
 				{
-					alt55 = 1;
+					alt56 = 1;
 				}
 			}
-			} finally { DebugExitDecision(55); }
-			switch (alt55)
+			} finally { DebugExitDecision(56); }
+			switch (alt56)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// LTS.g:193:75: 'else' s2= statement
 				{
 				DebugLocation(193, 75);
-				string_literal174=(IToken)Match(input,72,Follow._72_in_ifExpression1859); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_72.Add(string_literal174);
+				string_literal175=(IToken)Match(input,72,Follow._72_in_ifExpression1865); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_72.Add(string_literal175);
 
 				DebugLocation(193, 84);
-				PushFollow(Follow._statement_in_ifExpression1863);
+				PushFollow(Follow._statement_in_ifExpression1869);
 				s2=statement();
 				PopFollow();
 				if (state.failed) return retval;
@@ -6710,7 +6851,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(55); }
+			} finally { DebugExitSubRule(56); }
 
 
 
@@ -6807,15 +6948,15 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal175 = default(IToken);
-		IToken char_literal176 = default(IToken);
-		IToken char_literal178 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression177 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> statement179 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal176 = default(IToken);
+		IToken char_literal177 = default(IToken);
+		IToken char_literal179 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression178 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> statement180 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal175_tree = default(CommonTree);
-		CommonTree char_literal176_tree = default(CommonTree);
-		CommonTree char_literal178_tree = default(CommonTree);
+		CommonTree string_literal176_tree = default(CommonTree);
+		CommonTree char_literal177_tree = default(CommonTree);
+		CommonTree char_literal179_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
 		RewriteRuleITokenStream stream_40=new RewriteRuleITokenStream(adaptor,"token 40");
 		RewriteRuleITokenStream stream_41=new RewriteRuleITokenStream(adaptor,"token 41");
@@ -6832,29 +6973,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:197:7: 'while' '(' expression ')' statement
 			{
 			DebugLocation(197, 7);
-			string_literal175=(IToken)Match(input,80,Follow._80_in_whileExpression1898); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_80.Add(string_literal175);
+			string_literal176=(IToken)Match(input,80,Follow._80_in_whileExpression1904); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_80.Add(string_literal176);
 
 			DebugLocation(197, 15);
-			char_literal176=(IToken)Match(input,40,Follow._40_in_whileExpression1900); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_40.Add(char_literal176);
+			char_literal177=(IToken)Match(input,40,Follow._40_in_whileExpression1906); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_40.Add(char_literal177);
 
 			DebugLocation(197, 19);
-			PushFollow(Follow._expression_in_whileExpression1902);
-			expression177=expression();
+			PushFollow(Follow._expression_in_whileExpression1908);
+			expression178=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression177.Tree);
+			if (state.backtracking == 0) stream_expression.Add(expression178.Tree);
 			DebugLocation(197, 30);
-			char_literal178=(IToken)Match(input,41,Follow._41_in_whileExpression1904); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_41.Add(char_literal178);
+			char_literal179=(IToken)Match(input,41,Follow._41_in_whileExpression1910); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_41.Add(char_literal179);
 
 			DebugLocation(197, 34);
-			PushFollow(Follow._statement_in_whileExpression1906);
-			statement179=statement();
+			PushFollow(Follow._statement_in_whileExpression1912);
+			statement180=statement();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_statement.Add(statement179.Tree);
+			if (state.backtracking == 0) stream_statement.Add(statement180.Tree);
 
 
 			{
@@ -6939,11 +7080,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal181 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression180 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression182 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal182 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression181 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression183 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal181_tree = default(CommonTree);
+		CommonTree char_literal182_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_59=new RewriteRuleITokenStream(adaptor,"token 59");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
@@ -6958,50 +7099,50 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:201:7: conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
 			{
 			DebugLocation(201, 7);
-			PushFollow(Follow._conditionalOrExpression_in_expression1933);
-			conditionalOrExpression180=conditionalOrExpression();
+			PushFollow(Follow._conditionalOrExpression_in_expression1939);
+			conditionalOrExpression181=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression180.Tree);
+			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression181.Tree);
 			DebugLocation(202, 7);
 			// LTS.g:202:7: ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
-			int alt56=2;
-			try { DebugEnterSubRule(56);
-			try { DebugEnterDecision(56, false);
-			int LA56_1 = input.LA(1);
+			int alt57=2;
+			try { DebugEnterSubRule(57);
+			try { DebugEnterDecision(57, false);
+			int LA57_1 = input.LA(1);
 
-			if ((LA56_1==59))
+			if ((LA57_1==59))
 			{
-				alt56 = 1;
+				alt57 = 1;
 			}
-			else if ((LA56_1==EOF||LA56_1==41||LA56_1==44||LA56_1==52||LA56_1==67))
+			else if ((LA57_1==EOF||LA57_1==41||LA57_1==44||LA57_1==52||LA57_1==67||LA57_1==85))
 			{
-				alt56 = 2;
+				alt57 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 56, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 57, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(56); }
-			switch (alt56)
+			} finally { DebugExitDecision(57); }
+			switch (alt57)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// LTS.g:202:9: '=' expression
 				{
 				DebugLocation(202, 9);
-				char_literal181=(IToken)Match(input,59,Follow._59_in_expression1943); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_59.Add(char_literal181);
+				char_literal182=(IToken)Match(input,59,Follow._59_in_expression1949); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_59.Add(char_literal182);
 
 				DebugLocation(202, 13);
-				PushFollow(Follow._expression_in_expression1945);
-				expression182=expression();
+				PushFollow(Follow._expression_in_expression1951);
+				expression183=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression182.Tree);
+				if (state.backtracking == 0) stream_expression.Add(expression183.Tree);
 
 
 				{
@@ -7075,7 +7216,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(56); }
+			} finally { DebugExitSubRule(57); }
 
 
 			}
@@ -7124,11 +7265,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal184 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression183 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression185 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal185 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression184 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression186 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal184_tree = default(CommonTree);
+		CommonTree string_literal185_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "conditionalOrExpression");
 		DebugLocation(207, 4);
 		try
@@ -7142,58 +7283,58 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(208, 7);
-			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression1992);
-			conditionalAndExpression183=conditionalAndExpression();
+			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression1998);
+			conditionalAndExpression184=conditionalAndExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression183.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression184.Tree);
 			DebugLocation(208, 32);
 			// LTS.g:208:32: ( '||' ^ conditionalAndExpression )*
-			try { DebugEnterSubRule(57);
+			try { DebugEnterSubRule(58);
 			while (true)
 			{
-				int alt57=2;
-				try { DebugEnterDecision(57, false);
-				int LA57_1 = input.LA(1);
+				int alt58=2;
+				try { DebugEnterDecision(58, false);
+				int LA58_1 = input.LA(1);
 
-				if ((LA57_1==83))
+				if ((LA58_1==83))
 				{
-					alt57 = 1;
+					alt58 = 1;
 				}
 
 
-				} finally { DebugExitDecision(57); }
-				switch ( alt57 )
+				} finally { DebugExitDecision(58); }
+				switch ( alt58 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// LTS.g:208:34: '||' ^ conditionalAndExpression
 					{
 					DebugLocation(208, 38);
-					string_literal184=(IToken)Match(input,83,Follow._83_in_conditionalOrExpression1996); if (state.failed) return retval;
+					string_literal185=(IToken)Match(input,83,Follow._83_in_conditionalOrExpression2002); if (state.failed) return retval;
 					if (state.backtracking == 0) {
-					string_literal184_tree = (CommonTree)adaptor.Create(string_literal184);
-					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal184_tree, root_0);
+					string_literal185_tree = (CommonTree)adaptor.Create(string_literal185);
+					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal185_tree, root_0);
 					}
 					DebugLocation(208, 40);
-					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression1999);
-					conditionalAndExpression185=conditionalAndExpression();
+					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression2005);
+					conditionalAndExpression186=conditionalAndExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression185.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression186.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop57;
+					goto loop58;
 				}
 			}
 
-			loop57:
+			loop58:
 				;
 
-			} finally { DebugExitSubRule(57); }
+			} finally { DebugExitSubRule(58); }
 
 
 			}
@@ -7242,11 +7383,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal187 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression186 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression188 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal188 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression187 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression189 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal187_tree = default(CommonTree);
+		CommonTree string_literal188_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "conditionalAndExpression");
 		DebugLocation(211, 4);
 		try
@@ -7260,58 +7401,58 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(212, 7);
-			PushFollow(Follow._equalityExpression_in_conditionalAndExpression2019);
-			equalityExpression186=equalityExpression();
+			PushFollow(Follow._equalityExpression_in_conditionalAndExpression2025);
+			equalityExpression187=equalityExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression186.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression187.Tree);
 			DebugLocation(212, 26);
 			// LTS.g:212:26: ( '&&' ^ equalityExpression )*
-			try { DebugEnterSubRule(58);
+			try { DebugEnterSubRule(59);
 			while (true)
 			{
-				int alt58=2;
-				try { DebugEnterDecision(58, false);
-				int LA58_1 = input.LA(1);
+				int alt59=2;
+				try { DebugEnterDecision(59, false);
+				int LA59_1 = input.LA(1);
 
-				if ((LA58_1==39))
+				if ((LA59_1==39))
 				{
-					alt58 = 1;
+					alt59 = 1;
 				}
 
 
-				} finally { DebugExitDecision(58); }
-				switch ( alt58 )
+				} finally { DebugExitDecision(59); }
+				switch ( alt59 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// LTS.g:212:28: '&&' ^ equalityExpression
 					{
 					DebugLocation(212, 32);
-					string_literal187=(IToken)Match(input,39,Follow._39_in_conditionalAndExpression2023); if (state.failed) return retval;
+					string_literal188=(IToken)Match(input,39,Follow._39_in_conditionalAndExpression2029); if (state.failed) return retval;
 					if (state.backtracking == 0) {
-					string_literal187_tree = (CommonTree)adaptor.Create(string_literal187);
-					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal187_tree, root_0);
+					string_literal188_tree = (CommonTree)adaptor.Create(string_literal188);
+					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal188_tree, root_0);
 					}
 					DebugLocation(212, 34);
-					PushFollow(Follow._equalityExpression_in_conditionalAndExpression2026);
-					equalityExpression188=equalityExpression();
+					PushFollow(Follow._equalityExpression_in_conditionalAndExpression2032);
+					equalityExpression189=equalityExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression188.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression189.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop58;
+					goto loop59;
 				}
 			}
 
-			loop58:
+			loop59:
 				;
 
-			} finally { DebugExitSubRule(58); }
+			} finally { DebugExitSubRule(59); }
 
 
 			}
@@ -7360,11 +7501,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set190 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression189 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression191 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set191 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression190 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression192 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set190_tree = default(CommonTree);
+		CommonTree set191_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "equalityExpression");
 		DebugLocation(215, 4);
 		try
@@ -7378,28 +7519,28 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(216, 7);
-			PushFollow(Follow._relationalExpression_in_equalityExpression2046);
-			relationalExpression189=relationalExpression();
+			PushFollow(Follow._relationalExpression_in_equalityExpression2052);
+			relationalExpression190=relationalExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression189.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression190.Tree);
 			DebugLocation(216, 28);
 			// LTS.g:216:28: ( ( '==' | '!=' ) ^ relationalExpression )*
-			try { DebugEnterSubRule(59);
+			try { DebugEnterSubRule(60);
 			while (true)
 			{
-				int alt59=2;
-				try { DebugEnterDecision(59, false);
-				int LA59_1 = input.LA(1);
+				int alt60=2;
+				try { DebugEnterDecision(60, false);
+				int LA60_1 = input.LA(1);
 
-				if ((LA59_1==36||LA59_1==60))
+				if ((LA60_1==36||LA60_1==60))
 				{
-					alt59 = 1;
+					alt60 = 1;
 				}
 
 
-				} finally { DebugExitDecision(59); }
-				switch ( alt59 )
+				} finally { DebugExitDecision(60); }
+				switch ( alt60 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -7407,12 +7548,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(216, 45);
 
-					set190=(IToken)input.LT(1);
-					set190=(IToken)input.LT(1);
+					set191=(IToken)input.LT(1);
+					set191=(IToken)input.LT(1);
 					if (input.LA(1)==36||input.LA(1)==60)
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set190), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set191), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -7424,24 +7565,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(216, 47);
-					PushFollow(Follow._relationalExpression_in_equalityExpression2061);
-					relationalExpression191=relationalExpression();
+					PushFollow(Follow._relationalExpression_in_equalityExpression2067);
+					relationalExpression192=relationalExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression191.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression192.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop59;
+					goto loop60;
 				}
 			}
 
-			loop59:
+			loop60:
 				;
 
-			} finally { DebugExitSubRule(59); }
+			} finally { DebugExitSubRule(60); }
 
 
 			}
@@ -7490,11 +7631,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set193 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression192 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression194 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set194 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression193 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression195 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set193_tree = default(CommonTree);
+		CommonTree set194_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "relationalExpression");
 		DebugLocation(219, 4);
 		try
@@ -7508,28 +7649,28 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(220, 7);
-			PushFollow(Follow._additiveExpression_in_relationalExpression2081);
-			additiveExpression192=additiveExpression();
+			PushFollow(Follow._additiveExpression_in_relationalExpression2087);
+			additiveExpression193=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression192.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression193.Tree);
 			DebugLocation(220, 26);
 			// LTS.g:220:26: ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
-			try { DebugEnterSubRule(60);
+			try { DebugEnterSubRule(61);
 			while (true)
 			{
-				int alt60=2;
-				try { DebugEnterDecision(60, false);
-				int LA60_1 = input.LA(1);
+				int alt61=2;
+				try { DebugEnterDecision(61, false);
+				int LA61_1 = input.LA(1);
 
-				if ((LA60_1==53||LA60_1==55||(LA60_1>=61 && LA60_1<=62)))
+				if ((LA61_1==53||LA61_1==55||(LA61_1>=61 && LA61_1<=62)))
 				{
-					alt60 = 1;
+					alt61 = 1;
 				}
 
 
-				} finally { DebugExitDecision(60); }
-				switch ( alt60 )
+				} finally { DebugExitDecision(61); }
+				switch ( alt61 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -7537,12 +7678,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(220, 55);
 
-					set193=(IToken)input.LT(1);
-					set193=(IToken)input.LT(1);
+					set194=(IToken)input.LT(1);
+					set194=(IToken)input.LT(1);
 					if (input.LA(1)==53||input.LA(1)==55||(input.LA(1)>=61 && input.LA(1)<=62))
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set193), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set194), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -7554,24 +7695,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(220, 57);
-					PushFollow(Follow._additiveExpression_in_relationalExpression2104);
-					additiveExpression194=additiveExpression();
+					PushFollow(Follow._additiveExpression_in_relationalExpression2110);
+					additiveExpression195=additiveExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression194.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression195.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop60;
+					goto loop61;
 				}
 			}
 
-			loop60:
+			loop61:
 				;
 
-			} finally { DebugExitSubRule(60); }
+			} finally { DebugExitSubRule(61); }
 
 
 			}
@@ -7620,11 +7761,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set196 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression195 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression197 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set197 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression196 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression198 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set196_tree = default(CommonTree);
+		CommonTree set197_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "additiveExpression");
 		DebugLocation(223, 4);
 		try
@@ -7638,28 +7779,28 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(224, 7);
-			PushFollow(Follow._multiplicativeExpression_in_additiveExpression2124);
-			multiplicativeExpression195=multiplicativeExpression();
+			PushFollow(Follow._multiplicativeExpression_in_additiveExpression2130);
+			multiplicativeExpression196=multiplicativeExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression195.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression196.Tree);
 			DebugLocation(224, 32);
 			// LTS.g:224:32: ( ( '+' | '-' ) ^ multiplicativeExpression )*
-			try { DebugEnterSubRule(61);
+			try { DebugEnterSubRule(62);
 			while (true)
 			{
-				int alt61=2;
-				try { DebugEnterDecision(61, false);
-				int LA61_1 = input.LA(1);
+				int alt62=2;
+				try { DebugEnterDecision(62, false);
+				int LA62_1 = input.LA(1);
 
-				if ((LA61_1==43||LA61_1==45))
+				if ((LA62_1==43||LA62_1==45))
 				{
-					alt61 = 1;
+					alt62 = 1;
 				}
 
 
-				} finally { DebugExitDecision(61); }
-				switch ( alt61 )
+				} finally { DebugExitDecision(62); }
+				switch ( alt62 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -7667,12 +7808,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(224, 47);
 
-					set196=(IToken)input.LT(1);
-					set196=(IToken)input.LT(1);
+					set197=(IToken)input.LT(1);
+					set197=(IToken)input.LT(1);
 					if (input.LA(1)==43||input.LA(1)==45)
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set196), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set197), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -7684,24 +7825,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(224, 49);
-					PushFollow(Follow._multiplicativeExpression_in_additiveExpression2139);
-					multiplicativeExpression197=multiplicativeExpression();
+					PushFollow(Follow._multiplicativeExpression_in_additiveExpression2145);
+					multiplicativeExpression198=multiplicativeExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression197.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression198.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop61;
+					goto loop62;
 				}
 			}
 
-			loop61:
+			loop62:
 				;
 
-			} finally { DebugExitSubRule(61); }
+			} finally { DebugExitSubRule(62); }
 
 
 			}
@@ -7750,11 +7891,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set199 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression198 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression200 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set200 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression199 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression201 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set199_tree = default(CommonTree);
+		CommonTree set200_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "multiplicativeExpression");
 		DebugLocation(227, 4);
 		try
@@ -7768,28 +7909,28 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(228, 7);
-			PushFollow(Follow._unaryExpression_in_multiplicativeExpression2159);
-			unaryExpression198=unaryExpression();
+			PushFollow(Follow._unaryExpression_in_multiplicativeExpression2165);
+			unaryExpression199=unaryExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression198.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression199.Tree);
 			DebugLocation(228, 23);
 			// LTS.g:228:23: ( ( '*' | '/' | '%' ) ^ unaryExpression )*
-			try { DebugEnterSubRule(62);
+			try { DebugEnterSubRule(63);
 			while (true)
 			{
-				int alt62=2;
-				try { DebugEnterDecision(62, false);
-				int LA62_1 = input.LA(1);
+				int alt63=2;
+				try { DebugEnterDecision(63, false);
+				int LA63_1 = input.LA(1);
 
-				if ((LA62_1==38||LA62_1==42||LA62_1==49))
+				if ((LA63_1==38||LA63_1==42||LA63_1==49))
 				{
-					alt62 = 1;
+					alt63 = 1;
 				}
 
 
-				} finally { DebugExitDecision(62); }
-				switch ( alt62 )
+				} finally { DebugExitDecision(63); }
+				switch ( alt63 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -7797,12 +7938,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(228, 44);
 
-					set199=(IToken)input.LT(1);
-					set199=(IToken)input.LT(1);
+					set200=(IToken)input.LT(1);
+					set200=(IToken)input.LT(1);
 					if (input.LA(1)==38||input.LA(1)==42||input.LA(1)==49)
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set199), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set200), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -7814,24 +7955,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(228, 46);
-					PushFollow(Follow._unaryExpression_in_multiplicativeExpression2178);
-					unaryExpression200=unaryExpression();
+					PushFollow(Follow._unaryExpression_in_multiplicativeExpression2184);
+					unaryExpression201=unaryExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression200.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression201.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop62;
+					goto loop63;
 				}
 			}
 
-			loop62:
+			loop63:
 				;
 
-			} finally { DebugExitSubRule(62); }
+			} finally { DebugExitSubRule(63); }
 
 
 			}
@@ -7880,17 +8021,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal201 = default(IToken);
-		IToken char_literal203 = default(IToken);
-		IToken char_literal205 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression202 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression204 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression206 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus207 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal202 = default(IToken);
+		IToken char_literal204 = default(IToken);
+		IToken char_literal206 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression203 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression205 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression207 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus208 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal201_tree = default(CommonTree);
-		CommonTree char_literal203_tree = default(CommonTree);
-		CommonTree char_literal205_tree = default(CommonTree);
+		CommonTree char_literal202_tree = default(CommonTree);
+		CommonTree char_literal204_tree = default(CommonTree);
+		CommonTree char_literal206_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_45=new RewriteRuleITokenStream(adaptor,"token 45");
 		RewriteRuleSubtreeStream stream_unaryExpression=new RewriteRuleSubtreeStream(adaptor,"rule unaryExpression");
 		try { DebugEnterRule(GrammarFileName, "unaryExpression");
@@ -7900,23 +8041,23 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 35)) { return retval; }
 
 			// LTS.g:232:5: ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus )
-			int alt63=4;
-			try { DebugEnterDecision(63, false);
+			int alt64=4;
+			try { DebugEnterDecision(64, false);
 			switch (input.LA(1))
 			{
 			case 43:
 				{
-				alt63 = 1;
+				alt64 = 1;
 				}
 				break;
 			case 45:
 				{
-				alt63 = 2;
+				alt64 = 2;
 				}
 				break;
 			case 35:
 				{
-				alt63 = 3;
+				alt64 = 3;
 				}
 				break;
 			case ID:
@@ -7925,20 +8066,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			case 73:
 			case 78:
 				{
-				alt63 = 4;
+				alt64 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 63, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 64, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(63); }
-			switch (alt63)
+			} finally { DebugExitDecision(64); }
+			switch (alt64)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -7947,13 +8088,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(232, 10);
-				char_literal201=(IToken)Match(input,43,Follow._43_in_unaryExpression2198); if (state.failed) return retval;
+				char_literal202=(IToken)Match(input,43,Follow._43_in_unaryExpression2204); if (state.failed) return retval;
 				DebugLocation(232, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression2201);
-				unaryExpression202=unaryExpression();
+				PushFollow(Follow._unaryExpression_in_unaryExpression2207);
+				unaryExpression203=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression202.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression203.Tree);
 
 				}
 				break;
@@ -7962,15 +8103,15 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:233:7: '-' unaryExpression
 				{
 				DebugLocation(233, 7);
-				char_literal203=(IToken)Match(input,45,Follow._45_in_unaryExpression2209); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_45.Add(char_literal203);
+				char_literal204=(IToken)Match(input,45,Follow._45_in_unaryExpression2215); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_45.Add(char_literal204);
 
 				DebugLocation(233, 11);
-				PushFollow(Follow._unaryExpression_in_unaryExpression2211);
-				unaryExpression204=unaryExpression();
+				PushFollow(Follow._unaryExpression_in_unaryExpression2217);
+				unaryExpression205=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_unaryExpression.Add(unaryExpression204.Tree);
+				if (state.backtracking == 0) stream_unaryExpression.Add(unaryExpression205.Tree);
 
 
 				{
@@ -8016,17 +8157,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(234, 10);
-				char_literal205=(IToken)Match(input,35,Follow._35_in_unaryExpression2227); if (state.failed) return retval;
+				char_literal206=(IToken)Match(input,35,Follow._35_in_unaryExpression2233); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				char_literal205_tree = (CommonTree)adaptor.Create(char_literal205);
-				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal205_tree, root_0);
+				char_literal206_tree = (CommonTree)adaptor.Create(char_literal206);
+				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal206_tree, root_0);
 				}
 				DebugLocation(234, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression2230);
-				unaryExpression206=unaryExpression();
+				PushFollow(Follow._unaryExpression_in_unaryExpression2236);
+				unaryExpression207=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression206.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression207.Tree);
 
 				}
 				break;
@@ -8037,11 +8178,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(235, 7);
-				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression2238);
-				unaryExpressionNotPlusMinus207=unaryExpressionNotPlusMinus();
+				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression2244);
+				unaryExpressionNotPlusMinus208=unaryExpressionNotPlusMinus();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpressionNotPlusMinus207.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpressionNotPlusMinus208.Tree);
 
 				}
 				break;
@@ -8091,27 +8232,27 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken INT208 = default(IToken);
-		IToken string_literal209 = default(IToken);
+		IToken INT209 = default(IToken);
 		IToken string_literal210 = default(IToken);
-		IToken ID211 = default(IToken);
-		IToken char_literal212 = default(IToken);
-		IToken char_literal214 = default(IToken);
-		IToken ID215 = default(IToken);
-		IToken char_literal216 = default(IToken);
-		IToken char_literal218 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression213 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression217 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal211 = default(IToken);
+		IToken ID212 = default(IToken);
+		IToken char_literal213 = default(IToken);
+		IToken char_literal215 = default(IToken);
+		IToken ID216 = default(IToken);
+		IToken char_literal217 = default(IToken);
+		IToken char_literal219 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression214 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression218 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree INT208_tree = default(CommonTree);
-		CommonTree string_literal209_tree = default(CommonTree);
+		CommonTree INT209_tree = default(CommonTree);
 		CommonTree string_literal210_tree = default(CommonTree);
-		CommonTree ID211_tree = default(CommonTree);
-		CommonTree char_literal212_tree = default(CommonTree);
-		CommonTree char_literal214_tree = default(CommonTree);
-		CommonTree ID215_tree = default(CommonTree);
-		CommonTree char_literal216_tree = default(CommonTree);
-		CommonTree char_literal218_tree = default(CommonTree);
+		CommonTree string_literal211_tree = default(CommonTree);
+		CommonTree ID212_tree = default(CommonTree);
+		CommonTree char_literal213_tree = default(CommonTree);
+		CommonTree char_literal215_tree = default(CommonTree);
+		CommonTree ID216_tree = default(CommonTree);
+		CommonTree char_literal217_tree = default(CommonTree);
+		CommonTree char_literal219_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_40=new RewriteRuleITokenStream(adaptor,"token 40");
@@ -8125,41 +8266,41 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 36)) { return retval; }
 
 			// LTS.g:239:5: ( INT | 'true' | 'false' | ID '[' conditionalOrExpression ']' -> ^( VAR_NODE ID conditionalOrExpression ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression )
-			int alt64=6;
-			try { DebugEnterDecision(64, false);
+			int alt65=6;
+			try { DebugEnterDecision(65, false);
 			switch (input.LA(1))
 			{
 			case INT:
 				{
-				alt64 = 1;
+				alt65 = 1;
 				}
 				break;
 			case 78:
 				{
-				alt64 = 2;
+				alt65 = 2;
 				}
 				break;
 			case 73:
 				{
-				alt64 = 3;
+				alt65 = 3;
 				}
 				break;
 			case ID:
 				{
-				int LA64_2 = input.LA(2);
+				int LA65_2 = input.LA(2);
 
-				if ((LA64_2==64))
+				if ((LA65_2==64))
 				{
-					alt64 = 4;
+					alt65 = 4;
 				}
-				else if ((LA64_2==EOF||LA64_2==36||(LA64_2>=38 && LA64_2<=39)||(LA64_2>=41 && LA64_2<=49)||(LA64_2>=52 && LA64_2<=53)||LA64_2==55||(LA64_2>=59 && LA64_2<=62)||LA64_2==67||LA64_2==81||LA64_2==83||LA64_2==85))
+				else if ((LA65_2==EOF||LA65_2==36||(LA65_2>=38 && LA65_2<=39)||(LA65_2>=41 && LA65_2<=49)||(LA65_2>=52 && LA65_2<=53)||LA65_2==55||(LA65_2>=59 && LA65_2<=62)||LA65_2==67||LA65_2==81||LA65_2==83||LA65_2==85))
 				{
-					alt64 = 5;
+					alt65 = 5;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 64, 4, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 65, 4, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
@@ -8167,20 +8308,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 40:
 				{
-				alt64 = 6;
+				alt65 = 6;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 64, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 65, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(64); }
-			switch (alt64)
+			} finally { DebugExitDecision(65); }
+			switch (alt65)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8189,10 +8330,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(239, 7);
-				INT208=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus2255); if (state.failed) return retval;
+				INT209=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus2261); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				INT208_tree = (CommonTree)adaptor.Create(INT208);
-				adaptor.AddChild(root_0, INT208_tree);
+				INT209_tree = (CommonTree)adaptor.Create(INT209);
+				adaptor.AddChild(root_0, INT209_tree);
 				}
 
 				}
@@ -8204,10 +8345,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(240, 7);
-				string_literal209=(IToken)Match(input,78,Follow._78_in_unaryExpressionNotPlusMinus2263); if (state.failed) return retval;
+				string_literal210=(IToken)Match(input,78,Follow._78_in_unaryExpressionNotPlusMinus2269); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				string_literal209_tree = (CommonTree)adaptor.Create(string_literal209);
-				adaptor.AddChild(root_0, string_literal209_tree);
+				string_literal210_tree = (CommonTree)adaptor.Create(string_literal210);
+				adaptor.AddChild(root_0, string_literal210_tree);
 				}
 
 				}
@@ -8219,10 +8360,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(241, 7);
-				string_literal210=(IToken)Match(input,73,Follow._73_in_unaryExpressionNotPlusMinus2271); if (state.failed) return retval;
+				string_literal211=(IToken)Match(input,73,Follow._73_in_unaryExpressionNotPlusMinus2277); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				string_literal210_tree = (CommonTree)adaptor.Create(string_literal210);
-				adaptor.AddChild(root_0, string_literal210_tree);
+				string_literal211_tree = (CommonTree)adaptor.Create(string_literal211);
+				adaptor.AddChild(root_0, string_literal211_tree);
 				}
 
 				}
@@ -8232,22 +8373,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:242:7: ID '[' conditionalOrExpression ']'
 				{
 				DebugLocation(242, 7);
-				ID211=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2279); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID211);
+				ID212=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2285); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID212);
 
 				DebugLocation(242, 10);
-				char_literal212=(IToken)Match(input,64,Follow._64_in_unaryExpressionNotPlusMinus2281); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_64.Add(char_literal212);
+				char_literal213=(IToken)Match(input,64,Follow._64_in_unaryExpressionNotPlusMinus2287); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_64.Add(char_literal213);
 
 				DebugLocation(242, 14);
-				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2283);
-				conditionalOrExpression213=conditionalOrExpression();
+				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2289);
+				conditionalOrExpression214=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression213.Tree);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression214.Tree);
 				DebugLocation(242, 38);
-				char_literal214=(IToken)Match(input,67,Follow._67_in_unaryExpressionNotPlusMinus2285); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_67.Add(char_literal214);
+				char_literal215=(IToken)Match(input,67,Follow._67_in_unaryExpressionNotPlusMinus2291); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_67.Add(char_literal215);
 
 
 
@@ -8294,8 +8435,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:243:7: ID
 				{
 				DebugLocation(243, 7);
-				ID215=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2303); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID215);
+				ID216=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2309); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID216);
 
 
 
@@ -8340,18 +8481,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				// LTS.g:244:7: '(' conditionalOrExpression ')'
 				{
 				DebugLocation(244, 7);
-				char_literal216=(IToken)Match(input,40,Follow._40_in_unaryExpressionNotPlusMinus2319); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_40.Add(char_literal216);
+				char_literal217=(IToken)Match(input,40,Follow._40_in_unaryExpressionNotPlusMinus2325); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_40.Add(char_literal217);
 
 				DebugLocation(244, 11);
-				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2321);
-				conditionalOrExpression217=conditionalOrExpression();
+				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2327);
+				conditionalOrExpression218=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression217.Tree);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression218.Tree);
 				DebugLocation(244, 35);
-				char_literal218=(IToken)Match(input,41,Follow._41_in_unaryExpressionNotPlusMinus2323); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_41.Add(char_literal218);
+				char_literal219=(IToken)Match(input,41,Follow._41_in_unaryExpressionNotPlusMinus2329); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_41.Add(char_literal219);
 
 
 
@@ -8434,17 +8575,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			Match(input,ID,Follow._ID_in_synpred31_LTS625); if (state.failed) return;
 			DebugLocation(90, 23);
 			// LTS.g:90:23: ( '-' )?
-			int alt69=2;
-			try { DebugEnterSubRule(69);
-			try { DebugEnterDecision(69, false);
-			int LA69_1 = input.LA(1);
+			int alt70=2;
+			try { DebugEnterSubRule(70);
+			try { DebugEnterDecision(70, false);
+			int LA70_1 = input.LA(1);
 
-			if ((LA69_1==45))
+			if ((LA70_1==45))
 			{
-				alt69 = 1;
+				alt70 = 1;
 			}
-			} finally { DebugExitDecision(69); }
-			switch (alt69)
+			} finally { DebugExitDecision(70); }
+			switch (alt70)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8457,7 +8598,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(69); }
+			} finally { DebugExitSubRule(70); }
 
 			DebugLocation(90, 28);
 			Match(input,INT,Follow._INT_in_synpred31_LTS630); if (state.failed) return;
@@ -8501,28 +8642,28 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			Match(input,ID,Follow._ID_in_synpred33_LTS657); if (state.failed) return;
 			DebugLocation(91, 23);
 			// LTS.g:91:23: (v= 'true' |v= 'false' )
-			int alt70=2;
-			try { DebugEnterSubRule(70);
-			try { DebugEnterDecision(70, false);
-			int LA70_1 = input.LA(1);
+			int alt71=2;
+			try { DebugEnterSubRule(71);
+			try { DebugEnterDecision(71, false);
+			int LA71_1 = input.LA(1);
 
-			if ((LA70_1==78))
+			if ((LA71_1==78))
 			{
-				alt70 = 1;
+				alt71 = 1;
 			}
-			else if ((LA70_1==73))
+			else if ((LA71_1==73))
 			{
-				alt70 = 2;
+				alt71 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return;}
-				NoViableAltException nvae = new NoViableAltException("", 70, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 71, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(70); }
-			switch (alt70)
+			} finally { DebugExitDecision(71); }
+			switch (alt71)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8544,7 +8685,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(70); }
+			} finally { DebugExitSubRule(71); }
 
 			DebugLocation(91, 48);
 			Match(input,52,Follow._52_in_synpred33_LTS673); if (state.failed) return;
@@ -8582,17 +8723,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			Match(input,ID,Follow._ID_in_synpred35_LTS729); if (state.failed) return;
 			DebugLocation(96, 16);
 			// LTS.g:96:16: ( range )?
-			int alt71=2;
-			try { DebugEnterSubRule(71);
-			try { DebugEnterDecision(71, false);
-			int LA71_1 = input.LA(1);
+			int alt72=2;
+			try { DebugEnterSubRule(72);
+			try { DebugEnterDecision(72, false);
+			int LA72_1 = input.LA(1);
 
-			if ((LA71_1==51))
+			if ((LA72_1==51))
 			{
-				alt71 = 1;
+				alt72 = 1;
 			}
-			} finally { DebugExitDecision(71); }
-			switch (alt71)
+			} finally { DebugExitDecision(72); }
+			switch (alt72)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8608,7 +8749,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(71); }
+			} finally { DebugExitSubRule(72); }
 
 			DebugLocation(96, 23);
 			Match(input,59,Follow._59_in_synpred35_LTS734); if (state.failed) return;
@@ -8662,17 +8803,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			Match(input,67,Follow._67_in_synpred38_LTS767); if (state.failed) return;
 			DebugLocation(97, 35);
 			// LTS.g:97:35: ( range )?
-			int alt72=2;
-			try { DebugEnterSubRule(72);
-			try { DebugEnterDecision(72, false);
-			int LA72_1 = input.LA(1);
+			int alt73=2;
+			try { DebugEnterSubRule(73);
+			try { DebugEnterDecision(73, false);
+			int LA73_1 = input.LA(1);
 
-			if ((LA72_1==51))
+			if ((LA73_1==51))
 			{
-				alt72 = 1;
+				alt73 = 1;
 			}
-			} finally { DebugExitDecision(72); }
-			switch (alt72)
+			} finally { DebugExitDecision(73); }
+			switch (alt73)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8688,21 +8829,21 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(72); }
+			} finally { DebugExitSubRule(73); }
 
 			DebugLocation(97, 42);
 			// LTS.g:97:42: ( '=' recordExpression )?
-			int alt73=2;
-			try { DebugEnterSubRule(73);
-			try { DebugEnterDecision(73, false);
-			int LA73_1 = input.LA(1);
+			int alt74=2;
+			try { DebugEnterSubRule(74);
+			try { DebugEnterDecision(74, false);
+			int LA74_1 = input.LA(1);
 
-			if ((LA73_1==59))
+			if ((LA74_1==59))
 			{
-				alt73 = 1;
+				alt74 = 1;
 			}
-			} finally { DebugExitDecision(73); }
-			switch (alt73)
+			} finally { DebugExitDecision(74); }
+			switch (alt74)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8720,7 +8861,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(73); }
+			} finally { DebugExitSubRule(74); }
 
 			DebugLocation(97, 68);
 			Match(input,52,Follow._52_in_synpred38_LTS781); if (state.failed) return;
@@ -8789,22 +8930,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			DebugLocation(115, 9);
 			// LTS.g:115:9: ( options {greedy=true; } : '|||' parallelExpr )+
-			int cnt77=0;
-			try { DebugEnterSubRule(77);
+			int cnt78=0;
+			try { DebugEnterSubRule(78);
 			while (true)
 			{
-				int alt77=2;
-				try { DebugEnterDecision(77, false);
-				int LA77_1 = input.LA(1);
+				int alt78=2;
+				try { DebugEnterDecision(78, false);
+				int LA78_1 = input.LA(1);
 
-				if ((LA77_1==84))
+				if ((LA78_1==84))
 				{
-					alt77 = 1;
+					alt78 = 1;
 				}
 
 
-				} finally { DebugExitDecision(77); }
-				switch (alt77)
+				} finally { DebugExitDecision(78); }
+				switch (alt78)
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -8822,20 +8963,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					if (cnt77 >= 1)
-						goto loop77;
+					if (cnt78 >= 1)
+						goto loop78;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee77 = new EarlyExitException( 77, input );
-					DebugRecognitionException(eee77);
-					throw eee77;
+					EarlyExitException eee78 = new EarlyExitException( 78, input );
+					DebugRecognitionException(eee78);
+					throw eee78;
 				}
-				cnt77++;
+				cnt78++;
 			}
-			loop77:
+			loop78:
 				;
 
-			} finally { DebugExitSubRule(77); }
+			} finally { DebugExitSubRule(78); }
 
 
 			}
@@ -8902,22 +9043,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			DebugLocation(123, 9);
 			// LTS.g:123:9: ( options {greedy=true; } : '||' externalChoiceExpr )+
-			int cnt80=0;
-			try { DebugEnterSubRule(80);
+			int cnt81=0;
+			try { DebugEnterSubRule(81);
 			while (true)
 			{
-				int alt80=2;
-				try { DebugEnterDecision(80, false);
-				int LA80_1 = input.LA(1);
+				int alt81=2;
+				try { DebugEnterDecision(81, false);
+				int LA81_1 = input.LA(1);
 
-				if ((LA80_1==83))
+				if ((LA81_1==83))
 				{
-					alt80 = 1;
+					alt81 = 1;
 				}
 
 
-				} finally { DebugExitDecision(80); }
-				switch (alt80)
+				} finally { DebugExitDecision(81); }
+				switch (alt81)
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -8935,20 +9076,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					if (cnt80 >= 1)
-						goto loop80;
+					if (cnt81 >= 1)
+						goto loop81;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee80 = new EarlyExitException( 80, input );
-					DebugRecognitionException(eee80);
-					throw eee80;
+					EarlyExitException eee81 = new EarlyExitException( 81, input );
+					DebugRecognitionException(eee81);
+					throw eee81;
 				}
-				cnt80++;
+				cnt81++;
 			}
-			loop80:
+			loop81:
 				;
 
-			} finally { DebugExitSubRule(80); }
+			} finally { DebugExitSubRule(81); }
 
 
 			}
@@ -9014,15 +9155,48 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	}
 	// $ANTLR end synpred57_LTS
 
-	partial void EnterRule_synpred73_LTS_fragment();
-	partial void LeaveRule_synpred73_LTS_fragment();
+	partial void EnterRule_synpred72_LTS_fragment();
+	partial void LeaveRule_synpred72_LTS_fragment();
 
-	// $ANTLR start synpred73_LTS
-	private void synpred73_LTS_fragment()
+	// $ANTLR start synpred72_LTS
+	private void synpred72_LTS_fragment()
 	{
-		EnterRule_synpred73_LTS_fragment();
-		EnterRule("synpred73_LTS_fragment", 109);
-		TraceIn("synpred73_LTS_fragment", 109);
+		EnterRule_synpred72_LTS_fragment();
+		EnterRule("synpred72_LTS_fragment", 108);
+		TraceIn("synpred72_LTS_fragment", 108);
+		try
+		{
+			// LTS.g:182:11: ( statement )
+			DebugEnterAlt(1);
+			// LTS.g:182:11: statement
+			{
+			DebugLocation(182, 11);
+			PushFollow(Follow._statement_in_synpred72_LTS1747);
+			statement();
+			PopFollow();
+			if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred72_LTS_fragment", 108);
+			LeaveRule("synpred72_LTS_fragment", 108);
+			LeaveRule_synpred72_LTS_fragment();
+		}
+	}
+	// $ANTLR end synpred72_LTS
+
+	partial void EnterRule_synpred74_LTS_fragment();
+	partial void LeaveRule_synpred74_LTS_fragment();
+
+	// $ANTLR start synpred74_LTS
+	private void synpred74_LTS_fragment()
+	{
+		EnterRule_synpred74_LTS_fragment();
+		EnterRule("synpred74_LTS_fragment", 110);
+		TraceIn("synpred74_LTS_fragment", 110);
 		try
 		{
 			// LTS.g:186:16: ( ';' )
@@ -9030,29 +9204,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:186:16: ';'
 			{
 			DebugLocation(186, 13);
-			Match(input,52,Follow._52_in_synpred73_LTS1778); if (state.failed) return;
+			Match(input,52,Follow._52_in_synpred74_LTS1784); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred73_LTS_fragment", 109);
-			LeaveRule("synpred73_LTS_fragment", 109);
-			LeaveRule_synpred73_LTS_fragment();
+			TraceOut("synpred74_LTS_fragment", 110);
+			LeaveRule("synpred74_LTS_fragment", 110);
+			LeaveRule_synpred74_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred73_LTS
+	// $ANTLR end synpred74_LTS
 
-	partial void EnterRule_synpred75_LTS_fragment();
-	partial void LeaveRule_synpred75_LTS_fragment();
+	partial void EnterRule_synpred76_LTS_fragment();
+	partial void LeaveRule_synpred76_LTS_fragment();
 
-	// $ANTLR start synpred75_LTS
-	private void synpred75_LTS_fragment()
+	// $ANTLR start synpred76_LTS
+	private void synpred76_LTS_fragment()
 	{
-		EnterRule_synpred75_LTS_fragment();
-		EnterRule("synpred75_LTS_fragment", 111);
-		TraceIn("synpred75_LTS_fragment", 111);
+		EnterRule_synpred76_LTS_fragment();
+		EnterRule("synpred76_LTS_fragment", 112);
+		TraceIn("synpred76_LTS_fragment", 112);
 		try
 		{
 			// LTS.g:187:23: ( ';' )
@@ -9060,29 +9234,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:187:23: ';'
 			{
 			DebugLocation(187, 20);
-			Match(input,52,Follow._52_in_synpred75_LTS1790); if (state.failed) return;
+			Match(input,52,Follow._52_in_synpred76_LTS1796); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred75_LTS_fragment", 111);
-			LeaveRule("synpred75_LTS_fragment", 111);
-			LeaveRule_synpred75_LTS_fragment();
+			TraceOut("synpred76_LTS_fragment", 112);
+			LeaveRule("synpred76_LTS_fragment", 112);
+			LeaveRule_synpred76_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred75_LTS
+	// $ANTLR end synpred76_LTS
 
-	partial void EnterRule_synpred77_LTS_fragment();
-	partial void LeaveRule_synpred77_LTS_fragment();
+	partial void EnterRule_synpred78_LTS_fragment();
+	partial void LeaveRule_synpred78_LTS_fragment();
 
-	// $ANTLR start synpred77_LTS
-	private void synpred77_LTS_fragment()
+	// $ANTLR start synpred78_LTS
+	private void synpred78_LTS_fragment()
 	{
-		EnterRule_synpred77_LTS_fragment();
-		EnterRule("synpred77_LTS_fragment", 113);
-		TraceIn("synpred77_LTS_fragment", 113);
+		EnterRule_synpred78_LTS_fragment();
+		EnterRule("synpred78_LTS_fragment", 114);
+		TraceIn("synpred78_LTS_fragment", 114);
 		try
 		{
 			// LTS.g:188:26: ( ';' )
@@ -9090,31 +9264,31 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:188:26: ';'
 			{
 			DebugLocation(188, 23);
-			Match(input,52,Follow._52_in_synpred77_LTS1802); if (state.failed) return;
+			Match(input,52,Follow._52_in_synpred78_LTS1808); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred77_LTS_fragment", 113);
-			LeaveRule("synpred77_LTS_fragment", 113);
-			LeaveRule_synpred77_LTS_fragment();
+			TraceOut("synpred78_LTS_fragment", 114);
+			LeaveRule("synpred78_LTS_fragment", 114);
+			LeaveRule_synpred78_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred77_LTS
+	// $ANTLR end synpred78_LTS
 
-	partial void EnterRule_synpred79_LTS_fragment();
-	partial void LeaveRule_synpred79_LTS_fragment();
+	partial void EnterRule_synpred80_LTS_fragment();
+	partial void LeaveRule_synpred80_LTS_fragment();
 
-	// $ANTLR start synpred79_LTS
-	private void synpred79_LTS_fragment()
+	// $ANTLR start synpred80_LTS
+	private void synpred80_LTS_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred79_LTS_fragment();
-		EnterRule("synpred79_LTS_fragment", 115);
-		TraceIn("synpred79_LTS_fragment", 115);
+		EnterRule_synpred80_LTS_fragment();
+		EnterRule("synpred80_LTS_fragment", 116);
+		TraceIn("synpred80_LTS_fragment", 116);
 		try
 		{
 			// LTS.g:193:75: ( 'else' s2= statement )
@@ -9122,9 +9296,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			// LTS.g:193:75: 'else' s2= statement
 			{
 			DebugLocation(193, 75);
-			Match(input,72,Follow._72_in_synpred79_LTS1859); if (state.failed) return;
+			Match(input,72,Follow._72_in_synpred80_LTS1865); if (state.failed) return;
 			DebugLocation(193, 84);
-			PushFollow(Follow._statement_in_synpred79_LTS1863);
+			PushFollow(Follow._statement_in_synpred80_LTS1869);
 			s2=statement();
 			PopFollow();
 			if (state.failed) return;
@@ -9134,12 +9308,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred79_LTS_fragment", 115);
-			LeaveRule("synpred79_LTS_fragment", 115);
-			LeaveRule_synpred79_LTS_fragment();
+			TraceOut("synpred80_LTS_fragment", 116);
+			LeaveRule("synpred80_LTS_fragment", 116);
+			LeaveRule_synpred80_LTS_fragment();
 		}
 	}
-	// $ANTLR end synpred79_LTS
+	// $ANTLR end synpred80_LTS
 	#endregion Rules
 
 	#region Synpreds
@@ -9340,66 +9514,67 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		public static readonly BitSet _EOF_in_select1716 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _81_in_block1745 = new BitSet(new ulong[]{0x290800180000UL,0x234600UL});
 		public static readonly BitSet _statement_in_block1747 = new BitSet(new ulong[]{0x290800180000UL,0x234600UL});
-		public static readonly BitSet _85_in_block1750 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _block_in_statement1776 = new BitSet(new ulong[]{0x10000000000002UL});
-		public static readonly BitSet _52_in_statement1778 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpression_in_statement1788 = new BitSet(new ulong[]{0x10000000000002UL});
-		public static readonly BitSet _52_in_statement1790 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _whileExpression_in_statement1800 = new BitSet(new ulong[]{0x10000000000002UL});
-		public static readonly BitSet _52_in_statement1802 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_statement1812 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_statement1814 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _74_in_ifExpression1832 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_ifExpression1834 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _expression_in_ifExpression1836 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_ifExpression1838 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
-		public static readonly BitSet _statement_in_ifExpression1842 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _72_in_ifExpression1859 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
-		public static readonly BitSet _statement_in_ifExpression1863 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _80_in_whileExpression1898 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_whileExpression1900 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _expression_in_whileExpression1902 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_whileExpression1904 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
-		public static readonly BitSet _statement_in_whileExpression1906 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalOrExpression_in_expression1933 = new BitSet(new ulong[]{0x800000000000002UL});
-		public static readonly BitSet _59_in_expression1943 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _expression_in_expression1945 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression1992 = new BitSet(new ulong[]{0x2UL,0x80000UL});
-		public static readonly BitSet _83_in_conditionalOrExpression1996 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression1999 = new BitSet(new ulong[]{0x2UL,0x80000UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2019 = new BitSet(new ulong[]{0x8000000002UL});
-		public static readonly BitSet _39_in_conditionalAndExpression2023 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2026 = new BitSet(new ulong[]{0x8000000002UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression2046 = new BitSet(new ulong[]{0x1000001000000002UL});
-		public static readonly BitSet _set_in_equalityExpression2050 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression2061 = new BitSet(new ulong[]{0x1000001000000002UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression2081 = new BitSet(new ulong[]{0x60A0000000000002UL});
-		public static readonly BitSet _set_in_relationalExpression2085 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression2104 = new BitSet(new ulong[]{0x60A0000000000002UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2124 = new BitSet(new ulong[]{0x280000000002UL});
-		public static readonly BitSet _set_in_additiveExpression2128 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2139 = new BitSet(new ulong[]{0x280000000002UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2159 = new BitSet(new ulong[]{0x2044000000002UL});
-		public static readonly BitSet _set_in_multiplicativeExpression2163 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2178 = new BitSet(new ulong[]{0x2044000000002UL});
-		public static readonly BitSet _43_in_unaryExpression2198 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression2201 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _45_in_unaryExpression2209 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression2211 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _35_in_unaryExpression2227 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression2230 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression2238 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus2255 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _78_in_unaryExpressionNotPlusMinus2263 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _73_in_unaryExpressionNotPlusMinus2271 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2279 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_unaryExpressionNotPlusMinus2281 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2283 = new BitSet(new ulong[]{0x0UL,0x8UL});
-		public static readonly BitSet _67_in_unaryExpressionNotPlusMinus2285 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2303 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _40_in_unaryExpressionNotPlusMinus2319 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2321 = new BitSet(new ulong[]{0x20000000000UL});
-		public static readonly BitSet _41_in_unaryExpressionNotPlusMinus2323 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_block1750 = new BitSet(new ulong[]{0x0UL,0x200000UL});
+		public static readonly BitSet _85_in_block1753 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _block_in_statement1782 = new BitSet(new ulong[]{0x10000000000002UL});
+		public static readonly BitSet _52_in_statement1784 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpression_in_statement1794 = new BitSet(new ulong[]{0x10000000000002UL});
+		public static readonly BitSet _52_in_statement1796 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _whileExpression_in_statement1806 = new BitSet(new ulong[]{0x10000000000002UL});
+		public static readonly BitSet _52_in_statement1808 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_statement1818 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_statement1820 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _74_in_ifExpression1838 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_ifExpression1840 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _expression_in_ifExpression1842 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_ifExpression1844 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
+		public static readonly BitSet _statement_in_ifExpression1848 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _72_in_ifExpression1865 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
+		public static readonly BitSet _statement_in_ifExpression1869 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _80_in_whileExpression1904 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_whileExpression1906 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _expression_in_whileExpression1908 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_whileExpression1910 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
+		public static readonly BitSet _statement_in_whileExpression1912 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalOrExpression_in_expression1939 = new BitSet(new ulong[]{0x800000000000002UL});
+		public static readonly BitSet _59_in_expression1949 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _expression_in_expression1951 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression1998 = new BitSet(new ulong[]{0x2UL,0x80000UL});
+		public static readonly BitSet _83_in_conditionalOrExpression2002 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression2005 = new BitSet(new ulong[]{0x2UL,0x80000UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2025 = new BitSet(new ulong[]{0x8000000002UL});
+		public static readonly BitSet _39_in_conditionalAndExpression2029 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression2032 = new BitSet(new ulong[]{0x8000000002UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression2052 = new BitSet(new ulong[]{0x1000001000000002UL});
+		public static readonly BitSet _set_in_equalityExpression2056 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression2067 = new BitSet(new ulong[]{0x1000001000000002UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression2087 = new BitSet(new ulong[]{0x60A0000000000002UL});
+		public static readonly BitSet _set_in_relationalExpression2091 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression2110 = new BitSet(new ulong[]{0x60A0000000000002UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2130 = new BitSet(new ulong[]{0x280000000002UL});
+		public static readonly BitSet _set_in_additiveExpression2134 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression2145 = new BitSet(new ulong[]{0x280000000002UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2165 = new BitSet(new ulong[]{0x2044000000002UL});
+		public static readonly BitSet _set_in_multiplicativeExpression2169 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression2184 = new BitSet(new ulong[]{0x2044000000002UL});
+		public static readonly BitSet _43_in_unaryExpression2204 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression2207 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _45_in_unaryExpression2215 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression2217 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _35_in_unaryExpression2233 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression2236 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression2244 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus2261 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _78_in_unaryExpressionNotPlusMinus2269 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _73_in_unaryExpressionNotPlusMinus2277 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2285 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_unaryExpressionNotPlusMinus2287 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2289 = new BitSet(new ulong[]{0x0UL,0x8UL});
+		public static readonly BitSet _67_in_unaryExpressionNotPlusMinus2291 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus2309 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _40_in_unaryExpressionNotPlusMinus2325 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus2327 = new BitSet(new ulong[]{0x20000000000UL});
+		public static readonly BitSet _41_in_unaryExpressionNotPlusMinus2329 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _37_in_synpred31_LTS621 = new BitSet(new ulong[]{0x0UL,0x80UL});
 		public static readonly BitSet _71_in_synpred31_LTS623 = new BitSet(new ulong[]{0x80000UL});
 		public static readonly BitSet _ID_in_synpred31_LTS625 = new BitSet(new ulong[]{0x200000100000UL});
@@ -9442,11 +9617,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		public static readonly BitSet _48_in_synpred57_LTS1346 = new BitSet(new ulong[]{0x290800180000UL,0x4200UL});
 		public static readonly BitSet _additiveExpression_in_synpred57_LTS1350 = new BitSet(new ulong[]{0x0UL,0x200000UL});
 		public static readonly BitSet _85_in_synpred57_LTS1352 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_synpred73_LTS1778 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_synpred75_LTS1790 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_synpred77_LTS1802 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _72_in_synpred79_LTS1859 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
-		public static readonly BitSet _statement_in_synpred79_LTS1863 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _statement_in_synpred72_LTS1747 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _52_in_synpred74_LTS1784 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _52_in_synpred76_LTS1796 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _52_in_synpred78_LTS1808 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _72_in_synpred80_LTS1865 = new BitSet(new ulong[]{0x290800180000UL,0x34600UL});
+		public static readonly BitSet _statement_in_synpred80_LTS1869 = new BitSet(new ulong[]{0x2UL});
 	}
 	#endregion Follow sets
 }
