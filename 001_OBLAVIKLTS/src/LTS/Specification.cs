@@ -26,6 +26,7 @@ namespace OBLAVIK.LTS.LTS
         public List<string> GlobalVariables = new List<string>();
         public Valuation SpecValuation = new Valuation();
         public CSPDataStore DataStore = new CSPDataStore();
+        private XElement declaration;
 
         public Specification(string text, string options, string filePath)
             : base(text, filePath)
@@ -58,7 +59,7 @@ namespace OBLAVIK.LTS.LTS
             }
 
             LTSTreeWalker walker = new LTSTreeWalker(this, options);
-            XElement declaration = doc.Root.Element("Declaration");
+            declaration = doc.Root.Element("Declaration");
             if (declaration != null)
             {
                 At(declaration, "the declaration", delegate { walker.Declaration(declaration.Value); });
@@ -225,9 +226,9 @@ namespace OBLAVIK.LTS.LTS
             }
         }
 
-        private static ParsingException Error(string message, IToken token)
+        private ParsingException Error(string message, IToken token)
         {
-            return token == null ? new ParsingException(message, 0, 0, "") : new ParsingException(message + " (the declaration, line " + token.Line + ", column " + token.CharPositionInLine + ")", token);
+            return token == null || declaration == null ? new ParsingException(message, 0, 0, "") : Place(declaration, "the declaration", new ParsingException(message, token));
         }
 
         /// <summary>
