@@ -17,6 +17,11 @@ namespace OBLAVIK.Common.Classes.Ultility
         public const string TAU = "τ";
 
         /// <summary>
+        /// The C# methods of the model that holds the shared data (name to method).
+        /// </summary>
+        public static Dictionary<string, System.Reflection.MethodInfo> CSharpMethods = new Dictionary<string, System.Reflection.MethodInfo>();
+
+        /// <summary>
         /// Adds to list1 the items of list2 it does not hold yet.
         /// </summary>
         public static void AddList<T>(this List<T> list1, List<T> list2)
@@ -106,6 +111,15 @@ namespace OBLAVIK.Common.Classes.Ultility
                 dict.Add(kv.Key, kv.Value.Clone());
             }
             return dict;
+        }
+
+        /// <summary>
+        /// The toolbar image of the given name. The art is not in the repository, so every name
+        /// gives a blank placeholder.
+        /// </summary>
+        public static System.Drawing.Image GetImage(string name)
+        {
+            return new System.Drawing.Bitmap(16, 16);
         }
 
         private static object ShareDataLock;
