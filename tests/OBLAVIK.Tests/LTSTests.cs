@@ -142,10 +142,10 @@ while (a &lt; 8) {
         {
             var (code, output) = Host("m.xml -m -x 0", "m.xml", TwoProcesses.Replace("<Guard>x &lt; 2</Guard>", "<Guard>x &lt; &lt; 2</Guard>"));
             Assert.Equal(1, code);
-            Assert.Contains("Parsing error: Invalid Symbol: '<' (process P, link S0 -> S1, Guard, line 23, column 85, at '<')", output);
+            Assert.Contains("Parsing error at line 23, column 85: Invalid Symbol: '<' (process P, link S0 -> S1, Guard, at '<')", output);
 
             (code, output) = Host("m.xml -m -x 0", "m.xml", TwoProcesses.Replace("<Guard>x &lt; 2</Guard>", "<Guard>y &lt; 2</Guard>"));
-            Assert.Contains("Parsing error: Variable y is not declared. (process P, link S0 -> S1, Guard, line 23, column 81, at 'y')", output);
+            Assert.Contains("Parsing error at line 23, column 81: Variable y is not declared. (process P, link S0 -> S1, Guard, at 'y')", output);
         }
 
         [Fact]

@@ -96,7 +96,7 @@ namespace OBLAVIK.LTS.LTS
             IXmlLineInfo info = part;
             int line = info.HasLineInfo() ? info.LineNumber + Math.Max(ex.Line, 1) - 1 : ex.Line;
             int column = ex.CharPositionInLine + (info.HasLineInfo() && ex.Line <= 1 ? info.LinePosition + part.Name.LocalName.Length + 1 : 1);
-            return new ParsingException(ex.Message + " (" + name + ", line " + line + ", column " + column + (string.IsNullOrEmpty(ex.Text) ? "" : ", at '" + ex.Text + "'") + ")", line, column, ex.Text);
+            return new ParsingException(ex.Message + " (" + name + (string.IsNullOrEmpty(ex.Text) ? "" : ", at '" + ex.Text + "'") + ")", line, column, ex.Text);
         }
 
         private static string Text(XElement link, string name)
