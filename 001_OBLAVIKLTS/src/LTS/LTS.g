@@ -36,10 +36,32 @@ tokens {
 }
 
 @parser::members {
+    // The furthest token that a backtracking attempt failed at: the alternatives are tried from
+    // the start of a rule, so the error is there rather than where the rule broke off.
+    private IToken furthest;
+
+    public override object Match(IIntStream input, int ttype, BitSet follow)
+    {
+        object matched = base.Match(input, ttype, follow);
+        if (state.failed && state.backtracking > 0)
+        {
+            IToken token = ((ITokenStream)input).LT(1);
+            if (furthest == null || token.TokenIndex > furthest.TokenIndex)
+            {
+                furthest = token;
+            }
+        }
+        return matched;
+    }
+
     // A syntax error is not recovered from: it ends the parse with a ParsingException at the
     // offending token.
     public override void ReportError(RecognitionException e)
     {
+        if (furthest != null && e.Token != null && furthest.TokenIndex > e.Token.TokenIndex)
+        {
+            throw new OBLAVIK.Common.ParsingException("Invalid Symbol: '" + furthest.Text + "'", furthest);
+        }
         string msg = e is NoViableAltException ? "Invalid Symbol: '" + e.Token.Text + "'" : GetErrorMessage(e, TokenNames);
         throw new OBLAVIK.Common.ParsingException(msg, e.Token);
     }

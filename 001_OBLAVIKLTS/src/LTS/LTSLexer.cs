@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 LTS.g 2026-12-13 13:08:06
+// $ANTLR 3.5.3 LTS.g 2026-12-13 13:14:47
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -1976,11 +1976,11 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = ID;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:248:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
+			// LTS.g:270:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
 			DebugEnterAlt(1);
-			// LTS.g:248:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			// LTS.g:270:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			{
-			DebugLocation(248, 7);
+			DebugLocation(270, 7);
 			if ((input.LA(1)>='A' && input.LA(1)<='Z')||input.LA(1)=='_'||(input.LA(1)>='a' && input.LA(1)<='z'))
 			{
 				input.Consume();
@@ -1993,8 +1993,8 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(248, 37);
-			// LTS.g:248:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			DebugLocation(270, 37);
+			// LTS.g:270:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -2015,7 +2015,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// LTS.g:
 					{
-					DebugLocation(248, 37);
+					DebugLocation(270, 37);
 					input.Consume();
 
 
@@ -2061,12 +2061,12 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = INT;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:252:5: ( ( '0' .. '9' )+ )
+			// LTS.g:274:5: ( ( '0' .. '9' )+ )
 			DebugEnterAlt(1);
-			// LTS.g:252:7: ( '0' .. '9' )+
+			// LTS.g:274:7: ( '0' .. '9' )+
 			{
-			DebugLocation(252, 7);
-			// LTS.g:252:7: ( '0' .. '9' )+
+			DebugLocation(274, 7);
+			// LTS.g:274:7: ( '0' .. '9' )+
 			int cnt2=0;
 			try { DebugEnterSubRule(2);
 			while (true)
@@ -2088,7 +2088,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// LTS.g:
 					{
-					DebugLocation(252, 7);
+					DebugLocation(274, 7);
 					input.Consume();
 
 
@@ -2139,11 +2139,11 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = WS;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:256:5: ( ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' ) )
+			// LTS.g:278:5: ( ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' ) )
 			DebugEnterAlt(1);
-			// LTS.g:256:7: ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' )
+			// LTS.g:278:7: ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' )
 			{
-			DebugLocation(256, 7);
+			DebugLocation(278, 7);
 			if ((input.LA(1)>='\t' && input.LA(1)<='\n')||(input.LA(1)>='\f' && input.LA(1)<='\r')||input.LA(1)==' ')
 			{
 				input.Consume();
@@ -2156,7 +2156,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(256, 47);
+			DebugLocation(278, 47);
 			 _channel = Hidden; 
 
 			}
@@ -2187,15 +2187,15 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = COMMENT;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:260:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
+			// LTS.g:282:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
 			DebugEnterAlt(1);
-			// LTS.g:260:7: '/*' ( options {greedy=false; } : . )* '*/'
+			// LTS.g:282:7: '/*' ( options {greedy=false; } : . )* '*/'
 			{
-			DebugLocation(260, 7);
+			DebugLocation(282, 7);
 			Match("/*"); 
 
-			DebugLocation(260, 12);
-			// LTS.g:260:12: ( options {greedy=false; } : . )*
+			DebugLocation(282, 12);
+			// LTS.g:282:12: ( options {greedy=false; } : . )*
 			try { DebugEnterSubRule(3);
 			while (true)
 			{
@@ -2229,9 +2229,9 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:260:44: .
+					// LTS.g:282:44: .
 					{
-					DebugLocation(260, 44);
+					DebugLocation(282, 44);
 					MatchAny(); 
 
 					}
@@ -2247,10 +2247,10 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(3); }
 
-			DebugLocation(260, 49);
+			DebugLocation(282, 49);
 			Match("*/"); 
 
-			DebugLocation(260, 54);
+			DebugLocation(282, 54);
 			 _channel = Hidden; 
 
 			}
@@ -2281,15 +2281,15 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 		{
 			int _type = LINE_COMMENT;
 			int _channel = DefaultTokenChannel;
-			// LTS.g:264:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
+			// LTS.g:286:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
 			DebugEnterAlt(1);
-			// LTS.g:264:7: '//' (~ ( '\\n' | '\\r' ) )*
+			// LTS.g:286:7: '//' (~ ( '\\n' | '\\r' ) )*
 			{
-			DebugLocation(264, 7);
+			DebugLocation(286, 7);
 			Match("//"); 
 
-			DebugLocation(264, 12);
-			// LTS.g:264:12: (~ ( '\\n' | '\\r' ) )*
+			DebugLocation(286, 12);
+			// LTS.g:286:12: (~ ( '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(4);
 			while (true)
 			{
@@ -2310,7 +2310,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// LTS.g:
 					{
-					DebugLocation(264, 12);
+					DebugLocation(286, 12);
 					input.Consume();
 
 
@@ -2327,7 +2327,7 @@ public partial class LTSLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(4); }
 
-			DebugLocation(264, 30);
+			DebugLocation(286, 30);
 			 _channel = Hidden; 
 
 			}

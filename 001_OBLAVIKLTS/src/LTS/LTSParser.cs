@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 LTS.g 2026-12-13 13:08:05
+// $ANTLR 3.5.3 LTS.g 2026-12-13 13:14:46
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -158,10 +158,32 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	public override string GrammarFileName { get { return "LTS.g"; } }
 
 
+	    // The furthest token that a backtracking attempt failed at: the alternatives are tried from
+	    // the start of a rule, so the error is there rather than where the rule broke off.
+	    private IToken furthest;
+
+	    public override object Match(IIntStream input, int ttype, BitSet follow)
+	    {
+	        object matched = base.Match(input, ttype, follow);
+	        if (state.failed && state.backtracking > 0)
+	        {
+	            IToken token = ((ITokenStream)input).LT(1);
+	            if (furthest == null || token.TokenIndex > furthest.TokenIndex)
+	            {
+	                furthest = token;
+	            }
+	        }
+	        return matched;
+	    }
+
 	    // A syntax error is not recovered from: it ends the parse with a ParsingException at the
 	    // offending token.
 	    public override void ReportError(RecognitionException e)
 	    {
+	        if (furthest != null && e.Token != null && furthest.TokenIndex > e.Token.TokenIndex)
+	        {
+	            throw new OBLAVIK.Common.ParsingException("Invalid Symbol: '" + furthest.Text + "'", furthest);
+	        }
 	        string msg = e is NoViableAltException ? "Invalid Symbol: '" + e.Token.Text + "'" : GetErrorMessage(e, TokenNames);
 	        throw new OBLAVIK.Common.ParsingException(msg, e.Token);
 	    }
@@ -175,7 +197,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_specification();
 	partial void LeaveRule_specification();
 	// $ANTLR start "specification"
-	// LTS.g:55:8: public specification : ( specBody )* EOF !;
+	// LTS.g:77:8: public specification : ( specBody )* EOF !;
 	[GrammarRule("specification")]
 	public AstParserRuleReturnScope<CommonTree, IToken> specification()
 	{
@@ -193,19 +215,19 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree EOF2_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "specification");
-		DebugLocation(55, 4);
+		DebugLocation(77, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 1)) { return retval; }
 
-			// LTS.g:56:5: ( ( specBody )* EOF !)
+			// LTS.g:78:5: ( ( specBody )* EOF !)
 			DebugEnterAlt(1);
-			// LTS.g:56:7: ( specBody )* EOF !
+			// LTS.g:78:7: ( specBody )* EOF !
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(56, 7);
-			// LTS.g:56:7: ( specBody )*
+			DebugLocation(78, 7);
+			// LTS.g:78:7: ( specBody )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -224,9 +246,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:56:7: specBody
+					// LTS.g:78:7: specBody
 					{
-					DebugLocation(56, 7);
+					DebugLocation(78, 7);
 					PushFollow(Follow._specBody_in_specification218);
 					specBody1=specBody();
 					PopFollow();
@@ -246,7 +268,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(1); }
 
-			DebugLocation(56, 20);
+			DebugLocation(78, 20);
 			EOF2=(IToken)Match(input,EOF,Follow._EOF_in_specification221); if (state.failed) return retval;
 
 			}
@@ -272,7 +294,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 1, specification_StartIndex); }
 
 		}
-		DebugLocation(57, 4);
+		DebugLocation(79, 4);
 		} finally { DebugExitRule(GrammarFileName, "specification"); }
 		return retval;
 
@@ -282,7 +304,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_specBody();
 	partial void LeaveRule_specBody();
 	// $ANTLR start "specBody"
-	// LTS.g:59:1: specBody : ( letDefinition | definition | assertion | define | alphabet );
+	// LTS.g:81:1: specBody : ( letDefinition | definition | assertion | define | alphabet );
 	[GrammarRule("specBody")]
 	private AstParserRuleReturnScope<CommonTree, IToken> specBody()
 	{
@@ -302,12 +324,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		AstParserRuleReturnScope<CommonTree, IToken> alphabet7 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		try { DebugEnterRule(GrammarFileName, "specBody");
-		DebugLocation(59, 4);
+		DebugLocation(81, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 2)) { return retval; }
 
-			// LTS.g:60:5: ( letDefinition | definition | assertion | define | alphabet )
+			// LTS.g:82:5: ( letDefinition | definition | assertion | define | alphabet )
 			int alt2=5;
 			try { DebugEnterDecision(2, false);
 			switch (input.LA(1))
@@ -366,11 +388,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:60:7: letDefinition
+				// LTS.g:82:7: letDefinition
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(60, 7);
+				DebugLocation(82, 7);
 				PushFollow(Follow._letDefinition_in_specBody239);
 				letDefinition3=letDefinition();
 				PopFollow();
@@ -381,11 +403,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:61:7: definition
+				// LTS.g:83:7: definition
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(61, 7);
+				DebugLocation(83, 7);
 				PushFollow(Follow._definition_in_specBody247);
 				definition4=definition();
 				PopFollow();
@@ -396,11 +418,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// LTS.g:62:7: assertion
+				// LTS.g:84:7: assertion
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(62, 7);
+				DebugLocation(84, 7);
 				PushFollow(Follow._assertion_in_specBody255);
 				assertion5=assertion();
 				PopFollow();
@@ -411,11 +433,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// LTS.g:63:7: define
+				// LTS.g:85:7: define
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(63, 7);
+				DebugLocation(85, 7);
 				PushFollow(Follow._define_in_specBody263);
 				define6=define();
 				PopFollow();
@@ -426,11 +448,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// LTS.g:64:7: alphabet
+				// LTS.g:86:7: alphabet
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(64, 7);
+				DebugLocation(86, 7);
 				PushFollow(Follow._alphabet_in_specBody271);
 				alphabet7=alphabet();
 				PopFollow();
@@ -462,7 +484,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 2, specBody_StartIndex); }
 
 		}
-		DebugLocation(65, 4);
+		DebugLocation(87, 4);
 		} finally { DebugExitRule(GrammarFileName, "specBody"); }
 		return retval;
 
@@ -472,7 +494,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_alphabet();
 	partial void LeaveRule_alphabet();
 	// $ANTLR start "alphabet"
-	// LTS.g:67:1: alphabet : '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) ;
+	// LTS.g:89:1: alphabet : '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) ;
 	[GrammarRule("alphabet")]
 	private AstParserRuleReturnScope<CommonTree, IToken> alphabet()
 	{
@@ -511,39 +533,39 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
 		try { DebugEnterRule(GrammarFileName, "alphabet");
-		DebugLocation(67, 4);
+		DebugLocation(89, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 3)) { return retval; }
 
-			// LTS.g:68:5: ( '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) )
+			// LTS.g:90:5: ( '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) )
 			DebugEnterAlt(1);
-			// LTS.g:68:7: '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';'
+			// LTS.g:90:7: '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';'
 			{
-			DebugLocation(68, 7);
+			DebugLocation(90, 7);
 			char_literal8=(IToken)Match(input,37,Follow._37_in_alphabet288); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_37.Add(char_literal8);
 
-			DebugLocation(68, 11);
+			DebugLocation(90, 11);
 			string_literal9=(IToken)Match(input,68,Follow._68_in_alphabet290); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_68.Add(string_literal9);
 
-			DebugLocation(68, 22);
+			DebugLocation(90, 22);
 			ID10=(IToken)Match(input,ID,Follow._ID_in_alphabet292); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID10);
 
-			DebugLocation(68, 25);
+			DebugLocation(90, 25);
 			char_literal11=(IToken)Match(input,81,Follow._81_in_alphabet294); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_81.Add(char_literal11);
 
-			DebugLocation(68, 29);
+			DebugLocation(90, 29);
 			PushFollow(Follow._eventName_in_alphabet296);
 			eventName12=eventName();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_eventName.Add(eventName12.Tree);
-			DebugLocation(68, 39);
-			// LTS.g:68:39: ( ',' eventName )*
+			DebugLocation(90, 39);
+			// LTS.g:90:39: ( ',' eventName )*
 			try { DebugEnterSubRule(3);
 			while (true)
 			{
@@ -562,13 +584,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:68:41: ',' eventName
+					// LTS.g:90:41: ',' eventName
 					{
-					DebugLocation(68, 41);
+					DebugLocation(90, 41);
 					char_literal13=(IToken)Match(input,44,Follow._44_in_alphabet300); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_44.Add(char_literal13);
 
-					DebugLocation(68, 45);
+					DebugLocation(90, 45);
 					PushFollow(Follow._eventName_in_alphabet302);
 					eventName14=eventName();
 					PopFollow();
@@ -588,11 +610,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(3); }
 
-			DebugLocation(68, 58);
+			DebugLocation(90, 58);
 			char_literal15=(IToken)Match(input,85,Follow._85_in_alphabet307); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_85.Add(char_literal15);
 
-			DebugLocation(68, 62);
+			DebugLocation(90, 62);
 			char_literal16=(IToken)Match(input,52,Follow._52_in_alphabet309); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_52.Add(char_literal16);
 
@@ -611,25 +633,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 68:66: -> ^( ALPHABET_NODE ID ( eventName )+ )
+			// 90:66: -> ^( ALPHABET_NODE ID ( eventName )+ )
 			{
-				DebugLocation(68, 69);
-				// LTS.g:68:69: ^( ALPHABET_NODE ID ( eventName )+ )
+				DebugLocation(90, 69);
+				// LTS.g:90:69: ^( ALPHABET_NODE ID ( eventName )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(68, 71);
+				DebugLocation(90, 71);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ALPHABET_NODE, "ALPHABET_NODE"), root_1);
 
-				DebugLocation(68, 85);
+				DebugLocation(90, 85);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(68, 88);
+				DebugLocation(90, 88);
 				if (!(stream_eventName.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_eventName.HasNext )
 				{
-					DebugLocation(68, 88);
+					DebugLocation(90, 88);
 					adaptor.AddChild(root_1, stream_eventName.NextTree());
 
 				}
@@ -667,7 +689,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 3, alphabet_StartIndex); }
 
 		}
-		DebugLocation(69, 4);
+		DebugLocation(91, 4);
 		} finally { DebugExitRule(GrammarFileName, "alphabet"); }
 		return retval;
 
@@ -677,7 +699,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_assertion();
 	partial void LeaveRule_assertion();
 	// $ANTLR start "assertion"
-	// LTS.g:71:1: assertion : '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | 'deadlockfree' -> ^( ASSERT_NODE definitionRef 'deadlockfree' ) | 'nonterminating' -> ^( ASSERT_NODE definitionRef 'nonterminating' ) | 'reaches' ID -> ^( ASSERT_NODE definitionRef 'reaches' ID ) | 'refines' (m= '<F>' |m= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? ) ) ';' ;
+	// LTS.g:93:1: assertion : '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | 'deadlockfree' -> ^( ASSERT_NODE definitionRef 'deadlockfree' ) | 'nonterminating' -> ^( ASSERT_NODE definitionRef 'nonterminating' ) | 'reaches' ID -> ^( ASSERT_NODE definitionRef 'reaches' ID ) | 'refines' (m= '<F>' |m= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? ) ) ';' ;
 	[GrammarRule("assertion")]
 	private AstParserRuleReturnScope<CommonTree, IToken> assertion()
 	{
@@ -728,31 +750,31 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_definitionRef=new RewriteRuleSubtreeStream(adaptor,"rule definitionRef");
 		RewriteRuleSubtreeStream stream_ltlToken=new RewriteRuleSubtreeStream(adaptor,"rule ltlToken");
 		try { DebugEnterRule(GrammarFileName, "assertion");
-		DebugLocation(71, 4);
+		DebugLocation(93, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 4)) { return retval; }
 
-			// LTS.g:72:5: ( '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | 'deadlockfree' -> ^( ASSERT_NODE definitionRef 'deadlockfree' ) | 'nonterminating' -> ^( ASSERT_NODE definitionRef 'nonterminating' ) | 'reaches' ID -> ^( ASSERT_NODE definitionRef 'reaches' ID ) | 'refines' (m= '<F>' |m= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? ) ) ';' )
+			// LTS.g:94:5: ( '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | 'deadlockfree' -> ^( ASSERT_NODE definitionRef 'deadlockfree' ) | 'nonterminating' -> ^( ASSERT_NODE definitionRef 'nonterminating' ) | 'reaches' ID -> ^( ASSERT_NODE definitionRef 'reaches' ID ) | 'refines' (m= '<F>' |m= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? ) ) ';' )
 			DebugEnterAlt(1);
-			// LTS.g:72:7: '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | 'deadlockfree' -> ^( ASSERT_NODE definitionRef 'deadlockfree' ) | 'nonterminating' -> ^( ASSERT_NODE definitionRef 'nonterminating' ) | 'reaches' ID -> ^( ASSERT_NODE definitionRef 'reaches' ID ) | 'refines' (m= '<F>' |m= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? ) ) ';'
+			// LTS.g:94:7: '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | 'deadlockfree' -> ^( ASSERT_NODE definitionRef 'deadlockfree' ) | 'nonterminating' -> ^( ASSERT_NODE definitionRef 'nonterminating' ) | 'reaches' ID -> ^( ASSERT_NODE definitionRef 'reaches' ID ) | 'refines' (m= '<F>' |m= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? ) ) ';'
 			{
-			DebugLocation(72, 7);
+			DebugLocation(94, 7);
 			char_literal17=(IToken)Match(input,37,Follow._37_in_assertion337); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_37.Add(char_literal17);
 
-			DebugLocation(72, 11);
+			DebugLocation(94, 11);
 			string_literal18=(IToken)Match(input,69,Follow._69_in_assertion339); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_69.Add(string_literal18);
 
-			DebugLocation(72, 20);
+			DebugLocation(94, 20);
 			PushFollow(Follow._definitionRef_in_assertion341);
 			definitionRef19=definitionRef();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_definitionRef.Add(definitionRef19.Tree);
-			DebugLocation(73, 7);
-			// LTS.g:73:7: ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | 'deadlockfree' -> ^( ASSERT_NODE definitionRef 'deadlockfree' ) | 'nonterminating' -> ^( ASSERT_NODE definitionRef 'nonterminating' ) | 'reaches' ID -> ^( ASSERT_NODE definitionRef 'reaches' ID ) | 'refines' (m= '<F>' |m= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? ) )
+			DebugLocation(95, 7);
+			// LTS.g:95:7: ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | 'deadlockfree' -> ^( ASSERT_NODE definitionRef 'deadlockfree' ) | 'nonterminating' -> ^( ASSERT_NODE definitionRef 'nonterminating' ) | 'reaches' ID -> ^( ASSERT_NODE definitionRef 'reaches' ID ) | 'refines' (m= '<F>' |m= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? ) )
 			int alt6=5;
 			try { DebugEnterSubRule(6);
 			try { DebugEnterDecision(6, false);
@@ -797,14 +819,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:73:9: '|=' ( ltlToken )+
+				// LTS.g:95:9: '|=' ( ltlToken )+
 				{
-				DebugLocation(73, 9);
+				DebugLocation(95, 9);
 				string_literal20=(IToken)Match(input,82,Follow._82_in_assertion351); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_82.Add(string_literal20);
 
-				DebugLocation(73, 14);
-				// LTS.g:73:14: ( ltlToken )+
+				DebugLocation(95, 14);
+				// LTS.g:95:14: ( ltlToken )+
 				int cnt4=0;
 				try { DebugEnterSubRule(4);
 				while (true)
@@ -824,9 +846,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// LTS.g:73:14: ltlToken
+						// LTS.g:95:14: ltlToken
 						{
-						DebugLocation(73, 14);
+						DebugLocation(95, 14);
 						PushFollow(Follow._ltlToken_in_assertion353);
 						ltlToken21=ltlToken();
 						PopFollow();
@@ -867,25 +889,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 73:24: -> ^( LTL_NODE definitionRef ( ltlToken )+ )
+				// 95:24: -> ^( LTL_NODE definitionRef ( ltlToken )+ )
 				{
-					DebugLocation(73, 27);
-					// LTS.g:73:27: ^( LTL_NODE definitionRef ( ltlToken )+ )
+					DebugLocation(95, 27);
+					// LTS.g:95:27: ^( LTL_NODE definitionRef ( ltlToken )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(73, 29);
+					DebugLocation(95, 29);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LTL_NODE, "LTL_NODE"), root_1);
 
-					DebugLocation(73, 38);
+					DebugLocation(95, 38);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(73, 52);
+					DebugLocation(95, 52);
 					if (!(stream_ltlToken.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_ltlToken.HasNext )
 					{
-						DebugLocation(73, 52);
+						DebugLocation(95, 52);
 						adaptor.AddChild(root_1, stream_ltlToken.NextTree());
 
 					}
@@ -904,9 +926,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:74:9: 'deadlockfree'
+				// LTS.g:96:9: 'deadlockfree'
 				{
-				DebugLocation(74, 9);
+				DebugLocation(96, 9);
 				string_literal22=(IToken)Match(input,70,Follow._70_in_assertion375); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_70.Add(string_literal22);
 
@@ -925,18 +947,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 74:24: -> ^( ASSERT_NODE definitionRef 'deadlockfree' )
+				// 96:24: -> ^( ASSERT_NODE definitionRef 'deadlockfree' )
 				{
-					DebugLocation(74, 27);
-					// LTS.g:74:27: ^( ASSERT_NODE definitionRef 'deadlockfree' )
+					DebugLocation(96, 27);
+					// LTS.g:96:27: ^( ASSERT_NODE definitionRef 'deadlockfree' )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(74, 29);
+					DebugLocation(96, 29);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(74, 41);
+					DebugLocation(96, 41);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(74, 55);
+					DebugLocation(96, 55);
 					adaptor.AddChild(root_1, stream_70.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -952,9 +974,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// LTS.g:75:9: 'nonterminating'
+				// LTS.g:97:9: 'nonterminating'
 				{
-				DebugLocation(75, 9);
+				DebugLocation(97, 9);
 				string_literal23=(IToken)Match(input,75,Follow._75_in_assertion395); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(string_literal23);
 
@@ -973,18 +995,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 75:26: -> ^( ASSERT_NODE definitionRef 'nonterminating' )
+				// 97:26: -> ^( ASSERT_NODE definitionRef 'nonterminating' )
 				{
-					DebugLocation(75, 29);
-					// LTS.g:75:29: ^( ASSERT_NODE definitionRef 'nonterminating' )
+					DebugLocation(97, 29);
+					// LTS.g:97:29: ^( ASSERT_NODE definitionRef 'nonterminating' )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(75, 31);
+					DebugLocation(97, 31);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(75, 43);
+					DebugLocation(97, 43);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(75, 57);
+					DebugLocation(97, 57);
 					adaptor.AddChild(root_1, stream_75.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -1000,13 +1022,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// LTS.g:76:9: 'reaches' ID
+				// LTS.g:98:9: 'reaches' ID
 				{
-				DebugLocation(76, 9);
+				DebugLocation(98, 9);
 				string_literal24=(IToken)Match(input,76,Follow._76_in_assertion415); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_76.Add(string_literal24);
 
-				DebugLocation(76, 19);
+				DebugLocation(98, 19);
 				ID25=(IToken)Match(input,ID,Follow._ID_in_assertion417); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID25);
 
@@ -1025,20 +1047,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 76:22: -> ^( ASSERT_NODE definitionRef 'reaches' ID )
+				// 98:22: -> ^( ASSERT_NODE definitionRef 'reaches' ID )
 				{
-					DebugLocation(76, 25);
-					// LTS.g:76:25: ^( ASSERT_NODE definitionRef 'reaches' ID )
+					DebugLocation(98, 25);
+					// LTS.g:98:25: ^( ASSERT_NODE definitionRef 'reaches' ID )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(76, 27);
+					DebugLocation(98, 27);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(76, 39);
+					DebugLocation(98, 39);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(76, 53);
+					DebugLocation(98, 53);
 					adaptor.AddChild(root_1, stream_76.NextNode());
-					DebugLocation(76, 63);
+					DebugLocation(98, 63);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -1054,14 +1076,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// LTS.g:77:9: 'refines' (m= '<F>' |m= '<FD>' )? definitionRef
+				// LTS.g:99:9: 'refines' (m= '<F>' |m= '<FD>' )? definitionRef
 				{
-				DebugLocation(77, 9);
+				DebugLocation(99, 9);
 				string_literal26=(IToken)Match(input,77,Follow._77_in_assertion439); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_77.Add(string_literal26);
 
-				DebugLocation(77, 19);
-				// LTS.g:77:19: (m= '<F>' |m= '<FD>' )?
+				DebugLocation(99, 19);
+				// LTS.g:99:19: (m= '<F>' |m= '<FD>' )?
 				int alt5=3;
 				try { DebugEnterSubRule(5);
 				try { DebugEnterDecision(5, false);
@@ -1080,9 +1102,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:77:21: m= '<F>'
+					// LTS.g:99:21: m= '<F>'
 					{
-					DebugLocation(77, 22);
+					DebugLocation(99, 22);
 					m=(IToken)Match(input,57,Follow._57_in_assertion445); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_57.Add(m);
 
@@ -1091,9 +1113,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// LTS.g:77:31: m= '<FD>'
+					// LTS.g:99:31: m= '<FD>'
 					{
-					DebugLocation(77, 32);
+					DebugLocation(99, 32);
 					m=(IToken)Match(input,58,Follow._58_in_assertion451); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_58.Add(m);
 
@@ -1104,7 +1126,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(5); }
 
-				DebugLocation(77, 43);
+				DebugLocation(99, 43);
 				PushFollow(Follow._definitionRef_in_assertion456);
 				definitionRef27=definitionRef();
 				PopFollow();
@@ -1126,26 +1148,26 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 77:57: -> ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? )
+				// 99:57: -> ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? )
 				{
-					DebugLocation(77, 60);
-					// LTS.g:77:60: ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? )
+					DebugLocation(99, 60);
+					// LTS.g:99:60: ^( ASSERT_NODE definitionRef 'refines' definitionRef ( $m)? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(77, 62);
+					DebugLocation(99, 62);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(77, 74);
+					DebugLocation(99, 74);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(77, 88);
+					DebugLocation(99, 88);
 					adaptor.AddChild(root_1, stream_77.NextNode());
-					DebugLocation(77, 98);
+					DebugLocation(99, 98);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(77, 113);
-					// LTS.g:77:113: ( $m)?
+					DebugLocation(99, 113);
+					// LTS.g:99:113: ( $m)?
 					if (stream_m.HasNext)
 					{
-						DebugLocation(77, 113);
+						DebugLocation(99, 113);
 						adaptor.AddChild(root_1, stream_m.NextNode());
 
 					}
@@ -1166,7 +1188,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(6); }
 
-			DebugLocation(78, 9);
+			DebugLocation(100, 9);
 			char_literal28=(IToken)Match(input,52,Follow._52_in_assertion482); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_52.Add(char_literal28);
 
@@ -1194,7 +1216,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 4, assertion_StartIndex); }
 
 		}
-		DebugLocation(79, 4);
+		DebugLocation(101, 4);
 		} finally { DebugExitRule(GrammarFileName, "assertion"); }
 		return retval;
 
@@ -1204,7 +1226,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_ltlToken();
 	partial void LeaveRule_ltlToken();
 	// $ANTLR start "ltlToken"
-	// LTS.g:81:1: ltlToken : ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT );
+	// LTS.g:103:1: ltlToken : ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT );
 	[GrammarRule("ltlToken")]
 	private AstParserRuleReturnScope<CommonTree, IToken> ltlToken()
 	{
@@ -1221,18 +1243,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree set29_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "ltlToken");
-		DebugLocation(81, 4);
+		DebugLocation(103, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 5)) { return retval; }
 
-			// LTS.g:82:5: ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT )
+			// LTS.g:104:5: ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT )
 			DebugEnterAlt(1);
 			// LTS.g:
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(82, 5);
+			DebugLocation(104, 5);
 
 			set29=(IToken)input.LT(1);
 			if ((input.LA(1)>=ID && input.LA(1)<=INT)||input.LA(1)==35||(input.LA(1)>=39 && input.LA(1)<=41)||(input.LA(1)>=46 && input.LA(1)<=47)||input.LA(1)==50||input.LA(1)==54||input.LA(1)==56||(input.LA(1)>=65 && input.LA(1)<=66)||input.LA(1)==83)
@@ -1273,7 +1295,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 5, ltlToken_StartIndex); }
 
 		}
-		DebugLocation(83, 4);
+		DebugLocation(105, 4);
 		} finally { DebugExitRule(GrammarFileName, "ltlToken"); }
 		return retval;
 
@@ -1283,7 +1305,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_definitionRef();
 	partial void LeaveRule_definitionRef();
 	// $ANTLR start "definitionRef"
-	// LTS.g:85:1: definitionRef : ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) ;
+	// LTS.g:107:1: definitionRef : ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) ;
 	[GrammarRule("definitionRef")]
 	private AstParserRuleReturnScope<CommonTree, IToken> definitionRef()
 	{
@@ -1313,21 +1335,21 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_41=new RewriteRuleITokenStream(adaptor,"token 41");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "definitionRef");
-		DebugLocation(85, 4);
+		DebugLocation(107, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 6)) { return retval; }
 
-			// LTS.g:86:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) )
+			// LTS.g:108:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) )
 			DebugEnterAlt(1);
-			// LTS.g:86:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
+			// LTS.g:108:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
 			{
-			DebugLocation(86, 7);
+			DebugLocation(108, 7);
 			ID30=(IToken)Match(input,ID,Follow._ID_in_definitionRef568); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID30);
 
-			DebugLocation(86, 10);
-			// LTS.g:86:10: ( '(' ( expression ( ',' expression )* )? ')' )?
+			DebugLocation(108, 10);
+			// LTS.g:108:10: ( '(' ( expression ( ',' expression )* )? ')' )?
 			int alt9=2;
 			try { DebugEnterSubRule(9);
 			try { DebugEnterDecision(9, false);
@@ -1342,14 +1364,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:86:12: '(' ( expression ( ',' expression )* )? ')'
+				// LTS.g:108:12: '(' ( expression ( ',' expression )* )? ')'
 				{
-				DebugLocation(86, 12);
+				DebugLocation(108, 12);
 				char_literal31=(IToken)Match(input,40,Follow._40_in_definitionRef572); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_40.Add(char_literal31);
 
-				DebugLocation(86, 16);
-				// LTS.g:86:16: ( expression ( ',' expression )* )?
+				DebugLocation(108, 16);
+				// LTS.g:108:16: ( expression ( ',' expression )* )?
 				int alt8=2;
 				try { DebugEnterSubRule(8);
 				try { DebugEnterDecision(8, false);
@@ -1364,16 +1386,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:86:18: expression ( ',' expression )*
+					// LTS.g:108:18: expression ( ',' expression )*
 					{
-					DebugLocation(86, 18);
+					DebugLocation(108, 18);
 					PushFollow(Follow._expression_in_definitionRef576);
 					expression32=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(expression32.Tree);
-					DebugLocation(86, 29);
-					// LTS.g:86:29: ( ',' expression )*
+					DebugLocation(108, 29);
+					// LTS.g:108:29: ( ',' expression )*
 					try { DebugEnterSubRule(7);
 					while (true)
 					{
@@ -1392,13 +1414,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// LTS.g:86:31: ',' expression
+							// LTS.g:108:31: ',' expression
 							{
-							DebugLocation(86, 31);
+							DebugLocation(108, 31);
 							char_literal33=(IToken)Match(input,44,Follow._44_in_definitionRef580); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_44.Add(char_literal33);
 
-							DebugLocation(86, 35);
+							DebugLocation(108, 35);
 							PushFollow(Follow._expression_in_definitionRef582);
 							expression34=expression();
 							PopFollow();
@@ -1425,7 +1447,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(8); }
 
-				DebugLocation(86, 52);
+				DebugLocation(108, 52);
 				char_literal35=(IToken)Match(input,41,Follow._41_in_definitionRef590); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal35);
 
@@ -1451,22 +1473,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 86:59: -> ^( DEFINITION_REF_NODE ID ( expression )* )
+			// 108:59: -> ^( DEFINITION_REF_NODE ID ( expression )* )
 			{
-				DebugLocation(86, 62);
-				// LTS.g:86:62: ^( DEFINITION_REF_NODE ID ( expression )* )
+				DebugLocation(108, 62);
+				// LTS.g:108:62: ^( DEFINITION_REF_NODE ID ( expression )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(86, 64);
+				DebugLocation(108, 64);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINITION_REF_NODE, "DEFINITION_REF_NODE"), root_1);
 
-				DebugLocation(86, 84);
+				DebugLocation(108, 84);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(86, 87);
-				// LTS.g:86:87: ( expression )*
+				DebugLocation(108, 87);
+				// LTS.g:108:87: ( expression )*
 				while ( stream_expression.HasNext )
 				{
-					DebugLocation(86, 87);
+					DebugLocation(108, 87);
 					adaptor.AddChild(root_1, stream_expression.NextTree());
 
 				}
@@ -1504,7 +1526,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 6, definitionRef_StartIndex); }
 
 		}
-		DebugLocation(87, 4);
+		DebugLocation(109, 4);
 		} finally { DebugExitRule(GrammarFileName, "definitionRef"); }
 		return retval;
 
@@ -1514,7 +1536,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_define();
 	partial void LeaveRule_define();
 	// $ANTLR start "define"
-	// LTS.g:89:1: define : ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) );
+	// LTS.g:111:1: define : ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) );
 	[GrammarRule("define")]
 	private AstParserRuleReturnScope<CommonTree, IToken> define()
 	{
@@ -1569,12 +1591,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_INT=new RewriteRuleITokenStream(adaptor,"token INT");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "define");
-		DebugLocation(89, 4);
+		DebugLocation(111, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 7)) { return retval; }
 
-			// LTS.g:90:5: ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) )
+			// LTS.g:112:5: ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) )
 			int alt12=3;
 			try { DebugEnterDecision(12, false);
 			int LA12_1 = input.LA(1);
@@ -1801,22 +1823,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:90:7: '#' 'define' ID ( '-' )? INT ';'
+				// LTS.g:112:7: '#' 'define' ID ( '-' )? INT ';'
 				{
-				DebugLocation(90, 7);
+				DebugLocation(112, 7);
 				char_literal36=(IToken)Match(input,37,Follow._37_in_define621); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_37.Add(char_literal36);
 
-				DebugLocation(90, 11);
+				DebugLocation(112, 11);
 				string_literal37=(IToken)Match(input,71,Follow._71_in_define623); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_71.Add(string_literal37);
 
-				DebugLocation(90, 20);
+				DebugLocation(112, 20);
 				ID38=(IToken)Match(input,ID,Follow._ID_in_define625); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID38);
 
-				DebugLocation(90, 23);
-				// LTS.g:90:23: ( '-' )?
+				DebugLocation(112, 23);
+				// LTS.g:112:23: ( '-' )?
 				int alt10=2;
 				try { DebugEnterSubRule(10);
 				try { DebugEnterDecision(10, false);
@@ -1831,9 +1853,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:90:23: '-'
+					// LTS.g:112:23: '-'
 					{
-					DebugLocation(90, 23);
+					DebugLocation(112, 23);
 					char_literal39=(IToken)Match(input,45,Follow._45_in_define627); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_45.Add(char_literal39);
 
@@ -1844,11 +1866,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(10); }
 
-				DebugLocation(90, 28);
+				DebugLocation(112, 28);
 				INT40=(IToken)Match(input,INT,Follow._INT_in_define630); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_INT.Add(INT40);
 
-				DebugLocation(90, 32);
+				DebugLocation(112, 32);
 				char_literal41=(IToken)Match(input,52,Follow._52_in_define632); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal41);
 
@@ -1867,24 +1889,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 90:36: -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
+				// 112:36: -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
 				{
-					DebugLocation(90, 39);
-					// LTS.g:90:39: ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
+					DebugLocation(112, 39);
+					// LTS.g:112:39: ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(90, 41);
+					DebugLocation(112, 41);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINE_CONSTANT_NODE, "DEFINE_CONSTANT_NODE"), root_1);
 
-					DebugLocation(90, 62);
+					DebugLocation(112, 62);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(90, 65);
+					DebugLocation(112, 65);
 					adaptor.AddChild(root_1, stream_INT.NextNode());
-					DebugLocation(90, 69);
-					// LTS.g:90:69: ( '-' )?
+					DebugLocation(112, 69);
+					// LTS.g:112:69: ( '-' )?
 					if (stream_45.HasNext)
 					{
-						DebugLocation(90, 69);
+						DebugLocation(112, 69);
 						adaptor.AddChild(root_1, stream_45.NextNode());
 
 					}
@@ -1903,22 +1925,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:91:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
+				// LTS.g:113:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
 				{
-				DebugLocation(91, 7);
+				DebugLocation(113, 7);
 				char_literal42=(IToken)Match(input,37,Follow._37_in_define653); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_37.Add(char_literal42);
 
-				DebugLocation(91, 11);
+				DebugLocation(113, 11);
 				string_literal43=(IToken)Match(input,71,Follow._71_in_define655); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_71.Add(string_literal43);
 
-				DebugLocation(91, 20);
+				DebugLocation(113, 20);
 				ID44=(IToken)Match(input,ID,Follow._ID_in_define657); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID44);
 
-				DebugLocation(91, 23);
-				// LTS.g:91:23: (v= 'true' |v= 'false' )
+				DebugLocation(113, 23);
+				// LTS.g:113:23: (v= 'true' |v= 'false' )
 				int alt11=2;
 				try { DebugEnterSubRule(11);
 				try { DebugEnterDecision(11, false);
@@ -1944,9 +1966,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:91:25: v= 'true'
+					// LTS.g:113:25: v= 'true'
 					{
-					DebugLocation(91, 26);
+					DebugLocation(113, 26);
 					v=(IToken)Match(input,78,Follow._78_in_define663); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_78.Add(v);
 
@@ -1955,9 +1977,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// LTS.g:91:36: v= 'false'
+					// LTS.g:113:36: v= 'false'
 					{
-					DebugLocation(91, 37);
+					DebugLocation(113, 37);
 					v=(IToken)Match(input,73,Follow._73_in_define669); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_73.Add(v);
 
@@ -1968,7 +1990,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(11); }
 
-				DebugLocation(91, 48);
+				DebugLocation(113, 48);
 				char_literal45=(IToken)Match(input,52,Follow._52_in_define673); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal45);
 
@@ -1988,18 +2010,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 91:52: -> ^( DEFINE_CONSTANT_NODE ID $v)
+				// 113:52: -> ^( DEFINE_CONSTANT_NODE ID $v)
 				{
-					DebugLocation(91, 55);
-					// LTS.g:91:55: ^( DEFINE_CONSTANT_NODE ID $v)
+					DebugLocation(113, 55);
+					// LTS.g:113:55: ^( DEFINE_CONSTANT_NODE ID $v)
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(91, 57);
+					DebugLocation(113, 57);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINE_CONSTANT_NODE, "DEFINE_CONSTANT_NODE"), root_1);
 
-					DebugLocation(91, 78);
+					DebugLocation(113, 78);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(91, 82);
+					DebugLocation(113, 82);
 					adaptor.AddChild(root_1, stream_v.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2015,27 +2037,27 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// LTS.g:92:7: '#' 'define' ID conditionalOrExpression ';'
+				// LTS.g:114:7: '#' 'define' ID conditionalOrExpression ';'
 				{
-				DebugLocation(92, 7);
+				DebugLocation(114, 7);
 				char_literal46=(IToken)Match(input,37,Follow._37_in_define692); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_37.Add(char_literal46);
 
-				DebugLocation(92, 11);
+				DebugLocation(114, 11);
 				string_literal47=(IToken)Match(input,71,Follow._71_in_define694); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_71.Add(string_literal47);
 
-				DebugLocation(92, 20);
+				DebugLocation(114, 20);
 				ID48=(IToken)Match(input,ID,Follow._ID_in_define696); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID48);
 
-				DebugLocation(92, 23);
+				DebugLocation(114, 23);
 				PushFollow(Follow._conditionalOrExpression_in_define698);
 				conditionalOrExpression49=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression49.Tree);
-				DebugLocation(92, 47);
+				DebugLocation(114, 47);
 				char_literal50=(IToken)Match(input,52,Follow._52_in_define700); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal50);
 
@@ -2054,18 +2076,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 92:51: -> ^( DEFINE_NODE ID conditionalOrExpression )
+				// 114:51: -> ^( DEFINE_NODE ID conditionalOrExpression )
 				{
-					DebugLocation(92, 54);
-					// LTS.g:92:54: ^( DEFINE_NODE ID conditionalOrExpression )
+					DebugLocation(114, 54);
+					// LTS.g:114:54: ^( DEFINE_NODE ID conditionalOrExpression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(92, 56);
+					DebugLocation(114, 56);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINE_NODE, "DEFINE_NODE"), root_1);
 
-					DebugLocation(92, 68);
+					DebugLocation(114, 68);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(92, 71);
+					DebugLocation(114, 71);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2102,7 +2124,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 7, define_StartIndex); }
 
 		}
-		DebugLocation(93, 4);
+		DebugLocation(115, 4);
 		} finally { DebugExitRule(GrammarFileName, "define"); }
 		return retval;
 
@@ -2112,7 +2134,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_letDefinition();
 	partial void LeaveRule_letDefinition();
 	// $ANTLR start "letDefinition"
-	// LTS.g:95:1: letDefinition : ( 'var' ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE expression ) ( recordExpression )? ( range )? ) | 'var' ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) );
+	// LTS.g:117:1: letDefinition : ( 'var' ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE expression ) ( recordExpression )? ( range )? ) | 'var' ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) );
 	[GrammarRule("letDefinition")]
 	private AstParserRuleReturnScope<CommonTree, IToken> letDefinition()
 	{
@@ -2171,12 +2193,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_range=new RewriteRuleSubtreeStream(adaptor,"rule range");
 		try { DebugEnterRule(GrammarFileName, "letDefinition");
-		DebugLocation(95, 4);
+		DebugLocation(117, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 8)) { return retval; }
 
-			// LTS.g:96:5: ( 'var' ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE expression ) ( recordExpression )? ( range )? ) | 'var' ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) )
+			// LTS.g:118:5: ( 'var' ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE expression ) ( recordExpression )? ( range )? ) | 'var' ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) )
 			int alt18=3;
 			try { DebugEnterDecision(18, false);
 			int LA18_1 = input.LA(1);
@@ -2217,18 +2239,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:96:7: 'var' ID ( range )? '=' recordExpression ';'
+				// LTS.g:118:7: 'var' ID ( range )? '=' recordExpression ';'
 				{
-				DebugLocation(96, 7);
+				DebugLocation(118, 7);
 				string_literal51=(IToken)Match(input,79,Follow._79_in_letDefinition727); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_79.Add(string_literal51);
 
-				DebugLocation(96, 13);
+				DebugLocation(118, 13);
 				ID52=(IToken)Match(input,ID,Follow._ID_in_letDefinition729); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID52);
 
-				DebugLocation(96, 16);
-				// LTS.g:96:16: ( range )?
+				DebugLocation(118, 16);
+				// LTS.g:118:16: ( range )?
 				int alt13=2;
 				try { DebugEnterSubRule(13);
 				try { DebugEnterDecision(13, false);
@@ -2243,9 +2265,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:96:16: range
+					// LTS.g:118:16: range
 					{
-					DebugLocation(96, 16);
+					DebugLocation(118, 16);
 					PushFollow(Follow._range_in_letDefinition731);
 					range53=range();
 					PopFollow();
@@ -2258,17 +2280,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(13); }
 
-				DebugLocation(96, 23);
+				DebugLocation(118, 23);
 				char_literal54=(IToken)Match(input,59,Follow._59_in_letDefinition734); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_59.Add(char_literal54);
 
-				DebugLocation(96, 27);
+				DebugLocation(118, 27);
 				PushFollow(Follow._recordExpression_in_letDefinition736);
 				recordExpression55=recordExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_recordExpression.Add(recordExpression55.Tree);
-				DebugLocation(96, 44);
+				DebugLocation(118, 44);
 				char_literal56=(IToken)Match(input,52,Follow._52_in_letDefinition738); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal56);
 
@@ -2287,24 +2309,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 96:48: -> ^( LET_ARRAY_NODE ID recordExpression ( range )? )
+				// 118:48: -> ^( LET_ARRAY_NODE ID recordExpression ( range )? )
 				{
-					DebugLocation(96, 51);
-					// LTS.g:96:51: ^( LET_ARRAY_NODE ID recordExpression ( range )? )
+					DebugLocation(118, 51);
+					// LTS.g:118:51: ^( LET_ARRAY_NODE ID recordExpression ( range )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(96, 53);
+					DebugLocation(118, 53);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LET_ARRAY_NODE, "LET_ARRAY_NODE"), root_1);
 
-					DebugLocation(96, 68);
+					DebugLocation(118, 68);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(96, 71);
+					DebugLocation(118, 71);
 					adaptor.AddChild(root_1, stream_recordExpression.NextTree());
-					DebugLocation(96, 88);
-					// LTS.g:96:88: ( range )?
+					DebugLocation(118, 88);
+					// LTS.g:118:88: ( range )?
 					if (stream_range.HasNext)
 					{
-						DebugLocation(96, 88);
+						DebugLocation(118, 88);
 						adaptor.AddChild(root_1, stream_range.NextTree());
 
 					}
@@ -2323,32 +2345,32 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:97:7: 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';'
+				// LTS.g:119:7: 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';'
 				{
-				DebugLocation(97, 7);
+				DebugLocation(119, 7);
 				string_literal57=(IToken)Match(input,79,Follow._79_in_letDefinition759); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_79.Add(string_literal57);
 
-				DebugLocation(97, 13);
+				DebugLocation(119, 13);
 				ID58=(IToken)Match(input,ID,Follow._ID_in_letDefinition761); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID58);
 
-				DebugLocation(97, 16);
+				DebugLocation(119, 16);
 				char_literal59=(IToken)Match(input,64,Follow._64_in_letDefinition763); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal59);
 
-				DebugLocation(97, 20);
+				DebugLocation(119, 20);
 				PushFollow(Follow._expression_in_letDefinition765);
 				expression60=expression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_expression.Add(expression60.Tree);
-				DebugLocation(97, 31);
+				DebugLocation(119, 31);
 				char_literal61=(IToken)Match(input,67,Follow._67_in_letDefinition767); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_67.Add(char_literal61);
 
-				DebugLocation(97, 35);
-				// LTS.g:97:35: ( range )?
+				DebugLocation(119, 35);
+				// LTS.g:119:35: ( range )?
 				int alt14=2;
 				try { DebugEnterSubRule(14);
 				try { DebugEnterDecision(14, false);
@@ -2363,9 +2385,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:97:35: range
+					// LTS.g:119:35: range
 					{
-					DebugLocation(97, 35);
+					DebugLocation(119, 35);
 					PushFollow(Follow._range_in_letDefinition769);
 					range62=range();
 					PopFollow();
@@ -2378,8 +2400,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(14); }
 
-				DebugLocation(97, 42);
-				// LTS.g:97:42: ( '=' recordExpression )?
+				DebugLocation(119, 42);
+				// LTS.g:119:42: ( '=' recordExpression )?
 				int alt15=2;
 				try { DebugEnterSubRule(15);
 				try { DebugEnterDecision(15, false);
@@ -2394,13 +2416,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:97:44: '=' recordExpression
+					// LTS.g:119:44: '=' recordExpression
 					{
-					DebugLocation(97, 44);
+					DebugLocation(119, 44);
 					char_literal63=(IToken)Match(input,59,Follow._59_in_letDefinition774); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_59.Add(char_literal63);
 
-					DebugLocation(97, 48);
+					DebugLocation(119, 48);
 					PushFollow(Follow._recordExpression_in_letDefinition776);
 					recordExpression64=recordExpression();
 					PopFollow();
@@ -2413,7 +2435,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(15); }
 
-				DebugLocation(97, 68);
+				DebugLocation(119, 68);
 				char_literal65=(IToken)Match(input,52,Follow._52_in_letDefinition781); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal65);
 
@@ -2432,43 +2454,43 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 97:72: -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE expression ) ( recordExpression )? ( range )? )
+				// 119:72: -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE expression ) ( recordExpression )? ( range )? )
 				{
-					DebugLocation(97, 75);
-					// LTS.g:97:75: ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE expression ) ( recordExpression )? ( range )? )
+					DebugLocation(119, 75);
+					// LTS.g:119:75: ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE expression ) ( recordExpression )? ( range )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(97, 77);
+					DebugLocation(119, 77);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LET_ARRAY_NODE, "LET_ARRAY_NODE"), root_1);
 
-					DebugLocation(97, 92);
+					DebugLocation(119, 92);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(97, 95);
-					// LTS.g:97:95: ^( ARRAY_SIZE_NODE expression )
+					DebugLocation(119, 95);
+					// LTS.g:119:95: ^( ARRAY_SIZE_NODE expression )
 					{
 					CommonTree root_2 = (CommonTree)adaptor.Nil();
-					DebugLocation(97, 97);
+					DebugLocation(119, 97);
 					root_2 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ARRAY_SIZE_NODE, "ARRAY_SIZE_NODE"), root_2);
 
-					DebugLocation(97, 113);
+					DebugLocation(119, 113);
 					adaptor.AddChild(root_2, stream_expression.NextTree());
 
 					adaptor.AddChild(root_1, root_2);
 					}
-					DebugLocation(97, 125);
-					// LTS.g:97:125: ( recordExpression )?
+					DebugLocation(119, 125);
+					// LTS.g:119:125: ( recordExpression )?
 					if (stream_recordExpression.HasNext)
 					{
-						DebugLocation(97, 125);
+						DebugLocation(119, 125);
 						adaptor.AddChild(root_1, stream_recordExpression.NextTree());
 
 					}
 					stream_recordExpression.Reset();
-					DebugLocation(97, 143);
-					// LTS.g:97:143: ( range )?
+					DebugLocation(119, 143);
+					// LTS.g:119:143: ( range )?
 					if (stream_range.HasNext)
 					{
-						DebugLocation(97, 143);
+						DebugLocation(119, 143);
 						adaptor.AddChild(root_1, stream_range.NextTree());
 
 					}
@@ -2487,18 +2509,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// LTS.g:98:7: 'var' ID ( range )? ( '=' expression )? ';'
+				// LTS.g:120:7: 'var' ID ( range )? ( '=' expression )? ';'
 				{
-				DebugLocation(98, 7);
+				DebugLocation(120, 7);
 				string_literal66=(IToken)Match(input,79,Follow._79_in_letDefinition809); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_79.Add(string_literal66);
 
-				DebugLocation(98, 13);
+				DebugLocation(120, 13);
 				ID67=(IToken)Match(input,ID,Follow._ID_in_letDefinition811); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID67);
 
-				DebugLocation(98, 16);
-				// LTS.g:98:16: ( range )?
+				DebugLocation(120, 16);
+				// LTS.g:120:16: ( range )?
 				int alt16=2;
 				try { DebugEnterSubRule(16);
 				try { DebugEnterDecision(16, false);
@@ -2513,9 +2535,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:98:16: range
+					// LTS.g:120:16: range
 					{
-					DebugLocation(98, 16);
+					DebugLocation(120, 16);
 					PushFollow(Follow._range_in_letDefinition813);
 					range68=range();
 					PopFollow();
@@ -2528,8 +2550,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(16); }
 
-				DebugLocation(98, 23);
-				// LTS.g:98:23: ( '=' expression )?
+				DebugLocation(120, 23);
+				// LTS.g:120:23: ( '=' expression )?
 				int alt17=2;
 				try { DebugEnterSubRule(17);
 				try { DebugEnterDecision(17, false);
@@ -2544,13 +2566,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:98:25: '=' expression
+					// LTS.g:120:25: '=' expression
 					{
-					DebugLocation(98, 25);
+					DebugLocation(120, 25);
 					char_literal69=(IToken)Match(input,59,Follow._59_in_letDefinition818); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_59.Add(char_literal69);
 
-					DebugLocation(98, 29);
+					DebugLocation(120, 29);
 					PushFollow(Follow._expression_in_letDefinition820);
 					expression70=expression();
 					PopFollow();
@@ -2563,7 +2585,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(17); }
 
-				DebugLocation(98, 43);
+				DebugLocation(120, 43);
 				char_literal71=(IToken)Match(input,52,Follow._52_in_letDefinition825); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal71);
 
@@ -2582,31 +2604,31 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 98:47: -> ^( LET_NODE ID ( expression )? ( range )? )
+				// 120:47: -> ^( LET_NODE ID ( expression )? ( range )? )
 				{
-					DebugLocation(98, 50);
-					// LTS.g:98:50: ^( LET_NODE ID ( expression )? ( range )? )
+					DebugLocation(120, 50);
+					// LTS.g:120:50: ^( LET_NODE ID ( expression )? ( range )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(98, 52);
+					DebugLocation(120, 52);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LET_NODE, "LET_NODE"), root_1);
 
-					DebugLocation(98, 61);
+					DebugLocation(120, 61);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(98, 64);
-					// LTS.g:98:64: ( expression )?
+					DebugLocation(120, 64);
+					// LTS.g:120:64: ( expression )?
 					if (stream_expression.HasNext)
 					{
-						DebugLocation(98, 64);
+						DebugLocation(120, 64);
 						adaptor.AddChild(root_1, stream_expression.NextTree());
 
 					}
 					stream_expression.Reset();
-					DebugLocation(98, 76);
-					// LTS.g:98:76: ( range )?
+					DebugLocation(120, 76);
+					// LTS.g:120:76: ( range )?
 					if (stream_range.HasNext)
 					{
-						DebugLocation(98, 76);
+						DebugLocation(120, 76);
 						adaptor.AddChild(root_1, stream_range.NextTree());
 
 					}
@@ -2646,7 +2668,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 8, letDefinition_StartIndex); }
 
 		}
-		DebugLocation(99, 4);
+		DebugLocation(121, 4);
 		} finally { DebugExitRule(GrammarFileName, "letDefinition"); }
 		return retval;
 
@@ -2656,7 +2678,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_range();
 	partial void LeaveRule_range();
 	// $ANTLR start "range"
-	// LTS.g:101:1: range : ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE $a $b) ;
+	// LTS.g:123:1: range : ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE $a $b) ;
 	[GrammarRule("range")]
 	private AstParserRuleReturnScope<CommonTree, IToken> range()
 	{
@@ -2686,40 +2708,40 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "range");
-		DebugLocation(101, 4);
+		DebugLocation(123, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 9)) { return retval; }
 
-			// LTS.g:102:5: ( ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE $a $b) )
+			// LTS.g:124:5: ( ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE $a $b) )
 			DebugEnterAlt(1);
-			// LTS.g:102:7: ':' '{' a= additiveExpression '..' b= additiveExpression '}'
+			// LTS.g:124:7: ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 			{
-			DebugLocation(102, 7);
+			DebugLocation(124, 7);
 			char_literal72=(IToken)Match(input,51,Follow._51_in_range856); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_51.Add(char_literal72);
 
-			DebugLocation(102, 11);
+			DebugLocation(124, 11);
 			char_literal73=(IToken)Match(input,81,Follow._81_in_range858); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_81.Add(char_literal73);
 
-			DebugLocation(102, 16);
+			DebugLocation(124, 16);
 			PushFollow(Follow._additiveExpression_in_range862);
 			a=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(a.Tree);
-			DebugLocation(102, 36);
+			DebugLocation(124, 36);
 			string_literal74=(IToken)Match(input,48,Follow._48_in_range864); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_48.Add(string_literal74);
 
-			DebugLocation(102, 42);
+			DebugLocation(124, 42);
 			PushFollow(Follow._additiveExpression_in_range868);
 			b=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(b.Tree);
-			DebugLocation(102, 62);
+			DebugLocation(124, 62);
 			char_literal75=(IToken)Match(input,85,Follow._85_in_range870); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_85.Add(char_literal75);
 
@@ -2740,18 +2762,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 102:66: -> ^( PARADEF1_NODE $a $b)
+			// 124:66: -> ^( PARADEF1_NODE $a $b)
 			{
-				DebugLocation(102, 69);
-				// LTS.g:102:69: ^( PARADEF1_NODE $a $b)
+				DebugLocation(124, 69);
+				// LTS.g:124:69: ^( PARADEF1_NODE $a $b)
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(102, 71);
+				DebugLocation(124, 71);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PARADEF1_NODE, "PARADEF1_NODE"), root_1);
 
-				DebugLocation(102, 86);
+				DebugLocation(124, 86);
 				adaptor.AddChild(root_1, stream_a.NextTree());
-				DebugLocation(102, 89);
+				DebugLocation(124, 89);
 				adaptor.AddChild(root_1, stream_b.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -2786,7 +2808,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 9, range_StartIndex); }
 
 		}
-		DebugLocation(103, 4);
+		DebugLocation(125, 4);
 		} finally { DebugExitRule(GrammarFileName, "range"); }
 		return retval;
 
@@ -2796,7 +2818,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_recordExpression();
 	partial void LeaveRule_recordExpression();
 	// $ANTLR start "recordExpression"
-	// LTS.g:105:1: recordExpression : '[' expression ( ',' expression )* ']' -> ^( RECORD_NODE ( expression )+ ) ;
+	// LTS.g:127:1: recordExpression : '[' expression ( ',' expression )* ']' -> ^( RECORD_NODE ( expression )+ ) ;
 	[GrammarRule("recordExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> recordExpression()
 	{
@@ -2823,27 +2845,27 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_64=new RewriteRuleITokenStream(adaptor,"token 64");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "recordExpression");
-		DebugLocation(105, 4);
+		DebugLocation(127, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 10)) { return retval; }
 
-			// LTS.g:106:5: ( '[' expression ( ',' expression )* ']' -> ^( RECORD_NODE ( expression )+ ) )
+			// LTS.g:128:5: ( '[' expression ( ',' expression )* ']' -> ^( RECORD_NODE ( expression )+ ) )
 			DebugEnterAlt(1);
-			// LTS.g:106:7: '[' expression ( ',' expression )* ']'
+			// LTS.g:128:7: '[' expression ( ',' expression )* ']'
 			{
-			DebugLocation(106, 7);
+			DebugLocation(128, 7);
 			char_literal76=(IToken)Match(input,64,Follow._64_in_recordExpression899); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_64.Add(char_literal76);
 
-			DebugLocation(106, 11);
+			DebugLocation(128, 11);
 			PushFollow(Follow._expression_in_recordExpression901);
 			expression77=expression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_expression.Add(expression77.Tree);
-			DebugLocation(106, 22);
-			// LTS.g:106:22: ( ',' expression )*
+			DebugLocation(128, 22);
+			// LTS.g:128:22: ( ',' expression )*
 			try { DebugEnterSubRule(19);
 			while (true)
 			{
@@ -2862,13 +2884,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:106:24: ',' expression
+					// LTS.g:128:24: ',' expression
 					{
-					DebugLocation(106, 24);
+					DebugLocation(128, 24);
 					char_literal78=(IToken)Match(input,44,Follow._44_in_recordExpression905); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_44.Add(char_literal78);
 
-					DebugLocation(106, 28);
+					DebugLocation(128, 28);
 					PushFollow(Follow._expression_in_recordExpression907);
 					expression79=expression();
 					PopFollow();
@@ -2888,7 +2910,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(19); }
 
-			DebugLocation(106, 42);
+			DebugLocation(128, 42);
 			char_literal80=(IToken)Match(input,67,Follow._67_in_recordExpression912); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_67.Add(char_literal80);
 
@@ -2907,23 +2929,23 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 106:46: -> ^( RECORD_NODE ( expression )+ )
+			// 128:46: -> ^( RECORD_NODE ( expression )+ )
 			{
-				DebugLocation(106, 49);
-				// LTS.g:106:49: ^( RECORD_NODE ( expression )+ )
+				DebugLocation(128, 49);
+				// LTS.g:128:49: ^( RECORD_NODE ( expression )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(106, 51);
+				DebugLocation(128, 51);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(RECORD_NODE, "RECORD_NODE"), root_1);
 
-				DebugLocation(106, 63);
+				DebugLocation(128, 63);
 				if (!(stream_expression.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_expression.HasNext )
 				{
-					DebugLocation(106, 63);
+					DebugLocation(128, 63);
 					adaptor.AddChild(root_1, stream_expression.NextTree());
 
 				}
@@ -2961,7 +2983,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 10, recordExpression_StartIndex); }
 
 		}
-		DebugLocation(107, 4);
+		DebugLocation(129, 4);
 		} finally { DebugExitRule(GrammarFileName, "recordExpression"); }
 		return retval;
 
@@ -2971,7 +2993,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_definition();
 	partial void LeaveRule_definition();
 	// $ANTLR start "definition"
-	// LTS.g:109:1: definition : ID ( '(' ( ID ( ',' ID )* )? ')' )? '=' interleaveExpr ';' -> ^( DEFINITION_NODE ( ID )+ interleaveExpr ) ;
+	// LTS.g:131:1: definition : ID ( '(' ( ID ( ',' ID )* )? ')' )? '=' interleaveExpr ';' -> ^( DEFINITION_NODE ( ID )+ interleaveExpr ) ;
 	[GrammarRule("definition")]
 	private AstParserRuleReturnScope<CommonTree, IToken> definition()
 	{
@@ -3010,21 +3032,21 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_41=new RewriteRuleITokenStream(adaptor,"token 41");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		try { DebugEnterRule(GrammarFileName, "definition");
-		DebugLocation(109, 4);
+		DebugLocation(131, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 11)) { return retval; }
 
-			// LTS.g:110:5: ( ID ( '(' ( ID ( ',' ID )* )? ')' )? '=' interleaveExpr ';' -> ^( DEFINITION_NODE ( ID )+ interleaveExpr ) )
+			// LTS.g:132:5: ( ID ( '(' ( ID ( ',' ID )* )? ')' )? '=' interleaveExpr ';' -> ^( DEFINITION_NODE ( ID )+ interleaveExpr ) )
 			DebugEnterAlt(1);
-			// LTS.g:110:7: ID ( '(' ( ID ( ',' ID )* )? ')' )? '=' interleaveExpr ';'
+			// LTS.g:132:7: ID ( '(' ( ID ( ',' ID )* )? ')' )? '=' interleaveExpr ';'
 			{
-			DebugLocation(110, 7);
+			DebugLocation(132, 7);
 			ID81=(IToken)Match(input,ID,Follow._ID_in_definition938); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID81);
 
-			DebugLocation(110, 10);
-			// LTS.g:110:10: ( '(' ( ID ( ',' ID )* )? ')' )?
+			DebugLocation(132, 10);
+			// LTS.g:132:10: ( '(' ( ID ( ',' ID )* )? ')' )?
 			int alt22=2;
 			try { DebugEnterSubRule(22);
 			try { DebugEnterDecision(22, false);
@@ -3039,14 +3061,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:110:12: '(' ( ID ( ',' ID )* )? ')'
+				// LTS.g:132:12: '(' ( ID ( ',' ID )* )? ')'
 				{
-				DebugLocation(110, 12);
+				DebugLocation(132, 12);
 				char_literal82=(IToken)Match(input,40,Follow._40_in_definition942); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_40.Add(char_literal82);
 
-				DebugLocation(110, 16);
-				// LTS.g:110:16: ( ID ( ',' ID )* )?
+				DebugLocation(132, 16);
+				// LTS.g:132:16: ( ID ( ',' ID )* )?
 				int alt21=2;
 				try { DebugEnterSubRule(21);
 				try { DebugEnterDecision(21, false);
@@ -3061,14 +3083,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:110:18: ID ( ',' ID )*
+					// LTS.g:132:18: ID ( ',' ID )*
 					{
-					DebugLocation(110, 18);
+					DebugLocation(132, 18);
 					ID83=(IToken)Match(input,ID,Follow._ID_in_definition946); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_ID.Add(ID83);
 
-					DebugLocation(110, 21);
-					// LTS.g:110:21: ( ',' ID )*
+					DebugLocation(132, 21);
+					// LTS.g:132:21: ( ',' ID )*
 					try { DebugEnterSubRule(20);
 					while (true)
 					{
@@ -3087,13 +3109,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// LTS.g:110:23: ',' ID
+							// LTS.g:132:23: ',' ID
 							{
-							DebugLocation(110, 23);
+							DebugLocation(132, 23);
 							char_literal84=(IToken)Match(input,44,Follow._44_in_definition950); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_44.Add(char_literal84);
 
-							DebugLocation(110, 27);
+							DebugLocation(132, 27);
 							ID85=(IToken)Match(input,ID,Follow._ID_in_definition952); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_ID.Add(ID85);
 
@@ -3118,7 +3140,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(21); }
 
-				DebugLocation(110, 36);
+				DebugLocation(132, 36);
 				char_literal86=(IToken)Match(input,41,Follow._41_in_definition960); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal86);
 
@@ -3129,17 +3151,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(22); }
 
-			DebugLocation(110, 43);
+			DebugLocation(132, 43);
 			char_literal87=(IToken)Match(input,59,Follow._59_in_definition965); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_59.Add(char_literal87);
 
-			DebugLocation(110, 47);
+			DebugLocation(132, 47);
 			PushFollow(Follow._interleaveExpr_in_definition967);
 			interleaveExpr88=interleaveExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr88.Tree);
-			DebugLocation(110, 62);
+			DebugLocation(132, 62);
 			char_literal89=(IToken)Match(input,52,Follow._52_in_definition969); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_52.Add(char_literal89);
 
@@ -3158,28 +3180,28 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 110:66: -> ^( DEFINITION_NODE ( ID )+ interleaveExpr )
+			// 132:66: -> ^( DEFINITION_NODE ( ID )+ interleaveExpr )
 			{
-				DebugLocation(110, 69);
-				// LTS.g:110:69: ^( DEFINITION_NODE ( ID )+ interleaveExpr )
+				DebugLocation(132, 69);
+				// LTS.g:132:69: ^( DEFINITION_NODE ( ID )+ interleaveExpr )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(110, 71);
+				DebugLocation(132, 71);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINITION_NODE, "DEFINITION_NODE"), root_1);
 
-				DebugLocation(110, 87);
+				DebugLocation(132, 87);
 				if (!(stream_ID.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_ID.HasNext )
 				{
-					DebugLocation(110, 87);
+					DebugLocation(132, 87);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
 
 				}
 				stream_ID.Reset();
-				DebugLocation(110, 91);
+				DebugLocation(132, 91);
 				adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -3214,7 +3236,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 11, definition_StartIndex); }
 
 		}
-		DebugLocation(111, 4);
+		DebugLocation(133, 4);
 		} finally { DebugExitRule(GrammarFileName, "definition"); }
 		return retval;
 
@@ -3224,7 +3246,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_interleaveExpr();
 	partial void LeaveRule_interleaveExpr();
 	// $ANTLR start "interleaveExpr"
-	// LTS.g:113:1: interleaveExpr : (p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p) | '|||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ ) );
+	// LTS.g:135:1: interleaveExpr : (p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p) | '|||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ ) );
 	[GrammarRule("interleaveExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr()
 	{
@@ -3258,12 +3280,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_parallelExpr=new RewriteRuleSubtreeStream(adaptor,"rule parallelExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
 		try { DebugEnterRule(GrammarFileName, "interleaveExpr");
-		DebugLocation(113, 4);
+		DebugLocation(135, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 12)) { return retval; }
 
-			// LTS.g:114:5: (p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p) | '|||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ ) )
+			// LTS.g:136:5: (p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p) | '|||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ ) )
 			int alt26=2;
 			try { DebugEnterDecision(26, false);
 			int LA26_1 = input.LA(1);
@@ -3288,16 +3310,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:114:7: p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
+				// LTS.g:136:7: p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
 				{
-				DebugLocation(114, 8);
+				DebugLocation(136, 8);
 				PushFollow(Follow._parallelExpr_in_interleaveExpr999);
 				p=parallelExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_parallelExpr.Add(p.Tree);
-				DebugLocation(115, 7);
-				// LTS.g:115:7: ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
+				DebugLocation(137, 7);
+				// LTS.g:137:7: ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
 				int alt24=2;
 				try { DebugEnterSubRule(24);
 				try { DebugEnterDecision(24, false);
@@ -3339,10 +3361,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:115:9: ( options {greedy=true; } : '|||' parallelExpr )+
+					// LTS.g:137:9: ( options {greedy=true; } : '|||' parallelExpr )+
 					{
-					DebugLocation(115, 9);
-					// LTS.g:115:9: ( options {greedy=true; } : '|||' parallelExpr )+
+					DebugLocation(137, 9);
+					// LTS.g:137:9: ( options {greedy=true; } : '|||' parallelExpr )+
 					int cnt23=0;
 					try { DebugEnterSubRule(23);
 					while (true)
@@ -3369,13 +3391,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// LTS.g:115:40: '|||' parallelExpr
+							// LTS.g:137:40: '|||' parallelExpr
 							{
-							DebugLocation(115, 40);
+							DebugLocation(137, 40);
 							string_literal90=(IToken)Match(input,84,Follow._84_in_interleaveExpr1024); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_84.Add(string_literal90);
 
-							DebugLocation(115, 46);
+							DebugLocation(137, 46);
 							PushFollow(Follow._parallelExpr_in_interleaveExpr1026);
 							parallelExpr91=parallelExpr();
 							PopFollow();
@@ -3416,23 +3438,23 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 115:62: -> ^( '|||' ( parallelExpr )+ )
+					// 137:62: -> ^( '|||' ( parallelExpr )+ )
 					{
-						DebugLocation(115, 65);
-						// LTS.g:115:65: ^( '|||' ( parallelExpr )+ )
+						DebugLocation(137, 65);
+						// LTS.g:137:65: ^( '|||' ( parallelExpr )+ )
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(115, 67);
+						DebugLocation(137, 67);
 						root_1 = (CommonTree)adaptor.BecomeRoot(stream_84.NextNode(), root_1);
 
-						DebugLocation(115, 73);
+						DebugLocation(137, 73);
 						if (!(stream_parallelExpr.HasNext))
 						{
 							throw new RewriteEarlyExitException();
 						}
 						while ( stream_parallelExpr.HasNext )
 						{
-							DebugLocation(115, 73);
+							DebugLocation(137, 73);
 							adaptor.AddChild(root_1, stream_parallelExpr.NextTree());
 
 						}
@@ -3451,7 +3473,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// LTS.g:116:9: 
+					// LTS.g:138:9: 
 					{
 
 					{
@@ -3468,9 +3490,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 116:9: -> $p
+					// 138:9: -> $p
 					{
-						DebugLocation(116, 13);
+						DebugLocation(138, 13);
 						adaptor.AddChild(root_0, stream_p.NextTree());
 
 					}
@@ -3490,20 +3512,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:118:7: '|||' paralDef ( ';' paralDef )* '@' interleaveExpr
+				// LTS.g:140:7: '|||' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
-				DebugLocation(118, 7);
+				DebugLocation(140, 7);
 				string_literal92=(IToken)Match(input,84,Follow._84_in_interleaveExpr1067); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_84.Add(string_literal92);
 
-				DebugLocation(118, 13);
+				DebugLocation(140, 13);
 				PushFollow(Follow._paralDef_in_interleaveExpr1069);
 				paralDef93=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_paralDef.Add(paralDef93.Tree);
-				DebugLocation(118, 22);
-				// LTS.g:118:22: ( ';' paralDef )*
+				DebugLocation(140, 22);
+				// LTS.g:140:22: ( ';' paralDef )*
 				try { DebugEnterSubRule(25);
 				while (true)
 				{
@@ -3522,13 +3544,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// LTS.g:118:24: ';' paralDef
+						// LTS.g:140:24: ';' paralDef
 						{
-						DebugLocation(118, 24);
+						DebugLocation(140, 24);
 						char_literal94=(IToken)Match(input,52,Follow._52_in_interleaveExpr1073); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_52.Add(char_literal94);
 
-						DebugLocation(118, 28);
+						DebugLocation(140, 28);
 						PushFollow(Follow._paralDef_in_interleaveExpr1075);
 						paralDef95=paralDef();
 						PopFollow();
@@ -3548,11 +3570,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(25); }
 
-				DebugLocation(118, 40);
+				DebugLocation(140, 40);
 				char_literal96=(IToken)Match(input,63,Follow._63_in_interleaveExpr1080); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal96);
 
-				DebugLocation(118, 44);
+				DebugLocation(140, 44);
 				PushFollow(Follow._interleaveExpr_in_interleaveExpr1082);
 				interleaveExpr97=interleaveExpr();
 				PopFollow();
@@ -3573,25 +3595,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 118:59: -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ )
+				// 140:59: -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ )
 				{
-					DebugLocation(118, 62);
-					// LTS.g:118:62: ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ )
+					DebugLocation(140, 62);
+					// LTS.g:140:62: ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(118, 64);
+					DebugLocation(140, 64);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERLEAVE_NODE, "INTERLEAVE_NODE"), root_1);
 
-					DebugLocation(118, 80);
+					DebugLocation(140, 80);
 					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
-					DebugLocation(118, 95);
+					DebugLocation(140, 95);
 					if (!(stream_paralDef.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_paralDef.HasNext )
 					{
-						DebugLocation(118, 95);
+						DebugLocation(140, 95);
 						adaptor.AddChild(root_1, stream_paralDef.NextTree());
 
 					}
@@ -3631,7 +3653,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 12, interleaveExpr_StartIndex); }
 
 		}
-		DebugLocation(119, 4);
+		DebugLocation(141, 4);
 		} finally { DebugExitRule(GrammarFileName, "interleaveExpr"); }
 		return retval;
 
@@ -3641,7 +3663,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_parallelExpr();
 	partial void LeaveRule_parallelExpr();
 	// $ANTLR start "parallelExpr"
-	// LTS.g:121:1: parallelExpr : (p= externalChoiceExpr ( ( options {greedy=true; } : '||' externalChoiceExpr )+ -> ^( '||' ( externalChoiceExpr )+ ) | -> $p) | '||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ ) );
+	// LTS.g:143:1: parallelExpr : (p= externalChoiceExpr ( ( options {greedy=true; } : '||' externalChoiceExpr )+ -> ^( '||' ( externalChoiceExpr )+ ) | -> $p) | '||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ ) );
 	[GrammarRule("parallelExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> parallelExpr()
 	{
@@ -3675,12 +3697,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
 		RewriteRuleSubtreeStream stream_externalChoiceExpr=new RewriteRuleSubtreeStream(adaptor,"rule externalChoiceExpr");
 		try { DebugEnterRule(GrammarFileName, "parallelExpr");
-		DebugLocation(121, 4);
+		DebugLocation(143, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 13)) { return retval; }
 
-			// LTS.g:122:5: (p= externalChoiceExpr ( ( options {greedy=true; } : '||' externalChoiceExpr )+ -> ^( '||' ( externalChoiceExpr )+ ) | -> $p) | '||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ ) )
+			// LTS.g:144:5: (p= externalChoiceExpr ( ( options {greedy=true; } : '||' externalChoiceExpr )+ -> ^( '||' ( externalChoiceExpr )+ ) | -> $p) | '||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ ) )
 			int alt30=2;
 			try { DebugEnterDecision(30, false);
 			int LA30_1 = input.LA(1);
@@ -3705,16 +3727,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:122:7: p= externalChoiceExpr ( ( options {greedy=true; } : '||' externalChoiceExpr )+ -> ^( '||' ( externalChoiceExpr )+ ) | -> $p)
+				// LTS.g:144:7: p= externalChoiceExpr ( ( options {greedy=true; } : '||' externalChoiceExpr )+ -> ^( '||' ( externalChoiceExpr )+ ) | -> $p)
 				{
-				DebugLocation(122, 8);
+				DebugLocation(144, 8);
 				PushFollow(Follow._externalChoiceExpr_in_parallelExpr1112);
 				p=externalChoiceExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_externalChoiceExpr.Add(p.Tree);
-				DebugLocation(123, 7);
-				// LTS.g:123:7: ( ( options {greedy=true; } : '||' externalChoiceExpr )+ -> ^( '||' ( externalChoiceExpr )+ ) | -> $p)
+				DebugLocation(145, 7);
+				// LTS.g:145:7: ( ( options {greedy=true; } : '||' externalChoiceExpr )+ -> ^( '||' ( externalChoiceExpr )+ ) | -> $p)
 				int alt28=2;
 				try { DebugEnterSubRule(28);
 				try { DebugEnterDecision(28, false);
@@ -3756,10 +3778,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:123:9: ( options {greedy=true; } : '||' externalChoiceExpr )+
+					// LTS.g:145:9: ( options {greedy=true; } : '||' externalChoiceExpr )+
 					{
-					DebugLocation(123, 9);
-					// LTS.g:123:9: ( options {greedy=true; } : '||' externalChoiceExpr )+
+					DebugLocation(145, 9);
+					// LTS.g:145:9: ( options {greedy=true; } : '||' externalChoiceExpr )+
 					int cnt27=0;
 					try { DebugEnterSubRule(27);
 					while (true)
@@ -3786,13 +3808,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// LTS.g:123:40: '||' externalChoiceExpr
+							// LTS.g:145:40: '||' externalChoiceExpr
 							{
-							DebugLocation(123, 40);
+							DebugLocation(145, 40);
 							string_literal98=(IToken)Match(input,83,Follow._83_in_parallelExpr1137); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_83.Add(string_literal98);
 
-							DebugLocation(123, 45);
+							DebugLocation(145, 45);
 							PushFollow(Follow._externalChoiceExpr_in_parallelExpr1139);
 							externalChoiceExpr99=externalChoiceExpr();
 							PopFollow();
@@ -3833,23 +3855,23 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 123:67: -> ^( '||' ( externalChoiceExpr )+ )
+					// 145:67: -> ^( '||' ( externalChoiceExpr )+ )
 					{
-						DebugLocation(123, 70);
-						// LTS.g:123:70: ^( '||' ( externalChoiceExpr )+ )
+						DebugLocation(145, 70);
+						// LTS.g:145:70: ^( '||' ( externalChoiceExpr )+ )
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(123, 72);
+						DebugLocation(145, 72);
 						root_1 = (CommonTree)adaptor.BecomeRoot(stream_83.NextNode(), root_1);
 
-						DebugLocation(123, 77);
+						DebugLocation(145, 77);
 						if (!(stream_externalChoiceExpr.HasNext))
 						{
 							throw new RewriteEarlyExitException();
 						}
 						while ( stream_externalChoiceExpr.HasNext )
 						{
-							DebugLocation(123, 77);
+							DebugLocation(145, 77);
 							adaptor.AddChild(root_1, stream_externalChoiceExpr.NextTree());
 
 						}
@@ -3868,7 +3890,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// LTS.g:124:9: 
+					// LTS.g:146:9: 
 					{
 
 					{
@@ -3885,9 +3907,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 124:9: -> $p
+					// 146:9: -> $p
 					{
-						DebugLocation(124, 13);
+						DebugLocation(146, 13);
 						adaptor.AddChild(root_0, stream_p.NextTree());
 
 					}
@@ -3907,20 +3929,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:126:7: '||' paralDef ( ';' paralDef )* '@' interleaveExpr
+				// LTS.g:148:7: '||' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
-				DebugLocation(126, 7);
+				DebugLocation(148, 7);
 				string_literal100=(IToken)Match(input,83,Follow._83_in_parallelExpr1180); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_83.Add(string_literal100);
 
-				DebugLocation(126, 12);
+				DebugLocation(148, 12);
 				PushFollow(Follow._paralDef_in_parallelExpr1182);
 				paralDef101=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_paralDef.Add(paralDef101.Tree);
-				DebugLocation(126, 21);
-				// LTS.g:126:21: ( ';' paralDef )*
+				DebugLocation(148, 21);
+				// LTS.g:148:21: ( ';' paralDef )*
 				try { DebugEnterSubRule(29);
 				while (true)
 				{
@@ -3939,13 +3961,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// LTS.g:126:23: ';' paralDef
+						// LTS.g:148:23: ';' paralDef
 						{
-						DebugLocation(126, 23);
+						DebugLocation(148, 23);
 						char_literal102=(IToken)Match(input,52,Follow._52_in_parallelExpr1186); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_52.Add(char_literal102);
 
-						DebugLocation(126, 27);
+						DebugLocation(148, 27);
 						PushFollow(Follow._paralDef_in_parallelExpr1188);
 						paralDef103=paralDef();
 						PopFollow();
@@ -3965,11 +3987,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(29); }
 
-				DebugLocation(126, 39);
+				DebugLocation(148, 39);
 				char_literal104=(IToken)Match(input,63,Follow._63_in_parallelExpr1193); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal104);
 
-				DebugLocation(126, 43);
+				DebugLocation(148, 43);
 				PushFollow(Follow._interleaveExpr_in_parallelExpr1195);
 				interleaveExpr105=interleaveExpr();
 				PopFollow();
@@ -3990,25 +4012,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 126:58: -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ )
+				// 148:58: -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ )
 				{
-					DebugLocation(126, 61);
-					// LTS.g:126:61: ^( PARALLEL_NODE interleaveExpr ( paralDef )+ )
+					DebugLocation(148, 61);
+					// LTS.g:148:61: ^( PARALLEL_NODE interleaveExpr ( paralDef )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(126, 63);
+					DebugLocation(148, 63);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PARALLEL_NODE, "PARALLEL_NODE"), root_1);
 
-					DebugLocation(126, 77);
+					DebugLocation(148, 77);
 					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
-					DebugLocation(126, 92);
+					DebugLocation(148, 92);
 					if (!(stream_paralDef.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_paralDef.HasNext )
 					{
-						DebugLocation(126, 92);
+						DebugLocation(148, 92);
 						adaptor.AddChild(root_1, stream_paralDef.NextTree());
 
 					}
@@ -4048,7 +4070,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 13, parallelExpr_StartIndex); }
 
 		}
-		DebugLocation(127, 4);
+		DebugLocation(149, 4);
 		} finally { DebugExitRule(GrammarFileName, "parallelExpr"); }
 		return retval;
 
@@ -4058,7 +4080,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_externalChoiceExpr();
 	partial void LeaveRule_externalChoiceExpr();
 	// $ANTLR start "externalChoiceExpr"
-	// LTS.g:129:1: externalChoiceExpr : (p= guardExpr ( ( options {greedy=true; } : '[]' guardExpr )+ -> ^( '[]' ( guardExpr )+ ) | -> $p) | '[]' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) );
+	// LTS.g:151:1: externalChoiceExpr : (p= guardExpr ( ( options {greedy=true; } : '[]' guardExpr )+ -> ^( '[]' ( guardExpr )+ ) | -> $p) | '[]' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) );
 	[GrammarRule("externalChoiceExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> externalChoiceExpr()
 	{
@@ -4092,12 +4114,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
 		try { DebugEnterRule(GrammarFileName, "externalChoiceExpr");
-		DebugLocation(129, 4);
+		DebugLocation(151, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 14)) { return retval; }
 
-			// LTS.g:130:5: (p= guardExpr ( ( options {greedy=true; } : '[]' guardExpr )+ -> ^( '[]' ( guardExpr )+ ) | -> $p) | '[]' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) )
+			// LTS.g:152:5: (p= guardExpr ( ( options {greedy=true; } : '[]' guardExpr )+ -> ^( '[]' ( guardExpr )+ ) | -> $p) | '[]' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) )
 			int alt34=2;
 			try { DebugEnterDecision(34, false);
 			int LA34_1 = input.LA(1);
@@ -4122,16 +4144,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:130:7: p= guardExpr ( ( options {greedy=true; } : '[]' guardExpr )+ -> ^( '[]' ( guardExpr )+ ) | -> $p)
+				// LTS.g:152:7: p= guardExpr ( ( options {greedy=true; } : '[]' guardExpr )+ -> ^( '[]' ( guardExpr )+ ) | -> $p)
 				{
-				DebugLocation(130, 8);
+				DebugLocation(152, 8);
 				PushFollow(Follow._guardExpr_in_externalChoiceExpr1225);
 				p=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_guardExpr.Add(p.Tree);
-				DebugLocation(131, 7);
-				// LTS.g:131:7: ( ( options {greedy=true; } : '[]' guardExpr )+ -> ^( '[]' ( guardExpr )+ ) | -> $p)
+				DebugLocation(153, 7);
+				// LTS.g:153:7: ( ( options {greedy=true; } : '[]' guardExpr )+ -> ^( '[]' ( guardExpr )+ ) | -> $p)
 				int alt32=2;
 				try { DebugEnterSubRule(32);
 				try { DebugEnterDecision(32, false);
@@ -4157,10 +4179,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:131:9: ( options {greedy=true; } : '[]' guardExpr )+
+					// LTS.g:153:9: ( options {greedy=true; } : '[]' guardExpr )+
 					{
-					DebugLocation(131, 9);
-					// LTS.g:131:9: ( options {greedy=true; } : '[]' guardExpr )+
+					DebugLocation(153, 9);
+					// LTS.g:153:9: ( options {greedy=true; } : '[]' guardExpr )+
 					int cnt31=0;
 					try { DebugEnterSubRule(31);
 					while (true)
@@ -4180,13 +4202,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// LTS.g:131:40: '[]' guardExpr
+							// LTS.g:153:40: '[]' guardExpr
 							{
-							DebugLocation(131, 40);
+							DebugLocation(153, 40);
 							string_literal106=(IToken)Match(input,65,Follow._65_in_externalChoiceExpr1250); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_65.Add(string_literal106);
 
-							DebugLocation(131, 45);
+							DebugLocation(153, 45);
 							PushFollow(Follow._guardExpr_in_externalChoiceExpr1252);
 							guardExpr107=guardExpr();
 							PopFollow();
@@ -4227,23 +4249,23 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 131:58: -> ^( '[]' ( guardExpr )+ )
+					// 153:58: -> ^( '[]' ( guardExpr )+ )
 					{
-						DebugLocation(131, 61);
-						// LTS.g:131:61: ^( '[]' ( guardExpr )+ )
+						DebugLocation(153, 61);
+						// LTS.g:153:61: ^( '[]' ( guardExpr )+ )
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(131, 63);
+						DebugLocation(153, 63);
 						root_1 = (CommonTree)adaptor.BecomeRoot(stream_65.NextNode(), root_1);
 
-						DebugLocation(131, 68);
+						DebugLocation(153, 68);
 						if (!(stream_guardExpr.HasNext))
 						{
 							throw new RewriteEarlyExitException();
 						}
 						while ( stream_guardExpr.HasNext )
 						{
-							DebugLocation(131, 68);
+							DebugLocation(153, 68);
 							adaptor.AddChild(root_1, stream_guardExpr.NextTree());
 
 						}
@@ -4262,7 +4284,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// LTS.g:132:9: 
+					// LTS.g:154:9: 
 					{
 
 					{
@@ -4279,9 +4301,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 132:9: -> $p
+					// 154:9: -> $p
 					{
-						DebugLocation(132, 13);
+						DebugLocation(154, 13);
 						adaptor.AddChild(root_0, stream_p.NextTree());
 
 					}
@@ -4301,20 +4323,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:134:7: '[]' paralDef ( ';' paralDef )* '@' interleaveExpr
+				// LTS.g:156:7: '[]' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
-				DebugLocation(134, 7);
+				DebugLocation(156, 7);
 				string_literal108=(IToken)Match(input,65,Follow._65_in_externalChoiceExpr1293); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(string_literal108);
 
-				DebugLocation(134, 12);
+				DebugLocation(156, 12);
 				PushFollow(Follow._paralDef_in_externalChoiceExpr1295);
 				paralDef109=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_paralDef.Add(paralDef109.Tree);
-				DebugLocation(134, 21);
-				// LTS.g:134:21: ( ';' paralDef )*
+				DebugLocation(156, 21);
+				// LTS.g:156:21: ( ';' paralDef )*
 				try { DebugEnterSubRule(33);
 				while (true)
 				{
@@ -4333,13 +4355,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// LTS.g:134:23: ';' paralDef
+						// LTS.g:156:23: ';' paralDef
 						{
-						DebugLocation(134, 23);
+						DebugLocation(156, 23);
 						char_literal110=(IToken)Match(input,52,Follow._52_in_externalChoiceExpr1299); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_52.Add(char_literal110);
 
-						DebugLocation(134, 27);
+						DebugLocation(156, 27);
 						PushFollow(Follow._paralDef_in_externalChoiceExpr1301);
 						paralDef111=paralDef();
 						PopFollow();
@@ -4359,11 +4381,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(33); }
 
-				DebugLocation(134, 39);
+				DebugLocation(156, 39);
 				char_literal112=(IToken)Match(input,63,Follow._63_in_externalChoiceExpr1306); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal112);
 
-				DebugLocation(134, 43);
+				DebugLocation(156, 43);
 				PushFollow(Follow._interleaveExpr_in_externalChoiceExpr1308);
 				interleaveExpr113=interleaveExpr();
 				PopFollow();
@@ -4384,25 +4406,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 134:58: -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
+				// 156:58: -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
 				{
-					DebugLocation(134, 61);
-					// LTS.g:134:61: ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
+					DebugLocation(156, 61);
+					// LTS.g:156:61: ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(134, 63);
+					DebugLocation(156, 63);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EXTERNAL_CHOICE_NODE, "EXTERNAL_CHOICE_NODE"), root_1);
 
-					DebugLocation(134, 84);
+					DebugLocation(156, 84);
 					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
-					DebugLocation(134, 99);
+					DebugLocation(156, 99);
 					if (!(stream_paralDef.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_paralDef.HasNext )
 					{
-						DebugLocation(134, 99);
+						DebugLocation(156, 99);
 						adaptor.AddChild(root_1, stream_paralDef.NextTree());
 
 					}
@@ -4442,7 +4464,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 14, externalChoiceExpr_StartIndex); }
 
 		}
-		DebugLocation(135, 4);
+		DebugLocation(157, 4);
 		} finally { DebugExitRule(GrammarFileName, "externalChoiceExpr"); }
 		return retval;
 
@@ -4452,7 +4474,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_paralDef();
 	partial void LeaveRule_paralDef();
 	// $ANTLR start "paralDef"
-	// LTS.g:137:1: paralDef : ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE ID $a $b) | ID ':' '{' additiveExpression ( ',' additiveExpression )* '}' -> ^( PARADEF_NODE ID ( additiveExpression )+ ) );
+	// LTS.g:159:1: paralDef : ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE ID $a $b) | ID ':' '{' additiveExpression ( ',' additiveExpression )* '}' -> ^( PARADEF_NODE ID ( additiveExpression )+ ) );
 	[GrammarRule("paralDef")]
 	private AstParserRuleReturnScope<CommonTree, IToken> paralDef()
 	{
@@ -4498,12 +4520,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "paralDef");
-		DebugLocation(137, 4);
+		DebugLocation(159, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 15)) { return retval; }
 
-			// LTS.g:138:5: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE ID $a $b) | ID ':' '{' additiveExpression ( ',' additiveExpression )* '}' -> ^( PARADEF_NODE ID ( additiveExpression )+ ) )
+			// LTS.g:160:5: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE ID $a $b) | ID ':' '{' additiveExpression ( ',' additiveExpression )* '}' -> ^( PARADEF_NODE ID ( additiveExpression )+ ) )
 			int alt36=2;
 			try { DebugEnterDecision(36, false);
 			int LA36_1 = input.LA(1);
@@ -4540,37 +4562,37 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:138:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
+				// LTS.g:160:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 				{
-				DebugLocation(138, 7);
+				DebugLocation(160, 7);
 				ID114=(IToken)Match(input,ID,Follow._ID_in_paralDef1336); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID114);
 
-				DebugLocation(138, 10);
+				DebugLocation(160, 10);
 				char_literal115=(IToken)Match(input,51,Follow._51_in_paralDef1338); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_51.Add(char_literal115);
 
-				DebugLocation(138, 14);
+				DebugLocation(160, 14);
 				char_literal116=(IToken)Match(input,81,Follow._81_in_paralDef1340); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_81.Add(char_literal116);
 
-				DebugLocation(138, 19);
+				DebugLocation(160, 19);
 				PushFollow(Follow._additiveExpression_in_paralDef1344);
 				a=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(a.Tree);
-				DebugLocation(138, 39);
+				DebugLocation(160, 39);
 				string_literal117=(IToken)Match(input,48,Follow._48_in_paralDef1346); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_48.Add(string_literal117);
 
-				DebugLocation(138, 45);
+				DebugLocation(160, 45);
 				PushFollow(Follow._additiveExpression_in_paralDef1350);
 				b=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(b.Tree);
-				DebugLocation(138, 65);
+				DebugLocation(160, 65);
 				char_literal118=(IToken)Match(input,85,Follow._85_in_paralDef1352); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_85.Add(char_literal118);
 
@@ -4591,20 +4613,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 138:69: -> ^( PARADEF1_NODE ID $a $b)
+				// 160:69: -> ^( PARADEF1_NODE ID $a $b)
 				{
-					DebugLocation(138, 72);
-					// LTS.g:138:72: ^( PARADEF1_NODE ID $a $b)
+					DebugLocation(160, 72);
+					// LTS.g:160:72: ^( PARADEF1_NODE ID $a $b)
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(138, 74);
+					DebugLocation(160, 74);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PARADEF1_NODE, "PARADEF1_NODE"), root_1);
 
-					DebugLocation(138, 88);
+					DebugLocation(160, 88);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(138, 92);
+					DebugLocation(160, 92);
 					adaptor.AddChild(root_1, stream_a.NextTree());
-					DebugLocation(138, 95);
+					DebugLocation(160, 95);
 					adaptor.AddChild(root_1, stream_b.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -4620,28 +4642,28 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:139:7: ID ':' '{' additiveExpression ( ',' additiveExpression )* '}'
+				// LTS.g:161:7: ID ':' '{' additiveExpression ( ',' additiveExpression )* '}'
 				{
-				DebugLocation(139, 7);
+				DebugLocation(161, 7);
 				ID119=(IToken)Match(input,ID,Follow._ID_in_paralDef1374); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID119);
 
-				DebugLocation(139, 10);
+				DebugLocation(161, 10);
 				char_literal120=(IToken)Match(input,51,Follow._51_in_paralDef1376); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_51.Add(char_literal120);
 
-				DebugLocation(139, 14);
+				DebugLocation(161, 14);
 				char_literal121=(IToken)Match(input,81,Follow._81_in_paralDef1378); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_81.Add(char_literal121);
 
-				DebugLocation(139, 18);
+				DebugLocation(161, 18);
 				PushFollow(Follow._additiveExpression_in_paralDef1380);
 				additiveExpression122=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression122.Tree);
-				DebugLocation(139, 37);
-				// LTS.g:139:37: ( ',' additiveExpression )*
+				DebugLocation(161, 37);
+				// LTS.g:161:37: ( ',' additiveExpression )*
 				try { DebugEnterSubRule(35);
 				while (true)
 				{
@@ -4660,13 +4682,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// LTS.g:139:39: ',' additiveExpression
+						// LTS.g:161:39: ',' additiveExpression
 						{
-						DebugLocation(139, 39);
+						DebugLocation(161, 39);
 						char_literal123=(IToken)Match(input,44,Follow._44_in_paralDef1384); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_44.Add(char_literal123);
 
-						DebugLocation(139, 43);
+						DebugLocation(161, 43);
 						PushFollow(Follow._additiveExpression_in_paralDef1386);
 						additiveExpression124=additiveExpression();
 						PopFollow();
@@ -4686,7 +4708,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(35); }
 
-				DebugLocation(139, 65);
+				DebugLocation(161, 65);
 				char_literal125=(IToken)Match(input,85,Follow._85_in_paralDef1391); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_85.Add(char_literal125);
 
@@ -4705,25 +4727,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 139:69: -> ^( PARADEF_NODE ID ( additiveExpression )+ )
+				// 161:69: -> ^( PARADEF_NODE ID ( additiveExpression )+ )
 				{
-					DebugLocation(139, 72);
-					// LTS.g:139:72: ^( PARADEF_NODE ID ( additiveExpression )+ )
+					DebugLocation(161, 72);
+					// LTS.g:161:72: ^( PARADEF_NODE ID ( additiveExpression )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(139, 74);
+					DebugLocation(161, 74);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PARADEF_NODE, "PARADEF_NODE"), root_1);
 
-					DebugLocation(139, 87);
+					DebugLocation(161, 87);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(139, 90);
+					DebugLocation(161, 90);
 					if (!(stream_additiveExpression.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_additiveExpression.HasNext )
 					{
-						DebugLocation(139, 90);
+						DebugLocation(161, 90);
 						adaptor.AddChild(root_1, stream_additiveExpression.NextTree());
 
 					}
@@ -4763,7 +4785,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 15, paralDef_StartIndex); }
 
 		}
-		DebugLocation(140, 4);
+		DebugLocation(162, 4);
 		} finally { DebugExitRule(GrammarFileName, "paralDef"); }
 		return retval;
 
@@ -4773,7 +4795,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_guardExpr();
 	partial void LeaveRule_guardExpr();
 	// $ANTLR start "guardExpr"
-	// LTS.g:142:1: guardExpr : ( '[' conditionalOrExpression ']' guardExpr -> ^( GUARD_NODE conditionalOrExpression guardExpr ) | eventExpr );
+	// LTS.g:164:1: guardExpr : ( '[' conditionalOrExpression ']' guardExpr -> ^( GUARD_NODE conditionalOrExpression guardExpr ) | eventExpr );
 	[GrammarRule("guardExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> guardExpr()
 	{
@@ -4799,12 +4821,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		try { DebugEnterRule(GrammarFileName, "guardExpr");
-		DebugLocation(142, 4);
+		DebugLocation(164, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 16)) { return retval; }
 
-			// LTS.g:143:5: ( '[' conditionalOrExpression ']' guardExpr -> ^( GUARD_NODE conditionalOrExpression guardExpr ) | eventExpr )
+			// LTS.g:165:5: ( '[' conditionalOrExpression ']' guardExpr -> ^( GUARD_NODE conditionalOrExpression guardExpr ) | eventExpr )
 			int alt37=2;
 			try { DebugEnterDecision(37, false);
 			int LA37_1 = input.LA(1);
@@ -4829,23 +4851,23 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:143:7: '[' conditionalOrExpression ']' guardExpr
+				// LTS.g:165:7: '[' conditionalOrExpression ']' guardExpr
 				{
-				DebugLocation(143, 7);
+				DebugLocation(165, 7);
 				char_literal126=(IToken)Match(input,64,Follow._64_in_guardExpr1419); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal126);
 
-				DebugLocation(143, 11);
+				DebugLocation(165, 11);
 				PushFollow(Follow._conditionalOrExpression_in_guardExpr1421);
 				conditionalOrExpression127=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression127.Tree);
-				DebugLocation(143, 35);
+				DebugLocation(165, 35);
 				char_literal128=(IToken)Match(input,67,Follow._67_in_guardExpr1423); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_67.Add(char_literal128);
 
-				DebugLocation(143, 39);
+				DebugLocation(165, 39);
 				PushFollow(Follow._guardExpr_in_guardExpr1425);
 				guardExpr129=guardExpr();
 				PopFollow();
@@ -4866,18 +4888,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 143:49: -> ^( GUARD_NODE conditionalOrExpression guardExpr )
+				// 165:49: -> ^( GUARD_NODE conditionalOrExpression guardExpr )
 				{
-					DebugLocation(143, 52);
-					// LTS.g:143:52: ^( GUARD_NODE conditionalOrExpression guardExpr )
+					DebugLocation(165, 52);
+					// LTS.g:165:52: ^( GUARD_NODE conditionalOrExpression guardExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(143, 54);
+					DebugLocation(165, 54);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(GUARD_NODE, "GUARD_NODE"), root_1);
 
-					DebugLocation(143, 65);
+					DebugLocation(165, 65);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
-					DebugLocation(143, 89);
+					DebugLocation(165, 89);
 					adaptor.AddChild(root_1, stream_guardExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -4893,11 +4915,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:144:7: eventExpr
+				// LTS.g:166:7: eventExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(144, 7);
+				DebugLocation(166, 7);
 				PushFollow(Follow._eventExpr_in_guardExpr1443);
 				eventExpr130=eventExpr();
 				PopFollow();
@@ -4929,7 +4951,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 16, guardExpr_StartIndex); }
 
 		}
-		DebugLocation(145, 4);
+		DebugLocation(167, 4);
 		} finally { DebugExitRule(GrammarFileName, "guardExpr"); }
 		return retval;
 
@@ -4939,7 +4961,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventExpr();
 	partial void LeaveRule_eventExpr();
 	// $ANTLR start "eventExpr"
-	// LTS.g:147:1: eventExpr : ( eventName ( block )? '->' guardExpr -> ^( EVENT_NODE eventName guardExpr ( block )? ) | atom );
+	// LTS.g:169:1: eventExpr : ( eventName ( block )? '->' guardExpr -> ^( EVENT_NODE eventName guardExpr ( block )? ) | atom );
 	[GrammarRule("eventExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> eventExpr()
 	{
@@ -4964,12 +4986,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
 		RewriteRuleSubtreeStream stream_block=new RewriteRuleSubtreeStream(adaptor,"rule block");
 		try { DebugEnterRule(GrammarFileName, "eventExpr");
-		DebugLocation(147, 4);
+		DebugLocation(169, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 17)) { return retval; }
 
-			// LTS.g:148:5: ( eventName ( block )? '->' guardExpr -> ^( EVENT_NODE eventName guardExpr ( block )? ) | atom )
+			// LTS.g:170:5: ( eventName ( block )? '->' guardExpr -> ^( EVENT_NODE eventName guardExpr ( block )? ) | atom )
 			int alt39=2;
 			try { DebugEnterDecision(39, false);
 			int LA39_1 = input.LA(1);
@@ -5010,16 +5032,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:148:7: eventName ( block )? '->' guardExpr
+				// LTS.g:170:7: eventName ( block )? '->' guardExpr
 				{
-				DebugLocation(148, 7);
+				DebugLocation(170, 7);
 				PushFollow(Follow._eventName_in_eventExpr1460);
 				eventName131=eventName();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_eventName.Add(eventName131.Tree);
-				DebugLocation(148, 17);
-				// LTS.g:148:17: ( block )?
+				DebugLocation(170, 17);
+				// LTS.g:170:17: ( block )?
 				int alt38=2;
 				try { DebugEnterSubRule(38);
 				try { DebugEnterDecision(38, false);
@@ -5034,9 +5056,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:148:17: block
+					// LTS.g:170:17: block
 					{
-					DebugLocation(148, 17);
+					DebugLocation(170, 17);
 					PushFollow(Follow._block_in_eventExpr1462);
 					block132=block();
 					PopFollow();
@@ -5049,11 +5071,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(38); }
 
-				DebugLocation(148, 24);
+				DebugLocation(170, 24);
 				string_literal133=(IToken)Match(input,46,Follow._46_in_eventExpr1465); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_46.Add(string_literal133);
 
-				DebugLocation(148, 29);
+				DebugLocation(170, 29);
 				PushFollow(Follow._guardExpr_in_eventExpr1467);
 				guardExpr134=guardExpr();
 				PopFollow();
@@ -5074,24 +5096,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 148:39: -> ^( EVENT_NODE eventName guardExpr ( block )? )
+				// 170:39: -> ^( EVENT_NODE eventName guardExpr ( block )? )
 				{
-					DebugLocation(148, 42);
-					// LTS.g:148:42: ^( EVENT_NODE eventName guardExpr ( block )? )
+					DebugLocation(170, 42);
+					// LTS.g:170:42: ^( EVENT_NODE eventName guardExpr ( block )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(148, 44);
+					DebugLocation(170, 44);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EVENT_NODE, "EVENT_NODE"), root_1);
 
-					DebugLocation(148, 55);
+					DebugLocation(170, 55);
 					adaptor.AddChild(root_1, stream_eventName.NextTree());
-					DebugLocation(148, 65);
+					DebugLocation(170, 65);
 					adaptor.AddChild(root_1, stream_guardExpr.NextTree());
-					DebugLocation(148, 75);
-					// LTS.g:148:75: ( block )?
+					DebugLocation(170, 75);
+					// LTS.g:170:75: ( block )?
 					if (stream_block.HasNext)
 					{
-						DebugLocation(148, 75);
+						DebugLocation(170, 75);
 						adaptor.AddChild(root_1, stream_block.NextTree());
 
 					}
@@ -5110,11 +5132,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:149:7: atom
+				// LTS.g:171:7: atom
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(149, 7);
+				DebugLocation(171, 7);
 				PushFollow(Follow._atom_in_eventExpr1488);
 				atom135=atom();
 				PopFollow();
@@ -5146,7 +5168,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 17, eventExpr_StartIndex); }
 
 		}
-		DebugLocation(150, 4);
+		DebugLocation(172, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventExpr"); }
 		return retval;
 
@@ -5156,7 +5178,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_atom();
 	partial void LeaveRule_atom();
 	// $ANTLR start "atom"
-	// LTS.g:152:1: atom : ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | '(' interleaveExpr ')' -> interleaveExpr );
+	// LTS.g:174:1: atom : ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | '(' interleaveExpr ')' -> interleaveExpr );
 	[GrammarRule("atom")]
 	private AstParserRuleReturnScope<CommonTree, IToken> atom()
 	{
@@ -5192,12 +5214,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "atom");
-		DebugLocation(152, 4);
+		DebugLocation(174, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 18)) { return retval; }
 
-			// LTS.g:153:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | '(' interleaveExpr ')' -> interleaveExpr )
+			// LTS.g:175:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | '(' interleaveExpr ')' -> interleaveExpr )
 			int alt43=2;
 			try { DebugEnterDecision(43, false);
 			int LA43_1 = input.LA(1);
@@ -5222,14 +5244,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:153:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
+				// LTS.g:175:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
 				{
-				DebugLocation(153, 7);
+				DebugLocation(175, 7);
 				ID136=(IToken)Match(input,ID,Follow._ID_in_atom1505); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID136);
 
-				DebugLocation(153, 10);
-				// LTS.g:153:10: ( '(' ( expression ( ',' expression )* )? ')' )?
+				DebugLocation(175, 10);
+				// LTS.g:175:10: ( '(' ( expression ( ',' expression )* )? ')' )?
 				int alt42=2;
 				try { DebugEnterSubRule(42);
 				try { DebugEnterDecision(42, false);
@@ -5244,14 +5266,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:153:12: '(' ( expression ( ',' expression )* )? ')'
+					// LTS.g:175:12: '(' ( expression ( ',' expression )* )? ')'
 					{
-					DebugLocation(153, 12);
+					DebugLocation(175, 12);
 					char_literal137=(IToken)Match(input,40,Follow._40_in_atom1509); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_40.Add(char_literal137);
 
-					DebugLocation(153, 16);
-					// LTS.g:153:16: ( expression ( ',' expression )* )?
+					DebugLocation(175, 16);
+					// LTS.g:175:16: ( expression ( ',' expression )* )?
 					int alt41=2;
 					try { DebugEnterSubRule(41);
 					try { DebugEnterDecision(41, false);
@@ -5266,16 +5288,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// LTS.g:153:18: expression ( ',' expression )*
+						// LTS.g:175:18: expression ( ',' expression )*
 						{
-						DebugLocation(153, 18);
+						DebugLocation(175, 18);
 						PushFollow(Follow._expression_in_atom1513);
 						expression138=expression();
 						PopFollow();
 						if (state.failed) return retval;
 						if (state.backtracking == 0) stream_expression.Add(expression138.Tree);
-						DebugLocation(153, 29);
-						// LTS.g:153:29: ( ',' expression )*
+						DebugLocation(175, 29);
+						// LTS.g:175:29: ( ',' expression )*
 						try { DebugEnterSubRule(40);
 						while (true)
 						{
@@ -5294,13 +5316,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							{
 							case 1:
 								DebugEnterAlt(1);
-								// LTS.g:153:31: ',' expression
+								// LTS.g:175:31: ',' expression
 								{
-								DebugLocation(153, 31);
+								DebugLocation(175, 31);
 								char_literal139=(IToken)Match(input,44,Follow._44_in_atom1517); if (state.failed) return retval; 
 								if (state.backtracking == 0) stream_44.Add(char_literal139);
 
-								DebugLocation(153, 35);
+								DebugLocation(175, 35);
 								PushFollow(Follow._expression_in_atom1519);
 								expression140=expression();
 								PopFollow();
@@ -5327,7 +5349,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					}
 					} finally { DebugExitSubRule(41); }
 
-					DebugLocation(153, 52);
+					DebugLocation(175, 52);
 					char_literal141=(IToken)Match(input,41,Follow._41_in_atom1527); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_41.Add(char_literal141);
 
@@ -5353,22 +5375,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 153:59: -> ^( ATOM_NODE ID ( expression )* )
+				// 175:59: -> ^( ATOM_NODE ID ( expression )* )
 				{
-					DebugLocation(153, 62);
-					// LTS.g:153:62: ^( ATOM_NODE ID ( expression )* )
+					DebugLocation(175, 62);
+					// LTS.g:175:62: ^( ATOM_NODE ID ( expression )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(153, 64);
+					DebugLocation(175, 64);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ATOM_NODE, "ATOM_NODE"), root_1);
 
-					DebugLocation(153, 74);
+					DebugLocation(175, 74);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(153, 77);
-					// LTS.g:153:77: ( expression )*
+					DebugLocation(175, 77);
+					// LTS.g:175:77: ( expression )*
 					while ( stream_expression.HasNext )
 					{
-						DebugLocation(153, 77);
+						DebugLocation(175, 77);
 						adaptor.AddChild(root_1, stream_expression.NextTree());
 
 					}
@@ -5387,19 +5409,19 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:154:7: '(' interleaveExpr ')'
+				// LTS.g:176:7: '(' interleaveExpr ')'
 				{
-				DebugLocation(154, 7);
+				DebugLocation(176, 7);
 				char_literal142=(IToken)Match(input,40,Follow._40_in_atom1549); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_40.Add(char_literal142);
 
-				DebugLocation(154, 11);
+				DebugLocation(176, 11);
 				PushFollow(Follow._interleaveExpr_in_atom1551);
 				interleaveExpr143=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr143.Tree);
-				DebugLocation(154, 26);
+				DebugLocation(176, 26);
 				char_literal144=(IToken)Match(input,41,Follow._41_in_atom1553); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal144);
 
@@ -5418,9 +5440,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 154:30: -> interleaveExpr
+				// 176:30: -> interleaveExpr
 				{
-					DebugLocation(154, 33);
+					DebugLocation(176, 33);
 					adaptor.AddChild(root_0, stream_interleaveExpr.NextTree());
 
 				}
@@ -5454,7 +5476,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 18, atom_StartIndex); }
 
 		}
-		DebugLocation(155, 4);
+		DebugLocation(177, 4);
 		} finally { DebugExitRule(GrammarFileName, "atom"); }
 		return retval;
 
@@ -5464,7 +5486,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventName();
 	partial void LeaveRule_eventName();
 	// $ANTLR start "eventName"
-	// LTS.g:157:1: eventName : ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) ;
+	// LTS.g:179:1: eventName : ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) ;
 	[GrammarRule("eventName")]
 	private AstParserRuleReturnScope<CommonTree, IToken> eventName()
 	{
@@ -5487,21 +5509,21 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "eventName");
-		DebugLocation(157, 4);
+		DebugLocation(179, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 19)) { return retval; }
 
-			// LTS.g:158:5: ( ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) )
+			// LTS.g:180:5: ( ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) )
 			DebugEnterAlt(1);
-			// LTS.g:158:7: ID ( '.' additiveExpression )*
+			// LTS.g:180:7: ID ( '.' additiveExpression )*
 			{
-			DebugLocation(158, 7);
+			DebugLocation(180, 7);
 			ID145=(IToken)Match(input,ID,Follow._ID_in_eventName1574); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID145);
 
-			DebugLocation(158, 10);
-			// LTS.g:158:10: ( '.' additiveExpression )*
+			DebugLocation(180, 10);
+			// LTS.g:180:10: ( '.' additiveExpression )*
 			try { DebugEnterSubRule(44);
 			while (true)
 			{
@@ -5520,13 +5542,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:158:12: '.' additiveExpression
+					// LTS.g:180:12: '.' additiveExpression
 					{
-					DebugLocation(158, 12);
+					DebugLocation(180, 12);
 					char_literal146=(IToken)Match(input,47,Follow._47_in_eventName1578); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_47.Add(char_literal146);
 
-					DebugLocation(158, 16);
+					DebugLocation(180, 16);
 					PushFollow(Follow._additiveExpression_in_eventName1580);
 					additiveExpression147=additiveExpression();
 					PopFollow();
@@ -5561,22 +5583,22 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 158:38: -> ^( EVENT_NAME_NODE ID ( additiveExpression )* )
+			// 180:38: -> ^( EVENT_NAME_NODE ID ( additiveExpression )* )
 			{
-				DebugLocation(158, 41);
-				// LTS.g:158:41: ^( EVENT_NAME_NODE ID ( additiveExpression )* )
+				DebugLocation(180, 41);
+				// LTS.g:180:41: ^( EVENT_NAME_NODE ID ( additiveExpression )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(158, 43);
+				DebugLocation(180, 43);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EVENT_NAME_NODE, "EVENT_NAME_NODE"), root_1);
 
-				DebugLocation(158, 59);
+				DebugLocation(180, 59);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(158, 62);
-				// LTS.g:158:62: ( additiveExpression )*
+				DebugLocation(180, 62);
+				// LTS.g:180:62: ( additiveExpression )*
 				while ( stream_additiveExpression.HasNext )
 				{
-					DebugLocation(158, 62);
+					DebugLocation(180, 62);
 					adaptor.AddChild(root_1, stream_additiveExpression.NextTree());
 
 				}
@@ -5614,7 +5636,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 19, eventName_StartIndex); }
 
 		}
-		DebugLocation(159, 4);
+		DebugLocation(181, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventName"); }
 		return retval;
 
@@ -5624,7 +5646,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_guard();
 	partial void LeaveRule_guard();
 	// $ANTLR start "guard"
-	// LTS.g:163:8: public guard : ( conditionalOrExpression )? EOF !;
+	// LTS.g:185:8: public guard : ( conditionalOrExpression )? EOF !;
 	[GrammarRule("guard")]
 	public AstParserRuleReturnScope<CommonTree, IToken> guard()
 	{
@@ -5642,19 +5664,19 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree EOF149_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "guard");
-		DebugLocation(163, 4);
+		DebugLocation(185, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 20)) { return retval; }
 
-			// LTS.g:164:5: ( ( conditionalOrExpression )? EOF !)
+			// LTS.g:186:5: ( ( conditionalOrExpression )? EOF !)
 			DebugEnterAlt(1);
-			// LTS.g:164:7: ( conditionalOrExpression )? EOF !
+			// LTS.g:186:7: ( conditionalOrExpression )? EOF !
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(164, 7);
-			// LTS.g:164:7: ( conditionalOrExpression )?
+			DebugLocation(186, 7);
+			// LTS.g:186:7: ( conditionalOrExpression )?
 			int alt45=2;
 			try { DebugEnterSubRule(45);
 			try { DebugEnterDecision(45, false);
@@ -5669,9 +5691,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:164:7: conditionalOrExpression
+				// LTS.g:186:7: conditionalOrExpression
 				{
-				DebugLocation(164, 7);
+				DebugLocation(186, 7);
 				PushFollow(Follow._conditionalOrExpression_in_guard1616);
 				conditionalOrExpression148=conditionalOrExpression();
 				PopFollow();
@@ -5684,7 +5706,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(45); }
 
-			DebugLocation(164, 35);
+			DebugLocation(186, 35);
 			EOF149=(IToken)Match(input,EOF,Follow._EOF_in_guard1619); if (state.failed) return retval;
 
 			}
@@ -5710,7 +5732,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 20, guard_StartIndex); }
 
 		}
-		DebugLocation(165, 4);
+		DebugLocation(187, 4);
 		} finally { DebugExitRule(GrammarFileName, "guard"); }
 		return retval;
 
@@ -5720,7 +5742,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_program();
 	partial void LeaveRule_program();
 	// $ANTLR start "program"
-	// LTS.g:167:8: public program : ( statement )* EOF -> ^( PROGRAM_NODE ( statement )* ) ;
+	// LTS.g:189:8: public program : ( statement )* EOF -> ^( PROGRAM_NODE ( statement )* ) ;
 	[GrammarRule("program")]
 	public AstParserRuleReturnScope<CommonTree, IToken> program()
 	{
@@ -5740,17 +5762,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_EOF=new RewriteRuleITokenStream(adaptor,"token EOF");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "program");
-		DebugLocation(167, 4);
+		DebugLocation(189, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 21)) { return retval; }
 
-			// LTS.g:168:5: ( ( statement )* EOF -> ^( PROGRAM_NODE ( statement )* ) )
+			// LTS.g:190:5: ( ( statement )* EOF -> ^( PROGRAM_NODE ( statement )* ) )
 			DebugEnterAlt(1);
-			// LTS.g:168:7: ( statement )* EOF
+			// LTS.g:190:7: ( statement )* EOF
 			{
-			DebugLocation(168, 7);
-			// LTS.g:168:7: ( statement )*
+			DebugLocation(190, 7);
+			// LTS.g:190:7: ( statement )*
 			try { DebugEnterSubRule(46);
 			while (true)
 			{
@@ -5769,9 +5791,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:168:7: statement
+					// LTS.g:190:7: statement
 					{
-					DebugLocation(168, 7);
+					DebugLocation(190, 7);
 					PushFollow(Follow._statement_in_program1639);
 					statement150=statement();
 					PopFollow();
@@ -5791,7 +5813,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(46); }
 
-			DebugLocation(168, 18);
+			DebugLocation(190, 18);
 			EOF151=(IToken)Match(input,EOF,Follow._EOF_in_program1642); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_EOF.Add(EOF151);
 
@@ -5810,20 +5832,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 168:22: -> ^( PROGRAM_NODE ( statement )* )
+			// 190:22: -> ^( PROGRAM_NODE ( statement )* )
 			{
-				DebugLocation(168, 25);
-				// LTS.g:168:25: ^( PROGRAM_NODE ( statement )* )
+				DebugLocation(190, 25);
+				// LTS.g:190:25: ^( PROGRAM_NODE ( statement )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(168, 27);
+				DebugLocation(190, 27);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PROGRAM_NODE, "PROGRAM_NODE"), root_1);
 
-				DebugLocation(168, 40);
-				// LTS.g:168:40: ( statement )*
+				DebugLocation(190, 40);
+				// LTS.g:190:40: ( statement )*
 				while ( stream_statement.HasNext )
 				{
-					DebugLocation(168, 40);
+					DebugLocation(190, 40);
 					adaptor.AddChild(root_1, stream_statement.NextTree());
 
 				}
@@ -5861,7 +5883,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 21, program_StartIndex); }
 
 		}
-		DebugLocation(169, 4);
+		DebugLocation(191, 4);
 		} finally { DebugExitRule(GrammarFileName, "program"); }
 		return retval;
 
@@ -5871,7 +5893,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventLabel();
 	partial void LeaveRule_eventLabel();
 	// $ANTLR start "eventLabel"
-	// LTS.g:171:8: public eventLabel : eventName EOF !;
+	// LTS.g:193:8: public eventLabel : eventName EOF !;
 	[GrammarRule("eventLabel")]
 	public AstParserRuleReturnScope<CommonTree, IToken> eventLabel()
 	{
@@ -5889,24 +5911,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree EOF153_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "eventLabel");
-		DebugLocation(171, 4);
+		DebugLocation(193, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 22)) { return retval; }
 
-			// LTS.g:172:5: ( eventName EOF !)
+			// LTS.g:194:5: ( eventName EOF !)
 			DebugEnterAlt(1);
-			// LTS.g:172:7: eventName EOF !
+			// LTS.g:194:7: eventName EOF !
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(172, 7);
+			DebugLocation(194, 7);
 			PushFollow(Follow._eventName_in_eventLabel1670);
 			eventName152=eventName();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, eventName152.Tree);
-			DebugLocation(172, 20);
+			DebugLocation(194, 20);
 			EOF153=(IToken)Match(input,EOF,Follow._EOF_in_eventLabel1672); if (state.failed) return retval;
 
 			}
@@ -5932,7 +5954,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 22, eventLabel_StartIndex); }
 
 		}
-		DebugLocation(173, 4);
+		DebugLocation(195, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventLabel"); }
 		return retval;
 
@@ -5942,7 +5964,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_select();
 	partial void LeaveRule_select();
 	// $ANTLR start "select"
-	// LTS.g:175:8: public select : ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF -> ^( SELECT_NODE ( paralDef )* ) ;
+	// LTS.g:197:8: public select : ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF -> ^( SELECT_NODE ( paralDef )* ) ;
 	[GrammarRule("select")]
 	public AstParserRuleReturnScope<CommonTree, IToken> select()
 	{
@@ -5969,17 +5991,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_EOF=new RewriteRuleITokenStream(adaptor,"token EOF");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
 		try { DebugEnterRule(GrammarFileName, "select");
-		DebugLocation(175, 4);
+		DebugLocation(197, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 23)) { return retval; }
 
-			// LTS.g:176:5: ( ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF -> ^( SELECT_NODE ( paralDef )* ) )
+			// LTS.g:198:5: ( ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF -> ^( SELECT_NODE ( paralDef )* ) )
 			DebugEnterAlt(1);
-			// LTS.g:176:7: ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF
+			// LTS.g:198:7: ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF
 			{
-			DebugLocation(176, 7);
-			// LTS.g:176:7: ( paralDef ( ( ';' | ',' ) paralDef )* )?
+			DebugLocation(198, 7);
+			// LTS.g:198:7: ( paralDef ( ( ';' | ',' ) paralDef )* )?
 			int alt49=2;
 			try { DebugEnterSubRule(49);
 			try { DebugEnterDecision(49, false);
@@ -5994,16 +6016,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:176:9: paralDef ( ( ';' | ',' ) paralDef )*
+				// LTS.g:198:9: paralDef ( ( ';' | ',' ) paralDef )*
 				{
-				DebugLocation(176, 9);
+				DebugLocation(198, 9);
 				PushFollow(Follow._paralDef_in_select1694);
 				paralDef154=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_paralDef.Add(paralDef154.Tree);
-				DebugLocation(176, 18);
-				// LTS.g:176:18: ( ( ';' | ',' ) paralDef )*
+				DebugLocation(198, 18);
+				// LTS.g:198:18: ( ( ';' | ',' ) paralDef )*
 				try { DebugEnterSubRule(48);
 				while (true)
 				{
@@ -6022,10 +6044,10 @@ public partial class LTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// LTS.g:176:20: ( ';' | ',' ) paralDef
+						// LTS.g:198:20: ( ';' | ',' ) paralDef
 						{
-						DebugLocation(176, 20);
-						// LTS.g:176:20: ( ';' | ',' )
+						DebugLocation(198, 20);
+						// LTS.g:198:20: ( ';' | ',' )
 						int alt47=2;
 						try { DebugEnterSubRule(47);
 						try { DebugEnterDecision(47, false);
@@ -6051,9 +6073,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// LTS.g:176:22: ';'
+							// LTS.g:198:22: ';'
 							{
-							DebugLocation(176, 22);
+							DebugLocation(198, 22);
 							char_literal155=(IToken)Match(input,52,Follow._52_in_select1700); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_52.Add(char_literal155);
 
@@ -6062,9 +6084,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 							break;
 						case 2:
 							DebugEnterAlt(2);
-							// LTS.g:176:28: ','
+							// LTS.g:198:28: ','
 							{
-							DebugLocation(176, 28);
+							DebugLocation(198, 28);
 							char_literal156=(IToken)Match(input,44,Follow._44_in_select1704); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_44.Add(char_literal156);
 
@@ -6075,7 +6097,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						}
 						} finally { DebugExitSubRule(47); }
 
-						DebugLocation(176, 34);
+						DebugLocation(198, 34);
 						PushFollow(Follow._paralDef_in_select1708);
 						paralDef157=paralDef();
 						PopFollow();
@@ -6102,7 +6124,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(49); }
 
-			DebugLocation(176, 49);
+			DebugLocation(198, 49);
 			EOF158=(IToken)Match(input,EOF,Follow._EOF_in_select1716); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_EOF.Add(EOF158);
 
@@ -6121,20 +6143,20 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 176:53: -> ^( SELECT_NODE ( paralDef )* )
+			// 198:53: -> ^( SELECT_NODE ( paralDef )* )
 			{
-				DebugLocation(176, 56);
-				// LTS.g:176:56: ^( SELECT_NODE ( paralDef )* )
+				DebugLocation(198, 56);
+				// LTS.g:198:56: ^( SELECT_NODE ( paralDef )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(176, 58);
+				DebugLocation(198, 58);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(SELECT_NODE, "SELECT_NODE"), root_1);
 
-				DebugLocation(176, 70);
-				// LTS.g:176:70: ( paralDef )*
+				DebugLocation(198, 70);
+				// LTS.g:198:70: ( paralDef )*
 				while ( stream_paralDef.HasNext )
 				{
-					DebugLocation(176, 70);
+					DebugLocation(198, 70);
 					adaptor.AddChild(root_1, stream_paralDef.NextTree());
 
 				}
@@ -6172,7 +6194,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 23, select_StartIndex); }
 
 		}
-		DebugLocation(177, 4);
+		DebugLocation(199, 4);
 		} finally { DebugExitRule(GrammarFileName, "select"); }
 		return retval;
 
@@ -6182,7 +6204,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_block();
 	partial void LeaveRule_block();
 	// $ANTLR start "block"
-	// LTS.g:181:1: block : '{' ( statement )* ( expression )? '}' -> ^( BLOCK_NODE ( statement )* ( expression )? ) ;
+	// LTS.g:203:1: block : '{' ( statement )* ( expression )? '}' -> ^( BLOCK_NODE ( statement )* ( expression )? ) ;
 	[GrammarRule("block")]
 	private AstParserRuleReturnScope<CommonTree, IToken> block()
 	{
@@ -6207,21 +6229,21 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "block");
-		DebugLocation(181, 4);
+		DebugLocation(203, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 24)) { return retval; }
 
-			// LTS.g:182:5: ( '{' ( statement )* ( expression )? '}' -> ^( BLOCK_NODE ( statement )* ( expression )? ) )
+			// LTS.g:204:5: ( '{' ( statement )* ( expression )? '}' -> ^( BLOCK_NODE ( statement )* ( expression )? ) )
 			DebugEnterAlt(1);
-			// LTS.g:182:7: '{' ( statement )* ( expression )? '}'
+			// LTS.g:204:7: '{' ( statement )* ( expression )? '}'
 			{
-			DebugLocation(182, 7);
+			DebugLocation(204, 7);
 			char_literal159=(IToken)Match(input,81,Follow._81_in_block1745); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_81.Add(char_literal159);
 
-			DebugLocation(182, 11);
-			// LTS.g:182:11: ( statement )*
+			DebugLocation(204, 11);
+			// LTS.g:204:11: ( statement )*
 			try { DebugEnterSubRule(50);
 			while (true)
 			{
@@ -6339,9 +6361,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:182:11: statement
+					// LTS.g:204:11: statement
 					{
-					DebugLocation(182, 11);
+					DebugLocation(204, 11);
 					PushFollow(Follow._statement_in_block1747);
 					statement160=statement();
 					PopFollow();
@@ -6361,8 +6383,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(50); }
 
-			DebugLocation(182, 22);
-			// LTS.g:182:22: ( expression )?
+			DebugLocation(204, 22);
+			// LTS.g:204:22: ( expression )?
 			int alt51=2;
 			try { DebugEnterSubRule(51);
 			try { DebugEnterDecision(51, false);
@@ -6377,9 +6399,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:182:22: expression
+				// LTS.g:204:22: expression
 				{
-				DebugLocation(182, 22);
+				DebugLocation(204, 22);
 				PushFollow(Follow._expression_in_block1750);
 				expression161=expression();
 				PopFollow();
@@ -6392,7 +6414,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(51); }
 
-			DebugLocation(182, 34);
+			DebugLocation(204, 34);
 			char_literal162=(IToken)Match(input,85,Follow._85_in_block1753); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_85.Add(char_literal162);
 
@@ -6411,29 +6433,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 182:38: -> ^( BLOCK_NODE ( statement )* ( expression )? )
+			// 204:38: -> ^( BLOCK_NODE ( statement )* ( expression )? )
 			{
-				DebugLocation(182, 41);
-				// LTS.g:182:41: ^( BLOCK_NODE ( statement )* ( expression )? )
+				DebugLocation(204, 41);
+				// LTS.g:204:41: ^( BLOCK_NODE ( statement )* ( expression )? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(182, 43);
+				DebugLocation(204, 43);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(BLOCK_NODE, "BLOCK_NODE"), root_1);
 
-				DebugLocation(182, 54);
-				// LTS.g:182:54: ( statement )*
+				DebugLocation(204, 54);
+				// LTS.g:204:54: ( statement )*
 				while ( stream_statement.HasNext )
 				{
-					DebugLocation(182, 54);
+					DebugLocation(204, 54);
 					adaptor.AddChild(root_1, stream_statement.NextTree());
 
 				}
 				stream_statement.Reset();
-				DebugLocation(182, 65);
-				// LTS.g:182:65: ( expression )?
+				DebugLocation(204, 65);
+				// LTS.g:204:65: ( expression )?
 				if (stream_expression.HasNext)
 				{
-					DebugLocation(182, 65);
+					DebugLocation(204, 65);
 					adaptor.AddChild(root_1, stream_expression.NextTree());
 
 				}
@@ -6471,7 +6493,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 24, block_StartIndex); }
 
 		}
-		DebugLocation(183, 4);
+		DebugLocation(205, 4);
 		} finally { DebugExitRule(GrammarFileName, "block"); }
 		return retval;
 
@@ -6481,7 +6503,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_statement();
 	partial void LeaveRule_statement();
 	// $ANTLR start "statement"
-	// LTS.g:185:1: statement : ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !);
+	// LTS.g:207:1: statement : ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !);
 	[GrammarRule("statement")]
 	private AstParserRuleReturnScope<CommonTree, IToken> statement()
 	{
@@ -6508,12 +6530,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		CommonTree char_literal168_tree = default(CommonTree);
 		CommonTree char_literal170_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "statement");
-		DebugLocation(185, 4);
+		DebugLocation(207, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 25)) { return retval; }
 
-			// LTS.g:186:5: ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !)
+			// LTS.g:208:5: ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !)
 			int alt55=4;
 			try { DebugEnterDecision(55, false);
 			switch (input.LA(1))
@@ -6559,18 +6581,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:186:7: block ( ';' !)?
+				// LTS.g:208:7: block ( ';' !)?
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(186, 7);
+				DebugLocation(208, 7);
 				PushFollow(Follow._block_in_statement1782);
 				block163=block();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) adaptor.AddChild(root_0, block163.Tree);
-				DebugLocation(186, 16);
-				// LTS.g:186:16: ( ';' !)?
+				DebugLocation(208, 16);
+				// LTS.g:208:16: ( ';' !)?
 				int alt52=2;
 				try { DebugEnterSubRule(52);
 				try { DebugEnterDecision(52, false);
@@ -6590,9 +6612,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:186:16: ';' !
+					// LTS.g:208:16: ';' !
 					{
-					DebugLocation(186, 16);
+					DebugLocation(208, 16);
 					char_literal164=(IToken)Match(input,52,Follow._52_in_statement1784); if (state.failed) return retval;
 
 					}
@@ -6606,18 +6628,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:187:7: ifExpression ( ';' !)?
+				// LTS.g:209:7: ifExpression ( ';' !)?
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(187, 7);
+				DebugLocation(209, 7);
 				PushFollow(Follow._ifExpression_in_statement1794);
 				ifExpression165=ifExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression165.Tree);
-				DebugLocation(187, 23);
-				// LTS.g:187:23: ( ';' !)?
+				DebugLocation(209, 23);
+				// LTS.g:209:23: ( ';' !)?
 				int alt53=2;
 				try { DebugEnterSubRule(53);
 				try { DebugEnterDecision(53, false);
@@ -6637,9 +6659,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:187:23: ';' !
+					// LTS.g:209:23: ';' !
 					{
-					DebugLocation(187, 23);
+					DebugLocation(209, 23);
 					char_literal166=(IToken)Match(input,52,Follow._52_in_statement1796); if (state.failed) return retval;
 
 					}
@@ -6653,18 +6675,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// LTS.g:188:7: whileExpression ( ';' !)?
+				// LTS.g:210:7: whileExpression ( ';' !)?
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(188, 7);
+				DebugLocation(210, 7);
 				PushFollow(Follow._whileExpression_in_statement1806);
 				whileExpression167=whileExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression167.Tree);
-				DebugLocation(188, 26);
-				// LTS.g:188:26: ( ';' !)?
+				DebugLocation(210, 26);
+				// LTS.g:210:26: ( ';' !)?
 				int alt54=2;
 				try { DebugEnterSubRule(54);
 				try { DebugEnterDecision(54, false);
@@ -6684,9 +6706,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:188:26: ';' !
+					// LTS.g:210:26: ';' !
 					{
-					DebugLocation(188, 26);
+					DebugLocation(210, 26);
 					char_literal168=(IToken)Match(input,52,Follow._52_in_statement1808); if (state.failed) return retval;
 
 					}
@@ -6700,17 +6722,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// LTS.g:189:7: expression ';' !
+				// LTS.g:211:7: expression ';' !
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(189, 7);
+				DebugLocation(211, 7);
 				PushFollow(Follow._expression_in_statement1818);
 				expression169=expression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) adaptor.AddChild(root_0, expression169.Tree);
-				DebugLocation(189, 21);
+				DebugLocation(211, 21);
 				char_literal170=(IToken)Match(input,52,Follow._52_in_statement1820); if (state.failed) return retval;
 
 				}
@@ -6738,7 +6760,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 25, statement_StartIndex); }
 
 		}
-		DebugLocation(190, 4);
+		DebugLocation(212, 4);
 		} finally { DebugExitRule(GrammarFileName, "statement"); }
 		return retval;
 
@@ -6748,7 +6770,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_ifExpression();
 	partial void LeaveRule_ifExpression();
 	// $ANTLR start "ifExpression"
-	// LTS.g:192:1: ifExpression : 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) ;
+	// LTS.g:214:1: ifExpression : 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) ;
 	[GrammarRule("ifExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> ifExpression()
 	{
@@ -6780,41 +6802,41 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "ifExpression");
-		DebugLocation(192, 4);
+		DebugLocation(214, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 26)) { return retval; }
 
-			// LTS.g:193:5: ( 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) )
+			// LTS.g:215:5: ( 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) )
 			DebugEnterAlt(1);
-			// LTS.g:193:7: 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )?
+			// LTS.g:215:7: 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )?
 			{
-			DebugLocation(193, 7);
+			DebugLocation(215, 7);
 			string_literal171=(IToken)Match(input,74,Follow._74_in_ifExpression1838); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_74.Add(string_literal171);
 
-			DebugLocation(193, 12);
+			DebugLocation(215, 12);
 			char_literal172=(IToken)Match(input,40,Follow._40_in_ifExpression1840); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_40.Add(char_literal172);
 
-			DebugLocation(193, 16);
+			DebugLocation(215, 16);
 			PushFollow(Follow._expression_in_ifExpression1842);
 			expression173=expression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_expression.Add(expression173.Tree);
-			DebugLocation(193, 27);
+			DebugLocation(215, 27);
 			char_literal174=(IToken)Match(input,41,Follow._41_in_ifExpression1844); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_41.Add(char_literal174);
 
-			DebugLocation(193, 33);
+			DebugLocation(215, 33);
 			PushFollow(Follow._statement_in_ifExpression1848);
 			s1=statement();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_statement.Add(s1.Tree);
-			DebugLocation(193, 44);
-			// LTS.g:193:44: ( options {greedy=true; } : 'else' s2= statement )?
+			DebugLocation(215, 44);
+			// LTS.g:215:44: ( options {greedy=true; } : 'else' s2= statement )?
 			int alt56=2;
 			try { DebugEnterSubRule(56);
 			try { DebugEnterDecision(56, false);
@@ -6834,13 +6856,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:193:75: 'else' s2= statement
+				// LTS.g:215:75: 'else' s2= statement
 				{
-				DebugLocation(193, 75);
+				DebugLocation(215, 75);
 				string_literal175=(IToken)Match(input,72,Follow._72_in_ifExpression1865); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_72.Add(string_literal175);
 
-				DebugLocation(193, 84);
+				DebugLocation(215, 84);
 				PushFollow(Follow._statement_in_ifExpression1869);
 				s2=statement();
 				PopFollow();
@@ -6870,24 +6892,24 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_s2=new RewriteRuleSubtreeStream(adaptor,"rule s2",s2!=null?s2.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 193:98: -> ^( 'if' expression $s1 ( $s2)? )
+			// 215:98: -> ^( 'if' expression $s1 ( $s2)? )
 			{
-				DebugLocation(193, 101);
-				// LTS.g:193:101: ^( 'if' expression $s1 ( $s2)? )
+				DebugLocation(215, 101);
+				// LTS.g:215:101: ^( 'if' expression $s1 ( $s2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(193, 103);
+				DebugLocation(215, 103);
 				root_1 = (CommonTree)adaptor.BecomeRoot(stream_74.NextNode(), root_1);
 
-				DebugLocation(193, 108);
+				DebugLocation(215, 108);
 				adaptor.AddChild(root_1, stream_expression.NextTree());
-				DebugLocation(193, 120);
+				DebugLocation(215, 120);
 				adaptor.AddChild(root_1, stream_s1.NextTree());
-				DebugLocation(193, 124);
-				// LTS.g:193:124: ( $s2)?
+				DebugLocation(215, 124);
+				// LTS.g:215:124: ( $s2)?
 				if (stream_s2.HasNext)
 				{
-					DebugLocation(193, 124);
+					DebugLocation(215, 124);
 					adaptor.AddChild(root_1, stream_s2.NextTree());
 
 				}
@@ -6925,7 +6947,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 26, ifExpression_StartIndex); }
 
 		}
-		DebugLocation(194, 4);
+		DebugLocation(216, 4);
 		} finally { DebugExitRule(GrammarFileName, "ifExpression"); }
 		return retval;
 
@@ -6935,7 +6957,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_whileExpression();
 	partial void LeaveRule_whileExpression();
 	// $ANTLR start "whileExpression"
-	// LTS.g:196:1: whileExpression : 'while' '(' expression ')' statement -> ^( 'while' expression statement ) ;
+	// LTS.g:218:1: whileExpression : 'while' '(' expression ')' statement -> ^( 'while' expression statement ) ;
 	[GrammarRule("whileExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> whileExpression()
 	{
@@ -6963,34 +6985,34 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "whileExpression");
-		DebugLocation(196, 4);
+		DebugLocation(218, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 27)) { return retval; }
 
-			// LTS.g:197:5: ( 'while' '(' expression ')' statement -> ^( 'while' expression statement ) )
+			// LTS.g:219:5: ( 'while' '(' expression ')' statement -> ^( 'while' expression statement ) )
 			DebugEnterAlt(1);
-			// LTS.g:197:7: 'while' '(' expression ')' statement
+			// LTS.g:219:7: 'while' '(' expression ')' statement
 			{
-			DebugLocation(197, 7);
+			DebugLocation(219, 7);
 			string_literal176=(IToken)Match(input,80,Follow._80_in_whileExpression1904); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_80.Add(string_literal176);
 
-			DebugLocation(197, 15);
+			DebugLocation(219, 15);
 			char_literal177=(IToken)Match(input,40,Follow._40_in_whileExpression1906); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_40.Add(char_literal177);
 
-			DebugLocation(197, 19);
+			DebugLocation(219, 19);
 			PushFollow(Follow._expression_in_whileExpression1908);
 			expression178=expression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_expression.Add(expression178.Tree);
-			DebugLocation(197, 30);
+			DebugLocation(219, 30);
 			char_literal179=(IToken)Match(input,41,Follow._41_in_whileExpression1910); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_41.Add(char_literal179);
 
-			DebugLocation(197, 34);
+			DebugLocation(219, 34);
 			PushFollow(Follow._statement_in_whileExpression1912);
 			statement180=statement();
 			PopFollow();
@@ -7011,18 +7033,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 197:44: -> ^( 'while' expression statement )
+			// 219:44: -> ^( 'while' expression statement )
 			{
-				DebugLocation(197, 47);
-				// LTS.g:197:47: ^( 'while' expression statement )
+				DebugLocation(219, 47);
+				// LTS.g:219:47: ^( 'while' expression statement )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(197, 49);
+				DebugLocation(219, 49);
 				root_1 = (CommonTree)adaptor.BecomeRoot(stream_80.NextNode(), root_1);
 
-				DebugLocation(197, 57);
+				DebugLocation(219, 57);
 				adaptor.AddChild(root_1, stream_expression.NextTree());
-				DebugLocation(197, 68);
+				DebugLocation(219, 68);
 				adaptor.AddChild(root_1, stream_statement.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -7057,7 +7079,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 27, whileExpression_StartIndex); }
 
 		}
-		DebugLocation(198, 4);
+		DebugLocation(220, 4);
 		} finally { DebugExitRule(GrammarFileName, "whileExpression"); }
 		return retval;
 
@@ -7067,7 +7089,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_expression();
 	partial void LeaveRule_expression();
 	// $ANTLR start "expression"
-	// LTS.g:200:1: expression : conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression ) ;
+	// LTS.g:222:1: expression : conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression ) ;
 	[GrammarRule("expression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> expression()
 	{
@@ -7089,23 +7111,23 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "expression");
-		DebugLocation(200, 4);
+		DebugLocation(222, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 28)) { return retval; }
 
-			// LTS.g:201:5: ( conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression ) )
+			// LTS.g:223:5: ( conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression ) )
 			DebugEnterAlt(1);
-			// LTS.g:201:7: conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
+			// LTS.g:223:7: conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
 			{
-			DebugLocation(201, 7);
+			DebugLocation(223, 7);
 			PushFollow(Follow._conditionalOrExpression_in_expression1939);
 			conditionalOrExpression181=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression181.Tree);
-			DebugLocation(202, 7);
-			// LTS.g:202:7: ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
+			DebugLocation(224, 7);
+			// LTS.g:224:7: ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | -> conditionalOrExpression )
 			int alt57=2;
 			try { DebugEnterSubRule(57);
 			try { DebugEnterDecision(57, false);
@@ -7131,13 +7153,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:202:9: '=' expression
+				// LTS.g:224:9: '=' expression
 				{
-				DebugLocation(202, 9);
+				DebugLocation(224, 9);
 				char_literal182=(IToken)Match(input,59,Follow._59_in_expression1949); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_59.Add(char_literal182);
 
-				DebugLocation(202, 13);
+				DebugLocation(224, 13);
 				PushFollow(Follow._expression_in_expression1951);
 				expression183=expression();
 				PopFollow();
@@ -7158,18 +7180,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 202:24: -> ^( ASSIGNMENT_NODE conditionalOrExpression expression )
+				// 224:24: -> ^( ASSIGNMENT_NODE conditionalOrExpression expression )
 				{
-					DebugLocation(202, 27);
-					// LTS.g:202:27: ^( ASSIGNMENT_NODE conditionalOrExpression expression )
+					DebugLocation(224, 27);
+					// LTS.g:224:27: ^( ASSIGNMENT_NODE conditionalOrExpression expression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(202, 29);
+					DebugLocation(224, 29);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSIGNMENT_NODE, "ASSIGNMENT_NODE"), root_1);
 
-					DebugLocation(202, 45);
+					DebugLocation(224, 45);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
-					DebugLocation(202, 69);
+					DebugLocation(224, 69);
 					adaptor.AddChild(root_1, stream_expression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -7185,7 +7207,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:203:9: 
+				// LTS.g:225:9: 
 				{
 
 				{
@@ -7201,9 +7223,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 203:9: -> conditionalOrExpression
+				// 225:9: -> conditionalOrExpression
 				{
-					DebugLocation(203, 12);
+					DebugLocation(225, 12);
 					adaptor.AddChild(root_0, stream_conditionalOrExpression.NextTree());
 
 				}
@@ -7242,7 +7264,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 28, expression_StartIndex); }
 
 		}
-		DebugLocation(205, 4);
+		DebugLocation(227, 4);
 		} finally { DebugExitRule(GrammarFileName, "expression"); }
 		return retval;
 
@@ -7252,7 +7274,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_conditionalOrExpression();
 	partial void LeaveRule_conditionalOrExpression();
 	// $ANTLR start "conditionalOrExpression"
-	// LTS.g:207:1: conditionalOrExpression : conditionalAndExpression ( '||' ^ conditionalAndExpression )* ;
+	// LTS.g:229:1: conditionalOrExpression : conditionalAndExpression ( '||' ^ conditionalAndExpression )* ;
 	[GrammarRule("conditionalOrExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression()
 	{
@@ -7271,25 +7293,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree string_literal185_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "conditionalOrExpression");
-		DebugLocation(207, 4);
+		DebugLocation(229, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 29)) { return retval; }
 
-			// LTS.g:208:5: ( conditionalAndExpression ( '||' ^ conditionalAndExpression )* )
+			// LTS.g:230:5: ( conditionalAndExpression ( '||' ^ conditionalAndExpression )* )
 			DebugEnterAlt(1);
-			// LTS.g:208:7: conditionalAndExpression ( '||' ^ conditionalAndExpression )*
+			// LTS.g:230:7: conditionalAndExpression ( '||' ^ conditionalAndExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(208, 7);
+			DebugLocation(230, 7);
 			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression1998);
 			conditionalAndExpression184=conditionalAndExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression184.Tree);
-			DebugLocation(208, 32);
-			// LTS.g:208:32: ( '||' ^ conditionalAndExpression )*
+			DebugLocation(230, 32);
+			// LTS.g:230:32: ( '||' ^ conditionalAndExpression )*
 			try { DebugEnterSubRule(58);
 			while (true)
 			{
@@ -7308,15 +7330,15 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:208:34: '||' ^ conditionalAndExpression
+					// LTS.g:230:34: '||' ^ conditionalAndExpression
 					{
-					DebugLocation(208, 38);
+					DebugLocation(230, 38);
 					string_literal185=(IToken)Match(input,83,Follow._83_in_conditionalOrExpression2002); if (state.failed) return retval;
 					if (state.backtracking == 0) {
 					string_literal185_tree = (CommonTree)adaptor.Create(string_literal185);
 					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal185_tree, root_0);
 					}
-					DebugLocation(208, 40);
+					DebugLocation(230, 40);
 					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression2005);
 					conditionalAndExpression186=conditionalAndExpression();
 					PopFollow();
@@ -7360,7 +7382,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 29, conditionalOrExpression_StartIndex); }
 
 		}
-		DebugLocation(209, 4);
+		DebugLocation(231, 4);
 		} finally { DebugExitRule(GrammarFileName, "conditionalOrExpression"); }
 		return retval;
 
@@ -7370,7 +7392,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_conditionalAndExpression();
 	partial void LeaveRule_conditionalAndExpression();
 	// $ANTLR start "conditionalAndExpression"
-	// LTS.g:211:1: conditionalAndExpression : equalityExpression ( '&&' ^ equalityExpression )* ;
+	// LTS.g:233:1: conditionalAndExpression : equalityExpression ( '&&' ^ equalityExpression )* ;
 	[GrammarRule("conditionalAndExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression()
 	{
@@ -7389,25 +7411,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree string_literal188_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "conditionalAndExpression");
-		DebugLocation(211, 4);
+		DebugLocation(233, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 30)) { return retval; }
 
-			// LTS.g:212:5: ( equalityExpression ( '&&' ^ equalityExpression )* )
+			// LTS.g:234:5: ( equalityExpression ( '&&' ^ equalityExpression )* )
 			DebugEnterAlt(1);
-			// LTS.g:212:7: equalityExpression ( '&&' ^ equalityExpression )*
+			// LTS.g:234:7: equalityExpression ( '&&' ^ equalityExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(212, 7);
+			DebugLocation(234, 7);
 			PushFollow(Follow._equalityExpression_in_conditionalAndExpression2025);
 			equalityExpression187=equalityExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression187.Tree);
-			DebugLocation(212, 26);
-			// LTS.g:212:26: ( '&&' ^ equalityExpression )*
+			DebugLocation(234, 26);
+			// LTS.g:234:26: ( '&&' ^ equalityExpression )*
 			try { DebugEnterSubRule(59);
 			while (true)
 			{
@@ -7426,15 +7448,15 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:212:28: '&&' ^ equalityExpression
+					// LTS.g:234:28: '&&' ^ equalityExpression
 					{
-					DebugLocation(212, 32);
+					DebugLocation(234, 32);
 					string_literal188=(IToken)Match(input,39,Follow._39_in_conditionalAndExpression2029); if (state.failed) return retval;
 					if (state.backtracking == 0) {
 					string_literal188_tree = (CommonTree)adaptor.Create(string_literal188);
 					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal188_tree, root_0);
 					}
-					DebugLocation(212, 34);
+					DebugLocation(234, 34);
 					PushFollow(Follow._equalityExpression_in_conditionalAndExpression2032);
 					equalityExpression189=equalityExpression();
 					PopFollow();
@@ -7478,7 +7500,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 30, conditionalAndExpression_StartIndex); }
 
 		}
-		DebugLocation(213, 4);
+		DebugLocation(235, 4);
 		} finally { DebugExitRule(GrammarFileName, "conditionalAndExpression"); }
 		return retval;
 
@@ -7488,7 +7510,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_equalityExpression();
 	partial void LeaveRule_equalityExpression();
 	// $ANTLR start "equalityExpression"
-	// LTS.g:215:1: equalityExpression : relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* ;
+	// LTS.g:237:1: equalityExpression : relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* ;
 	[GrammarRule("equalityExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> equalityExpression()
 	{
@@ -7507,25 +7529,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree set191_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "equalityExpression");
-		DebugLocation(215, 4);
+		DebugLocation(237, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 31)) { return retval; }
 
-			// LTS.g:216:5: ( relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* )
+			// LTS.g:238:5: ( relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* )
 			DebugEnterAlt(1);
-			// LTS.g:216:7: relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )*
+			// LTS.g:238:7: relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(216, 7);
+			DebugLocation(238, 7);
 			PushFollow(Follow._relationalExpression_in_equalityExpression2052);
 			relationalExpression190=relationalExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression190.Tree);
-			DebugLocation(216, 28);
-			// LTS.g:216:28: ( ( '==' | '!=' ) ^ relationalExpression )*
+			DebugLocation(238, 28);
+			// LTS.g:238:28: ( ( '==' | '!=' ) ^ relationalExpression )*
 			try { DebugEnterSubRule(60);
 			while (true)
 			{
@@ -7544,9 +7566,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:216:30: ( '==' | '!=' ) ^ relationalExpression
+					// LTS.g:238:30: ( '==' | '!=' ) ^ relationalExpression
 					{
-					DebugLocation(216, 45);
+					DebugLocation(238, 45);
 
 					set191=(IToken)input.LT(1);
 					set191=(IToken)input.LT(1);
@@ -7564,7 +7586,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						throw mse;
 					}
 
-					DebugLocation(216, 47);
+					DebugLocation(238, 47);
 					PushFollow(Follow._relationalExpression_in_equalityExpression2067);
 					relationalExpression192=relationalExpression();
 					PopFollow();
@@ -7608,7 +7630,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 31, equalityExpression_StartIndex); }
 
 		}
-		DebugLocation(217, 4);
+		DebugLocation(239, 4);
 		} finally { DebugExitRule(GrammarFileName, "equalityExpression"); }
 		return retval;
 
@@ -7618,7 +7640,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_relationalExpression();
 	partial void LeaveRule_relationalExpression();
 	// $ANTLR start "relationalExpression"
-	// LTS.g:219:1: relationalExpression : additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* ;
+	// LTS.g:241:1: relationalExpression : additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* ;
 	[GrammarRule("relationalExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> relationalExpression()
 	{
@@ -7637,25 +7659,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree set194_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "relationalExpression");
-		DebugLocation(219, 4);
+		DebugLocation(241, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 32)) { return retval; }
 
-			// LTS.g:220:5: ( additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* )
+			// LTS.g:242:5: ( additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* )
 			DebugEnterAlt(1);
-			// LTS.g:220:7: additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
+			// LTS.g:242:7: additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(220, 7);
+			DebugLocation(242, 7);
 			PushFollow(Follow._additiveExpression_in_relationalExpression2087);
 			additiveExpression193=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression193.Tree);
-			DebugLocation(220, 26);
-			// LTS.g:220:26: ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
+			DebugLocation(242, 26);
+			// LTS.g:242:26: ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
 			try { DebugEnterSubRule(61);
 			while (true)
 			{
@@ -7674,9 +7696,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:220:28: ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression
+					// LTS.g:242:28: ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression
 					{
-					DebugLocation(220, 55);
+					DebugLocation(242, 55);
 
 					set194=(IToken)input.LT(1);
 					set194=(IToken)input.LT(1);
@@ -7694,7 +7716,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						throw mse;
 					}
 
-					DebugLocation(220, 57);
+					DebugLocation(242, 57);
 					PushFollow(Follow._additiveExpression_in_relationalExpression2110);
 					additiveExpression195=additiveExpression();
 					PopFollow();
@@ -7738,7 +7760,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 32, relationalExpression_StartIndex); }
 
 		}
-		DebugLocation(221, 4);
+		DebugLocation(243, 4);
 		} finally { DebugExitRule(GrammarFileName, "relationalExpression"); }
 		return retval;
 
@@ -7748,7 +7770,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_additiveExpression();
 	partial void LeaveRule_additiveExpression();
 	// $ANTLR start "additiveExpression"
-	// LTS.g:223:1: additiveExpression : multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* ;
+	// LTS.g:245:1: additiveExpression : multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* ;
 	[GrammarRule("additiveExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> additiveExpression()
 	{
@@ -7767,25 +7789,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree set197_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "additiveExpression");
-		DebugLocation(223, 4);
+		DebugLocation(245, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 33)) { return retval; }
 
-			// LTS.g:224:5: ( multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* )
+			// LTS.g:246:5: ( multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* )
 			DebugEnterAlt(1);
-			// LTS.g:224:7: multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )*
+			// LTS.g:246:7: multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(224, 7);
+			DebugLocation(246, 7);
 			PushFollow(Follow._multiplicativeExpression_in_additiveExpression2130);
 			multiplicativeExpression196=multiplicativeExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression196.Tree);
-			DebugLocation(224, 32);
-			// LTS.g:224:32: ( ( '+' | '-' ) ^ multiplicativeExpression )*
+			DebugLocation(246, 32);
+			// LTS.g:246:32: ( ( '+' | '-' ) ^ multiplicativeExpression )*
 			try { DebugEnterSubRule(62);
 			while (true)
 			{
@@ -7804,9 +7826,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:224:34: ( '+' | '-' ) ^ multiplicativeExpression
+					// LTS.g:246:34: ( '+' | '-' ) ^ multiplicativeExpression
 					{
-					DebugLocation(224, 47);
+					DebugLocation(246, 47);
 
 					set197=(IToken)input.LT(1);
 					set197=(IToken)input.LT(1);
@@ -7824,7 +7846,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						throw mse;
 					}
 
-					DebugLocation(224, 49);
+					DebugLocation(246, 49);
 					PushFollow(Follow._multiplicativeExpression_in_additiveExpression2145);
 					multiplicativeExpression198=multiplicativeExpression();
 					PopFollow();
@@ -7868,7 +7890,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 33, additiveExpression_StartIndex); }
 
 		}
-		DebugLocation(225, 4);
+		DebugLocation(247, 4);
 		} finally { DebugExitRule(GrammarFileName, "additiveExpression"); }
 		return retval;
 
@@ -7878,7 +7900,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_multiplicativeExpression();
 	partial void LeaveRule_multiplicativeExpression();
 	// $ANTLR start "multiplicativeExpression"
-	// LTS.g:227:1: multiplicativeExpression : unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* ;
+	// LTS.g:249:1: multiplicativeExpression : unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* ;
 	[GrammarRule("multiplicativeExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression()
 	{
@@ -7897,25 +7919,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 
 		CommonTree set200_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "multiplicativeExpression");
-		DebugLocation(227, 4);
+		DebugLocation(249, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 34)) { return retval; }
 
-			// LTS.g:228:5: ( unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* )
+			// LTS.g:250:5: ( unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* )
 			DebugEnterAlt(1);
-			// LTS.g:228:7: unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )*
+			// LTS.g:250:7: unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(228, 7);
+			DebugLocation(250, 7);
 			PushFollow(Follow._unaryExpression_in_multiplicativeExpression2165);
 			unaryExpression199=unaryExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression199.Tree);
-			DebugLocation(228, 23);
-			// LTS.g:228:23: ( ( '*' | '/' | '%' ) ^ unaryExpression )*
+			DebugLocation(250, 23);
+			// LTS.g:250:23: ( ( '*' | '/' | '%' ) ^ unaryExpression )*
 			try { DebugEnterSubRule(63);
 			while (true)
 			{
@@ -7934,9 +7956,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:228:25: ( '*' | '/' | '%' ) ^ unaryExpression
+					// LTS.g:250:25: ( '*' | '/' | '%' ) ^ unaryExpression
 					{
-					DebugLocation(228, 44);
+					DebugLocation(250, 44);
 
 					set200=(IToken)input.LT(1);
 					set200=(IToken)input.LT(1);
@@ -7954,7 +7976,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 						throw mse;
 					}
 
-					DebugLocation(228, 46);
+					DebugLocation(250, 46);
 					PushFollow(Follow._unaryExpression_in_multiplicativeExpression2184);
 					unaryExpression201=unaryExpression();
 					PopFollow();
@@ -7998,7 +8020,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 34, multiplicativeExpression_StartIndex); }
 
 		}
-		DebugLocation(229, 4);
+		DebugLocation(251, 4);
 		} finally { DebugExitRule(GrammarFileName, "multiplicativeExpression"); }
 		return retval;
 
@@ -8008,7 +8030,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_unaryExpression();
 	partial void LeaveRule_unaryExpression();
 	// $ANTLR start "unaryExpression"
-	// LTS.g:231:1: unaryExpression : ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus );
+	// LTS.g:253:1: unaryExpression : ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus );
 	[GrammarRule("unaryExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> unaryExpression()
 	{
@@ -8035,12 +8057,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_45=new RewriteRuleITokenStream(adaptor,"token 45");
 		RewriteRuleSubtreeStream stream_unaryExpression=new RewriteRuleSubtreeStream(adaptor,"rule unaryExpression");
 		try { DebugEnterRule(GrammarFileName, "unaryExpression");
-		DebugLocation(231, 4);
+		DebugLocation(253, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 35)) { return retval; }
 
-			// LTS.g:232:5: ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus )
+			// LTS.g:254:5: ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus )
 			int alt64=4;
 			try { DebugEnterDecision(64, false);
 			switch (input.LA(1))
@@ -8083,13 +8105,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:232:7: '+' ! unaryExpression
+				// LTS.g:254:7: '+' ! unaryExpression
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(232, 10);
+				DebugLocation(254, 10);
 				char_literal202=(IToken)Match(input,43,Follow._43_in_unaryExpression2204); if (state.failed) return retval;
-				DebugLocation(232, 12);
+				DebugLocation(254, 12);
 				PushFollow(Follow._unaryExpression_in_unaryExpression2207);
 				unaryExpression203=unaryExpression();
 				PopFollow();
@@ -8100,13 +8122,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:233:7: '-' unaryExpression
+				// LTS.g:255:7: '-' unaryExpression
 				{
-				DebugLocation(233, 7);
+				DebugLocation(255, 7);
 				char_literal204=(IToken)Match(input,45,Follow._45_in_unaryExpression2215); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_45.Add(char_literal204);
 
-				DebugLocation(233, 11);
+				DebugLocation(255, 11);
 				PushFollow(Follow._unaryExpression_in_unaryExpression2217);
 				unaryExpression205=unaryExpression();
 				PopFollow();
@@ -8127,16 +8149,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 233:27: -> ^( UNARY_NODE unaryExpression )
+				// 255:27: -> ^( UNARY_NODE unaryExpression )
 				{
-					DebugLocation(233, 30);
-					// LTS.g:233:30: ^( UNARY_NODE unaryExpression )
+					DebugLocation(255, 30);
+					// LTS.g:255:30: ^( UNARY_NODE unaryExpression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(233, 32);
+					DebugLocation(255, 32);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(UNARY_NODE, "UNARY_NODE"), root_1);
 
-					DebugLocation(233, 43);
+					DebugLocation(255, 43);
 					adaptor.AddChild(root_1, stream_unaryExpression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -8152,17 +8174,17 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// LTS.g:234:7: '!' ^ unaryExpression
+				// LTS.g:256:7: '!' ^ unaryExpression
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(234, 10);
+				DebugLocation(256, 10);
 				char_literal206=(IToken)Match(input,35,Follow._35_in_unaryExpression2233); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				char_literal206_tree = (CommonTree)adaptor.Create(char_literal206);
 				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal206_tree, root_0);
 				}
-				DebugLocation(234, 12);
+				DebugLocation(256, 12);
 				PushFollow(Follow._unaryExpression_in_unaryExpression2236);
 				unaryExpression207=unaryExpression();
 				PopFollow();
@@ -8173,11 +8195,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// LTS.g:235:7: unaryExpressionNotPlusMinus
+				// LTS.g:257:7: unaryExpressionNotPlusMinus
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(235, 7);
+				DebugLocation(257, 7);
 				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression2244);
 				unaryExpressionNotPlusMinus208=unaryExpressionNotPlusMinus();
 				PopFollow();
@@ -8209,7 +8231,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 35, unaryExpression_StartIndex); }
 
 		}
-		DebugLocation(236, 4);
+		DebugLocation(258, 4);
 		} finally { DebugExitRule(GrammarFileName, "unaryExpression"); }
 		return retval;
 
@@ -8219,7 +8241,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_unaryExpressionNotPlusMinus();
 	partial void LeaveRule_unaryExpressionNotPlusMinus();
 	// $ANTLR start "unaryExpressionNotPlusMinus"
-	// LTS.g:238:1: unaryExpressionNotPlusMinus : ( INT | 'true' | 'false' | ID '[' conditionalOrExpression ']' -> ^( VAR_NODE ID conditionalOrExpression ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression );
+	// LTS.g:260:1: unaryExpressionNotPlusMinus : ( INT | 'true' | 'false' | ID '[' conditionalOrExpression ']' -> ^( VAR_NODE ID conditionalOrExpression ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression );
 	[GrammarRule("unaryExpressionNotPlusMinus")]
 	private AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus()
 	{
@@ -8260,12 +8282,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_64=new RewriteRuleITokenStream(adaptor,"token 64");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "unaryExpressionNotPlusMinus");
-		DebugLocation(238, 4);
+		DebugLocation(260, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 36)) { return retval; }
 
-			// LTS.g:239:5: ( INT | 'true' | 'false' | ID '[' conditionalOrExpression ']' -> ^( VAR_NODE ID conditionalOrExpression ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression )
+			// LTS.g:261:5: ( INT | 'true' | 'false' | ID '[' conditionalOrExpression ']' -> ^( VAR_NODE ID conditionalOrExpression ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression )
 			int alt65=6;
 			try { DebugEnterDecision(65, false);
 			switch (input.LA(1))
@@ -8325,11 +8347,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:239:7: INT
+				// LTS.g:261:7: INT
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(239, 7);
+				DebugLocation(261, 7);
 				INT209=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus2261); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				INT209_tree = (CommonTree)adaptor.Create(INT209);
@@ -8340,11 +8362,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:240:7: 'true'
+				// LTS.g:262:7: 'true'
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(240, 7);
+				DebugLocation(262, 7);
 				string_literal210=(IToken)Match(input,78,Follow._78_in_unaryExpressionNotPlusMinus2269); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal210_tree = (CommonTree)adaptor.Create(string_literal210);
@@ -8355,11 +8377,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// LTS.g:241:7: 'false'
+				// LTS.g:263:7: 'false'
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(241, 7);
+				DebugLocation(263, 7);
 				string_literal211=(IToken)Match(input,73,Follow._73_in_unaryExpressionNotPlusMinus2277); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal211_tree = (CommonTree)adaptor.Create(string_literal211);
@@ -8370,23 +8392,23 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// LTS.g:242:7: ID '[' conditionalOrExpression ']'
+				// LTS.g:264:7: ID '[' conditionalOrExpression ']'
 				{
-				DebugLocation(242, 7);
+				DebugLocation(264, 7);
 				ID212=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2285); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID212);
 
-				DebugLocation(242, 10);
+				DebugLocation(264, 10);
 				char_literal213=(IToken)Match(input,64,Follow._64_in_unaryExpressionNotPlusMinus2287); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal213);
 
-				DebugLocation(242, 14);
+				DebugLocation(264, 14);
 				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2289);
 				conditionalOrExpression214=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression214.Tree);
-				DebugLocation(242, 38);
+				DebugLocation(264, 38);
 				char_literal215=(IToken)Match(input,67,Follow._67_in_unaryExpressionNotPlusMinus2291); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_67.Add(char_literal215);
 
@@ -8405,18 +8427,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 242:42: -> ^( VAR_NODE ID conditionalOrExpression )
+				// 264:42: -> ^( VAR_NODE ID conditionalOrExpression )
 				{
-					DebugLocation(242, 45);
-					// LTS.g:242:45: ^( VAR_NODE ID conditionalOrExpression )
+					DebugLocation(264, 45);
+					// LTS.g:264:45: ^( VAR_NODE ID conditionalOrExpression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(242, 47);
+					DebugLocation(264, 47);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_NODE, "VAR_NODE"), root_1);
 
-					DebugLocation(242, 56);
+					DebugLocation(264, 56);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(242, 59);
+					DebugLocation(264, 59);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -8432,9 +8454,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// LTS.g:243:7: ID
+				// LTS.g:265:7: ID
 				{
-				DebugLocation(243, 7);
+				DebugLocation(265, 7);
 				ID216=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus2309); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID216);
 
@@ -8453,16 +8475,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 243:10: -> ^( VAR_NODE ID )
+				// 265:10: -> ^( VAR_NODE ID )
 				{
-					DebugLocation(243, 13);
-					// LTS.g:243:13: ^( VAR_NODE ID )
+					DebugLocation(265, 13);
+					// LTS.g:265:13: ^( VAR_NODE ID )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(243, 15);
+					DebugLocation(265, 15);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_NODE, "VAR_NODE"), root_1);
 
-					DebugLocation(243, 24);
+					DebugLocation(265, 24);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -8478,19 +8500,19 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// LTS.g:244:7: '(' conditionalOrExpression ')'
+				// LTS.g:266:7: '(' conditionalOrExpression ')'
 				{
-				DebugLocation(244, 7);
+				DebugLocation(266, 7);
 				char_literal217=(IToken)Match(input,40,Follow._40_in_unaryExpressionNotPlusMinus2325); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_40.Add(char_literal217);
 
-				DebugLocation(244, 11);
+				DebugLocation(266, 11);
 				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus2327);
 				conditionalOrExpression218=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression218.Tree);
-				DebugLocation(244, 35);
+				DebugLocation(266, 35);
 				char_literal219=(IToken)Match(input,41,Follow._41_in_unaryExpressionNotPlusMinus2329); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal219);
 
@@ -8509,9 +8531,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 244:39: -> conditionalOrExpression
+				// 266:39: -> conditionalOrExpression
 				{
-					DebugLocation(244, 42);
+					DebugLocation(266, 42);
 					adaptor.AddChild(root_0, stream_conditionalOrExpression.NextTree());
 
 				}
@@ -8545,7 +8567,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 36, unaryExpressionNotPlusMinus_StartIndex); }
 
 		}
-		DebugLocation(245, 4);
+		DebugLocation(267, 4);
 		} finally { DebugExitRule(GrammarFileName, "unaryExpressionNotPlusMinus"); }
 		return retval;
 
@@ -8563,18 +8585,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred31_LTS_fragment", 67);
 		try
 		{
-			// LTS.g:90:7: ( '#' 'define' ID ( '-' )? INT ';' )
+			// LTS.g:112:7: ( '#' 'define' ID ( '-' )? INT ';' )
 			DebugEnterAlt(1);
-			// LTS.g:90:7: '#' 'define' ID ( '-' )? INT ';'
+			// LTS.g:112:7: '#' 'define' ID ( '-' )? INT ';'
 			{
-			DebugLocation(90, 7);
+			DebugLocation(112, 7);
 			Match(input,37,Follow._37_in_synpred31_LTS621); if (state.failed) return;
-			DebugLocation(90, 11);
+			DebugLocation(112, 11);
 			Match(input,71,Follow._71_in_synpred31_LTS623); if (state.failed) return;
-			DebugLocation(90, 20);
+			DebugLocation(112, 20);
 			Match(input,ID,Follow._ID_in_synpred31_LTS625); if (state.failed) return;
-			DebugLocation(90, 23);
-			// LTS.g:90:23: ( '-' )?
+			DebugLocation(112, 23);
+			// LTS.g:112:23: ( '-' )?
 			int alt70=2;
 			try { DebugEnterSubRule(70);
 			try { DebugEnterDecision(70, false);
@@ -8589,9 +8611,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:90:23: '-'
+				// LTS.g:112:23: '-'
 				{
-				DebugLocation(90, 23);
+				DebugLocation(112, 23);
 				Match(input,45,Follow._45_in_synpred31_LTS627); if (state.failed) return;
 
 				}
@@ -8600,9 +8622,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(70); }
 
-			DebugLocation(90, 28);
+			DebugLocation(112, 28);
 			Match(input,INT,Follow._INT_in_synpred31_LTS630); if (state.failed) return;
-			DebugLocation(90, 32);
+			DebugLocation(112, 32);
 			Match(input,52,Follow._52_in_synpred31_LTS632); if (state.failed) return;
 
 			}
@@ -8630,18 +8652,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred33_LTS_fragment", 69);
 		try
 		{
-			// LTS.g:91:7: ( '#' 'define' ID (v= 'true' |v= 'false' ) ';' )
+			// LTS.g:113:7: ( '#' 'define' ID (v= 'true' |v= 'false' ) ';' )
 			DebugEnterAlt(1);
-			// LTS.g:91:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
+			// LTS.g:113:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
 			{
-			DebugLocation(91, 7);
+			DebugLocation(113, 7);
 			Match(input,37,Follow._37_in_synpred33_LTS653); if (state.failed) return;
-			DebugLocation(91, 11);
+			DebugLocation(113, 11);
 			Match(input,71,Follow._71_in_synpred33_LTS655); if (state.failed) return;
-			DebugLocation(91, 20);
+			DebugLocation(113, 20);
 			Match(input,ID,Follow._ID_in_synpred33_LTS657); if (state.failed) return;
-			DebugLocation(91, 23);
-			// LTS.g:91:23: (v= 'true' |v= 'false' )
+			DebugLocation(113, 23);
+			// LTS.g:113:23: (v= 'true' |v= 'false' )
 			int alt71=2;
 			try { DebugEnterSubRule(71);
 			try { DebugEnterDecision(71, false);
@@ -8667,18 +8689,18 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:91:25: v= 'true'
+				// LTS.g:113:25: v= 'true'
 				{
-				DebugLocation(91, 26);
+				DebugLocation(113, 26);
 				v=(IToken)Match(input,78,Follow._78_in_synpred33_LTS663); if (state.failed) return;
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// LTS.g:91:36: v= 'false'
+				// LTS.g:113:36: v= 'false'
 				{
-				DebugLocation(91, 37);
+				DebugLocation(113, 37);
 				v=(IToken)Match(input,73,Follow._73_in_synpred33_LTS669); if (state.failed) return;
 
 				}
@@ -8687,7 +8709,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(71); }
 
-			DebugLocation(91, 48);
+			DebugLocation(113, 48);
 			Match(input,52,Follow._52_in_synpred33_LTS673); if (state.failed) return;
 
 			}
@@ -8713,16 +8735,16 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred35_LTS_fragment", 71);
 		try
 		{
-			// LTS.g:96:7: ( 'var' ID ( range )? '=' recordExpression ';' )
+			// LTS.g:118:7: ( 'var' ID ( range )? '=' recordExpression ';' )
 			DebugEnterAlt(1);
-			// LTS.g:96:7: 'var' ID ( range )? '=' recordExpression ';'
+			// LTS.g:118:7: 'var' ID ( range )? '=' recordExpression ';'
 			{
-			DebugLocation(96, 7);
+			DebugLocation(118, 7);
 			Match(input,79,Follow._79_in_synpred35_LTS727); if (state.failed) return;
-			DebugLocation(96, 13);
+			DebugLocation(118, 13);
 			Match(input,ID,Follow._ID_in_synpred35_LTS729); if (state.failed) return;
-			DebugLocation(96, 16);
-			// LTS.g:96:16: ( range )?
+			DebugLocation(118, 16);
+			// LTS.g:118:16: ( range )?
 			int alt72=2;
 			try { DebugEnterSubRule(72);
 			try { DebugEnterDecision(72, false);
@@ -8737,9 +8759,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:96:16: range
+				// LTS.g:118:16: range
 				{
-				DebugLocation(96, 16);
+				DebugLocation(118, 16);
 				PushFollow(Follow._range_in_synpred35_LTS731);
 				range();
 				PopFollow();
@@ -8751,14 +8773,14 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(72); }
 
-			DebugLocation(96, 23);
+			DebugLocation(118, 23);
 			Match(input,59,Follow._59_in_synpred35_LTS734); if (state.failed) return;
-			DebugLocation(96, 27);
+			DebugLocation(118, 27);
 			PushFollow(Follow._recordExpression_in_synpred35_LTS736);
 			recordExpression();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(96, 44);
+			DebugLocation(118, 44);
 			Match(input,52,Follow._52_in_synpred35_LTS738); if (state.failed) return;
 
 			}
@@ -8784,25 +8806,25 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred38_LTS_fragment", 74);
 		try
 		{
-			// LTS.g:97:7: ( 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';' )
+			// LTS.g:119:7: ( 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';' )
 			DebugEnterAlt(1);
-			// LTS.g:97:7: 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';'
+			// LTS.g:119:7: 'var' ID '[' expression ']' ( range )? ( '=' recordExpression )? ';'
 			{
-			DebugLocation(97, 7);
+			DebugLocation(119, 7);
 			Match(input,79,Follow._79_in_synpred38_LTS759); if (state.failed) return;
-			DebugLocation(97, 13);
+			DebugLocation(119, 13);
 			Match(input,ID,Follow._ID_in_synpred38_LTS761); if (state.failed) return;
-			DebugLocation(97, 16);
+			DebugLocation(119, 16);
 			Match(input,64,Follow._64_in_synpred38_LTS763); if (state.failed) return;
-			DebugLocation(97, 20);
+			DebugLocation(119, 20);
 			PushFollow(Follow._expression_in_synpred38_LTS765);
 			expression();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(97, 31);
+			DebugLocation(119, 31);
 			Match(input,67,Follow._67_in_synpred38_LTS767); if (state.failed) return;
-			DebugLocation(97, 35);
-			// LTS.g:97:35: ( range )?
+			DebugLocation(119, 35);
+			// LTS.g:119:35: ( range )?
 			int alt73=2;
 			try { DebugEnterSubRule(73);
 			try { DebugEnterDecision(73, false);
@@ -8817,9 +8839,9 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:97:35: range
+				// LTS.g:119:35: range
 				{
-				DebugLocation(97, 35);
+				DebugLocation(119, 35);
 				PushFollow(Follow._range_in_synpred38_LTS769);
 				range();
 				PopFollow();
@@ -8831,8 +8853,8 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(73); }
 
-			DebugLocation(97, 42);
-			// LTS.g:97:42: ( '=' recordExpression )?
+			DebugLocation(119, 42);
+			// LTS.g:119:42: ( '=' recordExpression )?
 			int alt74=2;
 			try { DebugEnterSubRule(74);
 			try { DebugEnterDecision(74, false);
@@ -8847,11 +8869,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// LTS.g:97:44: '=' recordExpression
+				// LTS.g:119:44: '=' recordExpression
 				{
-				DebugLocation(97, 44);
+				DebugLocation(119, 44);
 				Match(input,59,Follow._59_in_synpred38_LTS774); if (state.failed) return;
-				DebugLocation(97, 48);
+				DebugLocation(119, 48);
 				PushFollow(Follow._recordExpression_in_synpred38_LTS776);
 				recordExpression();
 				PopFollow();
@@ -8863,7 +8885,7 @@ public partial class LTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(74); }
 
-			DebugLocation(97, 68);
+			DebugLocation(119, 68);
 			Match(input,52,Follow._52_in_synpred38_LTS781); if (state.failed) return;
 
 			}
@@ -8889,13 +8911,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred45_LTS_fragment", 81);
 		try
 		{
-			// LTS.g:115:40: ( '|||' parallelExpr )
+			// LTS.g:137:40: ( '|||' parallelExpr )
 			DebugEnterAlt(1);
-			// LTS.g:115:40: '|||' parallelExpr
+			// LTS.g:137:40: '|||' parallelExpr
 			{
-			DebugLocation(115, 40);
+			DebugLocation(137, 40);
 			Match(input,84,Follow._84_in_synpred45_LTS1024); if (state.failed) return;
-			DebugLocation(115, 46);
+			DebugLocation(137, 46);
 			PushFollow(Follow._parallelExpr_in_synpred45_LTS1026);
 			parallelExpr();
 			PopFollow();
@@ -8924,12 +8946,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred46_LTS_fragment", 82);
 		try
 		{
-			// LTS.g:115:9: ( ( options {greedy=true; } : '|||' parallelExpr )+ )
+			// LTS.g:137:9: ( ( options {greedy=true; } : '|||' parallelExpr )+ )
 			DebugEnterAlt(1);
-			// LTS.g:115:9: ( options {greedy=true; } : '|||' parallelExpr )+
+			// LTS.g:137:9: ( options {greedy=true; } : '|||' parallelExpr )+
 			{
-			DebugLocation(115, 9);
-			// LTS.g:115:9: ( options {greedy=true; } : '|||' parallelExpr )+
+			DebugLocation(137, 9);
+			// LTS.g:137:9: ( options {greedy=true; } : '|||' parallelExpr )+
 			int cnt78=0;
 			try { DebugEnterSubRule(78);
 			while (true)
@@ -8949,11 +8971,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:115:40: '|||' parallelExpr
+					// LTS.g:137:40: '|||' parallelExpr
 					{
-					DebugLocation(115, 40);
+					DebugLocation(137, 40);
 					Match(input,84,Follow._84_in_synpred46_LTS1024); if (state.failed) return;
-					DebugLocation(115, 46);
+					DebugLocation(137, 46);
 					PushFollow(Follow._parallelExpr_in_synpred46_LTS1026);
 					parallelExpr();
 					PopFollow();
@@ -9002,13 +9024,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred49_LTS_fragment", 85);
 		try
 		{
-			// LTS.g:123:40: ( '||' externalChoiceExpr )
+			// LTS.g:145:40: ( '||' externalChoiceExpr )
 			DebugEnterAlt(1);
-			// LTS.g:123:40: '||' externalChoiceExpr
+			// LTS.g:145:40: '||' externalChoiceExpr
 			{
-			DebugLocation(123, 40);
+			DebugLocation(145, 40);
 			Match(input,83,Follow._83_in_synpred49_LTS1137); if (state.failed) return;
-			DebugLocation(123, 45);
+			DebugLocation(145, 45);
 			PushFollow(Follow._externalChoiceExpr_in_synpred49_LTS1139);
 			externalChoiceExpr();
 			PopFollow();
@@ -9037,12 +9059,12 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred50_LTS_fragment", 86);
 		try
 		{
-			// LTS.g:123:9: ( ( options {greedy=true; } : '||' externalChoiceExpr )+ )
+			// LTS.g:145:9: ( ( options {greedy=true; } : '||' externalChoiceExpr )+ )
 			DebugEnterAlt(1);
-			// LTS.g:123:9: ( options {greedy=true; } : '||' externalChoiceExpr )+
+			// LTS.g:145:9: ( options {greedy=true; } : '||' externalChoiceExpr )+
 			{
-			DebugLocation(123, 9);
-			// LTS.g:123:9: ( options {greedy=true; } : '||' externalChoiceExpr )+
+			DebugLocation(145, 9);
+			// LTS.g:145:9: ( options {greedy=true; } : '||' externalChoiceExpr )+
 			int cnt81=0;
 			try { DebugEnterSubRule(81);
 			while (true)
@@ -9062,11 +9084,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// LTS.g:123:40: '||' externalChoiceExpr
+					// LTS.g:145:40: '||' externalChoiceExpr
 					{
-					DebugLocation(123, 40);
+					DebugLocation(145, 40);
 					Match(input,83,Follow._83_in_synpred50_LTS1137); if (state.failed) return;
-					DebugLocation(123, 45);
+					DebugLocation(145, 45);
 					PushFollow(Follow._externalChoiceExpr_in_synpred50_LTS1139);
 					externalChoiceExpr();
 					PopFollow();
@@ -9118,29 +9140,29 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred57_LTS_fragment", 93);
 		try
 		{
-			// LTS.g:138:7: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' )
+			// LTS.g:160:7: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' )
 			DebugEnterAlt(1);
-			// LTS.g:138:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
+			// LTS.g:160:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 			{
-			DebugLocation(138, 7);
+			DebugLocation(160, 7);
 			Match(input,ID,Follow._ID_in_synpred57_LTS1336); if (state.failed) return;
-			DebugLocation(138, 10);
+			DebugLocation(160, 10);
 			Match(input,51,Follow._51_in_synpred57_LTS1338); if (state.failed) return;
-			DebugLocation(138, 14);
+			DebugLocation(160, 14);
 			Match(input,81,Follow._81_in_synpred57_LTS1340); if (state.failed) return;
-			DebugLocation(138, 19);
+			DebugLocation(160, 19);
 			PushFollow(Follow._additiveExpression_in_synpred57_LTS1344);
 			a=additiveExpression();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(138, 39);
+			DebugLocation(160, 39);
 			Match(input,48,Follow._48_in_synpred57_LTS1346); if (state.failed) return;
-			DebugLocation(138, 45);
+			DebugLocation(160, 45);
 			PushFollow(Follow._additiveExpression_in_synpred57_LTS1350);
 			b=additiveExpression();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(138, 65);
+			DebugLocation(160, 65);
 			Match(input,85,Follow._85_in_synpred57_LTS1352); if (state.failed) return;
 
 			}
@@ -9166,11 +9188,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred72_LTS_fragment", 108);
 		try
 		{
-			// LTS.g:182:11: ( statement )
+			// LTS.g:204:11: ( statement )
 			DebugEnterAlt(1);
-			// LTS.g:182:11: statement
+			// LTS.g:204:11: statement
 			{
-			DebugLocation(182, 11);
+			DebugLocation(204, 11);
 			PushFollow(Follow._statement_in_synpred72_LTS1747);
 			statement();
 			PopFollow();
@@ -9199,11 +9221,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred74_LTS_fragment", 110);
 		try
 		{
-			// LTS.g:186:16: ( ';' )
+			// LTS.g:208:16: ( ';' )
 			DebugEnterAlt(1);
-			// LTS.g:186:16: ';'
+			// LTS.g:208:16: ';'
 			{
-			DebugLocation(186, 13);
+			DebugLocation(208, 13);
 			Match(input,52,Follow._52_in_synpred74_LTS1784); if (state.failed) return;
 
 			}
@@ -9229,11 +9251,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred76_LTS_fragment", 112);
 		try
 		{
-			// LTS.g:187:23: ( ';' )
+			// LTS.g:209:23: ( ';' )
 			DebugEnterAlt(1);
-			// LTS.g:187:23: ';'
+			// LTS.g:209:23: ';'
 			{
-			DebugLocation(187, 20);
+			DebugLocation(209, 20);
 			Match(input,52,Follow._52_in_synpred76_LTS1796); if (state.failed) return;
 
 			}
@@ -9259,11 +9281,11 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred78_LTS_fragment", 114);
 		try
 		{
-			// LTS.g:188:26: ( ';' )
+			// LTS.g:210:26: ( ';' )
 			DebugEnterAlt(1);
-			// LTS.g:188:26: ';'
+			// LTS.g:210:26: ';'
 			{
-			DebugLocation(188, 23);
+			DebugLocation(210, 23);
 			Match(input,52,Follow._52_in_synpred78_LTS1808); if (state.failed) return;
 
 			}
@@ -9291,13 +9313,13 @@ public partial class LTSParser : Antlr.Runtime.Parser
 		TraceIn("synpred80_LTS_fragment", 116);
 		try
 		{
-			// LTS.g:193:75: ( 'else' s2= statement )
+			// LTS.g:215:75: ( 'else' s2= statement )
 			DebugEnterAlt(1);
-			// LTS.g:193:75: 'else' s2= statement
+			// LTS.g:215:75: 'else' s2= statement
 			{
-			DebugLocation(193, 75);
+			DebugLocation(215, 75);
 			Match(input,72,Follow._72_in_synpred80_LTS1865); if (state.failed) return;
-			DebugLocation(193, 84);
+			DebugLocation(215, 84);
 			PushFollow(Follow._statement_in_synpred80_LTS1869);
 			s2=statement();
 			PopFollow();
