@@ -70,6 +70,8 @@ namespace OBLAVIK.Common.Classes.Assertion
             public Node Parent;
             public int Index;
             public List<int> Next = new List<int>();
+            // the model step of each edge in Next (its event may differ from that node's Config's)
+            public List<ConfigurationBase> NextSteps = new List<ConfigurationBase>();
         }
 
         /// <summary>
@@ -123,6 +125,7 @@ namespace OBLAVIK.Common.Classes.Assertion
                     foreach (State q in BA.MakeOneMove(current.BAState, step.Key.GlobalEnv, step.Value))
                     {
                         current.Next.Add(AddNode(nodes, index, working, step.Key, q, current));
+                        current.NextSteps.Add(step.Key);
                     }
                 }
             }
@@ -143,10 +146,7 @@ namespace OBLAVIK.Common.Classes.Assertion
             }
             trace.Reverse();
             LoopIndex = trace.Count - 1;
-            foreach (Node n in PathBack(nodes, accepting))
-            {
-                trace.Add(n.Config);
-            }
+            trace.AddRange(PathBack(nodes, accepting));
             CounterExampleTrace = trace;
             VerificationResult = VerificationResultType.INVALID;
         }
@@ -249,9 +249,9 @@ namespace OBLAVIK.Common.Classes.Assertion
         }
 
         /// <summary>
-        /// The shortest path from the node back to itself (the node ends it).
+        /// The steps of the shortest path from the node back to itself (the last one reaches it).
         /// </summary>
-        private static List<Node> PathBack(List<Node> nodes, Node start)
+        private static List<ConfigurationBase> PathBack(List<Node> nodes, Node start)
         {
             Dictionary<int, int> parent = new Dictionary<int, int>();
             Queue<int> working = new Queue<int>();
@@ -263,11 +263,11 @@ namespace OBLAVIK.Common.Classes.Assertion
                 {
                     if (w == start.Index)
                     {
-                        List<Node> path = new List<Node>();
-                        path.Add(start);
+                        List<ConfigurationBase> path = new List<ConfigurationBase>();
+                        path.Add(Step(nodes[v], w));
                         for (int u = v; u != start.Index; u = parent[u])
                         {
-                            path.Add(nodes[u]);
+                            path.Add(Step(nodes[parent[u]], u));
                         }
                         path.Reverse();
                         return path;
@@ -279,7 +279,12 @@ namespace OBLAVIK.Common.Classes.Assertion
                     }
                 }
             }
-            return new List<Node>();
+            return new List<ConfigurationBase>();
+        }
+
+        private static ConfigurationBase Step(Node from, int to)
+        {
+            return from.NextSteps[from.Next.IndexOf(to)];
         }
 
         private sealed class SafetyNode
