@@ -12,6 +12,8 @@ using OBLAVIK.NC.LTS.NCException;
 
 using Antlr.Runtime.Tree;
 
+namespace OBLAVIK.NC.LTS.Parser
+{
 public partial class NCCompTreeWalker : TreeParser
 {
     #region Rules
@@ -38,7 +40,7 @@ public partial class NCCompTreeWalker : TreeParser
             if ((LA1_0 == COMPONENT_BLOCK_NODE))
             {
                 int LA1_1 = input.LA(2);
-                if ((LA1_1 == Token.DOWN))
+                if ((LA1_1 == TokenTypes.Down))
                 {
                     switch (input.LA(3))
                     {
@@ -101,17 +103,17 @@ public partial class NCCompTreeWalker : TreeParser
                     {
                     Match(input,COMPONENT_BLOCK_NODE,FOLLOW_COMPONENT_BLOCK_NODE_in_compBlockExpr454); 
 
-                    Match(input, Token.DOWN, null); 
+                    Match(input, TokenTypes.Down, null); 
                     PushFollow(FOLLOW_varDeclarationExpr_in_compBlockExpr459);
                     Dictionary<string, NCVariable> varDeclarationExpr1 = varDeclarationExpr();
-                    state.followingStackPointer--;
+                    state._fsp--;
 
 
                     // Every variable in one declaration is merged into the component at once. How
                     // a name clash with an existing variable is handled depends on AddVarList.
                     Comp.AddVarList(varDeclarationExpr1);
 
-                    Match(input, Token.UP, null); 
+                    Match(input, TokenTypes.Up, null); 
 
                     }
                     break;
@@ -120,12 +122,12 @@ public partial class NCCompTreeWalker : TreeParser
                     {
                     Match(input,COMPONENT_BLOCK_NODE,FOLLOW_COMPONENT_BLOCK_NODE_in_compBlockExpr468); 
 
-                    Match(input, Token.DOWN, null); 
+                    Match(input, TokenTypes.Down, null); 
                     PushFollow(FOLLOW_varAssignExpr_in_compBlockExpr470);
                     varAssignExpr();
-                    state.followingStackPointer--;
+                    state._fsp--;
 
-                    Match(input, Token.UP, null); 
+                    Match(input, TokenTypes.Up, null); 
 
 
                     }
@@ -135,10 +137,10 @@ public partial class NCCompTreeWalker : TreeParser
                     {
                     Match(input,COMPONENT_BLOCK_NODE,FOLLOW_COMPONENT_BLOCK_NODE_in_compBlockExpr478); 
 
-                    Match(input, Token.DOWN, null); 
+                    Match(input, TokenTypes.Down, null); 
                     PushFollow(FOLLOW_commandBlockExpr_in_compBlockExpr483);
                     OBLAVIK.NC.LTS.Parser.CommandImpl commandBlockExpr2 = commandBlockExpr();
-                    state.followingStackPointer--;
+                    state._fsp--;
 
 
                      // Dictionary.Add throws ArgumentException on a duplicate FullName. That
@@ -146,7 +148,7 @@ public partial class NCCompTreeWalker : TreeParser
                      // it into an NCParsingException.
                      Comp.CommandList.Add(commandBlockExpr2.FullName, commandBlockExpr2);
 
-                    Match(input, Token.UP, null); 
+                    Match(input, TokenTypes.Up, null); 
 
                     }
                     break;
@@ -155,17 +157,17 @@ public partial class NCCompTreeWalker : TreeParser
                     {
                     Match(input,COMPONENT_BLOCK_NODE,FOLLOW_COMPONENT_BLOCK_NODE_in_compBlockExpr490); 
 
-                    Match(input, Token.DOWN, null); 
+                    Match(input, TokenTypes.Down, null); 
                     PushFollow(FOLLOW_eventBlockExpr_in_compBlockExpr495);
                     OBLAVIK.NC.LTS.Parser.EventImpl eventBlockExpr3 = eventBlockExpr();
-                    state.followingStackPointer--;
+                    state._fsp--;
 
 
                      // Events are keyed by FullName, the same way as commands, so two events with
                      // the same full name throw from Dictionary.Add.
                      Comp.EventList.Add(eventBlockExpr3.FullName, eventBlockExpr3);
 
-                    Match(input, Token.UP, null); 
+                    Match(input, TokenTypes.Up, null); 
 
                     }
                     break;
@@ -174,17 +176,17 @@ public partial class NCCompTreeWalker : TreeParser
                     {
                     Match(input,COMPONENT_BLOCK_NODE,FOLLOW_COMPONENT_BLOCK_NODE_in_compBlockExpr503); 
 
-                    Match(input, Token.DOWN, null); 
+                    Match(input, TokenTypes.Down, null); 
                     PushFollow(FOLLOW_taskBlockExpr_in_compBlockExpr508);
                     OBLAVIK.NC.LTS.Parser.TaskImpl taskBlockExpr4 = taskBlockExpr();
-                    state.followingStackPointer--;
+                    state._fsp--;
 
 
                       // Tasks are keyed by Name, not FullName. A second task body with the same
                       // name throws from Dictionary.Add.
                       Comp.TaskList.Add(taskBlockExpr4.Name, taskBlockExpr4);
 
-                    Match(input, Token.UP, null); 
+                    Match(input, TokenTypes.Up, null); 
 
                     }
                     break;
@@ -193,10 +195,10 @@ public partial class NCCompTreeWalker : TreeParser
                     {
                     Match(input,COMPONENT_BLOCK_NODE,FOLLOW_COMPONENT_BLOCK_NODE_in_compBlockExpr516); 
 
-                    Match(input, Token.DOWN, null); 
+                    Match(input, TokenTypes.Down, null); 
                     PushFollow(FOLLOW_taskDeclarationExpr_in_compBlockExpr521);
                     string taskDeclarationExpr5 = taskDeclarationExpr();
-                    state.followingStackPointer--;
+                    state._fsp--;
 
 
                      // A task declaration uses its name as both key and value, so TaskDefList
@@ -204,7 +206,7 @@ public partial class NCCompTreeWalker : TreeParser
                      // throws.
                      Comp.TaskDefList.Add(taskDeclarationExpr5, taskDeclarationExpr5);
 
-                    Match(input, Token.UP, null); 
+                    Match(input, TokenTypes.Up, null); 
 
                     }
                     break;
@@ -244,12 +246,12 @@ public partial class NCCompTreeWalker : TreeParser
             }
             Match(input,VAR_DECLAR_NODE,FOLLOW_VAR_DECLAR_NODE_in_varDeclarationExpr539); 
 
-            Match(input, Token.DOWN, null); 
+            Match(input, TokenTypes.Down, null); 
             PushFollow(FOLLOW_dataType_in_varDeclarationExpr543);
             // The data type is parsed once and passed to every element, so all names in one
             // declaration share the same type.
             dataType6 = dataType();
-            state.followingStackPointer--;
+            state._fsp--;
 
             // cnt2 counts the elements matched. The grammar's + means at least one element is
             // required.
@@ -268,7 +270,7 @@ public partial class NCCompTreeWalker : TreeParser
        		    {
        		        PushFollow(FOLLOW_varDeclarationElementExpr_in_varDeclarationExpr548);
        		        varDeclarationElementExpr7 = this.varDeclarationElementExpr(dataType6);
-       		        state.followingStackPointer--;
+       		        state._fsp--;
 
 
        		        Result.Add(varDeclarationElementExpr7.Name, varDeclarationElementExpr7);
@@ -288,7 +290,7 @@ public partial class NCCompTreeWalker : TreeParser
        		    cnt2++;
        	    }
 
-            Match(input, Token.UP, null); 
+            Match(input, TokenTypes.Up, null); 
         }
         catch (RecognitionException re) 
     	{
@@ -321,7 +323,7 @@ public partial class NCCompTreeWalker : TreeParser
             {
             Match(input,VAR_DECLAR_ELEMENT_NODE,FOLLOW_VAR_DECLAR_ELEMENT_NODE_in_varDeclarationElementExpr573); 
 
-            Match(input, Token.DOWN, null); 
+            Match(input, TokenTypes.Down, null); 
             VAR8=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_varDeclarationElementExpr577); 
 
 
@@ -397,7 +399,7 @@ public partial class NCCompTreeWalker : TreeParser
                     {
                     PushFollow(FOLLOW_mathExpr_in_varDeclarationElementExpr591);
                     mathExpr9 = mathExpr();
-                    state.followingStackPointer--;
+                    state._fsp--;
 
 
                                 // The type is recorded only when an initialiser is present,
@@ -428,7 +430,7 @@ public partial class NCCompTreeWalker : TreeParser
             }
 
 
-            Match(input, Token.UP, null); 
+            Match(input, TokenTypes.Up, null); 
 
             }
 
@@ -462,16 +464,16 @@ public partial class NCCompTreeWalker : TreeParser
             {
             Match(input,VAR_ASSIGN_NODE,FOLLOW_VAR_ASSIGN_NODE_in_varAssignExpr611); 
 
-            Match(input, Token.DOWN, null); 
+            Match(input, TokenTypes.Down, null); 
             VAR10=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_varAssignExpr615); 
             PushFollow(FOLLOW_mathExpr_in_varAssignExpr619);
             mathExpr11 = mathExpr();
-            state.followingStackPointer--;
+            state._fsp--;
 
 
             // The subtree is fully matched before any semantic check, so a malformed tree is
             // reported as a parse error ahead of any undeclared-variable error.
-            Match(input, Token.UP, null); 
+            Match(input, TokenTypes.Up, null); 
 
             			 string curStatement;
             			// An empty statementPhrases stack means the assignment is directly in a
@@ -1087,4 +1089,5 @@ public partial class NCCompTreeWalker : TreeParser
     // $ANTLR end "varAssignExpr"
 
     #endregion
+}
 }

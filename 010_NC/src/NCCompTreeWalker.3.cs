@@ -2,7 +2,6 @@
 #pragma warning disable 162
 
 using System.Collections.Generic;
-using OBLAVIK.NC.LTS.Models;
 using OBLAVIK.NC.LTS.NCException;
 using OBLAVIK.NC.LTS.Parser;
 using System.Windows.Forms;
@@ -14,6 +13,8 @@ using Hashtable = System.Collections.Hashtable;
 
 using Antlr.Runtime.Tree;
 
+namespace OBLAVIK.NC.LTS.Parser
+{
 public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
 {
     // $ANTLR start "commandBlockExpr"
@@ -22,8 +23,8 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
       // Result returned when a backtracking pass stops early; it is replaced by CurrentC only
       // after the whole subtree and the checks below succeed.
       CommandImpl cmd = new CommandImpl();
-      IIntStream input = this.Input;
-      int commandBlockExpr_StartIndex = input.Index();
+      IIntStream input = this.input;
+      int commandBlockExpr_StartIndex = input.Index;
       CommonTree a = null;
       CommonTree i = null;
       CommonTree b = null;
@@ -75,10 +76,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,COMMAND_NODE,FOLLOW_COMMAND_NODE_in_commandBlockExpr650);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_dataType_in_commandBlockExpr654);
         	    	Type1 = dataType();
-        	    	state.followingStackPointer--;
+        	    	state._fsp--;
         	    	a = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_commandBlockExpr659);
         	    	// Scope becomes "<interface>_<command>", for example interface Send with
         	    	// command start gives "Send_start". It is set before the argument list and
@@ -101,7 +102,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    	        {
         	    	        	PushFollow(FOLLOW_argumentListExpr_in_commandBlockExpr673);
         	    	        	Args2 = argumentListExpr();
-        	    	        	state.followingStackPointer--;
+        	    	        	state._fsp--;
         	    	        	CurrentC.Args = Args2;
 
         	    	        }
@@ -129,10 +130,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
 
         	    	    PushFollow(FOLLOW_funcBlockExpr_in_commandBlockExpr680);
         	    	    funcBlockExpr();
-        	    	    state.followingStackPointer--;
+        	    	    state._fsp--;
         	    	} while (true);
 
-        	    	Match(input, Token.UP, null);
+        	    	Match(input, TokenTypes.Up, null);
 
         	    	{
         	    	  
@@ -165,10 +166,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,COMMAND_ASYNC_NODE,FOLLOW_COMMAND_ASYNC_NODE_in_commandBlockExpr692);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_dataType_in_commandBlockExpr696);
         	    	Type3 = dataType();
-        	    	state.followingStackPointer--;
+        	    	state._fsp--;
         	    	b = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_commandBlockExpr701);
         	    	// The async branch mirrors the branch above, and in addition sets IsAsync.
         	    	Scope = b.Text;
@@ -187,7 +188,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    	        {
         	    	        	PushFollow(FOLLOW_argumentListExpr_in_commandBlockExpr715);
         	    	        	Args4 = argumentListExpr();
-        	    	        	state.followingStackPointer--;
+        	    	        	state._fsp--;
         	    	        	CurrentC.Args = Args4;
 
         	    	        }
@@ -212,10 +213,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
 
         	    	    PushFollow(FOLLOW_funcBlockExpr_in_commandBlockExpr722);
         	    	    funcBlockExpr();
-        	    	    state.followingStackPointer--;
+        	    	    state._fsp--;
         	    	} while (true);
 
-        	    	Match(input, Token.UP, null);
+        	    	Match(input, TokenTypes.Up, null);
 
         	    	{
         	    	  
@@ -263,8 +264,8 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
       // Returned empty when a backtracking pass stops early. On success it is replaced by
       // CurrentE.
       EventImpl evt = new EventImpl();
-      IIntStream input = this.Input;
-      int eventBlockExpr_StartIndex = input.Index();
+      IIntStream input = this.input;
+      int eventBlockExpr_StartIndex = input.Index;
       CommonTree a = null;
       CommonTree i = null;
       CommonTree d = null;
@@ -310,10 +311,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,EVENT_NODE,FOLLOW_EVENT_NODE_in_eventBlockExpr753);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_dataType_in_eventBlockExpr757);
         	    	Type5 = dataType();
-        	    	state.followingStackPointer--;
+        	    	state._fsp--;
         	    	a = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_eventBlockExpr762);
         	    	// Scope becomes "<interface>_<event>" while the body is walked, for example
         	    	// "Timer_fired".
@@ -333,7 +334,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    	        {
         	    	        	PushFollow(FOLLOW_argumentListExpr_in_eventBlockExpr776);
         	    	        	Args6 = argumentListExpr();
-        	    	        	state.followingStackPointer--;
+        	    	        	state._fsp--;
         	    	        	CurrentE.Args = Args6;
 
         	    	        }
@@ -358,10 +359,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
 
         	    	    PushFollow(FOLLOW_funcBlockExpr_in_eventBlockExpr781);
         	    	    funcBlockExpr();
-        	    	    state.followingStackPointer--;
+        	    	    state._fsp--;
         	    	} while (true);
 
-        	    	Match(input, Token.UP, null);
+        	    	Match(input, TokenTypes.Up, null);
 
         	    	{
         	    	  
@@ -389,10 +390,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,EVENT_ASYNC_NODE,FOLLOW_EVENT_ASYNC_NODE_in_eventBlockExpr792);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_dataType_in_eventBlockExpr796);
         	    	Type7 = dataType();
-        	    	state.followingStackPointer--;
+        	    	state._fsp--;
         	    	// d and e play the roles that a and i play in the synchronous branch. e is a
         	    	// tree node, so the catch variable is named e_ to keep the two apart.
         	    	d = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_eventBlockExpr801);
@@ -412,7 +413,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    	        {
         	    	        	PushFollow(FOLLOW_argumentListExpr_in_eventBlockExpr815);
         	    	        	Args8 = argumentListExpr();
-        	    	        	state.followingStackPointer--;
+        	    	        	state._fsp--;
         	    	        	CurrentE.Args = Args8;
 
         	    	        }
@@ -437,10 +438,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
 
         	    	    PushFollow(FOLLOW_funcBlockExpr_in_eventBlockExpr820);
         	    	    funcBlockExpr();
-        	    	    state.followingStackPointer--;
+        	    	    state._fsp--;
         	    	} while (true);
 
-        	    	Match(input, Token.UP, null);
+        	    	Match(input, TokenTypes.Up, null);
 
         	    	{
         	    	  
@@ -485,8 +486,8 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
     {
       // Returned empty when a backtracking pass stops early. Otherwise it is replaced by CurrentT.
       TaskImpl tas = new TaskImpl();
-      IIntStream input = this.Input;
-      int taskBlockExpr_StartIndex = input.Index();
+      IIntStream input = this.input;
+      int taskBlockExpr_StartIndex = input.Index;
       CommonTree a = null;
 
       // Pushed so that body statements and variable lists go to CurrentT.
@@ -501,7 +502,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         {
         	Match(input,TASK_NODE,FOLLOW_TASK_NODE_in_taskBlockExpr847);
 
-        	Match(input, Token.DOWN, null);
+        	Match(input, TokenTypes.Down, null);
         	a = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_taskBlockExpr852);
         	// A task's Scope is just its name, with no interface prefix, unlike commands and
         	// events.
@@ -523,10 +524,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
 
         	    PushFollow(FOLLOW_funcBlockExpr_in_taskBlockExpr858);
         	    funcBlockExpr();
-        	    state.followingStackPointer--;
+        	    state._fsp--;
         	} while (true);
 
-        	Match(input, Token.UP, null);
+        	Match(input, TokenTypes.Up, null);
 
         	{
         	  
@@ -558,8 +559,8 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
       // Returns the declared task name. On a backtracking skip it returns the initial empty
       // string.
       string name = "";
-      IIntStream input = this.Input;
-      int taskDeclarationExpr_StartIndex = input.Index();
+      IIntStream input = this.input;
+      int taskDeclarationExpr_StartIndex = input.Index;
       CommonTree a = null;
 
       try 
@@ -571,7 +572,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         {
         	Match(input,TASK_DECLAR_NODE,FOLLOW_TASK_DECLAR_NODE_in_taskDeclarationExpr878);
 
-        	Match(input, Token.DOWN, null);
+        	Match(input, TokenTypes.Down, null);
         	a = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_taskDeclarationExpr883);
         	name = a.Text;
         	{
@@ -582,7 +583,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    throw new TaskDefDuplicatedDeclaredException(name, FileName);
         	  }
         	}
-        	Match(input, Token.UP, null);
+        	Match(input, TokenTypes.Up, null);
 
         }
       }
@@ -599,8 +600,8 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
     // $ANTLR start "funcBlockExpr"
     public void funcBlockExpr()
     {
-      IIntStream input = this.Input;
-      int funcBlockExpr_StartIndex = input.Index();
+      IIntStream input = this.input;
+      int funcBlockExpr_StartIndex = input.Index;
       // Only one of these is set, depending on which of the eight alternatives dfa30 predicts.
       Dictionary<string,NCVariable> vars = null;
       CallStatement call = null;
@@ -626,11 +627,11 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,FUNC_BLOCK_NODE,FOLLOW_FUNC_BLOCK_NODE_in_funcBlockExpr900);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_varDeclarationExpr_in_funcBlockExpr904);
         	    	vars = varDeclarationExpr();
-        	    	state.followingStackPointer--;
-        	    	Match(input, Token.UP, null);
+        	    	state._fsp--;
+        	    	Match(input, TokenTypes.Up, null);
         	    	{
         	    	  
         	    	  // An open if/else/while/for takes priority. The innermost one on
@@ -686,11 +687,11 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,FUNC_BLOCK_NODE,FOLLOW_FUNC_BLOCK_NODE_in_funcBlockExpr911);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_varAssignExpr_in_funcBlockExpr915);
         	    	varAssignExpr();
-        	    	state.followingStackPointer--;
-        	    	Match(input, Token.UP, null);
+        	    	state._fsp--;
+        	    	Match(input, TokenTypes.Up, null);
 
         	    }
         	    // An assignment is not added here to any statement list. Whatever it records is
@@ -700,11 +701,11 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,FUNC_BLOCK_NODE,FOLLOW_FUNC_BLOCK_NODE_in_funcBlockExpr922);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_commandCallExpr_in_funcBlockExpr926);
         	    	call = commandCallExpr();
-        	    	state.followingStackPointer--;
-        	    	Match(input, Token.UP, null);
+        	    	state._fsp--;
+        	    	Match(input, TokenTypes.Up, null);
         	    	{
         	    	  
         	    	  // The same routing as for variable lists: the innermost open statement comes
@@ -753,11 +754,11 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,FUNC_BLOCK_NODE,FOLLOW_FUNC_BLOCK_NODE_in_funcBlockExpr933);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_eventSignalExpr_in_funcBlockExpr937);
         	    	sign = eventSignalExpr();
-        	    	state.followingStackPointer--;
-        	    	Match(input, Token.UP, null);
+        	    	state._fsp--;
+        	    	Match(input, TokenTypes.Up, null);
         	    	{
         	    	  
         	    	  if (statementPhrases.Count > 0)
@@ -804,11 +805,11 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,FUNC_BLOCK_NODE,FOLLOW_FUNC_BLOCK_NODE_in_funcBlockExpr944);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_taskPostExpr_in_funcBlockExpr948);
         	    	post = taskPostExpr();
-        	    	state.followingStackPointer--;
-        	    	Match(input, Token.UP, null);
+        	    	state._fsp--;
+        	    	Match(input, TokenTypes.Up, null);
         	    	{
         	    	  
         	    	  if (statementPhrases.Count > 0)
@@ -855,14 +856,14 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,FUNC_BLOCK_NODE,FOLLOW_FUNC_BLOCK_NODE_in_funcBlockExpr956);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_ifExpr_in_funcBlockExpr960);
         	    	// A nested if is added to its container only after ifExpr returns. This relies
         	    	// on ifExpr having popped its own entry from statementPhrases, so that Peek
         	    	// here sees the enclosing one.
         	    	i = ifExpr();
-        	    	state.followingStackPointer--;
-        	    	Match(input, Token.UP, null);
+        	    	state._fsp--;
+        	    	Match(input, TokenTypes.Up, null);
         	    	{
         	    	  
         	    	  if (statementPhrases.Count > 0)
@@ -909,13 +910,13 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,FUNC_BLOCK_NODE,FOLLOW_FUNC_BLOCK_NODE_in_funcBlockExpr968);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_whileExpr_in_funcBlockExpr972);
         	    	// As with if, whileExpr must leave statementPhrases as it found it, or this
         	    	// while is added to itself instead of its parent.
         	    	w = whileExpr();
-        	    	state.followingStackPointer--;
-        	    	Match(input, Token.UP, null);
+        	    	state._fsp--;
+        	    	Match(input, TokenTypes.Up, null);
         	    	{
         	    	  
         	    	  if (statementPhrases.Count > 0)
@@ -962,12 +963,12 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
         	    {
         	    	Match(input,FUNC_BLOCK_NODE,FOLLOW_FUNC_BLOCK_NODE_in_funcBlockExpr980);
 
-        	    	Match(input, Token.DOWN, null);
+        	    	Match(input, TokenTypes.Down, null);
         	    	PushFollow(FOLLOW_forExpr_in_funcBlockExpr984);
         	    	// forExpr must also restore statementPhrases before the routing below.
         	    	f = forExpr();
-        	    	state.followingStackPointer--;
-        	    	Match(input, Token.UP, null);
+        	    	state._fsp--;
+        	    	Match(input, TokenTypes.Up, null);
         	    	{
         	    	  
         	    	  if (statementPhrases.Count > 0)
@@ -1024,4 +1025,5 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser
       return ;
     }
     // $ANTLR end "funcBlockExpr"
+}
 }

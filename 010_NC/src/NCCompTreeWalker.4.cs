@@ -8,6 +8,8 @@ using OBLAVIK.NC.LTS.Parser.NCExpressions;
 using Antlr.Runtime;
 using Antlr.Runtime.Tree;
 
+namespace OBLAVIK.NC.LTS.Parser
+{
 public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
 
 /// <summary>
@@ -17,7 +19,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.CallStatement  commandCallExpr() {
 OBLAVIK.NC.LTS.Parser.CallStatement s = new OBLAVIK.NC.LTS.Parser.CallStatement();
-	input.Index();
+	input.Index;
 
 	CommonTree i = null;
 	CommonTree n = null;
@@ -30,7 +32,7 @@ OBLAVIK.NC.LTS.Parser.CallStatement s = new OBLAVIK.NC.LTS.Parser.CallStatement(
 
 		Match(input,COMMAND_CALL_NODE,FOLLOW_COMMAND_CALL_NODE_in_commandCallExpr1011); 
 
-		Match(input, Token.DOWN, null); 
+		Match(input, TokenTypes.Down, null); 
 		i=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_commandCallExpr1015); 
 		n=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_commandCallExpr1019); 
 		// The value list is optional. It is parsed only when the next node is VALUE_LIST_NODE, so
@@ -47,7 +49,7 @@ OBLAVIK.NC.LTS.Parser.CallStatement s = new OBLAVIK.NC.LTS.Parser.CallStatement(
 			{
 			PushFollow(FOLLOW_valueListExpr_in_commandCallExpr1024);
 			instanceValueList = valueListExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 
 			s.ValueList = instanceValueList;
 			}
@@ -55,7 +57,7 @@ OBLAVIK.NC.LTS.Parser.CallStatement s = new OBLAVIK.NC.LTS.Parser.CallStatement(
 
 		}
 
-		Match(input, Token.UP, null); 
+		Match(input, TokenTypes.Up, null); 
 
 		// The names are read only after the closing UP has matched. A subtree with missing VAR
 		// children fails inside Match and never reaches this point.
@@ -78,7 +80,7 @@ OBLAVIK.NC.LTS.Parser.CallStatement s = new OBLAVIK.NC.LTS.Parser.CallStatement(
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.SignalStatement  eventSignalExpr() {
 OBLAVIK.NC.LTS.Parser.SignalStatement s = new OBLAVIK.NC.LTS.Parser.SignalStatement();
-	input.Index();
+	input.Index;
 
 	CommonTree i = null;
 	CommonTree n = null;
@@ -89,7 +91,7 @@ OBLAVIK.NC.LTS.Parser.SignalStatement s = new OBLAVIK.NC.LTS.Parser.SignalStatem
 
 		Match(input,EVENT_SIGNAL_NODE,FOLLOW_EVENT_SIGNAL_NODE_in_eventSignalExpr1050); 
 
-		Match(input, Token.DOWN, null); 
+		Match(input, TokenTypes.Down, null); 
 		i=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_eventSignalExpr1054); 
 		n=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_eventSignalExpr1058); 
 		int alt11=2;
@@ -104,7 +106,7 @@ OBLAVIK.NC.LTS.Parser.SignalStatement s = new OBLAVIK.NC.LTS.Parser.SignalStatem
 			{
 			PushFollow(FOLLOW_valueListExpr_in_eventSignalExpr1063);
 			instanceValueList = valueListExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 
 			s.ValueList = instanceValueList;
 			}
@@ -112,7 +114,7 @@ OBLAVIK.NC.LTS.Parser.SignalStatement s = new OBLAVIK.NC.LTS.Parser.SignalStatem
 
 		}
 
-		Match(input, Token.UP, null); 
+		Match(input, TokenTypes.Up, null); 
 
 		s.InterfaceName = i.Text;
 				s.EventName = n.Text;
@@ -133,7 +135,7 @@ OBLAVIK.NC.LTS.Parser.SignalStatement s = new OBLAVIK.NC.LTS.Parser.SignalStatem
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.PostStatement  taskPostExpr() {
 OBLAVIK.NC.LTS.Parser.PostStatement p = new OBLAVIK.NC.LTS.Parser.PostStatement();
-	input.Index();
+	input.Index;
 
 	CommonTree t = null;
 	
@@ -143,10 +145,10 @@ OBLAVIK.NC.LTS.Parser.PostStatement p = new OBLAVIK.NC.LTS.Parser.PostStatement(
 		{
 		Match(input,TASK_POST_NODE,FOLLOW_TASK_POST_NODE_in_taskPostExpr1085); 
 
-		Match(input, Token.DOWN, null); 
+		Match(input, TokenTypes.Down, null); 
 		t=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_taskPostExpr1089); 
 
-		Match(input, Token.UP, null); 
+		Match(input, TokenTypes.Up, null); 
 
 		// This check runs after the subtree has been fully matched. TaskNotDeclaredException is
 		// not a RecognitionException, so it passes through the catch below unwrapped.
@@ -175,7 +177,7 @@ OBLAVIK.NC.LTS.Parser.PostStatement p = new OBLAVIK.NC.LTS.Parser.PostStatement(
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.IfStatement  ifExpr() {
 OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
-	input.Index();
+	input.Index;
 
 	OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression instanceCondition = null;
 	OBLAVIK.NC.LTS.Parser.ElseStatement instanceElseStatements = null;
@@ -211,17 +213,17 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 			{
 			Match(input,IF_EXPR_SHORT_NODE,FOLLOW_IF_EXPR_SHORT_NODE_in_ifExpr1118); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			PushFollow(FOLLOW_mathExpr_in_ifExpr1123);
 			instanceCondition = mathExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 
 			// The condition is attached before the body is walked, so nested statements already
 			// see an IfStatement that has its condition set.
 			CurrentIf.SetCondition(instanceCondition);
 			PushFollow(FOLLOW_funcBlockExpr_in_ifExpr1137);
 			funcBlockExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 
 			int alt16=2;
 			int LA16_0 = input.LA(1);
@@ -237,7 +239,7 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 				{
 				PushFollow(FOLLOW_elseExpr_in_ifExpr1152);
 				instanceElseStatements = elseExpr();
-				state.followingStackPointer--;
+				state._fsp--;
 
 				CurrentIf.SetElseStatements(instanceElseStatements);
 				}
@@ -245,7 +247,7 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 
 			}
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			// s is swapped for CurrentIf only here. If a nested if or else reassigned CurrentIf
 			// during the body, the swap picks up whatever the field holds at this moment.
@@ -258,10 +260,10 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 			{
 			Match(input,IF_EXPR_LONG_NODE,FOLLOW_IF_EXPR_LONG_NODE_in_ifExpr1163); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			PushFollow(FOLLOW_mathExpr_in_ifExpr1168);
 			instanceFirst = mathExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 
 			CurrentIf.SetCondition(instanceFirst);
 			// This is a one-or-more loop. A long-form if with zero FUNC_BLOCK_NODE children raises
@@ -280,7 +282,7 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 				{
 					PushFollow(FOLLOW_funcBlockExpr_in_ifExpr1179);
 					funcBlockExpr();
-					state.followingStackPointer--;
+					state._fsp--;
 				}
 				else
 				{
@@ -307,7 +309,7 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 				{
 				PushFollow(FOLLOW_elseExpr_in_ifExpr1192);
 				instanceFirstElse = elseExpr();
-				state.followingStackPointer--;
+				state._fsp--;
 
 				CurrentIf.SetElseStatements(instanceFirstElse);
 				}
@@ -315,7 +317,7 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 
 			}
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			s = CurrentIf;
 					statementPhrases.Pop();
@@ -340,7 +342,7 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.ElseStatement  elseExpr() {
 OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement();
-	input.Index();
+	input.Index;
  // The push and the reset of CurrentElse happen before the try, so the Pop below is skipped
  // whenever the rule exits early or throws.
  statementPhrases.Push("else"); CurrentElse = new OBLAVIK.NC.LTS.Parser.ElseStatement(); 
@@ -370,12 +372,12 @@ OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement(
 			{
 			Match(input,ELSE_EXPR_SHORT_NODE,FOLLOW_ELSE_EXPR_SHORT_NODE_in_elseExpr1220); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			PushFollow(FOLLOW_funcBlockExpr_in_elseExpr1223);
 			funcBlockExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			s = CurrentElse;
 					statementPhrases.Pop();
@@ -386,7 +388,7 @@ OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement(
 			{
 			Match(input,ELSE_EXPR_LONG_NODE,FOLLOW_ELSE_EXPR_LONG_NODE_in_elseExpr1231); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			int cnt20=0;
 			do 
 			{
@@ -401,7 +403,7 @@ OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement(
 				{
 					PushFollow(FOLLOW_funcBlockExpr_in_elseExpr1234);
 					funcBlockExpr();
-					state.followingStackPointer--;
+					state._fsp--;
 				}
 				else
 				{
@@ -416,7 +418,7 @@ OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement(
 				cnt20++;
 			} while (true);
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			s = CurrentElse;
 					statementPhrases.Pop();	
@@ -441,7 +443,7 @@ OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement(
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.WhileStatement  whileExpr() {
 OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatement();
-	input.Index();
+	input.Index;
 
 	OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression instanceWhileCon = null;
 	OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression instanceCon = null;
@@ -475,16 +477,16 @@ OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatemen
 			{
 			Match(input,WHILE_EXPR_SHORT_NODE,FOLLOW_WHILE_EXPR_SHORT_NODE_in_whileExpr1262); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			PushFollow(FOLLOW_mathExpr_in_whileExpr1267);
 			instanceWhileCon = mathExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 			CurrentWhile.SetCondition(instanceWhileCon);
 			PushFollow(FOLLOW_funcBlockExpr_in_whileExpr1271);
 			funcBlockExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			s = CurrentWhile;
 					statementPhrases.Pop();
@@ -495,10 +497,10 @@ OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatemen
 			{
 			Match(input,WHILE_EXPR_LONG_NODE,FOLLOW_WHILE_EXPR_LONG_NODE_in_whileExpr1279); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			PushFollow(FOLLOW_mathExpr_in_whileExpr1285);
 			instanceCon = mathExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 			CurrentWhile.SetCondition(instanceCon);
 			int cnt22=0;
 			do 
@@ -514,7 +516,7 @@ OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatemen
 				{
 					PushFollow(FOLLOW_funcBlockExpr_in_whileExpr1290);
 					funcBlockExpr();
-					state.followingStackPointer--;
+					state._fsp--;
 				}
 				else
 				{
@@ -529,7 +531,7 @@ OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatemen
 				cnt22++;
 			} while (true);
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			s = CurrentWhile;
 					statementPhrases.Pop();
@@ -555,7 +557,7 @@ OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatemen
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.ForStatement  forExpr() {
 OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
-	input.Index();
+	input.Index;
 
 	OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression instanceCondition = null;
 	List<OBLAVIK.NC.LTS.Parser.Statement> instanceStatements = null;
@@ -589,7 +591,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 			{
 			Match(input,FOR_EXPR_SHORT_NODE,FOLLOW_FOR_EXPR_SHORT_NODE_in_forExpr1318); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			int alt24=2;
 			int LA24_0 = input.LA(1);
 			// A pre-list starts with either a variable declaration or an assignment list.
@@ -604,7 +606,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 				{
 				PushFollow(FOLLOW_forPreListExpr_in_forExpr1321);
 				forPreListExpr();
-				state.followingStackPointer--;
+				state._fsp--;
 
 				}
 				break;
@@ -625,7 +627,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 				{
 				PushFollow(FOLLOW_mathExpr_in_forExpr1337);
 				instanceCondition = mathExpr();
-				state.followingStackPointer--;
+				state._fsp--;
 
 				CurrentFor.SetCondition(instanceCondition);
 				}
@@ -647,7 +649,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 				{
 				PushFollow(FOLLOW_forPostListExpr_in_forExpr1354);
 				instanceStatements = forPostListExpr();
-				state.followingStackPointer--;
+				state._fsp--;
 
 				CurrentFor.SetPostStatements(instanceStatements);
 				}
@@ -657,9 +659,9 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 
 			PushFollow(FOLLOW_funcBlockExpr_in_forExpr1368);
 			funcBlockExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			s = CurrentFor;
 					statementPhrases.Pop();
@@ -670,7 +672,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 			{
 			Match(input,FOR_EXPR_LONG_NODE,FOLLOW_FOR_EXPR_LONG_NODE_in_forExpr1376); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			int alt28=2;
 			int LA28_0 = input.LA(1);
 			if ( (LA28_0 == VAR_DECLAR_NODE || LA28_0 == FOR_PRE_ASSIGN_LIST_NODE) )
@@ -683,7 +685,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 				{
 				PushFollow(FOLLOW_forPreListExpr_in_forExpr1379);
 				forPreListExpr();
-				state.followingStackPointer--;
+				state._fsp--;
 
 				}
 				break;
@@ -702,7 +704,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 				{
 				PushFollow(FOLLOW_mathExpr_in_forExpr1392);
 				instanceCon = mathExpr();
-				state.followingStackPointer--;
+				state._fsp--;
 
 				CurrentFor.SetCondition(instanceCon);
 				}
@@ -722,7 +724,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 				{
 				PushFollow(FOLLOW_forPostListExpr_in_forExpr1406);
 				instancesStatements = forPostListExpr();
-				state.followingStackPointer--;
+				state._fsp--;
 
 				CurrentFor.SetPostStatements(instancesStatements);
 				}
@@ -744,7 +746,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 				{
 					PushFollow(FOLLOW_funcBlockExpr_in_forExpr1417);
 					funcBlockExpr();
-					state.followingStackPointer--;
+					state._fsp--;
 				}
 				else
 				{
@@ -759,7 +761,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 				cnt31++;
 			} while (true);
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			s = CurrentFor;
 					statementPhrases.Pop();
@@ -783,7 +785,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 /// A declaration sets PreVars, and an assignment list sets PreStatements from CurrentPreFor.
 /// </summary>
 public void  forPreListExpr() {
-	input.Index();
+	input.Index;
 
 	Dictionary<string, NCVariable> instanceVar = null;
 	
@@ -813,7 +815,7 @@ public void  forPreListExpr() {
 			{
 			PushFollow(FOLLOW_varDeclarationExpr_in_forPreListExpr1435);
 			instanceVar = varDeclarationExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 
 			CurrentFor.SetPreVars(instanceVar);
 			}
@@ -822,7 +824,7 @@ public void  forPreListExpr() {
 			{
 			PushFollow(FOLLOW_forPreAssignExpr_in_forPreListExpr1441);
 			forPreAssignExpr();
-			state.followingStackPointer--;
+			state._fsp--;
 
 			// forPreAssignExpr leaves its statements in CurrentPreFor rather than returning them,
 			// so this read must come straight after that call.
@@ -846,7 +848,7 @@ public void  forPreListExpr() {
 /// set up so that varAssignExpr adds its statements to that list.
 /// </summary>
 public void  forPreAssignExpr() {
-	input.Index();
+	input.Index;
  statementPhrases.Push("prefor"); CurrentPreFor = new List<Statement>(); 
 	
 	try {
@@ -855,7 +857,7 @@ public void  forPreAssignExpr() {
 		{
 		Match(input,FOR_PRE_ASSIGN_LIST_NODE,FOLLOW_FOR_PRE_ASSIGN_LIST_NODE_in_forPreAssignExpr1463); 
 
-		Match(input, Token.DOWN, null); 
+		Match(input, TokenTypes.Down, null); 
 		int cnt33=0;
 		do 
 		{
@@ -870,7 +872,7 @@ public void  forPreAssignExpr() {
 			{
 				PushFollow(FOLLOW_varAssignExpr_in_forPreAssignExpr1466);
 				varAssignExpr();
-				state.followingStackPointer--;
+				state._fsp--;
 			}
 			else
 			{
@@ -885,7 +887,7 @@ public void  forPreAssignExpr() {
 			cnt33++;
 		} while (true);
 
-		Match(input, Token.UP, null); 
+		Match(input, TokenTypes.Up, null); 
 
 		statementPhrases.Pop();
 		}
@@ -906,7 +908,7 @@ public void  forPreAssignExpr() {
 /// </summary>
 public List<OBLAVIK.NC.LTS.Parser.Statement>  forPostListExpr() {
 	List<OBLAVIK.NC.LTS.Parser.Statement> list = new List<OBLAVIK.NC.LTS.Parser.Statement>();
-	input.Index();
+	input.Index;
 
 	OBLAVIK.NC.LTS.Parser.Statement instanceS = null;
  statementPhrases.Push("postfor"); CurrentPostFor = new List<OBLAVIK.NC.LTS.Parser.Statement>(); 
@@ -917,7 +919,7 @@ public List<OBLAVIK.NC.LTS.Parser.Statement>  forPostListExpr() {
 		{
 		Match(input,FOR_POST_LIST_NODE,FOLLOW_FOR_POST_LIST_NODE_in_forPostListExpr1495); 
 
-		Match(input, Token.DOWN, null); 
+		Match(input, TokenTypes.Down, null); 
 		int cnt34=0;
 		do 
 		{
@@ -932,7 +934,7 @@ public List<OBLAVIK.NC.LTS.Parser.Statement>  forPostListExpr() {
 			{
 				PushFollow(FOLLOW_forPostExpr_in_forPostListExpr1500);
 				instanceS = forPostExpr();
-				state.followingStackPointer--;
+				state._fsp--;
 
 				if(instanceS != null) CurrentPostFor.Add(instanceS);
 			}
@@ -949,7 +951,7 @@ public List<OBLAVIK.NC.LTS.Parser.Statement>  forPostListExpr() {
 			cnt34++;
 		} while (true);
 
-		Match(input, Token.UP, null); 
+		Match(input, TokenTypes.Up, null); 
 
 		// The method returns the shared CurrentPostFor list itself, not a copy, so a later for
 		// loop resets the field without changing the list it handed out.
@@ -967,4 +969,5 @@ public List<OBLAVIK.NC.LTS.Parser.Statement>  forPostListExpr() {
 	return list;
 }
 
+}
 }

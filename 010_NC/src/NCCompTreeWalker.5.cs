@@ -1,9 +1,6 @@
 	using System.Collections;
 using System.Collections.Generic;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.SemanticModel;
-using OBLAVIK.Common.Classes.CommonData;
-using Antlr.Runtime.Misc;
 using System.Windows.Forms;
 
 	using Antlr.Runtime;
@@ -15,8 +12,9 @@ using Hashtable 	= System.Collections.Hashtable;
 
 
 using Antlr.Runtime.Tree;
-using JavaTreeWalker = Antlr.Runtime.Tree.TreeParser;
 
+namespace OBLAVIK.NC.LTS.Parser
+{
 public partial class NCCompTreeWalker : TreeParser
 {
     static NCCompTreeWalker()
@@ -28,61 +26,6 @@ public partial class NCCompTreeWalker : TreeParser
 
     public static Stack<string> statementPhrases = new Stack<string>();
     public static Stack<string> paraphrases = new Stack<string>();
-    const string DFA30_eotS =
-	    "\u000B\uffff";
-    const string DFA30_eofS =
-	    "\u000B\uffff";
-    const string DFA30_minS =
-	    "\u0001\u0004\u0001\u0002\u0006\uffff\u0001\u0002\u0002\uffff";
-    const string DFA30_maxS =
-	    "\u0001\u0066\u0001\uffff\u0006\uffff\u0001\uffff\u0002\uffff";
-    const string DFA30_acceptS =
-	    "\u0002\uffff\u0001\u0008\u0003\uffff\u0001\u0002\u0001\u0004\u0001" +
-	    "\u0005\u0001\u0006\u0001\u0003\u0001\u0007\u0001\uffff\u0001\u0001" +
-	    "\u0001\u0009";
-    const string DFA30_specialS =
-	    "\u000b\uffff}>";
-    static readonly string[] DFA30_transitionS = {
-	    "\u0001\u0001",
-	    "\u0001\u0002",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    ""
-    };
-
-    static readonly short[] DFA30_eot = DFA.UnpackEncodedString(DFA30_eotS);
-    static readonly short[] DFA30_eof = DFA.UnpackEncodedString(DFA30_eofS);
-    static readonly char[] DFA30_min = DFA.UnpackEncodedStringToUnsignedChars(DFA30_minS);
-    static readonly char[] DFA30_max = DFA.UnpackEncodedStringToUnsignedChars(DFA30_maxS);
-    static readonly short[] DFA30_accept = DFA.UnpackEncodedString(DFA30_acceptS);
-    static readonly short[] DFA30_special = DFA.UnpackEncodedString(DFA30_specialS);
-    static readonly short[][] DFA30_transition = DFA.UnpackEncodedStringArray(DFA30_transitionS);
-
-    protected class DFA30 : DFA
-    {
-        public DFA30(BaseRecognizer recognizer)
-        {
-            this.recognizer = recognizer;
-            this.decisionNumber = 30;
-            this.eot = DFA30_eot;
-            this.eof = DFA30_eof;
-            this.min = DFA30_min;
-            this.max = DFA30_max;
-            this.accept = DFA30_accept;
-            this.special = DFA30_special;
-            this.transition = DFA30_transition;
-
-        }
-
-        override public string Description { get { return "371:1: defaultTypeExpr : ( VOID_NODE 'void' | U8_NODE 'uint8_t' | U16_NODE 'uint16_t' | U32_NODE 'uint32_t' | ERRORT_NODE 'error_t' | TYPEDEF_NODE 'typedef' | MSG_NODE 'message_t' | BOOL_NODE 'bool' );"; } }
-    }
-
 
     public static readonly BitSet FOLLOW_COMPONENT_NODE_in_expr92 = new BitSet(new ulong[] { 0x0000000000000004UL });
     public static readonly BitSet FOLLOW_compNameExpr_in_expr97 = new BitSet(new ulong[] { 0x0000060000000B08UL });
@@ -318,4 +261,5 @@ public partial class NCCompTreeWalker : TreeParser
     public static readonly BitSet FOLLOW_BOOL_NODE_in_defaultTypeExpr2267 = new BitSet(new ulong[] { 0x0000000000000004UL });
     public static readonly BitSet FOLLOW_106_in_defaultTypeExpr2271 = new BitSet(new ulong[] { 0x0000000000000008UL });
 
+}
 }

@@ -11,6 +11,8 @@ using Hashtable 	= System.Collections.Hashtable;
 
 using Antlr.Runtime.Tree;
 
+namespace OBLAVIK.NC.LTS.Parser
+{
 public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
     public NCCompTreeWalker(ITreeNodeStream input)
     	: this(input, new RecognizerSharedState()) {
@@ -292,10 +294,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
         	    {
         	    	Match(input,COMPONENT_NODE,FOLLOW_COMPONENT_NODE_in_expr92); 
 
-        	    Match(input, TokenConstants.DOWN, null); 
+        	    Match(input, TokenTypes.Down, null); 
         	    PushFollow(FOLLOW_compNameExpr_in_expr97);
         	    string compNameExpr1 = compNameExpr();
-        	    state.followingStackPointer--;
+        	    state._fsp--;
         	    // The tree's component name must equal FileName as passed in, so callers pass the
         	    // bare name without the extension; after this check FileName gains ".nc" so every
         	    // later error names the real file, e.g. "Blink" becomes "Blink.nc".
@@ -319,7 +321,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
 
         	        PushFollow(FOLLOW_interfaceExpr_in_expr104);
         	        interfaceExpr();
-        	        state.followingStackPointer--;
+        	        state._fsp--;
         	    }
 
         	    while (true) 
@@ -335,11 +337,11 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
 
         	        PushFollow(FOLLOW_compBlockExpr_in_expr111);
         	        compBlockExpr();
-        	        state.followingStackPointer--;
+        	        state._fsp--;
         	    }
 
 
-        	    Match(input, TokenConstants.UP, null); 
+        	    Match(input, TokenTypes.Up, null); 
 
         	    }
         	    break;
@@ -347,10 +349,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
         	    {
         	    	Match(input,GENERIC_COMPONENT_NODE,FOLLOW_GENERIC_COMPONENT_NODE_in_expr126); 
 
-        	    Match(input, TokenConstants.DOWN, null); 
+        	    Match(input, TokenTypes.Down, null); 
         	    PushFollow(FOLLOW_compNameExpr_in_expr131);
         	    string compNameExpr2 = compNameExpr();
-        	    state.followingStackPointer--;
+        	    state._fsp--;
         	    if (compNameExpr2 != FileName) throw new ModuleNameConflictException(compNameExpr2, FileName + ".nc"); 
         	    Comp.Name = compNameExpr2; 
         	    FileName = compNameExpr2 + ".nc"; 
@@ -370,7 +372,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
         	            {
         	            PushFollow(FOLLOW_argumentListExpr_in_expr142);
         	            Dictionary<String, NCType> argumentListExpr3 = argumentListExpr();
-        	            state.followingStackPointer--;
+        	            state._fsp--;
         	            Comp.Args = argumentListExpr3; 
 
         	            }
@@ -392,7 +394,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
 
         	        PushFollow(FOLLOW_interfaceExpr_in_expr152);
         	        interfaceExpr();
-        	        state.followingStackPointer--;
+        	        state._fsp--;
         	    }
 
         	    while (true) 
@@ -408,11 +410,11 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
 
         	        PushFollow(FOLLOW_compBlockExpr_in_expr161);
         	        compBlockExpr();
-        	        state.followingStackPointer--;
+        	        state._fsp--;
         	    }
 
 
-        	    Match(input, TokenConstants.UP, null); 
+        	    Match(input, TokenTypes.Up, null); 
 
         	    }
         	    break;
@@ -441,10 +443,10 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             {
             	Match(input,COMPONENT_NAME_NODE,FOLLOW_COMPONENT_NAME_NODE_in_compNameExpr182); 
 
-            	Match(input, TokenConstants.DOWN, null); 
+            	Match(input, TokenTypes.Down, null); 
             	CommonTree nameNode = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_compNameExpr186); 
 
-            	Match(input, TokenConstants.UP, null); 
+            	Match(input, TokenTypes.Up, null); 
             	// The name is read only after the closing UP matches, so a malformed name node
             	// yields an error rather than a partial name.
             	name = nameNode.Text;
@@ -503,7 +505,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	    {
             	    PushFollow(FOLLOW_provideExpr_in_interfaceExpr205);
             	    OBLAVIK.NC.LTS.Parser.InterfaceModel provideExpr4 = provideExpr();
-            	    state.followingStackPointer--;
+            	    state._fsp--;
             	    // Add throws on a duplicate key, but duplicates are already rejected in
             	    // provideExpr by name before this point.
             	    Comp.ProvIntfList.Add(provideExpr4.ReName, provideExpr4);
@@ -514,7 +516,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	    {
             	    PushFollow(FOLLOW_usesExpr_in_interfaceExpr215);
             	    OBLAVIK.NC.LTS.Parser.InterfaceModel usesExpr5 = usesExpr();
-            	    state.followingStackPointer--;
+            	    state._fsp--;
             	    Comp.UseIntfList.Add(usesExpr5.ReName, usesExpr5);
 
             	    }
@@ -523,7 +525,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	    {
             	    PushFollow(FOLLOW_provideListExpr_in_interfaceExpr223);
             	    provideListExpr();
-            	    state.followingStackPointer--;
+            	    state._fsp--;
 
             	    }
             	    break;
@@ -531,7 +533,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	    {
             	    PushFollow(FOLLOW_useListExpr_in_interfaceExpr229);
             	    useListExpr();
-            	    state.followingStackPointer--;
+            	    state._fsp--;
 
             	    }
             	    break;
@@ -555,7 +557,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             {
             	Match(input,PROVIDE_LIST_NODE,FOLLOW_PROVIDE_LIST_NODE_in_provideListExpr256); 
 
-            	Match(input, TokenConstants.DOWN, null); 
+            	Match(input, TokenTypes.Down, null); 
             	// The list must hold at least one interface; an empty provide list ends in
             	// EarlyExitException.
             	int cnt8 = 0;
@@ -572,7 +574,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	    {
             	        PushFollow(FOLLOW_interfaceDefExpr_in_provideListExpr261);
             	        IM = interfaceDefExpr();
-            	        state.followingStackPointer--;
+            	        state._fsp--;
             	        Comp.ProvIntfList.Add(IM.ReName, IM);
             	    }
             	    else
@@ -586,7 +588,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	}
 
 
-            	Match(input, TokenConstants.UP, null); 
+            	Match(input, TokenTypes.Up, null); 
 
             }
             paraphrases.Pop();
@@ -608,7 +610,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             {
             	Match(input,USE_LIST_NODE,FOLLOW_USE_LIST_NODE_in_useListExpr288); 
 
-            	Match(input, TokenConstants.DOWN, null); 
+            	Match(input, TokenTypes.Down, null); 
             	// Like the provide list, an empty use list raises EarlyExitException.
             	int cnt9 = 0;
             	while (true) 
@@ -624,7 +626,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	    {
             	        PushFollow(FOLLOW_interfaceDefExpr_in_useListExpr293);
             	        IM = interfaceDefExpr();
-            	        state.followingStackPointer--;
+            	        state._fsp--;
             	        Comp.UseIntfList.Add(IM.ReName, IM);
             	    }
             	    else
@@ -638,7 +640,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	}
 
 
-            	Match(input, TokenConstants.UP, null); 
+            	Match(input, TokenTypes.Up, null); 
 
             }
             paraphrases.Pop();
@@ -663,7 +665,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             {
             	Match(input,INTERFACE_NODE,FOLLOW_INTERFACE_NODE_in_interfaceDefExpr315); 
 
-            	Match(input, TokenConstants.DOWN, null); 
+            	Match(input, TokenTypes.Down, null); 
             	VAR6 = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_interfaceDefExpr320); 
             	IM.DefName = VAR6.Text;
             	while (true) 
@@ -679,7 +681,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
 
             	    PushFollow(FOLLOW_interfaceArgExpr_in_interfaceDefExpr327);
             	    interfaceArgExpr8 = interfaceArgExpr();
-            	    state.followingStackPointer--;
+            	    state._fsp--;
             	    IM.Args.Add(interfaceArgExpr8);
             	}
 
@@ -702,7 +704,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	}
 
 
-            	Match(input, TokenConstants.UP, null); 
+            	Match(input, TokenTypes.Up, null); 
             	  
             	        // Without an "as" name the interface is known by its definition name, so
             	        // two unrenamed uses of one definition clash.
@@ -738,7 +740,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             {
             	Match(input,PROV_INTERFACE_NODE,FOLLOW_PROV_INTERFACE_NODE_in_provideExpr357); 
 
-            	Match(input, TokenConstants.DOWN, null); 
+            	Match(input, TokenTypes.Down, null); 
             	VAR9 = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_provideExpr362); 
             	IM.DefName = VAR9.Text;
             	while (true) 
@@ -754,7 +756,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
 
             	    PushFollow(FOLLOW_interfaceArgExpr_in_provideExpr369);
             	    interfaceArgExpr11 = interfaceArgExpr();
-            	    state.followingStackPointer--;
+            	    state._fsp--;
             	    IM.Args.Add(interfaceArgExpr11);
             	}
 
@@ -777,7 +779,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	}
 
 
-            	Match(input, TokenConstants.UP, null); 
+            	Match(input, TokenTypes.Up, null); 
             	  
             	        // Same rule as for list entries: the local name defaults to the definition
             	        // name and must be unique among all interfaces of the component.
@@ -809,7 +811,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             {
             	Match(input,USE_INTERFACE_NODE,FOLLOW_USE_INTERFACE_NODE_in_usesExpr398); 
 
-            	Match(input, TokenConstants.DOWN, null); 
+            	Match(input, TokenTypes.Down, null); 
             	VAR12 = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_usesExpr403); 
             	IM.DefName = VAR12.Text;
             	while (true) 
@@ -825,7 +827,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
 
             	    PushFollow(FOLLOW_interfaceArgExpr_in_usesExpr410);
             	    interfaceArgExpr14 = interfaceArgExpr();
-            	    state.followingStackPointer--;
+            	    state._fsp--;
             	    IM.Args.Add(interfaceArgExpr14);
             	}
 
@@ -848,7 +850,7 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             	}
 
 
-            	Match(input, TokenConstants.UP, null); 
+            	Match(input, TokenTypes.Up, null); 
             	  
             	        // Same rule as for list entries: the local name defaults to the definition
             	        // name and must be unique among all interfaces of the component.
@@ -878,15 +880,15 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             {
             	Match(input,INTF_ARG_NODE,FOLLOW_INTF_ARG_NODE_in_interfaceArgExpr437); 
 
-            	Match(input, TokenConstants.DOWN, null); 
+            	Match(input, TokenTypes.Down, null); 
             	PushFollow(FOLLOW_dataType_in_interfaceArgExpr441);
             	dataType15 = dataType();
-            	state.followingStackPointer--;
+            	state._fsp--;
             	// The fresh NCType created above is replaced by the parsed type; it is returned as
             	// is only when a memoized rule is skipped during backtracking.
             	It = dataType15; 
 
-            	Match(input, TokenConstants.UP, null); 
+            	Match(input, TokenTypes.Up, null); 
             	  
 
             }
@@ -900,4 +902,5 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
             return It;
         }
 
+}
 }

@@ -3,22 +3,18 @@ using System.Collections.Generic;
 	using OBLAVIK.NC.ModelChecking;
 	using OBLAVIK.NC.LTS.Parser;
 	using OBLAVIK.NC.LTS.Parser.NCExpressions;
-    using OBLAVIK.NC.LTS.Parser.NCStatements;
-    using OBLAVIK.NC.ModelChecking.Expressions;
     using NCException = OBLAVIK.NC.LTS.NCException;
-    using ComponentLTS = OBLAVIK.NC.LTS.Parser.ComponentProcessLTS;
-    using OBLAVIK.Common.Classes.Ultility;
-    using OBLAVIK.NC.LTS.Parser.NCEvents;
 
 	using Antlr.Runtime;
 	using IList 		= System.Collections.IList;
 	using ArrayList 	= System.Collections.ArrayList;
-	using Stack 		= Antlr.Runtime.Collections.StackList;
 
 	using IDictionary	= System.Collections.IDictionary;
 	using Hashtable 	= System.Collections.Hashtable;
 
 using Antlr.Runtime.Tree;
+namespace OBLAVIK.NC.LTS.Parser
+{
 /// <summary>
 /// Tree walker for one interface file. It fills IntfDef with includes, name, type parameters,
 /// commands and events, and then registers it with App. It throws on duplicate declarations and on
@@ -212,7 +208,7 @@ public class NCIntfTreeWalker : TreeParser
 			// match.
 			Match(input,INTERFACE_DEF_NODE,FOLLOW_INTERFACE_DEF_NODE_in_expr89); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCIntfTreeWalker.g:217:21: ( includeExpr )*
 			while (true)
 			{
@@ -233,7 +229,7 @@ public class NCIntfTreeWalker : TreeParser
 				PushFollow(FOLLOW_includeExpr_in_expr94);
 				string includeExpr1 = includeExpr();
 
-				state.followingStackPointer--;
+				state._fsp--;
 
 				// Include names are kept in source order. Duplicates are not checked.
 				IntfDef.IncludeList.Add(includeExpr1);
@@ -242,7 +238,7 @@ public class NCIntfTreeWalker : TreeParser
 			PushFollow(FOLLOW_interfaceNameExpr_in_expr106);
 			string interfaceNameExpr2 = interfaceNameExpr();
 
-			state.followingStackPointer--;
+			state._fsp--;
 			
 				
 						// The name taken from the tree must equal FileName exactly as passed to
@@ -276,7 +272,7 @@ public class NCIntfTreeWalker : TreeParser
 				PushFollow(FOLLOW_interfaceArgExpr_in_expr114);
 				interfaceArgExpr();
 
-				state.followingStackPointer--;
+				state._fsp--;
 
 
 				}
@@ -304,11 +300,11 @@ public class NCIntfTreeWalker : TreeParser
 				PushFollow(FOLLOW_commandOrEventExpr_in_expr121);
 				commandOrEventExpr();
 
-				state.followingStackPointer--;
+				state._fsp--;
 			}
 
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			}
 
@@ -347,9 +343,9 @@ public class NCIntfTreeWalker : TreeParser
 
 			// An interface-argument node may have no children. Only descend when a DOWN follows,
 			// otherwise the node stands alone with zero parameters.
-			if (input.LA(1) == Token.DOWN)
+			if (input.LA(1) == TokenTypes.Down)
 			{
-				Match(input, Token.DOWN, null); 
+				Match(input, TokenTypes.Down, null); 
 				// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCIntfTreeWalker.g:264:38: ( argumentExpr )*
 				while (true)
 				{
@@ -370,7 +366,7 @@ public class NCIntfTreeWalker : TreeParser
 					PushFollow(FOLLOW_argumentExpr_in_interfaceArgExpr148);
 					tempArg = argumentExpr();
 
-					state.followingStackPointer--;
+					state._fsp--;
 					
 							// The Count check only short-circuits ContainsKey on an empty map. The
 							// real rule is that two interface type parameters with the same name
@@ -387,7 +383,7 @@ public class NCIntfTreeWalker : TreeParser
 				}
 
 
-				Match(input, Token.UP, null); 
+				Match(input, TokenTypes.Up, null); 
 			}
 
 			}
@@ -424,11 +420,11 @@ public class NCIntfTreeWalker : TreeParser
 			{
 			Match(input,INCLUDE_NODE,FOLLOW_INCLUDE_NODE_in_includeExpr175); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			INCLUDEFILE3=(CommonTree)Match(input,INCLUDEFILE,FOLLOW_INCLUDEFILE_in_includeExpr180); 
 			myReturn = ((CommonTree)INCLUDEFILE3).Text;
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			}
 
@@ -463,11 +459,11 @@ public class NCIntfTreeWalker : TreeParser
 			{
 			Match(input,INTERFACE_NAME_NODE,FOLLOW_INTERFACE_NAME_NODE_in_interfaceNameExpr197); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			VAR4=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_interfaceNameExpr202); 
 			myReturn = ((CommonTree)VAR4).Text;
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 			}
 
@@ -507,7 +503,7 @@ public class NCIntfTreeWalker : TreeParser
 				// node, DOWN, and then the definition node type inside it.
 				int LA5_1 = input.LA(2);
 
-				if ((LA5_1 == Token.DOWN))
+				if ((LA5_1 == TokenTypes.Down))
 				{
 					int LA5_2 = input.LA(3);
 
@@ -552,17 +548,17 @@ public class NCIntfTreeWalker : TreeParser
 				{
 				Match(input,COMMAND_OR_EVENT_NODE,FOLLOW_COMMAND_OR_EVENT_NODE_in_commandOrEventExpr225); 
 
-				Match(input, Token.DOWN, null); 
+				Match(input, TokenTypes.Down, null); 
 				PushFollow(FOLLOW_commandExpr_in_commandOrEventExpr230);
 				tempCommand = commandExpr();
 
-				state.followingStackPointer--;
+				state._fsp--;
 
 				// The name has already been checked against IntfDef by commandNameExpr, so this
 				// Add does not meet a duplicate key.
 				IntfDef.Commands.Add(tempCommand.Name, tempCommand);
 
-				Match(input, Token.UP, null); 
+				Match(input, TokenTypes.Up, null); 
 
 				}
 				break;
@@ -571,16 +567,16 @@ public class NCIntfTreeWalker : TreeParser
 				{
 				Match(input,COMMAND_OR_EVENT_NODE,FOLLOW_COMMAND_OR_EVENT_NODE_in_commandOrEventExpr237); 
 
-				Match(input, Token.DOWN, null); 
+				Match(input, TokenTypes.Down, null); 
 				PushFollow(FOLLOW_eventExpr_in_commandOrEventExpr242);
 				tempEvent = eventExpr();
 
-				state.followingStackPointer--;
+				state._fsp--;
 
 				// The name has already been checked against IntfDef by eventNameExpr.
 				IntfDef.Events.Add(tempEvent.Name, tempEvent);
 
-				Match(input, Token.UP, null); 
+				Match(input, TokenTypes.Up, null); 
 
 				}
 				break;
@@ -644,18 +640,18 @@ public class NCIntfTreeWalker : TreeParser
 				{
 				Match(input,COMMAND_DEF_NODE,FOLLOW_COMMAND_DEF_NODE_in_commandExpr268); 
 
-				Match(input, Token.DOWN, null); 
+				Match(input, TokenTypes.Down, null); 
 				PushFollow(FOLLOW_dataType_in_commandExpr273);
 				_dataType = dataType();
 
-				state.followingStackPointer--;
+				state._fsp--;
 				
 							value.ReturnType = _dataType;
 						
 				PushFollow(FOLLOW_commandNameExpr_in_commandExpr288);
 				_commandName = commandNameExpr();
 
-				state.followingStackPointer--;
+				state._fsp--;
 				
 							value.Name = _commandName;
 						
@@ -679,7 +675,7 @@ public class NCIntfTreeWalker : TreeParser
 					PushFollow(FOLLOW_argumentExpr_in_commandExpr303);
 					tempArg = argumentExpr();
 
-					state.followingStackPointer--;
+					state._fsp--;
 
 					     		// Argument names must be unique within a single command. The same
 					     		// name may still appear in other commands or in the interface
@@ -692,7 +688,7 @@ public class NCIntfTreeWalker : TreeParser
 				}
 
 
-				Match(input, Token.UP, null); 
+				Match(input, TokenTypes.Up, null); 
 
 				}
 				break;
@@ -701,11 +697,11 @@ public class NCIntfTreeWalker : TreeParser
 				{
 				Match(input,ASYNC_COMMAND_DEF_NODE,FOLLOW_ASYNC_COMMAND_DEF_NODE_in_commandExpr312); 
 
-				Match(input, Token.DOWN, null); 
+				Match(input, TokenTypes.Down, null); 
 				PushFollow(FOLLOW_dataType_in_commandExpr317);
 				_dataType = dataType();
 
-				state.followingStackPointer--;
+				state._fsp--;
 				
 							// Async commands differ from plain ones only by this flag. The return
 							// type, name and arguments are read the same way.
@@ -715,7 +711,7 @@ public class NCIntfTreeWalker : TreeParser
 				PushFollow(FOLLOW_commandNameExpr_in_commandExpr332);
 				_commandName = commandNameExpr();
 
-				state.followingStackPointer--;
+				state._fsp--;
 				
 							value.Name = _commandName;
 						 
@@ -739,7 +735,7 @@ public class NCIntfTreeWalker : TreeParser
 					PushFollow(FOLLOW_argumentExpr_in_commandExpr347);
 					tempArg = argumentExpr();
 
-					state.followingStackPointer--;
+					state._fsp--;
 
 					     		if (value.Args.Count > 0 && value.Args.ContainsKey(tempArg.Name))
 					     		{
@@ -749,7 +745,7 @@ public class NCIntfTreeWalker : TreeParser
 				}
 
 
-				Match(input, Token.UP, null); 
+				Match(input, TokenTypes.Up, null); 
 
 				}
 				break;
@@ -788,11 +784,11 @@ public class NCIntfTreeWalker : TreeParser
 			{
 			Match(input,COMMAND_NAME_NODE,FOLLOW_COMMAND_NAME_NODE_in_commandNameExpr369); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			VAR5=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_commandNameExpr374); 
 			myReturn = ((CommonTree)VAR5).Text;			
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 
 				// The duplicate check against IntfDef runs before commandOrEventExpr adds the
 				// command. Because of that, a repeated command name is reported as a declaration
@@ -863,18 +859,18 @@ public class NCIntfTreeWalker : TreeParser
 				{
 				Match(input,EVENT_DEF_NODE,FOLLOW_EVENT_DEF_NODE_in_eventExpr399); 
 
-				Match(input, Token.DOWN, null); 
+				Match(input, TokenTypes.Down, null); 
 				PushFollow(FOLLOW_dataType_in_eventExpr404);
 				_dataType = dataType();
 
-				state.followingStackPointer--;
+				state._fsp--;
 				
 							value.ReturnType = _dataType;
 						
 				PushFollow(FOLLOW_eventNameExpr_in_eventExpr417);
 				_eventName = eventNameExpr();
 
-				state.followingStackPointer--;
+				state._fsp--;
 				
 							value.Name = _eventName;
 						
@@ -898,7 +894,7 @@ public class NCIntfTreeWalker : TreeParser
 					PushFollow(FOLLOW_argumentExpr_in_eventExpr430);
 					tempArg = argumentExpr();
 
-					state.followingStackPointer--;
+					state._fsp--;
 
 					     		if (value.Args.Count > 0 && value.Args.ContainsKey(tempArg.Name))
 					     		{
@@ -908,7 +904,7 @@ public class NCIntfTreeWalker : TreeParser
 				}
 
 
-				Match(input, Token.UP, null); 
+				Match(input, TokenTypes.Up, null); 
 
 				}
 				break;
@@ -917,11 +913,11 @@ public class NCIntfTreeWalker : TreeParser
 				{
 				Match(input,ASYNC_EVENT_DEF_NODE,FOLLOW_ASYNC_EVENT_DEF_NODE_in_eventExpr440); 
 
-				Match(input, Token.DOWN, null); 
+				Match(input, TokenTypes.Down, null); 
 				PushFollow(FOLLOW_dataType_in_eventExpr445);
 				_dataType = dataType();
 
-				state.followingStackPointer--;
+				state._fsp--;
 				
 							value.ReturnType = _dataType;
 							// The async flag is the only difference from the plain event branch.
@@ -930,7 +926,7 @@ public class NCIntfTreeWalker : TreeParser
 				PushFollow(FOLLOW_eventNameExpr_in_eventExpr458);
 				_eventName = eventNameExpr();
 
-				state.followingStackPointer--;
+				state._fsp--;
 				
 							value.Name = _eventName;
 						
@@ -954,7 +950,7 @@ public class NCIntfTreeWalker : TreeParser
 					PushFollow(FOLLOW_argumentExpr_in_eventExpr471);
 					tempArg = argumentExpr();
 
-					state.followingStackPointer--;
+					state._fsp--;
 
 					     		if (value.Args.Count > 0 && value.Args.ContainsKey(tempArg.Name))
 					     		{
@@ -964,7 +960,7 @@ public class NCIntfTreeWalker : TreeParser
 				}
 
 
-				Match(input, Token.UP, null); 
+				Match(input, TokenTypes.Up, null); 
 
 				}
 				break;
@@ -1002,10 +998,10 @@ public class NCIntfTreeWalker : TreeParser
 			{
 			Match(input,EVENT_NAME_NODE,FOLLOW_EVENT_NAME_NODE_in_eventNameExpr496); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			VAR6=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_eventNameExpr501); 
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 			myReturn = ((CommonTree)VAR6).Text;
 			
 					// This mirrors the command check. A second event with the same name in one
@@ -1052,16 +1048,16 @@ public class NCIntfTreeWalker : TreeParser
 			{
 			Match(input,ARG_NODE,FOLLOW_ARG_NODE_in_argumentExpr528); 
 
-			Match(input, Token.DOWN, null); 
+			Match(input, TokenTypes.Down, null); 
 			PushFollow(FOLLOW_dataType_in_argumentExpr533);
 			temp = dataType();
 
-			state.followingStackPointer--;
+			state._fsp--;
 			// The argument name comes after its type in the tree, so the type must be walked first
 			// to reach the VAR node.
 			node = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_argumentExpr539); 
 
-			Match(input, Token.UP, null); 
+			Match(input, TokenTypes.Up, null); 
 			  value.DataTypes = temp;
 					  value.Name = ((CommonTree)node).Text;
 				
@@ -1122,11 +1118,11 @@ public class NCIntfTreeWalker : TreeParser
 				{
 				Match(input,DATA_TYPE_POINTER_NODE,FOLLOW_DATA_TYPE_POINTER_NODE_in_dataType556); 
 
-				Match(input, Token.DOWN, null); 
+				Match(input, TokenTypes.Down, null); 
 				PushFollow(FOLLOW_dataTypeNonPointer_in_dataType561);
 				tempString = dataTypeNonPointer();
 
-				state.followingStackPointer--;
+				state._fsp--;
 				
 							value.Name = tempString;	
 							// A pointer type is the same type name with IsPointer set. There is
@@ -1134,7 +1130,7 @@ public class NCIntfTreeWalker : TreeParser
 							value.IsPointer = true;
 				
 
-				Match(input, Token.UP, null); 
+				Match(input, TokenTypes.Up, null); 
 
 				}
 				break;
@@ -1144,7 +1140,7 @@ public class NCIntfTreeWalker : TreeParser
 				PushFollow(FOLLOW_dataTypeNonPointer_in_dataType570);
 				tempString = dataTypeNonPointer();
 
-				state.followingStackPointer--;
+				state._fsp--;
 
 				        // IsPointer keeps the default value of a new NCType.
 				        value.Name = tempString;
@@ -1189,7 +1185,7 @@ public class NCIntfTreeWalker : TreeParser
 			{
 				int LA13_1 = input.LA(2);
 
-				if ((LA13_1 == Token.DOWN))
+				if ((LA13_1 == TokenTypes.Down))
 				{
 					int LA13_2 = input.LA(3);
 
@@ -1231,10 +1227,10 @@ public class NCIntfTreeWalker : TreeParser
 				{
 				Match(input,DATA_TYPE_NODE,FOLLOW_DATA_TYPE_NODE_in_dataTypeNonPointer585); 
 
-				Match(input, Token.DOWN, null); 
+				Match(input, TokenTypes.Down, null); 
 				t=(CommonTree)Match(input,DEFAULTTYPE,FOLLOW_DEFAULTTYPE_in_dataTypeNonPointer590); 
 
-				Match(input, Token.UP, null); 
+				Match(input, TokenTypes.Up, null); 
 				value = ((CommonTree)t).Text;
 
 				}
@@ -1244,10 +1240,10 @@ public class NCIntfTreeWalker : TreeParser
 				{
 				Match(input,DATA_TYPE_NODE,FOLLOW_DATA_TYPE_NODE_in_dataTypeNonPointer598); 
 
-				Match(input, Token.DOWN, null); 
+				Match(input, TokenTypes.Down, null); 
 				node=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_dataTypeNonPointer603); 
 
-				Match(input, Token.UP, null); 
+				Match(input, TokenTypes.Up, null); 
 				value = ((CommonTree)node).Text;
 
 				}
@@ -1317,4 +1313,5 @@ public class NCIntfTreeWalker : TreeParser
     public static readonly BitSet FOLLOW_DATA_TYPE_NODE_in_dataTypeNonPointer598 = new BitSet(new ulong[]{0x0000000000000004UL});
     public static readonly BitSet FOLLOW_VAR_in_dataTypeNonPointer603 = new BitSet(new ulong[]{0x0000000000000008UL});
 
+}
 }

@@ -23,7 +23,7 @@ namespace OBLAVIK.NC.LTS.Parser
         {   
             // Stays null if a memoized backtracking pass returns early.
             NCExpression e = null;
-            int multiveExpr_StartIndex = input.Index();
+            int multiveExpr_StartIndex = input.Index;
 
             NCExpression single = null;
 
@@ -89,7 +89,7 @@ namespace OBLAVIK.NC.LTS.Parser
             	        	// which keeps the follow stack balanced for error recovery.
             	        	PushFollow(FOLLOW_unaryExpr_in_multiveExpr2020);
             	        	single = unaryExpr();
-            	        	state.followingStackPointer--;
+            	        	state._fsp--;
             	        	e = single; 
             	        
             	        }
@@ -102,13 +102,13 @@ namespace OBLAVIK.NC.LTS.Parser
             	        	// this subtree.
             	        	Match(input,POINTER,FOLLOW_POINTER_in_multiveExpr2028);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	PushFollow(FOLLOW_multiveExpr_in_multiveExpr2032);
             	        	mulLeft = multiveExpr();
-            	        	state.followingStackPointer--;
+            	        	state._fsp--;
             	        	PushFollow(FOLLOW_unaryExpr_in_multiveExpr2036);
             	        	mulRight = unaryExpr();
-            	        	state.followingStackPointer--;
+            	        	state._fsp--;
             	
             	        	// Division and modulo are also built as Multiplication, and the
             	        	// operator character tells them apart. Code that reads the model has
@@ -116,7 +116,7 @@ namespace OBLAVIK.NC.LTS.Parser
             	        	Multiplication temp = new Multiplication('*', mulLeft, mulRight);
             	        	e = temp;
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        
             	        }
             	        break;
@@ -125,18 +125,18 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,98,FOLLOW_98_in_multiveExpr2043);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	PushFollow(FOLLOW_multiveExpr_in_multiveExpr2047);
             	        	divLeft = multiveExpr();
-            	        	state.followingStackPointer--;
+            	        	state._fsp--;
             	        	PushFollow(FOLLOW_unaryExpr_in_multiveExpr2051);
             	        	divRight = unaryExpr();
-            	        	state.followingStackPointer--;
+            	        	state._fsp--;
             	
             	        	Multiplication temp = new Multiplication('/', divLeft, divRight);
             	        	e = temp;
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        
             	        }
             	        break;
@@ -145,18 +145,18 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,99,FOLLOW_99_in_multiveExpr2058);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	PushFollow(FOLLOW_multiveExpr_in_multiveExpr2062);
             	        	modLeft = multiveExpr();
-            	        	state.followingStackPointer--;
+            	        	state._fsp--;
             	        	PushFollow(FOLLOW_unaryExpr_in_multiveExpr2066);
             	        	modRight = unaryExpr();
-            	        	state.followingStackPointer--;
+            	        	state._fsp--;
             	
             	        	Multiplication temp = new Multiplication('%', modLeft, modRight);
             	        	e = temp;
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        
             	        }
             	        break;
@@ -184,7 +184,7 @@ namespace OBLAVIK.NC.LTS.Parser
         public NCExpression unaryExpr() // throws RecognitionException [1]
         {   
             NCExpression e = null;
-            int unaryExpr_StartIndex = input.Index();
+            int unaryExpr_StartIndex = input.Index;
 
             CommonTree INT2 = null;
             CommonTree BOOL3 = null;
@@ -211,7 +211,7 @@ namespace OBLAVIK.NC.LTS.Parser
             	    
             	    // A UNARY_EXPR_NODE with no children matches no alternative and raises a
             	    // recognition error.
-            	    if ( ( LA9_1 == Token.DOWN ) )
+            	    if ( ( LA9_1 == TokenTypes.Down ) )
             	    {
             	        switch ( input.LA(3) ) 
             	        {
@@ -264,7 +264,7 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,UNARY_EXPR_NODE,FOLLOW_UNARY_EXPR_NODE_in_unaryExpr2085);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	INT2 = (CommonTree)Match(input,INT,FOLLOW_INT_in_unaryExpr2089);
             	
             	        	// The literal text goes to NCInteger unchanged, so any range check
@@ -272,7 +272,7 @@ namespace OBLAVIK.NC.LTS.Parser
             	        	NCInteger MyExp = new NCInteger(INT2.Text);
             	        	e = MyExp;
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        
             	        }
             	        break;
@@ -281,13 +281,13 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,UNARY_EXPR_NODE,FOLLOW_UNARY_EXPR_NODE_in_unaryExpr2096);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	BOOL3 = (CommonTree)Match(input,BOOL,FOLLOW_BOOL_in_unaryExpr2100);
             	
             	        	NCBoolean MyExp = new NCBoolean(BOOL3.Text);
             	        	e = MyExp; 
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        
             	        }
             	        break;
@@ -296,7 +296,7 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,UNARY_EXPR_NODE,FOLLOW_UNARY_EXPR_NODE_in_unaryExpr2107);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	VAR4 = (CommonTree)Match(input,VAR,FOLLOW_VAR_in_unaryExpr2111);
             	
             	        	string name = VAR4.Text;
@@ -362,7 +362,7 @@ namespace OBLAVIK.NC.LTS.Parser
             	        		    e = CurrentT.GetVar(name);
             	        	}
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        
             	        }
             	        break;
@@ -374,13 +374,13 @@ namespace OBLAVIK.NC.LTS.Parser
             	        	// right operand of a multiplicative node.
             	        	Match(input,MATH_EXPR_NODE,FOLLOW_MATH_EXPR_NODE_in_unaryExpr2118);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	PushFollow(FOLLOW_mathExpr_in_unaryExpr2122);
             	        	inner = mathExpr();
-            	        	state.followingStackPointer--;
+            	        	state._fsp--;
             	        	e = inner; 
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        
             	        }
             	        break;
@@ -409,7 +409,7 @@ namespace OBLAVIK.NC.LTS.Parser
         {   
             // If the memo check returns early, this placeholder is returned instead of null.
             NCType e = new NCType();
-            int dataType_StartIndex = input.Index();
+            int dataType_StartIndex = input.Index;
 
             NCType nonPointer = null;
 
@@ -425,10 +425,10 @@ namespace OBLAVIK.NC.LTS.Parser
             	{
             		Match(input,DATATYPE_NODE,FOLLOW_DATATYPE_NODE_in_dataType2138);
             
-            		Match(input, Token.DOWN, null);
+            		Match(input, TokenTypes.Down, null);
             		PushFollow(FOLLOW_dataTypeNonPointer_in_dataType2143);
             		nonPointer = dataTypeNonPointer();
-            		state.followingStackPointer--;
+            		state._fsp--;
             		// The object returned by dataTypeNonPointer is reused and changed in place
             		// when a pointer star follows.
             		e = nonPointer; 
@@ -453,7 +453,7 @@ namespace OBLAVIK.NC.LTS.Parser
             		    if (!e.IsPointer) e.IsPointer = true; 
             		}
             
-            		Match(input, Token.UP, null);
+            		Match(input, TokenTypes.Up, null);
             
             	}
 
@@ -478,7 +478,7 @@ namespace OBLAVIK.NC.LTS.Parser
         public NCType dataTypeNonPointer() // throws RecognitionException [1]
         {   
             NCType e = new NCType();
-            int dataTypeNonPointer_StartIndex = input.Index();
+            int dataTypeNonPointer_StartIndex = input.Index;
 
             CommonTree var = null;
             NCType defaultTypeExpr6 = null;
@@ -497,9 +497,9 @@ namespace OBLAVIK.NC.LTS.Parser
             
             		// The DOWN check is needed because the node may be childless. Matching DOWN
             		// without it would fail on an empty node.
-            		if ( input.LA(1) == Token.DOWN )
+            		if ( input.LA(1) == TokenTypes.Down )
             		{
-            		    Match(input, Token.DOWN, null);
+            		    Match(input, TokenTypes.Down, null);
             		    // NCCompTreeWalker.g:370:32: ( ( defaultTypeExpr )? (var= VAR )? )?
             		    int alt13 = 2;
             		    int LA13_0 = input.LA(1);
@@ -531,7 +531,7 @@ namespace OBLAVIK.NC.LTS.Parser
             		            	        {
             		            	        	PushFollow(FOLLOW_defaultTypeExpr_in_dataTypeNonPointer2171);
             		            	        	defaultTypeExpr6 = defaultTypeExpr();
-            		            	        	state.followingStackPointer--;
+            		            	        	state._fsp--;
             		            	        	e = defaultTypeExpr6; 
             		            	        
             		            	        }
@@ -569,7 +569,7 @@ namespace OBLAVIK.NC.LTS.Parser
             		    
             		    }
 
-            		    Match(input, Token.UP, null);
+            		    Match(input, TokenTypes.Up, null);
             		}
 
             	}
@@ -595,7 +595,7 @@ namespace OBLAVIK.NC.LTS.Parser
         public NCType defaultTypeExpr() // throws RecognitionException [1]
         {   
             NCType e = new NCType();
-            int defaultTypeExpr_StartIndex = input.Index();
+            int defaultTypeExpr_StartIndex = input.Index;
 
 
             try 
@@ -664,10 +664,10 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,VOID_NODE,FOLLOW_VOID_NODE_in_defaultTypeExpr2197);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	Match(input,82,FOLLOW_82_in_defaultTypeExpr2201);
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        	// Name and Type are set after UP, so a malformed child throws before
             	        	// the NCType is filled in.
             	        	e.Name = "void"; e.Type = DataEnum.DataType.Void; 
@@ -679,10 +679,10 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,U8_NODE,FOLLOW_U8_NODE_in_defaultTypeExpr2207);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	Match(input,100,FOLLOW_100_in_defaultTypeExpr2211);
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        	e.Name = "uint8_t"; e.Type = DataEnum.DataType.Uint8_t; 
             	        
             	        }
@@ -692,10 +692,10 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,U16_NODE,FOLLOW_U16_NODE_in_defaultTypeExpr2217);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	Match(input,101,FOLLOW_101_in_defaultTypeExpr2221);
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        	e.Name = "uint16_t"; e.Type = DataEnum.DataType.Uint16_t; 
             	        
             	        }
@@ -705,10 +705,10 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,U32_NODE,FOLLOW_U32_NODE_in_defaultTypeExpr2227);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	Match(input,102,FOLLOW_102_in_defaultTypeExpr2231);
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        	e.Name = "uint32_t"; e.Type = DataEnum.DataType.Uint32_t; 
             	        
             	        }
@@ -718,10 +718,10 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,ERRORT_NODE,FOLLOW_ERRORT_NODE_in_defaultTypeExpr2237);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	Match(input,103,FOLLOW_103_in_defaultTypeExpr2241);
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        	e.Name = "error_t"; e.Type = DataEnum.DataType.Error_t; 
             	        
             	        }
@@ -731,10 +731,10 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,TYPEDEF_NODE,FOLLOW_TYPEDEF_NODE_in_defaultTypeExpr2247);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	Match(input,104,FOLLOW_104_in_defaultTypeExpr2251);
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        	e.Name = "typedef"; e.Type = DataEnum.DataType.Typedef; 
             	        
             	        }
@@ -744,10 +744,10 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,MSG_NODE,FOLLOW_MSG_NODE_in_defaultTypeExpr2257);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	Match(input,105,FOLLOW_105_in_defaultTypeExpr2261);
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        	e.Name = "message_t";e.Type = DataEnum.DataType.Message_t; 
             	        
             	        }
@@ -757,10 +757,10 @@ namespace OBLAVIK.NC.LTS.Parser
             	        {
             	        	Match(input,BOOL_NODE,FOLLOW_BOOL_NODE_in_defaultTypeExpr2267);
             	
-            	        	Match(input, Token.DOWN, null);
+            	        	Match(input, TokenTypes.Down, null);
             	        	Match(input,106,FOLLOW_106_in_defaultTypeExpr2271);
             	
-            	        	Match(input, Token.UP, null);
+            	        	Match(input, TokenTypes.Up, null);
             	        	e.Name = "bool"; e.Type = DataEnum.DataType.Bool; 
             	        
             	        }

@@ -18,7 +18,7 @@ namespace OBLAVIK.NC.LTS.Parser
         /// </summary>
         public OBLAVIK.NC.LTS.Parser.Statement forPostExpr() {
             OBLAVIK.NC.LTS.Parser.Statement retval = null;
-            int forPostExpr_StartIndex = input.Index();
+            int forPostExpr_StartIndex = input.Index;
             OBLAVIK.NC.LTS.Parser.CallStatement c = null;
             OBLAVIK.NC.LTS.Parser.SignalStatement e = null;
             OBLAVIK.NC.LTS.Parser.PostStatement i = null;
@@ -49,7 +49,7 @@ namespace OBLAVIK.NC.LTS.Parser
                 			
                 			// A FOR_POST_NODE with no children has no DOWN marker, so it fails
                 			// here rather than matching an empty step.
-                			if ( (LA4_2 == Token.DOWN) )
+                			if ( (LA4_2 == TokenTypes.Down) )
                 			{
                 				// These token types are the root kinds of the four child rules. If
                 				// a child rule's root token changes in the grammar, this table
@@ -108,13 +108,13 @@ namespace OBLAVIK.NC.LTS.Parser
                         // ..\\..\\NCCompTreeWalker.g:99:4: ^( FOR_POST_NODE varAssignExpr )
                         {
                             Match(input,FOR_POST_NODE,FOLLOW_FOR_POST_NODE_in_forPostExpr1528);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_varAssignExpr_in_forPostExpr1530);
                             varAssignExpr();
                             // Every PushFollow is paired with this decrement, so the follow stack
                             // stays balanced across nested rule calls.
-                            state.followingStackPointer--;
-                            Match(input, Token.UP, null);
+                            state._fsp--;
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
@@ -122,12 +122,12 @@ namespace OBLAVIK.NC.LTS.Parser
                         // ..\\..\\NCCompTreeWalker.g:110:4: ^( FOR_POST_NODE commandCallExpr )
                         {
                             Match(input,FOR_POST_NODE,FOLLOW_FOR_POST_NODE_in_forPostExpr1537);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_commandCallExpr_in_forPostExpr1541);
                             c = commandCallExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             retval = c;
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
@@ -135,12 +135,12 @@ namespace OBLAVIK.NC.LTS.Parser
                         // ..\\..\\NCCompTreeWalker.g:119:4: ^( FOR_POST_NODE eventSignalExpr )
                         {
                             Match(input,FOR_POST_NODE,FOLLOW_FOR_POST_NODE_in_forPostExpr1549);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_eventSignalExpr_in_forPostExpr1553);
                             e = eventSignalExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             retval = e;
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
@@ -148,12 +148,12 @@ namespace OBLAVIK.NC.LTS.Parser
                         // ..\\..\\NCCompTreeWalker.g:128:4: ^( FOR_POST_NODE taskPostExpr )
                         {
                             Match(input,FOR_POST_NODE,FOLLOW_FOR_POST_NODE_in_forPostExpr1561);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_taskPostExpr_in_forPostExpr1565);
                             i = taskPostExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             retval = i;
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
@@ -185,7 +185,7 @@ namespace OBLAVIK.NC.LTS.Parser
             OBLAVIK.NC.LTS.Parser.ArgumentModel e = null;
 
 
-            int argumentListExpr_StartIndex = input.Index();
+            int argumentListExpr_StartIndex = input.Index;
             try {
                 // During backtracking, a rule already tried here returns the empty dictionary
                 // without consuming input.
@@ -196,7 +196,7 @@ namespace OBLAVIK.NC.LTS.Parser
                 // ..\\..\\NCCompTreeWalker.g:200:111: ^( ARGUMENT_LIST_NODE (e= argumentExpr )+ )
                 {
                     Match(input,ARGUMENT_LIST_NODE,FOLLOW_ARGUMENT_LIST_NODE_in_argumentListExpr1583);
-                    Match(input,Token.DOWN,null);
+                    Match(input,TokenTypes.Down,null);
                     // ..\\..\\NCCompTreeWalker.g:200:132: (e= argumentExpr )+
                     int cnt15 = 0;
                     // This loop matches one or more arguments. It stops at the first child that is
@@ -215,7 +215,7 @@ namespace OBLAVIK.NC.LTS.Parser
                         {
                             PushFollow(FOLLOW_argumentExpr_in_argumentListExpr1588);
                             e = argumentExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             string name = e.Name;
                             // A repeated name raises ArgumentDuplicatedDeclaredException naming
                             // the argument and the file, before Dictionary.Add would raise its own
@@ -239,7 +239,7 @@ namespace OBLAVIK.NC.LTS.Parser
                         cnt15++;
                     } while (true);
 
-                    Match(input, Token.UP, null);
+                    Match(input, TokenTypes.Up, null);
 
                 }
 
@@ -264,7 +264,7 @@ namespace OBLAVIK.NC.LTS.Parser
             OBLAVIK.NC.LTS.Parser.NCExpressions.NCType dataType2 = null;
 
 
-            int argumentExpr_StartIndex = input.Index();
+            int argumentExpr_StartIndex = input.Index;
             try {
                 if ((state.backtracking > 0) && AlreadyParsedRule(input, DATATYPE_NODE)) 
                 {
@@ -273,15 +273,15 @@ namespace OBLAVIK.NC.LTS.Parser
                 // ..\\..\\NCCompTreeWalker.g:205:153: ^( ARGUMENT_NODE dataType VAR )
                 {
                     Match(input,ARGUMENT_NODE,FOLLOW_ARGUMENT_NODE_in_argumentExpr1609);
-                    Match(input, Token.DOWN, null);
+                    Match(input, TokenTypes.Down, null);
                     PushFollow(FOLLOW_dataType_in_argumentExpr1613);
                     dataType2 = dataType();
-                    state.followingStackPointer--;
+                    state._fsp--;
                     // The VAR node is captured before Match, because Match consumes it and moves
                     // the stream past it.
                     VAR3 = (CommonTree)input.LT(1);
                     Match(input,VAR,FOLLOW_VAR_in_argumentExpr1617);
-                    Match(input, Token.UP, null);
+                    Match(input, TokenTypes.Up, null);
                     {
                       	
                           // The fields are filled only after the closing UP matches. A malformed
@@ -313,7 +313,7 @@ namespace OBLAVIK.NC.LTS.Parser
             OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression e = null;
 
 
-            int valueListExpr_StartIndex = input.Index();
+            int valueListExpr_StartIndex = input.Index;
             try {
                 if ((state.backtracking > 0) && AlreadyParsedRule(input, DATATYPE_NONPOINTER_NODE)) 
                 {
@@ -322,7 +322,7 @@ namespace OBLAVIK.NC.LTS.Parser
                 // ..\\..\\NCCompTreeWalker.g:210:147: ^( VALUE_LIST_NODE (e= mathExpr )+ )
                 {
                     Match(input,VALUE_LIST_NODE,FOLLOW_VALUE_LIST_NODE_in_valueListExpr1643);
-                    Match(input,Token.DOWN,null);
+                    Match(input,TokenTypes.Down,null);
                     // ..\\..\\NCCompTreeWalker.g:211:2: (e= mathExpr )+
                     int cnt16 = 0;
                     do 
@@ -360,7 +360,7 @@ namespace OBLAVIK.NC.LTS.Parser
                         {
                             PushFollow(FOLLOW_mathExpr_in_valueListExpr1648);
                             e = mathExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             // Order is kept, so the first value lines up with the first parameter.
                             parameters.Add(e);
                         }
@@ -376,7 +376,7 @@ namespace OBLAVIK.NC.LTS.Parser
                         cnt16++;
                     } while (true);
 
-                    Match(input, Token.UP, null);
+                    Match(input, TokenTypes.Up, null);
 
                 }
 
@@ -403,7 +403,7 @@ namespace OBLAVIK.NC.LTS.Parser
             OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression conditionalAndExpr4 = null;
 
 
-            int mathExpr_StartIndex = input.Index();
+            int mathExpr_StartIndex = input.Index;
             try {
                 if ((state.backtracking > 0) && AlreadyParsedRule(input, VOID_NODE)) 
                 {
@@ -451,7 +451,7 @@ namespace OBLAVIK.NC.LTS.Parser
                         {
                             PushFollow(FOLLOW_conditionalAndExpr_in_mathExpr1685);
                             conditionalAndExpr4 = conditionalAndExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                               	expr = conditionalAndExpr4;
                               
@@ -465,20 +465,20 @@ namespace OBLAVIK.NC.LTS.Parser
                     case 2 :
                         {
                             Match(input,T__90,FOLLOW_90_in_mathExpr1696);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_mathExpr_in_mathExpr1700);
                             e1 = mathExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             PushFollow(FOLLOW_conditionalAndExpr_in_mathExpr1704);
                             e2 = conditionalAndExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                             	// Both operands are built before the node is created, and the node
                             	// is created before the UP is matched. A node with a third child
                             	// fails at UP, but only after the expression object has been made.
                             	expr = new OrExpression(e1, e2);
                             }
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
@@ -504,7 +504,7 @@ namespace OBLAVIK.NC.LTS.Parser
             OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression equalityExpr6 = null;
 
 
-            int conditionalAndExpr_StartIndex = input.Index();
+            int conditionalAndExpr_StartIndex = input.Index;
             try {
                 if ((state.backtracking > 0) && AlreadyParsedRule(input, U8_NODE)) 
                 {
@@ -548,7 +548,7 @@ namespace OBLAVIK.NC.LTS.Parser
                         {
                             PushFollow(FOLLOW_equalityExpr_in_conditionalAndExpr1738);
                             equalityExpr6 = equalityExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                               	expr = equalityExpr6;
                               
@@ -561,17 +561,17 @@ namespace OBLAVIK.NC.LTS.Parser
                             Match(input,T__91,FOLLOW_91_in_conditionalAndExpr1749);
                             // The left child recurses at this same level, so chained conjunctions
                             // nest to the left. The right child is always an equalityExpr.
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_conditionalAndExpr_in_conditionalAndExpr1753);
                             e1 = conditionalAndExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             PushFollow(FOLLOW_equalityExpr_in_conditionalAndExpr1757);
                             e2 = equalityExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                             	expr = new AndExpression(e1, e2);
                             }
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
@@ -597,7 +597,7 @@ namespace OBLAVIK.NC.LTS.Parser
             OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression relationalExpr8 = null;
 
 
-            int equalityExpr_StartIndex = input.Index();
+            int equalityExpr_StartIndex = input.Index;
             try {
                 if ((state.backtracking > 0) && AlreadyParsedRule(input, U16_NODE)) 
                 {
@@ -644,7 +644,7 @@ namespace OBLAVIK.NC.LTS.Parser
                         {
                             PushFollow(FOLLOW_relationalExpr_in_equalityExpr1790);
                             relationalExpr8 = relationalExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                               	expr = relationalExpr8;
                               
@@ -655,37 +655,37 @@ namespace OBLAVIK.NC.LTS.Parser
                     case 2 :
                         {
                             Match(input,T__92,FOLLOW_92_in_equalityExpr1801);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_equalityExpr_in_equalityExpr1805);
                             // Operands are kept in tree order, with e1 on the left and e2 on the
                             // right. For example, a == b != c arrives as ((a, b), c) and yields
                             // "!=" over ("==" over a, b) and c.
                             e1 = equalityExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             PushFollow(FOLLOW_relationalExpr_in_equalityExpr1809);
                             e2 = relationalExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                             	expr = new EqualityExpression("==", e1, e2);
                             }
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
                     case 3 :
                         {
                             Match(input,T__93,FOLLOW_93_in_equalityExpr1820);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_equalityExpr_in_equalityExpr1824);
                             e1 = equalityExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             PushFollow(FOLLOW_relationalExpr_in_equalityExpr1828);
                             e2 = relationalExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                             	expr = new EqualityExpression("!=", e1, e2);
                             }
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
@@ -711,7 +711,7 @@ namespace OBLAVIK.NC.LTS.Parser
             OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression additiveExpr11 = null;
 
 
-            int relationalExpr_StartIndex = input.Index();
+            int relationalExpr_StartIndex = input.Index;
             try {
                 if ((state.backtracking > 0) && AlreadyParsedRule(input, U32_NODE)) 
                 {
@@ -766,7 +766,7 @@ namespace OBLAVIK.NC.LTS.Parser
                         {
                             PushFollow(FOLLOW_additiveExpr_in_relationalExpr1863);
                             additiveExpr11 = additiveExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                               	expr = additiveExpr11;
                               
@@ -777,70 +777,70 @@ namespace OBLAVIK.NC.LTS.Parser
                     case 2 :
                         {
                             Match(input,T__71,FOLLOW_71_in_relationalExpr1874);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_relationalExpr_in_relationalExpr1879);
                             // The left operand may itself be a comparison, but the right operand
                             // never can be. A chained comparison can only nest on its left.
                             e1 = relationalExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             PushFollow(FOLLOW_additiveExpr_in_relationalExpr1883);
                             e2 = additiveExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                             	expr = new RelationalExpression("<", e1, e2);
                             }
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
                     case 3 :
                         {
                             Match(input,T__73,FOLLOW_73_in_relationalExpr1894);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_relationalExpr_in_relationalExpr1899);
                             e1 = relationalExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             PushFollow(FOLLOW_additiveExpr_in_relationalExpr1903);
                             e2 = additiveExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                             	expr = new RelationalExpression(">", e1, e2);
                             }
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
                     case 4 :
                         {
                             Match(input,T__94,FOLLOW_94_in_relationalExpr1914);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_relationalExpr_in_relationalExpr1918);
                             e1 = relationalExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             PushFollow(FOLLOW_additiveExpr_in_relationalExpr1922);
                             e2 = additiveExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                             	expr = new RelationalExpression("<=", e1, e2);
                             }
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
                     case 5 :
                         {
                             Match(input,T__95,FOLLOW_95_in_relationalExpr1933);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_relationalExpr_in_relationalExpr1937);
                             e1 = relationalExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             PushFollow(FOLLOW_additiveExpr_in_relationalExpr1941);
                             e2 = additiveExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                             	expr = new RelationalExpression(">=", e1, e2);
                             }
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
@@ -868,7 +868,7 @@ namespace OBLAVIK.NC.LTS.Parser
             OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression multiveExpr16 = null;
 
 
-            int additiveExpr_StartIndex = input.Index();
+            int additiveExpr_StartIndex = input.Index;
             try {
                 if ((state.backtracking > 0) && AlreadyParsedRule(input, ERRORT_NODE)) 
                 {
@@ -909,7 +909,7 @@ namespace OBLAVIK.NC.LTS.Parser
                         {
                             PushFollow(FOLLOW_multiveExpr_in_additiveExpr1968);
                             multiveExpr16 = multiveExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                               	expr = multiveExpr16;
                               
@@ -920,40 +920,40 @@ namespace OBLAVIK.NC.LTS.Parser
                     case 2 :
                         {
                             Match(input,T__96,FOLLOW_96_in_additiveExpr1975);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_additiveExpr_in_additiveExpr1979);
                             // The left child recurses here and the right child is a multiveExpr.
                             // For example, 10 - 3 - 2 arrives as ((10, 3), 2) and evaluates as (10
                             // - 3) - 2 = 5, not 10 - (3 - 2) = 9.
                             e1 = additiveExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             PushFollow(FOLLOW_multiveExpr_in_additiveExpr1983);
                             e2 = multiveExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                             	expr = new Addition('+', e1, e2);
                             }
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;
                     case 3 :
                         {
                             Match(input,T__97,FOLLOW_97_in_additiveExpr1990);
-                            Match(input, Token.DOWN, null);
+                            Match(input, TokenTypes.Down, null);
                             PushFollow(FOLLOW_additiveExpr_in_additiveExpr1994);
                             // The subtraction branch keeps its own variables, but it follows the
                             // same order as addition: left operand first, then right operand.
                             // Swapping them changes the result for '-'.
                             e1_1 = additiveExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             PushFollow(FOLLOW_multiveExpr_in_additiveExpr1998);
                             e2_1 = multiveExpr();
-                            state.followingStackPointer--;
+                            state._fsp--;
                             {
                             	expr = new Addition('-', e1_1, e2_1);
                             }
-                            Match(input, Token.UP, null);
+                            Match(input, TokenTypes.Up, null);
 
                         }
                         break;

@@ -4,7 +4,6 @@ using System;
 using Antlr.Runtime;
 using IList 		= System.Collections.IList;
 using ArrayList 	= System.Collections.ArrayList;
-using Stack 		= Antlr.Runtime.Collections.StackList;
 
 using IDictionary	= System.Collections.IDictionary;
 using Hashtable 	= System.Collections.Hashtable;
@@ -315,7 +314,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     // D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:66:1: modelExpr : ^( MODEL_NODE expr ( assertionExpr )* ) ;
     public void modelExpr() // throws RecognitionException [1]
     {   
-        int modelExpr_StartIndex = input.Index();
+        int modelExpr_StartIndex = input.Index;
         try 
     	{
     	    if ( (state.backtracking > 0) && AlreadyParsedRule(input, 1) ) 
@@ -327,10 +326,10 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,MODEL_NODE,FOLLOW_MODEL_NODE_in_modelExpr76); if (state.failed) return ;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return ;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return ;
             	PushFollow(FOLLOW_expr_in_modelExpr79);
             	expr();
-            	state.followingStackPointer--;
+            	state._fsp--;
             	if (state.failed) return ;
             	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:67:24: ( assertionExpr )*
             	do 
@@ -351,7 +350,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             			    {
             			    	PushFollow(FOLLOW_assertionExpr_in_modelExpr83);
             			    	assertionExpr();
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
             			    	if (state.failed) return ;
             			    
             			    }
@@ -365,7 +364,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             	loop1:
             		;	// Stops C# compiler whinging that label 'loop1' has no statements
 
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return ;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return ;
 
             }
 
@@ -390,7 +389,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     // D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:68:1: expr : ( ^( CONFIG_NODE VAR ( provideExpr | usesExpr | provideListExpr | useListExpr )* ( confExpr )* ) | ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( provideExpr | usesExpr | provideListExpr | useListExpr )* ( confExpr )* ) );
     public void expr() // throws RecognitionException [1]
     {   
-        int expr_StartIndex = input.Index();
+        int expr_StartIndex = input.Index;
         CommonTree VAR2 = default(CommonTree);
         CommonTree VAR3 = default(CommonTree);
         InterfaceModel provideExpr4 = default(InterfaceModel);
@@ -433,7 +432,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     {
                     	Match(input,CONFIG_NODE,FOLLOW_CONFIG_NODE_in_expr104); if (state.failed) return ;
 
-                    	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return ;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return ;
                     	VAR2=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_expr109); if (state.failed) return ;
 
                     	   
@@ -475,7 +474,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_provideExpr_in_expr123);
                     			    	provideExpr4 = provideExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
                     			    	if ( state.backtracking == 0 )
                     			    	{
@@ -489,7 +488,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_usesExpr_in_expr133);
                     			    	usesExpr5 = usesExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
                     			    	if ( state.backtracking == 0 )
                     			    	{
@@ -503,7 +502,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_provideListExpr_in_expr141);
                     			    	provideListExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
 
                     			    }
@@ -513,7 +512,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_useListExpr_in_expr147);
                     			    	useListExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
 
                     			    }
@@ -547,7 +546,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_confExpr_in_expr157);
                     			    	confExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
 
                     			    }
@@ -561,7 +560,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     	loop4:
                     		;	// Stops C# compiler whinging that label 'loop4' has no statements
 
-                    	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return ;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return ;
                     	 Config.IsGeneric = false; 
                     
                     }
@@ -571,7 +570,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     {
                     	Match(input,GENERIC_CONFIG_NODE,FOLLOW_GENERIC_CONFIG_NODE_in_expr168); if (state.failed) return ;
 
-                    	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return ;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return ;
                     	VAR3=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_expr173); if (state.failed) return ;
 
                     	   
@@ -597,7 +596,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     	        {
                     	        	PushFollow(FOLLOW_argumentListExpr_in_expr180);
                     	        	argumentListExpr6 = argumentListExpr();
-                    	        	state.followingStackPointer--;
+                    	        	state._fsp--;
                     	        	if (state.failed) return ;
                     	        	if ( state.backtracking == 0 )
                     	        	{
@@ -641,7 +640,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_provideExpr_in_expr195);
                     			    	provideExpr4 = provideExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
                     			    	if ( state.backtracking == 0 )
                     			    	{
@@ -655,7 +654,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_usesExpr_in_expr205);
                     			    	usesExpr5 = usesExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
                     			    	if ( state.backtracking == 0 )
                     			    	{
@@ -669,7 +668,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_provideListExpr_in_expr213);
                     			    	provideListExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
 
                     			    }
@@ -679,7 +678,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_useListExpr_in_expr219);
                     			    	useListExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
 
                     			    }
@@ -713,7 +712,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_confExpr_in_expr227);
                     			    	confExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
 
                     			    }
@@ -729,7 +728,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
 
                     	
                     	
-                    	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return ;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return ;
                     	 Config.IsGeneric = true; 
                     
                     }
@@ -765,7 +764,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     // D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:142:1: provideListExpr : ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) ;
     public void provideListExpr() // throws RecognitionException [1]
     {   
-        int provideListExpr_StartIndex = input.Index();
+        int provideListExpr_StartIndex = input.Index;
         InterfaceModel interfaceDefExpr7 = default(InterfaceModel);
 
         
@@ -781,7 +780,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,PROVIDE_LIST_NODE,FOLLOW_PROVIDE_LIST_NODE_in_provideListExpr256); if (state.failed) return ;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return ;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return ;
             	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:147:23: ( interfaceDefExpr )+
             	int cnt9 = 0;
             	do 
@@ -802,7 +801,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             			    {
             			    	PushFollow(FOLLOW_interfaceDefExpr_in_provideListExpr261);
             			    	interfaceDefExpr7 = interfaceDefExpr();
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
             			    	if (state.failed) return ;
             			    	if ( state.backtracking == 0 )
             			    	{
@@ -825,7 +824,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             	loop9:
             		;	// Stops C# compiler whinging that label 'loop9' has no statements
 
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return ;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return ;
 
             }
 
@@ -851,7 +850,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     // D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:154:1: useListExpr : ^( USE_LIST_NODE ( interfaceDefExpr )+ ) ;
     public void useListExpr() // throws RecognitionException [1]
     {   
-        int useListExpr_StartIndex = input.Index();
+        int useListExpr_StartIndex = input.Index;
         InterfaceModel interfaceDefExpr8 = default(InterfaceModel);
 
         
@@ -867,7 +866,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,USE_LIST_NODE,FOLLOW_USE_LIST_NODE_in_useListExpr288); if (state.failed) return ;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return ;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return ;
             	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:159:19: ( interfaceDefExpr )+
             	int cnt10 = 0;
             	do 
@@ -888,7 +887,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             			    {
             			    	PushFollow(FOLLOW_interfaceDefExpr_in_useListExpr293);
             			    	interfaceDefExpr8 = interfaceDefExpr();
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
             			    	if (state.failed) return ;
             			    	if ( state.backtracking == 0 )
             			    	{
@@ -911,7 +910,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             	loop10:
             		;	// Stops C# compiler whinging that label 'loop10' has no statements
 
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return ;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return ;
 
             }
 
@@ -939,7 +938,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     {   
         InterfaceModel intfDef = new InterfaceModel();
 
-        int interfaceDefExpr_StartIndex = input.Index();
+        int interfaceDefExpr_StartIndex = input.Index;
         CommonTree VAR9 = default(CommonTree);
         CommonTree VAR10 = default(CommonTree);
         NCType interfaceArgExpr11 = default(NCType);
@@ -956,7 +955,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,INTERFACE_NODE,FOLLOW_INTERFACE_NODE_in_interfaceDefExpr315); if (state.failed) return intfDef;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return intfDef;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return intfDef;
             	VAR9=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_interfaceDefExpr320); if (state.failed) return intfDef;
             	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:169:7: ( interfaceArgExpr )*
             	do 
@@ -977,7 +976,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             			    {
             			    	PushFollow(FOLLOW_interfaceArgExpr_in_interfaceDefExpr327);
             			    	interfaceArgExpr11 = interfaceArgExpr();
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
             			    	if (state.failed) return intfDef;
             			    	if ( state.backtracking == 0 )
             			    	{
@@ -1023,7 +1022,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             	// decls   
             	intfDef.DefName = VAR9.Text;
             		
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return intfDef;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return intfDef;
             		
             	
             	/** semantic checking.**/
@@ -1062,7 +1061,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     // D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:192:1: assertionExpr : ^( '|=' VAR ( '[]' ( tk= ( '(' | ')' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\/' | '.' | INT | VAR ) )+ | ( 'deadlockfree' ) | ( 'divergencefree' (t= '<T>' )? ) | ( 'reaches' label= VAR ) | ( 'equals' VAR ) | ( 'equals' '<F>' VAR ) | ( 'equals' '<FD>' VAR ) | ( 'refines' VAR ) | ( 'refines' '<T>' VAR ) | ( 'refines' '<F>' VAR ) | ( 'refines' '<FD>' VAR ) ) ) ;
     public void assertionExpr() // throws RecognitionException [1]
     {   
-        int assertionExpr_StartIndex = input.Index();
+        int assertionExpr_StartIndex = input.Index;
         CommonTree n = null;
         CommonTree VAR12 = default(CommonTree);
         CommonTree p = null;
@@ -1088,7 +1087,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	n = (CommonTree)Match(input,T__54,FOLLOW_54_in_assertionExpr363); if (state.failed) return ;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return ;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return ;
             	VAR12=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_assertionExpr367); if (state.failed) return ;
             	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:198:3: ( '[]' ( tk= ( '(' | ')' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\/' | '.' | INT | VAR ) )+ | ( 'deadlockfree' ) | ( 'divergencefree' (t= '<T>' )? ) | ( 'reaches' label= VAR ) | ( 'equals' VAR ) | ( 'equals' '<F>' VAR ) | ( 'equals' '<FD>' VAR ) | ( 'refines' VAR ) | ( 'refines' '<T>' VAR ) | ( 'refines' '<F>' VAR ) | ( 'refines' '<FD>' VAR ) )
             	int alt16 = 11;
@@ -1472,7 +1471,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
 
             	}
 
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return ;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return ;
             	if ( state.backtracking == 0 )
             	{
             	   
@@ -1511,7 +1510,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     {   
         Dictionary<string,NCType> argDict=new Dictionary<string,NCType>();
 
-        int argumentListExpr_StartIndex = input.Index();
+        int argumentListExpr_StartIndex = input.Index;
         ArgumentModel argumentExpr13 = default(ArgumentModel);
 
         
@@ -1526,7 +1525,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,ARGUMENT_LIST_NODE,FOLLOW_ARGUMENT_LIST_NODE_in_argumentListExpr806); if (state.failed) return argDict;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return argDict;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return argDict;
             	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:386:24: ( argumentExpr )+
             	int cnt17 = 0;
             	do 
@@ -1547,7 +1546,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             			    {
             			    	PushFollow(FOLLOW_argumentExpr_in_argumentListExpr811);
             			    	argumentExpr13 = argumentExpr();
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
             			    	if (state.failed) return argDict;
             			    	if ( state.backtracking == 0 )
             			    	{
@@ -1575,7 +1574,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             	loop17:
             		;	// Stops C# compiler whinging that label 'loop17' has no statements
 
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return argDict;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return argDict;
 
             }
 
@@ -1605,7 +1604,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     {   
         InterfaceModel intfDef=new InterfaceModel();
 
-        int provideExpr_StartIndex = input.Index();
+        int provideExpr_StartIndex = input.Index;
         CommonTree VAR15 = default(CommonTree);
         CommonTree VAR16 = default(CommonTree);
         NCType interfaceArgExpr17 = default(NCType);
@@ -1622,7 +1621,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,PROVIDE_NODE,FOLLOW_PROVIDE_NODE_in_provideExpr832); if (state.failed) return intfDef;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return intfDef;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return intfDef;
             	VAR15=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_provideExpr837); if (state.failed) return intfDef;
             	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:398:7: ( interfaceArgExpr )*
             	do 
@@ -1643,7 +1642,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             			    {
             			    	PushFollow(FOLLOW_interfaceArgExpr_in_provideExpr844);
             			    	interfaceArgExpr17 = interfaceArgExpr();
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
             			    	if (state.failed) return intfDef;
             			    	if ( state.backtracking == 0 )
             			    	{
@@ -1689,7 +1688,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             	// decls   
             	intfDef.DefName = VAR15.Text;
             		
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return intfDef;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return intfDef;
             		
             	
             	/** semantic checking.**/
@@ -1730,7 +1729,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     {   
         InterfaceModel intfDef=new InterfaceModel();
 
-        int usesExpr_StartIndex = input.Index();
+        int usesExpr_StartIndex = input.Index;
         CommonTree VAR18 = default(CommonTree);
         CommonTree VAR19 = default(CommonTree);
         NCType interfaceArgExpr20 = default(NCType);
@@ -1747,7 +1746,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,USES_NODE,FOLLOW_USES_NODE_in_usesExpr873); if (state.failed) return intfDef;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return intfDef;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return intfDef;
             	VAR18=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_usesExpr878); if (state.failed) return intfDef;
             	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:424:7: ( interfaceArgExpr )*
             	do 
@@ -1768,7 +1767,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             			    {
             			    	PushFollow(FOLLOW_interfaceArgExpr_in_usesExpr885);
             			    	interfaceArgExpr20 = interfaceArgExpr();
-            			    	state.followingStackPointer--;
+            			    	state._fsp--;
             			    	if (state.failed) return intfDef;
             			    	if ( state.backtracking == 0 )
             			    	{
@@ -1814,7 +1813,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             	// decls   
             	intfDef.DefName = VAR18.Text; 
             		
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return intfDef;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return intfDef;
             
             	/** semantic checking.**/
             	
@@ -1858,7 +1857,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     {   
         NCType dataType=new NCType();
 
-        int interfaceArgExpr_StartIndex = input.Index();
+        int interfaceArgExpr_StartIndex = input.Index;
         NCType dataType21 = default(NCType);
 
         
@@ -1873,17 +1872,17 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,INTERFACE_ARG_NODE,FOLLOW_INTERFACE_ARG_NODE_in_interfaceArgExpr912); if (state.failed) return dataType;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return dataType;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return dataType;
             	PushFollow(FOLLOW_dataType_in_interfaceArgExpr917);
             	dataType21 = dataType();
-            	state.followingStackPointer--;
+            	state._fsp--;
             	if (state.failed) return dataType;
             	if ( state.backtracking == 0 )
             	{
             	   dataType=dataType21; 
             	}
             	
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return dataType;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return dataType;
 
             }
 
@@ -1908,7 +1907,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     // D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:457:1: confExpr : ( ^( COMP_LIST_NODE ( componentExpr )+ ) | wiringExpr );
     public void confExpr() // throws RecognitionException [1]
     {   
-        int confExpr_StartIndex = input.Index();
+        int confExpr_StartIndex = input.Index;
         WiringModel wiringExpr22 = default(WiringModel);
 
         
@@ -1945,7 +1944,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     {
                     	Match(input,COMP_LIST_NODE,FOLLOW_COMP_LIST_NODE_in_confExpr930); if (state.failed) return ;
 
-                    	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return ;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return ;
                     	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:459:22: ( componentExpr )+
                     	int cnt24 = 0;
                     	do 
@@ -1966,7 +1965,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_componentExpr_in_confExpr932);
                     			    	componentExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
 
                     			    }
@@ -1985,7 +1984,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     	loop24:
                     		;	// Stops C# compiler whinging that label 'loop24' has no statements
 
-                    	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return ;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return ;
 
                     }
                     break;
@@ -1994,7 +1993,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     {
                     	PushFollow(FOLLOW_wiringExpr_in_confExpr941);
                     	wiringExpr22 = wiringExpr();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return ;
                     	if ( state.backtracking == 0 )
                     	{
@@ -2026,7 +2025,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     // D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:468:1: componentExpr : ( ^( COMP_NODE VAR ( VAR )? ) | ^( NEW_COMP_NODE VAR ( componentArgExpr )* ( VAR )? ) );
     public void componentExpr() // throws RecognitionException [1]
     {   
-        int componentExpr_StartIndex = input.Index();
+        int componentExpr_StartIndex = input.Index;
         CommonTree VAR23 = default(CommonTree);
         CommonTree VAR24 = default(CommonTree);
         NCType componentArgExpr25 = default(NCType);
@@ -2066,7 +2065,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     {
                     	Match(input,COMP_NODE,FOLLOW_COMP_NODE_in_componentExpr961); if (state.failed) return ;
 
-                    	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return ;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return ;
                     	VAR23=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_componentExpr966); if (state.failed) return ;
                     	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:472:7: ( VAR )?
                     	int alt26 = 2;
@@ -2096,7 +2095,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     	// decls
                     	   comp.DefName = VAR23.Text;
                     		
-                    	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return ;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return ;
                     	  comp.IsGeneric = false; 
                     
                     }
@@ -2106,7 +2105,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     {
                     	Match(input,NEW_COMP_NODE,FOLLOW_NEW_COMP_NODE_in_componentExpr984); if (state.failed) return ;
 
-                    	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return ;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return ;
                     	VAR23=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_componentExpr989); if (state.failed) return ;
                     	// D:\\OBLAVIK2.9.1\\OBLAVIK.Module.NESC\\LTS\\Parser\\NCConfTreeWalker.g:478:7: ( componentArgExpr )*
                     	do 
@@ -2127,7 +2126,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     			    {
                     			    	PushFollow(FOLLOW_componentArgExpr_in_componentExpr998);
                     			    	componentArgExpr25 = componentArgExpr();
-                    			    	state.followingStackPointer--;
+                    			    	state._fsp--;
                     			    	if (state.failed) return ;
                     			    	if ( state.backtracking == 0 )
                     			    	{
@@ -2173,7 +2172,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     	// decls     
                     	   comp.DefName = VAR23.Text;
                     	   
-                    	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return ;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return ;
                     	   comp.IsGeneric = true; 
                     
                     }
@@ -2219,7 +2218,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     {   
         NCType dataType=new NCType();
 
-        int componentArgExpr_StartIndex = input.Index();
+        int componentArgExpr_StartIndex = input.Index;
         NCType dataType26 = default(NCType);
 
         
@@ -2234,17 +2233,17 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,COMPONENT_ARG_NODE,FOLLOW_COMPONENT_ARG_NODE_in_componentArgExpr1031); if (state.failed) return dataType;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return dataType;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return dataType;
             	PushFollow(FOLLOW_dataType_in_componentArgExpr1036);
             	dataType26 = dataType();
-            	state.followingStackPointer--;
+            	state._fsp--;
             	if (state.failed) return dataType;
             	if ( state.backtracking == 0 )
             	{
             	   dataType=dataType26; 
             	}
             	
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return dataType;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return dataType;
 
             }
 
@@ -2271,7 +2270,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     {   
         ArgumentModel arg = new ArgumentModel();
 
-        int argumentExpr_StartIndex = input.Index();
+        int argumentExpr_StartIndex = input.Index;
         CommonTree VAR27 = default(CommonTree);
         NCType dataType28 = default(NCType);
 
@@ -2287,14 +2286,14 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,ARG_NODE,FOLLOW_ARG_NODE_in_argumentExpr1053); if (state.failed) return arg;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return arg;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return arg;
             	PushFollow(FOLLOW_dataType_in_argumentExpr1057);
             	dataType28 = dataType();
-            	state.followingStackPointer--;
+            	state._fsp--;
             	if (state.failed) return arg;
             	VAR27=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_argumentExpr1061); if (state.failed) return arg;
             	
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return arg;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return arg;
             	if ( state.backtracking == 0 )
             	{
             	   
@@ -2328,7 +2327,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     {   
         NCType nctype=new NCType();
 
-        int dataType_StartIndex = input.Index();
+        int dataType_StartIndex = input.Index;
         string dataTypeNonPointer29 = default(string);
 
         string dataTypeNonPointer30 = default(string);
@@ -2368,10 +2367,10 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     {
                     	Match(input,DATA_TYPE_POINTER_NODE,FOLLOW_DATA_TYPE_POINTER_NODE_in_dataType1078); if (state.failed) return nctype;
 
-                    	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return nctype;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return nctype;
                     	PushFollow(FOLLOW_dataTypeNonPointer_in_dataType1083);
                     	dataTypeNonPointer29 = dataTypeNonPointer();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return nctype;
                     	if ( state.backtracking == 0 )
                     	{
@@ -2383,7 +2382,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     	   nctype.Name=type; nctype.IsPointer=true; 
                     	}
                     	
-                    	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return nctype;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return nctype;
 
                     }
                     break;
@@ -2392,7 +2391,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     {
                     	PushFollow(FOLLOW_dataTypeNonPointer_in_dataType1092);
                     	dataTypeNonPointer30 = dataTypeNonPointer();
-                    	state.followingStackPointer--;
+                    	state._fsp--;
                     	if (state.failed) return nctype;
                     	if ( state.backtracking == 0 )
                     	{
@@ -2431,7 +2430,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     {   
         string type= "";
 
-        int dataTypeNonPointer_StartIndex = input.Index();
+        int dataTypeNonPointer_StartIndex = input.Index;
         CommonTree DEFAULTTYPE31 = default(CommonTree);
         CommonTree VAR32 = default(CommonTree);
 
@@ -2450,7 +2449,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
                 int LA31_1 = input.LA(2);
                 
-                if ( (LA31_1 == global::Antlr.Runtime.Token.DOWN) )
+                if ( (LA31_1 == TokenTypes.Down) )
                 {
                     int LA31_2 = input.LA(3);
                     
@@ -2495,14 +2494,14 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     {
                     	Match(input,DATA_TYPE_NODE,FOLLOW_DATA_TYPE_NODE_in_dataTypeNonPointer1108); if (state.failed) return type;
 
-                    	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return type;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return type;
                     	DEFAULTTYPE31=(CommonTree)Match(input,DEFAULTTYPE,FOLLOW_DEFAULTTYPE_in_dataTypeNonPointer1113); if (state.failed) return type;
                     	if ( state.backtracking == 0 )
                     	{
                     	   type = DEFAULTTYPE31.Text; 
                     	}
                     	
-                    	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return type;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return type;
 
                     }
                     break;
@@ -2511,14 +2510,14 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
                     {
                     	Match(input,DATA_TYPE_NODE,FOLLOW_DATA_TYPE_NODE_in_dataTypeNonPointer1120); if (state.failed) return type;
 
-                    	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return type;
+                    	Match(input, TokenTypes.Down, null); if (state.failed) return type;
                     	VAR32=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_dataTypeNonPointer1125); if (state.failed) return type;
                     	if ( state.backtracking == 0 )
                     	{
                     	   type = VAR32.Text; 
                     	}
                     	
-                    	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return type;
+                    	Match(input, TokenTypes.Up, null); if (state.failed) return type;
 
                     }
                     break;
@@ -2547,7 +2546,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     {   
         WiringModel wireModel = new WiringModel();
 
-        int wiringExpr_StartIndex = input.Index();
+        int wiringExpr_StartIndex = input.Index;
         CommonTree VAR33 = default(CommonTree);
         CommonTree VAR34 = default(CommonTree);
         CommonTree tk = default(CommonTree);
@@ -2568,7 +2567,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             {
             	Match(input,WIRING_NODE,FOLLOW_WIRING_NODE_in_wiringExpr1149); if (state.failed) return wireModel;
 
-            	Match(input, global::Antlr.Runtime.Token.DOWN, null); if (state.failed) return wireModel;
+            	Match(input, TokenTypes.Down, null); if (state.failed) return wireModel;
             	VAR33=(CommonTree)Match(input,VAR,FOLLOW_VAR_in_wiringExpr1154); if (state.failed) return wireModel;
             	if ( state.backtracking == 0 )
             	{
@@ -2642,7 +2641,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
             	}
 
             	
-            	Match(input, global::Antlr.Runtime.Token.UP, null); if (state.failed) return wireModel;
+            	Match(input, TokenTypes.Up, null); if (state.failed) return wireModel;
             }
             	
             /** generate wirin definition.**/	
