@@ -19,8 +19,6 @@ options {
 
 @lexer::namespace { OBLAVIK.NC.LTS.Parser }
 @parser::namespace { OBLAVIK.NC.LTS.Parser }
-@parser::header { using OBLAVIK.NC.LTS.NCException; }
-@lexer::header { using OBLAVIK.NC.LTS.NCException; }
 
 @parser::members {
     public string FileName = "Component file";
@@ -36,7 +34,7 @@ options {
 
     public override void ReportError(RecognitionException e)
     {
-        throw new NCParsingException("\n" + GetErrorHeader(e) + " " + GetErrorMessage(e, tokenNames), FileName);
+        throw new OBLAVIK.Common.ParsingException(GetErrorMessage(e, tokenNames) + "\nIn " + FileName, e.Line, e.CharPositionInLine, e.Token == null ? "" : e.Token.Text);
     }
 }
 
@@ -45,7 +43,7 @@ options {
 
     public override void ReportError(RecognitionException e)
     {
-        throw new NCParsingException("\n" + GetErrorHeader(e) + " " + GetErrorMessage(e, TokenNames), FileName);
+        throw new OBLAVIK.Common.ParsingException(GetErrorMessage(e, TokenNames) + "\nIn " + FileName, e.Line, e.CharPositionInLine, "");
     }
 }
 

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 NCCompTree.g 2026-12-13 12:57:54
+// $ANTLR 3.5.3 NCCompTree.g 2026-12-13 13:01:20
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -19,7 +19,6 @@
 // CLS compliance checking will not be performed on 'type' because it is not visible from outside this assembly.
 #pragma warning disable 3019
 
- using OBLAVIK.NC.LTS.NCException; 
 
 using System.Collections.Generic;
 using Antlr.Runtime;
@@ -140,7 +139,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 
 	    public override void ReportError(RecognitionException e)
 	    {
-	        throw new NCParsingException("\n" + GetErrorHeader(e) + " " + GetErrorMessage(e, TokenNames), FileName);
+	        throw new OBLAVIK.Common.ParsingException(GetErrorMessage(e, TokenNames) + "\nIn " + FileName, e.Line, e.CharPositionInLine, "");
 	    }
 
 
@@ -184,7 +183,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = BOOL;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:277:5: ( 'true' | 'false' | 'TRUE' | 'FALSE' )
+			// NCCompTree.g:275:5: ( 'true' | 'false' | 'TRUE' | 'FALSE' )
 			int alt1=4;
 			try { DebugEnterDecision(1, false);
 			switch (input.LA(1))
@@ -222,9 +221,9 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:277:7: 'true'
+				// NCCompTree.g:275:7: 'true'
 				{
-				DebugLocation(277, 7);
+				DebugLocation(275, 7);
 				Match("true"); 
 
 
@@ -232,9 +231,9 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:277:16: 'false'
+				// NCCompTree.g:275:16: 'false'
 				{
-				DebugLocation(277, 16);
+				DebugLocation(275, 16);
 				Match("false"); 
 
 
@@ -242,9 +241,9 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCCompTree.g:277:26: 'TRUE'
+				// NCCompTree.g:275:26: 'TRUE'
 				{
-				DebugLocation(277, 26);
+				DebugLocation(275, 26);
 				Match("TRUE"); 
 
 
@@ -252,9 +251,9 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCCompTree.g:277:35: 'FALSE'
+				// NCCompTree.g:275:35: 'FALSE'
 				{
-				DebugLocation(277, 35);
+				DebugLocation(275, 35);
 				Match("FALSE"); 
 
 
@@ -288,11 +287,11 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = VAR;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:281:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
+			// NCCompTree.g:279:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
 			DebugEnterAlt(1);
-			// NCCompTree.g:281:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			// NCCompTree.g:279:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			{
-			DebugLocation(281, 7);
+			DebugLocation(279, 7);
 			if ((input.LA(1)>='A' && input.LA(1)<='Z')||input.LA(1)=='_'||(input.LA(1)>='a' && input.LA(1)<='z'))
 			{
 				input.Consume();
@@ -305,8 +304,8 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(281, 37);
-			// NCCompTree.g:281:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			DebugLocation(279, 37);
+			// NCCompTree.g:279:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			try { DebugEnterSubRule(2);
 			while (true)
 			{
@@ -327,7 +326,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCCompTree.g:
 					{
-					DebugLocation(281, 37);
+					DebugLocation(279, 37);
 					input.Consume();
 
 
@@ -373,12 +372,12 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = INT;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:285:5: ( ( '0' .. '9' )+ )
+			// NCCompTree.g:283:5: ( ( '0' .. '9' )+ )
 			DebugEnterAlt(1);
-			// NCCompTree.g:285:7: ( '0' .. '9' )+
+			// NCCompTree.g:283:7: ( '0' .. '9' )+
 			{
-			DebugLocation(285, 7);
-			// NCCompTree.g:285:7: ( '0' .. '9' )+
+			DebugLocation(283, 7);
+			// NCCompTree.g:283:7: ( '0' .. '9' )+
 			int cnt3=0;
 			try { DebugEnterSubRule(3);
 			while (true)
@@ -400,7 +399,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCCompTree.g:
 					{
-					DebugLocation(285, 7);
+					DebugLocation(283, 7);
 					input.Consume();
 
 
@@ -451,11 +450,11 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = POINTER;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:289:5: ( '*' )
+			// NCCompTree.g:287:5: ( '*' )
 			DebugEnterAlt(1);
-			// NCCompTree.g:289:7: '*'
+			// NCCompTree.g:287:7: '*'
 			{
-			DebugLocation(289, 7);
+			DebugLocation(287, 7);
 			Match('*'); 
 
 			}
@@ -486,12 +485,12 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = WS;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:292:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
+			// NCCompTree.g:290:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
 			DebugEnterAlt(1);
-			// NCCompTree.g:292:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			// NCCompTree.g:290:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			{
-			DebugLocation(292, 7);
-			// NCCompTree.g:292:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			DebugLocation(290, 7);
+			// NCCompTree.g:290:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			int cnt4=0;
 			try { DebugEnterSubRule(4);
 			while (true)
@@ -513,7 +512,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCCompTree.g:
 					{
-					DebugLocation(292, 7);
+					DebugLocation(290, 7);
 					input.Consume();
 
 
@@ -535,7 +534,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(4); }
 
-			DebugLocation(292, 37);
+			DebugLocation(290, 37);
 			 _channel = Hidden; 
 
 			}
@@ -566,15 +565,15 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:296:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
+			// NCCompTree.g:294:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
 			DebugEnterAlt(1);
-			// NCCompTree.g:296:7: '/*' ( options {greedy=false; } : . )* '*/'
+			// NCCompTree.g:294:7: '/*' ( options {greedy=false; } : . )* '*/'
 			{
-			DebugLocation(296, 7);
+			DebugLocation(294, 7);
 			Match("/*"); 
 
-			DebugLocation(296, 12);
-			// NCCompTree.g:296:12: ( options {greedy=false; } : . )*
+			DebugLocation(294, 12);
+			// NCCompTree.g:294:12: ( options {greedy=false; } : . )*
 			try { DebugEnterSubRule(5);
 			while (true)
 			{
@@ -608,9 +607,9 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:296:44: .
+					// NCCompTree.g:294:44: .
 					{
-					DebugLocation(296, 44);
+					DebugLocation(294, 44);
 					MatchAny(); 
 
 					}
@@ -626,10 +625,10 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(5); }
 
-			DebugLocation(296, 49);
+			DebugLocation(294, 49);
 			Match("*/"); 
 
-			DebugLocation(296, 54);
+			DebugLocation(294, 54);
 			 _channel = Hidden; 
 
 			}
@@ -660,15 +659,15 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = LINE_COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:300:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
+			// NCCompTree.g:298:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
 			DebugEnterAlt(1);
-			// NCCompTree.g:300:7: '//' (~ ( '\\n' | '\\r' ) )*
+			// NCCompTree.g:298:7: '//' (~ ( '\\n' | '\\r' ) )*
 			{
-			DebugLocation(300, 7);
+			DebugLocation(298, 7);
 			Match("//"); 
 
-			DebugLocation(300, 12);
-			// NCCompTree.g:300:12: (~ ( '\\n' | '\\r' ) )*
+			DebugLocation(298, 12);
+			// NCCompTree.g:298:12: (~ ( '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(6);
 			while (true)
 			{
@@ -689,7 +688,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCCompTree.g:
 					{
-					DebugLocation(300, 12);
+					DebugLocation(298, 12);
 					input.Consume();
 
 
@@ -706,7 +705,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(6); }
 
-			DebugLocation(300, 30);
+			DebugLocation(298, 30);
 			 _channel = Hidden; 
 
 			}

@@ -19,7 +19,6 @@ public partial class NCCompTreeWalker : Antlr.Runtime.Tree.TreeParser {
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.CallStatement  commandCallExpr() {
 OBLAVIK.NC.LTS.Parser.CallStatement s = new OBLAVIK.NC.LTS.Parser.CallStatement();
-	input.Index;
 
 	CommonTree i = null;
 	CommonTree n = null;
@@ -80,7 +79,6 @@ OBLAVIK.NC.LTS.Parser.CallStatement s = new OBLAVIK.NC.LTS.Parser.CallStatement(
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.SignalStatement  eventSignalExpr() {
 OBLAVIK.NC.LTS.Parser.SignalStatement s = new OBLAVIK.NC.LTS.Parser.SignalStatement();
-	input.Index;
 
 	CommonTree i = null;
 	CommonTree n = null;
@@ -135,7 +133,6 @@ OBLAVIK.NC.LTS.Parser.SignalStatement s = new OBLAVIK.NC.LTS.Parser.SignalStatem
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.PostStatement  taskPostExpr() {
 OBLAVIK.NC.LTS.Parser.PostStatement p = new OBLAVIK.NC.LTS.Parser.PostStatement();
-	input.Index;
 
 	CommonTree t = null;
 	
@@ -177,7 +174,6 @@ OBLAVIK.NC.LTS.Parser.PostStatement p = new OBLAVIK.NC.LTS.Parser.PostStatement(
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.IfStatement  ifExpr() {
 OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
-	input.Index;
 
 	OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression instanceCondition = null;
 	OBLAVIK.NC.LTS.Parser.ElseStatement instanceElseStatements = null;
@@ -342,7 +338,6 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.ElseStatement  elseExpr() {
 OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement();
-	input.Index;
  // The push and the reset of CurrentElse happen before the try, so the Pop below is skipped
  // whenever the rule exits early or throws.
  statementPhrases.Push("else"); CurrentElse = new OBLAVIK.NC.LTS.Parser.ElseStatement(); 
@@ -443,7 +438,6 @@ OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement(
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.WhileStatement  whileExpr() {
 OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatement();
-	input.Index;
 
 	OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression instanceWhileCon = null;
 	OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression instanceCon = null;
@@ -557,7 +551,6 @@ OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatemen
 /// </summary>
 public OBLAVIK.NC.LTS.Parser.ForStatement  forExpr() {
 OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
-	input.Index;
 
 	OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression instanceCondition = null;
 	List<OBLAVIK.NC.LTS.Parser.Statement> instanceStatements = null;
@@ -785,7 +778,6 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 /// A declaration sets PreVars, and an assignment list sets PreStatements from CurrentPreFor.
 /// </summary>
 public void  forPreListExpr() {
-	input.Index;
 
 	Dictionary<string, NCVariable> instanceVar = null;
 	
@@ -848,7 +840,6 @@ public void  forPreListExpr() {
 /// set up so that varAssignExpr adds its statements to that list.
 /// </summary>
 public void  forPreAssignExpr() {
-	input.Index;
  statementPhrases.Push("prefor"); CurrentPreFor = new List<Statement>(); 
 	
 	try {
@@ -908,7 +899,6 @@ public void  forPreAssignExpr() {
 /// </summary>
 public List<OBLAVIK.NC.LTS.Parser.Statement>  forPostListExpr() {
 	List<OBLAVIK.NC.LTS.Parser.Statement> list = new List<OBLAVIK.NC.LTS.Parser.Statement>();
-	input.Index;
 
 	OBLAVIK.NC.LTS.Parser.Statement instanceS = null;
  statementPhrases.Push("postfor"); CurrentPostFor = new List<OBLAVIK.NC.LTS.Parser.Statement>(); 

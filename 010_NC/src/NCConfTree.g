@@ -17,8 +17,6 @@ options {
 
 @lexer::namespace { OBLAVIK.NC.LTS.Parser }
 @parser::namespace { OBLAVIK.NC.LTS.Parser }
-@parser::header { using OBLAVIK.NC.LTS.NCException; }
-@lexer::header { using OBLAVIK.NC.LTS.NCException; }
 
 @parser::members {
     public string FileName = "Configuration file";
@@ -34,7 +32,7 @@ options {
 
     public override void ReportError(RecognitionException e)
     {
-        throw new NCParsingException("\n" + GetErrorHeader(e) + " " + GetErrorMessage(e, tokenNames), FileName);
+        throw new OBLAVIK.Common.ParsingException(GetErrorMessage(e, tokenNames) + "\nIn " + FileName, e.Line, e.CharPositionInLine, e.Token == null ? "" : e.Token.Text);
     }
 }
 
@@ -43,7 +41,7 @@ options {
 
     public override void ReportError(RecognitionException e)
     {
-        throw new NCParsingException("\n" + GetErrorHeader(e) + " " + GetErrorMessage(e, TokenNames), FileName);
+        throw new OBLAVIK.Common.ParsingException(GetErrorMessage(e, TokenNames) + "\nIn " + FileName, e.Line, e.CharPositionInLine, "");
     }
 }
 

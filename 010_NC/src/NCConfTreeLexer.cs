@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 NCConfTree.g 2026-12-13 12:57:23
+// $ANTLR 3.5.3 NCConfTree.g 2026-12-13 13:01:21
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -19,7 +19,6 @@
 // CLS compliance checking will not be performed on 'type' because it is not visible from outside this assembly.
 #pragma warning disable 3019
 
- using OBLAVIK.NC.LTS.NCException; 
 
 using System.Collections.Generic;
 using Antlr.Runtime;
@@ -107,7 +106,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 
 	    public override void ReportError(RecognitionException e)
 	    {
-	        throw new NCParsingException("\n" + GetErrorHeader(e) + " " + GetErrorMessage(e, TokenNames), FileName);
+	        throw new OBLAVIK.Common.ParsingException(GetErrorMessage(e, TokenNames) + "\nIn " + FileName, e.Line, e.CharPositionInLine, "");
 	    }
 
 
@@ -151,7 +150,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = DEFAULTTYPE;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:152:5: ( 'void' | 'uint8_t' | 'uint16_t' | 'uint32_t' | 'error_t' | 'message_t' | 'bool' )
+			// NCConfTree.g:150:5: ( 'void' | 'uint8_t' | 'uint16_t' | 'uint32_t' | 'error_t' | 'message_t' | 'bool' )
 			int alt1=7;
 			try { DebugEnterDecision(1, false);
 			switch (input.LA(1))
@@ -251,9 +250,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:152:7: 'void'
+				// NCConfTree.g:150:7: 'void'
 				{
-				DebugLocation(152, 7);
+				DebugLocation(150, 7);
 				Match("void"); 
 
 
@@ -261,9 +260,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:152:16: 'uint8_t'
+				// NCConfTree.g:150:16: 'uint8_t'
 				{
-				DebugLocation(152, 16);
+				DebugLocation(150, 16);
 				Match("uint8_t"); 
 
 
@@ -271,9 +270,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCConfTree.g:152:28: 'uint16_t'
+				// NCConfTree.g:150:28: 'uint16_t'
 				{
-				DebugLocation(152, 28);
+				DebugLocation(150, 28);
 				Match("uint16_t"); 
 
 
@@ -281,9 +280,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCConfTree.g:152:41: 'uint32_t'
+				// NCConfTree.g:150:41: 'uint32_t'
 				{
-				DebugLocation(152, 41);
+				DebugLocation(150, 41);
 				Match("uint32_t"); 
 
 
@@ -291,9 +290,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// NCConfTree.g:152:54: 'error_t'
+				// NCConfTree.g:150:54: 'error_t'
 				{
-				DebugLocation(152, 54);
+				DebugLocation(150, 54);
 				Match("error_t"); 
 
 
@@ -301,9 +300,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// NCConfTree.g:152:66: 'message_t'
+				// NCConfTree.g:150:66: 'message_t'
 				{
-				DebugLocation(152, 66);
+				DebugLocation(150, 66);
 				Match("message_t"); 
 
 
@@ -311,9 +310,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// NCConfTree.g:152:80: 'bool'
+				// NCConfTree.g:150:80: 'bool'
 				{
-				DebugLocation(152, 80);
+				DebugLocation(150, 80);
 				Match("bool"); 
 
 
@@ -347,7 +346,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = BOOL;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:156:5: ( 'true' | 'false' )
+			// NCConfTree.g:154:5: ( 'true' | 'false' )
 			int alt2=2;
 			try { DebugEnterDecision(2, false);
 			int LA2_1 = input.LA(1);
@@ -371,9 +370,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:156:7: 'true'
+				// NCConfTree.g:154:7: 'true'
 				{
-				DebugLocation(156, 7);
+				DebugLocation(154, 7);
 				Match("true"); 
 
 
@@ -381,9 +380,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:156:16: 'false'
+				// NCConfTree.g:154:16: 'false'
 				{
-				DebugLocation(156, 16);
+				DebugLocation(154, 16);
 				Match("false"); 
 
 
@@ -417,11 +416,11 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = VAR;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:160:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
+			// NCConfTree.g:158:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
 			DebugEnterAlt(1);
-			// NCConfTree.g:160:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			// NCConfTree.g:158:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			{
-			DebugLocation(160, 7);
+			DebugLocation(158, 7);
 			if ((input.LA(1)>='A' && input.LA(1)<='Z')||input.LA(1)=='_'||(input.LA(1)>='a' && input.LA(1)<='z'))
 			{
 				input.Consume();
@@ -434,8 +433,8 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(160, 37);
-			// NCConfTree.g:160:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			DebugLocation(158, 37);
+			// NCConfTree.g:158:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			try { DebugEnterSubRule(3);
 			while (true)
 			{
@@ -456,7 +455,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(160, 37);
+					DebugLocation(158, 37);
 					input.Consume();
 
 
@@ -502,12 +501,12 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = INT;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:164:5: ( ( '0' .. '9' )+ )
+			// NCConfTree.g:162:5: ( ( '0' .. '9' )+ )
 			DebugEnterAlt(1);
-			// NCConfTree.g:164:7: ( '0' .. '9' )+
+			// NCConfTree.g:162:7: ( '0' .. '9' )+
 			{
-			DebugLocation(164, 7);
-			// NCConfTree.g:164:7: ( '0' .. '9' )+
+			DebugLocation(162, 7);
+			// NCConfTree.g:162:7: ( '0' .. '9' )+
 			int cnt4=0;
 			try { DebugEnterSubRule(4);
 			while (true)
@@ -529,7 +528,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(164, 7);
+					DebugLocation(162, 7);
 					input.Consume();
 
 
@@ -580,12 +579,12 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = WS;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:167:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
+			// NCConfTree.g:165:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
 			DebugEnterAlt(1);
-			// NCConfTree.g:167:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			// NCConfTree.g:165:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			{
-			DebugLocation(167, 7);
-			// NCConfTree.g:167:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			DebugLocation(165, 7);
+			// NCConfTree.g:165:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			int cnt5=0;
 			try { DebugEnterSubRule(5);
 			while (true)
@@ -607,7 +606,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(167, 7);
+					DebugLocation(165, 7);
 					input.Consume();
 
 
@@ -629,7 +628,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(5); }
 
-			DebugLocation(167, 37);
+			DebugLocation(165, 37);
 			 _channel = Hidden; 
 
 			}
@@ -660,15 +659,15 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:171:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
+			// NCConfTree.g:169:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
 			DebugEnterAlt(1);
-			// NCConfTree.g:171:7: '/*' ( options {greedy=false; } : . )* '*/'
+			// NCConfTree.g:169:7: '/*' ( options {greedy=false; } : . )* '*/'
 			{
-			DebugLocation(171, 7);
+			DebugLocation(169, 7);
 			Match("/*"); 
 
-			DebugLocation(171, 12);
-			// NCConfTree.g:171:12: ( options {greedy=false; } : . )*
+			DebugLocation(169, 12);
+			// NCConfTree.g:169:12: ( options {greedy=false; } : . )*
 			try { DebugEnterSubRule(6);
 			while (true)
 			{
@@ -702,9 +701,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:171:44: .
+					// NCConfTree.g:169:44: .
 					{
-					DebugLocation(171, 44);
+					DebugLocation(169, 44);
 					MatchAny(); 
 
 					}
@@ -720,10 +719,10 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(6); }
 
-			DebugLocation(171, 49);
+			DebugLocation(169, 49);
 			Match("*/"); 
 
-			DebugLocation(171, 54);
+			DebugLocation(169, 54);
 			 _channel = Hidden; 
 
 			}
@@ -754,15 +753,15 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = LINE_COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:175:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
+			// NCConfTree.g:173:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
 			DebugEnterAlt(1);
-			// NCConfTree.g:175:7: '//' (~ ( '\\n' | '\\r' ) )*
+			// NCConfTree.g:173:7: '//' (~ ( '\\n' | '\\r' ) )*
 			{
-			DebugLocation(175, 7);
+			DebugLocation(173, 7);
 			Match("//"); 
 
-			DebugLocation(175, 12);
-			// NCConfTree.g:175:12: (~ ( '\\n' | '\\r' ) )*
+			DebugLocation(173, 12);
+			// NCConfTree.g:173:12: (~ ( '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(7);
 			while (true)
 			{
@@ -783,7 +782,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(175, 12);
+					DebugLocation(173, 12);
 					input.Consume();
 
 
@@ -800,7 +799,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(7); }
 
-			DebugLocation(175, 30);
+			DebugLocation(173, 30);
 			 _channel = Hidden; 
 
 			}

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 NCConfTree.g 2026-12-13 12:57:23
+// $ANTLR 3.5.3 NCConfTree.g 2026-12-13 13:01:20
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -19,7 +19,6 @@
 // CLS compliance checking will not be performed on 'type' because it is not visible from outside this assembly.
 #pragma warning disable 3019
 
- using OBLAVIK.NC.LTS.NCException; 
 
 using System.Collections.Generic;
 using Antlr.Runtime;
@@ -157,7 +156,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 	    public override void ReportError(RecognitionException e)
 	    {
-	        throw new NCParsingException("\n" + GetErrorHeader(e) + " " + GetErrorMessage(e, tokenNames), FileName);
+	        throw new OBLAVIK.Common.ParsingException(GetErrorMessage(e, tokenNames) + "\nIn " + FileName, e.Line, e.CharPositionInLine, e.Token == null ? "" : e.Token.Text);
 	    }
 
 
@@ -169,7 +168,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_modelExpr();
 	partial void LeaveRule_modelExpr();
 	// $ANTLR start "modelExpr"
-	// NCConfTree.g:57:8: public modelExpr : expr ( assertionExpr )* EOF -> ^( MODEL_NODE expr ( assertionExpr )* ) ;
+	// NCConfTree.g:55:8: public modelExpr : expr ( assertionExpr )* EOF -> ^( MODEL_NODE expr ( assertionExpr )* ) ;
 	[GrammarRule("modelExpr")]
 	public AstParserRuleReturnScope<CommonTree, IToken> modelExpr()
 	{
@@ -190,21 +189,21 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_assertionExpr=new RewriteRuleSubtreeStream(adaptor,"rule assertionExpr");
 		RewriteRuleSubtreeStream stream_expr=new RewriteRuleSubtreeStream(adaptor,"rule expr");
 		try { DebugEnterRule(GrammarFileName, "modelExpr");
-		DebugLocation(57, 4);
+		DebugLocation(55, 4);
 		try
 		{
-			// NCConfTree.g:58:5: ( expr ( assertionExpr )* EOF -> ^( MODEL_NODE expr ( assertionExpr )* ) )
+			// NCConfTree.g:56:5: ( expr ( assertionExpr )* EOF -> ^( MODEL_NODE expr ( assertionExpr )* ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:58:7: expr ( assertionExpr )* EOF
+			// NCConfTree.g:56:7: expr ( assertionExpr )* EOF
 			{
-			DebugLocation(58, 7);
-			PushFollow(Follow._expr_in_modelExpr124);
+			DebugLocation(56, 7);
+			PushFollow(Follow._expr_in_modelExpr108);
 			expr1=expr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_expr.Add(expr1.Tree);
-			DebugLocation(58, 12);
-			// NCConfTree.g:58:12: ( assertionExpr )*
+			DebugLocation(56, 12);
+			// NCConfTree.g:56:12: ( assertionExpr )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -223,10 +222,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:58:12: assertionExpr
+					// NCConfTree.g:56:12: assertionExpr
 					{
-					DebugLocation(58, 12);
-					PushFollow(Follow._assertionExpr_in_modelExpr126);
+					DebugLocation(56, 12);
+					PushFollow(Follow._assertionExpr_in_modelExpr110);
 					assertionExpr2=assertionExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -245,8 +244,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(1); }
 
-			DebugLocation(58, 27);
-			EOF3=(IToken)Match(input,EOF,Follow._EOF_in_modelExpr129); if (state.failed) return retval; 
+			DebugLocation(56, 27);
+			EOF3=(IToken)Match(input,EOF,Follow._EOF_in_modelExpr113); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_EOF.Add(EOF3);
 
 
@@ -264,22 +263,22 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 58:31: -> ^( MODEL_NODE expr ( assertionExpr )* )
+			// 56:31: -> ^( MODEL_NODE expr ( assertionExpr )* )
 			{
-				DebugLocation(58, 34);
-				// NCConfTree.g:58:34: ^( MODEL_NODE expr ( assertionExpr )* )
+				DebugLocation(56, 34);
+				// NCConfTree.g:56:34: ^( MODEL_NODE expr ( assertionExpr )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(58, 36);
+				DebugLocation(56, 36);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(MODEL_NODE, "MODEL_NODE"), root_1);
 
-				DebugLocation(58, 47);
+				DebugLocation(56, 47);
 				adaptor.AddChild(root_1, stream_expr.NextTree());
-				DebugLocation(58, 52);
-				// NCConfTree.g:58:52: ( assertionExpr )*
+				DebugLocation(56, 52);
+				// NCConfTree.g:56:52: ( assertionExpr )*
 				while ( stream_assertionExpr.HasNext )
 				{
-					DebugLocation(58, 52);
+					DebugLocation(56, 52);
 					adaptor.AddChild(root_1, stream_assertionExpr.NextTree());
 
 				}
@@ -315,7 +314,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("modelExpr", 1);
 			LeaveRule_modelExpr();
 		}
-		DebugLocation(59, 4);
+		DebugLocation(57, 4);
 		} finally { DebugExitRule(GrammarFileName, "modelExpr"); }
 		return retval;
 
@@ -325,7 +324,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_expr();
 	partial void LeaveRule_expr();
 	// $ANTLR start "expr"
-	// NCConfTree.g:61:1: expr : ( 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* ) | 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* ) );
+	// NCConfTree.g:59:1: expr : ( 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* ) | 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* ) );
 	[GrammarRule("expr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> expr()
 	{
@@ -393,10 +392,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_confExpr=new RewriteRuleSubtreeStream(adaptor,"rule confExpr");
 		RewriteRuleSubtreeStream stream_interfaceExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceExpr");
 		try { DebugEnterRule(GrammarFileName, "expr");
-		DebugLocation(61, 4);
+		DebugLocation(59, 4);
 		try
 		{
-			// NCConfTree.g:62:5: ( 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* ) | 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* ) )
+			// NCConfTree.g:60:5: ( 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* ) | 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* ) )
 			int alt8=2;
 			try { DebugEnterDecision(8, false);
 			int LA8_1 = input.LA(1);
@@ -421,18 +420,18 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:62:7: 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}'
+				// NCConfTree.g:60:7: 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}'
 				{
-				DebugLocation(62, 7);
-				string_literal4=(IToken)Match(input,31,Follow._31_in_expr157); if (state.failed) return retval; 
+				DebugLocation(60, 7);
+				string_literal4=(IToken)Match(input,31,Follow._31_in_expr141); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_31.Add(string_literal4);
 
-				DebugLocation(62, 23);
-				VAR5=(IToken)Match(input,VAR,Follow._VAR_in_expr159); if (state.failed) return retval; 
+				DebugLocation(60, 23);
+				VAR5=(IToken)Match(input,VAR,Follow._VAR_in_expr143); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(VAR5);
 
-				DebugLocation(62, 27);
-				// NCConfTree.g:62:27: ( '(' ')' )?
+				DebugLocation(60, 27);
+				// NCConfTree.g:60:27: ( '(' ')' )?
 				int alt2=2;
 				try { DebugEnterSubRule(2);
 				try { DebugEnterDecision(2, false);
@@ -447,14 +446,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:62:29: '(' ')'
+					// NCConfTree.g:60:29: '(' ')'
 					{
-					DebugLocation(62, 29);
-					char_literal6=(IToken)Match(input,32,Follow._32_in_expr163); if (state.failed) return retval; 
+					DebugLocation(60, 29);
+					char_literal6=(IToken)Match(input,32,Follow._32_in_expr147); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_32.Add(char_literal6);
 
-					DebugLocation(62, 33);
-					char_literal7=(IToken)Match(input,33,Follow._33_in_expr165); if (state.failed) return retval; 
+					DebugLocation(60, 33);
+					char_literal7=(IToken)Match(input,33,Follow._33_in_expr149); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_33.Add(char_literal7);
 
 
@@ -464,12 +463,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(2); }
 
-				DebugLocation(62, 40);
-				char_literal8=(IToken)Match(input,34,Follow._34_in_expr170); if (state.failed) return retval; 
+				DebugLocation(60, 40);
+				char_literal8=(IToken)Match(input,34,Follow._34_in_expr154); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal8);
 
-				DebugLocation(62, 44);
-				// NCConfTree.g:62:44: ( interfaceExpr )*
+				DebugLocation(60, 44);
+				// NCConfTree.g:60:44: ( interfaceExpr )*
 				try { DebugEnterSubRule(3);
 				while (true)
 				{
@@ -488,10 +487,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:62:44: interfaceExpr
+						// NCConfTree.g:60:44: interfaceExpr
 						{
-						DebugLocation(62, 44);
-						PushFollow(Follow._interfaceExpr_in_expr172);
+						DebugLocation(60, 44);
+						PushFollow(Follow._interfaceExpr_in_expr156);
 						interfaceExpr9=interfaceExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -510,20 +509,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(3); }
 
-				DebugLocation(62, 59);
-				char_literal10=(IToken)Match(input,35,Follow._35_in_expr175); if (state.failed) return retval; 
+				DebugLocation(60, 59);
+				char_literal10=(IToken)Match(input,35,Follow._35_in_expr159); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal10);
 
-				DebugLocation(62, 63);
-				string_literal11=(IToken)Match(input,36,Follow._36_in_expr177); if (state.failed) return retval; 
+				DebugLocation(60, 63);
+				string_literal11=(IToken)Match(input,36,Follow._36_in_expr161); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_36.Add(string_literal11);
 
-				DebugLocation(62, 80);
-				char_literal12=(IToken)Match(input,34,Follow._34_in_expr179); if (state.failed) return retval; 
+				DebugLocation(60, 80);
+				char_literal12=(IToken)Match(input,34,Follow._34_in_expr163); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal12);
 
-				DebugLocation(62, 84);
-				// NCConfTree.g:62:84: ( confExpr )*
+				DebugLocation(60, 84);
+				// NCConfTree.g:60:84: ( confExpr )*
 				try { DebugEnterSubRule(4);
 				while (true)
 				{
@@ -542,10 +541,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:62:84: confExpr
+						// NCConfTree.g:60:84: confExpr
 						{
-						DebugLocation(62, 84);
-						PushFollow(Follow._confExpr_in_expr181);
+						DebugLocation(60, 84);
+						PushFollow(Follow._confExpr_in_expr165);
 						confExpr13=confExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -564,8 +563,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(4); }
 
-				DebugLocation(62, 94);
-				char_literal14=(IToken)Match(input,35,Follow._35_in_expr184); if (state.failed) return retval; 
+				DebugLocation(60, 94);
+				char_literal14=(IToken)Match(input,35,Follow._35_in_expr168); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal14);
 
 
@@ -583,31 +582,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 63:7: -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* )
+				// 61:7: -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* )
 				{
-					DebugLocation(63, 10);
-					// NCConfTree.g:63:10: ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* )
+					DebugLocation(61, 10);
+					// NCConfTree.g:61:10: ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(63, 12);
+					DebugLocation(61, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CONFIG_NODE, "CONFIG_NODE"), root_1);
 
-					DebugLocation(63, 24);
+					DebugLocation(61, 24);
 					adaptor.AddChild(root_1, stream_VAR.NextNode());
-					DebugLocation(63, 28);
-					// NCConfTree.g:63:28: ( interfaceExpr )*
+					DebugLocation(61, 28);
+					// NCConfTree.g:61:28: ( interfaceExpr )*
 					while ( stream_interfaceExpr.HasNext )
 					{
-						DebugLocation(63, 28);
+						DebugLocation(61, 28);
 						adaptor.AddChild(root_1, stream_interfaceExpr.NextTree());
 
 					}
 					stream_interfaceExpr.Reset();
-					DebugLocation(63, 43);
-					// NCConfTree.g:63:43: ( confExpr )*
+					DebugLocation(61, 43);
+					// NCConfTree.g:61:43: ( confExpr )*
 					while ( stream_confExpr.HasNext )
 					{
-						DebugLocation(63, 43);
+						DebugLocation(61, 43);
 						adaptor.AddChild(root_1, stream_confExpr.NextTree());
 
 					}
@@ -626,26 +625,26 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:64:7: 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}'
+				// NCConfTree.g:62:7: 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}'
 				{
-				DebugLocation(64, 7);
-				string_literal15=(IToken)Match(input,37,Follow._37_in_expr212); if (state.failed) return retval; 
+				DebugLocation(62, 7);
+				string_literal15=(IToken)Match(input,37,Follow._37_in_expr196); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_37.Add(string_literal15);
 
-				DebugLocation(64, 17);
-				string_literal16=(IToken)Match(input,31,Follow._31_in_expr214); if (state.failed) return retval; 
+				DebugLocation(62, 17);
+				string_literal16=(IToken)Match(input,31,Follow._31_in_expr198); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_31.Add(string_literal16);
 
-				DebugLocation(64, 33);
-				VAR17=(IToken)Match(input,VAR,Follow._VAR_in_expr216); if (state.failed) return retval; 
+				DebugLocation(62, 33);
+				VAR17=(IToken)Match(input,VAR,Follow._VAR_in_expr200); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(VAR17);
 
-				DebugLocation(64, 37);
-				char_literal18=(IToken)Match(input,32,Follow._32_in_expr218); if (state.failed) return retval; 
+				DebugLocation(62, 37);
+				char_literal18=(IToken)Match(input,32,Follow._32_in_expr202); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_32.Add(char_literal18);
 
-				DebugLocation(64, 41);
-				// NCConfTree.g:64:41: ( argumentListExpr )?
+				DebugLocation(62, 41);
+				// NCConfTree.g:62:41: ( argumentListExpr )?
 				int alt5=2;
 				try { DebugEnterSubRule(5);
 				try { DebugEnterDecision(5, false);
@@ -660,10 +659,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:64:41: argumentListExpr
+					// NCConfTree.g:62:41: argumentListExpr
 					{
-					DebugLocation(64, 41);
-					PushFollow(Follow._argumentListExpr_in_expr220);
+					DebugLocation(62, 41);
+					PushFollow(Follow._argumentListExpr_in_expr204);
 					argumentListExpr19=argumentListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -675,16 +674,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(5); }
 
-				DebugLocation(64, 59);
-				char_literal20=(IToken)Match(input,33,Follow._33_in_expr223); if (state.failed) return retval; 
+				DebugLocation(62, 59);
+				char_literal20=(IToken)Match(input,33,Follow._33_in_expr207); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_33.Add(char_literal20);
 
-				DebugLocation(64, 63);
-				char_literal21=(IToken)Match(input,34,Follow._34_in_expr225); if (state.failed) return retval; 
+				DebugLocation(62, 63);
+				char_literal21=(IToken)Match(input,34,Follow._34_in_expr209); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal21);
 
-				DebugLocation(64, 67);
-				// NCConfTree.g:64:67: ( interfaceExpr )*
+				DebugLocation(62, 67);
+				// NCConfTree.g:62:67: ( interfaceExpr )*
 				try { DebugEnterSubRule(6);
 				while (true)
 				{
@@ -703,10 +702,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:64:67: interfaceExpr
+						// NCConfTree.g:62:67: interfaceExpr
 						{
-						DebugLocation(64, 67);
-						PushFollow(Follow._interfaceExpr_in_expr227);
+						DebugLocation(62, 67);
+						PushFollow(Follow._interfaceExpr_in_expr211);
 						interfaceExpr22=interfaceExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -725,20 +724,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(6); }
 
-				DebugLocation(64, 82);
-				char_literal23=(IToken)Match(input,35,Follow._35_in_expr230); if (state.failed) return retval; 
+				DebugLocation(62, 82);
+				char_literal23=(IToken)Match(input,35,Follow._35_in_expr214); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal23);
 
-				DebugLocation(64, 86);
-				string_literal24=(IToken)Match(input,36,Follow._36_in_expr232); if (state.failed) return retval; 
+				DebugLocation(62, 86);
+				string_literal24=(IToken)Match(input,36,Follow._36_in_expr216); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_36.Add(string_literal24);
 
-				DebugLocation(64, 103);
-				char_literal25=(IToken)Match(input,34,Follow._34_in_expr234); if (state.failed) return retval; 
+				DebugLocation(62, 103);
+				char_literal25=(IToken)Match(input,34,Follow._34_in_expr218); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal25);
 
-				DebugLocation(64, 107);
-				// NCConfTree.g:64:107: ( confExpr )*
+				DebugLocation(62, 107);
+				// NCConfTree.g:62:107: ( confExpr )*
 				try { DebugEnterSubRule(7);
 				while (true)
 				{
@@ -757,10 +756,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:64:107: confExpr
+						// NCConfTree.g:62:107: confExpr
 						{
-						DebugLocation(64, 107);
-						PushFollow(Follow._confExpr_in_expr236);
+						DebugLocation(62, 107);
+						PushFollow(Follow._confExpr_in_expr220);
 						confExpr26=confExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -779,8 +778,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(7); }
 
-				DebugLocation(64, 117);
-				char_literal27=(IToken)Match(input,35,Follow._35_in_expr239); if (state.failed) return retval; 
+				DebugLocation(62, 117);
+				char_literal27=(IToken)Match(input,35,Follow._35_in_expr223); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal27);
 
 
@@ -798,40 +797,40 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 65:7: -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* )
+				// 63:7: -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* )
 				{
-					DebugLocation(65, 10);
-					// NCConfTree.g:65:10: ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* )
+					DebugLocation(63, 10);
+					// NCConfTree.g:63:10: ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(65, 12);
+					DebugLocation(63, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(GENERIC_CONFIG_NODE, "GENERIC_CONFIG_NODE"), root_1);
 
-					DebugLocation(65, 32);
+					DebugLocation(63, 32);
 					adaptor.AddChild(root_1, stream_VAR.NextNode());
-					DebugLocation(65, 36);
-					// NCConfTree.g:65:36: ( argumentListExpr )?
+					DebugLocation(63, 36);
+					// NCConfTree.g:63:36: ( argumentListExpr )?
 					if (stream_argumentListExpr.HasNext)
 					{
-						DebugLocation(65, 36);
+						DebugLocation(63, 36);
 						adaptor.AddChild(root_1, stream_argumentListExpr.NextTree());
 
 					}
 					stream_argumentListExpr.Reset();
-					DebugLocation(65, 54);
-					// NCConfTree.g:65:54: ( interfaceExpr )*
+					DebugLocation(63, 54);
+					// NCConfTree.g:63:54: ( interfaceExpr )*
 					while ( stream_interfaceExpr.HasNext )
 					{
-						DebugLocation(65, 54);
+						DebugLocation(63, 54);
 						adaptor.AddChild(root_1, stream_interfaceExpr.NextTree());
 
 					}
 					stream_interfaceExpr.Reset();
-					DebugLocation(65, 69);
-					// NCConfTree.g:65:69: ( confExpr )*
+					DebugLocation(63, 69);
+					// NCConfTree.g:63:69: ( confExpr )*
 					while ( stream_confExpr.HasNext )
 					{
-						DebugLocation(65, 69);
+						DebugLocation(63, 69);
 						adaptor.AddChild(root_1, stream_confExpr.NextTree());
 
 					}
@@ -869,7 +868,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("expr", 2);
 			LeaveRule_expr();
 		}
-		DebugLocation(66, 4);
+		DebugLocation(64, 4);
 		} finally { DebugExitRule(GrammarFileName, "expr"); }
 		return retval;
 
@@ -879,7 +878,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_argumentListExpr();
 	partial void LeaveRule_argumentListExpr();
 	// $ANTLR start "argumentListExpr"
-	// NCConfTree.g:68:1: argumentListExpr : argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) ;
+	// NCConfTree.g:66:1: argumentListExpr : argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) ;
 	[GrammarRule("argumentListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> argumentListExpr()
 	{
@@ -899,21 +898,21 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_38=new RewriteRuleITokenStream(adaptor,"token 38");
 		RewriteRuleSubtreeStream stream_argumentExpr=new RewriteRuleSubtreeStream(adaptor,"rule argumentExpr");
 		try { DebugEnterRule(GrammarFileName, "argumentListExpr");
-		DebugLocation(68, 4);
+		DebugLocation(66, 4);
 		try
 		{
-			// NCConfTree.g:69:5: ( argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) )
+			// NCConfTree.g:67:5: ( argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:69:7: argumentExpr ( ',' argumentExpr )*
+			// NCConfTree.g:67:7: argumentExpr ( ',' argumentExpr )*
 			{
-			DebugLocation(69, 7);
-			PushFollow(Follow._argumentExpr_in_argumentListExpr279);
+			DebugLocation(67, 7);
+			PushFollow(Follow._argumentExpr_in_argumentListExpr263);
 			argumentExpr28=argumentExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_argumentExpr.Add(argumentExpr28.Tree);
-			DebugLocation(69, 20);
-			// NCConfTree.g:69:20: ( ',' argumentExpr )*
+			DebugLocation(67, 20);
+			// NCConfTree.g:67:20: ( ',' argumentExpr )*
 			try { DebugEnterSubRule(9);
 			while (true)
 			{
@@ -932,14 +931,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:69:22: ',' argumentExpr
+					// NCConfTree.g:67:22: ',' argumentExpr
 					{
-					DebugLocation(69, 22);
-					char_literal29=(IToken)Match(input,38,Follow._38_in_argumentListExpr283); if (state.failed) return retval; 
+					DebugLocation(67, 22);
+					char_literal29=(IToken)Match(input,38,Follow._38_in_argumentListExpr267); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_38.Add(char_literal29);
 
-					DebugLocation(69, 26);
-					PushFollow(Follow._argumentExpr_in_argumentListExpr285);
+					DebugLocation(67, 26);
+					PushFollow(Follow._argumentExpr_in_argumentListExpr269);
 					argumentExpr30=argumentExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -973,23 +972,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 69:42: -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
+			// 67:42: -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
 			{
-				DebugLocation(69, 45);
-				// NCConfTree.g:69:45: ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
+				DebugLocation(67, 45);
+				// NCConfTree.g:67:45: ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(69, 47);
+				DebugLocation(67, 47);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ARGUMENT_LIST_NODE, "ARGUMENT_LIST_NODE"), root_1);
 
-				DebugLocation(69, 66);
+				DebugLocation(67, 66);
 				if (!(stream_argumentExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_argumentExpr.HasNext )
 				{
-					DebugLocation(69, 66);
+					DebugLocation(67, 66);
 					adaptor.AddChild(root_1, stream_argumentExpr.NextTree());
 
 				}
@@ -1025,7 +1024,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("argumentListExpr", 3);
 			LeaveRule_argumentListExpr();
 		}
-		DebugLocation(70, 4);
+		DebugLocation(68, 4);
 		} finally { DebugExitRule(GrammarFileName, "argumentListExpr"); }
 		return retval;
 
@@ -1035,7 +1034,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceExpr();
 	partial void LeaveRule_interfaceExpr();
 	// $ANTLR start "interfaceExpr"
-	// NCConfTree.g:72:1: interfaceExpr : ( ( 'provides' 'interface' )=> provideExpr | ( 'uses' 'interface' )=> usesExpr | provideListExpr | useListExpr );
+	// NCConfTree.g:70:1: interfaceExpr : ( ( 'provides' 'interface' )=> provideExpr | ( 'uses' 'interface' )=> usesExpr | provideListExpr | useListExpr );
 	[GrammarRule("interfaceExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceExpr()
 	{
@@ -1053,10 +1052,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		AstParserRuleReturnScope<CommonTree, IToken> useListExpr34 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		try { DebugEnterRule(GrammarFileName, "interfaceExpr");
-		DebugLocation(72, 4);
+		DebugLocation(70, 4);
 		try
 		{
-			// NCConfTree.g:73:5: ( ( 'provides' 'interface' )=> provideExpr | ( 'uses' 'interface' )=> usesExpr | provideListExpr | useListExpr )
+			// NCConfTree.g:71:5: ( ( 'provides' 'interface' )=> provideExpr | ( 'uses' 'interface' )=> usesExpr | provideListExpr | useListExpr )
 			int alt10=4;
 			try { DebugEnterDecision(10, false);
 			int LA10_1 = input.LA(1);
@@ -1113,12 +1112,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:73:7: ( 'provides' 'interface' )=> provideExpr
+				// NCConfTree.g:71:7: ( 'provides' 'interface' )=> provideExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(73, 37);
-				PushFollow(Follow._provideExpr_in_interfaceExpr324);
+				DebugLocation(71, 37);
+				PushFollow(Follow._provideExpr_in_interfaceExpr308);
 				provideExpr31=provideExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -1128,12 +1127,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:74:7: ( 'uses' 'interface' )=> usesExpr
+				// NCConfTree.g:72:7: ( 'uses' 'interface' )=> usesExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(74, 33);
-				PushFollow(Follow._usesExpr_in_interfaceExpr342);
+				DebugLocation(72, 33);
+				PushFollow(Follow._usesExpr_in_interfaceExpr326);
 				usesExpr32=usesExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -1143,12 +1142,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCConfTree.g:75:7: provideListExpr
+				// NCConfTree.g:73:7: provideListExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(75, 7);
-				PushFollow(Follow._provideListExpr_in_interfaceExpr350);
+				DebugLocation(73, 7);
+				PushFollow(Follow._provideListExpr_in_interfaceExpr334);
 				provideListExpr33=provideListExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -1158,12 +1157,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCConfTree.g:76:7: useListExpr
+				// NCConfTree.g:74:7: useListExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(76, 7);
-				PushFollow(Follow._useListExpr_in_interfaceExpr358);
+				DebugLocation(74, 7);
+				PushFollow(Follow._useListExpr_in_interfaceExpr342);
 				useListExpr34=useListExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -1192,7 +1191,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("interfaceExpr", 4);
 			LeaveRule_interfaceExpr();
 		}
-		DebugLocation(77, 4);
+		DebugLocation(75, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceExpr"); }
 		return retval;
 
@@ -1202,7 +1201,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_provideExpr();
 	partial void LeaveRule_provideExpr();
 	// $ANTLR start "provideExpr"
-	// NCConfTree.g:79:1: provideExpr : 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
+	// NCConfTree.g:77:1: provideExpr : 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
 	[GrammarRule("provideExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> provideExpr()
 	{
@@ -1245,27 +1244,27 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_43=new RewriteRuleITokenStream(adaptor,"token 43");
 		RewriteRuleSubtreeStream stream_interfaceArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceArgExpr");
 		try { DebugEnterRule(GrammarFileName, "provideExpr");
-		DebugLocation(79, 4);
+		DebugLocation(77, 4);
 		try
 		{
-			// NCConfTree.g:80:5: ( 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
+			// NCConfTree.g:78:5: ( 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:80:7: 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
+			// NCConfTree.g:78:7: 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
 			{
-			DebugLocation(80, 7);
-			string_literal35=(IToken)Match(input,39,Follow._39_in_provideExpr375); if (state.failed) return retval; 
+			DebugLocation(78, 7);
+			string_literal35=(IToken)Match(input,39,Follow._39_in_provideExpr359); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_39.Add(string_literal35);
 
-			DebugLocation(80, 18);
-			string_literal36=(IToken)Match(input,40,Follow._40_in_provideExpr377); if (state.failed) return retval; 
+			DebugLocation(78, 18);
+			string_literal36=(IToken)Match(input,40,Follow._40_in_provideExpr361); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_40.Add(string_literal36);
 
-			DebugLocation(80, 32);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr381); if (state.failed) return retval; 
+			DebugLocation(78, 32);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr365); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(80, 37);
-			// NCConfTree.g:80:37: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
+			DebugLocation(78, 37);
+			// NCConfTree.g:78:37: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
 			int alt12=2;
 			try { DebugEnterSubRule(12);
 			try { DebugEnterDecision(12, false);
@@ -1280,20 +1279,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:80:39: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
+				// NCConfTree.g:78:39: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
 				{
-				DebugLocation(80, 39);
-				char_literal37=(IToken)Match(input,41,Follow._41_in_provideExpr385); if (state.failed) return retval; 
+				DebugLocation(78, 39);
+				char_literal37=(IToken)Match(input,41,Follow._41_in_provideExpr369); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal37);
 
-				DebugLocation(80, 43);
-				PushFollow(Follow._interfaceArgExpr_in_provideExpr387);
+				DebugLocation(78, 43);
+				PushFollow(Follow._interfaceArgExpr_in_provideExpr371);
 				interfaceArgExpr38=interfaceArgExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interfaceArgExpr.Add(interfaceArgExpr38.Tree);
-				DebugLocation(80, 60);
-				// NCConfTree.g:80:60: ( ',' interfaceArgExpr )*
+				DebugLocation(78, 60);
+				// NCConfTree.g:78:60: ( ',' interfaceArgExpr )*
 				try { DebugEnterSubRule(11);
 				while (true)
 				{
@@ -1312,14 +1311,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:80:62: ',' interfaceArgExpr
+						// NCConfTree.g:78:62: ',' interfaceArgExpr
 						{
-						DebugLocation(80, 62);
-						char_literal39=(IToken)Match(input,38,Follow._38_in_provideExpr391); if (state.failed) return retval; 
+						DebugLocation(78, 62);
+						char_literal39=(IToken)Match(input,38,Follow._38_in_provideExpr375); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_38.Add(char_literal39);
 
-						DebugLocation(80, 66);
-						PushFollow(Follow._interfaceArgExpr_in_provideExpr393);
+						DebugLocation(78, 66);
+						PushFollow(Follow._interfaceArgExpr_in_provideExpr377);
 						interfaceArgExpr40=interfaceArgExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -1338,8 +1337,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(11); }
 
-				DebugLocation(80, 86);
-				char_literal41=(IToken)Match(input,42,Follow._42_in_provideExpr398); if (state.failed) return retval; 
+				DebugLocation(78, 86);
+				char_literal41=(IToken)Match(input,42,Follow._42_in_provideExpr382); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_42.Add(char_literal41);
 
 
@@ -1349,8 +1348,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(12); }
 
-			DebugLocation(80, 93);
-			// NCConfTree.g:80:93: ( 'as' v2= VAR )?
+			DebugLocation(78, 93);
+			// NCConfTree.g:78:93: ( 'as' v2= VAR )?
 			int alt13=2;
 			try { DebugEnterSubRule(13);
 			try { DebugEnterDecision(13, false);
@@ -1365,14 +1364,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:80:95: 'as' v2= VAR
+				// NCConfTree.g:78:95: 'as' v2= VAR
 				{
-				DebugLocation(80, 95);
-				string_literal42=(IToken)Match(input,43,Follow._43_in_provideExpr405); if (state.failed) return retval; 
+				DebugLocation(78, 95);
+				string_literal42=(IToken)Match(input,43,Follow._43_in_provideExpr389); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_43.Add(string_literal42);
 
-				DebugLocation(80, 102);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr409); if (state.failed) return retval; 
+				DebugLocation(78, 102);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr393); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -1382,8 +1381,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(13); }
 
-			DebugLocation(80, 110);
-			char_literal43=(IToken)Match(input,44,Follow._44_in_provideExpr414); if (state.failed) return retval; 
+			DebugLocation(78, 110);
+			char_literal43=(IToken)Match(input,44,Follow._44_in_provideExpr398); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_44.Add(char_literal43);
 
 
@@ -1403,31 +1402,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 81:7: -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+			// 79:7: -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 			{
-				DebugLocation(81, 10);
-				// NCConfTree.g:81:10: ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+				DebugLocation(79, 10);
+				// NCConfTree.g:79:10: ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(81, 12);
+				DebugLocation(79, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PROVIDE_NODE, "PROVIDE_NODE"), root_1);
 
-				DebugLocation(81, 26);
+				DebugLocation(79, 26);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(81, 29);
-				// NCConfTree.g:81:29: ( interfaceArgExpr )*
+				DebugLocation(79, 29);
+				// NCConfTree.g:79:29: ( interfaceArgExpr )*
 				while ( stream_interfaceArgExpr.HasNext )
 				{
-					DebugLocation(81, 29);
+					DebugLocation(79, 29);
 					adaptor.AddChild(root_1, stream_interfaceArgExpr.NextTree());
 
 				}
 				stream_interfaceArgExpr.Reset();
-				DebugLocation(81, 48);
-				// NCConfTree.g:81:48: ( $v2)?
+				DebugLocation(79, 48);
+				// NCConfTree.g:79:48: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(81, 48);
+					DebugLocation(79, 48);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
@@ -1463,7 +1462,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("provideExpr", 5);
 			LeaveRule_provideExpr();
 		}
-		DebugLocation(82, 4);
+		DebugLocation(80, 4);
 		} finally { DebugExitRule(GrammarFileName, "provideExpr"); }
 		return retval;
 
@@ -1473,7 +1472,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_usesExpr();
 	partial void LeaveRule_usesExpr();
 	// $ANTLR start "usesExpr"
-	// NCConfTree.g:84:1: usesExpr : 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
+	// NCConfTree.g:82:1: usesExpr : 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
 	[GrammarRule("usesExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> usesExpr()
 	{
@@ -1516,27 +1515,27 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_43=new RewriteRuleITokenStream(adaptor,"token 43");
 		RewriteRuleSubtreeStream stream_interfaceArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceArgExpr");
 		try { DebugEnterRule(GrammarFileName, "usesExpr");
-		DebugLocation(84, 4);
+		DebugLocation(82, 4);
 		try
 		{
-			// NCConfTree.g:85:5: ( 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
+			// NCConfTree.g:83:5: ( 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:85:7: 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
+			// NCConfTree.g:83:7: 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
 			{
-			DebugLocation(85, 7);
-			string_literal44=(IToken)Match(input,45,Follow._45_in_usesExpr453); if (state.failed) return retval; 
+			DebugLocation(83, 7);
+			string_literal44=(IToken)Match(input,45,Follow._45_in_usesExpr437); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_45.Add(string_literal44);
 
-			DebugLocation(85, 14);
-			string_literal45=(IToken)Match(input,40,Follow._40_in_usesExpr455); if (state.failed) return retval; 
+			DebugLocation(83, 14);
+			string_literal45=(IToken)Match(input,40,Follow._40_in_usesExpr439); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_40.Add(string_literal45);
 
-			DebugLocation(85, 28);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr459); if (state.failed) return retval; 
+			DebugLocation(83, 28);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr443); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(85, 33);
-			// NCConfTree.g:85:33: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
+			DebugLocation(83, 33);
+			// NCConfTree.g:83:33: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
 			int alt15=2;
 			try { DebugEnterSubRule(15);
 			try { DebugEnterDecision(15, false);
@@ -1551,20 +1550,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:85:35: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
+				// NCConfTree.g:83:35: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
 				{
-				DebugLocation(85, 35);
-				char_literal46=(IToken)Match(input,41,Follow._41_in_usesExpr463); if (state.failed) return retval; 
+				DebugLocation(83, 35);
+				char_literal46=(IToken)Match(input,41,Follow._41_in_usesExpr447); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal46);
 
-				DebugLocation(85, 39);
-				PushFollow(Follow._interfaceArgExpr_in_usesExpr465);
+				DebugLocation(83, 39);
+				PushFollow(Follow._interfaceArgExpr_in_usesExpr449);
 				interfaceArgExpr47=interfaceArgExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interfaceArgExpr.Add(interfaceArgExpr47.Tree);
-				DebugLocation(85, 56);
-				// NCConfTree.g:85:56: ( ',' interfaceArgExpr )*
+				DebugLocation(83, 56);
+				// NCConfTree.g:83:56: ( ',' interfaceArgExpr )*
 				try { DebugEnterSubRule(14);
 				while (true)
 				{
@@ -1583,14 +1582,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:85:58: ',' interfaceArgExpr
+						// NCConfTree.g:83:58: ',' interfaceArgExpr
 						{
-						DebugLocation(85, 58);
-						char_literal48=(IToken)Match(input,38,Follow._38_in_usesExpr469); if (state.failed) return retval; 
+						DebugLocation(83, 58);
+						char_literal48=(IToken)Match(input,38,Follow._38_in_usesExpr453); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_38.Add(char_literal48);
 
-						DebugLocation(85, 62);
-						PushFollow(Follow._interfaceArgExpr_in_usesExpr471);
+						DebugLocation(83, 62);
+						PushFollow(Follow._interfaceArgExpr_in_usesExpr455);
 						interfaceArgExpr49=interfaceArgExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -1609,8 +1608,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(14); }
 
-				DebugLocation(85, 82);
-				char_literal50=(IToken)Match(input,42,Follow._42_in_usesExpr476); if (state.failed) return retval; 
+				DebugLocation(83, 82);
+				char_literal50=(IToken)Match(input,42,Follow._42_in_usesExpr460); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_42.Add(char_literal50);
 
 
@@ -1620,8 +1619,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(15); }
 
-			DebugLocation(85, 89);
-			// NCConfTree.g:85:89: ( 'as' v2= VAR )?
+			DebugLocation(83, 89);
+			// NCConfTree.g:83:89: ( 'as' v2= VAR )?
 			int alt16=2;
 			try { DebugEnterSubRule(16);
 			try { DebugEnterDecision(16, false);
@@ -1636,14 +1635,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:85:91: 'as' v2= VAR
+				// NCConfTree.g:83:91: 'as' v2= VAR
 				{
-				DebugLocation(85, 91);
-				string_literal51=(IToken)Match(input,43,Follow._43_in_usesExpr483); if (state.failed) return retval; 
+				DebugLocation(83, 91);
+				string_literal51=(IToken)Match(input,43,Follow._43_in_usesExpr467); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_43.Add(string_literal51);
 
-				DebugLocation(85, 98);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr487); if (state.failed) return retval; 
+				DebugLocation(83, 98);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr471); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -1653,8 +1652,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(16); }
 
-			DebugLocation(85, 106);
-			char_literal52=(IToken)Match(input,44,Follow._44_in_usesExpr492); if (state.failed) return retval; 
+			DebugLocation(83, 106);
+			char_literal52=(IToken)Match(input,44,Follow._44_in_usesExpr476); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_44.Add(char_literal52);
 
 
@@ -1674,31 +1673,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 86:7: -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+			// 84:7: -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 			{
-				DebugLocation(86, 10);
-				// NCConfTree.g:86:10: ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+				DebugLocation(84, 10);
+				// NCConfTree.g:84:10: ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(86, 12);
+				DebugLocation(84, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(USES_NODE, "USES_NODE"), root_1);
 
-				DebugLocation(86, 23);
+				DebugLocation(84, 23);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(86, 26);
-				// NCConfTree.g:86:26: ( interfaceArgExpr )*
+				DebugLocation(84, 26);
+				// NCConfTree.g:84:26: ( interfaceArgExpr )*
 				while ( stream_interfaceArgExpr.HasNext )
 				{
-					DebugLocation(86, 26);
+					DebugLocation(84, 26);
 					adaptor.AddChild(root_1, stream_interfaceArgExpr.NextTree());
 
 				}
 				stream_interfaceArgExpr.Reset();
-				DebugLocation(86, 45);
-				// NCConfTree.g:86:45: ( $v2)?
+				DebugLocation(84, 45);
+				// NCConfTree.g:84:45: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(86, 45);
+					DebugLocation(84, 45);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
@@ -1734,7 +1733,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("usesExpr", 6);
 			LeaveRule_usesExpr();
 		}
-		DebugLocation(87, 4);
+		DebugLocation(85, 4);
 		} finally { DebugExitRule(GrammarFileName, "usesExpr"); }
 		return retval;
 
@@ -1744,7 +1743,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_useListExpr();
 	partial void LeaveRule_useListExpr();
 	// $ANTLR start "useListExpr"
-	// NCConfTree.g:89:1: useListExpr : 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) ;
+	// NCConfTree.g:87:1: useListExpr : 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) ;
 	[GrammarRule("useListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> useListExpr()
 	{
@@ -1769,23 +1768,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_35=new RewriteRuleITokenStream(adaptor,"token 35");
 		RewriteRuleSubtreeStream stream_interfaceDefExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceDefExpr");
 		try { DebugEnterRule(GrammarFileName, "useListExpr");
-		DebugLocation(89, 4);
+		DebugLocation(87, 4);
 		try
 		{
-			// NCConfTree.g:90:5: ( 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) )
+			// NCConfTree.g:88:5: ( 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:90:7: 'uses' '{' ( interfaceDefExpr )+ '}'
+			// NCConfTree.g:88:7: 'uses' '{' ( interfaceDefExpr )+ '}'
 			{
-			DebugLocation(90, 7);
-			string_literal53=(IToken)Match(input,45,Follow._45_in_useListExpr531); if (state.failed) return retval; 
+			DebugLocation(88, 7);
+			string_literal53=(IToken)Match(input,45,Follow._45_in_useListExpr515); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_45.Add(string_literal53);
 
-			DebugLocation(90, 14);
-			char_literal54=(IToken)Match(input,34,Follow._34_in_useListExpr533); if (state.failed) return retval; 
+			DebugLocation(88, 14);
+			char_literal54=(IToken)Match(input,34,Follow._34_in_useListExpr517); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_34.Add(char_literal54);
 
-			DebugLocation(90, 18);
-			// NCConfTree.g:90:18: ( interfaceDefExpr )+
+			DebugLocation(88, 18);
+			// NCConfTree.g:88:18: ( interfaceDefExpr )+
 			int cnt17=0;
 			try { DebugEnterSubRule(17);
 			while (true)
@@ -1805,10 +1804,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:90:18: interfaceDefExpr
+					// NCConfTree.g:88:18: interfaceDefExpr
 					{
-					DebugLocation(90, 18);
-					PushFollow(Follow._interfaceDefExpr_in_useListExpr535);
+					DebugLocation(88, 18);
+					PushFollow(Follow._interfaceDefExpr_in_useListExpr519);
 					interfaceDefExpr55=interfaceDefExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1833,8 +1832,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(17); }
 
-			DebugLocation(90, 36);
-			char_literal56=(IToken)Match(input,35,Follow._35_in_useListExpr538); if (state.failed) return retval; 
+			DebugLocation(88, 36);
+			char_literal56=(IToken)Match(input,35,Follow._35_in_useListExpr522); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_35.Add(char_literal56);
 
 
@@ -1852,23 +1851,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 90:40: -> ^( USE_LIST_NODE ( interfaceDefExpr )+ )
+			// 88:40: -> ^( USE_LIST_NODE ( interfaceDefExpr )+ )
 			{
-				DebugLocation(90, 43);
-				// NCConfTree.g:90:43: ^( USE_LIST_NODE ( interfaceDefExpr )+ )
+				DebugLocation(88, 43);
+				// NCConfTree.g:88:43: ^( USE_LIST_NODE ( interfaceDefExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(90, 45);
+				DebugLocation(88, 45);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(USE_LIST_NODE, "USE_LIST_NODE"), root_1);
 
-				DebugLocation(90, 59);
+				DebugLocation(88, 59);
 				if (!(stream_interfaceDefExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_interfaceDefExpr.HasNext )
 				{
-					DebugLocation(90, 59);
+					DebugLocation(88, 59);
 					adaptor.AddChild(root_1, stream_interfaceDefExpr.NextTree());
 
 				}
@@ -1904,7 +1903,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("useListExpr", 7);
 			LeaveRule_useListExpr();
 		}
-		DebugLocation(91, 4);
+		DebugLocation(89, 4);
 		} finally { DebugExitRule(GrammarFileName, "useListExpr"); }
 		return retval;
 
@@ -1914,7 +1913,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_provideListExpr();
 	partial void LeaveRule_provideListExpr();
 	// $ANTLR start "provideListExpr"
-	// NCConfTree.g:93:1: provideListExpr : 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) ;
+	// NCConfTree.g:91:1: provideListExpr : 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) ;
 	[GrammarRule("provideListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> provideListExpr()
 	{
@@ -1939,23 +1938,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_39=new RewriteRuleITokenStream(adaptor,"token 39");
 		RewriteRuleSubtreeStream stream_interfaceDefExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceDefExpr");
 		try { DebugEnterRule(GrammarFileName, "provideListExpr");
-		DebugLocation(93, 4);
+		DebugLocation(91, 4);
 		try
 		{
-			// NCConfTree.g:94:5: ( 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) )
+			// NCConfTree.g:92:5: ( 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:94:7: 'provides' '{' ( interfaceDefExpr )+ '}'
+			// NCConfTree.g:92:7: 'provides' '{' ( interfaceDefExpr )+ '}'
 			{
-			DebugLocation(94, 7);
-			string_literal57=(IToken)Match(input,39,Follow._39_in_provideListExpr564); if (state.failed) return retval; 
+			DebugLocation(92, 7);
+			string_literal57=(IToken)Match(input,39,Follow._39_in_provideListExpr548); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_39.Add(string_literal57);
 
-			DebugLocation(94, 18);
-			char_literal58=(IToken)Match(input,34,Follow._34_in_provideListExpr566); if (state.failed) return retval; 
+			DebugLocation(92, 18);
+			char_literal58=(IToken)Match(input,34,Follow._34_in_provideListExpr550); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_34.Add(char_literal58);
 
-			DebugLocation(94, 22);
-			// NCConfTree.g:94:22: ( interfaceDefExpr )+
+			DebugLocation(92, 22);
+			// NCConfTree.g:92:22: ( interfaceDefExpr )+
 			int cnt18=0;
 			try { DebugEnterSubRule(18);
 			while (true)
@@ -1975,10 +1974,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:94:22: interfaceDefExpr
+					// NCConfTree.g:92:22: interfaceDefExpr
 					{
-					DebugLocation(94, 22);
-					PushFollow(Follow._interfaceDefExpr_in_provideListExpr568);
+					DebugLocation(92, 22);
+					PushFollow(Follow._interfaceDefExpr_in_provideListExpr552);
 					interfaceDefExpr59=interfaceDefExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -2003,8 +2002,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(18); }
 
-			DebugLocation(94, 40);
-			char_literal60=(IToken)Match(input,35,Follow._35_in_provideListExpr571); if (state.failed) return retval; 
+			DebugLocation(92, 40);
+			char_literal60=(IToken)Match(input,35,Follow._35_in_provideListExpr555); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_35.Add(char_literal60);
 
 
@@ -2022,23 +2021,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 94:44: -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
+			// 92:44: -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
 			{
-				DebugLocation(94, 47);
-				// NCConfTree.g:94:47: ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
+				DebugLocation(92, 47);
+				// NCConfTree.g:92:47: ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(94, 49);
+				DebugLocation(92, 49);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PROVIDE_LIST_NODE, "PROVIDE_LIST_NODE"), root_1);
 
-				DebugLocation(94, 67);
+				DebugLocation(92, 67);
 				if (!(stream_interfaceDefExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_interfaceDefExpr.HasNext )
 				{
-					DebugLocation(94, 67);
+					DebugLocation(92, 67);
 					adaptor.AddChild(root_1, stream_interfaceDefExpr.NextTree());
 
 				}
@@ -2074,7 +2073,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("provideListExpr", 8);
 			LeaveRule_provideListExpr();
 		}
-		DebugLocation(95, 4);
+		DebugLocation(93, 4);
 		} finally { DebugExitRule(GrammarFileName, "provideListExpr"); }
 		return retval;
 
@@ -2084,7 +2083,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceDefExpr();
 	partial void LeaveRule_interfaceDefExpr();
 	// $ANTLR start "interfaceDefExpr"
-	// NCConfTree.g:97:1: interfaceDefExpr : 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
+	// NCConfTree.g:95:1: interfaceDefExpr : 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
 	[GrammarRule("interfaceDefExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceDefExpr()
 	{
@@ -2124,23 +2123,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_43=new RewriteRuleITokenStream(adaptor,"token 43");
 		RewriteRuleSubtreeStream stream_interfaceArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceArgExpr");
 		try { DebugEnterRule(GrammarFileName, "interfaceDefExpr");
-		DebugLocation(97, 4);
+		DebugLocation(95, 4);
 		try
 		{
-			// NCConfTree.g:98:5: ( 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
+			// NCConfTree.g:96:5: ( 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:98:7: 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
+			// NCConfTree.g:96:7: 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
 			{
-			DebugLocation(98, 7);
-			string_literal61=(IToken)Match(input,40,Follow._40_in_interfaceDefExpr597); if (state.failed) return retval; 
+			DebugLocation(96, 7);
+			string_literal61=(IToken)Match(input,40,Follow._40_in_interfaceDefExpr581); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_40.Add(string_literal61);
 
-			DebugLocation(98, 21);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr601); if (state.failed) return retval; 
+			DebugLocation(96, 21);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr585); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(98, 26);
-			// NCConfTree.g:98:26: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
+			DebugLocation(96, 26);
+			// NCConfTree.g:96:26: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
 			int alt20=2;
 			try { DebugEnterSubRule(20);
 			try { DebugEnterDecision(20, false);
@@ -2155,20 +2154,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:98:28: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
+				// NCConfTree.g:96:28: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
 				{
-				DebugLocation(98, 28);
-				char_literal62=(IToken)Match(input,41,Follow._41_in_interfaceDefExpr605); if (state.failed) return retval; 
+				DebugLocation(96, 28);
+				char_literal62=(IToken)Match(input,41,Follow._41_in_interfaceDefExpr589); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal62);
 
-				DebugLocation(98, 32);
-				PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr607);
+				DebugLocation(96, 32);
+				PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr591);
 				interfaceArgExpr63=interfaceArgExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interfaceArgExpr.Add(interfaceArgExpr63.Tree);
-				DebugLocation(98, 49);
-				// NCConfTree.g:98:49: ( ',' interfaceArgExpr )*
+				DebugLocation(96, 49);
+				// NCConfTree.g:96:49: ( ',' interfaceArgExpr )*
 				try { DebugEnterSubRule(19);
 				while (true)
 				{
@@ -2187,14 +2186,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:98:51: ',' interfaceArgExpr
+						// NCConfTree.g:96:51: ',' interfaceArgExpr
 						{
-						DebugLocation(98, 51);
-						char_literal64=(IToken)Match(input,38,Follow._38_in_interfaceDefExpr611); if (state.failed) return retval; 
+						DebugLocation(96, 51);
+						char_literal64=(IToken)Match(input,38,Follow._38_in_interfaceDefExpr595); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_38.Add(char_literal64);
 
-						DebugLocation(98, 55);
-						PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr613);
+						DebugLocation(96, 55);
+						PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr597);
 						interfaceArgExpr65=interfaceArgExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -2213,8 +2212,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(19); }
 
-				DebugLocation(98, 75);
-				char_literal66=(IToken)Match(input,42,Follow._42_in_interfaceDefExpr618); if (state.failed) return retval; 
+				DebugLocation(96, 75);
+				char_literal66=(IToken)Match(input,42,Follow._42_in_interfaceDefExpr602); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_42.Add(char_literal66);
 
 
@@ -2224,8 +2223,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(20); }
 
-			DebugLocation(98, 82);
-			// NCConfTree.g:98:82: ( 'as' v2= VAR )?
+			DebugLocation(96, 82);
+			// NCConfTree.g:96:82: ( 'as' v2= VAR )?
 			int alt21=2;
 			try { DebugEnterSubRule(21);
 			try { DebugEnterDecision(21, false);
@@ -2240,14 +2239,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:98:84: 'as' v2= VAR
+				// NCConfTree.g:96:84: 'as' v2= VAR
 				{
-				DebugLocation(98, 84);
-				string_literal67=(IToken)Match(input,43,Follow._43_in_interfaceDefExpr625); if (state.failed) return retval; 
+				DebugLocation(96, 84);
+				string_literal67=(IToken)Match(input,43,Follow._43_in_interfaceDefExpr609); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_43.Add(string_literal67);
 
-				DebugLocation(98, 91);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr629); if (state.failed) return retval; 
+				DebugLocation(96, 91);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr613); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -2257,8 +2256,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(21); }
 
-			DebugLocation(98, 99);
-			char_literal68=(IToken)Match(input,44,Follow._44_in_interfaceDefExpr634); if (state.failed) return retval; 
+			DebugLocation(96, 99);
+			char_literal68=(IToken)Match(input,44,Follow._44_in_interfaceDefExpr618); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_44.Add(char_literal68);
 
 
@@ -2278,31 +2277,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 99:7: -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+			// 97:7: -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 			{
-				DebugLocation(99, 10);
-				// NCConfTree.g:99:10: ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+				DebugLocation(97, 10);
+				// NCConfTree.g:97:10: ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(99, 12);
+				DebugLocation(97, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERFACE_NODE, "INTERFACE_NODE"), root_1);
 
-				DebugLocation(99, 28);
+				DebugLocation(97, 28);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(99, 31);
-				// NCConfTree.g:99:31: ( interfaceArgExpr )*
+				DebugLocation(97, 31);
+				// NCConfTree.g:97:31: ( interfaceArgExpr )*
 				while ( stream_interfaceArgExpr.HasNext )
 				{
-					DebugLocation(99, 31);
+					DebugLocation(97, 31);
 					adaptor.AddChild(root_1, stream_interfaceArgExpr.NextTree());
 
 				}
 				stream_interfaceArgExpr.Reset();
-				DebugLocation(99, 50);
-				// NCConfTree.g:99:50: ( $v2)?
+				DebugLocation(97, 50);
+				// NCConfTree.g:97:50: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(99, 50);
+					DebugLocation(97, 50);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
@@ -2338,7 +2337,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("interfaceDefExpr", 9);
 			LeaveRule_interfaceDefExpr();
 		}
-		DebugLocation(100, 4);
+		DebugLocation(98, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceDefExpr"); }
 		return retval;
 
@@ -2348,7 +2347,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceArgExpr();
 	partial void LeaveRule_interfaceArgExpr();
 	// $ANTLR start "interfaceArgExpr"
-	// NCConfTree.g:102:1: interfaceArgExpr : dataType -> ^( INTERFACE_ARG_NODE dataType ) ;
+	// NCConfTree.g:100:1: interfaceArgExpr : dataType -> ^( INTERFACE_ARG_NODE dataType ) ;
 	[GrammarRule("interfaceArgExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceArgExpr()
 	{
@@ -2364,15 +2363,15 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "interfaceArgExpr");
-		DebugLocation(102, 4);
+		DebugLocation(100, 4);
 		try
 		{
-			// NCConfTree.g:103:5: ( dataType -> ^( INTERFACE_ARG_NODE dataType ) )
+			// NCConfTree.g:101:5: ( dataType -> ^( INTERFACE_ARG_NODE dataType ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:103:7: dataType
+			// NCConfTree.g:101:7: dataType
 			{
-			DebugLocation(103, 7);
-			PushFollow(Follow._dataType_in_interfaceArgExpr673);
+			DebugLocation(101, 7);
+			PushFollow(Follow._dataType_in_interfaceArgExpr657);
 			dataType69=dataType();
 			PopFollow();
 			if (state.failed) return retval;
@@ -2392,16 +2391,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 103:16: -> ^( INTERFACE_ARG_NODE dataType )
+			// 101:16: -> ^( INTERFACE_ARG_NODE dataType )
 			{
-				DebugLocation(103, 19);
-				// NCConfTree.g:103:19: ^( INTERFACE_ARG_NODE dataType )
+				DebugLocation(101, 19);
+				// NCConfTree.g:101:19: ^( INTERFACE_ARG_NODE dataType )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(103, 21);
+				DebugLocation(101, 21);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERFACE_ARG_NODE, "INTERFACE_ARG_NODE"), root_1);
 
-				DebugLocation(103, 40);
+				DebugLocation(101, 40);
 				adaptor.AddChild(root_1, stream_dataType.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -2434,7 +2433,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("interfaceArgExpr", 10);
 			LeaveRule_interfaceArgExpr();
 		}
-		DebugLocation(104, 4);
+		DebugLocation(102, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceArgExpr"); }
 		return retval;
 
@@ -2444,7 +2443,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_confExpr();
 	partial void LeaveRule_confExpr();
 	// $ANTLR start "confExpr"
-	// NCConfTree.g:106:1: confExpr : ( 'components' componentExpr ( ',' componentExpr )* ';' -> ^( COMP_LIST_NODE ( componentExpr )+ ) | wiringExpr );
+	// NCConfTree.g:104:1: confExpr : ( 'components' componentExpr ( ',' componentExpr )* ';' -> ^( COMP_LIST_NODE ( componentExpr )+ ) | wiringExpr );
 	[GrammarRule("confExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> confExpr()
 	{
@@ -2471,10 +2470,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_38=new RewriteRuleITokenStream(adaptor,"token 38");
 		RewriteRuleSubtreeStream stream_componentExpr=new RewriteRuleSubtreeStream(adaptor,"rule componentExpr");
 		try { DebugEnterRule(GrammarFileName, "confExpr");
-		DebugLocation(106, 4);
+		DebugLocation(104, 4);
 		try
 		{
-			// NCConfTree.g:107:5: ( 'components' componentExpr ( ',' componentExpr )* ';' -> ^( COMP_LIST_NODE ( componentExpr )+ ) | wiringExpr )
+			// NCConfTree.g:105:5: ( 'components' componentExpr ( ',' componentExpr )* ';' -> ^( COMP_LIST_NODE ( componentExpr )+ ) | wiringExpr )
 			int alt23=2;
 			try { DebugEnterDecision(23, false);
 			int LA23_1 = input.LA(1);
@@ -2499,20 +2498,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:107:7: 'components' componentExpr ( ',' componentExpr )* ';'
+				// NCConfTree.g:105:7: 'components' componentExpr ( ',' componentExpr )* ';'
 				{
-				DebugLocation(107, 7);
-				string_literal70=(IToken)Match(input,46,Follow._46_in_confExpr698); if (state.failed) return retval; 
+				DebugLocation(105, 7);
+				string_literal70=(IToken)Match(input,46,Follow._46_in_confExpr682); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_46.Add(string_literal70);
 
-				DebugLocation(107, 20);
-				PushFollow(Follow._componentExpr_in_confExpr700);
+				DebugLocation(105, 20);
+				PushFollow(Follow._componentExpr_in_confExpr684);
 				componentExpr71=componentExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_componentExpr.Add(componentExpr71.Tree);
-				DebugLocation(107, 34);
-				// NCConfTree.g:107:34: ( ',' componentExpr )*
+				DebugLocation(105, 34);
+				// NCConfTree.g:105:34: ( ',' componentExpr )*
 				try { DebugEnterSubRule(22);
 				while (true)
 				{
@@ -2531,14 +2530,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:107:36: ',' componentExpr
+						// NCConfTree.g:105:36: ',' componentExpr
 						{
-						DebugLocation(107, 36);
-						char_literal72=(IToken)Match(input,38,Follow._38_in_confExpr704); if (state.failed) return retval; 
+						DebugLocation(105, 36);
+						char_literal72=(IToken)Match(input,38,Follow._38_in_confExpr688); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_38.Add(char_literal72);
 
-						DebugLocation(107, 40);
-						PushFollow(Follow._componentExpr_in_confExpr706);
+						DebugLocation(105, 40);
+						PushFollow(Follow._componentExpr_in_confExpr690);
 						componentExpr73=componentExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -2557,8 +2556,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(22); }
 
-				DebugLocation(107, 57);
-				char_literal74=(IToken)Match(input,44,Follow._44_in_confExpr711); if (state.failed) return retval; 
+				DebugLocation(105, 57);
+				char_literal74=(IToken)Match(input,44,Follow._44_in_confExpr695); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_44.Add(char_literal74);
 
 
@@ -2576,23 +2575,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 107:61: -> ^( COMP_LIST_NODE ( componentExpr )+ )
+				// 105:61: -> ^( COMP_LIST_NODE ( componentExpr )+ )
 				{
-					DebugLocation(107, 64);
-					// NCConfTree.g:107:64: ^( COMP_LIST_NODE ( componentExpr )+ )
+					DebugLocation(105, 64);
+					// NCConfTree.g:105:64: ^( COMP_LIST_NODE ( componentExpr )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(107, 66);
+					DebugLocation(105, 66);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMP_LIST_NODE, "COMP_LIST_NODE"), root_1);
 
-					DebugLocation(107, 81);
+					DebugLocation(105, 81);
 					if (!(stream_componentExpr.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_componentExpr.HasNext )
 					{
-						DebugLocation(107, 81);
+						DebugLocation(105, 81);
 						adaptor.AddChild(root_1, stream_componentExpr.NextTree());
 
 					}
@@ -2611,12 +2610,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:108:7: wiringExpr
+				// NCConfTree.g:106:7: wiringExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(108, 7);
-				PushFollow(Follow._wiringExpr_in_confExpr728);
+				DebugLocation(106, 7);
+				PushFollow(Follow._wiringExpr_in_confExpr712);
 				wiringExpr75=wiringExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -2645,7 +2644,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("confExpr", 11);
 			LeaveRule_confExpr();
 		}
-		DebugLocation(109, 4);
+		DebugLocation(107, 4);
 		} finally { DebugExitRule(GrammarFileName, "confExpr"); }
 		return retval;
 
@@ -2655,7 +2654,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_componentExpr();
 	partial void LeaveRule_componentExpr();
 	// $ANTLR start "componentExpr"
-	// NCConfTree.g:111:1: componentExpr : (v1= VAR ( 'as' v2= VAR )? -> ^( COMP_NODE $v1 ( $v2)? ) | 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )? -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? ) );
+	// NCConfTree.g:109:1: componentExpr : (v1= VAR ( 'as' v2= VAR )? -> ^( COMP_NODE $v1 ( $v2)? ) | 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )? -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? ) );
 	[GrammarRule("componentExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> componentExpr()
 	{
@@ -2694,10 +2693,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_32=new RewriteRuleITokenStream(adaptor,"token 32");
 		RewriteRuleSubtreeStream stream_componentArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule componentArgExpr");
 		try { DebugEnterRule(GrammarFileName, "componentExpr");
-		DebugLocation(111, 4);
+		DebugLocation(109, 4);
 		try
 		{
-			// NCConfTree.g:112:5: (v1= VAR ( 'as' v2= VAR )? -> ^( COMP_NODE $v1 ( $v2)? ) | 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )? -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? ) )
+			// NCConfTree.g:110:5: (v1= VAR ( 'as' v2= VAR )? -> ^( COMP_NODE $v1 ( $v2)? ) | 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )? -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? ) )
 			int alt28=2;
 			try { DebugEnterDecision(28, false);
 			int LA28_1 = input.LA(1);
@@ -2722,14 +2721,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:112:7: v1= VAR ( 'as' v2= VAR )?
+				// NCConfTree.g:110:7: v1= VAR ( 'as' v2= VAR )?
 				{
-				DebugLocation(112, 9);
-				v1=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr747); if (state.failed) return retval; 
+				DebugLocation(110, 9);
+				v1=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr731); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v1);
 
-				DebugLocation(112, 14);
-				// NCConfTree.g:112:14: ( 'as' v2= VAR )?
+				DebugLocation(110, 14);
+				// NCConfTree.g:110:14: ( 'as' v2= VAR )?
 				int alt24=2;
 				try { DebugEnterSubRule(24);
 				try { DebugEnterDecision(24, false);
@@ -2744,14 +2743,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:112:16: 'as' v2= VAR
+					// NCConfTree.g:110:16: 'as' v2= VAR
 					{
-					DebugLocation(112, 16);
-					string_literal76=(IToken)Match(input,43,Follow._43_in_componentExpr751); if (state.failed) return retval; 
+					DebugLocation(110, 16);
+					string_literal76=(IToken)Match(input,43,Follow._43_in_componentExpr735); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_43.Add(string_literal76);
 
-					DebugLocation(112, 23);
-					v2=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr755); if (state.failed) return retval; 
+					DebugLocation(110, 23);
+					v2=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr739); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -2778,22 +2777,22 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 112:31: -> ^( COMP_NODE $v1 ( $v2)? )
+				// 110:31: -> ^( COMP_NODE $v1 ( $v2)? )
 				{
-					DebugLocation(112, 34);
-					// NCConfTree.g:112:34: ^( COMP_NODE $v1 ( $v2)? )
+					DebugLocation(110, 34);
+					// NCConfTree.g:110:34: ^( COMP_NODE $v1 ( $v2)? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(112, 36);
+					DebugLocation(110, 36);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMP_NODE, "COMP_NODE"), root_1);
 
-					DebugLocation(112, 47);
+					DebugLocation(110, 47);
 					adaptor.AddChild(root_1, stream_v1.NextNode());
-					DebugLocation(112, 51);
-					// NCConfTree.g:112:51: ( $v2)?
+					DebugLocation(110, 51);
+					// NCConfTree.g:110:51: ( $v2)?
 					if (stream_v2.HasNext)
 					{
-						DebugLocation(112, 51);
+						DebugLocation(110, 51);
 						adaptor.AddChild(root_1, stream_v2.NextNode());
 
 					}
@@ -2812,22 +2811,22 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:113:7: 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )?
+				// NCConfTree.g:111:7: 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )?
 				{
-				DebugLocation(113, 7);
-				string_literal77=(IToken)Match(input,47,Follow._47_in_componentExpr779); if (state.failed) return retval; 
+				DebugLocation(111, 7);
+				string_literal77=(IToken)Match(input,47,Follow._47_in_componentExpr763); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_47.Add(string_literal77);
 
-				DebugLocation(113, 15);
-				v1=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr783); if (state.failed) return retval; 
+				DebugLocation(111, 15);
+				v1=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr767); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v1);
 
-				DebugLocation(113, 20);
-				char_literal78=(IToken)Match(input,32,Follow._32_in_componentExpr785); if (state.failed) return retval; 
+				DebugLocation(111, 20);
+				char_literal78=(IToken)Match(input,32,Follow._32_in_componentExpr769); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_32.Add(char_literal78);
 
-				DebugLocation(113, 24);
-				// NCConfTree.g:113:24: ( componentArgExpr ( ',' componentArgExpr )* )?
+				DebugLocation(111, 24);
+				// NCConfTree.g:111:24: ( componentArgExpr ( ',' componentArgExpr )* )?
 				int alt26=2;
 				try { DebugEnterSubRule(26);
 				try { DebugEnterDecision(26, false);
@@ -2842,16 +2841,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:113:26: componentArgExpr ( ',' componentArgExpr )*
+					// NCConfTree.g:111:26: componentArgExpr ( ',' componentArgExpr )*
 					{
-					DebugLocation(113, 26);
-					PushFollow(Follow._componentArgExpr_in_componentExpr789);
+					DebugLocation(111, 26);
+					PushFollow(Follow._componentArgExpr_in_componentExpr773);
 					componentArgExpr79=componentArgExpr();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_componentArgExpr.Add(componentArgExpr79.Tree);
-					DebugLocation(113, 43);
-					// NCConfTree.g:113:43: ( ',' componentArgExpr )*
+					DebugLocation(111, 43);
+					// NCConfTree.g:111:43: ( ',' componentArgExpr )*
 					try { DebugEnterSubRule(25);
 					while (true)
 					{
@@ -2870,14 +2869,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// NCConfTree.g:113:45: ',' componentArgExpr
+							// NCConfTree.g:111:45: ',' componentArgExpr
 							{
-							DebugLocation(113, 45);
-							char_literal80=(IToken)Match(input,38,Follow._38_in_componentExpr793); if (state.failed) return retval; 
+							DebugLocation(111, 45);
+							char_literal80=(IToken)Match(input,38,Follow._38_in_componentExpr777); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_38.Add(char_literal80);
 
-							DebugLocation(113, 49);
-							PushFollow(Follow._componentArgExpr_in_componentExpr795);
+							DebugLocation(111, 49);
+							PushFollow(Follow._componentArgExpr_in_componentExpr779);
 							componentArgExpr81=componentArgExpr();
 							PopFollow();
 							if (state.failed) return retval;
@@ -2903,12 +2902,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(26); }
 
-				DebugLocation(113, 72);
-				char_literal82=(IToken)Match(input,33,Follow._33_in_componentExpr803); if (state.failed) return retval; 
+				DebugLocation(111, 72);
+				char_literal82=(IToken)Match(input,33,Follow._33_in_componentExpr787); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_33.Add(char_literal82);
 
-				DebugLocation(113, 76);
-				// NCConfTree.g:113:76: ( 'as' v2= VAR )?
+				DebugLocation(111, 76);
+				// NCConfTree.g:111:76: ( 'as' v2= VAR )?
 				int alt27=2;
 				try { DebugEnterSubRule(27);
 				try { DebugEnterDecision(27, false);
@@ -2923,14 +2922,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:113:78: 'as' v2= VAR
+					// NCConfTree.g:111:78: 'as' v2= VAR
 					{
-					DebugLocation(113, 78);
-					string_literal83=(IToken)Match(input,43,Follow._43_in_componentExpr807); if (state.failed) return retval; 
+					DebugLocation(111, 78);
+					string_literal83=(IToken)Match(input,43,Follow._43_in_componentExpr791); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_43.Add(string_literal83);
 
-					DebugLocation(113, 85);
-					v2=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr811); if (state.failed) return retval; 
+					DebugLocation(111, 85);
+					v2=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr795); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -2957,31 +2956,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 114:7: -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? )
+				// 112:7: -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? )
 				{
-					DebugLocation(114, 10);
-					// NCConfTree.g:114:10: ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? )
+					DebugLocation(112, 10);
+					// NCConfTree.g:112:10: ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(114, 12);
+					DebugLocation(112, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(NEW_COMP_NODE, "NEW_COMP_NODE"), root_1);
 
-					DebugLocation(114, 27);
+					DebugLocation(112, 27);
 					adaptor.AddChild(root_1, stream_v1.NextNode());
-					DebugLocation(114, 30);
-					// NCConfTree.g:114:30: ( componentArgExpr )*
+					DebugLocation(112, 30);
+					// NCConfTree.g:112:30: ( componentArgExpr )*
 					while ( stream_componentArgExpr.HasNext )
 					{
-						DebugLocation(114, 30);
+						DebugLocation(112, 30);
 						adaptor.AddChild(root_1, stream_componentArgExpr.NextTree());
 
 					}
 					stream_componentArgExpr.Reset();
-					DebugLocation(114, 49);
-					// NCConfTree.g:114:49: ( $v2)?
+					DebugLocation(112, 49);
+					// NCConfTree.g:112:49: ( $v2)?
 					if (stream_v2.HasNext)
 					{
-						DebugLocation(114, 49);
+						DebugLocation(112, 49);
 						adaptor.AddChild(root_1, stream_v2.NextNode());
 
 					}
@@ -3019,7 +3018,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("componentExpr", 12);
 			LeaveRule_componentExpr();
 		}
-		DebugLocation(115, 4);
+		DebugLocation(113, 4);
 		} finally { DebugExitRule(GrammarFileName, "componentExpr"); }
 		return retval;
 
@@ -3029,7 +3028,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_componentArgExpr();
 	partial void LeaveRule_componentArgExpr();
 	// $ANTLR start "componentArgExpr"
-	// NCConfTree.g:117:1: componentArgExpr : dataType -> ^( COMPONENT_ARG_NODE dataType ) ;
+	// NCConfTree.g:115:1: componentArgExpr : dataType -> ^( COMPONENT_ARG_NODE dataType ) ;
 	[GrammarRule("componentArgExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> componentArgExpr()
 	{
@@ -3045,15 +3044,15 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "componentArgExpr");
-		DebugLocation(117, 4);
+		DebugLocation(115, 4);
 		try
 		{
-			// NCConfTree.g:118:5: ( dataType -> ^( COMPONENT_ARG_NODE dataType ) )
+			// NCConfTree.g:116:5: ( dataType -> ^( COMPONENT_ARG_NODE dataType ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:118:7: dataType
+			// NCConfTree.g:116:7: dataType
 			{
-			DebugLocation(118, 7);
-			PushFollow(Follow._dataType_in_componentArgExpr853);
+			DebugLocation(116, 7);
+			PushFollow(Follow._dataType_in_componentArgExpr837);
 			dataType84=dataType();
 			PopFollow();
 			if (state.failed) return retval;
@@ -3073,16 +3072,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 118:16: -> ^( COMPONENT_ARG_NODE dataType )
+			// 116:16: -> ^( COMPONENT_ARG_NODE dataType )
 			{
-				DebugLocation(118, 19);
-				// NCConfTree.g:118:19: ^( COMPONENT_ARG_NODE dataType )
+				DebugLocation(116, 19);
+				// NCConfTree.g:116:19: ^( COMPONENT_ARG_NODE dataType )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(118, 21);
+				DebugLocation(116, 21);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMPONENT_ARG_NODE, "COMPONENT_ARG_NODE"), root_1);
 
-				DebugLocation(118, 40);
+				DebugLocation(116, 40);
 				adaptor.AddChild(root_1, stream_dataType.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -3115,7 +3114,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("componentArgExpr", 13);
 			LeaveRule_componentArgExpr();
 		}
-		DebugLocation(119, 4);
+		DebugLocation(117, 4);
 		} finally { DebugExitRule(GrammarFileName, "componentArgExpr"); }
 		return retval;
 
@@ -3125,7 +3124,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_argumentExpr();
 	partial void LeaveRule_argumentExpr();
 	// $ANTLR start "argumentExpr"
-	// NCConfTree.g:121:1: argumentExpr : dataType VAR -> ^( ARG_NODE dataType VAR ) ;
+	// NCConfTree.g:119:1: argumentExpr : dataType VAR -> ^( ARG_NODE dataType VAR ) ;
 	[GrammarRule("argumentExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> argumentExpr()
 	{
@@ -3144,21 +3143,21 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "argumentExpr");
-		DebugLocation(121, 4);
+		DebugLocation(119, 4);
 		try
 		{
-			// NCConfTree.g:122:5: ( dataType VAR -> ^( ARG_NODE dataType VAR ) )
+			// NCConfTree.g:120:5: ( dataType VAR -> ^( ARG_NODE dataType VAR ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:122:7: dataType VAR
+			// NCConfTree.g:120:7: dataType VAR
 			{
-			DebugLocation(122, 7);
-			PushFollow(Follow._dataType_in_argumentExpr878);
+			DebugLocation(120, 7);
+			PushFollow(Follow._dataType_in_argumentExpr862);
 			dataType85=dataType();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_dataType.Add(dataType85.Tree);
-			DebugLocation(122, 16);
-			VAR86=(IToken)Match(input,VAR,Follow._VAR_in_argumentExpr880); if (state.failed) return retval; 
+			DebugLocation(120, 16);
+			VAR86=(IToken)Match(input,VAR,Follow._VAR_in_argumentExpr864); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR86);
 
 
@@ -3176,18 +3175,18 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 122:20: -> ^( ARG_NODE dataType VAR )
+			// 120:20: -> ^( ARG_NODE dataType VAR )
 			{
-				DebugLocation(122, 23);
-				// NCConfTree.g:122:23: ^( ARG_NODE dataType VAR )
+				DebugLocation(120, 23);
+				// NCConfTree.g:120:23: ^( ARG_NODE dataType VAR )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(122, 25);
+				DebugLocation(120, 25);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ARG_NODE, "ARG_NODE"), root_1);
 
-				DebugLocation(122, 34);
+				DebugLocation(120, 34);
 				adaptor.AddChild(root_1, stream_dataType.NextTree());
-				DebugLocation(122, 43);
+				DebugLocation(120, 43);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -3220,7 +3219,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("argumentExpr", 14);
 			LeaveRule_argumentExpr();
 		}
-		DebugLocation(123, 4);
+		DebugLocation(121, 4);
 		} finally { DebugExitRule(GrammarFileName, "argumentExpr"); }
 		return retval;
 
@@ -3230,7 +3229,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_wiringExpr();
 	partial void LeaveRule_wiringExpr();
 	// $ANTLR start "wiringExpr"
-	// NCConfTree.g:125:1: wiringExpr : v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';' -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? ) ;
+	// NCConfTree.g:123:1: wiringExpr : v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';' -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? ) ;
 	[GrammarRule("wiringExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> wiringExpr()
 	{
@@ -3266,19 +3265,19 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_50=new RewriteRuleITokenStream(adaptor,"token 50");
 		RewriteRuleITokenStream stream_51=new RewriteRuleITokenStream(adaptor,"token 51");
 		try { DebugEnterRule(GrammarFileName, "wiringExpr");
-		DebugLocation(125, 4);
+		DebugLocation(123, 4);
 		try
 		{
-			// NCConfTree.g:126:5: (v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';' -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? ) )
+			// NCConfTree.g:124:5: (v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';' -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:126:7: v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';'
+			// NCConfTree.g:124:7: v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';'
 			{
-			DebugLocation(126, 9);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr909); if (state.failed) return retval; 
+			DebugLocation(124, 9);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr893); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(126, 14);
-			// NCConfTree.g:126:14: ( '.' v2= VAR )?
+			DebugLocation(124, 14);
+			// NCConfTree.g:124:14: ( '.' v2= VAR )?
 			int alt29=2;
 			try { DebugEnterSubRule(29);
 			try { DebugEnterDecision(29, false);
@@ -3293,14 +3292,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:126:16: '.' v2= VAR
+				// NCConfTree.g:124:16: '.' v2= VAR
 				{
-				DebugLocation(126, 16);
-				char_literal87=(IToken)Match(input,48,Follow._48_in_wiringExpr913); if (state.failed) return retval; 
+				DebugLocation(124, 16);
+				char_literal87=(IToken)Match(input,48,Follow._48_in_wiringExpr897); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_48.Add(char_literal87);
 
-				DebugLocation(126, 22);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr917); if (state.failed) return retval; 
+				DebugLocation(124, 22);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr901); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -3310,8 +3309,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(29); }
 
-			DebugLocation(126, 30);
-			// NCConfTree.g:126:30: (l= '->' |l= '<-' |l= '=' )
+			DebugLocation(124, 30);
+			// NCConfTree.g:124:30: (l= '->' |l= '<-' |l= '=' )
 			int alt30=3;
 			try { DebugEnterSubRule(30);
 			try { DebugEnterDecision(30, false);
@@ -3346,10 +3345,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:126:32: l= '->'
+				// NCConfTree.g:124:32: l= '->'
 				{
-				DebugLocation(126, 33);
-				l=(IToken)Match(input,49,Follow._49_in_wiringExpr926); if (state.failed) return retval; 
+				DebugLocation(124, 33);
+				l=(IToken)Match(input,49,Follow._49_in_wiringExpr910); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_49.Add(l);
 
 
@@ -3357,10 +3356,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:126:41: l= '<-'
+				// NCConfTree.g:124:41: l= '<-'
 				{
-				DebugLocation(126, 42);
-				l=(IToken)Match(input,50,Follow._50_in_wiringExpr932); if (state.failed) return retval; 
+				DebugLocation(124, 42);
+				l=(IToken)Match(input,50,Follow._50_in_wiringExpr916); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_50.Add(l);
 
 
@@ -3368,10 +3367,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCConfTree.g:126:50: l= '='
+				// NCConfTree.g:124:50: l= '='
 				{
-				DebugLocation(126, 51);
-				l=(IToken)Match(input,51,Follow._51_in_wiringExpr938); if (state.failed) return retval; 
+				DebugLocation(124, 51);
+				l=(IToken)Match(input,51,Follow._51_in_wiringExpr922); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_51.Add(l);
 
 
@@ -3381,12 +3380,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(30); }
 
-			DebugLocation(126, 60);
-			v3=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr944); if (state.failed) return retval; 
+			DebugLocation(124, 60);
+			v3=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr928); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v3);
 
-			DebugLocation(126, 65);
-			// NCConfTree.g:126:65: ( '.' v4= VAR )?
+			DebugLocation(124, 65);
+			// NCConfTree.g:124:65: ( '.' v4= VAR )?
 			int alt31=2;
 			try { DebugEnterSubRule(31);
 			try { DebugEnterDecision(31, false);
@@ -3401,14 +3400,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:126:67: '.' v4= VAR
+				// NCConfTree.g:124:67: '.' v4= VAR
 				{
-				DebugLocation(126, 67);
-				char_literal88=(IToken)Match(input,48,Follow._48_in_wiringExpr948); if (state.failed) return retval; 
+				DebugLocation(124, 67);
+				char_literal88=(IToken)Match(input,48,Follow._48_in_wiringExpr932); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_48.Add(char_literal88);
 
-				DebugLocation(126, 73);
-				v4=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr952); if (state.failed) return retval; 
+				DebugLocation(124, 73);
+				v4=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr936); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v4);
 
 
@@ -3418,8 +3417,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(31); }
 
-			DebugLocation(126, 81);
-			char_literal89=(IToken)Match(input,44,Follow._44_in_wiringExpr957); if (state.failed) return retval; 
+			DebugLocation(124, 81);
+			char_literal89=(IToken)Match(input,44,Follow._44_in_wiringExpr941); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_44.Add(char_literal89);
 
 
@@ -3442,35 +3441,35 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 127:7: -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? )
+			// 125:7: -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? )
 			{
-				DebugLocation(127, 10);
-				// NCConfTree.g:127:10: ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? )
+				DebugLocation(125, 10);
+				// NCConfTree.g:125:10: ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(127, 12);
+				DebugLocation(125, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(WIRING_NODE, "WIRING_NODE"), root_1);
 
-				DebugLocation(127, 25);
+				DebugLocation(125, 25);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(127, 29);
-				// NCConfTree.g:127:29: ( $v2)?
+				DebugLocation(125, 29);
+				// NCConfTree.g:125:29: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(127, 29);
+					DebugLocation(125, 29);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
 				stream_v2.Reset();
-				DebugLocation(127, 34);
+				DebugLocation(125, 34);
 				adaptor.AddChild(root_1, stream_l.NextNode());
-				DebugLocation(127, 37);
+				DebugLocation(125, 37);
 				adaptor.AddChild(root_1, stream_v3.NextNode());
-				DebugLocation(127, 41);
-				// NCConfTree.g:127:41: ( $v4)?
+				DebugLocation(125, 41);
+				// NCConfTree.g:125:41: ( $v4)?
 				if (stream_v4.HasNext)
 				{
-					DebugLocation(127, 41);
+					DebugLocation(125, 41);
 					adaptor.AddChild(root_1, stream_v4.NextNode());
 
 				}
@@ -3506,7 +3505,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("wiringExpr", 15);
 			LeaveRule_wiringExpr();
 		}
-		DebugLocation(128, 4);
+		DebugLocation(126, 4);
 		} finally { DebugExitRule(GrammarFileName, "wiringExpr"); }
 		return retval;
 
@@ -3516,7 +3515,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_dataType();
 	partial void LeaveRule_dataType();
 	// $ANTLR start "dataType"
-	// NCConfTree.g:130:1: dataType : ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer );
+	// NCConfTree.g:128:1: dataType : ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer );
 	[GrammarRule("dataType")]
 	private AstParserRuleReturnScope<CommonTree, IToken> dataType()
 	{
@@ -3536,10 +3535,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleSubtreeStream stream_dataTypeNonPointer=new RewriteRuleSubtreeStream(adaptor,"rule dataTypeNonPointer");
 		try { DebugEnterRule(GrammarFileName, "dataType");
-		DebugLocation(130, 4);
+		DebugLocation(128, 4);
 		try
 		{
-			// NCConfTree.g:131:5: ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer )
+			// NCConfTree.g:129:5: ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer )
 			int alt32=2;
 			try { DebugEnterDecision(32, false);
 			int LA32_1 = input.LA(1);
@@ -3596,16 +3595,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:131:7: ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*'
+				// NCConfTree.g:129:7: ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*'
 				{
-				DebugLocation(131, 37);
-				PushFollow(Follow._dataTypeNonPointer_in_dataType1013);
+				DebugLocation(129, 37);
+				PushFollow(Follow._dataTypeNonPointer_in_dataType997);
 				dataTypeNonPointer90=dataTypeNonPointer();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataTypeNonPointer.Add(dataTypeNonPointer90.Tree);
-				DebugLocation(131, 56);
-				char_literal91=(IToken)Match(input,52,Follow._52_in_dataType1015); if (state.failed) return retval; 
+				DebugLocation(129, 56);
+				char_literal91=(IToken)Match(input,52,Follow._52_in_dataType999); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal91);
 
 
@@ -3623,16 +3622,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 131:60: -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
+				// 129:60: -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
 				{
-					DebugLocation(131, 63);
-					// NCConfTree.g:131:63: ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
+					DebugLocation(129, 63);
+					// NCConfTree.g:129:63: ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(131, 65);
+					DebugLocation(129, 65);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATA_TYPE_POINTER_NODE, "DATA_TYPE_POINTER_NODE"), root_1);
 
-					DebugLocation(131, 88);
+					DebugLocation(129, 88);
 					adaptor.AddChild(root_1, stream_dataTypeNonPointer.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -3648,12 +3647,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:132:7: dataTypeNonPointer
+				// NCConfTree.g:130:7: dataTypeNonPointer
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(132, 7);
-				PushFollow(Follow._dataTypeNonPointer_in_dataType1031);
+				DebugLocation(130, 7);
+				PushFollow(Follow._dataTypeNonPointer_in_dataType1015);
 				dataTypeNonPointer92=dataTypeNonPointer();
 				PopFollow();
 				if (state.failed) return retval;
@@ -3682,7 +3681,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("dataType", 16);
 			LeaveRule_dataType();
 		}
-		DebugLocation(133, 4);
+		DebugLocation(131, 4);
 		} finally { DebugExitRule(GrammarFileName, "dataType"); }
 		return retval;
 
@@ -3692,7 +3691,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_dataTypeNonPointer();
 	partial void LeaveRule_dataTypeNonPointer();
 	// $ANTLR start "dataTypeNonPointer"
-	// NCConfTree.g:135:1: dataTypeNonPointer : (l= DEFAULTTYPE -> ^( DATA_TYPE_NODE $l) |l= VAR -> ^( DATA_TYPE_NODE $l) );
+	// NCConfTree.g:133:1: dataTypeNonPointer : (l= DEFAULTTYPE -> ^( DATA_TYPE_NODE $l) |l= VAR -> ^( DATA_TYPE_NODE $l) );
 	[GrammarRule("dataTypeNonPointer")]
 	private AstParserRuleReturnScope<CommonTree, IToken> dataTypeNonPointer()
 	{
@@ -3710,10 +3709,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		RewriteRuleITokenStream stream_DEFAULTTYPE=new RewriteRuleITokenStream(adaptor,"token DEFAULTTYPE");
 		try { DebugEnterRule(GrammarFileName, "dataTypeNonPointer");
-		DebugLocation(135, 4);
+		DebugLocation(133, 4);
 		try
 		{
-			// NCConfTree.g:136:5: (l= DEFAULTTYPE -> ^( DATA_TYPE_NODE $l) |l= VAR -> ^( DATA_TYPE_NODE $l) )
+			// NCConfTree.g:134:5: (l= DEFAULTTYPE -> ^( DATA_TYPE_NODE $l) |l= VAR -> ^( DATA_TYPE_NODE $l) )
 			int alt33=2;
 			try { DebugEnterDecision(33, false);
 			int LA33_1 = input.LA(1);
@@ -3738,10 +3737,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:136:7: l= DEFAULTTYPE
+				// NCConfTree.g:134:7: l= DEFAULTTYPE
 				{
-				DebugLocation(136, 8);
-				l=(IToken)Match(input,DEFAULTTYPE,Follow._DEFAULTTYPE_in_dataTypeNonPointer1050); if (state.failed) return retval; 
+				DebugLocation(134, 8);
+				l=(IToken)Match(input,DEFAULTTYPE,Follow._DEFAULTTYPE_in_dataTypeNonPointer1034); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_DEFAULTTYPE.Add(l);
 
 
@@ -3760,16 +3759,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 136:21: -> ^( DATA_TYPE_NODE $l)
+				// 134:21: -> ^( DATA_TYPE_NODE $l)
 				{
-					DebugLocation(136, 24);
-					// NCConfTree.g:136:24: ^( DATA_TYPE_NODE $l)
+					DebugLocation(134, 24);
+					// NCConfTree.g:134:24: ^( DATA_TYPE_NODE $l)
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(136, 26);
+					DebugLocation(134, 26);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATA_TYPE_NODE, "DATA_TYPE_NODE"), root_1);
 
-					DebugLocation(136, 42);
+					DebugLocation(134, 42);
 					adaptor.AddChild(root_1, stream_l.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -3785,10 +3784,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:137:7: l= VAR
+				// NCConfTree.g:135:7: l= VAR
 				{
-				DebugLocation(137, 8);
-				l=(IToken)Match(input,VAR,Follow._VAR_in_dataTypeNonPointer1069); if (state.failed) return retval; 
+				DebugLocation(135, 8);
+				l=(IToken)Match(input,VAR,Follow._VAR_in_dataTypeNonPointer1053); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(l);
 
 
@@ -3807,16 +3806,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 137:13: -> ^( DATA_TYPE_NODE $l)
+				// 135:13: -> ^( DATA_TYPE_NODE $l)
 				{
-					DebugLocation(137, 16);
-					// NCConfTree.g:137:16: ^( DATA_TYPE_NODE $l)
+					DebugLocation(135, 16);
+					// NCConfTree.g:135:16: ^( DATA_TYPE_NODE $l)
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(137, 18);
+					DebugLocation(135, 18);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATA_TYPE_NODE, "DATA_TYPE_NODE"), root_1);
 
-					DebugLocation(137, 34);
+					DebugLocation(135, 34);
 					adaptor.AddChild(root_1, stream_l.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -3851,7 +3850,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("dataTypeNonPointer", 17);
 			LeaveRule_dataTypeNonPointer();
 		}
-		DebugLocation(138, 4);
+		DebugLocation(136, 4);
 		} finally { DebugExitRule(GrammarFileName, "dataTypeNonPointer"); }
 		return retval;
 
@@ -3861,7 +3860,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_assertionExpr();
 	partial void LeaveRule_assertionExpr();
 	// $ANTLR start "assertionExpr"
-	// NCConfTree.g:140:1: assertionExpr : '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !;
+	// NCConfTree.g:138:1: assertionExpr : '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !;
 	[GrammarRule("assertionExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> assertionExpr()
 	{
@@ -3909,31 +3908,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		CommonTree VAR108_tree = default(CommonTree);
 		CommonTree char_literal109_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "assertionExpr");
-		DebugLocation(140, 4);
+		DebugLocation(138, 4);
 		try
 		{
-			// NCConfTree.g:141:5: ( '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !)
+			// NCConfTree.g:139:5: ( '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !)
 			DebugEnterAlt(1);
-			// NCConfTree.g:141:7: '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !
+			// NCConfTree.g:139:7: '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(141, 10);
-			char_literal93=(IToken)Match(input,53,Follow._53_in_assertionExpr1095); if (state.failed) return retval;
-			DebugLocation(141, 20);
-			string_literal94=(IToken)Match(input,54,Follow._54_in_assertionExpr1098); if (state.failed) return retval;
+			DebugLocation(139, 10);
+			char_literal93=(IToken)Match(input,53,Follow._53_in_assertionExpr1079); if (state.failed) return retval;
+			DebugLocation(139, 20);
+			string_literal94=(IToken)Match(input,54,Follow._54_in_assertionExpr1082); if (state.failed) return retval;
 			if (state.backtracking == 0) {
 			string_literal94_tree = (CommonTree)adaptor.Create(string_literal94);
 			root_0 = (CommonTree)adaptor.BecomeRoot(string_literal94_tree, root_0);
 			}
-			DebugLocation(141, 22);
-			VAR95=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1101); if (state.failed) return retval;
+			DebugLocation(139, 22);
+			VAR95=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1085); if (state.failed) return retval;
 			if (state.backtracking == 0) {
 			VAR95_tree = (CommonTree)adaptor.Create(VAR95);
 			adaptor.AddChild(root_0, VAR95_tree);
 			}
-			DebugLocation(142, 7);
-			// NCConfTree.g:142:7: ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR )
+			DebugLocation(140, 7);
+			// NCConfTree.g:140:7: ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR )
 			int alt38=6;
 			try { DebugEnterSubRule(38);
 			try { DebugEnterDecision(38, false);
@@ -3983,16 +3982,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:142:9: '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+
+				// NCConfTree.g:140:9: '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+
 				{
-				DebugLocation(142, 9);
-				string_literal96=(IToken)Match(input,55,Follow._55_in_assertionExpr1111); if (state.failed) return retval;
+				DebugLocation(140, 9);
+				string_literal96=(IToken)Match(input,55,Follow._55_in_assertionExpr1095); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal96_tree = (CommonTree)adaptor.Create(string_literal96);
 				adaptor.AddChild(root_0, string_literal96_tree);
 				}
-				DebugLocation(142, 14);
-				// NCConfTree.g:142:14: ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+
+				DebugLocation(140, 14);
+				// NCConfTree.g:140:14: ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+
 				int cnt34=0;
 				try { DebugEnterSubRule(34);
 				while (true)
@@ -4014,7 +4013,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 						DebugEnterAlt(1);
 						// NCConfTree.g:
 						{
-						DebugLocation(142, 14);
+						DebugLocation(140, 14);
 
 						set97=(IToken)input.LT(1);
 						if (input.LA(1)==VAR||input.LA(1)==INT||(input.LA(1)>=32 && input.LA(1)<=33)||(input.LA(1)>=48 && input.LA(1)<=49)||(input.LA(1)>=56 && input.LA(1)<=62)||input.LA(1)==64||input.LA(1)==72)
@@ -4056,10 +4055,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:143:9: 'deadlockfree'
+				// NCConfTree.g:141:9: 'deadlockfree'
 				{
-				DebugLocation(143, 9);
-				string_literal98=(IToken)Match(input,65,Follow._65_in_assertionExpr1184); if (state.failed) return retval;
+				DebugLocation(141, 9);
+				string_literal98=(IToken)Match(input,65,Follow._65_in_assertionExpr1168); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal98_tree = (CommonTree)adaptor.Create(string_literal98);
 				adaptor.AddChild(root_0, string_literal98_tree);
@@ -4069,16 +4068,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCConfTree.g:144:9: 'divergencefree' ( '<T>' )?
+				// NCConfTree.g:142:9: 'divergencefree' ( '<T>' )?
 				{
-				DebugLocation(144, 9);
-				string_literal99=(IToken)Match(input,66,Follow._66_in_assertionExpr1194); if (state.failed) return retval;
+				DebugLocation(142, 9);
+				string_literal99=(IToken)Match(input,66,Follow._66_in_assertionExpr1178); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal99_tree = (CommonTree)adaptor.Create(string_literal99);
 				adaptor.AddChild(root_0, string_literal99_tree);
 				}
-				DebugLocation(144, 26);
-				// NCConfTree.g:144:26: ( '<T>' )?
+				DebugLocation(142, 26);
+				// NCConfTree.g:142:26: ( '<T>' )?
 				int alt35=2;
 				try { DebugEnterSubRule(35);
 				try { DebugEnterDecision(35, false);
@@ -4093,10 +4092,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:144:26: '<T>'
+					// NCConfTree.g:142:26: '<T>'
 					{
-					DebugLocation(144, 26);
-					string_literal100=(IToken)Match(input,73,Follow._73_in_assertionExpr1196); if (state.failed) return retval;
+					DebugLocation(142, 26);
+					string_literal100=(IToken)Match(input,73,Follow._73_in_assertionExpr1180); if (state.failed) return retval;
 					if (state.backtracking == 0) {
 					string_literal100_tree = (CommonTree)adaptor.Create(string_literal100);
 					adaptor.AddChild(root_0, string_literal100_tree);
@@ -4113,16 +4112,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCConfTree.g:145:9: 'reaches' VAR
+				// NCConfTree.g:143:9: 'reaches' VAR
 				{
-				DebugLocation(145, 9);
-				string_literal101=(IToken)Match(input,67,Follow._67_in_assertionExpr1207); if (state.failed) return retval;
+				DebugLocation(143, 9);
+				string_literal101=(IToken)Match(input,67,Follow._67_in_assertionExpr1191); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal101_tree = (CommonTree)adaptor.Create(string_literal101);
 				adaptor.AddChild(root_0, string_literal101_tree);
 				}
-				DebugLocation(145, 19);
-				VAR102=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1209); if (state.failed) return retval;
+				DebugLocation(143, 19);
+				VAR102=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1193); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				VAR102_tree = (CommonTree)adaptor.Create(VAR102);
 				adaptor.AddChild(root_0, VAR102_tree);
@@ -4132,16 +4131,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// NCConfTree.g:146:9: 'equals' ( '<F>' | '<FD>' )? VAR
+				// NCConfTree.g:144:9: 'equals' ( '<F>' | '<FD>' )? VAR
 				{
-				DebugLocation(146, 9);
-				string_literal103=(IToken)Match(input,71,Follow._71_in_assertionExpr1219); if (state.failed) return retval;
+				DebugLocation(144, 9);
+				string_literal103=(IToken)Match(input,71,Follow._71_in_assertionExpr1203); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal103_tree = (CommonTree)adaptor.Create(string_literal103);
 				adaptor.AddChild(root_0, string_literal103_tree);
 				}
-				DebugLocation(146, 18);
-				// NCConfTree.g:146:18: ( '<F>' | '<FD>' )?
+				DebugLocation(144, 18);
+				// NCConfTree.g:144:18: ( '<F>' | '<FD>' )?
 				int alt36=2;
 				try { DebugEnterSubRule(36);
 				try { DebugEnterDecision(36, false);
@@ -4158,7 +4157,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(146, 18);
+					DebugLocation(144, 18);
 
 					set104=(IToken)input.LT(1);
 					if ((input.LA(1)>=69 && input.LA(1)<=70))
@@ -4182,8 +4181,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(36); }
 
-				DebugLocation(146, 38);
-				VAR105=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1232); if (state.failed) return retval;
+				DebugLocation(144, 38);
+				VAR105=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1216); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				VAR105_tree = (CommonTree)adaptor.Create(VAR105);
 				adaptor.AddChild(root_0, VAR105_tree);
@@ -4193,16 +4192,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// NCConfTree.g:147:9: 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR
+				// NCConfTree.g:145:9: 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR
 				{
-				DebugLocation(147, 9);
-				string_literal106=(IToken)Match(input,68,Follow._68_in_assertionExpr1242); if (state.failed) return retval;
+				DebugLocation(145, 9);
+				string_literal106=(IToken)Match(input,68,Follow._68_in_assertionExpr1226); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal106_tree = (CommonTree)adaptor.Create(string_literal106);
 				adaptor.AddChild(root_0, string_literal106_tree);
 				}
-				DebugLocation(147, 19);
-				// NCConfTree.g:147:19: ( '<T>' | '<F>' | '<FD>' )?
+				DebugLocation(145, 19);
+				// NCConfTree.g:145:19: ( '<T>' | '<F>' | '<FD>' )?
 				int alt37=2;
 				try { DebugEnterSubRule(37);
 				try { DebugEnterDecision(37, false);
@@ -4219,7 +4218,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(147, 19);
+					DebugLocation(145, 19);
 
 					set107=(IToken)input.LT(1);
 					if ((input.LA(1)>=69 && input.LA(1)<=70)||input.LA(1)==73)
@@ -4243,8 +4242,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(37); }
 
-				DebugLocation(147, 47);
-				VAR108=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1259); if (state.failed) return retval;
+				DebugLocation(145, 47);
+				VAR108=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1243); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				VAR108_tree = (CommonTree)adaptor.Create(VAR108);
 				adaptor.AddChild(root_0, VAR108_tree);
@@ -4256,8 +4255,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(38); }
 
-			DebugLocation(148, 12);
-			char_literal109=(IToken)Match(input,44,Follow._44_in_assertionExpr1269); if (state.failed) return retval;
+			DebugLocation(146, 12);
+			char_literal109=(IToken)Match(input,44,Follow._44_in_assertionExpr1253); if (state.failed) return retval;
 
 			}
 
@@ -4280,7 +4279,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("assertionExpr", 18);
 			LeaveRule_assertionExpr();
 		}
-		DebugLocation(149, 4);
+		DebugLocation(147, 4);
 		} finally { DebugExitRule(GrammarFileName, "assertionExpr"); }
 		return retval;
 
@@ -4298,14 +4297,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred1_NCConfTree_fragment", 19);
 		try
 		{
-			// NCConfTree.g:73:7: ( 'provides' 'interface' )
+			// NCConfTree.g:71:7: ( 'provides' 'interface' )
 			DebugEnterAlt(1);
-			// NCConfTree.g:73:9: 'provides' 'interface'
+			// NCConfTree.g:71:9: 'provides' 'interface'
 			{
-			DebugLocation(73, 9);
-			Match(input,39,Follow._39_in_synpred1_NCConfTree316); if (state.failed) return;
-			DebugLocation(73, 20);
-			Match(input,40,Follow._40_in_synpred1_NCConfTree318); if (state.failed) return;
+			DebugLocation(71, 9);
+			Match(input,39,Follow._39_in_synpred1_NCConfTree300); if (state.failed) return;
+			DebugLocation(71, 20);
+			Match(input,40,Follow._40_in_synpred1_NCConfTree302); if (state.failed) return;
 
 			}
 
@@ -4330,14 +4329,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred2_NCConfTree_fragment", 20);
 		try
 		{
-			// NCConfTree.g:74:7: ( 'uses' 'interface' )
+			// NCConfTree.g:72:7: ( 'uses' 'interface' )
 			DebugEnterAlt(1);
-			// NCConfTree.g:74:9: 'uses' 'interface'
+			// NCConfTree.g:72:9: 'uses' 'interface'
 			{
-			DebugLocation(74, 9);
-			Match(input,45,Follow._45_in_synpred2_NCConfTree334); if (state.failed) return;
-			DebugLocation(74, 16);
-			Match(input,40,Follow._40_in_synpred2_NCConfTree336); if (state.failed) return;
+			DebugLocation(72, 9);
+			Match(input,45,Follow._45_in_synpred2_NCConfTree318); if (state.failed) return;
+			DebugLocation(72, 16);
+			Match(input,40,Follow._40_in_synpred2_NCConfTree320); if (state.failed) return;
 
 			}
 
@@ -4362,17 +4361,17 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred3_NCConfTree_fragment", 21);
 		try
 		{
-			// NCConfTree.g:131:7: ( dataTypeNonPointer '*' )
+			// NCConfTree.g:129:7: ( dataTypeNonPointer '*' )
 			DebugEnterAlt(1);
-			// NCConfTree.g:131:9: dataTypeNonPointer '*'
+			// NCConfTree.g:129:9: dataTypeNonPointer '*'
 			{
-			DebugLocation(131, 9);
-			PushFollow(Follow._dataTypeNonPointer_in_synpred3_NCConfTree1005);
+			DebugLocation(129, 9);
+			PushFollow(Follow._dataTypeNonPointer_in_synpred3_NCConfTree989);
 			dataTypeNonPointer();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(131, 28);
-			Match(input,52,Follow._52_in_synpred3_NCConfTree1007); if (state.failed) return;
+			DebugLocation(129, 28);
+			Match(input,52,Follow._52_in_synpred3_NCConfTree991); if (state.failed) return;
 
 			}
 
@@ -4415,137 +4414,137 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	#region Follow sets
 	private static class Follow
 	{
-		public static readonly BitSet _expr_in_modelExpr124 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _assertionExpr_in_modelExpr126 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _EOF_in_modelExpr129 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _31_in_expr157 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_expr159 = new BitSet(new ulong[]{0x500000000UL});
-		public static readonly BitSet _32_in_expr163 = new BitSet(new ulong[]{0x200000000UL});
-		public static readonly BitSet _33_in_expr165 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_expr170 = new BitSet(new ulong[]{0x208800000000UL});
-		public static readonly BitSet _interfaceExpr_in_expr172 = new BitSet(new ulong[]{0x208800000000UL});
-		public static readonly BitSet _35_in_expr175 = new BitSet(new ulong[]{0x1000000000UL});
-		public static readonly BitSet _36_in_expr177 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_expr179 = new BitSet(new ulong[]{0x400801000000UL});
-		public static readonly BitSet _confExpr_in_expr181 = new BitSet(new ulong[]{0x400801000000UL});
-		public static readonly BitSet _35_in_expr184 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_expr212 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _31_in_expr214 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_expr216 = new BitSet(new ulong[]{0x100000000UL});
-		public static readonly BitSet _32_in_expr218 = new BitSet(new ulong[]{0x203000000UL});
-		public static readonly BitSet _argumentListExpr_in_expr220 = new BitSet(new ulong[]{0x200000000UL});
-		public static readonly BitSet _33_in_expr223 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_expr225 = new BitSet(new ulong[]{0x208800000000UL});
-		public static readonly BitSet _interfaceExpr_in_expr227 = new BitSet(new ulong[]{0x208800000000UL});
-		public static readonly BitSet _35_in_expr230 = new BitSet(new ulong[]{0x1000000000UL});
-		public static readonly BitSet _36_in_expr232 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_expr234 = new BitSet(new ulong[]{0x400801000000UL});
-		public static readonly BitSet _confExpr_in_expr236 = new BitSet(new ulong[]{0x400801000000UL});
-		public static readonly BitSet _35_in_expr239 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _argumentExpr_in_argumentListExpr279 = new BitSet(new ulong[]{0x4000000002UL});
-		public static readonly BitSet _38_in_argumentListExpr283 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _argumentExpr_in_argumentListExpr285 = new BitSet(new ulong[]{0x4000000002UL});
-		public static readonly BitSet _provideExpr_in_interfaceExpr324 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _usesExpr_in_interfaceExpr342 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _provideListExpr_in_interfaceExpr350 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _useListExpr_in_interfaceExpr358 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _39_in_provideExpr375 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_provideExpr377 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_provideExpr381 = new BitSet(new ulong[]{0x1A0000000000UL});
-		public static readonly BitSet _41_in_provideExpr385 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_provideExpr387 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _38_in_provideExpr391 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_provideExpr393 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _42_in_provideExpr398 = new BitSet(new ulong[]{0x180000000000UL});
-		public static readonly BitSet _43_in_provideExpr405 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_provideExpr409 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _44_in_provideExpr414 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _45_in_usesExpr453 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_usesExpr455 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_usesExpr459 = new BitSet(new ulong[]{0x1A0000000000UL});
-		public static readonly BitSet _41_in_usesExpr463 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_usesExpr465 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _38_in_usesExpr469 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_usesExpr471 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _42_in_usesExpr476 = new BitSet(new ulong[]{0x180000000000UL});
-		public static readonly BitSet _43_in_usesExpr483 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_usesExpr487 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _44_in_usesExpr492 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _45_in_useListExpr531 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_useListExpr533 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _interfaceDefExpr_in_useListExpr535 = new BitSet(new ulong[]{0x10800000000UL});
-		public static readonly BitSet _35_in_useListExpr538 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _39_in_provideListExpr564 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_provideListExpr566 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _interfaceDefExpr_in_provideListExpr568 = new BitSet(new ulong[]{0x10800000000UL});
-		public static readonly BitSet _35_in_provideListExpr571 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _40_in_interfaceDefExpr597 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_interfaceDefExpr601 = new BitSet(new ulong[]{0x1A0000000000UL});
-		public static readonly BitSet _41_in_interfaceDefExpr605 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr607 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _38_in_interfaceDefExpr611 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr613 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _42_in_interfaceDefExpr618 = new BitSet(new ulong[]{0x180000000000UL});
-		public static readonly BitSet _43_in_interfaceDefExpr625 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_interfaceDefExpr629 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _44_in_interfaceDefExpr634 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataType_in_interfaceArgExpr673 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _46_in_confExpr698 = new BitSet(new ulong[]{0x800001000000UL});
-		public static readonly BitSet _componentExpr_in_confExpr700 = new BitSet(new ulong[]{0x104000000000UL});
-		public static readonly BitSet _38_in_confExpr704 = new BitSet(new ulong[]{0x800001000000UL});
-		public static readonly BitSet _componentExpr_in_confExpr706 = new BitSet(new ulong[]{0x104000000000UL});
-		public static readonly BitSet _44_in_confExpr711 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _wiringExpr_in_confExpr728 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_componentExpr747 = new BitSet(new ulong[]{0x80000000002UL});
-		public static readonly BitSet _43_in_componentExpr751 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_componentExpr755 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _47_in_componentExpr779 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_componentExpr783 = new BitSet(new ulong[]{0x100000000UL});
-		public static readonly BitSet _32_in_componentExpr785 = new BitSet(new ulong[]{0x203000000UL});
-		public static readonly BitSet _componentArgExpr_in_componentExpr789 = new BitSet(new ulong[]{0x4200000000UL});
-		public static readonly BitSet _38_in_componentExpr793 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _componentArgExpr_in_componentExpr795 = new BitSet(new ulong[]{0x4200000000UL});
-		public static readonly BitSet _33_in_componentExpr803 = new BitSet(new ulong[]{0x80000000002UL});
-		public static readonly BitSet _43_in_componentExpr807 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_componentExpr811 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataType_in_componentArgExpr853 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataType_in_argumentExpr878 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_argumentExpr880 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_wiringExpr909 = new BitSet(new ulong[]{0xF000000000000UL});
-		public static readonly BitSet _48_in_wiringExpr913 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_wiringExpr917 = new BitSet(new ulong[]{0xE000000000000UL});
-		public static readonly BitSet _49_in_wiringExpr926 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _50_in_wiringExpr932 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _51_in_wiringExpr938 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_wiringExpr944 = new BitSet(new ulong[]{0x1100000000000UL});
-		public static readonly BitSet _48_in_wiringExpr948 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_wiringExpr952 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _44_in_wiringExpr957 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataTypeNonPointer_in_dataType1013 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_dataType1015 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataTypeNonPointer_in_dataType1031 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _DEFAULTTYPE_in_dataTypeNonPointer1050 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_dataTypeNonPointer1069 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _53_in_assertionExpr1095 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _54_in_assertionExpr1098 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_assertionExpr1101 = new BitSet(new ulong[]{0x80000000000000UL,0x9EUL});
-		public static readonly BitSet _55_in_assertionExpr1111 = new BitSet(new ulong[]{0x7F03000305000000UL,0x101UL});
-		public static readonly BitSet _65_in_assertionExpr1184 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _66_in_assertionExpr1194 = new BitSet(new ulong[]{0x100000000000UL,0x200UL});
-		public static readonly BitSet _73_in_assertionExpr1196 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _67_in_assertionExpr1207 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_assertionExpr1209 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _71_in_assertionExpr1219 = new BitSet(new ulong[]{0x1000000UL,0x60UL});
-		public static readonly BitSet _VAR_in_assertionExpr1232 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _68_in_assertionExpr1242 = new BitSet(new ulong[]{0x1000000UL,0x260UL});
-		public static readonly BitSet _VAR_in_assertionExpr1259 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _44_in_assertionExpr1269 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _39_in_synpred1_NCConfTree316 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_synpred1_NCConfTree318 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _45_in_synpred2_NCConfTree334 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_synpred2_NCConfTree336 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataTypeNonPointer_in_synpred3_NCConfTree1005 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_synpred3_NCConfTree1007 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expr_in_modelExpr108 = new BitSet(new ulong[]{0x20000000000000UL});
+		public static readonly BitSet _assertionExpr_in_modelExpr110 = new BitSet(new ulong[]{0x20000000000000UL});
+		public static readonly BitSet _EOF_in_modelExpr113 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _31_in_expr141 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_expr143 = new BitSet(new ulong[]{0x500000000UL});
+		public static readonly BitSet _32_in_expr147 = new BitSet(new ulong[]{0x200000000UL});
+		public static readonly BitSet _33_in_expr149 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_expr154 = new BitSet(new ulong[]{0x208800000000UL});
+		public static readonly BitSet _interfaceExpr_in_expr156 = new BitSet(new ulong[]{0x208800000000UL});
+		public static readonly BitSet _35_in_expr159 = new BitSet(new ulong[]{0x1000000000UL});
+		public static readonly BitSet _36_in_expr161 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_expr163 = new BitSet(new ulong[]{0x400801000000UL});
+		public static readonly BitSet _confExpr_in_expr165 = new BitSet(new ulong[]{0x400801000000UL});
+		public static readonly BitSet _35_in_expr168 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _37_in_expr196 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _31_in_expr198 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_expr200 = new BitSet(new ulong[]{0x100000000UL});
+		public static readonly BitSet _32_in_expr202 = new BitSet(new ulong[]{0x203000000UL});
+		public static readonly BitSet _argumentListExpr_in_expr204 = new BitSet(new ulong[]{0x200000000UL});
+		public static readonly BitSet _33_in_expr207 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_expr209 = new BitSet(new ulong[]{0x208800000000UL});
+		public static readonly BitSet _interfaceExpr_in_expr211 = new BitSet(new ulong[]{0x208800000000UL});
+		public static readonly BitSet _35_in_expr214 = new BitSet(new ulong[]{0x1000000000UL});
+		public static readonly BitSet _36_in_expr216 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_expr218 = new BitSet(new ulong[]{0x400801000000UL});
+		public static readonly BitSet _confExpr_in_expr220 = new BitSet(new ulong[]{0x400801000000UL});
+		public static readonly BitSet _35_in_expr223 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _argumentExpr_in_argumentListExpr263 = new BitSet(new ulong[]{0x4000000002UL});
+		public static readonly BitSet _38_in_argumentListExpr267 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _argumentExpr_in_argumentListExpr269 = new BitSet(new ulong[]{0x4000000002UL});
+		public static readonly BitSet _provideExpr_in_interfaceExpr308 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _usesExpr_in_interfaceExpr326 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _provideListExpr_in_interfaceExpr334 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _useListExpr_in_interfaceExpr342 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _39_in_provideExpr359 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_provideExpr361 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_provideExpr365 = new BitSet(new ulong[]{0x1A0000000000UL});
+		public static readonly BitSet _41_in_provideExpr369 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_provideExpr371 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _38_in_provideExpr375 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_provideExpr377 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _42_in_provideExpr382 = new BitSet(new ulong[]{0x180000000000UL});
+		public static readonly BitSet _43_in_provideExpr389 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_provideExpr393 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _44_in_provideExpr398 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _45_in_usesExpr437 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_usesExpr439 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_usesExpr443 = new BitSet(new ulong[]{0x1A0000000000UL});
+		public static readonly BitSet _41_in_usesExpr447 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_usesExpr449 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _38_in_usesExpr453 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_usesExpr455 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _42_in_usesExpr460 = new BitSet(new ulong[]{0x180000000000UL});
+		public static readonly BitSet _43_in_usesExpr467 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_usesExpr471 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _44_in_usesExpr476 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _45_in_useListExpr515 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_useListExpr517 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _interfaceDefExpr_in_useListExpr519 = new BitSet(new ulong[]{0x10800000000UL});
+		public static readonly BitSet _35_in_useListExpr522 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _39_in_provideListExpr548 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_provideListExpr550 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _interfaceDefExpr_in_provideListExpr552 = new BitSet(new ulong[]{0x10800000000UL});
+		public static readonly BitSet _35_in_provideListExpr555 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _40_in_interfaceDefExpr581 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_interfaceDefExpr585 = new BitSet(new ulong[]{0x1A0000000000UL});
+		public static readonly BitSet _41_in_interfaceDefExpr589 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr591 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _38_in_interfaceDefExpr595 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr597 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _42_in_interfaceDefExpr602 = new BitSet(new ulong[]{0x180000000000UL});
+		public static readonly BitSet _43_in_interfaceDefExpr609 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_interfaceDefExpr613 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _44_in_interfaceDefExpr618 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataType_in_interfaceArgExpr657 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _46_in_confExpr682 = new BitSet(new ulong[]{0x800001000000UL});
+		public static readonly BitSet _componentExpr_in_confExpr684 = new BitSet(new ulong[]{0x104000000000UL});
+		public static readonly BitSet _38_in_confExpr688 = new BitSet(new ulong[]{0x800001000000UL});
+		public static readonly BitSet _componentExpr_in_confExpr690 = new BitSet(new ulong[]{0x104000000000UL});
+		public static readonly BitSet _44_in_confExpr695 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _wiringExpr_in_confExpr712 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_componentExpr731 = new BitSet(new ulong[]{0x80000000002UL});
+		public static readonly BitSet _43_in_componentExpr735 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_componentExpr739 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _47_in_componentExpr763 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_componentExpr767 = new BitSet(new ulong[]{0x100000000UL});
+		public static readonly BitSet _32_in_componentExpr769 = new BitSet(new ulong[]{0x203000000UL});
+		public static readonly BitSet _componentArgExpr_in_componentExpr773 = new BitSet(new ulong[]{0x4200000000UL});
+		public static readonly BitSet _38_in_componentExpr777 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _componentArgExpr_in_componentExpr779 = new BitSet(new ulong[]{0x4200000000UL});
+		public static readonly BitSet _33_in_componentExpr787 = new BitSet(new ulong[]{0x80000000002UL});
+		public static readonly BitSet _43_in_componentExpr791 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_componentExpr795 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataType_in_componentArgExpr837 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataType_in_argumentExpr862 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_argumentExpr864 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_wiringExpr893 = new BitSet(new ulong[]{0xF000000000000UL});
+		public static readonly BitSet _48_in_wiringExpr897 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_wiringExpr901 = new BitSet(new ulong[]{0xE000000000000UL});
+		public static readonly BitSet _49_in_wiringExpr910 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _50_in_wiringExpr916 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _51_in_wiringExpr922 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_wiringExpr928 = new BitSet(new ulong[]{0x1100000000000UL});
+		public static readonly BitSet _48_in_wiringExpr932 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_wiringExpr936 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _44_in_wiringExpr941 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataTypeNonPointer_in_dataType997 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_dataType999 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataTypeNonPointer_in_dataType1015 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _DEFAULTTYPE_in_dataTypeNonPointer1034 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_dataTypeNonPointer1053 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _53_in_assertionExpr1079 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _54_in_assertionExpr1082 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_assertionExpr1085 = new BitSet(new ulong[]{0x80000000000000UL,0x9EUL});
+		public static readonly BitSet _55_in_assertionExpr1095 = new BitSet(new ulong[]{0x7F03000305000000UL,0x101UL});
+		public static readonly BitSet _65_in_assertionExpr1168 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _66_in_assertionExpr1178 = new BitSet(new ulong[]{0x100000000000UL,0x200UL});
+		public static readonly BitSet _73_in_assertionExpr1180 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _67_in_assertionExpr1191 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_assertionExpr1193 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _71_in_assertionExpr1203 = new BitSet(new ulong[]{0x1000000UL,0x60UL});
+		public static readonly BitSet _VAR_in_assertionExpr1216 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _68_in_assertionExpr1226 = new BitSet(new ulong[]{0x1000000UL,0x260UL});
+		public static readonly BitSet _VAR_in_assertionExpr1243 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _44_in_assertionExpr1253 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _39_in_synpred1_NCConfTree300 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_synpred1_NCConfTree302 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _45_in_synpred2_NCConfTree318 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_synpred2_NCConfTree320 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataTypeNonPointer_in_synpred3_NCConfTree989 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_synpred3_NCConfTree991 = new BitSet(new ulong[]{0x2UL});
 	}
 	#endregion Follow sets
 }

@@ -16,8 +16,6 @@ options {
 
 @lexer::namespace { OBLAVIK.NC.LTS.Parser }
 @parser::namespace { OBLAVIK.NC.LTS.Parser }
-@parser::header { using OBLAVIK.NC.LTS.NCException; }
-@lexer::header { using OBLAVIK.NC.LTS.NCException; }
 
 @parser::members {
     public string FileName = "Interface file";
@@ -33,7 +31,7 @@ options {
 
     public override void ReportError(RecognitionException e)
     {
-        throw new NCParsingException("\n" + GetErrorHeader(e) + " " + GetErrorMessage(e, tokenNames), FileName);
+        throw new OBLAVIK.Common.ParsingException(GetErrorMessage(e, tokenNames) + "\nIn " + FileName, e.Line, e.CharPositionInLine, e.Token == null ? "" : e.Token.Text);
     }
 }
 
@@ -42,7 +40,7 @@ options {
 
     public override void ReportError(RecognitionException e)
     {
-        throw new NCParsingException("\n" + GetErrorHeader(e) + " " + GetErrorMessage(e, TokenNames), FileName);
+        throw new OBLAVIK.Common.ParsingException(GetErrorMessage(e, TokenNames) + "\nIn " + FileName, e.Line, e.CharPositionInLine, "");
     }
 }
 

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 NCIntfTree.g 2026-12-13 12:46:31
+// $ANTLR 3.5.3 NCIntfTree.g 2026-12-13 13:01:22
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -19,7 +19,6 @@
 // CLS compliance checking will not be performed on 'type' because it is not visible from outside this assembly.
 #pragma warning disable 3019
 
- using OBLAVIK.NC.LTS.NCException; 
 
 using System.Collections.Generic;
 using Antlr.Runtime;
@@ -73,7 +72,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 
 	    public override void ReportError(RecognitionException e)
 	    {
-	        throw new NCParsingException("\n" + GetErrorHeader(e) + " " + GetErrorMessage(e, TokenNames), FileName);
+	        throw new OBLAVIK.Common.ParsingException(GetErrorMessage(e, TokenNames) + "\nIn " + FileName, e.Line, e.CharPositionInLine, "");
 	    }
 
 
@@ -117,7 +116,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = DEFAULTTYPE;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:115:5: ( 'void' | 'uint8_t' | 'uint16_t' | 'uint32_t' | 'error_t' | 'message_t' | 'bool' )
+			// NCIntfTree.g:113:5: ( 'void' | 'uint8_t' | 'uint16_t' | 'uint32_t' | 'error_t' | 'message_t' | 'bool' )
 			int alt1=7;
 			try { DebugEnterDecision(1, false);
 			switch (input.LA(1))
@@ -217,9 +216,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCIntfTree.g:115:7: 'void'
+				// NCIntfTree.g:113:7: 'void'
 				{
-				DebugLocation(115, 7);
+				DebugLocation(113, 7);
 				Match("void"); 
 
 
@@ -227,9 +226,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCIntfTree.g:115:16: 'uint8_t'
+				// NCIntfTree.g:113:16: 'uint8_t'
 				{
-				DebugLocation(115, 16);
+				DebugLocation(113, 16);
 				Match("uint8_t"); 
 
 
@@ -237,9 +236,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCIntfTree.g:115:28: 'uint16_t'
+				// NCIntfTree.g:113:28: 'uint16_t'
 				{
-				DebugLocation(115, 28);
+				DebugLocation(113, 28);
 				Match("uint16_t"); 
 
 
@@ -247,9 +246,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCIntfTree.g:115:41: 'uint32_t'
+				// NCIntfTree.g:113:41: 'uint32_t'
 				{
-				DebugLocation(115, 41);
+				DebugLocation(113, 41);
 				Match("uint32_t"); 
 
 
@@ -257,9 +256,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// NCIntfTree.g:115:54: 'error_t'
+				// NCIntfTree.g:113:54: 'error_t'
 				{
-				DebugLocation(115, 54);
+				DebugLocation(113, 54);
 				Match("error_t"); 
 
 
@@ -267,9 +266,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// NCIntfTree.g:115:66: 'message_t'
+				// NCIntfTree.g:113:66: 'message_t'
 				{
-				DebugLocation(115, 66);
+				DebugLocation(113, 66);
 				Match("message_t"); 
 
 
@@ -277,9 +276,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// NCIntfTree.g:115:80: 'bool'
+				// NCIntfTree.g:113:80: 'bool'
 				{
-				DebugLocation(115, 80);
+				DebugLocation(113, 80);
 				Match("bool"); 
 
 
@@ -313,7 +312,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = BOOL;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:119:5: ( 'true' | 'false' )
+			// NCIntfTree.g:117:5: ( 'true' | 'false' )
 			int alt2=2;
 			try { DebugEnterDecision(2, false);
 			int LA2_1 = input.LA(1);
@@ -337,9 +336,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCIntfTree.g:119:7: 'true'
+				// NCIntfTree.g:117:7: 'true'
 				{
-				DebugLocation(119, 7);
+				DebugLocation(117, 7);
 				Match("true"); 
 
 
@@ -347,9 +346,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCIntfTree.g:119:16: 'false'
+				// NCIntfTree.g:117:16: 'false'
 				{
-				DebugLocation(119, 16);
+				DebugLocation(117, 16);
 				Match("false"); 
 
 
@@ -383,12 +382,12 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = INCLUDEFILE;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:123:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+ '.h' )
+			// NCIntfTree.g:121:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+ '.h' )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:123:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+ '.h'
+			// NCIntfTree.g:121:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+ '.h'
 			{
-			DebugLocation(123, 7);
-			// NCIntfTree.g:123:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+
+			DebugLocation(121, 7);
+			// NCIntfTree.g:121:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+
 			int cnt3=0;
 			try { DebugEnterSubRule(3);
 			while (true)
@@ -410,7 +409,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCIntfTree.g:
 					{
-					DebugLocation(123, 7);
+					DebugLocation(121, 7);
 					input.Consume();
 
 
@@ -432,7 +431,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(3); }
 
-			DebugLocation(123, 49);
+			DebugLocation(121, 49);
 			Match(".h"); 
 
 
@@ -464,11 +463,11 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = VAR;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:127:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
+			// NCIntfTree.g:125:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:127:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			// NCIntfTree.g:125:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			{
-			DebugLocation(127, 7);
+			DebugLocation(125, 7);
 			if ((input.LA(1)>='A' && input.LA(1)<='Z')||input.LA(1)=='_'||(input.LA(1)>='a' && input.LA(1)<='z'))
 			{
 				input.Consume();
@@ -481,8 +480,8 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(127, 37);
-			// NCIntfTree.g:127:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			DebugLocation(125, 37);
+			// NCIntfTree.g:125:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			try { DebugEnterSubRule(4);
 			while (true)
 			{
@@ -503,7 +502,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCIntfTree.g:
 					{
-					DebugLocation(127, 37);
+					DebugLocation(125, 37);
 					input.Consume();
 
 
@@ -549,12 +548,12 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = WS;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:131:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
+			// NCIntfTree.g:129:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:131:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			// NCIntfTree.g:129:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			{
-			DebugLocation(131, 7);
-			// NCIntfTree.g:131:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			DebugLocation(129, 7);
+			// NCIntfTree.g:129:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			int cnt5=0;
 			try { DebugEnterSubRule(5);
 			while (true)
@@ -576,7 +575,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCIntfTree.g:
 					{
-					DebugLocation(131, 7);
+					DebugLocation(129, 7);
 					input.Consume();
 
 
@@ -598,7 +597,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(5); }
 
-			DebugLocation(131, 37);
+			DebugLocation(129, 37);
 			 _channel = Hidden; 
 
 			}
@@ -629,15 +628,15 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:135:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
+			// NCIntfTree.g:133:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:135:7: '/*' ( options {greedy=false; } : . )* '*/'
+			// NCIntfTree.g:133:7: '/*' ( options {greedy=false; } : . )* '*/'
 			{
-			DebugLocation(135, 7);
+			DebugLocation(133, 7);
 			Match("/*"); 
 
-			DebugLocation(135, 12);
-			// NCIntfTree.g:135:12: ( options {greedy=false; } : . )*
+			DebugLocation(133, 12);
+			// NCIntfTree.g:133:12: ( options {greedy=false; } : . )*
 			try { DebugEnterSubRule(6);
 			while (true)
 			{
@@ -671,9 +670,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCIntfTree.g:135:44: .
+					// NCIntfTree.g:133:44: .
 					{
-					DebugLocation(135, 44);
+					DebugLocation(133, 44);
 					MatchAny(); 
 
 					}
@@ -689,10 +688,10 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(6); }
 
-			DebugLocation(135, 49);
+			DebugLocation(133, 49);
 			Match("*/"); 
 
-			DebugLocation(135, 54);
+			DebugLocation(133, 54);
 			 _channel = Hidden; 
 
 			}
@@ -723,15 +722,15 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		{
 			int _type = LINE_COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:139:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
+			// NCIntfTree.g:137:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:139:7: '//' (~ ( '\\n' | '\\r' ) )*
+			// NCIntfTree.g:137:7: '//' (~ ( '\\n' | '\\r' ) )*
 			{
-			DebugLocation(139, 7);
+			DebugLocation(137, 7);
 			Match("//"); 
 
-			DebugLocation(139, 12);
-			// NCIntfTree.g:139:12: (~ ( '\\n' | '\\r' ) )*
+			DebugLocation(137, 12);
+			// NCIntfTree.g:137:12: (~ ( '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(7);
 			while (true)
 			{
@@ -752,7 +751,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCIntfTree.g:
 					{
-					DebugLocation(139, 12);
+					DebugLocation(137, 12);
 					input.Consume();
 
 
@@ -769,7 +768,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(7); }
 
-			DebugLocation(139, 30);
+			DebugLocation(137, 30);
 			 _channel = Hidden; 
 
 			}

@@ -3,12 +3,10 @@ using System;
 using OBLAVIK.NC.ModelChecking;
 using OBLAVIK.RTS.GUI;
 using OBLAVIK.Common.Classes.Assertion;
+using OBLAVIK.Common.Classes.ModuleInterface;
 using System.Windows.Forms;
-using OBLAVIK.Common.Classes.ProcessOperation;
 using OBLAVIK.Common;
-using OBLAVIK.Common.Classes.CommonData;
-using OBLAVIK.CSP.Ultility;
-using OBLAVIK.CSP.Parser.Processes;
+using OBLAVIK.Common.Classes.Ultility;
 
 namespace OBLAVIK.NC
 {

@@ -1,11 +1,14 @@
 using System;
+using System.IO;
+using Antlr.Runtime;
+using Antlr.Runtime.Tree;
 using OBLAVIK.NC.LTS.Parser;
 using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.RTS.LTS;
-using OBLAVIK.RTS.ModelChecking;
+using OBLAVIK.RTS.Assertions;
 using OBLAVIK.CSP.ModelChecking;
 
 namespace OBLAVIK.NC.ModelChecking
@@ -38,6 +41,54 @@ namespace OBLAVIK.NC.ModelChecking
         }
 
 
+
+        /// <summary>
+        /// Reads the application from its top configuration: the components and interfaces it
+        /// names are read from the files beside it, the Translator makes the processes, and the
+        /// assertions are those of the configuration. A fault of the application is reported as a
+        /// parsing error.
+        /// </summary>
+        protected override void ParseSpec(String spec, String option, String fileName)
+        {
+            RTSDataStore.Reset();
+            SpecValuation = new RTSValuation();
+            AppInfo = new ApplicationInfo();
+            AppInfo.ConfigFileName = Path.GetFileName(fileName);
+            AppInfo.Folder = Path.GetDirectoryName(Path.GetFullPath(fileName));
+            try
+            {
+                NCConfTreeParser parser = new NCConfTreeParser(new CommonTokenStream(new NCConfTreeLexer(new ANTLRStringStream(spec)) { FileName = AppInfo.ConfigFileName }));
+                parser.FileName = AppInfo.ConfigFileName;
+                NCConfTreeWalker walker = new NCConfTreeWalker(new CommonTreeNodeStream(parser.modelExpr().Tree));
+                walker.Config = AppInfo.Config;
+                walker.program(AppInfo, this);
+            }
+            catch (OBLAVIK.NC.LTS.NCException.NCException ex)
+            {
+                throw new OBLAVIK.Common.ParsingException(ex.Message, 0, 0, "");
+            }
+            foreach (AssertionBase assertion in AssertionDatabase.Values)
+            {
+                SetDefinition(assertion.ProcessDef as DefinitionRef);
+                if (assertion is AssertionRefinement)
+                {
+                    SetDefinition((assertion as AssertionRefinement).Spec as DefinitionRef);
+                }
+            }
+            UpdateDefinitionVariablesAndChannels();
+        }
+
+        private void SetDefinition(DefinitionRef process)
+        {
+            if (process != null && process.Def == null)
+            {
+                if (!DefinitionDatabase.ContainsKey(process.Name))
+                {
+                    throw new OBLAVIK.Common.ParsingException("Process " + process.Name + " is not defined!", 0, 0, process.Name);
+                }
+                process.Def = DefinitionDatabase[process.Name];
+            }
+        }
 
         public override void AssertionInitialization(AssertionBase assertionBase)
         {
@@ -78,7 +129,7 @@ namespace OBLAVIK.NC.ModelChecking
                 // providing channels
                 env.Channels = nonSynchronousDB;
 
-                assertionBase.InitialStep = new RTSConfiguration((assertionBase.StartingProcess as DefinitionRef).GetProcess(null), "init", null, env);
+                assertionBase.InitialStep = new RTSConfiguration((assertionBase.ProcessDef as DefinitionRef).GetProcess(null), "init", null, env);
 
                 // Refinement-time assertions use timer id 2 and all others use id 1. Spec and
                 // implementation must start their clocks with the same id.
@@ -88,7 +139,7 @@ namespace OBLAVIK.NC.ModelChecking
                     id = 2;
                 }
 
-                ProcessBase startingProcess = assertionBase.StartingProcess.SetTimer(id, assertionBase.InitialStep,
+                ProcessBase startingProcess = assertionBase.ProcessDef.SetTimer(id, (Configuration)assertionBase.InitialStep,
                     new System.Collections.Generic.List<string>());
 
                 // SetTimer returns null when the process needs no clock. In that case the untimed
@@ -100,7 +151,7 @@ namespace OBLAVIK.NC.ModelChecking
                     Valuation timerEnv = env.GetDBMClone();
                     timerEnv.DBM.AddTimer(id);
                     assertionBase.InitialStep.GlobalEnv = timerEnv;
-                    assertionBase.InitialStep.Process = startingProcess;
+                    ((Configuration)assertionBase.InitialStep).Process = startingProcess;
                 }
 
                 if (assertionBase is AssertionRefinement)
@@ -108,14 +159,14 @@ namespace OBLAVIK.NC.ModelChecking
                     AssertionRefinement refinementBase = (AssertionRefinement)assertionBase;
                     refinementBase.InitSpecStep = new RTSConfiguration((refinementBase.Spec as DefinitionRef).GetProcess(null), "init", null, env);
 
-                    startingProcess = refinementBase.Spec.SetTimer(id, refinementBase.InitSpecStep, new System.Collections.Generic.List<string>());
+                    startingProcess = refinementBase.Spec.SetTimer(id, (Configuration)refinementBase.InitSpecStep, new System.Collections.Generic.List<string>());
 
                     if (startingProcess != null)
                     {
                         Valuation timerEnv = env.GetDBMClone();
                         timerEnv.DBM.AddTimer(id);
                         refinementBase.InitSpecStep.GlobalEnv = timerEnv;
-                        refinementBase.InitSpecStep.Process = startingProcess;
+                        ((Configuration)refinementBase.InitSpecStep).Process = startingProcess;
                     }
                 }
             }
@@ -128,7 +179,7 @@ namespace OBLAVIK.NC.ModelChecking
         /// </summary>
         protected static bool IsProcessLevelFairnessApplicable(AssertionBase assertionBase)
         {
-            ProcessBase initProcess = (assertionBase.StartingProcess as DefinitionRef).GetProcess(null).GetTopLevelConcurrency(new System.Collections.Generic.List<string>());
+            ProcessBase initProcess = (assertionBase.ProcessDef as DefinitionRef).GetProcess(null).GetTopLevelConcurrency(new System.Collections.Generic.List<string>());
 
             if (assertionBase.MustAbstract == true)
             {
@@ -187,7 +238,7 @@ namespace OBLAVIK.NC.ModelChecking
 
                 env.DBM.AddTimer(1);
                 config.GlobalEnv = env;
-                config.Process = initProcess;
+                config.Process = (RTSProcess)initProcess;
             }
 
             return config;

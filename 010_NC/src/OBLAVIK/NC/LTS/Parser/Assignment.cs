@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using OBLAVIK.NC.LTS.Parser.NCExpressions;
-using OBLAVIK.NC.LTS.Parser.NCExpressions.DataEnum;
-using OBLAVIK.RTS.Ultility;
+using static OBLAVIK.NC.LTS.Parser.NCExpressions.DataEnum;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 
 namespace OBLAVIK.NC.LTS.Parser

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using OBLAVIK.NC.LTS.Parser.NCExpressions;
-using OBLAVIK.NC.LTS.Parser.NCExpressions.DataEnum;
-using OBLAVIK.CSP.Parser.DataExpressions;
+using static OBLAVIK.NC.LTS.Parser.NCExpressions.DataEnum;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 
 namespace OBLAVIK.NC.LTS.Parser

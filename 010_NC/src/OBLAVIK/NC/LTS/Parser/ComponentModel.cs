@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using OBLAVIK.NC.LTS.Parser.AssertionDataStructure;
 using OBLAVIK.NC.LTS.Parser.NCExpressions;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.DataStructure;
-using OBLAVIK.Common.Classes.SemanticModel;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 
 namespace OBLAVIK.NC.LTS.Parser

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using OBLAVIK.NC.LTS.Parser.NCExpressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Ultility;
 using System.Windows.Forms;
 
 namespace OBLAVIK.NC.LTS.Parser

@@ -26,7 +26,7 @@ namespace OBLAVIK.NC.LTS.Parser
                 // This is pushed before the memo check and the try, so nested rules see "postfor"
                 // on top of statementPhrases while the child is walked. It is popped only after an
                 // alternative has matched completely.
-                this.statementPhrases.Push("postfor");
+                statementPhrases.Push("postfor");
 
             
             try {

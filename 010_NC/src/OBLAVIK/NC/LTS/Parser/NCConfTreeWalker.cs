@@ -23,7 +23,7 @@ using OBLAVIK.NC.LTS.Parser.NCExpressions;
 using OBLAVIK.NC.LTS.NCException;
 
 
-using OBLAVIK.RTS.ModelChecking;
+using OBLAVIK.RTS.Assertions;
 using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.BA;
 
@@ -1874,7 +1874,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
 
             	Match(input, TokenTypes.Down, null); if (state.failed) return dataType;
             	PushFollow(FOLLOW_dataType_in_interfaceArgExpr917);
-            	dataType21 = dataType();
+            	dataType21 = this.dataType();
             	state._fsp--;
             	if (state.failed) return dataType;
             	if ( state.backtracking == 0 )
@@ -2235,7 +2235,7 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
 
             	Match(input, TokenTypes.Down, null); if (state.failed) return dataType;
             	PushFollow(FOLLOW_dataType_in_componentArgExpr1036);
-            	dataType26 = dataType();
+            	dataType26 = this.dataType();
             	state._fsp--;
             	if (state.failed) return dataType;
             	if ( state.backtracking == 0 )
@@ -2796,56 +2796,31 @@ public void program(ApplicationInfo app, OBLAVIK.NC.ModelChecking.Specification 
     public static readonly global::Antlr.Runtime.BitSet FOLLOW_VAR_in_wiringExpr1186 = new global::Antlr.Runtime.BitSet(new ulong[]{0x0000000000000008UL});
 
     protected DFA14 dfa14;
-	private static readonly string DFA14_eotS =
-	    "\x0E\xFFFF";
-	private static readonly string DFA14_eofS =
-	    "\x0E\xFFFF";
-	private static readonly string DFA14_minS =
-	    "";
-	private static readonly string DFA14_maxS =
-	    "";
-	private static readonly string DFA14_acceptS =
-	    "";
-	private static readonly string DFA14_specialS =
-	    "\x0E\xFFFF}>";
-	private static readonly string[] DFA14_transitionS = {
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    "",
-	    ""
-	};
-
-	private static readonly short[] DFA14_eot = DFA.UnpackEncodedString(DFA14_eotS);
-	private static readonly short[] DFA14_eof = DFA.UnpackEncodedString(DFA14_eofS);
-	private static readonly char[] DFA14_min = DFA.UnpackEncodedStringToUnsignedChars(DFA14_minS);
-	private static readonly char[] DFA14_max = DFA.UnpackEncodedStringToUnsignedChars(DFA14_maxS);
-	private static readonly short[] DFA14_accept = DFA.UnpackEncodedString(DFA14_acceptS);
-	private static readonly short[] DFA14_special = DFA.UnpackEncodedString(DFA14_specialS);
-	private static readonly short[][] DFA14_transition = DFA.UnpackEncodedStringArray(DFA14_transitionS);
-
 	protected class DFA14 : DFA
 	{
 		public DFA14(BaseRecognizer recognizer)
 		{
 			this.recognizer = recognizer;
 			this.decisionNumber = 14;
-			this.eot = DFA14_eot;
-			this.eof = DFA14_eof;
-			this.min = DFA14_min;
-			this.max = DFA14_max;
-			this.accept = DFA14_accept;
-			this.special = DFA14_special;
-			this.transition = DFA14_transition;
+		}
+
+		// The decision between the assertion kinds, made on the kind's token and the one after it
+		// (the first commit's transition tables are empty).
+		public override int Predict(IIntStream input)
+		{
+			int la2 = input.LA(2);
+			switch (input.LA(1))
+			{
+				case T__55: return 1;
+				case T__65: return 2;
+				case T__66: return 3;
+				case T__67: return 4;
+				case T__71: return la2 == T__69 ? 6 : (la2 == T__70 ? 7 : 5);
+				case T__68: return la2 == T__73 ? 9 : (la2 == T__69 ? 10 : (la2 == T__70 ? 11 : 8));
+			}
+			NoViableAltException nvae = new NoViableAltException(Description, 14, 0, input);
+			Error(nvae);
+			throw nvae;
 		}
 
 	    public override string Description { get { return "319:2: ( ( '|=' (tk= ( '(' | ')' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\/' | '.' | INT | VAR ) )+ ) | ( 'deadlockfree' ) | ( 'divergencefree' (t= '<T>' )? ) | ( 'reaches' label= VAR ) | ( 'equals' targetProcess= VAR ) | ( 'equals' '<F>' targetProcess= VAR ) | ( 'equals' '<FD>' targetProcess= VAR ) | ( 'refines' targetProcess= VAR ) | ( 'refines' '<T>' targetProcess= VAR ) | ( 'refines' '<F>' targetProcess= VAR ) | ( 'refines' '<FD>' targetProcess= VAR ) )"; } }

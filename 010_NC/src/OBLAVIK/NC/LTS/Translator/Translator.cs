@@ -8,6 +8,7 @@ using OBLAVIK.NC.ModelChecking;
 using OBLAVIK.NC.LTS.Parser;
 using OBLAVIK.NC.LTS.Parser.NCExpressions;
 using OBLAVIK.NC.LTS.Lib;
+using Sequence = OBLAVIK.RTS.LTS.Sequence;
 
 namespace OBLAVIK.NC.LTS.Translator
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using OBLAVIK.Common.Ultility;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 
 namespace OBLAVIK.NC.LTS.Parser.NCExpressions

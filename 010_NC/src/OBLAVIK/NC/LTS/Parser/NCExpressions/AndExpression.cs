@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Ultility;
 
 namespace OBLAVIK.NC.LTS.Parser.NCExpressions
 {

@@ -1,6 +1,5 @@
 using System;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.ModuleInterface;
 
 namespace OBLAVIK.NC.LTS.Parser.NCExpressions
 {
