@@ -17,6 +17,7 @@ options {
     tokenVocab = NCCompTreeVocab;
 }
 
+
 @lexer::namespace { OBLAVIK.NC.LTS.Parser }
 @parser::namespace { OBLAVIK.NC.LTS.Parser }
 
@@ -270,6 +271,54 @@ defaultTypeExpr
     | 'message_t' -> ^(MSG_NODE 'message_t')
     | 'bool' -> ^(BOOL_NODE 'bool')
     ;
+
+// The literals, as lexer rules named after the tokens they are in the vocabulary.
+T__61 : 'module' ;
+T__62 : '(' ;
+T__63 : ')' ;
+T__64 : '{' ;
+T__65 : '}' ;
+T__66 : 'implementation' ;
+T__67 : 'generic' ;
+T__68 : 'provides' ;
+T__69 : 'uses' ;
+T__70 : 'interface' ;
+T__71 : '<' ;
+T__72 : ',' ;
+T__73 : '>' ;
+T__74 : 'as' ;
+T__75 : ';' ;
+T__76 : '=' ;
+T__77 : 'command' ;
+T__78 : '.' ;
+T__79 : 'async' ;
+T__80 : 'event' ;
+T__81 : 'task' ;
+T__82 : 'void' ;
+T__83 : 'call' ;
+T__84 : 'signal' ;
+T__85 : 'post' ;
+T__86 : 'if' ;
+T__87 : 'else' ;
+T__88 : 'while' ;
+T__89 : 'for' ;
+T__90 : '||' ;
+T__91 : '&&' ;
+T__92 : '==' ;
+T__93 : '!=' ;
+T__94 : '<=' ;
+T__95 : '>=' ;
+T__96 : '+' ;
+T__97 : '-' ;
+T__98 : '/' ;
+T__99 : '%' ;
+T__100 : 'uint8_t' ;
+T__101 : 'uint16_t' ;
+T__102 : 'uint32_t' ;
+T__103 : 'error_t' ;
+T__104 : 'typedef' ;
+T__105 : 'message_t' ;
+T__106 : 'bool' ;
 
 BOOL
     : 'true' | 'false' | 'TRUE' | 'FALSE'

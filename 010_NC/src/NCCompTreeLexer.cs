@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 NCCompTree.g 2026-12-13 13:01:20
+// $ANTLR 3.5.3 NCCompTree.g 2026-12-13 13:02:49
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -169,6 +169,1648 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 	partial void EnterRule(string ruleName, int ruleIndex);
 	partial void LeaveRule(string ruleName, int ruleIndex);
 
+	partial void EnterRule_T__61();
+	partial void LeaveRule_T__61();
+
+	// $ANTLR start "T__61"
+	[GrammarRule("T__61")]
+	private void mT__61()
+	{
+		EnterRule_T__61();
+		EnterRule("T__61", 1);
+		TraceIn("T__61", 1);
+		try
+		{
+			int _type = T__61;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:276:7: ( 'module' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:276:9: 'module'
+			{
+			DebugLocation(276, 9);
+			Match("module"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__61", 1);
+			LeaveRule("T__61", 1);
+			LeaveRule_T__61();
+		}
+	}
+	// $ANTLR end "T__61"
+
+	partial void EnterRule_T__62();
+	partial void LeaveRule_T__62();
+
+	// $ANTLR start "T__62"
+	[GrammarRule("T__62")]
+	private void mT__62()
+	{
+		EnterRule_T__62();
+		EnterRule("T__62", 2);
+		TraceIn("T__62", 2);
+		try
+		{
+			int _type = T__62;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:277:7: ( '(' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:277:9: '('
+			{
+			DebugLocation(277, 9);
+			Match('('); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__62", 2);
+			LeaveRule("T__62", 2);
+			LeaveRule_T__62();
+		}
+	}
+	// $ANTLR end "T__62"
+
+	partial void EnterRule_T__63();
+	partial void LeaveRule_T__63();
+
+	// $ANTLR start "T__63"
+	[GrammarRule("T__63")]
+	private void mT__63()
+	{
+		EnterRule_T__63();
+		EnterRule("T__63", 3);
+		TraceIn("T__63", 3);
+		try
+		{
+			int _type = T__63;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:278:7: ( ')' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:278:9: ')'
+			{
+			DebugLocation(278, 9);
+			Match(')'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__63", 3);
+			LeaveRule("T__63", 3);
+			LeaveRule_T__63();
+		}
+	}
+	// $ANTLR end "T__63"
+
+	partial void EnterRule_T__64();
+	partial void LeaveRule_T__64();
+
+	// $ANTLR start "T__64"
+	[GrammarRule("T__64")]
+	private void mT__64()
+	{
+		EnterRule_T__64();
+		EnterRule("T__64", 4);
+		TraceIn("T__64", 4);
+		try
+		{
+			int _type = T__64;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:279:7: ( '{' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:279:9: '{'
+			{
+			DebugLocation(279, 9);
+			Match('{'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__64", 4);
+			LeaveRule("T__64", 4);
+			LeaveRule_T__64();
+		}
+	}
+	// $ANTLR end "T__64"
+
+	partial void EnterRule_T__65();
+	partial void LeaveRule_T__65();
+
+	// $ANTLR start "T__65"
+	[GrammarRule("T__65")]
+	private void mT__65()
+	{
+		EnterRule_T__65();
+		EnterRule("T__65", 5);
+		TraceIn("T__65", 5);
+		try
+		{
+			int _type = T__65;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:280:7: ( '}' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:280:9: '}'
+			{
+			DebugLocation(280, 9);
+			Match('}'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__65", 5);
+			LeaveRule("T__65", 5);
+			LeaveRule_T__65();
+		}
+	}
+	// $ANTLR end "T__65"
+
+	partial void EnterRule_T__66();
+	partial void LeaveRule_T__66();
+
+	// $ANTLR start "T__66"
+	[GrammarRule("T__66")]
+	private void mT__66()
+	{
+		EnterRule_T__66();
+		EnterRule("T__66", 6);
+		TraceIn("T__66", 6);
+		try
+		{
+			int _type = T__66;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:281:7: ( 'implementation' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:281:9: 'implementation'
+			{
+			DebugLocation(281, 9);
+			Match("implementation"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__66", 6);
+			LeaveRule("T__66", 6);
+			LeaveRule_T__66();
+		}
+	}
+	// $ANTLR end "T__66"
+
+	partial void EnterRule_T__67();
+	partial void LeaveRule_T__67();
+
+	// $ANTLR start "T__67"
+	[GrammarRule("T__67")]
+	private void mT__67()
+	{
+		EnterRule_T__67();
+		EnterRule("T__67", 7);
+		TraceIn("T__67", 7);
+		try
+		{
+			int _type = T__67;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:282:7: ( 'generic' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:282:9: 'generic'
+			{
+			DebugLocation(282, 9);
+			Match("generic"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__67", 7);
+			LeaveRule("T__67", 7);
+			LeaveRule_T__67();
+		}
+	}
+	// $ANTLR end "T__67"
+
+	partial void EnterRule_T__68();
+	partial void LeaveRule_T__68();
+
+	// $ANTLR start "T__68"
+	[GrammarRule("T__68")]
+	private void mT__68()
+	{
+		EnterRule_T__68();
+		EnterRule("T__68", 8);
+		TraceIn("T__68", 8);
+		try
+		{
+			int _type = T__68;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:283:7: ( 'provides' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:283:9: 'provides'
+			{
+			DebugLocation(283, 9);
+			Match("provides"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__68", 8);
+			LeaveRule("T__68", 8);
+			LeaveRule_T__68();
+		}
+	}
+	// $ANTLR end "T__68"
+
+	partial void EnterRule_T__69();
+	partial void LeaveRule_T__69();
+
+	// $ANTLR start "T__69"
+	[GrammarRule("T__69")]
+	private void mT__69()
+	{
+		EnterRule_T__69();
+		EnterRule("T__69", 9);
+		TraceIn("T__69", 9);
+		try
+		{
+			int _type = T__69;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:284:7: ( 'uses' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:284:9: 'uses'
+			{
+			DebugLocation(284, 9);
+			Match("uses"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__69", 9);
+			LeaveRule("T__69", 9);
+			LeaveRule_T__69();
+		}
+	}
+	// $ANTLR end "T__69"
+
+	partial void EnterRule_T__70();
+	partial void LeaveRule_T__70();
+
+	// $ANTLR start "T__70"
+	[GrammarRule("T__70")]
+	private void mT__70()
+	{
+		EnterRule_T__70();
+		EnterRule("T__70", 10);
+		TraceIn("T__70", 10);
+		try
+		{
+			int _type = T__70;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:285:7: ( 'interface' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:285:9: 'interface'
+			{
+			DebugLocation(285, 9);
+			Match("interface"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__70", 10);
+			LeaveRule("T__70", 10);
+			LeaveRule_T__70();
+		}
+	}
+	// $ANTLR end "T__70"
+
+	partial void EnterRule_T__71();
+	partial void LeaveRule_T__71();
+
+	// $ANTLR start "T__71"
+	[GrammarRule("T__71")]
+	private void mT__71()
+	{
+		EnterRule_T__71();
+		EnterRule("T__71", 11);
+		TraceIn("T__71", 11);
+		try
+		{
+			int _type = T__71;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:286:7: ( '<' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:286:9: '<'
+			{
+			DebugLocation(286, 9);
+			Match('<'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__71", 11);
+			LeaveRule("T__71", 11);
+			LeaveRule_T__71();
+		}
+	}
+	// $ANTLR end "T__71"
+
+	partial void EnterRule_T__72();
+	partial void LeaveRule_T__72();
+
+	// $ANTLR start "T__72"
+	[GrammarRule("T__72")]
+	private void mT__72()
+	{
+		EnterRule_T__72();
+		EnterRule("T__72", 12);
+		TraceIn("T__72", 12);
+		try
+		{
+			int _type = T__72;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:287:7: ( ',' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:287:9: ','
+			{
+			DebugLocation(287, 9);
+			Match(','); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__72", 12);
+			LeaveRule("T__72", 12);
+			LeaveRule_T__72();
+		}
+	}
+	// $ANTLR end "T__72"
+
+	partial void EnterRule_T__73();
+	partial void LeaveRule_T__73();
+
+	// $ANTLR start "T__73"
+	[GrammarRule("T__73")]
+	private void mT__73()
+	{
+		EnterRule_T__73();
+		EnterRule("T__73", 13);
+		TraceIn("T__73", 13);
+		try
+		{
+			int _type = T__73;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:288:7: ( '>' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:288:9: '>'
+			{
+			DebugLocation(288, 9);
+			Match('>'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__73", 13);
+			LeaveRule("T__73", 13);
+			LeaveRule_T__73();
+		}
+	}
+	// $ANTLR end "T__73"
+
+	partial void EnterRule_T__74();
+	partial void LeaveRule_T__74();
+
+	// $ANTLR start "T__74"
+	[GrammarRule("T__74")]
+	private void mT__74()
+	{
+		EnterRule_T__74();
+		EnterRule("T__74", 14);
+		TraceIn("T__74", 14);
+		try
+		{
+			int _type = T__74;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:289:7: ( 'as' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:289:9: 'as'
+			{
+			DebugLocation(289, 9);
+			Match("as"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__74", 14);
+			LeaveRule("T__74", 14);
+			LeaveRule_T__74();
+		}
+	}
+	// $ANTLR end "T__74"
+
+	partial void EnterRule_T__75();
+	partial void LeaveRule_T__75();
+
+	// $ANTLR start "T__75"
+	[GrammarRule("T__75")]
+	private void mT__75()
+	{
+		EnterRule_T__75();
+		EnterRule("T__75", 15);
+		TraceIn("T__75", 15);
+		try
+		{
+			int _type = T__75;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:290:7: ( ';' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:290:9: ';'
+			{
+			DebugLocation(290, 9);
+			Match(';'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__75", 15);
+			LeaveRule("T__75", 15);
+			LeaveRule_T__75();
+		}
+	}
+	// $ANTLR end "T__75"
+
+	partial void EnterRule_T__76();
+	partial void LeaveRule_T__76();
+
+	// $ANTLR start "T__76"
+	[GrammarRule("T__76")]
+	private void mT__76()
+	{
+		EnterRule_T__76();
+		EnterRule("T__76", 16);
+		TraceIn("T__76", 16);
+		try
+		{
+			int _type = T__76;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:291:7: ( '=' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:291:9: '='
+			{
+			DebugLocation(291, 9);
+			Match('='); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__76", 16);
+			LeaveRule("T__76", 16);
+			LeaveRule_T__76();
+		}
+	}
+	// $ANTLR end "T__76"
+
+	partial void EnterRule_T__77();
+	partial void LeaveRule_T__77();
+
+	// $ANTLR start "T__77"
+	[GrammarRule("T__77")]
+	private void mT__77()
+	{
+		EnterRule_T__77();
+		EnterRule("T__77", 17);
+		TraceIn("T__77", 17);
+		try
+		{
+			int _type = T__77;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:292:7: ( 'command' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:292:9: 'command'
+			{
+			DebugLocation(292, 9);
+			Match("command"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__77", 17);
+			LeaveRule("T__77", 17);
+			LeaveRule_T__77();
+		}
+	}
+	// $ANTLR end "T__77"
+
+	partial void EnterRule_T__78();
+	partial void LeaveRule_T__78();
+
+	// $ANTLR start "T__78"
+	[GrammarRule("T__78")]
+	private void mT__78()
+	{
+		EnterRule_T__78();
+		EnterRule("T__78", 18);
+		TraceIn("T__78", 18);
+		try
+		{
+			int _type = T__78;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:293:7: ( '.' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:293:9: '.'
+			{
+			DebugLocation(293, 9);
+			Match('.'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__78", 18);
+			LeaveRule("T__78", 18);
+			LeaveRule_T__78();
+		}
+	}
+	// $ANTLR end "T__78"
+
+	partial void EnterRule_T__79();
+	partial void LeaveRule_T__79();
+
+	// $ANTLR start "T__79"
+	[GrammarRule("T__79")]
+	private void mT__79()
+	{
+		EnterRule_T__79();
+		EnterRule("T__79", 19);
+		TraceIn("T__79", 19);
+		try
+		{
+			int _type = T__79;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:294:7: ( 'async' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:294:9: 'async'
+			{
+			DebugLocation(294, 9);
+			Match("async"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__79", 19);
+			LeaveRule("T__79", 19);
+			LeaveRule_T__79();
+		}
+	}
+	// $ANTLR end "T__79"
+
+	partial void EnterRule_T__80();
+	partial void LeaveRule_T__80();
+
+	// $ANTLR start "T__80"
+	[GrammarRule("T__80")]
+	private void mT__80()
+	{
+		EnterRule_T__80();
+		EnterRule("T__80", 20);
+		TraceIn("T__80", 20);
+		try
+		{
+			int _type = T__80;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:295:7: ( 'event' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:295:9: 'event'
+			{
+			DebugLocation(295, 9);
+			Match("event"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__80", 20);
+			LeaveRule("T__80", 20);
+			LeaveRule_T__80();
+		}
+	}
+	// $ANTLR end "T__80"
+
+	partial void EnterRule_T__81();
+	partial void LeaveRule_T__81();
+
+	// $ANTLR start "T__81"
+	[GrammarRule("T__81")]
+	private void mT__81()
+	{
+		EnterRule_T__81();
+		EnterRule("T__81", 21);
+		TraceIn("T__81", 21);
+		try
+		{
+			int _type = T__81;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:296:7: ( 'task' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:296:9: 'task'
+			{
+			DebugLocation(296, 9);
+			Match("task"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__81", 21);
+			LeaveRule("T__81", 21);
+			LeaveRule_T__81();
+		}
+	}
+	// $ANTLR end "T__81"
+
+	partial void EnterRule_T__82();
+	partial void LeaveRule_T__82();
+
+	// $ANTLR start "T__82"
+	[GrammarRule("T__82")]
+	private void mT__82()
+	{
+		EnterRule_T__82();
+		EnterRule("T__82", 22);
+		TraceIn("T__82", 22);
+		try
+		{
+			int _type = T__82;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:297:7: ( 'void' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:297:9: 'void'
+			{
+			DebugLocation(297, 9);
+			Match("void"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__82", 22);
+			LeaveRule("T__82", 22);
+			LeaveRule_T__82();
+		}
+	}
+	// $ANTLR end "T__82"
+
+	partial void EnterRule_T__83();
+	partial void LeaveRule_T__83();
+
+	// $ANTLR start "T__83"
+	[GrammarRule("T__83")]
+	private void mT__83()
+	{
+		EnterRule_T__83();
+		EnterRule("T__83", 23);
+		TraceIn("T__83", 23);
+		try
+		{
+			int _type = T__83;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:298:7: ( 'call' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:298:9: 'call'
+			{
+			DebugLocation(298, 9);
+			Match("call"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__83", 23);
+			LeaveRule("T__83", 23);
+			LeaveRule_T__83();
+		}
+	}
+	// $ANTLR end "T__83"
+
+	partial void EnterRule_T__84();
+	partial void LeaveRule_T__84();
+
+	// $ANTLR start "T__84"
+	[GrammarRule("T__84")]
+	private void mT__84()
+	{
+		EnterRule_T__84();
+		EnterRule("T__84", 24);
+		TraceIn("T__84", 24);
+		try
+		{
+			int _type = T__84;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:299:7: ( 'signal' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:299:9: 'signal'
+			{
+			DebugLocation(299, 9);
+			Match("signal"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__84", 24);
+			LeaveRule("T__84", 24);
+			LeaveRule_T__84();
+		}
+	}
+	// $ANTLR end "T__84"
+
+	partial void EnterRule_T__85();
+	partial void LeaveRule_T__85();
+
+	// $ANTLR start "T__85"
+	[GrammarRule("T__85")]
+	private void mT__85()
+	{
+		EnterRule_T__85();
+		EnterRule("T__85", 25);
+		TraceIn("T__85", 25);
+		try
+		{
+			int _type = T__85;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:300:7: ( 'post' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:300:9: 'post'
+			{
+			DebugLocation(300, 9);
+			Match("post"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__85", 25);
+			LeaveRule("T__85", 25);
+			LeaveRule_T__85();
+		}
+	}
+	// $ANTLR end "T__85"
+
+	partial void EnterRule_T__86();
+	partial void LeaveRule_T__86();
+
+	// $ANTLR start "T__86"
+	[GrammarRule("T__86")]
+	private void mT__86()
+	{
+		EnterRule_T__86();
+		EnterRule("T__86", 26);
+		TraceIn("T__86", 26);
+		try
+		{
+			int _type = T__86;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:301:7: ( 'if' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:301:9: 'if'
+			{
+			DebugLocation(301, 9);
+			Match("if"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__86", 26);
+			LeaveRule("T__86", 26);
+			LeaveRule_T__86();
+		}
+	}
+	// $ANTLR end "T__86"
+
+	partial void EnterRule_T__87();
+	partial void LeaveRule_T__87();
+
+	// $ANTLR start "T__87"
+	[GrammarRule("T__87")]
+	private void mT__87()
+	{
+		EnterRule_T__87();
+		EnterRule("T__87", 27);
+		TraceIn("T__87", 27);
+		try
+		{
+			int _type = T__87;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:302:7: ( 'else' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:302:9: 'else'
+			{
+			DebugLocation(302, 9);
+			Match("else"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__87", 27);
+			LeaveRule("T__87", 27);
+			LeaveRule_T__87();
+		}
+	}
+	// $ANTLR end "T__87"
+
+	partial void EnterRule_T__88();
+	partial void LeaveRule_T__88();
+
+	// $ANTLR start "T__88"
+	[GrammarRule("T__88")]
+	private void mT__88()
+	{
+		EnterRule_T__88();
+		EnterRule("T__88", 28);
+		TraceIn("T__88", 28);
+		try
+		{
+			int _type = T__88;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:303:7: ( 'while' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:303:9: 'while'
+			{
+			DebugLocation(303, 9);
+			Match("while"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__88", 28);
+			LeaveRule("T__88", 28);
+			LeaveRule_T__88();
+		}
+	}
+	// $ANTLR end "T__88"
+
+	partial void EnterRule_T__89();
+	partial void LeaveRule_T__89();
+
+	// $ANTLR start "T__89"
+	[GrammarRule("T__89")]
+	private void mT__89()
+	{
+		EnterRule_T__89();
+		EnterRule("T__89", 29);
+		TraceIn("T__89", 29);
+		try
+		{
+			int _type = T__89;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:304:7: ( 'for' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:304:9: 'for'
+			{
+			DebugLocation(304, 9);
+			Match("for"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__89", 29);
+			LeaveRule("T__89", 29);
+			LeaveRule_T__89();
+		}
+	}
+	// $ANTLR end "T__89"
+
+	partial void EnterRule_T__90();
+	partial void LeaveRule_T__90();
+
+	// $ANTLR start "T__90"
+	[GrammarRule("T__90")]
+	private void mT__90()
+	{
+		EnterRule_T__90();
+		EnterRule("T__90", 30);
+		TraceIn("T__90", 30);
+		try
+		{
+			int _type = T__90;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:305:7: ( '||' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:305:9: '||'
+			{
+			DebugLocation(305, 9);
+			Match("||"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__90", 30);
+			LeaveRule("T__90", 30);
+			LeaveRule_T__90();
+		}
+	}
+	// $ANTLR end "T__90"
+
+	partial void EnterRule_T__91();
+	partial void LeaveRule_T__91();
+
+	// $ANTLR start "T__91"
+	[GrammarRule("T__91")]
+	private void mT__91()
+	{
+		EnterRule_T__91();
+		EnterRule("T__91", 31);
+		TraceIn("T__91", 31);
+		try
+		{
+			int _type = T__91;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:306:7: ( '&&' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:306:9: '&&'
+			{
+			DebugLocation(306, 9);
+			Match("&&"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__91", 31);
+			LeaveRule("T__91", 31);
+			LeaveRule_T__91();
+		}
+	}
+	// $ANTLR end "T__91"
+
+	partial void EnterRule_T__92();
+	partial void LeaveRule_T__92();
+
+	// $ANTLR start "T__92"
+	[GrammarRule("T__92")]
+	private void mT__92()
+	{
+		EnterRule_T__92();
+		EnterRule("T__92", 32);
+		TraceIn("T__92", 32);
+		try
+		{
+			int _type = T__92;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:307:7: ( '==' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:307:9: '=='
+			{
+			DebugLocation(307, 9);
+			Match("=="); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__92", 32);
+			LeaveRule("T__92", 32);
+			LeaveRule_T__92();
+		}
+	}
+	// $ANTLR end "T__92"
+
+	partial void EnterRule_T__93();
+	partial void LeaveRule_T__93();
+
+	// $ANTLR start "T__93"
+	[GrammarRule("T__93")]
+	private void mT__93()
+	{
+		EnterRule_T__93();
+		EnterRule("T__93", 33);
+		TraceIn("T__93", 33);
+		try
+		{
+			int _type = T__93;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:308:7: ( '!=' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:308:9: '!='
+			{
+			DebugLocation(308, 9);
+			Match("!="); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__93", 33);
+			LeaveRule("T__93", 33);
+			LeaveRule_T__93();
+		}
+	}
+	// $ANTLR end "T__93"
+
+	partial void EnterRule_T__94();
+	partial void LeaveRule_T__94();
+
+	// $ANTLR start "T__94"
+	[GrammarRule("T__94")]
+	private void mT__94()
+	{
+		EnterRule_T__94();
+		EnterRule("T__94", 34);
+		TraceIn("T__94", 34);
+		try
+		{
+			int _type = T__94;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:309:7: ( '<=' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:309:9: '<='
+			{
+			DebugLocation(309, 9);
+			Match("<="); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__94", 34);
+			LeaveRule("T__94", 34);
+			LeaveRule_T__94();
+		}
+	}
+	// $ANTLR end "T__94"
+
+	partial void EnterRule_T__95();
+	partial void LeaveRule_T__95();
+
+	// $ANTLR start "T__95"
+	[GrammarRule("T__95")]
+	private void mT__95()
+	{
+		EnterRule_T__95();
+		EnterRule("T__95", 35);
+		TraceIn("T__95", 35);
+		try
+		{
+			int _type = T__95;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:310:7: ( '>=' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:310:9: '>='
+			{
+			DebugLocation(310, 9);
+			Match(">="); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__95", 35);
+			LeaveRule("T__95", 35);
+			LeaveRule_T__95();
+		}
+	}
+	// $ANTLR end "T__95"
+
+	partial void EnterRule_T__96();
+	partial void LeaveRule_T__96();
+
+	// $ANTLR start "T__96"
+	[GrammarRule("T__96")]
+	private void mT__96()
+	{
+		EnterRule_T__96();
+		EnterRule("T__96", 36);
+		TraceIn("T__96", 36);
+		try
+		{
+			int _type = T__96;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:311:7: ( '+' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:311:9: '+'
+			{
+			DebugLocation(311, 9);
+			Match('+'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__96", 36);
+			LeaveRule("T__96", 36);
+			LeaveRule_T__96();
+		}
+	}
+	// $ANTLR end "T__96"
+
+	partial void EnterRule_T__97();
+	partial void LeaveRule_T__97();
+
+	// $ANTLR start "T__97"
+	[GrammarRule("T__97")]
+	private void mT__97()
+	{
+		EnterRule_T__97();
+		EnterRule("T__97", 37);
+		TraceIn("T__97", 37);
+		try
+		{
+			int _type = T__97;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:312:7: ( '-' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:312:9: '-'
+			{
+			DebugLocation(312, 9);
+			Match('-'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__97", 37);
+			LeaveRule("T__97", 37);
+			LeaveRule_T__97();
+		}
+	}
+	// $ANTLR end "T__97"
+
+	partial void EnterRule_T__98();
+	partial void LeaveRule_T__98();
+
+	// $ANTLR start "T__98"
+	[GrammarRule("T__98")]
+	private void mT__98()
+	{
+		EnterRule_T__98();
+		EnterRule("T__98", 38);
+		TraceIn("T__98", 38);
+		try
+		{
+			int _type = T__98;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:313:7: ( '/' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:313:9: '/'
+			{
+			DebugLocation(313, 9);
+			Match('/'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__98", 38);
+			LeaveRule("T__98", 38);
+			LeaveRule_T__98();
+		}
+	}
+	// $ANTLR end "T__98"
+
+	partial void EnterRule_T__99();
+	partial void LeaveRule_T__99();
+
+	// $ANTLR start "T__99"
+	[GrammarRule("T__99")]
+	private void mT__99()
+	{
+		EnterRule_T__99();
+		EnterRule("T__99", 39);
+		TraceIn("T__99", 39);
+		try
+		{
+			int _type = T__99;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:314:7: ( '%' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:314:9: '%'
+			{
+			DebugLocation(314, 9);
+			Match('%'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__99", 39);
+			LeaveRule("T__99", 39);
+			LeaveRule_T__99();
+		}
+	}
+	// $ANTLR end "T__99"
+
+	partial void EnterRule_T__100();
+	partial void LeaveRule_T__100();
+
+	// $ANTLR start "T__100"
+	[GrammarRule("T__100")]
+	private void mT__100()
+	{
+		EnterRule_T__100();
+		EnterRule("T__100", 40);
+		TraceIn("T__100", 40);
+		try
+		{
+			int _type = T__100;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:315:8: ( 'uint8_t' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:315:10: 'uint8_t'
+			{
+			DebugLocation(315, 10);
+			Match("uint8_t"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__100", 40);
+			LeaveRule("T__100", 40);
+			LeaveRule_T__100();
+		}
+	}
+	// $ANTLR end "T__100"
+
+	partial void EnterRule_T__101();
+	partial void LeaveRule_T__101();
+
+	// $ANTLR start "T__101"
+	[GrammarRule("T__101")]
+	private void mT__101()
+	{
+		EnterRule_T__101();
+		EnterRule("T__101", 41);
+		TraceIn("T__101", 41);
+		try
+		{
+			int _type = T__101;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:316:8: ( 'uint16_t' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:316:10: 'uint16_t'
+			{
+			DebugLocation(316, 10);
+			Match("uint16_t"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__101", 41);
+			LeaveRule("T__101", 41);
+			LeaveRule_T__101();
+		}
+	}
+	// $ANTLR end "T__101"
+
+	partial void EnterRule_T__102();
+	partial void LeaveRule_T__102();
+
+	// $ANTLR start "T__102"
+	[GrammarRule("T__102")]
+	private void mT__102()
+	{
+		EnterRule_T__102();
+		EnterRule("T__102", 42);
+		TraceIn("T__102", 42);
+		try
+		{
+			int _type = T__102;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:317:8: ( 'uint32_t' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:317:10: 'uint32_t'
+			{
+			DebugLocation(317, 10);
+			Match("uint32_t"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__102", 42);
+			LeaveRule("T__102", 42);
+			LeaveRule_T__102();
+		}
+	}
+	// $ANTLR end "T__102"
+
+	partial void EnterRule_T__103();
+	partial void LeaveRule_T__103();
+
+	// $ANTLR start "T__103"
+	[GrammarRule("T__103")]
+	private void mT__103()
+	{
+		EnterRule_T__103();
+		EnterRule("T__103", 43);
+		TraceIn("T__103", 43);
+		try
+		{
+			int _type = T__103;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:318:8: ( 'error_t' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:318:10: 'error_t'
+			{
+			DebugLocation(318, 10);
+			Match("error_t"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__103", 43);
+			LeaveRule("T__103", 43);
+			LeaveRule_T__103();
+		}
+	}
+	// $ANTLR end "T__103"
+
+	partial void EnterRule_T__104();
+	partial void LeaveRule_T__104();
+
+	// $ANTLR start "T__104"
+	[GrammarRule("T__104")]
+	private void mT__104()
+	{
+		EnterRule_T__104();
+		EnterRule("T__104", 44);
+		TraceIn("T__104", 44);
+		try
+		{
+			int _type = T__104;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:319:8: ( 'typedef' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:319:10: 'typedef'
+			{
+			DebugLocation(319, 10);
+			Match("typedef"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__104", 44);
+			LeaveRule("T__104", 44);
+			LeaveRule_T__104();
+		}
+	}
+	// $ANTLR end "T__104"
+
+	partial void EnterRule_T__105();
+	partial void LeaveRule_T__105();
+
+	// $ANTLR start "T__105"
+	[GrammarRule("T__105")]
+	private void mT__105()
+	{
+		EnterRule_T__105();
+		EnterRule("T__105", 45);
+		TraceIn("T__105", 45);
+		try
+		{
+			int _type = T__105;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:320:8: ( 'message_t' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:320:10: 'message_t'
+			{
+			DebugLocation(320, 10);
+			Match("message_t"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__105", 45);
+			LeaveRule("T__105", 45);
+			LeaveRule_T__105();
+		}
+	}
+	// $ANTLR end "T__105"
+
+	partial void EnterRule_T__106();
+	partial void LeaveRule_T__106();
+
+	// $ANTLR start "T__106"
+	[GrammarRule("T__106")]
+	private void mT__106()
+	{
+		EnterRule_T__106();
+		EnterRule("T__106", 46);
+		TraceIn("T__106", 46);
+		try
+		{
+			int _type = T__106;
+			int _channel = DefaultTokenChannel;
+			// NCCompTree.g:321:8: ( 'bool' )
+			DebugEnterAlt(1);
+			// NCCompTree.g:321:10: 'bool'
+			{
+			DebugLocation(321, 10);
+			Match("bool"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__106", 46);
+			LeaveRule("T__106", 46);
+			LeaveRule_T__106();
+		}
+	}
+	// $ANTLR end "T__106"
+
 	partial void EnterRule_BOOL();
 	partial void LeaveRule_BOOL();
 
@@ -177,13 +1819,13 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 	private void mBOOL()
 	{
 		EnterRule_BOOL();
-		EnterRule("BOOL", 1);
-		TraceIn("BOOL", 1);
+		EnterRule("BOOL", 47);
+		TraceIn("BOOL", 47);
 		try
 		{
 			int _type = BOOL;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:275:5: ( 'true' | 'false' | 'TRUE' | 'FALSE' )
+			// NCCompTree.g:324:5: ( 'true' | 'false' | 'TRUE' | 'FALSE' )
 			int alt1=4;
 			try { DebugEnterDecision(1, false);
 			switch (input.LA(1))
@@ -221,9 +1863,9 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:275:7: 'true'
+				// NCCompTree.g:324:7: 'true'
 				{
-				DebugLocation(275, 7);
+				DebugLocation(324, 7);
 				Match("true"); 
 
 
@@ -231,9 +1873,9 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:275:16: 'false'
+				// NCCompTree.g:324:16: 'false'
 				{
-				DebugLocation(275, 16);
+				DebugLocation(324, 16);
 				Match("false"); 
 
 
@@ -241,9 +1883,9 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCCompTree.g:275:26: 'TRUE'
+				// NCCompTree.g:324:26: 'TRUE'
 				{
-				DebugLocation(275, 26);
+				DebugLocation(324, 26);
 				Match("TRUE"); 
 
 
@@ -251,9 +1893,9 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCCompTree.g:275:35: 'FALSE'
+				// NCCompTree.g:324:35: 'FALSE'
 				{
-				DebugLocation(275, 35);
+				DebugLocation(324, 35);
 				Match("FALSE"); 
 
 
@@ -266,8 +1908,8 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("BOOL", 1);
-			LeaveRule("BOOL", 1);
+			TraceOut("BOOL", 47);
+			LeaveRule("BOOL", 47);
 			LeaveRule_BOOL();
 		}
 	}
@@ -281,17 +1923,17 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 	private void mVAR()
 	{
 		EnterRule_VAR();
-		EnterRule("VAR", 2);
-		TraceIn("VAR", 2);
+		EnterRule("VAR", 48);
+		TraceIn("VAR", 48);
 		try
 		{
 			int _type = VAR;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:279:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
+			// NCCompTree.g:328:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
 			DebugEnterAlt(1);
-			// NCCompTree.g:279:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			// NCCompTree.g:328:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			{
-			DebugLocation(279, 7);
+			DebugLocation(328, 7);
 			if ((input.LA(1)>='A' && input.LA(1)<='Z')||input.LA(1)=='_'||(input.LA(1)>='a' && input.LA(1)<='z'))
 			{
 				input.Consume();
@@ -304,8 +1946,8 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(279, 37);
-			// NCCompTree.g:279:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			DebugLocation(328, 37);
+			// NCCompTree.g:328:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			try { DebugEnterSubRule(2);
 			while (true)
 			{
@@ -326,7 +1968,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCCompTree.g:
 					{
-					DebugLocation(279, 37);
+					DebugLocation(328, 37);
 					input.Consume();
 
 
@@ -351,8 +1993,8 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("VAR", 2);
-			LeaveRule("VAR", 2);
+			TraceOut("VAR", 48);
+			LeaveRule("VAR", 48);
 			LeaveRule_VAR();
 		}
 	}
@@ -366,18 +2008,18 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 	private void mINT()
 	{
 		EnterRule_INT();
-		EnterRule("INT", 3);
-		TraceIn("INT", 3);
+		EnterRule("INT", 49);
+		TraceIn("INT", 49);
 		try
 		{
 			int _type = INT;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:283:5: ( ( '0' .. '9' )+ )
+			// NCCompTree.g:332:5: ( ( '0' .. '9' )+ )
 			DebugEnterAlt(1);
-			// NCCompTree.g:283:7: ( '0' .. '9' )+
+			// NCCompTree.g:332:7: ( '0' .. '9' )+
 			{
-			DebugLocation(283, 7);
-			// NCCompTree.g:283:7: ( '0' .. '9' )+
+			DebugLocation(332, 7);
+			// NCCompTree.g:332:7: ( '0' .. '9' )+
 			int cnt3=0;
 			try { DebugEnterSubRule(3);
 			while (true)
@@ -399,7 +2041,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCCompTree.g:
 					{
-					DebugLocation(283, 7);
+					DebugLocation(332, 7);
 					input.Consume();
 
 
@@ -429,8 +2071,8 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("INT", 3);
-			LeaveRule("INT", 3);
+			TraceOut("INT", 49);
+			LeaveRule("INT", 49);
 			LeaveRule_INT();
 		}
 	}
@@ -444,17 +2086,17 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 	private void mPOINTER()
 	{
 		EnterRule_POINTER();
-		EnterRule("POINTER", 4);
-		TraceIn("POINTER", 4);
+		EnterRule("POINTER", 50);
+		TraceIn("POINTER", 50);
 		try
 		{
 			int _type = POINTER;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:287:5: ( '*' )
+			// NCCompTree.g:336:5: ( '*' )
 			DebugEnterAlt(1);
-			// NCCompTree.g:287:7: '*'
+			// NCCompTree.g:336:7: '*'
 			{
-			DebugLocation(287, 7);
+			DebugLocation(336, 7);
 			Match('*'); 
 
 			}
@@ -464,8 +2106,8 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("POINTER", 4);
-			LeaveRule("POINTER", 4);
+			TraceOut("POINTER", 50);
+			LeaveRule("POINTER", 50);
 			LeaveRule_POINTER();
 		}
 	}
@@ -479,18 +2121,18 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 	private void mWS()
 	{
 		EnterRule_WS();
-		EnterRule("WS", 5);
-		TraceIn("WS", 5);
+		EnterRule("WS", 51);
+		TraceIn("WS", 51);
 		try
 		{
 			int _type = WS;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:290:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
+			// NCCompTree.g:339:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
 			DebugEnterAlt(1);
-			// NCCompTree.g:290:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			// NCCompTree.g:339:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			{
-			DebugLocation(290, 7);
-			// NCCompTree.g:290:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			DebugLocation(339, 7);
+			// NCCompTree.g:339:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			int cnt4=0;
 			try { DebugEnterSubRule(4);
 			while (true)
@@ -512,7 +2154,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCCompTree.g:
 					{
-					DebugLocation(290, 7);
+					DebugLocation(339, 7);
 					input.Consume();
 
 
@@ -534,7 +2176,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(4); }
 
-			DebugLocation(290, 37);
+			DebugLocation(339, 37);
 			 _channel = Hidden; 
 
 			}
@@ -544,8 +2186,8 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("WS", 5);
-			LeaveRule("WS", 5);
+			TraceOut("WS", 51);
+			LeaveRule("WS", 51);
 			LeaveRule_WS();
 		}
 	}
@@ -559,21 +2201,21 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 	private void mCOMMENT()
 	{
 		EnterRule_COMMENT();
-		EnterRule("COMMENT", 6);
-		TraceIn("COMMENT", 6);
+		EnterRule("COMMENT", 52);
+		TraceIn("COMMENT", 52);
 		try
 		{
 			int _type = COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:294:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
+			// NCCompTree.g:343:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
 			DebugEnterAlt(1);
-			// NCCompTree.g:294:7: '/*' ( options {greedy=false; } : . )* '*/'
+			// NCCompTree.g:343:7: '/*' ( options {greedy=false; } : . )* '*/'
 			{
-			DebugLocation(294, 7);
+			DebugLocation(343, 7);
 			Match("/*"); 
 
-			DebugLocation(294, 12);
-			// NCCompTree.g:294:12: ( options {greedy=false; } : . )*
+			DebugLocation(343, 12);
+			// NCCompTree.g:343:12: ( options {greedy=false; } : . )*
 			try { DebugEnterSubRule(5);
 			while (true)
 			{
@@ -607,9 +2249,9 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:294:44: .
+					// NCCompTree.g:343:44: .
 					{
-					DebugLocation(294, 44);
+					DebugLocation(343, 44);
 					MatchAny(); 
 
 					}
@@ -625,10 +2267,10 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(5); }
 
-			DebugLocation(294, 49);
+			DebugLocation(343, 49);
 			Match("*/"); 
 
-			DebugLocation(294, 54);
+			DebugLocation(343, 54);
 			 _channel = Hidden; 
 
 			}
@@ -638,8 +2280,8 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("COMMENT", 6);
-			LeaveRule("COMMENT", 6);
+			TraceOut("COMMENT", 52);
+			LeaveRule("COMMENT", 52);
 			LeaveRule_COMMENT();
 		}
 	}
@@ -653,21 +2295,21 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 	private void mLINE_COMMENT()
 	{
 		EnterRule_LINE_COMMENT();
-		EnterRule("LINE_COMMENT", 7);
-		TraceIn("LINE_COMMENT", 7);
+		EnterRule("LINE_COMMENT", 53);
+		TraceIn("LINE_COMMENT", 53);
 		try
 		{
 			int _type = LINE_COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCCompTree.g:298:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
+			// NCCompTree.g:347:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
 			DebugEnterAlt(1);
-			// NCCompTree.g:298:7: '//' (~ ( '\\n' | '\\r' ) )*
+			// NCCompTree.g:347:7: '//' (~ ( '\\n' | '\\r' ) )*
 			{
-			DebugLocation(298, 7);
+			DebugLocation(347, 7);
 			Match("//"); 
 
-			DebugLocation(298, 12);
-			// NCCompTree.g:298:12: (~ ( '\\n' | '\\r' ) )*
+			DebugLocation(347, 12);
+			// NCCompTree.g:347:12: (~ ( '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(6);
 			while (true)
 			{
@@ -688,7 +2330,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCCompTree.g:
 					{
-					DebugLocation(298, 12);
+					DebugLocation(347, 12);
 					input.Consume();
 
 
@@ -705,7 +2347,7 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(6); }
 
-			DebugLocation(298, 30);
+			DebugLocation(347, 30);
 			 _channel = Hidden; 
 
 			}
@@ -715,8 +2357,8 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("LINE_COMMENT", 7);
-			LeaveRule("LINE_COMMENT", 7);
+			TraceOut("LINE_COMMENT", 53);
+			LeaveRule("LINE_COMMENT", 53);
 			LeaveRule_LINE_COMMENT();
 		}
 	}
@@ -724,363 +2366,494 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 
 	public override void mTokens()
 	{
-		// NCCompTree.g:1:8: ( BOOL | VAR | INT | POINTER | WS | COMMENT | LINE_COMMENT )
-		int alt7=7;
+		// NCCompTree.g:1:8: ( T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | T__91 | T__92 | T__93 | T__94 | T__95 | T__96 | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | T__106 | BOOL | VAR | INT | POINTER | WS | COMMENT | LINE_COMMENT )
+		int alt7=53;
 		try { DebugEnterDecision(7, false);
-		switch (input.LA(1))
+		try
 		{
-		case 't':
-			{
-			int LA7_2 = input.LA(2);
-
-			if ((LA7_2=='r'))
-			{
-				int LA7_3 = input.LA(3);
-
-				if ((LA7_3=='u'))
-				{
-					int LA7_4 = input.LA(4);
-
-					if ((LA7_4=='e'))
-					{
-						int LA7_5 = input.LA(5);
-
-						if (((LA7_5>='0' && LA7_5<='9')||(LA7_5>='A' && LA7_5<='Z')||LA7_5=='_'||(LA7_5>='a' && LA7_5<='z')))
-						{
-							alt7 = 2;
-						}
-						else
-						{
-							alt7 = 1;
-						}
-					}
-					else
-					{
-						alt7 = 2;
-					}
-				}
-				else
-				{
-					alt7 = 2;
-				}
-			}
-			else
-			{
-				alt7 = 2;
-			}
-			}
-			break;
-		case 'f':
-			{
-			int LA7_2 = input.LA(2);
-
-			if ((LA7_2=='a'))
-			{
-				int LA7_3 = input.LA(3);
-
-				if ((LA7_3=='l'))
-				{
-					int LA7_4 = input.LA(4);
-
-					if ((LA7_4=='s'))
-					{
-						int LA7_5 = input.LA(5);
-
-						if ((LA7_5=='e'))
-						{
-							int LA7_6 = input.LA(6);
-
-							if (((LA7_6>='0' && LA7_6<='9')||(LA7_6>='A' && LA7_6<='Z')||LA7_6=='_'||(LA7_6>='a' && LA7_6<='z')))
-							{
-								alt7 = 2;
-							}
-							else
-							{
-								alt7 = 1;
-							}
-						}
-						else
-						{
-							alt7 = 2;
-						}
-					}
-					else
-					{
-						alt7 = 2;
-					}
-				}
-				else
-				{
-					alt7 = 2;
-				}
-			}
-			else
-			{
-				alt7 = 2;
-			}
-			}
-			break;
-		case 'T':
-			{
-			int LA7_2 = input.LA(2);
-
-			if ((LA7_2=='R'))
-			{
-				int LA7_3 = input.LA(3);
-
-				if ((LA7_3=='U'))
-				{
-					int LA7_4 = input.LA(4);
-
-					if ((LA7_4=='E'))
-					{
-						int LA7_5 = input.LA(5);
-
-						if (((LA7_5>='0' && LA7_5<='9')||(LA7_5>='A' && LA7_5<='Z')||LA7_5=='_'||(LA7_5>='a' && LA7_5<='z')))
-						{
-							alt7 = 2;
-						}
-						else
-						{
-							alt7 = 1;
-						}
-					}
-					else
-					{
-						alt7 = 2;
-					}
-				}
-				else
-				{
-					alt7 = 2;
-				}
-			}
-			else
-			{
-				alt7 = 2;
-			}
-			}
-			break;
-		case 'F':
-			{
-			int LA7_2 = input.LA(2);
-
-			if ((LA7_2=='A'))
-			{
-				int LA7_3 = input.LA(3);
-
-				if ((LA7_3=='L'))
-				{
-					int LA7_4 = input.LA(4);
-
-					if ((LA7_4=='S'))
-					{
-						int LA7_5 = input.LA(5);
-
-						if ((LA7_5=='E'))
-						{
-							int LA7_6 = input.LA(6);
-
-							if (((LA7_6>='0' && LA7_6<='9')||(LA7_6>='A' && LA7_6<='Z')||LA7_6=='_'||(LA7_6>='a' && LA7_6<='z')))
-							{
-								alt7 = 2;
-							}
-							else
-							{
-								alt7 = 1;
-							}
-						}
-						else
-						{
-							alt7 = 2;
-						}
-					}
-					else
-					{
-						alt7 = 2;
-					}
-				}
-				else
-				{
-					alt7 = 2;
-				}
-			}
-			else
-			{
-				alt7 = 2;
-			}
-			}
-			break;
-		case 'A':
-		case 'B':
-		case 'C':
-		case 'D':
-		case 'E':
-		case 'G':
-		case 'H':
-		case 'I':
-		case 'J':
-		case 'K':
-		case 'L':
-		case 'M':
-		case 'N':
-		case 'O':
-		case 'P':
-		case 'Q':
-		case 'R':
-		case 'S':
-		case 'U':
-		case 'V':
-		case 'W':
-		case 'X':
-		case 'Y':
-		case 'Z':
-		case '_':
-		case 'a':
-		case 'b':
-		case 'c':
-		case 'd':
-		case 'e':
-		case 'g':
-		case 'h':
-		case 'i':
-		case 'j':
-		case 'k':
-		case 'l':
-		case 'm':
-		case 'n':
-		case 'o':
-		case 'p':
-		case 'q':
-		case 'r':
-		case 's':
-		case 'u':
-		case 'v':
-		case 'w':
-		case 'x':
-		case 'y':
-		case 'z':
-			{
-			alt7 = 2;
-			}
-			break;
-		case '0':
-		case '1':
-		case '2':
-		case '3':
-		case '4':
-		case '5':
-		case '6':
-		case '7':
-		case '8':
-		case '9':
-			{
-			alt7 = 3;
-			}
-			break;
-		case '*':
-			{
-			alt7 = 4;
-			}
-			break;
-		case '\t':
-		case '\n':
-		case '\r':
-		case ' ':
-			{
-			alt7 = 5;
-			}
-			break;
-		case '/':
-			{
-			int LA7_2 = input.LA(2);
-
-			if ((LA7_2=='*'))
-			{
-				alt7 = 6;
-			}
-			else if ((LA7_2=='/'))
-			{
-				alt7 = 7;
-			}
-			else
-			{
-				NoViableAltException nvae = new NoViableAltException("", 7, 9, input, 2);
-				DebugRecognitionException(nvae);
-				throw nvae;
-			}
-			}
-			break;
-		default:
-			{
-				NoViableAltException nvae = new NoViableAltException("", 7, 0, input, 1);
-				DebugRecognitionException(nvae);
-				throw nvae;
-			}
+			alt7 = dfa7.Predict(input);
 		}
-
+		catch (NoViableAltException nvae)
+		{
+			DebugRecognitionException(nvae);
+			throw;
+		}
 		} finally { DebugExitDecision(7); }
 		switch (alt7)
 		{
 		case 1:
 			DebugEnterAlt(1);
-			// NCCompTree.g:1:10: BOOL
+			// NCCompTree.g:1:10: T__61
 			{
 			DebugLocation(1, 10);
-			mBOOL(); 
+			mT__61(); 
 
 			}
 			break;
 		case 2:
 			DebugEnterAlt(2);
-			// NCCompTree.g:1:15: VAR
+			// NCCompTree.g:1:16: T__62
 			{
-			DebugLocation(1, 15);
-			mVAR(); 
+			DebugLocation(1, 16);
+			mT__62(); 
 
 			}
 			break;
 		case 3:
 			DebugEnterAlt(3);
-			// NCCompTree.g:1:19: INT
+			// NCCompTree.g:1:22: T__63
 			{
-			DebugLocation(1, 19);
-			mINT(); 
+			DebugLocation(1, 22);
+			mT__63(); 
 
 			}
 			break;
 		case 4:
 			DebugEnterAlt(4);
-			// NCCompTree.g:1:23: POINTER
+			// NCCompTree.g:1:28: T__64
 			{
-			DebugLocation(1, 23);
-			mPOINTER(); 
+			DebugLocation(1, 28);
+			mT__64(); 
 
 			}
 			break;
 		case 5:
 			DebugEnterAlt(5);
-			// NCCompTree.g:1:31: WS
+			// NCCompTree.g:1:34: T__65
 			{
-			DebugLocation(1, 31);
-			mWS(); 
+			DebugLocation(1, 34);
+			mT__65(); 
 
 			}
 			break;
 		case 6:
 			DebugEnterAlt(6);
-			// NCCompTree.g:1:34: COMMENT
+			// NCCompTree.g:1:40: T__66
 			{
-			DebugLocation(1, 34);
-			mCOMMENT(); 
+			DebugLocation(1, 40);
+			mT__66(); 
 
 			}
 			break;
 		case 7:
 			DebugEnterAlt(7);
-			// NCCompTree.g:1:42: LINE_COMMENT
+			// NCCompTree.g:1:46: T__67
 			{
-			DebugLocation(1, 42);
+			DebugLocation(1, 46);
+			mT__67(); 
+
+			}
+			break;
+		case 8:
+			DebugEnterAlt(8);
+			// NCCompTree.g:1:52: T__68
+			{
+			DebugLocation(1, 52);
+			mT__68(); 
+
+			}
+			break;
+		case 9:
+			DebugEnterAlt(9);
+			// NCCompTree.g:1:58: T__69
+			{
+			DebugLocation(1, 58);
+			mT__69(); 
+
+			}
+			break;
+		case 10:
+			DebugEnterAlt(10);
+			// NCCompTree.g:1:64: T__70
+			{
+			DebugLocation(1, 64);
+			mT__70(); 
+
+			}
+			break;
+		case 11:
+			DebugEnterAlt(11);
+			// NCCompTree.g:1:70: T__71
+			{
+			DebugLocation(1, 70);
+			mT__71(); 
+
+			}
+			break;
+		case 12:
+			DebugEnterAlt(12);
+			// NCCompTree.g:1:76: T__72
+			{
+			DebugLocation(1, 76);
+			mT__72(); 
+
+			}
+			break;
+		case 13:
+			DebugEnterAlt(13);
+			// NCCompTree.g:1:82: T__73
+			{
+			DebugLocation(1, 82);
+			mT__73(); 
+
+			}
+			break;
+		case 14:
+			DebugEnterAlt(14);
+			// NCCompTree.g:1:88: T__74
+			{
+			DebugLocation(1, 88);
+			mT__74(); 
+
+			}
+			break;
+		case 15:
+			DebugEnterAlt(15);
+			// NCCompTree.g:1:94: T__75
+			{
+			DebugLocation(1, 94);
+			mT__75(); 
+
+			}
+			break;
+		case 16:
+			DebugEnterAlt(16);
+			// NCCompTree.g:1:100: T__76
+			{
+			DebugLocation(1, 100);
+			mT__76(); 
+
+			}
+			break;
+		case 17:
+			DebugEnterAlt(17);
+			// NCCompTree.g:1:106: T__77
+			{
+			DebugLocation(1, 106);
+			mT__77(); 
+
+			}
+			break;
+		case 18:
+			DebugEnterAlt(18);
+			// NCCompTree.g:1:112: T__78
+			{
+			DebugLocation(1, 112);
+			mT__78(); 
+
+			}
+			break;
+		case 19:
+			DebugEnterAlt(19);
+			// NCCompTree.g:1:118: T__79
+			{
+			DebugLocation(1, 118);
+			mT__79(); 
+
+			}
+			break;
+		case 20:
+			DebugEnterAlt(20);
+			// NCCompTree.g:1:124: T__80
+			{
+			DebugLocation(1, 124);
+			mT__80(); 
+
+			}
+			break;
+		case 21:
+			DebugEnterAlt(21);
+			// NCCompTree.g:1:130: T__81
+			{
+			DebugLocation(1, 130);
+			mT__81(); 
+
+			}
+			break;
+		case 22:
+			DebugEnterAlt(22);
+			// NCCompTree.g:1:136: T__82
+			{
+			DebugLocation(1, 136);
+			mT__82(); 
+
+			}
+			break;
+		case 23:
+			DebugEnterAlt(23);
+			// NCCompTree.g:1:142: T__83
+			{
+			DebugLocation(1, 142);
+			mT__83(); 
+
+			}
+			break;
+		case 24:
+			DebugEnterAlt(24);
+			// NCCompTree.g:1:148: T__84
+			{
+			DebugLocation(1, 148);
+			mT__84(); 
+
+			}
+			break;
+		case 25:
+			DebugEnterAlt(25);
+			// NCCompTree.g:1:154: T__85
+			{
+			DebugLocation(1, 154);
+			mT__85(); 
+
+			}
+			break;
+		case 26:
+			DebugEnterAlt(26);
+			// NCCompTree.g:1:160: T__86
+			{
+			DebugLocation(1, 160);
+			mT__86(); 
+
+			}
+			break;
+		case 27:
+			DebugEnterAlt(27);
+			// NCCompTree.g:1:166: T__87
+			{
+			DebugLocation(1, 166);
+			mT__87(); 
+
+			}
+			break;
+		case 28:
+			DebugEnterAlt(28);
+			// NCCompTree.g:1:172: T__88
+			{
+			DebugLocation(1, 172);
+			mT__88(); 
+
+			}
+			break;
+		case 29:
+			DebugEnterAlt(29);
+			// NCCompTree.g:1:178: T__89
+			{
+			DebugLocation(1, 178);
+			mT__89(); 
+
+			}
+			break;
+		case 30:
+			DebugEnterAlt(30);
+			// NCCompTree.g:1:184: T__90
+			{
+			DebugLocation(1, 184);
+			mT__90(); 
+
+			}
+			break;
+		case 31:
+			DebugEnterAlt(31);
+			// NCCompTree.g:1:190: T__91
+			{
+			DebugLocation(1, 190);
+			mT__91(); 
+
+			}
+			break;
+		case 32:
+			DebugEnterAlt(32);
+			// NCCompTree.g:1:196: T__92
+			{
+			DebugLocation(1, 196);
+			mT__92(); 
+
+			}
+			break;
+		case 33:
+			DebugEnterAlt(33);
+			// NCCompTree.g:1:202: T__93
+			{
+			DebugLocation(1, 202);
+			mT__93(); 
+
+			}
+			break;
+		case 34:
+			DebugEnterAlt(34);
+			// NCCompTree.g:1:208: T__94
+			{
+			DebugLocation(1, 208);
+			mT__94(); 
+
+			}
+			break;
+		case 35:
+			DebugEnterAlt(35);
+			// NCCompTree.g:1:214: T__95
+			{
+			DebugLocation(1, 214);
+			mT__95(); 
+
+			}
+			break;
+		case 36:
+			DebugEnterAlt(36);
+			// NCCompTree.g:1:220: T__96
+			{
+			DebugLocation(1, 220);
+			mT__96(); 
+
+			}
+			break;
+		case 37:
+			DebugEnterAlt(37);
+			// NCCompTree.g:1:226: T__97
+			{
+			DebugLocation(1, 226);
+			mT__97(); 
+
+			}
+			break;
+		case 38:
+			DebugEnterAlt(38);
+			// NCCompTree.g:1:232: T__98
+			{
+			DebugLocation(1, 232);
+			mT__98(); 
+
+			}
+			break;
+		case 39:
+			DebugEnterAlt(39);
+			// NCCompTree.g:1:238: T__99
+			{
+			DebugLocation(1, 238);
+			mT__99(); 
+
+			}
+			break;
+		case 40:
+			DebugEnterAlt(40);
+			// NCCompTree.g:1:244: T__100
+			{
+			DebugLocation(1, 244);
+			mT__100(); 
+
+			}
+			break;
+		case 41:
+			DebugEnterAlt(41);
+			// NCCompTree.g:1:251: T__101
+			{
+			DebugLocation(1, 251);
+			mT__101(); 
+
+			}
+			break;
+		case 42:
+			DebugEnterAlt(42);
+			// NCCompTree.g:1:258: T__102
+			{
+			DebugLocation(1, 258);
+			mT__102(); 
+
+			}
+			break;
+		case 43:
+			DebugEnterAlt(43);
+			// NCCompTree.g:1:265: T__103
+			{
+			DebugLocation(1, 265);
+			mT__103(); 
+
+			}
+			break;
+		case 44:
+			DebugEnterAlt(44);
+			// NCCompTree.g:1:272: T__104
+			{
+			DebugLocation(1, 272);
+			mT__104(); 
+
+			}
+			break;
+		case 45:
+			DebugEnterAlt(45);
+			// NCCompTree.g:1:279: T__105
+			{
+			DebugLocation(1, 279);
+			mT__105(); 
+
+			}
+			break;
+		case 46:
+			DebugEnterAlt(46);
+			// NCCompTree.g:1:286: T__106
+			{
+			DebugLocation(1, 286);
+			mT__106(); 
+
+			}
+			break;
+		case 47:
+			DebugEnterAlt(47);
+			// NCCompTree.g:1:293: BOOL
+			{
+			DebugLocation(1, 293);
+			mBOOL(); 
+
+			}
+			break;
+		case 48:
+			DebugEnterAlt(48);
+			// NCCompTree.g:1:298: VAR
+			{
+			DebugLocation(1, 298);
+			mVAR(); 
+
+			}
+			break;
+		case 49:
+			DebugEnterAlt(49);
+			// NCCompTree.g:1:302: INT
+			{
+			DebugLocation(1, 302);
+			mINT(); 
+
+			}
+			break;
+		case 50:
+			DebugEnterAlt(50);
+			// NCCompTree.g:1:306: POINTER
+			{
+			DebugLocation(1, 306);
+			mPOINTER(); 
+
+			}
+			break;
+		case 51:
+			DebugEnterAlt(51);
+			// NCCompTree.g:1:314: WS
+			{
+			DebugLocation(1, 314);
+			mWS(); 
+
+			}
+			break;
+		case 52:
+			DebugEnterAlt(52);
+			// NCCompTree.g:1:317: COMMENT
+			{
+			DebugLocation(1, 317);
+			mCOMMENT(); 
+
+			}
+			break;
+		case 53:
+			DebugEnterAlt(53);
+			// NCCompTree.g:1:325: LINE_COMMENT
+			{
+			DebugLocation(1, 325);
 			mLINE_COMMENT(); 
 
 			}
@@ -1092,11 +2865,337 @@ public partial class NCCompTreeLexer : Antlr.Runtime.Lexer
 
 
 	#region DFA
+	DFA7 dfa7;
 
 	protected override void InitDFAs()
 	{
 		base.InitDFAs();
+		dfa7 = new DFA7(this);
 	}
+
+	private class DFA7 : DFA
+	{
+		private const string DFA7_eotS =
+			"\x1\xFFFF\x1\x22\x4\xFFFF\x4\x22\x1\x31\x1\xFFFF\x1\x33\x1\x22\x1\xFFFF"+
+			"\x1\x36\x1\x22\x1\xFFFF\x6\x22\x5\xFFFF\x1\x46\x1\xFFFF\x3\x22\x4\xFFFF"+
+			"\x4\x22\x1\x4E\x5\x22\x4\xFFFF\x1\x55\x2\xFFFF\xD\x22\x3\xFFFF\x7\x22"+
+			"\x1\xFFFF\x6\x22\x1\xFFFF\xB\x22\x1\x7B\xA\x22\x1\x86\x1\x87\x3\x22\x1"+
+			"\x8D\x1\x22\x1\x8F\x1\x22\x1\x91\x1\x22\x1\x93\x1\x94\x2\x22\x1\xFFFF"+
+			"\x1\x22\x1\x98\x1\x93\x7\x22\x2\xFFFF\x3\x22\x1\xA3\x1\x22\x1\xFFFF\x1"+
+			"\xA5\x1\xFFFF\x1\x22\x1\xFFFF\x1\x22\x2\xFFFF\x1\x22\x1\xA9\x1\x93\x1"+
+			"\xFFFF\x1\x93\x1\xAA\x8\x22\x1\xFFFF\x1\x22\x1\xFFFF\x2\x22\x1\xB6\x2"+
+			"\xFFFF\x3\x22\x1\xBA\x1\x22\x1\xBC\x2\x22\x1\xBF\x1\xC0\x1\xC1\x1\xFFFF"+
+			"\x3\x22\x1\xFFFF\x1\xC5\x1\xFFFF\x1\xC6\x1\xC7\x3\xFFFF\x1\xC8\x1\x22"+
+			"\x1\xCA\x4\xFFFF\x1\x22\x1\xFFFF\x3\x22\x1\xCF\x1\xFFFF";
+		private const string DFA7_eofS =
+			"\xD0\xFFFF";
+		private const string DFA7_minS =
+			"\x1\x9\x1\x65\x4\xFFFF\x1\x66\x1\x65\x1\x6F\x1\x69\x1\x3D\x1\xFFFF\x1"+
+			"\x3D\x1\x73\x1\xFFFF\x1\x3D\x1\x61\x1\xFFFF\x1\x6C\x1\x61\x1\x6F\x1\x69"+
+			"\x1\x68\x1\x61\x5\xFFFF\x1\x2A\x1\xFFFF\x1\x6F\x1\x52\x1\x41\x4\xFFFF"+
+			"\x1\x64\x1\x73\x1\x70\x1\x74\x1\x30\x1\x6E\x1\x6F\x1\x73\x1\x65\x1\x6E"+
+			"\x4\xFFFF\x1\x30\x2\xFFFF\x1\x6D\x1\x6C\x1\x65\x1\x73\x1\x72\x1\x73\x1"+
+			"\x70\x1\x75\x1\x69\x1\x67\x1\x69\x1\x72\x1\x6C\x3\xFFFF\x1\x6F\x1\x55"+
+			"\x1\x4C\x1\x75\x1\x73\x1\x6C\x1\x65\x1\xFFFF\x1\x65\x1\x76\x1\x74\x1"+
+			"\x73\x1\x74\x1\x6E\x1\xFFFF\x1\x6D\x1\x6C\x1\x6E\x1\x65\x1\x6F\x1\x6B"+
+			"\x2\x65\x1\x64\x1\x6E\x1\x6C\x1\x30\x1\x73\x1\x6C\x1\x45\x1\x53\x1\x6C"+
+			"\x1\x61\x1\x65\x2\x72\x1\x69\x2\x30\x1\x31\x1\x63\x1\x61\x1\x30\x1\x74"+
+			"\x1\x30\x1\x72\x1\x30\x1\x64\x2\x30\x1\x61\x1\x65\x1\xFFFF\x1\x65\x2"+
+			"\x30\x1\x45\x1\x65\x1\x67\x1\x6D\x1\x66\x1\x69\x1\x64\x2\xFFFF\x1\x5F"+
+			"\x1\x36\x1\x32\x1\x30\x1\x6E\x1\xFFFF\x1\x30\x1\xFFFF\x1\x5F\x1\xFFFF"+
+			"\x1\x65\x2\xFFFF\x1\x6C\x2\x30\x1\xFFFF\x2\x30\x2\x65\x1\x61\x1\x63\x1"+
+			"\x65\x1\x74\x2\x5F\x1\xFFFF\x1\x64\x1\xFFFF\x1\x74\x1\x66\x1\x30\x2\xFFFF"+
+			"\x1\x5F\x1\x6E\x1\x63\x1\x30\x1\x73\x1\x30\x2\x74\x3\x30\x1\xFFFF\x2"+
+			"\x74\x1\x65\x1\xFFFF\x1\x30\x1\xFFFF\x2\x30\x3\xFFFF\x1\x30\x1\x61\x1"+
+			"\x30\x4\xFFFF\x1\x74\x1\xFFFF\x1\x69\x1\x6F\x1\x6E\x1\x30\x1\xFFFF";
+		private const string DFA7_maxS =
+			"\x1\x7D\x1\x6F\x4\xFFFF\x1\x6E\x1\x65\x1\x72\x1\x73\x1\x3D\x1\xFFFF\x1"+
+			"\x3D\x1\x73\x1\xFFFF\x1\x3D\x1\x6F\x1\xFFFF\x1\x76\x1\x79\x1\x6F\x1\x69"+
+			"\x1\x68\x1\x6F\x5\xFFFF\x1\x2F\x1\xFFFF\x1\x6F\x1\x52\x1\x41\x4\xFFFF"+
+			"\x1\x64\x1\x73\x1\x70\x1\x74\x1\x7A\x1\x6E\x1\x6F\x1\x73\x1\x65\x1\x6E"+
+			"\x4\xFFFF\x1\x7A\x2\xFFFF\x1\x6D\x1\x6C\x1\x65\x1\x73\x1\x72\x1\x73\x1"+
+			"\x70\x1\x75\x1\x69\x1\x67\x1\x69\x1\x72\x1\x6C\x3\xFFFF\x1\x6F\x1\x55"+
+			"\x1\x4C\x1\x75\x1\x73\x1\x6C\x1\x65\x1\xFFFF\x1\x65\x1\x76\x1\x74\x1"+
+			"\x73\x1\x74\x1\x6E\x1\xFFFF\x1\x6D\x1\x6C\x1\x6E\x1\x65\x1\x6F\x1\x6B"+
+			"\x2\x65\x1\x64\x1\x6E\x1\x6C\x1\x7A\x1\x73\x1\x6C\x1\x45\x1\x53\x1\x6C"+
+			"\x1\x61\x1\x65\x2\x72\x1\x69\x2\x7A\x1\x38\x1\x63\x1\x61\x1\x7A\x1\x74"+
+			"\x1\x7A\x1\x72\x1\x7A\x1\x64\x2\x7A\x1\x61\x1\x65\x1\xFFFF\x1\x65\x2"+
+			"\x7A\x1\x45\x1\x65\x1\x67\x1\x6D\x1\x66\x1\x69\x1\x64\x2\xFFFF\x1\x5F"+
+			"\x1\x36\x1\x32\x1\x7A\x1\x6E\x1\xFFFF\x1\x7A\x1\xFFFF\x1\x5F\x1\xFFFF"+
+			"\x1\x65\x2\xFFFF\x1\x6C\x2\x7A\x1\xFFFF\x2\x7A\x2\x65\x1\x61\x1\x63\x1"+
+			"\x65\x1\x74\x2\x5F\x1\xFFFF\x1\x64\x1\xFFFF\x1\x74\x1\x66\x1\x7A\x2\xFFFF"+
+			"\x1\x5F\x1\x6E\x1\x63\x1\x7A\x1\x73\x1\x7A\x2\x74\x3\x7A\x1\xFFFF\x2"+
+			"\x74\x1\x65\x1\xFFFF\x1\x7A\x1\xFFFF\x2\x7A\x3\xFFFF\x1\x7A\x1\x61\x1"+
+			"\x7A\x4\xFFFF\x1\x74\x1\xFFFF\x1\x69\x1\x6F\x1\x6E\x1\x7A\x1\xFFFF";
+		private const string DFA7_acceptS =
+			"\x2\xFFFF\x1\x2\x1\x3\x1\x4\x1\x5\x5\xFFFF\x1\xC\x2\xFFFF\x1\xF\x2\xFFFF"+
+			"\x1\x12\x6\xFFFF\x1\x1E\x1\x1F\x1\x21\x1\x24\x1\x25\x1\xFFFF\x1\x27\x3"+
+			"\xFFFF\x1\x30\x1\x31\x1\x32\x1\x33\xA\xFFFF\x1\x22\x1\xB\x1\x23\x1\xD"+
+			"\x1\xFFFF\x1\x20\x1\x10\xD\xFFFF\x1\x34\x1\x35\x1\x26\x7\xFFFF\x1\x1A"+
+			"\x6\xFFFF\x1\xE\x25\xFFFF\x1\x1D\xA\xFFFF\x1\x19\x1\x9\x5\xFFFF\x1\x17"+
+			"\x1\xFFFF\x1\x1B\x1\xFFFF\x1\x15\x1\xFFFF\x1\x2F\x1\x16\x3\xFFFF\x1\x2E"+
+			"\xA\xFFFF\x1\x13\x1\xFFFF\x1\x14\x3\xFFFF\x1\x1C\x1\x1\xB\xFFFF\x1\x18"+
+			"\x3\xFFFF\x1\x7\x1\xFFFF\x1\x28\x2\xFFFF\x1\x11\x1\x2B\x1\x2C\x3\xFFFF"+
+			"\x1\x8\x1\x29\x1\x2A\x1\x2D\x1\xFFFF\x1\xA\x4\xFFFF\x1\x6";
+		private const string DFA7_specialS =
+			"\xD0\xFFFF}>";
+		private static readonly string[] DFA7_transitionS =
+			{
+				"\x2\x25\x2\xFFFF\x1\x25\x12\xFFFF\x1\x25\x1\x1A\x3\xFFFF\x1\x1E\x1\x19"+
+				"\x1\xFFFF\x1\x2\x1\x3\x1\x24\x1\x1B\x1\xB\x1\x1C\x1\x11\x1\x1D\xA\x23"+
+				"\x1\xFFFF\x1\xE\x1\xA\x1\xF\x1\xC\x2\xFFFF\x5\x22\x1\x21\xD\x22\x1\x20"+
+				"\x6\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1\xD\x1\x1F\x1\x10\x1\x22\x1\x12\x1"+
+				"\x17\x1\x7\x1\x22\x1\x6\x3\x22\x1\x1\x2\x22\x1\x8\x2\x22\x1\x15\x1\x13"+
+				"\x1\x9\x1\x14\x1\x16\x3\x22\x1\x4\x1\x18\x1\x5",
+				"\x1\x27\x9\xFFFF\x1\x26",
+				"",
+				"",
+				"",
+				"",
+				"\x1\x2A\x6\xFFFF\x1\x28\x1\x29",
+				"\x1\x2B",
+				"\x1\x2D\x2\xFFFF\x1\x2C",
+				"\x1\x2F\x9\xFFFF\x1\x2E",
+				"\x1\x30",
+				"",
+				"\x1\x32",
+				"\x1\x34",
+				"",
+				"\x1\x35",
+				"\x1\x38\xD\xFFFF\x1\x37",
+				"",
+				"\x1\x3A\x5\xFFFF\x1\x3B\x3\xFFFF\x1\x39",
+				"\x1\x3C\x10\xFFFF\x1\x3E\x6\xFFFF\x1\x3D",
+				"\x1\x3F",
+				"\x1\x40",
+				"\x1\x41",
+				"\x1\x43\xD\xFFFF\x1\x42",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"\x1\x44\x4\xFFFF\x1\x45",
+				"",
+				"\x1\x47",
+				"\x1\x48",
+				"\x1\x49",
+				"",
+				"",
+				"",
+				"",
+				"\x1\x4A",
+				"\x1\x4B",
+				"\x1\x4C",
+				"\x1\x4D",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\x4F",
+				"\x1\x50",
+				"\x1\x51",
+				"\x1\x52",
+				"\x1\x53",
+				"",
+				"",
+				"",
+				"",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x18\x22\x1\x54\x1"+
+				"\x22",
+				"",
+				"",
+				"\x1\x56",
+				"\x1\x57",
+				"\x1\x58",
+				"\x1\x59",
+				"\x1\x5A",
+				"\x1\x5B",
+				"\x1\x5C",
+				"\x1\x5D",
+				"\x1\x5E",
+				"\x1\x5F",
+				"\x1\x60",
+				"\x1\x61",
+				"\x1\x62",
+				"",
+				"",
+				"",
+				"\x1\x63",
+				"\x1\x64",
+				"\x1\x65",
+				"\x1\x66",
+				"\x1\x67",
+				"\x1\x68",
+				"\x1\x69",
+				"",
+				"\x1\x6A",
+				"\x1\x6B",
+				"\x1\x6C",
+				"\x1\x6D",
+				"\x1\x6E",
+				"\x1\x6F",
+				"",
+				"\x1\x70",
+				"\x1\x71",
+				"\x1\x72",
+				"\x1\x73",
+				"\x1\x74",
+				"\x1\x75",
+				"\x1\x76",
+				"\x1\x77",
+				"\x1\x78",
+				"\x1\x79",
+				"\x1\x7A",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\x7C",
+				"\x1\x7D",
+				"\x1\x7E",
+				"\x1\x7F",
+				"\x1\x80",
+				"\x1\x81",
+				"\x1\x82",
+				"\x1\x83",
+				"\x1\x84",
+				"\x1\x85",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\x89\x1\xFFFF\x1\x8A\x4\xFFFF\x1\x88",
+				"\x1\x8B",
+				"\x1\x8C",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\x8E",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\x90",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\x92",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\x95",
+				"\x1\x96",
+				"",
+				"\x1\x97",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\x99",
+				"\x1\x9A",
+				"\x1\x9B",
+				"\x1\x9C",
+				"\x1\x9D",
+				"\x1\x9E",
+				"\x1\x9F",
+				"",
+				"",
+				"\x1\xA0",
+				"\x1\xA1",
+				"\x1\xA2",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\xA4",
+				"",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"",
+				"\x1\xA6",
+				"",
+				"\x1\xA7",
+				"",
+				"",
+				"\x1\xA8",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\xAB",
+				"\x1\xAC",
+				"\x1\xAD",
+				"\x1\xAE",
+				"\x1\xAF",
+				"\x1\xB0",
+				"\x1\xB1",
+				"\x1\xB2",
+				"",
+				"\x1\xB3",
+				"",
+				"\x1\xB4",
+				"\x1\xB5",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"",
+				"",
+				"\x1\xB7",
+				"\x1\xB8",
+				"\x1\xB9",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\xBB",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\xBD",
+				"\x1\xBE",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"",
+				"\x1\xC2",
+				"\x1\xC3",
+				"\x1\xC4",
+				"",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"",
+				"",
+				"",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"\x1\xC9",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				"",
+				"",
+				"",
+				"",
+				"\x1\xCB",
+				"",
+				"\x1\xCC",
+				"\x1\xCD",
+				"\x1\xCE",
+				"\xA\x22\x7\xFFFF\x1A\x22\x4\xFFFF\x1\x22\x1\xFFFF\x1A\x22",
+				""
+			};
+
+		private static readonly short[] DFA7_eot = DFA.UnpackEncodedString(DFA7_eotS);
+		private static readonly short[] DFA7_eof = DFA.UnpackEncodedString(DFA7_eofS);
+		private static readonly char[] DFA7_min = DFA.UnpackEncodedStringToUnsignedChars(DFA7_minS);
+		private static readonly char[] DFA7_max = DFA.UnpackEncodedStringToUnsignedChars(DFA7_maxS);
+		private static readonly short[] DFA7_accept = DFA.UnpackEncodedString(DFA7_acceptS);
+		private static readonly short[] DFA7_special = DFA.UnpackEncodedString(DFA7_specialS);
+		private static readonly short[][] DFA7_transition;
+
+		static DFA7()
+		{
+			int numStates = DFA7_transitionS.Length;
+			DFA7_transition = new short[numStates][];
+			for ( int i=0; i < numStates; i++ )
+			{
+				DFA7_transition[i] = DFA.UnpackEncodedString(DFA7_transitionS[i]);
+			}
+		}
+
+		public DFA7( BaseRecognizer recognizer )
+		{
+			this.recognizer = recognizer;
+			this.decisionNumber = 7;
+			this.eot = DFA7_eot;
+			this.eof = DFA7_eof;
+			this.min = DFA7_min;
+			this.max = DFA7_max;
+			this.accept = DFA7_accept;
+			this.special = DFA7_special;
+			this.transition = DFA7_transition;
+		}
+
+		public override string Description { get { return "1:1: Tokens : ( T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | T__91 | T__92 | T__93 | T__94 | T__95 | T__96 | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | T__106 | BOOL | VAR | INT | POINTER | WS | COMMENT | LINE_COMMENT );"; } }
+
+		public override void Error(NoViableAltException nvae)
+		{
+			DebugRecognitionException(nvae);
+		}
+	}
+
 
 	#endregion
 

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 NCCompTree.g 2026-12-13 13:01:20
+// $ANTLR 3.5.3 NCCompTree.g 2026-12-13 13:02:49
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -204,7 +204,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_expr();
 	partial void LeaveRule_expr();
 	// $ANTLR start "expr"
-	// NCCompTree.g:57:8: public expr : ( 'module' compNameExpr ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}' -> ^( COMPONENT_NODE compNameExpr ( interfaceExpr )* ( compBlockExpr )* ) | 'generic' 'module' compNameExpr '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}' -> ^( GENERIC_COMPONENT_NODE compNameExpr ( argumentListExpr )? ( interfaceExpr )* ( compBlockExpr )* ) );
+	// NCCompTree.g:58:8: public expr : ( 'module' compNameExpr ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}' -> ^( COMPONENT_NODE compNameExpr ( interfaceExpr )* ( compBlockExpr )* ) | 'generic' 'module' compNameExpr '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}' -> ^( GENERIC_COMPONENT_NODE compNameExpr ( argumentListExpr )? ( interfaceExpr )* ( compBlockExpr )* ) );
 	[GrammarRule("expr")]
 	public AstParserRuleReturnScope<CommonTree, IToken> expr()
 	{
@@ -271,12 +271,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_interfaceExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceExpr");
 		RewriteRuleSubtreeStream stream_compBlockExpr=new RewriteRuleSubtreeStream(adaptor,"rule compBlockExpr");
 		try { DebugEnterRule(GrammarFileName, "expr");
-		DebugLocation(57, 4);
+		DebugLocation(58, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 1)) { return retval; }
 
-			// NCCompTree.g:58:5: ( 'module' compNameExpr ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}' -> ^( COMPONENT_NODE compNameExpr ( interfaceExpr )* ( compBlockExpr )* ) | 'generic' 'module' compNameExpr '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}' -> ^( GENERIC_COMPONENT_NODE compNameExpr ( argumentListExpr )? ( interfaceExpr )* ( compBlockExpr )* ) )
+			// NCCompTree.g:59:5: ( 'module' compNameExpr ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}' -> ^( COMPONENT_NODE compNameExpr ( interfaceExpr )* ( compBlockExpr )* ) | 'generic' 'module' compNameExpr '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}' -> ^( GENERIC_COMPONENT_NODE compNameExpr ( argumentListExpr )? ( interfaceExpr )* ( compBlockExpr )* ) )
 			int alt7=2;
 			try { DebugEnterDecision(7, false);
 			int LA7_1 = input.LA(1);
@@ -301,20 +301,20 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:58:7: 'module' compNameExpr ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}'
+				// NCCompTree.g:59:7: 'module' compNameExpr ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}'
 				{
-				DebugLocation(58, 7);
-				string_literal1=(IToken)Match(input,61,Follow._61_in_expr130); if (state.failed) return retval; 
+				DebugLocation(59, 7);
+				string_literal1=(IToken)Match(input,61,Follow._61_in_expr131); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_61.Add(string_literal1);
 
-				DebugLocation(58, 16);
-				PushFollow(Follow._compNameExpr_in_expr132);
+				DebugLocation(59, 16);
+				PushFollow(Follow._compNameExpr_in_expr133);
 				compNameExpr2=compNameExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_compNameExpr.Add(compNameExpr2.Tree);
-				DebugLocation(58, 29);
-				// NCCompTree.g:58:29: ( '(' ')' )?
+				DebugLocation(59, 29);
+				// NCCompTree.g:59:29: ( '(' ')' )?
 				int alt1=2;
 				try { DebugEnterSubRule(1);
 				try { DebugEnterDecision(1, false);
@@ -329,14 +329,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:58:31: '(' ')'
+					// NCCompTree.g:59:31: '(' ')'
 					{
-					DebugLocation(58, 31);
-					char_literal3=(IToken)Match(input,62,Follow._62_in_expr136); if (state.failed) return retval; 
+					DebugLocation(59, 31);
+					char_literal3=(IToken)Match(input,62,Follow._62_in_expr137); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_62.Add(char_literal3);
 
-					DebugLocation(58, 35);
-					char_literal4=(IToken)Match(input,63,Follow._63_in_expr138); if (state.failed) return retval; 
+					DebugLocation(59, 35);
+					char_literal4=(IToken)Match(input,63,Follow._63_in_expr139); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_63.Add(char_literal4);
 
 
@@ -346,12 +346,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(1); }
 
-				DebugLocation(58, 42);
-				char_literal5=(IToken)Match(input,64,Follow._64_in_expr143); if (state.failed) return retval; 
+				DebugLocation(59, 42);
+				char_literal5=(IToken)Match(input,64,Follow._64_in_expr144); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal5);
 
-				DebugLocation(58, 46);
-				// NCCompTree.g:58:46: ( interfaceExpr )*
+				DebugLocation(59, 46);
+				// NCCompTree.g:59:46: ( interfaceExpr )*
 				try { DebugEnterSubRule(2);
 				while (true)
 				{
@@ -370,10 +370,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:58:46: interfaceExpr
+						// NCCompTree.g:59:46: interfaceExpr
 						{
-						DebugLocation(58, 46);
-						PushFollow(Follow._interfaceExpr_in_expr145);
+						DebugLocation(59, 46);
+						PushFollow(Follow._interfaceExpr_in_expr146);
 						interfaceExpr6=interfaceExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -392,20 +392,20 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(2); }
 
-				DebugLocation(58, 61);
-				char_literal7=(IToken)Match(input,65,Follow._65_in_expr148); if (state.failed) return retval; 
+				DebugLocation(59, 61);
+				char_literal7=(IToken)Match(input,65,Follow._65_in_expr149); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal7);
 
-				DebugLocation(58, 65);
-				string_literal8=(IToken)Match(input,66,Follow._66_in_expr150); if (state.failed) return retval; 
+				DebugLocation(59, 65);
+				string_literal8=(IToken)Match(input,66,Follow._66_in_expr151); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_66.Add(string_literal8);
 
-				DebugLocation(58, 82);
-				char_literal9=(IToken)Match(input,64,Follow._64_in_expr152); if (state.failed) return retval; 
+				DebugLocation(59, 82);
+				char_literal9=(IToken)Match(input,64,Follow._64_in_expr153); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal9);
 
-				DebugLocation(58, 86);
-				// NCCompTree.g:58:86: ( compBlockExpr )*
+				DebugLocation(59, 86);
+				// NCCompTree.g:59:86: ( compBlockExpr )*
 				try { DebugEnterSubRule(3);
 				while (true)
 				{
@@ -424,10 +424,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:58:86: compBlockExpr
+						// NCCompTree.g:59:86: compBlockExpr
 						{
-						DebugLocation(58, 86);
-						PushFollow(Follow._compBlockExpr_in_expr154);
+						DebugLocation(59, 86);
+						PushFollow(Follow._compBlockExpr_in_expr155);
 						compBlockExpr10=compBlockExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -446,8 +446,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(3); }
 
-				DebugLocation(58, 101);
-				char_literal11=(IToken)Match(input,65,Follow._65_in_expr157); if (state.failed) return retval; 
+				DebugLocation(59, 101);
+				char_literal11=(IToken)Match(input,65,Follow._65_in_expr158); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal11);
 
 
@@ -465,31 +465,31 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 59:7: -> ^( COMPONENT_NODE compNameExpr ( interfaceExpr )* ( compBlockExpr )* )
+				// 60:7: -> ^( COMPONENT_NODE compNameExpr ( interfaceExpr )* ( compBlockExpr )* )
 				{
-					DebugLocation(59, 10);
-					// NCCompTree.g:59:10: ^( COMPONENT_NODE compNameExpr ( interfaceExpr )* ( compBlockExpr )* )
+					DebugLocation(60, 10);
+					// NCCompTree.g:60:10: ^( COMPONENT_NODE compNameExpr ( interfaceExpr )* ( compBlockExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(59, 12);
+					DebugLocation(60, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMPONENT_NODE, "COMPONENT_NODE"), root_1);
 
-					DebugLocation(59, 27);
+					DebugLocation(60, 27);
 					adaptor.AddChild(root_1, stream_compNameExpr.NextTree());
-					DebugLocation(59, 40);
-					// NCCompTree.g:59:40: ( interfaceExpr )*
+					DebugLocation(60, 40);
+					// NCCompTree.g:60:40: ( interfaceExpr )*
 					while ( stream_interfaceExpr.HasNext )
 					{
-						DebugLocation(59, 40);
+						DebugLocation(60, 40);
 						adaptor.AddChild(root_1, stream_interfaceExpr.NextTree());
 
 					}
 					stream_interfaceExpr.Reset();
-					DebugLocation(59, 55);
-					// NCCompTree.g:59:55: ( compBlockExpr )*
+					DebugLocation(60, 55);
+					// NCCompTree.g:60:55: ( compBlockExpr )*
 					while ( stream_compBlockExpr.HasNext )
 					{
-						DebugLocation(59, 55);
+						DebugLocation(60, 55);
 						adaptor.AddChild(root_1, stream_compBlockExpr.NextTree());
 
 					}
@@ -508,28 +508,28 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:60:7: 'generic' 'module' compNameExpr '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}'
+				// NCCompTree.g:61:7: 'generic' 'module' compNameExpr '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( compBlockExpr )* '}'
 				{
-				DebugLocation(60, 7);
-				string_literal12=(IToken)Match(input,67,Follow._67_in_expr185); if (state.failed) return retval; 
+				DebugLocation(61, 7);
+				string_literal12=(IToken)Match(input,67,Follow._67_in_expr186); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_67.Add(string_literal12);
 
-				DebugLocation(60, 17);
-				string_literal13=(IToken)Match(input,61,Follow._61_in_expr187); if (state.failed) return retval; 
+				DebugLocation(61, 17);
+				string_literal13=(IToken)Match(input,61,Follow._61_in_expr188); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_61.Add(string_literal13);
 
-				DebugLocation(60, 26);
-				PushFollow(Follow._compNameExpr_in_expr189);
+				DebugLocation(61, 26);
+				PushFollow(Follow._compNameExpr_in_expr190);
 				compNameExpr14=compNameExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_compNameExpr.Add(compNameExpr14.Tree);
-				DebugLocation(60, 39);
-				char_literal15=(IToken)Match(input,62,Follow._62_in_expr191); if (state.failed) return retval; 
+				DebugLocation(61, 39);
+				char_literal15=(IToken)Match(input,62,Follow._62_in_expr192); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal15);
 
-				DebugLocation(60, 43);
-				// NCCompTree.g:60:43: ( argumentListExpr )?
+				DebugLocation(61, 43);
+				// NCCompTree.g:61:43: ( argumentListExpr )?
 				int alt4=2;
 				try { DebugEnterSubRule(4);
 				try { DebugEnterDecision(4, false);
@@ -544,10 +544,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:60:43: argumentListExpr
+					// NCCompTree.g:61:43: argumentListExpr
 					{
-					DebugLocation(60, 43);
-					PushFollow(Follow._argumentListExpr_in_expr193);
+					DebugLocation(61, 43);
+					PushFollow(Follow._argumentListExpr_in_expr194);
 					argumentListExpr16=argumentListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -559,16 +559,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(4); }
 
-				DebugLocation(60, 61);
-				char_literal17=(IToken)Match(input,63,Follow._63_in_expr196); if (state.failed) return retval; 
+				DebugLocation(61, 61);
+				char_literal17=(IToken)Match(input,63,Follow._63_in_expr197); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal17);
 
-				DebugLocation(60, 65);
-				char_literal18=(IToken)Match(input,64,Follow._64_in_expr198); if (state.failed) return retval; 
+				DebugLocation(61, 65);
+				char_literal18=(IToken)Match(input,64,Follow._64_in_expr199); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal18);
 
-				DebugLocation(60, 69);
-				// NCCompTree.g:60:69: ( interfaceExpr )*
+				DebugLocation(61, 69);
+				// NCCompTree.g:61:69: ( interfaceExpr )*
 				try { DebugEnterSubRule(5);
 				while (true)
 				{
@@ -587,10 +587,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:60:69: interfaceExpr
+						// NCCompTree.g:61:69: interfaceExpr
 						{
-						DebugLocation(60, 69);
-						PushFollow(Follow._interfaceExpr_in_expr200);
+						DebugLocation(61, 69);
+						PushFollow(Follow._interfaceExpr_in_expr201);
 						interfaceExpr19=interfaceExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -609,20 +609,20 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(5); }
 
-				DebugLocation(60, 84);
-				char_literal20=(IToken)Match(input,65,Follow._65_in_expr203); if (state.failed) return retval; 
+				DebugLocation(61, 84);
+				char_literal20=(IToken)Match(input,65,Follow._65_in_expr204); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal20);
 
-				DebugLocation(60, 88);
-				string_literal21=(IToken)Match(input,66,Follow._66_in_expr205); if (state.failed) return retval; 
+				DebugLocation(61, 88);
+				string_literal21=(IToken)Match(input,66,Follow._66_in_expr206); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_66.Add(string_literal21);
 
-				DebugLocation(60, 105);
-				char_literal22=(IToken)Match(input,64,Follow._64_in_expr207); if (state.failed) return retval; 
+				DebugLocation(61, 105);
+				char_literal22=(IToken)Match(input,64,Follow._64_in_expr208); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal22);
 
-				DebugLocation(60, 109);
-				// NCCompTree.g:60:109: ( compBlockExpr )*
+				DebugLocation(61, 109);
+				// NCCompTree.g:61:109: ( compBlockExpr )*
 				try { DebugEnterSubRule(6);
 				while (true)
 				{
@@ -641,10 +641,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:60:109: compBlockExpr
+						// NCCompTree.g:61:109: compBlockExpr
 						{
-						DebugLocation(60, 109);
-						PushFollow(Follow._compBlockExpr_in_expr209);
+						DebugLocation(61, 109);
+						PushFollow(Follow._compBlockExpr_in_expr210);
 						compBlockExpr23=compBlockExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -663,8 +663,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(6); }
 
-				DebugLocation(60, 124);
-				char_literal24=(IToken)Match(input,65,Follow._65_in_expr212); if (state.failed) return retval; 
+				DebugLocation(61, 124);
+				char_literal24=(IToken)Match(input,65,Follow._65_in_expr213); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal24);
 
 
@@ -682,40 +682,40 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 61:7: -> ^( GENERIC_COMPONENT_NODE compNameExpr ( argumentListExpr )? ( interfaceExpr )* ( compBlockExpr )* )
+				// 62:7: -> ^( GENERIC_COMPONENT_NODE compNameExpr ( argumentListExpr )? ( interfaceExpr )* ( compBlockExpr )* )
 				{
-					DebugLocation(61, 10);
-					// NCCompTree.g:61:10: ^( GENERIC_COMPONENT_NODE compNameExpr ( argumentListExpr )? ( interfaceExpr )* ( compBlockExpr )* )
+					DebugLocation(62, 10);
+					// NCCompTree.g:62:10: ^( GENERIC_COMPONENT_NODE compNameExpr ( argumentListExpr )? ( interfaceExpr )* ( compBlockExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(61, 12);
+					DebugLocation(62, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(GENERIC_COMPONENT_NODE, "GENERIC_COMPONENT_NODE"), root_1);
 
-					DebugLocation(61, 35);
+					DebugLocation(62, 35);
 					adaptor.AddChild(root_1, stream_compNameExpr.NextTree());
-					DebugLocation(61, 48);
-					// NCCompTree.g:61:48: ( argumentListExpr )?
+					DebugLocation(62, 48);
+					// NCCompTree.g:62:48: ( argumentListExpr )?
 					if (stream_argumentListExpr.HasNext)
 					{
-						DebugLocation(61, 48);
+						DebugLocation(62, 48);
 						adaptor.AddChild(root_1, stream_argumentListExpr.NextTree());
 
 					}
 					stream_argumentListExpr.Reset();
-					DebugLocation(61, 66);
-					// NCCompTree.g:61:66: ( interfaceExpr )*
+					DebugLocation(62, 66);
+					// NCCompTree.g:62:66: ( interfaceExpr )*
 					while ( stream_interfaceExpr.HasNext )
 					{
-						DebugLocation(61, 66);
+						DebugLocation(62, 66);
 						adaptor.AddChild(root_1, stream_interfaceExpr.NextTree());
 
 					}
 					stream_interfaceExpr.Reset();
-					DebugLocation(61, 81);
-					// NCCompTree.g:61:81: ( compBlockExpr )*
+					DebugLocation(62, 81);
+					// NCCompTree.g:62:81: ( compBlockExpr )*
 					while ( stream_compBlockExpr.HasNext )
 					{
-						DebugLocation(61, 81);
+						DebugLocation(62, 81);
 						adaptor.AddChild(root_1, stream_compBlockExpr.NextTree());
 
 					}
@@ -755,7 +755,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 1, expr_StartIndex); }
 
 		}
-		DebugLocation(62, 4);
+		DebugLocation(63, 4);
 		} finally { DebugExitRule(GrammarFileName, "expr"); }
 		return retval;
 
@@ -765,7 +765,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_compNameExpr();
 	partial void LeaveRule_compNameExpr();
 	// $ANTLR start "compNameExpr"
-	// NCCompTree.g:64:1: compNameExpr : VAR -> ^( COMPONENT_NAME_NODE VAR ) ;
+	// NCCompTree.g:65:1: compNameExpr : VAR -> ^( COMPONENT_NAME_NODE VAR ) ;
 	[GrammarRule("compNameExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> compNameExpr()
 	{
@@ -783,17 +783,17 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		CommonTree VAR25_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		try { DebugEnterRule(GrammarFileName, "compNameExpr");
-		DebugLocation(64, 4);
+		DebugLocation(65, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 2)) { return retval; }
 
-			// NCCompTree.g:65:5: ( VAR -> ^( COMPONENT_NAME_NODE VAR ) )
+			// NCCompTree.g:66:5: ( VAR -> ^( COMPONENT_NAME_NODE VAR ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:65:7: VAR
+			// NCCompTree.g:66:7: VAR
 			{
-			DebugLocation(65, 7);
-			VAR25=(IToken)Match(input,VAR,Follow._VAR_in_compNameExpr252); if (state.failed) return retval; 
+			DebugLocation(66, 7);
+			VAR25=(IToken)Match(input,VAR,Follow._VAR_in_compNameExpr253); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR25);
 
 
@@ -811,16 +811,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 65:11: -> ^( COMPONENT_NAME_NODE VAR )
+			// 66:11: -> ^( COMPONENT_NAME_NODE VAR )
 			{
-				DebugLocation(65, 14);
-				// NCCompTree.g:65:14: ^( COMPONENT_NAME_NODE VAR )
+				DebugLocation(66, 14);
+				// NCCompTree.g:66:14: ^( COMPONENT_NAME_NODE VAR )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(65, 16);
+				DebugLocation(66, 16);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMPONENT_NAME_NODE, "COMPONENT_NAME_NODE"), root_1);
 
-				DebugLocation(65, 36);
+				DebugLocation(66, 36);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -855,7 +855,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 2, compNameExpr_StartIndex); }
 
 		}
-		DebugLocation(66, 4);
+		DebugLocation(67, 4);
 		} finally { DebugExitRule(GrammarFileName, "compNameExpr"); }
 		return retval;
 
@@ -865,7 +865,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceExpr();
 	partial void LeaveRule_interfaceExpr();
 	// $ANTLR start "interfaceExpr"
-	// NCCompTree.g:68:1: interfaceExpr : ( provideExpr | usesExpr | provideListExpr | useListExpr );
+	// NCCompTree.g:69:1: interfaceExpr : ( provideExpr | usesExpr | provideListExpr | useListExpr );
 	[GrammarRule("interfaceExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceExpr()
 	{
@@ -884,12 +884,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		AstParserRuleReturnScope<CommonTree, IToken> useListExpr29 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		try { DebugEnterRule(GrammarFileName, "interfaceExpr");
-		DebugLocation(68, 4);
+		DebugLocation(69, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 3)) { return retval; }
 
-			// NCCompTree.g:69:5: ( provideExpr | usesExpr | provideListExpr | useListExpr )
+			// NCCompTree.g:70:5: ( provideExpr | usesExpr | provideListExpr | useListExpr )
 			int alt8=4;
 			try { DebugEnterDecision(8, false);
 			int LA8_1 = input.LA(1);
@@ -946,12 +946,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:69:7: provideExpr
+				// NCCompTree.g:70:7: provideExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(69, 7);
-				PushFollow(Follow._provideExpr_in_interfaceExpr277);
+				DebugLocation(70, 7);
+				PushFollow(Follow._provideExpr_in_interfaceExpr278);
 				provideExpr26=provideExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -961,12 +961,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:70:7: usesExpr
+				// NCCompTree.g:71:7: usesExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(70, 7);
-				PushFollow(Follow._usesExpr_in_interfaceExpr285);
+				DebugLocation(71, 7);
+				PushFollow(Follow._usesExpr_in_interfaceExpr286);
 				usesExpr27=usesExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -976,12 +976,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCCompTree.g:71:7: provideListExpr
+				// NCCompTree.g:72:7: provideListExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(71, 7);
-				PushFollow(Follow._provideListExpr_in_interfaceExpr293);
+				DebugLocation(72, 7);
+				PushFollow(Follow._provideListExpr_in_interfaceExpr294);
 				provideListExpr28=provideListExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -991,12 +991,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCCompTree.g:72:7: useListExpr
+				// NCCompTree.g:73:7: useListExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(72, 7);
-				PushFollow(Follow._useListExpr_in_interfaceExpr301);
+				DebugLocation(73, 7);
+				PushFollow(Follow._useListExpr_in_interfaceExpr302);
 				useListExpr29=useListExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -1027,7 +1027,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 3, interfaceExpr_StartIndex); }
 
 		}
-		DebugLocation(73, 4);
+		DebugLocation(74, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceExpr"); }
 		return retval;
 
@@ -1037,7 +1037,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_provideListExpr();
 	partial void LeaveRule_provideListExpr();
 	// $ANTLR start "provideListExpr"
-	// NCCompTree.g:75:1: provideListExpr : 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) ;
+	// NCCompTree.g:76:1: provideListExpr : 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) ;
 	[GrammarRule("provideListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> provideListExpr()
 	{
@@ -1063,25 +1063,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
 		RewriteRuleSubtreeStream stream_interfaceDefExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceDefExpr");
 		try { DebugEnterRule(GrammarFileName, "provideListExpr");
-		DebugLocation(75, 4);
+		DebugLocation(76, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 4)) { return retval; }
 
-			// NCCompTree.g:76:5: ( 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) )
+			// NCCompTree.g:77:5: ( 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:76:7: 'provides' '{' ( interfaceDefExpr )+ '}'
+			// NCCompTree.g:77:7: 'provides' '{' ( interfaceDefExpr )+ '}'
 			{
-			DebugLocation(76, 7);
-			string_literal30=(IToken)Match(input,68,Follow._68_in_provideListExpr318); if (state.failed) return retval; 
+			DebugLocation(77, 7);
+			string_literal30=(IToken)Match(input,68,Follow._68_in_provideListExpr319); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_68.Add(string_literal30);
 
-			DebugLocation(76, 18);
-			char_literal31=(IToken)Match(input,64,Follow._64_in_provideListExpr320); if (state.failed) return retval; 
+			DebugLocation(77, 18);
+			char_literal31=(IToken)Match(input,64,Follow._64_in_provideListExpr321); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_64.Add(char_literal31);
 
-			DebugLocation(76, 22);
-			// NCCompTree.g:76:22: ( interfaceDefExpr )+
+			DebugLocation(77, 22);
+			// NCCompTree.g:77:22: ( interfaceDefExpr )+
 			int cnt9=0;
 			try { DebugEnterSubRule(9);
 			while (true)
@@ -1101,10 +1101,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:76:22: interfaceDefExpr
+					// NCCompTree.g:77:22: interfaceDefExpr
 					{
-					DebugLocation(76, 22);
-					PushFollow(Follow._interfaceDefExpr_in_provideListExpr322);
+					DebugLocation(77, 22);
+					PushFollow(Follow._interfaceDefExpr_in_provideListExpr323);
 					interfaceDefExpr32=interfaceDefExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1129,8 +1129,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(9); }
 
-			DebugLocation(76, 40);
-			char_literal33=(IToken)Match(input,65,Follow._65_in_provideListExpr325); if (state.failed) return retval; 
+			DebugLocation(77, 40);
+			char_literal33=(IToken)Match(input,65,Follow._65_in_provideListExpr326); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_65.Add(char_literal33);
 
 
@@ -1148,23 +1148,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 76:44: -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
+			// 77:44: -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
 			{
-				DebugLocation(76, 47);
-				// NCCompTree.g:76:47: ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
+				DebugLocation(77, 47);
+				// NCCompTree.g:77:47: ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(76, 49);
+				DebugLocation(77, 49);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PROVIDE_LIST_NODE, "PROVIDE_LIST_NODE"), root_1);
 
-				DebugLocation(76, 67);
+				DebugLocation(77, 67);
 				if (!(stream_interfaceDefExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_interfaceDefExpr.HasNext )
 				{
-					DebugLocation(76, 67);
+					DebugLocation(77, 67);
 					adaptor.AddChild(root_1, stream_interfaceDefExpr.NextTree());
 
 				}
@@ -1202,7 +1202,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 4, provideListExpr_StartIndex); }
 
 		}
-		DebugLocation(77, 4);
+		DebugLocation(78, 4);
 		} finally { DebugExitRule(GrammarFileName, "provideListExpr"); }
 		return retval;
 
@@ -1212,7 +1212,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_useListExpr();
 	partial void LeaveRule_useListExpr();
 	// $ANTLR start "useListExpr"
-	// NCCompTree.g:79:1: useListExpr : 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) ;
+	// NCCompTree.g:80:1: useListExpr : 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) ;
 	[GrammarRule("useListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> useListExpr()
 	{
@@ -1238,25 +1238,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
 		RewriteRuleSubtreeStream stream_interfaceDefExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceDefExpr");
 		try { DebugEnterRule(GrammarFileName, "useListExpr");
-		DebugLocation(79, 4);
+		DebugLocation(80, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 5)) { return retval; }
 
-			// NCCompTree.g:80:5: ( 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) )
+			// NCCompTree.g:81:5: ( 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:80:7: 'uses' '{' ( interfaceDefExpr )+ '}'
+			// NCCompTree.g:81:7: 'uses' '{' ( interfaceDefExpr )+ '}'
 			{
-			DebugLocation(80, 7);
-			string_literal34=(IToken)Match(input,69,Follow._69_in_useListExpr351); if (state.failed) return retval; 
+			DebugLocation(81, 7);
+			string_literal34=(IToken)Match(input,69,Follow._69_in_useListExpr352); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_69.Add(string_literal34);
 
-			DebugLocation(80, 14);
-			char_literal35=(IToken)Match(input,64,Follow._64_in_useListExpr353); if (state.failed) return retval; 
+			DebugLocation(81, 14);
+			char_literal35=(IToken)Match(input,64,Follow._64_in_useListExpr354); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_64.Add(char_literal35);
 
-			DebugLocation(80, 18);
-			// NCCompTree.g:80:18: ( interfaceDefExpr )+
+			DebugLocation(81, 18);
+			// NCCompTree.g:81:18: ( interfaceDefExpr )+
 			int cnt10=0;
 			try { DebugEnterSubRule(10);
 			while (true)
@@ -1276,10 +1276,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:80:18: interfaceDefExpr
+					// NCCompTree.g:81:18: interfaceDefExpr
 					{
-					DebugLocation(80, 18);
-					PushFollow(Follow._interfaceDefExpr_in_useListExpr355);
+					DebugLocation(81, 18);
+					PushFollow(Follow._interfaceDefExpr_in_useListExpr356);
 					interfaceDefExpr36=interfaceDefExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1304,8 +1304,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(10); }
 
-			DebugLocation(80, 36);
-			char_literal37=(IToken)Match(input,65,Follow._65_in_useListExpr358); if (state.failed) return retval; 
+			DebugLocation(81, 36);
+			char_literal37=(IToken)Match(input,65,Follow._65_in_useListExpr359); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_65.Add(char_literal37);
 
 
@@ -1323,23 +1323,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 80:40: -> ^( USE_LIST_NODE ( interfaceDefExpr )+ )
+			// 81:40: -> ^( USE_LIST_NODE ( interfaceDefExpr )+ )
 			{
-				DebugLocation(80, 43);
-				// NCCompTree.g:80:43: ^( USE_LIST_NODE ( interfaceDefExpr )+ )
+				DebugLocation(81, 43);
+				// NCCompTree.g:81:43: ^( USE_LIST_NODE ( interfaceDefExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(80, 45);
+				DebugLocation(81, 45);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(USE_LIST_NODE, "USE_LIST_NODE"), root_1);
 
-				DebugLocation(80, 59);
+				DebugLocation(81, 59);
 				if (!(stream_interfaceDefExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_interfaceDefExpr.HasNext )
 				{
-					DebugLocation(80, 59);
+					DebugLocation(81, 59);
 					adaptor.AddChild(root_1, stream_interfaceDefExpr.NextTree());
 
 				}
@@ -1377,7 +1377,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 5, useListExpr_StartIndex); }
 
 		}
-		DebugLocation(81, 4);
+		DebugLocation(82, 4);
 		} finally { DebugExitRule(GrammarFileName, "useListExpr"); }
 		return retval;
 
@@ -1387,7 +1387,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceDefExpr();
 	partial void LeaveRule_interfaceDefExpr();
 	// $ANTLR start "interfaceDefExpr"
-	// NCCompTree.g:83:1: interfaceDefExpr : 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
+	// NCCompTree.g:84:1: interfaceDefExpr : 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
 	[GrammarRule("interfaceDefExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceDefExpr()
 	{
@@ -1428,25 +1428,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleSubtreeStream stream_interfaceArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceArgExpr");
 		try { DebugEnterRule(GrammarFileName, "interfaceDefExpr");
-		DebugLocation(83, 4);
+		DebugLocation(84, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 6)) { return retval; }
 
-			// NCCompTree.g:84:5: ( 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
+			// NCCompTree.g:85:5: ( 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:84:7: 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
+			// NCCompTree.g:85:7: 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
 			{
-			DebugLocation(84, 7);
-			string_literal38=(IToken)Match(input,70,Follow._70_in_interfaceDefExpr384); if (state.failed) return retval; 
+			DebugLocation(85, 7);
+			string_literal38=(IToken)Match(input,70,Follow._70_in_interfaceDefExpr385); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_70.Add(string_literal38);
 
-			DebugLocation(84, 21);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr388); if (state.failed) return retval; 
+			DebugLocation(85, 21);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr389); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(84, 26);
-			// NCCompTree.g:84:26: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
+			DebugLocation(85, 26);
+			// NCCompTree.g:85:26: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
 			int alt12=2;
 			try { DebugEnterSubRule(12);
 			try { DebugEnterDecision(12, false);
@@ -1461,20 +1461,20 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:84:28: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
+				// NCCompTree.g:85:28: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
 				{
-				DebugLocation(84, 28);
-				char_literal39=(IToken)Match(input,71,Follow._71_in_interfaceDefExpr392); if (state.failed) return retval; 
+				DebugLocation(85, 28);
+				char_literal39=(IToken)Match(input,71,Follow._71_in_interfaceDefExpr393); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_71.Add(char_literal39);
 
-				DebugLocation(84, 32);
-				PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr394);
+				DebugLocation(85, 32);
+				PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr395);
 				interfaceArgExpr40=interfaceArgExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interfaceArgExpr.Add(interfaceArgExpr40.Tree);
-				DebugLocation(84, 49);
-				// NCCompTree.g:84:49: ( ',' interfaceArgExpr )*
+				DebugLocation(85, 49);
+				// NCCompTree.g:85:49: ( ',' interfaceArgExpr )*
 				try { DebugEnterSubRule(11);
 				while (true)
 				{
@@ -1493,14 +1493,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:84:51: ',' interfaceArgExpr
+						// NCCompTree.g:85:51: ',' interfaceArgExpr
 						{
-						DebugLocation(84, 51);
-						char_literal41=(IToken)Match(input,72,Follow._72_in_interfaceDefExpr398); if (state.failed) return retval; 
+						DebugLocation(85, 51);
+						char_literal41=(IToken)Match(input,72,Follow._72_in_interfaceDefExpr399); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_72.Add(char_literal41);
 
-						DebugLocation(84, 55);
-						PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr400);
+						DebugLocation(85, 55);
+						PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr401);
 						interfaceArgExpr42=interfaceArgExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -1519,8 +1519,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(11); }
 
-				DebugLocation(84, 75);
-				char_literal43=(IToken)Match(input,73,Follow._73_in_interfaceDefExpr405); if (state.failed) return retval; 
+				DebugLocation(85, 75);
+				char_literal43=(IToken)Match(input,73,Follow._73_in_interfaceDefExpr406); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_73.Add(char_literal43);
 
 
@@ -1530,8 +1530,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(12); }
 
-			DebugLocation(84, 82);
-			// NCCompTree.g:84:82: ( 'as' v2= VAR )?
+			DebugLocation(85, 82);
+			// NCCompTree.g:85:82: ( 'as' v2= VAR )?
 			int alt13=2;
 			try { DebugEnterSubRule(13);
 			try { DebugEnterDecision(13, false);
@@ -1546,14 +1546,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:84:84: 'as' v2= VAR
+				// NCCompTree.g:85:84: 'as' v2= VAR
 				{
-				DebugLocation(84, 84);
-				string_literal44=(IToken)Match(input,74,Follow._74_in_interfaceDefExpr412); if (state.failed) return retval; 
+				DebugLocation(85, 84);
+				string_literal44=(IToken)Match(input,74,Follow._74_in_interfaceDefExpr413); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_74.Add(string_literal44);
 
-				DebugLocation(84, 91);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr416); if (state.failed) return retval; 
+				DebugLocation(85, 91);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr417); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -1563,8 +1563,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(13); }
 
-			DebugLocation(84, 99);
-			char_literal45=(IToken)Match(input,75,Follow._75_in_interfaceDefExpr421); if (state.failed) return retval; 
+			DebugLocation(85, 99);
+			char_literal45=(IToken)Match(input,75,Follow._75_in_interfaceDefExpr422); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_75.Add(char_literal45);
 
 
@@ -1584,31 +1584,31 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 85:7: -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+			// 86:7: -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 			{
-				DebugLocation(85, 10);
-				// NCCompTree.g:85:10: ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+				DebugLocation(86, 10);
+				// NCCompTree.g:86:10: ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(85, 12);
+				DebugLocation(86, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERFACE_NODE, "INTERFACE_NODE"), root_1);
 
-				DebugLocation(85, 28);
+				DebugLocation(86, 28);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(85, 31);
-				// NCCompTree.g:85:31: ( interfaceArgExpr )*
+				DebugLocation(86, 31);
+				// NCCompTree.g:86:31: ( interfaceArgExpr )*
 				while ( stream_interfaceArgExpr.HasNext )
 				{
-					DebugLocation(85, 31);
+					DebugLocation(86, 31);
 					adaptor.AddChild(root_1, stream_interfaceArgExpr.NextTree());
 
 				}
 				stream_interfaceArgExpr.Reset();
-				DebugLocation(85, 50);
-				// NCCompTree.g:85:50: ( $v2)?
+				DebugLocation(86, 50);
+				// NCCompTree.g:86:50: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(85, 50);
+					DebugLocation(86, 50);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
@@ -1646,7 +1646,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 6, interfaceDefExpr_StartIndex); }
 
 		}
-		DebugLocation(86, 4);
+		DebugLocation(87, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceDefExpr"); }
 		return retval;
 
@@ -1656,7 +1656,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_provideExpr();
 	partial void LeaveRule_provideExpr();
 	// $ANTLR start "provideExpr"
-	// NCCompTree.g:88:1: provideExpr : 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROV_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
+	// NCCompTree.g:89:1: provideExpr : 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROV_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
 	[GrammarRule("provideExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> provideExpr()
 	{
@@ -1700,29 +1700,29 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleSubtreeStream stream_interfaceArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceArgExpr");
 		try { DebugEnterRule(GrammarFileName, "provideExpr");
-		DebugLocation(88, 4);
+		DebugLocation(89, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 7)) { return retval; }
 
-			// NCCompTree.g:89:5: ( 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROV_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
+			// NCCompTree.g:90:5: ( 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROV_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:89:7: 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
+			// NCCompTree.g:90:7: 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
 			{
-			DebugLocation(89, 7);
-			string_literal46=(IToken)Match(input,68,Follow._68_in_provideExpr460); if (state.failed) return retval; 
+			DebugLocation(90, 7);
+			string_literal46=(IToken)Match(input,68,Follow._68_in_provideExpr461); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_68.Add(string_literal46);
 
-			DebugLocation(89, 18);
-			string_literal47=(IToken)Match(input,70,Follow._70_in_provideExpr462); if (state.failed) return retval; 
+			DebugLocation(90, 18);
+			string_literal47=(IToken)Match(input,70,Follow._70_in_provideExpr463); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_70.Add(string_literal47);
 
-			DebugLocation(89, 32);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr466); if (state.failed) return retval; 
+			DebugLocation(90, 32);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr467); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(89, 37);
-			// NCCompTree.g:89:37: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
+			DebugLocation(90, 37);
+			// NCCompTree.g:90:37: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
 			int alt15=2;
 			try { DebugEnterSubRule(15);
 			try { DebugEnterDecision(15, false);
@@ -1737,20 +1737,20 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:89:39: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
+				// NCCompTree.g:90:39: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
 				{
-				DebugLocation(89, 39);
-				char_literal48=(IToken)Match(input,71,Follow._71_in_provideExpr470); if (state.failed) return retval; 
+				DebugLocation(90, 39);
+				char_literal48=(IToken)Match(input,71,Follow._71_in_provideExpr471); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_71.Add(char_literal48);
 
-				DebugLocation(89, 43);
-				PushFollow(Follow._interfaceArgExpr_in_provideExpr472);
+				DebugLocation(90, 43);
+				PushFollow(Follow._interfaceArgExpr_in_provideExpr473);
 				interfaceArgExpr49=interfaceArgExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interfaceArgExpr.Add(interfaceArgExpr49.Tree);
-				DebugLocation(89, 60);
-				// NCCompTree.g:89:60: ( ',' interfaceArgExpr )*
+				DebugLocation(90, 60);
+				// NCCompTree.g:90:60: ( ',' interfaceArgExpr )*
 				try { DebugEnterSubRule(14);
 				while (true)
 				{
@@ -1769,14 +1769,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:89:62: ',' interfaceArgExpr
+						// NCCompTree.g:90:62: ',' interfaceArgExpr
 						{
-						DebugLocation(89, 62);
-						char_literal50=(IToken)Match(input,72,Follow._72_in_provideExpr476); if (state.failed) return retval; 
+						DebugLocation(90, 62);
+						char_literal50=(IToken)Match(input,72,Follow._72_in_provideExpr477); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_72.Add(char_literal50);
 
-						DebugLocation(89, 66);
-						PushFollow(Follow._interfaceArgExpr_in_provideExpr478);
+						DebugLocation(90, 66);
+						PushFollow(Follow._interfaceArgExpr_in_provideExpr479);
 						interfaceArgExpr51=interfaceArgExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -1795,8 +1795,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(14); }
 
-				DebugLocation(89, 86);
-				char_literal52=(IToken)Match(input,73,Follow._73_in_provideExpr483); if (state.failed) return retval; 
+				DebugLocation(90, 86);
+				char_literal52=(IToken)Match(input,73,Follow._73_in_provideExpr484); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_73.Add(char_literal52);
 
 
@@ -1806,8 +1806,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(15); }
 
-			DebugLocation(89, 93);
-			// NCCompTree.g:89:93: ( 'as' v2= VAR )?
+			DebugLocation(90, 93);
+			// NCCompTree.g:90:93: ( 'as' v2= VAR )?
 			int alt16=2;
 			try { DebugEnterSubRule(16);
 			try { DebugEnterDecision(16, false);
@@ -1822,14 +1822,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:89:95: 'as' v2= VAR
+				// NCCompTree.g:90:95: 'as' v2= VAR
 				{
-				DebugLocation(89, 95);
-				string_literal53=(IToken)Match(input,74,Follow._74_in_provideExpr490); if (state.failed) return retval; 
+				DebugLocation(90, 95);
+				string_literal53=(IToken)Match(input,74,Follow._74_in_provideExpr491); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_74.Add(string_literal53);
 
-				DebugLocation(89, 102);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr494); if (state.failed) return retval; 
+				DebugLocation(90, 102);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr495); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -1839,8 +1839,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(16); }
 
-			DebugLocation(89, 110);
-			char_literal54=(IToken)Match(input,75,Follow._75_in_provideExpr499); if (state.failed) return retval; 
+			DebugLocation(90, 110);
+			char_literal54=(IToken)Match(input,75,Follow._75_in_provideExpr500); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_75.Add(char_literal54);
 
 
@@ -1860,31 +1860,31 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 90:7: -> ^( PROV_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+			// 91:7: -> ^( PROV_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 			{
-				DebugLocation(90, 10);
-				// NCCompTree.g:90:10: ^( PROV_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+				DebugLocation(91, 10);
+				// NCCompTree.g:91:10: ^( PROV_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(90, 12);
+				DebugLocation(91, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PROV_INTERFACE_NODE, "PROV_INTERFACE_NODE"), root_1);
 
-				DebugLocation(90, 33);
+				DebugLocation(91, 33);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(90, 36);
-				// NCCompTree.g:90:36: ( interfaceArgExpr )*
+				DebugLocation(91, 36);
+				// NCCompTree.g:91:36: ( interfaceArgExpr )*
 				while ( stream_interfaceArgExpr.HasNext )
 				{
-					DebugLocation(90, 36);
+					DebugLocation(91, 36);
 					adaptor.AddChild(root_1, stream_interfaceArgExpr.NextTree());
 
 				}
 				stream_interfaceArgExpr.Reset();
-				DebugLocation(90, 55);
-				// NCCompTree.g:90:55: ( $v2)?
+				DebugLocation(91, 55);
+				// NCCompTree.g:91:55: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(90, 55);
+					DebugLocation(91, 55);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
@@ -1922,7 +1922,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 7, provideExpr_StartIndex); }
 
 		}
-		DebugLocation(91, 4);
+		DebugLocation(92, 4);
 		} finally { DebugExitRule(GrammarFileName, "provideExpr"); }
 		return retval;
 
@@ -1932,7 +1932,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_usesExpr();
 	partial void LeaveRule_usesExpr();
 	// $ANTLR start "usesExpr"
-	// NCCompTree.g:93:1: usesExpr : 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USE_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
+	// NCCompTree.g:94:1: usesExpr : 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USE_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
 	[GrammarRule("usesExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> usesExpr()
 	{
@@ -1976,29 +1976,29 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleSubtreeStream stream_interfaceArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceArgExpr");
 		try { DebugEnterRule(GrammarFileName, "usesExpr");
-		DebugLocation(93, 4);
+		DebugLocation(94, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 8)) { return retval; }
 
-			// NCCompTree.g:94:5: ( 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USE_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
+			// NCCompTree.g:95:5: ( 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USE_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:94:7: 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
+			// NCCompTree.g:95:7: 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
 			{
-			DebugLocation(94, 7);
-			string_literal55=(IToken)Match(input,69,Follow._69_in_usesExpr538); if (state.failed) return retval; 
+			DebugLocation(95, 7);
+			string_literal55=(IToken)Match(input,69,Follow._69_in_usesExpr539); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_69.Add(string_literal55);
 
-			DebugLocation(94, 14);
-			string_literal56=(IToken)Match(input,70,Follow._70_in_usesExpr540); if (state.failed) return retval; 
+			DebugLocation(95, 14);
+			string_literal56=(IToken)Match(input,70,Follow._70_in_usesExpr541); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_70.Add(string_literal56);
 
-			DebugLocation(94, 28);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr544); if (state.failed) return retval; 
+			DebugLocation(95, 28);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr545); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(94, 33);
-			// NCCompTree.g:94:33: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
+			DebugLocation(95, 33);
+			// NCCompTree.g:95:33: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
 			int alt18=2;
 			try { DebugEnterSubRule(18);
 			try { DebugEnterDecision(18, false);
@@ -2013,20 +2013,20 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:94:35: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
+				// NCCompTree.g:95:35: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
 				{
-				DebugLocation(94, 35);
-				char_literal57=(IToken)Match(input,71,Follow._71_in_usesExpr548); if (state.failed) return retval; 
+				DebugLocation(95, 35);
+				char_literal57=(IToken)Match(input,71,Follow._71_in_usesExpr549); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_71.Add(char_literal57);
 
-				DebugLocation(94, 39);
-				PushFollow(Follow._interfaceArgExpr_in_usesExpr550);
+				DebugLocation(95, 39);
+				PushFollow(Follow._interfaceArgExpr_in_usesExpr551);
 				interfaceArgExpr58=interfaceArgExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interfaceArgExpr.Add(interfaceArgExpr58.Tree);
-				DebugLocation(94, 56);
-				// NCCompTree.g:94:56: ( ',' interfaceArgExpr )*
+				DebugLocation(95, 56);
+				// NCCompTree.g:95:56: ( ',' interfaceArgExpr )*
 				try { DebugEnterSubRule(17);
 				while (true)
 				{
@@ -2045,14 +2045,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:94:58: ',' interfaceArgExpr
+						// NCCompTree.g:95:58: ',' interfaceArgExpr
 						{
-						DebugLocation(94, 58);
-						char_literal59=(IToken)Match(input,72,Follow._72_in_usesExpr554); if (state.failed) return retval; 
+						DebugLocation(95, 58);
+						char_literal59=(IToken)Match(input,72,Follow._72_in_usesExpr555); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_72.Add(char_literal59);
 
-						DebugLocation(94, 62);
-						PushFollow(Follow._interfaceArgExpr_in_usesExpr556);
+						DebugLocation(95, 62);
+						PushFollow(Follow._interfaceArgExpr_in_usesExpr557);
 						interfaceArgExpr60=interfaceArgExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -2071,8 +2071,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(17); }
 
-				DebugLocation(94, 82);
-				char_literal61=(IToken)Match(input,73,Follow._73_in_usesExpr561); if (state.failed) return retval; 
+				DebugLocation(95, 82);
+				char_literal61=(IToken)Match(input,73,Follow._73_in_usesExpr562); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_73.Add(char_literal61);
 
 
@@ -2082,8 +2082,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(18); }
 
-			DebugLocation(94, 89);
-			// NCCompTree.g:94:89: ( 'as' v2= VAR )?
+			DebugLocation(95, 89);
+			// NCCompTree.g:95:89: ( 'as' v2= VAR )?
 			int alt19=2;
 			try { DebugEnterSubRule(19);
 			try { DebugEnterDecision(19, false);
@@ -2098,14 +2098,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:94:91: 'as' v2= VAR
+				// NCCompTree.g:95:91: 'as' v2= VAR
 				{
-				DebugLocation(94, 91);
-				string_literal62=(IToken)Match(input,74,Follow._74_in_usesExpr568); if (state.failed) return retval; 
+				DebugLocation(95, 91);
+				string_literal62=(IToken)Match(input,74,Follow._74_in_usesExpr569); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_74.Add(string_literal62);
 
-				DebugLocation(94, 98);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr572); if (state.failed) return retval; 
+				DebugLocation(95, 98);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr573); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -2115,8 +2115,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(19); }
 
-			DebugLocation(94, 106);
-			char_literal63=(IToken)Match(input,75,Follow._75_in_usesExpr577); if (state.failed) return retval; 
+			DebugLocation(95, 106);
+			char_literal63=(IToken)Match(input,75,Follow._75_in_usesExpr578); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_75.Add(char_literal63);
 
 
@@ -2136,31 +2136,31 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 95:7: -> ^( USE_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+			// 96:7: -> ^( USE_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 			{
-				DebugLocation(95, 10);
-				// NCCompTree.g:95:10: ^( USE_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+				DebugLocation(96, 10);
+				// NCCompTree.g:96:10: ^( USE_INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(95, 12);
+				DebugLocation(96, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(USE_INTERFACE_NODE, "USE_INTERFACE_NODE"), root_1);
 
-				DebugLocation(95, 32);
+				DebugLocation(96, 32);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(95, 35);
-				// NCCompTree.g:95:35: ( interfaceArgExpr )*
+				DebugLocation(96, 35);
+				// NCCompTree.g:96:35: ( interfaceArgExpr )*
 				while ( stream_interfaceArgExpr.HasNext )
 				{
-					DebugLocation(95, 35);
+					DebugLocation(96, 35);
 					adaptor.AddChild(root_1, stream_interfaceArgExpr.NextTree());
 
 				}
 				stream_interfaceArgExpr.Reset();
-				DebugLocation(95, 54);
-				// NCCompTree.g:95:54: ( $v2)?
+				DebugLocation(96, 54);
+				// NCCompTree.g:96:54: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(95, 54);
+					DebugLocation(96, 54);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
@@ -2198,7 +2198,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 8, usesExpr_StartIndex); }
 
 		}
-		DebugLocation(96, 4);
+		DebugLocation(97, 4);
 		} finally { DebugExitRule(GrammarFileName, "usesExpr"); }
 		return retval;
 
@@ -2208,7 +2208,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceArgExpr();
 	partial void LeaveRule_interfaceArgExpr();
 	// $ANTLR start "interfaceArgExpr"
-	// NCCompTree.g:98:1: interfaceArgExpr : dataType -> ^( INTF_ARG_NODE dataType ) ;
+	// NCCompTree.g:99:1: interfaceArgExpr : dataType -> ^( INTF_ARG_NODE dataType ) ;
 	[GrammarRule("interfaceArgExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceArgExpr()
 	{
@@ -2225,17 +2225,17 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "interfaceArgExpr");
-		DebugLocation(98, 4);
+		DebugLocation(99, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 9)) { return retval; }
 
-			// NCCompTree.g:99:5: ( dataType -> ^( INTF_ARG_NODE dataType ) )
+			// NCCompTree.g:100:5: ( dataType -> ^( INTF_ARG_NODE dataType ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:99:7: dataType
+			// NCCompTree.g:100:7: dataType
 			{
-			DebugLocation(99, 7);
-			PushFollow(Follow._dataType_in_interfaceArgExpr616);
+			DebugLocation(100, 7);
+			PushFollow(Follow._dataType_in_interfaceArgExpr617);
 			dataType64=dataType();
 			PopFollow();
 			if (state.failed) return retval;
@@ -2255,16 +2255,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 99:16: -> ^( INTF_ARG_NODE dataType )
+			// 100:16: -> ^( INTF_ARG_NODE dataType )
 			{
-				DebugLocation(99, 19);
-				// NCCompTree.g:99:19: ^( INTF_ARG_NODE dataType )
+				DebugLocation(100, 19);
+				// NCCompTree.g:100:19: ^( INTF_ARG_NODE dataType )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(99, 21);
+				DebugLocation(100, 21);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTF_ARG_NODE, "INTF_ARG_NODE"), root_1);
 
-				DebugLocation(99, 35);
+				DebugLocation(100, 35);
 				adaptor.AddChild(root_1, stream_dataType.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -2299,7 +2299,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 9, interfaceArgExpr_StartIndex); }
 
 		}
-		DebugLocation(100, 4);
+		DebugLocation(101, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceArgExpr"); }
 		return retval;
 
@@ -2309,7 +2309,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_compBlockExpr();
 	partial void LeaveRule_compBlockExpr();
 	// $ANTLR start "compBlockExpr"
-	// NCCompTree.g:102:1: compBlockExpr : ( varDeclarationExpr ';' -> ^( COMPONENT_BLOCK_NODE varDeclarationExpr ) | varAssignExpr ';' -> ^( COMPONENT_BLOCK_NODE varAssignExpr ) | commandBlockExpr -> ^( COMPONENT_BLOCK_NODE commandBlockExpr ) | eventBlockExpr -> ^( COMPONENT_BLOCK_NODE eventBlockExpr ) | taskBlockExpr -> ^( COMPONENT_BLOCK_NODE taskBlockExpr ) | taskDeclarationExpr -> ^( COMPONENT_BLOCK_NODE taskDeclarationExpr ) );
+	// NCCompTree.g:103:1: compBlockExpr : ( varDeclarationExpr ';' -> ^( COMPONENT_BLOCK_NODE varDeclarationExpr ) | varAssignExpr ';' -> ^( COMPONENT_BLOCK_NODE varAssignExpr ) | commandBlockExpr -> ^( COMPONENT_BLOCK_NODE commandBlockExpr ) | eventBlockExpr -> ^( COMPONENT_BLOCK_NODE eventBlockExpr ) | taskBlockExpr -> ^( COMPONENT_BLOCK_NODE taskBlockExpr ) | taskDeclarationExpr -> ^( COMPONENT_BLOCK_NODE taskDeclarationExpr ) );
 	[GrammarRule("compBlockExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> compBlockExpr()
 	{
@@ -2341,12 +2341,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_taskDeclarationExpr=new RewriteRuleSubtreeStream(adaptor,"rule taskDeclarationExpr");
 		RewriteRuleSubtreeStream stream_varAssignExpr=new RewriteRuleSubtreeStream(adaptor,"rule varAssignExpr");
 		try { DebugEnterRule(GrammarFileName, "compBlockExpr");
-		DebugLocation(102, 4);
+		DebugLocation(103, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 10)) { return retval; }
 
-			// NCCompTree.g:103:5: ( varDeclarationExpr ';' -> ^( COMPONENT_BLOCK_NODE varDeclarationExpr ) | varAssignExpr ';' -> ^( COMPONENT_BLOCK_NODE varAssignExpr ) | commandBlockExpr -> ^( COMPONENT_BLOCK_NODE commandBlockExpr ) | eventBlockExpr -> ^( COMPONENT_BLOCK_NODE eventBlockExpr ) | taskBlockExpr -> ^( COMPONENT_BLOCK_NODE taskBlockExpr ) | taskDeclarationExpr -> ^( COMPONENT_BLOCK_NODE taskDeclarationExpr ) )
+			// NCCompTree.g:104:5: ( varDeclarationExpr ';' -> ^( COMPONENT_BLOCK_NODE varDeclarationExpr ) | varAssignExpr ';' -> ^( COMPONENT_BLOCK_NODE varAssignExpr ) | commandBlockExpr -> ^( COMPONENT_BLOCK_NODE commandBlockExpr ) | eventBlockExpr -> ^( COMPONENT_BLOCK_NODE eventBlockExpr ) | taskBlockExpr -> ^( COMPONENT_BLOCK_NODE taskBlockExpr ) | taskDeclarationExpr -> ^( COMPONENT_BLOCK_NODE taskDeclarationExpr ) )
 			int alt20=6;
 			try { DebugEnterDecision(20, false);
 			switch (input.LA(1))
@@ -2498,16 +2498,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:103:7: varDeclarationExpr ';'
+				// NCCompTree.g:104:7: varDeclarationExpr ';'
 				{
-				DebugLocation(103, 7);
-				PushFollow(Follow._varDeclarationExpr_in_compBlockExpr641);
+				DebugLocation(104, 7);
+				PushFollow(Follow._varDeclarationExpr_in_compBlockExpr642);
 				varDeclarationExpr65=varDeclarationExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_varDeclarationExpr.Add(varDeclarationExpr65.Tree);
-				DebugLocation(103, 26);
-				char_literal66=(IToken)Match(input,75,Follow._75_in_compBlockExpr643); if (state.failed) return retval; 
+				DebugLocation(104, 26);
+				char_literal66=(IToken)Match(input,75,Follow._75_in_compBlockExpr644); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal66);
 
 
@@ -2525,16 +2525,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 103:30: -> ^( COMPONENT_BLOCK_NODE varDeclarationExpr )
+				// 104:30: -> ^( COMPONENT_BLOCK_NODE varDeclarationExpr )
 				{
-					DebugLocation(103, 33);
-					// NCCompTree.g:103:33: ^( COMPONENT_BLOCK_NODE varDeclarationExpr )
+					DebugLocation(104, 33);
+					// NCCompTree.g:104:33: ^( COMPONENT_BLOCK_NODE varDeclarationExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(103, 35);
+					DebugLocation(104, 35);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMPONENT_BLOCK_NODE, "COMPONENT_BLOCK_NODE"), root_1);
 
-					DebugLocation(103, 56);
+					DebugLocation(104, 56);
 					adaptor.AddChild(root_1, stream_varDeclarationExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2550,16 +2550,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:104:7: varAssignExpr ';'
+				// NCCompTree.g:105:7: varAssignExpr ';'
 				{
-				DebugLocation(104, 7);
-				PushFollow(Follow._varAssignExpr_in_compBlockExpr659);
+				DebugLocation(105, 7);
+				PushFollow(Follow._varAssignExpr_in_compBlockExpr660);
 				varAssignExpr67=varAssignExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_varAssignExpr.Add(varAssignExpr67.Tree);
-				DebugLocation(104, 21);
-				char_literal68=(IToken)Match(input,75,Follow._75_in_compBlockExpr661); if (state.failed) return retval; 
+				DebugLocation(105, 21);
+				char_literal68=(IToken)Match(input,75,Follow._75_in_compBlockExpr662); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal68);
 
 
@@ -2577,16 +2577,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 104:25: -> ^( COMPONENT_BLOCK_NODE varAssignExpr )
+				// 105:25: -> ^( COMPONENT_BLOCK_NODE varAssignExpr )
 				{
-					DebugLocation(104, 28);
-					// NCCompTree.g:104:28: ^( COMPONENT_BLOCK_NODE varAssignExpr )
+					DebugLocation(105, 28);
+					// NCCompTree.g:105:28: ^( COMPONENT_BLOCK_NODE varAssignExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(104, 30);
+					DebugLocation(105, 30);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMPONENT_BLOCK_NODE, "COMPONENT_BLOCK_NODE"), root_1);
 
-					DebugLocation(104, 51);
+					DebugLocation(105, 51);
 					adaptor.AddChild(root_1, stream_varAssignExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2602,10 +2602,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCCompTree.g:105:7: commandBlockExpr
+				// NCCompTree.g:106:7: commandBlockExpr
 				{
-				DebugLocation(105, 7);
-				PushFollow(Follow._commandBlockExpr_in_compBlockExpr677);
+				DebugLocation(106, 7);
+				PushFollow(Follow._commandBlockExpr_in_compBlockExpr678);
 				commandBlockExpr69=commandBlockExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -2625,16 +2625,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 105:24: -> ^( COMPONENT_BLOCK_NODE commandBlockExpr )
+				// 106:24: -> ^( COMPONENT_BLOCK_NODE commandBlockExpr )
 				{
-					DebugLocation(105, 27);
-					// NCCompTree.g:105:27: ^( COMPONENT_BLOCK_NODE commandBlockExpr )
+					DebugLocation(106, 27);
+					// NCCompTree.g:106:27: ^( COMPONENT_BLOCK_NODE commandBlockExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(105, 29);
+					DebugLocation(106, 29);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMPONENT_BLOCK_NODE, "COMPONENT_BLOCK_NODE"), root_1);
 
-					DebugLocation(105, 50);
+					DebugLocation(106, 50);
 					adaptor.AddChild(root_1, stream_commandBlockExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2650,10 +2650,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCCompTree.g:106:7: eventBlockExpr
+				// NCCompTree.g:107:7: eventBlockExpr
 				{
-				DebugLocation(106, 7);
-				PushFollow(Follow._eventBlockExpr_in_compBlockExpr693);
+				DebugLocation(107, 7);
+				PushFollow(Follow._eventBlockExpr_in_compBlockExpr694);
 				eventBlockExpr70=eventBlockExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -2673,16 +2673,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 106:22: -> ^( COMPONENT_BLOCK_NODE eventBlockExpr )
+				// 107:22: -> ^( COMPONENT_BLOCK_NODE eventBlockExpr )
 				{
-					DebugLocation(106, 25);
-					// NCCompTree.g:106:25: ^( COMPONENT_BLOCK_NODE eventBlockExpr )
+					DebugLocation(107, 25);
+					// NCCompTree.g:107:25: ^( COMPONENT_BLOCK_NODE eventBlockExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(106, 27);
+					DebugLocation(107, 27);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMPONENT_BLOCK_NODE, "COMPONENT_BLOCK_NODE"), root_1);
 
-					DebugLocation(106, 48);
+					DebugLocation(107, 48);
 					adaptor.AddChild(root_1, stream_eventBlockExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2698,10 +2698,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// NCCompTree.g:107:7: taskBlockExpr
+				// NCCompTree.g:108:7: taskBlockExpr
 				{
-				DebugLocation(107, 7);
-				PushFollow(Follow._taskBlockExpr_in_compBlockExpr709);
+				DebugLocation(108, 7);
+				PushFollow(Follow._taskBlockExpr_in_compBlockExpr710);
 				taskBlockExpr71=taskBlockExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -2721,16 +2721,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 107:21: -> ^( COMPONENT_BLOCK_NODE taskBlockExpr )
+				// 108:21: -> ^( COMPONENT_BLOCK_NODE taskBlockExpr )
 				{
-					DebugLocation(107, 24);
-					// NCCompTree.g:107:24: ^( COMPONENT_BLOCK_NODE taskBlockExpr )
+					DebugLocation(108, 24);
+					// NCCompTree.g:108:24: ^( COMPONENT_BLOCK_NODE taskBlockExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(107, 26);
+					DebugLocation(108, 26);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMPONENT_BLOCK_NODE, "COMPONENT_BLOCK_NODE"), root_1);
 
-					DebugLocation(107, 47);
+					DebugLocation(108, 47);
 					adaptor.AddChild(root_1, stream_taskBlockExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2746,10 +2746,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// NCCompTree.g:108:7: taskDeclarationExpr
+				// NCCompTree.g:109:7: taskDeclarationExpr
 				{
-				DebugLocation(108, 7);
-				PushFollow(Follow._taskDeclarationExpr_in_compBlockExpr725);
+				DebugLocation(109, 7);
+				PushFollow(Follow._taskDeclarationExpr_in_compBlockExpr726);
 				taskDeclarationExpr72=taskDeclarationExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -2769,16 +2769,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 108:27: -> ^( COMPONENT_BLOCK_NODE taskDeclarationExpr )
+				// 109:27: -> ^( COMPONENT_BLOCK_NODE taskDeclarationExpr )
 				{
-					DebugLocation(108, 30);
-					// NCCompTree.g:108:30: ^( COMPONENT_BLOCK_NODE taskDeclarationExpr )
+					DebugLocation(109, 30);
+					// NCCompTree.g:109:30: ^( COMPONENT_BLOCK_NODE taskDeclarationExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(108, 32);
+					DebugLocation(109, 32);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMPONENT_BLOCK_NODE, "COMPONENT_BLOCK_NODE"), root_1);
 
-					DebugLocation(108, 53);
+					DebugLocation(109, 53);
 					adaptor.AddChild(root_1, stream_taskDeclarationExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2815,7 +2815,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 10, compBlockExpr_StartIndex); }
 
 		}
-		DebugLocation(109, 4);
+		DebugLocation(110, 4);
 		} finally { DebugExitRule(GrammarFileName, "compBlockExpr"); }
 		return retval;
 
@@ -2825,7 +2825,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_varDeclarationExpr();
 	partial void LeaveRule_varDeclarationExpr();
 	// $ANTLR start "varDeclarationExpr"
-	// NCCompTree.g:111:1: varDeclarationExpr : dataType varDeclarationElementExpr ( ',' varDeclarationElementExpr )* -> ^( VAR_DECLAR_NODE dataType ( varDeclarationElementExpr )+ ) ;
+	// NCCompTree.g:112:1: varDeclarationExpr : dataType varDeclarationElementExpr ( ',' varDeclarationElementExpr )* -> ^( VAR_DECLAR_NODE dataType ( varDeclarationElementExpr )+ ) ;
 	[GrammarRule("varDeclarationExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> varDeclarationExpr()
 	{
@@ -2848,29 +2848,29 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_varDeclarationElementExpr=new RewriteRuleSubtreeStream(adaptor,"rule varDeclarationElementExpr");
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "varDeclarationExpr");
-		DebugLocation(111, 4);
+		DebugLocation(112, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 11)) { return retval; }
 
-			// NCCompTree.g:112:5: ( dataType varDeclarationElementExpr ( ',' varDeclarationElementExpr )* -> ^( VAR_DECLAR_NODE dataType ( varDeclarationElementExpr )+ ) )
+			// NCCompTree.g:113:5: ( dataType varDeclarationElementExpr ( ',' varDeclarationElementExpr )* -> ^( VAR_DECLAR_NODE dataType ( varDeclarationElementExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:112:7: dataType varDeclarationElementExpr ( ',' varDeclarationElementExpr )*
+			// NCCompTree.g:113:7: dataType varDeclarationElementExpr ( ',' varDeclarationElementExpr )*
 			{
-			DebugLocation(112, 7);
-			PushFollow(Follow._dataType_in_varDeclarationExpr750);
+			DebugLocation(113, 7);
+			PushFollow(Follow._dataType_in_varDeclarationExpr751);
 			dataType73=dataType();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_dataType.Add(dataType73.Tree);
-			DebugLocation(112, 16);
-			PushFollow(Follow._varDeclarationElementExpr_in_varDeclarationExpr752);
+			DebugLocation(113, 16);
+			PushFollow(Follow._varDeclarationElementExpr_in_varDeclarationExpr753);
 			varDeclarationElementExpr74=varDeclarationElementExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_varDeclarationElementExpr.Add(varDeclarationElementExpr74.Tree);
-			DebugLocation(112, 42);
-			// NCCompTree.g:112:42: ( ',' varDeclarationElementExpr )*
+			DebugLocation(113, 42);
+			// NCCompTree.g:113:42: ( ',' varDeclarationElementExpr )*
 			try { DebugEnterSubRule(21);
 			while (true)
 			{
@@ -2889,14 +2889,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:112:44: ',' varDeclarationElementExpr
+					// NCCompTree.g:113:44: ',' varDeclarationElementExpr
 					{
-					DebugLocation(112, 44);
-					char_literal75=(IToken)Match(input,72,Follow._72_in_varDeclarationExpr756); if (state.failed) return retval; 
+					DebugLocation(113, 44);
+					char_literal75=(IToken)Match(input,72,Follow._72_in_varDeclarationExpr757); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_72.Add(char_literal75);
 
-					DebugLocation(112, 48);
-					PushFollow(Follow._varDeclarationElementExpr_in_varDeclarationExpr758);
+					DebugLocation(113, 48);
+					PushFollow(Follow._varDeclarationElementExpr_in_varDeclarationExpr759);
 					varDeclarationElementExpr76=varDeclarationElementExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -2930,25 +2930,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 113:7: -> ^( VAR_DECLAR_NODE dataType ( varDeclarationElementExpr )+ )
+			// 114:7: -> ^( VAR_DECLAR_NODE dataType ( varDeclarationElementExpr )+ )
 			{
-				DebugLocation(113, 10);
-				// NCCompTree.g:113:10: ^( VAR_DECLAR_NODE dataType ( varDeclarationElementExpr )+ )
+				DebugLocation(114, 10);
+				// NCCompTree.g:114:10: ^( VAR_DECLAR_NODE dataType ( varDeclarationElementExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(113, 12);
+				DebugLocation(114, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_DECLAR_NODE, "VAR_DECLAR_NODE"), root_1);
 
-				DebugLocation(113, 28);
+				DebugLocation(114, 28);
 				adaptor.AddChild(root_1, stream_dataType.NextTree());
-				DebugLocation(113, 37);
+				DebugLocation(114, 37);
 				if (!(stream_varDeclarationElementExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_varDeclarationElementExpr.HasNext )
 				{
-					DebugLocation(113, 37);
+					DebugLocation(114, 37);
 					adaptor.AddChild(root_1, stream_varDeclarationElementExpr.NextTree());
 
 				}
@@ -2986,7 +2986,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 11, varDeclarationExpr_StartIndex); }
 
 		}
-		DebugLocation(114, 4);
+		DebugLocation(115, 4);
 		} finally { DebugExitRule(GrammarFileName, "varDeclarationExpr"); }
 		return retval;
 
@@ -2996,7 +2996,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_varDeclarationElementExpr();
 	partial void LeaveRule_varDeclarationElementExpr();
 	// $ANTLR start "varDeclarationElementExpr"
-	// NCCompTree.g:116:1: varDeclarationElementExpr : VAR ( '=' mathExpr )? -> ^( VAR_DECLAR_ELEMENT_NODE VAR ( mathExpr )? ) ;
+	// NCCompTree.g:117:1: varDeclarationElementExpr : VAR ( '=' mathExpr )? -> ^( VAR_DECLAR_ELEMENT_NODE VAR ( mathExpr )? ) ;
 	[GrammarRule("varDeclarationElementExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> varDeclarationElementExpr()
 	{
@@ -3019,21 +3019,21 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
 		RewriteRuleSubtreeStream stream_mathExpr=new RewriteRuleSubtreeStream(adaptor,"rule mathExpr");
 		try { DebugEnterRule(GrammarFileName, "varDeclarationElementExpr");
-		DebugLocation(116, 4);
+		DebugLocation(117, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 12)) { return retval; }
 
-			// NCCompTree.g:117:5: ( VAR ( '=' mathExpr )? -> ^( VAR_DECLAR_ELEMENT_NODE VAR ( mathExpr )? ) )
+			// NCCompTree.g:118:5: ( VAR ( '=' mathExpr )? -> ^( VAR_DECLAR_ELEMENT_NODE VAR ( mathExpr )? ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:117:7: VAR ( '=' mathExpr )?
+			// NCCompTree.g:118:7: VAR ( '=' mathExpr )?
 			{
-			DebugLocation(117, 7);
-			VAR77=(IToken)Match(input,VAR,Follow._VAR_in_varDeclarationElementExpr795); if (state.failed) return retval; 
+			DebugLocation(118, 7);
+			VAR77=(IToken)Match(input,VAR,Follow._VAR_in_varDeclarationElementExpr796); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR77);
 
-			DebugLocation(117, 11);
-			// NCCompTree.g:117:11: ( '=' mathExpr )?
+			DebugLocation(118, 11);
+			// NCCompTree.g:118:11: ( '=' mathExpr )?
 			int alt22=2;
 			try { DebugEnterSubRule(22);
 			try { DebugEnterDecision(22, false);
@@ -3048,14 +3048,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:117:13: '=' mathExpr
+				// NCCompTree.g:118:13: '=' mathExpr
 				{
-				DebugLocation(117, 13);
-				char_literal78=(IToken)Match(input,76,Follow._76_in_varDeclarationElementExpr799); if (state.failed) return retval; 
+				DebugLocation(118, 13);
+				char_literal78=(IToken)Match(input,76,Follow._76_in_varDeclarationElementExpr800); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_76.Add(char_literal78);
 
-				DebugLocation(117, 17);
-				PushFollow(Follow._mathExpr_in_varDeclarationElementExpr801);
+				DebugLocation(118, 17);
+				PushFollow(Follow._mathExpr_in_varDeclarationElementExpr802);
 				mathExpr79=mathExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -3082,22 +3082,22 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 117:29: -> ^( VAR_DECLAR_ELEMENT_NODE VAR ( mathExpr )? )
+			// 118:29: -> ^( VAR_DECLAR_ELEMENT_NODE VAR ( mathExpr )? )
 			{
-				DebugLocation(117, 32);
-				// NCCompTree.g:117:32: ^( VAR_DECLAR_ELEMENT_NODE VAR ( mathExpr )? )
+				DebugLocation(118, 32);
+				// NCCompTree.g:118:32: ^( VAR_DECLAR_ELEMENT_NODE VAR ( mathExpr )? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(117, 34);
+				DebugLocation(118, 34);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_DECLAR_ELEMENT_NODE, "VAR_DECLAR_ELEMENT_NODE"), root_1);
 
-				DebugLocation(117, 58);
+				DebugLocation(118, 58);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
-				DebugLocation(117, 62);
-				// NCCompTree.g:117:62: ( mathExpr )?
+				DebugLocation(118, 62);
+				// NCCompTree.g:118:62: ( mathExpr )?
 				if (stream_mathExpr.HasNext)
 				{
-					DebugLocation(117, 62);
+					DebugLocation(118, 62);
 					adaptor.AddChild(root_1, stream_mathExpr.NextTree());
 
 				}
@@ -3135,7 +3135,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 12, varDeclarationElementExpr_StartIndex); }
 
 		}
-		DebugLocation(118, 4);
+		DebugLocation(119, 4);
 		} finally { DebugExitRule(GrammarFileName, "varDeclarationElementExpr"); }
 		return retval;
 
@@ -3145,7 +3145,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_varAssignExpr();
 	partial void LeaveRule_varAssignExpr();
 	// $ANTLR start "varAssignExpr"
-	// NCCompTree.g:120:1: varAssignExpr : VAR '=' mathExpr -> ^( VAR_ASSIGN_NODE VAR mathExpr ) ;
+	// NCCompTree.g:121:1: varAssignExpr : VAR '=' mathExpr -> ^( VAR_ASSIGN_NODE VAR mathExpr ) ;
 	[GrammarRule("varAssignExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> varAssignExpr()
 	{
@@ -3168,25 +3168,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
 		RewriteRuleSubtreeStream stream_mathExpr=new RewriteRuleSubtreeStream(adaptor,"rule mathExpr");
 		try { DebugEnterRule(GrammarFileName, "varAssignExpr");
-		DebugLocation(120, 4);
+		DebugLocation(121, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 13)) { return retval; }
 
-			// NCCompTree.g:121:5: ( VAR '=' mathExpr -> ^( VAR_ASSIGN_NODE VAR mathExpr ) )
+			// NCCompTree.g:122:5: ( VAR '=' mathExpr -> ^( VAR_ASSIGN_NODE VAR mathExpr ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:121:7: VAR '=' mathExpr
+			// NCCompTree.g:122:7: VAR '=' mathExpr
 			{
-			DebugLocation(121, 7);
-			VAR80=(IToken)Match(input,VAR,Follow._VAR_in_varAssignExpr832); if (state.failed) return retval; 
+			DebugLocation(122, 7);
+			VAR80=(IToken)Match(input,VAR,Follow._VAR_in_varAssignExpr833); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR80);
 
-			DebugLocation(121, 11);
-			char_literal81=(IToken)Match(input,76,Follow._76_in_varAssignExpr834); if (state.failed) return retval; 
+			DebugLocation(122, 11);
+			char_literal81=(IToken)Match(input,76,Follow._76_in_varAssignExpr835); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_76.Add(char_literal81);
 
-			DebugLocation(121, 15);
-			PushFollow(Follow._mathExpr_in_varAssignExpr836);
+			DebugLocation(122, 15);
+			PushFollow(Follow._mathExpr_in_varAssignExpr837);
 			mathExpr82=mathExpr();
 			PopFollow();
 			if (state.failed) return retval;
@@ -3206,18 +3206,18 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 121:24: -> ^( VAR_ASSIGN_NODE VAR mathExpr )
+			// 122:24: -> ^( VAR_ASSIGN_NODE VAR mathExpr )
 			{
-				DebugLocation(121, 27);
-				// NCCompTree.g:121:27: ^( VAR_ASSIGN_NODE VAR mathExpr )
+				DebugLocation(122, 27);
+				// NCCompTree.g:122:27: ^( VAR_ASSIGN_NODE VAR mathExpr )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(121, 29);
+				DebugLocation(122, 29);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_ASSIGN_NODE, "VAR_ASSIGN_NODE"), root_1);
 
-				DebugLocation(121, 45);
+				DebugLocation(122, 45);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
-				DebugLocation(121, 49);
+				DebugLocation(122, 49);
 				adaptor.AddChild(root_1, stream_mathExpr.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -3252,7 +3252,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 13, varAssignExpr_StartIndex); }
 
 		}
-		DebugLocation(122, 4);
+		DebugLocation(123, 4);
 		} finally { DebugExitRule(GrammarFileName, "varAssignExpr"); }
 		return retval;
 
@@ -3262,7 +3262,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_commandBlockExpr();
 	partial void LeaveRule_commandBlockExpr();
 	// $ANTLR start "commandBlockExpr"
-	// NCCompTree.g:124:1: commandBlockExpr : ( 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( COMMAND_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) | 'async' 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( COMMAND_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) );
+	// NCCompTree.g:125:1: commandBlockExpr : ( 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( COMMAND_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) | 'async' 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( COMMAND_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) );
 	[GrammarRule("commandBlockExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> commandBlockExpr()
 	{
@@ -3324,12 +3324,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_funcBlockExpr=new RewriteRuleSubtreeStream(adaptor,"rule funcBlockExpr");
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "commandBlockExpr");
-		DebugLocation(124, 4);
+		DebugLocation(125, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 14)) { return retval; }
 
-			// NCCompTree.g:125:5: ( 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( COMMAND_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) | 'async' 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( COMMAND_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) )
+			// NCCompTree.g:126:5: ( 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( COMMAND_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) | 'async' 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( COMMAND_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) )
 			int alt27=2;
 			try { DebugEnterDecision(27, false);
 			int LA27_1 = input.LA(1);
@@ -3354,36 +3354,36 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:125:7: 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}'
+				// NCCompTree.g:126:7: 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}'
 				{
-				DebugLocation(125, 7);
-				string_literal83=(IToken)Match(input,77,Follow._77_in_commandBlockExpr863); if (state.failed) return retval; 
+				DebugLocation(126, 7);
+				string_literal83=(IToken)Match(input,77,Follow._77_in_commandBlockExpr864); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_77.Add(string_literal83);
 
-				DebugLocation(125, 17);
-				PushFollow(Follow._dataType_in_commandBlockExpr865);
+				DebugLocation(126, 17);
+				PushFollow(Follow._dataType_in_commandBlockExpr866);
 				dataType84=dataType();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataType.Add(dataType84.Tree);
-				DebugLocation(125, 28);
-				v1=(IToken)Match(input,VAR,Follow._VAR_in_commandBlockExpr869); if (state.failed) return retval; 
+				DebugLocation(126, 28);
+				v1=(IToken)Match(input,VAR,Follow._VAR_in_commandBlockExpr870); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v1);
 
-				DebugLocation(125, 33);
-				char_literal85=(IToken)Match(input,78,Follow._78_in_commandBlockExpr871); if (state.failed) return retval; 
+				DebugLocation(126, 33);
+				char_literal85=(IToken)Match(input,78,Follow._78_in_commandBlockExpr872); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_78.Add(char_literal85);
 
-				DebugLocation(125, 39);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_commandBlockExpr875); if (state.failed) return retval; 
+				DebugLocation(126, 39);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_commandBlockExpr876); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
-				DebugLocation(125, 44);
-				char_literal86=(IToken)Match(input,62,Follow._62_in_commandBlockExpr877); if (state.failed) return retval; 
+				DebugLocation(126, 44);
+				char_literal86=(IToken)Match(input,62,Follow._62_in_commandBlockExpr878); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal86);
 
-				DebugLocation(125, 48);
-				// NCCompTree.g:125:48: ( argumentListExpr )?
+				DebugLocation(126, 48);
+				// NCCompTree.g:126:48: ( argumentListExpr )?
 				int alt23=2;
 				try { DebugEnterSubRule(23);
 				try { DebugEnterDecision(23, false);
@@ -3398,10 +3398,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:125:48: argumentListExpr
+					// NCCompTree.g:126:48: argumentListExpr
 					{
-					DebugLocation(125, 48);
-					PushFollow(Follow._argumentListExpr_in_commandBlockExpr879);
+					DebugLocation(126, 48);
+					PushFollow(Follow._argumentListExpr_in_commandBlockExpr880);
 					argumentListExpr87=argumentListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -3413,16 +3413,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(23); }
 
-				DebugLocation(125, 66);
-				char_literal88=(IToken)Match(input,63,Follow._63_in_commandBlockExpr882); if (state.failed) return retval; 
+				DebugLocation(126, 66);
+				char_literal88=(IToken)Match(input,63,Follow._63_in_commandBlockExpr883); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal88);
 
-				DebugLocation(125, 70);
-				char_literal89=(IToken)Match(input,64,Follow._64_in_commandBlockExpr884); if (state.failed) return retval; 
+				DebugLocation(126, 70);
+				char_literal89=(IToken)Match(input,64,Follow._64_in_commandBlockExpr885); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal89);
 
-				DebugLocation(125, 74);
-				// NCCompTree.g:125:74: ( funcBlockExpr )*
+				DebugLocation(126, 74);
+				// NCCompTree.g:126:74: ( funcBlockExpr )*
 				try { DebugEnterSubRule(24);
 				while (true)
 				{
@@ -3441,10 +3441,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:125:74: funcBlockExpr
+						// NCCompTree.g:126:74: funcBlockExpr
 						{
-						DebugLocation(125, 74);
-						PushFollow(Follow._funcBlockExpr_in_commandBlockExpr886);
+						DebugLocation(126, 74);
+						PushFollow(Follow._funcBlockExpr_in_commandBlockExpr887);
 						funcBlockExpr90=funcBlockExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -3463,8 +3463,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(24); }
 
-				DebugLocation(125, 89);
-				char_literal91=(IToken)Match(input,65,Follow._65_in_commandBlockExpr889); if (state.failed) return retval; 
+				DebugLocation(126, 89);
+				char_literal91=(IToken)Match(input,65,Follow._65_in_commandBlockExpr890); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal91);
 
 
@@ -3484,35 +3484,35 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 126:7: -> ^( COMMAND_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
+				// 127:7: -> ^( COMMAND_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
 				{
-					DebugLocation(126, 10);
-					// NCCompTree.g:126:10: ^( COMMAND_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
+					DebugLocation(127, 10);
+					// NCCompTree.g:127:10: ^( COMMAND_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(126, 12);
+					DebugLocation(127, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMMAND_NODE, "COMMAND_NODE"), root_1);
 
-					DebugLocation(126, 25);
+					DebugLocation(127, 25);
 					adaptor.AddChild(root_1, stream_dataType.NextTree());
-					DebugLocation(126, 35);
+					DebugLocation(127, 35);
 					adaptor.AddChild(root_1, stream_v1.NextNode());
-					DebugLocation(126, 39);
+					DebugLocation(127, 39);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
-					DebugLocation(126, 42);
-					// NCCompTree.g:126:42: ( argumentListExpr )?
+					DebugLocation(127, 42);
+					// NCCompTree.g:127:42: ( argumentListExpr )?
 					if (stream_argumentListExpr.HasNext)
 					{
-						DebugLocation(126, 42);
+						DebugLocation(127, 42);
 						adaptor.AddChild(root_1, stream_argumentListExpr.NextTree());
 
 					}
 					stream_argumentListExpr.Reset();
-					DebugLocation(126, 60);
-					// NCCompTree.g:126:60: ( funcBlockExpr )*
+					DebugLocation(127, 60);
+					// NCCompTree.g:127:60: ( funcBlockExpr )*
 					while ( stream_funcBlockExpr.HasNext )
 					{
-						DebugLocation(126, 60);
+						DebugLocation(127, 60);
 						adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					}
@@ -3531,40 +3531,40 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:127:7: 'async' 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}'
+				// NCCompTree.g:128:7: 'async' 'command' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}'
 				{
-				DebugLocation(127, 7);
-				string_literal92=(IToken)Match(input,79,Follow._79_in_commandBlockExpr923); if (state.failed) return retval; 
+				DebugLocation(128, 7);
+				string_literal92=(IToken)Match(input,79,Follow._79_in_commandBlockExpr924); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_79.Add(string_literal92);
 
-				DebugLocation(127, 15);
-				string_literal93=(IToken)Match(input,77,Follow._77_in_commandBlockExpr925); if (state.failed) return retval; 
+				DebugLocation(128, 15);
+				string_literal93=(IToken)Match(input,77,Follow._77_in_commandBlockExpr926); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_77.Add(string_literal93);
 
-				DebugLocation(127, 25);
-				PushFollow(Follow._dataType_in_commandBlockExpr927);
+				DebugLocation(128, 25);
+				PushFollow(Follow._dataType_in_commandBlockExpr928);
 				dataType94=dataType();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataType.Add(dataType94.Tree);
-				DebugLocation(127, 36);
-				v1=(IToken)Match(input,VAR,Follow._VAR_in_commandBlockExpr931); if (state.failed) return retval; 
+				DebugLocation(128, 36);
+				v1=(IToken)Match(input,VAR,Follow._VAR_in_commandBlockExpr932); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v1);
 
-				DebugLocation(127, 41);
-				char_literal95=(IToken)Match(input,78,Follow._78_in_commandBlockExpr933); if (state.failed) return retval; 
+				DebugLocation(128, 41);
+				char_literal95=(IToken)Match(input,78,Follow._78_in_commandBlockExpr934); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_78.Add(char_literal95);
 
-				DebugLocation(127, 47);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_commandBlockExpr937); if (state.failed) return retval; 
+				DebugLocation(128, 47);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_commandBlockExpr938); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
-				DebugLocation(127, 52);
-				char_literal96=(IToken)Match(input,62,Follow._62_in_commandBlockExpr939); if (state.failed) return retval; 
+				DebugLocation(128, 52);
+				char_literal96=(IToken)Match(input,62,Follow._62_in_commandBlockExpr940); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal96);
 
-				DebugLocation(127, 56);
-				// NCCompTree.g:127:56: ( argumentListExpr )?
+				DebugLocation(128, 56);
+				// NCCompTree.g:128:56: ( argumentListExpr )?
 				int alt25=2;
 				try { DebugEnterSubRule(25);
 				try { DebugEnterDecision(25, false);
@@ -3579,10 +3579,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:127:56: argumentListExpr
+					// NCCompTree.g:128:56: argumentListExpr
 					{
-					DebugLocation(127, 56);
-					PushFollow(Follow._argumentListExpr_in_commandBlockExpr941);
+					DebugLocation(128, 56);
+					PushFollow(Follow._argumentListExpr_in_commandBlockExpr942);
 					argumentListExpr97=argumentListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -3594,16 +3594,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(25); }
 
-				DebugLocation(127, 74);
-				char_literal98=(IToken)Match(input,63,Follow._63_in_commandBlockExpr944); if (state.failed) return retval; 
+				DebugLocation(128, 74);
+				char_literal98=(IToken)Match(input,63,Follow._63_in_commandBlockExpr945); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal98);
 
-				DebugLocation(127, 78);
-				char_literal99=(IToken)Match(input,64,Follow._64_in_commandBlockExpr946); if (state.failed) return retval; 
+				DebugLocation(128, 78);
+				char_literal99=(IToken)Match(input,64,Follow._64_in_commandBlockExpr947); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal99);
 
-				DebugLocation(127, 82);
-				// NCCompTree.g:127:82: ( funcBlockExpr )*
+				DebugLocation(128, 82);
+				// NCCompTree.g:128:82: ( funcBlockExpr )*
 				try { DebugEnterSubRule(26);
 				while (true)
 				{
@@ -3622,10 +3622,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:127:82: funcBlockExpr
+						// NCCompTree.g:128:82: funcBlockExpr
 						{
-						DebugLocation(127, 82);
-						PushFollow(Follow._funcBlockExpr_in_commandBlockExpr948);
+						DebugLocation(128, 82);
+						PushFollow(Follow._funcBlockExpr_in_commandBlockExpr949);
 						funcBlockExpr100=funcBlockExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -3644,8 +3644,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(26); }
 
-				DebugLocation(127, 97);
-				char_literal101=(IToken)Match(input,65,Follow._65_in_commandBlockExpr951); if (state.failed) return retval; 
+				DebugLocation(128, 97);
+				char_literal101=(IToken)Match(input,65,Follow._65_in_commandBlockExpr952); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal101);
 
 
@@ -3665,35 +3665,35 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 128:7: -> ^( COMMAND_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
+				// 129:7: -> ^( COMMAND_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
 				{
-					DebugLocation(128, 10);
-					// NCCompTree.g:128:10: ^( COMMAND_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
+					DebugLocation(129, 10);
+					// NCCompTree.g:129:10: ^( COMMAND_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(128, 12);
+					DebugLocation(129, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMMAND_ASYNC_NODE, "COMMAND_ASYNC_NODE"), root_1);
 
-					DebugLocation(128, 31);
+					DebugLocation(129, 31);
 					adaptor.AddChild(root_1, stream_dataType.NextTree());
-					DebugLocation(128, 41);
+					DebugLocation(129, 41);
 					adaptor.AddChild(root_1, stream_v1.NextNode());
-					DebugLocation(128, 45);
+					DebugLocation(129, 45);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
-					DebugLocation(128, 48);
-					// NCCompTree.g:128:48: ( argumentListExpr )?
+					DebugLocation(129, 48);
+					// NCCompTree.g:129:48: ( argumentListExpr )?
 					if (stream_argumentListExpr.HasNext)
 					{
-						DebugLocation(128, 48);
+						DebugLocation(129, 48);
 						adaptor.AddChild(root_1, stream_argumentListExpr.NextTree());
 
 					}
 					stream_argumentListExpr.Reset();
-					DebugLocation(128, 66);
-					// NCCompTree.g:128:66: ( funcBlockExpr )*
+					DebugLocation(129, 66);
+					// NCCompTree.g:129:66: ( funcBlockExpr )*
 					while ( stream_funcBlockExpr.HasNext )
 					{
-						DebugLocation(128, 66);
+						DebugLocation(129, 66);
 						adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					}
@@ -3733,7 +3733,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 14, commandBlockExpr_StartIndex); }
 
 		}
-		DebugLocation(129, 4);
+		DebugLocation(130, 4);
 		} finally { DebugExitRule(GrammarFileName, "commandBlockExpr"); }
 		return retval;
 
@@ -3743,7 +3743,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventBlockExpr();
 	partial void LeaveRule_eventBlockExpr();
 	// $ANTLR start "eventBlockExpr"
-	// NCCompTree.g:131:1: eventBlockExpr : ( 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( EVENT_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) | 'async' 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( EVENT_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) );
+	// NCCompTree.g:132:1: eventBlockExpr : ( 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( EVENT_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) | 'async' 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( EVENT_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) );
 	[GrammarRule("eventBlockExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> eventBlockExpr()
 	{
@@ -3805,12 +3805,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_funcBlockExpr=new RewriteRuleSubtreeStream(adaptor,"rule funcBlockExpr");
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "eventBlockExpr");
-		DebugLocation(131, 4);
+		DebugLocation(132, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 15)) { return retval; }
 
-			// NCCompTree.g:132:5: ( 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( EVENT_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) | 'async' 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( EVENT_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) )
+			// NCCompTree.g:133:5: ( 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( EVENT_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) | 'async' 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}' -> ^( EVENT_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* ) )
 			int alt32=2;
 			try { DebugEnterDecision(32, false);
 			int LA32_1 = input.LA(1);
@@ -3835,36 +3835,36 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:132:7: 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}'
+				// NCCompTree.g:133:7: 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}'
 				{
-				DebugLocation(132, 7);
-				string_literal102=(IToken)Match(input,80,Follow._80_in_eventBlockExpr994); if (state.failed) return retval; 
+				DebugLocation(133, 7);
+				string_literal102=(IToken)Match(input,80,Follow._80_in_eventBlockExpr995); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_80.Add(string_literal102);
 
-				DebugLocation(132, 15);
-				PushFollow(Follow._dataType_in_eventBlockExpr996);
+				DebugLocation(133, 15);
+				PushFollow(Follow._dataType_in_eventBlockExpr997);
 				dataType103=dataType();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataType.Add(dataType103.Tree);
-				DebugLocation(132, 26);
-				v1=(IToken)Match(input,VAR,Follow._VAR_in_eventBlockExpr1000); if (state.failed) return retval; 
+				DebugLocation(133, 26);
+				v1=(IToken)Match(input,VAR,Follow._VAR_in_eventBlockExpr1001); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v1);
 
-				DebugLocation(132, 31);
-				char_literal104=(IToken)Match(input,78,Follow._78_in_eventBlockExpr1002); if (state.failed) return retval; 
+				DebugLocation(133, 31);
+				char_literal104=(IToken)Match(input,78,Follow._78_in_eventBlockExpr1003); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_78.Add(char_literal104);
 
-				DebugLocation(132, 37);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_eventBlockExpr1006); if (state.failed) return retval; 
+				DebugLocation(133, 37);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_eventBlockExpr1007); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
-				DebugLocation(132, 42);
-				char_literal105=(IToken)Match(input,62,Follow._62_in_eventBlockExpr1008); if (state.failed) return retval; 
+				DebugLocation(133, 42);
+				char_literal105=(IToken)Match(input,62,Follow._62_in_eventBlockExpr1009); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal105);
 
-				DebugLocation(132, 46);
-				// NCCompTree.g:132:46: ( argumentListExpr )?
+				DebugLocation(133, 46);
+				// NCCompTree.g:133:46: ( argumentListExpr )?
 				int alt28=2;
 				try { DebugEnterSubRule(28);
 				try { DebugEnterDecision(28, false);
@@ -3879,10 +3879,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:132:46: argumentListExpr
+					// NCCompTree.g:133:46: argumentListExpr
 					{
-					DebugLocation(132, 46);
-					PushFollow(Follow._argumentListExpr_in_eventBlockExpr1010);
+					DebugLocation(133, 46);
+					PushFollow(Follow._argumentListExpr_in_eventBlockExpr1011);
 					argumentListExpr106=argumentListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -3894,16 +3894,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(28); }
 
-				DebugLocation(132, 64);
-				char_literal107=(IToken)Match(input,63,Follow._63_in_eventBlockExpr1013); if (state.failed) return retval; 
+				DebugLocation(133, 64);
+				char_literal107=(IToken)Match(input,63,Follow._63_in_eventBlockExpr1014); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal107);
 
-				DebugLocation(132, 68);
-				char_literal108=(IToken)Match(input,64,Follow._64_in_eventBlockExpr1015); if (state.failed) return retval; 
+				DebugLocation(133, 68);
+				char_literal108=(IToken)Match(input,64,Follow._64_in_eventBlockExpr1016); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal108);
 
-				DebugLocation(132, 72);
-				// NCCompTree.g:132:72: ( funcBlockExpr )*
+				DebugLocation(133, 72);
+				// NCCompTree.g:133:72: ( funcBlockExpr )*
 				try { DebugEnterSubRule(29);
 				while (true)
 				{
@@ -3922,10 +3922,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:132:72: funcBlockExpr
+						// NCCompTree.g:133:72: funcBlockExpr
 						{
-						DebugLocation(132, 72);
-						PushFollow(Follow._funcBlockExpr_in_eventBlockExpr1017);
+						DebugLocation(133, 72);
+						PushFollow(Follow._funcBlockExpr_in_eventBlockExpr1018);
 						funcBlockExpr109=funcBlockExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -3944,8 +3944,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(29); }
 
-				DebugLocation(132, 87);
-				char_literal110=(IToken)Match(input,65,Follow._65_in_eventBlockExpr1020); if (state.failed) return retval; 
+				DebugLocation(133, 87);
+				char_literal110=(IToken)Match(input,65,Follow._65_in_eventBlockExpr1021); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal110);
 
 
@@ -3965,35 +3965,35 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 133:7: -> ^( EVENT_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
+				// 134:7: -> ^( EVENT_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
 				{
-					DebugLocation(133, 10);
-					// NCCompTree.g:133:10: ^( EVENT_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
+					DebugLocation(134, 10);
+					// NCCompTree.g:134:10: ^( EVENT_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(133, 12);
+					DebugLocation(134, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EVENT_NODE, "EVENT_NODE"), root_1);
 
-					DebugLocation(133, 23);
+					DebugLocation(134, 23);
 					adaptor.AddChild(root_1, stream_dataType.NextTree());
-					DebugLocation(133, 33);
+					DebugLocation(134, 33);
 					adaptor.AddChild(root_1, stream_v1.NextNode());
-					DebugLocation(133, 37);
+					DebugLocation(134, 37);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
-					DebugLocation(133, 40);
-					// NCCompTree.g:133:40: ( argumentListExpr )?
+					DebugLocation(134, 40);
+					// NCCompTree.g:134:40: ( argumentListExpr )?
 					if (stream_argumentListExpr.HasNext)
 					{
-						DebugLocation(133, 40);
+						DebugLocation(134, 40);
 						adaptor.AddChild(root_1, stream_argumentListExpr.NextTree());
 
 					}
 					stream_argumentListExpr.Reset();
-					DebugLocation(133, 58);
-					// NCCompTree.g:133:58: ( funcBlockExpr )*
+					DebugLocation(134, 58);
+					// NCCompTree.g:134:58: ( funcBlockExpr )*
 					while ( stream_funcBlockExpr.HasNext )
 					{
-						DebugLocation(133, 58);
+						DebugLocation(134, 58);
 						adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					}
@@ -4012,40 +4012,40 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:134:7: 'async' 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}'
+				// NCCompTree.g:135:7: 'async' 'event' dataType v1= VAR '.' v2= VAR '(' ( argumentListExpr )? ')' '{' ( funcBlockExpr )* '}'
 				{
-				DebugLocation(134, 7);
-				string_literal111=(IToken)Match(input,79,Follow._79_in_eventBlockExpr1054); if (state.failed) return retval; 
+				DebugLocation(135, 7);
+				string_literal111=(IToken)Match(input,79,Follow._79_in_eventBlockExpr1055); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_79.Add(string_literal111);
 
-				DebugLocation(134, 15);
-				string_literal112=(IToken)Match(input,80,Follow._80_in_eventBlockExpr1056); if (state.failed) return retval; 
+				DebugLocation(135, 15);
+				string_literal112=(IToken)Match(input,80,Follow._80_in_eventBlockExpr1057); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_80.Add(string_literal112);
 
-				DebugLocation(134, 23);
-				PushFollow(Follow._dataType_in_eventBlockExpr1058);
+				DebugLocation(135, 23);
+				PushFollow(Follow._dataType_in_eventBlockExpr1059);
 				dataType113=dataType();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataType.Add(dataType113.Tree);
-				DebugLocation(134, 34);
-				v1=(IToken)Match(input,VAR,Follow._VAR_in_eventBlockExpr1062); if (state.failed) return retval; 
+				DebugLocation(135, 34);
+				v1=(IToken)Match(input,VAR,Follow._VAR_in_eventBlockExpr1063); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v1);
 
-				DebugLocation(134, 39);
-				char_literal114=(IToken)Match(input,78,Follow._78_in_eventBlockExpr1064); if (state.failed) return retval; 
+				DebugLocation(135, 39);
+				char_literal114=(IToken)Match(input,78,Follow._78_in_eventBlockExpr1065); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_78.Add(char_literal114);
 
-				DebugLocation(134, 45);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_eventBlockExpr1068); if (state.failed) return retval; 
+				DebugLocation(135, 45);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_eventBlockExpr1069); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
-				DebugLocation(134, 50);
-				char_literal115=(IToken)Match(input,62,Follow._62_in_eventBlockExpr1070); if (state.failed) return retval; 
+				DebugLocation(135, 50);
+				char_literal115=(IToken)Match(input,62,Follow._62_in_eventBlockExpr1071); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal115);
 
-				DebugLocation(134, 54);
-				// NCCompTree.g:134:54: ( argumentListExpr )?
+				DebugLocation(135, 54);
+				// NCCompTree.g:135:54: ( argumentListExpr )?
 				int alt30=2;
 				try { DebugEnterSubRule(30);
 				try { DebugEnterDecision(30, false);
@@ -4060,10 +4060,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:134:54: argumentListExpr
+					// NCCompTree.g:135:54: argumentListExpr
 					{
-					DebugLocation(134, 54);
-					PushFollow(Follow._argumentListExpr_in_eventBlockExpr1072);
+					DebugLocation(135, 54);
+					PushFollow(Follow._argumentListExpr_in_eventBlockExpr1073);
 					argumentListExpr116=argumentListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -4075,16 +4075,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(30); }
 
-				DebugLocation(134, 72);
-				char_literal117=(IToken)Match(input,63,Follow._63_in_eventBlockExpr1075); if (state.failed) return retval; 
+				DebugLocation(135, 72);
+				char_literal117=(IToken)Match(input,63,Follow._63_in_eventBlockExpr1076); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal117);
 
-				DebugLocation(134, 76);
-				char_literal118=(IToken)Match(input,64,Follow._64_in_eventBlockExpr1077); if (state.failed) return retval; 
+				DebugLocation(135, 76);
+				char_literal118=(IToken)Match(input,64,Follow._64_in_eventBlockExpr1078); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal118);
 
-				DebugLocation(134, 80);
-				// NCCompTree.g:134:80: ( funcBlockExpr )*
+				DebugLocation(135, 80);
+				// NCCompTree.g:135:80: ( funcBlockExpr )*
 				try { DebugEnterSubRule(31);
 				while (true)
 				{
@@ -4103,10 +4103,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:134:80: funcBlockExpr
+						// NCCompTree.g:135:80: funcBlockExpr
 						{
-						DebugLocation(134, 80);
-						PushFollow(Follow._funcBlockExpr_in_eventBlockExpr1079);
+						DebugLocation(135, 80);
+						PushFollow(Follow._funcBlockExpr_in_eventBlockExpr1080);
 						funcBlockExpr119=funcBlockExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -4125,8 +4125,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(31); }
 
-				DebugLocation(134, 95);
-				char_literal120=(IToken)Match(input,65,Follow._65_in_eventBlockExpr1082); if (state.failed) return retval; 
+				DebugLocation(135, 95);
+				char_literal120=(IToken)Match(input,65,Follow._65_in_eventBlockExpr1083); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal120);
 
 
@@ -4146,35 +4146,35 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 135:7: -> ^( EVENT_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
+				// 136:7: -> ^( EVENT_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
 				{
-					DebugLocation(135, 10);
-					// NCCompTree.g:135:10: ^( EVENT_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
+					DebugLocation(136, 10);
+					// NCCompTree.g:136:10: ^( EVENT_ASYNC_NODE dataType $v1 $v2 ( argumentListExpr )? ( funcBlockExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(135, 12);
+					DebugLocation(136, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EVENT_ASYNC_NODE, "EVENT_ASYNC_NODE"), root_1);
 
-					DebugLocation(135, 29);
+					DebugLocation(136, 29);
 					adaptor.AddChild(root_1, stream_dataType.NextTree());
-					DebugLocation(135, 39);
+					DebugLocation(136, 39);
 					adaptor.AddChild(root_1, stream_v1.NextNode());
-					DebugLocation(135, 43);
+					DebugLocation(136, 43);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
-					DebugLocation(135, 46);
-					// NCCompTree.g:135:46: ( argumentListExpr )?
+					DebugLocation(136, 46);
+					// NCCompTree.g:136:46: ( argumentListExpr )?
 					if (stream_argumentListExpr.HasNext)
 					{
-						DebugLocation(135, 46);
+						DebugLocation(136, 46);
 						adaptor.AddChild(root_1, stream_argumentListExpr.NextTree());
 
 					}
 					stream_argumentListExpr.Reset();
-					DebugLocation(135, 64);
-					// NCCompTree.g:135:64: ( funcBlockExpr )*
+					DebugLocation(136, 64);
+					// NCCompTree.g:136:64: ( funcBlockExpr )*
 					while ( stream_funcBlockExpr.HasNext )
 					{
-						DebugLocation(135, 64);
+						DebugLocation(136, 64);
 						adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					}
@@ -4214,7 +4214,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 15, eventBlockExpr_StartIndex); }
 
 		}
-		DebugLocation(136, 4);
+		DebugLocation(137, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventBlockExpr"); }
 		return retval;
 
@@ -4224,7 +4224,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_taskBlockExpr();
 	partial void LeaveRule_taskBlockExpr();
 	// $ANTLR start "taskBlockExpr"
-	// NCCompTree.g:138:1: taskBlockExpr : 'task' 'void' VAR '(' ')' '{' ( funcBlockExpr )* '}' -> ^( TASK_NODE VAR ( funcBlockExpr )* ) ;
+	// NCCompTree.g:139:1: taskBlockExpr : 'task' 'void' VAR '(' ')' '{' ( funcBlockExpr )* '}' -> ^( TASK_NODE VAR ( funcBlockExpr )* ) ;
 	[GrammarRule("taskBlockExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> taskBlockExpr()
 	{
@@ -4262,41 +4262,41 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
 		RewriteRuleSubtreeStream stream_funcBlockExpr=new RewriteRuleSubtreeStream(adaptor,"rule funcBlockExpr");
 		try { DebugEnterRule(GrammarFileName, "taskBlockExpr");
-		DebugLocation(138, 4);
+		DebugLocation(139, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 16)) { return retval; }
 
-			// NCCompTree.g:139:5: ( 'task' 'void' VAR '(' ')' '{' ( funcBlockExpr )* '}' -> ^( TASK_NODE VAR ( funcBlockExpr )* ) )
+			// NCCompTree.g:140:5: ( 'task' 'void' VAR '(' ')' '{' ( funcBlockExpr )* '}' -> ^( TASK_NODE VAR ( funcBlockExpr )* ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:139:7: 'task' 'void' VAR '(' ')' '{' ( funcBlockExpr )* '}'
+			// NCCompTree.g:140:7: 'task' 'void' VAR '(' ')' '{' ( funcBlockExpr )* '}'
 			{
-			DebugLocation(139, 7);
-			string_literal121=(IToken)Match(input,81,Follow._81_in_taskBlockExpr1125); if (state.failed) return retval; 
+			DebugLocation(140, 7);
+			string_literal121=(IToken)Match(input,81,Follow._81_in_taskBlockExpr1126); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_81.Add(string_literal121);
 
-			DebugLocation(139, 14);
-			string_literal122=(IToken)Match(input,82,Follow._82_in_taskBlockExpr1127); if (state.failed) return retval; 
+			DebugLocation(140, 14);
+			string_literal122=(IToken)Match(input,82,Follow._82_in_taskBlockExpr1128); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_82.Add(string_literal122);
 
-			DebugLocation(139, 21);
-			VAR123=(IToken)Match(input,VAR,Follow._VAR_in_taskBlockExpr1129); if (state.failed) return retval; 
+			DebugLocation(140, 21);
+			VAR123=(IToken)Match(input,VAR,Follow._VAR_in_taskBlockExpr1130); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR123);
 
-			DebugLocation(139, 25);
-			char_literal124=(IToken)Match(input,62,Follow._62_in_taskBlockExpr1131); if (state.failed) return retval; 
+			DebugLocation(140, 25);
+			char_literal124=(IToken)Match(input,62,Follow._62_in_taskBlockExpr1132); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_62.Add(char_literal124);
 
-			DebugLocation(139, 29);
-			char_literal125=(IToken)Match(input,63,Follow._63_in_taskBlockExpr1133); if (state.failed) return retval; 
+			DebugLocation(140, 29);
+			char_literal125=(IToken)Match(input,63,Follow._63_in_taskBlockExpr1134); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_63.Add(char_literal125);
 
-			DebugLocation(139, 33);
-			char_literal126=(IToken)Match(input,64,Follow._64_in_taskBlockExpr1135); if (state.failed) return retval; 
+			DebugLocation(140, 33);
+			char_literal126=(IToken)Match(input,64,Follow._64_in_taskBlockExpr1136); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_64.Add(char_literal126);
 
-			DebugLocation(139, 37);
-			// NCCompTree.g:139:37: ( funcBlockExpr )*
+			DebugLocation(140, 37);
+			// NCCompTree.g:140:37: ( funcBlockExpr )*
 			try { DebugEnterSubRule(33);
 			while (true)
 			{
@@ -4315,10 +4315,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:139:37: funcBlockExpr
+					// NCCompTree.g:140:37: funcBlockExpr
 					{
-					DebugLocation(139, 37);
-					PushFollow(Follow._funcBlockExpr_in_taskBlockExpr1137);
+					DebugLocation(140, 37);
+					PushFollow(Follow._funcBlockExpr_in_taskBlockExpr1138);
 					funcBlockExpr127=funcBlockExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -4337,8 +4337,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(33); }
 
-			DebugLocation(139, 52);
-			char_literal128=(IToken)Match(input,65,Follow._65_in_taskBlockExpr1140); if (state.failed) return retval; 
+			DebugLocation(140, 52);
+			char_literal128=(IToken)Match(input,65,Follow._65_in_taskBlockExpr1141); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_65.Add(char_literal128);
 
 
@@ -4356,22 +4356,22 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 139:56: -> ^( TASK_NODE VAR ( funcBlockExpr )* )
+			// 140:56: -> ^( TASK_NODE VAR ( funcBlockExpr )* )
 			{
-				DebugLocation(139, 59);
-				// NCCompTree.g:139:59: ^( TASK_NODE VAR ( funcBlockExpr )* )
+				DebugLocation(140, 59);
+				// NCCompTree.g:140:59: ^( TASK_NODE VAR ( funcBlockExpr )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(139, 61);
+				DebugLocation(140, 61);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(TASK_NODE, "TASK_NODE"), root_1);
 
-				DebugLocation(139, 71);
+				DebugLocation(140, 71);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
-				DebugLocation(139, 75);
-				// NCCompTree.g:139:75: ( funcBlockExpr )*
+				DebugLocation(140, 75);
+				// NCCompTree.g:140:75: ( funcBlockExpr )*
 				while ( stream_funcBlockExpr.HasNext )
 				{
-					DebugLocation(139, 75);
+					DebugLocation(140, 75);
 					adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 				}
@@ -4409,7 +4409,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 16, taskBlockExpr_StartIndex); }
 
 		}
-		DebugLocation(140, 4);
+		DebugLocation(141, 4);
 		} finally { DebugExitRule(GrammarFileName, "taskBlockExpr"); }
 		return retval;
 
@@ -4419,7 +4419,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_taskDeclarationExpr();
 	partial void LeaveRule_taskDeclarationExpr();
 	// $ANTLR start "taskDeclarationExpr"
-	// NCCompTree.g:142:1: taskDeclarationExpr : 'task' 'void' VAR '(' ')' ';' -> ^( TASK_DECLAR_NODE VAR ) ;
+	// NCCompTree.g:143:1: taskDeclarationExpr : 'task' 'void' VAR '(' ')' ';' -> ^( TASK_DECLAR_NODE VAR ) ;
 	[GrammarRule("taskDeclarationExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> taskDeclarationExpr()
 	{
@@ -4452,37 +4452,37 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
 		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		try { DebugEnterRule(GrammarFileName, "taskDeclarationExpr");
-		DebugLocation(142, 4);
+		DebugLocation(143, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 17)) { return retval; }
 
-			// NCCompTree.g:143:5: ( 'task' 'void' VAR '(' ')' ';' -> ^( TASK_DECLAR_NODE VAR ) )
+			// NCCompTree.g:144:5: ( 'task' 'void' VAR '(' ')' ';' -> ^( TASK_DECLAR_NODE VAR ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:143:7: 'task' 'void' VAR '(' ')' ';'
+			// NCCompTree.g:144:7: 'task' 'void' VAR '(' ')' ';'
 			{
-			DebugLocation(143, 7);
-			string_literal129=(IToken)Match(input,81,Follow._81_in_taskDeclarationExpr1168); if (state.failed) return retval; 
+			DebugLocation(144, 7);
+			string_literal129=(IToken)Match(input,81,Follow._81_in_taskDeclarationExpr1169); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_81.Add(string_literal129);
 
-			DebugLocation(143, 14);
-			string_literal130=(IToken)Match(input,82,Follow._82_in_taskDeclarationExpr1170); if (state.failed) return retval; 
+			DebugLocation(144, 14);
+			string_literal130=(IToken)Match(input,82,Follow._82_in_taskDeclarationExpr1171); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_82.Add(string_literal130);
 
-			DebugLocation(143, 21);
-			VAR131=(IToken)Match(input,VAR,Follow._VAR_in_taskDeclarationExpr1172); if (state.failed) return retval; 
+			DebugLocation(144, 21);
+			VAR131=(IToken)Match(input,VAR,Follow._VAR_in_taskDeclarationExpr1173); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR131);
 
-			DebugLocation(143, 25);
-			char_literal132=(IToken)Match(input,62,Follow._62_in_taskDeclarationExpr1174); if (state.failed) return retval; 
+			DebugLocation(144, 25);
+			char_literal132=(IToken)Match(input,62,Follow._62_in_taskDeclarationExpr1175); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_62.Add(char_literal132);
 
-			DebugLocation(143, 29);
-			char_literal133=(IToken)Match(input,63,Follow._63_in_taskDeclarationExpr1176); if (state.failed) return retval; 
+			DebugLocation(144, 29);
+			char_literal133=(IToken)Match(input,63,Follow._63_in_taskDeclarationExpr1177); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_63.Add(char_literal133);
 
-			DebugLocation(143, 33);
-			char_literal134=(IToken)Match(input,75,Follow._75_in_taskDeclarationExpr1178); if (state.failed) return retval; 
+			DebugLocation(144, 33);
+			char_literal134=(IToken)Match(input,75,Follow._75_in_taskDeclarationExpr1179); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_75.Add(char_literal134);
 
 
@@ -4500,16 +4500,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 143:37: -> ^( TASK_DECLAR_NODE VAR )
+			// 144:37: -> ^( TASK_DECLAR_NODE VAR )
 			{
-				DebugLocation(143, 40);
-				// NCCompTree.g:143:40: ^( TASK_DECLAR_NODE VAR )
+				DebugLocation(144, 40);
+				// NCCompTree.g:144:40: ^( TASK_DECLAR_NODE VAR )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(143, 42);
+				DebugLocation(144, 42);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(TASK_DECLAR_NODE, "TASK_DECLAR_NODE"), root_1);
 
-				DebugLocation(143, 59);
+				DebugLocation(144, 59);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -4544,7 +4544,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 17, taskDeclarationExpr_StartIndex); }
 
 		}
-		DebugLocation(144, 4);
+		DebugLocation(145, 4);
 		} finally { DebugExitRule(GrammarFileName, "taskDeclarationExpr"); }
 		return retval;
 
@@ -4554,7 +4554,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_funcBlockExpr();
 	partial void LeaveRule_funcBlockExpr();
 	// $ANTLR start "funcBlockExpr"
-	// NCCompTree.g:146:1: funcBlockExpr : ( varDeclarationExpr ';' -> ^( FUNC_BLOCK_NODE varDeclarationExpr ) | varAssignExpr ';' -> ^( FUNC_BLOCK_NODE varAssignExpr ) | commandCallExpr ';' -> ^( FUNC_BLOCK_NODE commandCallExpr ) | eventSignalExpr ';' -> ^( FUNC_BLOCK_NODE eventSignalExpr ) | taskPostExpr ';' -> ^( FUNC_BLOCK_NODE taskPostExpr ) | ifExpr -> ^( FUNC_BLOCK_NODE ifExpr ) | whileExpr -> ^( FUNC_BLOCK_NODE whileExpr ) | forExpr -> ^( FUNC_BLOCK_NODE forExpr ) );
+	// NCCompTree.g:147:1: funcBlockExpr : ( varDeclarationExpr ';' -> ^( FUNC_BLOCK_NODE varDeclarationExpr ) | varAssignExpr ';' -> ^( FUNC_BLOCK_NODE varAssignExpr ) | commandCallExpr ';' -> ^( FUNC_BLOCK_NODE commandCallExpr ) | eventSignalExpr ';' -> ^( FUNC_BLOCK_NODE eventSignalExpr ) | taskPostExpr ';' -> ^( FUNC_BLOCK_NODE taskPostExpr ) | ifExpr -> ^( FUNC_BLOCK_NODE ifExpr ) | whileExpr -> ^( FUNC_BLOCK_NODE whileExpr ) | forExpr -> ^( FUNC_BLOCK_NODE forExpr ) );
 	[GrammarRule("funcBlockExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> funcBlockExpr()
 	{
@@ -4596,12 +4596,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_taskPostExpr=new RewriteRuleSubtreeStream(adaptor,"rule taskPostExpr");
 		RewriteRuleSubtreeStream stream_varAssignExpr=new RewriteRuleSubtreeStream(adaptor,"rule varAssignExpr");
 		try { DebugEnterRule(GrammarFileName, "funcBlockExpr");
-		DebugLocation(146, 4);
+		DebugLocation(147, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 18)) { return retval; }
 
-			// NCCompTree.g:147:5: ( varDeclarationExpr ';' -> ^( FUNC_BLOCK_NODE varDeclarationExpr ) | varAssignExpr ';' -> ^( FUNC_BLOCK_NODE varAssignExpr ) | commandCallExpr ';' -> ^( FUNC_BLOCK_NODE commandCallExpr ) | eventSignalExpr ';' -> ^( FUNC_BLOCK_NODE eventSignalExpr ) | taskPostExpr ';' -> ^( FUNC_BLOCK_NODE taskPostExpr ) | ifExpr -> ^( FUNC_BLOCK_NODE ifExpr ) | whileExpr -> ^( FUNC_BLOCK_NODE whileExpr ) | forExpr -> ^( FUNC_BLOCK_NODE forExpr ) )
+			// NCCompTree.g:148:5: ( varDeclarationExpr ';' -> ^( FUNC_BLOCK_NODE varDeclarationExpr ) | varAssignExpr ';' -> ^( FUNC_BLOCK_NODE varAssignExpr ) | commandCallExpr ';' -> ^( FUNC_BLOCK_NODE commandCallExpr ) | eventSignalExpr ';' -> ^( FUNC_BLOCK_NODE eventSignalExpr ) | taskPostExpr ';' -> ^( FUNC_BLOCK_NODE taskPostExpr ) | ifExpr -> ^( FUNC_BLOCK_NODE ifExpr ) | whileExpr -> ^( FUNC_BLOCK_NODE whileExpr ) | forExpr -> ^( FUNC_BLOCK_NODE forExpr ) )
 			int alt34=8;
 			try { DebugEnterDecision(34, false);
 			switch (input.LA(1))
@@ -4683,16 +4683,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:147:7: varDeclarationExpr ';'
+				// NCCompTree.g:148:7: varDeclarationExpr ';'
 				{
-				DebugLocation(147, 7);
-				PushFollow(Follow._varDeclarationExpr_in_funcBlockExpr1203);
+				DebugLocation(148, 7);
+				PushFollow(Follow._varDeclarationExpr_in_funcBlockExpr1204);
 				varDeclarationExpr135=varDeclarationExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_varDeclarationExpr.Add(varDeclarationExpr135.Tree);
-				DebugLocation(147, 26);
-				char_literal136=(IToken)Match(input,75,Follow._75_in_funcBlockExpr1205); if (state.failed) return retval; 
+				DebugLocation(148, 26);
+				char_literal136=(IToken)Match(input,75,Follow._75_in_funcBlockExpr1206); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal136);
 
 
@@ -4710,16 +4710,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 147:30: -> ^( FUNC_BLOCK_NODE varDeclarationExpr )
+				// 148:30: -> ^( FUNC_BLOCK_NODE varDeclarationExpr )
 				{
-					DebugLocation(147, 33);
-					// NCCompTree.g:147:33: ^( FUNC_BLOCK_NODE varDeclarationExpr )
+					DebugLocation(148, 33);
+					// NCCompTree.g:148:33: ^( FUNC_BLOCK_NODE varDeclarationExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(147, 35);
+					DebugLocation(148, 35);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FUNC_BLOCK_NODE, "FUNC_BLOCK_NODE"), root_1);
 
-					DebugLocation(147, 51);
+					DebugLocation(148, 51);
 					adaptor.AddChild(root_1, stream_varDeclarationExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -4735,16 +4735,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:148:7: varAssignExpr ';'
+				// NCCompTree.g:149:7: varAssignExpr ';'
 				{
-				DebugLocation(148, 7);
-				PushFollow(Follow._varAssignExpr_in_funcBlockExpr1221);
+				DebugLocation(149, 7);
+				PushFollow(Follow._varAssignExpr_in_funcBlockExpr1222);
 				varAssignExpr137=varAssignExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_varAssignExpr.Add(varAssignExpr137.Tree);
-				DebugLocation(148, 21);
-				char_literal138=(IToken)Match(input,75,Follow._75_in_funcBlockExpr1223); if (state.failed) return retval; 
+				DebugLocation(149, 21);
+				char_literal138=(IToken)Match(input,75,Follow._75_in_funcBlockExpr1224); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal138);
 
 
@@ -4762,16 +4762,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 148:25: -> ^( FUNC_BLOCK_NODE varAssignExpr )
+				// 149:25: -> ^( FUNC_BLOCK_NODE varAssignExpr )
 				{
-					DebugLocation(148, 28);
-					// NCCompTree.g:148:28: ^( FUNC_BLOCK_NODE varAssignExpr )
+					DebugLocation(149, 28);
+					// NCCompTree.g:149:28: ^( FUNC_BLOCK_NODE varAssignExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(148, 30);
+					DebugLocation(149, 30);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FUNC_BLOCK_NODE, "FUNC_BLOCK_NODE"), root_1);
 
-					DebugLocation(148, 46);
+					DebugLocation(149, 46);
 					adaptor.AddChild(root_1, stream_varAssignExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -4787,16 +4787,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCCompTree.g:149:7: commandCallExpr ';'
+				// NCCompTree.g:150:7: commandCallExpr ';'
 				{
-				DebugLocation(149, 7);
-				PushFollow(Follow._commandCallExpr_in_funcBlockExpr1239);
+				DebugLocation(150, 7);
+				PushFollow(Follow._commandCallExpr_in_funcBlockExpr1240);
 				commandCallExpr139=commandCallExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_commandCallExpr.Add(commandCallExpr139.Tree);
-				DebugLocation(149, 23);
-				char_literal140=(IToken)Match(input,75,Follow._75_in_funcBlockExpr1241); if (state.failed) return retval; 
+				DebugLocation(150, 23);
+				char_literal140=(IToken)Match(input,75,Follow._75_in_funcBlockExpr1242); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal140);
 
 
@@ -4814,16 +4814,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 149:27: -> ^( FUNC_BLOCK_NODE commandCallExpr )
+				// 150:27: -> ^( FUNC_BLOCK_NODE commandCallExpr )
 				{
-					DebugLocation(149, 30);
-					// NCCompTree.g:149:30: ^( FUNC_BLOCK_NODE commandCallExpr )
+					DebugLocation(150, 30);
+					// NCCompTree.g:150:30: ^( FUNC_BLOCK_NODE commandCallExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(149, 32);
+					DebugLocation(150, 32);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FUNC_BLOCK_NODE, "FUNC_BLOCK_NODE"), root_1);
 
-					DebugLocation(149, 48);
+					DebugLocation(150, 48);
 					adaptor.AddChild(root_1, stream_commandCallExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -4839,16 +4839,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCCompTree.g:150:7: eventSignalExpr ';'
+				// NCCompTree.g:151:7: eventSignalExpr ';'
 				{
-				DebugLocation(150, 7);
-				PushFollow(Follow._eventSignalExpr_in_funcBlockExpr1257);
+				DebugLocation(151, 7);
+				PushFollow(Follow._eventSignalExpr_in_funcBlockExpr1258);
 				eventSignalExpr141=eventSignalExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_eventSignalExpr.Add(eventSignalExpr141.Tree);
-				DebugLocation(150, 23);
-				char_literal142=(IToken)Match(input,75,Follow._75_in_funcBlockExpr1259); if (state.failed) return retval; 
+				DebugLocation(151, 23);
+				char_literal142=(IToken)Match(input,75,Follow._75_in_funcBlockExpr1260); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal142);
 
 
@@ -4866,16 +4866,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 150:27: -> ^( FUNC_BLOCK_NODE eventSignalExpr )
+				// 151:27: -> ^( FUNC_BLOCK_NODE eventSignalExpr )
 				{
-					DebugLocation(150, 30);
-					// NCCompTree.g:150:30: ^( FUNC_BLOCK_NODE eventSignalExpr )
+					DebugLocation(151, 30);
+					// NCCompTree.g:151:30: ^( FUNC_BLOCK_NODE eventSignalExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(150, 32);
+					DebugLocation(151, 32);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FUNC_BLOCK_NODE, "FUNC_BLOCK_NODE"), root_1);
 
-					DebugLocation(150, 48);
+					DebugLocation(151, 48);
 					adaptor.AddChild(root_1, stream_eventSignalExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -4891,16 +4891,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// NCCompTree.g:151:7: taskPostExpr ';'
+				// NCCompTree.g:152:7: taskPostExpr ';'
 				{
-				DebugLocation(151, 7);
-				PushFollow(Follow._taskPostExpr_in_funcBlockExpr1275);
+				DebugLocation(152, 7);
+				PushFollow(Follow._taskPostExpr_in_funcBlockExpr1276);
 				taskPostExpr143=taskPostExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_taskPostExpr.Add(taskPostExpr143.Tree);
-				DebugLocation(151, 20);
-				char_literal144=(IToken)Match(input,75,Follow._75_in_funcBlockExpr1277); if (state.failed) return retval; 
+				DebugLocation(152, 20);
+				char_literal144=(IToken)Match(input,75,Follow._75_in_funcBlockExpr1278); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal144);
 
 
@@ -4918,16 +4918,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 151:24: -> ^( FUNC_BLOCK_NODE taskPostExpr )
+				// 152:24: -> ^( FUNC_BLOCK_NODE taskPostExpr )
 				{
-					DebugLocation(151, 27);
-					// NCCompTree.g:151:27: ^( FUNC_BLOCK_NODE taskPostExpr )
+					DebugLocation(152, 27);
+					// NCCompTree.g:152:27: ^( FUNC_BLOCK_NODE taskPostExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(151, 29);
+					DebugLocation(152, 29);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FUNC_BLOCK_NODE, "FUNC_BLOCK_NODE"), root_1);
 
-					DebugLocation(151, 45);
+					DebugLocation(152, 45);
 					adaptor.AddChild(root_1, stream_taskPostExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -4943,10 +4943,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// NCCompTree.g:152:7: ifExpr
+				// NCCompTree.g:153:7: ifExpr
 				{
-				DebugLocation(152, 7);
-				PushFollow(Follow._ifExpr_in_funcBlockExpr1293);
+				DebugLocation(153, 7);
+				PushFollow(Follow._ifExpr_in_funcBlockExpr1294);
 				ifExpr145=ifExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -4966,16 +4966,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 152:14: -> ^( FUNC_BLOCK_NODE ifExpr )
+				// 153:14: -> ^( FUNC_BLOCK_NODE ifExpr )
 				{
-					DebugLocation(152, 17);
-					// NCCompTree.g:152:17: ^( FUNC_BLOCK_NODE ifExpr )
+					DebugLocation(153, 17);
+					// NCCompTree.g:153:17: ^( FUNC_BLOCK_NODE ifExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(152, 19);
+					DebugLocation(153, 19);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FUNC_BLOCK_NODE, "FUNC_BLOCK_NODE"), root_1);
 
-					DebugLocation(152, 35);
+					DebugLocation(153, 35);
 					adaptor.AddChild(root_1, stream_ifExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -4991,10 +4991,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// NCCompTree.g:153:7: whileExpr
+				// NCCompTree.g:154:7: whileExpr
 				{
-				DebugLocation(153, 7);
-				PushFollow(Follow._whileExpr_in_funcBlockExpr1309);
+				DebugLocation(154, 7);
+				PushFollow(Follow._whileExpr_in_funcBlockExpr1310);
 				whileExpr146=whileExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -5014,16 +5014,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 153:17: -> ^( FUNC_BLOCK_NODE whileExpr )
+				// 154:17: -> ^( FUNC_BLOCK_NODE whileExpr )
 				{
-					DebugLocation(153, 20);
-					// NCCompTree.g:153:20: ^( FUNC_BLOCK_NODE whileExpr )
+					DebugLocation(154, 20);
+					// NCCompTree.g:154:20: ^( FUNC_BLOCK_NODE whileExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(153, 22);
+					DebugLocation(154, 22);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FUNC_BLOCK_NODE, "FUNC_BLOCK_NODE"), root_1);
 
-					DebugLocation(153, 38);
+					DebugLocation(154, 38);
 					adaptor.AddChild(root_1, stream_whileExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -5039,10 +5039,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 8:
 				DebugEnterAlt(8);
-				// NCCompTree.g:154:7: forExpr
+				// NCCompTree.g:155:7: forExpr
 				{
-				DebugLocation(154, 7);
-				PushFollow(Follow._forExpr_in_funcBlockExpr1325);
+				DebugLocation(155, 7);
+				PushFollow(Follow._forExpr_in_funcBlockExpr1326);
 				forExpr147=forExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -5062,16 +5062,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 154:15: -> ^( FUNC_BLOCK_NODE forExpr )
+				// 155:15: -> ^( FUNC_BLOCK_NODE forExpr )
 				{
-					DebugLocation(154, 18);
-					// NCCompTree.g:154:18: ^( FUNC_BLOCK_NODE forExpr )
+					DebugLocation(155, 18);
+					// NCCompTree.g:155:18: ^( FUNC_BLOCK_NODE forExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(154, 20);
+					DebugLocation(155, 20);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FUNC_BLOCK_NODE, "FUNC_BLOCK_NODE"), root_1);
 
-					DebugLocation(154, 36);
+					DebugLocation(155, 36);
 					adaptor.AddChild(root_1, stream_forExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -5108,7 +5108,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 18, funcBlockExpr_StartIndex); }
 
 		}
-		DebugLocation(155, 4);
+		DebugLocation(156, 4);
 		} finally { DebugExitRule(GrammarFileName, "funcBlockExpr"); }
 		return retval;
 
@@ -5118,7 +5118,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_commandCallExpr();
 	partial void LeaveRule_commandCallExpr();
 	// $ANTLR start "commandCallExpr"
-	// NCCompTree.g:157:1: commandCallExpr : 'call' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')' -> ^( COMMAND_CALL_NODE $v1 $v2 ( valueListExpr )? ) ;
+	// NCCompTree.g:158:1: commandCallExpr : 'call' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')' -> ^( COMMAND_CALL_NODE $v1 $v2 ( valueListExpr )? ) ;
 	[GrammarRule("commandCallExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> commandCallExpr()
 	{
@@ -5152,37 +5152,37 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
 		RewriteRuleSubtreeStream stream_valueListExpr=new RewriteRuleSubtreeStream(adaptor,"rule valueListExpr");
 		try { DebugEnterRule(GrammarFileName, "commandCallExpr");
-		DebugLocation(157, 4);
+		DebugLocation(158, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 19)) { return retval; }
 
-			// NCCompTree.g:158:5: ( 'call' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')' -> ^( COMMAND_CALL_NODE $v1 $v2 ( valueListExpr )? ) )
+			// NCCompTree.g:159:5: ( 'call' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')' -> ^( COMMAND_CALL_NODE $v1 $v2 ( valueListExpr )? ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:158:7: 'call' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')'
+			// NCCompTree.g:159:7: 'call' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')'
 			{
-			DebugLocation(158, 7);
-			string_literal148=(IToken)Match(input,83,Follow._83_in_commandCallExpr1350); if (state.failed) return retval; 
+			DebugLocation(159, 7);
+			string_literal148=(IToken)Match(input,83,Follow._83_in_commandCallExpr1351); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_83.Add(string_literal148);
 
-			DebugLocation(158, 16);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_commandCallExpr1354); if (state.failed) return retval; 
+			DebugLocation(159, 16);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_commandCallExpr1355); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(158, 21);
-			char_literal149=(IToken)Match(input,78,Follow._78_in_commandCallExpr1356); if (state.failed) return retval; 
+			DebugLocation(159, 21);
+			char_literal149=(IToken)Match(input,78,Follow._78_in_commandCallExpr1357); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_78.Add(char_literal149);
 
-			DebugLocation(158, 27);
-			v2=(IToken)Match(input,VAR,Follow._VAR_in_commandCallExpr1360); if (state.failed) return retval; 
+			DebugLocation(159, 27);
+			v2=(IToken)Match(input,VAR,Follow._VAR_in_commandCallExpr1361); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v2);
 
-			DebugLocation(158, 32);
-			char_literal150=(IToken)Match(input,62,Follow._62_in_commandCallExpr1362); if (state.failed) return retval; 
+			DebugLocation(159, 32);
+			char_literal150=(IToken)Match(input,62,Follow._62_in_commandCallExpr1363); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_62.Add(char_literal150);
 
-			DebugLocation(158, 36);
-			// NCCompTree.g:158:36: ( valueListExpr )?
+			DebugLocation(159, 36);
+			// NCCompTree.g:159:36: ( valueListExpr )?
 			int alt35=2;
 			try { DebugEnterSubRule(35);
 			try { DebugEnterDecision(35, false);
@@ -5197,10 +5197,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:158:36: valueListExpr
+				// NCCompTree.g:159:36: valueListExpr
 				{
-				DebugLocation(158, 36);
-				PushFollow(Follow._valueListExpr_in_commandCallExpr1364);
+				DebugLocation(159, 36);
+				PushFollow(Follow._valueListExpr_in_commandCallExpr1365);
 				valueListExpr151=valueListExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -5212,8 +5212,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(35); }
 
-			DebugLocation(158, 51);
-			char_literal152=(IToken)Match(input,63,Follow._63_in_commandCallExpr1367); if (state.failed) return retval; 
+			DebugLocation(159, 51);
+			char_literal152=(IToken)Match(input,63,Follow._63_in_commandCallExpr1368); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_63.Add(char_literal152);
 
 
@@ -5233,24 +5233,24 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 158:55: -> ^( COMMAND_CALL_NODE $v1 $v2 ( valueListExpr )? )
+			// 159:55: -> ^( COMMAND_CALL_NODE $v1 $v2 ( valueListExpr )? )
 			{
-				DebugLocation(158, 58);
-				// NCCompTree.g:158:58: ^( COMMAND_CALL_NODE $v1 $v2 ( valueListExpr )? )
+				DebugLocation(159, 58);
+				// NCCompTree.g:159:58: ^( COMMAND_CALL_NODE $v1 $v2 ( valueListExpr )? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(158, 60);
+				DebugLocation(159, 60);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMMAND_CALL_NODE, "COMMAND_CALL_NODE"), root_1);
 
-				DebugLocation(158, 79);
+				DebugLocation(159, 79);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(158, 83);
+				DebugLocation(159, 83);
 				adaptor.AddChild(root_1, stream_v2.NextNode());
-				DebugLocation(158, 86);
-				// NCCompTree.g:158:86: ( valueListExpr )?
+				DebugLocation(159, 86);
+				// NCCompTree.g:159:86: ( valueListExpr )?
 				if (stream_valueListExpr.HasNext)
 				{
-					DebugLocation(158, 86);
+					DebugLocation(159, 86);
 					adaptor.AddChild(root_1, stream_valueListExpr.NextTree());
 
 				}
@@ -5288,7 +5288,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 19, commandCallExpr_StartIndex); }
 
 		}
-		DebugLocation(159, 4);
+		DebugLocation(160, 4);
 		} finally { DebugExitRule(GrammarFileName, "commandCallExpr"); }
 		return retval;
 
@@ -5298,7 +5298,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventSignalExpr();
 	partial void LeaveRule_eventSignalExpr();
 	// $ANTLR start "eventSignalExpr"
-	// NCCompTree.g:161:1: eventSignalExpr : 'signal' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')' -> ^( EVENT_SIGNAL_NODE $v1 $v2 ( valueListExpr )? ) ;
+	// NCCompTree.g:162:1: eventSignalExpr : 'signal' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')' -> ^( EVENT_SIGNAL_NODE $v1 $v2 ( valueListExpr )? ) ;
 	[GrammarRule("eventSignalExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> eventSignalExpr()
 	{
@@ -5332,37 +5332,37 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
 		RewriteRuleSubtreeStream stream_valueListExpr=new RewriteRuleSubtreeStream(adaptor,"rule valueListExpr");
 		try { DebugEnterRule(GrammarFileName, "eventSignalExpr");
-		DebugLocation(161, 4);
+		DebugLocation(162, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 20)) { return retval; }
 
-			// NCCompTree.g:162:5: ( 'signal' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')' -> ^( EVENT_SIGNAL_NODE $v1 $v2 ( valueListExpr )? ) )
+			// NCCompTree.g:163:5: ( 'signal' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')' -> ^( EVENT_SIGNAL_NODE $v1 $v2 ( valueListExpr )? ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:162:7: 'signal' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')'
+			// NCCompTree.g:163:7: 'signal' v1= VAR '.' v2= VAR '(' ( valueListExpr )? ')'
 			{
-			DebugLocation(162, 7);
-			string_literal153=(IToken)Match(input,84,Follow._84_in_eventSignalExpr1399); if (state.failed) return retval; 
+			DebugLocation(163, 7);
+			string_literal153=(IToken)Match(input,84,Follow._84_in_eventSignalExpr1400); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_84.Add(string_literal153);
 
-			DebugLocation(162, 18);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_eventSignalExpr1403); if (state.failed) return retval; 
+			DebugLocation(163, 18);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_eventSignalExpr1404); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(162, 23);
-			char_literal154=(IToken)Match(input,78,Follow._78_in_eventSignalExpr1405); if (state.failed) return retval; 
+			DebugLocation(163, 23);
+			char_literal154=(IToken)Match(input,78,Follow._78_in_eventSignalExpr1406); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_78.Add(char_literal154);
 
-			DebugLocation(162, 29);
-			v2=(IToken)Match(input,VAR,Follow._VAR_in_eventSignalExpr1409); if (state.failed) return retval; 
+			DebugLocation(163, 29);
+			v2=(IToken)Match(input,VAR,Follow._VAR_in_eventSignalExpr1410); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v2);
 
-			DebugLocation(162, 34);
-			char_literal155=(IToken)Match(input,62,Follow._62_in_eventSignalExpr1411); if (state.failed) return retval; 
+			DebugLocation(163, 34);
+			char_literal155=(IToken)Match(input,62,Follow._62_in_eventSignalExpr1412); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_62.Add(char_literal155);
 
-			DebugLocation(162, 38);
-			// NCCompTree.g:162:38: ( valueListExpr )?
+			DebugLocation(163, 38);
+			// NCCompTree.g:163:38: ( valueListExpr )?
 			int alt36=2;
 			try { DebugEnterSubRule(36);
 			try { DebugEnterDecision(36, false);
@@ -5377,10 +5377,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:162:38: valueListExpr
+				// NCCompTree.g:163:38: valueListExpr
 				{
-				DebugLocation(162, 38);
-				PushFollow(Follow._valueListExpr_in_eventSignalExpr1413);
+				DebugLocation(163, 38);
+				PushFollow(Follow._valueListExpr_in_eventSignalExpr1414);
 				valueListExpr156=valueListExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -5392,8 +5392,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(36); }
 
-			DebugLocation(162, 53);
-			char_literal157=(IToken)Match(input,63,Follow._63_in_eventSignalExpr1416); if (state.failed) return retval; 
+			DebugLocation(163, 53);
+			char_literal157=(IToken)Match(input,63,Follow._63_in_eventSignalExpr1417); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_63.Add(char_literal157);
 
 
@@ -5413,24 +5413,24 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 162:57: -> ^( EVENT_SIGNAL_NODE $v1 $v2 ( valueListExpr )? )
+			// 163:57: -> ^( EVENT_SIGNAL_NODE $v1 $v2 ( valueListExpr )? )
 			{
-				DebugLocation(162, 60);
-				// NCCompTree.g:162:60: ^( EVENT_SIGNAL_NODE $v1 $v2 ( valueListExpr )? )
+				DebugLocation(163, 60);
+				// NCCompTree.g:163:60: ^( EVENT_SIGNAL_NODE $v1 $v2 ( valueListExpr )? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(162, 62);
+				DebugLocation(163, 62);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EVENT_SIGNAL_NODE, "EVENT_SIGNAL_NODE"), root_1);
 
-				DebugLocation(162, 81);
+				DebugLocation(163, 81);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(162, 85);
+				DebugLocation(163, 85);
 				adaptor.AddChild(root_1, stream_v2.NextNode());
-				DebugLocation(162, 88);
-				// NCCompTree.g:162:88: ( valueListExpr )?
+				DebugLocation(163, 88);
+				// NCCompTree.g:163:88: ( valueListExpr )?
 				if (stream_valueListExpr.HasNext)
 				{
-					DebugLocation(162, 88);
+					DebugLocation(163, 88);
 					adaptor.AddChild(root_1, stream_valueListExpr.NextTree());
 
 				}
@@ -5468,7 +5468,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 20, eventSignalExpr_StartIndex); }
 
 		}
-		DebugLocation(163, 4);
+		DebugLocation(164, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventSignalExpr"); }
 		return retval;
 
@@ -5478,7 +5478,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_taskPostExpr();
 	partial void LeaveRule_taskPostExpr();
 	// $ANTLR start "taskPostExpr"
-	// NCCompTree.g:165:1: taskPostExpr : 'post' VAR '(' ')' -> ^( TASK_POST_NODE VAR ) ;
+	// NCCompTree.g:166:1: taskPostExpr : 'post' VAR '(' ')' -> ^( TASK_POST_NODE VAR ) ;
 	[GrammarRule("taskPostExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> taskPostExpr()
 	{
@@ -5505,29 +5505,29 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
 		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
 		try { DebugEnterRule(GrammarFileName, "taskPostExpr");
-		DebugLocation(165, 4);
+		DebugLocation(166, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 21)) { return retval; }
 
-			// NCCompTree.g:166:5: ( 'post' VAR '(' ')' -> ^( TASK_POST_NODE VAR ) )
+			// NCCompTree.g:167:5: ( 'post' VAR '(' ')' -> ^( TASK_POST_NODE VAR ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:166:7: 'post' VAR '(' ')'
+			// NCCompTree.g:167:7: 'post' VAR '(' ')'
 			{
-			DebugLocation(166, 7);
-			string_literal158=(IToken)Match(input,85,Follow._85_in_taskPostExpr1448); if (state.failed) return retval; 
+			DebugLocation(167, 7);
+			string_literal158=(IToken)Match(input,85,Follow._85_in_taskPostExpr1449); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_85.Add(string_literal158);
 
-			DebugLocation(166, 14);
-			VAR159=(IToken)Match(input,VAR,Follow._VAR_in_taskPostExpr1450); if (state.failed) return retval; 
+			DebugLocation(167, 14);
+			VAR159=(IToken)Match(input,VAR,Follow._VAR_in_taskPostExpr1451); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR159);
 
-			DebugLocation(166, 18);
-			char_literal160=(IToken)Match(input,62,Follow._62_in_taskPostExpr1452); if (state.failed) return retval; 
+			DebugLocation(167, 18);
+			char_literal160=(IToken)Match(input,62,Follow._62_in_taskPostExpr1453); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_62.Add(char_literal160);
 
-			DebugLocation(166, 22);
-			char_literal161=(IToken)Match(input,63,Follow._63_in_taskPostExpr1454); if (state.failed) return retval; 
+			DebugLocation(167, 22);
+			char_literal161=(IToken)Match(input,63,Follow._63_in_taskPostExpr1455); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_63.Add(char_literal161);
 
 
@@ -5545,16 +5545,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 166:26: -> ^( TASK_POST_NODE VAR )
+			// 167:26: -> ^( TASK_POST_NODE VAR )
 			{
-				DebugLocation(166, 29);
-				// NCCompTree.g:166:29: ^( TASK_POST_NODE VAR )
+				DebugLocation(167, 29);
+				// NCCompTree.g:167:29: ^( TASK_POST_NODE VAR )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(166, 31);
+				DebugLocation(167, 31);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(TASK_POST_NODE, "TASK_POST_NODE"), root_1);
 
-				DebugLocation(166, 46);
+				DebugLocation(167, 46);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -5589,7 +5589,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 21, taskPostExpr_StartIndex); }
 
 		}
-		DebugLocation(167, 4);
+		DebugLocation(168, 4);
 		} finally { DebugExitRule(GrammarFileName, "taskPostExpr"); }
 		return retval;
 
@@ -5599,7 +5599,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_ifExpr();
 	partial void LeaveRule_ifExpr();
 	// $ANTLR start "ifExpr"
-	// NCCompTree.g:169:1: ifExpr : ( 'if' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' ( elseExpr )? -> ^( IF_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ( elseExpr )? ) | 'if' '(' mathExpr ')' funcBlockExpr ( elseExpr )? -> ^( IF_EXPR_SHORT_NODE mathExpr funcBlockExpr ( elseExpr )? ) );
+	// NCCompTree.g:170:1: ifExpr : ( 'if' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' ( elseExpr )? -> ^( IF_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ( elseExpr )? ) | 'if' '(' mathExpr ')' funcBlockExpr ( elseExpr )? -> ^( IF_EXPR_SHORT_NODE mathExpr funcBlockExpr ( elseExpr )? ) );
 	[GrammarRule("ifExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> ifExpr()
 	{
@@ -5644,12 +5644,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_mathExpr=new RewriteRuleSubtreeStream(adaptor,"rule mathExpr");
 		RewriteRuleSubtreeStream stream_elseExpr=new RewriteRuleSubtreeStream(adaptor,"rule elseExpr");
 		try { DebugEnterRule(GrammarFileName, "ifExpr");
-		DebugLocation(169, 4);
+		DebugLocation(170, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 22)) { return retval; }
 
-			// NCCompTree.g:170:5: ( 'if' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' ( elseExpr )? -> ^( IF_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ( elseExpr )? ) | 'if' '(' mathExpr ')' funcBlockExpr ( elseExpr )? -> ^( IF_EXPR_SHORT_NODE mathExpr funcBlockExpr ( elseExpr )? ) )
+			// NCCompTree.g:171:5: ( 'if' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' ( elseExpr )? -> ^( IF_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ( elseExpr )? ) | 'if' '(' mathExpr ')' funcBlockExpr ( elseExpr )? -> ^( IF_EXPR_SHORT_NODE mathExpr funcBlockExpr ( elseExpr )? ) )
 			int alt40=2;
 			try { DebugEnterDecision(40, false);
 			int LA40_1 = input.LA(1);
@@ -5686,32 +5686,32 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:170:7: 'if' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' ( elseExpr )?
+				// NCCompTree.g:171:7: 'if' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' ( elseExpr )?
 				{
-				DebugLocation(170, 7);
-				string_literal162=(IToken)Match(input,86,Follow._86_in_ifExpr1479); if (state.failed) return retval; 
+				DebugLocation(171, 7);
+				string_literal162=(IToken)Match(input,86,Follow._86_in_ifExpr1480); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_86.Add(string_literal162);
 
-				DebugLocation(170, 12);
-				char_literal163=(IToken)Match(input,62,Follow._62_in_ifExpr1481); if (state.failed) return retval; 
+				DebugLocation(171, 12);
+				char_literal163=(IToken)Match(input,62,Follow._62_in_ifExpr1482); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal163);
 
-				DebugLocation(170, 16);
-				PushFollow(Follow._mathExpr_in_ifExpr1483);
+				DebugLocation(171, 16);
+				PushFollow(Follow._mathExpr_in_ifExpr1484);
 				mathExpr164=mathExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_mathExpr.Add(mathExpr164.Tree);
-				DebugLocation(170, 25);
-				char_literal165=(IToken)Match(input,63,Follow._63_in_ifExpr1485); if (state.failed) return retval; 
+				DebugLocation(171, 25);
+				char_literal165=(IToken)Match(input,63,Follow._63_in_ifExpr1486); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal165);
 
-				DebugLocation(170, 29);
-				char_literal166=(IToken)Match(input,64,Follow._64_in_ifExpr1487); if (state.failed) return retval; 
+				DebugLocation(171, 29);
+				char_literal166=(IToken)Match(input,64,Follow._64_in_ifExpr1488); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal166);
 
-				DebugLocation(170, 33);
-				// NCCompTree.g:170:33: ( funcBlockExpr )+
+				DebugLocation(171, 33);
+				// NCCompTree.g:171:33: ( funcBlockExpr )+
 				int cnt37=0;
 				try { DebugEnterSubRule(37);
 				while (true)
@@ -5731,10 +5731,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:170:33: funcBlockExpr
+						// NCCompTree.g:171:33: funcBlockExpr
 						{
-						DebugLocation(170, 33);
-						PushFollow(Follow._funcBlockExpr_in_ifExpr1489);
+						DebugLocation(171, 33);
+						PushFollow(Follow._funcBlockExpr_in_ifExpr1490);
 						funcBlockExpr167=funcBlockExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -5759,12 +5759,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(37); }
 
-				DebugLocation(170, 48);
-				char_literal168=(IToken)Match(input,65,Follow._65_in_ifExpr1492); if (state.failed) return retval; 
+				DebugLocation(171, 48);
+				char_literal168=(IToken)Match(input,65,Follow._65_in_ifExpr1493); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal168);
 
-				DebugLocation(170, 52);
-				// NCCompTree.g:170:52: ( elseExpr )?
+				DebugLocation(171, 52);
+				// NCCompTree.g:171:52: ( elseExpr )?
 				int alt38=2;
 				try { DebugEnterSubRule(38);
 				try { DebugEnterDecision(38, false);
@@ -5784,10 +5784,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:170:52: elseExpr
+					// NCCompTree.g:171:52: elseExpr
 					{
-					DebugLocation(170, 52);
-					PushFollow(Follow._elseExpr_in_ifExpr1494);
+					DebugLocation(171, 52);
+					PushFollow(Follow._elseExpr_in_ifExpr1495);
 					elseExpr169=elseExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -5814,34 +5814,34 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 170:62: -> ^( IF_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ( elseExpr )? )
+				// 171:62: -> ^( IF_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ( elseExpr )? )
 				{
-					DebugLocation(170, 65);
-					// NCCompTree.g:170:65: ^( IF_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ( elseExpr )? )
+					DebugLocation(171, 65);
+					// NCCompTree.g:171:65: ^( IF_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ( elseExpr )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(170, 67);
+					DebugLocation(171, 67);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(IF_EXPR_LONG_NODE, "IF_EXPR_LONG_NODE"), root_1);
 
-					DebugLocation(170, 85);
+					DebugLocation(171, 85);
 					adaptor.AddChild(root_1, stream_mathExpr.NextTree());
-					DebugLocation(170, 94);
+					DebugLocation(171, 94);
 					if (!(stream_funcBlockExpr.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_funcBlockExpr.HasNext )
 					{
-						DebugLocation(170, 94);
+						DebugLocation(171, 94);
 						adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					}
 					stream_funcBlockExpr.Reset();
-					DebugLocation(170, 109);
-					// NCCompTree.g:170:109: ( elseExpr )?
+					DebugLocation(171, 109);
+					// NCCompTree.g:171:109: ( elseExpr )?
 					if (stream_elseExpr.HasNext)
 					{
-						DebugLocation(170, 109);
+						DebugLocation(171, 109);
 						adaptor.AddChild(root_1, stream_elseExpr.NextTree());
 
 					}
@@ -5860,34 +5860,34 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:171:7: 'if' '(' mathExpr ')' funcBlockExpr ( elseExpr )?
+				// NCCompTree.g:172:7: 'if' '(' mathExpr ')' funcBlockExpr ( elseExpr )?
 				{
-				DebugLocation(171, 7);
-				string_literal170=(IToken)Match(input,86,Follow._86_in_ifExpr1517); if (state.failed) return retval; 
+				DebugLocation(172, 7);
+				string_literal170=(IToken)Match(input,86,Follow._86_in_ifExpr1518); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_86.Add(string_literal170);
 
-				DebugLocation(171, 12);
-				char_literal171=(IToken)Match(input,62,Follow._62_in_ifExpr1519); if (state.failed) return retval; 
+				DebugLocation(172, 12);
+				char_literal171=(IToken)Match(input,62,Follow._62_in_ifExpr1520); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal171);
 
-				DebugLocation(171, 16);
-				PushFollow(Follow._mathExpr_in_ifExpr1521);
+				DebugLocation(172, 16);
+				PushFollow(Follow._mathExpr_in_ifExpr1522);
 				mathExpr172=mathExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_mathExpr.Add(mathExpr172.Tree);
-				DebugLocation(171, 25);
-				char_literal173=(IToken)Match(input,63,Follow._63_in_ifExpr1523); if (state.failed) return retval; 
+				DebugLocation(172, 25);
+				char_literal173=(IToken)Match(input,63,Follow._63_in_ifExpr1524); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal173);
 
-				DebugLocation(171, 29);
-				PushFollow(Follow._funcBlockExpr_in_ifExpr1525);
+				DebugLocation(172, 29);
+				PushFollow(Follow._funcBlockExpr_in_ifExpr1526);
 				funcBlockExpr174=funcBlockExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_funcBlockExpr.Add(funcBlockExpr174.Tree);
-				DebugLocation(171, 43);
-				// NCCompTree.g:171:43: ( elseExpr )?
+				DebugLocation(172, 43);
+				// NCCompTree.g:172:43: ( elseExpr )?
 				int alt39=2;
 				try { DebugEnterSubRule(39);
 				try { DebugEnterDecision(39, false);
@@ -5907,10 +5907,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:171:43: elseExpr
+					// NCCompTree.g:172:43: elseExpr
 					{
-					DebugLocation(171, 43);
-					PushFollow(Follow._elseExpr_in_ifExpr1527);
+					DebugLocation(172, 43);
+					PushFollow(Follow._elseExpr_in_ifExpr1528);
 					elseExpr175=elseExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -5937,24 +5937,24 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 171:53: -> ^( IF_EXPR_SHORT_NODE mathExpr funcBlockExpr ( elseExpr )? )
+				// 172:53: -> ^( IF_EXPR_SHORT_NODE mathExpr funcBlockExpr ( elseExpr )? )
 				{
-					DebugLocation(171, 56);
-					// NCCompTree.g:171:56: ^( IF_EXPR_SHORT_NODE mathExpr funcBlockExpr ( elseExpr )? )
+					DebugLocation(172, 56);
+					// NCCompTree.g:172:56: ^( IF_EXPR_SHORT_NODE mathExpr funcBlockExpr ( elseExpr )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(171, 58);
+					DebugLocation(172, 58);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(IF_EXPR_SHORT_NODE, "IF_EXPR_SHORT_NODE"), root_1);
 
-					DebugLocation(171, 77);
+					DebugLocation(172, 77);
 					adaptor.AddChild(root_1, stream_mathExpr.NextTree());
-					DebugLocation(171, 86);
+					DebugLocation(172, 86);
 					adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
-					DebugLocation(171, 100);
-					// NCCompTree.g:171:100: ( elseExpr )?
+					DebugLocation(172, 100);
+					// NCCompTree.g:172:100: ( elseExpr )?
 					if (stream_elseExpr.HasNext)
 					{
-						DebugLocation(171, 100);
+						DebugLocation(172, 100);
 						adaptor.AddChild(root_1, stream_elseExpr.NextTree());
 
 					}
@@ -5994,7 +5994,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 22, ifExpr_StartIndex); }
 
 		}
-		DebugLocation(172, 4);
+		DebugLocation(173, 4);
 		} finally { DebugExitRule(GrammarFileName, "ifExpr"); }
 		return retval;
 
@@ -6004,7 +6004,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_elseExpr();
 	partial void LeaveRule_elseExpr();
 	// $ANTLR start "elseExpr"
-	// NCCompTree.g:174:1: elseExpr : ( 'else' '{' ( funcBlockExpr )+ '}' -> ^( ELSE_EXPR_LONG_NODE ( funcBlockExpr )+ ) | 'else' funcBlockExpr -> ^( ELSE_EXPR_SHORT_NODE funcBlockExpr ) );
+	// NCCompTree.g:175:1: elseExpr : ( 'else' '{' ( funcBlockExpr )+ '}' -> ^( ELSE_EXPR_LONG_NODE ( funcBlockExpr )+ ) | 'else' funcBlockExpr -> ^( ELSE_EXPR_SHORT_NODE funcBlockExpr ) );
 	[GrammarRule("elseExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> elseExpr()
 	{
@@ -6033,12 +6033,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_funcBlockExpr=new RewriteRuleSubtreeStream(adaptor,"rule funcBlockExpr");
 		try { DebugEnterRule(GrammarFileName, "elseExpr");
-		DebugLocation(174, 4);
+		DebugLocation(175, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 23)) { return retval; }
 
-			// NCCompTree.g:175:5: ( 'else' '{' ( funcBlockExpr )+ '}' -> ^( ELSE_EXPR_LONG_NODE ( funcBlockExpr )+ ) | 'else' funcBlockExpr -> ^( ELSE_EXPR_SHORT_NODE funcBlockExpr ) )
+			// NCCompTree.g:176:5: ( 'else' '{' ( funcBlockExpr )+ '}' -> ^( ELSE_EXPR_LONG_NODE ( funcBlockExpr )+ ) | 'else' funcBlockExpr -> ^( ELSE_EXPR_SHORT_NODE funcBlockExpr ) )
 			int alt42=2;
 			try { DebugEnterDecision(42, false);
 			int LA42_1 = input.LA(1);
@@ -6075,18 +6075,18 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:175:7: 'else' '{' ( funcBlockExpr )+ '}'
+				// NCCompTree.g:176:7: 'else' '{' ( funcBlockExpr )+ '}'
 				{
-				DebugLocation(175, 7);
-				string_literal176=(IToken)Match(input,87,Follow._87_in_elseExpr1558); if (state.failed) return retval; 
+				DebugLocation(176, 7);
+				string_literal176=(IToken)Match(input,87,Follow._87_in_elseExpr1559); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_87.Add(string_literal176);
 
-				DebugLocation(175, 14);
-				char_literal177=(IToken)Match(input,64,Follow._64_in_elseExpr1560); if (state.failed) return retval; 
+				DebugLocation(176, 14);
+				char_literal177=(IToken)Match(input,64,Follow._64_in_elseExpr1561); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal177);
 
-				DebugLocation(175, 18);
-				// NCCompTree.g:175:18: ( funcBlockExpr )+
+				DebugLocation(176, 18);
+				// NCCompTree.g:176:18: ( funcBlockExpr )+
 				int cnt41=0;
 				try { DebugEnterSubRule(41);
 				while (true)
@@ -6106,10 +6106,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:175:18: funcBlockExpr
+						// NCCompTree.g:176:18: funcBlockExpr
 						{
-						DebugLocation(175, 18);
-						PushFollow(Follow._funcBlockExpr_in_elseExpr1562);
+						DebugLocation(176, 18);
+						PushFollow(Follow._funcBlockExpr_in_elseExpr1563);
 						funcBlockExpr178=funcBlockExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -6134,8 +6134,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(41); }
 
-				DebugLocation(175, 33);
-				char_literal179=(IToken)Match(input,65,Follow._65_in_elseExpr1565); if (state.failed) return retval; 
+				DebugLocation(176, 33);
+				char_literal179=(IToken)Match(input,65,Follow._65_in_elseExpr1566); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal179);
 
 
@@ -6153,23 +6153,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 175:37: -> ^( ELSE_EXPR_LONG_NODE ( funcBlockExpr )+ )
+				// 176:37: -> ^( ELSE_EXPR_LONG_NODE ( funcBlockExpr )+ )
 				{
-					DebugLocation(175, 40);
-					// NCCompTree.g:175:40: ^( ELSE_EXPR_LONG_NODE ( funcBlockExpr )+ )
+					DebugLocation(176, 40);
+					// NCCompTree.g:176:40: ^( ELSE_EXPR_LONG_NODE ( funcBlockExpr )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(175, 42);
+					DebugLocation(176, 42);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ELSE_EXPR_LONG_NODE, "ELSE_EXPR_LONG_NODE"), root_1);
 
-					DebugLocation(175, 62);
+					DebugLocation(176, 62);
 					if (!(stream_funcBlockExpr.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_funcBlockExpr.HasNext )
 					{
-						DebugLocation(175, 62);
+						DebugLocation(176, 62);
 						adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					}
@@ -6188,14 +6188,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:176:7: 'else' funcBlockExpr
+				// NCCompTree.g:177:7: 'else' funcBlockExpr
 				{
-				DebugLocation(176, 7);
-				string_literal180=(IToken)Match(input,87,Follow._87_in_elseExpr1582); if (state.failed) return retval; 
+				DebugLocation(177, 7);
+				string_literal180=(IToken)Match(input,87,Follow._87_in_elseExpr1583); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_87.Add(string_literal180);
 
-				DebugLocation(176, 14);
-				PushFollow(Follow._funcBlockExpr_in_elseExpr1584);
+				DebugLocation(177, 14);
+				PushFollow(Follow._funcBlockExpr_in_elseExpr1585);
 				funcBlockExpr181=funcBlockExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -6215,16 +6215,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 176:28: -> ^( ELSE_EXPR_SHORT_NODE funcBlockExpr )
+				// 177:28: -> ^( ELSE_EXPR_SHORT_NODE funcBlockExpr )
 				{
-					DebugLocation(176, 31);
-					// NCCompTree.g:176:31: ^( ELSE_EXPR_SHORT_NODE funcBlockExpr )
+					DebugLocation(177, 31);
+					// NCCompTree.g:177:31: ^( ELSE_EXPR_SHORT_NODE funcBlockExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(176, 33);
+					DebugLocation(177, 33);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ELSE_EXPR_SHORT_NODE, "ELSE_EXPR_SHORT_NODE"), root_1);
 
-					DebugLocation(176, 54);
+					DebugLocation(177, 54);
 					adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -6261,7 +6261,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 23, elseExpr_StartIndex); }
 
 		}
-		DebugLocation(177, 4);
+		DebugLocation(178, 4);
 		} finally { DebugExitRule(GrammarFileName, "elseExpr"); }
 		return retval;
 
@@ -6271,7 +6271,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_whileExpr();
 	partial void LeaveRule_whileExpr();
 	// $ANTLR start "whileExpr"
-	// NCCompTree.g:179:1: whileExpr : ( 'while' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' -> ^( WHILE_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ) | 'while' '(' mathExpr ')' funcBlockExpr -> ^( WHILE_EXPR_SHORT_NODE mathExpr funcBlockExpr ) );
+	// NCCompTree.g:180:1: whileExpr : ( 'while' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' -> ^( WHILE_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ) | 'while' '(' mathExpr ')' funcBlockExpr -> ^( WHILE_EXPR_SHORT_NODE mathExpr funcBlockExpr ) );
 	[GrammarRule("whileExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> whileExpr()
 	{
@@ -6313,12 +6313,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_funcBlockExpr=new RewriteRuleSubtreeStream(adaptor,"rule funcBlockExpr");
 		RewriteRuleSubtreeStream stream_mathExpr=new RewriteRuleSubtreeStream(adaptor,"rule mathExpr");
 		try { DebugEnterRule(GrammarFileName, "whileExpr");
-		DebugLocation(179, 4);
+		DebugLocation(180, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 24)) { return retval; }
 
-			// NCCompTree.g:180:5: ( 'while' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' -> ^( WHILE_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ) | 'while' '(' mathExpr ')' funcBlockExpr -> ^( WHILE_EXPR_SHORT_NODE mathExpr funcBlockExpr ) )
+			// NCCompTree.g:181:5: ( 'while' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' -> ^( WHILE_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ ) | 'while' '(' mathExpr ')' funcBlockExpr -> ^( WHILE_EXPR_SHORT_NODE mathExpr funcBlockExpr ) )
 			int alt44=2;
 			try { DebugEnterDecision(44, false);
 			int LA44_1 = input.LA(1);
@@ -6355,32 +6355,32 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:180:7: 'while' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}'
+				// NCCompTree.g:181:7: 'while' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}'
 				{
-				DebugLocation(180, 7);
-				string_literal182=(IToken)Match(input,88,Follow._88_in_whileExpr1609); if (state.failed) return retval; 
+				DebugLocation(181, 7);
+				string_literal182=(IToken)Match(input,88,Follow._88_in_whileExpr1610); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_88.Add(string_literal182);
 
-				DebugLocation(180, 15);
-				char_literal183=(IToken)Match(input,62,Follow._62_in_whileExpr1611); if (state.failed) return retval; 
+				DebugLocation(181, 15);
+				char_literal183=(IToken)Match(input,62,Follow._62_in_whileExpr1612); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal183);
 
-				DebugLocation(180, 19);
-				PushFollow(Follow._mathExpr_in_whileExpr1613);
+				DebugLocation(181, 19);
+				PushFollow(Follow._mathExpr_in_whileExpr1614);
 				mathExpr184=mathExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_mathExpr.Add(mathExpr184.Tree);
-				DebugLocation(180, 28);
-				char_literal185=(IToken)Match(input,63,Follow._63_in_whileExpr1615); if (state.failed) return retval; 
+				DebugLocation(181, 28);
+				char_literal185=(IToken)Match(input,63,Follow._63_in_whileExpr1616); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal185);
 
-				DebugLocation(180, 32);
-				char_literal186=(IToken)Match(input,64,Follow._64_in_whileExpr1617); if (state.failed) return retval; 
+				DebugLocation(181, 32);
+				char_literal186=(IToken)Match(input,64,Follow._64_in_whileExpr1618); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal186);
 
-				DebugLocation(180, 36);
-				// NCCompTree.g:180:36: ( funcBlockExpr )+
+				DebugLocation(181, 36);
+				// NCCompTree.g:181:36: ( funcBlockExpr )+
 				int cnt43=0;
 				try { DebugEnterSubRule(43);
 				while (true)
@@ -6400,10 +6400,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:180:36: funcBlockExpr
+						// NCCompTree.g:181:36: funcBlockExpr
 						{
-						DebugLocation(180, 36);
-						PushFollow(Follow._funcBlockExpr_in_whileExpr1619);
+						DebugLocation(181, 36);
+						PushFollow(Follow._funcBlockExpr_in_whileExpr1620);
 						funcBlockExpr187=funcBlockExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -6428,8 +6428,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(43); }
 
-				DebugLocation(180, 51);
-				char_literal188=(IToken)Match(input,65,Follow._65_in_whileExpr1622); if (state.failed) return retval; 
+				DebugLocation(181, 51);
+				char_literal188=(IToken)Match(input,65,Follow._65_in_whileExpr1623); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal188);
 
 
@@ -6447,25 +6447,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 180:55: -> ^( WHILE_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ )
+				// 181:55: -> ^( WHILE_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ )
 				{
-					DebugLocation(180, 58);
-					// NCCompTree.g:180:58: ^( WHILE_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ )
+					DebugLocation(181, 58);
+					// NCCompTree.g:181:58: ^( WHILE_EXPR_LONG_NODE mathExpr ( funcBlockExpr )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(180, 60);
+					DebugLocation(181, 60);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(WHILE_EXPR_LONG_NODE, "WHILE_EXPR_LONG_NODE"), root_1);
 
-					DebugLocation(180, 81);
+					DebugLocation(181, 81);
 					adaptor.AddChild(root_1, stream_mathExpr.NextTree());
-					DebugLocation(180, 90);
+					DebugLocation(181, 90);
 					if (!(stream_funcBlockExpr.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_funcBlockExpr.HasNext )
 					{
-						DebugLocation(180, 90);
+						DebugLocation(181, 90);
 						adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					}
@@ -6484,28 +6484,28 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:181:7: 'while' '(' mathExpr ')' funcBlockExpr
+				// NCCompTree.g:182:7: 'while' '(' mathExpr ')' funcBlockExpr
 				{
-				DebugLocation(181, 7);
-				string_literal189=(IToken)Match(input,88,Follow._88_in_whileExpr1641); if (state.failed) return retval; 
+				DebugLocation(182, 7);
+				string_literal189=(IToken)Match(input,88,Follow._88_in_whileExpr1642); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_88.Add(string_literal189);
 
-				DebugLocation(181, 15);
-				char_literal190=(IToken)Match(input,62,Follow._62_in_whileExpr1643); if (state.failed) return retval; 
+				DebugLocation(182, 15);
+				char_literal190=(IToken)Match(input,62,Follow._62_in_whileExpr1644); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal190);
 
-				DebugLocation(181, 19);
-				PushFollow(Follow._mathExpr_in_whileExpr1645);
+				DebugLocation(182, 19);
+				PushFollow(Follow._mathExpr_in_whileExpr1646);
 				mathExpr191=mathExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_mathExpr.Add(mathExpr191.Tree);
-				DebugLocation(181, 28);
-				char_literal192=(IToken)Match(input,63,Follow._63_in_whileExpr1647); if (state.failed) return retval; 
+				DebugLocation(182, 28);
+				char_literal192=(IToken)Match(input,63,Follow._63_in_whileExpr1648); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal192);
 
-				DebugLocation(181, 32);
-				PushFollow(Follow._funcBlockExpr_in_whileExpr1649);
+				DebugLocation(182, 32);
+				PushFollow(Follow._funcBlockExpr_in_whileExpr1650);
 				funcBlockExpr193=funcBlockExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -6525,18 +6525,18 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 181:46: -> ^( WHILE_EXPR_SHORT_NODE mathExpr funcBlockExpr )
+				// 182:46: -> ^( WHILE_EXPR_SHORT_NODE mathExpr funcBlockExpr )
 				{
-					DebugLocation(181, 49);
-					// NCCompTree.g:181:49: ^( WHILE_EXPR_SHORT_NODE mathExpr funcBlockExpr )
+					DebugLocation(182, 49);
+					// NCCompTree.g:182:49: ^( WHILE_EXPR_SHORT_NODE mathExpr funcBlockExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(181, 51);
+					DebugLocation(182, 51);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(WHILE_EXPR_SHORT_NODE, "WHILE_EXPR_SHORT_NODE"), root_1);
 
-					DebugLocation(181, 73);
+					DebugLocation(182, 73);
 					adaptor.AddChild(root_1, stream_mathExpr.NextTree());
-					DebugLocation(181, 82);
+					DebugLocation(182, 82);
 					adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -6573,7 +6573,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 24, whileExpr_StartIndex); }
 
 		}
-		DebugLocation(182, 4);
+		DebugLocation(183, 4);
 		} finally { DebugExitRule(GrammarFileName, "whileExpr"); }
 		return retval;
 
@@ -6583,7 +6583,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_forExpr();
 	partial void LeaveRule_forExpr();
 	// $ANTLR start "forExpr"
-	// NCCompTree.g:184:1: forExpr : ( 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' '{' ( funcBlockExpr )+ '}' -> ^( FOR_EXPR_LONG_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? ( funcBlockExpr )+ ) | 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' funcBlockExpr -> ^( FOR_EXPR_SHORT_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? funcBlockExpr ) );
+	// NCCompTree.g:185:1: forExpr : ( 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' '{' ( funcBlockExpr )+ '}' -> ^( FOR_EXPR_LONG_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? ( funcBlockExpr )+ ) | 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' funcBlockExpr -> ^( FOR_EXPR_SHORT_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? funcBlockExpr ) );
 	[GrammarRule("forExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> forExpr()
 	{
@@ -6640,12 +6640,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_mathExpr=new RewriteRuleSubtreeStream(adaptor,"rule mathExpr");
 		RewriteRuleSubtreeStream stream_forPostListExpr=new RewriteRuleSubtreeStream(adaptor,"rule forPostListExpr");
 		try { DebugEnterRule(GrammarFileName, "forExpr");
-		DebugLocation(184, 4);
+		DebugLocation(185, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 25)) { return retval; }
 
-			// NCCompTree.g:185:5: ( 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' '{' ( funcBlockExpr )+ '}' -> ^( FOR_EXPR_LONG_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? ( funcBlockExpr )+ ) | 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' funcBlockExpr -> ^( FOR_EXPR_SHORT_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? funcBlockExpr ) )
+			// NCCompTree.g:186:5: ( 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' '{' ( funcBlockExpr )+ '}' -> ^( FOR_EXPR_LONG_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? ( funcBlockExpr )+ ) | 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' funcBlockExpr -> ^( FOR_EXPR_SHORT_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? funcBlockExpr ) )
 			int alt52=2;
 			try { DebugEnterDecision(52, false);
 			int LA52_1 = input.LA(1);
@@ -6682,18 +6682,18 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:185:7: 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' '{' ( funcBlockExpr )+ '}'
+				// NCCompTree.g:186:7: 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' '{' ( funcBlockExpr )+ '}'
 				{
-				DebugLocation(185, 7);
-				string_literal194=(IToken)Match(input,89,Follow._89_in_forExpr1676); if (state.failed) return retval; 
+				DebugLocation(186, 7);
+				string_literal194=(IToken)Match(input,89,Follow._89_in_forExpr1677); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_89.Add(string_literal194);
 
-				DebugLocation(185, 13);
-				char_literal195=(IToken)Match(input,62,Follow._62_in_forExpr1678); if (state.failed) return retval; 
+				DebugLocation(186, 13);
+				char_literal195=(IToken)Match(input,62,Follow._62_in_forExpr1679); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal195);
 
-				DebugLocation(185, 17);
-				// NCCompTree.g:185:17: ( forPreListExpr )?
+				DebugLocation(186, 17);
+				// NCCompTree.g:186:17: ( forPreListExpr )?
 				int alt45=2;
 				try { DebugEnterSubRule(45);
 				try { DebugEnterDecision(45, false);
@@ -6708,10 +6708,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:185:17: forPreListExpr
+					// NCCompTree.g:186:17: forPreListExpr
 					{
-					DebugLocation(185, 17);
-					PushFollow(Follow._forPreListExpr_in_forExpr1680);
+					DebugLocation(186, 17);
+					PushFollow(Follow._forPreListExpr_in_forExpr1681);
 					forPreListExpr196=forPreListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -6723,12 +6723,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(45); }
 
-				DebugLocation(185, 33);
-				char_literal197=(IToken)Match(input,75,Follow._75_in_forExpr1683); if (state.failed) return retval; 
+				DebugLocation(186, 33);
+				char_literal197=(IToken)Match(input,75,Follow._75_in_forExpr1684); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal197);
 
-				DebugLocation(185, 37);
-				// NCCompTree.g:185:37: ( mathExpr )?
+				DebugLocation(186, 37);
+				// NCCompTree.g:186:37: ( mathExpr )?
 				int alt46=2;
 				try { DebugEnterSubRule(46);
 				try { DebugEnterDecision(46, false);
@@ -6743,10 +6743,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:185:37: mathExpr
+					// NCCompTree.g:186:37: mathExpr
 					{
-					DebugLocation(185, 37);
-					PushFollow(Follow._mathExpr_in_forExpr1685);
+					DebugLocation(186, 37);
+					PushFollow(Follow._mathExpr_in_forExpr1686);
 					mathExpr198=mathExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -6758,12 +6758,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(46); }
 
-				DebugLocation(185, 47);
-				char_literal199=(IToken)Match(input,75,Follow._75_in_forExpr1688); if (state.failed) return retval; 
+				DebugLocation(186, 47);
+				char_literal199=(IToken)Match(input,75,Follow._75_in_forExpr1689); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal199);
 
-				DebugLocation(185, 51);
-				// NCCompTree.g:185:51: ( forPostListExpr )?
+				DebugLocation(186, 51);
+				// NCCompTree.g:186:51: ( forPostListExpr )?
 				int alt47=2;
 				try { DebugEnterSubRule(47);
 				try { DebugEnterDecision(47, false);
@@ -6778,10 +6778,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:185:51: forPostListExpr
+					// NCCompTree.g:186:51: forPostListExpr
 					{
-					DebugLocation(185, 51);
-					PushFollow(Follow._forPostListExpr_in_forExpr1690);
+					DebugLocation(186, 51);
+					PushFollow(Follow._forPostListExpr_in_forExpr1691);
 					forPostListExpr200=forPostListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -6793,16 +6793,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(47); }
 
-				DebugLocation(185, 68);
-				char_literal201=(IToken)Match(input,63,Follow._63_in_forExpr1693); if (state.failed) return retval; 
+				DebugLocation(186, 68);
+				char_literal201=(IToken)Match(input,63,Follow._63_in_forExpr1694); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal201);
 
-				DebugLocation(185, 72);
-				char_literal202=(IToken)Match(input,64,Follow._64_in_forExpr1695); if (state.failed) return retval; 
+				DebugLocation(186, 72);
+				char_literal202=(IToken)Match(input,64,Follow._64_in_forExpr1696); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_64.Add(char_literal202);
 
-				DebugLocation(185, 76);
-				// NCCompTree.g:185:76: ( funcBlockExpr )+
+				DebugLocation(186, 76);
+				// NCCompTree.g:186:76: ( funcBlockExpr )+
 				int cnt48=0;
 				try { DebugEnterSubRule(48);
 				while (true)
@@ -6822,10 +6822,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:185:76: funcBlockExpr
+						// NCCompTree.g:186:76: funcBlockExpr
 						{
-						DebugLocation(185, 76);
-						PushFollow(Follow._funcBlockExpr_in_forExpr1697);
+						DebugLocation(186, 76);
+						PushFollow(Follow._funcBlockExpr_in_forExpr1698);
 						funcBlockExpr203=funcBlockExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -6850,8 +6850,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(48); }
 
-				DebugLocation(185, 91);
-				char_literal204=(IToken)Match(input,65,Follow._65_in_forExpr1700); if (state.failed) return retval; 
+				DebugLocation(186, 91);
+				char_literal204=(IToken)Match(input,65,Follow._65_in_forExpr1701); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_65.Add(char_literal204);
 
 
@@ -6869,50 +6869,50 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 186:7: -> ^( FOR_EXPR_LONG_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? ( funcBlockExpr )+ )
+				// 187:7: -> ^( FOR_EXPR_LONG_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? ( funcBlockExpr )+ )
 				{
-					DebugLocation(186, 10);
-					// NCCompTree.g:186:10: ^( FOR_EXPR_LONG_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? ( funcBlockExpr )+ )
+					DebugLocation(187, 10);
+					// NCCompTree.g:187:10: ^( FOR_EXPR_LONG_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? ( funcBlockExpr )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(186, 12);
+					DebugLocation(187, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FOR_EXPR_LONG_NODE, "FOR_EXPR_LONG_NODE"), root_1);
 
-					DebugLocation(186, 31);
-					// NCCompTree.g:186:31: ( forPreListExpr )?
+					DebugLocation(187, 31);
+					// NCCompTree.g:187:31: ( forPreListExpr )?
 					if (stream_forPreListExpr.HasNext)
 					{
-						DebugLocation(186, 31);
+						DebugLocation(187, 31);
 						adaptor.AddChild(root_1, stream_forPreListExpr.NextTree());
 
 					}
 					stream_forPreListExpr.Reset();
-					DebugLocation(186, 47);
-					// NCCompTree.g:186:47: ( mathExpr )?
+					DebugLocation(187, 47);
+					// NCCompTree.g:187:47: ( mathExpr )?
 					if (stream_mathExpr.HasNext)
 					{
-						DebugLocation(186, 47);
+						DebugLocation(187, 47);
 						adaptor.AddChild(root_1, stream_mathExpr.NextTree());
 
 					}
 					stream_mathExpr.Reset();
-					DebugLocation(186, 57);
-					// NCCompTree.g:186:57: ( forPostListExpr )?
+					DebugLocation(187, 57);
+					// NCCompTree.g:187:57: ( forPostListExpr )?
 					if (stream_forPostListExpr.HasNext)
 					{
-						DebugLocation(186, 57);
+						DebugLocation(187, 57);
 						adaptor.AddChild(root_1, stream_forPostListExpr.NextTree());
 
 					}
 					stream_forPostListExpr.Reset();
-					DebugLocation(186, 74);
+					DebugLocation(187, 74);
 					if (!(stream_funcBlockExpr.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_funcBlockExpr.HasNext )
 					{
-						DebugLocation(186, 74);
+						DebugLocation(187, 74);
 						adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					}
@@ -6931,18 +6931,18 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:187:7: 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' funcBlockExpr
+				// NCCompTree.g:188:7: 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' funcBlockExpr
 				{
-				DebugLocation(187, 7);
-				string_literal205=(IToken)Match(input,89,Follow._89_in_forExpr1732); if (state.failed) return retval; 
+				DebugLocation(188, 7);
+				string_literal205=(IToken)Match(input,89,Follow._89_in_forExpr1733); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_89.Add(string_literal205);
 
-				DebugLocation(187, 13);
-				char_literal206=(IToken)Match(input,62,Follow._62_in_forExpr1734); if (state.failed) return retval; 
+				DebugLocation(188, 13);
+				char_literal206=(IToken)Match(input,62,Follow._62_in_forExpr1735); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal206);
 
-				DebugLocation(187, 17);
-				// NCCompTree.g:187:17: ( forPreListExpr )?
+				DebugLocation(188, 17);
+				// NCCompTree.g:188:17: ( forPreListExpr )?
 				int alt49=2;
 				try { DebugEnterSubRule(49);
 				try { DebugEnterDecision(49, false);
@@ -6957,10 +6957,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:187:17: forPreListExpr
+					// NCCompTree.g:188:17: forPreListExpr
 					{
-					DebugLocation(187, 17);
-					PushFollow(Follow._forPreListExpr_in_forExpr1736);
+					DebugLocation(188, 17);
+					PushFollow(Follow._forPreListExpr_in_forExpr1737);
 					forPreListExpr207=forPreListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -6972,12 +6972,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(49); }
 
-				DebugLocation(187, 33);
-				char_literal208=(IToken)Match(input,75,Follow._75_in_forExpr1739); if (state.failed) return retval; 
+				DebugLocation(188, 33);
+				char_literal208=(IToken)Match(input,75,Follow._75_in_forExpr1740); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal208);
 
-				DebugLocation(187, 37);
-				// NCCompTree.g:187:37: ( mathExpr )?
+				DebugLocation(188, 37);
+				// NCCompTree.g:188:37: ( mathExpr )?
 				int alt50=2;
 				try { DebugEnterSubRule(50);
 				try { DebugEnterDecision(50, false);
@@ -6992,10 +6992,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:187:37: mathExpr
+					// NCCompTree.g:188:37: mathExpr
 					{
-					DebugLocation(187, 37);
-					PushFollow(Follow._mathExpr_in_forExpr1741);
+					DebugLocation(188, 37);
+					PushFollow(Follow._mathExpr_in_forExpr1742);
 					mathExpr209=mathExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7007,12 +7007,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(50); }
 
-				DebugLocation(187, 47);
-				char_literal210=(IToken)Match(input,75,Follow._75_in_forExpr1744); if (state.failed) return retval; 
+				DebugLocation(188, 47);
+				char_literal210=(IToken)Match(input,75,Follow._75_in_forExpr1745); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_75.Add(char_literal210);
 
-				DebugLocation(187, 51);
-				// NCCompTree.g:187:51: ( forPostListExpr )?
+				DebugLocation(188, 51);
+				// NCCompTree.g:188:51: ( forPostListExpr )?
 				int alt51=2;
 				try { DebugEnterSubRule(51);
 				try { DebugEnterDecision(51, false);
@@ -7027,10 +7027,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:187:51: forPostListExpr
+					// NCCompTree.g:188:51: forPostListExpr
 					{
-					DebugLocation(187, 51);
-					PushFollow(Follow._forPostListExpr_in_forExpr1746);
+					DebugLocation(188, 51);
+					PushFollow(Follow._forPostListExpr_in_forExpr1747);
 					forPostListExpr211=forPostListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7042,12 +7042,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(51); }
 
-				DebugLocation(187, 68);
-				char_literal212=(IToken)Match(input,63,Follow._63_in_forExpr1749); if (state.failed) return retval; 
+				DebugLocation(188, 68);
+				char_literal212=(IToken)Match(input,63,Follow._63_in_forExpr1750); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal212);
 
-				DebugLocation(187, 72);
-				PushFollow(Follow._funcBlockExpr_in_forExpr1751);
+				DebugLocation(188, 72);
+				PushFollow(Follow._funcBlockExpr_in_forExpr1752);
 				funcBlockExpr213=funcBlockExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -7067,43 +7067,43 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 188:7: -> ^( FOR_EXPR_SHORT_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? funcBlockExpr )
+				// 189:7: -> ^( FOR_EXPR_SHORT_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? funcBlockExpr )
 				{
-					DebugLocation(188, 10);
-					// NCCompTree.g:188:10: ^( FOR_EXPR_SHORT_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? funcBlockExpr )
+					DebugLocation(189, 10);
+					// NCCompTree.g:189:10: ^( FOR_EXPR_SHORT_NODE ( forPreListExpr )? ( mathExpr )? ( forPostListExpr )? funcBlockExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(188, 12);
+					DebugLocation(189, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FOR_EXPR_SHORT_NODE, "FOR_EXPR_SHORT_NODE"), root_1);
 
-					DebugLocation(188, 32);
-					// NCCompTree.g:188:32: ( forPreListExpr )?
+					DebugLocation(189, 32);
+					// NCCompTree.g:189:32: ( forPreListExpr )?
 					if (stream_forPreListExpr.HasNext)
 					{
-						DebugLocation(188, 32);
+						DebugLocation(189, 32);
 						adaptor.AddChild(root_1, stream_forPreListExpr.NextTree());
 
 					}
 					stream_forPreListExpr.Reset();
-					DebugLocation(188, 48);
-					// NCCompTree.g:188:48: ( mathExpr )?
+					DebugLocation(189, 48);
+					// NCCompTree.g:189:48: ( mathExpr )?
 					if (stream_mathExpr.HasNext)
 					{
-						DebugLocation(188, 48);
+						DebugLocation(189, 48);
 						adaptor.AddChild(root_1, stream_mathExpr.NextTree());
 
 					}
 					stream_mathExpr.Reset();
-					DebugLocation(188, 58);
-					// NCCompTree.g:188:58: ( forPostListExpr )?
+					DebugLocation(189, 58);
+					// NCCompTree.g:189:58: ( forPostListExpr )?
 					if (stream_forPostListExpr.HasNext)
 					{
-						DebugLocation(188, 58);
+						DebugLocation(189, 58);
 						adaptor.AddChild(root_1, stream_forPostListExpr.NextTree());
 
 					}
 					stream_forPostListExpr.Reset();
-					DebugLocation(188, 75);
+					DebugLocation(189, 75);
 					adaptor.AddChild(root_1, stream_funcBlockExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -7140,7 +7140,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 25, forExpr_StartIndex); }
 
 		}
-		DebugLocation(189, 4);
+		DebugLocation(190, 4);
 		} finally { DebugExitRule(GrammarFileName, "forExpr"); }
 		return retval;
 
@@ -7150,7 +7150,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_forPreListExpr();
 	partial void LeaveRule_forPreListExpr();
 	// $ANTLR start "forPreListExpr"
-	// NCCompTree.g:191:1: forPreListExpr : ( varDeclarationExpr | forPreAssignExpr );
+	// NCCompTree.g:192:1: forPreListExpr : ( varDeclarationExpr | forPreAssignExpr );
 	[GrammarRule("forPreListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> forPreListExpr()
 	{
@@ -7167,12 +7167,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		AstParserRuleReturnScope<CommonTree, IToken> forPreAssignExpr215 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		try { DebugEnterRule(GrammarFileName, "forPreListExpr");
-		DebugLocation(191, 4);
+		DebugLocation(192, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 26)) { return retval; }
 
-			// NCCompTree.g:192:5: ( varDeclarationExpr | forPreAssignExpr )
+			// NCCompTree.g:193:5: ( varDeclarationExpr | forPreAssignExpr )
 			int alt53=2;
 			try { DebugEnterDecision(53, false);
 			int LA53_1 = input.LA(1);
@@ -7213,12 +7213,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:192:7: varDeclarationExpr
+				// NCCompTree.g:193:7: varDeclarationExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(192, 7);
-				PushFollow(Follow._varDeclarationExpr_in_forPreListExpr1791);
+				DebugLocation(193, 7);
+				PushFollow(Follow._varDeclarationExpr_in_forPreListExpr1792);
 				varDeclarationExpr214=varDeclarationExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -7228,12 +7228,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:193:7: forPreAssignExpr
+				// NCCompTree.g:194:7: forPreAssignExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(193, 7);
-				PushFollow(Follow._forPreAssignExpr_in_forPreListExpr1799);
+				DebugLocation(194, 7);
+				PushFollow(Follow._forPreAssignExpr_in_forPreListExpr1800);
 				forPreAssignExpr215=forPreAssignExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -7264,7 +7264,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 26, forPreListExpr_StartIndex); }
 
 		}
-		DebugLocation(194, 4);
+		DebugLocation(195, 4);
 		} finally { DebugExitRule(GrammarFileName, "forPreListExpr"); }
 		return retval;
 
@@ -7274,7 +7274,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_forPreAssignExpr();
 	partial void LeaveRule_forPreAssignExpr();
 	// $ANTLR start "forPreAssignExpr"
-	// NCCompTree.g:196:1: forPreAssignExpr : varAssignExpr ( ',' varAssignExpr )* -> ^( FOR_PRE_ASSIGN_LIST_NODE ( varAssignExpr )+ ) ;
+	// NCCompTree.g:197:1: forPreAssignExpr : varAssignExpr ( ',' varAssignExpr )* -> ^( FOR_PRE_ASSIGN_LIST_NODE ( varAssignExpr )+ ) ;
 	[GrammarRule("forPreAssignExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> forPreAssignExpr()
 	{
@@ -7295,23 +7295,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
 		RewriteRuleSubtreeStream stream_varAssignExpr=new RewriteRuleSubtreeStream(adaptor,"rule varAssignExpr");
 		try { DebugEnterRule(GrammarFileName, "forPreAssignExpr");
-		DebugLocation(196, 4);
+		DebugLocation(197, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 27)) { return retval; }
 
-			// NCCompTree.g:197:5: ( varAssignExpr ( ',' varAssignExpr )* -> ^( FOR_PRE_ASSIGN_LIST_NODE ( varAssignExpr )+ ) )
+			// NCCompTree.g:198:5: ( varAssignExpr ( ',' varAssignExpr )* -> ^( FOR_PRE_ASSIGN_LIST_NODE ( varAssignExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:197:7: varAssignExpr ( ',' varAssignExpr )*
+			// NCCompTree.g:198:7: varAssignExpr ( ',' varAssignExpr )*
 			{
-			DebugLocation(197, 7);
-			PushFollow(Follow._varAssignExpr_in_forPreAssignExpr1816);
+			DebugLocation(198, 7);
+			PushFollow(Follow._varAssignExpr_in_forPreAssignExpr1817);
 			varAssignExpr216=varAssignExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_varAssignExpr.Add(varAssignExpr216.Tree);
-			DebugLocation(197, 21);
-			// NCCompTree.g:197:21: ( ',' varAssignExpr )*
+			DebugLocation(198, 21);
+			// NCCompTree.g:198:21: ( ',' varAssignExpr )*
 			try { DebugEnterSubRule(54);
 			while (true)
 			{
@@ -7330,14 +7330,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:197:23: ',' varAssignExpr
+					// NCCompTree.g:198:23: ',' varAssignExpr
 					{
-					DebugLocation(197, 23);
-					char_literal217=(IToken)Match(input,72,Follow._72_in_forPreAssignExpr1820); if (state.failed) return retval; 
+					DebugLocation(198, 23);
+					char_literal217=(IToken)Match(input,72,Follow._72_in_forPreAssignExpr1821); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_72.Add(char_literal217);
 
-					DebugLocation(197, 27);
-					PushFollow(Follow._varAssignExpr_in_forPreAssignExpr1822);
+					DebugLocation(198, 27);
+					PushFollow(Follow._varAssignExpr_in_forPreAssignExpr1823);
 					varAssignExpr218=varAssignExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7371,23 +7371,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 197:44: -> ^( FOR_PRE_ASSIGN_LIST_NODE ( varAssignExpr )+ )
+			// 198:44: -> ^( FOR_PRE_ASSIGN_LIST_NODE ( varAssignExpr )+ )
 			{
-				DebugLocation(197, 47);
-				// NCCompTree.g:197:47: ^( FOR_PRE_ASSIGN_LIST_NODE ( varAssignExpr )+ )
+				DebugLocation(198, 47);
+				// NCCompTree.g:198:47: ^( FOR_PRE_ASSIGN_LIST_NODE ( varAssignExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(197, 49);
+				DebugLocation(198, 49);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FOR_PRE_ASSIGN_LIST_NODE, "FOR_PRE_ASSIGN_LIST_NODE"), root_1);
 
-				DebugLocation(197, 74);
+				DebugLocation(198, 74);
 				if (!(stream_varAssignExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_varAssignExpr.HasNext )
 				{
-					DebugLocation(197, 74);
+					DebugLocation(198, 74);
 					adaptor.AddChild(root_1, stream_varAssignExpr.NextTree());
 
 				}
@@ -7425,7 +7425,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 27, forPreAssignExpr_StartIndex); }
 
 		}
-		DebugLocation(198, 4);
+		DebugLocation(199, 4);
 		} finally { DebugExitRule(GrammarFileName, "forPreAssignExpr"); }
 		return retval;
 
@@ -7435,7 +7435,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_forPostListExpr();
 	partial void LeaveRule_forPostListExpr();
 	// $ANTLR start "forPostListExpr"
-	// NCCompTree.g:200:1: forPostListExpr : forPostExpr ( ',' forPostExpr )* -> ^( FOR_POST_LIST_NODE ( forPostExpr )+ ) ;
+	// NCCompTree.g:201:1: forPostListExpr : forPostExpr ( ',' forPostExpr )* -> ^( FOR_POST_LIST_NODE ( forPostExpr )+ ) ;
 	[GrammarRule("forPostListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> forPostListExpr()
 	{
@@ -7456,23 +7456,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
 		RewriteRuleSubtreeStream stream_forPostExpr=new RewriteRuleSubtreeStream(adaptor,"rule forPostExpr");
 		try { DebugEnterRule(GrammarFileName, "forPostListExpr");
-		DebugLocation(200, 4);
+		DebugLocation(201, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 28)) { return retval; }
 
-			// NCCompTree.g:201:5: ( forPostExpr ( ',' forPostExpr )* -> ^( FOR_POST_LIST_NODE ( forPostExpr )+ ) )
+			// NCCompTree.g:202:5: ( forPostExpr ( ',' forPostExpr )* -> ^( FOR_POST_LIST_NODE ( forPostExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:201:7: forPostExpr ( ',' forPostExpr )*
+			// NCCompTree.g:202:7: forPostExpr ( ',' forPostExpr )*
 			{
-			DebugLocation(201, 7);
-			PushFollow(Follow._forPostExpr_in_forPostListExpr1851);
+			DebugLocation(202, 7);
+			PushFollow(Follow._forPostExpr_in_forPostListExpr1852);
 			forPostExpr219=forPostExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_forPostExpr.Add(forPostExpr219.Tree);
-			DebugLocation(201, 19);
-			// NCCompTree.g:201:19: ( ',' forPostExpr )*
+			DebugLocation(202, 19);
+			// NCCompTree.g:202:19: ( ',' forPostExpr )*
 			try { DebugEnterSubRule(55);
 			while (true)
 			{
@@ -7491,14 +7491,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:201:21: ',' forPostExpr
+					// NCCompTree.g:202:21: ',' forPostExpr
 					{
-					DebugLocation(201, 21);
-					char_literal220=(IToken)Match(input,72,Follow._72_in_forPostListExpr1855); if (state.failed) return retval; 
+					DebugLocation(202, 21);
+					char_literal220=(IToken)Match(input,72,Follow._72_in_forPostListExpr1856); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_72.Add(char_literal220);
 
-					DebugLocation(201, 25);
-					PushFollow(Follow._forPostExpr_in_forPostListExpr1857);
+					DebugLocation(202, 25);
+					PushFollow(Follow._forPostExpr_in_forPostListExpr1858);
 					forPostExpr221=forPostExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7532,23 +7532,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 201:40: -> ^( FOR_POST_LIST_NODE ( forPostExpr )+ )
+			// 202:40: -> ^( FOR_POST_LIST_NODE ( forPostExpr )+ )
 			{
-				DebugLocation(201, 43);
-				// NCCompTree.g:201:43: ^( FOR_POST_LIST_NODE ( forPostExpr )+ )
+				DebugLocation(202, 43);
+				// NCCompTree.g:202:43: ^( FOR_POST_LIST_NODE ( forPostExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(201, 45);
+				DebugLocation(202, 45);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FOR_POST_LIST_NODE, "FOR_POST_LIST_NODE"), root_1);
 
-				DebugLocation(201, 64);
+				DebugLocation(202, 64);
 				if (!(stream_forPostExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_forPostExpr.HasNext )
 				{
-					DebugLocation(201, 64);
+					DebugLocation(202, 64);
 					adaptor.AddChild(root_1, stream_forPostExpr.NextTree());
 
 				}
@@ -7586,7 +7586,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 28, forPostListExpr_StartIndex); }
 
 		}
-		DebugLocation(202, 4);
+		DebugLocation(203, 4);
 		} finally { DebugExitRule(GrammarFileName, "forPostListExpr"); }
 		return retval;
 
@@ -7596,7 +7596,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_forPostExpr();
 	partial void LeaveRule_forPostExpr();
 	// $ANTLR start "forPostExpr"
-	// NCCompTree.g:204:1: forPostExpr : ( varAssignExpr -> ^( FOR_POST_NODE varAssignExpr ) | commandCallExpr -> ^( FOR_POST_NODE commandCallExpr ) | eventSignalExpr -> ^( FOR_POST_NODE eventSignalExpr ) | taskPostExpr -> ^( FOR_POST_NODE taskPostExpr ) );
+	// NCCompTree.g:205:1: forPostExpr : ( varAssignExpr -> ^( FOR_POST_NODE varAssignExpr ) | commandCallExpr -> ^( FOR_POST_NODE commandCallExpr ) | eventSignalExpr -> ^( FOR_POST_NODE eventSignalExpr ) | taskPostExpr -> ^( FOR_POST_NODE taskPostExpr ) );
 	[GrammarRule("forPostExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> forPostExpr()
 	{
@@ -7619,12 +7619,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_taskPostExpr=new RewriteRuleSubtreeStream(adaptor,"rule taskPostExpr");
 		RewriteRuleSubtreeStream stream_varAssignExpr=new RewriteRuleSubtreeStream(adaptor,"rule varAssignExpr");
 		try { DebugEnterRule(GrammarFileName, "forPostExpr");
-		DebugLocation(204, 4);
+		DebugLocation(205, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 29)) { return retval; }
 
-			// NCCompTree.g:205:5: ( varAssignExpr -> ^( FOR_POST_NODE varAssignExpr ) | commandCallExpr -> ^( FOR_POST_NODE commandCallExpr ) | eventSignalExpr -> ^( FOR_POST_NODE eventSignalExpr ) | taskPostExpr -> ^( FOR_POST_NODE taskPostExpr ) )
+			// NCCompTree.g:206:5: ( varAssignExpr -> ^( FOR_POST_NODE varAssignExpr ) | commandCallExpr -> ^( FOR_POST_NODE commandCallExpr ) | eventSignalExpr -> ^( FOR_POST_NODE eventSignalExpr ) | taskPostExpr -> ^( FOR_POST_NODE taskPostExpr ) )
 			int alt56=4;
 			try { DebugEnterDecision(56, false);
 			switch (input.LA(1))
@@ -7663,10 +7663,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:205:7: varAssignExpr
+				// NCCompTree.g:206:7: varAssignExpr
 				{
-				DebugLocation(205, 7);
-				PushFollow(Follow._varAssignExpr_in_forPostExpr1886);
+				DebugLocation(206, 7);
+				PushFollow(Follow._varAssignExpr_in_forPostExpr1887);
 				varAssignExpr222=varAssignExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -7686,16 +7686,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 205:21: -> ^( FOR_POST_NODE varAssignExpr )
+				// 206:21: -> ^( FOR_POST_NODE varAssignExpr )
 				{
-					DebugLocation(205, 24);
-					// NCCompTree.g:205:24: ^( FOR_POST_NODE varAssignExpr )
+					DebugLocation(206, 24);
+					// NCCompTree.g:206:24: ^( FOR_POST_NODE varAssignExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(205, 26);
+					DebugLocation(206, 26);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FOR_POST_NODE, "FOR_POST_NODE"), root_1);
 
-					DebugLocation(205, 40);
+					DebugLocation(206, 40);
 					adaptor.AddChild(root_1, stream_varAssignExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -7711,10 +7711,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:206:7: commandCallExpr
+				// NCCompTree.g:207:7: commandCallExpr
 				{
-				DebugLocation(206, 7);
-				PushFollow(Follow._commandCallExpr_in_forPostExpr1902);
+				DebugLocation(207, 7);
+				PushFollow(Follow._commandCallExpr_in_forPostExpr1903);
 				commandCallExpr223=commandCallExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -7734,16 +7734,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 206:23: -> ^( FOR_POST_NODE commandCallExpr )
+				// 207:23: -> ^( FOR_POST_NODE commandCallExpr )
 				{
-					DebugLocation(206, 26);
-					// NCCompTree.g:206:26: ^( FOR_POST_NODE commandCallExpr )
+					DebugLocation(207, 26);
+					// NCCompTree.g:207:26: ^( FOR_POST_NODE commandCallExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(206, 28);
+					DebugLocation(207, 28);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FOR_POST_NODE, "FOR_POST_NODE"), root_1);
 
-					DebugLocation(206, 42);
+					DebugLocation(207, 42);
 					adaptor.AddChild(root_1, stream_commandCallExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -7759,10 +7759,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCCompTree.g:207:7: eventSignalExpr
+				// NCCompTree.g:208:7: eventSignalExpr
 				{
-				DebugLocation(207, 7);
-				PushFollow(Follow._eventSignalExpr_in_forPostExpr1918);
+				DebugLocation(208, 7);
+				PushFollow(Follow._eventSignalExpr_in_forPostExpr1919);
 				eventSignalExpr224=eventSignalExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -7782,16 +7782,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 207:23: -> ^( FOR_POST_NODE eventSignalExpr )
+				// 208:23: -> ^( FOR_POST_NODE eventSignalExpr )
 				{
-					DebugLocation(207, 26);
-					// NCCompTree.g:207:26: ^( FOR_POST_NODE eventSignalExpr )
+					DebugLocation(208, 26);
+					// NCCompTree.g:208:26: ^( FOR_POST_NODE eventSignalExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(207, 28);
+					DebugLocation(208, 28);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FOR_POST_NODE, "FOR_POST_NODE"), root_1);
 
-					DebugLocation(207, 42);
+					DebugLocation(208, 42);
 					adaptor.AddChild(root_1, stream_eventSignalExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -7807,10 +7807,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCCompTree.g:208:7: taskPostExpr
+				// NCCompTree.g:209:7: taskPostExpr
 				{
-				DebugLocation(208, 7);
-				PushFollow(Follow._taskPostExpr_in_forPostExpr1934);
+				DebugLocation(209, 7);
+				PushFollow(Follow._taskPostExpr_in_forPostExpr1935);
 				taskPostExpr225=taskPostExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -7830,16 +7830,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 208:20: -> ^( FOR_POST_NODE taskPostExpr )
+				// 209:20: -> ^( FOR_POST_NODE taskPostExpr )
 				{
-					DebugLocation(208, 23);
-					// NCCompTree.g:208:23: ^( FOR_POST_NODE taskPostExpr )
+					DebugLocation(209, 23);
+					// NCCompTree.g:209:23: ^( FOR_POST_NODE taskPostExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(208, 25);
+					DebugLocation(209, 25);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(FOR_POST_NODE, "FOR_POST_NODE"), root_1);
 
-					DebugLocation(208, 39);
+					DebugLocation(209, 39);
 					adaptor.AddChild(root_1, stream_taskPostExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -7876,7 +7876,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 29, forPostExpr_StartIndex); }
 
 		}
-		DebugLocation(209, 4);
+		DebugLocation(210, 4);
 		} finally { DebugExitRule(GrammarFileName, "forPostExpr"); }
 		return retval;
 
@@ -7886,7 +7886,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_argumentListExpr();
 	partial void LeaveRule_argumentListExpr();
 	// $ANTLR start "argumentListExpr"
-	// NCCompTree.g:211:1: argumentListExpr : argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) ;
+	// NCCompTree.g:212:1: argumentListExpr : argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) ;
 	[GrammarRule("argumentListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> argumentListExpr()
 	{
@@ -7907,23 +7907,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
 		RewriteRuleSubtreeStream stream_argumentExpr=new RewriteRuleSubtreeStream(adaptor,"rule argumentExpr");
 		try { DebugEnterRule(GrammarFileName, "argumentListExpr");
-		DebugLocation(211, 4);
+		DebugLocation(212, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 30)) { return retval; }
 
-			// NCCompTree.g:212:5: ( argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) )
+			// NCCompTree.g:213:5: ( argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:212:7: argumentExpr ( ',' argumentExpr )*
+			// NCCompTree.g:213:7: argumentExpr ( ',' argumentExpr )*
 			{
-			DebugLocation(212, 7);
-			PushFollow(Follow._argumentExpr_in_argumentListExpr1959);
+			DebugLocation(213, 7);
+			PushFollow(Follow._argumentExpr_in_argumentListExpr1960);
 			argumentExpr226=argumentExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_argumentExpr.Add(argumentExpr226.Tree);
-			DebugLocation(212, 20);
-			// NCCompTree.g:212:20: ( ',' argumentExpr )*
+			DebugLocation(213, 20);
+			// NCCompTree.g:213:20: ( ',' argumentExpr )*
 			try { DebugEnterSubRule(57);
 			while (true)
 			{
@@ -7942,14 +7942,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:212:22: ',' argumentExpr
+					// NCCompTree.g:213:22: ',' argumentExpr
 					{
-					DebugLocation(212, 22);
-					char_literal227=(IToken)Match(input,72,Follow._72_in_argumentListExpr1963); if (state.failed) return retval; 
+					DebugLocation(213, 22);
+					char_literal227=(IToken)Match(input,72,Follow._72_in_argumentListExpr1964); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_72.Add(char_literal227);
 
-					DebugLocation(212, 26);
-					PushFollow(Follow._argumentExpr_in_argumentListExpr1965);
+					DebugLocation(213, 26);
+					PushFollow(Follow._argumentExpr_in_argumentListExpr1966);
 					argumentExpr228=argumentExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7983,23 +7983,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 212:42: -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
+			// 213:42: -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
 			{
-				DebugLocation(212, 45);
-				// NCCompTree.g:212:45: ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
+				DebugLocation(213, 45);
+				// NCCompTree.g:213:45: ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(212, 47);
+				DebugLocation(213, 47);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ARGUMENT_LIST_NODE, "ARGUMENT_LIST_NODE"), root_1);
 
-				DebugLocation(212, 66);
+				DebugLocation(213, 66);
 				if (!(stream_argumentExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_argumentExpr.HasNext )
 				{
-					DebugLocation(212, 66);
+					DebugLocation(213, 66);
 					adaptor.AddChild(root_1, stream_argumentExpr.NextTree());
 
 				}
@@ -8037,7 +8037,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 30, argumentListExpr_StartIndex); }
 
 		}
-		DebugLocation(213, 4);
+		DebugLocation(214, 4);
 		} finally { DebugExitRule(GrammarFileName, "argumentListExpr"); }
 		return retval;
 
@@ -8047,7 +8047,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_argumentExpr();
 	partial void LeaveRule_argumentExpr();
 	// $ANTLR start "argumentExpr"
-	// NCCompTree.g:215:1: argumentExpr : dataType VAR -> ^( ARGUMENT_NODE dataType VAR ) ;
+	// NCCompTree.g:216:1: argumentExpr : dataType VAR -> ^( ARGUMENT_NODE dataType VAR ) ;
 	[GrammarRule("argumentExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> argumentExpr()
 	{
@@ -8067,23 +8067,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "argumentExpr");
-		DebugLocation(215, 4);
+		DebugLocation(216, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 31)) { return retval; }
 
-			// NCCompTree.g:216:5: ( dataType VAR -> ^( ARGUMENT_NODE dataType VAR ) )
+			// NCCompTree.g:217:5: ( dataType VAR -> ^( ARGUMENT_NODE dataType VAR ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:216:7: dataType VAR
+			// NCCompTree.g:217:7: dataType VAR
 			{
-			DebugLocation(216, 7);
-			PushFollow(Follow._dataType_in_argumentExpr1994);
+			DebugLocation(217, 7);
+			PushFollow(Follow._dataType_in_argumentExpr1995);
 			dataType229=dataType();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_dataType.Add(dataType229.Tree);
-			DebugLocation(216, 16);
-			VAR230=(IToken)Match(input,VAR,Follow._VAR_in_argumentExpr1996); if (state.failed) return retval; 
+			DebugLocation(217, 16);
+			VAR230=(IToken)Match(input,VAR,Follow._VAR_in_argumentExpr1997); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR230);
 
 
@@ -8101,18 +8101,18 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 216:20: -> ^( ARGUMENT_NODE dataType VAR )
+			// 217:20: -> ^( ARGUMENT_NODE dataType VAR )
 			{
-				DebugLocation(216, 23);
-				// NCCompTree.g:216:23: ^( ARGUMENT_NODE dataType VAR )
+				DebugLocation(217, 23);
+				// NCCompTree.g:217:23: ^( ARGUMENT_NODE dataType VAR )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(216, 25);
+				DebugLocation(217, 25);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ARGUMENT_NODE, "ARGUMENT_NODE"), root_1);
 
-				DebugLocation(216, 39);
+				DebugLocation(217, 39);
 				adaptor.AddChild(root_1, stream_dataType.NextTree());
-				DebugLocation(216, 48);
+				DebugLocation(217, 48);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -8147,7 +8147,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 31, argumentExpr_StartIndex); }
 
 		}
-		DebugLocation(217, 4);
+		DebugLocation(218, 4);
 		} finally { DebugExitRule(GrammarFileName, "argumentExpr"); }
 		return retval;
 
@@ -8157,7 +8157,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_valueListExpr();
 	partial void LeaveRule_valueListExpr();
 	// $ANTLR start "valueListExpr"
-	// NCCompTree.g:219:1: valueListExpr : mathExpr ( ',' mathExpr )* -> ^( VALUE_LIST_NODE ( mathExpr )+ ) ;
+	// NCCompTree.g:220:1: valueListExpr : mathExpr ( ',' mathExpr )* -> ^( VALUE_LIST_NODE ( mathExpr )+ ) ;
 	[GrammarRule("valueListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> valueListExpr()
 	{
@@ -8178,23 +8178,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
 		RewriteRuleSubtreeStream stream_mathExpr=new RewriteRuleSubtreeStream(adaptor,"rule mathExpr");
 		try { DebugEnterRule(GrammarFileName, "valueListExpr");
-		DebugLocation(219, 4);
+		DebugLocation(220, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 32)) { return retval; }
 
-			// NCCompTree.g:220:5: ( mathExpr ( ',' mathExpr )* -> ^( VALUE_LIST_NODE ( mathExpr )+ ) )
+			// NCCompTree.g:221:5: ( mathExpr ( ',' mathExpr )* -> ^( VALUE_LIST_NODE ( mathExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:220:7: mathExpr ( ',' mathExpr )*
+			// NCCompTree.g:221:7: mathExpr ( ',' mathExpr )*
 			{
-			DebugLocation(220, 7);
-			PushFollow(Follow._mathExpr_in_valueListExpr2023);
+			DebugLocation(221, 7);
+			PushFollow(Follow._mathExpr_in_valueListExpr2024);
 			mathExpr231=mathExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_mathExpr.Add(mathExpr231.Tree);
-			DebugLocation(220, 16);
-			// NCCompTree.g:220:16: ( ',' mathExpr )*
+			DebugLocation(221, 16);
+			// NCCompTree.g:221:16: ( ',' mathExpr )*
 			try { DebugEnterSubRule(58);
 			while (true)
 			{
@@ -8213,14 +8213,14 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:220:18: ',' mathExpr
+					// NCCompTree.g:221:18: ',' mathExpr
 					{
-					DebugLocation(220, 18);
-					char_literal232=(IToken)Match(input,72,Follow._72_in_valueListExpr2027); if (state.failed) return retval; 
+					DebugLocation(221, 18);
+					char_literal232=(IToken)Match(input,72,Follow._72_in_valueListExpr2028); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_72.Add(char_literal232);
 
-					DebugLocation(220, 22);
-					PushFollow(Follow._mathExpr_in_valueListExpr2029);
+					DebugLocation(221, 22);
+					PushFollow(Follow._mathExpr_in_valueListExpr2030);
 					mathExpr233=mathExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -8254,23 +8254,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 220:34: -> ^( VALUE_LIST_NODE ( mathExpr )+ )
+			// 221:34: -> ^( VALUE_LIST_NODE ( mathExpr )+ )
 			{
-				DebugLocation(220, 37);
-				// NCCompTree.g:220:37: ^( VALUE_LIST_NODE ( mathExpr )+ )
+				DebugLocation(221, 37);
+				// NCCompTree.g:221:37: ^( VALUE_LIST_NODE ( mathExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(220, 39);
+				DebugLocation(221, 39);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VALUE_LIST_NODE, "VALUE_LIST_NODE"), root_1);
 
-				DebugLocation(220, 55);
+				DebugLocation(221, 55);
 				if (!(stream_mathExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_mathExpr.HasNext )
 				{
-					DebugLocation(220, 55);
+					DebugLocation(221, 55);
 					adaptor.AddChild(root_1, stream_mathExpr.NextTree());
 
 				}
@@ -8308,7 +8308,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 32, valueListExpr_StartIndex); }
 
 		}
-		DebugLocation(221, 4);
+		DebugLocation(222, 4);
 		} finally { DebugExitRule(GrammarFileName, "valueListExpr"); }
 		return retval;
 
@@ -8318,7 +8318,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_mathExpr();
 	partial void LeaveRule_mathExpr();
 	// $ANTLR start "mathExpr"
-	// NCCompTree.g:223:1: mathExpr : conditionalAndExpr ( '||' ^ conditionalAndExpr )* ;
+	// NCCompTree.g:224:1: mathExpr : conditionalAndExpr ( '||' ^ conditionalAndExpr )* ;
 	[GrammarRule("mathExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> mathExpr()
 	{
@@ -8337,25 +8337,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 		CommonTree string_literal235_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "mathExpr");
-		DebugLocation(223, 4);
+		DebugLocation(224, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 33)) { return retval; }
 
-			// NCCompTree.g:224:5: ( conditionalAndExpr ( '||' ^ conditionalAndExpr )* )
+			// NCCompTree.g:225:5: ( conditionalAndExpr ( '||' ^ conditionalAndExpr )* )
 			DebugEnterAlt(1);
-			// NCCompTree.g:224:7: conditionalAndExpr ( '||' ^ conditionalAndExpr )*
+			// NCCompTree.g:225:7: conditionalAndExpr ( '||' ^ conditionalAndExpr )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(224, 7);
-			PushFollow(Follow._conditionalAndExpr_in_mathExpr2058);
+			DebugLocation(225, 7);
+			PushFollow(Follow._conditionalAndExpr_in_mathExpr2059);
 			conditionalAndExpr234=conditionalAndExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpr234.Tree);
-			DebugLocation(224, 26);
-			// NCCompTree.g:224:26: ( '||' ^ conditionalAndExpr )*
+			DebugLocation(225, 26);
+			// NCCompTree.g:225:26: ( '||' ^ conditionalAndExpr )*
 			try { DebugEnterSubRule(59);
 			while (true)
 			{
@@ -8374,16 +8374,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:224:28: '||' ^ conditionalAndExpr
+					// NCCompTree.g:225:28: '||' ^ conditionalAndExpr
 					{
-					DebugLocation(224, 32);
-					string_literal235=(IToken)Match(input,90,Follow._90_in_mathExpr2062); if (state.failed) return retval;
+					DebugLocation(225, 32);
+					string_literal235=(IToken)Match(input,90,Follow._90_in_mathExpr2063); if (state.failed) return retval;
 					if (state.backtracking == 0) {
 					string_literal235_tree = (CommonTree)adaptor.Create(string_literal235);
 					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal235_tree, root_0);
 					}
-					DebugLocation(224, 34);
-					PushFollow(Follow._conditionalAndExpr_in_mathExpr2065);
+					DebugLocation(225, 34);
+					PushFollow(Follow._conditionalAndExpr_in_mathExpr2066);
 					conditionalAndExpr236=conditionalAndExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -8426,7 +8426,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 33, mathExpr_StartIndex); }
 
 		}
-		DebugLocation(225, 4);
+		DebugLocation(226, 4);
 		} finally { DebugExitRule(GrammarFileName, "mathExpr"); }
 		return retval;
 
@@ -8436,7 +8436,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_conditionalAndExpr();
 	partial void LeaveRule_conditionalAndExpr();
 	// $ANTLR start "conditionalAndExpr"
-	// NCCompTree.g:227:1: conditionalAndExpr : equalityExpr ( '&&' ^ equalityExpr )* ;
+	// NCCompTree.g:228:1: conditionalAndExpr : equalityExpr ( '&&' ^ equalityExpr )* ;
 	[GrammarRule("conditionalAndExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpr()
 	{
@@ -8455,25 +8455,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 		CommonTree string_literal238_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "conditionalAndExpr");
-		DebugLocation(227, 4);
+		DebugLocation(228, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 34)) { return retval; }
 
-			// NCCompTree.g:228:5: ( equalityExpr ( '&&' ^ equalityExpr )* )
+			// NCCompTree.g:229:5: ( equalityExpr ( '&&' ^ equalityExpr )* )
 			DebugEnterAlt(1);
-			// NCCompTree.g:228:7: equalityExpr ( '&&' ^ equalityExpr )*
+			// NCCompTree.g:229:7: equalityExpr ( '&&' ^ equalityExpr )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(228, 7);
-			PushFollow(Follow._equalityExpr_in_conditionalAndExpr2085);
+			DebugLocation(229, 7);
+			PushFollow(Follow._equalityExpr_in_conditionalAndExpr2086);
 			equalityExpr237=equalityExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpr237.Tree);
-			DebugLocation(228, 20);
-			// NCCompTree.g:228:20: ( '&&' ^ equalityExpr )*
+			DebugLocation(229, 20);
+			// NCCompTree.g:229:20: ( '&&' ^ equalityExpr )*
 			try { DebugEnterSubRule(60);
 			while (true)
 			{
@@ -8492,16 +8492,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:228:22: '&&' ^ equalityExpr
+					// NCCompTree.g:229:22: '&&' ^ equalityExpr
 					{
-					DebugLocation(228, 26);
-					string_literal238=(IToken)Match(input,91,Follow._91_in_conditionalAndExpr2089); if (state.failed) return retval;
+					DebugLocation(229, 26);
+					string_literal238=(IToken)Match(input,91,Follow._91_in_conditionalAndExpr2090); if (state.failed) return retval;
 					if (state.backtracking == 0) {
 					string_literal238_tree = (CommonTree)adaptor.Create(string_literal238);
 					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal238_tree, root_0);
 					}
-					DebugLocation(228, 28);
-					PushFollow(Follow._equalityExpr_in_conditionalAndExpr2092);
+					DebugLocation(229, 28);
+					PushFollow(Follow._equalityExpr_in_conditionalAndExpr2093);
 					equalityExpr239=equalityExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -8544,7 +8544,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 34, conditionalAndExpr_StartIndex); }
 
 		}
-		DebugLocation(229, 4);
+		DebugLocation(230, 4);
 		} finally { DebugExitRule(GrammarFileName, "conditionalAndExpr"); }
 		return retval;
 
@@ -8554,7 +8554,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_equalityExpr();
 	partial void LeaveRule_equalityExpr();
 	// $ANTLR start "equalityExpr"
-	// NCCompTree.g:231:1: equalityExpr : relationalExpr ( ( '==' ^| '!=' ^) relationalExpr )* ;
+	// NCCompTree.g:232:1: equalityExpr : relationalExpr ( ( '==' ^| '!=' ^) relationalExpr )* ;
 	[GrammarRule("equalityExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> equalityExpr()
 	{
@@ -8575,25 +8575,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		CommonTree string_literal241_tree = default(CommonTree);
 		CommonTree string_literal242_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "equalityExpr");
-		DebugLocation(231, 4);
+		DebugLocation(232, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 35)) { return retval; }
 
-			// NCCompTree.g:232:5: ( relationalExpr ( ( '==' ^| '!=' ^) relationalExpr )* )
+			// NCCompTree.g:233:5: ( relationalExpr ( ( '==' ^| '!=' ^) relationalExpr )* )
 			DebugEnterAlt(1);
-			// NCCompTree.g:232:7: relationalExpr ( ( '==' ^| '!=' ^) relationalExpr )*
+			// NCCompTree.g:233:7: relationalExpr ( ( '==' ^| '!=' ^) relationalExpr )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(232, 7);
-			PushFollow(Follow._relationalExpr_in_equalityExpr2112);
+			DebugLocation(233, 7);
+			PushFollow(Follow._relationalExpr_in_equalityExpr2113);
 			relationalExpr240=relationalExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpr240.Tree);
-			DebugLocation(232, 22);
-			// NCCompTree.g:232:22: ( ( '==' ^| '!=' ^) relationalExpr )*
+			DebugLocation(233, 22);
+			// NCCompTree.g:233:22: ( ( '==' ^| '!=' ^) relationalExpr )*
 			try { DebugEnterSubRule(62);
 			while (true)
 			{
@@ -8612,10 +8612,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:232:24: ( '==' ^| '!=' ^) relationalExpr
+					// NCCompTree.g:233:24: ( '==' ^| '!=' ^) relationalExpr
 					{
-					DebugLocation(232, 24);
-					// NCCompTree.g:232:24: ( '==' ^| '!=' ^)
+					DebugLocation(233, 24);
+					// NCCompTree.g:233:24: ( '==' ^| '!=' ^)
 					int alt61=2;
 					try { DebugEnterSubRule(61);
 					try { DebugEnterDecision(61, false);
@@ -8641,10 +8641,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:232:26: '==' ^
+						// NCCompTree.g:233:26: '==' ^
 						{
-						DebugLocation(232, 30);
-						string_literal241=(IToken)Match(input,92,Follow._92_in_equalityExpr2118); if (state.failed) return retval;
+						DebugLocation(233, 30);
+						string_literal241=(IToken)Match(input,92,Follow._92_in_equalityExpr2119); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						string_literal241_tree = (CommonTree)adaptor.Create(string_literal241);
 						root_0 = (CommonTree)adaptor.BecomeRoot(string_literal241_tree, root_0);
@@ -8654,10 +8654,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 						break;
 					case 2:
 						DebugEnterAlt(2);
-						// NCCompTree.g:232:34: '!=' ^
+						// NCCompTree.g:233:34: '!=' ^
 						{
-						DebugLocation(232, 38);
-						string_literal242=(IToken)Match(input,93,Follow._93_in_equalityExpr2123); if (state.failed) return retval;
+						DebugLocation(233, 38);
+						string_literal242=(IToken)Match(input,93,Follow._93_in_equalityExpr2124); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						string_literal242_tree = (CommonTree)adaptor.Create(string_literal242);
 						root_0 = (CommonTree)adaptor.BecomeRoot(string_literal242_tree, root_0);
@@ -8669,8 +8669,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					}
 					} finally { DebugExitSubRule(61); }
 
-					DebugLocation(232, 42);
-					PushFollow(Follow._relationalExpr_in_equalityExpr2128);
+					DebugLocation(233, 42);
+					PushFollow(Follow._relationalExpr_in_equalityExpr2129);
 					relationalExpr243=relationalExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -8713,7 +8713,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 35, equalityExpr_StartIndex); }
 
 		}
-		DebugLocation(233, 4);
+		DebugLocation(234, 4);
 		} finally { DebugExitRule(GrammarFileName, "equalityExpr"); }
 		return retval;
 
@@ -8723,7 +8723,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_relationalExpr();
 	partial void LeaveRule_relationalExpr();
 	// $ANTLR start "relationalExpr"
-	// NCCompTree.g:235:1: relationalExpr : additiveExpr ( ( '<' ^| '>' ^| '<=' ^| '>=' ^) additiveExpr )* ;
+	// NCCompTree.g:236:1: relationalExpr : additiveExpr ( ( '<' ^| '>' ^| '<=' ^| '>=' ^) additiveExpr )* ;
 	[GrammarRule("relationalExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> relationalExpr()
 	{
@@ -8748,25 +8748,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		CommonTree string_literal247_tree = default(CommonTree);
 		CommonTree string_literal248_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "relationalExpr");
-		DebugLocation(235, 4);
+		DebugLocation(236, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 36)) { return retval; }
 
-			// NCCompTree.g:236:5: ( additiveExpr ( ( '<' ^| '>' ^| '<=' ^| '>=' ^) additiveExpr )* )
+			// NCCompTree.g:237:5: ( additiveExpr ( ( '<' ^| '>' ^| '<=' ^| '>=' ^) additiveExpr )* )
 			DebugEnterAlt(1);
-			// NCCompTree.g:236:7: additiveExpr ( ( '<' ^| '>' ^| '<=' ^| '>=' ^) additiveExpr )*
+			// NCCompTree.g:237:7: additiveExpr ( ( '<' ^| '>' ^| '<=' ^| '>=' ^) additiveExpr )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(236, 7);
-			PushFollow(Follow._additiveExpr_in_relationalExpr2148);
+			DebugLocation(237, 7);
+			PushFollow(Follow._additiveExpr_in_relationalExpr2149);
 			additiveExpr244=additiveExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpr244.Tree);
-			DebugLocation(236, 20);
-			// NCCompTree.g:236:20: ( ( '<' ^| '>' ^| '<=' ^| '>=' ^) additiveExpr )*
+			DebugLocation(237, 20);
+			// NCCompTree.g:237:20: ( ( '<' ^| '>' ^| '<=' ^| '>=' ^) additiveExpr )*
 			try { DebugEnterSubRule(64);
 			while (true)
 			{
@@ -8785,10 +8785,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:236:22: ( '<' ^| '>' ^| '<=' ^| '>=' ^) additiveExpr
+					// NCCompTree.g:237:22: ( '<' ^| '>' ^| '<=' ^| '>=' ^) additiveExpr
 					{
-					DebugLocation(236, 22);
-					// NCCompTree.g:236:22: ( '<' ^| '>' ^| '<=' ^| '>=' ^)
+					DebugLocation(237, 22);
+					// NCCompTree.g:237:22: ( '<' ^| '>' ^| '<=' ^| '>=' ^)
 					int alt63=4;
 					try { DebugEnterSubRule(63);
 					try { DebugEnterDecision(63, false);
@@ -8828,10 +8828,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:236:24: '<' ^
+						// NCCompTree.g:237:24: '<' ^
 						{
-						DebugLocation(236, 27);
-						char_literal245=(IToken)Match(input,71,Follow._71_in_relationalExpr2154); if (state.failed) return retval;
+						DebugLocation(237, 27);
+						char_literal245=(IToken)Match(input,71,Follow._71_in_relationalExpr2155); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						char_literal245_tree = (CommonTree)adaptor.Create(char_literal245);
 						root_0 = (CommonTree)adaptor.BecomeRoot(char_literal245_tree, root_0);
@@ -8841,10 +8841,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 						break;
 					case 2:
 						DebugEnterAlt(2);
-						// NCCompTree.g:236:31: '>' ^
+						// NCCompTree.g:237:31: '>' ^
 						{
-						DebugLocation(236, 34);
-						char_literal246=(IToken)Match(input,73,Follow._73_in_relationalExpr2159); if (state.failed) return retval;
+						DebugLocation(237, 34);
+						char_literal246=(IToken)Match(input,73,Follow._73_in_relationalExpr2160); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						char_literal246_tree = (CommonTree)adaptor.Create(char_literal246);
 						root_0 = (CommonTree)adaptor.BecomeRoot(char_literal246_tree, root_0);
@@ -8854,10 +8854,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 						break;
 					case 3:
 						DebugEnterAlt(3);
-						// NCCompTree.g:236:38: '<=' ^
+						// NCCompTree.g:237:38: '<=' ^
 						{
-						DebugLocation(236, 42);
-						string_literal247=(IToken)Match(input,94,Follow._94_in_relationalExpr2164); if (state.failed) return retval;
+						DebugLocation(237, 42);
+						string_literal247=(IToken)Match(input,94,Follow._94_in_relationalExpr2165); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						string_literal247_tree = (CommonTree)adaptor.Create(string_literal247);
 						root_0 = (CommonTree)adaptor.BecomeRoot(string_literal247_tree, root_0);
@@ -8867,10 +8867,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 						break;
 					case 4:
 						DebugEnterAlt(4);
-						// NCCompTree.g:236:46: '>=' ^
+						// NCCompTree.g:237:46: '>=' ^
 						{
-						DebugLocation(236, 50);
-						string_literal248=(IToken)Match(input,95,Follow._95_in_relationalExpr2169); if (state.failed) return retval;
+						DebugLocation(237, 50);
+						string_literal248=(IToken)Match(input,95,Follow._95_in_relationalExpr2170); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						string_literal248_tree = (CommonTree)adaptor.Create(string_literal248);
 						root_0 = (CommonTree)adaptor.BecomeRoot(string_literal248_tree, root_0);
@@ -8882,8 +8882,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					}
 					} finally { DebugExitSubRule(63); }
 
-					DebugLocation(236, 54);
-					PushFollow(Follow._additiveExpr_in_relationalExpr2174);
+					DebugLocation(237, 54);
+					PushFollow(Follow._additiveExpr_in_relationalExpr2175);
 					additiveExpr249=additiveExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -8926,7 +8926,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 36, relationalExpr_StartIndex); }
 
 		}
-		DebugLocation(237, 4);
+		DebugLocation(238, 4);
 		} finally { DebugExitRule(GrammarFileName, "relationalExpr"); }
 		return retval;
 
@@ -8936,7 +8936,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_additiveExpr();
 	partial void LeaveRule_additiveExpr();
 	// $ANTLR start "additiveExpr"
-	// NCCompTree.g:239:1: additiveExpr : multiveExpr ( ( '+' ^| '-' ^) multiveExpr )* ;
+	// NCCompTree.g:240:1: additiveExpr : multiveExpr ( ( '+' ^| '-' ^) multiveExpr )* ;
 	[GrammarRule("additiveExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> additiveExpr()
 	{
@@ -8957,25 +8957,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		CommonTree char_literal251_tree = default(CommonTree);
 		CommonTree char_literal252_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "additiveExpr");
-		DebugLocation(239, 4);
+		DebugLocation(240, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 37)) { return retval; }
 
-			// NCCompTree.g:240:5: ( multiveExpr ( ( '+' ^| '-' ^) multiveExpr )* )
+			// NCCompTree.g:241:5: ( multiveExpr ( ( '+' ^| '-' ^) multiveExpr )* )
 			DebugEnterAlt(1);
-			// NCCompTree.g:240:7: multiveExpr ( ( '+' ^| '-' ^) multiveExpr )*
+			// NCCompTree.g:241:7: multiveExpr ( ( '+' ^| '-' ^) multiveExpr )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(240, 7);
-			PushFollow(Follow._multiveExpr_in_additiveExpr2194);
+			DebugLocation(241, 7);
+			PushFollow(Follow._multiveExpr_in_additiveExpr2195);
 			multiveExpr250=multiveExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, multiveExpr250.Tree);
-			DebugLocation(240, 19);
-			// NCCompTree.g:240:19: ( ( '+' ^| '-' ^) multiveExpr )*
+			DebugLocation(241, 19);
+			// NCCompTree.g:241:19: ( ( '+' ^| '-' ^) multiveExpr )*
 			try { DebugEnterSubRule(66);
 			while (true)
 			{
@@ -8994,10 +8994,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:240:21: ( '+' ^| '-' ^) multiveExpr
+					// NCCompTree.g:241:21: ( '+' ^| '-' ^) multiveExpr
 					{
-					DebugLocation(240, 21);
-					// NCCompTree.g:240:21: ( '+' ^| '-' ^)
+					DebugLocation(241, 21);
+					// NCCompTree.g:241:21: ( '+' ^| '-' ^)
 					int alt65=2;
 					try { DebugEnterSubRule(65);
 					try { DebugEnterDecision(65, false);
@@ -9023,10 +9023,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:240:23: '+' ^
+						// NCCompTree.g:241:23: '+' ^
 						{
-						DebugLocation(240, 26);
-						char_literal251=(IToken)Match(input,96,Follow._96_in_additiveExpr2200); if (state.failed) return retval;
+						DebugLocation(241, 26);
+						char_literal251=(IToken)Match(input,96,Follow._96_in_additiveExpr2201); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						char_literal251_tree = (CommonTree)adaptor.Create(char_literal251);
 						root_0 = (CommonTree)adaptor.BecomeRoot(char_literal251_tree, root_0);
@@ -9036,10 +9036,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 						break;
 					case 2:
 						DebugEnterAlt(2);
-						// NCCompTree.g:240:30: '-' ^
+						// NCCompTree.g:241:30: '-' ^
 						{
-						DebugLocation(240, 33);
-						char_literal252=(IToken)Match(input,97,Follow._97_in_additiveExpr2205); if (state.failed) return retval;
+						DebugLocation(241, 33);
+						char_literal252=(IToken)Match(input,97,Follow._97_in_additiveExpr2206); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						char_literal252_tree = (CommonTree)adaptor.Create(char_literal252);
 						root_0 = (CommonTree)adaptor.BecomeRoot(char_literal252_tree, root_0);
@@ -9051,8 +9051,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					}
 					} finally { DebugExitSubRule(65); }
 
-					DebugLocation(240, 37);
-					PushFollow(Follow._multiveExpr_in_additiveExpr2210);
+					DebugLocation(241, 37);
+					PushFollow(Follow._multiveExpr_in_additiveExpr2211);
 					multiveExpr253=multiveExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -9095,7 +9095,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 37, additiveExpr_StartIndex); }
 
 		}
-		DebugLocation(241, 4);
+		DebugLocation(242, 4);
 		} finally { DebugExitRule(GrammarFileName, "additiveExpr"); }
 		return retval;
 
@@ -9105,7 +9105,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_multiveExpr();
 	partial void LeaveRule_multiveExpr();
 	// $ANTLR start "multiveExpr"
-	// NCCompTree.g:243:1: multiveExpr : unaryExpr ( ( POINTER ^| '/' ^| '%' ^) unaryExpr )* ;
+	// NCCompTree.g:244:1: multiveExpr : unaryExpr ( ( POINTER ^| '/' ^| '%' ^) unaryExpr )* ;
 	[GrammarRule("multiveExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> multiveExpr()
 	{
@@ -9128,25 +9128,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		CommonTree char_literal256_tree = default(CommonTree);
 		CommonTree char_literal257_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "multiveExpr");
-		DebugLocation(243, 4);
+		DebugLocation(244, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 38)) { return retval; }
 
-			// NCCompTree.g:244:5: ( unaryExpr ( ( POINTER ^| '/' ^| '%' ^) unaryExpr )* )
+			// NCCompTree.g:245:5: ( unaryExpr ( ( POINTER ^| '/' ^| '%' ^) unaryExpr )* )
 			DebugEnterAlt(1);
-			// NCCompTree.g:244:7: unaryExpr ( ( POINTER ^| '/' ^| '%' ^) unaryExpr )*
+			// NCCompTree.g:245:7: unaryExpr ( ( POINTER ^| '/' ^| '%' ^) unaryExpr )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(244, 7);
-			PushFollow(Follow._unaryExpr_in_multiveExpr2230);
+			DebugLocation(245, 7);
+			PushFollow(Follow._unaryExpr_in_multiveExpr2231);
 			unaryExpr254=unaryExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpr254.Tree);
-			DebugLocation(244, 17);
-			// NCCompTree.g:244:17: ( ( POINTER ^| '/' ^| '%' ^) unaryExpr )*
+			DebugLocation(245, 17);
+			// NCCompTree.g:245:17: ( ( POINTER ^| '/' ^| '%' ^) unaryExpr )*
 			try { DebugEnterSubRule(68);
 			while (true)
 			{
@@ -9165,10 +9165,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:244:19: ( POINTER ^| '/' ^| '%' ^) unaryExpr
+					// NCCompTree.g:245:19: ( POINTER ^| '/' ^| '%' ^) unaryExpr
 					{
-					DebugLocation(244, 19);
-					// NCCompTree.g:244:19: ( POINTER ^| '/' ^| '%' ^)
+					DebugLocation(245, 19);
+					// NCCompTree.g:245:19: ( POINTER ^| '/' ^| '%' ^)
 					int alt67=3;
 					try { DebugEnterSubRule(67);
 					try { DebugEnterDecision(67, false);
@@ -9203,10 +9203,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCCompTree.g:244:21: POINTER ^
+						// NCCompTree.g:245:21: POINTER ^
 						{
-						DebugLocation(244, 28);
-						POINTER255=(IToken)Match(input,POINTER,Follow._POINTER_in_multiveExpr2236); if (state.failed) return retval;
+						DebugLocation(245, 28);
+						POINTER255=(IToken)Match(input,POINTER,Follow._POINTER_in_multiveExpr2237); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						POINTER255_tree = (CommonTree)adaptor.Create(POINTER255);
 						root_0 = (CommonTree)adaptor.BecomeRoot(POINTER255_tree, root_0);
@@ -9216,10 +9216,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 						break;
 					case 2:
 						DebugEnterAlt(2);
-						// NCCompTree.g:244:32: '/' ^
+						// NCCompTree.g:245:32: '/' ^
 						{
-						DebugLocation(244, 35);
-						char_literal256=(IToken)Match(input,98,Follow._98_in_multiveExpr2241); if (state.failed) return retval;
+						DebugLocation(245, 35);
+						char_literal256=(IToken)Match(input,98,Follow._98_in_multiveExpr2242); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						char_literal256_tree = (CommonTree)adaptor.Create(char_literal256);
 						root_0 = (CommonTree)adaptor.BecomeRoot(char_literal256_tree, root_0);
@@ -9229,10 +9229,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 						break;
 					case 3:
 						DebugEnterAlt(3);
-						// NCCompTree.g:244:39: '%' ^
+						// NCCompTree.g:245:39: '%' ^
 						{
-						DebugLocation(244, 42);
-						char_literal257=(IToken)Match(input,99,Follow._99_in_multiveExpr2246); if (state.failed) return retval;
+						DebugLocation(245, 42);
+						char_literal257=(IToken)Match(input,99,Follow._99_in_multiveExpr2247); if (state.failed) return retval;
 						if (state.backtracking == 0) {
 						char_literal257_tree = (CommonTree)adaptor.Create(char_literal257);
 						root_0 = (CommonTree)adaptor.BecomeRoot(char_literal257_tree, root_0);
@@ -9244,8 +9244,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 					}
 					} finally { DebugExitSubRule(67); }
 
-					DebugLocation(244, 46);
-					PushFollow(Follow._unaryExpr_in_multiveExpr2251);
+					DebugLocation(245, 46);
+					PushFollow(Follow._unaryExpr_in_multiveExpr2252);
 					unaryExpr258=unaryExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -9288,7 +9288,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 38, multiveExpr_StartIndex); }
 
 		}
-		DebugLocation(245, 4);
+		DebugLocation(246, 4);
 		} finally { DebugExitRule(GrammarFileName, "multiveExpr"); }
 		return retval;
 
@@ -9298,7 +9298,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_unaryExpr();
 	partial void LeaveRule_unaryExpr();
 	// $ANTLR start "unaryExpr"
-	// NCCompTree.g:247:1: unaryExpr : ( INT -> ^( UNARY_EXPR_NODE INT ) | BOOL -> ^( UNARY_EXPR_NODE BOOL ) | VAR -> ^( UNARY_EXPR_NODE VAR ) | '(' mathExpr ')' -> ^( MATH_EXPR_NODE mathExpr ) );
+	// NCCompTree.g:248:1: unaryExpr : ( INT -> ^( UNARY_EXPR_NODE INT ) | BOOL -> ^( UNARY_EXPR_NODE BOOL ) | VAR -> ^( UNARY_EXPR_NODE VAR ) | '(' mathExpr ')' -> ^( MATH_EXPR_NODE mathExpr ) );
 	[GrammarRule("unaryExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> unaryExpr()
 	{
@@ -9330,12 +9330,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_INT=new RewriteRuleITokenStream(adaptor,"token INT");
 		RewriteRuleSubtreeStream stream_mathExpr=new RewriteRuleSubtreeStream(adaptor,"rule mathExpr");
 		try { DebugEnterRule(GrammarFileName, "unaryExpr");
-		DebugLocation(247, 4);
+		DebugLocation(248, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 39)) { return retval; }
 
-			// NCCompTree.g:248:5: ( INT -> ^( UNARY_EXPR_NODE INT ) | BOOL -> ^( UNARY_EXPR_NODE BOOL ) | VAR -> ^( UNARY_EXPR_NODE VAR ) | '(' mathExpr ')' -> ^( MATH_EXPR_NODE mathExpr ) )
+			// NCCompTree.g:249:5: ( INT -> ^( UNARY_EXPR_NODE INT ) | BOOL -> ^( UNARY_EXPR_NODE BOOL ) | VAR -> ^( UNARY_EXPR_NODE VAR ) | '(' mathExpr ')' -> ^( MATH_EXPR_NODE mathExpr ) )
 			int alt69=4;
 			try { DebugEnterDecision(69, false);
 			switch (input.LA(1))
@@ -9374,10 +9374,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:248:7: INT
+				// NCCompTree.g:249:7: INT
 				{
-				DebugLocation(248, 7);
-				INT259=(IToken)Match(input,INT,Follow._INT_in_unaryExpr2271); if (state.failed) return retval; 
+				DebugLocation(249, 7);
+				INT259=(IToken)Match(input,INT,Follow._INT_in_unaryExpr2272); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_INT.Add(INT259);
 
 
@@ -9395,16 +9395,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 248:11: -> ^( UNARY_EXPR_NODE INT )
+				// 249:11: -> ^( UNARY_EXPR_NODE INT )
 				{
-					DebugLocation(248, 14);
-					// NCCompTree.g:248:14: ^( UNARY_EXPR_NODE INT )
+					DebugLocation(249, 14);
+					// NCCompTree.g:249:14: ^( UNARY_EXPR_NODE INT )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(248, 16);
+					DebugLocation(249, 16);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(UNARY_EXPR_NODE, "UNARY_EXPR_NODE"), root_1);
 
-					DebugLocation(248, 32);
+					DebugLocation(249, 32);
 					adaptor.AddChild(root_1, stream_INT.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -9420,10 +9420,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:249:7: BOOL
+				// NCCompTree.g:250:7: BOOL
 				{
-				DebugLocation(249, 7);
-				BOOL260=(IToken)Match(input,BOOL,Follow._BOOL_in_unaryExpr2287); if (state.failed) return retval; 
+				DebugLocation(250, 7);
+				BOOL260=(IToken)Match(input,BOOL,Follow._BOOL_in_unaryExpr2288); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_BOOL.Add(BOOL260);
 
 
@@ -9441,16 +9441,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 249:12: -> ^( UNARY_EXPR_NODE BOOL )
+				// 250:12: -> ^( UNARY_EXPR_NODE BOOL )
 				{
-					DebugLocation(249, 15);
-					// NCCompTree.g:249:15: ^( UNARY_EXPR_NODE BOOL )
+					DebugLocation(250, 15);
+					// NCCompTree.g:250:15: ^( UNARY_EXPR_NODE BOOL )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(249, 17);
+					DebugLocation(250, 17);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(UNARY_EXPR_NODE, "UNARY_EXPR_NODE"), root_1);
 
-					DebugLocation(249, 33);
+					DebugLocation(250, 33);
 					adaptor.AddChild(root_1, stream_BOOL.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -9466,10 +9466,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCCompTree.g:250:7: VAR
+				// NCCompTree.g:251:7: VAR
 				{
-				DebugLocation(250, 7);
-				VAR261=(IToken)Match(input,VAR,Follow._VAR_in_unaryExpr2303); if (state.failed) return retval; 
+				DebugLocation(251, 7);
+				VAR261=(IToken)Match(input,VAR,Follow._VAR_in_unaryExpr2304); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(VAR261);
 
 
@@ -9487,16 +9487,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 250:11: -> ^( UNARY_EXPR_NODE VAR )
+				// 251:11: -> ^( UNARY_EXPR_NODE VAR )
 				{
-					DebugLocation(250, 14);
-					// NCCompTree.g:250:14: ^( UNARY_EXPR_NODE VAR )
+					DebugLocation(251, 14);
+					// NCCompTree.g:251:14: ^( UNARY_EXPR_NODE VAR )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(250, 16);
+					DebugLocation(251, 16);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(UNARY_EXPR_NODE, "UNARY_EXPR_NODE"), root_1);
 
-					DebugLocation(250, 32);
+					DebugLocation(251, 32);
 					adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -9512,20 +9512,20 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCCompTree.g:251:7: '(' mathExpr ')'
+				// NCCompTree.g:252:7: '(' mathExpr ')'
 				{
-				DebugLocation(251, 7);
-				char_literal262=(IToken)Match(input,62,Follow._62_in_unaryExpr2319); if (state.failed) return retval; 
+				DebugLocation(252, 7);
+				char_literal262=(IToken)Match(input,62,Follow._62_in_unaryExpr2320); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_62.Add(char_literal262);
 
-				DebugLocation(251, 11);
-				PushFollow(Follow._mathExpr_in_unaryExpr2321);
+				DebugLocation(252, 11);
+				PushFollow(Follow._mathExpr_in_unaryExpr2322);
 				mathExpr263=mathExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_mathExpr.Add(mathExpr263.Tree);
-				DebugLocation(251, 20);
-				char_literal264=(IToken)Match(input,63,Follow._63_in_unaryExpr2323); if (state.failed) return retval; 
+				DebugLocation(252, 20);
+				char_literal264=(IToken)Match(input,63,Follow._63_in_unaryExpr2324); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_63.Add(char_literal264);
 
 
@@ -9543,16 +9543,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 251:24: -> ^( MATH_EXPR_NODE mathExpr )
+				// 252:24: -> ^( MATH_EXPR_NODE mathExpr )
 				{
-					DebugLocation(251, 27);
-					// NCCompTree.g:251:27: ^( MATH_EXPR_NODE mathExpr )
+					DebugLocation(252, 27);
+					// NCCompTree.g:252:27: ^( MATH_EXPR_NODE mathExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(251, 29);
+					DebugLocation(252, 29);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(MATH_EXPR_NODE, "MATH_EXPR_NODE"), root_1);
 
-					DebugLocation(251, 44);
+					DebugLocation(252, 44);
 					adaptor.AddChild(root_1, stream_mathExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -9589,7 +9589,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 39, unaryExpr_StartIndex); }
 
 		}
-		DebugLocation(252, 4);
+		DebugLocation(253, 4);
 		} finally { DebugExitRule(GrammarFileName, "unaryExpr"); }
 		return retval;
 
@@ -9599,7 +9599,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_dataType();
 	partial void LeaveRule_dataType();
 	// $ANTLR start "dataType"
-	// NCCompTree.g:254:1: dataType : dataTypeNonPointer ( POINTER )* -> ^( DATATYPE_NODE dataTypeNonPointer ( POINTER )* ) ;
+	// NCCompTree.g:255:1: dataType : dataTypeNonPointer ( POINTER )* -> ^( DATATYPE_NODE dataTypeNonPointer ( POINTER )* ) ;
 	[GrammarRule("dataType")]
 	private AstParserRuleReturnScope<CommonTree, IToken> dataType()
 	{
@@ -9619,23 +9619,23 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_POINTER=new RewriteRuleITokenStream(adaptor,"token POINTER");
 		RewriteRuleSubtreeStream stream_dataTypeNonPointer=new RewriteRuleSubtreeStream(adaptor,"rule dataTypeNonPointer");
 		try { DebugEnterRule(GrammarFileName, "dataType");
-		DebugLocation(254, 4);
+		DebugLocation(255, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 40)) { return retval; }
 
-			// NCCompTree.g:255:5: ( dataTypeNonPointer ( POINTER )* -> ^( DATATYPE_NODE dataTypeNonPointer ( POINTER )* ) )
+			// NCCompTree.g:256:5: ( dataTypeNonPointer ( POINTER )* -> ^( DATATYPE_NODE dataTypeNonPointer ( POINTER )* ) )
 			DebugEnterAlt(1);
-			// NCCompTree.g:255:7: dataTypeNonPointer ( POINTER )*
+			// NCCompTree.g:256:7: dataTypeNonPointer ( POINTER )*
 			{
-			DebugLocation(255, 7);
-			PushFollow(Follow._dataTypeNonPointer_in_dataType2348);
+			DebugLocation(256, 7);
+			PushFollow(Follow._dataTypeNonPointer_in_dataType2349);
 			dataTypeNonPointer265=dataTypeNonPointer();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_dataTypeNonPointer.Add(dataTypeNonPointer265.Tree);
-			DebugLocation(255, 26);
-			// NCCompTree.g:255:26: ( POINTER )*
+			DebugLocation(256, 26);
+			// NCCompTree.g:256:26: ( POINTER )*
 			try { DebugEnterSubRule(70);
 			while (true)
 			{
@@ -9654,10 +9654,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:255:26: POINTER
+					// NCCompTree.g:256:26: POINTER
 					{
-					DebugLocation(255, 26);
-					POINTER266=(IToken)Match(input,POINTER,Follow._POINTER_in_dataType2350); if (state.failed) return retval; 
+					DebugLocation(256, 26);
+					POINTER266=(IToken)Match(input,POINTER,Follow._POINTER_in_dataType2351); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_POINTER.Add(POINTER266);
 
 
@@ -9689,22 +9689,22 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 255:35: -> ^( DATATYPE_NODE dataTypeNonPointer ( POINTER )* )
+			// 256:35: -> ^( DATATYPE_NODE dataTypeNonPointer ( POINTER )* )
 			{
-				DebugLocation(255, 38);
-				// NCCompTree.g:255:38: ^( DATATYPE_NODE dataTypeNonPointer ( POINTER )* )
+				DebugLocation(256, 38);
+				// NCCompTree.g:256:38: ^( DATATYPE_NODE dataTypeNonPointer ( POINTER )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(255, 40);
+				DebugLocation(256, 40);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATATYPE_NODE, "DATATYPE_NODE"), root_1);
 
-				DebugLocation(255, 54);
+				DebugLocation(256, 54);
 				adaptor.AddChild(root_1, stream_dataTypeNonPointer.NextTree());
-				DebugLocation(255, 73);
-				// NCCompTree.g:255:73: ( POINTER )*
+				DebugLocation(256, 73);
+				// NCCompTree.g:256:73: ( POINTER )*
 				while ( stream_POINTER.HasNext )
 				{
-					DebugLocation(255, 73);
+					DebugLocation(256, 73);
 					adaptor.AddChild(root_1, stream_POINTER.NextNode());
 
 				}
@@ -9742,7 +9742,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 40, dataType_StartIndex); }
 
 		}
-		DebugLocation(256, 4);
+		DebugLocation(257, 4);
 		} finally { DebugExitRule(GrammarFileName, "dataType"); }
 		return retval;
 
@@ -9752,7 +9752,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_dataTypeNonPointer();
 	partial void LeaveRule_dataTypeNonPointer();
 	// $ANTLR start "dataTypeNonPointer"
-	// NCCompTree.g:258:1: dataTypeNonPointer : ( defaultTypeExpr -> ^( DATATYPE_NONPOINTER_NODE defaultTypeExpr ) | VAR -> ^( DATATYPE_NONPOINTER_NODE VAR ) );
+	// NCCompTree.g:259:1: dataTypeNonPointer : ( defaultTypeExpr -> ^( DATATYPE_NONPOINTER_NODE defaultTypeExpr ) | VAR -> ^( DATATYPE_NONPOINTER_NODE VAR ) );
 	[GrammarRule("dataTypeNonPointer")]
 	private AstParserRuleReturnScope<CommonTree, IToken> dataTypeNonPointer()
 	{
@@ -9772,12 +9772,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		RewriteRuleSubtreeStream stream_defaultTypeExpr=new RewriteRuleSubtreeStream(adaptor,"rule defaultTypeExpr");
 		try { DebugEnterRule(GrammarFileName, "dataTypeNonPointer");
-		DebugLocation(258, 4);
+		DebugLocation(259, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 41)) { return retval; }
 
-			// NCCompTree.g:259:5: ( defaultTypeExpr -> ^( DATATYPE_NONPOINTER_NODE defaultTypeExpr ) | VAR -> ^( DATATYPE_NONPOINTER_NODE VAR ) )
+			// NCCompTree.g:260:5: ( defaultTypeExpr -> ^( DATATYPE_NONPOINTER_NODE defaultTypeExpr ) | VAR -> ^( DATATYPE_NONPOINTER_NODE VAR ) )
 			int alt71=2;
 			try { DebugEnterDecision(71, false);
 			int LA71_1 = input.LA(1);
@@ -9802,10 +9802,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:259:7: defaultTypeExpr
+				// NCCompTree.g:260:7: defaultTypeExpr
 				{
-				DebugLocation(259, 7);
-				PushFollow(Follow._defaultTypeExpr_in_dataTypeNonPointer2379);
+				DebugLocation(260, 7);
+				PushFollow(Follow._defaultTypeExpr_in_dataTypeNonPointer2380);
 				defaultTypeExpr267=defaultTypeExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -9825,16 +9825,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 259:23: -> ^( DATATYPE_NONPOINTER_NODE defaultTypeExpr )
+				// 260:23: -> ^( DATATYPE_NONPOINTER_NODE defaultTypeExpr )
 				{
-					DebugLocation(259, 26);
-					// NCCompTree.g:259:26: ^( DATATYPE_NONPOINTER_NODE defaultTypeExpr )
+					DebugLocation(260, 26);
+					// NCCompTree.g:260:26: ^( DATATYPE_NONPOINTER_NODE defaultTypeExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(259, 28);
+					DebugLocation(260, 28);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATATYPE_NONPOINTER_NODE, "DATATYPE_NONPOINTER_NODE"), root_1);
 
-					DebugLocation(259, 53);
+					DebugLocation(260, 53);
 					adaptor.AddChild(root_1, stream_defaultTypeExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -9850,10 +9850,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:260:7: VAR
+				// NCCompTree.g:261:7: VAR
 				{
-				DebugLocation(260, 7);
-				VAR268=(IToken)Match(input,VAR,Follow._VAR_in_dataTypeNonPointer2395); if (state.failed) return retval; 
+				DebugLocation(261, 7);
+				VAR268=(IToken)Match(input,VAR,Follow._VAR_in_dataTypeNonPointer2396); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(VAR268);
 
 
@@ -9871,16 +9871,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 260:11: -> ^( DATATYPE_NONPOINTER_NODE VAR )
+				// 261:11: -> ^( DATATYPE_NONPOINTER_NODE VAR )
 				{
-					DebugLocation(260, 14);
-					// NCCompTree.g:260:14: ^( DATATYPE_NONPOINTER_NODE VAR )
+					DebugLocation(261, 14);
+					// NCCompTree.g:261:14: ^( DATATYPE_NONPOINTER_NODE VAR )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(260, 16);
+					DebugLocation(261, 16);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATATYPE_NONPOINTER_NODE, "DATATYPE_NONPOINTER_NODE"), root_1);
 
-					DebugLocation(260, 41);
+					DebugLocation(261, 41);
 					adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -9917,7 +9917,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 41, dataTypeNonPointer_StartIndex); }
 
 		}
-		DebugLocation(261, 4);
+		DebugLocation(262, 4);
 		} finally { DebugExitRule(GrammarFileName, "dataTypeNonPointer"); }
 		return retval;
 
@@ -9927,7 +9927,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_defaultTypeExpr();
 	partial void LeaveRule_defaultTypeExpr();
 	// $ANTLR start "defaultTypeExpr"
-	// NCCompTree.g:263:1: defaultTypeExpr : ( 'void' -> ^( VOID_NODE 'void' ) | 'uint8_t' -> ^( U8_NODE 'uint8_t' ) | 'uint16_t' -> ^( U16_NODE 'uint16_t' ) | 'uint32_t' -> ^( U32_NODE 'uint32_t' ) | 'error_t' -> ^( ERRORT_NODE 'error_t' ) | 'typedef' -> ^( TYPEDEF_NODE 'typedef' ) | 'message_t' -> ^( MSG_NODE 'message_t' ) | 'bool' -> ^( BOOL_NODE 'bool' ) );
+	// NCCompTree.g:264:1: defaultTypeExpr : ( 'void' -> ^( VOID_NODE 'void' ) | 'uint8_t' -> ^( U8_NODE 'uint8_t' ) | 'uint16_t' -> ^( U16_NODE 'uint16_t' ) | 'uint32_t' -> ^( U32_NODE 'uint32_t' ) | 'error_t' -> ^( ERRORT_NODE 'error_t' ) | 'typedef' -> ^( TYPEDEF_NODE 'typedef' ) | 'message_t' -> ^( MSG_NODE 'message_t' ) | 'bool' -> ^( BOOL_NODE 'bool' ) );
 	[GrammarRule("defaultTypeExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> defaultTypeExpr()
 	{
@@ -9966,12 +9966,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_106=new RewriteRuleITokenStream(adaptor,"token 106");
 		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
 		try { DebugEnterRule(GrammarFileName, "defaultTypeExpr");
-		DebugLocation(263, 4);
+		DebugLocation(264, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 42)) { return retval; }
 
-			// NCCompTree.g:264:5: ( 'void' -> ^( VOID_NODE 'void' ) | 'uint8_t' -> ^( U8_NODE 'uint8_t' ) | 'uint16_t' -> ^( U16_NODE 'uint16_t' ) | 'uint32_t' -> ^( U32_NODE 'uint32_t' ) | 'error_t' -> ^( ERRORT_NODE 'error_t' ) | 'typedef' -> ^( TYPEDEF_NODE 'typedef' ) | 'message_t' -> ^( MSG_NODE 'message_t' ) | 'bool' -> ^( BOOL_NODE 'bool' ) )
+			// NCCompTree.g:265:5: ( 'void' -> ^( VOID_NODE 'void' ) | 'uint8_t' -> ^( U8_NODE 'uint8_t' ) | 'uint16_t' -> ^( U16_NODE 'uint16_t' ) | 'uint32_t' -> ^( U32_NODE 'uint32_t' ) | 'error_t' -> ^( ERRORT_NODE 'error_t' ) | 'typedef' -> ^( TYPEDEF_NODE 'typedef' ) | 'message_t' -> ^( MSG_NODE 'message_t' ) | 'bool' -> ^( BOOL_NODE 'bool' ) )
 			int alt72=8;
 			try { DebugEnterDecision(72, false);
 			switch (input.LA(1))
@@ -10030,10 +10030,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:264:7: 'void'
+				// NCCompTree.g:265:7: 'void'
 				{
-				DebugLocation(264, 7);
-				string_literal269=(IToken)Match(input,82,Follow._82_in_defaultTypeExpr2420); if (state.failed) return retval; 
+				DebugLocation(265, 7);
+				string_literal269=(IToken)Match(input,82,Follow._82_in_defaultTypeExpr2421); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_82.Add(string_literal269);
 
 
@@ -10051,16 +10051,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 264:14: -> ^( VOID_NODE 'void' )
+				// 265:14: -> ^( VOID_NODE 'void' )
 				{
-					DebugLocation(264, 17);
-					// NCCompTree.g:264:17: ^( VOID_NODE 'void' )
+					DebugLocation(265, 17);
+					// NCCompTree.g:265:17: ^( VOID_NODE 'void' )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(264, 19);
+					DebugLocation(265, 19);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VOID_NODE, "VOID_NODE"), root_1);
 
-					DebugLocation(264, 29);
+					DebugLocation(265, 29);
 					adaptor.AddChild(root_1, stream_82.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -10076,10 +10076,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCCompTree.g:265:7: 'uint8_t'
+				// NCCompTree.g:266:7: 'uint8_t'
 				{
-				DebugLocation(265, 7);
-				string_literal270=(IToken)Match(input,100,Follow._100_in_defaultTypeExpr2436); if (state.failed) return retval; 
+				DebugLocation(266, 7);
+				string_literal270=(IToken)Match(input,100,Follow._100_in_defaultTypeExpr2437); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_100.Add(string_literal270);
 
 
@@ -10097,16 +10097,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 265:17: -> ^( U8_NODE 'uint8_t' )
+				// 266:17: -> ^( U8_NODE 'uint8_t' )
 				{
-					DebugLocation(265, 20);
-					// NCCompTree.g:265:20: ^( U8_NODE 'uint8_t' )
+					DebugLocation(266, 20);
+					// NCCompTree.g:266:20: ^( U8_NODE 'uint8_t' )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(265, 22);
+					DebugLocation(266, 22);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(U8_NODE, "U8_NODE"), root_1);
 
-					DebugLocation(265, 30);
+					DebugLocation(266, 30);
 					adaptor.AddChild(root_1, stream_100.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -10122,10 +10122,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCCompTree.g:266:7: 'uint16_t'
+				// NCCompTree.g:267:7: 'uint16_t'
 				{
-				DebugLocation(266, 7);
-				string_literal271=(IToken)Match(input,101,Follow._101_in_defaultTypeExpr2452); if (state.failed) return retval; 
+				DebugLocation(267, 7);
+				string_literal271=(IToken)Match(input,101,Follow._101_in_defaultTypeExpr2453); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_101.Add(string_literal271);
 
 
@@ -10143,16 +10143,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 266:18: -> ^( U16_NODE 'uint16_t' )
+				// 267:18: -> ^( U16_NODE 'uint16_t' )
 				{
-					DebugLocation(266, 21);
-					// NCCompTree.g:266:21: ^( U16_NODE 'uint16_t' )
+					DebugLocation(267, 21);
+					// NCCompTree.g:267:21: ^( U16_NODE 'uint16_t' )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(266, 23);
+					DebugLocation(267, 23);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(U16_NODE, "U16_NODE"), root_1);
 
-					DebugLocation(266, 32);
+					DebugLocation(267, 32);
 					adaptor.AddChild(root_1, stream_101.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -10168,10 +10168,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCCompTree.g:267:7: 'uint32_t'
+				// NCCompTree.g:268:7: 'uint32_t'
 				{
-				DebugLocation(267, 7);
-				string_literal272=(IToken)Match(input,102,Follow._102_in_defaultTypeExpr2468); if (state.failed) return retval; 
+				DebugLocation(268, 7);
+				string_literal272=(IToken)Match(input,102,Follow._102_in_defaultTypeExpr2469); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_102.Add(string_literal272);
 
 
@@ -10189,16 +10189,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 267:18: -> ^( U32_NODE 'uint32_t' )
+				// 268:18: -> ^( U32_NODE 'uint32_t' )
 				{
-					DebugLocation(267, 21);
-					// NCCompTree.g:267:21: ^( U32_NODE 'uint32_t' )
+					DebugLocation(268, 21);
+					// NCCompTree.g:268:21: ^( U32_NODE 'uint32_t' )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(267, 23);
+					DebugLocation(268, 23);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(U32_NODE, "U32_NODE"), root_1);
 
-					DebugLocation(267, 32);
+					DebugLocation(268, 32);
 					adaptor.AddChild(root_1, stream_102.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -10214,10 +10214,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// NCCompTree.g:268:7: 'error_t'
+				// NCCompTree.g:269:7: 'error_t'
 				{
-				DebugLocation(268, 7);
-				string_literal273=(IToken)Match(input,103,Follow._103_in_defaultTypeExpr2484); if (state.failed) return retval; 
+				DebugLocation(269, 7);
+				string_literal273=(IToken)Match(input,103,Follow._103_in_defaultTypeExpr2485); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_103.Add(string_literal273);
 
 
@@ -10235,16 +10235,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 268:17: -> ^( ERRORT_NODE 'error_t' )
+				// 269:17: -> ^( ERRORT_NODE 'error_t' )
 				{
-					DebugLocation(268, 20);
-					// NCCompTree.g:268:20: ^( ERRORT_NODE 'error_t' )
+					DebugLocation(269, 20);
+					// NCCompTree.g:269:20: ^( ERRORT_NODE 'error_t' )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(268, 22);
+					DebugLocation(269, 22);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ERRORT_NODE, "ERRORT_NODE"), root_1);
 
-					DebugLocation(268, 34);
+					DebugLocation(269, 34);
 					adaptor.AddChild(root_1, stream_103.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -10260,10 +10260,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// NCCompTree.g:269:7: 'typedef'
+				// NCCompTree.g:270:7: 'typedef'
 				{
-				DebugLocation(269, 7);
-				string_literal274=(IToken)Match(input,104,Follow._104_in_defaultTypeExpr2500); if (state.failed) return retval; 
+				DebugLocation(270, 7);
+				string_literal274=(IToken)Match(input,104,Follow._104_in_defaultTypeExpr2501); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_104.Add(string_literal274);
 
 
@@ -10281,16 +10281,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 269:17: -> ^( TYPEDEF_NODE 'typedef' )
+				// 270:17: -> ^( TYPEDEF_NODE 'typedef' )
 				{
-					DebugLocation(269, 20);
-					// NCCompTree.g:269:20: ^( TYPEDEF_NODE 'typedef' )
+					DebugLocation(270, 20);
+					// NCCompTree.g:270:20: ^( TYPEDEF_NODE 'typedef' )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(269, 22);
+					DebugLocation(270, 22);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(TYPEDEF_NODE, "TYPEDEF_NODE"), root_1);
 
-					DebugLocation(269, 35);
+					DebugLocation(270, 35);
 					adaptor.AddChild(root_1, stream_104.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -10306,10 +10306,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// NCCompTree.g:270:7: 'message_t'
+				// NCCompTree.g:271:7: 'message_t'
 				{
-				DebugLocation(270, 7);
-				string_literal275=(IToken)Match(input,105,Follow._105_in_defaultTypeExpr2516); if (state.failed) return retval; 
+				DebugLocation(271, 7);
+				string_literal275=(IToken)Match(input,105,Follow._105_in_defaultTypeExpr2517); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_105.Add(string_literal275);
 
 
@@ -10327,16 +10327,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 270:19: -> ^( MSG_NODE 'message_t' )
+				// 271:19: -> ^( MSG_NODE 'message_t' )
 				{
-					DebugLocation(270, 22);
-					// NCCompTree.g:270:22: ^( MSG_NODE 'message_t' )
+					DebugLocation(271, 22);
+					// NCCompTree.g:271:22: ^( MSG_NODE 'message_t' )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(270, 24);
+					DebugLocation(271, 24);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(MSG_NODE, "MSG_NODE"), root_1);
 
-					DebugLocation(270, 33);
+					DebugLocation(271, 33);
 					adaptor.AddChild(root_1, stream_105.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -10352,10 +10352,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				break;
 			case 8:
 				DebugEnterAlt(8);
-				// NCCompTree.g:271:7: 'bool'
+				// NCCompTree.g:272:7: 'bool'
 				{
-				DebugLocation(271, 7);
-				string_literal276=(IToken)Match(input,106,Follow._106_in_defaultTypeExpr2532); if (state.failed) return retval; 
+				DebugLocation(272, 7);
+				string_literal276=(IToken)Match(input,106,Follow._106_in_defaultTypeExpr2533); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_106.Add(string_literal276);
 
 
@@ -10373,16 +10373,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 271:14: -> ^( BOOL_NODE 'bool' )
+				// 272:14: -> ^( BOOL_NODE 'bool' )
 				{
-					DebugLocation(271, 17);
-					// NCCompTree.g:271:17: ^( BOOL_NODE 'bool' )
+					DebugLocation(272, 17);
+					// NCCompTree.g:272:17: ^( BOOL_NODE 'bool' )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(271, 19);
+					DebugLocation(272, 19);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(BOOL_NODE, "BOOL_NODE"), root_1);
 
-					DebugLocation(271, 29);
+					DebugLocation(272, 29);
 					adaptor.AddChild(root_1, stream_106.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -10419,7 +10419,7 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 42, defaultTypeExpr_StartIndex); }
 
 		}
-		DebugLocation(272, 4);
+		DebugLocation(273, 4);
 		} finally { DebugExitRule(GrammarFileName, "defaultTypeExpr"); }
 		return retval;
 
@@ -10437,12 +10437,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred50_NCCompTree_fragment", 92);
 		try
 		{
-			// NCCompTree.g:170:52: ( elseExpr )
+			// NCCompTree.g:171:52: ( elseExpr )
 			DebugEnterAlt(1);
-			// NCCompTree.g:170:52: elseExpr
+			// NCCompTree.g:171:52: elseExpr
 			{
-			DebugLocation(170, 52);
-			PushFollow(Follow._elseExpr_in_synpred50_NCCompTree1494);
+			DebugLocation(171, 52);
+			PushFollow(Follow._elseExpr_in_synpred50_NCCompTree1495);
 			elseExpr();
 			PopFollow();
 			if (state.failed) return;
@@ -10470,25 +10470,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred51_NCCompTree_fragment", 93);
 		try
 		{
-			// NCCompTree.g:170:7: ( 'if' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' ( elseExpr )? )
+			// NCCompTree.g:171:7: ( 'if' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' ( elseExpr )? )
 			DebugEnterAlt(1);
-			// NCCompTree.g:170:7: 'if' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' ( elseExpr )?
+			// NCCompTree.g:171:7: 'if' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' ( elseExpr )?
 			{
-			DebugLocation(170, 7);
-			Match(input,86,Follow._86_in_synpred51_NCCompTree1479); if (state.failed) return;
-			DebugLocation(170, 12);
-			Match(input,62,Follow._62_in_synpred51_NCCompTree1481); if (state.failed) return;
-			DebugLocation(170, 16);
-			PushFollow(Follow._mathExpr_in_synpred51_NCCompTree1483);
+			DebugLocation(171, 7);
+			Match(input,86,Follow._86_in_synpred51_NCCompTree1480); if (state.failed) return;
+			DebugLocation(171, 12);
+			Match(input,62,Follow._62_in_synpred51_NCCompTree1482); if (state.failed) return;
+			DebugLocation(171, 16);
+			PushFollow(Follow._mathExpr_in_synpred51_NCCompTree1484);
 			mathExpr();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(170, 25);
-			Match(input,63,Follow._63_in_synpred51_NCCompTree1485); if (state.failed) return;
-			DebugLocation(170, 29);
-			Match(input,64,Follow._64_in_synpred51_NCCompTree1487); if (state.failed) return;
-			DebugLocation(170, 33);
-			// NCCompTree.g:170:33: ( funcBlockExpr )+
+			DebugLocation(171, 25);
+			Match(input,63,Follow._63_in_synpred51_NCCompTree1486); if (state.failed) return;
+			DebugLocation(171, 29);
+			Match(input,64,Follow._64_in_synpred51_NCCompTree1488); if (state.failed) return;
+			DebugLocation(171, 33);
+			// NCCompTree.g:171:33: ( funcBlockExpr )+
 			int cnt83=0;
 			try { DebugEnterSubRule(83);
 			while (true)
@@ -10508,10 +10508,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:170:33: funcBlockExpr
+					// NCCompTree.g:171:33: funcBlockExpr
 					{
-					DebugLocation(170, 33);
-					PushFollow(Follow._funcBlockExpr_in_synpred51_NCCompTree1489);
+					DebugLocation(171, 33);
+					PushFollow(Follow._funcBlockExpr_in_synpred51_NCCompTree1490);
 					funcBlockExpr();
 					PopFollow();
 					if (state.failed) return;
@@ -10535,10 +10535,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(83); }
 
-			DebugLocation(170, 48);
-			Match(input,65,Follow._65_in_synpred51_NCCompTree1492); if (state.failed) return;
-			DebugLocation(170, 52);
-			// NCCompTree.g:170:52: ( elseExpr )?
+			DebugLocation(171, 48);
+			Match(input,65,Follow._65_in_synpred51_NCCompTree1493); if (state.failed) return;
+			DebugLocation(171, 52);
+			// NCCompTree.g:171:52: ( elseExpr )?
 			int alt84=2;
 			try { DebugEnterSubRule(84);
 			try { DebugEnterDecision(84, false);
@@ -10553,10 +10553,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:170:52: elseExpr
+				// NCCompTree.g:171:52: elseExpr
 				{
-				DebugLocation(170, 52);
-				PushFollow(Follow._elseExpr_in_synpred51_NCCompTree1494);
+				DebugLocation(171, 52);
+				PushFollow(Follow._elseExpr_in_synpred51_NCCompTree1495);
 				elseExpr();
 				PopFollow();
 				if (state.failed) return;
@@ -10591,12 +10591,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred52_NCCompTree_fragment", 94);
 		try
 		{
-			// NCCompTree.g:171:43: ( elseExpr )
+			// NCCompTree.g:172:43: ( elseExpr )
 			DebugEnterAlt(1);
-			// NCCompTree.g:171:43: elseExpr
+			// NCCompTree.g:172:43: elseExpr
 			{
-			DebugLocation(171, 43);
-			PushFollow(Follow._elseExpr_in_synpred52_NCCompTree1527);
+			DebugLocation(172, 43);
+			PushFollow(Follow._elseExpr_in_synpred52_NCCompTree1528);
 			elseExpr();
 			PopFollow();
 			if (state.failed) return;
@@ -10624,25 +10624,25 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred56_NCCompTree_fragment", 98);
 		try
 		{
-			// NCCompTree.g:180:7: ( 'while' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' )
+			// NCCompTree.g:181:7: ( 'while' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}' )
 			DebugEnterAlt(1);
-			// NCCompTree.g:180:7: 'while' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}'
+			// NCCompTree.g:181:7: 'while' '(' mathExpr ')' '{' ( funcBlockExpr )+ '}'
 			{
-			DebugLocation(180, 7);
-			Match(input,88,Follow._88_in_synpred56_NCCompTree1609); if (state.failed) return;
-			DebugLocation(180, 15);
-			Match(input,62,Follow._62_in_synpred56_NCCompTree1611); if (state.failed) return;
-			DebugLocation(180, 19);
-			PushFollow(Follow._mathExpr_in_synpred56_NCCompTree1613);
+			DebugLocation(181, 7);
+			Match(input,88,Follow._88_in_synpred56_NCCompTree1610); if (state.failed) return;
+			DebugLocation(181, 15);
+			Match(input,62,Follow._62_in_synpred56_NCCompTree1612); if (state.failed) return;
+			DebugLocation(181, 19);
+			PushFollow(Follow._mathExpr_in_synpred56_NCCompTree1614);
 			mathExpr();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(180, 28);
-			Match(input,63,Follow._63_in_synpred56_NCCompTree1615); if (state.failed) return;
-			DebugLocation(180, 32);
-			Match(input,64,Follow._64_in_synpred56_NCCompTree1617); if (state.failed) return;
-			DebugLocation(180, 36);
-			// NCCompTree.g:180:36: ( funcBlockExpr )+
+			DebugLocation(181, 28);
+			Match(input,63,Follow._63_in_synpred56_NCCompTree1616); if (state.failed) return;
+			DebugLocation(181, 32);
+			Match(input,64,Follow._64_in_synpred56_NCCompTree1618); if (state.failed) return;
+			DebugLocation(181, 36);
+			// NCCompTree.g:181:36: ( funcBlockExpr )+
 			int cnt86=0;
 			try { DebugEnterSubRule(86);
 			while (true)
@@ -10662,10 +10662,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:180:36: funcBlockExpr
+					// NCCompTree.g:181:36: funcBlockExpr
 					{
-					DebugLocation(180, 36);
-					PushFollow(Follow._funcBlockExpr_in_synpred56_NCCompTree1619);
+					DebugLocation(181, 36);
+					PushFollow(Follow._funcBlockExpr_in_synpred56_NCCompTree1620);
 					funcBlockExpr();
 					PopFollow();
 					if (state.failed) return;
@@ -10689,8 +10689,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(86); }
 
-			DebugLocation(180, 51);
-			Match(input,65,Follow._65_in_synpred56_NCCompTree1622); if (state.failed) return;
+			DebugLocation(181, 51);
+			Match(input,65,Follow._65_in_synpred56_NCCompTree1623); if (state.failed) return;
 
 			}
 
@@ -10715,16 +10715,16 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred61_NCCompTree_fragment", 103);
 		try
 		{
-			// NCCompTree.g:185:7: ( 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' '{' ( funcBlockExpr )+ '}' )
+			// NCCompTree.g:186:7: ( 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' '{' ( funcBlockExpr )+ '}' )
 			DebugEnterAlt(1);
-			// NCCompTree.g:185:7: 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' '{' ( funcBlockExpr )+ '}'
+			// NCCompTree.g:186:7: 'for' '(' ( forPreListExpr )? ';' ( mathExpr )? ';' ( forPostListExpr )? ')' '{' ( funcBlockExpr )+ '}'
 			{
-			DebugLocation(185, 7);
-			Match(input,89,Follow._89_in_synpred61_NCCompTree1676); if (state.failed) return;
-			DebugLocation(185, 13);
-			Match(input,62,Follow._62_in_synpred61_NCCompTree1678); if (state.failed) return;
-			DebugLocation(185, 17);
-			// NCCompTree.g:185:17: ( forPreListExpr )?
+			DebugLocation(186, 7);
+			Match(input,89,Follow._89_in_synpred61_NCCompTree1677); if (state.failed) return;
+			DebugLocation(186, 13);
+			Match(input,62,Follow._62_in_synpred61_NCCompTree1679); if (state.failed) return;
+			DebugLocation(186, 17);
+			// NCCompTree.g:186:17: ( forPreListExpr )?
 			int alt87=2;
 			try { DebugEnterSubRule(87);
 			try { DebugEnterDecision(87, false);
@@ -10739,10 +10739,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:185:17: forPreListExpr
+				// NCCompTree.g:186:17: forPreListExpr
 				{
-				DebugLocation(185, 17);
-				PushFollow(Follow._forPreListExpr_in_synpred61_NCCompTree1680);
+				DebugLocation(186, 17);
+				PushFollow(Follow._forPreListExpr_in_synpred61_NCCompTree1681);
 				forPreListExpr();
 				PopFollow();
 				if (state.failed) return;
@@ -10753,10 +10753,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(87); }
 
-			DebugLocation(185, 33);
-			Match(input,75,Follow._75_in_synpred61_NCCompTree1683); if (state.failed) return;
-			DebugLocation(185, 37);
-			// NCCompTree.g:185:37: ( mathExpr )?
+			DebugLocation(186, 33);
+			Match(input,75,Follow._75_in_synpred61_NCCompTree1684); if (state.failed) return;
+			DebugLocation(186, 37);
+			// NCCompTree.g:186:37: ( mathExpr )?
 			int alt88=2;
 			try { DebugEnterSubRule(88);
 			try { DebugEnterDecision(88, false);
@@ -10771,10 +10771,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:185:37: mathExpr
+				// NCCompTree.g:186:37: mathExpr
 				{
-				DebugLocation(185, 37);
-				PushFollow(Follow._mathExpr_in_synpred61_NCCompTree1685);
+				DebugLocation(186, 37);
+				PushFollow(Follow._mathExpr_in_synpred61_NCCompTree1686);
 				mathExpr();
 				PopFollow();
 				if (state.failed) return;
@@ -10785,10 +10785,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(88); }
 
-			DebugLocation(185, 47);
-			Match(input,75,Follow._75_in_synpred61_NCCompTree1688); if (state.failed) return;
-			DebugLocation(185, 51);
-			// NCCompTree.g:185:51: ( forPostListExpr )?
+			DebugLocation(186, 47);
+			Match(input,75,Follow._75_in_synpred61_NCCompTree1689); if (state.failed) return;
+			DebugLocation(186, 51);
+			// NCCompTree.g:186:51: ( forPostListExpr )?
 			int alt89=2;
 			try { DebugEnterSubRule(89);
 			try { DebugEnterDecision(89, false);
@@ -10803,10 +10803,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCCompTree.g:185:51: forPostListExpr
+				// NCCompTree.g:186:51: forPostListExpr
 				{
-				DebugLocation(185, 51);
-				PushFollow(Follow._forPostListExpr_in_synpred61_NCCompTree1690);
+				DebugLocation(186, 51);
+				PushFollow(Follow._forPostListExpr_in_synpred61_NCCompTree1691);
 				forPostListExpr();
 				PopFollow();
 				if (state.failed) return;
@@ -10817,12 +10817,12 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(89); }
 
-			DebugLocation(185, 68);
-			Match(input,63,Follow._63_in_synpred61_NCCompTree1693); if (state.failed) return;
-			DebugLocation(185, 72);
-			Match(input,64,Follow._64_in_synpred61_NCCompTree1695); if (state.failed) return;
-			DebugLocation(185, 76);
-			// NCCompTree.g:185:76: ( funcBlockExpr )+
+			DebugLocation(186, 68);
+			Match(input,63,Follow._63_in_synpred61_NCCompTree1694); if (state.failed) return;
+			DebugLocation(186, 72);
+			Match(input,64,Follow._64_in_synpred61_NCCompTree1696); if (state.failed) return;
+			DebugLocation(186, 76);
+			// NCCompTree.g:186:76: ( funcBlockExpr )+
 			int cnt90=0;
 			try { DebugEnterSubRule(90);
 			while (true)
@@ -10842,10 +10842,10 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCCompTree.g:185:76: funcBlockExpr
+					// NCCompTree.g:186:76: funcBlockExpr
 					{
-					DebugLocation(185, 76);
-					PushFollow(Follow._funcBlockExpr_in_synpred61_NCCompTree1697);
+					DebugLocation(186, 76);
+					PushFollow(Follow._funcBlockExpr_in_synpred61_NCCompTree1698);
 					funcBlockExpr();
 					PopFollow();
 					if (state.failed) return;
@@ -10869,8 +10869,8 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(90); }
 
-			DebugLocation(185, 91);
-			Match(input,65,Follow._65_in_synpred61_NCCompTree1700); if (state.failed) return;
+			DebugLocation(186, 91);
+			Match(input,65,Follow._65_in_synpred61_NCCompTree1701); if (state.failed) return;
 
 			}
 
@@ -10913,328 +10913,328 @@ public partial class NCCompTreeParser : Antlr.Runtime.Parser
 	#region Follow sets
 	private static class Follow
 	{
-		public static readonly BitSet _61_in_expr130 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _compNameExpr_in_expr132 = new BitSet(new ulong[]{0x4000000000000000UL,0x1UL});
-		public static readonly BitSet _62_in_expr136 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_expr138 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_expr143 = new BitSet(new ulong[]{0x0UL,0x32UL});
-		public static readonly BitSet _interfaceExpr_in_expr145 = new BitSet(new ulong[]{0x0UL,0x32UL});
-		public static readonly BitSet _65_in_expr148 = new BitSet(new ulong[]{0x0UL,0x4UL});
-		public static readonly BitSet _66_in_expr150 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_expr152 = new BitSet(new ulong[]{0x40000000000000UL,0x7F00007A002UL});
-		public static readonly BitSet _compBlockExpr_in_expr154 = new BitSet(new ulong[]{0x40000000000000UL,0x7F00007A002UL});
-		public static readonly BitSet _65_in_expr157 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _67_in_expr185 = new BitSet(new ulong[]{0x2000000000000000UL});
-		public static readonly BitSet _61_in_expr187 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _compNameExpr_in_expr189 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_expr191 = new BitSet(new ulong[]{0x8040000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _argumentListExpr_in_expr193 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_expr196 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_expr198 = new BitSet(new ulong[]{0x0UL,0x32UL});
-		public static readonly BitSet _interfaceExpr_in_expr200 = new BitSet(new ulong[]{0x0UL,0x32UL});
-		public static readonly BitSet _65_in_expr203 = new BitSet(new ulong[]{0x0UL,0x4UL});
-		public static readonly BitSet _66_in_expr205 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_expr207 = new BitSet(new ulong[]{0x40000000000000UL,0x7F00007A002UL});
-		public static readonly BitSet _compBlockExpr_in_expr209 = new BitSet(new ulong[]{0x40000000000000UL,0x7F00007A002UL});
-		public static readonly BitSet _65_in_expr212 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_compNameExpr252 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _provideExpr_in_interfaceExpr277 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _usesExpr_in_interfaceExpr285 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _provideListExpr_in_interfaceExpr293 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _useListExpr_in_interfaceExpr301 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _68_in_provideListExpr318 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_provideListExpr320 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _interfaceDefExpr_in_provideListExpr322 = new BitSet(new ulong[]{0x0UL,0x42UL});
-		public static readonly BitSet _65_in_provideListExpr325 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _69_in_useListExpr351 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_useListExpr353 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _interfaceDefExpr_in_useListExpr355 = new BitSet(new ulong[]{0x0UL,0x42UL});
-		public static readonly BitSet _65_in_useListExpr358 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _70_in_interfaceDefExpr384 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_interfaceDefExpr388 = new BitSet(new ulong[]{0x0UL,0xC80UL});
-		public static readonly BitSet _71_in_interfaceDefExpr392 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr394 = new BitSet(new ulong[]{0x0UL,0x300UL});
-		public static readonly BitSet _72_in_interfaceDefExpr398 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr400 = new BitSet(new ulong[]{0x0UL,0x300UL});
-		public static readonly BitSet _73_in_interfaceDefExpr405 = new BitSet(new ulong[]{0x0UL,0xC00UL});
-		public static readonly BitSet _74_in_interfaceDefExpr412 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_interfaceDefExpr416 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_interfaceDefExpr421 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _68_in_provideExpr460 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_provideExpr462 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_provideExpr466 = new BitSet(new ulong[]{0x0UL,0xC80UL});
-		public static readonly BitSet _71_in_provideExpr470 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _interfaceArgExpr_in_provideExpr472 = new BitSet(new ulong[]{0x0UL,0x300UL});
-		public static readonly BitSet _72_in_provideExpr476 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _interfaceArgExpr_in_provideExpr478 = new BitSet(new ulong[]{0x0UL,0x300UL});
-		public static readonly BitSet _73_in_provideExpr483 = new BitSet(new ulong[]{0x0UL,0xC00UL});
-		public static readonly BitSet _74_in_provideExpr490 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_provideExpr494 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_provideExpr499 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _69_in_usesExpr538 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_usesExpr540 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_usesExpr544 = new BitSet(new ulong[]{0x0UL,0xC80UL});
-		public static readonly BitSet _71_in_usesExpr548 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _interfaceArgExpr_in_usesExpr550 = new BitSet(new ulong[]{0x0UL,0x300UL});
-		public static readonly BitSet _72_in_usesExpr554 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _interfaceArgExpr_in_usesExpr556 = new BitSet(new ulong[]{0x0UL,0x300UL});
-		public static readonly BitSet _73_in_usesExpr561 = new BitSet(new ulong[]{0x0UL,0xC00UL});
-		public static readonly BitSet _74_in_usesExpr568 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_usesExpr572 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_usesExpr577 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataType_in_interfaceArgExpr616 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _varDeclarationExpr_in_compBlockExpr641 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_compBlockExpr643 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _varAssignExpr_in_compBlockExpr659 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_compBlockExpr661 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _commandBlockExpr_in_compBlockExpr677 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventBlockExpr_in_compBlockExpr693 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _taskBlockExpr_in_compBlockExpr709 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _taskDeclarationExpr_in_compBlockExpr725 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataType_in_varDeclarationExpr750 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _varDeclarationElementExpr_in_varDeclarationExpr752 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _72_in_varDeclarationExpr756 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _varDeclarationElementExpr_in_varDeclarationExpr758 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _VAR_in_varDeclarationElementExpr795 = new BitSet(new ulong[]{0x2UL,0x1000UL});
-		public static readonly BitSet _76_in_varDeclarationElementExpr799 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _mathExpr_in_varDeclarationElementExpr801 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_varAssignExpr832 = new BitSet(new ulong[]{0x0UL,0x1000UL});
-		public static readonly BitSet _76_in_varAssignExpr834 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _mathExpr_in_varAssignExpr836 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _77_in_commandBlockExpr863 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _dataType_in_commandBlockExpr865 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_commandBlockExpr869 = new BitSet(new ulong[]{0x0UL,0x4000UL});
-		public static readonly BitSet _78_in_commandBlockExpr871 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_commandBlockExpr875 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_commandBlockExpr877 = new BitSet(new ulong[]{0x8040000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _argumentListExpr_in_commandBlockExpr879 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_commandBlockExpr882 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_commandBlockExpr884 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _funcBlockExpr_in_commandBlockExpr886 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_commandBlockExpr889 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _79_in_commandBlockExpr923 = new BitSet(new ulong[]{0x0UL,0x2000UL});
-		public static readonly BitSet _77_in_commandBlockExpr925 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _dataType_in_commandBlockExpr927 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_commandBlockExpr931 = new BitSet(new ulong[]{0x0UL,0x4000UL});
-		public static readonly BitSet _78_in_commandBlockExpr933 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_commandBlockExpr937 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_commandBlockExpr939 = new BitSet(new ulong[]{0x8040000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _argumentListExpr_in_commandBlockExpr941 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_commandBlockExpr944 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_commandBlockExpr946 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _funcBlockExpr_in_commandBlockExpr948 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_commandBlockExpr951 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _80_in_eventBlockExpr994 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _dataType_in_eventBlockExpr996 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_eventBlockExpr1000 = new BitSet(new ulong[]{0x0UL,0x4000UL});
-		public static readonly BitSet _78_in_eventBlockExpr1002 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_eventBlockExpr1006 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_eventBlockExpr1008 = new BitSet(new ulong[]{0x8040000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _argumentListExpr_in_eventBlockExpr1010 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_eventBlockExpr1013 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_eventBlockExpr1015 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _funcBlockExpr_in_eventBlockExpr1017 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_eventBlockExpr1020 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _79_in_eventBlockExpr1054 = new BitSet(new ulong[]{0x0UL,0x10000UL});
-		public static readonly BitSet _80_in_eventBlockExpr1056 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _dataType_in_eventBlockExpr1058 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_eventBlockExpr1062 = new BitSet(new ulong[]{0x0UL,0x4000UL});
-		public static readonly BitSet _78_in_eventBlockExpr1064 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_eventBlockExpr1068 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_eventBlockExpr1070 = new BitSet(new ulong[]{0x8040000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _argumentListExpr_in_eventBlockExpr1072 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_eventBlockExpr1075 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_eventBlockExpr1077 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _funcBlockExpr_in_eventBlockExpr1079 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_eventBlockExpr1082 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_taskBlockExpr1125 = new BitSet(new ulong[]{0x0UL,0x40000UL});
-		public static readonly BitSet _82_in_taskBlockExpr1127 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_taskBlockExpr1129 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_taskBlockExpr1131 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_taskBlockExpr1133 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_taskBlockExpr1135 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _funcBlockExpr_in_taskBlockExpr1137 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_taskBlockExpr1140 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_taskDeclarationExpr1168 = new BitSet(new ulong[]{0x0UL,0x40000UL});
-		public static readonly BitSet _82_in_taskDeclarationExpr1170 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_taskDeclarationExpr1172 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_taskDeclarationExpr1174 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_taskDeclarationExpr1176 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_taskDeclarationExpr1178 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _varDeclarationExpr_in_funcBlockExpr1203 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_funcBlockExpr1205 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _varAssignExpr_in_funcBlockExpr1221 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_funcBlockExpr1223 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _commandCallExpr_in_funcBlockExpr1239 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_funcBlockExpr1241 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventSignalExpr_in_funcBlockExpr1257 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_funcBlockExpr1259 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _taskPostExpr_in_funcBlockExpr1275 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_funcBlockExpr1277 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpr_in_funcBlockExpr1293 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _whileExpr_in_funcBlockExpr1309 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _forExpr_in_funcBlockExpr1325 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _83_in_commandCallExpr1350 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_commandCallExpr1354 = new BitSet(new ulong[]{0x0UL,0x4000UL});
-		public static readonly BitSet _78_in_commandCallExpr1356 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_commandCallExpr1360 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_commandCallExpr1362 = new BitSet(new ulong[]{0xC1C0000000000000UL});
-		public static readonly BitSet _valueListExpr_in_commandCallExpr1364 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_commandCallExpr1367 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _84_in_eventSignalExpr1399 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_eventSignalExpr1403 = new BitSet(new ulong[]{0x0UL,0x4000UL});
-		public static readonly BitSet _78_in_eventSignalExpr1405 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_eventSignalExpr1409 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_eventSignalExpr1411 = new BitSet(new ulong[]{0xC1C0000000000000UL});
-		public static readonly BitSet _valueListExpr_in_eventSignalExpr1413 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_eventSignalExpr1416 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _85_in_taskPostExpr1448 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_taskPostExpr1450 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_taskPostExpr1452 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_taskPostExpr1454 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _86_in_ifExpr1479 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_ifExpr1481 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _mathExpr_in_ifExpr1483 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_ifExpr1485 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_ifExpr1487 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_ifExpr1489 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_ifExpr1492 = new BitSet(new ulong[]{0x2UL,0x800000UL});
-		public static readonly BitSet _elseExpr_in_ifExpr1494 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _86_in_ifExpr1517 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_ifExpr1519 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _mathExpr_in_ifExpr1521 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_ifExpr1523 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_ifExpr1525 = new BitSet(new ulong[]{0x2UL,0x800000UL});
-		public static readonly BitSet _elseExpr_in_ifExpr1527 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _87_in_elseExpr1558 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_elseExpr1560 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_elseExpr1562 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_elseExpr1565 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _87_in_elseExpr1582 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_elseExpr1584 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _88_in_whileExpr1609 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_whileExpr1611 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _mathExpr_in_whileExpr1613 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_whileExpr1615 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_whileExpr1617 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_whileExpr1619 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_whileExpr1622 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _88_in_whileExpr1641 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_whileExpr1643 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _mathExpr_in_whileExpr1645 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_whileExpr1647 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_whileExpr1649 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _89_in_forExpr1676 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_forExpr1678 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040800UL});
-		public static readonly BitSet _forPreListExpr_in_forExpr1680 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_forExpr1683 = new BitSet(new ulong[]{0x41C0000000000000UL,0x800UL});
-		public static readonly BitSet _mathExpr_in_forExpr1685 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_forExpr1688 = new BitSet(new ulong[]{0x8040000000000000UL,0x380000UL});
-		public static readonly BitSet _forPostListExpr_in_forExpr1690 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_forExpr1693 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_forExpr1695 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_forExpr1697 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_forExpr1700 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _89_in_forExpr1732 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_forExpr1734 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040800UL});
-		public static readonly BitSet _forPreListExpr_in_forExpr1736 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_forExpr1739 = new BitSet(new ulong[]{0x41C0000000000000UL,0x800UL});
-		public static readonly BitSet _mathExpr_in_forExpr1741 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_forExpr1744 = new BitSet(new ulong[]{0x8040000000000000UL,0x380000UL});
-		public static readonly BitSet _forPostListExpr_in_forExpr1746 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_forExpr1749 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_forExpr1751 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _varDeclarationExpr_in_forPreListExpr1791 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _forPreAssignExpr_in_forPreListExpr1799 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _varAssignExpr_in_forPreAssignExpr1816 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _72_in_forPreAssignExpr1820 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _varAssignExpr_in_forPreAssignExpr1822 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _forPostExpr_in_forPostListExpr1851 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _72_in_forPostListExpr1855 = new BitSet(new ulong[]{0x40000000000000UL,0x380000UL});
-		public static readonly BitSet _forPostExpr_in_forPostListExpr1857 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _varAssignExpr_in_forPostExpr1886 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _commandCallExpr_in_forPostExpr1902 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventSignalExpr_in_forPostExpr1918 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _taskPostExpr_in_forPostExpr1934 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _argumentExpr_in_argumentListExpr1959 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _72_in_argumentListExpr1963 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
-		public static readonly BitSet _argumentExpr_in_argumentListExpr1965 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _dataType_in_argumentExpr1994 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _VAR_in_argumentExpr1996 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _mathExpr_in_valueListExpr2023 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _72_in_valueListExpr2027 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _mathExpr_in_valueListExpr2029 = new BitSet(new ulong[]{0x2UL,0x100UL});
-		public static readonly BitSet _conditionalAndExpr_in_mathExpr2058 = new BitSet(new ulong[]{0x2UL,0x4000000UL});
-		public static readonly BitSet _90_in_mathExpr2062 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _conditionalAndExpr_in_mathExpr2065 = new BitSet(new ulong[]{0x2UL,0x4000000UL});
-		public static readonly BitSet _equalityExpr_in_conditionalAndExpr2085 = new BitSet(new ulong[]{0x2UL,0x8000000UL});
-		public static readonly BitSet _91_in_conditionalAndExpr2089 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _equalityExpr_in_conditionalAndExpr2092 = new BitSet(new ulong[]{0x2UL,0x8000000UL});
-		public static readonly BitSet _relationalExpr_in_equalityExpr2112 = new BitSet(new ulong[]{0x2UL,0x30000000UL});
-		public static readonly BitSet _92_in_equalityExpr2118 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _93_in_equalityExpr2123 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _relationalExpr_in_equalityExpr2128 = new BitSet(new ulong[]{0x2UL,0x30000000UL});
-		public static readonly BitSet _additiveExpr_in_relationalExpr2148 = new BitSet(new ulong[]{0x2UL,0xC0000280UL});
-		public static readonly BitSet _71_in_relationalExpr2154 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _73_in_relationalExpr2159 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _94_in_relationalExpr2164 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _95_in_relationalExpr2169 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _additiveExpr_in_relationalExpr2174 = new BitSet(new ulong[]{0x2UL,0xC0000280UL});
-		public static readonly BitSet _multiveExpr_in_additiveExpr2194 = new BitSet(new ulong[]{0x2UL,0x300000000UL});
-		public static readonly BitSet _96_in_additiveExpr2200 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _97_in_additiveExpr2205 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _multiveExpr_in_additiveExpr2210 = new BitSet(new ulong[]{0x2UL,0x300000000UL});
-		public static readonly BitSet _unaryExpr_in_multiveExpr2230 = new BitSet(new ulong[]{0x200000000000002UL,0xC00000000UL});
-		public static readonly BitSet _POINTER_in_multiveExpr2236 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _98_in_multiveExpr2241 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _99_in_multiveExpr2246 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _unaryExpr_in_multiveExpr2251 = new BitSet(new ulong[]{0x200000000000002UL,0xC00000000UL});
-		public static readonly BitSet _INT_in_unaryExpr2271 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _BOOL_in_unaryExpr2287 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_unaryExpr2303 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _62_in_unaryExpr2319 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _mathExpr_in_unaryExpr2321 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_unaryExpr2323 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataTypeNonPointer_in_dataType2348 = new BitSet(new ulong[]{0x200000000000002UL});
-		public static readonly BitSet _POINTER_in_dataType2350 = new BitSet(new ulong[]{0x200000000000002UL});
-		public static readonly BitSet _defaultTypeExpr_in_dataTypeNonPointer2379 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_dataTypeNonPointer2395 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _82_in_defaultTypeExpr2420 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _100_in_defaultTypeExpr2436 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _101_in_defaultTypeExpr2452 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _102_in_defaultTypeExpr2468 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _103_in_defaultTypeExpr2484 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _104_in_defaultTypeExpr2500 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _105_in_defaultTypeExpr2516 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _106_in_defaultTypeExpr2532 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _elseExpr_in_synpred50_NCCompTree1494 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _86_in_synpred51_NCCompTree1479 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_synpred51_NCCompTree1481 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _mathExpr_in_synpred51_NCCompTree1483 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_synpred51_NCCompTree1485 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_synpred51_NCCompTree1487 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_synpred51_NCCompTree1489 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_synpred51_NCCompTree1492 = new BitSet(new ulong[]{0x2UL,0x800000UL});
-		public static readonly BitSet _elseExpr_in_synpred51_NCCompTree1494 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _elseExpr_in_synpred52_NCCompTree1527 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _88_in_synpred56_NCCompTree1609 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_synpred56_NCCompTree1611 = new BitSet(new ulong[]{0x41C0000000000000UL});
-		public static readonly BitSet _mathExpr_in_synpred56_NCCompTree1613 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_synpred56_NCCompTree1615 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_synpred56_NCCompTree1617 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_synpred56_NCCompTree1619 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_synpred56_NCCompTree1622 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _89_in_synpred61_NCCompTree1676 = new BitSet(new ulong[]{0x4000000000000000UL});
-		public static readonly BitSet _62_in_synpred61_NCCompTree1678 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040800UL});
-		public static readonly BitSet _forPreListExpr_in_synpred61_NCCompTree1680 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_synpred61_NCCompTree1683 = new BitSet(new ulong[]{0x41C0000000000000UL,0x800UL});
-		public static readonly BitSet _mathExpr_in_synpred61_NCCompTree1685 = new BitSet(new ulong[]{0x0UL,0x800UL});
-		public static readonly BitSet _75_in_synpred61_NCCompTree1688 = new BitSet(new ulong[]{0x8040000000000000UL,0x380000UL});
-		public static readonly BitSet _forPostListExpr_in_synpred61_NCCompTree1690 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_synpred61_NCCompTree1693 = new BitSet(new ulong[]{0x0UL,0x1UL});
-		public static readonly BitSet _64_in_synpred61_NCCompTree1695 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
-		public static readonly BitSet _funcBlockExpr_in_synpred61_NCCompTree1697 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
-		public static readonly BitSet _65_in_synpred61_NCCompTree1700 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _61_in_expr131 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _compNameExpr_in_expr133 = new BitSet(new ulong[]{0x4000000000000000UL,0x1UL});
+		public static readonly BitSet _62_in_expr137 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_expr139 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_expr144 = new BitSet(new ulong[]{0x0UL,0x32UL});
+		public static readonly BitSet _interfaceExpr_in_expr146 = new BitSet(new ulong[]{0x0UL,0x32UL});
+		public static readonly BitSet _65_in_expr149 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _66_in_expr151 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_expr153 = new BitSet(new ulong[]{0x40000000000000UL,0x7F00007A002UL});
+		public static readonly BitSet _compBlockExpr_in_expr155 = new BitSet(new ulong[]{0x40000000000000UL,0x7F00007A002UL});
+		public static readonly BitSet _65_in_expr158 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _67_in_expr186 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_expr188 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _compNameExpr_in_expr190 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_expr192 = new BitSet(new ulong[]{0x8040000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _argumentListExpr_in_expr194 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_expr197 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_expr199 = new BitSet(new ulong[]{0x0UL,0x32UL});
+		public static readonly BitSet _interfaceExpr_in_expr201 = new BitSet(new ulong[]{0x0UL,0x32UL});
+		public static readonly BitSet _65_in_expr204 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _66_in_expr206 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_expr208 = new BitSet(new ulong[]{0x40000000000000UL,0x7F00007A002UL});
+		public static readonly BitSet _compBlockExpr_in_expr210 = new BitSet(new ulong[]{0x40000000000000UL,0x7F00007A002UL});
+		public static readonly BitSet _65_in_expr213 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_compNameExpr253 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _provideExpr_in_interfaceExpr278 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _usesExpr_in_interfaceExpr286 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _provideListExpr_in_interfaceExpr294 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _useListExpr_in_interfaceExpr302 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_provideListExpr319 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_provideListExpr321 = new BitSet(new ulong[]{0x0UL,0x40UL});
+		public static readonly BitSet _interfaceDefExpr_in_provideListExpr323 = new BitSet(new ulong[]{0x0UL,0x42UL});
+		public static readonly BitSet _65_in_provideListExpr326 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _69_in_useListExpr352 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_useListExpr354 = new BitSet(new ulong[]{0x0UL,0x40UL});
+		public static readonly BitSet _interfaceDefExpr_in_useListExpr356 = new BitSet(new ulong[]{0x0UL,0x42UL});
+		public static readonly BitSet _65_in_useListExpr359 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _70_in_interfaceDefExpr385 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_interfaceDefExpr389 = new BitSet(new ulong[]{0x0UL,0xC80UL});
+		public static readonly BitSet _71_in_interfaceDefExpr393 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr395 = new BitSet(new ulong[]{0x0UL,0x300UL});
+		public static readonly BitSet _72_in_interfaceDefExpr399 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr401 = new BitSet(new ulong[]{0x0UL,0x300UL});
+		public static readonly BitSet _73_in_interfaceDefExpr406 = new BitSet(new ulong[]{0x0UL,0xC00UL});
+		public static readonly BitSet _74_in_interfaceDefExpr413 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_interfaceDefExpr417 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_interfaceDefExpr422 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_provideExpr461 = new BitSet(new ulong[]{0x0UL,0x40UL});
+		public static readonly BitSet _70_in_provideExpr463 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_provideExpr467 = new BitSet(new ulong[]{0x0UL,0xC80UL});
+		public static readonly BitSet _71_in_provideExpr471 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _interfaceArgExpr_in_provideExpr473 = new BitSet(new ulong[]{0x0UL,0x300UL});
+		public static readonly BitSet _72_in_provideExpr477 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _interfaceArgExpr_in_provideExpr479 = new BitSet(new ulong[]{0x0UL,0x300UL});
+		public static readonly BitSet _73_in_provideExpr484 = new BitSet(new ulong[]{0x0UL,0xC00UL});
+		public static readonly BitSet _74_in_provideExpr491 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_provideExpr495 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_provideExpr500 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _69_in_usesExpr539 = new BitSet(new ulong[]{0x0UL,0x40UL});
+		public static readonly BitSet _70_in_usesExpr541 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_usesExpr545 = new BitSet(new ulong[]{0x0UL,0xC80UL});
+		public static readonly BitSet _71_in_usesExpr549 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _interfaceArgExpr_in_usesExpr551 = new BitSet(new ulong[]{0x0UL,0x300UL});
+		public static readonly BitSet _72_in_usesExpr555 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _interfaceArgExpr_in_usesExpr557 = new BitSet(new ulong[]{0x0UL,0x300UL});
+		public static readonly BitSet _73_in_usesExpr562 = new BitSet(new ulong[]{0x0UL,0xC00UL});
+		public static readonly BitSet _74_in_usesExpr569 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_usesExpr573 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_usesExpr578 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataType_in_interfaceArgExpr617 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _varDeclarationExpr_in_compBlockExpr642 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_compBlockExpr644 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _varAssignExpr_in_compBlockExpr660 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_compBlockExpr662 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _commandBlockExpr_in_compBlockExpr678 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventBlockExpr_in_compBlockExpr694 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _taskBlockExpr_in_compBlockExpr710 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _taskDeclarationExpr_in_compBlockExpr726 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataType_in_varDeclarationExpr751 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _varDeclarationElementExpr_in_varDeclarationExpr753 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _72_in_varDeclarationExpr757 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _varDeclarationElementExpr_in_varDeclarationExpr759 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _VAR_in_varDeclarationElementExpr796 = new BitSet(new ulong[]{0x2UL,0x1000UL});
+		public static readonly BitSet _76_in_varDeclarationElementExpr800 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _mathExpr_in_varDeclarationElementExpr802 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_varAssignExpr833 = new BitSet(new ulong[]{0x0UL,0x1000UL});
+		public static readonly BitSet _76_in_varAssignExpr835 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _mathExpr_in_varAssignExpr837 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _77_in_commandBlockExpr864 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _dataType_in_commandBlockExpr866 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_commandBlockExpr870 = new BitSet(new ulong[]{0x0UL,0x4000UL});
+		public static readonly BitSet _78_in_commandBlockExpr872 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_commandBlockExpr876 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_commandBlockExpr878 = new BitSet(new ulong[]{0x8040000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _argumentListExpr_in_commandBlockExpr880 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_commandBlockExpr883 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_commandBlockExpr885 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _funcBlockExpr_in_commandBlockExpr887 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_commandBlockExpr890 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _79_in_commandBlockExpr924 = new BitSet(new ulong[]{0x0UL,0x2000UL});
+		public static readonly BitSet _77_in_commandBlockExpr926 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _dataType_in_commandBlockExpr928 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_commandBlockExpr932 = new BitSet(new ulong[]{0x0UL,0x4000UL});
+		public static readonly BitSet _78_in_commandBlockExpr934 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_commandBlockExpr938 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_commandBlockExpr940 = new BitSet(new ulong[]{0x8040000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _argumentListExpr_in_commandBlockExpr942 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_commandBlockExpr945 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_commandBlockExpr947 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _funcBlockExpr_in_commandBlockExpr949 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_commandBlockExpr952 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _80_in_eventBlockExpr995 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _dataType_in_eventBlockExpr997 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_eventBlockExpr1001 = new BitSet(new ulong[]{0x0UL,0x4000UL});
+		public static readonly BitSet _78_in_eventBlockExpr1003 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_eventBlockExpr1007 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_eventBlockExpr1009 = new BitSet(new ulong[]{0x8040000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _argumentListExpr_in_eventBlockExpr1011 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_eventBlockExpr1014 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_eventBlockExpr1016 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _funcBlockExpr_in_eventBlockExpr1018 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_eventBlockExpr1021 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _79_in_eventBlockExpr1055 = new BitSet(new ulong[]{0x0UL,0x10000UL});
+		public static readonly BitSet _80_in_eventBlockExpr1057 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _dataType_in_eventBlockExpr1059 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_eventBlockExpr1063 = new BitSet(new ulong[]{0x0UL,0x4000UL});
+		public static readonly BitSet _78_in_eventBlockExpr1065 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_eventBlockExpr1069 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_eventBlockExpr1071 = new BitSet(new ulong[]{0x8040000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _argumentListExpr_in_eventBlockExpr1073 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_eventBlockExpr1076 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_eventBlockExpr1078 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _funcBlockExpr_in_eventBlockExpr1080 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_eventBlockExpr1083 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _81_in_taskBlockExpr1126 = new BitSet(new ulong[]{0x0UL,0x40000UL});
+		public static readonly BitSet _82_in_taskBlockExpr1128 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_taskBlockExpr1130 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_taskBlockExpr1132 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_taskBlockExpr1134 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_taskBlockExpr1136 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _funcBlockExpr_in_taskBlockExpr1138 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_taskBlockExpr1141 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _81_in_taskDeclarationExpr1169 = new BitSet(new ulong[]{0x0UL,0x40000UL});
+		public static readonly BitSet _82_in_taskDeclarationExpr1171 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_taskDeclarationExpr1173 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_taskDeclarationExpr1175 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_taskDeclarationExpr1177 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_taskDeclarationExpr1179 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _varDeclarationExpr_in_funcBlockExpr1204 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_funcBlockExpr1206 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _varAssignExpr_in_funcBlockExpr1222 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_funcBlockExpr1224 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _commandCallExpr_in_funcBlockExpr1240 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_funcBlockExpr1242 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventSignalExpr_in_funcBlockExpr1258 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_funcBlockExpr1260 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _taskPostExpr_in_funcBlockExpr1276 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_funcBlockExpr1278 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpr_in_funcBlockExpr1294 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _whileExpr_in_funcBlockExpr1310 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _forExpr_in_funcBlockExpr1326 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _83_in_commandCallExpr1351 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_commandCallExpr1355 = new BitSet(new ulong[]{0x0UL,0x4000UL});
+		public static readonly BitSet _78_in_commandCallExpr1357 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_commandCallExpr1361 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_commandCallExpr1363 = new BitSet(new ulong[]{0xC1C0000000000000UL});
+		public static readonly BitSet _valueListExpr_in_commandCallExpr1365 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_commandCallExpr1368 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _84_in_eventSignalExpr1400 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_eventSignalExpr1404 = new BitSet(new ulong[]{0x0UL,0x4000UL});
+		public static readonly BitSet _78_in_eventSignalExpr1406 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_eventSignalExpr1410 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_eventSignalExpr1412 = new BitSet(new ulong[]{0xC1C0000000000000UL});
+		public static readonly BitSet _valueListExpr_in_eventSignalExpr1414 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_eventSignalExpr1417 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _85_in_taskPostExpr1449 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_taskPostExpr1451 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_taskPostExpr1453 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_taskPostExpr1455 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _86_in_ifExpr1480 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_ifExpr1482 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _mathExpr_in_ifExpr1484 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_ifExpr1486 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_ifExpr1488 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_ifExpr1490 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_ifExpr1493 = new BitSet(new ulong[]{0x2UL,0x800000UL});
+		public static readonly BitSet _elseExpr_in_ifExpr1495 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _86_in_ifExpr1518 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_ifExpr1520 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _mathExpr_in_ifExpr1522 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_ifExpr1524 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_ifExpr1526 = new BitSet(new ulong[]{0x2UL,0x800000UL});
+		public static readonly BitSet _elseExpr_in_ifExpr1528 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _87_in_elseExpr1559 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_elseExpr1561 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_elseExpr1563 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_elseExpr1566 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _87_in_elseExpr1583 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_elseExpr1585 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _88_in_whileExpr1610 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_whileExpr1612 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _mathExpr_in_whileExpr1614 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_whileExpr1616 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_whileExpr1618 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_whileExpr1620 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_whileExpr1623 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _88_in_whileExpr1642 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_whileExpr1644 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _mathExpr_in_whileExpr1646 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_whileExpr1648 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_whileExpr1650 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _89_in_forExpr1677 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_forExpr1679 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040800UL});
+		public static readonly BitSet _forPreListExpr_in_forExpr1681 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_forExpr1684 = new BitSet(new ulong[]{0x41C0000000000000UL,0x800UL});
+		public static readonly BitSet _mathExpr_in_forExpr1686 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_forExpr1689 = new BitSet(new ulong[]{0x8040000000000000UL,0x380000UL});
+		public static readonly BitSet _forPostListExpr_in_forExpr1691 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_forExpr1694 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_forExpr1696 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_forExpr1698 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_forExpr1701 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _89_in_forExpr1733 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_forExpr1735 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040800UL});
+		public static readonly BitSet _forPreListExpr_in_forExpr1737 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_forExpr1740 = new BitSet(new ulong[]{0x41C0000000000000UL,0x800UL});
+		public static readonly BitSet _mathExpr_in_forExpr1742 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_forExpr1745 = new BitSet(new ulong[]{0x8040000000000000UL,0x380000UL});
+		public static readonly BitSet _forPostListExpr_in_forExpr1747 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_forExpr1750 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_forExpr1752 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _varDeclarationExpr_in_forPreListExpr1792 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _forPreAssignExpr_in_forPreListExpr1800 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _varAssignExpr_in_forPreAssignExpr1817 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _72_in_forPreAssignExpr1821 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _varAssignExpr_in_forPreAssignExpr1823 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _forPostExpr_in_forPostListExpr1852 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _72_in_forPostListExpr1856 = new BitSet(new ulong[]{0x40000000000000UL,0x380000UL});
+		public static readonly BitSet _forPostExpr_in_forPostListExpr1858 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _varAssignExpr_in_forPostExpr1887 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _commandCallExpr_in_forPostExpr1903 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventSignalExpr_in_forPostExpr1919 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _taskPostExpr_in_forPostExpr1935 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _argumentExpr_in_argumentListExpr1960 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _72_in_argumentListExpr1964 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040000UL});
+		public static readonly BitSet _argumentExpr_in_argumentListExpr1966 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _dataType_in_argumentExpr1995 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _VAR_in_argumentExpr1997 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _mathExpr_in_valueListExpr2024 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _72_in_valueListExpr2028 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _mathExpr_in_valueListExpr2030 = new BitSet(new ulong[]{0x2UL,0x100UL});
+		public static readonly BitSet _conditionalAndExpr_in_mathExpr2059 = new BitSet(new ulong[]{0x2UL,0x4000000UL});
+		public static readonly BitSet _90_in_mathExpr2063 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _conditionalAndExpr_in_mathExpr2066 = new BitSet(new ulong[]{0x2UL,0x4000000UL});
+		public static readonly BitSet _equalityExpr_in_conditionalAndExpr2086 = new BitSet(new ulong[]{0x2UL,0x8000000UL});
+		public static readonly BitSet _91_in_conditionalAndExpr2090 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _equalityExpr_in_conditionalAndExpr2093 = new BitSet(new ulong[]{0x2UL,0x8000000UL});
+		public static readonly BitSet _relationalExpr_in_equalityExpr2113 = new BitSet(new ulong[]{0x2UL,0x30000000UL});
+		public static readonly BitSet _92_in_equalityExpr2119 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _93_in_equalityExpr2124 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _relationalExpr_in_equalityExpr2129 = new BitSet(new ulong[]{0x2UL,0x30000000UL});
+		public static readonly BitSet _additiveExpr_in_relationalExpr2149 = new BitSet(new ulong[]{0x2UL,0xC0000280UL});
+		public static readonly BitSet _71_in_relationalExpr2155 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _73_in_relationalExpr2160 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _94_in_relationalExpr2165 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _95_in_relationalExpr2170 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _additiveExpr_in_relationalExpr2175 = new BitSet(new ulong[]{0x2UL,0xC0000280UL});
+		public static readonly BitSet _multiveExpr_in_additiveExpr2195 = new BitSet(new ulong[]{0x2UL,0x300000000UL});
+		public static readonly BitSet _96_in_additiveExpr2201 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _97_in_additiveExpr2206 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _multiveExpr_in_additiveExpr2211 = new BitSet(new ulong[]{0x2UL,0x300000000UL});
+		public static readonly BitSet _unaryExpr_in_multiveExpr2231 = new BitSet(new ulong[]{0x200000000000002UL,0xC00000000UL});
+		public static readonly BitSet _POINTER_in_multiveExpr2237 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _98_in_multiveExpr2242 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _99_in_multiveExpr2247 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _unaryExpr_in_multiveExpr2252 = new BitSet(new ulong[]{0x200000000000002UL,0xC00000000UL});
+		public static readonly BitSet _INT_in_unaryExpr2272 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _BOOL_in_unaryExpr2288 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_unaryExpr2304 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _62_in_unaryExpr2320 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _mathExpr_in_unaryExpr2322 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_unaryExpr2324 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataTypeNonPointer_in_dataType2349 = new BitSet(new ulong[]{0x200000000000002UL});
+		public static readonly BitSet _POINTER_in_dataType2351 = new BitSet(new ulong[]{0x200000000000002UL});
+		public static readonly BitSet _defaultTypeExpr_in_dataTypeNonPointer2380 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_dataTypeNonPointer2396 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _82_in_defaultTypeExpr2421 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _100_in_defaultTypeExpr2437 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _101_in_defaultTypeExpr2453 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _102_in_defaultTypeExpr2469 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _103_in_defaultTypeExpr2485 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _104_in_defaultTypeExpr2501 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _105_in_defaultTypeExpr2517 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _106_in_defaultTypeExpr2533 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _elseExpr_in_synpred50_NCCompTree1495 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _86_in_synpred51_NCCompTree1480 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_synpred51_NCCompTree1482 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _mathExpr_in_synpred51_NCCompTree1484 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_synpred51_NCCompTree1486 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_synpred51_NCCompTree1488 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_synpred51_NCCompTree1490 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_synpred51_NCCompTree1493 = new BitSet(new ulong[]{0x2UL,0x800000UL});
+		public static readonly BitSet _elseExpr_in_synpred51_NCCompTree1495 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _elseExpr_in_synpred52_NCCompTree1528 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _88_in_synpred56_NCCompTree1610 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_synpred56_NCCompTree1612 = new BitSet(new ulong[]{0x41C0000000000000UL});
+		public static readonly BitSet _mathExpr_in_synpred56_NCCompTree1614 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_synpred56_NCCompTree1616 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_synpred56_NCCompTree1618 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_synpred56_NCCompTree1620 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_synpred56_NCCompTree1623 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _89_in_synpred61_NCCompTree1677 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_synpred61_NCCompTree1679 = new BitSet(new ulong[]{0x40000000000000UL,0x7F000040800UL});
+		public static readonly BitSet _forPreListExpr_in_synpred61_NCCompTree1681 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_synpred61_NCCompTree1684 = new BitSet(new ulong[]{0x41C0000000000000UL,0x800UL});
+		public static readonly BitSet _mathExpr_in_synpred61_NCCompTree1686 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_synpred61_NCCompTree1689 = new BitSet(new ulong[]{0x8040000000000000UL,0x380000UL});
+		public static readonly BitSet _forPostListExpr_in_synpred61_NCCompTree1691 = new BitSet(new ulong[]{0x8000000000000000UL});
+		public static readonly BitSet _63_in_synpred61_NCCompTree1694 = new BitSet(new ulong[]{0x0UL,0x1UL});
+		public static readonly BitSet _64_in_synpred61_NCCompTree1696 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0000UL});
+		public static readonly BitSet _funcBlockExpr_in_synpred61_NCCompTree1698 = new BitSet(new ulong[]{0x40000000000000UL,0x7F0037C0002UL});
+		public static readonly BitSet _65_in_synpred61_NCCompTree1701 = new BitSet(new ulong[]{0x2UL});
 	}
 	#endregion Follow sets
 }

@@ -15,6 +15,7 @@ options {
     tokenVocab = NCConfTreeVocab;
 }
 
+
 @lexer::namespace { OBLAVIK.NC.LTS.Parser }
 @parser::namespace { OBLAVIK.NC.LTS.Parser }
 
@@ -145,6 +146,50 @@ assertionExpr
       | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR
       ) ';'!
     ;
+
+// The literals, as lexer rules named after the tokens they are in the vocabulary.
+T__31 : 'configuration' ;
+T__32 : '(' ;
+T__33 : ')' ;
+T__34 : '{' ;
+T__35 : '}' ;
+T__36 : 'implementation' ;
+T__37 : 'generic' ;
+T__38 : ',' ;
+T__39 : 'provides' ;
+T__40 : 'interface' ;
+T__41 : '<' ;
+T__42 : '>' ;
+T__43 : 'as' ;
+T__44 : ';' ;
+T__45 : 'uses' ;
+T__46 : 'components' ;
+T__47 : 'new' ;
+T__48 : '.' ;
+T__49 : '->' ;
+T__50 : '<-' ;
+T__51 : '=' ;
+T__52 : '*' ;
+T__53 : '#' ;
+T__54 : 'assert' ;
+T__55 : '|=' ;
+T__56 : '[]' ;
+T__57 : '<>' ;
+T__58 : '!' ;
+T__59 : '?' ;
+T__60 : '&&' ;
+T__61 : '||' ;
+T__62 : '<->' ;
+T__64 : '\\/' ;
+T__65 : 'deadlockfree' ;
+T__66 : 'divergencefree' ;
+T__67 : 'reaches' ;
+T__68 : 'refines' ;
+T__69 : '<F>' ;
+T__70 : '<FD>' ;
+T__71 : 'equals' ;
+T__73 : '<T>' ;
+T__72 : '/\\' ;
 
 DEFAULTTYPE
     : 'void' | 'uint8_t' | 'uint16_t' | 'uint32_t' | 'error_t' | 'message_t' | 'bool'

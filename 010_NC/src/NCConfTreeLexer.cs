@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 NCConfTree.g 2026-12-13 13:01:21
+// $ANTLR 3.5.3 NCConfTree.g 2026-12-13 13:02:50
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -136,6 +136,1504 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 	partial void EnterRule(string ruleName, int ruleIndex);
 	partial void LeaveRule(string ruleName, int ruleIndex);
 
+	partial void EnterRule_T__31();
+	partial void LeaveRule_T__31();
+
+	// $ANTLR start "T__31"
+	[GrammarRule("T__31")]
+	private void mT__31()
+	{
+		EnterRule_T__31();
+		EnterRule("T__31", 1);
+		TraceIn("T__31", 1);
+		try
+		{
+			int _type = T__31;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:151:7: ( 'configuration' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:151:9: 'configuration'
+			{
+			DebugLocation(151, 9);
+			Match("configuration"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__31", 1);
+			LeaveRule("T__31", 1);
+			LeaveRule_T__31();
+		}
+	}
+	// $ANTLR end "T__31"
+
+	partial void EnterRule_T__32();
+	partial void LeaveRule_T__32();
+
+	// $ANTLR start "T__32"
+	[GrammarRule("T__32")]
+	private void mT__32()
+	{
+		EnterRule_T__32();
+		EnterRule("T__32", 2);
+		TraceIn("T__32", 2);
+		try
+		{
+			int _type = T__32;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:152:7: ( '(' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:152:9: '('
+			{
+			DebugLocation(152, 9);
+			Match('('); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__32", 2);
+			LeaveRule("T__32", 2);
+			LeaveRule_T__32();
+		}
+	}
+	// $ANTLR end "T__32"
+
+	partial void EnterRule_T__33();
+	partial void LeaveRule_T__33();
+
+	// $ANTLR start "T__33"
+	[GrammarRule("T__33")]
+	private void mT__33()
+	{
+		EnterRule_T__33();
+		EnterRule("T__33", 3);
+		TraceIn("T__33", 3);
+		try
+		{
+			int _type = T__33;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:153:7: ( ')' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:153:9: ')'
+			{
+			DebugLocation(153, 9);
+			Match(')'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__33", 3);
+			LeaveRule("T__33", 3);
+			LeaveRule_T__33();
+		}
+	}
+	// $ANTLR end "T__33"
+
+	partial void EnterRule_T__34();
+	partial void LeaveRule_T__34();
+
+	// $ANTLR start "T__34"
+	[GrammarRule("T__34")]
+	private void mT__34()
+	{
+		EnterRule_T__34();
+		EnterRule("T__34", 4);
+		TraceIn("T__34", 4);
+		try
+		{
+			int _type = T__34;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:154:7: ( '{' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:154:9: '{'
+			{
+			DebugLocation(154, 9);
+			Match('{'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__34", 4);
+			LeaveRule("T__34", 4);
+			LeaveRule_T__34();
+		}
+	}
+	// $ANTLR end "T__34"
+
+	partial void EnterRule_T__35();
+	partial void LeaveRule_T__35();
+
+	// $ANTLR start "T__35"
+	[GrammarRule("T__35")]
+	private void mT__35()
+	{
+		EnterRule_T__35();
+		EnterRule("T__35", 5);
+		TraceIn("T__35", 5);
+		try
+		{
+			int _type = T__35;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:155:7: ( '}' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:155:9: '}'
+			{
+			DebugLocation(155, 9);
+			Match('}'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__35", 5);
+			LeaveRule("T__35", 5);
+			LeaveRule_T__35();
+		}
+	}
+	// $ANTLR end "T__35"
+
+	partial void EnterRule_T__36();
+	partial void LeaveRule_T__36();
+
+	// $ANTLR start "T__36"
+	[GrammarRule("T__36")]
+	private void mT__36()
+	{
+		EnterRule_T__36();
+		EnterRule("T__36", 6);
+		TraceIn("T__36", 6);
+		try
+		{
+			int _type = T__36;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:156:7: ( 'implementation' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:156:9: 'implementation'
+			{
+			DebugLocation(156, 9);
+			Match("implementation"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__36", 6);
+			LeaveRule("T__36", 6);
+			LeaveRule_T__36();
+		}
+	}
+	// $ANTLR end "T__36"
+
+	partial void EnterRule_T__37();
+	partial void LeaveRule_T__37();
+
+	// $ANTLR start "T__37"
+	[GrammarRule("T__37")]
+	private void mT__37()
+	{
+		EnterRule_T__37();
+		EnterRule("T__37", 7);
+		TraceIn("T__37", 7);
+		try
+		{
+			int _type = T__37;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:157:7: ( 'generic' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:157:9: 'generic'
+			{
+			DebugLocation(157, 9);
+			Match("generic"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__37", 7);
+			LeaveRule("T__37", 7);
+			LeaveRule_T__37();
+		}
+	}
+	// $ANTLR end "T__37"
+
+	partial void EnterRule_T__38();
+	partial void LeaveRule_T__38();
+
+	// $ANTLR start "T__38"
+	[GrammarRule("T__38")]
+	private void mT__38()
+	{
+		EnterRule_T__38();
+		EnterRule("T__38", 8);
+		TraceIn("T__38", 8);
+		try
+		{
+			int _type = T__38;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:158:7: ( ',' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:158:9: ','
+			{
+			DebugLocation(158, 9);
+			Match(','); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__38", 8);
+			LeaveRule("T__38", 8);
+			LeaveRule_T__38();
+		}
+	}
+	// $ANTLR end "T__38"
+
+	partial void EnterRule_T__39();
+	partial void LeaveRule_T__39();
+
+	// $ANTLR start "T__39"
+	[GrammarRule("T__39")]
+	private void mT__39()
+	{
+		EnterRule_T__39();
+		EnterRule("T__39", 9);
+		TraceIn("T__39", 9);
+		try
+		{
+			int _type = T__39;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:159:7: ( 'provides' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:159:9: 'provides'
+			{
+			DebugLocation(159, 9);
+			Match("provides"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__39", 9);
+			LeaveRule("T__39", 9);
+			LeaveRule_T__39();
+		}
+	}
+	// $ANTLR end "T__39"
+
+	partial void EnterRule_T__40();
+	partial void LeaveRule_T__40();
+
+	// $ANTLR start "T__40"
+	[GrammarRule("T__40")]
+	private void mT__40()
+	{
+		EnterRule_T__40();
+		EnterRule("T__40", 10);
+		TraceIn("T__40", 10);
+		try
+		{
+			int _type = T__40;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:160:7: ( 'interface' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:160:9: 'interface'
+			{
+			DebugLocation(160, 9);
+			Match("interface"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__40", 10);
+			LeaveRule("T__40", 10);
+			LeaveRule_T__40();
+		}
+	}
+	// $ANTLR end "T__40"
+
+	partial void EnterRule_T__41();
+	partial void LeaveRule_T__41();
+
+	// $ANTLR start "T__41"
+	[GrammarRule("T__41")]
+	private void mT__41()
+	{
+		EnterRule_T__41();
+		EnterRule("T__41", 11);
+		TraceIn("T__41", 11);
+		try
+		{
+			int _type = T__41;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:161:7: ( '<' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:161:9: '<'
+			{
+			DebugLocation(161, 9);
+			Match('<'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__41", 11);
+			LeaveRule("T__41", 11);
+			LeaveRule_T__41();
+		}
+	}
+	// $ANTLR end "T__41"
+
+	partial void EnterRule_T__42();
+	partial void LeaveRule_T__42();
+
+	// $ANTLR start "T__42"
+	[GrammarRule("T__42")]
+	private void mT__42()
+	{
+		EnterRule_T__42();
+		EnterRule("T__42", 12);
+		TraceIn("T__42", 12);
+		try
+		{
+			int _type = T__42;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:162:7: ( '>' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:162:9: '>'
+			{
+			DebugLocation(162, 9);
+			Match('>'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__42", 12);
+			LeaveRule("T__42", 12);
+			LeaveRule_T__42();
+		}
+	}
+	// $ANTLR end "T__42"
+
+	partial void EnterRule_T__43();
+	partial void LeaveRule_T__43();
+
+	// $ANTLR start "T__43"
+	[GrammarRule("T__43")]
+	private void mT__43()
+	{
+		EnterRule_T__43();
+		EnterRule("T__43", 13);
+		TraceIn("T__43", 13);
+		try
+		{
+			int _type = T__43;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:163:7: ( 'as' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:163:9: 'as'
+			{
+			DebugLocation(163, 9);
+			Match("as"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__43", 13);
+			LeaveRule("T__43", 13);
+			LeaveRule_T__43();
+		}
+	}
+	// $ANTLR end "T__43"
+
+	partial void EnterRule_T__44();
+	partial void LeaveRule_T__44();
+
+	// $ANTLR start "T__44"
+	[GrammarRule("T__44")]
+	private void mT__44()
+	{
+		EnterRule_T__44();
+		EnterRule("T__44", 14);
+		TraceIn("T__44", 14);
+		try
+		{
+			int _type = T__44;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:164:7: ( ';' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:164:9: ';'
+			{
+			DebugLocation(164, 9);
+			Match(';'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__44", 14);
+			LeaveRule("T__44", 14);
+			LeaveRule_T__44();
+		}
+	}
+	// $ANTLR end "T__44"
+
+	partial void EnterRule_T__45();
+	partial void LeaveRule_T__45();
+
+	// $ANTLR start "T__45"
+	[GrammarRule("T__45")]
+	private void mT__45()
+	{
+		EnterRule_T__45();
+		EnterRule("T__45", 15);
+		TraceIn("T__45", 15);
+		try
+		{
+			int _type = T__45;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:165:7: ( 'uses' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:165:9: 'uses'
+			{
+			DebugLocation(165, 9);
+			Match("uses"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__45", 15);
+			LeaveRule("T__45", 15);
+			LeaveRule_T__45();
+		}
+	}
+	// $ANTLR end "T__45"
+
+	partial void EnterRule_T__46();
+	partial void LeaveRule_T__46();
+
+	// $ANTLR start "T__46"
+	[GrammarRule("T__46")]
+	private void mT__46()
+	{
+		EnterRule_T__46();
+		EnterRule("T__46", 16);
+		TraceIn("T__46", 16);
+		try
+		{
+			int _type = T__46;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:166:7: ( 'components' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:166:9: 'components'
+			{
+			DebugLocation(166, 9);
+			Match("components"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__46", 16);
+			LeaveRule("T__46", 16);
+			LeaveRule_T__46();
+		}
+	}
+	// $ANTLR end "T__46"
+
+	partial void EnterRule_T__47();
+	partial void LeaveRule_T__47();
+
+	// $ANTLR start "T__47"
+	[GrammarRule("T__47")]
+	private void mT__47()
+	{
+		EnterRule_T__47();
+		EnterRule("T__47", 17);
+		TraceIn("T__47", 17);
+		try
+		{
+			int _type = T__47;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:167:7: ( 'new' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:167:9: 'new'
+			{
+			DebugLocation(167, 9);
+			Match("new"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__47", 17);
+			LeaveRule("T__47", 17);
+			LeaveRule_T__47();
+		}
+	}
+	// $ANTLR end "T__47"
+
+	partial void EnterRule_T__48();
+	partial void LeaveRule_T__48();
+
+	// $ANTLR start "T__48"
+	[GrammarRule("T__48")]
+	private void mT__48()
+	{
+		EnterRule_T__48();
+		EnterRule("T__48", 18);
+		TraceIn("T__48", 18);
+		try
+		{
+			int _type = T__48;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:168:7: ( '.' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:168:9: '.'
+			{
+			DebugLocation(168, 9);
+			Match('.'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__48", 18);
+			LeaveRule("T__48", 18);
+			LeaveRule_T__48();
+		}
+	}
+	// $ANTLR end "T__48"
+
+	partial void EnterRule_T__49();
+	partial void LeaveRule_T__49();
+
+	// $ANTLR start "T__49"
+	[GrammarRule("T__49")]
+	private void mT__49()
+	{
+		EnterRule_T__49();
+		EnterRule("T__49", 19);
+		TraceIn("T__49", 19);
+		try
+		{
+			int _type = T__49;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:169:7: ( '->' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:169:9: '->'
+			{
+			DebugLocation(169, 9);
+			Match("->"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__49", 19);
+			LeaveRule("T__49", 19);
+			LeaveRule_T__49();
+		}
+	}
+	// $ANTLR end "T__49"
+
+	partial void EnterRule_T__50();
+	partial void LeaveRule_T__50();
+
+	// $ANTLR start "T__50"
+	[GrammarRule("T__50")]
+	private void mT__50()
+	{
+		EnterRule_T__50();
+		EnterRule("T__50", 20);
+		TraceIn("T__50", 20);
+		try
+		{
+			int _type = T__50;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:170:7: ( '<-' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:170:9: '<-'
+			{
+			DebugLocation(170, 9);
+			Match("<-"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__50", 20);
+			LeaveRule("T__50", 20);
+			LeaveRule_T__50();
+		}
+	}
+	// $ANTLR end "T__50"
+
+	partial void EnterRule_T__51();
+	partial void LeaveRule_T__51();
+
+	// $ANTLR start "T__51"
+	[GrammarRule("T__51")]
+	private void mT__51()
+	{
+		EnterRule_T__51();
+		EnterRule("T__51", 21);
+		TraceIn("T__51", 21);
+		try
+		{
+			int _type = T__51;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:171:7: ( '=' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:171:9: '='
+			{
+			DebugLocation(171, 9);
+			Match('='); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__51", 21);
+			LeaveRule("T__51", 21);
+			LeaveRule_T__51();
+		}
+	}
+	// $ANTLR end "T__51"
+
+	partial void EnterRule_T__52();
+	partial void LeaveRule_T__52();
+
+	// $ANTLR start "T__52"
+	[GrammarRule("T__52")]
+	private void mT__52()
+	{
+		EnterRule_T__52();
+		EnterRule("T__52", 22);
+		TraceIn("T__52", 22);
+		try
+		{
+			int _type = T__52;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:172:7: ( '*' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:172:9: '*'
+			{
+			DebugLocation(172, 9);
+			Match('*'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__52", 22);
+			LeaveRule("T__52", 22);
+			LeaveRule_T__52();
+		}
+	}
+	// $ANTLR end "T__52"
+
+	partial void EnterRule_T__53();
+	partial void LeaveRule_T__53();
+
+	// $ANTLR start "T__53"
+	[GrammarRule("T__53")]
+	private void mT__53()
+	{
+		EnterRule_T__53();
+		EnterRule("T__53", 23);
+		TraceIn("T__53", 23);
+		try
+		{
+			int _type = T__53;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:173:7: ( '#' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:173:9: '#'
+			{
+			DebugLocation(173, 9);
+			Match('#'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__53", 23);
+			LeaveRule("T__53", 23);
+			LeaveRule_T__53();
+		}
+	}
+	// $ANTLR end "T__53"
+
+	partial void EnterRule_T__54();
+	partial void LeaveRule_T__54();
+
+	// $ANTLR start "T__54"
+	[GrammarRule("T__54")]
+	private void mT__54()
+	{
+		EnterRule_T__54();
+		EnterRule("T__54", 24);
+		TraceIn("T__54", 24);
+		try
+		{
+			int _type = T__54;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:174:7: ( 'assert' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:174:9: 'assert'
+			{
+			DebugLocation(174, 9);
+			Match("assert"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__54", 24);
+			LeaveRule("T__54", 24);
+			LeaveRule_T__54();
+		}
+	}
+	// $ANTLR end "T__54"
+
+	partial void EnterRule_T__55();
+	partial void LeaveRule_T__55();
+
+	// $ANTLR start "T__55"
+	[GrammarRule("T__55")]
+	private void mT__55()
+	{
+		EnterRule_T__55();
+		EnterRule("T__55", 25);
+		TraceIn("T__55", 25);
+		try
+		{
+			int _type = T__55;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:175:7: ( '|=' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:175:9: '|='
+			{
+			DebugLocation(175, 9);
+			Match("|="); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__55", 25);
+			LeaveRule("T__55", 25);
+			LeaveRule_T__55();
+		}
+	}
+	// $ANTLR end "T__55"
+
+	partial void EnterRule_T__56();
+	partial void LeaveRule_T__56();
+
+	// $ANTLR start "T__56"
+	[GrammarRule("T__56")]
+	private void mT__56()
+	{
+		EnterRule_T__56();
+		EnterRule("T__56", 26);
+		TraceIn("T__56", 26);
+		try
+		{
+			int _type = T__56;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:176:7: ( '[]' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:176:9: '[]'
+			{
+			DebugLocation(176, 9);
+			Match("[]"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__56", 26);
+			LeaveRule("T__56", 26);
+			LeaveRule_T__56();
+		}
+	}
+	// $ANTLR end "T__56"
+
+	partial void EnterRule_T__57();
+	partial void LeaveRule_T__57();
+
+	// $ANTLR start "T__57"
+	[GrammarRule("T__57")]
+	private void mT__57()
+	{
+		EnterRule_T__57();
+		EnterRule("T__57", 27);
+		TraceIn("T__57", 27);
+		try
+		{
+			int _type = T__57;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:177:7: ( '<>' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:177:9: '<>'
+			{
+			DebugLocation(177, 9);
+			Match("<>"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__57", 27);
+			LeaveRule("T__57", 27);
+			LeaveRule_T__57();
+		}
+	}
+	// $ANTLR end "T__57"
+
+	partial void EnterRule_T__58();
+	partial void LeaveRule_T__58();
+
+	// $ANTLR start "T__58"
+	[GrammarRule("T__58")]
+	private void mT__58()
+	{
+		EnterRule_T__58();
+		EnterRule("T__58", 28);
+		TraceIn("T__58", 28);
+		try
+		{
+			int _type = T__58;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:178:7: ( '!' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:178:9: '!'
+			{
+			DebugLocation(178, 9);
+			Match('!'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__58", 28);
+			LeaveRule("T__58", 28);
+			LeaveRule_T__58();
+		}
+	}
+	// $ANTLR end "T__58"
+
+	partial void EnterRule_T__59();
+	partial void LeaveRule_T__59();
+
+	// $ANTLR start "T__59"
+	[GrammarRule("T__59")]
+	private void mT__59()
+	{
+		EnterRule_T__59();
+		EnterRule("T__59", 29);
+		TraceIn("T__59", 29);
+		try
+		{
+			int _type = T__59;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:179:7: ( '?' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:179:9: '?'
+			{
+			DebugLocation(179, 9);
+			Match('?'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__59", 29);
+			LeaveRule("T__59", 29);
+			LeaveRule_T__59();
+		}
+	}
+	// $ANTLR end "T__59"
+
+	partial void EnterRule_T__60();
+	partial void LeaveRule_T__60();
+
+	// $ANTLR start "T__60"
+	[GrammarRule("T__60")]
+	private void mT__60()
+	{
+		EnterRule_T__60();
+		EnterRule("T__60", 30);
+		TraceIn("T__60", 30);
+		try
+		{
+			int _type = T__60;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:180:7: ( '&&' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:180:9: '&&'
+			{
+			DebugLocation(180, 9);
+			Match("&&"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__60", 30);
+			LeaveRule("T__60", 30);
+			LeaveRule_T__60();
+		}
+	}
+	// $ANTLR end "T__60"
+
+	partial void EnterRule_T__61();
+	partial void LeaveRule_T__61();
+
+	// $ANTLR start "T__61"
+	[GrammarRule("T__61")]
+	private void mT__61()
+	{
+		EnterRule_T__61();
+		EnterRule("T__61", 31);
+		TraceIn("T__61", 31);
+		try
+		{
+			int _type = T__61;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:181:7: ( '||' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:181:9: '||'
+			{
+			DebugLocation(181, 9);
+			Match("||"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__61", 31);
+			LeaveRule("T__61", 31);
+			LeaveRule_T__61();
+		}
+	}
+	// $ANTLR end "T__61"
+
+	partial void EnterRule_T__62();
+	partial void LeaveRule_T__62();
+
+	// $ANTLR start "T__62"
+	[GrammarRule("T__62")]
+	private void mT__62()
+	{
+		EnterRule_T__62();
+		EnterRule("T__62", 32);
+		TraceIn("T__62", 32);
+		try
+		{
+			int _type = T__62;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:182:7: ( '<->' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:182:9: '<->'
+			{
+			DebugLocation(182, 9);
+			Match("<->"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__62", 32);
+			LeaveRule("T__62", 32);
+			LeaveRule_T__62();
+		}
+	}
+	// $ANTLR end "T__62"
+
+	partial void EnterRule_T__64();
+	partial void LeaveRule_T__64();
+
+	// $ANTLR start "T__64"
+	[GrammarRule("T__64")]
+	private void mT__64()
+	{
+		EnterRule_T__64();
+		EnterRule("T__64", 33);
+		TraceIn("T__64", 33);
+		try
+		{
+			int _type = T__64;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:183:7: ( '\\\\/' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:183:9: '\\\\/'
+			{
+			DebugLocation(183, 9);
+			Match("\\/"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__64", 33);
+			LeaveRule("T__64", 33);
+			LeaveRule_T__64();
+		}
+	}
+	// $ANTLR end "T__64"
+
+	partial void EnterRule_T__65();
+	partial void LeaveRule_T__65();
+
+	// $ANTLR start "T__65"
+	[GrammarRule("T__65")]
+	private void mT__65()
+	{
+		EnterRule_T__65();
+		EnterRule("T__65", 34);
+		TraceIn("T__65", 34);
+		try
+		{
+			int _type = T__65;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:184:7: ( 'deadlockfree' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:184:9: 'deadlockfree'
+			{
+			DebugLocation(184, 9);
+			Match("deadlockfree"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__65", 34);
+			LeaveRule("T__65", 34);
+			LeaveRule_T__65();
+		}
+	}
+	// $ANTLR end "T__65"
+
+	partial void EnterRule_T__66();
+	partial void LeaveRule_T__66();
+
+	// $ANTLR start "T__66"
+	[GrammarRule("T__66")]
+	private void mT__66()
+	{
+		EnterRule_T__66();
+		EnterRule("T__66", 35);
+		TraceIn("T__66", 35);
+		try
+		{
+			int _type = T__66;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:185:7: ( 'divergencefree' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:185:9: 'divergencefree'
+			{
+			DebugLocation(185, 9);
+			Match("divergencefree"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__66", 35);
+			LeaveRule("T__66", 35);
+			LeaveRule_T__66();
+		}
+	}
+	// $ANTLR end "T__66"
+
+	partial void EnterRule_T__67();
+	partial void LeaveRule_T__67();
+
+	// $ANTLR start "T__67"
+	[GrammarRule("T__67")]
+	private void mT__67()
+	{
+		EnterRule_T__67();
+		EnterRule("T__67", 36);
+		TraceIn("T__67", 36);
+		try
+		{
+			int _type = T__67;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:186:7: ( 'reaches' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:186:9: 'reaches'
+			{
+			DebugLocation(186, 9);
+			Match("reaches"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__67", 36);
+			LeaveRule("T__67", 36);
+			LeaveRule_T__67();
+		}
+	}
+	// $ANTLR end "T__67"
+
+	partial void EnterRule_T__68();
+	partial void LeaveRule_T__68();
+
+	// $ANTLR start "T__68"
+	[GrammarRule("T__68")]
+	private void mT__68()
+	{
+		EnterRule_T__68();
+		EnterRule("T__68", 37);
+		TraceIn("T__68", 37);
+		try
+		{
+			int _type = T__68;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:187:7: ( 'refines' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:187:9: 'refines'
+			{
+			DebugLocation(187, 9);
+			Match("refines"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__68", 37);
+			LeaveRule("T__68", 37);
+			LeaveRule_T__68();
+		}
+	}
+	// $ANTLR end "T__68"
+
+	partial void EnterRule_T__69();
+	partial void LeaveRule_T__69();
+
+	// $ANTLR start "T__69"
+	[GrammarRule("T__69")]
+	private void mT__69()
+	{
+		EnterRule_T__69();
+		EnterRule("T__69", 38);
+		TraceIn("T__69", 38);
+		try
+		{
+			int _type = T__69;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:188:7: ( '<F>' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:188:9: '<F>'
+			{
+			DebugLocation(188, 9);
+			Match("<F>"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__69", 38);
+			LeaveRule("T__69", 38);
+			LeaveRule_T__69();
+		}
+	}
+	// $ANTLR end "T__69"
+
+	partial void EnterRule_T__70();
+	partial void LeaveRule_T__70();
+
+	// $ANTLR start "T__70"
+	[GrammarRule("T__70")]
+	private void mT__70()
+	{
+		EnterRule_T__70();
+		EnterRule("T__70", 39);
+		TraceIn("T__70", 39);
+		try
+		{
+			int _type = T__70;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:189:7: ( '<FD>' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:189:9: '<FD>'
+			{
+			DebugLocation(189, 9);
+			Match("<FD>"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__70", 39);
+			LeaveRule("T__70", 39);
+			LeaveRule_T__70();
+		}
+	}
+	// $ANTLR end "T__70"
+
+	partial void EnterRule_T__71();
+	partial void LeaveRule_T__71();
+
+	// $ANTLR start "T__71"
+	[GrammarRule("T__71")]
+	private void mT__71()
+	{
+		EnterRule_T__71();
+		EnterRule("T__71", 40);
+		TraceIn("T__71", 40);
+		try
+		{
+			int _type = T__71;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:190:7: ( 'equals' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:190:9: 'equals'
+			{
+			DebugLocation(190, 9);
+			Match("equals"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__71", 40);
+			LeaveRule("T__71", 40);
+			LeaveRule_T__71();
+		}
+	}
+	// $ANTLR end "T__71"
+
+	partial void EnterRule_T__73();
+	partial void LeaveRule_T__73();
+
+	// $ANTLR start "T__73"
+	[GrammarRule("T__73")]
+	private void mT__73()
+	{
+		EnterRule_T__73();
+		EnterRule("T__73", 41);
+		TraceIn("T__73", 41);
+		try
+		{
+			int _type = T__73;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:191:7: ( '<T>' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:191:9: '<T>'
+			{
+			DebugLocation(191, 9);
+			Match("<T>"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__73", 41);
+			LeaveRule("T__73", 41);
+			LeaveRule_T__73();
+		}
+	}
+	// $ANTLR end "T__73"
+
+	partial void EnterRule_T__72();
+	partial void LeaveRule_T__72();
+
+	// $ANTLR start "T__72"
+	[GrammarRule("T__72")]
+	private void mT__72()
+	{
+		EnterRule_T__72();
+		EnterRule("T__72", 42);
+		TraceIn("T__72", 42);
+		try
+		{
+			int _type = T__72;
+			int _channel = DefaultTokenChannel;
+			// NCConfTree.g:192:7: ( '/\\\\' )
+			DebugEnterAlt(1);
+			// NCConfTree.g:192:9: '/\\\\'
+			{
+			DebugLocation(192, 9);
+			Match("/\\"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__72", 42);
+			LeaveRule("T__72", 42);
+			LeaveRule_T__72();
+		}
+	}
+	// $ANTLR end "T__72"
+
 	partial void EnterRule_DEFAULTTYPE();
 	partial void LeaveRule_DEFAULTTYPE();
 
@@ -144,13 +1642,13 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 	private void mDEFAULTTYPE()
 	{
 		EnterRule_DEFAULTTYPE();
-		EnterRule("DEFAULTTYPE", 1);
-		TraceIn("DEFAULTTYPE", 1);
+		EnterRule("DEFAULTTYPE", 43);
+		TraceIn("DEFAULTTYPE", 43);
 		try
 		{
 			int _type = DEFAULTTYPE;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:150:5: ( 'void' | 'uint8_t' | 'uint16_t' | 'uint32_t' | 'error_t' | 'message_t' | 'bool' )
+			// NCConfTree.g:195:5: ( 'void' | 'uint8_t' | 'uint16_t' | 'uint32_t' | 'error_t' | 'message_t' | 'bool' )
 			int alt1=7;
 			try { DebugEnterDecision(1, false);
 			switch (input.LA(1))
@@ -250,9 +1748,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:150:7: 'void'
+				// NCConfTree.g:195:7: 'void'
 				{
-				DebugLocation(150, 7);
+				DebugLocation(195, 7);
 				Match("void"); 
 
 
@@ -260,9 +1758,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:150:16: 'uint8_t'
+				// NCConfTree.g:195:16: 'uint8_t'
 				{
-				DebugLocation(150, 16);
+				DebugLocation(195, 16);
 				Match("uint8_t"); 
 
 
@@ -270,9 +1768,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCConfTree.g:150:28: 'uint16_t'
+				// NCConfTree.g:195:28: 'uint16_t'
 				{
-				DebugLocation(150, 28);
+				DebugLocation(195, 28);
 				Match("uint16_t"); 
 
 
@@ -280,9 +1778,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCConfTree.g:150:41: 'uint32_t'
+				// NCConfTree.g:195:41: 'uint32_t'
 				{
-				DebugLocation(150, 41);
+				DebugLocation(195, 41);
 				Match("uint32_t"); 
 
 
@@ -290,9 +1788,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// NCConfTree.g:150:54: 'error_t'
+				// NCConfTree.g:195:54: 'error_t'
 				{
-				DebugLocation(150, 54);
+				DebugLocation(195, 54);
 				Match("error_t"); 
 
 
@@ -300,9 +1798,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// NCConfTree.g:150:66: 'message_t'
+				// NCConfTree.g:195:66: 'message_t'
 				{
-				DebugLocation(150, 66);
+				DebugLocation(195, 66);
 				Match("message_t"); 
 
 
@@ -310,9 +1808,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// NCConfTree.g:150:80: 'bool'
+				// NCConfTree.g:195:80: 'bool'
 				{
-				DebugLocation(150, 80);
+				DebugLocation(195, 80);
 				Match("bool"); 
 
 
@@ -325,8 +1823,8 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("DEFAULTTYPE", 1);
-			LeaveRule("DEFAULTTYPE", 1);
+			TraceOut("DEFAULTTYPE", 43);
+			LeaveRule("DEFAULTTYPE", 43);
 			LeaveRule_DEFAULTTYPE();
 		}
 	}
@@ -340,13 +1838,13 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 	private void mBOOL()
 	{
 		EnterRule_BOOL();
-		EnterRule("BOOL", 2);
-		TraceIn("BOOL", 2);
+		EnterRule("BOOL", 44);
+		TraceIn("BOOL", 44);
 		try
 		{
 			int _type = BOOL;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:154:5: ( 'true' | 'false' )
+			// NCConfTree.g:199:5: ( 'true' | 'false' )
 			int alt2=2;
 			try { DebugEnterDecision(2, false);
 			int LA2_1 = input.LA(1);
@@ -370,9 +1868,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:154:7: 'true'
+				// NCConfTree.g:199:7: 'true'
 				{
-				DebugLocation(154, 7);
+				DebugLocation(199, 7);
 				Match("true"); 
 
 
@@ -380,9 +1878,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:154:16: 'false'
+				// NCConfTree.g:199:16: 'false'
 				{
-				DebugLocation(154, 16);
+				DebugLocation(199, 16);
 				Match("false"); 
 
 
@@ -395,8 +1893,8 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("BOOL", 2);
-			LeaveRule("BOOL", 2);
+			TraceOut("BOOL", 44);
+			LeaveRule("BOOL", 44);
 			LeaveRule_BOOL();
 		}
 	}
@@ -410,17 +1908,17 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 	private void mVAR()
 	{
 		EnterRule_VAR();
-		EnterRule("VAR", 3);
-		TraceIn("VAR", 3);
+		EnterRule("VAR", 45);
+		TraceIn("VAR", 45);
 		try
 		{
 			int _type = VAR;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:158:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
+			// NCConfTree.g:203:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
 			DebugEnterAlt(1);
-			// NCConfTree.g:158:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			// NCConfTree.g:203:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			{
-			DebugLocation(158, 7);
+			DebugLocation(203, 7);
 			if ((input.LA(1)>='A' && input.LA(1)<='Z')||input.LA(1)=='_'||(input.LA(1)>='a' && input.LA(1)<='z'))
 			{
 				input.Consume();
@@ -433,8 +1931,8 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(158, 37);
-			// NCConfTree.g:158:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			DebugLocation(203, 37);
+			// NCConfTree.g:203:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			try { DebugEnterSubRule(3);
 			while (true)
 			{
@@ -455,7 +1953,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(158, 37);
+					DebugLocation(203, 37);
 					input.Consume();
 
 
@@ -480,8 +1978,8 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("VAR", 3);
-			LeaveRule("VAR", 3);
+			TraceOut("VAR", 45);
+			LeaveRule("VAR", 45);
 			LeaveRule_VAR();
 		}
 	}
@@ -495,18 +1993,18 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 	private void mINT()
 	{
 		EnterRule_INT();
-		EnterRule("INT", 4);
-		TraceIn("INT", 4);
+		EnterRule("INT", 46);
+		TraceIn("INT", 46);
 		try
 		{
 			int _type = INT;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:162:5: ( ( '0' .. '9' )+ )
+			// NCConfTree.g:207:5: ( ( '0' .. '9' )+ )
 			DebugEnterAlt(1);
-			// NCConfTree.g:162:7: ( '0' .. '9' )+
+			// NCConfTree.g:207:7: ( '0' .. '9' )+
 			{
-			DebugLocation(162, 7);
-			// NCConfTree.g:162:7: ( '0' .. '9' )+
+			DebugLocation(207, 7);
+			// NCConfTree.g:207:7: ( '0' .. '9' )+
 			int cnt4=0;
 			try { DebugEnterSubRule(4);
 			while (true)
@@ -528,7 +2026,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(162, 7);
+					DebugLocation(207, 7);
 					input.Consume();
 
 
@@ -558,8 +2056,8 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("INT", 4);
-			LeaveRule("INT", 4);
+			TraceOut("INT", 46);
+			LeaveRule("INT", 46);
 			LeaveRule_INT();
 		}
 	}
@@ -573,18 +2071,18 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 	private void mWS()
 	{
 		EnterRule_WS();
-		EnterRule("WS", 5);
-		TraceIn("WS", 5);
+		EnterRule("WS", 47);
+		TraceIn("WS", 47);
 		try
 		{
 			int _type = WS;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:165:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
+			// NCConfTree.g:210:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
 			DebugEnterAlt(1);
-			// NCConfTree.g:165:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			// NCConfTree.g:210:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			{
-			DebugLocation(165, 7);
-			// NCConfTree.g:165:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			DebugLocation(210, 7);
+			// NCConfTree.g:210:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			int cnt5=0;
 			try { DebugEnterSubRule(5);
 			while (true)
@@ -606,7 +2104,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(165, 7);
+					DebugLocation(210, 7);
 					input.Consume();
 
 
@@ -628,7 +2126,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(5); }
 
-			DebugLocation(165, 37);
+			DebugLocation(210, 37);
 			 _channel = Hidden; 
 
 			}
@@ -638,8 +2136,8 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("WS", 5);
-			LeaveRule("WS", 5);
+			TraceOut("WS", 47);
+			LeaveRule("WS", 47);
 			LeaveRule_WS();
 		}
 	}
@@ -653,21 +2151,21 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 	private void mCOMMENT()
 	{
 		EnterRule_COMMENT();
-		EnterRule("COMMENT", 6);
-		TraceIn("COMMENT", 6);
+		EnterRule("COMMENT", 48);
+		TraceIn("COMMENT", 48);
 		try
 		{
 			int _type = COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:169:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
+			// NCConfTree.g:214:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
 			DebugEnterAlt(1);
-			// NCConfTree.g:169:7: '/*' ( options {greedy=false; } : . )* '*/'
+			// NCConfTree.g:214:7: '/*' ( options {greedy=false; } : . )* '*/'
 			{
-			DebugLocation(169, 7);
+			DebugLocation(214, 7);
 			Match("/*"); 
 
-			DebugLocation(169, 12);
-			// NCConfTree.g:169:12: ( options {greedy=false; } : . )*
+			DebugLocation(214, 12);
+			// NCConfTree.g:214:12: ( options {greedy=false; } : . )*
 			try { DebugEnterSubRule(6);
 			while (true)
 			{
@@ -701,9 +2199,9 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:169:44: .
+					// NCConfTree.g:214:44: .
 					{
-					DebugLocation(169, 44);
+					DebugLocation(214, 44);
 					MatchAny(); 
 
 					}
@@ -719,10 +2217,10 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(6); }
 
-			DebugLocation(169, 49);
+			DebugLocation(214, 49);
 			Match("*/"); 
 
-			DebugLocation(169, 54);
+			DebugLocation(214, 54);
 			 _channel = Hidden; 
 
 			}
@@ -732,8 +2230,8 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("COMMENT", 6);
-			LeaveRule("COMMENT", 6);
+			TraceOut("COMMENT", 48);
+			LeaveRule("COMMENT", 48);
 			LeaveRule_COMMENT();
 		}
 	}
@@ -747,21 +2245,21 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 	private void mLINE_COMMENT()
 	{
 		EnterRule_LINE_COMMENT();
-		EnterRule("LINE_COMMENT", 7);
-		TraceIn("LINE_COMMENT", 7);
+		EnterRule("LINE_COMMENT", 49);
+		TraceIn("LINE_COMMENT", 49);
 		try
 		{
 			int _type = LINE_COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCConfTree.g:173:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
+			// NCConfTree.g:218:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
 			DebugEnterAlt(1);
-			// NCConfTree.g:173:7: '//' (~ ( '\\n' | '\\r' ) )*
+			// NCConfTree.g:218:7: '//' (~ ( '\\n' | '\\r' ) )*
 			{
-			DebugLocation(173, 7);
+			DebugLocation(218, 7);
 			Match("//"); 
 
-			DebugLocation(173, 12);
-			// NCConfTree.g:173:12: (~ ( '\\n' | '\\r' ) )*
+			DebugLocation(218, 12);
+			// NCConfTree.g:218:12: (~ ( '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(7);
 			while (true)
 			{
@@ -782,7 +2280,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(173, 12);
+					DebugLocation(218, 12);
 					input.Consume();
 
 
@@ -799,7 +2297,7 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(7); }
 
-			DebugLocation(173, 30);
+			DebugLocation(218, 30);
 			 _channel = Hidden; 
 
 			}
@@ -809,8 +2307,8 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("LINE_COMMENT", 7);
-			LeaveRule("LINE_COMMENT", 7);
+			TraceOut("LINE_COMMENT", 49);
+			LeaveRule("LINE_COMMENT", 49);
 			LeaveRule_LINE_COMMENT();
 		}
 	}
@@ -818,653 +2316,458 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 
 	public override void mTokens()
 	{
-		// NCConfTree.g:1:8: ( DEFAULTTYPE | BOOL | VAR | INT | WS | COMMENT | LINE_COMMENT )
-		int alt8=7;
+		// NCConfTree.g:1:8: ( T__31 | T__32 | T__33 | T__34 | T__35 | T__36 | T__37 | T__38 | T__39 | T__40 | T__41 | T__42 | T__43 | T__44 | T__45 | T__46 | T__47 | T__48 | T__49 | T__50 | T__51 | T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__73 | T__72 | DEFAULTTYPE | BOOL | VAR | INT | WS | COMMENT | LINE_COMMENT )
+		int alt8=49;
 		try { DebugEnterDecision(8, false);
-		switch (input.LA(1))
+		try
 		{
-		case 'v':
-			{
-			int LA8_2 = input.LA(2);
-
-			if ((LA8_2=='o'))
-			{
-				int LA8_3 = input.LA(3);
-
-				if ((LA8_3=='i'))
-				{
-					int LA8_4 = input.LA(4);
-
-					if ((LA8_4=='d'))
-					{
-						int LA8_5 = input.LA(5);
-
-						if (((LA8_5>='0' && LA8_5<='9')||(LA8_5>='A' && LA8_5<='Z')||LA8_5=='_'||(LA8_5>='a' && LA8_5<='z')))
-						{
-							alt8 = 3;
-						}
-						else
-						{
-							alt8 = 1;
-						}
-					}
-					else
-					{
-						alt8 = 3;
-					}
-				}
-				else
-				{
-					alt8 = 3;
-				}
-			}
-			else
-			{
-				alt8 = 3;
-			}
-			}
-			break;
-		case 'u':
-			{
-			int LA8_2 = input.LA(2);
-
-			if ((LA8_2=='i'))
-			{
-				int LA8_3 = input.LA(3);
-
-				if ((LA8_3=='n'))
-				{
-					int LA8_4 = input.LA(4);
-
-					if ((LA8_4=='t'))
-					{
-						switch (input.LA(5))
-						{
-						case '8':
-							{
-							int LA8_6 = input.LA(6);
-
-							if ((LA8_6=='_'))
-							{
-								int LA8_7 = input.LA(7);
-
-								if ((LA8_7=='t'))
-								{
-									int LA8_8 = input.LA(8);
-
-									if (((LA8_8>='0' && LA8_8<='9')||(LA8_8>='A' && LA8_8<='Z')||LA8_8=='_'||(LA8_8>='a' && LA8_8<='z')))
-									{
-										alt8 = 3;
-									}
-									else
-									{
-										alt8 = 1;
-									}
-								}
-								else
-								{
-									alt8 = 3;
-								}
-							}
-							else
-							{
-								alt8 = 3;
-							}
-							}
-							break;
-						case '1':
-							{
-							int LA8_6 = input.LA(6);
-
-							if ((LA8_6=='6'))
-							{
-								int LA8_7 = input.LA(7);
-
-								if ((LA8_7=='_'))
-								{
-									int LA8_8 = input.LA(8);
-
-									if ((LA8_8=='t'))
-									{
-										int LA8_9 = input.LA(9);
-
-										if (((LA8_9>='0' && LA8_9<='9')||(LA8_9>='A' && LA8_9<='Z')||LA8_9=='_'||(LA8_9>='a' && LA8_9<='z')))
-										{
-											alt8 = 3;
-										}
-										else
-										{
-											alt8 = 1;
-										}
-									}
-									else
-									{
-										alt8 = 3;
-									}
-								}
-								else
-								{
-									alt8 = 3;
-								}
-							}
-							else
-							{
-								alt8 = 3;
-							}
-							}
-							break;
-						case '3':
-							{
-							int LA8_6 = input.LA(6);
-
-							if ((LA8_6=='2'))
-							{
-								int LA8_7 = input.LA(7);
-
-								if ((LA8_7=='_'))
-								{
-									int LA8_8 = input.LA(8);
-
-									if ((LA8_8=='t'))
-									{
-										int LA8_9 = input.LA(9);
-
-										if (((LA8_9>='0' && LA8_9<='9')||(LA8_9>='A' && LA8_9<='Z')||LA8_9=='_'||(LA8_9>='a' && LA8_9<='z')))
-										{
-											alt8 = 3;
-										}
-										else
-										{
-											alt8 = 1;
-										}
-									}
-									else
-									{
-										alt8 = 3;
-									}
-								}
-								else
-								{
-									alt8 = 3;
-								}
-							}
-							else
-							{
-								alt8 = 3;
-							}
-							}
-							break;
-						default:
-							alt8=3;
-							break;
-
-						}
-
-					}
-					else
-					{
-						alt8 = 3;
-					}
-				}
-				else
-				{
-					alt8 = 3;
-				}
-			}
-			else
-			{
-				alt8 = 3;
-			}
-			}
-			break;
-		case 'e':
-			{
-			int LA8_2 = input.LA(2);
-
-			if ((LA8_2=='r'))
-			{
-				int LA8_3 = input.LA(3);
-
-				if ((LA8_3=='r'))
-				{
-					int LA8_4 = input.LA(4);
-
-					if ((LA8_4=='o'))
-					{
-						int LA8_5 = input.LA(5);
-
-						if ((LA8_5=='r'))
-						{
-							int LA8_6 = input.LA(6);
-
-							if ((LA8_6=='_'))
-							{
-								int LA8_7 = input.LA(7);
-
-								if ((LA8_7=='t'))
-								{
-									int LA8_8 = input.LA(8);
-
-									if (((LA8_8>='0' && LA8_8<='9')||(LA8_8>='A' && LA8_8<='Z')||LA8_8=='_'||(LA8_8>='a' && LA8_8<='z')))
-									{
-										alt8 = 3;
-									}
-									else
-									{
-										alt8 = 1;
-									}
-								}
-								else
-								{
-									alt8 = 3;
-								}
-							}
-							else
-							{
-								alt8 = 3;
-							}
-						}
-						else
-						{
-							alt8 = 3;
-						}
-					}
-					else
-					{
-						alt8 = 3;
-					}
-				}
-				else
-				{
-					alt8 = 3;
-				}
-			}
-			else
-			{
-				alt8 = 3;
-			}
-			}
-			break;
-		case 'm':
-			{
-			int LA8_2 = input.LA(2);
-
-			if ((LA8_2=='e'))
-			{
-				int LA8_3 = input.LA(3);
-
-				if ((LA8_3=='s'))
-				{
-					int LA8_4 = input.LA(4);
-
-					if ((LA8_4=='s'))
-					{
-						int LA8_5 = input.LA(5);
-
-						if ((LA8_5=='a'))
-						{
-							int LA8_6 = input.LA(6);
-
-							if ((LA8_6=='g'))
-							{
-								int LA8_7 = input.LA(7);
-
-								if ((LA8_7=='e'))
-								{
-									int LA8_8 = input.LA(8);
-
-									if ((LA8_8=='_'))
-									{
-										int LA8_9 = input.LA(9);
-
-										if ((LA8_9=='t'))
-										{
-											int LA8_10 = input.LA(10);
-
-											if (((LA8_10>='0' && LA8_10<='9')||(LA8_10>='A' && LA8_10<='Z')||LA8_10=='_'||(LA8_10>='a' && LA8_10<='z')))
-											{
-												alt8 = 3;
-											}
-											else
-											{
-												alt8 = 1;
-											}
-										}
-										else
-										{
-											alt8 = 3;
-										}
-									}
-									else
-									{
-										alt8 = 3;
-									}
-								}
-								else
-								{
-									alt8 = 3;
-								}
-							}
-							else
-							{
-								alt8 = 3;
-							}
-						}
-						else
-						{
-							alt8 = 3;
-						}
-					}
-					else
-					{
-						alt8 = 3;
-					}
-				}
-				else
-				{
-					alt8 = 3;
-				}
-			}
-			else
-			{
-				alt8 = 3;
-			}
-			}
-			break;
-		case 'b':
-			{
-			int LA8_2 = input.LA(2);
-
-			if ((LA8_2=='o'))
-			{
-				int LA8_3 = input.LA(3);
-
-				if ((LA8_3=='o'))
-				{
-					int LA8_4 = input.LA(4);
-
-					if ((LA8_4=='l'))
-					{
-						int LA8_5 = input.LA(5);
-
-						if (((LA8_5>='0' && LA8_5<='9')||(LA8_5>='A' && LA8_5<='Z')||LA8_5=='_'||(LA8_5>='a' && LA8_5<='z')))
-						{
-							alt8 = 3;
-						}
-						else
-						{
-							alt8 = 1;
-						}
-					}
-					else
-					{
-						alt8 = 3;
-					}
-				}
-				else
-				{
-					alt8 = 3;
-				}
-			}
-			else
-			{
-				alt8 = 3;
-			}
-			}
-			break;
-		case 't':
-			{
-			int LA8_2 = input.LA(2);
-
-			if ((LA8_2=='r'))
-			{
-				int LA8_3 = input.LA(3);
-
-				if ((LA8_3=='u'))
-				{
-					int LA8_4 = input.LA(4);
-
-					if ((LA8_4=='e'))
-					{
-						int LA8_5 = input.LA(5);
-
-						if (((LA8_5>='0' && LA8_5<='9')||(LA8_5>='A' && LA8_5<='Z')||LA8_5=='_'||(LA8_5>='a' && LA8_5<='z')))
-						{
-							alt8 = 3;
-						}
-						else
-						{
-							alt8 = 2;
-						}
-					}
-					else
-					{
-						alt8 = 3;
-					}
-				}
-				else
-				{
-					alt8 = 3;
-				}
-			}
-			else
-			{
-				alt8 = 3;
-			}
-			}
-			break;
-		case 'f':
-			{
-			int LA8_2 = input.LA(2);
-
-			if ((LA8_2=='a'))
-			{
-				int LA8_3 = input.LA(3);
-
-				if ((LA8_3=='l'))
-				{
-					int LA8_4 = input.LA(4);
-
-					if ((LA8_4=='s'))
-					{
-						int LA8_5 = input.LA(5);
-
-						if ((LA8_5=='e'))
-						{
-							int LA8_6 = input.LA(6);
-
-							if (((LA8_6>='0' && LA8_6<='9')||(LA8_6>='A' && LA8_6<='Z')||LA8_6=='_'||(LA8_6>='a' && LA8_6<='z')))
-							{
-								alt8 = 3;
-							}
-							else
-							{
-								alt8 = 2;
-							}
-						}
-						else
-						{
-							alt8 = 3;
-						}
-					}
-					else
-					{
-						alt8 = 3;
-					}
-				}
-				else
-				{
-					alt8 = 3;
-				}
-			}
-			else
-			{
-				alt8 = 3;
-			}
-			}
-			break;
-		case 'A':
-		case 'B':
-		case 'C':
-		case 'D':
-		case 'E':
-		case 'F':
-		case 'G':
-		case 'H':
-		case 'I':
-		case 'J':
-		case 'K':
-		case 'L':
-		case 'M':
-		case 'N':
-		case 'O':
-		case 'P':
-		case 'Q':
-		case 'R':
-		case 'S':
-		case 'T':
-		case 'U':
-		case 'V':
-		case 'W':
-		case 'X':
-		case 'Y':
-		case 'Z':
-		case '_':
-		case 'a':
-		case 'c':
-		case 'd':
-		case 'g':
-		case 'h':
-		case 'i':
-		case 'j':
-		case 'k':
-		case 'l':
-		case 'n':
-		case 'o':
-		case 'p':
-		case 'q':
-		case 'r':
-		case 's':
-		case 'w':
-		case 'x':
-		case 'y':
-		case 'z':
-			{
-			alt8 = 3;
-			}
-			break;
-		case '0':
-		case '1':
-		case '2':
-		case '3':
-		case '4':
-		case '5':
-		case '6':
-		case '7':
-		case '8':
-		case '9':
-			{
-			alt8 = 4;
-			}
-			break;
-		case '\t':
-		case '\n':
-		case '\r':
-		case ' ':
-			{
-			alt8 = 5;
-			}
-			break;
-		case '/':
-			{
-			int LA8_2 = input.LA(2);
-
-			if ((LA8_2=='*'))
-			{
-				alt8 = 6;
-			}
-			else if ((LA8_2=='/'))
-			{
-				alt8 = 7;
-			}
-			else
-			{
-				NoViableAltException nvae = new NoViableAltException("", 8, 11, input, 2);
-				DebugRecognitionException(nvae);
-				throw nvae;
-			}
-			}
-			break;
-		default:
-			{
-				NoViableAltException nvae = new NoViableAltException("", 8, 0, input, 1);
-				DebugRecognitionException(nvae);
-				throw nvae;
-			}
+			alt8 = dfa8.Predict(input);
 		}
-
+		catch (NoViableAltException nvae)
+		{
+			DebugRecognitionException(nvae);
+			throw;
+		}
 		} finally { DebugExitDecision(8); }
 		switch (alt8)
 		{
 		case 1:
 			DebugEnterAlt(1);
-			// NCConfTree.g:1:10: DEFAULTTYPE
+			// NCConfTree.g:1:10: T__31
 			{
 			DebugLocation(1, 10);
-			mDEFAULTTYPE(); 
+			mT__31(); 
 
 			}
 			break;
 		case 2:
 			DebugEnterAlt(2);
-			// NCConfTree.g:1:22: BOOL
+			// NCConfTree.g:1:16: T__32
 			{
-			DebugLocation(1, 22);
-			mBOOL(); 
+			DebugLocation(1, 16);
+			mT__32(); 
 
 			}
 			break;
 		case 3:
 			DebugEnterAlt(3);
-			// NCConfTree.g:1:27: VAR
+			// NCConfTree.g:1:22: T__33
 			{
-			DebugLocation(1, 27);
-			mVAR(); 
+			DebugLocation(1, 22);
+			mT__33(); 
 
 			}
 			break;
 		case 4:
 			DebugEnterAlt(4);
-			// NCConfTree.g:1:31: INT
+			// NCConfTree.g:1:28: T__34
 			{
-			DebugLocation(1, 31);
-			mINT(); 
+			DebugLocation(1, 28);
+			mT__34(); 
 
 			}
 			break;
 		case 5:
 			DebugEnterAlt(5);
-			// NCConfTree.g:1:35: WS
+			// NCConfTree.g:1:34: T__35
 			{
-			DebugLocation(1, 35);
-			mWS(); 
+			DebugLocation(1, 34);
+			mT__35(); 
 
 			}
 			break;
 		case 6:
 			DebugEnterAlt(6);
-			// NCConfTree.g:1:38: COMMENT
+			// NCConfTree.g:1:40: T__36
 			{
-			DebugLocation(1, 38);
-			mCOMMENT(); 
+			DebugLocation(1, 40);
+			mT__36(); 
 
 			}
 			break;
 		case 7:
 			DebugEnterAlt(7);
-			// NCConfTree.g:1:46: LINE_COMMENT
+			// NCConfTree.g:1:46: T__37
 			{
 			DebugLocation(1, 46);
+			mT__37(); 
+
+			}
+			break;
+		case 8:
+			DebugEnterAlt(8);
+			// NCConfTree.g:1:52: T__38
+			{
+			DebugLocation(1, 52);
+			mT__38(); 
+
+			}
+			break;
+		case 9:
+			DebugEnterAlt(9);
+			// NCConfTree.g:1:58: T__39
+			{
+			DebugLocation(1, 58);
+			mT__39(); 
+
+			}
+			break;
+		case 10:
+			DebugEnterAlt(10);
+			// NCConfTree.g:1:64: T__40
+			{
+			DebugLocation(1, 64);
+			mT__40(); 
+
+			}
+			break;
+		case 11:
+			DebugEnterAlt(11);
+			// NCConfTree.g:1:70: T__41
+			{
+			DebugLocation(1, 70);
+			mT__41(); 
+
+			}
+			break;
+		case 12:
+			DebugEnterAlt(12);
+			// NCConfTree.g:1:76: T__42
+			{
+			DebugLocation(1, 76);
+			mT__42(); 
+
+			}
+			break;
+		case 13:
+			DebugEnterAlt(13);
+			// NCConfTree.g:1:82: T__43
+			{
+			DebugLocation(1, 82);
+			mT__43(); 
+
+			}
+			break;
+		case 14:
+			DebugEnterAlt(14);
+			// NCConfTree.g:1:88: T__44
+			{
+			DebugLocation(1, 88);
+			mT__44(); 
+
+			}
+			break;
+		case 15:
+			DebugEnterAlt(15);
+			// NCConfTree.g:1:94: T__45
+			{
+			DebugLocation(1, 94);
+			mT__45(); 
+
+			}
+			break;
+		case 16:
+			DebugEnterAlt(16);
+			// NCConfTree.g:1:100: T__46
+			{
+			DebugLocation(1, 100);
+			mT__46(); 
+
+			}
+			break;
+		case 17:
+			DebugEnterAlt(17);
+			// NCConfTree.g:1:106: T__47
+			{
+			DebugLocation(1, 106);
+			mT__47(); 
+
+			}
+			break;
+		case 18:
+			DebugEnterAlt(18);
+			// NCConfTree.g:1:112: T__48
+			{
+			DebugLocation(1, 112);
+			mT__48(); 
+
+			}
+			break;
+		case 19:
+			DebugEnterAlt(19);
+			// NCConfTree.g:1:118: T__49
+			{
+			DebugLocation(1, 118);
+			mT__49(); 
+
+			}
+			break;
+		case 20:
+			DebugEnterAlt(20);
+			// NCConfTree.g:1:124: T__50
+			{
+			DebugLocation(1, 124);
+			mT__50(); 
+
+			}
+			break;
+		case 21:
+			DebugEnterAlt(21);
+			// NCConfTree.g:1:130: T__51
+			{
+			DebugLocation(1, 130);
+			mT__51(); 
+
+			}
+			break;
+		case 22:
+			DebugEnterAlt(22);
+			// NCConfTree.g:1:136: T__52
+			{
+			DebugLocation(1, 136);
+			mT__52(); 
+
+			}
+			break;
+		case 23:
+			DebugEnterAlt(23);
+			// NCConfTree.g:1:142: T__53
+			{
+			DebugLocation(1, 142);
+			mT__53(); 
+
+			}
+			break;
+		case 24:
+			DebugEnterAlt(24);
+			// NCConfTree.g:1:148: T__54
+			{
+			DebugLocation(1, 148);
+			mT__54(); 
+
+			}
+			break;
+		case 25:
+			DebugEnterAlt(25);
+			// NCConfTree.g:1:154: T__55
+			{
+			DebugLocation(1, 154);
+			mT__55(); 
+
+			}
+			break;
+		case 26:
+			DebugEnterAlt(26);
+			// NCConfTree.g:1:160: T__56
+			{
+			DebugLocation(1, 160);
+			mT__56(); 
+
+			}
+			break;
+		case 27:
+			DebugEnterAlt(27);
+			// NCConfTree.g:1:166: T__57
+			{
+			DebugLocation(1, 166);
+			mT__57(); 
+
+			}
+			break;
+		case 28:
+			DebugEnterAlt(28);
+			// NCConfTree.g:1:172: T__58
+			{
+			DebugLocation(1, 172);
+			mT__58(); 
+
+			}
+			break;
+		case 29:
+			DebugEnterAlt(29);
+			// NCConfTree.g:1:178: T__59
+			{
+			DebugLocation(1, 178);
+			mT__59(); 
+
+			}
+			break;
+		case 30:
+			DebugEnterAlt(30);
+			// NCConfTree.g:1:184: T__60
+			{
+			DebugLocation(1, 184);
+			mT__60(); 
+
+			}
+			break;
+		case 31:
+			DebugEnterAlt(31);
+			// NCConfTree.g:1:190: T__61
+			{
+			DebugLocation(1, 190);
+			mT__61(); 
+
+			}
+			break;
+		case 32:
+			DebugEnterAlt(32);
+			// NCConfTree.g:1:196: T__62
+			{
+			DebugLocation(1, 196);
+			mT__62(); 
+
+			}
+			break;
+		case 33:
+			DebugEnterAlt(33);
+			// NCConfTree.g:1:202: T__64
+			{
+			DebugLocation(1, 202);
+			mT__64(); 
+
+			}
+			break;
+		case 34:
+			DebugEnterAlt(34);
+			// NCConfTree.g:1:208: T__65
+			{
+			DebugLocation(1, 208);
+			mT__65(); 
+
+			}
+			break;
+		case 35:
+			DebugEnterAlt(35);
+			// NCConfTree.g:1:214: T__66
+			{
+			DebugLocation(1, 214);
+			mT__66(); 
+
+			}
+			break;
+		case 36:
+			DebugEnterAlt(36);
+			// NCConfTree.g:1:220: T__67
+			{
+			DebugLocation(1, 220);
+			mT__67(); 
+
+			}
+			break;
+		case 37:
+			DebugEnterAlt(37);
+			// NCConfTree.g:1:226: T__68
+			{
+			DebugLocation(1, 226);
+			mT__68(); 
+
+			}
+			break;
+		case 38:
+			DebugEnterAlt(38);
+			// NCConfTree.g:1:232: T__69
+			{
+			DebugLocation(1, 232);
+			mT__69(); 
+
+			}
+			break;
+		case 39:
+			DebugEnterAlt(39);
+			// NCConfTree.g:1:238: T__70
+			{
+			DebugLocation(1, 238);
+			mT__70(); 
+
+			}
+			break;
+		case 40:
+			DebugEnterAlt(40);
+			// NCConfTree.g:1:244: T__71
+			{
+			DebugLocation(1, 244);
+			mT__71(); 
+
+			}
+			break;
+		case 41:
+			DebugEnterAlt(41);
+			// NCConfTree.g:1:250: T__73
+			{
+			DebugLocation(1, 250);
+			mT__73(); 
+
+			}
+			break;
+		case 42:
+			DebugEnterAlt(42);
+			// NCConfTree.g:1:256: T__72
+			{
+			DebugLocation(1, 256);
+			mT__72(); 
+
+			}
+			break;
+		case 43:
+			DebugEnterAlt(43);
+			// NCConfTree.g:1:262: DEFAULTTYPE
+			{
+			DebugLocation(1, 262);
+			mDEFAULTTYPE(); 
+
+			}
+			break;
+		case 44:
+			DebugEnterAlt(44);
+			// NCConfTree.g:1:274: BOOL
+			{
+			DebugLocation(1, 274);
+			mBOOL(); 
+
+			}
+			break;
+		case 45:
+			DebugEnterAlt(45);
+			// NCConfTree.g:1:279: VAR
+			{
+			DebugLocation(1, 279);
+			mVAR(); 
+
+			}
+			break;
+		case 46:
+			DebugEnterAlt(46);
+			// NCConfTree.g:1:283: INT
+			{
+			DebugLocation(1, 283);
+			mINT(); 
+
+			}
+			break;
+		case 47:
+			DebugEnterAlt(47);
+			// NCConfTree.g:1:287: WS
+			{
+			DebugLocation(1, 287);
+			mWS(); 
+
+			}
+			break;
+		case 48:
+			DebugEnterAlt(48);
+			// NCConfTree.g:1:290: COMMENT
+			{
+			DebugLocation(1, 290);
+			mCOMMENT(); 
+
+			}
+			break;
+		case 49:
+			DebugEnterAlt(49);
+			// NCConfTree.g:1:298: LINE_COMMENT
+			{
+			DebugLocation(1, 298);
 			mLINE_COMMENT(); 
 
 			}
@@ -1476,11 +2779,345 @@ public partial class NCConfTreeLexer : Antlr.Runtime.Lexer
 
 
 	#region DFA
+	DFA8 dfa8;
 
 	protected override void InitDFAs()
 	{
 		base.InitDFAs();
+		dfa8 = new DFA8(this);
 	}
+
+	private class DFA8 : DFA
+	{
+		private const string DFA8_eotS =
+			"\x1\xFFFF\x1\x24\x4\xFFFF\x2\x24\x1\xFFFF\x1\x24\x1\x30\x1\xFFFF\x1\x24"+
+			"\x1\xFFFF\x2\x24\xB\xFFFF\x3\x24\x1\xFFFF\x5\x24\x3\xFFFF\x5\x24\x1\x4B"+
+			"\x4\xFFFF\x1\x4F\x3\x24\x2\xFFFF\x5\x24\x3\xFFFF\xB\x24\x4\xFFFF\x1\x24"+
+			"\x1\xFFFF\x2\x24\x1\x67\x12\x24\x1\x7A\x1\x24\x1\xFFFF\x6\x24\x1\x84"+
+			"\x1\x24\x1\x84\x1\x86\x8\x24\x1\xFFFF\x9\x24\x1\xFFFF\x1\x24\x1\xFFFF"+
+			"\x1\x86\x6\x24\x1\x9F\x7\x24\x1\xA7\x6\x24\x1\xAE\x1\x24\x1\xFFFF\x1"+
+			"\x84\x4\x24\x1\xB4\x1\xB5\x1\xFFFF\x1\x84\x5\x24\x1\xFFFF\x1\xBB\x2\x84"+
+			"\x2\x24\x2\xFFFF\x4\x24\x1\xC2\x1\xFFFF\x2\x24\x1\x84\x1\x24\x1\xC6\x1"+
+			"\x24\x1\xFFFF\x3\x24\x1\xFFFF\x5\x24\x1\xD0\x1\x24\x1\xD2\x1\x24\x1\xFFFF"+
+			"\x1\x24\x1\xFFFF\x1\xD5\x1\xD6\x2\xFFFF";
+		private const string DFA8_eofS =
+			"\xD7\xFFFF";
+		private const string DFA8_minS =
+			"\x1\x9\x1\x6F\x4\xFFFF\x1\x6D\x1\x65\x1\xFFFF\x1\x72\x1\x2D\x1\xFFFF"+
+			"\x1\x73\x1\xFFFF\x1\x69\x1\x65\x5\xFFFF\x1\x3D\x5\xFFFF\x2\x65\x1\x71"+
+			"\x1\x2A\x1\x6F\x1\x65\x1\x6F\x1\x72\x1\x61\x3\xFFFF\x1\x6D\x1\x70\x1"+
+			"\x74\x1\x6E\x1\x6F\x1\x3E\x1\xFFFF\x1\x3E\x2\xFFFF\x1\x30\x1\x65\x1\x6E"+
+			"\x1\x77\x2\xFFFF\x1\x61\x1\x76\x1\x61\x1\x75\x1\x72\x3\xFFFF\x1\x69\x1"+
+			"\x73\x1\x6F\x1\x75\x1\x6C\x1\x66\x1\x70\x1\x6C\x2\x65\x1\x76\x4\xFFFF"+
+			"\x1\x65\x1\xFFFF\x1\x73\x1\x74\x1\x30\x1\x64\x1\x65\x1\x63\x1\x69\x1"+
+			"\x61\x1\x6F\x1\x64\x1\x73\x1\x6C\x1\x65\x1\x73\x1\x69\x1\x6F\x1\x65\x2"+
+			"\x72\x1\x69\x1\x72\x1\x30\x1\x31\x1\xFFFF\x1\x6C\x1\x72\x1\x68\x1\x6E"+
+			"\x1\x6C\x1\x72\x1\x30\x1\x61\x2\x30\x1\x65\x1\x67\x1\x6E\x1\x6D\x1\x66"+
+			"\x1\x69\x1\x64\x1\x74\x1\xFFFF\x1\x5F\x1\x36\x1\x32\x1\x6F\x1\x67\x2"+
+			"\x65\x1\x73\x1\x5F\x1\xFFFF\x1\x67\x1\xFFFF\x1\x30\x1\x75\x2\x65\x1\x61"+
+			"\x1\x63\x1\x65\x1\x30\x1\x74\x2\x5F\x1\x63\x1\x65\x2\x73\x1\x30\x1\x74"+
+			"\x1\x65\x1\x72\x2\x6E\x1\x63\x1\x30\x1\x73\x1\xFFFF\x1\x30\x2\x74\x1"+
+			"\x6B\x1\x6E\x2\x30\x1\xFFFF\x1\x30\x1\x5F\x1\x61\x2\x74\x1\x65\x1\xFFFF"+
+			"\x3\x30\x1\x66\x1\x63\x2\xFFFF\x2\x74\x1\x73\x1\x61\x1\x30\x1\xFFFF\x1"+
+			"\x72\x1\x65\x1\x30\x1\x69\x1\x30\x1\x74\x1\xFFFF\x1\x65\x1\x66\x1\x6F"+
+			"\x1\xFFFF\x1\x69\x1\x65\x1\x72\x1\x6E\x1\x6F\x1\x30\x1\x65\x1\x30\x1"+
+			"\x6E\x1\xFFFF\x1\x65\x1\xFFFF\x2\x30\x2\xFFFF";
+		private const string DFA8_maxS =
+			"\x1\x7D\x1\x6F\x4\xFFFF\x1\x6E\x1\x65\x1\xFFFF\x1\x72\x1\x54\x1\xFFFF"+
+			"\x1\x73\x1\xFFFF\x1\x73\x1\x65\x5\xFFFF\x1\x7C\x5\xFFFF\x1\x69\x1\x65"+
+			"\x1\x72\x1\x5C\x1\x6F\x1\x65\x1\x6F\x1\x72\x1\x61\x3\xFFFF\x1\x6E\x1"+
+			"\x70\x1\x74\x1\x6E\x1\x6F\x1\x3E\x1\xFFFF\x1\x44\x2\xFFFF\x1\x7A\x1\x65"+
+			"\x1\x6E\x1\x77\x2\xFFFF\x1\x61\x1\x76\x1\x66\x1\x75\x1\x72\x3\xFFFF\x1"+
+			"\x69\x1\x73\x1\x6F\x1\x75\x1\x6C\x1\x66\x1\x70\x1\x6C\x2\x65\x1\x76\x4"+
+			"\xFFFF\x1\x65\x1\xFFFF\x1\x73\x1\x74\x1\x7A\x1\x64\x1\x65\x1\x63\x1\x69"+
+			"\x1\x61\x1\x6F\x1\x64\x1\x73\x1\x6C\x1\x65\x1\x73\x1\x69\x1\x6F\x1\x65"+
+			"\x2\x72\x1\x69\x1\x72\x1\x7A\x1\x38\x1\xFFFF\x1\x6C\x1\x72\x1\x68\x1"+
+			"\x6E\x1\x6C\x1\x72\x1\x7A\x1\x61\x2\x7A\x1\x65\x1\x67\x1\x6E\x1\x6D\x1"+
+			"\x66\x1\x69\x1\x64\x1\x74\x1\xFFFF\x1\x5F\x1\x36\x1\x32\x1\x6F\x1\x67"+
+			"\x2\x65\x1\x73\x1\x5F\x1\xFFFF\x1\x67\x1\xFFFF\x1\x7A\x1\x75\x2\x65\x1"+
+			"\x61\x1\x63\x1\x65\x1\x7A\x1\x74\x2\x5F\x1\x63\x1\x65\x2\x73\x1\x7A\x1"+
+			"\x74\x1\x65\x1\x72\x2\x6E\x1\x63\x1\x7A\x1\x73\x1\xFFFF\x1\x7A\x2\x74"+
+			"\x1\x6B\x1\x6E\x2\x7A\x1\xFFFF\x1\x7A\x1\x5F\x1\x61\x2\x74\x1\x65\x1"+
+			"\xFFFF\x3\x7A\x1\x66\x1\x63\x2\xFFFF\x2\x74\x1\x73\x1\x61\x1\x7A\x1\xFFFF"+
+			"\x1\x72\x1\x65\x1\x7A\x1\x69\x1\x7A\x1\x74\x1\xFFFF\x1\x65\x1\x66\x1"+
+			"\x6F\x1\xFFFF\x1\x69\x1\x65\x1\x72\x1\x6E\x1\x6F\x1\x7A\x1\x65\x1\x7A"+
+			"\x1\x6E\x1\xFFFF\x1\x65\x1\xFFFF\x2\x7A\x2\xFFFF";
+		private const string DFA8_acceptS =
+			"\x2\xFFFF\x1\x2\x1\x3\x1\x4\x1\x5\x2\xFFFF\x1\x8\x2\xFFFF\x1\xC\x1\xFFFF"+
+			"\x1\xE\x2\xFFFF\x1\x12\x1\x13\x1\x15\x1\x16\x1\x17\x1\xFFFF\x1\x1A\x1"+
+			"\x1C\x1\x1D\x1\x1E\x1\x21\x9\xFFFF\x1\x2D\x1\x2E\x1\x2F\x6\xFFFF\x1\x1B"+
+			"\x1\xFFFF\x1\x29\x1\xB\x4\xFFFF\x1\x19\x1\x1F\x5\xFFFF\x1\x2A\x1\x30"+
+			"\x1\x31\xB\xFFFF\x1\x20\x1\x14\x1\x26\x1\x27\x1\xFFFF\x1\xD\x17\xFFFF"+
+			"\x1\x11\x12\xFFFF\x1\xF\x9\xFFFF\x1\x2B\x1\xFFFF\x1\x2C\x18\xFFFF\x1"+
+			"\x18\x7\xFFFF\x1\x28\x6\xFFFF\x1\x7\x5\xFFFF\x1\x24\x1\x25\x5\xFFFF\x1"+
+			"\x9\x6\xFFFF\x1\xA\x3\xFFFF\x1\x10\x9\xFFFF\x1\x22\x1\xFFFF\x1\x1\x2"+
+			"\xFFFF\x1\x6\x1\x23";
+		private const string DFA8_specialS =
+			"\xD7\xFFFF}>";
+		private static readonly string[] DFA8_transitionS =
+			{
+				"\x2\x26\x2\xFFFF\x1\x26\x12\xFFFF\x1\x26\x1\x17\x1\xFFFF\x1\x14\x2\xFFFF"+
+				"\x1\x19\x1\xFFFF\x1\x2\x1\x3\x1\x13\x1\xFFFF\x1\x8\x1\x11\x1\x10\x1"+
+				"\x1E\xA\x25\x1\xFFFF\x1\xD\x1\xA\x1\x12\x1\xB\x1\x18\x1\xFFFF\x1A\x24"+
+				"\x1\x16\x1\x1A\x2\xFFFF\x1\x24\x1\xFFFF\x1\xC\x1\x21\x1\x1\x1\x1B\x1"+
+				"\x1D\x1\x23\x1\x7\x1\x24\x1\x6\x3\x24\x1\x20\x1\xF\x1\x24\x1\x9\x1\x24"+
+				"\x1\x1C\x1\x24\x1\x22\x1\xE\x1\x1F\x4\x24\x1\x4\x1\x15\x1\x5",
+				"\x1\x27",
+				"",
+				"",
+				"",
+				"",
+				"\x1\x28\x1\x29",
+				"\x1\x2A",
+				"",
+				"\x1\x2B",
+				"\x1\x2C\x10\xFFFF\x1\x2D\x7\xFFFF\x1\x2E\xD\xFFFF\x1\x2F",
+				"",
+				"\x1\x31",
+				"",
+				"\x1\x33\x9\xFFFF\x1\x32",
+				"\x1\x34",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"\x1\x35\x3E\xFFFF\x1\x36",
+				"",
+				"",
+				"",
+				"",
+				"",
+				"\x1\x37\x3\xFFFF\x1\x38",
+				"\x1\x39",
+				"\x1\x3A\x1\x3B",
+				"\x1\x3D\x4\xFFFF\x1\x3E\x2C\xFFFF\x1\x3C",
+				"\x1\x3F",
+				"\x1\x40",
+				"\x1\x41",
+				"\x1\x42",
+				"\x1\x43",
+				"",
+				"",
+				"",
+				"\x1\x45\x1\x44",
+				"\x1\x46",
+				"\x1\x47",
+				"\x1\x48",
+				"\x1\x49",
+				"\x1\x4A",
+				"",
+				"\x1\x4C\x5\xFFFF\x1\x4D",
+				"",
+				"",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x12\x24\x1\x4E\x7"+
+				"\x24",
+				"\x1\x50",
+				"\x1\x51",
+				"\x1\x52",
+				"",
+				"",
+				"\x1\x53",
+				"\x1\x54",
+				"\x1\x55\x4\xFFFF\x1\x56",
+				"\x1\x57",
+				"\x1\x58",
+				"",
+				"",
+				"",
+				"\x1\x59",
+				"\x1\x5A",
+				"\x1\x5B",
+				"\x1\x5C",
+				"\x1\x5D",
+				"\x1\x5E",
+				"\x1\x5F",
+				"\x1\x60",
+				"\x1\x61",
+				"\x1\x62",
+				"\x1\x63",
+				"",
+				"",
+				"",
+				"",
+				"\x1\x64",
+				"",
+				"\x1\x65",
+				"\x1\x66",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x68",
+				"\x1\x69",
+				"\x1\x6A",
+				"\x1\x6B",
+				"\x1\x6C",
+				"\x1\x6D",
+				"\x1\x6E",
+				"\x1\x6F",
+				"\x1\x70",
+				"\x1\x71",
+				"\x1\x72",
+				"\x1\x73",
+				"\x1\x74",
+				"\x1\x75",
+				"\x1\x76",
+				"\x1\x77",
+				"\x1\x78",
+				"\x1\x79",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x7C\x1\xFFFF\x1\x7D\x4\xFFFF\x1\x7B",
+				"",
+				"\x1\x7E",
+				"\x1\x7F",
+				"\x1\x80",
+				"\x1\x81",
+				"\x1\x82",
+				"\x1\x83",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x85",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x87",
+				"\x1\x88",
+				"\x1\x89",
+				"\x1\x8A",
+				"\x1\x8B",
+				"\x1\x8C",
+				"\x1\x8D",
+				"\x1\x8E",
+				"",
+				"\x1\x8F",
+				"\x1\x90",
+				"\x1\x91",
+				"\x1\x92",
+				"\x1\x93",
+				"\x1\x94",
+				"\x1\x95",
+				"\x1\x96",
+				"\x1\x97",
+				"",
+				"\x1\x98",
+				"",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\x99",
+				"\x1\x9A",
+				"\x1\x9B",
+				"\x1\x9C",
+				"\x1\x9D",
+				"\x1\x9E",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\xA0",
+				"\x1\xA1",
+				"\x1\xA2",
+				"\x1\xA3",
+				"\x1\xA4",
+				"\x1\xA5",
+				"\x1\xA6",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\xA8",
+				"\x1\xA9",
+				"\x1\xAA",
+				"\x1\xAB",
+				"\x1\xAC",
+				"\x1\xAD",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\xAF",
+				"",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\xB0",
+				"\x1\xB1",
+				"\x1\xB2",
+				"\x1\xB3",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\xB6",
+				"\x1\xB7",
+				"\x1\xB8",
+				"\x1\xB9",
+				"\x1\xBA",
+				"",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\xBC",
+				"\x1\xBD",
+				"",
+				"",
+				"\x1\xBE",
+				"\x1\xBF",
+				"\x1\xC0",
+				"\x1\xC1",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"",
+				"\x1\xC3",
+				"\x1\xC4",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\xC5",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\xC7",
+				"",
+				"\x1\xC8",
+				"\x1\xC9",
+				"\x1\xCA",
+				"",
+				"\x1\xCB",
+				"\x1\xCC",
+				"\x1\xCD",
+				"\x1\xCE",
+				"\x1\xCF",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\xD1",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\x1\xD3",
+				"",
+				"\x1\xD4",
+				"",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"\xA\x24\x7\xFFFF\x1A\x24\x4\xFFFF\x1\x24\x1\xFFFF\x1A\x24",
+				"",
+				""
+			};
+
+		private static readonly short[] DFA8_eot = DFA.UnpackEncodedString(DFA8_eotS);
+		private static readonly short[] DFA8_eof = DFA.UnpackEncodedString(DFA8_eofS);
+		private static readonly char[] DFA8_min = DFA.UnpackEncodedStringToUnsignedChars(DFA8_minS);
+		private static readonly char[] DFA8_max = DFA.UnpackEncodedStringToUnsignedChars(DFA8_maxS);
+		private static readonly short[] DFA8_accept = DFA.UnpackEncodedString(DFA8_acceptS);
+		private static readonly short[] DFA8_special = DFA.UnpackEncodedString(DFA8_specialS);
+		private static readonly short[][] DFA8_transition;
+
+		static DFA8()
+		{
+			int numStates = DFA8_transitionS.Length;
+			DFA8_transition = new short[numStates][];
+			for ( int i=0; i < numStates; i++ )
+			{
+				DFA8_transition[i] = DFA.UnpackEncodedString(DFA8_transitionS[i]);
+			}
+		}
+
+		public DFA8( BaseRecognizer recognizer )
+		{
+			this.recognizer = recognizer;
+			this.decisionNumber = 8;
+			this.eot = DFA8_eot;
+			this.eof = DFA8_eof;
+			this.min = DFA8_min;
+			this.max = DFA8_max;
+			this.accept = DFA8_accept;
+			this.special = DFA8_special;
+			this.transition = DFA8_transition;
+		}
+
+		public override string Description { get { return "1:1: Tokens : ( T__31 | T__32 | T__33 | T__34 | T__35 | T__36 | T__37 | T__38 | T__39 | T__40 | T__41 | T__42 | T__43 | T__44 | T__45 | T__46 | T__47 | T__48 | T__49 | T__50 | T__51 | T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__73 | T__72 | DEFAULTTYPE | BOOL | VAR | INT | WS | COMMENT | LINE_COMMENT );"; } }
+
+		public override void Error(NoViableAltException nvae)
+		{
+			DebugRecognitionException(nvae);
+		}
+	}
+
 
 	#endregion
 

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 NCConfTree.g 2026-12-13 13:01:20
+// $ANTLR 3.5.3 NCConfTree.g 2026-12-13 13:02:50
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -168,7 +168,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_modelExpr();
 	partial void LeaveRule_modelExpr();
 	// $ANTLR start "modelExpr"
-	// NCConfTree.g:55:8: public modelExpr : expr ( assertionExpr )* EOF -> ^( MODEL_NODE expr ( assertionExpr )* ) ;
+	// NCConfTree.g:56:8: public modelExpr : expr ( assertionExpr )* EOF -> ^( MODEL_NODE expr ( assertionExpr )* ) ;
 	[GrammarRule("modelExpr")]
 	public AstParserRuleReturnScope<CommonTree, IToken> modelExpr()
 	{
@@ -189,21 +189,21 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_assertionExpr=new RewriteRuleSubtreeStream(adaptor,"rule assertionExpr");
 		RewriteRuleSubtreeStream stream_expr=new RewriteRuleSubtreeStream(adaptor,"rule expr");
 		try { DebugEnterRule(GrammarFileName, "modelExpr");
-		DebugLocation(55, 4);
+		DebugLocation(56, 4);
 		try
 		{
-			// NCConfTree.g:56:5: ( expr ( assertionExpr )* EOF -> ^( MODEL_NODE expr ( assertionExpr )* ) )
+			// NCConfTree.g:57:5: ( expr ( assertionExpr )* EOF -> ^( MODEL_NODE expr ( assertionExpr )* ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:56:7: expr ( assertionExpr )* EOF
+			// NCConfTree.g:57:7: expr ( assertionExpr )* EOF
 			{
-			DebugLocation(56, 7);
-			PushFollow(Follow._expr_in_modelExpr108);
+			DebugLocation(57, 7);
+			PushFollow(Follow._expr_in_modelExpr109);
 			expr1=expr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_expr.Add(expr1.Tree);
-			DebugLocation(56, 12);
-			// NCConfTree.g:56:12: ( assertionExpr )*
+			DebugLocation(57, 12);
+			// NCConfTree.g:57:12: ( assertionExpr )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -222,10 +222,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:56:12: assertionExpr
+					// NCConfTree.g:57:12: assertionExpr
 					{
-					DebugLocation(56, 12);
-					PushFollow(Follow._assertionExpr_in_modelExpr110);
+					DebugLocation(57, 12);
+					PushFollow(Follow._assertionExpr_in_modelExpr111);
 					assertionExpr2=assertionExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -244,8 +244,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(1); }
 
-			DebugLocation(56, 27);
-			EOF3=(IToken)Match(input,EOF,Follow._EOF_in_modelExpr113); if (state.failed) return retval; 
+			DebugLocation(57, 27);
+			EOF3=(IToken)Match(input,EOF,Follow._EOF_in_modelExpr114); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_EOF.Add(EOF3);
 
 
@@ -263,22 +263,22 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 56:31: -> ^( MODEL_NODE expr ( assertionExpr )* )
+			// 57:31: -> ^( MODEL_NODE expr ( assertionExpr )* )
 			{
-				DebugLocation(56, 34);
-				// NCConfTree.g:56:34: ^( MODEL_NODE expr ( assertionExpr )* )
+				DebugLocation(57, 34);
+				// NCConfTree.g:57:34: ^( MODEL_NODE expr ( assertionExpr )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(56, 36);
+				DebugLocation(57, 36);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(MODEL_NODE, "MODEL_NODE"), root_1);
 
-				DebugLocation(56, 47);
+				DebugLocation(57, 47);
 				adaptor.AddChild(root_1, stream_expr.NextTree());
-				DebugLocation(56, 52);
-				// NCConfTree.g:56:52: ( assertionExpr )*
+				DebugLocation(57, 52);
+				// NCConfTree.g:57:52: ( assertionExpr )*
 				while ( stream_assertionExpr.HasNext )
 				{
-					DebugLocation(56, 52);
+					DebugLocation(57, 52);
 					adaptor.AddChild(root_1, stream_assertionExpr.NextTree());
 
 				}
@@ -314,7 +314,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("modelExpr", 1);
 			LeaveRule_modelExpr();
 		}
-		DebugLocation(57, 4);
+		DebugLocation(58, 4);
 		} finally { DebugExitRule(GrammarFileName, "modelExpr"); }
 		return retval;
 
@@ -324,7 +324,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_expr();
 	partial void LeaveRule_expr();
 	// $ANTLR start "expr"
-	// NCConfTree.g:59:1: expr : ( 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* ) | 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* ) );
+	// NCConfTree.g:60:1: expr : ( 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* ) | 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* ) );
 	[GrammarRule("expr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> expr()
 	{
@@ -392,10 +392,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_confExpr=new RewriteRuleSubtreeStream(adaptor,"rule confExpr");
 		RewriteRuleSubtreeStream stream_interfaceExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceExpr");
 		try { DebugEnterRule(GrammarFileName, "expr");
-		DebugLocation(59, 4);
+		DebugLocation(60, 4);
 		try
 		{
-			// NCConfTree.g:60:5: ( 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* ) | 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* ) )
+			// NCConfTree.g:61:5: ( 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* ) | 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}' -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* ) )
 			int alt8=2;
 			try { DebugEnterDecision(8, false);
 			int LA8_1 = input.LA(1);
@@ -420,18 +420,18 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:60:7: 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}'
+				// NCConfTree.g:61:7: 'configuration' VAR ( '(' ')' )? '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}'
 				{
-				DebugLocation(60, 7);
-				string_literal4=(IToken)Match(input,31,Follow._31_in_expr141); if (state.failed) return retval; 
+				DebugLocation(61, 7);
+				string_literal4=(IToken)Match(input,31,Follow._31_in_expr142); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_31.Add(string_literal4);
 
-				DebugLocation(60, 23);
-				VAR5=(IToken)Match(input,VAR,Follow._VAR_in_expr143); if (state.failed) return retval; 
+				DebugLocation(61, 23);
+				VAR5=(IToken)Match(input,VAR,Follow._VAR_in_expr144); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(VAR5);
 
-				DebugLocation(60, 27);
-				// NCConfTree.g:60:27: ( '(' ')' )?
+				DebugLocation(61, 27);
+				// NCConfTree.g:61:27: ( '(' ')' )?
 				int alt2=2;
 				try { DebugEnterSubRule(2);
 				try { DebugEnterDecision(2, false);
@@ -446,14 +446,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:60:29: '(' ')'
+					// NCConfTree.g:61:29: '(' ')'
 					{
-					DebugLocation(60, 29);
-					char_literal6=(IToken)Match(input,32,Follow._32_in_expr147); if (state.failed) return retval; 
+					DebugLocation(61, 29);
+					char_literal6=(IToken)Match(input,32,Follow._32_in_expr148); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_32.Add(char_literal6);
 
-					DebugLocation(60, 33);
-					char_literal7=(IToken)Match(input,33,Follow._33_in_expr149); if (state.failed) return retval; 
+					DebugLocation(61, 33);
+					char_literal7=(IToken)Match(input,33,Follow._33_in_expr150); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_33.Add(char_literal7);
 
 
@@ -463,12 +463,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(2); }
 
-				DebugLocation(60, 40);
-				char_literal8=(IToken)Match(input,34,Follow._34_in_expr154); if (state.failed) return retval; 
+				DebugLocation(61, 40);
+				char_literal8=(IToken)Match(input,34,Follow._34_in_expr155); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal8);
 
-				DebugLocation(60, 44);
-				// NCConfTree.g:60:44: ( interfaceExpr )*
+				DebugLocation(61, 44);
+				// NCConfTree.g:61:44: ( interfaceExpr )*
 				try { DebugEnterSubRule(3);
 				while (true)
 				{
@@ -487,10 +487,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:60:44: interfaceExpr
+						// NCConfTree.g:61:44: interfaceExpr
 						{
-						DebugLocation(60, 44);
-						PushFollow(Follow._interfaceExpr_in_expr156);
+						DebugLocation(61, 44);
+						PushFollow(Follow._interfaceExpr_in_expr157);
 						interfaceExpr9=interfaceExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -509,20 +509,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(3); }
 
-				DebugLocation(60, 59);
-				char_literal10=(IToken)Match(input,35,Follow._35_in_expr159); if (state.failed) return retval; 
+				DebugLocation(61, 59);
+				char_literal10=(IToken)Match(input,35,Follow._35_in_expr160); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal10);
 
-				DebugLocation(60, 63);
-				string_literal11=(IToken)Match(input,36,Follow._36_in_expr161); if (state.failed) return retval; 
+				DebugLocation(61, 63);
+				string_literal11=(IToken)Match(input,36,Follow._36_in_expr162); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_36.Add(string_literal11);
 
-				DebugLocation(60, 80);
-				char_literal12=(IToken)Match(input,34,Follow._34_in_expr163); if (state.failed) return retval; 
+				DebugLocation(61, 80);
+				char_literal12=(IToken)Match(input,34,Follow._34_in_expr164); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal12);
 
-				DebugLocation(60, 84);
-				// NCConfTree.g:60:84: ( confExpr )*
+				DebugLocation(61, 84);
+				// NCConfTree.g:61:84: ( confExpr )*
 				try { DebugEnterSubRule(4);
 				while (true)
 				{
@@ -541,10 +541,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:60:84: confExpr
+						// NCConfTree.g:61:84: confExpr
 						{
-						DebugLocation(60, 84);
-						PushFollow(Follow._confExpr_in_expr165);
+						DebugLocation(61, 84);
+						PushFollow(Follow._confExpr_in_expr166);
 						confExpr13=confExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -563,8 +563,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(4); }
 
-				DebugLocation(60, 94);
-				char_literal14=(IToken)Match(input,35,Follow._35_in_expr168); if (state.failed) return retval; 
+				DebugLocation(61, 94);
+				char_literal14=(IToken)Match(input,35,Follow._35_in_expr169); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal14);
 
 
@@ -582,31 +582,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 61:7: -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* )
+				// 62:7: -> ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* )
 				{
-					DebugLocation(61, 10);
-					// NCConfTree.g:61:10: ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* )
+					DebugLocation(62, 10);
+					// NCConfTree.g:62:10: ^( CONFIG_NODE VAR ( interfaceExpr )* ( confExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(61, 12);
+					DebugLocation(62, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CONFIG_NODE, "CONFIG_NODE"), root_1);
 
-					DebugLocation(61, 24);
+					DebugLocation(62, 24);
 					adaptor.AddChild(root_1, stream_VAR.NextNode());
-					DebugLocation(61, 28);
-					// NCConfTree.g:61:28: ( interfaceExpr )*
+					DebugLocation(62, 28);
+					// NCConfTree.g:62:28: ( interfaceExpr )*
 					while ( stream_interfaceExpr.HasNext )
 					{
-						DebugLocation(61, 28);
+						DebugLocation(62, 28);
 						adaptor.AddChild(root_1, stream_interfaceExpr.NextTree());
 
 					}
 					stream_interfaceExpr.Reset();
-					DebugLocation(61, 43);
-					// NCConfTree.g:61:43: ( confExpr )*
+					DebugLocation(62, 43);
+					// NCConfTree.g:62:43: ( confExpr )*
 					while ( stream_confExpr.HasNext )
 					{
-						DebugLocation(61, 43);
+						DebugLocation(62, 43);
 						adaptor.AddChild(root_1, stream_confExpr.NextTree());
 
 					}
@@ -625,26 +625,26 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:62:7: 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}'
+				// NCConfTree.g:63:7: 'generic' 'configuration' VAR '(' ( argumentListExpr )? ')' '{' ( interfaceExpr )* '}' 'implementation' '{' ( confExpr )* '}'
 				{
-				DebugLocation(62, 7);
-				string_literal15=(IToken)Match(input,37,Follow._37_in_expr196); if (state.failed) return retval; 
+				DebugLocation(63, 7);
+				string_literal15=(IToken)Match(input,37,Follow._37_in_expr197); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_37.Add(string_literal15);
 
-				DebugLocation(62, 17);
-				string_literal16=(IToken)Match(input,31,Follow._31_in_expr198); if (state.failed) return retval; 
+				DebugLocation(63, 17);
+				string_literal16=(IToken)Match(input,31,Follow._31_in_expr199); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_31.Add(string_literal16);
 
-				DebugLocation(62, 33);
-				VAR17=(IToken)Match(input,VAR,Follow._VAR_in_expr200); if (state.failed) return retval; 
+				DebugLocation(63, 33);
+				VAR17=(IToken)Match(input,VAR,Follow._VAR_in_expr201); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(VAR17);
 
-				DebugLocation(62, 37);
-				char_literal18=(IToken)Match(input,32,Follow._32_in_expr202); if (state.failed) return retval; 
+				DebugLocation(63, 37);
+				char_literal18=(IToken)Match(input,32,Follow._32_in_expr203); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_32.Add(char_literal18);
 
-				DebugLocation(62, 41);
-				// NCConfTree.g:62:41: ( argumentListExpr )?
+				DebugLocation(63, 41);
+				// NCConfTree.g:63:41: ( argumentListExpr )?
 				int alt5=2;
 				try { DebugEnterSubRule(5);
 				try { DebugEnterDecision(5, false);
@@ -659,10 +659,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:62:41: argumentListExpr
+					// NCConfTree.g:63:41: argumentListExpr
 					{
-					DebugLocation(62, 41);
-					PushFollow(Follow._argumentListExpr_in_expr204);
+					DebugLocation(63, 41);
+					PushFollow(Follow._argumentListExpr_in_expr205);
 					argumentListExpr19=argumentListExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -674,16 +674,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(5); }
 
-				DebugLocation(62, 59);
-				char_literal20=(IToken)Match(input,33,Follow._33_in_expr207); if (state.failed) return retval; 
+				DebugLocation(63, 59);
+				char_literal20=(IToken)Match(input,33,Follow._33_in_expr208); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_33.Add(char_literal20);
 
-				DebugLocation(62, 63);
-				char_literal21=(IToken)Match(input,34,Follow._34_in_expr209); if (state.failed) return retval; 
+				DebugLocation(63, 63);
+				char_literal21=(IToken)Match(input,34,Follow._34_in_expr210); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal21);
 
-				DebugLocation(62, 67);
-				// NCConfTree.g:62:67: ( interfaceExpr )*
+				DebugLocation(63, 67);
+				// NCConfTree.g:63:67: ( interfaceExpr )*
 				try { DebugEnterSubRule(6);
 				while (true)
 				{
@@ -702,10 +702,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:62:67: interfaceExpr
+						// NCConfTree.g:63:67: interfaceExpr
 						{
-						DebugLocation(62, 67);
-						PushFollow(Follow._interfaceExpr_in_expr211);
+						DebugLocation(63, 67);
+						PushFollow(Follow._interfaceExpr_in_expr212);
 						interfaceExpr22=interfaceExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -724,20 +724,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(6); }
 
-				DebugLocation(62, 82);
-				char_literal23=(IToken)Match(input,35,Follow._35_in_expr214); if (state.failed) return retval; 
+				DebugLocation(63, 82);
+				char_literal23=(IToken)Match(input,35,Follow._35_in_expr215); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal23);
 
-				DebugLocation(62, 86);
-				string_literal24=(IToken)Match(input,36,Follow._36_in_expr216); if (state.failed) return retval; 
+				DebugLocation(63, 86);
+				string_literal24=(IToken)Match(input,36,Follow._36_in_expr217); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_36.Add(string_literal24);
 
-				DebugLocation(62, 103);
-				char_literal25=(IToken)Match(input,34,Follow._34_in_expr218); if (state.failed) return retval; 
+				DebugLocation(63, 103);
+				char_literal25=(IToken)Match(input,34,Follow._34_in_expr219); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal25);
 
-				DebugLocation(62, 107);
-				// NCConfTree.g:62:107: ( confExpr )*
+				DebugLocation(63, 107);
+				// NCConfTree.g:63:107: ( confExpr )*
 				try { DebugEnterSubRule(7);
 				while (true)
 				{
@@ -756,10 +756,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:62:107: confExpr
+						// NCConfTree.g:63:107: confExpr
 						{
-						DebugLocation(62, 107);
-						PushFollow(Follow._confExpr_in_expr220);
+						DebugLocation(63, 107);
+						PushFollow(Follow._confExpr_in_expr221);
 						confExpr26=confExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -778,8 +778,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(7); }
 
-				DebugLocation(62, 117);
-				char_literal27=(IToken)Match(input,35,Follow._35_in_expr223); if (state.failed) return retval; 
+				DebugLocation(63, 117);
+				char_literal27=(IToken)Match(input,35,Follow._35_in_expr224); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal27);
 
 
@@ -797,40 +797,40 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 63:7: -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* )
+				// 64:7: -> ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* )
 				{
-					DebugLocation(63, 10);
-					// NCConfTree.g:63:10: ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* )
+					DebugLocation(64, 10);
+					// NCConfTree.g:64:10: ^( GENERIC_CONFIG_NODE VAR ( argumentListExpr )? ( interfaceExpr )* ( confExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(63, 12);
+					DebugLocation(64, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(GENERIC_CONFIG_NODE, "GENERIC_CONFIG_NODE"), root_1);
 
-					DebugLocation(63, 32);
+					DebugLocation(64, 32);
 					adaptor.AddChild(root_1, stream_VAR.NextNode());
-					DebugLocation(63, 36);
-					// NCConfTree.g:63:36: ( argumentListExpr )?
+					DebugLocation(64, 36);
+					// NCConfTree.g:64:36: ( argumentListExpr )?
 					if (stream_argumentListExpr.HasNext)
 					{
-						DebugLocation(63, 36);
+						DebugLocation(64, 36);
 						adaptor.AddChild(root_1, stream_argumentListExpr.NextTree());
 
 					}
 					stream_argumentListExpr.Reset();
-					DebugLocation(63, 54);
-					// NCConfTree.g:63:54: ( interfaceExpr )*
+					DebugLocation(64, 54);
+					// NCConfTree.g:64:54: ( interfaceExpr )*
 					while ( stream_interfaceExpr.HasNext )
 					{
-						DebugLocation(63, 54);
+						DebugLocation(64, 54);
 						adaptor.AddChild(root_1, stream_interfaceExpr.NextTree());
 
 					}
 					stream_interfaceExpr.Reset();
-					DebugLocation(63, 69);
-					// NCConfTree.g:63:69: ( confExpr )*
+					DebugLocation(64, 69);
+					// NCConfTree.g:64:69: ( confExpr )*
 					while ( stream_confExpr.HasNext )
 					{
-						DebugLocation(63, 69);
+						DebugLocation(64, 69);
 						adaptor.AddChild(root_1, stream_confExpr.NextTree());
 
 					}
@@ -868,7 +868,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("expr", 2);
 			LeaveRule_expr();
 		}
-		DebugLocation(64, 4);
+		DebugLocation(65, 4);
 		} finally { DebugExitRule(GrammarFileName, "expr"); }
 		return retval;
 
@@ -878,7 +878,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_argumentListExpr();
 	partial void LeaveRule_argumentListExpr();
 	// $ANTLR start "argumentListExpr"
-	// NCConfTree.g:66:1: argumentListExpr : argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) ;
+	// NCConfTree.g:67:1: argumentListExpr : argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) ;
 	[GrammarRule("argumentListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> argumentListExpr()
 	{
@@ -898,21 +898,21 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_38=new RewriteRuleITokenStream(adaptor,"token 38");
 		RewriteRuleSubtreeStream stream_argumentExpr=new RewriteRuleSubtreeStream(adaptor,"rule argumentExpr");
 		try { DebugEnterRule(GrammarFileName, "argumentListExpr");
-		DebugLocation(66, 4);
+		DebugLocation(67, 4);
 		try
 		{
-			// NCConfTree.g:67:5: ( argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) )
+			// NCConfTree.g:68:5: ( argumentExpr ( ',' argumentExpr )* -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:67:7: argumentExpr ( ',' argumentExpr )*
+			// NCConfTree.g:68:7: argumentExpr ( ',' argumentExpr )*
 			{
-			DebugLocation(67, 7);
-			PushFollow(Follow._argumentExpr_in_argumentListExpr263);
+			DebugLocation(68, 7);
+			PushFollow(Follow._argumentExpr_in_argumentListExpr264);
 			argumentExpr28=argumentExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_argumentExpr.Add(argumentExpr28.Tree);
-			DebugLocation(67, 20);
-			// NCConfTree.g:67:20: ( ',' argumentExpr )*
+			DebugLocation(68, 20);
+			// NCConfTree.g:68:20: ( ',' argumentExpr )*
 			try { DebugEnterSubRule(9);
 			while (true)
 			{
@@ -931,14 +931,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:67:22: ',' argumentExpr
+					// NCConfTree.g:68:22: ',' argumentExpr
 					{
-					DebugLocation(67, 22);
-					char_literal29=(IToken)Match(input,38,Follow._38_in_argumentListExpr267); if (state.failed) return retval; 
+					DebugLocation(68, 22);
+					char_literal29=(IToken)Match(input,38,Follow._38_in_argumentListExpr268); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_38.Add(char_literal29);
 
-					DebugLocation(67, 26);
-					PushFollow(Follow._argumentExpr_in_argumentListExpr269);
+					DebugLocation(68, 26);
+					PushFollow(Follow._argumentExpr_in_argumentListExpr270);
 					argumentExpr30=argumentExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -972,23 +972,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 67:42: -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
+			// 68:42: -> ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
 			{
-				DebugLocation(67, 45);
-				// NCConfTree.g:67:45: ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
+				DebugLocation(68, 45);
+				// NCConfTree.g:68:45: ^( ARGUMENT_LIST_NODE ( argumentExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(67, 47);
+				DebugLocation(68, 47);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ARGUMENT_LIST_NODE, "ARGUMENT_LIST_NODE"), root_1);
 
-				DebugLocation(67, 66);
+				DebugLocation(68, 66);
 				if (!(stream_argumentExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_argumentExpr.HasNext )
 				{
-					DebugLocation(67, 66);
+					DebugLocation(68, 66);
 					adaptor.AddChild(root_1, stream_argumentExpr.NextTree());
 
 				}
@@ -1024,7 +1024,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("argumentListExpr", 3);
 			LeaveRule_argumentListExpr();
 		}
-		DebugLocation(68, 4);
+		DebugLocation(69, 4);
 		} finally { DebugExitRule(GrammarFileName, "argumentListExpr"); }
 		return retval;
 
@@ -1034,7 +1034,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceExpr();
 	partial void LeaveRule_interfaceExpr();
 	// $ANTLR start "interfaceExpr"
-	// NCConfTree.g:70:1: interfaceExpr : ( ( 'provides' 'interface' )=> provideExpr | ( 'uses' 'interface' )=> usesExpr | provideListExpr | useListExpr );
+	// NCConfTree.g:71:1: interfaceExpr : ( ( 'provides' 'interface' )=> provideExpr | ( 'uses' 'interface' )=> usesExpr | provideListExpr | useListExpr );
 	[GrammarRule("interfaceExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceExpr()
 	{
@@ -1052,10 +1052,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		AstParserRuleReturnScope<CommonTree, IToken> useListExpr34 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		try { DebugEnterRule(GrammarFileName, "interfaceExpr");
-		DebugLocation(70, 4);
+		DebugLocation(71, 4);
 		try
 		{
-			// NCConfTree.g:71:5: ( ( 'provides' 'interface' )=> provideExpr | ( 'uses' 'interface' )=> usesExpr | provideListExpr | useListExpr )
+			// NCConfTree.g:72:5: ( ( 'provides' 'interface' )=> provideExpr | ( 'uses' 'interface' )=> usesExpr | provideListExpr | useListExpr )
 			int alt10=4;
 			try { DebugEnterDecision(10, false);
 			int LA10_1 = input.LA(1);
@@ -1112,12 +1112,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:71:7: ( 'provides' 'interface' )=> provideExpr
+				// NCConfTree.g:72:7: ( 'provides' 'interface' )=> provideExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(71, 37);
-				PushFollow(Follow._provideExpr_in_interfaceExpr308);
+				DebugLocation(72, 37);
+				PushFollow(Follow._provideExpr_in_interfaceExpr309);
 				provideExpr31=provideExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -1127,12 +1127,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:72:7: ( 'uses' 'interface' )=> usesExpr
+				// NCConfTree.g:73:7: ( 'uses' 'interface' )=> usesExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(72, 33);
-				PushFollow(Follow._usesExpr_in_interfaceExpr326);
+				DebugLocation(73, 33);
+				PushFollow(Follow._usesExpr_in_interfaceExpr327);
 				usesExpr32=usesExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -1142,12 +1142,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCConfTree.g:73:7: provideListExpr
+				// NCConfTree.g:74:7: provideListExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(73, 7);
-				PushFollow(Follow._provideListExpr_in_interfaceExpr334);
+				DebugLocation(74, 7);
+				PushFollow(Follow._provideListExpr_in_interfaceExpr335);
 				provideListExpr33=provideListExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -1157,12 +1157,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCConfTree.g:74:7: useListExpr
+				// NCConfTree.g:75:7: useListExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(74, 7);
-				PushFollow(Follow._useListExpr_in_interfaceExpr342);
+				DebugLocation(75, 7);
+				PushFollow(Follow._useListExpr_in_interfaceExpr343);
 				useListExpr34=useListExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -1191,7 +1191,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("interfaceExpr", 4);
 			LeaveRule_interfaceExpr();
 		}
-		DebugLocation(75, 4);
+		DebugLocation(76, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceExpr"); }
 		return retval;
 
@@ -1201,7 +1201,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_provideExpr();
 	partial void LeaveRule_provideExpr();
 	// $ANTLR start "provideExpr"
-	// NCConfTree.g:77:1: provideExpr : 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
+	// NCConfTree.g:78:1: provideExpr : 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
 	[GrammarRule("provideExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> provideExpr()
 	{
@@ -1244,27 +1244,27 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_43=new RewriteRuleITokenStream(adaptor,"token 43");
 		RewriteRuleSubtreeStream stream_interfaceArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceArgExpr");
 		try { DebugEnterRule(GrammarFileName, "provideExpr");
-		DebugLocation(77, 4);
+		DebugLocation(78, 4);
 		try
 		{
-			// NCConfTree.g:78:5: ( 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
+			// NCConfTree.g:79:5: ( 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:78:7: 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
+			// NCConfTree.g:79:7: 'provides' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
 			{
-			DebugLocation(78, 7);
-			string_literal35=(IToken)Match(input,39,Follow._39_in_provideExpr359); if (state.failed) return retval; 
+			DebugLocation(79, 7);
+			string_literal35=(IToken)Match(input,39,Follow._39_in_provideExpr360); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_39.Add(string_literal35);
 
-			DebugLocation(78, 18);
-			string_literal36=(IToken)Match(input,40,Follow._40_in_provideExpr361); if (state.failed) return retval; 
+			DebugLocation(79, 18);
+			string_literal36=(IToken)Match(input,40,Follow._40_in_provideExpr362); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_40.Add(string_literal36);
 
-			DebugLocation(78, 32);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr365); if (state.failed) return retval; 
+			DebugLocation(79, 32);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr366); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(78, 37);
-			// NCConfTree.g:78:37: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
+			DebugLocation(79, 37);
+			// NCConfTree.g:79:37: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
 			int alt12=2;
 			try { DebugEnterSubRule(12);
 			try { DebugEnterDecision(12, false);
@@ -1279,20 +1279,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:78:39: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
+				// NCConfTree.g:79:39: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
 				{
-				DebugLocation(78, 39);
-				char_literal37=(IToken)Match(input,41,Follow._41_in_provideExpr369); if (state.failed) return retval; 
+				DebugLocation(79, 39);
+				char_literal37=(IToken)Match(input,41,Follow._41_in_provideExpr370); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal37);
 
-				DebugLocation(78, 43);
-				PushFollow(Follow._interfaceArgExpr_in_provideExpr371);
+				DebugLocation(79, 43);
+				PushFollow(Follow._interfaceArgExpr_in_provideExpr372);
 				interfaceArgExpr38=interfaceArgExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interfaceArgExpr.Add(interfaceArgExpr38.Tree);
-				DebugLocation(78, 60);
-				// NCConfTree.g:78:60: ( ',' interfaceArgExpr )*
+				DebugLocation(79, 60);
+				// NCConfTree.g:79:60: ( ',' interfaceArgExpr )*
 				try { DebugEnterSubRule(11);
 				while (true)
 				{
@@ -1311,14 +1311,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:78:62: ',' interfaceArgExpr
+						// NCConfTree.g:79:62: ',' interfaceArgExpr
 						{
-						DebugLocation(78, 62);
-						char_literal39=(IToken)Match(input,38,Follow._38_in_provideExpr375); if (state.failed) return retval; 
+						DebugLocation(79, 62);
+						char_literal39=(IToken)Match(input,38,Follow._38_in_provideExpr376); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_38.Add(char_literal39);
 
-						DebugLocation(78, 66);
-						PushFollow(Follow._interfaceArgExpr_in_provideExpr377);
+						DebugLocation(79, 66);
+						PushFollow(Follow._interfaceArgExpr_in_provideExpr378);
 						interfaceArgExpr40=interfaceArgExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -1337,8 +1337,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(11); }
 
-				DebugLocation(78, 86);
-				char_literal41=(IToken)Match(input,42,Follow._42_in_provideExpr382); if (state.failed) return retval; 
+				DebugLocation(79, 86);
+				char_literal41=(IToken)Match(input,42,Follow._42_in_provideExpr383); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_42.Add(char_literal41);
 
 
@@ -1348,8 +1348,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(12); }
 
-			DebugLocation(78, 93);
-			// NCConfTree.g:78:93: ( 'as' v2= VAR )?
+			DebugLocation(79, 93);
+			// NCConfTree.g:79:93: ( 'as' v2= VAR )?
 			int alt13=2;
 			try { DebugEnterSubRule(13);
 			try { DebugEnterDecision(13, false);
@@ -1364,14 +1364,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:78:95: 'as' v2= VAR
+				// NCConfTree.g:79:95: 'as' v2= VAR
 				{
-				DebugLocation(78, 95);
-				string_literal42=(IToken)Match(input,43,Follow._43_in_provideExpr389); if (state.failed) return retval; 
+				DebugLocation(79, 95);
+				string_literal42=(IToken)Match(input,43,Follow._43_in_provideExpr390); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_43.Add(string_literal42);
 
-				DebugLocation(78, 102);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr393); if (state.failed) return retval; 
+				DebugLocation(79, 102);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_provideExpr394); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -1381,8 +1381,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(13); }
 
-			DebugLocation(78, 110);
-			char_literal43=(IToken)Match(input,44,Follow._44_in_provideExpr398); if (state.failed) return retval; 
+			DebugLocation(79, 110);
+			char_literal43=(IToken)Match(input,44,Follow._44_in_provideExpr399); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_44.Add(char_literal43);
 
 
@@ -1402,31 +1402,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 79:7: -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+			// 80:7: -> ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 			{
-				DebugLocation(79, 10);
-				// NCConfTree.g:79:10: ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+				DebugLocation(80, 10);
+				// NCConfTree.g:80:10: ^( PROVIDE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(79, 12);
+				DebugLocation(80, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PROVIDE_NODE, "PROVIDE_NODE"), root_1);
 
-				DebugLocation(79, 26);
+				DebugLocation(80, 26);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(79, 29);
-				// NCConfTree.g:79:29: ( interfaceArgExpr )*
+				DebugLocation(80, 29);
+				// NCConfTree.g:80:29: ( interfaceArgExpr )*
 				while ( stream_interfaceArgExpr.HasNext )
 				{
-					DebugLocation(79, 29);
+					DebugLocation(80, 29);
 					adaptor.AddChild(root_1, stream_interfaceArgExpr.NextTree());
 
 				}
 				stream_interfaceArgExpr.Reset();
-				DebugLocation(79, 48);
-				// NCConfTree.g:79:48: ( $v2)?
+				DebugLocation(80, 48);
+				// NCConfTree.g:80:48: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(79, 48);
+					DebugLocation(80, 48);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
@@ -1462,7 +1462,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("provideExpr", 5);
 			LeaveRule_provideExpr();
 		}
-		DebugLocation(80, 4);
+		DebugLocation(81, 4);
 		} finally { DebugExitRule(GrammarFileName, "provideExpr"); }
 		return retval;
 
@@ -1472,7 +1472,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_usesExpr();
 	partial void LeaveRule_usesExpr();
 	// $ANTLR start "usesExpr"
-	// NCConfTree.g:82:1: usesExpr : 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
+	// NCConfTree.g:83:1: usesExpr : 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
 	[GrammarRule("usesExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> usesExpr()
 	{
@@ -1515,27 +1515,27 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_43=new RewriteRuleITokenStream(adaptor,"token 43");
 		RewriteRuleSubtreeStream stream_interfaceArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceArgExpr");
 		try { DebugEnterRule(GrammarFileName, "usesExpr");
-		DebugLocation(82, 4);
+		DebugLocation(83, 4);
 		try
 		{
-			// NCConfTree.g:83:5: ( 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
+			// NCConfTree.g:84:5: ( 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:83:7: 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
+			// NCConfTree.g:84:7: 'uses' 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
 			{
-			DebugLocation(83, 7);
-			string_literal44=(IToken)Match(input,45,Follow._45_in_usesExpr437); if (state.failed) return retval; 
+			DebugLocation(84, 7);
+			string_literal44=(IToken)Match(input,45,Follow._45_in_usesExpr438); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_45.Add(string_literal44);
 
-			DebugLocation(83, 14);
-			string_literal45=(IToken)Match(input,40,Follow._40_in_usesExpr439); if (state.failed) return retval; 
+			DebugLocation(84, 14);
+			string_literal45=(IToken)Match(input,40,Follow._40_in_usesExpr440); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_40.Add(string_literal45);
 
-			DebugLocation(83, 28);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr443); if (state.failed) return retval; 
+			DebugLocation(84, 28);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr444); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(83, 33);
-			// NCConfTree.g:83:33: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
+			DebugLocation(84, 33);
+			// NCConfTree.g:84:33: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
 			int alt15=2;
 			try { DebugEnterSubRule(15);
 			try { DebugEnterDecision(15, false);
@@ -1550,20 +1550,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:83:35: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
+				// NCConfTree.g:84:35: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
 				{
-				DebugLocation(83, 35);
-				char_literal46=(IToken)Match(input,41,Follow._41_in_usesExpr447); if (state.failed) return retval; 
+				DebugLocation(84, 35);
+				char_literal46=(IToken)Match(input,41,Follow._41_in_usesExpr448); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal46);
 
-				DebugLocation(83, 39);
-				PushFollow(Follow._interfaceArgExpr_in_usesExpr449);
+				DebugLocation(84, 39);
+				PushFollow(Follow._interfaceArgExpr_in_usesExpr450);
 				interfaceArgExpr47=interfaceArgExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interfaceArgExpr.Add(interfaceArgExpr47.Tree);
-				DebugLocation(83, 56);
-				// NCConfTree.g:83:56: ( ',' interfaceArgExpr )*
+				DebugLocation(84, 56);
+				// NCConfTree.g:84:56: ( ',' interfaceArgExpr )*
 				try { DebugEnterSubRule(14);
 				while (true)
 				{
@@ -1582,14 +1582,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:83:58: ',' interfaceArgExpr
+						// NCConfTree.g:84:58: ',' interfaceArgExpr
 						{
-						DebugLocation(83, 58);
-						char_literal48=(IToken)Match(input,38,Follow._38_in_usesExpr453); if (state.failed) return retval; 
+						DebugLocation(84, 58);
+						char_literal48=(IToken)Match(input,38,Follow._38_in_usesExpr454); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_38.Add(char_literal48);
 
-						DebugLocation(83, 62);
-						PushFollow(Follow._interfaceArgExpr_in_usesExpr455);
+						DebugLocation(84, 62);
+						PushFollow(Follow._interfaceArgExpr_in_usesExpr456);
 						interfaceArgExpr49=interfaceArgExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -1608,8 +1608,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(14); }
 
-				DebugLocation(83, 82);
-				char_literal50=(IToken)Match(input,42,Follow._42_in_usesExpr460); if (state.failed) return retval; 
+				DebugLocation(84, 82);
+				char_literal50=(IToken)Match(input,42,Follow._42_in_usesExpr461); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_42.Add(char_literal50);
 
 
@@ -1619,8 +1619,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(15); }
 
-			DebugLocation(83, 89);
-			// NCConfTree.g:83:89: ( 'as' v2= VAR )?
+			DebugLocation(84, 89);
+			// NCConfTree.g:84:89: ( 'as' v2= VAR )?
 			int alt16=2;
 			try { DebugEnterSubRule(16);
 			try { DebugEnterDecision(16, false);
@@ -1635,14 +1635,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:83:91: 'as' v2= VAR
+				// NCConfTree.g:84:91: 'as' v2= VAR
 				{
-				DebugLocation(83, 91);
-				string_literal51=(IToken)Match(input,43,Follow._43_in_usesExpr467); if (state.failed) return retval; 
+				DebugLocation(84, 91);
+				string_literal51=(IToken)Match(input,43,Follow._43_in_usesExpr468); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_43.Add(string_literal51);
 
-				DebugLocation(83, 98);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr471); if (state.failed) return retval; 
+				DebugLocation(84, 98);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_usesExpr472); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -1652,8 +1652,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(16); }
 
-			DebugLocation(83, 106);
-			char_literal52=(IToken)Match(input,44,Follow._44_in_usesExpr476); if (state.failed) return retval; 
+			DebugLocation(84, 106);
+			char_literal52=(IToken)Match(input,44,Follow._44_in_usesExpr477); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_44.Add(char_literal52);
 
 
@@ -1673,31 +1673,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 84:7: -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+			// 85:7: -> ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 			{
-				DebugLocation(84, 10);
-				// NCConfTree.g:84:10: ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+				DebugLocation(85, 10);
+				// NCConfTree.g:85:10: ^( USES_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(84, 12);
+				DebugLocation(85, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(USES_NODE, "USES_NODE"), root_1);
 
-				DebugLocation(84, 23);
+				DebugLocation(85, 23);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(84, 26);
-				// NCConfTree.g:84:26: ( interfaceArgExpr )*
+				DebugLocation(85, 26);
+				// NCConfTree.g:85:26: ( interfaceArgExpr )*
 				while ( stream_interfaceArgExpr.HasNext )
 				{
-					DebugLocation(84, 26);
+					DebugLocation(85, 26);
 					adaptor.AddChild(root_1, stream_interfaceArgExpr.NextTree());
 
 				}
 				stream_interfaceArgExpr.Reset();
-				DebugLocation(84, 45);
-				// NCConfTree.g:84:45: ( $v2)?
+				DebugLocation(85, 45);
+				// NCConfTree.g:85:45: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(84, 45);
+					DebugLocation(85, 45);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
@@ -1733,7 +1733,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("usesExpr", 6);
 			LeaveRule_usesExpr();
 		}
-		DebugLocation(85, 4);
+		DebugLocation(86, 4);
 		} finally { DebugExitRule(GrammarFileName, "usesExpr"); }
 		return retval;
 
@@ -1743,7 +1743,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_useListExpr();
 	partial void LeaveRule_useListExpr();
 	// $ANTLR start "useListExpr"
-	// NCConfTree.g:87:1: useListExpr : 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) ;
+	// NCConfTree.g:88:1: useListExpr : 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) ;
 	[GrammarRule("useListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> useListExpr()
 	{
@@ -1768,23 +1768,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_35=new RewriteRuleITokenStream(adaptor,"token 35");
 		RewriteRuleSubtreeStream stream_interfaceDefExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceDefExpr");
 		try { DebugEnterRule(GrammarFileName, "useListExpr");
-		DebugLocation(87, 4);
+		DebugLocation(88, 4);
 		try
 		{
-			// NCConfTree.g:88:5: ( 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) )
+			// NCConfTree.g:89:5: ( 'uses' '{' ( interfaceDefExpr )+ '}' -> ^( USE_LIST_NODE ( interfaceDefExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:88:7: 'uses' '{' ( interfaceDefExpr )+ '}'
+			// NCConfTree.g:89:7: 'uses' '{' ( interfaceDefExpr )+ '}'
 			{
-			DebugLocation(88, 7);
-			string_literal53=(IToken)Match(input,45,Follow._45_in_useListExpr515); if (state.failed) return retval; 
+			DebugLocation(89, 7);
+			string_literal53=(IToken)Match(input,45,Follow._45_in_useListExpr516); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_45.Add(string_literal53);
 
-			DebugLocation(88, 14);
-			char_literal54=(IToken)Match(input,34,Follow._34_in_useListExpr517); if (state.failed) return retval; 
+			DebugLocation(89, 14);
+			char_literal54=(IToken)Match(input,34,Follow._34_in_useListExpr518); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_34.Add(char_literal54);
 
-			DebugLocation(88, 18);
-			// NCConfTree.g:88:18: ( interfaceDefExpr )+
+			DebugLocation(89, 18);
+			// NCConfTree.g:89:18: ( interfaceDefExpr )+
 			int cnt17=0;
 			try { DebugEnterSubRule(17);
 			while (true)
@@ -1804,10 +1804,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:88:18: interfaceDefExpr
+					// NCConfTree.g:89:18: interfaceDefExpr
 					{
-					DebugLocation(88, 18);
-					PushFollow(Follow._interfaceDefExpr_in_useListExpr519);
+					DebugLocation(89, 18);
+					PushFollow(Follow._interfaceDefExpr_in_useListExpr520);
 					interfaceDefExpr55=interfaceDefExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1832,8 +1832,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(17); }
 
-			DebugLocation(88, 36);
-			char_literal56=(IToken)Match(input,35,Follow._35_in_useListExpr522); if (state.failed) return retval; 
+			DebugLocation(89, 36);
+			char_literal56=(IToken)Match(input,35,Follow._35_in_useListExpr523); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_35.Add(char_literal56);
 
 
@@ -1851,23 +1851,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 88:40: -> ^( USE_LIST_NODE ( interfaceDefExpr )+ )
+			// 89:40: -> ^( USE_LIST_NODE ( interfaceDefExpr )+ )
 			{
-				DebugLocation(88, 43);
-				// NCConfTree.g:88:43: ^( USE_LIST_NODE ( interfaceDefExpr )+ )
+				DebugLocation(89, 43);
+				// NCConfTree.g:89:43: ^( USE_LIST_NODE ( interfaceDefExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(88, 45);
+				DebugLocation(89, 45);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(USE_LIST_NODE, "USE_LIST_NODE"), root_1);
 
-				DebugLocation(88, 59);
+				DebugLocation(89, 59);
 				if (!(stream_interfaceDefExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_interfaceDefExpr.HasNext )
 				{
-					DebugLocation(88, 59);
+					DebugLocation(89, 59);
 					adaptor.AddChild(root_1, stream_interfaceDefExpr.NextTree());
 
 				}
@@ -1903,7 +1903,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("useListExpr", 7);
 			LeaveRule_useListExpr();
 		}
-		DebugLocation(89, 4);
+		DebugLocation(90, 4);
 		} finally { DebugExitRule(GrammarFileName, "useListExpr"); }
 		return retval;
 
@@ -1913,7 +1913,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_provideListExpr();
 	partial void LeaveRule_provideListExpr();
 	// $ANTLR start "provideListExpr"
-	// NCConfTree.g:91:1: provideListExpr : 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) ;
+	// NCConfTree.g:92:1: provideListExpr : 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) ;
 	[GrammarRule("provideListExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> provideListExpr()
 	{
@@ -1938,23 +1938,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_39=new RewriteRuleITokenStream(adaptor,"token 39");
 		RewriteRuleSubtreeStream stream_interfaceDefExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceDefExpr");
 		try { DebugEnterRule(GrammarFileName, "provideListExpr");
-		DebugLocation(91, 4);
+		DebugLocation(92, 4);
 		try
 		{
-			// NCConfTree.g:92:5: ( 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) )
+			// NCConfTree.g:93:5: ( 'provides' '{' ( interfaceDefExpr )+ '}' -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:92:7: 'provides' '{' ( interfaceDefExpr )+ '}'
+			// NCConfTree.g:93:7: 'provides' '{' ( interfaceDefExpr )+ '}'
 			{
-			DebugLocation(92, 7);
-			string_literal57=(IToken)Match(input,39,Follow._39_in_provideListExpr548); if (state.failed) return retval; 
+			DebugLocation(93, 7);
+			string_literal57=(IToken)Match(input,39,Follow._39_in_provideListExpr549); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_39.Add(string_literal57);
 
-			DebugLocation(92, 18);
-			char_literal58=(IToken)Match(input,34,Follow._34_in_provideListExpr550); if (state.failed) return retval; 
+			DebugLocation(93, 18);
+			char_literal58=(IToken)Match(input,34,Follow._34_in_provideListExpr551); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_34.Add(char_literal58);
 
-			DebugLocation(92, 22);
-			// NCConfTree.g:92:22: ( interfaceDefExpr )+
+			DebugLocation(93, 22);
+			// NCConfTree.g:93:22: ( interfaceDefExpr )+
 			int cnt18=0;
 			try { DebugEnterSubRule(18);
 			while (true)
@@ -1974,10 +1974,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:92:22: interfaceDefExpr
+					// NCConfTree.g:93:22: interfaceDefExpr
 					{
-					DebugLocation(92, 22);
-					PushFollow(Follow._interfaceDefExpr_in_provideListExpr552);
+					DebugLocation(93, 22);
+					PushFollow(Follow._interfaceDefExpr_in_provideListExpr553);
 					interfaceDefExpr59=interfaceDefExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -2002,8 +2002,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(18); }
 
-			DebugLocation(92, 40);
-			char_literal60=(IToken)Match(input,35,Follow._35_in_provideListExpr555); if (state.failed) return retval; 
+			DebugLocation(93, 40);
+			char_literal60=(IToken)Match(input,35,Follow._35_in_provideListExpr556); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_35.Add(char_literal60);
 
 
@@ -2021,23 +2021,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 92:44: -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
+			// 93:44: -> ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
 			{
-				DebugLocation(92, 47);
-				// NCConfTree.g:92:47: ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
+				DebugLocation(93, 47);
+				// NCConfTree.g:93:47: ^( PROVIDE_LIST_NODE ( interfaceDefExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(92, 49);
+				DebugLocation(93, 49);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PROVIDE_LIST_NODE, "PROVIDE_LIST_NODE"), root_1);
 
-				DebugLocation(92, 67);
+				DebugLocation(93, 67);
 				if (!(stream_interfaceDefExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_interfaceDefExpr.HasNext )
 				{
-					DebugLocation(92, 67);
+					DebugLocation(93, 67);
 					adaptor.AddChild(root_1, stream_interfaceDefExpr.NextTree());
 
 				}
@@ -2073,7 +2073,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("provideListExpr", 8);
 			LeaveRule_provideListExpr();
 		}
-		DebugLocation(93, 4);
+		DebugLocation(94, 4);
 		} finally { DebugExitRule(GrammarFileName, "provideListExpr"); }
 		return retval;
 
@@ -2083,7 +2083,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceDefExpr();
 	partial void LeaveRule_interfaceDefExpr();
 	// $ANTLR start "interfaceDefExpr"
-	// NCConfTree.g:95:1: interfaceDefExpr : 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
+	// NCConfTree.g:96:1: interfaceDefExpr : 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) ;
 	[GrammarRule("interfaceDefExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceDefExpr()
 	{
@@ -2123,23 +2123,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_43=new RewriteRuleITokenStream(adaptor,"token 43");
 		RewriteRuleSubtreeStream stream_interfaceArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceArgExpr");
 		try { DebugEnterRule(GrammarFileName, "interfaceDefExpr");
-		DebugLocation(95, 4);
+		DebugLocation(96, 4);
 		try
 		{
-			// NCConfTree.g:96:5: ( 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
+			// NCConfTree.g:97:5: ( 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';' -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:96:7: 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
+			// NCConfTree.g:97:7: 'interface' v1= VAR ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )? ( 'as' v2= VAR )? ';'
 			{
-			DebugLocation(96, 7);
-			string_literal61=(IToken)Match(input,40,Follow._40_in_interfaceDefExpr581); if (state.failed) return retval; 
+			DebugLocation(97, 7);
+			string_literal61=(IToken)Match(input,40,Follow._40_in_interfaceDefExpr582); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_40.Add(string_literal61);
 
-			DebugLocation(96, 21);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr585); if (state.failed) return retval; 
+			DebugLocation(97, 21);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr586); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(96, 26);
-			// NCConfTree.g:96:26: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
+			DebugLocation(97, 26);
+			// NCConfTree.g:97:26: ( '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>' )?
 			int alt20=2;
 			try { DebugEnterSubRule(20);
 			try { DebugEnterDecision(20, false);
@@ -2154,20 +2154,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:96:28: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
+				// NCConfTree.g:97:28: '<' interfaceArgExpr ( ',' interfaceArgExpr )* '>'
 				{
-				DebugLocation(96, 28);
-				char_literal62=(IToken)Match(input,41,Follow._41_in_interfaceDefExpr589); if (state.failed) return retval; 
+				DebugLocation(97, 28);
+				char_literal62=(IToken)Match(input,41,Follow._41_in_interfaceDefExpr590); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_41.Add(char_literal62);
 
-				DebugLocation(96, 32);
-				PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr591);
+				DebugLocation(97, 32);
+				PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr592);
 				interfaceArgExpr63=interfaceArgExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interfaceArgExpr.Add(interfaceArgExpr63.Tree);
-				DebugLocation(96, 49);
-				// NCConfTree.g:96:49: ( ',' interfaceArgExpr )*
+				DebugLocation(97, 49);
+				// NCConfTree.g:97:49: ( ',' interfaceArgExpr )*
 				try { DebugEnterSubRule(19);
 				while (true)
 				{
@@ -2186,14 +2186,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:96:51: ',' interfaceArgExpr
+						// NCConfTree.g:97:51: ',' interfaceArgExpr
 						{
-						DebugLocation(96, 51);
-						char_literal64=(IToken)Match(input,38,Follow._38_in_interfaceDefExpr595); if (state.failed) return retval; 
+						DebugLocation(97, 51);
+						char_literal64=(IToken)Match(input,38,Follow._38_in_interfaceDefExpr596); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_38.Add(char_literal64);
 
-						DebugLocation(96, 55);
-						PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr597);
+						DebugLocation(97, 55);
+						PushFollow(Follow._interfaceArgExpr_in_interfaceDefExpr598);
 						interfaceArgExpr65=interfaceArgExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -2212,8 +2212,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(19); }
 
-				DebugLocation(96, 75);
-				char_literal66=(IToken)Match(input,42,Follow._42_in_interfaceDefExpr602); if (state.failed) return retval; 
+				DebugLocation(97, 75);
+				char_literal66=(IToken)Match(input,42,Follow._42_in_interfaceDefExpr603); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_42.Add(char_literal66);
 
 
@@ -2223,8 +2223,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(20); }
 
-			DebugLocation(96, 82);
-			// NCConfTree.g:96:82: ( 'as' v2= VAR )?
+			DebugLocation(97, 82);
+			// NCConfTree.g:97:82: ( 'as' v2= VAR )?
 			int alt21=2;
 			try { DebugEnterSubRule(21);
 			try { DebugEnterDecision(21, false);
@@ -2239,14 +2239,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:96:84: 'as' v2= VAR
+				// NCConfTree.g:97:84: 'as' v2= VAR
 				{
-				DebugLocation(96, 84);
-				string_literal67=(IToken)Match(input,43,Follow._43_in_interfaceDefExpr609); if (state.failed) return retval; 
+				DebugLocation(97, 84);
+				string_literal67=(IToken)Match(input,43,Follow._43_in_interfaceDefExpr610); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_43.Add(string_literal67);
 
-				DebugLocation(96, 91);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr613); if (state.failed) return retval; 
+				DebugLocation(97, 91);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_interfaceDefExpr614); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -2256,8 +2256,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(21); }
 
-			DebugLocation(96, 99);
-			char_literal68=(IToken)Match(input,44,Follow._44_in_interfaceDefExpr618); if (state.failed) return retval; 
+			DebugLocation(97, 99);
+			char_literal68=(IToken)Match(input,44,Follow._44_in_interfaceDefExpr619); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_44.Add(char_literal68);
 
 
@@ -2277,31 +2277,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 97:7: -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+			// 98:7: -> ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 			{
-				DebugLocation(97, 10);
-				// NCConfTree.g:97:10: ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
+				DebugLocation(98, 10);
+				// NCConfTree.g:98:10: ^( INTERFACE_NODE $v1 ( interfaceArgExpr )* ( $v2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(97, 12);
+				DebugLocation(98, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERFACE_NODE, "INTERFACE_NODE"), root_1);
 
-				DebugLocation(97, 28);
+				DebugLocation(98, 28);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(97, 31);
-				// NCConfTree.g:97:31: ( interfaceArgExpr )*
+				DebugLocation(98, 31);
+				// NCConfTree.g:98:31: ( interfaceArgExpr )*
 				while ( stream_interfaceArgExpr.HasNext )
 				{
-					DebugLocation(97, 31);
+					DebugLocation(98, 31);
 					adaptor.AddChild(root_1, stream_interfaceArgExpr.NextTree());
 
 				}
 				stream_interfaceArgExpr.Reset();
-				DebugLocation(97, 50);
-				// NCConfTree.g:97:50: ( $v2)?
+				DebugLocation(98, 50);
+				// NCConfTree.g:98:50: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(97, 50);
+					DebugLocation(98, 50);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
@@ -2337,7 +2337,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("interfaceDefExpr", 9);
 			LeaveRule_interfaceDefExpr();
 		}
-		DebugLocation(98, 4);
+		DebugLocation(99, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceDefExpr"); }
 		return retval;
 
@@ -2347,7 +2347,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceArgExpr();
 	partial void LeaveRule_interfaceArgExpr();
 	// $ANTLR start "interfaceArgExpr"
-	// NCConfTree.g:100:1: interfaceArgExpr : dataType -> ^( INTERFACE_ARG_NODE dataType ) ;
+	// NCConfTree.g:101:1: interfaceArgExpr : dataType -> ^( INTERFACE_ARG_NODE dataType ) ;
 	[GrammarRule("interfaceArgExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceArgExpr()
 	{
@@ -2363,15 +2363,15 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "interfaceArgExpr");
-		DebugLocation(100, 4);
+		DebugLocation(101, 4);
 		try
 		{
-			// NCConfTree.g:101:5: ( dataType -> ^( INTERFACE_ARG_NODE dataType ) )
+			// NCConfTree.g:102:5: ( dataType -> ^( INTERFACE_ARG_NODE dataType ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:101:7: dataType
+			// NCConfTree.g:102:7: dataType
 			{
-			DebugLocation(101, 7);
-			PushFollow(Follow._dataType_in_interfaceArgExpr657);
+			DebugLocation(102, 7);
+			PushFollow(Follow._dataType_in_interfaceArgExpr658);
 			dataType69=dataType();
 			PopFollow();
 			if (state.failed) return retval;
@@ -2391,16 +2391,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 101:16: -> ^( INTERFACE_ARG_NODE dataType )
+			// 102:16: -> ^( INTERFACE_ARG_NODE dataType )
 			{
-				DebugLocation(101, 19);
-				// NCConfTree.g:101:19: ^( INTERFACE_ARG_NODE dataType )
+				DebugLocation(102, 19);
+				// NCConfTree.g:102:19: ^( INTERFACE_ARG_NODE dataType )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(101, 21);
+				DebugLocation(102, 21);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERFACE_ARG_NODE, "INTERFACE_ARG_NODE"), root_1);
 
-				DebugLocation(101, 40);
+				DebugLocation(102, 40);
 				adaptor.AddChild(root_1, stream_dataType.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -2433,7 +2433,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("interfaceArgExpr", 10);
 			LeaveRule_interfaceArgExpr();
 		}
-		DebugLocation(102, 4);
+		DebugLocation(103, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceArgExpr"); }
 		return retval;
 
@@ -2443,7 +2443,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_confExpr();
 	partial void LeaveRule_confExpr();
 	// $ANTLR start "confExpr"
-	// NCConfTree.g:104:1: confExpr : ( 'components' componentExpr ( ',' componentExpr )* ';' -> ^( COMP_LIST_NODE ( componentExpr )+ ) | wiringExpr );
+	// NCConfTree.g:105:1: confExpr : ( 'components' componentExpr ( ',' componentExpr )* ';' -> ^( COMP_LIST_NODE ( componentExpr )+ ) | wiringExpr );
 	[GrammarRule("confExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> confExpr()
 	{
@@ -2470,10 +2470,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_38=new RewriteRuleITokenStream(adaptor,"token 38");
 		RewriteRuleSubtreeStream stream_componentExpr=new RewriteRuleSubtreeStream(adaptor,"rule componentExpr");
 		try { DebugEnterRule(GrammarFileName, "confExpr");
-		DebugLocation(104, 4);
+		DebugLocation(105, 4);
 		try
 		{
-			// NCConfTree.g:105:5: ( 'components' componentExpr ( ',' componentExpr )* ';' -> ^( COMP_LIST_NODE ( componentExpr )+ ) | wiringExpr )
+			// NCConfTree.g:106:5: ( 'components' componentExpr ( ',' componentExpr )* ';' -> ^( COMP_LIST_NODE ( componentExpr )+ ) | wiringExpr )
 			int alt23=2;
 			try { DebugEnterDecision(23, false);
 			int LA23_1 = input.LA(1);
@@ -2498,20 +2498,20 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:105:7: 'components' componentExpr ( ',' componentExpr )* ';'
+				// NCConfTree.g:106:7: 'components' componentExpr ( ',' componentExpr )* ';'
 				{
-				DebugLocation(105, 7);
-				string_literal70=(IToken)Match(input,46,Follow._46_in_confExpr682); if (state.failed) return retval; 
+				DebugLocation(106, 7);
+				string_literal70=(IToken)Match(input,46,Follow._46_in_confExpr683); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_46.Add(string_literal70);
 
-				DebugLocation(105, 20);
-				PushFollow(Follow._componentExpr_in_confExpr684);
+				DebugLocation(106, 20);
+				PushFollow(Follow._componentExpr_in_confExpr685);
 				componentExpr71=componentExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_componentExpr.Add(componentExpr71.Tree);
-				DebugLocation(105, 34);
-				// NCConfTree.g:105:34: ( ',' componentExpr )*
+				DebugLocation(106, 34);
+				// NCConfTree.g:106:34: ( ',' componentExpr )*
 				try { DebugEnterSubRule(22);
 				while (true)
 				{
@@ -2530,14 +2530,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// NCConfTree.g:105:36: ',' componentExpr
+						// NCConfTree.g:106:36: ',' componentExpr
 						{
-						DebugLocation(105, 36);
-						char_literal72=(IToken)Match(input,38,Follow._38_in_confExpr688); if (state.failed) return retval; 
+						DebugLocation(106, 36);
+						char_literal72=(IToken)Match(input,38,Follow._38_in_confExpr689); if (state.failed) return retval; 
 						if (state.backtracking == 0) stream_38.Add(char_literal72);
 
-						DebugLocation(105, 40);
-						PushFollow(Follow._componentExpr_in_confExpr690);
+						DebugLocation(106, 40);
+						PushFollow(Follow._componentExpr_in_confExpr691);
 						componentExpr73=componentExpr();
 						PopFollow();
 						if (state.failed) return retval;
@@ -2556,8 +2556,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(22); }
 
-				DebugLocation(105, 57);
-				char_literal74=(IToken)Match(input,44,Follow._44_in_confExpr695); if (state.failed) return retval; 
+				DebugLocation(106, 57);
+				char_literal74=(IToken)Match(input,44,Follow._44_in_confExpr696); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_44.Add(char_literal74);
 
 
@@ -2575,23 +2575,23 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 105:61: -> ^( COMP_LIST_NODE ( componentExpr )+ )
+				// 106:61: -> ^( COMP_LIST_NODE ( componentExpr )+ )
 				{
-					DebugLocation(105, 64);
-					// NCConfTree.g:105:64: ^( COMP_LIST_NODE ( componentExpr )+ )
+					DebugLocation(106, 64);
+					// NCConfTree.g:106:64: ^( COMP_LIST_NODE ( componentExpr )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(105, 66);
+					DebugLocation(106, 66);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMP_LIST_NODE, "COMP_LIST_NODE"), root_1);
 
-					DebugLocation(105, 81);
+					DebugLocation(106, 81);
 					if (!(stream_componentExpr.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_componentExpr.HasNext )
 					{
-						DebugLocation(105, 81);
+						DebugLocation(106, 81);
 						adaptor.AddChild(root_1, stream_componentExpr.NextTree());
 
 					}
@@ -2610,12 +2610,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:106:7: wiringExpr
+				// NCConfTree.g:107:7: wiringExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(106, 7);
-				PushFollow(Follow._wiringExpr_in_confExpr712);
+				DebugLocation(107, 7);
+				PushFollow(Follow._wiringExpr_in_confExpr713);
 				wiringExpr75=wiringExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -2644,7 +2644,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("confExpr", 11);
 			LeaveRule_confExpr();
 		}
-		DebugLocation(107, 4);
+		DebugLocation(108, 4);
 		} finally { DebugExitRule(GrammarFileName, "confExpr"); }
 		return retval;
 
@@ -2654,7 +2654,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_componentExpr();
 	partial void LeaveRule_componentExpr();
 	// $ANTLR start "componentExpr"
-	// NCConfTree.g:109:1: componentExpr : (v1= VAR ( 'as' v2= VAR )? -> ^( COMP_NODE $v1 ( $v2)? ) | 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )? -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? ) );
+	// NCConfTree.g:110:1: componentExpr : (v1= VAR ( 'as' v2= VAR )? -> ^( COMP_NODE $v1 ( $v2)? ) | 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )? -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? ) );
 	[GrammarRule("componentExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> componentExpr()
 	{
@@ -2693,10 +2693,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_32=new RewriteRuleITokenStream(adaptor,"token 32");
 		RewriteRuleSubtreeStream stream_componentArgExpr=new RewriteRuleSubtreeStream(adaptor,"rule componentArgExpr");
 		try { DebugEnterRule(GrammarFileName, "componentExpr");
-		DebugLocation(109, 4);
+		DebugLocation(110, 4);
 		try
 		{
-			// NCConfTree.g:110:5: (v1= VAR ( 'as' v2= VAR )? -> ^( COMP_NODE $v1 ( $v2)? ) | 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )? -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? ) )
+			// NCConfTree.g:111:5: (v1= VAR ( 'as' v2= VAR )? -> ^( COMP_NODE $v1 ( $v2)? ) | 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )? -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? ) )
 			int alt28=2;
 			try { DebugEnterDecision(28, false);
 			int LA28_1 = input.LA(1);
@@ -2721,14 +2721,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:110:7: v1= VAR ( 'as' v2= VAR )?
+				// NCConfTree.g:111:7: v1= VAR ( 'as' v2= VAR )?
 				{
-				DebugLocation(110, 9);
-				v1=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr731); if (state.failed) return retval; 
+				DebugLocation(111, 9);
+				v1=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr732); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v1);
 
-				DebugLocation(110, 14);
-				// NCConfTree.g:110:14: ( 'as' v2= VAR )?
+				DebugLocation(111, 14);
+				// NCConfTree.g:111:14: ( 'as' v2= VAR )?
 				int alt24=2;
 				try { DebugEnterSubRule(24);
 				try { DebugEnterDecision(24, false);
@@ -2743,14 +2743,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:110:16: 'as' v2= VAR
+					// NCConfTree.g:111:16: 'as' v2= VAR
 					{
-					DebugLocation(110, 16);
-					string_literal76=(IToken)Match(input,43,Follow._43_in_componentExpr735); if (state.failed) return retval; 
+					DebugLocation(111, 16);
+					string_literal76=(IToken)Match(input,43,Follow._43_in_componentExpr736); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_43.Add(string_literal76);
 
-					DebugLocation(110, 23);
-					v2=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr739); if (state.failed) return retval; 
+					DebugLocation(111, 23);
+					v2=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr740); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -2777,22 +2777,22 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 110:31: -> ^( COMP_NODE $v1 ( $v2)? )
+				// 111:31: -> ^( COMP_NODE $v1 ( $v2)? )
 				{
-					DebugLocation(110, 34);
-					// NCConfTree.g:110:34: ^( COMP_NODE $v1 ( $v2)? )
+					DebugLocation(111, 34);
+					// NCConfTree.g:111:34: ^( COMP_NODE $v1 ( $v2)? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(110, 36);
+					DebugLocation(111, 36);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMP_NODE, "COMP_NODE"), root_1);
 
-					DebugLocation(110, 47);
+					DebugLocation(111, 47);
 					adaptor.AddChild(root_1, stream_v1.NextNode());
-					DebugLocation(110, 51);
-					// NCConfTree.g:110:51: ( $v2)?
+					DebugLocation(111, 51);
+					// NCConfTree.g:111:51: ( $v2)?
 					if (stream_v2.HasNext)
 					{
-						DebugLocation(110, 51);
+						DebugLocation(111, 51);
 						adaptor.AddChild(root_1, stream_v2.NextNode());
 
 					}
@@ -2811,22 +2811,22 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:111:7: 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )?
+				// NCConfTree.g:112:7: 'new' v1= VAR '(' ( componentArgExpr ( ',' componentArgExpr )* )? ')' ( 'as' v2= VAR )?
 				{
-				DebugLocation(111, 7);
-				string_literal77=(IToken)Match(input,47,Follow._47_in_componentExpr763); if (state.failed) return retval; 
+				DebugLocation(112, 7);
+				string_literal77=(IToken)Match(input,47,Follow._47_in_componentExpr764); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_47.Add(string_literal77);
 
-				DebugLocation(111, 15);
-				v1=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr767); if (state.failed) return retval; 
+				DebugLocation(112, 15);
+				v1=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr768); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v1);
 
-				DebugLocation(111, 20);
-				char_literal78=(IToken)Match(input,32,Follow._32_in_componentExpr769); if (state.failed) return retval; 
+				DebugLocation(112, 20);
+				char_literal78=(IToken)Match(input,32,Follow._32_in_componentExpr770); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_32.Add(char_literal78);
 
-				DebugLocation(111, 24);
-				// NCConfTree.g:111:24: ( componentArgExpr ( ',' componentArgExpr )* )?
+				DebugLocation(112, 24);
+				// NCConfTree.g:112:24: ( componentArgExpr ( ',' componentArgExpr )* )?
 				int alt26=2;
 				try { DebugEnterSubRule(26);
 				try { DebugEnterDecision(26, false);
@@ -2841,16 +2841,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:111:26: componentArgExpr ( ',' componentArgExpr )*
+					// NCConfTree.g:112:26: componentArgExpr ( ',' componentArgExpr )*
 					{
-					DebugLocation(111, 26);
-					PushFollow(Follow._componentArgExpr_in_componentExpr773);
+					DebugLocation(112, 26);
+					PushFollow(Follow._componentArgExpr_in_componentExpr774);
 					componentArgExpr79=componentArgExpr();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_componentArgExpr.Add(componentArgExpr79.Tree);
-					DebugLocation(111, 43);
-					// NCConfTree.g:111:43: ( ',' componentArgExpr )*
+					DebugLocation(112, 43);
+					// NCConfTree.g:112:43: ( ',' componentArgExpr )*
 					try { DebugEnterSubRule(25);
 					while (true)
 					{
@@ -2869,14 +2869,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// NCConfTree.g:111:45: ',' componentArgExpr
+							// NCConfTree.g:112:45: ',' componentArgExpr
 							{
-							DebugLocation(111, 45);
-							char_literal80=(IToken)Match(input,38,Follow._38_in_componentExpr777); if (state.failed) return retval; 
+							DebugLocation(112, 45);
+							char_literal80=(IToken)Match(input,38,Follow._38_in_componentExpr778); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_38.Add(char_literal80);
 
-							DebugLocation(111, 49);
-							PushFollow(Follow._componentArgExpr_in_componentExpr779);
+							DebugLocation(112, 49);
+							PushFollow(Follow._componentArgExpr_in_componentExpr780);
 							componentArgExpr81=componentArgExpr();
 							PopFollow();
 							if (state.failed) return retval;
@@ -2902,12 +2902,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(26); }
 
-				DebugLocation(111, 72);
-				char_literal82=(IToken)Match(input,33,Follow._33_in_componentExpr787); if (state.failed) return retval; 
+				DebugLocation(112, 72);
+				char_literal82=(IToken)Match(input,33,Follow._33_in_componentExpr788); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_33.Add(char_literal82);
 
-				DebugLocation(111, 76);
-				// NCConfTree.g:111:76: ( 'as' v2= VAR )?
+				DebugLocation(112, 76);
+				// NCConfTree.g:112:76: ( 'as' v2= VAR )?
 				int alt27=2;
 				try { DebugEnterSubRule(27);
 				try { DebugEnterDecision(27, false);
@@ -2922,14 +2922,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:111:78: 'as' v2= VAR
+					// NCConfTree.g:112:78: 'as' v2= VAR
 					{
-					DebugLocation(111, 78);
-					string_literal83=(IToken)Match(input,43,Follow._43_in_componentExpr791); if (state.failed) return retval; 
+					DebugLocation(112, 78);
+					string_literal83=(IToken)Match(input,43,Follow._43_in_componentExpr792); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_43.Add(string_literal83);
 
-					DebugLocation(111, 85);
-					v2=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr795); if (state.failed) return retval; 
+					DebugLocation(112, 85);
+					v2=(IToken)Match(input,VAR,Follow._VAR_in_componentExpr796); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -2956,31 +2956,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 112:7: -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? )
+				// 113:7: -> ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? )
 				{
-					DebugLocation(112, 10);
-					// NCConfTree.g:112:10: ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? )
+					DebugLocation(113, 10);
+					// NCConfTree.g:113:10: ^( NEW_COMP_NODE $v1 ( componentArgExpr )* ( $v2)? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(112, 12);
+					DebugLocation(113, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(NEW_COMP_NODE, "NEW_COMP_NODE"), root_1);
 
-					DebugLocation(112, 27);
+					DebugLocation(113, 27);
 					adaptor.AddChild(root_1, stream_v1.NextNode());
-					DebugLocation(112, 30);
-					// NCConfTree.g:112:30: ( componentArgExpr )*
+					DebugLocation(113, 30);
+					// NCConfTree.g:113:30: ( componentArgExpr )*
 					while ( stream_componentArgExpr.HasNext )
 					{
-						DebugLocation(112, 30);
+						DebugLocation(113, 30);
 						adaptor.AddChild(root_1, stream_componentArgExpr.NextTree());
 
 					}
 					stream_componentArgExpr.Reset();
-					DebugLocation(112, 49);
-					// NCConfTree.g:112:49: ( $v2)?
+					DebugLocation(113, 49);
+					// NCConfTree.g:113:49: ( $v2)?
 					if (stream_v2.HasNext)
 					{
-						DebugLocation(112, 49);
+						DebugLocation(113, 49);
 						adaptor.AddChild(root_1, stream_v2.NextNode());
 
 					}
@@ -3018,7 +3018,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("componentExpr", 12);
 			LeaveRule_componentExpr();
 		}
-		DebugLocation(113, 4);
+		DebugLocation(114, 4);
 		} finally { DebugExitRule(GrammarFileName, "componentExpr"); }
 		return retval;
 
@@ -3028,7 +3028,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_componentArgExpr();
 	partial void LeaveRule_componentArgExpr();
 	// $ANTLR start "componentArgExpr"
-	// NCConfTree.g:115:1: componentArgExpr : dataType -> ^( COMPONENT_ARG_NODE dataType ) ;
+	// NCConfTree.g:116:1: componentArgExpr : dataType -> ^( COMPONENT_ARG_NODE dataType ) ;
 	[GrammarRule("componentArgExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> componentArgExpr()
 	{
@@ -3044,15 +3044,15 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "componentArgExpr");
-		DebugLocation(115, 4);
+		DebugLocation(116, 4);
 		try
 		{
-			// NCConfTree.g:116:5: ( dataType -> ^( COMPONENT_ARG_NODE dataType ) )
+			// NCConfTree.g:117:5: ( dataType -> ^( COMPONENT_ARG_NODE dataType ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:116:7: dataType
+			// NCConfTree.g:117:7: dataType
 			{
-			DebugLocation(116, 7);
-			PushFollow(Follow._dataType_in_componentArgExpr837);
+			DebugLocation(117, 7);
+			PushFollow(Follow._dataType_in_componentArgExpr838);
 			dataType84=dataType();
 			PopFollow();
 			if (state.failed) return retval;
@@ -3072,16 +3072,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 116:16: -> ^( COMPONENT_ARG_NODE dataType )
+			// 117:16: -> ^( COMPONENT_ARG_NODE dataType )
 			{
-				DebugLocation(116, 19);
-				// NCConfTree.g:116:19: ^( COMPONENT_ARG_NODE dataType )
+				DebugLocation(117, 19);
+				// NCConfTree.g:117:19: ^( COMPONENT_ARG_NODE dataType )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(116, 21);
+				DebugLocation(117, 21);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMPONENT_ARG_NODE, "COMPONENT_ARG_NODE"), root_1);
 
-				DebugLocation(116, 40);
+				DebugLocation(117, 40);
 				adaptor.AddChild(root_1, stream_dataType.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -3114,7 +3114,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("componentArgExpr", 13);
 			LeaveRule_componentArgExpr();
 		}
-		DebugLocation(117, 4);
+		DebugLocation(118, 4);
 		} finally { DebugExitRule(GrammarFileName, "componentArgExpr"); }
 		return retval;
 
@@ -3124,7 +3124,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_argumentExpr();
 	partial void LeaveRule_argumentExpr();
 	// $ANTLR start "argumentExpr"
-	// NCConfTree.g:119:1: argumentExpr : dataType VAR -> ^( ARG_NODE dataType VAR ) ;
+	// NCConfTree.g:120:1: argumentExpr : dataType VAR -> ^( ARG_NODE dataType VAR ) ;
 	[GrammarRule("argumentExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> argumentExpr()
 	{
@@ -3143,21 +3143,21 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "argumentExpr");
-		DebugLocation(119, 4);
+		DebugLocation(120, 4);
 		try
 		{
-			// NCConfTree.g:120:5: ( dataType VAR -> ^( ARG_NODE dataType VAR ) )
+			// NCConfTree.g:121:5: ( dataType VAR -> ^( ARG_NODE dataType VAR ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:120:7: dataType VAR
+			// NCConfTree.g:121:7: dataType VAR
 			{
-			DebugLocation(120, 7);
-			PushFollow(Follow._dataType_in_argumentExpr862);
+			DebugLocation(121, 7);
+			PushFollow(Follow._dataType_in_argumentExpr863);
 			dataType85=dataType();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_dataType.Add(dataType85.Tree);
-			DebugLocation(120, 16);
-			VAR86=(IToken)Match(input,VAR,Follow._VAR_in_argumentExpr864); if (state.failed) return retval; 
+			DebugLocation(121, 16);
+			VAR86=(IToken)Match(input,VAR,Follow._VAR_in_argumentExpr865); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR86);
 
 
@@ -3175,18 +3175,18 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 120:20: -> ^( ARG_NODE dataType VAR )
+			// 121:20: -> ^( ARG_NODE dataType VAR )
 			{
-				DebugLocation(120, 23);
-				// NCConfTree.g:120:23: ^( ARG_NODE dataType VAR )
+				DebugLocation(121, 23);
+				// NCConfTree.g:121:23: ^( ARG_NODE dataType VAR )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(120, 25);
+				DebugLocation(121, 25);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ARG_NODE, "ARG_NODE"), root_1);
 
-				DebugLocation(120, 34);
+				DebugLocation(121, 34);
 				adaptor.AddChild(root_1, stream_dataType.NextTree());
-				DebugLocation(120, 43);
+				DebugLocation(121, 43);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -3219,7 +3219,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("argumentExpr", 14);
 			LeaveRule_argumentExpr();
 		}
-		DebugLocation(121, 4);
+		DebugLocation(122, 4);
 		} finally { DebugExitRule(GrammarFileName, "argumentExpr"); }
 		return retval;
 
@@ -3229,7 +3229,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_wiringExpr();
 	partial void LeaveRule_wiringExpr();
 	// $ANTLR start "wiringExpr"
-	// NCConfTree.g:123:1: wiringExpr : v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';' -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? ) ;
+	// NCConfTree.g:124:1: wiringExpr : v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';' -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? ) ;
 	[GrammarRule("wiringExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> wiringExpr()
 	{
@@ -3265,19 +3265,19 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_50=new RewriteRuleITokenStream(adaptor,"token 50");
 		RewriteRuleITokenStream stream_51=new RewriteRuleITokenStream(adaptor,"token 51");
 		try { DebugEnterRule(GrammarFileName, "wiringExpr");
-		DebugLocation(123, 4);
+		DebugLocation(124, 4);
 		try
 		{
-			// NCConfTree.g:124:5: (v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';' -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? ) )
+			// NCConfTree.g:125:5: (v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';' -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? ) )
 			DebugEnterAlt(1);
-			// NCConfTree.g:124:7: v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';'
+			// NCConfTree.g:125:7: v1= VAR ( '.' v2= VAR )? (l= '->' |l= '<-' |l= '=' ) v3= VAR ( '.' v4= VAR )? ';'
 			{
-			DebugLocation(124, 9);
-			v1=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr893); if (state.failed) return retval; 
+			DebugLocation(125, 9);
+			v1=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr894); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v1);
 
-			DebugLocation(124, 14);
-			// NCConfTree.g:124:14: ( '.' v2= VAR )?
+			DebugLocation(125, 14);
+			// NCConfTree.g:125:14: ( '.' v2= VAR )?
 			int alt29=2;
 			try { DebugEnterSubRule(29);
 			try { DebugEnterDecision(29, false);
@@ -3292,14 +3292,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:124:16: '.' v2= VAR
+				// NCConfTree.g:125:16: '.' v2= VAR
 				{
-				DebugLocation(124, 16);
-				char_literal87=(IToken)Match(input,48,Follow._48_in_wiringExpr897); if (state.failed) return retval; 
+				DebugLocation(125, 16);
+				char_literal87=(IToken)Match(input,48,Follow._48_in_wiringExpr898); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_48.Add(char_literal87);
 
-				DebugLocation(124, 22);
-				v2=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr901); if (state.failed) return retval; 
+				DebugLocation(125, 22);
+				v2=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr902); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v2);
 
 
@@ -3309,8 +3309,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(29); }
 
-			DebugLocation(124, 30);
-			// NCConfTree.g:124:30: (l= '->' |l= '<-' |l= '=' )
+			DebugLocation(125, 30);
+			// NCConfTree.g:125:30: (l= '->' |l= '<-' |l= '=' )
 			int alt30=3;
 			try { DebugEnterSubRule(30);
 			try { DebugEnterDecision(30, false);
@@ -3345,10 +3345,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:124:32: l= '->'
+				// NCConfTree.g:125:32: l= '->'
 				{
-				DebugLocation(124, 33);
-				l=(IToken)Match(input,49,Follow._49_in_wiringExpr910); if (state.failed) return retval; 
+				DebugLocation(125, 33);
+				l=(IToken)Match(input,49,Follow._49_in_wiringExpr911); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_49.Add(l);
 
 
@@ -3356,10 +3356,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:124:41: l= '<-'
+				// NCConfTree.g:125:41: l= '<-'
 				{
-				DebugLocation(124, 42);
-				l=(IToken)Match(input,50,Follow._50_in_wiringExpr916); if (state.failed) return retval; 
+				DebugLocation(125, 42);
+				l=(IToken)Match(input,50,Follow._50_in_wiringExpr917); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_50.Add(l);
 
 
@@ -3367,10 +3367,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCConfTree.g:124:50: l= '='
+				// NCConfTree.g:125:50: l= '='
 				{
-				DebugLocation(124, 51);
-				l=(IToken)Match(input,51,Follow._51_in_wiringExpr922); if (state.failed) return retval; 
+				DebugLocation(125, 51);
+				l=(IToken)Match(input,51,Follow._51_in_wiringExpr923); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_51.Add(l);
 
 
@@ -3380,12 +3380,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(30); }
 
-			DebugLocation(124, 60);
-			v3=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr928); if (state.failed) return retval; 
+			DebugLocation(125, 60);
+			v3=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr929); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(v3);
 
-			DebugLocation(124, 65);
-			// NCConfTree.g:124:65: ( '.' v4= VAR )?
+			DebugLocation(125, 65);
+			// NCConfTree.g:125:65: ( '.' v4= VAR )?
 			int alt31=2;
 			try { DebugEnterSubRule(31);
 			try { DebugEnterDecision(31, false);
@@ -3400,14 +3400,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:124:67: '.' v4= VAR
+				// NCConfTree.g:125:67: '.' v4= VAR
 				{
-				DebugLocation(124, 67);
-				char_literal88=(IToken)Match(input,48,Follow._48_in_wiringExpr932); if (state.failed) return retval; 
+				DebugLocation(125, 67);
+				char_literal88=(IToken)Match(input,48,Follow._48_in_wiringExpr933); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_48.Add(char_literal88);
 
-				DebugLocation(124, 73);
-				v4=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr936); if (state.failed) return retval; 
+				DebugLocation(125, 73);
+				v4=(IToken)Match(input,VAR,Follow._VAR_in_wiringExpr937); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(v4);
 
 
@@ -3417,8 +3417,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(31); }
 
-			DebugLocation(124, 81);
-			char_literal89=(IToken)Match(input,44,Follow._44_in_wiringExpr941); if (state.failed) return retval; 
+			DebugLocation(125, 81);
+			char_literal89=(IToken)Match(input,44,Follow._44_in_wiringExpr942); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_44.Add(char_literal89);
 
 
@@ -3441,35 +3441,35 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 125:7: -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? )
+			// 126:7: -> ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? )
 			{
-				DebugLocation(125, 10);
-				// NCConfTree.g:125:10: ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? )
+				DebugLocation(126, 10);
+				// NCConfTree.g:126:10: ^( WIRING_NODE $v1 ( $v2)? $l $v3 ( $v4)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(125, 12);
+				DebugLocation(126, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(WIRING_NODE, "WIRING_NODE"), root_1);
 
-				DebugLocation(125, 25);
+				DebugLocation(126, 25);
 				adaptor.AddChild(root_1, stream_v1.NextNode());
-				DebugLocation(125, 29);
-				// NCConfTree.g:125:29: ( $v2)?
+				DebugLocation(126, 29);
+				// NCConfTree.g:126:29: ( $v2)?
 				if (stream_v2.HasNext)
 				{
-					DebugLocation(125, 29);
+					DebugLocation(126, 29);
 					adaptor.AddChild(root_1, stream_v2.NextNode());
 
 				}
 				stream_v2.Reset();
-				DebugLocation(125, 34);
+				DebugLocation(126, 34);
 				adaptor.AddChild(root_1, stream_l.NextNode());
-				DebugLocation(125, 37);
+				DebugLocation(126, 37);
 				adaptor.AddChild(root_1, stream_v3.NextNode());
-				DebugLocation(125, 41);
-				// NCConfTree.g:125:41: ( $v4)?
+				DebugLocation(126, 41);
+				// NCConfTree.g:126:41: ( $v4)?
 				if (stream_v4.HasNext)
 				{
-					DebugLocation(125, 41);
+					DebugLocation(126, 41);
 					adaptor.AddChild(root_1, stream_v4.NextNode());
 
 				}
@@ -3505,7 +3505,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("wiringExpr", 15);
 			LeaveRule_wiringExpr();
 		}
-		DebugLocation(126, 4);
+		DebugLocation(127, 4);
 		} finally { DebugExitRule(GrammarFileName, "wiringExpr"); }
 		return retval;
 
@@ -3515,7 +3515,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_dataType();
 	partial void LeaveRule_dataType();
 	// $ANTLR start "dataType"
-	// NCConfTree.g:128:1: dataType : ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer );
+	// NCConfTree.g:129:1: dataType : ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer );
 	[GrammarRule("dataType")]
 	private AstParserRuleReturnScope<CommonTree, IToken> dataType()
 	{
@@ -3535,10 +3535,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleSubtreeStream stream_dataTypeNonPointer=new RewriteRuleSubtreeStream(adaptor,"rule dataTypeNonPointer");
 		try { DebugEnterRule(GrammarFileName, "dataType");
-		DebugLocation(128, 4);
+		DebugLocation(129, 4);
 		try
 		{
-			// NCConfTree.g:129:5: ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer )
+			// NCConfTree.g:130:5: ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer )
 			int alt32=2;
 			try { DebugEnterDecision(32, false);
 			int LA32_1 = input.LA(1);
@@ -3595,16 +3595,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:129:7: ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*'
+				// NCConfTree.g:130:7: ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*'
 				{
-				DebugLocation(129, 37);
-				PushFollow(Follow._dataTypeNonPointer_in_dataType997);
+				DebugLocation(130, 37);
+				PushFollow(Follow._dataTypeNonPointer_in_dataType998);
 				dataTypeNonPointer90=dataTypeNonPointer();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataTypeNonPointer.Add(dataTypeNonPointer90.Tree);
-				DebugLocation(129, 56);
-				char_literal91=(IToken)Match(input,52,Follow._52_in_dataType999); if (state.failed) return retval; 
+				DebugLocation(130, 56);
+				char_literal91=(IToken)Match(input,52,Follow._52_in_dataType1000); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_52.Add(char_literal91);
 
 
@@ -3622,16 +3622,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 129:60: -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
+				// 130:60: -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
 				{
-					DebugLocation(129, 63);
-					// NCConfTree.g:129:63: ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
+					DebugLocation(130, 63);
+					// NCConfTree.g:130:63: ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(129, 65);
+					DebugLocation(130, 65);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATA_TYPE_POINTER_NODE, "DATA_TYPE_POINTER_NODE"), root_1);
 
-					DebugLocation(129, 88);
+					DebugLocation(130, 88);
 					adaptor.AddChild(root_1, stream_dataTypeNonPointer.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -3647,12 +3647,12 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:130:7: dataTypeNonPointer
+				// NCConfTree.g:131:7: dataTypeNonPointer
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(130, 7);
-				PushFollow(Follow._dataTypeNonPointer_in_dataType1015);
+				DebugLocation(131, 7);
+				PushFollow(Follow._dataTypeNonPointer_in_dataType1016);
 				dataTypeNonPointer92=dataTypeNonPointer();
 				PopFollow();
 				if (state.failed) return retval;
@@ -3681,7 +3681,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("dataType", 16);
 			LeaveRule_dataType();
 		}
-		DebugLocation(131, 4);
+		DebugLocation(132, 4);
 		} finally { DebugExitRule(GrammarFileName, "dataType"); }
 		return retval;
 
@@ -3691,7 +3691,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_dataTypeNonPointer();
 	partial void LeaveRule_dataTypeNonPointer();
 	// $ANTLR start "dataTypeNonPointer"
-	// NCConfTree.g:133:1: dataTypeNonPointer : (l= DEFAULTTYPE -> ^( DATA_TYPE_NODE $l) |l= VAR -> ^( DATA_TYPE_NODE $l) );
+	// NCConfTree.g:134:1: dataTypeNonPointer : (l= DEFAULTTYPE -> ^( DATA_TYPE_NODE $l) |l= VAR -> ^( DATA_TYPE_NODE $l) );
 	[GrammarRule("dataTypeNonPointer")]
 	private AstParserRuleReturnScope<CommonTree, IToken> dataTypeNonPointer()
 	{
@@ -3709,10 +3709,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		RewriteRuleITokenStream stream_DEFAULTTYPE=new RewriteRuleITokenStream(adaptor,"token DEFAULTTYPE");
 		try { DebugEnterRule(GrammarFileName, "dataTypeNonPointer");
-		DebugLocation(133, 4);
+		DebugLocation(134, 4);
 		try
 		{
-			// NCConfTree.g:134:5: (l= DEFAULTTYPE -> ^( DATA_TYPE_NODE $l) |l= VAR -> ^( DATA_TYPE_NODE $l) )
+			// NCConfTree.g:135:5: (l= DEFAULTTYPE -> ^( DATA_TYPE_NODE $l) |l= VAR -> ^( DATA_TYPE_NODE $l) )
 			int alt33=2;
 			try { DebugEnterDecision(33, false);
 			int LA33_1 = input.LA(1);
@@ -3737,10 +3737,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:134:7: l= DEFAULTTYPE
+				// NCConfTree.g:135:7: l= DEFAULTTYPE
 				{
-				DebugLocation(134, 8);
-				l=(IToken)Match(input,DEFAULTTYPE,Follow._DEFAULTTYPE_in_dataTypeNonPointer1034); if (state.failed) return retval; 
+				DebugLocation(135, 8);
+				l=(IToken)Match(input,DEFAULTTYPE,Follow._DEFAULTTYPE_in_dataTypeNonPointer1035); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_DEFAULTTYPE.Add(l);
 
 
@@ -3759,16 +3759,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 134:21: -> ^( DATA_TYPE_NODE $l)
+				// 135:21: -> ^( DATA_TYPE_NODE $l)
 				{
-					DebugLocation(134, 24);
-					// NCConfTree.g:134:24: ^( DATA_TYPE_NODE $l)
+					DebugLocation(135, 24);
+					// NCConfTree.g:135:24: ^( DATA_TYPE_NODE $l)
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(134, 26);
+					DebugLocation(135, 26);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATA_TYPE_NODE, "DATA_TYPE_NODE"), root_1);
 
-					DebugLocation(134, 42);
+					DebugLocation(135, 42);
 					adaptor.AddChild(root_1, stream_l.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -3784,10 +3784,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:135:7: l= VAR
+				// NCConfTree.g:136:7: l= VAR
 				{
-				DebugLocation(135, 8);
-				l=(IToken)Match(input,VAR,Follow._VAR_in_dataTypeNonPointer1053); if (state.failed) return retval; 
+				DebugLocation(136, 8);
+				l=(IToken)Match(input,VAR,Follow._VAR_in_dataTypeNonPointer1054); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(l);
 
 
@@ -3806,16 +3806,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 135:13: -> ^( DATA_TYPE_NODE $l)
+				// 136:13: -> ^( DATA_TYPE_NODE $l)
 				{
-					DebugLocation(135, 16);
-					// NCConfTree.g:135:16: ^( DATA_TYPE_NODE $l)
+					DebugLocation(136, 16);
+					// NCConfTree.g:136:16: ^( DATA_TYPE_NODE $l)
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(135, 18);
+					DebugLocation(136, 18);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATA_TYPE_NODE, "DATA_TYPE_NODE"), root_1);
 
-					DebugLocation(135, 34);
+					DebugLocation(136, 34);
 					adaptor.AddChild(root_1, stream_l.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -3850,7 +3850,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("dataTypeNonPointer", 17);
 			LeaveRule_dataTypeNonPointer();
 		}
-		DebugLocation(136, 4);
+		DebugLocation(137, 4);
 		} finally { DebugExitRule(GrammarFileName, "dataTypeNonPointer"); }
 		return retval;
 
@@ -3860,7 +3860,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_assertionExpr();
 	partial void LeaveRule_assertionExpr();
 	// $ANTLR start "assertionExpr"
-	// NCConfTree.g:138:1: assertionExpr : '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !;
+	// NCConfTree.g:139:1: assertionExpr : '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !;
 	[GrammarRule("assertionExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> assertionExpr()
 	{
@@ -3908,31 +3908,31 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		CommonTree VAR108_tree = default(CommonTree);
 		CommonTree char_literal109_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "assertionExpr");
-		DebugLocation(138, 4);
+		DebugLocation(139, 4);
 		try
 		{
-			// NCConfTree.g:139:5: ( '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !)
+			// NCConfTree.g:140:5: ( '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !)
 			DebugEnterAlt(1);
-			// NCConfTree.g:139:7: '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !
+			// NCConfTree.g:140:7: '#' ! 'assert' ^ VAR ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR ) ';' !
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(139, 10);
-			char_literal93=(IToken)Match(input,53,Follow._53_in_assertionExpr1079); if (state.failed) return retval;
-			DebugLocation(139, 20);
-			string_literal94=(IToken)Match(input,54,Follow._54_in_assertionExpr1082); if (state.failed) return retval;
+			DebugLocation(140, 10);
+			char_literal93=(IToken)Match(input,53,Follow._53_in_assertionExpr1080); if (state.failed) return retval;
+			DebugLocation(140, 20);
+			string_literal94=(IToken)Match(input,54,Follow._54_in_assertionExpr1083); if (state.failed) return retval;
 			if (state.backtracking == 0) {
 			string_literal94_tree = (CommonTree)adaptor.Create(string_literal94);
 			root_0 = (CommonTree)adaptor.BecomeRoot(string_literal94_tree, root_0);
 			}
-			DebugLocation(139, 22);
-			VAR95=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1085); if (state.failed) return retval;
+			DebugLocation(140, 22);
+			VAR95=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1086); if (state.failed) return retval;
 			if (state.backtracking == 0) {
 			VAR95_tree = (CommonTree)adaptor.Create(VAR95);
 			adaptor.AddChild(root_0, VAR95_tree);
 			}
-			DebugLocation(140, 7);
-			// NCConfTree.g:140:7: ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR )
+			DebugLocation(141, 7);
+			// NCConfTree.g:141:7: ( '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+ | 'deadlockfree' | 'divergencefree' ( '<T>' )? | 'reaches' VAR | 'equals' ( '<F>' | '<FD>' )? VAR | 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR )
 			int alt38=6;
 			try { DebugEnterSubRule(38);
 			try { DebugEnterDecision(38, false);
@@ -3982,16 +3982,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCConfTree.g:140:9: '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+
+				// NCConfTree.g:141:9: '|=' ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+
 				{
-				DebugLocation(140, 9);
-				string_literal96=(IToken)Match(input,55,Follow._55_in_assertionExpr1095); if (state.failed) return retval;
+				DebugLocation(141, 9);
+				string_literal96=(IToken)Match(input,55,Follow._55_in_assertionExpr1096); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal96_tree = (CommonTree)adaptor.Create(string_literal96);
 				adaptor.AddChild(root_0, string_literal96_tree);
 				}
-				DebugLocation(140, 14);
-				// NCConfTree.g:140:14: ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+
+				DebugLocation(141, 14);
+				// NCConfTree.g:141:14: ( VAR | INT | '(' | ')' | '.' | '->' | '[]' | '<>' | '!' | '?' | '&&' | '||' | '<->' | '\\\\/' | '/\\\\' )+
 				int cnt34=0;
 				try { DebugEnterSubRule(34);
 				while (true)
@@ -4013,7 +4013,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 						DebugEnterAlt(1);
 						// NCConfTree.g:
 						{
-						DebugLocation(140, 14);
+						DebugLocation(141, 14);
 
 						set97=(IToken)input.LT(1);
 						if (input.LA(1)==VAR||input.LA(1)==INT||(input.LA(1)>=32 && input.LA(1)<=33)||(input.LA(1)>=48 && input.LA(1)<=49)||(input.LA(1)>=56 && input.LA(1)<=62)||input.LA(1)==64||input.LA(1)==72)
@@ -4055,10 +4055,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCConfTree.g:141:9: 'deadlockfree'
+				// NCConfTree.g:142:9: 'deadlockfree'
 				{
-				DebugLocation(141, 9);
-				string_literal98=(IToken)Match(input,65,Follow._65_in_assertionExpr1168); if (state.failed) return retval;
+				DebugLocation(142, 9);
+				string_literal98=(IToken)Match(input,65,Follow._65_in_assertionExpr1169); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal98_tree = (CommonTree)adaptor.Create(string_literal98);
 				adaptor.AddChild(root_0, string_literal98_tree);
@@ -4068,16 +4068,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCConfTree.g:142:9: 'divergencefree' ( '<T>' )?
+				// NCConfTree.g:143:9: 'divergencefree' ( '<T>' )?
 				{
-				DebugLocation(142, 9);
-				string_literal99=(IToken)Match(input,66,Follow._66_in_assertionExpr1178); if (state.failed) return retval;
+				DebugLocation(143, 9);
+				string_literal99=(IToken)Match(input,66,Follow._66_in_assertionExpr1179); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal99_tree = (CommonTree)adaptor.Create(string_literal99);
 				adaptor.AddChild(root_0, string_literal99_tree);
 				}
-				DebugLocation(142, 26);
-				// NCConfTree.g:142:26: ( '<T>' )?
+				DebugLocation(143, 26);
+				// NCConfTree.g:143:26: ( '<T>' )?
 				int alt35=2;
 				try { DebugEnterSubRule(35);
 				try { DebugEnterDecision(35, false);
@@ -4092,10 +4092,10 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCConfTree.g:142:26: '<T>'
+					// NCConfTree.g:143:26: '<T>'
 					{
-					DebugLocation(142, 26);
-					string_literal100=(IToken)Match(input,73,Follow._73_in_assertionExpr1180); if (state.failed) return retval;
+					DebugLocation(143, 26);
+					string_literal100=(IToken)Match(input,73,Follow._73_in_assertionExpr1181); if (state.failed) return retval;
 					if (state.backtracking == 0) {
 					string_literal100_tree = (CommonTree)adaptor.Create(string_literal100);
 					adaptor.AddChild(root_0, string_literal100_tree);
@@ -4112,16 +4112,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCConfTree.g:143:9: 'reaches' VAR
+				// NCConfTree.g:144:9: 'reaches' VAR
 				{
-				DebugLocation(143, 9);
-				string_literal101=(IToken)Match(input,67,Follow._67_in_assertionExpr1191); if (state.failed) return retval;
+				DebugLocation(144, 9);
+				string_literal101=(IToken)Match(input,67,Follow._67_in_assertionExpr1192); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal101_tree = (CommonTree)adaptor.Create(string_literal101);
 				adaptor.AddChild(root_0, string_literal101_tree);
 				}
-				DebugLocation(143, 19);
-				VAR102=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1193); if (state.failed) return retval;
+				DebugLocation(144, 19);
+				VAR102=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1194); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				VAR102_tree = (CommonTree)adaptor.Create(VAR102);
 				adaptor.AddChild(root_0, VAR102_tree);
@@ -4131,16 +4131,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// NCConfTree.g:144:9: 'equals' ( '<F>' | '<FD>' )? VAR
+				// NCConfTree.g:145:9: 'equals' ( '<F>' | '<FD>' )? VAR
 				{
-				DebugLocation(144, 9);
-				string_literal103=(IToken)Match(input,71,Follow._71_in_assertionExpr1203); if (state.failed) return retval;
+				DebugLocation(145, 9);
+				string_literal103=(IToken)Match(input,71,Follow._71_in_assertionExpr1204); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal103_tree = (CommonTree)adaptor.Create(string_literal103);
 				adaptor.AddChild(root_0, string_literal103_tree);
 				}
-				DebugLocation(144, 18);
-				// NCConfTree.g:144:18: ( '<F>' | '<FD>' )?
+				DebugLocation(145, 18);
+				// NCConfTree.g:145:18: ( '<F>' | '<FD>' )?
 				int alt36=2;
 				try { DebugEnterSubRule(36);
 				try { DebugEnterDecision(36, false);
@@ -4157,7 +4157,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(144, 18);
+					DebugLocation(145, 18);
 
 					set104=(IToken)input.LT(1);
 					if ((input.LA(1)>=69 && input.LA(1)<=70))
@@ -4181,8 +4181,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(36); }
 
-				DebugLocation(144, 38);
-				VAR105=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1216); if (state.failed) return retval;
+				DebugLocation(145, 38);
+				VAR105=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1217); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				VAR105_tree = (CommonTree)adaptor.Create(VAR105);
 				adaptor.AddChild(root_0, VAR105_tree);
@@ -4192,16 +4192,16 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// NCConfTree.g:145:9: 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR
+				// NCConfTree.g:146:9: 'refines' ( '<T>' | '<F>' | '<FD>' )? VAR
 				{
-				DebugLocation(145, 9);
-				string_literal106=(IToken)Match(input,68,Follow._68_in_assertionExpr1226); if (state.failed) return retval;
+				DebugLocation(146, 9);
+				string_literal106=(IToken)Match(input,68,Follow._68_in_assertionExpr1227); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				string_literal106_tree = (CommonTree)adaptor.Create(string_literal106);
 				adaptor.AddChild(root_0, string_literal106_tree);
 				}
-				DebugLocation(145, 19);
-				// NCConfTree.g:145:19: ( '<T>' | '<F>' | '<FD>' )?
+				DebugLocation(146, 19);
+				// NCConfTree.g:146:19: ( '<T>' | '<F>' | '<FD>' )?
 				int alt37=2;
 				try { DebugEnterSubRule(37);
 				try { DebugEnterDecision(37, false);
@@ -4218,7 +4218,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 					DebugEnterAlt(1);
 					// NCConfTree.g:
 					{
-					DebugLocation(145, 19);
+					DebugLocation(146, 19);
 
 					set107=(IToken)input.LT(1);
 					if ((input.LA(1)>=69 && input.LA(1)<=70)||input.LA(1)==73)
@@ -4242,8 +4242,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(37); }
 
-				DebugLocation(145, 47);
-				VAR108=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1243); if (state.failed) return retval;
+				DebugLocation(146, 47);
+				VAR108=(IToken)Match(input,VAR,Follow._VAR_in_assertionExpr1244); if (state.failed) return retval;
 				if (state.backtracking == 0) {
 				VAR108_tree = (CommonTree)adaptor.Create(VAR108);
 				adaptor.AddChild(root_0, VAR108_tree);
@@ -4255,8 +4255,8 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(38); }
 
-			DebugLocation(146, 12);
-			char_literal109=(IToken)Match(input,44,Follow._44_in_assertionExpr1253); if (state.failed) return retval;
+			DebugLocation(147, 12);
+			char_literal109=(IToken)Match(input,44,Follow._44_in_assertionExpr1254); if (state.failed) return retval;
 
 			}
 
@@ -4279,7 +4279,7 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("assertionExpr", 18);
 			LeaveRule_assertionExpr();
 		}
-		DebugLocation(147, 4);
+		DebugLocation(148, 4);
 		} finally { DebugExitRule(GrammarFileName, "assertionExpr"); }
 		return retval;
 
@@ -4297,14 +4297,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred1_NCConfTree_fragment", 19);
 		try
 		{
-			// NCConfTree.g:71:7: ( 'provides' 'interface' )
+			// NCConfTree.g:72:7: ( 'provides' 'interface' )
 			DebugEnterAlt(1);
-			// NCConfTree.g:71:9: 'provides' 'interface'
+			// NCConfTree.g:72:9: 'provides' 'interface'
 			{
-			DebugLocation(71, 9);
-			Match(input,39,Follow._39_in_synpred1_NCConfTree300); if (state.failed) return;
-			DebugLocation(71, 20);
-			Match(input,40,Follow._40_in_synpred1_NCConfTree302); if (state.failed) return;
+			DebugLocation(72, 9);
+			Match(input,39,Follow._39_in_synpred1_NCConfTree301); if (state.failed) return;
+			DebugLocation(72, 20);
+			Match(input,40,Follow._40_in_synpred1_NCConfTree303); if (state.failed) return;
 
 			}
 
@@ -4329,14 +4329,14 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred2_NCConfTree_fragment", 20);
 		try
 		{
-			// NCConfTree.g:72:7: ( 'uses' 'interface' )
+			// NCConfTree.g:73:7: ( 'uses' 'interface' )
 			DebugEnterAlt(1);
-			// NCConfTree.g:72:9: 'uses' 'interface'
+			// NCConfTree.g:73:9: 'uses' 'interface'
 			{
-			DebugLocation(72, 9);
-			Match(input,45,Follow._45_in_synpred2_NCConfTree318); if (state.failed) return;
-			DebugLocation(72, 16);
-			Match(input,40,Follow._40_in_synpred2_NCConfTree320); if (state.failed) return;
+			DebugLocation(73, 9);
+			Match(input,45,Follow._45_in_synpred2_NCConfTree319); if (state.failed) return;
+			DebugLocation(73, 16);
+			Match(input,40,Follow._40_in_synpred2_NCConfTree321); if (state.failed) return;
 
 			}
 
@@ -4361,17 +4361,17 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred3_NCConfTree_fragment", 21);
 		try
 		{
-			// NCConfTree.g:129:7: ( dataTypeNonPointer '*' )
+			// NCConfTree.g:130:7: ( dataTypeNonPointer '*' )
 			DebugEnterAlt(1);
-			// NCConfTree.g:129:9: dataTypeNonPointer '*'
+			// NCConfTree.g:130:9: dataTypeNonPointer '*'
 			{
-			DebugLocation(129, 9);
-			PushFollow(Follow._dataTypeNonPointer_in_synpred3_NCConfTree989);
+			DebugLocation(130, 9);
+			PushFollow(Follow._dataTypeNonPointer_in_synpred3_NCConfTree990);
 			dataTypeNonPointer();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(129, 28);
-			Match(input,52,Follow._52_in_synpred3_NCConfTree991); if (state.failed) return;
+			DebugLocation(130, 28);
+			Match(input,52,Follow._52_in_synpred3_NCConfTree992); if (state.failed) return;
 
 			}
 
@@ -4414,137 +4414,137 @@ public partial class NCConfTreeParser : Antlr.Runtime.Parser
 	#region Follow sets
 	private static class Follow
 	{
-		public static readonly BitSet _expr_in_modelExpr108 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _assertionExpr_in_modelExpr110 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _EOF_in_modelExpr113 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _31_in_expr141 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_expr143 = new BitSet(new ulong[]{0x500000000UL});
-		public static readonly BitSet _32_in_expr147 = new BitSet(new ulong[]{0x200000000UL});
-		public static readonly BitSet _33_in_expr149 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_expr154 = new BitSet(new ulong[]{0x208800000000UL});
-		public static readonly BitSet _interfaceExpr_in_expr156 = new BitSet(new ulong[]{0x208800000000UL});
-		public static readonly BitSet _35_in_expr159 = new BitSet(new ulong[]{0x1000000000UL});
-		public static readonly BitSet _36_in_expr161 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_expr163 = new BitSet(new ulong[]{0x400801000000UL});
-		public static readonly BitSet _confExpr_in_expr165 = new BitSet(new ulong[]{0x400801000000UL});
-		public static readonly BitSet _35_in_expr168 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_expr196 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _31_in_expr198 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_expr200 = new BitSet(new ulong[]{0x100000000UL});
-		public static readonly BitSet _32_in_expr202 = new BitSet(new ulong[]{0x203000000UL});
-		public static readonly BitSet _argumentListExpr_in_expr204 = new BitSet(new ulong[]{0x200000000UL});
-		public static readonly BitSet _33_in_expr207 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_expr209 = new BitSet(new ulong[]{0x208800000000UL});
-		public static readonly BitSet _interfaceExpr_in_expr211 = new BitSet(new ulong[]{0x208800000000UL});
-		public static readonly BitSet _35_in_expr214 = new BitSet(new ulong[]{0x1000000000UL});
-		public static readonly BitSet _36_in_expr216 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_expr218 = new BitSet(new ulong[]{0x400801000000UL});
-		public static readonly BitSet _confExpr_in_expr220 = new BitSet(new ulong[]{0x400801000000UL});
-		public static readonly BitSet _35_in_expr223 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _argumentExpr_in_argumentListExpr263 = new BitSet(new ulong[]{0x4000000002UL});
-		public static readonly BitSet _38_in_argumentListExpr267 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _argumentExpr_in_argumentListExpr269 = new BitSet(new ulong[]{0x4000000002UL});
-		public static readonly BitSet _provideExpr_in_interfaceExpr308 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _usesExpr_in_interfaceExpr326 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _provideListExpr_in_interfaceExpr334 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _useListExpr_in_interfaceExpr342 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _39_in_provideExpr359 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_provideExpr361 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_provideExpr365 = new BitSet(new ulong[]{0x1A0000000000UL});
-		public static readonly BitSet _41_in_provideExpr369 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_provideExpr371 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _38_in_provideExpr375 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_provideExpr377 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _42_in_provideExpr382 = new BitSet(new ulong[]{0x180000000000UL});
-		public static readonly BitSet _43_in_provideExpr389 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_provideExpr393 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _44_in_provideExpr398 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _45_in_usesExpr437 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_usesExpr439 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_usesExpr443 = new BitSet(new ulong[]{0x1A0000000000UL});
-		public static readonly BitSet _41_in_usesExpr447 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_usesExpr449 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _38_in_usesExpr453 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_usesExpr455 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _42_in_usesExpr460 = new BitSet(new ulong[]{0x180000000000UL});
-		public static readonly BitSet _43_in_usesExpr467 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_usesExpr471 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _44_in_usesExpr476 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _45_in_useListExpr515 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_useListExpr517 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _interfaceDefExpr_in_useListExpr519 = new BitSet(new ulong[]{0x10800000000UL});
-		public static readonly BitSet _35_in_useListExpr522 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _39_in_provideListExpr548 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_provideListExpr550 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _interfaceDefExpr_in_provideListExpr552 = new BitSet(new ulong[]{0x10800000000UL});
-		public static readonly BitSet _35_in_provideListExpr555 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _40_in_interfaceDefExpr581 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_interfaceDefExpr585 = new BitSet(new ulong[]{0x1A0000000000UL});
-		public static readonly BitSet _41_in_interfaceDefExpr589 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr591 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _38_in_interfaceDefExpr595 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr597 = new BitSet(new ulong[]{0x44000000000UL});
-		public static readonly BitSet _42_in_interfaceDefExpr602 = new BitSet(new ulong[]{0x180000000000UL});
-		public static readonly BitSet _43_in_interfaceDefExpr609 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_interfaceDefExpr613 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _44_in_interfaceDefExpr618 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataType_in_interfaceArgExpr657 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _46_in_confExpr682 = new BitSet(new ulong[]{0x800001000000UL});
-		public static readonly BitSet _componentExpr_in_confExpr684 = new BitSet(new ulong[]{0x104000000000UL});
-		public static readonly BitSet _38_in_confExpr688 = new BitSet(new ulong[]{0x800001000000UL});
-		public static readonly BitSet _componentExpr_in_confExpr690 = new BitSet(new ulong[]{0x104000000000UL});
-		public static readonly BitSet _44_in_confExpr695 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _wiringExpr_in_confExpr712 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_componentExpr731 = new BitSet(new ulong[]{0x80000000002UL});
-		public static readonly BitSet _43_in_componentExpr735 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_componentExpr739 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _47_in_componentExpr763 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_componentExpr767 = new BitSet(new ulong[]{0x100000000UL});
-		public static readonly BitSet _32_in_componentExpr769 = new BitSet(new ulong[]{0x203000000UL});
-		public static readonly BitSet _componentArgExpr_in_componentExpr773 = new BitSet(new ulong[]{0x4200000000UL});
-		public static readonly BitSet _38_in_componentExpr777 = new BitSet(new ulong[]{0x3000000UL});
-		public static readonly BitSet _componentArgExpr_in_componentExpr779 = new BitSet(new ulong[]{0x4200000000UL});
-		public static readonly BitSet _33_in_componentExpr787 = new BitSet(new ulong[]{0x80000000002UL});
-		public static readonly BitSet _43_in_componentExpr791 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_componentExpr795 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataType_in_componentArgExpr837 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataType_in_argumentExpr862 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_argumentExpr864 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_wiringExpr893 = new BitSet(new ulong[]{0xF000000000000UL});
-		public static readonly BitSet _48_in_wiringExpr897 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_wiringExpr901 = new BitSet(new ulong[]{0xE000000000000UL});
-		public static readonly BitSet _49_in_wiringExpr910 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _50_in_wiringExpr916 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _51_in_wiringExpr922 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_wiringExpr928 = new BitSet(new ulong[]{0x1100000000000UL});
-		public static readonly BitSet _48_in_wiringExpr932 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_wiringExpr936 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _44_in_wiringExpr941 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataTypeNonPointer_in_dataType997 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_dataType999 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataTypeNonPointer_in_dataType1015 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _DEFAULTTYPE_in_dataTypeNonPointer1034 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_dataTypeNonPointer1053 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _53_in_assertionExpr1079 = new BitSet(new ulong[]{0x40000000000000UL});
-		public static readonly BitSet _54_in_assertionExpr1082 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_assertionExpr1085 = new BitSet(new ulong[]{0x80000000000000UL,0x9EUL});
-		public static readonly BitSet _55_in_assertionExpr1095 = new BitSet(new ulong[]{0x7F03000305000000UL,0x101UL});
-		public static readonly BitSet _65_in_assertionExpr1168 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _66_in_assertionExpr1178 = new BitSet(new ulong[]{0x100000000000UL,0x200UL});
-		public static readonly BitSet _73_in_assertionExpr1180 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _67_in_assertionExpr1191 = new BitSet(new ulong[]{0x1000000UL});
-		public static readonly BitSet _VAR_in_assertionExpr1193 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _71_in_assertionExpr1203 = new BitSet(new ulong[]{0x1000000UL,0x60UL});
-		public static readonly BitSet _VAR_in_assertionExpr1216 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _68_in_assertionExpr1226 = new BitSet(new ulong[]{0x1000000UL,0x260UL});
-		public static readonly BitSet _VAR_in_assertionExpr1243 = new BitSet(new ulong[]{0x100000000000UL});
-		public static readonly BitSet _44_in_assertionExpr1253 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _39_in_synpred1_NCConfTree300 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_synpred1_NCConfTree302 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _45_in_synpred2_NCConfTree318 = new BitSet(new ulong[]{0x10000000000UL});
-		public static readonly BitSet _40_in_synpred2_NCConfTree320 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataTypeNonPointer_in_synpred3_NCConfTree989 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_synpred3_NCConfTree991 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expr_in_modelExpr109 = new BitSet(new ulong[]{0x20000000000000UL});
+		public static readonly BitSet _assertionExpr_in_modelExpr111 = new BitSet(new ulong[]{0x20000000000000UL});
+		public static readonly BitSet _EOF_in_modelExpr114 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _31_in_expr142 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_expr144 = new BitSet(new ulong[]{0x500000000UL});
+		public static readonly BitSet _32_in_expr148 = new BitSet(new ulong[]{0x200000000UL});
+		public static readonly BitSet _33_in_expr150 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_expr155 = new BitSet(new ulong[]{0x208800000000UL});
+		public static readonly BitSet _interfaceExpr_in_expr157 = new BitSet(new ulong[]{0x208800000000UL});
+		public static readonly BitSet _35_in_expr160 = new BitSet(new ulong[]{0x1000000000UL});
+		public static readonly BitSet _36_in_expr162 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_expr164 = new BitSet(new ulong[]{0x400801000000UL});
+		public static readonly BitSet _confExpr_in_expr166 = new BitSet(new ulong[]{0x400801000000UL});
+		public static readonly BitSet _35_in_expr169 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _37_in_expr197 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _31_in_expr199 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_expr201 = new BitSet(new ulong[]{0x100000000UL});
+		public static readonly BitSet _32_in_expr203 = new BitSet(new ulong[]{0x203000000UL});
+		public static readonly BitSet _argumentListExpr_in_expr205 = new BitSet(new ulong[]{0x200000000UL});
+		public static readonly BitSet _33_in_expr208 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_expr210 = new BitSet(new ulong[]{0x208800000000UL});
+		public static readonly BitSet _interfaceExpr_in_expr212 = new BitSet(new ulong[]{0x208800000000UL});
+		public static readonly BitSet _35_in_expr215 = new BitSet(new ulong[]{0x1000000000UL});
+		public static readonly BitSet _36_in_expr217 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_expr219 = new BitSet(new ulong[]{0x400801000000UL});
+		public static readonly BitSet _confExpr_in_expr221 = new BitSet(new ulong[]{0x400801000000UL});
+		public static readonly BitSet _35_in_expr224 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _argumentExpr_in_argumentListExpr264 = new BitSet(new ulong[]{0x4000000002UL});
+		public static readonly BitSet _38_in_argumentListExpr268 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _argumentExpr_in_argumentListExpr270 = new BitSet(new ulong[]{0x4000000002UL});
+		public static readonly BitSet _provideExpr_in_interfaceExpr309 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _usesExpr_in_interfaceExpr327 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _provideListExpr_in_interfaceExpr335 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _useListExpr_in_interfaceExpr343 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _39_in_provideExpr360 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_provideExpr362 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_provideExpr366 = new BitSet(new ulong[]{0x1A0000000000UL});
+		public static readonly BitSet _41_in_provideExpr370 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_provideExpr372 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _38_in_provideExpr376 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_provideExpr378 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _42_in_provideExpr383 = new BitSet(new ulong[]{0x180000000000UL});
+		public static readonly BitSet _43_in_provideExpr390 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_provideExpr394 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _44_in_provideExpr399 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _45_in_usesExpr438 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_usesExpr440 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_usesExpr444 = new BitSet(new ulong[]{0x1A0000000000UL});
+		public static readonly BitSet _41_in_usesExpr448 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_usesExpr450 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _38_in_usesExpr454 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_usesExpr456 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _42_in_usesExpr461 = new BitSet(new ulong[]{0x180000000000UL});
+		public static readonly BitSet _43_in_usesExpr468 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_usesExpr472 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _44_in_usesExpr477 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _45_in_useListExpr516 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_useListExpr518 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _interfaceDefExpr_in_useListExpr520 = new BitSet(new ulong[]{0x10800000000UL});
+		public static readonly BitSet _35_in_useListExpr523 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _39_in_provideListExpr549 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_provideListExpr551 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _interfaceDefExpr_in_provideListExpr553 = new BitSet(new ulong[]{0x10800000000UL});
+		public static readonly BitSet _35_in_provideListExpr556 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _40_in_interfaceDefExpr582 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_interfaceDefExpr586 = new BitSet(new ulong[]{0x1A0000000000UL});
+		public static readonly BitSet _41_in_interfaceDefExpr590 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr592 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _38_in_interfaceDefExpr596 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _interfaceArgExpr_in_interfaceDefExpr598 = new BitSet(new ulong[]{0x44000000000UL});
+		public static readonly BitSet _42_in_interfaceDefExpr603 = new BitSet(new ulong[]{0x180000000000UL});
+		public static readonly BitSet _43_in_interfaceDefExpr610 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_interfaceDefExpr614 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _44_in_interfaceDefExpr619 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataType_in_interfaceArgExpr658 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _46_in_confExpr683 = new BitSet(new ulong[]{0x800001000000UL});
+		public static readonly BitSet _componentExpr_in_confExpr685 = new BitSet(new ulong[]{0x104000000000UL});
+		public static readonly BitSet _38_in_confExpr689 = new BitSet(new ulong[]{0x800001000000UL});
+		public static readonly BitSet _componentExpr_in_confExpr691 = new BitSet(new ulong[]{0x104000000000UL});
+		public static readonly BitSet _44_in_confExpr696 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _wiringExpr_in_confExpr713 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_componentExpr732 = new BitSet(new ulong[]{0x80000000002UL});
+		public static readonly BitSet _43_in_componentExpr736 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_componentExpr740 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _47_in_componentExpr764 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_componentExpr768 = new BitSet(new ulong[]{0x100000000UL});
+		public static readonly BitSet _32_in_componentExpr770 = new BitSet(new ulong[]{0x203000000UL});
+		public static readonly BitSet _componentArgExpr_in_componentExpr774 = new BitSet(new ulong[]{0x4200000000UL});
+		public static readonly BitSet _38_in_componentExpr778 = new BitSet(new ulong[]{0x3000000UL});
+		public static readonly BitSet _componentArgExpr_in_componentExpr780 = new BitSet(new ulong[]{0x4200000000UL});
+		public static readonly BitSet _33_in_componentExpr788 = new BitSet(new ulong[]{0x80000000002UL});
+		public static readonly BitSet _43_in_componentExpr792 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_componentExpr796 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataType_in_componentArgExpr838 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataType_in_argumentExpr863 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_argumentExpr865 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_wiringExpr894 = new BitSet(new ulong[]{0xF000000000000UL});
+		public static readonly BitSet _48_in_wiringExpr898 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_wiringExpr902 = new BitSet(new ulong[]{0xE000000000000UL});
+		public static readonly BitSet _49_in_wiringExpr911 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _50_in_wiringExpr917 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _51_in_wiringExpr923 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_wiringExpr929 = new BitSet(new ulong[]{0x1100000000000UL});
+		public static readonly BitSet _48_in_wiringExpr933 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_wiringExpr937 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _44_in_wiringExpr942 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataTypeNonPointer_in_dataType998 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_dataType1000 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataTypeNonPointer_in_dataType1016 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _DEFAULTTYPE_in_dataTypeNonPointer1035 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_dataTypeNonPointer1054 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _53_in_assertionExpr1080 = new BitSet(new ulong[]{0x40000000000000UL});
+		public static readonly BitSet _54_in_assertionExpr1083 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_assertionExpr1086 = new BitSet(new ulong[]{0x80000000000000UL,0x9EUL});
+		public static readonly BitSet _55_in_assertionExpr1096 = new BitSet(new ulong[]{0x7F03000305000000UL,0x101UL});
+		public static readonly BitSet _65_in_assertionExpr1169 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _66_in_assertionExpr1179 = new BitSet(new ulong[]{0x100000000000UL,0x200UL});
+		public static readonly BitSet _73_in_assertionExpr1181 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _67_in_assertionExpr1192 = new BitSet(new ulong[]{0x1000000UL});
+		public static readonly BitSet _VAR_in_assertionExpr1194 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _71_in_assertionExpr1204 = new BitSet(new ulong[]{0x1000000UL,0x60UL});
+		public static readonly BitSet _VAR_in_assertionExpr1217 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _68_in_assertionExpr1227 = new BitSet(new ulong[]{0x1000000UL,0x260UL});
+		public static readonly BitSet _VAR_in_assertionExpr1244 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _44_in_assertionExpr1254 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _39_in_synpred1_NCConfTree301 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_synpred1_NCConfTree303 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _45_in_synpred2_NCConfTree319 = new BitSet(new ulong[]{0x10000000000UL});
+		public static readonly BitSet _40_in_synpred2_NCConfTree321 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataTypeNonPointer_in_synpred3_NCConfTree990 = new BitSet(new ulong[]{0x10000000000000UL});
+		public static readonly BitSet _52_in_synpred3_NCConfTree992 = new BitSet(new ulong[]{0x2UL});
 	}
 	#endregion Follow sets
 }

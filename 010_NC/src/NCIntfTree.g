@@ -14,6 +14,7 @@ options {
     tokenVocab = NCIntfTreeVocab;
 }
 
+
 @lexer::namespace { OBLAVIK.NC.LTS.Parser }
 @parser::namespace { OBLAVIK.NC.LTS.Parser }
 
@@ -108,6 +109,23 @@ dataTypeNonPointer
     : DEFAULTTYPE -> ^(DATA_TYPE_NODE DEFAULTTYPE)
     | VAR -> ^(DATA_TYPE_NODE VAR)
     ;
+
+// The literals, as lexer rules named after the tokens they are in the vocabulary.
+T__25 : 'interface' ;
+T__26 : '<' ;
+T__27 : '>' ;
+T__28 : '{' ;
+T__29 : '}' ;
+T__30 : ',' ;
+T__31 : '#' ;
+T__32 : 'include' ;
+T__33 : 'command' ;
+T__34 : '(' ;
+T__35 : ')' ;
+T__36 : ';' ;
+T__37 : 'async' ;
+T__38 : 'event' ;
+T__39 : '*' ;
 
 DEFAULTTYPE
     : 'void' | 'uint8_t' | 'uint16_t' | 'uint32_t' | 'error_t' | 'message_t' | 'bool'

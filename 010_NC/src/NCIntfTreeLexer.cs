@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 NCIntfTree.g 2026-12-13 13:01:22
+// $ANTLR 3.5.3 NCIntfTree.g 2026-12-13 13:02:51
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -102,6 +102,536 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 	partial void EnterRule(string ruleName, int ruleIndex);
 	partial void LeaveRule(string ruleName, int ruleIndex);
 
+	partial void EnterRule_T__25();
+	partial void LeaveRule_T__25();
+
+	// $ANTLR start "T__25"
+	[GrammarRule("T__25")]
+	private void mT__25()
+	{
+		EnterRule_T__25();
+		EnterRule("T__25", 1);
+		TraceIn("T__25", 1);
+		try
+		{
+			int _type = T__25;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:114:7: ( 'interface' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:114:9: 'interface'
+			{
+			DebugLocation(114, 9);
+			Match("interface"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__25", 1);
+			LeaveRule("T__25", 1);
+			LeaveRule_T__25();
+		}
+	}
+	// $ANTLR end "T__25"
+
+	partial void EnterRule_T__26();
+	partial void LeaveRule_T__26();
+
+	// $ANTLR start "T__26"
+	[GrammarRule("T__26")]
+	private void mT__26()
+	{
+		EnterRule_T__26();
+		EnterRule("T__26", 2);
+		TraceIn("T__26", 2);
+		try
+		{
+			int _type = T__26;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:115:7: ( '<' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:115:9: '<'
+			{
+			DebugLocation(115, 9);
+			Match('<'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__26", 2);
+			LeaveRule("T__26", 2);
+			LeaveRule_T__26();
+		}
+	}
+	// $ANTLR end "T__26"
+
+	partial void EnterRule_T__27();
+	partial void LeaveRule_T__27();
+
+	// $ANTLR start "T__27"
+	[GrammarRule("T__27")]
+	private void mT__27()
+	{
+		EnterRule_T__27();
+		EnterRule("T__27", 3);
+		TraceIn("T__27", 3);
+		try
+		{
+			int _type = T__27;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:116:7: ( '>' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:116:9: '>'
+			{
+			DebugLocation(116, 9);
+			Match('>'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__27", 3);
+			LeaveRule("T__27", 3);
+			LeaveRule_T__27();
+		}
+	}
+	// $ANTLR end "T__27"
+
+	partial void EnterRule_T__28();
+	partial void LeaveRule_T__28();
+
+	// $ANTLR start "T__28"
+	[GrammarRule("T__28")]
+	private void mT__28()
+	{
+		EnterRule_T__28();
+		EnterRule("T__28", 4);
+		TraceIn("T__28", 4);
+		try
+		{
+			int _type = T__28;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:117:7: ( '{' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:117:9: '{'
+			{
+			DebugLocation(117, 9);
+			Match('{'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__28", 4);
+			LeaveRule("T__28", 4);
+			LeaveRule_T__28();
+		}
+	}
+	// $ANTLR end "T__28"
+
+	partial void EnterRule_T__29();
+	partial void LeaveRule_T__29();
+
+	// $ANTLR start "T__29"
+	[GrammarRule("T__29")]
+	private void mT__29()
+	{
+		EnterRule_T__29();
+		EnterRule("T__29", 5);
+		TraceIn("T__29", 5);
+		try
+		{
+			int _type = T__29;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:118:7: ( '}' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:118:9: '}'
+			{
+			DebugLocation(118, 9);
+			Match('}'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__29", 5);
+			LeaveRule("T__29", 5);
+			LeaveRule_T__29();
+		}
+	}
+	// $ANTLR end "T__29"
+
+	partial void EnterRule_T__30();
+	partial void LeaveRule_T__30();
+
+	// $ANTLR start "T__30"
+	[GrammarRule("T__30")]
+	private void mT__30()
+	{
+		EnterRule_T__30();
+		EnterRule("T__30", 6);
+		TraceIn("T__30", 6);
+		try
+		{
+			int _type = T__30;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:119:7: ( ',' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:119:9: ','
+			{
+			DebugLocation(119, 9);
+			Match(','); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__30", 6);
+			LeaveRule("T__30", 6);
+			LeaveRule_T__30();
+		}
+	}
+	// $ANTLR end "T__30"
+
+	partial void EnterRule_T__31();
+	partial void LeaveRule_T__31();
+
+	// $ANTLR start "T__31"
+	[GrammarRule("T__31")]
+	private void mT__31()
+	{
+		EnterRule_T__31();
+		EnterRule("T__31", 7);
+		TraceIn("T__31", 7);
+		try
+		{
+			int _type = T__31;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:120:7: ( '#' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:120:9: '#'
+			{
+			DebugLocation(120, 9);
+			Match('#'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__31", 7);
+			LeaveRule("T__31", 7);
+			LeaveRule_T__31();
+		}
+	}
+	// $ANTLR end "T__31"
+
+	partial void EnterRule_T__32();
+	partial void LeaveRule_T__32();
+
+	// $ANTLR start "T__32"
+	[GrammarRule("T__32")]
+	private void mT__32()
+	{
+		EnterRule_T__32();
+		EnterRule("T__32", 8);
+		TraceIn("T__32", 8);
+		try
+		{
+			int _type = T__32;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:121:7: ( 'include' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:121:9: 'include'
+			{
+			DebugLocation(121, 9);
+			Match("include"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__32", 8);
+			LeaveRule("T__32", 8);
+			LeaveRule_T__32();
+		}
+	}
+	// $ANTLR end "T__32"
+
+	partial void EnterRule_T__33();
+	partial void LeaveRule_T__33();
+
+	// $ANTLR start "T__33"
+	[GrammarRule("T__33")]
+	private void mT__33()
+	{
+		EnterRule_T__33();
+		EnterRule("T__33", 9);
+		TraceIn("T__33", 9);
+		try
+		{
+			int _type = T__33;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:122:7: ( 'command' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:122:9: 'command'
+			{
+			DebugLocation(122, 9);
+			Match("command"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__33", 9);
+			LeaveRule("T__33", 9);
+			LeaveRule_T__33();
+		}
+	}
+	// $ANTLR end "T__33"
+
+	partial void EnterRule_T__34();
+	partial void LeaveRule_T__34();
+
+	// $ANTLR start "T__34"
+	[GrammarRule("T__34")]
+	private void mT__34()
+	{
+		EnterRule_T__34();
+		EnterRule("T__34", 10);
+		TraceIn("T__34", 10);
+		try
+		{
+			int _type = T__34;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:123:7: ( '(' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:123:9: '('
+			{
+			DebugLocation(123, 9);
+			Match('('); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__34", 10);
+			LeaveRule("T__34", 10);
+			LeaveRule_T__34();
+		}
+	}
+	// $ANTLR end "T__34"
+
+	partial void EnterRule_T__35();
+	partial void LeaveRule_T__35();
+
+	// $ANTLR start "T__35"
+	[GrammarRule("T__35")]
+	private void mT__35()
+	{
+		EnterRule_T__35();
+		EnterRule("T__35", 11);
+		TraceIn("T__35", 11);
+		try
+		{
+			int _type = T__35;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:124:7: ( ')' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:124:9: ')'
+			{
+			DebugLocation(124, 9);
+			Match(')'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__35", 11);
+			LeaveRule("T__35", 11);
+			LeaveRule_T__35();
+		}
+	}
+	// $ANTLR end "T__35"
+
+	partial void EnterRule_T__36();
+	partial void LeaveRule_T__36();
+
+	// $ANTLR start "T__36"
+	[GrammarRule("T__36")]
+	private void mT__36()
+	{
+		EnterRule_T__36();
+		EnterRule("T__36", 12);
+		TraceIn("T__36", 12);
+		try
+		{
+			int _type = T__36;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:125:7: ( ';' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:125:9: ';'
+			{
+			DebugLocation(125, 9);
+			Match(';'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__36", 12);
+			LeaveRule("T__36", 12);
+			LeaveRule_T__36();
+		}
+	}
+	// $ANTLR end "T__36"
+
+	partial void EnterRule_T__37();
+	partial void LeaveRule_T__37();
+
+	// $ANTLR start "T__37"
+	[GrammarRule("T__37")]
+	private void mT__37()
+	{
+		EnterRule_T__37();
+		EnterRule("T__37", 13);
+		TraceIn("T__37", 13);
+		try
+		{
+			int _type = T__37;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:126:7: ( 'async' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:126:9: 'async'
+			{
+			DebugLocation(126, 9);
+			Match("async"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__37", 13);
+			LeaveRule("T__37", 13);
+			LeaveRule_T__37();
+		}
+	}
+	// $ANTLR end "T__37"
+
+	partial void EnterRule_T__38();
+	partial void LeaveRule_T__38();
+
+	// $ANTLR start "T__38"
+	[GrammarRule("T__38")]
+	private void mT__38()
+	{
+		EnterRule_T__38();
+		EnterRule("T__38", 14);
+		TraceIn("T__38", 14);
+		try
+		{
+			int _type = T__38;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:127:7: ( 'event' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:127:9: 'event'
+			{
+			DebugLocation(127, 9);
+			Match("event"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__38", 14);
+			LeaveRule("T__38", 14);
+			LeaveRule_T__38();
+		}
+	}
+	// $ANTLR end "T__38"
+
+	partial void EnterRule_T__39();
+	partial void LeaveRule_T__39();
+
+	// $ANTLR start "T__39"
+	[GrammarRule("T__39")]
+	private void mT__39()
+	{
+		EnterRule_T__39();
+		EnterRule("T__39", 15);
+		TraceIn("T__39", 15);
+		try
+		{
+			int _type = T__39;
+			int _channel = DefaultTokenChannel;
+			// NCIntfTree.g:128:7: ( '*' )
+			DebugEnterAlt(1);
+			// NCIntfTree.g:128:9: '*'
+			{
+			DebugLocation(128, 9);
+			Match('*'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__39", 15);
+			LeaveRule("T__39", 15);
+			LeaveRule_T__39();
+		}
+	}
+	// $ANTLR end "T__39"
+
 	partial void EnterRule_DEFAULTTYPE();
 	partial void LeaveRule_DEFAULTTYPE();
 
@@ -110,13 +640,13 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 	private void mDEFAULTTYPE()
 	{
 		EnterRule_DEFAULTTYPE();
-		EnterRule("DEFAULTTYPE", 1);
-		TraceIn("DEFAULTTYPE", 1);
+		EnterRule("DEFAULTTYPE", 16);
+		TraceIn("DEFAULTTYPE", 16);
 		try
 		{
 			int _type = DEFAULTTYPE;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:113:5: ( 'void' | 'uint8_t' | 'uint16_t' | 'uint32_t' | 'error_t' | 'message_t' | 'bool' )
+			// NCIntfTree.g:131:5: ( 'void' | 'uint8_t' | 'uint16_t' | 'uint32_t' | 'error_t' | 'message_t' | 'bool' )
 			int alt1=7;
 			try { DebugEnterDecision(1, false);
 			switch (input.LA(1))
@@ -216,9 +746,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCIntfTree.g:113:7: 'void'
+				// NCIntfTree.g:131:7: 'void'
 				{
-				DebugLocation(113, 7);
+				DebugLocation(131, 7);
 				Match("void"); 
 
 
@@ -226,9 +756,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCIntfTree.g:113:16: 'uint8_t'
+				// NCIntfTree.g:131:16: 'uint8_t'
 				{
-				DebugLocation(113, 16);
+				DebugLocation(131, 16);
 				Match("uint8_t"); 
 
 
@@ -236,9 +766,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// NCIntfTree.g:113:28: 'uint16_t'
+				// NCIntfTree.g:131:28: 'uint16_t'
 				{
-				DebugLocation(113, 28);
+				DebugLocation(131, 28);
 				Match("uint16_t"); 
 
 
@@ -246,9 +776,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// NCIntfTree.g:113:41: 'uint32_t'
+				// NCIntfTree.g:131:41: 'uint32_t'
 				{
-				DebugLocation(113, 41);
+				DebugLocation(131, 41);
 				Match("uint32_t"); 
 
 
@@ -256,9 +786,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// NCIntfTree.g:113:54: 'error_t'
+				// NCIntfTree.g:131:54: 'error_t'
 				{
-				DebugLocation(113, 54);
+				DebugLocation(131, 54);
 				Match("error_t"); 
 
 
@@ -266,9 +796,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// NCIntfTree.g:113:66: 'message_t'
+				// NCIntfTree.g:131:66: 'message_t'
 				{
-				DebugLocation(113, 66);
+				DebugLocation(131, 66);
 				Match("message_t"); 
 
 
@@ -276,9 +806,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// NCIntfTree.g:113:80: 'bool'
+				// NCIntfTree.g:131:80: 'bool'
 				{
-				DebugLocation(113, 80);
+				DebugLocation(131, 80);
 				Match("bool"); 
 
 
@@ -291,8 +821,8 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("DEFAULTTYPE", 1);
-			LeaveRule("DEFAULTTYPE", 1);
+			TraceOut("DEFAULTTYPE", 16);
+			LeaveRule("DEFAULTTYPE", 16);
 			LeaveRule_DEFAULTTYPE();
 		}
 	}
@@ -306,13 +836,13 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 	private void mBOOL()
 	{
 		EnterRule_BOOL();
-		EnterRule("BOOL", 2);
-		TraceIn("BOOL", 2);
+		EnterRule("BOOL", 17);
+		TraceIn("BOOL", 17);
 		try
 		{
 			int _type = BOOL;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:117:5: ( 'true' | 'false' )
+			// NCIntfTree.g:135:5: ( 'true' | 'false' )
 			int alt2=2;
 			try { DebugEnterDecision(2, false);
 			int LA2_1 = input.LA(1);
@@ -336,9 +866,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCIntfTree.g:117:7: 'true'
+				// NCIntfTree.g:135:7: 'true'
 				{
-				DebugLocation(117, 7);
+				DebugLocation(135, 7);
 				Match("true"); 
 
 
@@ -346,9 +876,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCIntfTree.g:117:16: 'false'
+				// NCIntfTree.g:135:16: 'false'
 				{
-				DebugLocation(117, 16);
+				DebugLocation(135, 16);
 				Match("false"); 
 
 
@@ -361,8 +891,8 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("BOOL", 2);
-			LeaveRule("BOOL", 2);
+			TraceOut("BOOL", 17);
+			LeaveRule("BOOL", 17);
 			LeaveRule_BOOL();
 		}
 	}
@@ -376,18 +906,18 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 	private void mINCLUDEFILE()
 	{
 		EnterRule_INCLUDEFILE();
-		EnterRule("INCLUDEFILE", 3);
-		TraceIn("INCLUDEFILE", 3);
+		EnterRule("INCLUDEFILE", 18);
+		TraceIn("INCLUDEFILE", 18);
 		try
 		{
 			int _type = INCLUDEFILE;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:121:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+ '.h' )
+			// NCIntfTree.g:139:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+ '.h' )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:121:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+ '.h'
+			// NCIntfTree.g:139:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+ '.h'
 			{
-			DebugLocation(121, 7);
-			// NCIntfTree.g:121:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+
+			DebugLocation(139, 7);
+			// NCIntfTree.g:139:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )+
 			int cnt3=0;
 			try { DebugEnterSubRule(3);
 			while (true)
@@ -409,7 +939,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCIntfTree.g:
 					{
-					DebugLocation(121, 7);
+					DebugLocation(139, 7);
 					input.Consume();
 
 
@@ -431,7 +961,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(3); }
 
-			DebugLocation(121, 49);
+			DebugLocation(139, 49);
 			Match(".h"); 
 
 
@@ -442,8 +972,8 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("INCLUDEFILE", 3);
-			LeaveRule("INCLUDEFILE", 3);
+			TraceOut("INCLUDEFILE", 18);
+			LeaveRule("INCLUDEFILE", 18);
 			LeaveRule_INCLUDEFILE();
 		}
 	}
@@ -457,17 +987,17 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 	private void mVAR()
 	{
 		EnterRule_VAR();
-		EnterRule("VAR", 4);
-		TraceIn("VAR", 4);
+		EnterRule("VAR", 19);
+		TraceIn("VAR", 19);
 		try
 		{
 			int _type = VAR;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:125:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
+			// NCIntfTree.g:143:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:125:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			// NCIntfTree.g:143:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			{
-			DebugLocation(125, 7);
+			DebugLocation(143, 7);
 			if ((input.LA(1)>='A' && input.LA(1)<='Z')||input.LA(1)=='_'||(input.LA(1)>='a' && input.LA(1)<='z'))
 			{
 				input.Consume();
@@ -480,8 +1010,8 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(125, 37);
-			// NCIntfTree.g:125:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			DebugLocation(143, 37);
+			// NCIntfTree.g:143:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			try { DebugEnterSubRule(4);
 			while (true)
 			{
@@ -502,7 +1032,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCIntfTree.g:
 					{
-					DebugLocation(125, 37);
+					DebugLocation(143, 37);
 					input.Consume();
 
 
@@ -527,8 +1057,8 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("VAR", 4);
-			LeaveRule("VAR", 4);
+			TraceOut("VAR", 19);
+			LeaveRule("VAR", 19);
 			LeaveRule_VAR();
 		}
 	}
@@ -542,18 +1072,18 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 	private void mWS()
 	{
 		EnterRule_WS();
-		EnterRule("WS", 5);
-		TraceIn("WS", 5);
+		EnterRule("WS", 20);
+		TraceIn("WS", 20);
 		try
 		{
 			int _type = WS;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:129:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
+			// NCIntfTree.g:147:5: ( ( ' ' | '\\t' | '\\r' | '\\n' )+ )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:129:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			// NCIntfTree.g:147:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			{
-			DebugLocation(129, 7);
-			// NCIntfTree.g:129:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
+			DebugLocation(147, 7);
+			// NCIntfTree.g:147:7: ( ' ' | '\\t' | '\\r' | '\\n' )+
 			int cnt5=0;
 			try { DebugEnterSubRule(5);
 			while (true)
@@ -575,7 +1105,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCIntfTree.g:
 					{
-					DebugLocation(129, 7);
+					DebugLocation(147, 7);
 					input.Consume();
 
 
@@ -597,7 +1127,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(5); }
 
-			DebugLocation(129, 37);
+			DebugLocation(147, 37);
 			 _channel = Hidden; 
 
 			}
@@ -607,8 +1137,8 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("WS", 5);
-			LeaveRule("WS", 5);
+			TraceOut("WS", 20);
+			LeaveRule("WS", 20);
 			LeaveRule_WS();
 		}
 	}
@@ -622,21 +1152,21 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 	private void mCOMMENT()
 	{
 		EnterRule_COMMENT();
-		EnterRule("COMMENT", 6);
-		TraceIn("COMMENT", 6);
+		EnterRule("COMMENT", 21);
+		TraceIn("COMMENT", 21);
 		try
 		{
 			int _type = COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:133:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
+			// NCIntfTree.g:151:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:133:7: '/*' ( options {greedy=false; } : . )* '*/'
+			// NCIntfTree.g:151:7: '/*' ( options {greedy=false; } : . )* '*/'
 			{
-			DebugLocation(133, 7);
+			DebugLocation(151, 7);
 			Match("/*"); 
 
-			DebugLocation(133, 12);
-			// NCIntfTree.g:133:12: ( options {greedy=false; } : . )*
+			DebugLocation(151, 12);
+			// NCIntfTree.g:151:12: ( options {greedy=false; } : . )*
 			try { DebugEnterSubRule(6);
 			while (true)
 			{
@@ -670,9 +1200,9 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCIntfTree.g:133:44: .
+					// NCIntfTree.g:151:44: .
 					{
-					DebugLocation(133, 44);
+					DebugLocation(151, 44);
 					MatchAny(); 
 
 					}
@@ -688,10 +1218,10 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(6); }
 
-			DebugLocation(133, 49);
+			DebugLocation(151, 49);
 			Match("*/"); 
 
-			DebugLocation(133, 54);
+			DebugLocation(151, 54);
 			 _channel = Hidden; 
 
 			}
@@ -701,8 +1231,8 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("COMMENT", 6);
-			LeaveRule("COMMENT", 6);
+			TraceOut("COMMENT", 21);
+			LeaveRule("COMMENT", 21);
 			LeaveRule_COMMENT();
 		}
 	}
@@ -716,21 +1246,21 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 	private void mLINE_COMMENT()
 	{
 		EnterRule_LINE_COMMENT();
-		EnterRule("LINE_COMMENT", 7);
-		TraceIn("LINE_COMMENT", 7);
+		EnterRule("LINE_COMMENT", 22);
+		TraceIn("LINE_COMMENT", 22);
 		try
 		{
 			int _type = LINE_COMMENT;
 			int _channel = DefaultTokenChannel;
-			// NCIntfTree.g:137:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
+			// NCIntfTree.g:155:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:137:7: '//' (~ ( '\\n' | '\\r' ) )*
+			// NCIntfTree.g:155:7: '//' (~ ( '\\n' | '\\r' ) )*
 			{
-			DebugLocation(137, 7);
+			DebugLocation(155, 7);
 			Match("//"); 
 
-			DebugLocation(137, 12);
-			// NCIntfTree.g:137:12: (~ ( '\\n' | '\\r' ) )*
+			DebugLocation(155, 12);
+			// NCIntfTree.g:155:12: (~ ( '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(7);
 			while (true)
 			{
@@ -751,7 +1281,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// NCIntfTree.g:
 					{
-					DebugLocation(137, 12);
+					DebugLocation(155, 12);
 					input.Consume();
 
 
@@ -768,7 +1298,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(7); }
 
-			DebugLocation(137, 30);
+			DebugLocation(155, 30);
 			 _channel = Hidden; 
 
 			}
@@ -778,8 +1308,8 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("LINE_COMMENT", 7);
-			LeaveRule("LINE_COMMENT", 7);
+			TraceOut("LINE_COMMENT", 22);
+			LeaveRule("LINE_COMMENT", 22);
 			LeaveRule_LINE_COMMENT();
 		}
 	}
@@ -787,8 +1317,8 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 
 	public override void mTokens()
 	{
-		// NCIntfTree.g:1:8: ( DEFAULTTYPE | BOOL | INCLUDEFILE | VAR | WS | COMMENT | LINE_COMMENT )
-		int alt8=7;
+		// NCIntfTree.g:1:8: ( T__25 | T__26 | T__27 | T__28 | T__29 | T__30 | T__31 | T__32 | T__33 | T__34 | T__35 | T__36 | T__37 | T__38 | T__39 | DEFAULTTYPE | BOOL | INCLUDEFILE | VAR | WS | COMMENT | LINE_COMMENT )
+		int alt8=22;
 		try { DebugEnterDecision(8, false);
 		try
 		{
@@ -804,63 +1334,198 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 		{
 		case 1:
 			DebugEnterAlt(1);
-			// NCIntfTree.g:1:10: DEFAULTTYPE
+			// NCIntfTree.g:1:10: T__25
 			{
 			DebugLocation(1, 10);
-			mDEFAULTTYPE(); 
+			mT__25(); 
 
 			}
 			break;
 		case 2:
 			DebugEnterAlt(2);
-			// NCIntfTree.g:1:22: BOOL
+			// NCIntfTree.g:1:16: T__26
 			{
-			DebugLocation(1, 22);
-			mBOOL(); 
+			DebugLocation(1, 16);
+			mT__26(); 
 
 			}
 			break;
 		case 3:
 			DebugEnterAlt(3);
-			// NCIntfTree.g:1:27: INCLUDEFILE
+			// NCIntfTree.g:1:22: T__27
 			{
-			DebugLocation(1, 27);
-			mINCLUDEFILE(); 
+			DebugLocation(1, 22);
+			mT__27(); 
 
 			}
 			break;
 		case 4:
 			DebugEnterAlt(4);
-			// NCIntfTree.g:1:39: VAR
+			// NCIntfTree.g:1:28: T__28
 			{
-			DebugLocation(1, 39);
-			mVAR(); 
+			DebugLocation(1, 28);
+			mT__28(); 
 
 			}
 			break;
 		case 5:
 			DebugEnterAlt(5);
-			// NCIntfTree.g:1:43: WS
+			// NCIntfTree.g:1:34: T__29
 			{
-			DebugLocation(1, 43);
-			mWS(); 
+			DebugLocation(1, 34);
+			mT__29(); 
 
 			}
 			break;
 		case 6:
 			DebugEnterAlt(6);
-			// NCIntfTree.g:1:46: COMMENT
+			// NCIntfTree.g:1:40: T__30
 			{
-			DebugLocation(1, 46);
-			mCOMMENT(); 
+			DebugLocation(1, 40);
+			mT__30(); 
 
 			}
 			break;
 		case 7:
 			DebugEnterAlt(7);
-			// NCIntfTree.g:1:54: LINE_COMMENT
+			// NCIntfTree.g:1:46: T__31
 			{
-			DebugLocation(1, 54);
+			DebugLocation(1, 46);
+			mT__31(); 
+
+			}
+			break;
+		case 8:
+			DebugEnterAlt(8);
+			// NCIntfTree.g:1:52: T__32
+			{
+			DebugLocation(1, 52);
+			mT__32(); 
+
+			}
+			break;
+		case 9:
+			DebugEnterAlt(9);
+			// NCIntfTree.g:1:58: T__33
+			{
+			DebugLocation(1, 58);
+			mT__33(); 
+
+			}
+			break;
+		case 10:
+			DebugEnterAlt(10);
+			// NCIntfTree.g:1:64: T__34
+			{
+			DebugLocation(1, 64);
+			mT__34(); 
+
+			}
+			break;
+		case 11:
+			DebugEnterAlt(11);
+			// NCIntfTree.g:1:70: T__35
+			{
+			DebugLocation(1, 70);
+			mT__35(); 
+
+			}
+			break;
+		case 12:
+			DebugEnterAlt(12);
+			// NCIntfTree.g:1:76: T__36
+			{
+			DebugLocation(1, 76);
+			mT__36(); 
+
+			}
+			break;
+		case 13:
+			DebugEnterAlt(13);
+			// NCIntfTree.g:1:82: T__37
+			{
+			DebugLocation(1, 82);
+			mT__37(); 
+
+			}
+			break;
+		case 14:
+			DebugEnterAlt(14);
+			// NCIntfTree.g:1:88: T__38
+			{
+			DebugLocation(1, 88);
+			mT__38(); 
+
+			}
+			break;
+		case 15:
+			DebugEnterAlt(15);
+			// NCIntfTree.g:1:94: T__39
+			{
+			DebugLocation(1, 94);
+			mT__39(); 
+
+			}
+			break;
+		case 16:
+			DebugEnterAlt(16);
+			// NCIntfTree.g:1:100: DEFAULTTYPE
+			{
+			DebugLocation(1, 100);
+			mDEFAULTTYPE(); 
+
+			}
+			break;
+		case 17:
+			DebugEnterAlt(17);
+			// NCIntfTree.g:1:112: BOOL
+			{
+			DebugLocation(1, 112);
+			mBOOL(); 
+
+			}
+			break;
+		case 18:
+			DebugEnterAlt(18);
+			// NCIntfTree.g:1:117: INCLUDEFILE
+			{
+			DebugLocation(1, 117);
+			mINCLUDEFILE(); 
+
+			}
+			break;
+		case 19:
+			DebugEnterAlt(19);
+			// NCIntfTree.g:1:129: VAR
+			{
+			DebugLocation(1, 129);
+			mVAR(); 
+
+			}
+			break;
+		case 20:
+			DebugEnterAlt(20);
+			// NCIntfTree.g:1:133: WS
+			{
+			DebugLocation(1, 133);
+			mWS(); 
+
+			}
+			break;
+		case 21:
+			DebugEnterAlt(21);
+			// NCIntfTree.g:1:136: COMMENT
+			{
+			DebugLocation(1, 136);
+			mCOMMENT(); 
+
+			}
+			break;
+		case 22:
+			DebugEnterAlt(22);
+			// NCIntfTree.g:1:144: LINE_COMMENT
+			{
+			DebugLocation(1, 144);
 			mLINE_COMMENT(); 
 
 			}
@@ -883,124 +1548,218 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 	private class DFA8 : DFA
 	{
 		private const string DFA8_eotS =
-			"\x1\xFFFF\x8\xE\x3\xFFFF\x2\xE\x1\xFFFF\x6\xE\x2\xFFFF\x7\xE\x1\x25\x3"+
-			"\xE\x1\x25\x1\x2B\x1\xE\x1\xFFFF\x5\xE\x1\xFFFF\x1\x2B\x5\xE\x1\x25\x2"+
-			"\xE\x1\x25\x1\xE\x2\x25\x1\xE\x1\x25";
+			"\x1\xFFFF\x1\x1B\x6\xFFFF\x1\x1B\x3\xFFFF\x2\x1B\x1\xFFFF\x7\x1B\x3\xFFFF"+
+			"\x2\x1B\x1\xFFFF\xA\x1B\x2\xFFFF\x12\x1B\x1\x46\x2\x1B\x1\x46\x1\x4B"+
+			"\x4\x1B\x1\x50\x1\x51\x1\x1B\x1\xFFFF\x4\x1B\x1\xFFFF\x1\x4B\x3\x1B\x2"+
+			"\xFFFF\x6\x1B\x1\x60\x1\x61\x2\x46\x4\x1B\x2\xFFFF\x2\x46\x1\x1B\x1\x67"+
+			"\x1\x46\x1\xFFFF";
 		private const string DFA8_eofS =
-			"\x3B\xFFFF";
+			"\x68\xFFFF";
 		private const string DFA8_minS =
-			"\x1\x9\x8\x2E\x2\xFFFF\x1\x2A\x2\x2E\x1\xFFFF\x6\x2E\x2\xFFFF\xE\x2E"+
-			"\x1\xFFFF\x5\x2E\x1\xFFFF\xF\x2E";
+			"\x1\x9\x1\x2E\x6\xFFFF\x1\x2E\x3\xFFFF\x2\x2E\x1\xFFFF\x7\x2E\x2\xFFFF"+
+			"\x1\x2A\x2\x2E\x1\xFFFF\xA\x2E\x2\xFFFF\x1E\x2E\x1\xFFFF\x4\x2E\x1\xFFFF"+
+			"\x4\x2E\x2\xFFFF\xE\x2E\x2\xFFFF\x5\x2E\x1\xFFFF";
 		private const string DFA8_maxS =
-			"\x9\x7A\x2\xFFFF\x1\x2F\x2\x7A\x1\xFFFF\x6\x7A\x2\xFFFF\xE\x7A\x1\xFFFF"+
-			"\x5\x7A\x1\xFFFF\xF\x7A";
+			"\x1\x7D\x1\x7A\x6\xFFFF\x1\x7A\x3\xFFFF\x2\x7A\x1\xFFFF\x7\x7A\x2\xFFFF"+
+			"\x1\x2F\x2\x7A\x1\xFFFF\xA\x7A\x2\xFFFF\x1E\x7A\x1\xFFFF\x4\x7A\x1\xFFFF"+
+			"\x4\x7A\x2\xFFFF\xE\x7A\x2\xFFFF\x5\x7A\x1\xFFFF";
 		private const string DFA8_acceptS =
-			"\x9\xFFFF\x1\x3\x1\x5\x3\xFFFF\x1\x4\x6\xFFFF\x1\x6\x1\x7\xE\xFFFF\x1"+
-			"\x1\x5\xFFFF\x1\x2\xF\xFFFF";
+			"\x2\xFFFF\x1\x2\x1\x3\x1\x4\x1\x5\x1\x6\x1\x7\x1\xFFFF\x1\xA\x1\xB\x1"+
+			"\xC\x2\xFFFF\x1\xF\x7\xFFFF\x1\x12\x1\x14\x3\xFFFF\x1\x13\xA\xFFFF\x1"+
+			"\x15\x1\x16\x1E\xFFFF\x1\x10\x4\xFFFF\x1\x11\x4\xFFFF\x1\xD\x1\xE\xE"+
+			"\xFFFF\x1\x8\x1\x9\x5\xFFFF\x1\x1";
 		private const string DFA8_specialS =
-			"\x3B\xFFFF}>";
+			"\x68\xFFFF}>";
 		private static readonly string[] DFA8_transitionS =
 			{
-				"\x2\xA\x2\xFFFF\x1\xA\x12\xFFFF\x1\xA\xE\xFFFF\x1\xB\xA\x9\x7\xFFFF"+
-				"\x1A\x8\x4\xFFFF\x1\x8\x1\xFFFF\x1\x8\x1\x5\x2\x8\x1\x3\x1\x7\x6\x8"+
-				"\x1\x4\x6\x8\x1\x6\x1\x2\x1\x1\x4\x8",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\xE\xD"+
-				"\x1\xC\xB\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x8\xD"+
-				"\x1\xF\x11\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x11\xD"+
-				"\x1\x10\x8\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x4\xD"+
-				"\x1\x11\x15\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\xE\xD"+
-				"\x1\x12\xB\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x11\xD"+
-				"\x1\x13\x8\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1\x14"+
-				"\x19\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
+				"\x2\x17\x2\xFFFF\x1\x17\x12\xFFFF\x1\x17\x2\xFFFF\x1\x7\x4\xFFFF\x1"+
+				"\x9\x1\xA\x1\xE\x1\xFFFF\x1\x6\x2\xFFFF\x1\x18\xA\x16\x1\xFFFF\x1\xB"+
+				"\x1\x2\x1\xFFFF\x1\x3\x2\xFFFF\x1A\x15\x4\xFFFF\x1\x15\x1\xFFFF\x1\xC"+
+				"\x1\x12\x1\x8\x1\x15\x1\xD\x1\x14\x2\x15\x1\x1\x3\x15\x1\x11\x6\x15"+
+				"\x1\x13\x1\x10\x1\xF\x4\x15\x1\x4\x1\xFFFF\x1\x5",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xD"+
+				"\x1A\x1\x19\xC\x1A",
 				"",
 				"",
-				"\x1\x15\x4\xFFFF\x1\x16",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x8\xD"+
-				"\x1\x17\x11\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
-				"",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\xD\xD"+
-				"\x1\x18\xC\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x11\xD"+
-				"\x1\x19\x8\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x12\xD"+
-				"\x1\x1A\x7\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\xE\xD"+
-				"\x1\x1B\xB\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x14\xD"+
-				"\x1\x1C\x5\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\xB\xD"+
-				"\x1\x1D\xE\xD",
 				"",
 				"",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x3\xD"+
-				"\x1\x1E\x16\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x13\xD"+
-				"\x1\x1F\x6\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\xE\xD"+
-				"\x1\x20\xB\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x12\xD"+
-				"\x1\x21\x7\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\xB\xD"+
-				"\x1\x22\xE\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x4\xD"+
-				"\x1\x23\x15\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x12\xD"+
-				"\x1\x24\x7\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\x1\xD\x1\x27\x1\xD\x1\x28\x4\xD\x1\x26\x1\xD\x7\xFFFF"+
-				"\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x11\xD"+
-				"\x1\x29\x8\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1\x2A"+
-				"\x19\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x4\xD"+
-				"\x1\x2C\x15\xD",
 				"",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\x2D\x1\xFFFF\x1A"+
-				"\xD",
-				"\x1\x9\x1\xFFFF\x6\xD\x1\x2E\x3\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1"+
-				"\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\x2\xD\x1\x2F\x7\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1"+
-				"\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\x30\x1\xFFFF\x1A"+
-				"\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x6\xD"+
-				"\x1\x31\x13\xD",
 				"",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x13\xD"+
-				"\x1\x32\x6\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\x33\x1\xFFFF\x1A"+
-				"\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\x34\x1\xFFFF\x1A"+
-				"\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x13\xD"+
-				"\x1\x35\x6\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x4\xD"+
-				"\x1\x36\x15\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x13\xD"+
-				"\x1\x37\x6\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x13\xD"+
-				"\x1\x38\x6\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\x39\x1\xFFFF\x1A"+
-				"\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x13\xD"+
-				"\x1\x3A\x6\xD",
-				"\x1\x9\x1\xFFFF\xA\xD\x7\xFFFF\x1A\xD\x4\xFFFF\x1\xD\x1\xFFFF\x1A\xD"
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xE"+
+				"\x1A\x1\x1C\xB\x1A",
+				"",
+				"",
+				"",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x12"+
+				"\x1A\x1\x1D\x7\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x11"+
+				"\x1A\x1\x1F\x3\x1A\x1\x1E\x4\x1A",
+				"",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xE"+
+				"\x1A\x1\x20\xB\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x8"+
+				"\x1A\x1\x21\x11\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x4"+
+				"\x1A\x1\x22\x15\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xE"+
+				"\x1A\x1\x23\xB\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x11"+
+				"\x1A\x1\x24\x8\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1"+
+				"\x25\x19\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"",
+				"",
+				"\x1\x26\x4\xFFFF\x1\x27",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x2"+
+				"\x1A\x1\x29\x10\x1A\x1\x28\x6\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xC"+
+				"\x1A\x1\x2A\xD\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x18"+
+				"\x1A\x1\x2B\x1\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x4"+
+				"\x1A\x1\x2C\x15\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x11"+
+				"\x1A\x1\x2D\x8\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x8"+
+				"\x1A\x1\x2E\x11\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xD"+
+				"\x1A\x1\x2F\xC\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x12"+
+				"\x1A\x1\x30\x7\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xE"+
+				"\x1A\x1\x31\xB\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x14"+
+				"\x1A\x1\x32\x5\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xB"+
+				"\x1A\x1\x33\xE\x1A",
+				"",
+				"",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x4"+
+				"\x1A\x1\x34\x15\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xB"+
+				"\x1A\x1\x35\xE\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xC"+
+				"\x1A\x1\x36\xD\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xD"+
+				"\x1A\x1\x37\xC\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xD"+
+				"\x1A\x1\x38\xC\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xE"+
+				"\x1A\x1\x39\xB\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x3"+
+				"\x1A\x1\x3A\x16\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x13"+
+				"\x1A\x1\x3B\x6\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x12"+
+				"\x1A\x1\x3C\x7\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xB"+
+				"\x1A\x1\x3D\xE\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x4"+
+				"\x1A\x1\x3E\x15\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x12"+
+				"\x1A\x1\x3F\x7\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x11"+
+				"\x1A\x1\x40\x8\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x14"+
+				"\x1A\x1\x41\x5\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1"+
+				"\x42\x19\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x2"+
+				"\x1A\x1\x43\x17\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x13"+
+				"\x1A\x1\x44\x6\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x11"+
+				"\x1A\x1\x45\x8\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\x1\x1A\x1\x48\x1\x1A\x1\x49\x4\x1A\x1\x47\x1\x1A\x7"+
+				"\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1"+
+				"\x4A\x19\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x4"+
+				"\x1A\x1\x4C\x15\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x5"+
+				"\x1A\x1\x4D\x14\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x3"+
+				"\x1A\x1\x4E\x16\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\xD"+
+				"\x1A\x1\x4F\xC\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x52\x1\xFFFF\x1A"+
+				"\x1A",
+				"",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x53\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\x6\x1A\x1\x54\x3\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1"+
+				"\x1A\x1\xFFFF\x1A\x1A",
+				"\x1\x16\x1\xFFFF\x2\x1A\x1\x55\x7\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1"+
+				"\x1A\x1\xFFFF\x1A\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x6"+
+				"\x1A\x1\x56\x13\x1A",
+				"",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1"+
+				"\x57\x19\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x4"+
+				"\x1A\x1\x58\x15\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x3"+
+				"\x1A\x1\x59\x16\x1A",
+				"",
+				"",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x13"+
+				"\x1A\x1\x5A\x6\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x13"+
+				"\x1A\x1\x5B\x6\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x5C\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x5D\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x4"+
+				"\x1A\x1\x5E\x15\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x2"+
+				"\x1A\x1\x5F\x17\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x13"+
+				"\x1A\x1\x62\x6\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x13"+
+				"\x1A\x1\x63\x6\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x64\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x4"+
+				"\x1A\x1\x65\x15\x1A",
+				"",
+				"",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x13"+
+				"\x1A\x1\x66\x6\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				"\x1\x16\x1\xFFFF\xA\x1A\x7\xFFFF\x1A\x1A\x4\xFFFF\x1\x1A\x1\xFFFF\x1A"+
+				"\x1A",
+				""
 			};
 
 		private static readonly short[] DFA8_eot = DFA.UnpackEncodedString(DFA8_eotS);
@@ -1034,7 +1793,7 @@ public partial class NCIntfTreeLexer : Antlr.Runtime.Lexer
 			this.transition = DFA8_transition;
 		}
 
-		public override string Description { get { return "1:1: Tokens : ( DEFAULTTYPE | BOOL | INCLUDEFILE | VAR | WS | COMMENT | LINE_COMMENT );"; } }
+		public override string Description { get { return "1:1: Tokens : ( T__25 | T__26 | T__27 | T__28 | T__29 | T__30 | T__31 | T__32 | T__33 | T__34 | T__35 | T__36 | T__37 | T__38 | T__39 | DEFAULTTYPE | BOOL | INCLUDEFILE | VAR | WS | COMMENT | LINE_COMMENT );"; } }
 
 		public override void Error(NoViableAltException nvae)
 		{

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 NCIntfTree.g 2026-12-13 13:01:21
+// $ANTLR 3.5.3 NCIntfTree.g 2026-12-13 13:02:51
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -134,7 +134,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_expr();
 	partial void LeaveRule_expr();
 	// $ANTLR start "expr"
-	// NCIntfTree.g:54:8: public expr : ( includeExpr )* 'interface' interfaceNameExpr ( '<' interfaceArgExpr '>' )? '{' ( commandOrEventExpr )* '}' -> ^( INTERFACE_DEF_NODE ( includeExpr )* interfaceNameExpr ( interfaceArgExpr )? ( commandOrEventExpr )* ) ;
+	// NCIntfTree.g:55:8: public expr : ( includeExpr )* 'interface' interfaceNameExpr ( '<' interfaceArgExpr '>' )? '{' ( commandOrEventExpr )* '}' -> ^( INTERFACE_DEF_NODE ( includeExpr )* interfaceNameExpr ( interfaceArgExpr )? ( commandOrEventExpr )* ) ;
 	[GrammarRule("expr")]
 	public AstParserRuleReturnScope<CommonTree, IToken> expr()
 	{
@@ -171,15 +171,15 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_interfaceNameExpr=new RewriteRuleSubtreeStream(adaptor,"rule interfaceNameExpr");
 		RewriteRuleSubtreeStream stream_commandOrEventExpr=new RewriteRuleSubtreeStream(adaptor,"rule commandOrEventExpr");
 		try { DebugEnterRule(GrammarFileName, "expr");
-		DebugLocation(54, 4);
+		DebugLocation(55, 4);
 		try
 		{
-			// NCIntfTree.g:55:5: ( ( includeExpr )* 'interface' interfaceNameExpr ( '<' interfaceArgExpr '>' )? '{' ( commandOrEventExpr )* '}' -> ^( INTERFACE_DEF_NODE ( includeExpr )* interfaceNameExpr ( interfaceArgExpr )? ( commandOrEventExpr )* ) )
+			// NCIntfTree.g:56:5: ( ( includeExpr )* 'interface' interfaceNameExpr ( '<' interfaceArgExpr '>' )? '{' ( commandOrEventExpr )* '}' -> ^( INTERFACE_DEF_NODE ( includeExpr )* interfaceNameExpr ( interfaceArgExpr )? ( commandOrEventExpr )* ) )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:55:7: ( includeExpr )* 'interface' interfaceNameExpr ( '<' interfaceArgExpr '>' )? '{' ( commandOrEventExpr )* '}'
+			// NCIntfTree.g:56:7: ( includeExpr )* 'interface' interfaceNameExpr ( '<' interfaceArgExpr '>' )? '{' ( commandOrEventExpr )* '}'
 			{
-			DebugLocation(55, 7);
-			// NCIntfTree.g:55:7: ( includeExpr )*
+			DebugLocation(56, 7);
+			// NCIntfTree.g:56:7: ( includeExpr )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -198,10 +198,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCIntfTree.g:55:7: includeExpr
+					// NCIntfTree.g:56:7: includeExpr
 					{
-					DebugLocation(55, 7);
-					PushFollow(Follow._includeExpr_in_expr108);
+					DebugLocation(56, 7);
+					PushFollow(Follow._includeExpr_in_expr109);
 					includeExpr1=includeExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -220,18 +220,18 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(1); }
 
-			DebugLocation(55, 20);
-			string_literal2=(IToken)Match(input,25,Follow._25_in_expr111); if (state.failed) return retval; 
+			DebugLocation(56, 20);
+			string_literal2=(IToken)Match(input,25,Follow._25_in_expr112); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_25.Add(string_literal2);
 
-			DebugLocation(55, 32);
-			PushFollow(Follow._interfaceNameExpr_in_expr113);
+			DebugLocation(56, 32);
+			PushFollow(Follow._interfaceNameExpr_in_expr114);
 			interfaceNameExpr3=interfaceNameExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_interfaceNameExpr.Add(interfaceNameExpr3.Tree);
-			DebugLocation(55, 50);
-			// NCIntfTree.g:55:50: ( '<' interfaceArgExpr '>' )?
+			DebugLocation(56, 50);
+			// NCIntfTree.g:56:50: ( '<' interfaceArgExpr '>' )?
 			int alt2=2;
 			try { DebugEnterSubRule(2);
 			try { DebugEnterDecision(2, false);
@@ -246,20 +246,20 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCIntfTree.g:55:52: '<' interfaceArgExpr '>'
+				// NCIntfTree.g:56:52: '<' interfaceArgExpr '>'
 				{
-				DebugLocation(55, 52);
-				char_literal4=(IToken)Match(input,26,Follow._26_in_expr117); if (state.failed) return retval; 
+				DebugLocation(56, 52);
+				char_literal4=(IToken)Match(input,26,Follow._26_in_expr118); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_26.Add(char_literal4);
 
-				DebugLocation(55, 56);
-				PushFollow(Follow._interfaceArgExpr_in_expr119);
+				DebugLocation(56, 56);
+				PushFollow(Follow._interfaceArgExpr_in_expr120);
 				interfaceArgExpr5=interfaceArgExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interfaceArgExpr.Add(interfaceArgExpr5.Tree);
-				DebugLocation(55, 73);
-				char_literal6=(IToken)Match(input,27,Follow._27_in_expr121); if (state.failed) return retval; 
+				DebugLocation(56, 73);
+				char_literal6=(IToken)Match(input,27,Follow._27_in_expr122); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_27.Add(char_literal6);
 
 
@@ -269,12 +269,12 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(2); }
 
-			DebugLocation(55, 80);
-			char_literal7=(IToken)Match(input,28,Follow._28_in_expr126); if (state.failed) return retval; 
+			DebugLocation(56, 80);
+			char_literal7=(IToken)Match(input,28,Follow._28_in_expr127); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_28.Add(char_literal7);
 
-			DebugLocation(55, 84);
-			// NCIntfTree.g:55:84: ( commandOrEventExpr )*
+			DebugLocation(56, 84);
+			// NCIntfTree.g:56:84: ( commandOrEventExpr )*
 			try { DebugEnterSubRule(3);
 			while (true)
 			{
@@ -293,10 +293,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCIntfTree.g:55:84: commandOrEventExpr
+					// NCIntfTree.g:56:84: commandOrEventExpr
 					{
-					DebugLocation(55, 84);
-					PushFollow(Follow._commandOrEventExpr_in_expr128);
+					DebugLocation(56, 84);
+					PushFollow(Follow._commandOrEventExpr_in_expr129);
 					commandOrEventExpr8=commandOrEventExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -315,8 +315,8 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(3); }
 
-			DebugLocation(55, 104);
-			char_literal9=(IToken)Match(input,29,Follow._29_in_expr131); if (state.failed) return retval; 
+			DebugLocation(56, 104);
+			char_literal9=(IToken)Match(input,29,Follow._29_in_expr132); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_29.Add(char_literal9);
 
 
@@ -334,40 +334,40 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 56:7: -> ^( INTERFACE_DEF_NODE ( includeExpr )* interfaceNameExpr ( interfaceArgExpr )? ( commandOrEventExpr )* )
+			// 57:7: -> ^( INTERFACE_DEF_NODE ( includeExpr )* interfaceNameExpr ( interfaceArgExpr )? ( commandOrEventExpr )* )
 			{
-				DebugLocation(56, 10);
-				// NCIntfTree.g:56:10: ^( INTERFACE_DEF_NODE ( includeExpr )* interfaceNameExpr ( interfaceArgExpr )? ( commandOrEventExpr )* )
+				DebugLocation(57, 10);
+				// NCIntfTree.g:57:10: ^( INTERFACE_DEF_NODE ( includeExpr )* interfaceNameExpr ( interfaceArgExpr )? ( commandOrEventExpr )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(56, 12);
+				DebugLocation(57, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERFACE_DEF_NODE, "INTERFACE_DEF_NODE"), root_1);
 
-				DebugLocation(56, 31);
-				// NCIntfTree.g:56:31: ( includeExpr )*
+				DebugLocation(57, 31);
+				// NCIntfTree.g:57:31: ( includeExpr )*
 				while ( stream_includeExpr.HasNext )
 				{
-					DebugLocation(56, 31);
+					DebugLocation(57, 31);
 					adaptor.AddChild(root_1, stream_includeExpr.NextTree());
 
 				}
 				stream_includeExpr.Reset();
-				DebugLocation(56, 44);
+				DebugLocation(57, 44);
 				adaptor.AddChild(root_1, stream_interfaceNameExpr.NextTree());
-				DebugLocation(56, 62);
-				// NCIntfTree.g:56:62: ( interfaceArgExpr )?
+				DebugLocation(57, 62);
+				// NCIntfTree.g:57:62: ( interfaceArgExpr )?
 				if (stream_interfaceArgExpr.HasNext)
 				{
-					DebugLocation(56, 62);
+					DebugLocation(57, 62);
 					adaptor.AddChild(root_1, stream_interfaceArgExpr.NextTree());
 
 				}
 				stream_interfaceArgExpr.Reset();
-				DebugLocation(56, 80);
-				// NCIntfTree.g:56:80: ( commandOrEventExpr )*
+				DebugLocation(57, 80);
+				// NCIntfTree.g:57:80: ( commandOrEventExpr )*
 				while ( stream_commandOrEventExpr.HasNext )
 				{
-					DebugLocation(56, 80);
+					DebugLocation(57, 80);
 					adaptor.AddChild(root_1, stream_commandOrEventExpr.NextTree());
 
 				}
@@ -403,7 +403,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("expr", 1);
 			LeaveRule_expr();
 		}
-		DebugLocation(57, 4);
+		DebugLocation(58, 4);
 		} finally { DebugExitRule(GrammarFileName, "expr"); }
 		return retval;
 
@@ -413,7 +413,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_commandOrEventExpr();
 	partial void LeaveRule_commandOrEventExpr();
 	// $ANTLR start "commandOrEventExpr"
-	// NCIntfTree.g:59:1: commandOrEventExpr : ( commandExpr -> ^( COMMAND_OR_EVENT_NODE commandExpr ) | eventExpr -> ^( COMMAND_OR_EVENT_NODE eventExpr ) );
+	// NCIntfTree.g:60:1: commandOrEventExpr : ( commandExpr -> ^( COMMAND_OR_EVENT_NODE commandExpr ) | eventExpr -> ^( COMMAND_OR_EVENT_NODE eventExpr ) );
 	[GrammarRule("commandOrEventExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> commandOrEventExpr()
 	{
@@ -431,10 +431,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_commandExpr=new RewriteRuleSubtreeStream(adaptor,"rule commandExpr");
 		RewriteRuleSubtreeStream stream_eventExpr=new RewriteRuleSubtreeStream(adaptor,"rule eventExpr");
 		try { DebugEnterRule(GrammarFileName, "commandOrEventExpr");
-		DebugLocation(59, 4);
+		DebugLocation(60, 4);
 		try
 		{
-			// NCIntfTree.g:60:5: ( commandExpr -> ^( COMMAND_OR_EVENT_NODE commandExpr ) | eventExpr -> ^( COMMAND_OR_EVENT_NODE eventExpr ) )
+			// NCIntfTree.g:61:5: ( commandExpr -> ^( COMMAND_OR_EVENT_NODE commandExpr ) | eventExpr -> ^( COMMAND_OR_EVENT_NODE eventExpr ) )
 			int alt4=2;
 			try { DebugEnterDecision(4, false);
 			switch (input.LA(1))
@@ -484,10 +484,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCIntfTree.g:60:7: commandExpr
+				// NCIntfTree.g:61:7: commandExpr
 				{
-				DebugLocation(60, 7);
-				PushFollow(Follow._commandExpr_in_commandOrEventExpr171);
+				DebugLocation(61, 7);
+				PushFollow(Follow._commandExpr_in_commandOrEventExpr172);
 				commandExpr10=commandExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -507,16 +507,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 60:19: -> ^( COMMAND_OR_EVENT_NODE commandExpr )
+				// 61:19: -> ^( COMMAND_OR_EVENT_NODE commandExpr )
 				{
-					DebugLocation(60, 22);
-					// NCIntfTree.g:60:22: ^( COMMAND_OR_EVENT_NODE commandExpr )
+					DebugLocation(61, 22);
+					// NCIntfTree.g:61:22: ^( COMMAND_OR_EVENT_NODE commandExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(60, 24);
+					DebugLocation(61, 24);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMMAND_OR_EVENT_NODE, "COMMAND_OR_EVENT_NODE"), root_1);
 
-					DebugLocation(60, 46);
+					DebugLocation(61, 46);
 					adaptor.AddChild(root_1, stream_commandExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -532,10 +532,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCIntfTree.g:61:7: eventExpr
+				// NCIntfTree.g:62:7: eventExpr
 				{
-				DebugLocation(61, 7);
-				PushFollow(Follow._eventExpr_in_commandOrEventExpr187);
+				DebugLocation(62, 7);
+				PushFollow(Follow._eventExpr_in_commandOrEventExpr188);
 				eventExpr11=eventExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -555,16 +555,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 61:17: -> ^( COMMAND_OR_EVENT_NODE eventExpr )
+				// 62:17: -> ^( COMMAND_OR_EVENT_NODE eventExpr )
 				{
-					DebugLocation(61, 20);
-					// NCIntfTree.g:61:20: ^( COMMAND_OR_EVENT_NODE eventExpr )
+					DebugLocation(62, 20);
+					// NCIntfTree.g:62:20: ^( COMMAND_OR_EVENT_NODE eventExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(61, 22);
+					DebugLocation(62, 22);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMMAND_OR_EVENT_NODE, "COMMAND_OR_EVENT_NODE"), root_1);
 
-					DebugLocation(61, 44);
+					DebugLocation(62, 44);
 					adaptor.AddChild(root_1, stream_eventExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -599,7 +599,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("commandOrEventExpr", 2);
 			LeaveRule_commandOrEventExpr();
 		}
-		DebugLocation(62, 4);
+		DebugLocation(63, 4);
 		} finally { DebugExitRule(GrammarFileName, "commandOrEventExpr"); }
 		return retval;
 
@@ -609,7 +609,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceArgExpr();
 	partial void LeaveRule_interfaceArgExpr();
 	// $ANTLR start "interfaceArgExpr"
-	// NCIntfTree.g:64:1: interfaceArgExpr : argumentExpr ( ',' argumentExpr )* -> ^( INTERFACE_ARG_NODE ( argumentExpr )+ ) ;
+	// NCIntfTree.g:65:1: interfaceArgExpr : argumentExpr ( ',' argumentExpr )* -> ^( INTERFACE_ARG_NODE ( argumentExpr )+ ) ;
 	[GrammarRule("interfaceArgExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceArgExpr()
 	{
@@ -629,21 +629,21 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_30=new RewriteRuleITokenStream(adaptor,"token 30");
 		RewriteRuleSubtreeStream stream_argumentExpr=new RewriteRuleSubtreeStream(adaptor,"rule argumentExpr");
 		try { DebugEnterRule(GrammarFileName, "interfaceArgExpr");
-		DebugLocation(64, 4);
+		DebugLocation(65, 4);
 		try
 		{
-			// NCIntfTree.g:65:5: ( argumentExpr ( ',' argumentExpr )* -> ^( INTERFACE_ARG_NODE ( argumentExpr )+ ) )
+			// NCIntfTree.g:66:5: ( argumentExpr ( ',' argumentExpr )* -> ^( INTERFACE_ARG_NODE ( argumentExpr )+ ) )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:65:7: argumentExpr ( ',' argumentExpr )*
+			// NCIntfTree.g:66:7: argumentExpr ( ',' argumentExpr )*
 			{
-			DebugLocation(65, 7);
-			PushFollow(Follow._argumentExpr_in_interfaceArgExpr212);
+			DebugLocation(66, 7);
+			PushFollow(Follow._argumentExpr_in_interfaceArgExpr213);
 			argumentExpr12=argumentExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_argumentExpr.Add(argumentExpr12.Tree);
-			DebugLocation(65, 20);
-			// NCIntfTree.g:65:20: ( ',' argumentExpr )*
+			DebugLocation(66, 20);
+			// NCIntfTree.g:66:20: ( ',' argumentExpr )*
 			try { DebugEnterSubRule(5);
 			while (true)
 			{
@@ -662,14 +662,14 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCIntfTree.g:65:22: ',' argumentExpr
+					// NCIntfTree.g:66:22: ',' argumentExpr
 					{
-					DebugLocation(65, 22);
-					char_literal13=(IToken)Match(input,30,Follow._30_in_interfaceArgExpr216); if (state.failed) return retval; 
+					DebugLocation(66, 22);
+					char_literal13=(IToken)Match(input,30,Follow._30_in_interfaceArgExpr217); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_30.Add(char_literal13);
 
-					DebugLocation(65, 26);
-					PushFollow(Follow._argumentExpr_in_interfaceArgExpr218);
+					DebugLocation(66, 26);
+					PushFollow(Follow._argumentExpr_in_interfaceArgExpr219);
 					argumentExpr14=argumentExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -703,23 +703,23 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 65:42: -> ^( INTERFACE_ARG_NODE ( argumentExpr )+ )
+			// 66:42: -> ^( INTERFACE_ARG_NODE ( argumentExpr )+ )
 			{
-				DebugLocation(65, 45);
-				// NCIntfTree.g:65:45: ^( INTERFACE_ARG_NODE ( argumentExpr )+ )
+				DebugLocation(66, 45);
+				// NCIntfTree.g:66:45: ^( INTERFACE_ARG_NODE ( argumentExpr )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(65, 47);
+				DebugLocation(66, 47);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERFACE_ARG_NODE, "INTERFACE_ARG_NODE"), root_1);
 
-				DebugLocation(65, 66);
+				DebugLocation(66, 66);
 				if (!(stream_argumentExpr.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_argumentExpr.HasNext )
 				{
-					DebugLocation(65, 66);
+					DebugLocation(66, 66);
 					adaptor.AddChild(root_1, stream_argumentExpr.NextTree());
 
 				}
@@ -755,7 +755,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("interfaceArgExpr", 3);
 			LeaveRule_interfaceArgExpr();
 		}
-		DebugLocation(66, 4);
+		DebugLocation(67, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceArgExpr"); }
 		return retval;
 
@@ -765,7 +765,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_includeExpr();
 	partial void LeaveRule_includeExpr();
 	// $ANTLR start "includeExpr"
-	// NCIntfTree.g:68:1: includeExpr : '#' 'include' '<' INCLUDEFILE '>' -> ^( INCLUDE_NODE INCLUDEFILE ) ;
+	// NCIntfTree.g:69:1: includeExpr : '#' 'include' '<' INCLUDEFILE '>' -> ^( INCLUDE_NODE INCLUDEFILE ) ;
 	[GrammarRule("includeExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> includeExpr()
 	{
@@ -794,31 +794,31 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_31=new RewriteRuleITokenStream(adaptor,"token 31");
 		RewriteRuleITokenStream stream_32=new RewriteRuleITokenStream(adaptor,"token 32");
 		try { DebugEnterRule(GrammarFileName, "includeExpr");
-		DebugLocation(68, 4);
+		DebugLocation(69, 4);
 		try
 		{
-			// NCIntfTree.g:69:5: ( '#' 'include' '<' INCLUDEFILE '>' -> ^( INCLUDE_NODE INCLUDEFILE ) )
+			// NCIntfTree.g:70:5: ( '#' 'include' '<' INCLUDEFILE '>' -> ^( INCLUDE_NODE INCLUDEFILE ) )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:69:7: '#' 'include' '<' INCLUDEFILE '>'
+			// NCIntfTree.g:70:7: '#' 'include' '<' INCLUDEFILE '>'
 			{
-			DebugLocation(69, 7);
-			char_literal15=(IToken)Match(input,31,Follow._31_in_includeExpr247); if (state.failed) return retval; 
+			DebugLocation(70, 7);
+			char_literal15=(IToken)Match(input,31,Follow._31_in_includeExpr248); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_31.Add(char_literal15);
 
-			DebugLocation(69, 11);
-			string_literal16=(IToken)Match(input,32,Follow._32_in_includeExpr249); if (state.failed) return retval; 
+			DebugLocation(70, 11);
+			string_literal16=(IToken)Match(input,32,Follow._32_in_includeExpr250); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_32.Add(string_literal16);
 
-			DebugLocation(69, 21);
-			char_literal17=(IToken)Match(input,26,Follow._26_in_includeExpr251); if (state.failed) return retval; 
+			DebugLocation(70, 21);
+			char_literal17=(IToken)Match(input,26,Follow._26_in_includeExpr252); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_26.Add(char_literal17);
 
-			DebugLocation(69, 25);
-			INCLUDEFILE18=(IToken)Match(input,INCLUDEFILE,Follow._INCLUDEFILE_in_includeExpr253); if (state.failed) return retval; 
+			DebugLocation(70, 25);
+			INCLUDEFILE18=(IToken)Match(input,INCLUDEFILE,Follow._INCLUDEFILE_in_includeExpr254); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_INCLUDEFILE.Add(INCLUDEFILE18);
 
-			DebugLocation(69, 37);
-			char_literal19=(IToken)Match(input,27,Follow._27_in_includeExpr255); if (state.failed) return retval; 
+			DebugLocation(70, 37);
+			char_literal19=(IToken)Match(input,27,Follow._27_in_includeExpr256); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_27.Add(char_literal19);
 
 
@@ -836,16 +836,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 69:41: -> ^( INCLUDE_NODE INCLUDEFILE )
+			// 70:41: -> ^( INCLUDE_NODE INCLUDEFILE )
 			{
-				DebugLocation(69, 44);
-				// NCIntfTree.g:69:44: ^( INCLUDE_NODE INCLUDEFILE )
+				DebugLocation(70, 44);
+				// NCIntfTree.g:70:44: ^( INCLUDE_NODE INCLUDEFILE )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(69, 46);
+				DebugLocation(70, 46);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INCLUDE_NODE, "INCLUDE_NODE"), root_1);
 
-				DebugLocation(69, 59);
+				DebugLocation(70, 59);
 				adaptor.AddChild(root_1, stream_INCLUDEFILE.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -878,7 +878,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("includeExpr", 4);
 			LeaveRule_includeExpr();
 		}
-		DebugLocation(70, 4);
+		DebugLocation(71, 4);
 		} finally { DebugExitRule(GrammarFileName, "includeExpr"); }
 		return retval;
 
@@ -888,7 +888,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_interfaceNameExpr();
 	partial void LeaveRule_interfaceNameExpr();
 	// $ANTLR start "interfaceNameExpr"
-	// NCIntfTree.g:72:1: interfaceNameExpr : VAR -> ^( INTERFACE_NAME_NODE VAR ) ;
+	// NCIntfTree.g:73:1: interfaceNameExpr : VAR -> ^( INTERFACE_NAME_NODE VAR ) ;
 	[GrammarRule("interfaceNameExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interfaceNameExpr()
 	{
@@ -905,15 +905,15 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		CommonTree VAR20_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		try { DebugEnterRule(GrammarFileName, "interfaceNameExpr");
-		DebugLocation(72, 4);
+		DebugLocation(73, 4);
 		try
 		{
-			// NCIntfTree.g:73:5: ( VAR -> ^( INTERFACE_NAME_NODE VAR ) )
+			// NCIntfTree.g:74:5: ( VAR -> ^( INTERFACE_NAME_NODE VAR ) )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:73:7: VAR
+			// NCIntfTree.g:74:7: VAR
 			{
-			DebugLocation(73, 7);
-			VAR20=(IToken)Match(input,VAR,Follow._VAR_in_interfaceNameExpr280); if (state.failed) return retval; 
+			DebugLocation(74, 7);
+			VAR20=(IToken)Match(input,VAR,Follow._VAR_in_interfaceNameExpr281); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR20);
 
 
@@ -931,16 +931,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 73:11: -> ^( INTERFACE_NAME_NODE VAR )
+			// 74:11: -> ^( INTERFACE_NAME_NODE VAR )
 			{
-				DebugLocation(73, 14);
-				// NCIntfTree.g:73:14: ^( INTERFACE_NAME_NODE VAR )
+				DebugLocation(74, 14);
+				// NCIntfTree.g:74:14: ^( INTERFACE_NAME_NODE VAR )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(73, 16);
+				DebugLocation(74, 16);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERFACE_NAME_NODE, "INTERFACE_NAME_NODE"), root_1);
 
-				DebugLocation(73, 36);
+				DebugLocation(74, 36);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -973,7 +973,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("interfaceNameExpr", 5);
 			LeaveRule_interfaceNameExpr();
 		}
-		DebugLocation(74, 4);
+		DebugLocation(75, 4);
 		} finally { DebugExitRule(GrammarFileName, "interfaceNameExpr"); }
 		return retval;
 
@@ -983,7 +983,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_commandExpr();
 	partial void LeaveRule_commandExpr();
 	// $ANTLR start "commandExpr"
-	// NCIntfTree.g:76:1: commandExpr : ( 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* ) | 'async' 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( ASYNC_COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* ) );
+	// NCIntfTree.g:77:1: commandExpr : ( 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* ) | 'async' 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( ASYNC_COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* ) );
 	[GrammarRule("commandExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> commandExpr()
 	{
@@ -1036,10 +1036,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_commandNameExpr=new RewriteRuleSubtreeStream(adaptor,"rule commandNameExpr");
 		RewriteRuleSubtreeStream stream_argumentExpr=new RewriteRuleSubtreeStream(adaptor,"rule argumentExpr");
 		try { DebugEnterRule(GrammarFileName, "commandExpr");
-		DebugLocation(76, 4);
+		DebugLocation(77, 4);
 		try
 		{
-			// NCIntfTree.g:77:5: ( 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* ) | 'async' 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( ASYNC_COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* ) )
+			// NCIntfTree.g:78:5: ( 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* ) | 'async' 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( ASYNC_COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* ) )
 			int alt10=2;
 			try { DebugEnterDecision(10, false);
 			int LA10_1 = input.LA(1);
@@ -1064,30 +1064,30 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCIntfTree.g:77:7: 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';'
+				// NCIntfTree.g:78:7: 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';'
 				{
-				DebugLocation(77, 7);
-				string_literal21=(IToken)Match(input,33,Follow._33_in_commandExpr305); if (state.failed) return retval; 
+				DebugLocation(78, 7);
+				string_literal21=(IToken)Match(input,33,Follow._33_in_commandExpr306); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_33.Add(string_literal21);
 
-				DebugLocation(77, 17);
-				PushFollow(Follow._dataType_in_commandExpr307);
+				DebugLocation(78, 17);
+				PushFollow(Follow._dataType_in_commandExpr308);
 				dataType22=dataType();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataType.Add(dataType22.Tree);
-				DebugLocation(77, 26);
-				PushFollow(Follow._commandNameExpr_in_commandExpr309);
+				DebugLocation(78, 26);
+				PushFollow(Follow._commandNameExpr_in_commandExpr310);
 				commandNameExpr23=commandNameExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_commandNameExpr.Add(commandNameExpr23.Tree);
-				DebugLocation(77, 42);
-				char_literal24=(IToken)Match(input,34,Follow._34_in_commandExpr311); if (state.failed) return retval; 
+				DebugLocation(78, 42);
+				char_literal24=(IToken)Match(input,34,Follow._34_in_commandExpr312); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal24);
 
-				DebugLocation(77, 46);
-				// NCIntfTree.g:77:46: ( argumentExpr ( ',' argumentExpr )* )?
+				DebugLocation(78, 46);
+				// NCIntfTree.g:78:46: ( argumentExpr ( ',' argumentExpr )* )?
 				int alt7=2;
 				try { DebugEnterSubRule(7);
 				try { DebugEnterDecision(7, false);
@@ -1102,16 +1102,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCIntfTree.g:77:48: argumentExpr ( ',' argumentExpr )*
+					// NCIntfTree.g:78:48: argumentExpr ( ',' argumentExpr )*
 					{
-					DebugLocation(77, 48);
-					PushFollow(Follow._argumentExpr_in_commandExpr315);
+					DebugLocation(78, 48);
+					PushFollow(Follow._argumentExpr_in_commandExpr316);
 					argumentExpr25=argumentExpr();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_argumentExpr.Add(argumentExpr25.Tree);
-					DebugLocation(77, 61);
-					// NCIntfTree.g:77:61: ( ',' argumentExpr )*
+					DebugLocation(78, 61);
+					// NCIntfTree.g:78:61: ( ',' argumentExpr )*
 					try { DebugEnterSubRule(6);
 					while (true)
 					{
@@ -1130,14 +1130,14 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// NCIntfTree.g:77:63: ',' argumentExpr
+							// NCIntfTree.g:78:63: ',' argumentExpr
 							{
-							DebugLocation(77, 63);
-							char_literal26=(IToken)Match(input,30,Follow._30_in_commandExpr319); if (state.failed) return retval; 
+							DebugLocation(78, 63);
+							char_literal26=(IToken)Match(input,30,Follow._30_in_commandExpr320); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_30.Add(char_literal26);
 
-							DebugLocation(77, 67);
-							PushFollow(Follow._argumentExpr_in_commandExpr321);
+							DebugLocation(78, 67);
+							PushFollow(Follow._argumentExpr_in_commandExpr322);
 							argumentExpr27=argumentExpr();
 							PopFollow();
 							if (state.failed) return retval;
@@ -1163,12 +1163,12 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(7); }
 
-				DebugLocation(77, 86);
-				char_literal28=(IToken)Match(input,35,Follow._35_in_commandExpr329); if (state.failed) return retval; 
+				DebugLocation(78, 86);
+				char_literal28=(IToken)Match(input,35,Follow._35_in_commandExpr330); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal28);
 
-				DebugLocation(77, 90);
-				char_literal29=(IToken)Match(input,36,Follow._36_in_commandExpr331); if (state.failed) return retval; 
+				DebugLocation(78, 90);
+				char_literal29=(IToken)Match(input,36,Follow._36_in_commandExpr332); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_36.Add(char_literal29);
 
 
@@ -1186,24 +1186,24 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 78:7: -> ^( COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* )
+				// 79:7: -> ^( COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* )
 				{
-					DebugLocation(78, 10);
-					// NCIntfTree.g:78:10: ^( COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* )
+					DebugLocation(79, 10);
+					// NCIntfTree.g:79:10: ^( COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(78, 12);
+					DebugLocation(79, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMMAND_DEF_NODE, "COMMAND_DEF_NODE"), root_1);
 
-					DebugLocation(78, 29);
+					DebugLocation(79, 29);
 					adaptor.AddChild(root_1, stream_dataType.NextTree());
-					DebugLocation(78, 38);
+					DebugLocation(79, 38);
 					adaptor.AddChild(root_1, stream_commandNameExpr.NextTree());
-					DebugLocation(78, 54);
-					// NCIntfTree.g:78:54: ( argumentExpr )*
+					DebugLocation(79, 54);
+					// NCIntfTree.g:79:54: ( argumentExpr )*
 					while ( stream_argumentExpr.HasNext )
 					{
-						DebugLocation(78, 54);
+						DebugLocation(79, 54);
 						adaptor.AddChild(root_1, stream_argumentExpr.NextTree());
 
 					}
@@ -1222,34 +1222,34 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCIntfTree.g:79:7: 'async' 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';'
+				// NCIntfTree.g:80:7: 'async' 'command' dataType commandNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';'
 				{
-				DebugLocation(79, 7);
-				string_literal30=(IToken)Match(input,37,Follow._37_in_commandExpr358); if (state.failed) return retval; 
+				DebugLocation(80, 7);
+				string_literal30=(IToken)Match(input,37,Follow._37_in_commandExpr359); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_37.Add(string_literal30);
 
-				DebugLocation(79, 15);
-				string_literal31=(IToken)Match(input,33,Follow._33_in_commandExpr360); if (state.failed) return retval; 
+				DebugLocation(80, 15);
+				string_literal31=(IToken)Match(input,33,Follow._33_in_commandExpr361); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_33.Add(string_literal31);
 
-				DebugLocation(79, 25);
-				PushFollow(Follow._dataType_in_commandExpr362);
+				DebugLocation(80, 25);
+				PushFollow(Follow._dataType_in_commandExpr363);
 				dataType32=dataType();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataType.Add(dataType32.Tree);
-				DebugLocation(79, 34);
-				PushFollow(Follow._commandNameExpr_in_commandExpr364);
+				DebugLocation(80, 34);
+				PushFollow(Follow._commandNameExpr_in_commandExpr365);
 				commandNameExpr33=commandNameExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_commandNameExpr.Add(commandNameExpr33.Tree);
-				DebugLocation(79, 50);
-				char_literal34=(IToken)Match(input,34,Follow._34_in_commandExpr366); if (state.failed) return retval; 
+				DebugLocation(80, 50);
+				char_literal34=(IToken)Match(input,34,Follow._34_in_commandExpr367); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal34);
 
-				DebugLocation(79, 54);
-				// NCIntfTree.g:79:54: ( argumentExpr ( ',' argumentExpr )* )?
+				DebugLocation(80, 54);
+				// NCIntfTree.g:80:54: ( argumentExpr ( ',' argumentExpr )* )?
 				int alt9=2;
 				try { DebugEnterSubRule(9);
 				try { DebugEnterDecision(9, false);
@@ -1264,16 +1264,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCIntfTree.g:79:56: argumentExpr ( ',' argumentExpr )*
+					// NCIntfTree.g:80:56: argumentExpr ( ',' argumentExpr )*
 					{
-					DebugLocation(79, 56);
-					PushFollow(Follow._argumentExpr_in_commandExpr370);
+					DebugLocation(80, 56);
+					PushFollow(Follow._argumentExpr_in_commandExpr371);
 					argumentExpr35=argumentExpr();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_argumentExpr.Add(argumentExpr35.Tree);
-					DebugLocation(79, 69);
-					// NCIntfTree.g:79:69: ( ',' argumentExpr )*
+					DebugLocation(80, 69);
+					// NCIntfTree.g:80:69: ( ',' argumentExpr )*
 					try { DebugEnterSubRule(8);
 					while (true)
 					{
@@ -1292,14 +1292,14 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// NCIntfTree.g:79:71: ',' argumentExpr
+							// NCIntfTree.g:80:71: ',' argumentExpr
 							{
-							DebugLocation(79, 71);
-							char_literal36=(IToken)Match(input,30,Follow._30_in_commandExpr374); if (state.failed) return retval; 
+							DebugLocation(80, 71);
+							char_literal36=(IToken)Match(input,30,Follow._30_in_commandExpr375); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_30.Add(char_literal36);
 
-							DebugLocation(79, 75);
-							PushFollow(Follow._argumentExpr_in_commandExpr376);
+							DebugLocation(80, 75);
+							PushFollow(Follow._argumentExpr_in_commandExpr377);
 							argumentExpr37=argumentExpr();
 							PopFollow();
 							if (state.failed) return retval;
@@ -1325,12 +1325,12 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(9); }
 
-				DebugLocation(79, 94);
-				char_literal38=(IToken)Match(input,35,Follow._35_in_commandExpr384); if (state.failed) return retval; 
+				DebugLocation(80, 94);
+				char_literal38=(IToken)Match(input,35,Follow._35_in_commandExpr385); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal38);
 
-				DebugLocation(79, 98);
-				char_literal39=(IToken)Match(input,36,Follow._36_in_commandExpr386); if (state.failed) return retval; 
+				DebugLocation(80, 98);
+				char_literal39=(IToken)Match(input,36,Follow._36_in_commandExpr387); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_36.Add(char_literal39);
 
 
@@ -1348,24 +1348,24 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 80:7: -> ^( ASYNC_COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* )
+				// 81:7: -> ^( ASYNC_COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* )
 				{
-					DebugLocation(80, 10);
-					// NCIntfTree.g:80:10: ^( ASYNC_COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* )
+					DebugLocation(81, 10);
+					// NCIntfTree.g:81:10: ^( ASYNC_COMMAND_DEF_NODE dataType commandNameExpr ( argumentExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(80, 12);
+					DebugLocation(81, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASYNC_COMMAND_DEF_NODE, "ASYNC_COMMAND_DEF_NODE"), root_1);
 
-					DebugLocation(80, 35);
+					DebugLocation(81, 35);
 					adaptor.AddChild(root_1, stream_dataType.NextTree());
-					DebugLocation(80, 44);
+					DebugLocation(81, 44);
 					adaptor.AddChild(root_1, stream_commandNameExpr.NextTree());
-					DebugLocation(80, 60);
-					// NCIntfTree.g:80:60: ( argumentExpr )*
+					DebugLocation(81, 60);
+					// NCIntfTree.g:81:60: ( argumentExpr )*
 					while ( stream_argumentExpr.HasNext )
 					{
-						DebugLocation(80, 60);
+						DebugLocation(81, 60);
 						adaptor.AddChild(root_1, stream_argumentExpr.NextTree());
 
 					}
@@ -1403,7 +1403,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("commandExpr", 6);
 			LeaveRule_commandExpr();
 		}
-		DebugLocation(81, 4);
+		DebugLocation(82, 4);
 		} finally { DebugExitRule(GrammarFileName, "commandExpr"); }
 		return retval;
 
@@ -1413,7 +1413,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_commandNameExpr();
 	partial void LeaveRule_commandNameExpr();
 	// $ANTLR start "commandNameExpr"
-	// NCIntfTree.g:83:1: commandNameExpr : VAR -> ^( COMMAND_NAME_NODE VAR ) ;
+	// NCIntfTree.g:84:1: commandNameExpr : VAR -> ^( COMMAND_NAME_NODE VAR ) ;
 	[GrammarRule("commandNameExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> commandNameExpr()
 	{
@@ -1430,15 +1430,15 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		CommonTree VAR40_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		try { DebugEnterRule(GrammarFileName, "commandNameExpr");
-		DebugLocation(83, 4);
+		DebugLocation(84, 4);
 		try
 		{
-			// NCIntfTree.g:84:5: ( VAR -> ^( COMMAND_NAME_NODE VAR ) )
+			// NCIntfTree.g:85:5: ( VAR -> ^( COMMAND_NAME_NODE VAR ) )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:84:7: VAR
+			// NCIntfTree.g:85:7: VAR
 			{
-			DebugLocation(84, 7);
-			VAR40=(IToken)Match(input,VAR,Follow._VAR_in_commandNameExpr422); if (state.failed) return retval; 
+			DebugLocation(85, 7);
+			VAR40=(IToken)Match(input,VAR,Follow._VAR_in_commandNameExpr423); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR40);
 
 
@@ -1456,16 +1456,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 84:11: -> ^( COMMAND_NAME_NODE VAR )
+			// 85:11: -> ^( COMMAND_NAME_NODE VAR )
 			{
-				DebugLocation(84, 14);
-				// NCIntfTree.g:84:14: ^( COMMAND_NAME_NODE VAR )
+				DebugLocation(85, 14);
+				// NCIntfTree.g:85:14: ^( COMMAND_NAME_NODE VAR )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(84, 16);
+				DebugLocation(85, 16);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(COMMAND_NAME_NODE, "COMMAND_NAME_NODE"), root_1);
 
-				DebugLocation(84, 34);
+				DebugLocation(85, 34);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -1498,7 +1498,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("commandNameExpr", 7);
 			LeaveRule_commandNameExpr();
 		}
-		DebugLocation(85, 4);
+		DebugLocation(86, 4);
 		} finally { DebugExitRule(GrammarFileName, "commandNameExpr"); }
 		return retval;
 
@@ -1508,7 +1508,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventExpr();
 	partial void LeaveRule_eventExpr();
 	// $ANTLR start "eventExpr"
-	// NCIntfTree.g:87:1: eventExpr : ( 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* ) | 'async' 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( ASYNC_EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* ) );
+	// NCIntfTree.g:88:1: eventExpr : ( 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* ) | 'async' 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( ASYNC_EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* ) );
 	[GrammarRule("eventExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> eventExpr()
 	{
@@ -1561,10 +1561,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		RewriteRuleSubtreeStream stream_argumentExpr=new RewriteRuleSubtreeStream(adaptor,"rule argumentExpr");
 		try { DebugEnterRule(GrammarFileName, "eventExpr");
-		DebugLocation(87, 4);
+		DebugLocation(88, 4);
 		try
 		{
-			// NCIntfTree.g:88:5: ( 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* ) | 'async' 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( ASYNC_EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* ) )
+			// NCIntfTree.g:89:5: ( 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* ) | 'async' 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';' -> ^( ASYNC_EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* ) )
 			int alt15=2;
 			try { DebugEnterDecision(15, false);
 			int LA15_1 = input.LA(1);
@@ -1589,30 +1589,30 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCIntfTree.g:88:7: 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';'
+				// NCIntfTree.g:89:7: 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';'
 				{
-				DebugLocation(88, 7);
-				string_literal41=(IToken)Match(input,38,Follow._38_in_eventExpr447); if (state.failed) return retval; 
+				DebugLocation(89, 7);
+				string_literal41=(IToken)Match(input,38,Follow._38_in_eventExpr448); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_38.Add(string_literal41);
 
-				DebugLocation(88, 15);
-				PushFollow(Follow._dataType_in_eventExpr449);
+				DebugLocation(89, 15);
+				PushFollow(Follow._dataType_in_eventExpr450);
 				dataType42=dataType();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataType.Add(dataType42.Tree);
-				DebugLocation(88, 24);
-				PushFollow(Follow._eventNameExpr_in_eventExpr451);
+				DebugLocation(89, 24);
+				PushFollow(Follow._eventNameExpr_in_eventExpr452);
 				eventNameExpr43=eventNameExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_eventNameExpr.Add(eventNameExpr43.Tree);
-				DebugLocation(88, 38);
-				char_literal44=(IToken)Match(input,34,Follow._34_in_eventExpr453); if (state.failed) return retval; 
+				DebugLocation(89, 38);
+				char_literal44=(IToken)Match(input,34,Follow._34_in_eventExpr454); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal44);
 
-				DebugLocation(88, 42);
-				// NCIntfTree.g:88:42: ( argumentExpr ( ',' argumentExpr )* )?
+				DebugLocation(89, 42);
+				// NCIntfTree.g:89:42: ( argumentExpr ( ',' argumentExpr )* )?
 				int alt12=2;
 				try { DebugEnterSubRule(12);
 				try { DebugEnterDecision(12, false);
@@ -1627,16 +1627,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCIntfTree.g:88:44: argumentExpr ( ',' argumentExpr )*
+					// NCIntfTree.g:89:44: argumentExpr ( ',' argumentExpr )*
 					{
-					DebugLocation(88, 44);
-					PushFollow(Follow._argumentExpr_in_eventExpr457);
+					DebugLocation(89, 44);
+					PushFollow(Follow._argumentExpr_in_eventExpr458);
 					argumentExpr45=argumentExpr();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_argumentExpr.Add(argumentExpr45.Tree);
-					DebugLocation(88, 57);
-					// NCIntfTree.g:88:57: ( ',' argumentExpr )*
+					DebugLocation(89, 57);
+					// NCIntfTree.g:89:57: ( ',' argumentExpr )*
 					try { DebugEnterSubRule(11);
 					while (true)
 					{
@@ -1655,14 +1655,14 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// NCIntfTree.g:88:59: ',' argumentExpr
+							// NCIntfTree.g:89:59: ',' argumentExpr
 							{
-							DebugLocation(88, 59);
-							char_literal46=(IToken)Match(input,30,Follow._30_in_eventExpr461); if (state.failed) return retval; 
+							DebugLocation(89, 59);
+							char_literal46=(IToken)Match(input,30,Follow._30_in_eventExpr462); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_30.Add(char_literal46);
 
-							DebugLocation(88, 63);
-							PushFollow(Follow._argumentExpr_in_eventExpr463);
+							DebugLocation(89, 63);
+							PushFollow(Follow._argumentExpr_in_eventExpr464);
 							argumentExpr47=argumentExpr();
 							PopFollow();
 							if (state.failed) return retval;
@@ -1688,12 +1688,12 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(12); }
 
-				DebugLocation(88, 82);
-				char_literal48=(IToken)Match(input,35,Follow._35_in_eventExpr471); if (state.failed) return retval; 
+				DebugLocation(89, 82);
+				char_literal48=(IToken)Match(input,35,Follow._35_in_eventExpr472); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal48);
 
-				DebugLocation(88, 86);
-				char_literal49=(IToken)Match(input,36,Follow._36_in_eventExpr473); if (state.failed) return retval; 
+				DebugLocation(89, 86);
+				char_literal49=(IToken)Match(input,36,Follow._36_in_eventExpr474); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_36.Add(char_literal49);
 
 
@@ -1711,24 +1711,24 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 89:7: -> ^( EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* )
+				// 90:7: -> ^( EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* )
 				{
-					DebugLocation(89, 10);
-					// NCIntfTree.g:89:10: ^( EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* )
+					DebugLocation(90, 10);
+					// NCIntfTree.g:90:10: ^( EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(89, 12);
+					DebugLocation(90, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EVENT_DEF_NODE, "EVENT_DEF_NODE"), root_1);
 
-					DebugLocation(89, 27);
+					DebugLocation(90, 27);
 					adaptor.AddChild(root_1, stream_dataType.NextTree());
-					DebugLocation(89, 36);
+					DebugLocation(90, 36);
 					adaptor.AddChild(root_1, stream_eventNameExpr.NextTree());
-					DebugLocation(89, 50);
-					// NCIntfTree.g:89:50: ( argumentExpr )*
+					DebugLocation(90, 50);
+					// NCIntfTree.g:90:50: ( argumentExpr )*
 					while ( stream_argumentExpr.HasNext )
 					{
-						DebugLocation(89, 50);
+						DebugLocation(90, 50);
 						adaptor.AddChild(root_1, stream_argumentExpr.NextTree());
 
 					}
@@ -1747,34 +1747,34 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCIntfTree.g:90:7: 'async' 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';'
+				// NCIntfTree.g:91:7: 'async' 'event' dataType eventNameExpr '(' ( argumentExpr ( ',' argumentExpr )* )? ')' ';'
 				{
-				DebugLocation(90, 7);
-				string_literal50=(IToken)Match(input,37,Follow._37_in_eventExpr500); if (state.failed) return retval; 
+				DebugLocation(91, 7);
+				string_literal50=(IToken)Match(input,37,Follow._37_in_eventExpr501); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_37.Add(string_literal50);
 
-				DebugLocation(90, 15);
-				string_literal51=(IToken)Match(input,38,Follow._38_in_eventExpr502); if (state.failed) return retval; 
+				DebugLocation(91, 15);
+				string_literal51=(IToken)Match(input,38,Follow._38_in_eventExpr503); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_38.Add(string_literal51);
 
-				DebugLocation(90, 23);
-				PushFollow(Follow._dataType_in_eventExpr504);
+				DebugLocation(91, 23);
+				PushFollow(Follow._dataType_in_eventExpr505);
 				dataType52=dataType();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataType.Add(dataType52.Tree);
-				DebugLocation(90, 32);
-				PushFollow(Follow._eventNameExpr_in_eventExpr506);
+				DebugLocation(91, 32);
+				PushFollow(Follow._eventNameExpr_in_eventExpr507);
 				eventNameExpr53=eventNameExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_eventNameExpr.Add(eventNameExpr53.Tree);
-				DebugLocation(90, 46);
-				char_literal54=(IToken)Match(input,34,Follow._34_in_eventExpr508); if (state.failed) return retval; 
+				DebugLocation(91, 46);
+				char_literal54=(IToken)Match(input,34,Follow._34_in_eventExpr509); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_34.Add(char_literal54);
 
-				DebugLocation(90, 50);
-				// NCIntfTree.g:90:50: ( argumentExpr ( ',' argumentExpr )* )?
+				DebugLocation(91, 50);
+				// NCIntfTree.g:91:50: ( argumentExpr ( ',' argumentExpr )* )?
 				int alt14=2;
 				try { DebugEnterSubRule(14);
 				try { DebugEnterDecision(14, false);
@@ -1789,16 +1789,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// NCIntfTree.g:90:52: argumentExpr ( ',' argumentExpr )*
+					// NCIntfTree.g:91:52: argumentExpr ( ',' argumentExpr )*
 					{
-					DebugLocation(90, 52);
-					PushFollow(Follow._argumentExpr_in_eventExpr512);
+					DebugLocation(91, 52);
+					PushFollow(Follow._argumentExpr_in_eventExpr513);
 					argumentExpr55=argumentExpr();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_argumentExpr.Add(argumentExpr55.Tree);
-					DebugLocation(90, 65);
-					// NCIntfTree.g:90:65: ( ',' argumentExpr )*
+					DebugLocation(91, 65);
+					// NCIntfTree.g:91:65: ( ',' argumentExpr )*
 					try { DebugEnterSubRule(13);
 					while (true)
 					{
@@ -1817,14 +1817,14 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// NCIntfTree.g:90:67: ',' argumentExpr
+							// NCIntfTree.g:91:67: ',' argumentExpr
 							{
-							DebugLocation(90, 67);
-							char_literal56=(IToken)Match(input,30,Follow._30_in_eventExpr516); if (state.failed) return retval; 
+							DebugLocation(91, 67);
+							char_literal56=(IToken)Match(input,30,Follow._30_in_eventExpr517); if (state.failed) return retval; 
 							if (state.backtracking == 0) stream_30.Add(char_literal56);
 
-							DebugLocation(90, 71);
-							PushFollow(Follow._argumentExpr_in_eventExpr518);
+							DebugLocation(91, 71);
+							PushFollow(Follow._argumentExpr_in_eventExpr519);
 							argumentExpr57=argumentExpr();
 							PopFollow();
 							if (state.failed) return retval;
@@ -1850,12 +1850,12 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(14); }
 
-				DebugLocation(90, 90);
-				char_literal58=(IToken)Match(input,35,Follow._35_in_eventExpr526); if (state.failed) return retval; 
+				DebugLocation(91, 90);
+				char_literal58=(IToken)Match(input,35,Follow._35_in_eventExpr527); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_35.Add(char_literal58);
 
-				DebugLocation(90, 94);
-				char_literal59=(IToken)Match(input,36,Follow._36_in_eventExpr528); if (state.failed) return retval; 
+				DebugLocation(91, 94);
+				char_literal59=(IToken)Match(input,36,Follow._36_in_eventExpr529); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_36.Add(char_literal59);
 
 
@@ -1873,24 +1873,24 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 91:7: -> ^( ASYNC_EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* )
+				// 92:7: -> ^( ASYNC_EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* )
 				{
-					DebugLocation(91, 10);
-					// NCIntfTree.g:91:10: ^( ASYNC_EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* )
+					DebugLocation(92, 10);
+					// NCIntfTree.g:92:10: ^( ASYNC_EVENT_DEF_NODE dataType eventNameExpr ( argumentExpr )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(91, 12);
+					DebugLocation(92, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASYNC_EVENT_DEF_NODE, "ASYNC_EVENT_DEF_NODE"), root_1);
 
-					DebugLocation(91, 33);
+					DebugLocation(92, 33);
 					adaptor.AddChild(root_1, stream_dataType.NextTree());
-					DebugLocation(91, 42);
+					DebugLocation(92, 42);
 					adaptor.AddChild(root_1, stream_eventNameExpr.NextTree());
-					DebugLocation(91, 56);
-					// NCIntfTree.g:91:56: ( argumentExpr )*
+					DebugLocation(92, 56);
+					// NCIntfTree.g:92:56: ( argumentExpr )*
 					while ( stream_argumentExpr.HasNext )
 					{
-						DebugLocation(91, 56);
+						DebugLocation(92, 56);
 						adaptor.AddChild(root_1, stream_argumentExpr.NextTree());
 
 					}
@@ -1928,7 +1928,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("eventExpr", 8);
 			LeaveRule_eventExpr();
 		}
-		DebugLocation(92, 4);
+		DebugLocation(93, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventExpr"); }
 		return retval;
 
@@ -1938,7 +1938,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventNameExpr();
 	partial void LeaveRule_eventNameExpr();
 	// $ANTLR start "eventNameExpr"
-	// NCIntfTree.g:94:1: eventNameExpr : VAR -> ^( EVENT_NAME_NODE VAR ) ;
+	// NCIntfTree.g:95:1: eventNameExpr : VAR -> ^( EVENT_NAME_NODE VAR ) ;
 	[GrammarRule("eventNameExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> eventNameExpr()
 	{
@@ -1955,15 +1955,15 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		CommonTree VAR60_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		try { DebugEnterRule(GrammarFileName, "eventNameExpr");
-		DebugLocation(94, 4);
+		DebugLocation(95, 4);
 		try
 		{
-			// NCIntfTree.g:95:5: ( VAR -> ^( EVENT_NAME_NODE VAR ) )
+			// NCIntfTree.g:96:5: ( VAR -> ^( EVENT_NAME_NODE VAR ) )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:95:7: VAR
+			// NCIntfTree.g:96:7: VAR
 			{
-			DebugLocation(95, 7);
-			VAR60=(IToken)Match(input,VAR,Follow._VAR_in_eventNameExpr564); if (state.failed) return retval; 
+			DebugLocation(96, 7);
+			VAR60=(IToken)Match(input,VAR,Follow._VAR_in_eventNameExpr565); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR60);
 
 
@@ -1981,16 +1981,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 95:11: -> ^( EVENT_NAME_NODE VAR )
+			// 96:11: -> ^( EVENT_NAME_NODE VAR )
 			{
-				DebugLocation(95, 14);
-				// NCIntfTree.g:95:14: ^( EVENT_NAME_NODE VAR )
+				DebugLocation(96, 14);
+				// NCIntfTree.g:96:14: ^( EVENT_NAME_NODE VAR )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(95, 16);
+				DebugLocation(96, 16);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EVENT_NAME_NODE, "EVENT_NAME_NODE"), root_1);
 
-				DebugLocation(95, 32);
+				DebugLocation(96, 32);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -2023,7 +2023,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("eventNameExpr", 9);
 			LeaveRule_eventNameExpr();
 		}
-		DebugLocation(96, 4);
+		DebugLocation(97, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventNameExpr"); }
 		return retval;
 
@@ -2033,7 +2033,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_argumentExpr();
 	partial void LeaveRule_argumentExpr();
 	// $ANTLR start "argumentExpr"
-	// NCIntfTree.g:98:1: argumentExpr : dataType VAR -> ^( ARG_NODE dataType VAR ) ;
+	// NCIntfTree.g:99:1: argumentExpr : dataType VAR -> ^( ARG_NODE dataType VAR ) ;
 	[GrammarRule("argumentExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> argumentExpr()
 	{
@@ -2052,21 +2052,21 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		RewriteRuleSubtreeStream stream_dataType=new RewriteRuleSubtreeStream(adaptor,"rule dataType");
 		try { DebugEnterRule(GrammarFileName, "argumentExpr");
-		DebugLocation(98, 4);
+		DebugLocation(99, 4);
 		try
 		{
-			// NCIntfTree.g:99:5: ( dataType VAR -> ^( ARG_NODE dataType VAR ) )
+			// NCIntfTree.g:100:5: ( dataType VAR -> ^( ARG_NODE dataType VAR ) )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:99:7: dataType VAR
+			// NCIntfTree.g:100:7: dataType VAR
 			{
-			DebugLocation(99, 7);
-			PushFollow(Follow._dataType_in_argumentExpr589);
+			DebugLocation(100, 7);
+			PushFollow(Follow._dataType_in_argumentExpr590);
 			dataType61=dataType();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_dataType.Add(dataType61.Tree);
-			DebugLocation(99, 16);
-			VAR62=(IToken)Match(input,VAR,Follow._VAR_in_argumentExpr591); if (state.failed) return retval; 
+			DebugLocation(100, 16);
+			VAR62=(IToken)Match(input,VAR,Follow._VAR_in_argumentExpr592); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_VAR.Add(VAR62);
 
 
@@ -2084,18 +2084,18 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 99:20: -> ^( ARG_NODE dataType VAR )
+			// 100:20: -> ^( ARG_NODE dataType VAR )
 			{
-				DebugLocation(99, 23);
-				// NCIntfTree.g:99:23: ^( ARG_NODE dataType VAR )
+				DebugLocation(100, 23);
+				// NCIntfTree.g:100:23: ^( ARG_NODE dataType VAR )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(99, 25);
+				DebugLocation(100, 25);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ARG_NODE, "ARG_NODE"), root_1);
 
-				DebugLocation(99, 34);
+				DebugLocation(100, 34);
 				adaptor.AddChild(root_1, stream_dataType.NextTree());
-				DebugLocation(99, 43);
+				DebugLocation(100, 43);
 				adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -2128,7 +2128,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("argumentExpr", 10);
 			LeaveRule_argumentExpr();
 		}
-		DebugLocation(100, 4);
+		DebugLocation(101, 4);
 		} finally { DebugExitRule(GrammarFileName, "argumentExpr"); }
 		return retval;
 
@@ -2138,7 +2138,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_dataType();
 	partial void LeaveRule_dataType();
 	// $ANTLR start "dataType"
-	// NCIntfTree.g:102:1: dataType : ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer );
+	// NCIntfTree.g:103:1: dataType : ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer );
 	[GrammarRule("dataType")]
 	private AstParserRuleReturnScope<CommonTree, IToken> dataType()
 	{
@@ -2158,10 +2158,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_39=new RewriteRuleITokenStream(adaptor,"token 39");
 		RewriteRuleSubtreeStream stream_dataTypeNonPointer=new RewriteRuleSubtreeStream(adaptor,"rule dataTypeNonPointer");
 		try { DebugEnterRule(GrammarFileName, "dataType");
-		DebugLocation(102, 4);
+		DebugLocation(103, 4);
 		try
 		{
-			// NCIntfTree.g:103:5: ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer )
+			// NCIntfTree.g:104:5: ( ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*' -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer ) | dataTypeNonPointer )
 			int alt16=2;
 			try { DebugEnterDecision(16, false);
 			int LA16_1 = input.LA(1);
@@ -2218,16 +2218,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCIntfTree.g:103:7: ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*'
+				// NCIntfTree.g:104:7: ( dataTypeNonPointer '*' )=> dataTypeNonPointer '*'
 				{
-				DebugLocation(103, 37);
-				PushFollow(Follow._dataTypeNonPointer_in_dataType628);
+				DebugLocation(104, 37);
+				PushFollow(Follow._dataTypeNonPointer_in_dataType629);
 				dataTypeNonPointer63=dataTypeNonPointer();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_dataTypeNonPointer.Add(dataTypeNonPointer63.Tree);
-				DebugLocation(103, 56);
-				char_literal64=(IToken)Match(input,39,Follow._39_in_dataType630); if (state.failed) return retval; 
+				DebugLocation(104, 56);
+				char_literal64=(IToken)Match(input,39,Follow._39_in_dataType631); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_39.Add(char_literal64);
 
 
@@ -2245,16 +2245,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 103:60: -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
+				// 104:60: -> ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
 				{
-					DebugLocation(103, 63);
-					// NCIntfTree.g:103:63: ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
+					DebugLocation(104, 63);
+					// NCIntfTree.g:104:63: ^( DATA_TYPE_POINTER_NODE dataTypeNonPointer )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(103, 65);
+					DebugLocation(104, 65);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATA_TYPE_POINTER_NODE, "DATA_TYPE_POINTER_NODE"), root_1);
 
-					DebugLocation(103, 88);
+					DebugLocation(104, 88);
 					adaptor.AddChild(root_1, stream_dataTypeNonPointer.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2270,12 +2270,12 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCIntfTree.g:104:7: dataTypeNonPointer
+				// NCIntfTree.g:105:7: dataTypeNonPointer
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(104, 7);
-				PushFollow(Follow._dataTypeNonPointer_in_dataType646);
+				DebugLocation(105, 7);
+				PushFollow(Follow._dataTypeNonPointer_in_dataType647);
 				dataTypeNonPointer65=dataTypeNonPointer();
 				PopFollow();
 				if (state.failed) return retval;
@@ -2304,7 +2304,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("dataType", 11);
 			LeaveRule_dataType();
 		}
-		DebugLocation(105, 4);
+		DebugLocation(106, 4);
 		} finally { DebugExitRule(GrammarFileName, "dataType"); }
 		return retval;
 
@@ -2314,7 +2314,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	partial void EnterRule_dataTypeNonPointer();
 	partial void LeaveRule_dataTypeNonPointer();
 	// $ANTLR start "dataTypeNonPointer"
-	// NCIntfTree.g:107:1: dataTypeNonPointer : ( DEFAULTTYPE -> ^( DATA_TYPE_NODE DEFAULTTYPE ) | VAR -> ^( DATA_TYPE_NODE VAR ) );
+	// NCIntfTree.g:108:1: dataTypeNonPointer : ( DEFAULTTYPE -> ^( DATA_TYPE_NODE DEFAULTTYPE ) | VAR -> ^( DATA_TYPE_NODE VAR ) );
 	[GrammarRule("dataTypeNonPointer")]
 	private AstParserRuleReturnScope<CommonTree, IToken> dataTypeNonPointer()
 	{
@@ -2334,10 +2334,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		RewriteRuleITokenStream stream_VAR=new RewriteRuleITokenStream(adaptor,"token VAR");
 		RewriteRuleITokenStream stream_DEFAULTTYPE=new RewriteRuleITokenStream(adaptor,"token DEFAULTTYPE");
 		try { DebugEnterRule(GrammarFileName, "dataTypeNonPointer");
-		DebugLocation(107, 4);
+		DebugLocation(108, 4);
 		try
 		{
-			// NCIntfTree.g:108:5: ( DEFAULTTYPE -> ^( DATA_TYPE_NODE DEFAULTTYPE ) | VAR -> ^( DATA_TYPE_NODE VAR ) )
+			// NCIntfTree.g:109:5: ( DEFAULTTYPE -> ^( DATA_TYPE_NODE DEFAULTTYPE ) | VAR -> ^( DATA_TYPE_NODE VAR ) )
 			int alt17=2;
 			try { DebugEnterDecision(17, false);
 			int LA17_1 = input.LA(1);
@@ -2362,10 +2362,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// NCIntfTree.g:108:7: DEFAULTTYPE
+				// NCIntfTree.g:109:7: DEFAULTTYPE
 				{
-				DebugLocation(108, 7);
-				DEFAULTTYPE66=(IToken)Match(input,DEFAULTTYPE,Follow._DEFAULTTYPE_in_dataTypeNonPointer663); if (state.failed) return retval; 
+				DebugLocation(109, 7);
+				DEFAULTTYPE66=(IToken)Match(input,DEFAULTTYPE,Follow._DEFAULTTYPE_in_dataTypeNonPointer664); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_DEFAULTTYPE.Add(DEFAULTTYPE66);
 
 
@@ -2383,16 +2383,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 108:19: -> ^( DATA_TYPE_NODE DEFAULTTYPE )
+				// 109:19: -> ^( DATA_TYPE_NODE DEFAULTTYPE )
 				{
-					DebugLocation(108, 22);
-					// NCIntfTree.g:108:22: ^( DATA_TYPE_NODE DEFAULTTYPE )
+					DebugLocation(109, 22);
+					// NCIntfTree.g:109:22: ^( DATA_TYPE_NODE DEFAULTTYPE )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(108, 24);
+					DebugLocation(109, 24);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATA_TYPE_NODE, "DATA_TYPE_NODE"), root_1);
 
-					DebugLocation(108, 39);
+					DebugLocation(109, 39);
 					adaptor.AddChild(root_1, stream_DEFAULTTYPE.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2408,10 +2408,10 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// NCIntfTree.g:109:7: VAR
+				// NCIntfTree.g:110:7: VAR
 				{
-				DebugLocation(109, 7);
-				VAR67=(IToken)Match(input,VAR,Follow._VAR_in_dataTypeNonPointer679); if (state.failed) return retval; 
+				DebugLocation(110, 7);
+				VAR67=(IToken)Match(input,VAR,Follow._VAR_in_dataTypeNonPointer680); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_VAR.Add(VAR67);
 
 
@@ -2429,16 +2429,16 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 109:11: -> ^( DATA_TYPE_NODE VAR )
+				// 110:11: -> ^( DATA_TYPE_NODE VAR )
 				{
-					DebugLocation(109, 14);
-					// NCIntfTree.g:109:14: ^( DATA_TYPE_NODE VAR )
+					DebugLocation(110, 14);
+					// NCIntfTree.g:110:14: ^( DATA_TYPE_NODE VAR )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(109, 16);
+					DebugLocation(110, 16);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATA_TYPE_NODE, "DATA_TYPE_NODE"), root_1);
 
-					DebugLocation(109, 31);
+					DebugLocation(110, 31);
 					adaptor.AddChild(root_1, stream_VAR.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2473,7 +2473,7 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 			LeaveRule("dataTypeNonPointer", 12);
 			LeaveRule_dataTypeNonPointer();
 		}
-		DebugLocation(110, 4);
+		DebugLocation(111, 4);
 		} finally { DebugExitRule(GrammarFileName, "dataTypeNonPointer"); }
 		return retval;
 
@@ -2491,17 +2491,17 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 		TraceIn("synpred1_NCIntfTree_fragment", 13);
 		try
 		{
-			// NCIntfTree.g:103:7: ( dataTypeNonPointer '*' )
+			// NCIntfTree.g:104:7: ( dataTypeNonPointer '*' )
 			DebugEnterAlt(1);
-			// NCIntfTree.g:103:9: dataTypeNonPointer '*'
+			// NCIntfTree.g:104:9: dataTypeNonPointer '*'
 			{
-			DebugLocation(103, 9);
-			PushFollow(Follow._dataTypeNonPointer_in_synpred1_NCIntfTree620);
+			DebugLocation(104, 9);
+			PushFollow(Follow._dataTypeNonPointer_in_synpred1_NCIntfTree621);
 			dataTypeNonPointer();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(103, 28);
-			Match(input,39,Follow._39_in_synpred1_NCIntfTree622); if (state.failed) return;
+			DebugLocation(104, 28);
+			Match(input,39,Follow._39_in_synpred1_NCIntfTree623); if (state.failed) return;
 
 			}
 
@@ -2544,75 +2544,75 @@ public partial class NCIntfTreeParser : Antlr.Runtime.Parser
 	#region Follow sets
 	private static class Follow
 	{
-		public static readonly BitSet _includeExpr_in_expr108 = new BitSet(new ulong[]{0x82000000UL});
-		public static readonly BitSet _25_in_expr111 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _interfaceNameExpr_in_expr113 = new BitSet(new ulong[]{0x14000000UL});
-		public static readonly BitSet _26_in_expr117 = new BitSet(new ulong[]{0x180000UL});
-		public static readonly BitSet _interfaceArgExpr_in_expr119 = new BitSet(new ulong[]{0x8000000UL});
-		public static readonly BitSet _27_in_expr121 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _28_in_expr126 = new BitSet(new ulong[]{0x6220000000UL});
-		public static readonly BitSet _commandOrEventExpr_in_expr128 = new BitSet(new ulong[]{0x6220000000UL});
-		public static readonly BitSet _29_in_expr131 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _commandExpr_in_commandOrEventExpr171 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventExpr_in_commandOrEventExpr187 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _argumentExpr_in_interfaceArgExpr212 = new BitSet(new ulong[]{0x40000002UL});
-		public static readonly BitSet _30_in_interfaceArgExpr216 = new BitSet(new ulong[]{0x180000UL});
-		public static readonly BitSet _argumentExpr_in_interfaceArgExpr218 = new BitSet(new ulong[]{0x40000002UL});
-		public static readonly BitSet _31_in_includeExpr247 = new BitSet(new ulong[]{0x100000000UL});
-		public static readonly BitSet _32_in_includeExpr249 = new BitSet(new ulong[]{0x4000000UL});
-		public static readonly BitSet _26_in_includeExpr251 = new BitSet(new ulong[]{0x40000UL});
-		public static readonly BitSet _INCLUDEFILE_in_includeExpr253 = new BitSet(new ulong[]{0x8000000UL});
-		public static readonly BitSet _27_in_includeExpr255 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_interfaceNameExpr280 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _33_in_commandExpr305 = new BitSet(new ulong[]{0x180000UL});
-		public static readonly BitSet _dataType_in_commandExpr307 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _commandNameExpr_in_commandExpr309 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_commandExpr311 = new BitSet(new ulong[]{0x800180000UL});
-		public static readonly BitSet _argumentExpr_in_commandExpr315 = new BitSet(new ulong[]{0x840000000UL});
-		public static readonly BitSet _30_in_commandExpr319 = new BitSet(new ulong[]{0x180000UL});
-		public static readonly BitSet _argumentExpr_in_commandExpr321 = new BitSet(new ulong[]{0x840000000UL});
-		public static readonly BitSet _35_in_commandExpr329 = new BitSet(new ulong[]{0x1000000000UL});
-		public static readonly BitSet _36_in_commandExpr331 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_commandExpr358 = new BitSet(new ulong[]{0x200000000UL});
-		public static readonly BitSet _33_in_commandExpr360 = new BitSet(new ulong[]{0x180000UL});
-		public static readonly BitSet _dataType_in_commandExpr362 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _commandNameExpr_in_commandExpr364 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_commandExpr366 = new BitSet(new ulong[]{0x800180000UL});
-		public static readonly BitSet _argumentExpr_in_commandExpr370 = new BitSet(new ulong[]{0x840000000UL});
-		public static readonly BitSet _30_in_commandExpr374 = new BitSet(new ulong[]{0x180000UL});
-		public static readonly BitSet _argumentExpr_in_commandExpr376 = new BitSet(new ulong[]{0x840000000UL});
-		public static readonly BitSet _35_in_commandExpr384 = new BitSet(new ulong[]{0x1000000000UL});
-		public static readonly BitSet _36_in_commandExpr386 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_commandNameExpr422 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _38_in_eventExpr447 = new BitSet(new ulong[]{0x180000UL});
-		public static readonly BitSet _dataType_in_eventExpr449 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _eventNameExpr_in_eventExpr451 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_eventExpr453 = new BitSet(new ulong[]{0x800180000UL});
-		public static readonly BitSet _argumentExpr_in_eventExpr457 = new BitSet(new ulong[]{0x840000000UL});
-		public static readonly BitSet _30_in_eventExpr461 = new BitSet(new ulong[]{0x180000UL});
-		public static readonly BitSet _argumentExpr_in_eventExpr463 = new BitSet(new ulong[]{0x840000000UL});
-		public static readonly BitSet _35_in_eventExpr471 = new BitSet(new ulong[]{0x1000000000UL});
-		public static readonly BitSet _36_in_eventExpr473 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _37_in_eventExpr500 = new BitSet(new ulong[]{0x4000000000UL});
-		public static readonly BitSet _38_in_eventExpr502 = new BitSet(new ulong[]{0x180000UL});
-		public static readonly BitSet _dataType_in_eventExpr504 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _eventNameExpr_in_eventExpr506 = new BitSet(new ulong[]{0x400000000UL});
-		public static readonly BitSet _34_in_eventExpr508 = new BitSet(new ulong[]{0x800180000UL});
-		public static readonly BitSet _argumentExpr_in_eventExpr512 = new BitSet(new ulong[]{0x840000000UL});
-		public static readonly BitSet _30_in_eventExpr516 = new BitSet(new ulong[]{0x180000UL});
-		public static readonly BitSet _argumentExpr_in_eventExpr518 = new BitSet(new ulong[]{0x840000000UL});
-		public static readonly BitSet _35_in_eventExpr526 = new BitSet(new ulong[]{0x1000000000UL});
-		public static readonly BitSet _36_in_eventExpr528 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_eventNameExpr564 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataType_in_argumentExpr589 = new BitSet(new ulong[]{0x80000UL});
-		public static readonly BitSet _VAR_in_argumentExpr591 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataTypeNonPointer_in_dataType628 = new BitSet(new ulong[]{0x8000000000UL});
-		public static readonly BitSet _39_in_dataType630 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataTypeNonPointer_in_dataType646 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _DEFAULTTYPE_in_dataTypeNonPointer663 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _VAR_in_dataTypeNonPointer679 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _dataTypeNonPointer_in_synpred1_NCIntfTree620 = new BitSet(new ulong[]{0x8000000000UL});
-		public static readonly BitSet _39_in_synpred1_NCIntfTree622 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _includeExpr_in_expr109 = new BitSet(new ulong[]{0x82000000UL});
+		public static readonly BitSet _25_in_expr112 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _interfaceNameExpr_in_expr114 = new BitSet(new ulong[]{0x14000000UL});
+		public static readonly BitSet _26_in_expr118 = new BitSet(new ulong[]{0x180000UL});
+		public static readonly BitSet _interfaceArgExpr_in_expr120 = new BitSet(new ulong[]{0x8000000UL});
+		public static readonly BitSet _27_in_expr122 = new BitSet(new ulong[]{0x10000000UL});
+		public static readonly BitSet _28_in_expr127 = new BitSet(new ulong[]{0x6220000000UL});
+		public static readonly BitSet _commandOrEventExpr_in_expr129 = new BitSet(new ulong[]{0x6220000000UL});
+		public static readonly BitSet _29_in_expr132 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _commandExpr_in_commandOrEventExpr172 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventExpr_in_commandOrEventExpr188 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _argumentExpr_in_interfaceArgExpr213 = new BitSet(new ulong[]{0x40000002UL});
+		public static readonly BitSet _30_in_interfaceArgExpr217 = new BitSet(new ulong[]{0x180000UL});
+		public static readonly BitSet _argumentExpr_in_interfaceArgExpr219 = new BitSet(new ulong[]{0x40000002UL});
+		public static readonly BitSet _31_in_includeExpr248 = new BitSet(new ulong[]{0x100000000UL});
+		public static readonly BitSet _32_in_includeExpr250 = new BitSet(new ulong[]{0x4000000UL});
+		public static readonly BitSet _26_in_includeExpr252 = new BitSet(new ulong[]{0x40000UL});
+		public static readonly BitSet _INCLUDEFILE_in_includeExpr254 = new BitSet(new ulong[]{0x8000000UL});
+		public static readonly BitSet _27_in_includeExpr256 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_interfaceNameExpr281 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _33_in_commandExpr306 = new BitSet(new ulong[]{0x180000UL});
+		public static readonly BitSet _dataType_in_commandExpr308 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _commandNameExpr_in_commandExpr310 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_commandExpr312 = new BitSet(new ulong[]{0x800180000UL});
+		public static readonly BitSet _argumentExpr_in_commandExpr316 = new BitSet(new ulong[]{0x840000000UL});
+		public static readonly BitSet _30_in_commandExpr320 = new BitSet(new ulong[]{0x180000UL});
+		public static readonly BitSet _argumentExpr_in_commandExpr322 = new BitSet(new ulong[]{0x840000000UL});
+		public static readonly BitSet _35_in_commandExpr330 = new BitSet(new ulong[]{0x1000000000UL});
+		public static readonly BitSet _36_in_commandExpr332 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _37_in_commandExpr359 = new BitSet(new ulong[]{0x200000000UL});
+		public static readonly BitSet _33_in_commandExpr361 = new BitSet(new ulong[]{0x180000UL});
+		public static readonly BitSet _dataType_in_commandExpr363 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _commandNameExpr_in_commandExpr365 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_commandExpr367 = new BitSet(new ulong[]{0x800180000UL});
+		public static readonly BitSet _argumentExpr_in_commandExpr371 = new BitSet(new ulong[]{0x840000000UL});
+		public static readonly BitSet _30_in_commandExpr375 = new BitSet(new ulong[]{0x180000UL});
+		public static readonly BitSet _argumentExpr_in_commandExpr377 = new BitSet(new ulong[]{0x840000000UL});
+		public static readonly BitSet _35_in_commandExpr385 = new BitSet(new ulong[]{0x1000000000UL});
+		public static readonly BitSet _36_in_commandExpr387 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_commandNameExpr423 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _38_in_eventExpr448 = new BitSet(new ulong[]{0x180000UL});
+		public static readonly BitSet _dataType_in_eventExpr450 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _eventNameExpr_in_eventExpr452 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_eventExpr454 = new BitSet(new ulong[]{0x800180000UL});
+		public static readonly BitSet _argumentExpr_in_eventExpr458 = new BitSet(new ulong[]{0x840000000UL});
+		public static readonly BitSet _30_in_eventExpr462 = new BitSet(new ulong[]{0x180000UL});
+		public static readonly BitSet _argumentExpr_in_eventExpr464 = new BitSet(new ulong[]{0x840000000UL});
+		public static readonly BitSet _35_in_eventExpr472 = new BitSet(new ulong[]{0x1000000000UL});
+		public static readonly BitSet _36_in_eventExpr474 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _37_in_eventExpr501 = new BitSet(new ulong[]{0x4000000000UL});
+		public static readonly BitSet _38_in_eventExpr503 = new BitSet(new ulong[]{0x180000UL});
+		public static readonly BitSet _dataType_in_eventExpr505 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _eventNameExpr_in_eventExpr507 = new BitSet(new ulong[]{0x400000000UL});
+		public static readonly BitSet _34_in_eventExpr509 = new BitSet(new ulong[]{0x800180000UL});
+		public static readonly BitSet _argumentExpr_in_eventExpr513 = new BitSet(new ulong[]{0x840000000UL});
+		public static readonly BitSet _30_in_eventExpr517 = new BitSet(new ulong[]{0x180000UL});
+		public static readonly BitSet _argumentExpr_in_eventExpr519 = new BitSet(new ulong[]{0x840000000UL});
+		public static readonly BitSet _35_in_eventExpr527 = new BitSet(new ulong[]{0x1000000000UL});
+		public static readonly BitSet _36_in_eventExpr529 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_eventNameExpr565 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataType_in_argumentExpr590 = new BitSet(new ulong[]{0x80000UL});
+		public static readonly BitSet _VAR_in_argumentExpr592 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataTypeNonPointer_in_dataType629 = new BitSet(new ulong[]{0x8000000000UL});
+		public static readonly BitSet _39_in_dataType631 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataTypeNonPointer_in_dataType647 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _DEFAULTTYPE_in_dataTypeNonPointer664 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _VAR_in_dataTypeNonPointer680 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _dataTypeNonPointer_in_synpred1_NCIntfTree621 = new BitSet(new ulong[]{0x8000000000UL});
+		public static readonly BitSet _39_in_synpred1_NCIntfTree623 = new BitSet(new ulong[]{0x2UL});
 	}
 	#endregion Follow sets
 }

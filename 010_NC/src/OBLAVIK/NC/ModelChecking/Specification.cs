@@ -50,32 +50,67 @@ namespace OBLAVIK.NC.ModelChecking
         /// </summary>
         protected override void ParseSpec(String spec, String option, String fileName)
         {
-            RTSDataStore.Reset();
-            SpecValuation = new RTSValuation();
-            AppInfo = new ApplicationInfo();
-            AppInfo.ConfigFileName = Path.GetFileName(fileName);
-            AppInfo.Folder = Path.GetDirectoryName(Path.GetFullPath(fileName));
+            // The facade took the shared data lock for the parse; it is given back however the
+            // parse ends.
+            LockSharedData();
             try
             {
-                NCConfTreeParser parser = new NCConfTreeParser(new CommonTokenStream(new NCConfTreeLexer(new ANTLRStringStream(spec)) { FileName = AppInfo.ConfigFileName }));
-                parser.FileName = AppInfo.ConfigFileName;
-                NCConfTreeWalker walker = new NCConfTreeWalker(new CommonTreeNodeStream(parser.modelExpr().Tree));
-                walker.Config = AppInfo.Config;
-                walker.program(AppInfo, this);
-            }
-            catch (OBLAVIK.NC.LTS.NCException.NCException ex)
-            {
-                throw new OBLAVIK.Common.ParsingException(ex.Message, 0, 0, "");
-            }
-            foreach (AssertionBase assertion in AssertionDatabase.Values)
-            {
-                SetDefinition(assertion.ProcessDef as DefinitionRef);
-                if (assertion is AssertionRefinement)
+                RTSDataStore.Reset();
+                SpecValuation = new RTSValuation();
+                AppInfo = new ApplicationInfo();
+                AppInfo.ConfigFileName = Path.GetFileName(fileName);
+                AppInfo.Folder = Path.GetDirectoryName(Path.GetFullPath(fileName));
+                try
                 {
-                    SetDefinition((assertion as AssertionRefinement).Spec as DefinitionRef);
+                    NCConfTreeParser parser = new NCConfTreeParser(new CommonTokenStream(new NCConfTreeLexer(new ANTLRStringStream(spec)) { FileName = AppInfo.ConfigFileName }));
+                    parser.FileName = AppInfo.ConfigFileName;
+                    NCConfTreeWalker walker = new NCConfTreeWalker(new CommonTreeNodeStream(parser.modelExpr().Tree));
+                    walker.Config = AppInfo.Config;
+                    walker.program(AppInfo, this);
                 }
+                catch (OBLAVIK.NC.LTS.NCException.NCException ex)
+                {
+                    throw new OBLAVIK.Common.ParsingException(ex.Message, 0, 0, "");
+                }
+                foreach (AssertionBase assertion in AssertionDatabase.Values)
+                {
+                    SetDefinition(assertion.ProcessDef as DefinitionRef);
+                    if (assertion is AssertionReachability)
+                    {
+                        SetReachableStateCondition(assertion as AssertionReachability);
+                    }
+                    if (assertion is AssertionRefinement)
+                    {
+                        SetDefinition((assertion as AssertionRefinement).Spec as DefinitionRef);
+                    }
+                }
+                UpdateDefinitionVariablesAndChannels();
             }
-            UpdateDefinitionVariablesAndChannels();
+            finally
+            {
+                UnLockSharedData();
+            }
+        }
+
+        /// <summary>
+        /// An application declares no conditions: "reaches x" names a variable (as the Translator
+        /// names it, component_variable), and the state is reached where it holds true or non-zero.
+        /// </summary>
+        private void SetReachableStateCondition(AssertionReachability assertion)
+        {
+            string label = assertion.ReachableStateLabel;
+            if (SpecValuation.Variables == null || !SpecValuation.Variables.ContainsKey(label))
+            {
+                throw new OBLAVIK.Common.ParsingException("Variable " + label + " is not declared!\nIn " + AppInfo.ConfigFileName, 0, 0, label);
+            }
+            if (SpecValuation.Variables[label] is BoolConstant)
+            {
+                assertion.ReachableStateCondition = new Variable(label);
+            }
+            else
+            {
+                assertion.ReachableStateCondition = new PrimitiveApplication("!=", new Variable(label), new IntConstant(0));
+            }
         }
 
         private void SetDefinition(DefinitionRef process)

@@ -325,8 +325,11 @@ namespace OBLAVIK.NC.LTS.Parser
             	        			else
             	        			{
             	        				// An argument resolves through GetVarOfArg, not GetVar,
-            	        				// because arguments are kept apart from locals.
+            	        				// because arguments are kept apart from locals. Its scope
+            	        				// is the walker's, as the command's names are set only
+            	        				// after its body is walked.
             	        				e = CurrentC.GetVarOfArg(name);
+            	        				((NCVariable)e).Scope = Scope;
             	        			}
             	        		}
             	        		else
@@ -345,6 +348,7 @@ namespace OBLAVIK.NC.LTS.Parser
             	        			else
             	        			{
             	        				e = CurrentE.GetVarOfArg(name);
+            	        				((NCVariable)e).Scope = Scope;
             	        			}
             	        		}
             	        		else

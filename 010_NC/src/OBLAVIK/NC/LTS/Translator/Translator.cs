@@ -321,9 +321,12 @@ namespace OBLAVIK.NC.LTS.Translator
                 // calls carrying its own command constant.
                 Expression[] callChannelArgs = new Expression[argsNum + 1];
                 callChannelArgs[0] = new IntConstant(label);
+                // Slot i binds the command's i-th argument under the name its body reads
+                // (component_interface_command_argument); unused slots bind x<i>.
+                List<string> cmdArgNames = new List<string>(cmdImpl.Args.Keys);
                 for (int i = 1; i < argsNum + 1; i++)
                 {
-                    string argVar = "x" + i.ToString();
+                    string argVar = i <= cmdArgNames.Count ? componentName + "_" + intfName + "_" + cmdImpl.CommandName + "_" + cmdArgNames[i - 1] : "x" + i.ToString();
                     callChannelArgs[i] = new Variable(argVar);
                 }
 
@@ -408,9 +411,12 @@ namespace OBLAVIK.NC.LTS.Translator
                 int label = intfDef.GetEventConstant(eveImpl.EventName);
                 Expression[] callChannelArgs = new Expression[argsNum + 1];
                 callChannelArgs[0] = new IntConstant(label);
+                // Slot i binds the event's i-th argument under the name its body reads
+                // (component_interface_event_argument); unused slots bind x<i>.
+                List<string> eveArgNames = new List<string>(eveImpl.Args.Keys);
                 for (int i = 1; i < argsNum + 1; i++)
                 {
-                    string argVar = "x" + i.ToString();
+                    string argVar = i <= eveArgNames.Count ? componentName + "_" + intfName + "_" + eveImpl.EventName + "_" + eveArgNames[i - 1] : "x" + i.ToString();
                     callChannelArgs[i] = new Variable(argVar);
                 }
 
