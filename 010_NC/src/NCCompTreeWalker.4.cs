@@ -181,7 +181,7 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 	OBLAVIK.NC.LTS.Parser.ElseStatement instanceFirstElse = null;
  // The phrase is pushed and CurrentIf replaced before the try. On the early backtracking return,
  // or when an exception is thrown, the matching Pop never runs and CurrentIf stays replaced.
- statementPhrases.Push("if"); CurrentIf = new OBLAVIK.NC.LTS.Parser.IfStatement();
+ statementPhrases.Push("if"); OBLAVIK.NC.LTS.Parser.IfStatement outerIf = CurrentIf; CurrentIf = new OBLAVIK.NC.LTS.Parser.IfStatement();
 	
 	try {
 		if ( (state.backtracking > 0) && AlreadyParsedRule(input, COMMAND_CALL_NODE) ) { return s; }
@@ -247,7 +247,7 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 
 			// s is swapped for CurrentIf only here. If a nested if or else reassigned CurrentIf
 			// during the body, the swap picks up whatever the field holds at this moment.
-			s = CurrentIf;
+			s = CurrentIf; CurrentIf = outerIf;
 					statementPhrases.Pop();
 				
 			}
@@ -315,7 +315,7 @@ OBLAVIK.NC.LTS.Parser.IfStatement s = new OBLAVIK.NC.LTS.Parser.IfStatement();
 
 			Match(input, TokenTypes.Up, null); 
 
-			s = CurrentIf;
+			s = CurrentIf; CurrentIf = outerIf;
 					statementPhrases.Pop();
 				
 			}
@@ -340,7 +340,7 @@ public OBLAVIK.NC.LTS.Parser.ElseStatement  elseExpr() {
 OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement();
  // The push and the reset of CurrentElse happen before the try, so the Pop below is skipped
  // whenever the rule exits early or throws.
- statementPhrases.Push("else"); CurrentElse = new OBLAVIK.NC.LTS.Parser.ElseStatement(); 
+ statementPhrases.Push("else"); OBLAVIK.NC.LTS.Parser.ElseStatement outerElse = CurrentElse; CurrentElse = new OBLAVIK.NC.LTS.Parser.ElseStatement(); 
 	try {
 		if ( (state.backtracking > 0) && AlreadyParsedRule(input, EVENT_SIGNAL_NODE) ) { return s; }
 
@@ -374,7 +374,7 @@ OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement(
 
 			Match(input, TokenTypes.Up, null); 
 
-			s = CurrentElse;
+			s = CurrentElse; CurrentElse = outerElse;
 					statementPhrases.Pop();
 				
 			}
@@ -415,7 +415,7 @@ OBLAVIK.NC.LTS.Parser.ElseStatement s = new OBLAVIK.NC.LTS.Parser.ElseStatement(
 
 			Match(input, TokenTypes.Up, null); 
 
-			s = CurrentElse;
+			s = CurrentElse; CurrentElse = outerElse;
 					statementPhrases.Pop();	
 				
 			}
@@ -443,7 +443,7 @@ OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatemen
 	OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression instanceCon = null;
  // CurrentWhile is reset on entry, so a while nested in a body overwrites it. After the inner loop
  // returns, the outer loop's later blocks see the inner object.
- statementPhrases.Push("while"); CurrentWhile = new OBLAVIK.NC.LTS.Parser.WhileStatement(); 
+ statementPhrases.Push("while"); OBLAVIK.NC.LTS.Parser.WhileStatement outerWhile = CurrentWhile; CurrentWhile = new OBLAVIK.NC.LTS.Parser.WhileStatement(); 
 	
 	try {
 		if ( (state.backtracking > 0) && AlreadyParsedRule(input, TASK_POST_NODE) ) { return s; }
@@ -482,7 +482,7 @@ OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatemen
 
 			Match(input, TokenTypes.Up, null); 
 
-			s = CurrentWhile;
+			s = CurrentWhile; CurrentWhile = outerWhile;
 					statementPhrases.Pop();
 				
 			}
@@ -527,7 +527,7 @@ OBLAVIK.NC.LTS.Parser.WhileStatement s = new OBLAVIK.NC.LTS.Parser.WhileStatemen
 
 			Match(input, TokenTypes.Up, null); 
 
-			s = CurrentWhile;
+			s = CurrentWhile; CurrentWhile = outerWhile;
 					statementPhrases.Pop();
 				
 			}
@@ -556,7 +556,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 	List<OBLAVIK.NC.LTS.Parser.Statement> instanceStatements = null;
 	OBLAVIK.NC.LTS.Parser.NCExpressions.NCExpression instanceCon = null;
 	List<OBLAVIK.NC.LTS.Parser.Statement> instancesStatements = null;
- statementPhrases.Push("for"); CurrentFor = new OBLAVIK.NC.LTS.Parser.ForStatement(); 
+ statementPhrases.Push("for"); OBLAVIK.NC.LTS.Parser.ForStatement outerFor = CurrentFor; CurrentFor = new OBLAVIK.NC.LTS.Parser.ForStatement(); 
 	
 	try {
 		if ( (state.backtracking > 0) && AlreadyParsedRule(input, ARGUMENT_LIST_NODE) ) { return s; }
@@ -656,7 +656,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 
 			Match(input, TokenTypes.Up, null); 
 
-			s = CurrentFor;
+			s = CurrentFor; CurrentFor = outerFor;
 					statementPhrases.Pop();
 				
 			}
@@ -756,7 +756,7 @@ OBLAVIK.NC.LTS.Parser.ForStatement s = new OBLAVIK.NC.LTS.Parser.ForStatement();
 
 			Match(input, TokenTypes.Up, null); 
 
-			s = CurrentFor;
+			s = CurrentFor; CurrentFor = outerFor;
 					statementPhrases.Pop();
 				
 			}

@@ -615,23 +615,22 @@ namespace OBLAVIK.NC.LTS.Translator
                 #region For Statement
                 case DataEnum.StatementType.For:
                     ForStatement forSt = (ForStatement)statement;
-                    // These are the per-iteration update statements. As wired below, they run once
-                    // after the loop ends, not after each pass.
-                    ProcessBase forPostChain = new Skip();
+                    // The number is taken before the body is translated, so nested for loops get
+                    // their own names.
+                    int forId = forNum;
+                    forNum = forNum + 1;
+                    string forLoopName = defName + "_for_B_" + forId.ToString();
+                    DefinitionRef forLoopRef = new DefinitionRef(forLoopName, new Expression[0]);
+                    // The per-iteration update statements run after each pass of the body, before
+                    // the condition is checked again.
+                    ProcessBase forBody = forLoopRef;
                     List<Statement> forPostStList = forSt.PostStatements;
                     int forPostStsCount = forPostStList.Count;
                     for (int i = forPostStsCount - 1; i >= 0; i--)
                     {
                         Statement st = forPostStList[i];
-                        forPostChain = ToRTSPocessBase(compName, intfName, funcName, componentDef, st, forPostChain);
+                        forBody = ToRTSPocessBase(compName, intfName, funcName, componentDef, st, forBody);
                     }
-
-                    // forNum is not incremented until after the body is translated, so nested for
-                    // loops get the same number and the second Add of a name throws on the
-                    // duplicate key.
-                    string forLoopName = defName + "_for_B_" + forNum.ToString();
-                    DefinitionRef forLoopRef = new DefinitionRef(forLoopName, new Expression[0]);
-                    ProcessBase forBody = forLoopRef;
                     List<Statement> forStList = forSt.ForStatements;
                     int forStsCount = forStList.Count;
                     for (int i = forStsCount - 1; i >= 0; i--)
@@ -645,19 +644,7 @@ namespace OBLAVIK.NC.LTS.Translator
 
                     forLoopRef.Def = forLoopDef;
                     Spec.DefinitionDatabase.Add(forLoopName, forLoopDef);
-
-                    ProcessBase forCheckPost;
-                    // With no post statements, the loop is not wrapped in a Sequence ending in
-                    // Skip.
-                    if (forPostStsCount < 1)
-                    {
-                        forCheckPost = forLoopRef;
-                    }
-                    else
-                    {
-                        forCheckPost = new Sequence(forLoopRef, forPostChain);
-                    }
-
+                    ProcessBase forCheckPost = forLoopRef;
                     List<Statement> forPreStList = forSt.PreStatements;
                     int forPreStsCount = forPreStList.Count;
                     // Init statements are placed in front of the loop, so they run once before the
@@ -668,8 +655,7 @@ namespace OBLAVIK.NC.LTS.Translator
                         forCheckPost = ToRTSPocessBase(compName, intfName, funcName, componentDef, st, forCheckPost);
                     }
 
-                    string forDefName = defName + "_for_" + forNum.ToString();
-                    forNum = forNum + 1;
+                    string forDefName = defName + "_for_" + forId.ToString();
                     Definition forDef = new Definition(forDefName, new string[0], forCheckPost);
                     Spec.DefinitionDatabase.Add(forDefName, forDef);
 
