@@ -59,7 +59,8 @@ namespace OBLAVIK.NC.LTS.Parser.NCExpressions
 
         public override Expression ToRTSExpression(string compName)
         {
-            return new PrimitiveApplication(Operator, LeftHandSide.ToRTSExpression(compName), RightHandSide.ToRTSExpression(compName));
+            // The model checker names the remainder "mod".
+            return new PrimitiveApplication(Operator == "%" ? "mod" : Operator, LeftHandSide.ToRTSExpression(compName), RightHandSide.ToRTSExpression(compName));
         }
     }
 }
