@@ -5,13 +5,13 @@ using OBLAVIK.WS.LTS;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.Culture;
 using OBLAVIK.Common.Classes.Assertion;
+using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.WS.Ultility;
 
 namespace OBLAVIK.WS.ModelChecking
 {
-    public sealed class Specification : SpecificationBase
+    public sealed class Specification : SpecificationBase, OBLAVIK.Common.SpecificationInterface
     {
         public Choreography Chor;
         public Orchestration Orch;
@@ -45,6 +45,7 @@ namespace OBLAVIK.WS.ModelChecking
             SharedData = new SharedDataObjects(new DataStore());
             // The shared-data lock is held for the whole parse and released in the finally block
             // even if parsing throws.
+            Ultility.Ultility.GrabSharedDataLock();
             Ultility.Ultility.LockSharedData(this);
 
             try
@@ -77,7 +78,7 @@ namespace OBLAVIK.WS.ModelChecking
             Antlr.Runtime.CommonTokenStream tokens = new Antlr.Runtime.CommonTokenStream(lexer);
 
             WSTreeParser parser = new WSTreeParser(tokens);
-            WSTreeParser.specification_return r = parser.specification();
+            var r = parser.specification();
 
             Antlr.Runtime.Tree.CommonTreeNodeStream nodes = new Antlr.Runtime.Tree.CommonTreeNodeStream(r.Tree);
             nodes.TokenStream = tokens;
@@ -221,7 +222,7 @@ namespace OBLAVIK.WS.ModelChecking
             newVal.Channels = new Dictionary<string, ChannelQueue>();
             newVal.ServiceChannels = newServiceQ;
 
-            assertionBase.InitialStep = new Configuration(assertionBase.StartingProcess, "init", null, newVal);
+            assertionBase.InitialStep = new Configuration(assertionBase.ProcessDef, "init", null, newVal);
             if (assertionBase is AssertionRefinement)
             {
                 AssertionRefinement temp = assertionBase as AssertionRefinement;
@@ -229,6 +230,18 @@ namespace OBLAVIK.WS.ModelChecking
                 // implementation side.
                 temp.InitSpecStep = new Configuration((temp.Spec as DefinitionRef).GetProcess(null), "init", null, newVal);
             }
+        }
+
+        /// <summary>
+        /// The orchestration's first state for simulation: its variables, empty channels and the
+        /// declared service channels, as an assertion starts from.
+        /// </summary>
+        public override ConfigurationBase SimulationInitialization(string startingProcess)
+        {
+            WSValuation valuation = Orch.OrchValuation.GetVariableClone() as WSValuation;
+            valuation.Channels = new Dictionary<string, ChannelQueue>();
+            valuation.ServiceChannels = new Dictionary<string, ServiceQueue>(ServiceChannelDatabase);
+            return new Configuration(GetProcessDef(startingProcess), "init", null, valuation);
         }
 
         public override Valuation GetEnvironment()
