@@ -85,16 +85,6 @@ namespace OBLAVIK.NC.ModelChecking
                     }
                 }
                 UpdateDefinitionVariablesAndChannels();
-                // The buffered channels are also the valuation's, where the timed refinement
-                // checks take their initial channel contents from.
-                SpecValuation.Channels = new System.Collections.Generic.Dictionary<String, ChannelQueue>();
-                foreach (System.Collections.Generic.KeyValuePair<string, ChannelQueue> pair in ChannelDatabase)
-                {
-                    if (pair.Value.Size > 0)
-                    {
-                        SpecValuation.Channels.Add(pair.Key, pair.Value);
-                    }
-                }
             }
             finally
             {
