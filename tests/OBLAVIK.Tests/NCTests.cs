@@ -96,6 +96,19 @@ namespace OBLAVIK.Tests
         }
 
         [Fact]
+        public void RefinementAssertionsNameTheirSpecificationProcess()
+        {
+            var top = TopC.Substring(0, TopC.IndexOf('#')) + "#assert System refines System;\n#assert System refines <T> System;\n#assert System refines <F> LedC_done;\n";
+            var (code, output) = Host(App("TopC.nc", top), "-m -v");
+            Assert.Equal(0, code);
+            Assert.Contains("Verified System() refines System(): VALID", output);
+            Assert.Contains("Verified System() refines<T> System(): VALID", output);
+            // LedC_done starts by reading its task queue, the application by the boot event.
+            Assert.Contains("Verified System() refines <F> LedC_done(): INVALID", output);
+            Assert.Contains("<init -> MainC_Boot_E.0>", output);
+        }
+
+        [Fact]
         public void ForLoopsRunTheirPostStatementsAfterEachPassAndNestWithinEachOther()
         {
             const string LoopC = "module BlinkC {\n  uses interface Boot;\n  uses interface Toggle;\n}\nimplementation {\n  uint8_t total = 0;\n  bool four = false;\n  bool two = false;\n"
