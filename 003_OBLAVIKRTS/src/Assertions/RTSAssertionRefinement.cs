@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
+using OBLAVIK.Common.Classes.Assertion;
+using OBLAVIK.CSP.ModelChecking;
 using OBLAVIK.RTS.LTS;
 
 namespace OBLAVIK.RTS.Assertions
@@ -23,6 +24,7 @@ namespace OBLAVIK.RTS.Assertions
         /// refine.
         /// </summary>
         public RTSAssertionRefinement(DefinitionRef processDef, DefinitionRef target)
+            : base(processDef, target)
         {
             ImplementationProcess = processDef;
             SpecificationProcess = target;
@@ -30,6 +32,8 @@ namespace OBLAVIK.RTS.Assertions
 
         public override void Initialize(SpecificationBase spec)
         {
+            // the specification sets the initial states (with the zones) that the timed search starts from
+            base.Initialize(spec);
             Specification lspec = spec as Specification;
 
             List<string> implGVs = ImplementationProcess.GetGlobalVariables();
@@ -37,10 +41,10 @@ namespace OBLAVIK.RTS.Assertions
             // The implementation valuation clones the global variables of both processes but only
             // the implementation's channels. The specification valuation below holds only its own
             // variables and channels.
-            GlobalEnvImpl = lspec.SpecValuation.GetVariableChannelClone(implGVs, lspec.GetChannelNames(ImplementationProcess.GetChannels()));
+            GlobalEnvImpl = lspec.GetEnvironment().GetVariableChannelClone(implGVs, lspec.GetChannelNames(ImplementationProcess.GetChannels()));
 
             implGVs = SpecificationProcess.GetGlobalVariables();
-            GlobalEnvSpec = lspec.SpecValuation.GetVariableChannelClone(implGVs, lspec.GetChannelNames(SpecificationProcess.GetChannels()));
+            GlobalEnvSpec = lspec.GetEnvironment().GetVariableChannelClone(implGVs, lspec.GetChannelNames(SpecificationProcess.GetChannels()));
 
             MustAbstract = ImplementationProcess.MustBeAbstracted();
             // The specification is turned into an automaton before the check, so it must have
