@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.Msagl.Drawing;
 using OBLAVIK.ORC.ModelChecking;
-using OBLAVIK.ORC.ORCUltility;
 using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.ModuleInterface;

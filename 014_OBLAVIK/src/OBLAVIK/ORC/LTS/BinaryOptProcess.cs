@@ -8,8 +8,6 @@ using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.GUI;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.DataStructure;
-using OBLAVIK.Common.Classes.Declaration;
-using OBLAVIK.Common.Classes.Channel;
 
 using IDictionary = System.Collections.IDictionary;
 
@@ -48,9 +46,9 @@ namespace OBLAVIK.ORC.LTS
         }
 
 
-        public override HashSet<string> FreeVariables()
+        public override OBLAVIK.ORC.Ultility.HashSet<string> FreeVariables()
         {
-            HashSet<string> returnEventSet = new HashSet<string>();
+            OBLAVIK.ORC.Ultility.HashSet<string> returnEventSet = new OBLAVIK.ORC.Ultility.HashSet<string>();
 
             returnEventSet = returnEventSet.Union(Process1.FreeVariables());
             returnEventSet = returnEventSet.Union(Process2.FreeVariables());

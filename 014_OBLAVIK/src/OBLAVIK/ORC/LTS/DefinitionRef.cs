@@ -4,12 +4,11 @@ using System.Text;
 using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.Expressions.Types;
 using OBLAVIK.ORC.Ultility;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.ORC.ModelChecking;
 using OBLAVIK.Common.Classes.Assertion;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 
 /// <summary>
 /// Description of DefinitionRef.
@@ -100,6 +99,20 @@ namespace OBLAVIK.ORC.LTS
         public override string ToString()
         {
             return Name + "(" + OBLAVIK.Common.Classes.Ultility.Ultility.PPStringList<IPattern>(Args) + ")";
+        }
+
+        /// <summary>
+        /// A reference names a closed definition: it has no free variables and nothing to
+        /// substitute.
+        /// </summary>
+        public override OBLAVIK.ORC.Ultility.HashSet<string> FreeVariables()
+        {
+            return new OBLAVIK.ORC.Ultility.HashSet<string>();
+        }
+
+        public override ORCProcessBase ClearConstant(Dictionary<string, ORCProcessBase> constMapping)
+        {
+            return this;
         }
 
         public override List<string> GetEnabledProcesses(Configuration eStep)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using OBLAVIK.ORC.Ultility;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 using OBLAVIK.Common.Classes.DataStructure;
 using ORCUltility = OBLAVIK.ORC.Ultility;
 

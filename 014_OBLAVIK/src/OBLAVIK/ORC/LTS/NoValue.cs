@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using OBLAVIK.Common.Classes.SemanticModel;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Expressions;
-using OBLAVIK.Common.Classes.Expressions.Types;
 using OBLAVIK.ORC.Ultility;
 using OBLAVIK.Common.Classes.Assertion;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 
 namespace OBLAVIK.ORC.LTS
 {
@@ -49,9 +47,9 @@ namespace OBLAVIK.ORC.LTS
        
 
      
-        public override HashSet<string> FreeVariables()
+        public override OBLAVIK.ORC.Ultility.HashSet<string> FreeVariables()
         {
-            HashSet<string> hashset = new HashSet<string>();
+            OBLAVIK.ORC.Ultility.HashSet<string> hashset = new OBLAVIK.ORC.Ultility.HashSet<string>();
             return hashset;
         }
         #endregion

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Expressions;
@@ -65,7 +65,7 @@ namespace OBLAVIK.ORC.LTS
             Valuation env = eStep.GlobalEnv.GetVariableClone();
             
             // EventName must already be a StringConstant here, or the null from the cast throws.
-            ORCConfiguration c = new ORCConfiguration(new Stop(), this.PublishedValue, (this.EventName as StringConstant).Value, eStep.HidenEvent, env);
+            ORCConfiguration c = new ORCConfiguration(new Stop(), this.PublishedValue, (this.EventName as StringConstant).Value, (eStep as ORCConfiguration).HidenEvent, env);
             // The list this returns is discarded; the call matters only for its effect on c.
             this.GlobalAssignmentTuple.MoveOneStep(c);
             nextConfig.Add(c);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using OBLAVIK.ORC.ModelChecking;
-using OBLAVIK.ORC.ORCUltility;
 using OBLAVIK.ORC.Ultility;
 using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
@@ -23,8 +22,8 @@ namespace OBLAVIK.ORC.LTS
         /// Names keep their parentheses, so "(+)" matches here but a bare "+" does not. "(0-)" in
         /// the unary set is negation.
         /// </summary>
-        private readonly HashSet<string> binOperator = new HashSet<string>(new[] { "(+)", "(-)", "(*)", "(**)", "(/)", "(%)", "(<)", "(<=)", "(>)", "(>=)", "(=)", "(/=)", "(&&)", "(||)" });
-        private readonly HashSet<string> unaryOperator = new HashSet<string>(new[] { "(0-)", "(~)" });
+        private readonly OBLAVIK.ORC.Ultility.HashSet<string> binOperator = new OBLAVIK.ORC.Ultility.HashSet<string>(new[] { "(+)", "(-)", "(*)", "(**)", "(/)", "(%)", "(<)", "(<=)", "(>)", "(>=)", "(=)", "(/=)", "(&&)", "(||)" });
+        private readonly OBLAVIK.ORC.Ultility.HashSet<string> unaryOperator = new OBLAVIK.ORC.Ultility.HashSet<string>(new[] { "(0-)", "(~)" });
 
         public ORCSite(string name)
         {
@@ -43,32 +42,32 @@ namespace OBLAVIK.ORC.LTS
                 //Check for primitive operation
                 if (binOperator.Contains(Name))
             {
-                ORCUltility.ORCUltility.CheckArgsLength(arguments, 2);
+                ORCUltility.CheckArgsLength(arguments, 2);
                 return new BinaryOptProcess(Name, arguments[0], arguments[1]);
             }
                 else if (unaryOperator.Contains(Name))
                 {
-                    ORCUltility.ORCUltility.CheckArgsLength(arguments, 1);
+                    ORCUltility.CheckArgsLength(arguments, 1);
                     return new UnaryOptProcess(Name, arguments[0]);
                 }
                 else if (Name == "if")
                 {
-                    ORCUltility.ORCUltility.CheckArgsLength(arguments, 1);
+                    ORCUltility.CheckArgsLength(arguments, 1);
                     return new IfProcess(arguments[0]);
                 }
                 else if (Name == "Rtimer")
                 {
-                    ORCUltility.ORCUltility.CheckArgsLength(arguments, 1);
+                    ORCUltility.CheckArgsLength(arguments, 1);
                     return new RtimerProcess(arguments[0], 0);
                 }
                 else if (Name == "Buffer")
                 {
-                    ORCUltility.ORCUltility.CheckArgsLength(arguments, 0);
+                    ORCUltility.CheckArgsLength(arguments, 0);
                     return new BufferProcess();
                 }
                 else if (Name == "each")
                 {
-                    ORCUltility.ORCUltility.CheckArgsLength(arguments, 1);
+                    ORCUltility.CheckArgsLength(arguments, 1);
                     return new EachProcess(arguments[0]);
                 }
                 else if (Name == "Ref" && arguments.Length == 0)
@@ -80,17 +79,17 @@ namespace OBLAVIK.ORC.LTS
             #region OBLAVIK Extension
                 else if (Name == "Ref")
                 {
-                    ORCUltility.ORCUltility.CheckArgsLength(arguments, 1);
+                    ORCUltility.CheckArgsLength(arguments, 1);
                     return new RefProcess(env as ORCValuation, arguments[0]);
                 }
                 else if (Name == "OBLAVIKEvent")
                 {
-                    ORCUltility.ORCUltility.CheckArgsLength(arguments, 3);
+                    ORCUltility.CheckArgsLength(arguments, 3);
                     return new OBLAVIKEventProcess(arguments[0], arguments[1], arguments[2]);
                 }
                 else if (Name == "SyncChannel")
                 {
-                    ORCUltility.ORCUltility.CheckArgsLength(arguments, 0);
+                    ORCUltility.CheckArgsLength(arguments, 0);
                     return new SyncChannelProcess();
                 }
             #endregion
@@ -107,9 +106,9 @@ namespace OBLAVIK.ORC.LTS
             return true;
         }
 
-        public override HashSet<string> FreeVariables()
+        public override OBLAVIK.ORC.Ultility.HashSet<string> FreeVariables()
         {
-            return new HashSet<string>();
+            return new OBLAVIK.ORC.Ultility.HashSet<string>();
         }
 
         /// <summary>

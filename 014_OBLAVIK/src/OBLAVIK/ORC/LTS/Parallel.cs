@@ -5,16 +5,9 @@ using OBLAVIK.Common.Classes.ModuleInterface;
 using System.Windows.Forms;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using System.Text;
-using OBLAVIK.Common.Classes.SemanticModels.LTS;
-using OBLAVIK.Common.Classes.SemanticModels.Imperative.LTS;
-using OBLAVIK.Common.Classes.CSP.LTS;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.Common.Classes.Expressions.Level3;
-using OBLAVIK.Common.Classes.Expressions.Level1;
-using OBLAVIK.Common.Classes.Expressions.Level2;
-using OBLAVIK.Common.Classes.Statement;
 using OBLAVIK.Common.Classes.Assertion;
 
 

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 
-using OBLAVIK.Common.Classes.CSP.Interface;
 using OBLAVIK.ORC.Ultility;
 
 namespace OBLAVIK.ORC.LTS

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.ORC.ModelChecking;
-using OBLAVIK.ORC.ORCUltility;
 using OBLAVIK.ORC.Ultility;
 using OBLAVIK.ORC.LTS;
 
@@ -36,9 +35,9 @@ namespace OBLAVIK.ORC.LTS
             return configurations;
         }
 
-        public override HashSet<string> FreeVariables()
+        public override OBLAVIK.ORC.Ultility.HashSet<string> FreeVariables()
         {
-            HashSet<string> returnVarSet = new HashSet<string>();
+            OBLAVIK.ORC.Ultility.HashSet<string> returnVarSet = new OBLAVIK.ORC.Ultility.HashSet<string>();
             return returnVarSet;
         }
 

@@ -2,11 +2,10 @@ using System.Collections.Generic;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.DataStructure;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.ORC.ModelChecking;
 using OBLAVIK.ORC.Ultility;
-using OBLAVIK.Common.Classes.Expressions.Types;
 
 namespace OBLAVIK.ORC.LTS
 {
@@ -41,9 +40,9 @@ namespace OBLAVIK.ORC.LTS
             return lst;
         }
      
-        public override HashSet<string> FreeVariables()
+        public override OBLAVIK.ORC.Ultility.HashSet<string> FreeVariables()
         {
-            HashSet<string> hashset = new HashSet<string>();
+            OBLAVIK.ORC.Ultility.HashSet<string> hashset = new OBLAVIK.ORC.Ultility.HashSet<string>();
             
             return hashset;
         }

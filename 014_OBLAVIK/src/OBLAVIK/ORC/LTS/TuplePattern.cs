@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using OBLAVIK.ORC.Ultility;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 using ORCUltility = OBLAVIK.ORC.Ultility;
 
 namespace OBLAVIK.ORC.LTS

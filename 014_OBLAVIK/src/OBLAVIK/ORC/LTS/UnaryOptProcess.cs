@@ -5,8 +5,6 @@ using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.DataStructure;
-using OBLAVIK.Common.Classes.Declaration;
-using OBLAVIK.Common.Classes.Channel;
 
 namespace OBLAVIK.ORC.LTS
 {
@@ -56,9 +54,9 @@ namespace OBLAVIK.ORC.LTS
             return configurations;
         }
 
-        public override HashSet<string> FreeVariables()
+        public override OBLAVIK.ORC.Ultility.HashSet<string> FreeVariables()
         {
-            HashSet<string> returnEventSet = new HashSet<string>();
+            OBLAVIK.ORC.Ultility.HashSet<string> returnEventSet = new OBLAVIK.ORC.Ultility.HashSet<string>();
 
             returnEventSet = returnEventSet.Union(Process1.FreeVariables());
 

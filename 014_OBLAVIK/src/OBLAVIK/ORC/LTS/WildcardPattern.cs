@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using OBLAVIK.ORC.Ultility;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 using ORCUltility = OBLAVIK.ORC.Ultility;
 
 namespace OBLAVIK.ORC.LTS

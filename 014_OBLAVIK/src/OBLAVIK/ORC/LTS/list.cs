@@ -2,16 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using OBLAVIK.Common.Classes.SemanticModel;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions;
-using OBLAVIK.Common.Classes.Expressions.Types;
 using OBLAVIK.ORC.ModelChecking;
 using OBLAVIK.ORC.Ultility;
 using OBLAVIK.Common.Classes.Assertion;
-using OBLAVIK.Common.Classes.Assertion.DataStore;
+using static OBLAVIK.Common.Classes.Assertion.DataStore;
 
 namespace OBLAVIK.ORC.LTS
 {
@@ -387,9 +385,9 @@ namespace OBLAVIK.ORC.LTS
             return inputsChannel;
         }
       
-        public override HashSet<string> FreeVariables()
+        public override OBLAVIK.ORC.Ultility.HashSet<string> FreeVariables()
         {
-            HashSet<string> hashset = new HashSet<string>();
+            OBLAVIK.ORC.Ultility.HashSet<string> hashset = new OBLAVIK.ORC.Ultility.HashSet<string>();
 
             foreach (ORCProcessBase p in Procs)
             {
