@@ -28,17 +28,25 @@ namespace OBLAVIK.ORC.LTS
         }
 
         /// <summary>
-        /// The process's steps, each made a state: clocks that no timer uses any more leave the
-        /// zone, the timers that the step started get a new clock (started at 0), and a step
-        /// whose zone is empty (its timing is impossible) is dropped.
+        /// The process's steps, each made a state. Calls, publications and events take no time
+        /// and are urgent: while one of them can happen, time does not pass, so a timer whose
+        /// time has not come yet can not fire. Clocks that no timer uses any more leave the zone,
+        /// the timers that the step started get a new clock (started at 0), and a step whose zone
+        /// is empty (its timing is impossible) is dropped.
         /// </summary>
         protected override IEnumerable<ConfigurationBase> Successors()
         {
+            List<Configuration> steps = Process.MoveOneStep(this);
+            bool urgent = steps.Exists(step => step.GlobalEnv.DBM.IsConsistent && step.GlobalEnv.DBM.IsSubSetOf(GlobalEnv.DBM));
             List<ConfigurationBase> states = new List<ConfigurationBase>();
-            foreach (Configuration next in Process.MoveOneStep(this))
+            foreach (Configuration next in steps)
             {
                 ProcessBase process = next.Process;
                 Valuation env = next.GlobalEnv.GetDBMClone();
+                if (urgent)
+                {
+                    env.DBM.Conjunction(GlobalEnv.DBM);
+                }
                 env.DBM.KeepTimers(process.GetActiveTimer());
                 byte timerID = 1;
                 while (env.DBM.HasTimer(timerID))

@@ -7,8 +7,9 @@ namespace OBLAVIK.ORC.ModelChecking
 {
     /// <summary>
     /// #assert P |= formula: every run of the definition P satisfies the LTL formula, whose
-    /// propositions are the events of the runs (e.g. an OBLAVIKEvent's name). The framework's LTL
-    /// search runs on the automaton of the negated formula.
+    /// propositions are #define conditions (true in the states where the condition holds) and
+    /// the events of the runs (e.g. an OBLAVIKEvent's name). The framework's LTL search runs on
+    /// the automaton of the negated formula.
     /// </summary>
     public sealed class ORCAssertionLTL : AssertionLTL
     {

@@ -15,25 +15,51 @@ namespace OBLAVIK.ORC.ModelChecking
     {
         public new Dictionary<string, ORCProcessBase> Variables;
 
+        /// <summary>
+        /// The model's #define conditions, the state propositions of its LTL formulas.
+        /// </summary>
+        public Dictionary<string, ORCProcessBase> Conditions;
+
         public ORCValuation(Dictionary<string, ORCProcessBase> variables, DBM dbm)
         {
             Variables = variables;
             DBM = dbm;
         }
 
+        private ORCValuation With(Dictionary<string, ORCProcessBase> variables, DBM dbm)
+        {
+            ORCValuation valuation = new ORCValuation(variables, dbm);
+            valuation.Conditions = Conditions;
+            return valuation;
+        }
+
+        /// <summary>
+        /// A #define name holds when its condition evaluates to true here; other names are
+        /// events.
+        /// </summary>
+        public override bool? HoldsProposition(string label)
+        {
+            ORCProcessBase condition;
+            if (Conditions == null || !Conditions.TryGetValue(label, out condition))
+            {
+                return null;
+            }
+            return ORCAssertionReachability.Holds(condition, this);
+        }
+
         public override Valuation GetVariableClone()
         {
-            return new ORCValuation(new Dictionary<string, ORCProcessBase>(Variables), DBM);
+            return With(new Dictionary<string, ORCProcessBase>(Variables), DBM);
         }
 
         public override Valuation GetDBMClone()
         {
-            return new ORCValuation(Variables, DBM == null ? new DBM() : DBM.Clone());
+            return With(Variables, DBM == null ? new DBM() : DBM.Clone());
         }
 
         public override Valuation GetClone()
         {
-            return new ORCValuation(new Dictionary<string, ORCProcessBase>(Variables), DBM == null ? new DBM() : DBM.Clone());
+            return With(new Dictionary<string, ORCProcessBase>(Variables), DBM == null ? new DBM() : DBM.Clone());
         }
 
         public override bool IsEmpty()

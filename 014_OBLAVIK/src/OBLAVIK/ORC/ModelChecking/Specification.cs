@@ -49,6 +49,7 @@ namespace OBLAVIK.ORC.ModelChecking
             DataStore.DataManager = new DataStore();
             HasSyncrhonousChannel = false;
             SpecValuation = new ORCValuation(new Dictionary<string, ORCProcessBase>(), new DBM());
+            SpecValuation.Conditions = DeclarationDatabase;
 
             CommonTokenStream tokens = new CommonTokenStream(new ORCTreeLexer(new ANTLRStringStream(text)));
             ORCTreeParser parser = new ORCTreeParser(tokens);
