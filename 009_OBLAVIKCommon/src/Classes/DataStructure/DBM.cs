@@ -11,6 +11,7 @@ namespace OBLAVIK.Common.Classes.DataStructure
     {
         GreaterThanOrEqualTo,
         LessThanOrEqualTo,
+        Equals,
         ISBIGGEROREQUAL = GreaterThanOrEqualTo,
         ISSMALLERTHANOREQUAL = LessThanOrEqualTo,
     }
@@ -222,7 +223,8 @@ namespace OBLAVIK.Common.Classes.DataStructure
         }
 
         /// <summary>
-        /// Adds x_timerID &gt;= value or &lt;= value. A clock the zone lacks is not constrained.
+        /// Adds x_timerID &gt;= value, &lt;= value or == value. A clock the zone lacks is not
+        /// constrained.
         /// </summary>
         public void AddConstraint(int timerID, TimerOperationType op, int value)
         {
@@ -231,11 +233,11 @@ namespace OBLAVIK.Common.Classes.DataStructure
             {
                 return;
             }
-            if (op == TimerOperationType.LessThanOrEqualTo)
+            if (op != TimerOperationType.GreaterThanOrEqualTo)
             {
                 Tighten(k, 0, value);
             }
-            else
+            if (op != TimerOperationType.LessThanOrEqualTo)
             {
                 Tighten(0, k, -value);
             }
