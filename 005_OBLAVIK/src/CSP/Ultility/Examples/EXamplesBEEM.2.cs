@@ -2,7 +2,7 @@ using System.Text;
 
 namespace OBLAVIK.CSP.Ultility.Examples
 {
-    public class ExamplesBEEM
+    public partial class ExamplesBEEM
     {
         /// <summary>
         /// Builds the text of a CSP# model for n plates. max bounds how many deposits are counted,

@@ -9,7 +9,7 @@ namespace OBLAVIK.CSP.Ultility.Examples;
 /// Each method builds a model text line by line and returns it. Nothing is cached, so every call
 /// gives a new string. Methods that take N splice it into the text unchecked.
 /// </summary>
-public class Examples
+public partial class Examples
 {
     /// <summary>
     /// The four crossing times live in the defines, and every branch refers to them by name, so

@@ -8,7 +8,7 @@ namespace OBLAVIK.CSP.Ultility.Examples
     /// Holds canned OBLAVIK model sources as strings. Each method returns a complete CSP# program, so
     /// every macro, variable and process a #assert names has to be declared in the same string.
     /// </summary>
-    public class Examples
+    public partial class Examples
     {
         /// <summary>
         /// Builds a model of a sector-mapped flash driver. Random writes fill the memory units, a

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace OBLAVIK.CSP.Ultility.Examples
 {
-    public class Examples
+    public partial class Examples
     {
         /// <summary>
         /// Builds the light controller model. The button sets the light fully on or off, the dimmer

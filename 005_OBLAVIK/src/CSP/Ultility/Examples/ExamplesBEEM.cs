@@ -1,18 +1,14 @@
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using OBLAVIK.Common.Classes.CSP;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.DataStructure;
-using OBLAVIK.Common.Classes.Lexer;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.Expressions.ExpressionInterface;
-using OBLAVIK.Common.Classes.SemanticModels;
 
 
 namespace OBLAVIK.CSP.Ultility.Examples
 {
-    public class ExamplesBEEM
+    public partial class ExamplesBEEM
     {
         /// <summary>
         /// Builds the telephony benchmark script for N users. Only forward == 1 and back == 1

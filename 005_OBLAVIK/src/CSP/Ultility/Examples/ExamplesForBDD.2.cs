@@ -3,7 +3,7 @@ using System.Text;
 
 namespace OBLAVIK.CSP.Ultility.Examples
 {
-	public class ExamplesForBDD
+	public partial class ExamplesForBDD
 	{
 		/// <summary>
 		/// Builds a fixed model of a light controller with a motion detector, a dimmer and a room

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace OBLAVIK.CSP.Ultility.Examples
 {
-    public class ExamplesForBDD
+    public partial class ExamplesForBDD
     {
         /// <summary>
         /// Builds the full model text for num users; the assertions further down name users 0, 1

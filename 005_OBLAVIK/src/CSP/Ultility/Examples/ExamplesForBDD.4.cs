@@ -1,7 +1,6 @@
 using System.Text;
 using OBLAVIK.Common;
 
-using OBLAVIK.CSP.AST;
 
 namespace OBLAVIK.CSP.Ultility.Examples
 {
@@ -9,7 +8,7 @@ namespace OBLAVIK.CSP.Ultility.Examples
     /// Holds example models for the model checker. Each method returns the whole model as one CSP#
     /// source string, built line by line.
     /// </summary>
-    public class ExamplesForBDD
+    public partial class ExamplesForBDD
     {   
         /*---------- The SSL example -----------*/
         public static string SSLExmaple()

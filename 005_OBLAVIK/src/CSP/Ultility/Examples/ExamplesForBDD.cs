@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 namespace OBLAVIK.CSP.Ultility.Examples
 {
-    public class ExamplesForBDD
+    public partial class ExamplesForBDD
     {
         /// <summary>
         /// Emits a model of a concurrent sorted linked list run by N processes. Each process does Q
