@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using OBLAVIK.ModelChecking.CSP;
 using System.Text;
 using OBLAVIK.ModelChecking.Expressions.ExpressionClass;
+using Value = OBLAVIK.ModelChecking.Expressions.ExpressionClass.Expression;
 
 namespace OBLAVIK.ModelChecking.Expressions.DenotationalClass
 {

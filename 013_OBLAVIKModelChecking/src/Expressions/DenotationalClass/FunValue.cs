@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using OBLAVIK.ModelChecking.Expressions.ExpressionClass;
+using Value = OBLAVIK.ModelChecking.Expressions.ExpressionClass.Expression;
 
 
 
