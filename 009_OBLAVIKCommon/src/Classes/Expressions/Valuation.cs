@@ -18,6 +18,12 @@ namespace OBLAVIK.Common.Classes.Expressions
         public Dictionary<string, ChannelQueue> Channels;
         public DBM DBM;
 
+        /// <summary>
+        /// The names of the local (hidden) variables of the model in force (see
+        /// SharedDataObjectBase.LocalVars).
+        /// </summary>
+        public static List<string> HiddenVars = new List<string>();
+
         public Valuation()
         {
         }

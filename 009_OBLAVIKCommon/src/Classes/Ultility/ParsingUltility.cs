@@ -77,6 +77,19 @@ namespace OBLAVIK.Common.Ultility
             return null;
         }
 
+        /// <summary>
+        /// Throws a ParsingException at the first token that the parser left unread, when the
+        /// parse that built tree stopped before the end of tokens.
+        /// </summary>
+        public static void CheckIsParsingComplete(CommonTokenStream tokens, CommonTree tree)
+        {
+            IToken next = tokens.LT(1);
+            if (next != null && next.Type != TokenTypes.EndOfFile)
+            {
+                throw new ParsingException("Invalid Symbol: '" + next.Text + "'\nLine " + next.Line + ", Column " + next.CharPositionInLine, next);
+            }
+        }
+
         private static ValueKind KindOf(Expression exp, Valuation valuation)
         {
             if (exp is BoolConstant)
