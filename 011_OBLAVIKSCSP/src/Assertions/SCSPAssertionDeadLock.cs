@@ -2,11 +2,10 @@ using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.Expressions;
-using OBLAVIK.Common.Classes.ModelCheckingService;
+using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Ultility;
 using OBLAVIK.SCSP.LTS;
-using OBLAVIK.Common.Classes.Expressions.Types;
 
 namespace OBLAVIK.SCSP.Assertions
 {

@@ -22,7 +22,7 @@ namespace OBLAVIK.SCSP.LTS
 			
 			// For event "a" and continuation ID "P", the key is "a>P" before registration.
 			ProcessID = Event + ">" + Process.ProcessID;
-			ProcessID = SCSP.Assertions.DataStore.DataManager.InitializeProcessID (ProcessID);
+			ProcessID = OBLAVIK.Common.Classes.Assertion.DataStore.DataManager.InitializeProcessID (ProcessID);
 		}
 
 		public override void MoveOneStep (Valuation GlobalEnv, List<Configuration> list)

@@ -1,5 +1,4 @@
 using OBLAVIK.Common.Classes.Expressions;
-using OBLAVIK.Common.Classes.Expressions.Constraint;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.SCSP.Assertions;
@@ -29,7 +28,7 @@ namespace OBLAVIK.SCSP.LTS
 			// The ID comes from the text form, for example "P|||Q", and is then registered in the
 			// shared data store.
 			ProcessID = FirstProcess.ToString () + "|||" + SecondProcess.ToString ();
-			ProcessID = SCSP.Assertions.DataStore.DataManager.InitializeProcessID (ProcessID);
+			ProcessID = OBLAVIK.Common.Classes.Assertion.DataStore.DataManager.InitializeProcessID (ProcessID);
 		}
 
 
@@ -87,11 +86,11 @@ namespace OBLAVIK.SCSP.LTS
 					if (j == 0)
 					{
 						// Only the branch that moved is replaced; the other is kept as it is.
-						newProcess = new Interleave (newConfig.Process, SecondProcess);
+						newProcess = new Interleave ((Process) newConfig.Process, SecondProcess);
 					}
 					else
 					{
-						newProcess = new Interleave (FirstProcess, newConfig.Process);
+						newProcess = new Interleave (FirstProcess, (Process) newConfig.Process);
 					}
 
 					newConfig.Process = newProcess;

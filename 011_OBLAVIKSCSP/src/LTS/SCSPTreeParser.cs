@@ -721,6 +721,10 @@ public class SCSPTreeParser : Parser
             get { return _tree; }
             set { _tree = value; }
         }
+        object IAstRuleReturnScope.Tree
+        {
+            get { return _tree; }
+        }
     }
 
     public class process_return : ParserRuleReturnScope<IToken>, IAstRuleReturnScope<CommonTree>
@@ -730,6 +734,10 @@ public class SCSPTreeParser : Parser
         {
             get { return _tree; }
             set { _tree = value; }
+        }
+        object IAstRuleReturnScope.Tree
+        {
+            get { return _tree; }
         }
     }
 
@@ -741,6 +749,10 @@ public class SCSPTreeParser : Parser
             get { return _tree; }
             set { _tree = value; }
         }
+        object IAstRuleReturnScope.Tree
+        {
+            get { return _tree; }
+        }
     }
 
     public class assertion_return : ParserRuleReturnScope<IToken>, IAstRuleReturnScope<CommonTree>
@@ -750,6 +762,10 @@ public class SCSPTreeParser : Parser
         {
             get { return _tree; }
             set { _tree = value; }
+        }
+        object IAstRuleReturnScope.Tree
+        {
+            get { return _tree; }
         }
     }
     #endregion
