@@ -26,15 +26,14 @@ namespace OBLAVIK.Tests
             "Stuck = a -> Stop;\n" +
             "#assert Sys deadlockfree;\n" +
             "#assert Stuck deadlockfree;\n" +
-            "#assert Both deadlockfree;\n" +
-            "#assert Sys reaches done;\n";
+            "#assert Both deadlockfree;\n";
 
         [Fact]
         public void ParseSpecificationListsTheProcessesAndAssertionsOrTheErrorWithItsLine()
         {
             var (code, output) = Host(Model, "");
             Assert.Equal(0, code);
-            Assert.Contains("processes Both, Once, P, Q, Stuck, Sys; assertions Sys deadlockfree, Stuck deadlockfree, Both deadlockfree, Sys reaches done", output);
+            Assert.Contains("processes Both, Once, P, Q, Stuck, Sys; assertions Sys deadlockfree, Stuck deadlockfree, Both deadlockfree", output);
 
             (code, output) = Host("P = a -> P;\nQ = a -> ;\n#assert P deadlockfree;\n", "-m");
             Assert.Equal(1, code);
@@ -46,6 +45,9 @@ namespace OBLAVIK.Tests
             Assert.Contains("Parsing error at line 3, column 0: Invalid Symbol: 'Q'", output);
             (code, output) = Host("P = a -> R;\n#assert P deadlockfree;\n", "");
             Assert.Contains("Parsing error at line 1, column 9: Undefined process definition: R", output);
+            // the language declares no conditions, so a reachability label names none
+            (code, output) = Host("P = a -> P;\n#assert P reaches done;\n", "");
+            Assert.Contains("Parsing error at line 2, column 18: Reachable assertion: done is not a valid declaration.", output);
         }
 
         [Fact]
@@ -58,7 +60,6 @@ namespace OBLAVIK.Tests
             Assert.Contains("Verified Stuck deadlockfree: INVALID", output);
             Assert.Contains("<init -> a>", output);
             Assert.Contains("Verified Both deadlockfree: VALID", output);
-            Assert.Contains("Verified Sys reaches done: INVALID", output);
         }
 
         [Fact]

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 SCSPTreeWalker.g 2026-12-13 14:31:34
+// $ANTLR 3.5.3 SCSPTreeWalker.g 2026-12-13 14:37:48
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -544,7 +544,7 @@ public partial class SCSPTreeWalker : Antlr.Runtime.Tree.TreeParser
 	partial void EnterRule_assertion();
 	partial void LeaveRule_assertion();
 	// $ANTLR start "assertion"
-	// SCSPTreeWalker.g:112:1: assertion : ( ^( DEADLOCK_NODE v= VAR ) | ^( REACH_NODE v1= VAR v2= VAR ) );
+	// SCSPTreeWalker.g:111:1: assertion : ( ^( DEADLOCK_NODE v= VAR ) | ^( REACH_NODE v1= VAR v2= VAR ) );
 	[GrammarRule("assertion")]
 	private void assertion()
 	{
@@ -556,10 +556,10 @@ public partial class SCSPTreeWalker : Antlr.Runtime.Tree.TreeParser
 		CommonTree v2 = default(CommonTree);
 
 		try { DebugEnterRule(GrammarFileName, "assertion");
-		DebugLocation(112, 4);
+		DebugLocation(111, 4);
 		try
 		{
-			// SCSPTreeWalker.g:113:5: ( ^( DEADLOCK_NODE v= VAR ) | ^( REACH_NODE v1= VAR v2= VAR ) )
+			// SCSPTreeWalker.g:112:5: ( ^( DEADLOCK_NODE v= VAR ) | ^( REACH_NODE v1= VAR v2= VAR ) )
 			int alt4=2;
 			try { DebugEnterDecision(4, false);
 			int LA4_1 = input.LA(1);
@@ -583,44 +583,44 @@ public partial class SCSPTreeWalker : Antlr.Runtime.Tree.TreeParser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// SCSPTreeWalker.g:113:7: ^( DEADLOCK_NODE v= VAR )
+				// SCSPTreeWalker.g:112:7: ^( DEADLOCK_NODE v= VAR )
 				{
-				DebugLocation(113, 7);
-				DebugLocation(113, 9);
-				Match(input,DEADLOCK_NODE,Follow._DEADLOCK_NODE_in_assertion226); 
+				DebugLocation(112, 7);
+				DebugLocation(112, 9);
+				Match(input,DEADLOCK_NODE,Follow._DEADLOCK_NODE_in_assertion225); 
 
 				Match(input, TokenTypes.Down, null); 
-				DebugLocation(113, 24);
-				v=(CommonTree)Match(input,VAR,Follow._VAR_in_assertion230); 
+				DebugLocation(112, 24);
+				v=(CommonTree)Match(input,VAR,Follow._VAR_in_assertion229); 
 
 				Match(input, TokenTypes.Up, null); 
 
-				DebugLocation(113, 30);
+				DebugLocation(112, 30);
 				 AddAssertion(new SCSPAssertionDeadLock(Reference(v)), v); 
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// SCSPTreeWalker.g:114:7: ^( REACH_NODE v1= VAR v2= VAR )
+				// SCSPTreeWalker.g:113:7: ^( REACH_NODE v1= VAR v2= VAR )
 				{
-				DebugLocation(114, 7);
-				DebugLocation(114, 9);
-				Match(input,REACH_NODE,Follow._REACH_NODE_in_assertion242); 
+				DebugLocation(113, 7);
+				DebugLocation(113, 9);
+				Match(input,REACH_NODE,Follow._REACH_NODE_in_assertion241); 
 
 				Match(input, TokenTypes.Down, null); 
-				DebugLocation(114, 22);
-				v1=(CommonTree)Match(input,VAR,Follow._VAR_in_assertion246); 
-				DebugLocation(114, 29);
-				v2=(CommonTree)Match(input,VAR,Follow._VAR_in_assertion250); 
+				DebugLocation(113, 22);
+				v1=(CommonTree)Match(input,VAR,Follow._VAR_in_assertion245); 
+				DebugLocation(113, 29);
+				v2=(CommonTree)Match(input,VAR,Follow._VAR_in_assertion249); 
 
 				Match(input, TokenTypes.Up, null); 
 
-				DebugLocation(115, 7);
+				DebugLocation(114, 7);
 
 				        if (!Spec.DeclarationDatabase.ContainsKey(v2.Text))
 				        {
-				            Spec.DeclarationDatabase.Add(v2.Text, new BoolConstant(false));
+				            throw new ParsingException("Reachable assertion: " + v2.Text + " is not a valid declaration.", v2.Token);
 				        }
 				        AddAssertion(new SCSPAssertionReachability(Reference(v1), v2.Text), v1);
 				      
@@ -642,7 +642,7 @@ public partial class SCSPTreeWalker : Antlr.Runtime.Tree.TreeParser
 			LeaveRule("assertion", 4);
 			LeaveRule_assertion();
 		}
-		DebugLocation(122, 4);
+		DebugLocation(121, 4);
 		} finally { DebugExitRule(GrammarFileName, "assertion"); }
 		return;
 
@@ -670,11 +670,11 @@ public partial class SCSPTreeWalker : Antlr.Runtime.Tree.TreeParser
 		public static readonly BitSet _SKIP_in_processDef187 = new BitSet(new ulong[]{0x8UL});
 		public static readonly BitSet _PROC_DEF_NODE_in_processDef199 = new BitSet(new ulong[]{0x4UL});
 		public static readonly BitSet _VAR_in_processDef203 = new BitSet(new ulong[]{0x8UL});
-		public static readonly BitSet _DEADLOCK_NODE_in_assertion226 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _VAR_in_assertion230 = new BitSet(new ulong[]{0x8UL});
-		public static readonly BitSet _REACH_NODE_in_assertion242 = new BitSet(new ulong[]{0x4UL});
-		public static readonly BitSet _VAR_in_assertion246 = new BitSet(new ulong[]{0x200UL});
-		public static readonly BitSet _VAR_in_assertion250 = new BitSet(new ulong[]{0x8UL});
+		public static readonly BitSet _DEADLOCK_NODE_in_assertion225 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _VAR_in_assertion229 = new BitSet(new ulong[]{0x8UL});
+		public static readonly BitSet _REACH_NODE_in_assertion241 = new BitSet(new ulong[]{0x4UL});
+		public static readonly BitSet _VAR_in_assertion245 = new BitSet(new ulong[]{0x200UL});
+		public static readonly BitSet _VAR_in_assertion249 = new BitSet(new ulong[]{0x8UL});
 	}
 	#endregion Follow sets
 }

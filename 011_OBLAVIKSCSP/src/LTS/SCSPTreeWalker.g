@@ -107,15 +107,14 @@ processDef returns [Process proc]
     | ^(PROC_DEF_NODE v=VAR) { $proc = ProcessName($v); }
     ;
 
-// SCSP has no #define and no variables: a state holds no data, so the condition that a
-// reachability label names is one that no state satisfies.
+// SCSP has no #define: a reachability label must name a declaration, as in part 013's walker.
 assertion
     : ^(DEADLOCK_NODE v=VAR) { AddAssertion(new SCSPAssertionDeadLock(Reference($v)), $v); }
     | ^(REACH_NODE v1=VAR v2=VAR)
       {
         if (!Spec.DeclarationDatabase.ContainsKey($v2.Text))
         {
-            Spec.DeclarationDatabase.Add($v2.Text, new BoolConstant(false));
+            throw new ParsingException("Reachable assertion: " + $v2.Text + " is not a valid declaration.", $v2.Token);
         }
         AddAssertion(new SCSPAssertionReachability(Reference($v1), $v2.Text), $v1);
       }
