@@ -79,9 +79,10 @@ namespace OBLAVIK.Common.Classes.SemanticModels.MDP
 
         private double Compute(bool max)
         {
-            // the states reachable from the initial one; a target is not gone beyond
+            // the states reachable from the initial one (a target is not gone beyond), and the
+            // states that each one's distributions lead from
             List<MDPState> states = new List<MDPState> { initState };
-            HashSet<MDPState> found = new HashSet<MDPState>(states);
+            Dictionary<MDPState, List<MDPState>> predecessors = new Dictionary<MDPState, List<MDPState>> { { initState, new List<MDPState>() } };
             for (int i = 0; i < states.Count; i++)
             {
                 if (targets.Contains(states[i]))
@@ -92,13 +93,21 @@ namespace OBLAVIK.Common.Classes.SemanticModels.MDP
                 {
                     foreach (KeyValuePair<double, MDPState> p in d.States)
                     {
-                        if (found.Add(p.Value))
+                        List<MDPState> from;
+                        if (!predecessors.TryGetValue(p.Value, out from))
                         {
+                            from = new List<MDPState>();
+                            predecessors.Add(p.Value, from);
                             states.Add(p.Value);
+                        }
+                        if (p.Key > 0)
+                        {
+                            from.Add(states[i]);
                         }
                     }
                 }
             }
+            HashSet<MDPState> found = new HashSet<MDPState>(states);
 
             HashSet<MDPState> reached = new HashSet<MDPState>(targets);
             reached.IntersectWith(found);
@@ -108,13 +117,13 @@ namespace OBLAVIK.Common.Classes.SemanticModels.MDP
             {
                 // zero: no choice reaches a target; one: some choices reach one surely, through
                 // states from which that is possible again (the greatest such set)
-                zero.ExceptWith(Closure(states, reached, (s, r) => s.Distributions.Exists(d => AnyIn(d, r))));
+                zero.ExceptWith(Closure(predecessors, reached, (s, r) => s.Distributions.Exists(d => AnyIn(d, r))));
                 HashSet<MDPState> within = new HashSet<MDPState>(found);
                 within.ExceptWith(zero);
                 while (true)
                 {
                     HashSet<MDPState> inside = within;
-                    one = Closure(states, reached, (s, r) => s.Distributions.Exists(d => AllIn(d, inside) && AnyIn(d, r)));
+                    one = Closure(predecessors, reached, (s, r) => s.Distributions.Exists(d => AllIn(d, inside) && AnyIn(d, r)));
                     if (one.Count == within.Count)
                     {
                         break;
@@ -126,9 +135,9 @@ namespace OBLAVIK.Common.Classes.SemanticModels.MDP
             {
                 // zero: some choices avoid the targets forever (a state without choices stays);
                 // one: no choice can reach such a state before a target
-                zero.ExceptWith(Closure(states, reached, (s, r) => s.Distributions.Count > 0 && s.Distributions.TrueForAll(d => AnyIn(d, r))));
+                zero.ExceptWith(Closure(predecessors, reached, (s, r) => s.Distributions.Count > 0 && s.Distributions.TrueForAll(d => AnyIn(d, r))));
                 one = new HashSet<MDPState>(found);
-                one.ExceptWith(Closure(states, zero, (s, r) => !targets.Contains(s) && s.Distributions.Exists(d => AnyIn(d, r))));
+                one.ExceptWith(Closure(predecessors, zero, (s, r) => !targets.Contains(s) && s.Distributions.Exists(d => AnyIn(d, r))));
             }
 
             List<MDPState> unknown = new List<MDPState>();
@@ -147,6 +156,8 @@ namespace OBLAVIK.Common.Classes.SemanticModels.MDP
                     unknown.Add(s);
                 }
             }
+            // successors come later in the search order: update them first
+            unknown.Reverse();
 
             double difference;
             do
@@ -175,25 +186,24 @@ namespace OBLAVIK.Common.Classes.SemanticModels.MDP
         }
 
         /// <summary>
-        /// start and the states (not yet in it) that adds puts into it, until it grows no more.
+        /// start and the states that adds puts into it, until it grows no more; a state is tried
+        /// again when one of its successors comes in (adds only grows with the set).
         /// </summary>
-        private static HashSet<MDPState> Closure(List<MDPState> states, HashSet<MDPState> start, Func<MDPState, HashSet<MDPState>, bool> adds)
+        private static HashSet<MDPState> Closure(Dictionary<MDPState, List<MDPState>> predecessors, HashSet<MDPState> start, Func<MDPState, HashSet<MDPState>, bool> adds)
         {
             HashSet<MDPState> result = new HashSet<MDPState>(start);
-            bool grown;
-            do
+            Stack<MDPState> working = new Stack<MDPState>(result);
+            while (working.Count > 0)
             {
-                grown = false;
-                foreach (MDPState s in states)
+                foreach (MDPState s in predecessors[working.Pop()])
                 {
                     if (!result.Contains(s) && adds(s, result))
                     {
                         result.Add(s);
-                        grown = true;
+                        working.Push(s);
                     }
                 }
             }
-            while (grown);
             return result;
         }
 
