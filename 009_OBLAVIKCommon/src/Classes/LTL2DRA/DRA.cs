@@ -20,7 +20,7 @@ namespace OBLAVIK.Common.Classes.LTL2DRA
         private readonly RabinAcceptance acceptanceCondition;
 
         /// <param name="transitions">for each state, its successor on each letter</param>
-        public DRA(List<string> propositions, List<DRAState> states, List<int[]> transitions, RabinAcceptance acceptance)
+        internal DRA(List<string> propositions, List<DRAState> states, List<int[]> transitions, RabinAcceptance acceptance)
         {
             Propositions = propositions;
             States = states;

@@ -9,7 +9,7 @@ namespace OBLAVIK.Common.Classes.LTL2DRA
         public int Index;
         public string Name;
 
-        public DRAState(int index, string name)
+        internal DRAState(int index, string name)
         {
             Index = index;
             Name = name;

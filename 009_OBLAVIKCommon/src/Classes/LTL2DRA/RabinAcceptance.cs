@@ -12,7 +12,7 @@ namespace OBLAVIK.Common.Classes.LTL2DRA
         private readonly List<HashSet<int>> l = new List<HashSet<int>>();
         private readonly List<HashSet<int>> u = new List<HashSet<int>>();
 
-        public RabinAcceptance(int size)
+        internal RabinAcceptance(int size)
         {
             for (int i = 0; i < size; i++)
             {
@@ -36,12 +36,12 @@ namespace OBLAVIK.Common.Classes.LTL2DRA
             return u[pair].Contains(state);
         }
 
-        public void AddStateTo_L(int pair, int state)
+        internal void AddStateTo_L(int pair, int state)
         {
             l[pair].Add(state);
         }
 
-        public void AddStateTo_U(int pair, int state)
+        internal void AddStateTo_U(int pair, int state)
         {
             u[pair].Add(state);
         }
