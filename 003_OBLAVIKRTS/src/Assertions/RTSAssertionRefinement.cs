@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.Assertion;
-using OBLAVIK.CSP.ModelChecking;
+using Specification = OBLAVIK.CSP.LTS.Specification;
 using OBLAVIK.RTS.LTS;
 
 namespace OBLAVIK.RTS.Assertions

@@ -8,7 +8,7 @@ using OBLAVIK.RTS.LTS;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.Assertion;
-using OBLAVIK.CSP.ModelChecking;
+using Specification = OBLAVIK.CSP.LTS.Specification;
 
 namespace OBLAVIK.RTS.Assertions
 {

@@ -6,7 +6,7 @@ using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Ultility;
 using OBLAVIK.RTS.LTS;
-using OBLAVIK.CSP.ModelChecking;
+using Specification = OBLAVIK.CSP.LTS.Specification;
 
 namespace OBLAVIK.RTS.Assertions
 {

@@ -6,7 +6,7 @@ using OBLAVIK.Common.Classes.ModuleInterface;
 
 using OBLAVIK.RTS.LTS;
 
-using OBLAVIK.CSP.ModelChecking;
+using Specification = OBLAVIK.CSP.LTS.Specification;
 
 
 

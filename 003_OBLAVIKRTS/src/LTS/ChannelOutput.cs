@@ -6,7 +6,7 @@ using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.CSP.ModelChecking;
+using Specification = OBLAVIK.CSP.LTS.Specification;
 using OBLAVIK.RTS.Assertions;
 
 namespace OBLAVIK.RTS.LTS

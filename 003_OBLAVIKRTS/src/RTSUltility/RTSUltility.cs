@@ -3,7 +3,7 @@ using System.Text;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.CSP.ModelChecking;
+using Specification = OBLAVIK.CSP.LTS.Specification;
 using OBLAVIK.RTS.LTS;
 
 namespace OBLAVIK.RTS.RTSUltility

@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
+using OBLAVIK.Common.Classes.Assertion;
+using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.CSP.LTS;
 
 namespace OBLAVIK.CSP.Assertions
 {
-    public class CSPAssertionDeadLock : AssertionCSPDeadLock
+    public class CSPAssertionDeadLock : AssertionDeadLock
     {
         private DefinitionRef Process;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.Common.Classes.SemanticModels.LTS;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
+using OBLAVIK.Common.Classes.LTS;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.CSP.LTS;
 
 namespace OBLAVIK.CSP.Assertions

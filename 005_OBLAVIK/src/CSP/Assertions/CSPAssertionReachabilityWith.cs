@@ -9,10 +9,9 @@ using OBLAVIK.Common.Classes;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.ConfigurationPrototype;
 using OBLAVIK.Common.Classes.Ultility;
 using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Ultility;
 
 namespace OBLAVIK.CSP.Assertions
@@ -81,7 +80,7 @@ namespace OBLAVIK.CSP.Assertions
             // be abstracted are rejected.
             if(MustAbstract)
             {
-                throw new OBLAVIKRuntimeException("Process " + StartingProcess + " has infinite states and therefore can not be used to assert reachability with MIN/MAX constraints!", AssertToken);
+                throw new ParsingException("Process " + StartingProcess + " has infinite states and therefore can not be used to assert reachability with MIN/MAX constraints!", AssertToken);
             }
         }
    }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 
 using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.CSP.LTS;
 
 namespace OBLAVIK.CSP.Assertions

@@ -4,7 +4,7 @@ using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.CSP.LTS;
 using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
+using OBLAVIK.Common.Classes.Assertion;
 
 namespace OBLAVIK.CSP.Assertions
 {

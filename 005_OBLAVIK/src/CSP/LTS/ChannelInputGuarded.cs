@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.Expressions.ExpressionClassVisitor;
 
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.LTS;
 
-using OBLAVIK.Common.Classes.CostValue;
 using OBLAVIK.Common.Classes.Ultility;
 using System.Diagnostics;
 

@@ -6,8 +6,6 @@ using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.Common.Classes.SemanticModels.LTS;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.LTSGeneration;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.ModuleInterface;
 
@@ -48,7 +46,7 @@ namespace OBLAVIK.CSP.LTS
                 s.Append(ChannelIndex);
             }
             s.Append("!");
-            s.Append(Ultility.PPIDListDot(ExpressionList));
+            s.Append(OBLAVIK.Common.Classes.Ultility.Ultility.PPIDListDot(ExpressionList));
             s.Append("{" + AssignmentExpr.ExpressionID + "}");
             s.Append(">");
             s.Append(Process.ProcessID);
@@ -232,11 +230,11 @@ namespace OBLAVIK.CSP.LTS
         {
             if (ChannelIndex != null)
             {
-                return ChannelName + "[" + ChannelIndex + "]!" + Ultility.PPStringListDot(ExpressionList).TrimStart('.') + "{" + AssignmentExpr + "}->" + Process;
+                return ChannelName + "[" + ChannelIndex + "]!" + OBLAVIK.Common.Classes.Ultility.Ultility.PPStringListDot(ExpressionList).TrimStart('.') + "{" + AssignmentExpr + "}->" + Process;
             }
             else
             {
-                return ChannelName + "!" + Ultility.PPStringListDot(ExpressionList).TrimStart('.') + "{" + AssignmentExpr + "}->" + Process;
+                return ChannelName + "!" + OBLAVIK.Common.Classes.Ultility.Ultility.PPStringListDot(ExpressionList).TrimStart('.') + "{" + AssignmentExpr + "}->" + Process;
             }
         }
 

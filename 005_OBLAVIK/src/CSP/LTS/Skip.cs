@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Utility;
+using OBLAVIK.Common.Classes.LTS;
 using System.Diagnostics;
 
 namespace OBLAVIK.CSP.LTS

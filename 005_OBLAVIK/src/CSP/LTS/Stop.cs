@@ -5,8 +5,6 @@ using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Ultility;
-using OBLAVIK.Common.Classes.SemanticModels.LTS;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.LTSGeneration;
 using OBLAVIK.Common.Classes.Expressions;
 
 

@@ -9,14 +9,13 @@ using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.RTS.LTS;
 using OBLAVIK.RTS.Assertions;
-using OBLAVIK.CSP.ModelChecking;
 
 namespace OBLAVIK.NC.ModelChecking
 {
     /// <summary>
     /// An NC specification that reuses the CSP base and builds timed (RTS) starting configurations.
     /// </summary>
-    public sealed class Specification : OBLAVIK.CSP.ModelChecking.Specification
+    public sealed class Specification : OBLAVIK.CSP.LTS.Specification
     {
 
         public ApplicationInfo AppInfo;
@@ -139,14 +138,14 @@ namespace OBLAVIK.NC.ModelChecking
 
                 // This list is static and shared, so every assertion initialization replaces it,
                 // and concurrent runs would overwrite each other.
-                OBLAVIK.CSP.ModelChecking.Specification.SyncrhonousChannelNames = new System.Collections.Generic.List<String>();
+                OBLAVIK.CSP.LTS.Specification.SyncrhonousChannelNames = new System.Collections.Generic.List<String>();
                 foreach (System.Collections.Generic.KeyValuePair<string, ChannelQueue> pair in this.ChannelDatabase)
                 {
                     if (relChnName.Contains(pair.Key))
                     {
                         if (pair.Value.Size == 0)
                         {
-                            OBLAVIK.CSP.ModelChecking.Specification.SyncrhonousChannelNames.Add(pair.Key);
+                            OBLAVIK.CSP.LTS.Specification.SyncrhonousChannelNames.Add(pair.Key);
                         }
                         else
                         {
@@ -154,7 +153,7 @@ namespace OBLAVIK.NC.ModelChecking
                         }
                     }
                 }
-                OBLAVIK.CSP.ModelChecking.Specification.HasSyncrhonousChannel = OBLAVIK.CSP.ModelChecking.Specification.SyncrhonousChannelNames.Count > 0;
+                OBLAVIK.CSP.LTS.Specification.HasSyncrhonousChannel = OBLAVIK.CSP.LTS.Specification.SyncrhonousChannelNames.Count > 0;
             }
             {
                 // This block always runs. With no channels declared, env.Channels stays null.

@@ -1,16 +1,19 @@
 using System.Collections.Generic;
+using Antlr.Runtime;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.ModuleInterface;
 
-namespace OBLAVIK.CSP.ModelChecking
+namespace OBLAVIK.CSP.LTS
 {
     /// <summary>
-    /// A CSP-style model: process definitions, channels (buffered ones with their size, size 0
-    /// for synchronous ones; channel arrays with their length), the global variables and the
-    /// assertions. The languages built on CSP (nesC, real-time CSP) derive from it: their front
-    /// end fills it in ParseSpec.
+    /// A CSP# model: process definitions, channels (buffered ones with their size, size 0 for
+    /// synchronous ones; channel arrays with their length), the constants, the global variables
+    /// and the assertions. ParseSpec reads a CSP# model into it (CSP.g, CSPTreeWalker); the
+    /// languages built on CSP (nesC, real-time CSP) derive from it and read their own models in
+    /// their ParseSpec.
     /// </summary>
     public class Specification : SpecificationBase
     {
@@ -24,9 +27,33 @@ namespace OBLAVIK.CSP.ModelChecking
         /// </summary>
         public static bool TimedRefinementAssertion;
 
-        public Dictionary<string, Definition> DefinitionDatabase = new Dictionary<string, Definition>();
+        public Dictionary<string, OBLAVIK.Common.Classes.LTS.Definition> DefinitionDatabase = new Dictionary<string, OBLAVIK.Common.Classes.LTS.Definition>();
         public Dictionary<string, ChannelQueue> ChannelDatabase = new Dictionary<string, ChannelQueue>();
         public Valuation SpecValuation = new Valuation();
+
+        /// <summary>
+        /// The constants of the model (#define N 5; and the names of enum), by name.
+        /// </summary>
+        public Dictionary<string, Expression> GlobalConstantDatabase = new Dictionary<string, Expression>();
+
+        /// <summary>
+        /// The files the model includes; the CSP# language of this module has no include, so it
+        /// stays empty.
+        /// </summary>
+        public List<string> IncludeFiles = new List<string>();
+
+        /// <summary>
+        /// Whether a variable of the model may take any value; the CSP# language of this module
+        /// declares none, so it stays false.
+        /// </summary>
+        public bool HasWildVariable;
+
+        /// <summary>
+        /// The model data that the process classes read from static fields (the process table,
+        /// the channel arrays, the synchronous channels), put there while this specification
+        /// holds the shared data; null for a model that a derived front end reads.
+        /// </summary>
+        public SharedDataObjects SharedData;
 
         public Specification(string spec)
             : this(spec, "", "")
@@ -45,11 +72,81 @@ namespace OBLAVIK.CSP.ModelChecking
         }
 
         /// <summary>
-        /// Reads the model text into this specification; the front end of each language gives
-        /// its own.
+        /// Reads the CSP# model text into this specification (a syntax or declaration error is a
+        /// ParsingException); the front ends of the derived languages give their own.
         /// </summary>
         protected virtual void ParseSpec(string spec, string option, string fileName)
         {
+            SharedData = new SharedDataObjects();
+            LockSharedData();
+            try
+            {
+                CSPParser parser = new CSPParser(new CommonTokenStream(new CSPLexer(new ANTLRStringStream(spec))));
+                new CSPTreeWalker(this, option).Walk(parser.specification().Tree, spec);
+
+                SpecValuation.Channels = new Dictionary<string, ChannelQueue>();
+                foreach (KeyValuePair<string, ChannelQueue> pair in ChannelDatabase)
+                {
+                    if (pair.Value.Size > 0)
+                    {
+                        SpecValuation.Channels.Add(pair.Key, pair.Value.Clone());
+                    }
+                    else
+                    {
+                        SharedData.SyncrhonousChannelNames.Add(pair.Key);
+                    }
+                }
+                SharedData.HasSyncrhonousChannel = SharedData.SyncrhonousChannelNames.Count > 0;
+                SharedData.LockSpecificationData();
+                UpdateDefinitionVariablesAndChannels();
+            }
+            finally
+            {
+                UnLockSharedData();
+            }
+        }
+
+        /// <summary>
+        /// The shared (static) model data is this specification's while it holds it.
+        /// </summary>
+        public override void LockSharedData()
+        {
+            base.LockSharedData();
+            if (SharedData != null)
+            {
+                CSPDataStore.DataManager = SharedData.DataManager;
+                ChannelArrayDatabase = SharedData.ChannelArrayDatabase;
+                SharedData.LockSpecificationData();
+            }
+        }
+
+        public override void LockSharedData(bool isVerification)
+        {
+            LockSharedData();
+        }
+
+        /// <summary>
+        /// An assertion on processes of the model starts from them in the initial valuation;
+        /// the specification side of a refinement or equivalence too.
+        /// </summary>
+        public override void AssertionInitialization(AssertionBase assertion)
+        {
+            assertion.InitialStep = new Configuration(assertion.ProcessDef, "init", null, GetEnvironment(), false);
+            AssertionRefinement refinement = assertion as AssertionRefinement;
+            if (refinement != null)
+            {
+                refinement.InitSpecStep = new Configuration(refinement.Spec, "init", null, GetEnvironment(), false);
+            }
+        }
+
+        public override ProcessBase GetProcessDef(string name)
+        {
+            Definition def = DefinitionDatabase.ContainsKey(name) ? DefinitionDatabase[name] as Definition : null;
+            if (def != null)
+            {
+                return new DefinitionRef(name, new Expression[0]) { Def = def };
+            }
+            return null;
         }
 
         /// <summary>
@@ -63,7 +160,7 @@ namespace OBLAVIK.CSP.ModelChecking
             while (changed)
             {
                 changed = false;
-                foreach (Definition def in DefinitionDatabase.Values)
+                foreach (OBLAVIK.Common.Classes.LTS.Definition def in DefinitionDatabase.Values)
                 {
                     foreach (string var in def.Process.GetGlobalVariables())
                     {
@@ -124,7 +221,7 @@ namespace OBLAVIK.CSP.ModelChecking
         public override List<string> GetProcessNames()
         {
             List<string> names = new List<string>();
-            foreach (Definition def in DefinitionDatabase.Values)
+            foreach (OBLAVIK.Common.Classes.LTS.Definition def in DefinitionDatabase.Values)
             {
                 if (def.LocalVariables.Length == 0)
                 {
