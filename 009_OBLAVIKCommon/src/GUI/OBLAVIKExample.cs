@@ -25,6 +25,25 @@ namespace OBLAVIK.Common.GUI
         Semaphore,
         Ringing,
 
+        // CSP module
+        CSPAlternatingBit,
+        CSPTwoPhaseCommit,
+        CSPMinesweeper,
+        CSPHanoiTower,
+        CSPTelecomService,
+        CSPFlashMemory,
+        CSPSSL,
+        CSPTelephony,
+        CSPTrainGate,
+        CSPProductionCell,
+        CSPElectronicGate,
+        CSPPeterson,
+        CSPHardwareAPI,
+        CSPLinkedList,
+        CSPSieve,
+        CSPFactorial,
+        CSPBiggestDivisor,
+
         // PRTS module
         PRTS6,
         PRTS7,

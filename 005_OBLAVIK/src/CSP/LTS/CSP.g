@@ -221,12 +221,12 @@ guardExpr
     | channelExpr
     ;
 
-// c!e1.e2{program} -> P, c?[guard]x1.x2 -> P; c[i] for an element of a channel array
+// c!e1.e2{program} -> P, c?[guard]x1.x2{program} -> P; c[i] for an element of a channel array
 channelExpr
     : ID ( '[' i=expression ']' )? '!' channelValues block? '->' guardExpr
       -> ^(CHANNEL_OUT_NODE ID channelValues guardExpr block? ^(CHANNEL_INDEX_NODE $i)?)
-    | ID ( '[' i=expression ']' )? '?' ( '[' g=conditionalOrExpression ']' )? channelValues '->' guardExpr
-      -> ^(CHANNEL_IN_NODE ID channelValues guardExpr ^(GUARD_NODE $g)? ^(CHANNEL_INDEX_NODE $i)?)
+    | ID ( '[' i=expression ']' )? '?' ( '[' g=conditionalOrExpression ']' )? channelValues block? '->' guardExpr
+      -> ^(CHANNEL_IN_NODE ID channelValues guardExpr block? ^(GUARD_NODE $g)? ^(CHANNEL_INDEX_NODE $i)?)
     | eventExpr
     ;
 

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 CSP.g 2026-12-13 14:31:32
+// $ANTLR 3.5.3 CSP.g 2026-12-13 14:47:06
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 CSP.g 2026-12-13 14:31:31
+// $ANTLR 3.5.3 CSP.g 2026-12-13 14:47:05
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -163,7 +163,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	public CSPParser(ITokenStream input, RecognizerSharedState state)
 		: base(input, state)
 	{
-		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[196+1];
+		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[197+1];
 
 
 		ITreeAdaptor treeAdaptor = default(ITreeAdaptor);
@@ -7340,7 +7340,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_channelExpr();
 	partial void LeaveRule_channelExpr();
 	// $ANTLR start "channelExpr"
-	// CSP.g:225:1: channelExpr : ( ID ( '[' i= expression ']' )? '!' channelValues ( block )? '->' guardExpr -> ^( CHANNEL_OUT_NODE ID channelValues guardExpr ( block )? ( ^( CHANNEL_INDEX_NODE $i) )? ) | ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues '->' guardExpr -> ^( CHANNEL_IN_NODE ID channelValues guardExpr ( ^( GUARD_NODE $g) )? ( ^( CHANNEL_INDEX_NODE $i) )? ) | eventExpr );
+	// CSP.g:225:1: channelExpr : ( ID ( '[' i= expression ']' )? '!' channelValues ( block )? '->' guardExpr -> ^( CHANNEL_OUT_NODE ID channelValues guardExpr ( block )? ( ^( CHANNEL_INDEX_NODE $i) )? ) | ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr -> ^( CHANNEL_IN_NODE ID channelValues guardExpr ( block )? ( ^( GUARD_NODE $g) )? ( ^( CHANNEL_INDEX_NODE $i) )? ) | eventExpr );
 	[GrammarRule("channelExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> channelExpr()
 	{
@@ -7364,15 +7364,16 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		IToken char_literal190 = default(IToken);
 		IToken char_literal191 = default(IToken);
 		IToken char_literal192 = default(IToken);
-		IToken string_literal194 = default(IToken);
+		IToken string_literal195 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> i = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> g = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> channelValues183 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> block184 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> guardExpr186 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> channelValues193 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr195 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> eventExpr196 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> block194 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr196 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> eventExpr197 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree ID179_tree = default(CommonTree);
 		CommonTree char_literal180_tree = default(CommonTree);
@@ -7385,7 +7386,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree char_literal190_tree = default(CommonTree);
 		CommonTree char_literal191_tree = default(CommonTree);
 		CommonTree char_literal192_tree = default(CommonTree);
-		CommonTree string_literal194_tree = default(CommonTree);
+		CommonTree string_literal195_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
 		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
@@ -7403,48 +7404,48 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 25)) { return retval; }
 
-			// CSP.g:226:5: ( ID ( '[' i= expression ']' )? '!' channelValues ( block )? '->' guardExpr -> ^( CHANNEL_OUT_NODE ID channelValues guardExpr ( block )? ( ^( CHANNEL_INDEX_NODE $i) )? ) | ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues '->' guardExpr -> ^( CHANNEL_IN_NODE ID channelValues guardExpr ( ^( GUARD_NODE $g) )? ( ^( CHANNEL_INDEX_NODE $i) )? ) | eventExpr )
-			int alt60=3;
-			try { DebugEnterDecision(60, false);
-			int LA60_1 = input.LA(1);
+			// CSP.g:226:5: ( ID ( '[' i= expression ']' )? '!' channelValues ( block )? '->' guardExpr -> ^( CHANNEL_OUT_NODE ID channelValues guardExpr ( block )? ( ^( CHANNEL_INDEX_NODE $i) )? ) | ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr -> ^( CHANNEL_IN_NODE ID channelValues guardExpr ( block )? ( ^( GUARD_NODE $g) )? ( ^( CHANNEL_INDEX_NODE $i) )? ) | eventExpr )
+			int alt61=3;
+			try { DebugEnterDecision(61, false);
+			int LA61_1 = input.LA(1);
 
-			if ((LA60_1==ID))
+			if ((LA61_1==ID))
 			{
-				int LA60_2 = input.LA(2);
+				int LA61_2 = input.LA(2);
 
 				if ((EvaluatePredicate(synpred88_CSP_fragment)))
 				{
-					alt60 = 1;
+					alt61 = 1;
 				}
-				else if ((EvaluatePredicate(synpred91_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred92_CSP_fragment)))
 				{
-					alt60 = 2;
+					alt61 = 2;
 				}
 				else if ((true))
 				{
-					alt60 = 3;
+					alt61 = 3;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 60, 1, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 61, 1, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
-			else if ((LA60_1==57||(LA60_1>=84 && LA60_1<=85)||(LA60_1>=93 && LA60_1<=94)||(LA60_1>=106 && LA60_1<=108)))
+			else if ((LA61_1==57||(LA61_1>=84 && LA61_1<=85)||(LA61_1>=93 && LA61_1<=94)||(LA61_1>=106 && LA61_1<=108)))
 			{
-				alt60 = 3;
+				alt61 = 3;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 60, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 61, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(60); }
-			switch (alt60)
+			} finally { DebugExitDecision(61); }
+			switch (alt61)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -7617,7 +7618,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// CSP.g:228:7: ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues '->' guardExpr
+				// CSP.g:228:7: ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr
 				{
 				DebugLocation(228, 7);
 				ID187=(IToken)Match(input,ID,Follow._ID_in_channelExpr2172); if (state.failed) return retval; 
@@ -7712,20 +7713,51 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_channelValues.Add(channelValues193.Tree);
 				DebugLocation(228, 93);
-				string_literal194=(IToken)Match(input,65,Follow._65_in_channelExpr2204); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_65.Add(string_literal194);
+				// CSP.g:228:93: ( block )?
+				int alt60=2;
+				try { DebugEnterSubRule(60);
+				try { DebugEnterDecision(60, false);
+				int LA60_1 = input.LA(1);
 
-				DebugLocation(228, 98);
-				PushFollow(Follow._guardExpr_in_channelExpr2206);
-				guardExpr195=guardExpr();
+				if ((LA60_1==116))
+				{
+					alt60 = 1;
+				}
+				} finally { DebugExitDecision(60); }
+				switch (alt60)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// CSP.g:228:93: block
+					{
+					DebugLocation(228, 93);
+					PushFollow(Follow._block_in_channelExpr2204);
+					block194=block();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) stream_block.Add(block194.Tree);
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(60); }
+
+				DebugLocation(228, 100);
+				string_literal195=(IToken)Match(input,65,Follow._65_in_channelExpr2207); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_65.Add(string_literal195);
+
+				DebugLocation(228, 105);
+				PushFollow(Follow._guardExpr_in_channelExpr2209);
+				guardExpr196=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr195.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr196.Tree);
 
 
 				{
 				// AST REWRITE
-				// elements: ID, channelValues, guardExpr, g, i
+				// elements: ID, channelValues, guardExpr, block, g, i
 				// token labels: 
 				// rule labels: g, i, retval
 				// token list labels: 
@@ -7738,10 +7770,10 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 229:7: -> ^( CHANNEL_IN_NODE ID channelValues guardExpr ( ^( GUARD_NODE $g) )? ( ^( CHANNEL_INDEX_NODE $i) )? )
+				// 229:7: -> ^( CHANNEL_IN_NODE ID channelValues guardExpr ( block )? ( ^( GUARD_NODE $g) )? ( ^( CHANNEL_INDEX_NODE $i) )? )
 				{
 					DebugLocation(229, 10);
-					// CSP.g:229:10: ^( CHANNEL_IN_NODE ID channelValues guardExpr ( ^( GUARD_NODE $g) )? ( ^( CHANNEL_INDEX_NODE $i) )? )
+					// CSP.g:229:10: ^( CHANNEL_IN_NODE ID channelValues guardExpr ( block )? ( ^( GUARD_NODE $g) )? ( ^( CHANNEL_INDEX_NODE $i) )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
 					DebugLocation(229, 12);
@@ -7754,17 +7786,26 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					DebugLocation(229, 45);
 					adaptor.AddChild(root_1, stream_guardExpr.NextTree());
 					DebugLocation(229, 55);
-					// CSP.g:229:55: ( ^( GUARD_NODE $g) )?
-					if (stream_g.HasNext)
+					// CSP.g:229:55: ( block )?
+					if (stream_block.HasNext)
 					{
 						DebugLocation(229, 55);
-						// CSP.g:229:55: ^( GUARD_NODE $g)
+						adaptor.AddChild(root_1, stream_block.NextTree());
+
+					}
+					stream_block.Reset();
+					DebugLocation(229, 62);
+					// CSP.g:229:62: ( ^( GUARD_NODE $g) )?
+					if (stream_g.HasNext)
+					{
+						DebugLocation(229, 62);
+						// CSP.g:229:62: ^( GUARD_NODE $g)
 						{
 						CommonTree root_2 = (CommonTree)adaptor.Nil();
-						DebugLocation(229, 57);
+						DebugLocation(229, 64);
 						root_2 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(GUARD_NODE, "GUARD_NODE"), root_2);
 
-						DebugLocation(229, 69);
+						DebugLocation(229, 76);
 						adaptor.AddChild(root_2, stream_g.NextTree());
 
 						adaptor.AddChild(root_1, root_2);
@@ -7772,18 +7813,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 					}
 					stream_g.Reset();
-					DebugLocation(229, 73);
-					// CSP.g:229:73: ( ^( CHANNEL_INDEX_NODE $i) )?
+					DebugLocation(229, 80);
+					// CSP.g:229:80: ( ^( CHANNEL_INDEX_NODE $i) )?
 					if (stream_i.HasNext)
 					{
-						DebugLocation(229, 73);
-						// CSP.g:229:73: ^( CHANNEL_INDEX_NODE $i)
+						DebugLocation(229, 80);
+						// CSP.g:229:80: ^( CHANNEL_INDEX_NODE $i)
 						{
 						CommonTree root_2 = (CommonTree)adaptor.Nil();
-						DebugLocation(229, 75);
+						DebugLocation(229, 82);
 						root_2 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CHANNEL_INDEX_NODE, "CHANNEL_INDEX_NODE"), root_2);
 
-						DebugLocation(229, 95);
+						DebugLocation(229, 102);
 						adaptor.AddChild(root_2, stream_i.NextTree());
 
 						adaptor.AddChild(root_1, root_2);
@@ -7810,11 +7851,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(230, 7);
-				PushFollow(Follow._eventExpr_in_channelExpr2248);
-				eventExpr196=eventExpr();
+				PushFollow(Follow._eventExpr_in_channelExpr2254);
+				eventExpr197=eventExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, eventExpr196.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, eventExpr197.Tree);
 
 				}
 				break;
@@ -7864,11 +7905,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal198 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression197 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression199 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal199 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression198 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression200 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal198_tree = default(CommonTree);
+		CommonTree char_literal199_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "channelValues");
@@ -7882,56 +7923,56 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:234:7: expression ( '.' expression )*
 			{
 			DebugLocation(234, 7);
-			PushFollow(Follow._expression_in_channelValues2265);
-			expression197=expression();
+			PushFollow(Follow._expression_in_channelValues2271);
+			expression198=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression197.Tree);
+			if (state.backtracking == 0) stream_expression.Add(expression198.Tree);
 			DebugLocation(234, 18);
 			// CSP.g:234:18: ( '.' expression )*
-			try { DebugEnterSubRule(61);
+			try { DebugEnterSubRule(62);
 			while (true)
 			{
-				int alt61=2;
-				try { DebugEnterDecision(61, false);
-				int LA61_1 = input.LA(1);
+				int alt62=2;
+				try { DebugEnterDecision(62, false);
+				int LA62_1 = input.LA(1);
 
-				if ((LA61_1==66))
+				if ((LA62_1==66))
 				{
-					alt61 = 1;
+					alt62 = 1;
 				}
 
 
-				} finally { DebugExitDecision(61); }
-				switch ( alt61 )
+				} finally { DebugExitDecision(62); }
+				switch ( alt62 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:234:20: '.' expression
 					{
 					DebugLocation(234, 20);
-					char_literal198=(IToken)Match(input,66,Follow._66_in_channelValues2269); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_66.Add(char_literal198);
+					char_literal199=(IToken)Match(input,66,Follow._66_in_channelValues2275); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_66.Add(char_literal199);
 
 					DebugLocation(234, 24);
-					PushFollow(Follow._expression_in_channelValues2271);
-					expression199=expression();
+					PushFollow(Follow._expression_in_channelValues2277);
+					expression200=expression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_expression.Add(expression199.Tree);
+					if (state.backtracking == 0) stream_expression.Add(expression200.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop61;
+					goto loop62;
 				}
 			}
 
-			loop61:
+			loop62:
 				;
 
-			} finally { DebugExitSubRule(61); }
+			} finally { DebugExitSubRule(62); }
 
 
 
@@ -8025,13 +8066,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal202 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> eventName200 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> block201 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr203 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> caseExpr204 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal203 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> eventName201 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> block202 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr204 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> caseExpr205 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal202_tree = default(CommonTree);
+		CommonTree string_literal203_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
@@ -8043,95 +8084,95 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 27)) { return retval; }
 
 			// CSP.g:238:5: ( eventName ( block )? '->' guardExpr -> ^( EVENT_NODE eventName guardExpr ( block )? ) | caseExpr )
-			int alt63=2;
-			try { DebugEnterDecision(63, false);
-			int LA63_1 = input.LA(1);
+			int alt64=2;
+			try { DebugEnterDecision(64, false);
+			int LA64_1 = input.LA(1);
 
-			if ((LA63_1==ID))
+			if ((LA64_1==ID))
 			{
-				int LA63_2 = input.LA(2);
+				int LA64_2 = input.LA(2);
 
-				if (((LA63_2>=65 && LA63_2<=66)||LA63_2==116))
+				if (((LA64_2>=65 && LA64_2<=66)||LA64_2==116))
 				{
-					alt63 = 1;
+					alt64 = 1;
 				}
-				else if ((LA63_2==EOF||LA63_2==ID||LA63_2==INT||LA63_2==52||(LA63_2>=57 && LA63_2<=58)||LA63_2==60||LA63_2==63||LA63_2==71||LA63_2==75||(LA63_2>=87 && LA63_2<=88)||LA63_2==97||LA63_2==104||LA63_2==113||(LA63_2>=118 && LA63_2<=120)))
+				else if ((LA64_2==EOF||LA64_2==ID||LA64_2==INT||LA64_2==52||(LA64_2>=57 && LA64_2<=58)||LA64_2==60||LA64_2==63||LA64_2==71||LA64_2==75||(LA64_2>=87 && LA64_2<=88)||LA64_2==97||LA64_2==104||LA64_2==113||(LA64_2>=118 && LA64_2<=120)))
 				{
-					alt63 = 2;
+					alt64 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 63, 1, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 64, 1, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
-			else if ((LA63_1==57||(LA63_1>=84 && LA63_1<=85)||(LA63_1>=93 && LA63_1<=94)||(LA63_1>=106 && LA63_1<=108)))
+			else if ((LA64_1==57||(LA64_1>=84 && LA64_1<=85)||(LA64_1>=93 && LA64_1<=94)||(LA64_1>=106 && LA64_1<=108)))
 			{
-				alt63 = 2;
+				alt64 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 63, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 64, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(63); }
-			switch (alt63)
+			} finally { DebugExitDecision(64); }
+			switch (alt64)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:238:7: eventName ( block )? '->' guardExpr
 				{
 				DebugLocation(238, 7);
-				PushFollow(Follow._eventName_in_eventExpr2300);
-				eventName200=eventName();
+				PushFollow(Follow._eventName_in_eventExpr2306);
+				eventName201=eventName();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_eventName.Add(eventName200.Tree);
+				if (state.backtracking == 0) stream_eventName.Add(eventName201.Tree);
 				DebugLocation(238, 17);
 				// CSP.g:238:17: ( block )?
-				int alt62=2;
-				try { DebugEnterSubRule(62);
-				try { DebugEnterDecision(62, false);
-				int LA62_1 = input.LA(1);
+				int alt63=2;
+				try { DebugEnterSubRule(63);
+				try { DebugEnterDecision(63, false);
+				int LA63_1 = input.LA(1);
 
-				if ((LA62_1==116))
+				if ((LA63_1==116))
 				{
-					alt62 = 1;
+					alt63 = 1;
 				}
-				} finally { DebugExitDecision(62); }
-				switch (alt62)
+				} finally { DebugExitDecision(63); }
+				switch (alt63)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:238:17: block
 					{
 					DebugLocation(238, 17);
-					PushFollow(Follow._block_in_eventExpr2302);
-					block201=block();
+					PushFollow(Follow._block_in_eventExpr2308);
+					block202=block();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_block.Add(block201.Tree);
+					if (state.backtracking == 0) stream_block.Add(block202.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(62); }
+				} finally { DebugExitSubRule(63); }
 
 				DebugLocation(238, 24);
-				string_literal202=(IToken)Match(input,65,Follow._65_in_eventExpr2305); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_65.Add(string_literal202);
+				string_literal203=(IToken)Match(input,65,Follow._65_in_eventExpr2311); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_65.Add(string_literal203);
 
 				DebugLocation(238, 29);
-				PushFollow(Follow._guardExpr_in_eventExpr2307);
-				guardExpr203=guardExpr();
+				PushFollow(Follow._guardExpr_in_eventExpr2313);
+				guardExpr204=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr203.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr204.Tree);
 
 
 				{
@@ -8188,11 +8229,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(239, 7);
-				PushFollow(Follow._caseExpr_in_eventExpr2328);
-				caseExpr204=caseExpr();
+				PushFollow(Follow._caseExpr_in_eventExpr2334);
+				caseExpr205=caseExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, caseExpr204.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, caseExpr205.Tree);
 
 				}
 				break;
@@ -8242,20 +8283,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal205 = default(IToken);
-		IToken char_literal206 = default(IToken);
-		IToken string_literal208 = default(IToken);
-		IToken char_literal209 = default(IToken);
-		IToken char_literal211 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> caseCondition207 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr210 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> ifExpr212 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal206 = default(IToken);
+		IToken char_literal207 = default(IToken);
+		IToken string_literal209 = default(IToken);
+		IToken char_literal210 = default(IToken);
+		IToken char_literal212 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> caseCondition208 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr211 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> ifExpr213 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal205_tree = default(CommonTree);
-		CommonTree char_literal206_tree = default(CommonTree);
-		CommonTree string_literal208_tree = default(CommonTree);
-		CommonTree char_literal209_tree = default(CommonTree);
-		CommonTree char_literal211_tree = default(CommonTree);
+		CommonTree string_literal206_tree = default(CommonTree);
+		CommonTree char_literal207_tree = default(CommonTree);
+		CommonTree string_literal209_tree = default(CommonTree);
+		CommonTree char_literal210_tree = default(CommonTree);
+		CommonTree char_literal212_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
 		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
 		RewriteRuleITokenStream stream_94=new RewriteRuleITokenStream(adaptor,"token 94");
@@ -8270,131 +8311,131 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 28)) { return retval; }
 
 			// CSP.g:243:5: ( 'case' '{' ( caseCondition )+ ( 'default' ':' interleaveExpr )? '}' -> ^( CASE_NODE ( caseCondition )+ ( interleaveExpr )? ) | ifExpr )
-			int alt66=2;
-			try { DebugEnterDecision(66, false);
-			int LA66_1 = input.LA(1);
+			int alt67=2;
+			try { DebugEnterDecision(67, false);
+			int LA67_1 = input.LA(1);
 
-			if ((LA66_1==94))
+			if ((LA67_1==94))
 			{
-				alt66 = 1;
+				alt67 = 1;
 			}
-			else if ((LA66_1==ID||LA66_1==57||(LA66_1>=84 && LA66_1<=85)||LA66_1==93||(LA66_1>=106 && LA66_1<=108)))
+			else if ((LA67_1==ID||LA67_1==57||(LA67_1>=84 && LA67_1<=85)||LA67_1==93||(LA67_1>=106 && LA67_1<=108)))
 			{
-				alt66 = 2;
+				alt67 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 66, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 67, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(66); }
-			switch (alt66)
+			} finally { DebugExitDecision(67); }
+			switch (alt67)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:243:7: 'case' '{' ( caseCondition )+ ( 'default' ':' interleaveExpr )? '}'
 				{
 				DebugLocation(243, 7);
-				string_literal205=(IToken)Match(input,94,Follow._94_in_caseExpr2345); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_94.Add(string_literal205);
+				string_literal206=(IToken)Match(input,94,Follow._94_in_caseExpr2351); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_94.Add(string_literal206);
 
 				DebugLocation(243, 14);
-				char_literal206=(IToken)Match(input,116,Follow._116_in_caseExpr2347); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal206);
+				char_literal207=(IToken)Match(input,116,Follow._116_in_caseExpr2353); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_116.Add(char_literal207);
 
 				DebugLocation(243, 18);
 				// CSP.g:243:18: ( caseCondition )+
-				int cnt64=0;
-				try { DebugEnterSubRule(64);
+				int cnt65=0;
+				try { DebugEnterSubRule(65);
 				while (true)
 				{
-					int alt64=2;
-					try { DebugEnterDecision(64, false);
-					int LA64_1 = input.LA(1);
+					int alt65=2;
+					try { DebugEnterDecision(65, false);
+					int LA65_1 = input.LA(1);
 
-					if ((LA64_1==ID||LA64_1==INT||LA64_1==52||LA64_1==57||LA64_1==60||LA64_1==63||LA64_1==104||LA64_1==113))
+					if ((LA65_1==ID||LA65_1==INT||LA65_1==52||LA65_1==57||LA65_1==60||LA65_1==63||LA65_1==104||LA65_1==113))
 					{
-						alt64 = 1;
+						alt65 = 1;
 					}
 
 
-					} finally { DebugExitDecision(64); }
-					switch (alt64)
+					} finally { DebugExitDecision(65); }
+					switch (alt65)
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:243:18: caseCondition
 						{
 						DebugLocation(243, 18);
-						PushFollow(Follow._caseCondition_in_caseExpr2349);
-						caseCondition207=caseCondition();
+						PushFollow(Follow._caseCondition_in_caseExpr2355);
+						caseCondition208=caseCondition();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_caseCondition.Add(caseCondition207.Tree);
+						if (state.backtracking == 0) stream_caseCondition.Add(caseCondition208.Tree);
 
 						}
 						break;
 
 					default:
-						if (cnt64 >= 1)
-							goto loop64;
+						if (cnt65 >= 1)
+							goto loop65;
 
 						if (state.backtracking>0) {state.failed=true; return retval;}
-						EarlyExitException eee64 = new EarlyExitException( 64, input );
-						DebugRecognitionException(eee64);
-						throw eee64;
+						EarlyExitException eee65 = new EarlyExitException( 65, input );
+						DebugRecognitionException(eee65);
+						throw eee65;
 					}
-					cnt64++;
+					cnt65++;
 				}
-				loop64:
+				loop65:
 					;
 
-				} finally { DebugExitSubRule(64); }
+				} finally { DebugExitSubRule(65); }
 
 				DebugLocation(243, 33);
 				// CSP.g:243:33: ( 'default' ':' interleaveExpr )?
-				int alt65=2;
-				try { DebugEnterSubRule(65);
-				try { DebugEnterDecision(65, false);
-				int LA65_1 = input.LA(1);
+				int alt66=2;
+				try { DebugEnterSubRule(66);
+				try { DebugEnterDecision(66, false);
+				int LA66_1 = input.LA(1);
 
-				if ((LA65_1==97))
+				if ((LA66_1==97))
 				{
-					alt65 = 1;
+					alt66 = 1;
 				}
-				} finally { DebugExitDecision(65); }
-				switch (alt65)
+				} finally { DebugExitDecision(66); }
+				switch (alt66)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:243:35: 'default' ':' interleaveExpr
 					{
 					DebugLocation(243, 35);
-					string_literal208=(IToken)Match(input,97,Follow._97_in_caseExpr2354); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_97.Add(string_literal208);
+					string_literal209=(IToken)Match(input,97,Follow._97_in_caseExpr2360); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_97.Add(string_literal209);
 
 					DebugLocation(243, 45);
-					char_literal209=(IToken)Match(input,70,Follow._70_in_caseExpr2356); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_70.Add(char_literal209);
+					char_literal210=(IToken)Match(input,70,Follow._70_in_caseExpr2362); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_70.Add(char_literal210);
 
 					DebugLocation(243, 49);
-					PushFollow(Follow._interleaveExpr_in_caseExpr2358);
-					interleaveExpr210=interleaveExpr();
+					PushFollow(Follow._interleaveExpr_in_caseExpr2364);
+					interleaveExpr211=interleaveExpr();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr210.Tree);
+					if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr211.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(65); }
+				} finally { DebugExitSubRule(66); }
 
 				DebugLocation(243, 67);
-				char_literal211=(IToken)Match(input,120,Follow._120_in_caseExpr2363); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal211);
+				char_literal212=(IToken)Match(input,120,Follow._120_in_caseExpr2369); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_120.Add(char_literal212);
 
 
 
@@ -8460,11 +8501,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(244, 7);
-				PushFollow(Follow._ifExpr_in_caseExpr2383);
-				ifExpr212=ifExpr();
+				PushFollow(Follow._ifExpr_in_caseExpr2389);
+				ifExpr213=ifExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpr212.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpr213.Tree);
 
 				}
 				break;
@@ -8514,11 +8555,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal214 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression213 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr215 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal215 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression214 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr216 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal214_tree = default(CommonTree);
+		CommonTree char_literal215_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
@@ -8533,21 +8574,21 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:248:7: conditionalOrExpression ':' interleaveExpr
 			{
 			DebugLocation(248, 7);
-			PushFollow(Follow._conditionalOrExpression_in_caseCondition2400);
-			conditionalOrExpression213=conditionalOrExpression();
+			PushFollow(Follow._conditionalOrExpression_in_caseCondition2406);
+			conditionalOrExpression214=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression213.Tree);
+			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression214.Tree);
 			DebugLocation(248, 31);
-			char_literal214=(IToken)Match(input,70,Follow._70_in_caseCondition2402); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_70.Add(char_literal214);
+			char_literal215=(IToken)Match(input,70,Follow._70_in_caseCondition2408); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_70.Add(char_literal215);
 
 			DebugLocation(248, 35);
-			PushFollow(Follow._interleaveExpr_in_caseCondition2404);
-			interleaveExpr215=interleaveExpr();
+			PushFollow(Follow._interleaveExpr_in_caseCondition2410);
+			interleaveExpr216=interleaveExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr215.Tree);
+			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr216.Tree);
 
 
 			{
@@ -8633,22 +8674,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree root_0 = default(CommonTree);
 
 		IToken k = default(IToken);
-		IToken char_literal216 = default(IToken);
-		IToken char_literal218 = default(IToken);
+		IToken char_literal217 = default(IToken);
 		IToken char_literal219 = default(IToken);
 		IToken char_literal220 = default(IToken);
-		IToken string_literal221 = default(IToken);
+		IToken char_literal221 = default(IToken);
+		IToken string_literal222 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression217 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> elseBranch222 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> atomicExpr223 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression218 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> elseBranch223 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> atomicExpr224 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree k_tree = default(CommonTree);
-		CommonTree char_literal216_tree = default(CommonTree);
-		CommonTree char_literal218_tree = default(CommonTree);
+		CommonTree char_literal217_tree = default(CommonTree);
 		CommonTree char_literal219_tree = default(CommonTree);
 		CommonTree char_literal220_tree = default(CommonTree);
-		CommonTree string_literal221_tree = default(CommonTree);
+		CommonTree char_literal221_tree = default(CommonTree);
+		CommonTree string_literal222_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
 		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
 		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
@@ -8667,27 +8708,27 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 30)) { return retval; }
 
 			// CSP.g:252:5: (k= ( 'if' | 'ifa' | 'ifb' ) '(' conditionalOrExpression ')' '{' p= interleaveExpr '}' ( 'else' elseBranch )? -> ^( IF_PROCESS_NODE $k conditionalOrExpression $p ( elseBranch )? ) | atomicExpr )
-			int alt69=2;
-			try { DebugEnterDecision(69, false);
-			int LA69_1 = input.LA(1);
+			int alt70=2;
+			try { DebugEnterDecision(70, false);
+			int LA70_1 = input.LA(1);
 
-			if (((LA69_1>=106 && LA69_1<=108)))
+			if (((LA70_1>=106 && LA70_1<=108)))
 			{
-				alt69 = 1;
+				alt70 = 1;
 			}
-			else if ((LA69_1==ID||LA69_1==57||(LA69_1>=84 && LA69_1<=85)||LA69_1==93))
+			else if ((LA70_1==ID||LA70_1==57||(LA70_1>=84 && LA70_1<=85)||LA70_1==93))
 			{
-				alt69 = 2;
+				alt70 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 69, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 70, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(69); }
-			switch (alt69)
+			} finally { DebugExitDecision(70); }
+			switch (alt70)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8695,44 +8736,44 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				DebugLocation(252, 8);
 				// CSP.g:252:9: ( 'if' | 'ifa' | 'ifb' )
-				int alt67=3;
-				try { DebugEnterSubRule(67);
-				try { DebugEnterDecision(67, false);
+				int alt68=3;
+				try { DebugEnterSubRule(68);
+				try { DebugEnterDecision(68, false);
 				switch (input.LA(1))
 				{
 				case 106:
 					{
-					alt67 = 1;
+					alt68 = 1;
 					}
 					break;
 				case 107:
 					{
-					alt67 = 2;
+					alt68 = 2;
 					}
 					break;
 				case 108:
 					{
-					alt67 = 3;
+					alt68 = 3;
 					}
 					break;
 				default:
 					{
 						if (state.backtracking>0) {state.failed=true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 67, 0, input, 1);
+						NoViableAltException nvae = new NoViableAltException("", 68, 0, input, 1);
 						DebugRecognitionException(nvae);
 						throw nvae;
 					}
 				}
 
-				} finally { DebugExitDecision(67); }
-				switch (alt67)
+				} finally { DebugExitDecision(68); }
+				switch (alt68)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:252:11: 'if'
 					{
 					DebugLocation(252, 11);
-					k=(IToken)Match(input,106,Follow._106_in_ifExpr2435); if (state.failed) return retval; 
+					k=(IToken)Match(input,106,Follow._106_in_ifExpr2441); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_106.Add(k);
 
 
@@ -8743,7 +8784,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					// CSP.g:252:18: 'ifa'
 					{
 					DebugLocation(252, 18);
-					k=(IToken)Match(input,107,Follow._107_in_ifExpr2439); if (state.failed) return retval; 
+					k=(IToken)Match(input,107,Follow._107_in_ifExpr2445); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_107.Add(k);
 
 
@@ -8754,7 +8795,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					// CSP.g:252:26: 'ifb'
 					{
 					DebugLocation(252, 26);
-					k=(IToken)Match(input,108,Follow._108_in_ifExpr2443); if (state.failed) return retval; 
+					k=(IToken)Match(input,108,Follow._108_in_ifExpr2449); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_108.Add(k);
 
 
@@ -8762,70 +8803,70 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				}
-				} finally { DebugExitSubRule(67); }
+				} finally { DebugExitSubRule(68); }
 
 				DebugLocation(252, 34);
-				char_literal216=(IToken)Match(input,57,Follow._57_in_ifExpr2447); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_57.Add(char_literal216);
+				char_literal217=(IToken)Match(input,57,Follow._57_in_ifExpr2453); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_57.Add(char_literal217);
 
 				DebugLocation(252, 38);
-				PushFollow(Follow._conditionalOrExpression_in_ifExpr2449);
-				conditionalOrExpression217=conditionalOrExpression();
+				PushFollow(Follow._conditionalOrExpression_in_ifExpr2455);
+				conditionalOrExpression218=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression217.Tree);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression218.Tree);
 				DebugLocation(252, 62);
-				char_literal218=(IToken)Match(input,58,Follow._58_in_ifExpr2451); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_58.Add(char_literal218);
+				char_literal219=(IToken)Match(input,58,Follow._58_in_ifExpr2457); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_58.Add(char_literal219);
 
 				DebugLocation(252, 66);
-				char_literal219=(IToken)Match(input,116,Follow._116_in_ifExpr2453); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal219);
+				char_literal220=(IToken)Match(input,116,Follow._116_in_ifExpr2459); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_116.Add(char_literal220);
 
 				DebugLocation(252, 71);
-				PushFollow(Follow._interleaveExpr_in_ifExpr2457);
+				PushFollow(Follow._interleaveExpr_in_ifExpr2463);
 				p=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interleaveExpr.Add(p.Tree);
 				DebugLocation(252, 87);
-				char_literal220=(IToken)Match(input,120,Follow._120_in_ifExpr2459); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal220);
+				char_literal221=(IToken)Match(input,120,Follow._120_in_ifExpr2465); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_120.Add(char_literal221);
 
 				DebugLocation(252, 91);
 				// CSP.g:252:91: ( 'else' elseBranch )?
-				int alt68=2;
-				try { DebugEnterSubRule(68);
-				try { DebugEnterDecision(68, false);
-				int LA68_1 = input.LA(1);
+				int alt69=2;
+				try { DebugEnterSubRule(69);
+				try { DebugEnterDecision(69, false);
+				int LA69_1 = input.LA(1);
 
-				if ((LA68_1==101))
+				if ((LA69_1==101))
 				{
-					alt68 = 1;
+					alt69 = 1;
 				}
-				} finally { DebugExitDecision(68); }
-				switch (alt68)
+				} finally { DebugExitDecision(69); }
+				switch (alt69)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:252:93: 'else' elseBranch
 					{
 					DebugLocation(252, 93);
-					string_literal221=(IToken)Match(input,101,Follow._101_in_ifExpr2463); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_101.Add(string_literal221);
+					string_literal222=(IToken)Match(input,101,Follow._101_in_ifExpr2469); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_101.Add(string_literal222);
 
 					DebugLocation(252, 100);
-					PushFollow(Follow._elseBranch_in_ifExpr2465);
-					elseBranch222=elseBranch();
+					PushFollow(Follow._elseBranch_in_ifExpr2471);
+					elseBranch223=elseBranch();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_elseBranch.Add(elseBranch222.Tree);
+					if (state.backtracking == 0) stream_elseBranch.Add(elseBranch223.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(68); }
+				} finally { DebugExitSubRule(69); }
 
 
 
@@ -8887,11 +8928,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(254, 7);
-				PushFollow(Follow._atomicExpr_in_ifExpr2499);
-				atomicExpr223=atomicExpr();
+				PushFollow(Follow._atomicExpr_in_ifExpr2505);
+				atomicExpr224=atomicExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, atomicExpr223.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, atomicExpr224.Tree);
 
 				}
 				break;
@@ -8941,13 +8982,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal224 = default(IToken);
-		IToken char_literal226 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr225 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> ifExpr227 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal225 = default(IToken);
+		IToken char_literal227 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr226 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> ifExpr228 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal224_tree = default(CommonTree);
-		CommonTree char_literal226_tree = default(CommonTree);
+		CommonTree char_literal225_tree = default(CommonTree);
+		CommonTree char_literal227_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
 		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
@@ -8958,45 +8999,45 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 31)) { return retval; }
 
 			// CSP.g:258:5: ( '{' interleaveExpr '}' -> interleaveExpr | ifExpr )
-			int alt70=2;
-			try { DebugEnterDecision(70, false);
-			int LA70_1 = input.LA(1);
+			int alt71=2;
+			try { DebugEnterDecision(71, false);
+			int LA71_1 = input.LA(1);
 
-			if ((LA70_1==116))
+			if ((LA71_1==116))
 			{
-				alt70 = 1;
+				alt71 = 1;
 			}
-			else if ((LA70_1==ID||LA70_1==57||(LA70_1>=84 && LA70_1<=85)||LA70_1==93||(LA70_1>=106 && LA70_1<=108)))
+			else if ((LA71_1==ID||LA71_1==57||(LA71_1>=84 && LA71_1<=85)||LA71_1==93||(LA71_1>=106 && LA71_1<=108)))
 			{
-				alt70 = 2;
+				alt71 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 70, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 71, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(70); }
-			switch (alt70)
+			} finally { DebugExitDecision(71); }
+			switch (alt71)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:258:7: '{' interleaveExpr '}'
 				{
 				DebugLocation(258, 7);
-				char_literal224=(IToken)Match(input,116,Follow._116_in_elseBranch2516); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal224);
+				char_literal225=(IToken)Match(input,116,Follow._116_in_elseBranch2522); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_116.Add(char_literal225);
 
 				DebugLocation(258, 11);
-				PushFollow(Follow._interleaveExpr_in_elseBranch2518);
-				interleaveExpr225=interleaveExpr();
+				PushFollow(Follow._interleaveExpr_in_elseBranch2524);
+				interleaveExpr226=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr225.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr226.Tree);
 				DebugLocation(258, 26);
-				char_literal226=(IToken)Match(input,120,Follow._120_in_elseBranch2520); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal226);
+				char_literal227=(IToken)Match(input,120,Follow._120_in_elseBranch2526); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_120.Add(char_literal227);
 
 
 
@@ -9033,11 +9074,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(259, 7);
-				PushFollow(Follow._ifExpr_in_elseBranch2532);
-				ifExpr227=ifExpr();
+				PushFollow(Follow._ifExpr_in_elseBranch2538);
+				ifExpr228=ifExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpr227.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpr228.Tree);
 
 				}
 				break;
@@ -9087,15 +9128,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal228 = default(IToken);
-		IToken char_literal229 = default(IToken);
-		IToken char_literal231 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr230 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> atom232 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal229 = default(IToken);
+		IToken char_literal230 = default(IToken);
+		IToken char_literal232 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr231 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> atom233 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal228_tree = default(CommonTree);
-		CommonTree char_literal229_tree = default(CommonTree);
-		CommonTree char_literal231_tree = default(CommonTree);
+		CommonTree string_literal229_tree = default(CommonTree);
+		CommonTree char_literal230_tree = default(CommonTree);
+		CommonTree char_literal232_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
 		RewriteRuleITokenStream stream_93=new RewriteRuleITokenStream(adaptor,"token 93");
 		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
@@ -9107,49 +9148,49 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 32)) { return retval; }
 
 			// CSP.g:263:5: ( 'atomic' '{' interleaveExpr '}' -> ^( ATOMIC_NODE interleaveExpr ) | atom )
-			int alt71=2;
-			try { DebugEnterDecision(71, false);
-			int LA71_1 = input.LA(1);
+			int alt72=2;
+			try { DebugEnterDecision(72, false);
+			int LA72_1 = input.LA(1);
 
-			if ((LA71_1==93))
+			if ((LA72_1==93))
 			{
-				alt71 = 1;
+				alt72 = 1;
 			}
-			else if ((LA71_1==ID||LA71_1==57||(LA71_1>=84 && LA71_1<=85)))
+			else if ((LA72_1==ID||LA72_1==57||(LA72_1>=84 && LA72_1<=85)))
 			{
-				alt71 = 2;
+				alt72 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 71, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 72, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(71); }
-			switch (alt71)
+			} finally { DebugExitDecision(72); }
+			switch (alt72)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:263:7: 'atomic' '{' interleaveExpr '}'
 				{
 				DebugLocation(263, 7);
-				string_literal228=(IToken)Match(input,93,Follow._93_in_atomicExpr2549); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_93.Add(string_literal228);
+				string_literal229=(IToken)Match(input,93,Follow._93_in_atomicExpr2555); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_93.Add(string_literal229);
 
 				DebugLocation(263, 16);
-				char_literal229=(IToken)Match(input,116,Follow._116_in_atomicExpr2551); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal229);
+				char_literal230=(IToken)Match(input,116,Follow._116_in_atomicExpr2557); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_116.Add(char_literal230);
 
 				DebugLocation(263, 20);
-				PushFollow(Follow._interleaveExpr_in_atomicExpr2553);
-				interleaveExpr230=interleaveExpr();
+				PushFollow(Follow._interleaveExpr_in_atomicExpr2559);
+				interleaveExpr231=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr230.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr231.Tree);
 				DebugLocation(263, 35);
-				char_literal231=(IToken)Match(input,120,Follow._120_in_atomicExpr2555); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal231);
+				char_literal232=(IToken)Match(input,120,Follow._120_in_atomicExpr2561); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_120.Add(char_literal232);
 
 
 
@@ -9196,11 +9237,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(264, 7);
-				PushFollow(Follow._atom_in_atomicExpr2571);
-				atom232=atom();
+				PushFollow(Follow._atom_in_atomicExpr2577);
+				atom233=atom();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, atom232.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, atom233.Tree);
 
 				}
 				break;
@@ -9250,34 +9291,34 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID233 = default(IToken);
-		IToken char_literal234 = default(IToken);
-		IToken char_literal236 = default(IToken);
-		IToken char_literal238 = default(IToken);
-		IToken string_literal239 = default(IToken);
-		IToken char_literal240 = default(IToken);
+		IToken ID234 = default(IToken);
+		IToken char_literal235 = default(IToken);
+		IToken char_literal237 = default(IToken);
+		IToken char_literal239 = default(IToken);
+		IToken string_literal240 = default(IToken);
 		IToken char_literal241 = default(IToken);
-		IToken string_literal242 = default(IToken);
-		IToken char_literal243 = default(IToken);
+		IToken char_literal242 = default(IToken);
+		IToken string_literal243 = default(IToken);
 		IToken char_literal244 = default(IToken);
 		IToken char_literal245 = default(IToken);
-		IToken char_literal247 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression235 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression237 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr246 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal246 = default(IToken);
+		IToken char_literal248 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression236 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression238 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr247 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID233_tree = default(CommonTree);
-		CommonTree char_literal234_tree = default(CommonTree);
-		CommonTree char_literal236_tree = default(CommonTree);
-		CommonTree char_literal238_tree = default(CommonTree);
-		CommonTree string_literal239_tree = default(CommonTree);
-		CommonTree char_literal240_tree = default(CommonTree);
+		CommonTree ID234_tree = default(CommonTree);
+		CommonTree char_literal235_tree = default(CommonTree);
+		CommonTree char_literal237_tree = default(CommonTree);
+		CommonTree char_literal239_tree = default(CommonTree);
+		CommonTree string_literal240_tree = default(CommonTree);
 		CommonTree char_literal241_tree = default(CommonTree);
-		CommonTree string_literal242_tree = default(CommonTree);
-		CommonTree char_literal243_tree = default(CommonTree);
+		CommonTree char_literal242_tree = default(CommonTree);
+		CommonTree string_literal243_tree = default(CommonTree);
 		CommonTree char_literal244_tree = default(CommonTree);
 		CommonTree char_literal245_tree = default(CommonTree);
-		CommonTree char_literal247_tree = default(CommonTree);
+		CommonTree char_literal246_tree = default(CommonTree);
+		CommonTree char_literal248_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
 		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
@@ -9293,164 +9334,164 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 33)) { return retval; }
 
 			// CSP.g:268:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | 'Skip' ( '(' ')' )? -> 'Skip' | 'Stop' ( '(' ')' )? -> 'Stop' | '(' interleaveExpr ')' -> interleaveExpr )
-			int alt77=4;
-			try { DebugEnterDecision(77, false);
+			int alt78=4;
+			try { DebugEnterDecision(78, false);
 			switch (input.LA(1))
 			{
 			case ID:
 				{
-				alt77 = 1;
+				alt78 = 1;
 				}
 				break;
 			case 84:
 				{
-				alt77 = 2;
+				alt78 = 2;
 				}
 				break;
 			case 85:
 				{
-				alt77 = 3;
+				alt78 = 3;
 				}
 				break;
 			case 57:
 				{
-				alt77 = 4;
+				alt78 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 77, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 78, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(77); }
-			switch (alt77)
+			} finally { DebugExitDecision(78); }
+			switch (alt78)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:268:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
 				{
 				DebugLocation(268, 7);
-				ID233=(IToken)Match(input,ID,Follow._ID_in_atom2588); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID233);
+				ID234=(IToken)Match(input,ID,Follow._ID_in_atom2594); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID234);
 
 				DebugLocation(268, 10);
 				// CSP.g:268:10: ( '(' ( expression ( ',' expression )* )? ')' )?
-				int alt74=2;
-				try { DebugEnterSubRule(74);
-				try { DebugEnterDecision(74, false);
-				int LA74_1 = input.LA(1);
+				int alt75=2;
+				try { DebugEnterSubRule(75);
+				try { DebugEnterDecision(75, false);
+				int LA75_1 = input.LA(1);
 
-				if ((LA74_1==57))
+				if ((LA75_1==57))
 				{
-					int LA74_2 = input.LA(2);
+					int LA75_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred106_CSP_fragment)))
+					if ((EvaluatePredicate(synpred107_CSP_fragment)))
 					{
-						alt74 = 1;
+						alt75 = 1;
 					}
 				}
-				} finally { DebugExitDecision(74); }
-				switch (alt74)
+				} finally { DebugExitDecision(75); }
+				switch (alt75)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:268:12: '(' ( expression ( ',' expression )* )? ')'
 					{
 					DebugLocation(268, 12);
-					char_literal234=(IToken)Match(input,57,Follow._57_in_atom2592); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_57.Add(char_literal234);
+					char_literal235=(IToken)Match(input,57,Follow._57_in_atom2598); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_57.Add(char_literal235);
 
 					DebugLocation(268, 16);
 					// CSP.g:268:16: ( expression ( ',' expression )* )?
-					int alt73=2;
-					try { DebugEnterSubRule(73);
-					try { DebugEnterDecision(73, false);
-					int LA73_1 = input.LA(1);
+					int alt74=2;
+					try { DebugEnterSubRule(74);
+					try { DebugEnterDecision(74, false);
+					int LA74_1 = input.LA(1);
 
-					if ((LA73_1==ID||LA73_1==INT||LA73_1==52||LA73_1==57||LA73_1==60||LA73_1==63||LA73_1==104||LA73_1==113))
+					if ((LA74_1==ID||LA74_1==INT||LA74_1==52||LA74_1==57||LA74_1==60||LA74_1==63||LA74_1==104||LA74_1==113))
 					{
-						alt73 = 1;
+						alt74 = 1;
 					}
-					} finally { DebugExitDecision(73); }
-					switch (alt73)
+					} finally { DebugExitDecision(74); }
+					switch (alt74)
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:268:18: expression ( ',' expression )*
 						{
 						DebugLocation(268, 18);
-						PushFollow(Follow._expression_in_atom2596);
-						expression235=expression();
+						PushFollow(Follow._expression_in_atom2602);
+						expression236=expression();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_expression.Add(expression235.Tree);
+						if (state.backtracking == 0) stream_expression.Add(expression236.Tree);
 						DebugLocation(268, 29);
 						// CSP.g:268:29: ( ',' expression )*
-						try { DebugEnterSubRule(72);
+						try { DebugEnterSubRule(73);
 						while (true)
 						{
-							int alt72=2;
-							try { DebugEnterDecision(72, false);
-							int LA72_1 = input.LA(1);
+							int alt73=2;
+							try { DebugEnterDecision(73, false);
+							int LA73_1 = input.LA(1);
 
-							if ((LA72_1==62))
+							if ((LA73_1==62))
 							{
-								alt72 = 1;
+								alt73 = 1;
 							}
 
 
-							} finally { DebugExitDecision(72); }
-							switch ( alt72 )
+							} finally { DebugExitDecision(73); }
+							switch ( alt73 )
 							{
 							case 1:
 								DebugEnterAlt(1);
 								// CSP.g:268:31: ',' expression
 								{
 								DebugLocation(268, 31);
-								char_literal236=(IToken)Match(input,62,Follow._62_in_atom2600); if (state.failed) return retval; 
-								if (state.backtracking == 0) stream_62.Add(char_literal236);
+								char_literal237=(IToken)Match(input,62,Follow._62_in_atom2606); if (state.failed) return retval; 
+								if (state.backtracking == 0) stream_62.Add(char_literal237);
 
 								DebugLocation(268, 35);
-								PushFollow(Follow._expression_in_atom2602);
-								expression237=expression();
+								PushFollow(Follow._expression_in_atom2608);
+								expression238=expression();
 								PopFollow();
 								if (state.failed) return retval;
-								if (state.backtracking == 0) stream_expression.Add(expression237.Tree);
+								if (state.backtracking == 0) stream_expression.Add(expression238.Tree);
 
 								}
 								break;
 
 							default:
-								goto loop72;
+								goto loop73;
 							}
 						}
 
-						loop72:
+						loop73:
 							;
 
-						} finally { DebugExitSubRule(72); }
+						} finally { DebugExitSubRule(73); }
 
 
 						}
 						break;
 
 					}
-					} finally { DebugExitSubRule(73); }
+					} finally { DebugExitSubRule(74); }
 
 					DebugLocation(268, 52);
-					char_literal238=(IToken)Match(input,58,Follow._58_in_atom2610); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_58.Add(char_literal238);
+					char_literal239=(IToken)Match(input,58,Follow._58_in_atom2616); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_58.Add(char_literal239);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(74); }
+				} finally { DebugExitSubRule(75); }
 
 
 
@@ -9504,46 +9545,46 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:269:7: 'Skip' ( '(' ')' )?
 				{
 				DebugLocation(269, 7);
-				string_literal239=(IToken)Match(input,84,Follow._84_in_atom2632); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_84.Add(string_literal239);
+				string_literal240=(IToken)Match(input,84,Follow._84_in_atom2638); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(string_literal240);
 
 				DebugLocation(269, 14);
 				// CSP.g:269:14: ( '(' ')' )?
-				int alt75=2;
-				try { DebugEnterSubRule(75);
-				try { DebugEnterDecision(75, false);
-				int LA75_1 = input.LA(1);
+				int alt76=2;
+				try { DebugEnterSubRule(76);
+				try { DebugEnterDecision(76, false);
+				int LA76_1 = input.LA(1);
 
-				if ((LA75_1==57))
+				if ((LA76_1==57))
 				{
-					int LA75_2 = input.LA(2);
+					int LA76_2 = input.LA(2);
 
-					if ((LA75_2==58))
+					if ((LA76_2==58))
 					{
-						alt75 = 1;
+						alt76 = 1;
 					}
 				}
-				} finally { DebugExitDecision(75); }
-				switch (alt75)
+				} finally { DebugExitDecision(76); }
+				switch (alt76)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:269:16: '(' ')'
 					{
 					DebugLocation(269, 16);
-					char_literal240=(IToken)Match(input,57,Follow._57_in_atom2636); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_57.Add(char_literal240);
+					char_literal241=(IToken)Match(input,57,Follow._57_in_atom2642); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_57.Add(char_literal241);
 
 					DebugLocation(269, 20);
-					char_literal241=(IToken)Match(input,58,Follow._58_in_atom2638); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_58.Add(char_literal241);
+					char_literal242=(IToken)Match(input,58,Follow._58_in_atom2644); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_58.Add(char_literal242);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(75); }
+				} finally { DebugExitSubRule(76); }
 
 
 
@@ -9578,46 +9619,46 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:270:7: 'Stop' ( '(' ')' )?
 				{
 				DebugLocation(270, 7);
-				string_literal242=(IToken)Match(input,85,Follow._85_in_atom2653); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_85.Add(string_literal242);
+				string_literal243=(IToken)Match(input,85,Follow._85_in_atom2659); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_85.Add(string_literal243);
 
 				DebugLocation(270, 14);
 				// CSP.g:270:14: ( '(' ')' )?
-				int alt76=2;
-				try { DebugEnterSubRule(76);
-				try { DebugEnterDecision(76, false);
-				int LA76_1 = input.LA(1);
+				int alt77=2;
+				try { DebugEnterSubRule(77);
+				try { DebugEnterDecision(77, false);
+				int LA77_1 = input.LA(1);
 
-				if ((LA76_1==57))
+				if ((LA77_1==57))
 				{
-					int LA76_2 = input.LA(2);
+					int LA77_2 = input.LA(2);
 
-					if ((LA76_2==58))
+					if ((LA77_2==58))
 					{
-						alt76 = 1;
+						alt77 = 1;
 					}
 				}
-				} finally { DebugExitDecision(76); }
-				switch (alt76)
+				} finally { DebugExitDecision(77); }
+				switch (alt77)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:270:16: '(' ')'
 					{
 					DebugLocation(270, 16);
-					char_literal243=(IToken)Match(input,57,Follow._57_in_atom2657); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_57.Add(char_literal243);
+					char_literal244=(IToken)Match(input,57,Follow._57_in_atom2663); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_57.Add(char_literal244);
 
 					DebugLocation(270, 20);
-					char_literal244=(IToken)Match(input,58,Follow._58_in_atom2659); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_58.Add(char_literal244);
+					char_literal245=(IToken)Match(input,58,Follow._58_in_atom2665); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_58.Add(char_literal245);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(76); }
+				} finally { DebugExitSubRule(77); }
 
 
 
@@ -9652,18 +9693,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:271:7: '(' interleaveExpr ')'
 				{
 				DebugLocation(271, 7);
-				char_literal245=(IToken)Match(input,57,Follow._57_in_atom2674); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_57.Add(char_literal245);
+				char_literal246=(IToken)Match(input,57,Follow._57_in_atom2680); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_57.Add(char_literal246);
 
 				DebugLocation(271, 11);
-				PushFollow(Follow._interleaveExpr_in_atom2676);
-				interleaveExpr246=interleaveExpr();
+				PushFollow(Follow._interleaveExpr_in_atom2682);
+				interleaveExpr247=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr246.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr247.Tree);
 				DebugLocation(271, 26);
-				char_literal247=(IToken)Match(input,58,Follow._58_in_atom2678); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_58.Add(char_literal247);
+				char_literal248=(IToken)Match(input,58,Follow._58_in_atom2684); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_58.Add(char_literal248);
 
 
 
@@ -9739,12 +9780,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID248 = default(IToken);
-		IToken char_literal249 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression250 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken ID249 = default(IToken);
+		IToken char_literal250 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression251 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID248_tree = default(CommonTree);
-		CommonTree char_literal249_tree = default(CommonTree);
+		CommonTree ID249_tree = default(CommonTree);
+		CommonTree char_literal250_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
@@ -9759,54 +9800,54 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:275:7: ID ( '.' additiveExpression )*
 			{
 			DebugLocation(275, 7);
-			ID248=(IToken)Match(input,ID,Follow._ID_in_eventName2699); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_ID.Add(ID248);
+			ID249=(IToken)Match(input,ID,Follow._ID_in_eventName2705); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_ID.Add(ID249);
 
 			DebugLocation(275, 10);
 			// CSP.g:275:10: ( '.' additiveExpression )*
-			try { DebugEnterSubRule(78);
+			try { DebugEnterSubRule(79);
 			while (true)
 			{
-				int alt78=2;
-				try { DebugEnterDecision(78, false);
-				int LA78_1 = input.LA(1);
+				int alt79=2;
+				try { DebugEnterDecision(79, false);
+				int LA79_1 = input.LA(1);
 
-				if ((LA78_1==66))
+				if ((LA79_1==66))
 				{
-					alt78 = 1;
+					alt79 = 1;
 				}
 
 
-				} finally { DebugExitDecision(78); }
-				switch ( alt78 )
+				} finally { DebugExitDecision(79); }
+				switch ( alt79 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:275:12: '.' additiveExpression
 					{
 					DebugLocation(275, 12);
-					char_literal249=(IToken)Match(input,66,Follow._66_in_eventName2703); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_66.Add(char_literal249);
+					char_literal250=(IToken)Match(input,66,Follow._66_in_eventName2709); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_66.Add(char_literal250);
 
 					DebugLocation(275, 16);
-					PushFollow(Follow._additiveExpression_in_eventName2705);
-					additiveExpression250=additiveExpression();
+					PushFollow(Follow._additiveExpression_in_eventName2711);
+					additiveExpression251=additiveExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression250.Tree);
+					if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression251.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop78;
+					goto loop79;
 				}
 			}
 
-			loop78:
+			loop79:
 				;
 
-			} finally { DebugExitSubRule(78); }
+			} finally { DebugExitSubRule(79); }
 
 
 
@@ -9899,13 +9940,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal251 = default(IToken);
-		IToken char_literal254 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> statement252 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression253 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal252 = default(IToken);
+		IToken char_literal255 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> statement253 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression254 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal251_tree = default(CommonTree);
-		CommonTree char_literal254_tree = default(CommonTree);
+		CommonTree char_literal252_tree = default(CommonTree);
+		CommonTree char_literal255_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
 		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
@@ -9921,25 +9962,25 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:281:7: '{' ( statement )* ( expression )? '}'
 			{
 			DebugLocation(281, 7);
-			char_literal251=(IToken)Match(input,116,Follow._116_in_block2739); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_116.Add(char_literal251);
+			char_literal252=(IToken)Match(input,116,Follow._116_in_block2745); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_116.Add(char_literal252);
 
 			DebugLocation(281, 11);
 			// CSP.g:281:11: ( statement )*
-			try { DebugEnterSubRule(79);
+			try { DebugEnterSubRule(80);
 			while (true)
 			{
-				int alt79=2;
-				try { DebugEnterDecision(79, false);
+				int alt80=2;
+				try { DebugEnterDecision(80, false);
 				switch (input.LA(1))
 				{
 				case 60:
 					{
-					int LA79_2 = input.LA(2);
+					int LA80_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred113_CSP_fragment)))
+					if ((EvaluatePredicate(synpred114_CSP_fragment)))
 					{
-						alt79 = 1;
+						alt80 = 1;
 					}
 
 
@@ -9947,11 +9988,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 				case 63:
 					{
-					int LA79_2 = input.LA(2);
+					int LA80_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred113_CSP_fragment)))
+					if ((EvaluatePredicate(synpred114_CSP_fragment)))
 					{
-						alt79 = 1;
+						alt80 = 1;
 					}
 
 
@@ -9959,11 +10000,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 				case 52:
 					{
-					int LA79_2 = input.LA(2);
+					int LA80_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred113_CSP_fragment)))
+					if ((EvaluatePredicate(synpred114_CSP_fragment)))
 					{
-						alt79 = 1;
+						alt80 = 1;
 					}
 
 
@@ -9971,11 +10012,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 				case INT:
 					{
-					int LA79_2 = input.LA(2);
+					int LA80_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred113_CSP_fragment)))
+					if ((EvaluatePredicate(synpred114_CSP_fragment)))
 					{
-						alt79 = 1;
+						alt80 = 1;
 					}
 
 
@@ -9983,11 +10024,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 				case 113:
 					{
-					int LA79_2 = input.LA(2);
+					int LA80_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred113_CSP_fragment)))
+					if ((EvaluatePredicate(synpred114_CSP_fragment)))
 					{
-						alt79 = 1;
+						alt80 = 1;
 					}
 
 
@@ -9995,11 +10036,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 				case 104:
 					{
-					int LA79_2 = input.LA(2);
+					int LA80_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred113_CSP_fragment)))
+					if ((EvaluatePredicate(synpred114_CSP_fragment)))
 					{
-						alt79 = 1;
+						alt80 = 1;
 					}
 
 
@@ -10007,11 +10048,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 				case ID:
 					{
-					int LA79_2 = input.LA(2);
+					int LA80_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred113_CSP_fragment)))
+					if ((EvaluatePredicate(synpred114_CSP_fragment)))
 					{
-						alt79 = 1;
+						alt80 = 1;
 					}
 
 
@@ -10019,11 +10060,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 				case 57:
 					{
-					int LA79_2 = input.LA(2);
+					int LA80_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred113_CSP_fragment)))
+					if ((EvaluatePredicate(synpred114_CSP_fragment)))
 					{
-						alt79 = 1;
+						alt80 = 1;
 					}
 
 
@@ -10034,72 +10075,72 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				case 115:
 				case 116:
 					{
-					alt79 = 1;
+					alt80 = 1;
 					}
 					break;
 				}
 
-				} finally { DebugExitDecision(79); }
-				switch ( alt79 )
+				} finally { DebugExitDecision(80); }
+				switch ( alt80 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:281:11: statement
 					{
 					DebugLocation(281, 11);
-					PushFollow(Follow._statement_in_block2741);
-					statement252=statement();
+					PushFollow(Follow._statement_in_block2747);
+					statement253=statement();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_statement.Add(statement252.Tree);
+					if (state.backtracking == 0) stream_statement.Add(statement253.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop79;
+					goto loop80;
 				}
 			}
 
-			loop79:
+			loop80:
 				;
 
-			} finally { DebugExitSubRule(79); }
+			} finally { DebugExitSubRule(80); }
 
 			DebugLocation(281, 22);
 			// CSP.g:281:22: ( expression )?
-			int alt80=2;
-			try { DebugEnterSubRule(80);
-			try { DebugEnterDecision(80, false);
-			int LA80_1 = input.LA(1);
+			int alt81=2;
+			try { DebugEnterSubRule(81);
+			try { DebugEnterDecision(81, false);
+			int LA81_1 = input.LA(1);
 
-			if ((LA80_1==ID||LA80_1==INT||LA80_1==52||LA80_1==57||LA80_1==60||LA80_1==63||LA80_1==104||LA80_1==113))
+			if ((LA81_1==ID||LA81_1==INT||LA81_1==52||LA81_1==57||LA81_1==60||LA81_1==63||LA81_1==104||LA81_1==113))
 			{
-				alt80 = 1;
+				alt81 = 1;
 			}
-			} finally { DebugExitDecision(80); }
-			switch (alt80)
+			} finally { DebugExitDecision(81); }
+			switch (alt81)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:281:22: expression
 				{
 				DebugLocation(281, 22);
-				PushFollow(Follow._expression_in_block2744);
-				expression253=expression();
+				PushFollow(Follow._expression_in_block2750);
+				expression254=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression253.Tree);
+				if (state.backtracking == 0) stream_expression.Add(expression254.Tree);
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(80); }
+			} finally { DebugExitSubRule(81); }
 
 			DebugLocation(281, 34);
-			char_literal254=(IToken)Match(input,120,Follow._120_in_block2747); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_120.Add(char_literal254);
+			char_literal255=(IToken)Match(input,120,Follow._120_in_block2753); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_120.Add(char_literal255);
 
 
 
@@ -10199,20 +10240,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal256 = default(IToken);
-		IToken char_literal258 = default(IToken);
-		IToken char_literal260 = default(IToken);
-		IToken char_literal263 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> block255 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> ifExpression257 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> whileExpression259 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> localVariable261 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression262 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal257 = default(IToken);
+		IToken char_literal259 = default(IToken);
+		IToken char_literal261 = default(IToken);
+		IToken char_literal264 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> block256 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> ifExpression258 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> whileExpression260 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> localVariable262 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression263 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal256_tree = default(CommonTree);
-		CommonTree char_literal258_tree = default(CommonTree);
-		CommonTree char_literal260_tree = default(CommonTree);
-		CommonTree char_literal263_tree = default(CommonTree);
+		CommonTree char_literal257_tree = default(CommonTree);
+		CommonTree char_literal259_tree = default(CommonTree);
+		CommonTree char_literal261_tree = default(CommonTree);
+		CommonTree char_literal264_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "statement");
 		DebugLocation(284, 4);
 		try
@@ -10220,28 +10261,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 36)) { return retval; }
 
 			// CSP.g:285:5: ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | localVariable | expression ';' !)
-			int alt84=5;
-			try { DebugEnterDecision(84, false);
+			int alt85=5;
+			try { DebugEnterDecision(85, false);
 			switch (input.LA(1))
 			{
 			case 116:
 				{
-				alt84 = 1;
+				alt85 = 1;
 				}
 				break;
 			case 106:
 				{
-				alt84 = 2;
+				alt85 = 2;
 				}
 				break;
 			case 115:
 				{
-				alt84 = 3;
+				alt85 = 3;
 				}
 				break;
 			case 114:
 				{
-				alt84 = 4;
+				alt85 = 4;
 				}
 				break;
 			case ID:
@@ -10253,20 +10294,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			case 104:
 			case 113:
 				{
-				alt84 = 5;
+				alt85 = 5;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 84, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 85, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(84); }
-			switch (alt84)
+			} finally { DebugExitDecision(85); }
+			switch (alt85)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -10275,42 +10316,42 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(285, 7);
-				PushFollow(Follow._block_in_statement2776);
-				block255=block();
+				PushFollow(Follow._block_in_statement2782);
+				block256=block();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, block255.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, block256.Tree);
 				DebugLocation(285, 16);
 				// CSP.g:285:16: ( ';' !)?
-				int alt81=2;
-				try { DebugEnterSubRule(81);
-				try { DebugEnterDecision(81, false);
-				int LA81_1 = input.LA(1);
+				int alt82=2;
+				try { DebugEnterSubRule(82);
+				try { DebugEnterDecision(82, false);
+				int LA82_1 = input.LA(1);
 
-				if ((LA81_1==71))
+				if ((LA82_1==71))
 				{
-					int LA81_2 = input.LA(2);
+					int LA82_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred115_CSP_fragment)))
+					if ((EvaluatePredicate(synpred116_CSP_fragment)))
 					{
-						alt81 = 1;
+						alt82 = 1;
 					}
 				}
-				} finally { DebugExitDecision(81); }
-				switch (alt81)
+				} finally { DebugExitDecision(82); }
+				switch (alt82)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:285:16: ';' !
 					{
 					DebugLocation(285, 16);
-					char_literal256=(IToken)Match(input,71,Follow._71_in_statement2778); if (state.failed) return retval;
+					char_literal257=(IToken)Match(input,71,Follow._71_in_statement2784); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(81); }
+				} finally { DebugExitSubRule(82); }
 
 
 				}
@@ -10322,42 +10363,42 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(286, 7);
-				PushFollow(Follow._ifExpression_in_statement2788);
-				ifExpression257=ifExpression();
+				PushFollow(Follow._ifExpression_in_statement2794);
+				ifExpression258=ifExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression257.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression258.Tree);
 				DebugLocation(286, 23);
 				// CSP.g:286:23: ( ';' !)?
-				int alt82=2;
-				try { DebugEnterSubRule(82);
-				try { DebugEnterDecision(82, false);
-				int LA82_1 = input.LA(1);
+				int alt83=2;
+				try { DebugEnterSubRule(83);
+				try { DebugEnterDecision(83, false);
+				int LA83_1 = input.LA(1);
 
-				if ((LA82_1==71))
+				if ((LA83_1==71))
 				{
-					int LA82_2 = input.LA(2);
+					int LA83_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred117_CSP_fragment)))
+					if ((EvaluatePredicate(synpred118_CSP_fragment)))
 					{
-						alt82 = 1;
+						alt83 = 1;
 					}
 				}
-				} finally { DebugExitDecision(82); }
-				switch (alt82)
+				} finally { DebugExitDecision(83); }
+				switch (alt83)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:286:23: ';' !
 					{
 					DebugLocation(286, 23);
-					char_literal258=(IToken)Match(input,71,Follow._71_in_statement2790); if (state.failed) return retval;
+					char_literal259=(IToken)Match(input,71,Follow._71_in_statement2796); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(82); }
+				} finally { DebugExitSubRule(83); }
 
 
 				}
@@ -10369,42 +10410,42 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(287, 7);
-				PushFollow(Follow._whileExpression_in_statement2800);
-				whileExpression259=whileExpression();
+				PushFollow(Follow._whileExpression_in_statement2806);
+				whileExpression260=whileExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression259.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression260.Tree);
 				DebugLocation(287, 26);
 				// CSP.g:287:26: ( ';' !)?
-				int alt83=2;
-				try { DebugEnterSubRule(83);
-				try { DebugEnterDecision(83, false);
-				int LA83_1 = input.LA(1);
+				int alt84=2;
+				try { DebugEnterSubRule(84);
+				try { DebugEnterDecision(84, false);
+				int LA84_1 = input.LA(1);
 
-				if ((LA83_1==71))
+				if ((LA84_1==71))
 				{
-					int LA83_2 = input.LA(2);
+					int LA84_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred119_CSP_fragment)))
+					if ((EvaluatePredicate(synpred120_CSP_fragment)))
 					{
-						alt83 = 1;
+						alt84 = 1;
 					}
 				}
-				} finally { DebugExitDecision(83); }
-				switch (alt83)
+				} finally { DebugExitDecision(84); }
+				switch (alt84)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:287:26: ';' !
 					{
 					DebugLocation(287, 26);
-					char_literal260=(IToken)Match(input,71,Follow._71_in_statement2802); if (state.failed) return retval;
+					char_literal261=(IToken)Match(input,71,Follow._71_in_statement2808); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(83); }
+				} finally { DebugExitSubRule(84); }
 
 
 				}
@@ -10416,11 +10457,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(288, 7);
-				PushFollow(Follow._localVariable_in_statement2812);
-				localVariable261=localVariable();
+				PushFollow(Follow._localVariable_in_statement2818);
+				localVariable262=localVariable();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, localVariable261.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, localVariable262.Tree);
 
 				}
 				break;
@@ -10431,13 +10472,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(289, 7);
-				PushFollow(Follow._expression_in_statement2820);
-				expression262=expression();
+				PushFollow(Follow._expression_in_statement2826);
+				expression263=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, expression262.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, expression263.Tree);
 				DebugLocation(289, 21);
-				char_literal263=(IToken)Match(input,71,Follow._71_in_statement2822); if (state.failed) return retval;
+				char_literal264=(IToken)Match(input,71,Follow._71_in_statement2828); if (state.failed) return retval;
 
 				}
 				break;
@@ -10487,16 +10528,16 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal264 = default(IToken);
-		IToken ID265 = default(IToken);
-		IToken char_literal266 = default(IToken);
-		IToken char_literal268 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression267 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal265 = default(IToken);
+		IToken ID266 = default(IToken);
+		IToken char_literal267 = default(IToken);
+		IToken char_literal269 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression268 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal264_tree = default(CommonTree);
-		CommonTree ID265_tree = default(CommonTree);
-		CommonTree char_literal266_tree = default(CommonTree);
-		CommonTree char_literal268_tree = default(CommonTree);
+		CommonTree string_literal265_tree = default(CommonTree);
+		CommonTree ID266_tree = default(CommonTree);
+		CommonTree char_literal267_tree = default(CommonTree);
+		CommonTree char_literal269_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
 		RewriteRuleITokenStream stream_114=new RewriteRuleITokenStream(adaptor,"token 114");
 		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
@@ -10513,51 +10554,51 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:293:7: 'var' ID ( '=' expression )? ';'
 			{
 			DebugLocation(293, 7);
-			string_literal264=(IToken)Match(input,114,Follow._114_in_localVariable2840); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_114.Add(string_literal264);
+			string_literal265=(IToken)Match(input,114,Follow._114_in_localVariable2846); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_114.Add(string_literal265);
 
 			DebugLocation(293, 13);
-			ID265=(IToken)Match(input,ID,Follow._ID_in_localVariable2842); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_ID.Add(ID265);
+			ID266=(IToken)Match(input,ID,Follow._ID_in_localVariable2848); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_ID.Add(ID266);
 
 			DebugLocation(293, 16);
 			// CSP.g:293:16: ( '=' expression )?
-			int alt85=2;
-			try { DebugEnterSubRule(85);
-			try { DebugEnterDecision(85, false);
-			int LA85_1 = input.LA(1);
+			int alt86=2;
+			try { DebugEnterSubRule(86);
+			try { DebugEnterDecision(86, false);
+			int LA86_1 = input.LA(1);
 
-			if ((LA85_1==78))
+			if ((LA86_1==78))
 			{
-				alt85 = 1;
+				alt86 = 1;
 			}
-			} finally { DebugExitDecision(85); }
-			switch (alt85)
+			} finally { DebugExitDecision(86); }
+			switch (alt86)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:293:18: '=' expression
 				{
 				DebugLocation(293, 18);
-				char_literal266=(IToken)Match(input,78,Follow._78_in_localVariable2846); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_78.Add(char_literal266);
+				char_literal267=(IToken)Match(input,78,Follow._78_in_localVariable2852); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_78.Add(char_literal267);
 
 				DebugLocation(293, 22);
-				PushFollow(Follow._expression_in_localVariable2848);
-				expression267=expression();
+				PushFollow(Follow._expression_in_localVariable2854);
+				expression268=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression267.Tree);
+				if (state.backtracking == 0) stream_expression.Add(expression268.Tree);
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(85); }
+			} finally { DebugExitSubRule(86); }
 
 			DebugLocation(293, 36);
-			char_literal268=(IToken)Match(input,71,Follow._71_in_localVariable2853); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_71.Add(char_literal268);
+			char_literal269=(IToken)Match(input,71,Follow._71_in_localVariable2859); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_71.Add(char_literal269);
 
 
 
@@ -10650,18 +10691,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal269 = default(IToken);
-		IToken char_literal270 = default(IToken);
-		IToken char_literal272 = default(IToken);
-		IToken string_literal273 = default(IToken);
+		IToken string_literal270 = default(IToken);
+		IToken char_literal271 = default(IToken);
+		IToken char_literal273 = default(IToken);
+		IToken string_literal274 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> s1 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression271 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression272 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal269_tree = default(CommonTree);
-		CommonTree char_literal270_tree = default(CommonTree);
-		CommonTree char_literal272_tree = default(CommonTree);
-		CommonTree string_literal273_tree = default(CommonTree);
+		CommonTree string_literal270_tree = default(CommonTree);
+		CommonTree char_literal271_tree = default(CommonTree);
+		CommonTree char_literal273_tree = default(CommonTree);
+		CommonTree string_literal274_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
 		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
 		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
@@ -10679,58 +10720,58 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:297:7: 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )?
 			{
 			DebugLocation(297, 7);
-			string_literal269=(IToken)Match(input,106,Follow._106_in_ifExpression2881); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_106.Add(string_literal269);
+			string_literal270=(IToken)Match(input,106,Follow._106_in_ifExpression2887); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_106.Add(string_literal270);
 
 			DebugLocation(297, 12);
-			char_literal270=(IToken)Match(input,57,Follow._57_in_ifExpression2883); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_57.Add(char_literal270);
+			char_literal271=(IToken)Match(input,57,Follow._57_in_ifExpression2889); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_57.Add(char_literal271);
 
 			DebugLocation(297, 16);
-			PushFollow(Follow._expression_in_ifExpression2885);
-			expression271=expression();
+			PushFollow(Follow._expression_in_ifExpression2891);
+			expression272=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression271.Tree);
+			if (state.backtracking == 0) stream_expression.Add(expression272.Tree);
 			DebugLocation(297, 27);
-			char_literal272=(IToken)Match(input,58,Follow._58_in_ifExpression2887); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_58.Add(char_literal272);
+			char_literal273=(IToken)Match(input,58,Follow._58_in_ifExpression2893); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_58.Add(char_literal273);
 
 			DebugLocation(297, 33);
-			PushFollow(Follow._statement_in_ifExpression2891);
+			PushFollow(Follow._statement_in_ifExpression2897);
 			s1=statement();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_statement.Add(s1.Tree);
 			DebugLocation(297, 44);
 			// CSP.g:297:44: ( options {greedy=true; } : 'else' s2= statement )?
-			int alt86=2;
-			try { DebugEnterSubRule(86);
-			try { DebugEnterDecision(86, false);
-			int LA86_1 = input.LA(1);
+			int alt87=2;
+			try { DebugEnterSubRule(87);
+			try { DebugEnterDecision(87, false);
+			int LA87_1 = input.LA(1);
 
-			if ((LA86_1==101))
+			if ((LA87_1==101))
 			{
-				int LA86_2 = input.LA(2);
+				int LA87_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred123_CSP_fragment)))
+				if ((EvaluatePredicate(synpred124_CSP_fragment)))
 				{
-					alt86 = 1;
+					alt87 = 1;
 				}
 			}
-			} finally { DebugExitDecision(86); }
-			switch (alt86)
+			} finally { DebugExitDecision(87); }
+			switch (alt87)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:297:75: 'else' s2= statement
 				{
 				DebugLocation(297, 75);
-				string_literal273=(IToken)Match(input,101,Follow._101_in_ifExpression2908); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_101.Add(string_literal273);
+				string_literal274=(IToken)Match(input,101,Follow._101_in_ifExpression2914); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_101.Add(string_literal274);
 
 				DebugLocation(297, 84);
-				PushFollow(Follow._statement_in_ifExpression2912);
+				PushFollow(Follow._statement_in_ifExpression2918);
 				s2=statement();
 				PopFollow();
 				if (state.failed) return retval;
@@ -10740,7 +10781,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(86); }
+			} finally { DebugExitSubRule(87); }
 
 
 
@@ -10837,15 +10878,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal274 = default(IToken);
-		IToken char_literal275 = default(IToken);
-		IToken char_literal277 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression276 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> statement278 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal275 = default(IToken);
+		IToken char_literal276 = default(IToken);
+		IToken char_literal278 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression277 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> statement279 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal274_tree = default(CommonTree);
-		CommonTree char_literal275_tree = default(CommonTree);
-		CommonTree char_literal277_tree = default(CommonTree);
+		CommonTree string_literal275_tree = default(CommonTree);
+		CommonTree char_literal276_tree = default(CommonTree);
+		CommonTree char_literal278_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
 		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
 		RewriteRuleITokenStream stream_115=new RewriteRuleITokenStream(adaptor,"token 115");
@@ -10862,29 +10903,29 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:301:7: 'while' '(' expression ')' statement
 			{
 			DebugLocation(301, 7);
-			string_literal274=(IToken)Match(input,115,Follow._115_in_whileExpression2947); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_115.Add(string_literal274);
+			string_literal275=(IToken)Match(input,115,Follow._115_in_whileExpression2953); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_115.Add(string_literal275);
 
 			DebugLocation(301, 15);
-			char_literal275=(IToken)Match(input,57,Follow._57_in_whileExpression2949); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_57.Add(char_literal275);
+			char_literal276=(IToken)Match(input,57,Follow._57_in_whileExpression2955); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_57.Add(char_literal276);
 
 			DebugLocation(301, 19);
-			PushFollow(Follow._expression_in_whileExpression2951);
-			expression276=expression();
+			PushFollow(Follow._expression_in_whileExpression2957);
+			expression277=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression276.Tree);
+			if (state.backtracking == 0) stream_expression.Add(expression277.Tree);
 			DebugLocation(301, 30);
-			char_literal277=(IToken)Match(input,58,Follow._58_in_whileExpression2953); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_58.Add(char_literal277);
+			char_literal278=(IToken)Match(input,58,Follow._58_in_whileExpression2959); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_58.Add(char_literal278);
 
 			DebugLocation(301, 34);
-			PushFollow(Follow._statement_in_whileExpression2955);
-			statement278=statement();
+			PushFollow(Follow._statement_in_whileExpression2961);
+			statement279=statement();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_statement.Add(statement278.Tree);
+			if (state.backtracking == 0) stream_statement.Add(statement279.Tree);
 
 
 			{
@@ -10970,12 +11011,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree root_0 = default(CommonTree);
 
 		IToken op = default(IToken);
-		IToken char_literal280 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression279 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression281 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal281 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression280 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression282 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree op_tree = default(CommonTree);
-		CommonTree char_literal280_tree = default(CommonTree);
+		CommonTree char_literal281_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
 		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
 		RewriteRuleITokenStream stream_64=new RewriteRuleITokenStream(adaptor,"token 64");
@@ -10992,27 +11033,27 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:305:7: conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | (op= '++' |op= '--' ) -> ^( INCREMENT_NODE conditionalOrExpression $op) | -> conditionalOrExpression )
 			{
 			DebugLocation(305, 7);
-			PushFollow(Follow._conditionalOrExpression_in_expression2982);
-			conditionalOrExpression279=conditionalOrExpression();
+			PushFollow(Follow._conditionalOrExpression_in_expression2988);
+			conditionalOrExpression280=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression279.Tree);
+			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression280.Tree);
 			DebugLocation(306, 7);
 			// CSP.g:306:7: ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | (op= '++' |op= '--' ) -> ^( INCREMENT_NODE conditionalOrExpression $op) | -> conditionalOrExpression )
-			int alt88=3;
-			try { DebugEnterSubRule(88);
-			try { DebugEnterDecision(88, false);
+			int alt89=3;
+			try { DebugEnterSubRule(89);
+			try { DebugEnterDecision(89, false);
 			switch (input.LA(1))
 			{
 			case 78:
 				{
-				alt88 = 1;
+				alt89 = 1;
 				}
 				break;
 			case 61:
 			case 64:
 				{
-				alt88 = 2;
+				alt89 = 2;
 				}
 				break;
 			case EOF:
@@ -11026,35 +11067,35 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			case 116:
 			case 120:
 				{
-				alt88 = 3;
+				alt89 = 3;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 88, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 89, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(88); }
-			switch (alt88)
+			} finally { DebugExitDecision(89); }
+			switch (alt89)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:306:9: '=' expression
 				{
 				DebugLocation(306, 9);
-				char_literal280=(IToken)Match(input,78,Follow._78_in_expression2992); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_78.Add(char_literal280);
+				char_literal281=(IToken)Match(input,78,Follow._78_in_expression2998); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_78.Add(char_literal281);
 
 				DebugLocation(306, 13);
-				PushFollow(Follow._expression_in_expression2994);
-				expression281=expression();
+				PushFollow(Follow._expression_in_expression3000);
+				expression282=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression281.Tree);
+				if (state.backtracking == 0) stream_expression.Add(expression282.Tree);
 
 
 				{
@@ -11101,35 +11142,35 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				DebugLocation(307, 9);
 				// CSP.g:307:9: (op= '++' |op= '--' )
-				int alt87=2;
-				try { DebugEnterSubRule(87);
-				try { DebugEnterDecision(87, false);
-				int LA87_1 = input.LA(1);
+				int alt88=2;
+				try { DebugEnterSubRule(88);
+				try { DebugEnterDecision(88, false);
+				int LA88_1 = input.LA(1);
 
-				if ((LA87_1==61))
+				if ((LA88_1==61))
 				{
-					alt87 = 1;
+					alt88 = 1;
 				}
-				else if ((LA87_1==64))
+				else if ((LA88_1==64))
 				{
-					alt87 = 2;
+					alt88 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 87, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 88, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(87); }
-				switch (alt87)
+				} finally { DebugExitDecision(88); }
+				switch (alt88)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:307:11: op= '++'
 					{
 					DebugLocation(307, 13);
-					op=(IToken)Match(input,61,Follow._61_in_expression3018); if (state.failed) return retval; 
+					op=(IToken)Match(input,61,Follow._61_in_expression3024); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_61.Add(op);
 
 
@@ -11140,7 +11181,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					// CSP.g:307:21: op= '--'
 					{
 					DebugLocation(307, 23);
-					op=(IToken)Match(input,64,Follow._64_in_expression3024); if (state.failed) return retval; 
+					op=(IToken)Match(input,64,Follow._64_in_expression3030); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_64.Add(op);
 
 
@@ -11148,7 +11189,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				}
-				} finally { DebugExitSubRule(87); }
+				} finally { DebugExitSubRule(88); }
 
 
 
@@ -11224,7 +11265,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(88); }
+			} finally { DebugExitSubRule(89); }
 
 
 			}
@@ -11273,11 +11314,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal283 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression282 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression284 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal284 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression283 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression285 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal283_tree = default(CommonTree);
+		CommonTree string_literal284_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "conditionalOrExpression");
 		DebugLocation(312, 4);
 		try
@@ -11291,58 +11332,58 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(313, 7);
-			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3074);
-			conditionalAndExpression282=conditionalAndExpression();
+			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3080);
+			conditionalAndExpression283=conditionalAndExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression282.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression283.Tree);
 			DebugLocation(313, 32);
 			// CSP.g:313:32: ( '||' ^ conditionalAndExpression )*
-			try { DebugEnterSubRule(89);
+			try { DebugEnterSubRule(90);
 			while (true)
 			{
-				int alt89=2;
-				try { DebugEnterDecision(89, false);
-				int LA89_1 = input.LA(1);
+				int alt90=2;
+				try { DebugEnterDecision(90, false);
+				int LA90_1 = input.LA(1);
 
-				if ((LA89_1==118))
+				if ((LA90_1==118))
 				{
-					alt89 = 1;
+					alt90 = 1;
 				}
 
 
-				} finally { DebugExitDecision(89); }
-				switch ( alt89 )
+				} finally { DebugExitDecision(90); }
+				switch ( alt90 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:313:34: '||' ^ conditionalAndExpression
 					{
 					DebugLocation(313, 38);
-					string_literal283=(IToken)Match(input,118,Follow._118_in_conditionalOrExpression3078); if (state.failed) return retval;
+					string_literal284=(IToken)Match(input,118,Follow._118_in_conditionalOrExpression3084); if (state.failed) return retval;
 					if (state.backtracking == 0) {
-					string_literal283_tree = (CommonTree)adaptor.Create(string_literal283);
-					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal283_tree, root_0);
+					string_literal284_tree = (CommonTree)adaptor.Create(string_literal284);
+					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal284_tree, root_0);
 					}
 					DebugLocation(313, 40);
-					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3081);
-					conditionalAndExpression284=conditionalAndExpression();
+					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3087);
+					conditionalAndExpression285=conditionalAndExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression284.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression285.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop89;
+					goto loop90;
 				}
 			}
 
-			loop89:
+			loop90:
 				;
 
-			} finally { DebugExitSubRule(89); }
+			} finally { DebugExitSubRule(90); }
 
 
 			}
@@ -11391,11 +11432,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal286 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression285 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression287 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal287 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression286 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression288 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal286_tree = default(CommonTree);
+		CommonTree string_literal287_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "conditionalAndExpression");
 		DebugLocation(316, 4);
 		try
@@ -11409,58 +11450,58 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(317, 7);
-			PushFollow(Follow._equalityExpression_in_conditionalAndExpression3101);
-			equalityExpression285=equalityExpression();
+			PushFollow(Follow._equalityExpression_in_conditionalAndExpression3107);
+			equalityExpression286=equalityExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression285.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression286.Tree);
 			DebugLocation(317, 26);
 			// CSP.g:317:26: ( '&&' ^ equalityExpression )*
-			try { DebugEnterSubRule(90);
+			try { DebugEnterSubRule(91);
 			while (true)
 			{
-				int alt90=2;
-				try { DebugEnterDecision(90, false);
-				int LA90_1 = input.LA(1);
+				int alt91=2;
+				try { DebugEnterDecision(91, false);
+				int LA91_1 = input.LA(1);
 
-				if ((LA90_1==56))
+				if ((LA91_1==56))
 				{
-					alt90 = 1;
+					alt91 = 1;
 				}
 
 
-				} finally { DebugExitDecision(90); }
-				switch ( alt90 )
+				} finally { DebugExitDecision(91); }
+				switch ( alt91 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:317:28: '&&' ^ equalityExpression
 					{
 					DebugLocation(317, 32);
-					string_literal286=(IToken)Match(input,56,Follow._56_in_conditionalAndExpression3105); if (state.failed) return retval;
+					string_literal287=(IToken)Match(input,56,Follow._56_in_conditionalAndExpression3111); if (state.failed) return retval;
 					if (state.backtracking == 0) {
-					string_literal286_tree = (CommonTree)adaptor.Create(string_literal286);
-					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal286_tree, root_0);
+					string_literal287_tree = (CommonTree)adaptor.Create(string_literal287);
+					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal287_tree, root_0);
 					}
 					DebugLocation(317, 34);
-					PushFollow(Follow._equalityExpression_in_conditionalAndExpression3108);
-					equalityExpression287=equalityExpression();
+					PushFollow(Follow._equalityExpression_in_conditionalAndExpression3114);
+					equalityExpression288=equalityExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression287.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression288.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop90;
+					goto loop91;
 				}
 			}
 
-			loop90:
+			loop91:
 				;
 
-			} finally { DebugExitSubRule(90); }
+			} finally { DebugExitSubRule(91); }
 
 
 			}
@@ -11509,11 +11550,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set289 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression288 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression290 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set290 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression289 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression291 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set289_tree = default(CommonTree);
+		CommonTree set290_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "equalityExpression");
 		DebugLocation(320, 4);
 		try
@@ -11527,28 +11568,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(321, 7);
-			PushFollow(Follow._relationalExpression_in_equalityExpression3128);
-			relationalExpression288=relationalExpression();
+			PushFollow(Follow._relationalExpression_in_equalityExpression3134);
+			relationalExpression289=relationalExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression288.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression289.Tree);
 			DebugLocation(321, 28);
 			// CSP.g:321:28: ( ( '==' | '!=' ) ^ relationalExpression )*
-			try { DebugEnterSubRule(91);
+			try { DebugEnterSubRule(92);
 			while (true)
 			{
-				int alt91=2;
-				try { DebugEnterDecision(91, false);
-				int LA91_1 = input.LA(1);
+				int alt92=2;
+				try { DebugEnterDecision(92, false);
+				int LA92_1 = input.LA(1);
 
-				if ((LA91_1==53||LA91_1==79))
+				if ((LA92_1==53||LA92_1==79))
 				{
-					alt91 = 1;
+					alt92 = 1;
 				}
 
 
-				} finally { DebugExitDecision(91); }
-				switch ( alt91 )
+				} finally { DebugExitDecision(92); }
+				switch ( alt92 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -11556,12 +11597,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(321, 45);
 
-					set289=(IToken)input.LT(1);
-					set289=(IToken)input.LT(1);
+					set290=(IToken)input.LT(1);
+					set290=(IToken)input.LT(1);
 					if (input.LA(1)==53||input.LA(1)==79)
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set289), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set290), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -11573,24 +11614,24 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(321, 47);
-					PushFollow(Follow._relationalExpression_in_equalityExpression3143);
-					relationalExpression290=relationalExpression();
+					PushFollow(Follow._relationalExpression_in_equalityExpression3149);
+					relationalExpression291=relationalExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression290.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression291.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop91;
+					goto loop92;
 				}
 			}
 
-			loop91:
+			loop92:
 				;
 
-			} finally { DebugExitSubRule(91); }
+			} finally { DebugExitSubRule(92); }
 
 
 			}
@@ -11639,11 +11680,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set292 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression291 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression293 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set293 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression292 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression294 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set292_tree = default(CommonTree);
+		CommonTree set293_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "relationalExpression");
 		DebugLocation(324, 4);
 		try
@@ -11657,28 +11698,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(325, 7);
-			PushFollow(Follow._additiveExpression_in_relationalExpression3163);
-			additiveExpression291=additiveExpression();
+			PushFollow(Follow._additiveExpression_in_relationalExpression3169);
+			additiveExpression292=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression291.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression292.Tree);
 			DebugLocation(325, 26);
 			// CSP.g:325:26: ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
-			try { DebugEnterSubRule(92);
+			try { DebugEnterSubRule(93);
 			while (true)
 			{
-				int alt92=2;
-				try { DebugEnterDecision(92, false);
-				int LA92_1 = input.LA(1);
+				int alt93=2;
+				try { DebugEnterDecision(93, false);
+				int LA93_1 = input.LA(1);
 
-				if ((LA92_1==72||LA92_1==74||(LA92_1>=80 && LA92_1<=81)))
+				if ((LA93_1==72||LA93_1==74||(LA93_1>=80 && LA93_1<=81)))
 				{
-					alt92 = 1;
+					alt93 = 1;
 				}
 
 
-				} finally { DebugExitDecision(92); }
-				switch ( alt92 )
+				} finally { DebugExitDecision(93); }
+				switch ( alt93 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -11686,12 +11727,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(325, 55);
 
-					set292=(IToken)input.LT(1);
-					set292=(IToken)input.LT(1);
+					set293=(IToken)input.LT(1);
+					set293=(IToken)input.LT(1);
 					if (input.LA(1)==72||input.LA(1)==74||(input.LA(1)>=80 && input.LA(1)<=81))
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set292), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set293), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -11703,24 +11744,24 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(325, 57);
-					PushFollow(Follow._additiveExpression_in_relationalExpression3186);
-					additiveExpression293=additiveExpression();
+					PushFollow(Follow._additiveExpression_in_relationalExpression3192);
+					additiveExpression294=additiveExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression293.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression294.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop92;
+					goto loop93;
 				}
 			}
 
-			loop92:
+			loop93:
 				;
 
-			} finally { DebugExitSubRule(92); }
+			} finally { DebugExitSubRule(93); }
 
 
 			}
@@ -11769,11 +11810,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set295 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression294 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression296 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set296 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression295 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression297 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set295_tree = default(CommonTree);
+		CommonTree set296_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "additiveExpression");
 		DebugLocation(328, 4);
 		try
@@ -11787,28 +11828,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(329, 7);
-			PushFollow(Follow._multiplicativeExpression_in_additiveExpression3206);
-			multiplicativeExpression294=multiplicativeExpression();
+			PushFollow(Follow._multiplicativeExpression_in_additiveExpression3212);
+			multiplicativeExpression295=multiplicativeExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression294.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression295.Tree);
 			DebugLocation(329, 32);
 			// CSP.g:329:32: ( ( '+' | '-' ) ^ multiplicativeExpression )*
-			try { DebugEnterSubRule(93);
+			try { DebugEnterSubRule(94);
 			while (true)
 			{
-				int alt93=2;
-				try { DebugEnterDecision(93, false);
-				int LA93_1 = input.LA(1);
+				int alt94=2;
+				try { DebugEnterDecision(94, false);
+				int LA94_1 = input.LA(1);
 
-				if ((LA93_1==60||LA93_1==63))
+				if ((LA94_1==60||LA94_1==63))
 				{
-					alt93 = 1;
+					alt94 = 1;
 				}
 
 
-				} finally { DebugExitDecision(93); }
-				switch ( alt93 )
+				} finally { DebugExitDecision(94); }
+				switch ( alt94 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -11816,12 +11857,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(329, 47);
 
-					set295=(IToken)input.LT(1);
-					set295=(IToken)input.LT(1);
+					set296=(IToken)input.LT(1);
+					set296=(IToken)input.LT(1);
 					if (input.LA(1)==60||input.LA(1)==63)
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set295), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set296), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -11833,24 +11874,24 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(329, 49);
-					PushFollow(Follow._multiplicativeExpression_in_additiveExpression3221);
-					multiplicativeExpression296=multiplicativeExpression();
+					PushFollow(Follow._multiplicativeExpression_in_additiveExpression3227);
+					multiplicativeExpression297=multiplicativeExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression296.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression297.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop93;
+					goto loop94;
 				}
 			}
 
-			loop93:
+			loop94:
 				;
 
-			} finally { DebugExitSubRule(93); }
+			} finally { DebugExitSubRule(94); }
 
 
 			}
@@ -11899,11 +11940,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set298 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression297 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression299 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set299 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression298 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression300 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set298_tree = default(CommonTree);
+		CommonTree set299_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "multiplicativeExpression");
 		DebugLocation(332, 4);
 		try
@@ -11917,28 +11958,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(333, 7);
-			PushFollow(Follow._unaryExpression_in_multiplicativeExpression3241);
-			unaryExpression297=unaryExpression();
+			PushFollow(Follow._unaryExpression_in_multiplicativeExpression3247);
+			unaryExpression298=unaryExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression297.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression298.Tree);
 			DebugLocation(333, 23);
 			// CSP.g:333:23: ( ( '*' | '/' | '%' ) ^ unaryExpression )*
-			try { DebugEnterSubRule(94);
+			try { DebugEnterSubRule(95);
 			while (true)
 			{
-				int alt94=2;
-				try { DebugEnterDecision(94, false);
-				int LA94_1 = input.LA(1);
+				int alt95=2;
+				try { DebugEnterDecision(95, false);
+				int LA95_1 = input.LA(1);
 
-				if ((LA94_1==55||LA94_1==59||LA94_1==68))
+				if ((LA95_1==55||LA95_1==59||LA95_1==68))
 				{
-					alt94 = 1;
+					alt95 = 1;
 				}
 
 
-				} finally { DebugExitDecision(94); }
-				switch ( alt94 )
+				} finally { DebugExitDecision(95); }
+				switch ( alt95 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -11946,12 +11987,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(333, 44);
 
-					set298=(IToken)input.LT(1);
-					set298=(IToken)input.LT(1);
+					set299=(IToken)input.LT(1);
+					set299=(IToken)input.LT(1);
 					if (input.LA(1)==55||input.LA(1)==59||input.LA(1)==68)
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set298), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set299), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -11963,24 +12004,24 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(333, 46);
-					PushFollow(Follow._unaryExpression_in_multiplicativeExpression3260);
-					unaryExpression299=unaryExpression();
+					PushFollow(Follow._unaryExpression_in_multiplicativeExpression3266);
+					unaryExpression300=unaryExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression299.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression300.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop94;
+					goto loop95;
 				}
 			}
 
-			loop94:
+			loop95:
 				;
 
-			} finally { DebugExitSubRule(94); }
+			} finally { DebugExitSubRule(95); }
 
 
 			}
@@ -12029,17 +12070,17 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal300 = default(IToken);
-		IToken char_literal302 = default(IToken);
-		IToken char_literal304 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression301 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression303 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression305 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus306 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal301 = default(IToken);
+		IToken char_literal303 = default(IToken);
+		IToken char_literal305 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression302 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression304 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression306 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus307 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal300_tree = default(CommonTree);
-		CommonTree char_literal302_tree = default(CommonTree);
-		CommonTree char_literal304_tree = default(CommonTree);
+		CommonTree char_literal301_tree = default(CommonTree);
+		CommonTree char_literal303_tree = default(CommonTree);
+		CommonTree char_literal305_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
 		RewriteRuleSubtreeStream stream_unaryExpression=new RewriteRuleSubtreeStream(adaptor,"rule unaryExpression");
 		try { DebugEnterRule(GrammarFileName, "unaryExpression");
@@ -12049,23 +12090,23 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 47)) { return retval; }
 
 			// CSP.g:337:5: ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus )
-			int alt95=4;
-			try { DebugEnterDecision(95, false);
+			int alt96=4;
+			try { DebugEnterDecision(96, false);
 			switch (input.LA(1))
 			{
 			case 60:
 				{
-				alt95 = 1;
+				alt96 = 1;
 				}
 				break;
 			case 63:
 				{
-				alt95 = 2;
+				alt96 = 2;
 				}
 				break;
 			case 52:
 				{
-				alt95 = 3;
+				alt96 = 3;
 				}
 				break;
 			case ID:
@@ -12074,20 +12115,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			case 104:
 			case 113:
 				{
-				alt95 = 4;
+				alt96 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 95, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 96, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(95); }
-			switch (alt95)
+			} finally { DebugExitDecision(96); }
+			switch (alt96)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -12096,13 +12137,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(337, 10);
-				char_literal300=(IToken)Match(input,60,Follow._60_in_unaryExpression3280); if (state.failed) return retval;
+				char_literal301=(IToken)Match(input,60,Follow._60_in_unaryExpression3286); if (state.failed) return retval;
 				DebugLocation(337, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression3283);
-				unaryExpression301=unaryExpression();
+				PushFollow(Follow._unaryExpression_in_unaryExpression3289);
+				unaryExpression302=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression301.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression302.Tree);
 
 				}
 				break;
@@ -12111,15 +12152,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:338:7: '-' unaryExpression
 				{
 				DebugLocation(338, 7);
-				char_literal302=(IToken)Match(input,63,Follow._63_in_unaryExpression3291); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_63.Add(char_literal302);
+				char_literal303=(IToken)Match(input,63,Follow._63_in_unaryExpression3297); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_63.Add(char_literal303);
 
 				DebugLocation(338, 11);
-				PushFollow(Follow._unaryExpression_in_unaryExpression3293);
-				unaryExpression303=unaryExpression();
+				PushFollow(Follow._unaryExpression_in_unaryExpression3299);
+				unaryExpression304=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_unaryExpression.Add(unaryExpression303.Tree);
+				if (state.backtracking == 0) stream_unaryExpression.Add(unaryExpression304.Tree);
 
 
 				{
@@ -12165,17 +12206,17 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(339, 10);
-				char_literal304=(IToken)Match(input,52,Follow._52_in_unaryExpression3309); if (state.failed) return retval;
+				char_literal305=(IToken)Match(input,52,Follow._52_in_unaryExpression3315); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				char_literal304_tree = (CommonTree)adaptor.Create(char_literal304);
-				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal304_tree, root_0);
+				char_literal305_tree = (CommonTree)adaptor.Create(char_literal305);
+				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal305_tree, root_0);
 				}
 				DebugLocation(339, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression3312);
-				unaryExpression305=unaryExpression();
+				PushFollow(Follow._unaryExpression_in_unaryExpression3318);
+				unaryExpression306=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression305.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression306.Tree);
 
 				}
 				break;
@@ -12186,11 +12227,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(340, 7);
-				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression3320);
-				unaryExpressionNotPlusMinus306=unaryExpressionNotPlusMinus();
+				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression3326);
+				unaryExpressionNotPlusMinus307=unaryExpressionNotPlusMinus();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpressionNotPlusMinus306.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpressionNotPlusMinus307.Tree);
 
 				}
 				break;
@@ -12240,27 +12281,27 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken INT307 = default(IToken);
-		IToken string_literal308 = default(IToken);
+		IToken INT308 = default(IToken);
 		IToken string_literal309 = default(IToken);
-		IToken ID310 = default(IToken);
-		IToken char_literal311 = default(IToken);
-		IToken char_literal313 = default(IToken);
-		IToken ID314 = default(IToken);
-		IToken char_literal315 = default(IToken);
-		IToken char_literal317 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression312 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression316 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal310 = default(IToken);
+		IToken ID311 = default(IToken);
+		IToken char_literal312 = default(IToken);
+		IToken char_literal314 = default(IToken);
+		IToken ID315 = default(IToken);
+		IToken char_literal316 = default(IToken);
+		IToken char_literal318 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression313 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression317 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree INT307_tree = default(CommonTree);
-		CommonTree string_literal308_tree = default(CommonTree);
+		CommonTree INT308_tree = default(CommonTree);
 		CommonTree string_literal309_tree = default(CommonTree);
-		CommonTree ID310_tree = default(CommonTree);
-		CommonTree char_literal311_tree = default(CommonTree);
-		CommonTree char_literal313_tree = default(CommonTree);
-		CommonTree ID314_tree = default(CommonTree);
-		CommonTree char_literal315_tree = default(CommonTree);
-		CommonTree char_literal317_tree = default(CommonTree);
+		CommonTree string_literal310_tree = default(CommonTree);
+		CommonTree ID311_tree = default(CommonTree);
+		CommonTree char_literal312_tree = default(CommonTree);
+		CommonTree char_literal314_tree = default(CommonTree);
+		CommonTree ID315_tree = default(CommonTree);
+		CommonTree char_literal316_tree = default(CommonTree);
+		CommonTree char_literal318_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
 		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
 		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
@@ -12274,41 +12315,41 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 48)) { return retval; }
 
 			// CSP.g:344:5: ( INT | 'true' | 'false' | ID ( '[' conditionalOrExpression ']' )+ -> ^( VAR_NODE ID ( conditionalOrExpression )+ ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression )
-			int alt97=6;
-			try { DebugEnterDecision(97, false);
+			int alt98=6;
+			try { DebugEnterDecision(98, false);
 			switch (input.LA(1))
 			{
 			case INT:
 				{
-				alt97 = 1;
+				alt98 = 1;
 				}
 				break;
 			case 113:
 				{
-				alt97 = 2;
+				alt98 = 2;
 				}
 				break;
 			case 104:
 				{
-				alt97 = 3;
+				alt98 = 3;
 				}
 				break;
 			case ID:
 				{
-				int LA97_2 = input.LA(2);
+				int LA98_2 = input.LA(2);
 
-				if ((LA97_2==86))
+				if ((LA98_2==86))
 				{
-					alt97 = 4;
+					alt98 = 4;
 				}
-				else if ((LA97_2==EOF||LA97_2==53||(LA97_2>=55 && LA97_2<=68)||(LA97_2>=70 && LA97_2<=72)||LA97_2==74||(LA97_2>=78 && LA97_2<=81)||LA97_2==90||LA97_2==116||LA97_2==118||LA97_2==120))
+				else if ((LA98_2==EOF||LA98_2==53||(LA98_2>=55 && LA98_2<=68)||(LA98_2>=70 && LA98_2<=72)||LA98_2==74||(LA98_2>=78 && LA98_2<=81)||LA98_2==90||LA98_2==116||LA98_2==118||LA98_2==120))
 				{
-					alt97 = 5;
+					alt98 = 5;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 97, 4, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 98, 4, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
@@ -12316,20 +12357,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 57:
 				{
-				alt97 = 6;
+				alt98 = 6;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 97, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 98, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(97); }
-			switch (alt97)
+			} finally { DebugExitDecision(98); }
+			switch (alt98)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -12338,10 +12379,10 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(344, 7);
-				INT307=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus3337); if (state.failed) return retval;
+				INT308=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus3343); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				INT307_tree = (CommonTree)adaptor.Create(INT307);
-				adaptor.AddChild(root_0, INT307_tree);
+				INT308_tree = (CommonTree)adaptor.Create(INT308);
+				adaptor.AddChild(root_0, INT308_tree);
 				}
 
 				}
@@ -12353,10 +12394,10 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(345, 7);
-				string_literal308=(IToken)Match(input,113,Follow._113_in_unaryExpressionNotPlusMinus3345); if (state.failed) return retval;
+				string_literal309=(IToken)Match(input,113,Follow._113_in_unaryExpressionNotPlusMinus3351); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				string_literal308_tree = (CommonTree)adaptor.Create(string_literal308);
-				adaptor.AddChild(root_0, string_literal308_tree);
+				string_literal309_tree = (CommonTree)adaptor.Create(string_literal309);
+				adaptor.AddChild(root_0, string_literal309_tree);
 				}
 
 				}
@@ -12368,10 +12409,10 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(346, 7);
-				string_literal309=(IToken)Match(input,104,Follow._104_in_unaryExpressionNotPlusMinus3353); if (state.failed) return retval;
+				string_literal310=(IToken)Match(input,104,Follow._104_in_unaryExpressionNotPlusMinus3359); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				string_literal309_tree = (CommonTree)adaptor.Create(string_literal309);
-				adaptor.AddChild(root_0, string_literal309_tree);
+				string_literal310_tree = (CommonTree)adaptor.Create(string_literal310);
+				adaptor.AddChild(root_0, string_literal310_tree);
 				}
 
 				}
@@ -12381,65 +12422,65 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:347:7: ID ( '[' conditionalOrExpression ']' )+
 				{
 				DebugLocation(347, 7);
-				ID310=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3361); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID310);
+				ID311=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3367); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID311);
 
 				DebugLocation(347, 10);
 				// CSP.g:347:10: ( '[' conditionalOrExpression ']' )+
-				int cnt96=0;
-				try { DebugEnterSubRule(96);
+				int cnt97=0;
+				try { DebugEnterSubRule(97);
 				while (true)
 				{
-					int alt96=2;
-					try { DebugEnterDecision(96, false);
-					int LA96_1 = input.LA(1);
+					int alt97=2;
+					try { DebugEnterDecision(97, false);
+					int LA97_1 = input.LA(1);
 
-					if ((LA96_1==86))
+					if ((LA97_1==86))
 					{
-						alt96 = 1;
+						alt97 = 1;
 					}
 
 
-					} finally { DebugExitDecision(96); }
-					switch (alt96)
+					} finally { DebugExitDecision(97); }
+					switch (alt97)
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:347:12: '[' conditionalOrExpression ']'
 						{
 						DebugLocation(347, 12);
-						char_literal311=(IToken)Match(input,86,Follow._86_in_unaryExpressionNotPlusMinus3365); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_86.Add(char_literal311);
+						char_literal312=(IToken)Match(input,86,Follow._86_in_unaryExpressionNotPlusMinus3371); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_86.Add(char_literal312);
 
 						DebugLocation(347, 16);
-						PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3367);
-						conditionalOrExpression312=conditionalOrExpression();
+						PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3373);
+						conditionalOrExpression313=conditionalOrExpression();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression312.Tree);
+						if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression313.Tree);
 						DebugLocation(347, 40);
-						char_literal313=(IToken)Match(input,90,Follow._90_in_unaryExpressionNotPlusMinus3369); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_90.Add(char_literal313);
+						char_literal314=(IToken)Match(input,90,Follow._90_in_unaryExpressionNotPlusMinus3375); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_90.Add(char_literal314);
 
 
 						}
 						break;
 
 					default:
-						if (cnt96 >= 1)
-							goto loop96;
+						if (cnt97 >= 1)
+							goto loop97;
 
 						if (state.backtracking>0) {state.failed=true; return retval;}
-						EarlyExitException eee96 = new EarlyExitException( 96, input );
-						DebugRecognitionException(eee96);
-						throw eee96;
+						EarlyExitException eee97 = new EarlyExitException( 97, input );
+						DebugRecognitionException(eee97);
+						throw eee97;
 					}
-					cnt96++;
+					cnt97++;
 				}
-				loop96:
+				loop97:
 					;
 
-				} finally { DebugExitSubRule(96); }
+				} finally { DebugExitSubRule(97); }
 
 
 
@@ -12496,8 +12537,8 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:348:7: ID
 				{
 				DebugLocation(348, 7);
-				ID314=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3391); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID314);
+				ID315=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3397); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID315);
 
 
 
@@ -12542,18 +12583,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:349:7: '(' conditionalOrExpression ')'
 				{
 				DebugLocation(349, 7);
-				char_literal315=(IToken)Match(input,57,Follow._57_in_unaryExpressionNotPlusMinus3407); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_57.Add(char_literal315);
+				char_literal316=(IToken)Match(input,57,Follow._57_in_unaryExpressionNotPlusMinus3413); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_57.Add(char_literal316);
 
 				DebugLocation(349, 11);
-				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3409);
-				conditionalOrExpression316=conditionalOrExpression();
+				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3415);
+				conditionalOrExpression317=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression316.Tree);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression317.Tree);
 				DebugLocation(349, 35);
-				char_literal317=(IToken)Match(input,58,Follow._58_in_unaryExpressionNotPlusMinus3411); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_58.Add(char_literal317);
+				char_literal318=(IToken)Match(input,58,Follow._58_in_unaryExpressionNotPlusMinus3417); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_58.Add(char_literal318);
 
 
 
@@ -12636,17 +12677,17 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			Match(input,ID,Follow._ID_in_synpred42_CSP898); if (state.failed) return;
 			DebugLocation(132, 23);
 			// CSP.g:132:23: ( '-' )?
-			int alt104=2;
-			try { DebugEnterSubRule(104);
-			try { DebugEnterDecision(104, false);
-			int LA104_1 = input.LA(1);
+			int alt105=2;
+			try { DebugEnterSubRule(105);
+			try { DebugEnterDecision(105, false);
+			int LA105_1 = input.LA(1);
 
-			if ((LA104_1==63))
+			if ((LA105_1==63))
 			{
-				alt104 = 1;
+				alt105 = 1;
 			}
-			} finally { DebugExitDecision(104); }
-			switch (alt104)
+			} finally { DebugExitDecision(105); }
+			switch (alt105)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -12659,7 +12700,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(104); }
+			} finally { DebugExitSubRule(105); }
 
 			DebugLocation(132, 28);
 			Match(input,INT,Follow._INT_in_synpred42_CSP903); if (state.failed) return;
@@ -12703,28 +12744,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			Match(input,ID,Follow._ID_in_synpred44_CSP930); if (state.failed) return;
 			DebugLocation(133, 23);
 			// CSP.g:133:23: (v= 'true' |v= 'false' )
-			int alt105=2;
-			try { DebugEnterSubRule(105);
-			try { DebugEnterDecision(105, false);
-			int LA105_1 = input.LA(1);
+			int alt106=2;
+			try { DebugEnterSubRule(106);
+			try { DebugEnterDecision(106, false);
+			int LA106_1 = input.LA(1);
 
-			if ((LA105_1==113))
+			if ((LA106_1==113))
 			{
-				alt105 = 1;
+				alt106 = 1;
 			}
-			else if ((LA105_1==104))
+			else if ((LA106_1==104))
 			{
-				alt105 = 2;
+				alt106 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return;}
-				NoViableAltException nvae = new NoViableAltException("", 105, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 106, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(105); }
-			switch (alt105)
+			} finally { DebugExitDecision(106); }
+			switch (alt106)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -12746,7 +12787,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(105); }
+			} finally { DebugExitSubRule(106); }
 
 			DebugLocation(133, 48);
 			Match(input,71,Follow._71_in_synpred44_CSP946); if (state.failed) return;
@@ -12796,17 +12837,17 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			Match(input,ID,Follow._ID_in_synpred47_CSP1011); if (state.failed) return;
 			DebugLocation(139, 29);
 			// CSP.g:139:29: ( range )?
-			int alt106=2;
-			try { DebugEnterSubRule(106);
-			try { DebugEnterDecision(106, false);
-			int LA106_1 = input.LA(1);
+			int alt107=2;
+			try { DebugEnterSubRule(107);
+			try { DebugEnterDecision(107, false);
+			int LA107_1 = input.LA(1);
 
-			if ((LA106_1==70))
+			if ((LA107_1==70))
 			{
-				alt106 = 1;
+				alt107 = 1;
 			}
-			} finally { DebugExitDecision(106); }
-			switch (alt106)
+			} finally { DebugExitDecision(107); }
+			switch (alt107)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -12822,7 +12863,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(106); }
+			} finally { DebugExitSubRule(107); }
 
 			DebugLocation(139, 36);
 			Match(input,78,Follow._78_in_synpred47_CSP1016); if (state.failed) return;
@@ -12879,22 +12920,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			Match(input,ID,Follow._ID_in_synpred52_CSP1051); if (state.failed) return;
 			DebugLocation(140, 29);
 			// CSP.g:140:29: ( '[' expression ']' )+
-			int cnt107=0;
-			try { DebugEnterSubRule(107);
+			int cnt108=0;
+			try { DebugEnterSubRule(108);
 			while (true)
 			{
-				int alt107=2;
-				try { DebugEnterDecision(107, false);
-				int LA107_1 = input.LA(1);
+				int alt108=2;
+				try { DebugEnterDecision(108, false);
+				int LA108_1 = input.LA(1);
 
-				if ((LA107_1==86))
+				if ((LA108_1==86))
 				{
-					alt107 = 1;
+					alt108 = 1;
 				}
 
 
-				} finally { DebugExitDecision(107); }
-				switch (alt107)
+				} finally { DebugExitDecision(108); }
+				switch (alt108)
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -12914,34 +12955,34 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					if (cnt107 >= 1)
-						goto loop107;
+					if (cnt108 >= 1)
+						goto loop108;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee107 = new EarlyExitException( 107, input );
-					DebugRecognitionException(eee107);
-					throw eee107;
+					EarlyExitException eee108 = new EarlyExitException( 108, input );
+					DebugRecognitionException(eee108);
+					throw eee108;
 				}
-				cnt107++;
+				cnt108++;
 			}
-			loop107:
+			loop108:
 				;
 
-			} finally { DebugExitSubRule(107); }
+			} finally { DebugExitSubRule(108); }
 
 			DebugLocation(140, 53);
 			// CSP.g:140:53: ( range )?
-			int alt108=2;
-			try { DebugEnterSubRule(108);
-			try { DebugEnterDecision(108, false);
-			int LA108_1 = input.LA(1);
+			int alt109=2;
+			try { DebugEnterSubRule(109);
+			try { DebugEnterDecision(109, false);
+			int LA109_1 = input.LA(1);
 
-			if ((LA108_1==70))
+			if ((LA109_1==70))
 			{
-				alt108 = 1;
+				alt109 = 1;
 			}
-			} finally { DebugExitDecision(108); }
-			switch (alt108)
+			} finally { DebugExitDecision(109); }
+			switch (alt109)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -12957,21 +12998,21 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(108); }
+			} finally { DebugExitSubRule(109); }
 
 			DebugLocation(140, 60);
 			// CSP.g:140:60: ( '=' recordExpression )?
-			int alt109=2;
-			try { DebugEnterSubRule(109);
-			try { DebugEnterDecision(109, false);
-			int LA109_1 = input.LA(1);
+			int alt110=2;
+			try { DebugEnterSubRule(110);
+			try { DebugEnterDecision(110, false);
+			int LA110_1 = input.LA(1);
 
-			if ((LA109_1==78))
+			if ((LA110_1==78))
 			{
-				alt109 = 1;
+				alt110 = 1;
 			}
-			} finally { DebugExitDecision(109); }
-			switch (alt109)
+			} finally { DebugExitDecision(110); }
+			switch (alt110)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -12989,7 +13030,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(109); }
+			} finally { DebugExitSubRule(110); }
 
 			DebugLocation(140, 86);
 			Match(input,71,Follow._71_in_synpred52_CSP1076); if (state.failed) return;
@@ -13146,22 +13187,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			{
 			DebugLocation(171, 9);
 			// CSP.g:171:9: ( options {greedy=true; } : '|||' parallelExpr )+
-			int cnt113=0;
-			try { DebugEnterSubRule(113);
+			int cnt114=0;
+			try { DebugEnterSubRule(114);
 			while (true)
 			{
-				int alt113=2;
-				try { DebugEnterDecision(113, false);
-				int LA113_1 = input.LA(1);
+				int alt114=2;
+				try { DebugEnterDecision(114, false);
+				int LA114_1 = input.LA(1);
 
-				if ((LA113_1==119))
+				if ((LA114_1==119))
 				{
-					alt113 = 1;
+					alt114 = 1;
 				}
 
 
-				} finally { DebugExitDecision(113); }
-				switch (alt113)
+				} finally { DebugExitDecision(114); }
+				switch (alt114)
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -13179,20 +13220,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					if (cnt113 >= 1)
-						goto loop113;
+					if (cnt114 >= 1)
+						goto loop114;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee113 = new EarlyExitException( 113, input );
-					DebugRecognitionException(eee113);
-					throw eee113;
+					EarlyExitException eee114 = new EarlyExitException( 114, input );
+					DebugRecognitionException(eee114);
+					throw eee114;
 				}
-				cnt113++;
+				cnt114++;
 			}
-			loop113:
+			loop114:
 				;
 
-			} finally { DebugExitSubRule(113); }
+			} finally { DebugExitSubRule(114); }
 
 
 			}
@@ -13259,22 +13300,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			{
 			DebugLocation(179, 9);
 			// CSP.g:179:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
-			int cnt116=0;
-			try { DebugEnterSubRule(116);
+			int cnt117=0;
+			try { DebugEnterSubRule(117);
 			while (true)
 			{
-				int alt116=2;
-				try { DebugEnterDecision(116, false);
-				int LA116_1 = input.LA(1);
+				int alt117=2;
+				try { DebugEnterDecision(117, false);
+				int LA117_1 = input.LA(1);
 
-				if ((LA116_1==118))
+				if ((LA117_1==118))
 				{
-					alt116 = 1;
+					alt117 = 1;
 				}
 
 
-				} finally { DebugExitDecision(116); }
-				switch (alt116)
+				} finally { DebugExitDecision(117); }
+				switch (alt117)
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -13292,20 +13333,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					if (cnt116 >= 1)
-						goto loop116;
+					if (cnt117 >= 1)
+						goto loop117;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee116 = new EarlyExitException( 116, input );
-					DebugRecognitionException(eee116);
-					throw eee116;
+					EarlyExitException eee117 = new EarlyExitException( 117, input );
+					DebugRecognitionException(eee117);
+					throw eee117;
 				}
-				cnt116++;
+				cnt117++;
 			}
-			loop116:
+			loop117:
 				;
 
-			} finally { DebugExitSubRule(116); }
+			} finally { DebugExitSubRule(117); }
 
 
 			}
@@ -13372,22 +13413,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			{
 			DebugLocation(187, 9);
 			// CSP.g:187:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
-			int cnt119=0;
-			try { DebugEnterSubRule(119);
+			int cnt120=0;
+			try { DebugEnterSubRule(120);
 			while (true)
 			{
-				int alt119=2;
-				try { DebugEnterDecision(119, false);
-				int LA119_1 = input.LA(1);
+				int alt120=2;
+				try { DebugEnterDecision(120, false);
+				int LA120_1 = input.LA(1);
 
-				if ((LA119_1==75))
+				if ((LA120_1==75))
 				{
-					alt119 = 1;
+					alt120 = 1;
 				}
 
 
-				} finally { DebugExitDecision(119); }
-				switch (alt119)
+				} finally { DebugExitDecision(120); }
+				switch (alt120)
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -13405,20 +13446,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					if (cnt119 >= 1)
-						goto loop119;
+					if (cnt120 >= 1)
+						goto loop120;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee119 = new EarlyExitException( 119, input );
-					DebugRecognitionException(eee119);
-					throw eee119;
+					EarlyExitException eee120 = new EarlyExitException( 120, input );
+					DebugRecognitionException(eee120);
+					throw eee120;
 				}
-				cnt119++;
+				cnt120++;
 			}
-			loop119:
+			loop120:
 				;
 
-			} finally { DebugExitSubRule(119); }
+			} finally { DebugExitSubRule(120); }
 
 
 			}
@@ -13512,21 +13553,21 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.failed) return;
 			DebugLocation(204, 37);
 			// CSP.g:204:37: ( ',' additiveExpression )*
-			try { DebugEnterSubRule(125);
+			try { DebugEnterSubRule(126);
 			while (true)
 			{
-				int alt125=2;
-				try { DebugEnterDecision(125, false);
-				int LA125_1 = input.LA(1);
+				int alt126=2;
+				try { DebugEnterDecision(126, false);
+				int LA126_1 = input.LA(1);
 
-				if ((LA125_1==62))
+				if ((LA126_1==62))
 				{
-					alt125 = 1;
+					alt126 = 1;
 				}
 
 
-				} finally { DebugExitDecision(125); }
-				switch ( alt125 )
+				} finally { DebugExitDecision(126); }
+				switch ( alt126 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -13544,14 +13585,14 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					goto loop125;
+					goto loop126;
 				}
 			}
 
-			loop125:
+			loop126:
 				;
 
-			} finally { DebugExitSubRule(125); }
+			} finally { DebugExitSubRule(126); }
 
 			DebugLocation(204, 65);
 			Match(input,120,Follow._120_in_synpred81_CSP1921); if (state.failed) return;
@@ -13589,17 +13630,17 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			Match(input,ID,Follow._ID_in_synpred88_CSP2111); if (state.failed) return;
 			DebugLocation(226, 10);
 			// CSP.g:226:10: ( '[' i= expression ']' )?
-			int alt127=2;
-			try { DebugEnterSubRule(127);
-			try { DebugEnterDecision(127, false);
-			int LA127_1 = input.LA(1);
+			int alt128=2;
+			try { DebugEnterSubRule(128);
+			try { DebugEnterDecision(128, false);
+			int LA128_1 = input.LA(1);
 
-			if ((LA127_1==86))
+			if ((LA128_1==86))
 			{
-				alt127 = 1;
+				alt128 = 1;
 			}
-			} finally { DebugExitDecision(127); }
-			switch (alt127)
+			} finally { DebugExitDecision(128); }
+			switch (alt128)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -13619,7 +13660,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(127); }
+			} finally { DebugExitSubRule(128); }
 
 			DebugLocation(226, 36);
 			Match(input,52,Follow._52_in_synpred88_CSP2126); if (state.failed) return;
@@ -13630,17 +13671,17 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.failed) return;
 			DebugLocation(226, 54);
 			// CSP.g:226:54: ( block )?
-			int alt128=2;
-			try { DebugEnterSubRule(128);
-			try { DebugEnterDecision(128, false);
-			int LA128_1 = input.LA(1);
+			int alt129=2;
+			try { DebugEnterSubRule(129);
+			try { DebugEnterDecision(129, false);
+			int LA129_1 = input.LA(1);
 
-			if ((LA128_1==116))
+			if ((LA129_1==116))
 			{
-				alt128 = 1;
+				alt129 = 1;
 			}
-			} finally { DebugExitDecision(128); }
-			switch (alt128)
+			} finally { DebugExitDecision(129); }
+			switch (alt129)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -13656,7 +13697,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(128); }
+			} finally { DebugExitSubRule(129); }
 
 			DebugLocation(226, 61);
 			Match(input,65,Follow._65_in_synpred88_CSP2133); if (state.failed) return;
@@ -13678,64 +13719,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	}
 	// $ANTLR end synpred88_CSP
 
-	partial void EnterRule_synpred91_CSP_fragment();
-	partial void LeaveRule_synpred91_CSP_fragment();
+	partial void EnterRule_synpred92_CSP_fragment();
+	partial void LeaveRule_synpred92_CSP_fragment();
 
-	// $ANTLR start synpred91_CSP
-	private void synpred91_CSP_fragment()
+	// $ANTLR start synpred92_CSP
+	private void synpred92_CSP_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> i = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> g = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred91_CSP_fragment();
-		EnterRule("synpred91_CSP_fragment", 139);
-		TraceIn("synpred91_CSP_fragment", 139);
+		EnterRule_synpred92_CSP_fragment();
+		EnterRule("synpred92_CSP_fragment", 140);
+		TraceIn("synpred92_CSP_fragment", 140);
 		try
 		{
-			// CSP.g:228:7: ( ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues '->' guardExpr )
+			// CSP.g:228:7: ( ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr )
 			DebugEnterAlt(1);
-			// CSP.g:228:7: ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues '->' guardExpr
+			// CSP.g:228:7: ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr
 			{
 			DebugLocation(228, 7);
-			Match(input,ID,Follow._ID_in_synpred91_CSP2172); if (state.failed) return;
+			Match(input,ID,Follow._ID_in_synpred92_CSP2172); if (state.failed) return;
 			DebugLocation(228, 10);
 			// CSP.g:228:10: ( '[' i= expression ']' )?
-			int alt129=2;
-			try { DebugEnterSubRule(129);
-			try { DebugEnterDecision(129, false);
-			int LA129_1 = input.LA(1);
-
-			if ((LA129_1==86))
-			{
-				alt129 = 1;
-			}
-			} finally { DebugExitDecision(129); }
-			switch (alt129)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// CSP.g:228:12: '[' i= expression ']'
-				{
-				DebugLocation(228, 12);
-				Match(input,86,Follow._86_in_synpred91_CSP2176); if (state.failed) return;
-				DebugLocation(228, 17);
-				PushFollow(Follow._expression_in_synpred91_CSP2180);
-				i=expression();
-				PopFollow();
-				if (state.failed) return;
-				DebugLocation(228, 29);
-				Match(input,90,Follow._90_in_synpred91_CSP2182); if (state.failed) return;
-
-				}
-				break;
-
-			}
-			} finally { DebugExitSubRule(129); }
-
-			DebugLocation(228, 36);
-			Match(input,82,Follow._82_in_synpred91_CSP2187); if (state.failed) return;
-			DebugLocation(228, 40);
-			// CSP.g:228:40: ( '[' g= conditionalOrExpression ']' )?
 			int alt130=2;
 			try { DebugEnterSubRule(130);
 			try { DebugEnterDecision(130, false);
@@ -13750,17 +13755,17 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:228:42: '[' g= conditionalOrExpression ']'
+				// CSP.g:228:12: '[' i= expression ']'
 				{
-				DebugLocation(228, 42);
-				Match(input,86,Follow._86_in_synpred91_CSP2191); if (state.failed) return;
-				DebugLocation(228, 47);
-				PushFollow(Follow._conditionalOrExpression_in_synpred91_CSP2195);
-				g=conditionalOrExpression();
+				DebugLocation(228, 12);
+				Match(input,86,Follow._86_in_synpred92_CSP2176); if (state.failed) return;
+				DebugLocation(228, 17);
+				PushFollow(Follow._expression_in_synpred92_CSP2180);
+				i=expression();
 				PopFollow();
 				if (state.failed) return;
-				DebugLocation(228, 72);
-				Match(input,90,Follow._90_in_synpred91_CSP2197); if (state.failed) return;
+				DebugLocation(228, 29);
+				Match(input,90,Follow._90_in_synpred92_CSP2182); if (state.failed) return;
 
 				}
 				break;
@@ -13768,15 +13773,81 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(130); }
 
+			DebugLocation(228, 36);
+			Match(input,82,Follow._82_in_synpred92_CSP2187); if (state.failed) return;
+			DebugLocation(228, 40);
+			// CSP.g:228:40: ( '[' g= conditionalOrExpression ']' )?
+			int alt131=2;
+			try { DebugEnterSubRule(131);
+			try { DebugEnterDecision(131, false);
+			int LA131_1 = input.LA(1);
+
+			if ((LA131_1==86))
+			{
+				alt131 = 1;
+			}
+			} finally { DebugExitDecision(131); }
+			switch (alt131)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// CSP.g:228:42: '[' g= conditionalOrExpression ']'
+				{
+				DebugLocation(228, 42);
+				Match(input,86,Follow._86_in_synpred92_CSP2191); if (state.failed) return;
+				DebugLocation(228, 47);
+				PushFollow(Follow._conditionalOrExpression_in_synpred92_CSP2195);
+				g=conditionalOrExpression();
+				PopFollow();
+				if (state.failed) return;
+				DebugLocation(228, 72);
+				Match(input,90,Follow._90_in_synpred92_CSP2197); if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(131); }
+
 			DebugLocation(228, 79);
-			PushFollow(Follow._channelValues_in_synpred91_CSP2202);
+			PushFollow(Follow._channelValues_in_synpred92_CSP2202);
 			channelValues();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(228, 93);
-			Match(input,65,Follow._65_in_synpred91_CSP2204); if (state.failed) return;
-			DebugLocation(228, 98);
-			PushFollow(Follow._guardExpr_in_synpred91_CSP2206);
+			// CSP.g:228:93: ( block )?
+			int alt132=2;
+			try { DebugEnterSubRule(132);
+			try { DebugEnterDecision(132, false);
+			int LA132_1 = input.LA(1);
+
+			if ((LA132_1==116))
+			{
+				alt132 = 1;
+			}
+			} finally { DebugExitDecision(132); }
+			switch (alt132)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// CSP.g:228:93: block
+				{
+				DebugLocation(228, 93);
+				PushFollow(Follow._block_in_synpred92_CSP2204);
+				block();
+				PopFollow();
+				if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(132); }
+
+			DebugLocation(228, 100);
+			Match(input,65,Follow._65_in_synpred92_CSP2207); if (state.failed) return;
+			DebugLocation(228, 105);
+			PushFollow(Follow._guardExpr_in_synpred92_CSP2209);
 			guardExpr();
 			PopFollow();
 			if (state.failed) return;
@@ -13786,22 +13857,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred91_CSP_fragment", 139);
-			LeaveRule("synpred91_CSP_fragment", 139);
-			LeaveRule_synpred91_CSP_fragment();
+			TraceOut("synpred92_CSP_fragment", 140);
+			LeaveRule("synpred92_CSP_fragment", 140);
+			LeaveRule_synpred92_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred91_CSP
+	// $ANTLR end synpred92_CSP
 
-	partial void EnterRule_synpred106_CSP_fragment();
-	partial void LeaveRule_synpred106_CSP_fragment();
+	partial void EnterRule_synpred107_CSP_fragment();
+	partial void LeaveRule_synpred107_CSP_fragment();
 
-	// $ANTLR start synpred106_CSP
-	private void synpred106_CSP_fragment()
+	// $ANTLR start synpred107_CSP
+	private void synpred107_CSP_fragment()
 	{
-		EnterRule_synpred106_CSP_fragment();
-		EnterRule("synpred106_CSP_fragment", 154);
-		TraceIn("synpred106_CSP_fragment", 154);
+		EnterRule_synpred107_CSP_fragment();
+		EnterRule("synpred107_CSP_fragment", 155);
+		TraceIn("synpred107_CSP_fragment", 155);
 		try
 		{
 			// CSP.g:268:12: ( '(' ( expression ( ',' expression )* )? ')' )
@@ -13809,56 +13880,56 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:268:12: '(' ( expression ( ',' expression )* )? ')'
 			{
 			DebugLocation(268, 12);
-			Match(input,57,Follow._57_in_synpred106_CSP2592); if (state.failed) return;
+			Match(input,57,Follow._57_in_synpred107_CSP2598); if (state.failed) return;
 			DebugLocation(268, 16);
 			// CSP.g:268:16: ( expression ( ',' expression )* )?
-			int alt137=2;
-			try { DebugEnterSubRule(137);
-			try { DebugEnterDecision(137, false);
-			int LA137_1 = input.LA(1);
+			int alt139=2;
+			try { DebugEnterSubRule(139);
+			try { DebugEnterDecision(139, false);
+			int LA139_1 = input.LA(1);
 
-			if ((LA137_1==ID||LA137_1==INT||LA137_1==52||LA137_1==57||LA137_1==60||LA137_1==63||LA137_1==104||LA137_1==113))
+			if ((LA139_1==ID||LA139_1==INT||LA139_1==52||LA139_1==57||LA139_1==60||LA139_1==63||LA139_1==104||LA139_1==113))
 			{
-				alt137 = 1;
+				alt139 = 1;
 			}
-			} finally { DebugExitDecision(137); }
-			switch (alt137)
+			} finally { DebugExitDecision(139); }
+			switch (alt139)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:268:18: expression ( ',' expression )*
 				{
 				DebugLocation(268, 18);
-				PushFollow(Follow._expression_in_synpred106_CSP2596);
+				PushFollow(Follow._expression_in_synpred107_CSP2602);
 				expression();
 				PopFollow();
 				if (state.failed) return;
 				DebugLocation(268, 29);
 				// CSP.g:268:29: ( ',' expression )*
-				try { DebugEnterSubRule(136);
+				try { DebugEnterSubRule(138);
 				while (true)
 				{
-					int alt136=2;
-					try { DebugEnterDecision(136, false);
-					int LA136_1 = input.LA(1);
+					int alt138=2;
+					try { DebugEnterDecision(138, false);
+					int LA138_1 = input.LA(1);
 
-					if ((LA136_1==62))
+					if ((LA138_1==62))
 					{
-						alt136 = 1;
+						alt138 = 1;
 					}
 
 
-					} finally { DebugExitDecision(136); }
-					switch ( alt136 )
+					} finally { DebugExitDecision(138); }
+					switch ( alt138 )
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:268:31: ',' expression
 						{
 						DebugLocation(268, 31);
-						Match(input,62,Follow._62_in_synpred106_CSP2600); if (state.failed) return;
+						Match(input,62,Follow._62_in_synpred107_CSP2606); if (state.failed) return;
 						DebugLocation(268, 35);
-						PushFollow(Follow._expression_in_synpred106_CSP2602);
+						PushFollow(Follow._expression_in_synpred107_CSP2608);
 						expression();
 						PopFollow();
 						if (state.failed) return;
@@ -13867,46 +13938,46 @@ public partial class CSPParser : Antlr.Runtime.Parser
 						break;
 
 					default:
-						goto loop136;
+						goto loop138;
 					}
 				}
 
-				loop136:
+				loop138:
 					;
 
-				} finally { DebugExitSubRule(136); }
+				} finally { DebugExitSubRule(138); }
 
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(137); }
+			} finally { DebugExitSubRule(139); }
 
 			DebugLocation(268, 52);
-			Match(input,58,Follow._58_in_synpred106_CSP2610); if (state.failed) return;
+			Match(input,58,Follow._58_in_synpred107_CSP2616); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred106_CSP_fragment", 154);
-			LeaveRule("synpred106_CSP_fragment", 154);
-			LeaveRule_synpred106_CSP_fragment();
+			TraceOut("synpred107_CSP_fragment", 155);
+			LeaveRule("synpred107_CSP_fragment", 155);
+			LeaveRule_synpred107_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred106_CSP
+	// $ANTLR end synpred107_CSP
 
-	partial void EnterRule_synpred113_CSP_fragment();
-	partial void LeaveRule_synpred113_CSP_fragment();
+	partial void EnterRule_synpred114_CSP_fragment();
+	partial void LeaveRule_synpred114_CSP_fragment();
 
-	// $ANTLR start synpred113_CSP
-	private void synpred113_CSP_fragment()
+	// $ANTLR start synpred114_CSP
+	private void synpred114_CSP_fragment()
 	{
-		EnterRule_synpred113_CSP_fragment();
-		EnterRule("synpred113_CSP_fragment", 161);
-		TraceIn("synpred113_CSP_fragment", 161);
+		EnterRule_synpred114_CSP_fragment();
+		EnterRule("synpred114_CSP_fragment", 162);
+		TraceIn("synpred114_CSP_fragment", 162);
 		try
 		{
 			// CSP.g:281:11: ( statement )
@@ -13914,7 +13985,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:281:11: statement
 			{
 			DebugLocation(281, 11);
-			PushFollow(Follow._statement_in_synpred113_CSP2741);
+			PushFollow(Follow._statement_in_synpred114_CSP2747);
 			statement();
 			PopFollow();
 			if (state.failed) return;
@@ -13924,22 +13995,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred113_CSP_fragment", 161);
-			LeaveRule("synpred113_CSP_fragment", 161);
-			LeaveRule_synpred113_CSP_fragment();
+			TraceOut("synpred114_CSP_fragment", 162);
+			LeaveRule("synpred114_CSP_fragment", 162);
+			LeaveRule_synpred114_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred113_CSP
+	// $ANTLR end synpred114_CSP
 
-	partial void EnterRule_synpred115_CSP_fragment();
-	partial void LeaveRule_synpred115_CSP_fragment();
+	partial void EnterRule_synpred116_CSP_fragment();
+	partial void LeaveRule_synpred116_CSP_fragment();
 
-	// $ANTLR start synpred115_CSP
-	private void synpred115_CSP_fragment()
+	// $ANTLR start synpred116_CSP
+	private void synpred116_CSP_fragment()
 	{
-		EnterRule_synpred115_CSP_fragment();
-		EnterRule("synpred115_CSP_fragment", 163);
-		TraceIn("synpred115_CSP_fragment", 163);
+		EnterRule_synpred116_CSP_fragment();
+		EnterRule("synpred116_CSP_fragment", 164);
+		TraceIn("synpred116_CSP_fragment", 164);
 		try
 		{
 			// CSP.g:285:16: ( ';' )
@@ -13947,29 +14018,29 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:285:16: ';'
 			{
 			DebugLocation(285, 13);
-			Match(input,71,Follow._71_in_synpred115_CSP2778); if (state.failed) return;
+			Match(input,71,Follow._71_in_synpred116_CSP2784); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred115_CSP_fragment", 163);
-			LeaveRule("synpred115_CSP_fragment", 163);
-			LeaveRule_synpred115_CSP_fragment();
+			TraceOut("synpred116_CSP_fragment", 164);
+			LeaveRule("synpred116_CSP_fragment", 164);
+			LeaveRule_synpred116_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred115_CSP
+	// $ANTLR end synpred116_CSP
 
-	partial void EnterRule_synpred117_CSP_fragment();
-	partial void LeaveRule_synpred117_CSP_fragment();
+	partial void EnterRule_synpred118_CSP_fragment();
+	partial void LeaveRule_synpred118_CSP_fragment();
 
-	// $ANTLR start synpred117_CSP
-	private void synpred117_CSP_fragment()
+	// $ANTLR start synpred118_CSP
+	private void synpred118_CSP_fragment()
 	{
-		EnterRule_synpred117_CSP_fragment();
-		EnterRule("synpred117_CSP_fragment", 165);
-		TraceIn("synpred117_CSP_fragment", 165);
+		EnterRule_synpred118_CSP_fragment();
+		EnterRule("synpred118_CSP_fragment", 166);
+		TraceIn("synpred118_CSP_fragment", 166);
 		try
 		{
 			// CSP.g:286:23: ( ';' )
@@ -13977,29 +14048,29 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:286:23: ';'
 			{
 			DebugLocation(286, 20);
-			Match(input,71,Follow._71_in_synpred117_CSP2790); if (state.failed) return;
+			Match(input,71,Follow._71_in_synpred118_CSP2796); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred117_CSP_fragment", 165);
-			LeaveRule("synpred117_CSP_fragment", 165);
-			LeaveRule_synpred117_CSP_fragment();
+			TraceOut("synpred118_CSP_fragment", 166);
+			LeaveRule("synpred118_CSP_fragment", 166);
+			LeaveRule_synpred118_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred117_CSP
+	// $ANTLR end synpred118_CSP
 
-	partial void EnterRule_synpred119_CSP_fragment();
-	partial void LeaveRule_synpred119_CSP_fragment();
+	partial void EnterRule_synpred120_CSP_fragment();
+	partial void LeaveRule_synpred120_CSP_fragment();
 
-	// $ANTLR start synpred119_CSP
-	private void synpred119_CSP_fragment()
+	// $ANTLR start synpred120_CSP
+	private void synpred120_CSP_fragment()
 	{
-		EnterRule_synpred119_CSP_fragment();
-		EnterRule("synpred119_CSP_fragment", 167);
-		TraceIn("synpred119_CSP_fragment", 167);
+		EnterRule_synpred120_CSP_fragment();
+		EnterRule("synpred120_CSP_fragment", 168);
+		TraceIn("synpred120_CSP_fragment", 168);
 		try
 		{
 			// CSP.g:287:26: ( ';' )
@@ -14007,31 +14078,31 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:287:26: ';'
 			{
 			DebugLocation(287, 23);
-			Match(input,71,Follow._71_in_synpred119_CSP2802); if (state.failed) return;
+			Match(input,71,Follow._71_in_synpred120_CSP2808); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred119_CSP_fragment", 167);
-			LeaveRule("synpred119_CSP_fragment", 167);
-			LeaveRule_synpred119_CSP_fragment();
+			TraceOut("synpred120_CSP_fragment", 168);
+			LeaveRule("synpred120_CSP_fragment", 168);
+			LeaveRule_synpred120_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred119_CSP
+	// $ANTLR end synpred120_CSP
 
-	partial void EnterRule_synpred123_CSP_fragment();
-	partial void LeaveRule_synpred123_CSP_fragment();
+	partial void EnterRule_synpred124_CSP_fragment();
+	partial void LeaveRule_synpred124_CSP_fragment();
 
-	// $ANTLR start synpred123_CSP
-	private void synpred123_CSP_fragment()
+	// $ANTLR start synpred124_CSP
+	private void synpred124_CSP_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred123_CSP_fragment();
-		EnterRule("synpred123_CSP_fragment", 171);
-		TraceIn("synpred123_CSP_fragment", 171);
+		EnterRule_synpred124_CSP_fragment();
+		EnterRule("synpred124_CSP_fragment", 172);
+		TraceIn("synpred124_CSP_fragment", 172);
 		try
 		{
 			// CSP.g:297:75: ( 'else' s2= statement )
@@ -14039,9 +14110,9 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:297:75: 'else' s2= statement
 			{
 			DebugLocation(297, 75);
-			Match(input,101,Follow._101_in_synpred123_CSP2908); if (state.failed) return;
+			Match(input,101,Follow._101_in_synpred124_CSP2914); if (state.failed) return;
 			DebugLocation(297, 84);
-			PushFollow(Follow._statement_in_synpred123_CSP2912);
+			PushFollow(Follow._statement_in_synpred124_CSP2918);
 			s2=statement();
 			PopFollow();
 			if (state.failed) return;
@@ -14051,12 +14122,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred123_CSP_fragment", 171);
-			LeaveRule("synpred123_CSP_fragment", 171);
-			LeaveRule_synpred123_CSP_fragment();
+			TraceOut("synpred124_CSP_fragment", 172);
+			LeaveRule("synpred124_CSP_fragment", 172);
+			LeaveRule_synpred124_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred123_CSP
+	// $ANTLR end synpred124_CSP
 	#endregion Rules
 
 	#region Synpreds
@@ -14406,139 +14477,140 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		public static readonly BitSet _86_in_channelExpr2191 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
 		public static readonly BitSet _conditionalOrExpression_in_channelExpr2195 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
 		public static readonly BitSet _90_in_channelExpr2197 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _channelValues_in_channelExpr2202 = new BitSet(new ulong[]{0x0UL,0x2UL});
-		public static readonly BitSet _65_in_channelExpr2204 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _guardExpr_in_channelExpr2206 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventExpr_in_channelExpr2248 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_channelValues2265 = new BitSet(new ulong[]{0x2UL,0x4UL});
-		public static readonly BitSet _66_in_channelValues2269 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _channelValues_in_channelExpr2202 = new BitSet(new ulong[]{0x0UL,0x10000000000002UL});
+		public static readonly BitSet _block_in_channelExpr2204 = new BitSet(new ulong[]{0x0UL,0x2UL});
+		public static readonly BitSet _65_in_channelExpr2207 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
+		public static readonly BitSet _guardExpr_in_channelExpr2209 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventExpr_in_channelExpr2254 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _expression_in_channelValues2271 = new BitSet(new ulong[]{0x2UL,0x4UL});
-		public static readonly BitSet _eventName_in_eventExpr2300 = new BitSet(new ulong[]{0x0UL,0x10000000000002UL});
-		public static readonly BitSet _block_in_eventExpr2302 = new BitSet(new ulong[]{0x0UL,0x2UL});
-		public static readonly BitSet _65_in_eventExpr2305 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _guardExpr_in_eventExpr2307 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _caseExpr_in_eventExpr2328 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _94_in_caseExpr2345 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_caseExpr2347 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _caseCondition_in_caseExpr2349 = new BitSet(new ulong[]{0x9210000090000000UL,0x102010200000000UL});
-		public static readonly BitSet _97_in_caseExpr2354 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_caseExpr2356 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_caseExpr2358 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_caseExpr2363 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpr_in_caseExpr2383 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalOrExpression_in_caseCondition2400 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_caseCondition2402 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_caseCondition2404 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _106_in_ifExpr2435 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _107_in_ifExpr2439 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _108_in_ifExpr2443 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _57_in_ifExpr2447 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_ifExpr2449 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_ifExpr2451 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_ifExpr2453 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_ifExpr2457 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_ifExpr2459 = new BitSet(new ulong[]{0x2UL,0x2000000000UL});
-		public static readonly BitSet _101_in_ifExpr2463 = new BitSet(new ulong[]{0x200000010000000UL,0x101C0020300000UL});
-		public static readonly BitSet _elseBranch_in_ifExpr2465 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _atomicExpr_in_ifExpr2499 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _116_in_elseBranch2516 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_elseBranch2518 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_elseBranch2520 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpr_in_elseBranch2532 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _93_in_atomicExpr2549 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_atomicExpr2551 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_atomicExpr2553 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_atomicExpr2555 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _atom_in_atomicExpr2571 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_atom2588 = new BitSet(new ulong[]{0x200000000000002UL});
-		public static readonly BitSet _57_in_atom2592 = new BitSet(new ulong[]{0x9610000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_atom2596 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _62_in_atom2600 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _66_in_channelValues2275 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _expression_in_channelValues2277 = new BitSet(new ulong[]{0x2UL,0x4UL});
+		public static readonly BitSet _eventName_in_eventExpr2306 = new BitSet(new ulong[]{0x0UL,0x10000000000002UL});
+		public static readonly BitSet _block_in_eventExpr2308 = new BitSet(new ulong[]{0x0UL,0x2UL});
+		public static readonly BitSet _65_in_eventExpr2311 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
+		public static readonly BitSet _guardExpr_in_eventExpr2313 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _caseExpr_in_eventExpr2334 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _94_in_caseExpr2351 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
+		public static readonly BitSet _116_in_caseExpr2353 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _caseCondition_in_caseExpr2355 = new BitSet(new ulong[]{0x9210000090000000UL,0x102010200000000UL});
+		public static readonly BitSet _97_in_caseExpr2360 = new BitSet(new ulong[]{0x0UL,0x40UL});
+		public static readonly BitSet _70_in_caseExpr2362 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
+		public static readonly BitSet _interleaveExpr_in_caseExpr2364 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
+		public static readonly BitSet _120_in_caseExpr2369 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpr_in_caseExpr2389 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalOrExpression_in_caseCondition2406 = new BitSet(new ulong[]{0x0UL,0x40UL});
+		public static readonly BitSet _70_in_caseCondition2408 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
+		public static readonly BitSet _interleaveExpr_in_caseCondition2410 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _106_in_ifExpr2441 = new BitSet(new ulong[]{0x200000000000000UL});
+		public static readonly BitSet _107_in_ifExpr2445 = new BitSet(new ulong[]{0x200000000000000UL});
+		public static readonly BitSet _108_in_ifExpr2449 = new BitSet(new ulong[]{0x200000000000000UL});
+		public static readonly BitSet _57_in_ifExpr2453 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _conditionalOrExpression_in_ifExpr2455 = new BitSet(new ulong[]{0x400000000000000UL});
+		public static readonly BitSet _58_in_ifExpr2457 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
+		public static readonly BitSet _116_in_ifExpr2459 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
+		public static readonly BitSet _interleaveExpr_in_ifExpr2463 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
+		public static readonly BitSet _120_in_ifExpr2465 = new BitSet(new ulong[]{0x2UL,0x2000000000UL});
+		public static readonly BitSet _101_in_ifExpr2469 = new BitSet(new ulong[]{0x200000010000000UL,0x101C0020300000UL});
+		public static readonly BitSet _elseBranch_in_ifExpr2471 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _atomicExpr_in_ifExpr2505 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _116_in_elseBranch2522 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
+		public static readonly BitSet _interleaveExpr_in_elseBranch2524 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
+		public static readonly BitSet _120_in_elseBranch2526 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpr_in_elseBranch2538 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _93_in_atomicExpr2555 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
+		public static readonly BitSet _116_in_atomicExpr2557 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
+		public static readonly BitSet _interleaveExpr_in_atomicExpr2559 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
+		public static readonly BitSet _120_in_atomicExpr2561 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _atom_in_atomicExpr2577 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_atom2594 = new BitSet(new ulong[]{0x200000000000002UL});
+		public static readonly BitSet _57_in_atom2598 = new BitSet(new ulong[]{0x9610000090000000UL,0x2010000000000UL});
 		public static readonly BitSet _expression_in_atom2602 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _58_in_atom2610 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _84_in_atom2632 = new BitSet(new ulong[]{0x200000000000002UL});
-		public static readonly BitSet _57_in_atom2636 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_atom2638 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _85_in_atom2653 = new BitSet(new ulong[]{0x200000000000002UL});
-		public static readonly BitSet _57_in_atom2657 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_atom2659 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _57_in_atom2674 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_atom2676 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_atom2678 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_eventName2699 = new BitSet(new ulong[]{0x2UL,0x4UL});
-		public static readonly BitSet _66_in_eventName2703 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_eventName2705 = new BitSet(new ulong[]{0x2UL,0x4UL});
-		public static readonly BitSet _116_in_block2739 = new BitSet(new ulong[]{0x9210000090000000UL,0x11E050000000000UL});
-		public static readonly BitSet _statement_in_block2741 = new BitSet(new ulong[]{0x9210000090000000UL,0x11E050000000000UL});
-		public static readonly BitSet _expression_in_block2744 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_block2747 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _block_in_statement2776 = new BitSet(new ulong[]{0x2UL,0x80UL});
-		public static readonly BitSet _71_in_statement2778 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpression_in_statement2788 = new BitSet(new ulong[]{0x2UL,0x80UL});
-		public static readonly BitSet _71_in_statement2790 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _whileExpression_in_statement2800 = new BitSet(new ulong[]{0x2UL,0x80UL});
-		public static readonly BitSet _71_in_statement2802 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _localVariable_in_statement2812 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_statement2820 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_statement2822 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _114_in_localVariable2840 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_localVariable2842 = new BitSet(new ulong[]{0x0UL,0x4080UL});
-		public static readonly BitSet _78_in_localVariable2846 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_localVariable2848 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_localVariable2853 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _106_in_ifExpression2881 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _57_in_ifExpression2883 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_ifExpression2885 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_ifExpression2887 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
-		public static readonly BitSet _statement_in_ifExpression2891 = new BitSet(new ulong[]{0x2UL,0x2000000000UL});
-		public static readonly BitSet _101_in_ifExpression2908 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
-		public static readonly BitSet _statement_in_ifExpression2912 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _115_in_whileExpression2947 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _57_in_whileExpression2949 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_whileExpression2951 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_whileExpression2953 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
-		public static readonly BitSet _statement_in_whileExpression2955 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalOrExpression_in_expression2982 = new BitSet(new ulong[]{0x2000000000000002UL,0x4001UL});
-		public static readonly BitSet _78_in_expression2992 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_expression2994 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _61_in_expression3018 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _64_in_expression3024 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3074 = new BitSet(new ulong[]{0x2UL,0x40000000000000UL});
-		public static readonly BitSet _118_in_conditionalOrExpression3078 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3081 = new BitSet(new ulong[]{0x2UL,0x40000000000000UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3101 = new BitSet(new ulong[]{0x100000000000002UL});
-		public static readonly BitSet _56_in_conditionalAndExpression3105 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3108 = new BitSet(new ulong[]{0x100000000000002UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression3128 = new BitSet(new ulong[]{0x20000000000002UL,0x8000UL});
-		public static readonly BitSet _set_in_equalityExpression3132 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression3143 = new BitSet(new ulong[]{0x20000000000002UL,0x8000UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression3163 = new BitSet(new ulong[]{0x2UL,0x30500UL});
-		public static readonly BitSet _set_in_relationalExpression3167 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression3186 = new BitSet(new ulong[]{0x2UL,0x30500UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3206 = new BitSet(new ulong[]{0x9000000000000002UL});
-		public static readonly BitSet _set_in_additiveExpression3210 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3221 = new BitSet(new ulong[]{0x9000000000000002UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3241 = new BitSet(new ulong[]{0x880000000000002UL,0x10UL});
-		public static readonly BitSet _set_in_multiplicativeExpression3245 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3260 = new BitSet(new ulong[]{0x880000000000002UL,0x10UL});
-		public static readonly BitSet _60_in_unaryExpression3280 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression3283 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _63_in_unaryExpression3291 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression3293 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_unaryExpression3309 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression3312 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression3320 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus3337 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _113_in_unaryExpressionNotPlusMinus3345 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _104_in_unaryExpressionNotPlusMinus3353 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3361 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _86_in_unaryExpressionNotPlusMinus3365 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3367 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_unaryExpressionNotPlusMinus3369 = new BitSet(new ulong[]{0x2UL,0x400000UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3391 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _57_in_unaryExpressionNotPlusMinus3407 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3409 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_unaryExpressionNotPlusMinus3411 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _62_in_atom2606 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _expression_in_atom2608 = new BitSet(new ulong[]{0x4400000000000000UL});
+		public static readonly BitSet _58_in_atom2616 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _84_in_atom2638 = new BitSet(new ulong[]{0x200000000000002UL});
+		public static readonly BitSet _57_in_atom2642 = new BitSet(new ulong[]{0x400000000000000UL});
+		public static readonly BitSet _58_in_atom2644 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _85_in_atom2659 = new BitSet(new ulong[]{0x200000000000002UL});
+		public static readonly BitSet _57_in_atom2663 = new BitSet(new ulong[]{0x400000000000000UL});
+		public static readonly BitSet _58_in_atom2665 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _57_in_atom2680 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
+		public static readonly BitSet _interleaveExpr_in_atom2682 = new BitSet(new ulong[]{0x400000000000000UL});
+		public static readonly BitSet _58_in_atom2684 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_eventName2705 = new BitSet(new ulong[]{0x2UL,0x4UL});
+		public static readonly BitSet _66_in_eventName2709 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _additiveExpression_in_eventName2711 = new BitSet(new ulong[]{0x2UL,0x4UL});
+		public static readonly BitSet _116_in_block2745 = new BitSet(new ulong[]{0x9210000090000000UL,0x11E050000000000UL});
+		public static readonly BitSet _statement_in_block2747 = new BitSet(new ulong[]{0x9210000090000000UL,0x11E050000000000UL});
+		public static readonly BitSet _expression_in_block2750 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
+		public static readonly BitSet _120_in_block2753 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _block_in_statement2782 = new BitSet(new ulong[]{0x2UL,0x80UL});
+		public static readonly BitSet _71_in_statement2784 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpression_in_statement2794 = new BitSet(new ulong[]{0x2UL,0x80UL});
+		public static readonly BitSet _71_in_statement2796 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _whileExpression_in_statement2806 = new BitSet(new ulong[]{0x2UL,0x80UL});
+		public static readonly BitSet _71_in_statement2808 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _localVariable_in_statement2818 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_statement2826 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_statement2828 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _114_in_localVariable2846 = new BitSet(new ulong[]{0x10000000UL});
+		public static readonly BitSet _ID_in_localVariable2848 = new BitSet(new ulong[]{0x0UL,0x4080UL});
+		public static readonly BitSet _78_in_localVariable2852 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _expression_in_localVariable2854 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_localVariable2859 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _106_in_ifExpression2887 = new BitSet(new ulong[]{0x200000000000000UL});
+		public static readonly BitSet _57_in_ifExpression2889 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _expression_in_ifExpression2891 = new BitSet(new ulong[]{0x400000000000000UL});
+		public static readonly BitSet _58_in_ifExpression2893 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
+		public static readonly BitSet _statement_in_ifExpression2897 = new BitSet(new ulong[]{0x2UL,0x2000000000UL});
+		public static readonly BitSet _101_in_ifExpression2914 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
+		public static readonly BitSet _statement_in_ifExpression2918 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _115_in_whileExpression2953 = new BitSet(new ulong[]{0x200000000000000UL});
+		public static readonly BitSet _57_in_whileExpression2955 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _expression_in_whileExpression2957 = new BitSet(new ulong[]{0x400000000000000UL});
+		public static readonly BitSet _58_in_whileExpression2959 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
+		public static readonly BitSet _statement_in_whileExpression2961 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalOrExpression_in_expression2988 = new BitSet(new ulong[]{0x2000000000000002UL,0x4001UL});
+		public static readonly BitSet _78_in_expression2998 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _expression_in_expression3000 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _61_in_expression3024 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _64_in_expression3030 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3080 = new BitSet(new ulong[]{0x2UL,0x40000000000000UL});
+		public static readonly BitSet _118_in_conditionalOrExpression3084 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3087 = new BitSet(new ulong[]{0x2UL,0x40000000000000UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3107 = new BitSet(new ulong[]{0x100000000000002UL});
+		public static readonly BitSet _56_in_conditionalAndExpression3111 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3114 = new BitSet(new ulong[]{0x100000000000002UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression3134 = new BitSet(new ulong[]{0x20000000000002UL,0x8000UL});
+		public static readonly BitSet _set_in_equalityExpression3138 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression3149 = new BitSet(new ulong[]{0x20000000000002UL,0x8000UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression3169 = new BitSet(new ulong[]{0x2UL,0x30500UL});
+		public static readonly BitSet _set_in_relationalExpression3173 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression3192 = new BitSet(new ulong[]{0x2UL,0x30500UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3212 = new BitSet(new ulong[]{0x9000000000000002UL});
+		public static readonly BitSet _set_in_additiveExpression3216 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3227 = new BitSet(new ulong[]{0x9000000000000002UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3247 = new BitSet(new ulong[]{0x880000000000002UL,0x10UL});
+		public static readonly BitSet _set_in_multiplicativeExpression3251 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3266 = new BitSet(new ulong[]{0x880000000000002UL,0x10UL});
+		public static readonly BitSet _60_in_unaryExpression3286 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression3289 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _63_in_unaryExpression3297 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression3299 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _52_in_unaryExpression3315 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression3318 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression3326 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus3343 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _113_in_unaryExpressionNotPlusMinus3351 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _104_in_unaryExpressionNotPlusMinus3359 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3367 = new BitSet(new ulong[]{0x0UL,0x400000UL});
+		public static readonly BitSet _86_in_unaryExpressionNotPlusMinus3371 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3373 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
+		public static readonly BitSet _90_in_unaryExpressionNotPlusMinus3375 = new BitSet(new ulong[]{0x2UL,0x400000UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3397 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _57_in_unaryExpressionNotPlusMinus3413 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3415 = new BitSet(new ulong[]{0x400000000000000UL});
+		public static readonly BitSet _58_in_unaryExpressionNotPlusMinus3417 = new BitSet(new ulong[]{0x2UL});
 		public static readonly BitSet _54_in_synpred42_CSP894 = new BitSet(new ulong[]{0x0UL,0x400000000UL});
 		public static readonly BitSet _98_in_synpred42_CSP896 = new BitSet(new ulong[]{0x10000000UL});
 		public static readonly BitSet _ID_in_synpred42_CSP898 = new BitSet(new ulong[]{0x8000000080000000UL});
@@ -14608,28 +14680,29 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		public static readonly BitSet _block_in_synpred88_CSP2130 = new BitSet(new ulong[]{0x0UL,0x2UL});
 		public static readonly BitSet _65_in_synpred88_CSP2133 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
 		public static readonly BitSet _guardExpr_in_synpred88_CSP2135 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_synpred91_CSP2172 = new BitSet(new ulong[]{0x0UL,0x440000UL});
-		public static readonly BitSet _86_in_synpred91_CSP2176 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_synpred91_CSP2180 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_synpred91_CSP2182 = new BitSet(new ulong[]{0x0UL,0x40000UL});
-		public static readonly BitSet _82_in_synpred91_CSP2187 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000400000UL});
-		public static readonly BitSet _86_in_synpred91_CSP2191 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_synpred91_CSP2195 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_synpred91_CSP2197 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _channelValues_in_synpred91_CSP2202 = new BitSet(new ulong[]{0x0UL,0x2UL});
-		public static readonly BitSet _65_in_synpred91_CSP2204 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _guardExpr_in_synpred91_CSP2206 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _57_in_synpred106_CSP2592 = new BitSet(new ulong[]{0x9610000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_synpred106_CSP2596 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _62_in_synpred106_CSP2600 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_synpred106_CSP2602 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _58_in_synpred106_CSP2610 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _statement_in_synpred113_CSP2741 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _71_in_synpred115_CSP2778 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _71_in_synpred117_CSP2790 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _71_in_synpred119_CSP2802 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _101_in_synpred123_CSP2908 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
-		public static readonly BitSet _statement_in_synpred123_CSP2912 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_synpred92_CSP2172 = new BitSet(new ulong[]{0x0UL,0x440000UL});
+		public static readonly BitSet _86_in_synpred92_CSP2176 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _expression_in_synpred92_CSP2180 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
+		public static readonly BitSet _90_in_synpred92_CSP2182 = new BitSet(new ulong[]{0x0UL,0x40000UL});
+		public static readonly BitSet _82_in_synpred92_CSP2187 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000400000UL});
+		public static readonly BitSet _86_in_synpred92_CSP2191 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _conditionalOrExpression_in_synpred92_CSP2195 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
+		public static readonly BitSet _90_in_synpred92_CSP2197 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _channelValues_in_synpred92_CSP2202 = new BitSet(new ulong[]{0x0UL,0x10000000000002UL});
+		public static readonly BitSet _block_in_synpred92_CSP2204 = new BitSet(new ulong[]{0x0UL,0x2UL});
+		public static readonly BitSet _65_in_synpred92_CSP2207 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
+		public static readonly BitSet _guardExpr_in_synpred92_CSP2209 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _57_in_synpred107_CSP2598 = new BitSet(new ulong[]{0x9610000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _expression_in_synpred107_CSP2602 = new BitSet(new ulong[]{0x4400000000000000UL});
+		public static readonly BitSet _62_in_synpred107_CSP2606 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
+		public static readonly BitSet _expression_in_synpred107_CSP2608 = new BitSet(new ulong[]{0x4400000000000000UL});
+		public static readonly BitSet _58_in_synpred107_CSP2616 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _statement_in_synpred114_CSP2747 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _71_in_synpred116_CSP2784 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _71_in_synpred118_CSP2796 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _71_in_synpred120_CSP2808 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _101_in_synpred124_CSP2914 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
+		public static readonly BitSet _statement_in_synpred124_CSP2918 = new BitSet(new ulong[]{0x2UL});
 	}
 	#endregion Follow sets
 }

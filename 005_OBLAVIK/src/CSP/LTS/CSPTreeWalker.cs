@@ -60,7 +60,24 @@ namespace OBLAVIK.CSP.LTS
         public void Walk(CommonTree tree, string text)
         {
             List<CommonTree> items = tree == null ? new List<CommonTree>() : (tree.IsNil ? Children(tree) : new List<CommonTree> { tree });
+            // a condition may name variables declared after it
+            List<CommonTree> conditions = new List<CommonTree>();
             foreach (CommonTree item in items)
+            {
+                try
+                {
+                    Declaration(item, Children(item));
+                }
+                catch (ParsingException)
+                {
+                    if (item.Type != CSPParser.DEFINE_NODE)
+                    {
+                        throw;
+                    }
+                    conditions.Add(item);
+                }
+            }
+            foreach (CommonTree item in conditions)
             {
                 Declaration(item, Children(item));
             }
@@ -313,9 +330,10 @@ namespace OBLAVIK.CSP.LTS
             AssertionBase assertion;
             if (item.Type == CSPParser.LTL_NODE)
             {
-                string ltl = LTL(c.GetRange(1, c.Count - 1));
+                // the formula as written, from its first token to its last
+                string ltl = text.Substring(c[1].Token.StartIndex, c[c.Count - 1].Token.StopIndex - c[1].Token.StartIndex + 1);
                 AssertionLTL ltlAssertion = new AssertionLTL(process, ltl);
-                ltlAssertion.BA = LTL2BA.FormulaToBA("!(" + ltl + ")", Options, c[1].Token);
+                ltlAssertion.BA = LTL2BA.FormulaToBA("!(" + LTL(c.GetRange(1, c.Count - 1)) + ")", Options, c[1].Token);
                 assertion = ltlAssertion;
             }
             else
@@ -374,8 +392,7 @@ namespace OBLAVIK.CSP.LTS
         }
 
         /// <summary>
-        /// The formula as written, with G, F and R as the automaton translation reads them ([],
-        /// &lt;&gt;, V).
+        /// The formula with G, F and R as the automaton translation reads them ([], &lt;&gt;, V).
         /// </summary>
         private static string LTL(List<CommonTree> tokens)
         {
@@ -448,8 +465,23 @@ namespace OBLAVIK.CSP.LTS
                         locals = new List<string>(outer);
                         Expression[] patterns = Children(c[1]).ConvertAll(Pattern).ToArray();
                         CommonTree guard = c.Find(part => part.Type == CSPParser.GUARD_NODE);
+                        CommonTree block = c.Find(part => part.Type == CSPParser.BLOCK_NODE);
+                        Expression program = block == null ? null : Program(block);
+                        bool hasLocalVar = programHasLocalVar;
                         CSPProcess next = Process(c[2]);
-                        CSPProcess input = guard == null ? (CSPProcess)new ChannelInput(c[0].Text, index, patterns, next) : new ChannelInputGuarded(c[0].Text, index, patterns, next, Expr((CommonTree)guard.GetChild(0)));
+                        CSPProcess input;
+                        if (guard == null)
+                        {
+                            input = new ChannelInput(c[0].Text, index, patterns, next, program, hasLocalVar);
+                        }
+                        else if (program == null)
+                        {
+                            input = new ChannelInputGuarded(c[0].Text, index, patterns, next, Expr((CommonTree)guard.GetChild(0)));
+                        }
+                        else
+                        {
+                            throw new ParsingException("A guarded input takes no program.", c[0].Token);
+                        }
                         locals = outer;
                         return input;
                     }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
+using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
@@ -8,10 +9,11 @@ using OBLAVIK.Common.Classes.Ultility;
 namespace OBLAVIK.CSP.LTS
 {
     /// <summary>
-    /// c?x1.x2 -> P: receives a message on channel c (c[i] for an element of a channel array), from
-    /// its buffer (buffered channel) or from an output it synchronises with (synchronous channel).
-    /// Each pattern either is a variable, which is bound to the value in P, or a value that the
-    /// message must hold.
+    /// c?x1.x2{program} -> P: receives a message on channel c (c[i] for an element of a channel
+    /// array), from its buffer (buffered channel) or from an output it synchronises with
+    /// (synchronous channel). Each pattern either is a variable, which is bound to the value in the
+    /// program and P, or a value that the message must hold. The program (AssignmentExpr, null when
+    /// there is none) then runs on the global variables as a data operation does.
     /// </summary>
     public sealed class ChannelInput : CSPProcess
     {
@@ -19,27 +21,31 @@ namespace OBLAVIK.CSP.LTS
         public Expression ChannelIndex;
         public Expression[] ExpressionList;
         public CSPProcess Process;
+        public Expression AssignmentExpr;
+        public bool HasLocalVar;
 
-        public ChannelInput(string channelName, Expression index, Expression[] expressionList, CSPProcess process)
+        public ChannelInput(string channelName, Expression index, Expression[] expressionList, CSPProcess process, Expression assignment, bool hasLocalVar)
         {
             ChannelName = channelName;
             ChannelIndex = index;
             ExpressionList = expressionList;
             Process = process;
+            AssignmentExpr = assignment;
+            HasLocalVar = hasLocalVar;
             StringBuilder key = new StringBuilder(ChannelName);
             if (ChannelIndex != null)
             {
                 key.Append("[").Append(ChannelIndex.ExpressionID).Append("]");
             }
-            key.Append("?").Append(OBLAVIK.Common.Classes.Ultility.Ultility.PPIDListDot(ExpressionList)).Append("->").Append(Process.ProcessID);
+            key.Append("?").Append(OBLAVIK.Common.Classes.Ultility.Ultility.PPIDListDot(ExpressionList)).Append("{").Append(AssignmentExpr == null ? "" : AssignmentExpr.ExpressionID).Append("}->").Append(Process.ProcessID);
             ProcessID = CSPDataStore.DataManager.InitializeProcessID(key.ToString());
         }
 
         /// <summary>
-        /// P with the pattern variables bound to the values, or null when a value does not match
-        /// its pattern.
+        /// P with the pattern variables bound to the values, and env after the program, or null
+        /// when a value does not match its pattern.
         /// </summary>
-        private CSPProcess Receive(Expression[] values)
+        private CSPProcess Receive(Expression[] values, ref Valuation env)
         {
             if (values.Length != ExpressionList.Length)
             {
@@ -59,6 +65,26 @@ namespace OBLAVIK.CSP.LTS
                     return null;
                 }
             }
+            if (AssignmentExpr != null)
+            {
+                Valuation newEnv = env.GetVariableClone();
+                EvaluatorDenotational.Evaluate(AssignmentExpr.ClearConstant(sigma), newEnv);
+                if (HasLocalVar)
+                {
+                    // only the variables that were there before the program are kept
+                    Valuation oldEnv = env.GetVariableClone();
+                    foreach (StringDictionaryEntryWithKey<ExpressionValue> entry in oldEnv.Variables._entries)
+                    {
+                        if (entry != null)
+                        {
+                            entry.Value = newEnv.Variables[entry.Key];
+                        }
+                    }
+                    newEnv = oldEnv;
+                }
+                CSPDataStore.DataManager.CheckRanges(newEnv, AssignmentExpr);
+                env = newEnv;
+            }
             return sigma.Count > 0 ? Process.ClearConstant(sigma) : Process;
         }
 
@@ -69,19 +95,20 @@ namespace OBLAVIK.CSP.LTS
             if (GlobalEnv.Channels != null && GlobalEnv.Channels.TryGetValue(name, out queue) && queue.Count > 0)
             {
                 ExpressionValue[] values = queue.Peek();
-                CSPProcess next = Receive(values);
+                Valuation newEnv = GlobalEnv;
+                CSPProcess next = Receive(values, ref newEnv);
                 if (next != null)
                 {
                     ChannelQueue newQueue = queue.Clone();
                     newQueue.Dequeue();
-                    Valuation newEnv = GlobalEnv.GetChannelClone();
+                    newEnv = newEnv.GetChannelClone();
                     newEnv.Channels[name] = newQueue;
                     StringBuilder evt = new StringBuilder(name + "?");
                     for (int i = 0; i < values.Length; i++)
                     {
                         evt.Append(i > 0 ? "." : "").Append(values[i].ExpressionID);
                     }
-                    list.Add(new Configuration(next, evt.ToString(), null, newEnv, false));
+                    list.Add(new Configuration(next, evt.ToString(), null, newEnv, AssignmentExpr != null));
                 }
             }
         }
@@ -90,10 +117,11 @@ namespace OBLAVIK.CSP.LTS
         {
             if (eStep.ChannelName == ChannelElement(ChannelName, ChannelIndex, eStep.GlobalEnv))
             {
-                CSPProcess next = Receive(eStep.Expressions);
+                Valuation newEnv = eStep.GlobalEnv;
+                CSPProcess next = Receive(eStep.Expressions, ref newEnv);
                 if (next != null)
                 {
-                    list.Add(new Configuration(next, null, null, eStep.GlobalEnv, false));
+                    list.Add(new Configuration(next, null, null, newEnv, AssignmentExpr != null));
                 }
             }
         }
@@ -113,6 +141,10 @@ namespace OBLAVIK.CSP.LTS
             if (ChannelIndex != null)
             {
                 vars.AddList(ChannelIndex.GetVars());
+            }
+            if (AssignmentExpr != null)
+            {
+                vars.AddList(AssignmentExpr.GetVars());
             }
             return vars;
         }
@@ -157,7 +189,7 @@ namespace OBLAVIK.CSP.LTS
                     mapping.Remove(((Variable)expr).VarName);
                 }
             }
-            return new ChannelInput(ChannelName, ChannelIndex == null ? null : ChannelIndex.ClearConstant(constMapping), exprList, Process.ClearConstant(mapping));
+            return new ChannelInput(ChannelName, ChannelIndex == null ? null : ChannelIndex.ClearConstant(constMapping), exprList, Process.ClearConstant(mapping), AssignmentExpr == null ? null : AssignmentExpr.ClearConstant(mapping), HasLocalVar);
         }
 
         public override bool MustBeAbstracted()
@@ -167,7 +199,7 @@ namespace OBLAVIK.CSP.LTS
 
         public override string ToString()
         {
-            return ChannelName + (ChannelIndex == null ? "" : "[" + ChannelIndex + "]") + "?" + OBLAVIK.Common.Classes.Ultility.Ultility.PPStringListDot(ExpressionList).TrimStart('.') + "->" + Process;
+            return ChannelName + (ChannelIndex == null ? "" : "[" + ChannelIndex + "]") + "?" + OBLAVIK.Common.Classes.Ultility.Ultility.PPStringListDot(ExpressionList).TrimStart('.') + (AssignmentExpr == null ? "" : "{" + AssignmentExpr + "}") + "->" + Process;
         }
     }
 }

@@ -102,7 +102,7 @@ namespace OBLAVIK.CSP.Ultility.Examples
             sb.AppendLine("\t\t\t\t\t\t\t\t\t\t  } -> Calling(id)");
             sb.AppendLine("\t \t\t}else {forbidCall.id -> Idle(id)}");
             sb.AppendLine("\t\t);");
-            sb.AppendLine("¡¡");
+            sb.AppendLine("\u3000");
 
             sb.AppendLine("Answer(id) = case{");
             // A caller on the terminating screen list is dropped. This user's id is removed from
@@ -224,16 +224,16 @@ namespace OBLAVIK.CSP.Ultility.Examples
             // redialed after answerCall.
             sb.AppendLine("\tchan[partner[id]]!=id: //partner calls others before id can establish connection");
             sb.AppendLine("\t\tpartnerBusy.id.partner[id] -> Idle(id)");
-            sb.AppendLine("¡¡");
+            sb.AppendLine("\u3000");
 
             sb.AppendLine("\tchan[partner[id]]==id: //partner is still calling id -> pickup");
             sb.AppendLine("\t\tpartnerReady.id.partner[id] -> T_Pickup(id)");
-            sb.AppendLine("¡¡");
+            sb.AppendLine("\u3000");
 
             sb.AppendLine("\tdefault: //some errors?");
             sb.AppendLine("\t\terrorT_Alert.id -> ErrorState(id)");
             sb.AppendLine("\t};");
-            sb.AppendLine("¡¡");
+            sb.AppendLine("\u3000");
 
             sb.AppendLine("T_Pickup(id) = ");
             // Pickup sets both connect flags at once, which is what lets the caller's O_Alert take
@@ -244,7 +244,7 @@ namespace OBLAVIK.CSP.Ultility.Examples
             // If the caller's channel no longer points here, the callee returns to Idle without a
             // visible event.
             sb.AppendLine("\t[] [chan[partner[id]]==NIL || chan[partner[id]]!=id] Idle(id);");
-            sb.AppendLine("¡¡");
+            sb.AppendLine("\u3000");
 
             sb.AppendLine("T_Connected(id) = ");
             sb.AppendLine("\t\t[connect[id]==1 && connect[partner[id]]==1]keepTalking.partner[id].id -> T_Connected(id)");
@@ -252,14 +252,14 @@ namespace OBLAVIK.CSP.Ultility.Examples
             sb.AppendLine("\t\t[] tau{connect[id]=0;connect[partner[id]]=0;} -> stopTalking.partner[id].id -> Idle(id);");
 
             sb.AppendLine("ErrorState(id) = error -> Stop; //some errors happend?");
-            sb.AppendLine("¡¡");
+            sb.AppendLine("\u3000");
 
             sb.AppendLine("//=== Verification of basic services ===");
             // Any reachable errorCall, alertError or errorT_Alert leads to error followed by Stop,
             // so both this assertion and the deadlock check catch it.
             sb.AppendLine("#assert System deadlockfree; //System will not be halted");
             sb.AppendLine("#assert System |= [](!error);");
-            sb.AppendLine("¡¡");
+            sb.AppendLine("\u3000");
 
             sb.AppendLine("/*");
             sb.AppendLine("** Property 1: A connection between two users is possible");
