@@ -1,7 +1,5 @@
-using OBLAVIK.CSP.LTS;
 using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.Expressions.Visitors;
 
 using System.Windows.Forms;
 

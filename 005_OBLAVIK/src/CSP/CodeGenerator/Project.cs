@@ -5,12 +5,6 @@ using System.IO;
 
 namespace OBLAVIK.CSP.CodeGenerator
 {
-    public enum VariableType
-    {
-        Int,
-        MacroDef
-    }
-
     /// <summary>
     /// Holds a global int, an int array, or a #define for the generated C++ code. defaultValue is
     /// written out with string concatenation, so a null value produces empty text.

@@ -271,9 +271,7 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
                 SVariable cnst = null;
                 if (e is BoolConstant)
                 {
-                    // A bool constant is detected by its ExpressionID being "T"; any other ID
-                    // becomes false.
-                    string vstr = e.ExpressionID == "T" ? "true" : "false";
+                    string vstr = (e as BoolConstant).Value ? "true" : "false";
                     cnst = new SVariable(pName, vstr, SVarType.BOOL);
                 }
                 else if (e is IntConstant)

@@ -1,18 +1,10 @@
 using OBLAVIK.Common;
-using OBLAVIK.Common.Utility;
-using OBLAVIK.Common.Classes.SemanticModels;
 using OBLAVIK.Common.Classes;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.TypeCheck;
 using OBLAVIK.Common.Ultility;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.Expressions.Dependency;
-using OBLAVIK.Common.Classes.Expressions.Visitors;
 
 using Microsoft.VisualStudio.TextTemplating;
-using ST4ST;
-
-using OBLAVIK.CSP.LTS;
 
 using OBLAVIK.CSP.CodeGenerator;
 using OBLAVIK.CSP.CodeGenerator.CS;

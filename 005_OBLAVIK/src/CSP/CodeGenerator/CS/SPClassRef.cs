@@ -123,7 +123,6 @@ namespace OBLAVIK.CSP.CodeGenerator.CS {
 
         public override string ExecSourceCode(SPClass spcls)
         {
-            // Always throws, so the return is never reached.
             SUtil.LogErr("shall not use this method for SPClassRef");
             return "";
         }

@@ -1,18 +1,8 @@
 using System;
 using System.Text;
 
-using OBLAVIK.Common.Classes.LowLevelRepresentation.CProgram;
-
 namespace OBLAVIK.CSP.CodeGenerator.CS
 {
-    /// <summary>
-    /// Selects which code template SourceCodeStr emits for a statement.
-    /// </summary>
-    public enum SStatementType
-    {
-        EVENTSYNC, PROGRAM, SUBPROC, CHANNELIN, CHANNELOUT, DATAOP, COMMENT, SKIP, STOP, SELECT
-    }
-
     /// <summary>
     /// One statement in a generated run() body. codetext is the raw operand or code for the chosen
     /// template.

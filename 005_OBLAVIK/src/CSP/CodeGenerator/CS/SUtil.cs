@@ -13,8 +13,6 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
         internal static void LogErr(string str)
         {
             System.Console.WriteLine(str);
-            // Always throws after printing, so a caller's code after LogErr never runs.
-            throw new System.InvalidOperationException("LogErr");
         }
 
         internal static void Err(string str)
