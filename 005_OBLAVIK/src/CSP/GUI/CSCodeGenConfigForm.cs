@@ -216,7 +216,7 @@ namespace OBLAVIK.CSP.GUI
             }
             try
             {
-                SPWalker walker = new SPWalker();
+                SWalker walker = new SWalker();
                 // The combo box keeps its default editable style, so its text may be a typed name
                 // that is not one of the listed definitions.
                 walker.walk(spec, comboBox_startProcess.Text);

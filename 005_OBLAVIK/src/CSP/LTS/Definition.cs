@@ -11,6 +11,14 @@ namespace OBLAVIK.CSP.LTS
         {
         }
 
+        /// <summary>
+        /// The parameter names, as the C# code generator reads them.
+        /// </summary>
+        public string[] Parameters
+        {
+            get { return LocalVariables; }
+        }
+
         public new CSPProcess Process
         {
             get { return (CSPProcess)base.Process; }

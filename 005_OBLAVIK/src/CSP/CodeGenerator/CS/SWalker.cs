@@ -8,6 +8,7 @@ using OBLAVIK.CSP.LTS;
 using System.Reflection;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Ultility.Template;
+using Sequence = OBLAVIK.CSP.LTS.Sequence;
 
 namespace OBLAVIK.CSP.CodeGenerator.CS
 {
@@ -127,7 +128,7 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
 
             // Looks up the process named by the caller; when it is absent the user is told and no
             // class is generated, but the default assemblies below are still registered.
-            OBLAVIK.CSP.LTS.Definition def = spec.DefinitionDatabase[startProcName];
+            OBLAVIK.CSP.LTS.Definition def = spec.DefinitionDatabase[startProcName] as OBLAVIK.CSP.LTS.Definition;
             if (null == def)
             {
                 MessageBox.Show("startup process " + startProcName + " was not found in the specification.");
