@@ -6,10 +6,8 @@ using OBLAVIK.Common.Ultility.ConfigSettings;
 using System.Windows.Forms;
 using OBLAVIK.Common.GUI;
 using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.Common.GUI.ModelChecker;
 using OBLAVIK.PRTS.LTS;
 using OBLAVIK.PRTS.GUI;
-using OBLAVIK.PRTS.RTSUltility;
 using OBLAVIK.PRTS.Ultility;
 
 namespace OBLAVIK.PRTS
@@ -148,7 +146,7 @@ namespace OBLAVIK.PRTS
             // The model is shown only on OK. Cancelling or closing the dialog loads nothing.
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadInterruptController(f.Number), ModuleName);
+                ShowModel(RTS.RTSUltility.Examples.LoadInterruptController(f.Number), ModuleName);
             }          
         }
 
@@ -157,7 +155,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS75);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadFischerProtocol(f.Number), ModuleName);
+                ShowModel(RTS.RTSUltility.ExampleForICFEM_BDD.Fischer(f.Number), ModuleName);
             }
         }
 
@@ -177,7 +175,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS7);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadBridgeCrossingProblem(f.Number), ModuleName);
+                ShowModel(RTS.RTSUltility.Examples.LoadBridgeCrossingProblem(f.Number), ModuleName);
             }
         }
 
@@ -186,7 +184,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS78);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadTrainWayControl(f.Number), ModuleName);
+                ShowModel(RTS.RTSUltility.Examples.LoadTrainWayControl(f.Number), ModuleName);
             }
         }
 
@@ -207,7 +205,7 @@ namespace OBLAVIK.PRTS
             if (f.ShowDialog() == DialogResult.OK)
             {
                 // f.Number is ignored. The light control model takes no size argument.
-                ShowModel(Examples.LoadLightControlSystem(), ModuleName);
+                ShowModel(CSP.Ultility.Examples.Examples.LightControlSystem(), ModuleName);
             }
         }
 
@@ -216,7 +214,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS83);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadABPTimedSystem(f.Number), ModuleName);
+                ShowModel(CSP.Ultility.Examples.Examples.ABPTimedSystem(f.Number), ModuleName);
             }
         }
 
@@ -225,7 +223,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS91);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadCSMACD_RTS(f.Number), ModuleName);
+                ShowModel(RTS.RTSUltility.Examples.LoadCSMACD_RTS(f.Number), ModuleName);
             }
         }
 
@@ -234,7 +232,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS97);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadFDDI(f.Number), ModuleName);
+                ShowModel(RTS.RTSUltility.Examples.LoadFDDI(f.Number), ModuleName);
             }
         }
 
@@ -243,7 +241,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS85);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadProbabilityModel1(), ModuleName);
+                ShowModel(CSP.Ultility.Examples.Examples.ProbabilityModel1(), ModuleName);
             }
         }
 
@@ -252,7 +250,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS86);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadProbabilityModel2(), ModuleName);
+                ShowModel(CSP.Ultility.Examples.Examples.ProbabilityModel2(), ModuleName);
             }
         }
 
@@ -270,7 +268,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS87);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadProbabilityModelPZMutualExlusion(f.Number), ModuleName);
+                ShowModel(CSP.Ultility.Examples.Examples.ProbabilityModelPZMutualExlusion(f.Number), ModuleName);
             }
         }
 
@@ -289,8 +287,8 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS107);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                // f.IsFair chooses between the fair and unfair versions that the loader builds.
-                ShowModel(Examples.LoadProbDinningPhil(f.Number, f.IsFair), ModuleName);
+                // The model (part 009's) needs no fairness, so the dialog's Fair option is not used.
+                ShowModel(Common.Examples.Examples.LoadProbDinningPhil(f.Number), ModuleName);
             }
         }
 
@@ -299,7 +297,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS98);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                ShowModel(Examples.LoadProbConsensus(f.Number, f.SizeNumber), ModuleName);
+                ShowModel(Common.Examples.Examples.LoadProbConsensus(f.Number, f.SizeNumber), ModuleName);
             }
         }
 
@@ -308,9 +306,9 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS105);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                // This loader takes three dialog numbers and the fairness flag, and each is passed
-                // in the order the loader expects.
-                ShowModel(Examples.LoadMultiLiftSystem(f.Number, f.SizeNumber, f.ThirdNumber, f.IsFair), ModuleName);
+                // The lift system of part 003 takes the three dialog numbers (floors, lifts, users) in
+                // this order; the dialog's Fair option is not used.
+                ShowModel(RTS.RTSUltility.Examples.LoadLiftSystem(f.Number, f.SizeNumber, f.ThirdNumber), ModuleName);
             }
         }
   

@@ -3,6 +3,8 @@ using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Ultility;
+using OBLAVIK.RTS.Assertions;
+using OBLAVIK.RTS.LTS;
 
 namespace OBLAVIK.PCSP.LTS
 {
@@ -10,23 +12,23 @@ namespace OBLAVIK.PCSP.LTS
     /// Another type of guarded choice
     /// ifb ([cond]) { [process] }
     /// </summary>
-    public sealed class ConditionalChoiceBlocking : PCSPProcess
+    public sealed class ConditionalChoiceBlocking : RTSProcess
     {
-        public PCSPProcess FirstProcess;
+        public RTSProcess FirstProcess;
         public Expression ConditionalExpression;
 
-        public ConditionalChoiceBlocking(PCSPProcess firstProcess, Expression conditionExpression)
+        public ConditionalChoiceBlocking(RTSProcess firstProcess, Expression conditionExpression)
         {
             this.FirstProcess = firstProcess;
             this.ConditionalExpression = conditionExpression;
             // The ID combines the body's ID with the condition's ID, so two blocks with the same
             // body but different conditions get distinct IDs.
-            this.ProcessID = PCSPDataStore.DataManager.InitializeProcessID(FirstProcess.ProcessID + "@" + conditionExpression.ExpressionID);
+            this.ProcessID = RTSDataStore.DataManager.InitializeProcessID(FirstProcess.ProcessID + "@" + conditionExpression.ExpressionID);
         }
 
-        public override List<PCSPConfiguration> MoveOneStep(PCSPConfiguration eStep)
+        public override List<ZoneConfiguration> MoveOneStep(ZoneConfiguration eStep)
         {
-            List<PCSPConfiguration> result = new List<PCSPConfiguration>(1);
+            List<ZoneConfiguration> result = new List<ZoneConfiguration>(1);
 
             ExpressionValue value = EvaluatorDenotational.Evaluate(ConditionalExpression, eStep.GlobalEnv);
             // The condition must evaluate to a boolean. When it is false, no step is offered at
@@ -35,7 +37,7 @@ namespace OBLAVIK.PCSP.LTS
             {
                 // Passing the condition is an internal τ step. The environment is passed on
                 // unchanged because evaluating the condition writes nothing.
-                PCSPConfiguration clonedEStep = new PCSPConfiguration(FirstProcess, "τ", "[ifb(" + ConditionalExpression + ")]", eStep.GlobalEnv);
+                ZoneConfiguration clonedEStep = new ZoneConfiguration(FirstProcess, "τ", "[ifb(" + ConditionalExpression + ")]", eStep.GlobalEnv, false, eStep.DBM);
                 result.Add(clonedEStep);
             }
             return result;
@@ -64,21 +66,16 @@ namespace OBLAVIK.PCSP.LTS
             return FirstProcess.GetChannels();
         }
 
-        public override PCSPProcess ClearConstant(Dictionary<string, Expression> constMapping)
+        public override RTSProcess ClearConstant(Dictionary<string, Expression> constMapping)
         {
             Expression expression = ConditionalExpression.ClearConstant(constMapping);
-            PCSPProcess newProcess = FirstProcess.ClearConstant(constMapping);
+            RTSProcess newProcess = FirstProcess.ClearConstant(constMapping);
             return new ConditionalChoiceBlocking(newProcess, expression);
         }
 
         public override bool MustBeAbstracted()
         {
             return FirstProcess.MustBeAbstracted();
-        }
-
-        public override bool IsProbabilistic()
-        {
-            return FirstProcess.IsProbabilistic();
         }
     }
 }

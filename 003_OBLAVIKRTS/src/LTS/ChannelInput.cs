@@ -12,13 +12,27 @@ namespace OBLAVIK.RTS.LTS
     /// c?e1.e2 -> P: receives a message on channel c, from its buffer (buffered channel) or from
     /// an output it synchronises with (synchronous channel). Each pattern either is a variable,
     /// which takes the value (a global variable is assigned; any other name is bound in P), or an
-    /// expression the value must equal.
+    /// expression the value must equal. c?[g]x -> P receives only a message for which the guard
+    /// g holds (with the names bound); c?x ->> P makes the step urgent.
     /// </summary>
     public sealed class ChannelInput : RTSProcess
     {
         public string ChannelName;
         public Expression[] ExpressionList;
         public RTSProcess Process;
+        public Expression GuardExpression;
+        public bool IsUrgent;
+
+        public ChannelInput(string channelName, Expression guard, Expression[] expressionList, ProcessBase process, bool isUrgent)
+            : this(channelName, expressionList, process)
+        {
+            GuardExpression = guard;
+            IsUrgent = isUrgent;
+            if (guard != null || isUrgent)
+            {
+                ProcessID = RTSDataStore.DataManager.InitializeProcessID(ChannelName + "?" + (guard == null ? "" : "[" + guard.ExpressionID + "]") + Ultility.PPIDListDot(ExpressionList) + (isUrgent ? "->>" : "->") + Process.ProcessID);
+            }
+        }
 
         public ChannelInput(string channelName, Expression[] expressionList, ProcessBase process)
         {
@@ -66,6 +80,14 @@ namespace OBLAVIK.RTS.LTS
                     }
                 }
             }
+            if (GuardExpression != null)
+            {
+                BoolConstant guard = EvaluatorDenotational.Evaluate(GuardExpression.ClearConstant(binding), newEnv) as BoolConstant;
+                if (guard == null || !guard.Value)
+                {
+                    return null;
+                }
+            }
             return binding.Count == 0 ? Process : Process.ClearConstant(binding);
         }
 
@@ -95,7 +117,7 @@ namespace OBLAVIK.RTS.LTS
                     newQueue.Dequeue();
                     newEnv = newEnv.GetChannelClone();
                     newEnv.Channels[ChannelName] = newQueue;
-                    steps.Add(new ZoneConfiguration(next, Label(ChannelName, '?', values), null, newEnv, false, eStep.DBM));
+                    steps.Add(new ZoneConfiguration(next, Label(ChannelName, '?', values), null, newEnv, false, eStep.DBM) { IsUrgent = IsUrgent });
                 }
             }
             return steps;
@@ -115,7 +137,7 @@ namespace OBLAVIK.RTS.LTS
                 RTSProcess next = Receive(eStep.GlobalEnv, values, ref newEnv);
                 if (next != null)
                 {
-                    steps.Add(new ZoneConfiguration(next, eStep.Event, eStep.DisplayName, newEnv, false, eStep.DBM));
+                    steps.Add(new ZoneConfiguration(next, eStep.Event, eStep.DisplayName, newEnv, false, eStep.DBM) { IsUrgent = IsUrgent });
                 }
             }
             return steps;
@@ -133,6 +155,10 @@ namespace OBLAVIK.RTS.LTS
             {
                 vars.AddList(expr.GetVars());
             }
+            if (GuardExpression != null)
+            {
+                vars.AddList(GuardExpression.GetVars());
+            }
             return vars;
         }
 
@@ -148,22 +174,14 @@ namespace OBLAVIK.RTS.LTS
 
         public override RTSProcess ClearConstant(Dictionary<string, Expression> constMapping)
         {
-            // the names the input binds are not replaced in the patterns or below them
-            Dictionary<string, Expression> mapping = new Dictionary<string, Expression>(constMapping);
-            foreach (Expression expr in ExpressionList)
-            {
-                Variable variable = expr as Variable;
-                if (variable != null)
-                {
-                    mapping.Remove(variable.VarName);
-                }
-            }
+            // a pattern that names a constant (a process parameter) is replaced by it and must be
+            // matched; the other names are bound by the input, so the mapping does not hold them
             Expression[] exprList = new Expression[ExpressionList.Length];
             for (int i = 0; i < ExpressionList.Length; i++)
             {
-                exprList[i] = ExpressionList[i] is Variable ? ExpressionList[i] : ExpressionList[i].ClearConstant(constMapping);
+                exprList[i] = ExpressionList[i].ClearConstant(constMapping);
             }
-            return new ChannelInput(ChannelName, exprList, Process.ClearConstant(mapping));
+            return new ChannelInput(ChannelName, GuardExpression == null ? null : GuardExpression.ClearConstant(constMapping), exprList, Process.ClearConstant(constMapping), IsUrgent);
         }
 
         public override bool MustBeAbstracted()
@@ -173,7 +191,7 @@ namespace OBLAVIK.RTS.LTS
 
         public override string ToString()
         {
-            return ChannelName + "?" + Ultility.PPStringListDot(ExpressionList).TrimStart('.') + "->" + Process;
+            return ChannelName + "?" + (GuardExpression == null ? "" : "[" + GuardExpression + "]") + Ultility.PPStringListDot(ExpressionList).TrimStart('.') + (IsUrgent ? "->>" : "->") + Process;
         }
     }
 }

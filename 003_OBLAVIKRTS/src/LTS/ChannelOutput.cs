@@ -12,8 +12,8 @@ using OBLAVIK.RTS.Assertions;
 namespace OBLAVIK.RTS.LTS
 {
     /// <summary>
-    /// Output of values on a channel followed by Process; a trailing IsUrgent adds urgency to the
-    /// zone or tick step.
+    /// Output of values on a channel followed by Process; with IsUrgent (c!e -&gt;&gt; P) the zone
+    /// or tick step is urgent.
     /// </summary>
     public sealed class ChannelOutput : RTSProcess
     {
@@ -100,10 +100,10 @@ namespace OBLAVIK.RTS.LTS
                     valuation = valuation.GetChannelClone();
                     valuation.Channels[name] = newQueue;
 
-                    // Urgent outputs add urgency to the zone; otherwise the DBM is passed on
-                    // unchanged.
+                    // An urgent output (c!e ->> P) is an urgent step: its source lets no time pass.
                     ZoneConfiguration state = new ZoneConfiguration(Process, eventNameWithID, eventNameWithID != eventName ? eventName : null, valuation,
-                        false, IsUrgent? eStep.DBM.AddUrgency() : eStep.DBM);
+                        false, eStep.DBM);
+                    state.IsUrgent = IsUrgent;
 
                     toReturn.Add(state);
                 }                
@@ -207,7 +207,7 @@ namespace OBLAVIK.RTS.LTS
                 // The valuation is not cloned since a handshake output leaves the variables
                 // unchanged; the values travel in the configuration for the matching input.
                 toReturn.Add(new ZoneConfigurationWithChannelData(Process, markupEvent, markupEventWithID, eStep.GlobalEnv, false, name, valueList, 
-                    IsUrgent? eStep.DBM.AddUrgency() : eStep.DBM));
+                    eStep.DBM) { IsUrgent = IsUrgent });
             }
 
             return toReturn;

@@ -98,7 +98,11 @@ namespace OBLAVIK.RTS.LTS
                                 List<RTSProcess> processes = new List<RTSProcess>(Processes);
                                 processes[i] = output.Process;
                                 processes[j] = input.Process;
-                                steps.Add(new ZoneConfiguration(Make(processes), output.Event, output.DisplayName, input.GlobalEnv, false, input.DBM));
+                                steps.Add(new ZoneConfiguration(Make(processes), output.Event, output.DisplayName, input.GlobalEnv, false, input.DBM)
+                                {
+                                    IsUrgent = output.IsUrgent || input.IsUrgent,
+                                    IsAtomic = output.IsAtomic || input.IsAtomic,
+                                });
                             }
                         }
                     }

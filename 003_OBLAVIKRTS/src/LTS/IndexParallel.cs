@@ -130,6 +130,8 @@ namespace OBLAVIK.RTS.LTS
                                 List<RTSProcess> processes = new List<RTSProcess>(((IndexProcess)combined.Process).Processes);
                                 processes[i] = step.Process;
                                 ZoneConfiguration next = new ZoneConfiguration(Make(processes), pair.Key, step.DisplayName, step.GlobalEnv, step.IsDataOperation, zone);
+                                next.IsUrgent = combined.IsUrgent || step.IsUrgent;
+                                next.IsAtomic = combined.IsAtomic || step.IsAtomic;
                                 extended.Add(next);
                             }
                         }

@@ -22,5 +22,10 @@ namespace OBLAVIK.RTS.LTS
             : base(p, e, hiddenEvent, env, isDataOperation, dbm)
         {
         }
+
+        public RTSConfiguration(RTSProcess p, string e, string hiddenEvent, Valuation env, bool isDataOperation, DBM dbm, double probability, int disIndex)
+            : base(p, e, hiddenEvent, env, isDataOperation, dbm, probability, disIndex)
+        {
+        }
     }
 }

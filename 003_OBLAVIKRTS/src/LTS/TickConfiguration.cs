@@ -27,7 +27,7 @@ namespace OBLAVIK.RTS.LTS
 
         public static TickConfiguration FromZone(ZoneConfiguration zone)
         {
-            TickConfiguration tick = new TickConfiguration(zone.Process, zone.Event, zone.DisplayName, zone.GlobalEnv, zone.IsDataOperation, zone.DBM.IsUrgent);
+            TickConfiguration tick = new TickConfiguration(zone.Process, zone.Event, zone.DisplayName, zone.GlobalEnv, zone.IsDataOperation, zone.IsUrgent || zone.DBM.IsUrgent);
             tick.IsAtomic = zone.IsAtomic;
             return tick;
         }

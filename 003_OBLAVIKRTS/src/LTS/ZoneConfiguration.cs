@@ -30,6 +30,17 @@ namespace OBLAVIK.RTS.LTS
         /// </summary>
         public bool IsNormalized;
 
+        /// <summary>
+        /// A step that is urgent (e -&gt;&gt; P, the steps of a started atomic block): when it is
+        /// enabled without delay, its source state lets no time pass.
+        /// </summary>
+        public bool IsUrgent;
+
+        /// <summary>
+        /// Set by MakeOneMoveLocalList: the state has no successor.
+        /// </summary>
+        public bool IsDeadLock;
+
         public ZoneConfiguration(RTSProcess p, string e, string hiddenEvent, Valuation globalEnv, bool isDataOperation, DBM dbm)
             : base(p, e, hiddenEvent, globalEnv ?? new RTSValuation(), isDataOperation)
         {
@@ -37,6 +48,17 @@ namespace OBLAVIK.RTS.LTS
             {
                 DBM = dbm;
             }
+        }
+
+        /// <summary>
+        /// A step of a probabilistic model: taken with the probability within the distribution
+        /// disIndex of its source state (-1: a step of its own).
+        /// </summary>
+        public ZoneConfiguration(RTSProcess p, string e, string hiddenEvent, Valuation globalEnv, bool isDataOperation, DBM dbm, double probability, int disIndex)
+            : this(p, e, hiddenEvent, globalEnv, isDataOperation, dbm)
+        {
+            Probability = probability;
+            DisIndex = disIndex;
         }
 
         public new RTSProcess Process
@@ -116,7 +138,10 @@ namespace OBLAVIK.RTS.LTS
         }
 
         /// <summary>
-        /// The successors in the zone graph.
+        /// The successors in the zone graph. The steps of a started atomic block (IsAtomic) go
+        /// before all others; an urgent step (IsUrgent, an atomic one, or a tau step when
+        /// RTSAssertionRefinementTime.TauUrgency is set) that is enabled without delay lets no
+        /// time pass, so then every step is taken at once.
         /// </summary>
         public List<RTSConfiguration> MakeOneMoveLocal()
         {
@@ -134,20 +159,45 @@ namespace OBLAVIK.RTS.LTS
             }
             ZoneConfiguration now = new ZoneConfiguration(Process, Event, DisplayName, GlobalEnv, IsDataOperation, zone);
             now.IsAtomic = IsAtomic;
-            foreach (ZoneConfiguration step in Process.MoveOneStep(now))
+            List<ZoneConfiguration> steps = Process.MoveOneStep(now);
+            bool atomic = steps.Exists(s => s.IsAtomic && s.DBM.IsConsistent);
+            bool urgent = steps.Exists(s => (s.IsUrgent || s.IsAtomic || (s.Event == Common.Classes.Ultility.Ultility.TAU && Assertions.RTSAssertionRefinementTime.TauUrgency)) && AtOnce(s.DBM).IsConsistent);
+            foreach (ZoneConfiguration step in steps)
             {
-                if (!step.DBM.IsConsistent)
+                DBM stepZone = urgent ? AtOnce(step.DBM) : step.DBM;
+                if (!stepZone.IsConsistent || (atomic && !step.IsAtomic))
                 {
                     continue;
                 }
                 List<int> clockBound = new List<int>();
-                RTSProcess process = NumberClocks(step.Process, step.GlobalEnv, step.DBM.Clone(), clockBound, out DBM entry);
-                RTSConfiguration next = new RTSConfiguration(process, step.Event, step.DisplayName, step.GlobalEnv, step.IsDataOperation, entry);
+                RTSProcess process = NumberClocks(step.Process, step.GlobalEnv, stepZone.Clone(), clockBound, out DBM entry);
+                RTSConfiguration next = new RTSConfiguration(process, step.Event, step.DisplayName, step.GlobalEnv, step.IsDataOperation, entry, step.Probability, step.DisIndex);
                 next.IsAtomic = step.IsAtomic;
                 next.IsNormalized = true;
                 result.Add(next);
             }
             return result;
+        }
+
+        /// <summary>
+        /// The part of a step's zone that is reached without delay from this state.
+        /// </summary>
+        private DBM AtOnce(DBM stepZone)
+        {
+            DBM zone = stepZone.Clone();
+            zone.Conjunction(DBM);
+            return zone;
+        }
+
+        /// <summary>
+        /// The successors, as the probabilistic assertions read them; IsDeadLock tells whether
+        /// there is none.
+        /// </summary>
+        public List<ZoneConfiguration> MakeOneMoveLocalList()
+        {
+            List<ZoneConfiguration> steps = new List<ZoneConfiguration>(MakeOneMoveLocal());
+            IsDeadLock = steps.Count == 0;
+            return steps;
         }
 
         public List<RTSConfiguration> MakeOneMoveLocal(string evt)

@@ -1,16 +1,15 @@
 using OBLAVIK.Common.Classes.ModuleInterface;
 
 
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.Ultility;
 
-using OBLAVIK.Common.Classes.BDD;
-using OBLAVIK.Common.Utility;
+using OBLAVIK.Common.Classes.DataStructure;
 using Antlr.Runtime;
 
 using OBLAVIK.Common.Classes.SemanticModels.MDP.Assertion;
 using OBLAVIK.PRTS.LTS;
+using OBLAVIK.RTS.LTS;
 
 
 
@@ -38,7 +37,7 @@ namespace OBLAVIK.PRTS.Assertions
             var newGlobalEnvironment = lts.SpecValuation.GetVariableChannelClone(Process.GetGlobalVariables(), Process.GetChannels());
             InitialStep = new ZoneConfiguration(Process, "init", null, newGlobalEnvironment, false, new DBM(), 1, -1);
 
-            (InitialStep as PRTS.LTS.ZoneConfiguration).SetTimer();
+            (InitialStep as ZoneConfiguration).SetTimer();
 
             // MustAbstract is set before base.Initialize, so the base already sees it and the
             // initial step is ready when it runs.

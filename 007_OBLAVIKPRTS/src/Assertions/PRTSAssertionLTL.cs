@@ -1,10 +1,11 @@
+using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.BA;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTL2DRA;
 using OBLAVIK.Common.Classes.ModuleInterface;
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.SemanticModels.MDP;
 using OBLAVIK.Common.Classes.Ultility;
 using OBLAVIK.PRTS.Ultility;
@@ -13,6 +14,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Diagnostics;
 using OBLAVIK.PRTS.LTS;
+using OBLAVIK.RTS.LTS;
 
 namespace OBLAVIK.PRTS.Assertions
 {
@@ -28,10 +30,10 @@ namespace OBLAVIK.PRTS.Assertions
         protected double Max = -1;
         protected MDP mdp;
         protected Dictionary<string, int> MDPState2DRAStateMapping;
-        PRTS.LTS.DefinitionRef Process;
+        DefinitionRef Process;
         private bool HasDeadLock = false;
         protected bool ApplyZenoCheck;
-        public PRTSAssertionLTL(PRTS.LTS.DefinitionRef processDef, string ltl, QueryConstraintType constraintType)
+        public PRTSAssertionLTL(DefinitionRef processDef, string ltl, QueryConstraintType constraintType)
             : base(ltl)
         {
             ConstraintType = constraintType;
@@ -961,14 +963,14 @@ namespace OBLAVIK.PRTS.Assertions
         public override bool IsProcessLevelFairnessApplicable()
         {
             List<string> constants = new List<string>();
-            PRTS.LTS.PRTSProcess process = Process.GetTopLevelConcurrency(constants);
+            RTSProcess process = Process.GetTopLevelConcurrency(constants);
 
             if (this.MustAbstract)
             {
-                if (process is PRTS.LTS.IndexInterleaveAbstract)
+                if (process is IndexInterleaveAbstract)
                 {
-                    PRTS.LTS.IndexInterleaveAbstract InterProcess = process as PRTS.LTS.IndexInterleaveAbstract;
-                    foreach (PRTS.LTS.PRTSProcess pp in InterProcess.Processes)
+                    IndexInterleaveAbstract InterProcess = process as IndexInterleaveAbstract;
+                    foreach (RTSProcess pp in InterProcess.Processes)
                     {
                         if (pp.MustBeAbstracted() == true)
                         {
@@ -980,7 +982,7 @@ namespace OBLAVIK.PRTS.Assertions
             }
             else
             {
-                if (process is PRTS.LTS.IndexInterleave || process is PRTS.LTS.IndexParallel || process is PRTS.LTS.IndexInterleaveAbstract)
+                if (process is IndexInterleave || process is IndexParallel || process is IndexInterleaveAbstract)
                 {
                     return true;
                 }

@@ -2,18 +2,18 @@ using System.Collections.Generic;
 using OBLAVIK.Common.Classes.ModuleInterface;
 using System.Windows.Forms;
 
-using OBLAVIK.Common.Classes.SemanticModels.LTS.Assertion;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.Ultility;
 
 
 
-using OBLAVIK.Common.Classes.BDD;
-using OBLAVIK.Common.Utility;
+using OBLAVIK.Common.Classes.DataStructure;
+using OBLAVIK.Common.Ultility;
 using Antlr.Runtime;
 
 using OBLAVIK.Common.Classes.SemanticModels.MDP.Assertion;
 using OBLAVIK.PRTS.LTS;
+using OBLAVIK.RTS.LTS;
 
 
 namespace OBLAVIK.PRTS.Assertions
@@ -55,7 +55,7 @@ namespace OBLAVIK.PRTS.Assertions
             // and only the needed variables and channels.
             InitialStep = new ZoneConfiguration(Process, "init", null, newGlobalEnvironment, false, new DBM(), 1, -1);
 
-            (InitialStep as PRTS.LTS.ZoneConfiguration).SetTimer();
+            (InitialStep as ZoneConfiguration).SetTimer();
         }
 
 

@@ -1,20 +1,17 @@
 using System.Collections.Generic;
 using OBLAVIK.PRTS.LTS;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
-using OBLAVIK.Common.Classes.SemanticModels.LTS;
 using OBLAVIK.Common.Ultility;
 using OBLAVIK.Common.Classes.Expressions;
-using OBLAVIK.Common.Utility;
 using Antlr.Runtime;
 using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.LTS;
-using OBLAVIK.Common.Classes.AbstractionSpace;
 using OBLAVIK.Common.Classes.DataStructure;
-using OBLAVIK.Common.Classes.BDD;
 using OBLAVIK.Common.Classes.Ultility;
 using System.Windows.Forms;
-using OBLAVIK.PRTS.Expressions.ExpressionClass;
 using OBLAVIK.PRTS.Assertions;
+using OBLAVIK.RTS.LTS;
+using OBLAVIK.RTS.Assertions;
 
 namespace OBLAVIK.PRTS.LTS
 {
@@ -24,17 +21,17 @@ namespace OBLAVIK.PRTS.LTS
     /// </summary>
     public sealed class GuardProcess : PRTSProcess
     {
-        public PRTSProcess FirstProcess;
+        public RTSProcess FirstProcess;
         public Expression ConditionalExpression;
 
-        public GuardProcess(PRTSProcess firstProcess, Expression conditionExpression)
+        public GuardProcess(RTSProcess firstProcess, Expression conditionExpression)
         {
             FirstProcess = firstProcess;
             ConditionalExpression = conditionExpression;
 
             // The ID joins the body's ID and the guard's expression ID with "@", so two guards
             // share an ID only when both body and condition match.
-            ProcessID = PRTSDataStore.DataManager.InitializeProcessID(FirstProcess.ProcessID + "@" + conditionExpression.ExpressionID);
+            ProcessID = RTSDataStore.DataManager.InitializeProcessID(FirstProcess.ProcessID + "@" + conditionExpression.ExpressionID);
         }
 
         public override List<ZoneConfiguration> MoveOneStep(ZoneConfiguration eStep)
@@ -141,10 +138,10 @@ namespace OBLAVIK.PRTS.LTS
         /// Condition and body are both rewritten and a new guard is built, which also recomputes
         /// the process ID from the rewritten parts.
         /// </summary>
-        public override PRTSProcess ClearConstant(Dictionary<string, Expression> constMapping)
+        public override RTSProcess ClearConstant(Dictionary<string, Expression> constMapping)
         {
             Expression ce = ConditionalExpression.ClearConstant(constMapping);
-            PRTSProcess pr = FirstProcess.ClearConstant(constMapping);
+            RTSProcess pr = FirstProcess.ClearConstant(constMapping);
             return new GuardProcess(pr, ce);
         }
 
@@ -156,6 +153,26 @@ namespace OBLAVIK.PRTS.LTS
         public override bool IsTimeImmediate()
         {
             return FirstProcess.IsTimeImmediate();
+        }
+
+        /// <summary>
+        /// The timed operators of the body run (and bound the idling) from the start, before the
+        /// guard lets the body take its first step.
+        /// </summary>
+        public override void CalculateIdleTime(Configuration eStep, DBM delayDBM)
+        {
+            FirstProcess.CalculateIdleTime(eStep, delayDBM);
+        }
+
+        public override RTSProcess SetTimer(Valuation globalEnv, List<int> clockBound, Dictionary<int, int> mapping)
+        {
+            return new GuardProcess(FirstProcess.SetTimer(globalEnv, clockBound, mapping), ConditionalExpression);
+        }
+
+        public override RTSProcess GetProcessAfterDelay(TickConfiguration eStep)
+        {
+            RTSProcess after = FirstProcess.GetProcessAfterDelay(eStep);
+            return after == null ? null : new GuardProcess(after, ConditionalExpression);
         }
     }
 }

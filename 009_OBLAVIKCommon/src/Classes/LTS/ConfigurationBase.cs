@@ -19,6 +19,15 @@ namespace OBLAVIK.Common.Classes.LTS
         public string[] ParticipatingProcesses;
 
         /// <summary>
+        /// Probabilistic models: the probability of this step within its distribution, and which
+        /// distribution of the source state it belongs to (-1: a step of its own, taken with
+        /// probability 1). Steps with the same DisIndex are the branches of one probabilistic
+        /// choice.
+        /// </summary>
+        public double Probability = 1;
+        public int DisIndex = -1;
+
+        /// <summary>
         /// All successors of this state. A configuration either overrides this or, when it offers
         /// MakeOneMove with another result type (as Configuration does), Successors.
         /// </summary>

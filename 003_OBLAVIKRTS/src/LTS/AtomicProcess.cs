@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using OBLAVIK.Common.Classes.DataStructure;
+using OBLAVIK.Common.Classes.Expressions;
+using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
+using OBLAVIK.Common.Classes.LTS;
+using OBLAVIK.RTS.Assertions;
+
+namespace OBLAVIK.RTS.LTS
+{
+    /// <summary>
+    /// atomic{P}: once P has taken its first step (Started), its steps (IsAtomic) go before those
+    /// of every other process and happen without delay when they can, until P terminates.
+    /// </summary>
+    public sealed class AtomicProcess : RTSProcess
+    {
+        public RTSProcess Process;
+        public bool Started;
+
+        public AtomicProcess(ProcessBase process, bool started)
+        {
+            Process = Of(process);
+            Started = started;
+            ProcessID = RTSDataStore.DataManager.InitializeProcessID((Started ? "atomic!{" : "atomic{") + Process.ProcessID + "}");
+        }
+
+        private void Mark(ZoneConfiguration step)
+        {
+            step.IsAtomic = Started;
+            if (step.Event != "terminate")
+            {
+                step.Process = new AtomicProcess(step.Process, true);
+            }
+        }
+
+        public override List<ZoneConfiguration> MoveOneStep(ZoneConfiguration eStep)
+        {
+            List<ZoneConfiguration> steps = Process.MoveOneStep(eStep);
+            steps.ForEach(Mark);
+            return steps;
+        }
+
+        public override List<ZoneConfigurationWithChannelData> SyncOutput(ZoneConfiguration eStep)
+        {
+            List<ZoneConfigurationWithChannelData> steps = Process.SyncOutput(eStep);
+            steps.ForEach(Mark);
+            return steps;
+        }
+
+        public override List<ZoneConfiguration> SyncInput(ZoneConfigurationWithChannelData eStep)
+        {
+            List<ZoneConfiguration> steps = Process.SyncInput(eStep);
+            steps.ForEach(Mark);
+            return steps;
+        }
+
+        public override void GetDiscretEventTransitions(TickConfiguration eStep, List<TickConfiguration> toReturn)
+        {
+            List<TickConfiguration> steps = new List<TickConfiguration>();
+            Process.GetDiscretEventTransitions(eStep, steps);
+            foreach (TickConfiguration step in steps)
+            {
+                step.IsAtomic = Started;
+                if (step.Event != "terminate")
+                {
+                    step.Process = new AtomicProcess(step.Process, true);
+                }
+            }
+            toReturn.AddRange(steps);
+        }
+
+        public override RTSProcess GetProcessAfterDelay(TickConfiguration eStep)
+        {
+            RTSProcess after = Process.GetProcessAfterDelay(eStep);
+            return after == null ? null : new AtomicProcess(after, Started);
+        }
+
+        public override void CalculateIdleTime(Configuration eStep, DBM delayDBM)
+        {
+            Process.CalculateIdleTime(eStep, delayDBM);
+        }
+
+        public override RTSProcess SetTimer(Valuation globalEnv, List<int> clockBound, Dictionary<int, int> mapping)
+        {
+            return new AtomicProcess(Process.SetTimer(globalEnv, clockBound, mapping), Started);
+        }
+
+        public override bool IsTimeImmediate()
+        {
+            return Process.IsTimeImmediate();
+        }
+
+        public override HashSet<string> GetAlphabets(Dictionary<string, string> visitedDefinitionRefs)
+        {
+            return Process.GetAlphabets(visitedDefinitionRefs);
+        }
+
+        public override List<string> GetGlobalVariables()
+        {
+            return Process.GetGlobalVariables();
+        }
+
+        public override List<string> GetChannels()
+        {
+            return Process.GetChannels();
+        }
+
+        public override RTSProcess ClearConstant(Dictionary<string, Expression> constMapping)
+        {
+            return new AtomicProcess(Process.ClearConstant(constMapping), Started);
+        }
+
+        public override bool MustBeAbstracted()
+        {
+            return Process.MustBeAbstracted();
+        }
+
+        public override string ToString()
+        {
+            return "atomic{" + Process + "}";
+        }
+    }
+}
