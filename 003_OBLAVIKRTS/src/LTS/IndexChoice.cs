@@ -6,7 +6,8 @@ namespace OBLAVIK.RTS.LTS
 {
     /// <summary>
     /// [] P1 ... Pn, the general choice: the first visible event (or termination) of a component
-    /// decides for it; a tau step of a component keeps the choice open.
+    /// decides for it; a tau step of a component keeps the choice open, except a probabilistic
+    /// one (a branch of a pcase, DisIndex set), which decides.
     /// </summary>
     public class IndexChoice : IndexProcess
     {
@@ -37,7 +38,7 @@ namespace OBLAVIK.RTS.LTS
             {
                 foreach (ZoneConfiguration step in Processes[i].MoveOneStep(eStep))
                 {
-                    if (step.Event == Ultility.TAU)
+                    if (step.Event == Ultility.TAU && step.DisIndex < 0)
                     {
                         step.Process = Replace(i, step.Process);
                     }
@@ -55,7 +56,7 @@ namespace OBLAVIK.RTS.LTS
                 Processes[i].GetDiscretEventTransitions(eStep, steps);
                 foreach (TickConfiguration step in steps)
                 {
-                    if (step.Event == Ultility.TAU)
+                    if (step.Event == Ultility.TAU && step.DisIndex < 0)
                     {
                         step.Process = Replace(i, step.Process);
                     }

@@ -119,7 +119,10 @@ namespace OBLAVIK.RTS.LTS
 
                 {
 
-                    DBM newDBM1 = result.DBM.Clone();
+                    // both branches narrow the zone of the termination step
+                    DBM terminated = result.DBM;
+
+                    DBM newDBM1 = terminated.Clone();
 
                     // In this branch the timer has already reached the delay, so termination is
                     // passed on with only the zone narrowed.
@@ -131,7 +134,7 @@ namespace OBLAVIK.RTS.LTS
 
 
 
-                    DBM newDBM2 = result.DBM.Clone();
+                    DBM newDBM2 = terminated.Clone();
 
                     newDBM2.AddConstraint(TimerID, TimerOperationType.LessThanOrEqualTo, delayTime);
 
@@ -142,9 +145,13 @@ namespace OBLAVIK.RTS.LTS
                     // carried over so an atomic context is kept.
                     ZoneConfiguration newZoneItem = new ZoneConfiguration(new WaitProcess(DelayTime, TimerID),
 
-                        "τ", "[waituntil[" + delayTime + "]]", result.GlobalEnv, false, newDBM2.AddUrgency());
+                        "τ", "[waituntil[" + delayTime + "]]", result.GlobalEnv, false, newDBM2);
 
                     newZoneItem.IsAtomic = result.IsAtomic;
+
+                    // the step is urgent (taken as soon as Process terminates); the wait after it
+                    // lets time pass
+                    newZoneItem.IsUrgent = true;
 
                     toReturn.Add(newZoneItem);
 
@@ -153,6 +160,9 @@ namespace OBLAVIK.RTS.LTS
                 else
 
                 {
+
+                    // the wait still applies after the step, as in the tick semantics
+                    result.Process = new WaituntilProcess(result.Process, DelayTime, TimerID);
 
                     toReturn.Add(result);
 

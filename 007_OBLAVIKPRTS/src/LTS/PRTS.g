@@ -76,7 +76,7 @@ tokens {
     {
         if (input.LA(2) != ID)
         {
-            return true;
+            return false;
         }
         int i = 3;
         if (input.LA(i) == LPAREN)

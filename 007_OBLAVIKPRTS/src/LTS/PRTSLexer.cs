@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 PRTS.g 2026-12-13 14:32:46
+// $ANTLR 3.5.3 PRTS.g 2026-12-13 15:02:17
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
