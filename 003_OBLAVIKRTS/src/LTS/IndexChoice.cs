@@ -5,9 +5,8 @@ using OBLAVIK.Common.Classes.Ultility;
 namespace OBLAVIK.RTS.LTS
 {
     /// <summary>
-    /// [] P1 ... Pn, the general choice: the first visible event (or termination) of a component
-    /// decides for it; a tau step of a component keeps the choice open, except a probabilistic
-    /// one (a branch of a pcase, DisIndex set), which decides.
+    /// [] P1 ... Pn, the general choice: the first step of a component, a tau step too, decides
+    /// for it (in the external choice, a tau step keeps the choice open: TauKeepsChoice).
     /// </summary>
     public class IndexChoice : IndexProcess
     {
@@ -31,6 +30,15 @@ namespace OBLAVIK.RTS.LTS
             get { return " [] "; }
         }
 
+        /// <summary>
+        /// Whether a tau step of a component (not a probabilistic one, a branch of a pcase, which
+        /// decides) keeps the choice open.
+        /// </summary>
+        protected virtual bool TauKeepsChoice
+        {
+            get { return false; }
+        }
+
         public override List<ZoneConfiguration> MoveOneStep(ZoneConfiguration eStep)
         {
             List<ZoneConfiguration> steps = new List<ZoneConfiguration>();
@@ -38,7 +46,7 @@ namespace OBLAVIK.RTS.LTS
             {
                 foreach (ZoneConfiguration step in Processes[i].MoveOneStep(eStep))
                 {
-                    if (step.Event == Ultility.TAU && step.DisIndex < 0)
+                    if (TauKeepsChoice && step.Event == Ultility.TAU && step.DisIndex < 0)
                     {
                         step.Process = Replace(i, step.Process);
                     }
@@ -56,7 +64,7 @@ namespace OBLAVIK.RTS.LTS
                 Processes[i].GetDiscretEventTransitions(eStep, steps);
                 foreach (TickConfiguration step in steps)
                 {
-                    if (step.Event == Ultility.TAU && step.DisIndex < 0)
+                    if (TauKeepsChoice && step.Event == Ultility.TAU && step.DisIndex < 0)
                     {
                         step.Process = Replace(i, step.Process);
                     }

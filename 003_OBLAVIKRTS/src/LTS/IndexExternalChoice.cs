@@ -5,8 +5,8 @@ using OBLAVIK.Common.Classes.Ultility;
 namespace OBLAVIK.RTS.LTS
 {
     /// <summary>
-    /// [*] P1 ... Pn, the external choice: the environment decides by the first visible event, as
-    /// in the general choice.
+    /// [*] P1 ... Pn, the external choice: the environment decides by the first visible event; a
+    /// tau step of a component keeps the choice open.
     /// </summary>
     public sealed class IndexExternalChoice : IndexChoice
     {
@@ -23,6 +23,11 @@ namespace OBLAVIK.RTS.LTS
         protected override string Operator
         {
             get { return " [*] "; }
+        }
+
+        protected override bool TauKeepsChoice
+        {
+            get { return true; }
         }
     }
 }
