@@ -5,18 +5,23 @@
 // simulation windows on request.
 //
 //   ModuleHost.exe <facade assembly> <facade type> <model file> [-o options] [-e item[=n1,n2,...]] [-t template]
-//                  [-m] [-v] [-s] [-b button] [-l] [-x seconds]
+//                  [-p [option=value,...]] [-m] [-v] [-s] [-b button] [-l] [-x seconds]
 //     -o options  module options passed to the parse (default none)
 //     -e item     before the parse: click the Examples menu item with that text, fill the example
 //                 dialog's numbers with n1, n2, ... (if given) and press its OK
 //     -t template print the module's templates, and put the named template's model in the editor
+//     -p options  before the parse: show the module's option panel, set the named options (the controls'
+//                 names) to the values given, print the options and press OK
 //     -m          open the model-checking window after the parse
-//     -v          with -m: verify every assertion in that window and print each result
+//     -v          with -m: verify every assertion in that window and print each result (a dialog that
+//                 the window raises before a verification is printed and accepted)
 //     -s          open the simulation window after the parse
 //     -b button   after the parse: click the module's toolbar button with that text, answer Yes/OK to
 //                 a question box it raises, and print each window it opens
 //     -l          print the module's LaTeX export of the parsed model
 //     -x seconds  close the host after that many seconds (unattended runs)
+// Like the GUI program, the host reads the module's configuration when it loads the facade and writes
+// it when it closes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,11 +40,11 @@ namespace ModuleHost
         {
             if (args.Length < 3)
             {
-                Console.WriteLine("Usage: ModuleHost.exe <facade assembly> <facade type> <model file> [-o options] [-e item[=n1,n2,...]] [-t template] [-m] [-v] [-s] [-b button] [-l] [-x seconds]");
+                Console.WriteLine("Usage: ModuleHost.exe <facade assembly> <facade type> <model file> [-o options] [-e item[=n1,n2,...]] [-t template] [-p [option=value,...]] [-m] [-v] [-s] [-b button] [-l] [-x seconds]");
                 return 2;
             }
 
-            string options = "", example = null, template = null, button = null;
+            string options = "", example = null, template = null, button = null, optionValues = null;
             bool modelChecking = false, verify = false, simulation = false, latex = false;
             int closeAfter = -1;
             for (int i = 3; i < args.Length; i++)
@@ -52,6 +57,7 @@ namespace ModuleHost
                     case "-s": simulation = true; break;
                     case "-e": example = args[++i]; break;
                     case "-t": template = args[++i]; break;
+                    case "-p": optionValues = i + 1 < args.Length && !args[i + 1].StartsWith("-") ? args[++i] : ""; break;
                     case "-b": button = args[++i]; break;
                     case "-l": latex = true; break;
                     case "-x": closeAfter = int.Parse(args[++i]); break;
@@ -62,6 +68,8 @@ namespace ModuleHost
             }
 
             ModuleFacadeBase facade = (ModuleFacadeBase)Activator.CreateInstance(Assembly.LoadFrom(args[0]).GetType(args[1], true));
+            facade.ReadConfiguration();
+            AppDomain.CurrentDomain.ProcessExit += delegate { facade.WriteConfiguration(); };
             Application.EnableVisualStyles();
             HostForm host = new HostForm(facade, args[2], options, example != null || template != null);
             host.Shown += delegate
@@ -80,7 +88,7 @@ namespace ModuleHost
                     };
                     timer.Start();
                 }
-                if ((example != null && !host.ClickExample(example)) || (template != null && !host.ShowTemplates(template)))
+                if ((optionValues != null && !host.ShowOptions(optionValues)) || (example != null && !host.ClickExample(example)) || (template != null && !host.ShowTemplates(template)))
                 {
                     Environment.Exit(host.ExitCode);
                 }
@@ -228,8 +236,8 @@ namespace ModuleHost
             {
                 assertions.SelectedItems.Clear();
                 item.Selected = true;
+                WhileOpen(verifyButton.PerformClick, Accept);
                 Busy = true;
-                verifyButton.PerformClick();
                 // The window verifies in the background and enables its button again when done.
                 while (!verifyButton.Enabled)
                 {
@@ -312,6 +320,91 @@ namespace ModuleHost
                 }
             });
             return true;
+        }
+
+        /// <summary>A dialog raised before a verification: printed and accepted (its accept button, else Yes/OK).</summary>
+        private static void Accept(Form dialog)
+        {
+            PrintWindow(dialog);
+            if (dialog.AcceptButton != null)
+            {
+                dialog.AcceptButton.PerformClick();
+                return;
+            }
+            foreach (Control control in dialog.Controls)
+            {
+                string answer = control.Text.Replace("&", "");
+                if (control is Button && (answer == "Yes" || answer == "OK"))
+                {
+                    ((Button)control).PerformClick();
+                    return;
+                }
+            }
+            dialog.Close();
+        }
+
+        /// <summary>
+        /// Shows the module's option panel (-p) in an options dialog, sets the options "name=value,..."
+        /// (the panel's controls by name: a check box, a number or a text), prints them and presses OK.
+        /// </summary>
+        public bool ShowOptions(string values)
+        {
+            Control panel = Facade.GetOptionPanel() as Control;
+            if (panel == null)
+            {
+                return Missing("option panel", "");
+            }
+            Form dialog = new Form();
+            dialog.Text = "Options - " + Facade.ModuleName;
+            dialog.ClientSize = new System.Drawing.Size(panel.Width, panel.Height + 40);
+            Button ok = new Button();
+            ok.Text = "OK";
+            ok.DialogResult = DialogResult.OK;
+            ok.Location = new System.Drawing.Point(panel.Width - 90, panel.Height + 8);
+            dialog.Controls.Add(panel);
+            dialog.Controls.Add(ok);
+            dialog.AcceptButton = ok;
+            bool known = true;
+            WhileOpen(delegate { dialog.ShowDialog(this); }, delegate (Form form)
+            {
+                foreach (string assignment in values.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] pair = assignment.Split(new char[] { '=' }, 2);
+                    Control[] found = panel.Controls.Find(pair[0], true);
+                    if (found.Length == 0 || pair.Length < 2)
+                    {
+                        known = false;
+                        Report("The option panel has no option " + pair[0] + ".");
+                        continue;
+                    }
+                    if (found[0] is CheckBox)
+                    {
+                        ((CheckBox)found[0]).Checked = bool.Parse(pair[1]);
+                    }
+                    else if (found[0] is NumericUpDown)
+                    {
+                        ((NumericUpDown)found[0]).Value = decimal.Parse(pair[1], System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    else
+                    {
+                        found[0].Text = pair[1];
+                    }
+                }
+                Console.WriteLine("Window \"" + form.Text + "\":");
+                foreach (Control control in panel.Controls)
+                {
+                    if (control.Name.Length > 0)
+                    {
+                        Console.WriteLine(control.Name + " = " + (control is CheckBox ? ((CheckBox)control).Checked.ToString() : control is NumericUpDown ? ((NumericUpDown)control).Value.ToString() : control.Text));
+                    }
+                }
+                ok.PerformClick();
+            });
+            if (!known)
+            {
+                ExitCode = 2;
+            }
+            return known;
         }
 
         /// <summary>Prints the module's template types and names (-t), and puts the named template's model in the editor.</summary>

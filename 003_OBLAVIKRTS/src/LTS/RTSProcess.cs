@@ -166,9 +166,40 @@ namespace OBLAVIK.RTS.LTS
             return false;
         }
 
+        /// <summary>
+        /// Whether a timed operator runs in the process at some point: in it, in a process it
+        /// holds (its public fields) or in a definition it calls.
+        /// </summary>
         public bool IsTime()
         {
-            return IsTimeImmediate();
+            return UsesTime(this, new HashSet<string>());
+        }
+
+        private static bool UsesTime(RTSProcess process, HashSet<string> visited)
+        {
+            if (process == null)
+            {
+                return false;
+            }
+            DefinitionRef reference = process as DefinitionRef;
+            if (reference != null)
+            {
+                return reference.Def != null && visited.Add(reference.Name) && UsesTime(Of(reference.Def.Process), visited);
+            }
+            if (process.IsTimeImmediate())
+            {
+                return true;
+            }
+            foreach (System.Reflection.FieldInfo field in process.GetType().GetFields())
+            {
+                object value = field.GetValue(process);
+                IEnumerable<RTSProcess> processes = value as IEnumerable<RTSProcess>;
+                if (value is RTSProcess ? UsesTime((RTSProcess)value, visited) : processes != null && System.Linq.Enumerable.Any(processes, p => UsesTime(p, visited)))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         public new virtual RTSProcess ClearConstant(Dictionary<string, Expression> constMapping)

@@ -116,8 +116,8 @@ namespace OBLAVIK.PRTS.LTS
         }
 
         /// <summary>
-        /// The shared data (the process table, the synchronous channels, the tau urgency option)
-        /// becomes this model's.
+        /// The shared data (the process table, the synchronous channels, the tau urgency option,
+        /// the first clock of the processes) becomes this model's.
         /// </summary>
         public override void LockSharedData()
         {
@@ -128,6 +128,8 @@ namespace OBLAVIK.PRTS.LTS
                 SetChannels();
             }
             RTSAssertionRefinementTime.TauUrgency = Ultility.Ultility.TAU_URGENT;
+            // the processes number their clocks from 1 (a timed refinement reserves clock 1)
+            ZoneConfiguration.FirstProcessTimer = 1;
         }
 
         public override void LockSharedData(bool isVerification)
