@@ -16,7 +16,7 @@ namespace OBLAVIK.Common.Classes.SemanticModels.MDP.Assertion
     public static class MDPAssertion
     {
         public static double Precision = 1E-6;
-        public static double MaxDifference = 1E-6;
+        public static double MaxDifference = 1E-8;
 
         /// <summary>
         /// " with pmax" and so on, as the assertion is written; nothing for NONE.
