@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using OBLAVIK.Common.Classes.SemanticModels.MDP.Assertion;
-using OBLAVIK.PCSP.LTS;
+using OBLAVIK.RTS.LTS;
+using OBLAVIK.CSP.ModelChecking;
 using OBLAVIK.Common.Classes.Ultility;
 using OBLAVIK.Common.Classes.ModuleInterface;
 using OBLAVIK.Common.Classes.Expressions;
@@ -44,7 +45,7 @@ namespace OBLAVIK.PCSP.Assertions
             assertedExpVars.AddRange(this.ReachableStateCondition.GetVars());
             Valuation valuation = pcspSpec.SpecValuation.GetVariableChannelClone(assertedExpVars, Process.GetChannels());
             // The initial configuration carries the event "init" and no display string.
-            this.InitialStep = new PCSPConfiguration(Process, "init", null, valuation);
+            this.InitialStep = new RTSConfiguration(Process, "init", null, valuation);
 
             this.MustAbstract = Process.MustBeAbstracted();
         }
