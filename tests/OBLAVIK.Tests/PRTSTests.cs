@@ -149,6 +149,26 @@ namespace OBLAVIK.Tests
             Assert.Contains("Verified Cut() reaches slowDone: INVALID", output);
         }
 
+        // An imported library's type gives variables whose methods the programs and conditions
+        // call; a library that the module does not have is a parsing error.
+        [Fact]
+        public void ImportedLibrariesGiveTypesAndMethods()
+        {
+            var (_, output) = Host(
+                "#import \"OBLAVIK.Lib.Queue\";\nvar<Queue> q;\n" +
+                "P = [q.Count() < 2] add{q.Enqueue(7)} -> P [] [q.Count() > 0] take{q.Dequeue()} -> P;\n" +
+                "#define full q.Count() == 2 && q.Last() == 7;\n#define over q.Count() > 2;\n" +
+                "#assert P reaches full;\n#assert P reaches over;\n", "-m -v");
+            Assert.Contains("Verified P() reaches full: VALID", output);
+            Assert.Contains("<init -> add -> add>", output);
+            Assert.Contains("Verified P() reaches over: INVALID", output);
+
+            var (code, error) = Host("#import \"OBLAVIK.Lib.Stack\";\nP = a -> P;\n", "");
+            Assert.Equal(1, code);
+            Assert.Contains("Parsing error at line 1", error);
+            Assert.Contains("The library OBLAVIK.Lib.Stack is not in the repository.", error);
+        }
+
         // The dialog before a timed refinement is answered with Continue; b after Wait[3] may come
         // any time later, not within 5 of a as Spec asks, unless within[1] bounds it.
         [Fact]

@@ -8,27 +8,25 @@ using OBLAVIK.RTS.Assertions;
 namespace OBLAVIK.RTS.LTS
 {
     /// <summary>
-    /// atomic{P}: once P has taken its first step (Started), its steps (IsAtomic) go before those
-    /// of every other process and happen without delay when they can, until P terminates.
+    /// atomic{P}: the steps of P (IsAtomic), once they are enabled, go before those of every
+    /// other process and happen without delay when they can, until P terminates.
     /// </summary>
     public sealed class AtomicProcess : RTSProcess
     {
         public RTSProcess Process;
-        public bool Started;
 
-        public AtomicProcess(ProcessBase process, bool started)
+        public AtomicProcess(ProcessBase process)
         {
             Process = Of(process);
-            Started = started;
-            ProcessID = RTSDataStore.DataManager.InitializeProcessID((Started ? "atomic!{" : "atomic{") + Process.ProcessID + "}");
+            ProcessID = RTSDataStore.DataManager.InitializeProcessID("atomic{" + Process.ProcessID + "}");
         }
 
         private void Mark(ZoneConfiguration step)
         {
-            step.IsAtomic = Started;
+            step.IsAtomic = true;
             if (step.Event != "terminate")
             {
-                step.Process = new AtomicProcess(step.Process, true);
+                step.Process = new AtomicProcess(step.Process);
             }
         }
 
@@ -59,10 +57,10 @@ namespace OBLAVIK.RTS.LTS
             Process.GetDiscretEventTransitions(eStep, steps);
             foreach (TickConfiguration step in steps)
             {
-                step.IsAtomic = Started;
+                step.IsAtomic = true;
                 if (step.Event != "terminate")
                 {
-                    step.Process = new AtomicProcess(step.Process, true);
+                    step.Process = new AtomicProcess(step.Process);
                 }
             }
             toReturn.AddRange(steps);
@@ -71,7 +69,7 @@ namespace OBLAVIK.RTS.LTS
         public override RTSProcess GetProcessAfterDelay(TickConfiguration eStep)
         {
             RTSProcess after = Process.GetProcessAfterDelay(eStep);
-            return after == null ? null : new AtomicProcess(after, Started);
+            return after == null ? null : new AtomicProcess(after);
         }
 
         public override void CalculateIdleTime(Configuration eStep, DBM delayDBM)
@@ -81,7 +79,7 @@ namespace OBLAVIK.RTS.LTS
 
         public override RTSProcess SetTimer(Valuation globalEnv, List<int> clockBound, Dictionary<int, int> mapping)
         {
-            return new AtomicProcess(Process.SetTimer(globalEnv, clockBound, mapping), Started);
+            return new AtomicProcess(Process.SetTimer(globalEnv, clockBound, mapping));
         }
 
         public override bool IsTimeImmediate()
@@ -106,7 +104,7 @@ namespace OBLAVIK.RTS.LTS
 
         public override RTSProcess ClearConstant(Dictionary<string, Expression> constMapping)
         {
-            return new AtomicProcess(Process.ClearConstant(constMapping), Started);
+            return new AtomicProcess(Process.ClearConstant(constMapping));
         }
 
         public override bool MustBeAbstracted()

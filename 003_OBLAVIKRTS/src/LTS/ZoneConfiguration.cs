@@ -31,7 +31,7 @@ namespace OBLAVIK.RTS.LTS
         public bool IsNormalized;
 
         /// <summary>
-        /// A step that is urgent (e -&gt;&gt; P, the steps of a started atomic block): when it is
+        /// A step that is urgent (e -&gt;&gt; P, the steps of an atomic block): when it is
         /// enabled without delay, its source state lets no time pass.
         /// </summary>
         public bool IsUrgent;
@@ -138,7 +138,7 @@ namespace OBLAVIK.RTS.LTS
         }
 
         /// <summary>
-        /// The successors in the zone graph. The steps of a started atomic block (IsAtomic) go
+        /// The successors in the zone graph. The steps of an atomic block (IsAtomic) go
         /// before all others; an urgent step (IsUrgent, an atomic one, or a tau step when
         /// RTSAssertionRefinementTime.TauUrgency is set) that is enabled without delay lets no
         /// time pass, so then every step is taken at once.

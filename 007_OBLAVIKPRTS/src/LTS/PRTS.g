@@ -26,6 +26,7 @@ tokens {
     CHANNEL_OUT_NODE; CHANNEL_IN_NODE; IF_PROCESS_NODE; CASE_NODE; CASE_CONDITION_NODE;
     PCASE_NODE; PCASE_BRANCH_NODE; ATOM_NODE; WAIT_NODE; ATOMIC_NODE; BLOCK_NODE;
     ASSIGNMENT_NODE; UNARY_NODE; VAR_NODE; CALL_NODE; INCREMENT_NODE; DECREMENT_NODE;
+    LET_OBJECT_NODE; RECORD_REPEAT_NODE; METHOD_CALL_NODE;
 }
 
 @lexer::namespace { OBLAVIK.PRTS.LTS }
@@ -158,7 +159,8 @@ define
     ;
 
 letDefinition
-    : 'var' ID range? '=' recordExpression ';' -> ^(LET_ARRAY_NODE ID recordExpression range?)
+    : 'var' '<' t=ID '>' v=ID ( ASSIGN 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';' -> ^(LET_OBJECT_NODE $v $t expression*)
+    | 'var' ID range? '=' recordExpression ';' -> ^(LET_ARRAY_NODE ID recordExpression range?)
     | 'var' ID ( '[' expression ']' )+ range? ( '=' recordExpression )? ';' -> ^(LET_ARRAY_NODE ID ^(ARRAY_SIZE_NODE expression+) recordExpression? range?)
     | 'var' ID range? ( '=' expression )? ';' -> ^(LET_NODE ID expression? range?)
     ;
@@ -168,7 +170,15 @@ range
     ;
 
 recordExpression
-    : '[' expression ( ',' expression )* ']' -> ^(RECORD_NODE expression+)
+    : '[' recordElement ( ',' recordElement )* ']' -> ^(RECORD_NODE recordElement+)
+    ;
+
+// e(n): n elements of value e
+recordElement
+    : e=expression
+      ( '(' n=expression ')' -> ^(RECORD_REPEAT_NODE $e $n)
+      | -> $e
+      )
     ;
 
 definition
@@ -358,6 +368,7 @@ unaryExpressionNotPlusMinus
     | 'true'
     | 'false'
     | 'call' '(' ID ( ',' conditionalOrExpression )* ')' -> ^(CALL_NODE ID conditionalOrExpression*)
+    | ID '.' ID '(' ( conditionalOrExpression ( ',' conditionalOrExpression )* )? ')' -> ^(METHOD_CALL_NODE ID ID conditionalOrExpression*)
     | ID ( '[' conditionalOrExpression ']' )* -> ^(VAR_NODE ID conditionalOrExpression*)
     | '(' conditionalOrExpression ')' -> conditionalOrExpression
     ;

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 PRTS.g 2026-12-13 15:02:17
+// $ANTLR 3.5.3 PRTS.g 2026-12-13 15:39:51
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -31,9 +31,6 @@ namespace  OBLAVIK.PRTS.LTS
 public partial class PRTSLexer : Antlr.Runtime.Lexer
 {
 	public const int EOF=-1;
-	public const int T__63=63;
-	public const int T__64=64;
-	public const int T__65=65;
 	public const int T__66=66;
 	public const int T__67=67;
 	public const int T__68=68;
@@ -107,6 +104,10 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	public const int T__136=136;
 	public const int T__137=137;
 	public const int T__138=138;
+	public const int T__139=139;
+	public const int T__140=140;
+	public const int T__141=141;
+	public const int T__142=142;
 	public const int ALPHABET_NODE=4;
 	public const int ARRAY_SIZE_NODE=5;
 	public const int ASSERT_NODE=6;
@@ -145,27 +146,30 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	public const int INTERRUPT_NODE=39;
 	public const int LET_ARRAY_NODE=40;
 	public const int LET_NODE=41;
-	public const int LINE_COMMENT=42;
-	public const int LPAREN=43;
-	public const int LTL_NODE=44;
-	public const int PARADEF1_NODE=45;
-	public const int PARADEF_NODE=46;
-	public const int PARALLEL_NODE=47;
-	public const int PCASE_BRANCH_NODE=48;
-	public const int PCASE_NODE=49;
-	public const int QUANTITY_NODE=50;
-	public const int RANGE_NODE=51;
-	public const int RECORD_NODE=52;
-	public const int RPAREN=53;
-	public const int SEQUENCE_NODE=54;
-	public const int STRING=55;
-	public const int TIMEOUT_NODE=56;
-	public const int UNARY_NODE=57;
-	public const int VAR_NODE=58;
-	public const int WAITUNTIL_NODE=59;
-	public const int WAIT_NODE=60;
-	public const int WITHIN_NODE=61;
-	public const int WS=62;
+	public const int LET_OBJECT_NODE=42;
+	public const int LINE_COMMENT=43;
+	public const int LPAREN=44;
+	public const int LTL_NODE=45;
+	public const int METHOD_CALL_NODE=46;
+	public const int PARADEF1_NODE=47;
+	public const int PARADEF_NODE=48;
+	public const int PARALLEL_NODE=49;
+	public const int PCASE_BRANCH_NODE=50;
+	public const int PCASE_NODE=51;
+	public const int QUANTITY_NODE=52;
+	public const int RANGE_NODE=53;
+	public const int RECORD_NODE=54;
+	public const int RECORD_REPEAT_NODE=55;
+	public const int RPAREN=56;
+	public const int SEQUENCE_NODE=57;
+	public const int STRING=58;
+	public const int TIMEOUT_NODE=59;
+	public const int UNARY_NODE=60;
+	public const int VAR_NODE=61;
+	public const int WAITUNTIL_NODE=62;
+	public const int WAIT_NODE=63;
+	public const int WITHIN_NODE=64;
+	public const int WS=65;
 
 	    // A bad character ends the parse with its place, as the parser's errors do.
 	    public override void ReportError(RecognitionException e)
@@ -200,19 +204,19 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	partial void EnterRule(string ruleName, int ruleIndex);
 	partial void LeaveRule(string ruleName, int ruleIndex);
 
-	partial void EnterRule_T__63();
-	partial void LeaveRule_T__63();
+	partial void EnterRule_T__66();
+	partial void LeaveRule_T__66();
 
-	// $ANTLR start "T__63"
-	[GrammarRule("T__63")]
-	private void mT__63()
+	// $ANTLR start "T__66"
+	[GrammarRule("T__66")]
+	private void mT__66()
 	{
-		EnterRule_T__63();
-		EnterRule("T__63", 1);
-		TraceIn("T__63", 1);
+		EnterRule_T__66();
+		EnterRule("T__66", 1);
+		TraceIn("T__66", 1);
 		try
 		{
-			int _type = T__63;
+			int _type = T__66;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:16:7: ( '!' )
 			DebugEnterAlt(1);
@@ -228,26 +232,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__63", 1);
-			LeaveRule("T__63", 1);
-			LeaveRule_T__63();
+			TraceOut("T__66", 1);
+			LeaveRule("T__66", 1);
+			LeaveRule_T__66();
 		}
 	}
-	// $ANTLR end "T__63"
+	// $ANTLR end "T__66"
 
-	partial void EnterRule_T__64();
-	partial void LeaveRule_T__64();
+	partial void EnterRule_T__67();
+	partial void LeaveRule_T__67();
 
-	// $ANTLR start "T__64"
-	[GrammarRule("T__64")]
-	private void mT__64()
+	// $ANTLR start "T__67"
+	[GrammarRule("T__67")]
+	private void mT__67()
 	{
-		EnterRule_T__64();
-		EnterRule("T__64", 2);
-		TraceIn("T__64", 2);
+		EnterRule_T__67();
+		EnterRule("T__67", 2);
+		TraceIn("T__67", 2);
 		try
 		{
-			int _type = T__64;
+			int _type = T__67;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:17:7: ( '!=' )
 			DebugEnterAlt(1);
@@ -264,26 +268,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__64", 2);
-			LeaveRule("T__64", 2);
-			LeaveRule_T__64();
+			TraceOut("T__67", 2);
+			LeaveRule("T__67", 2);
+			LeaveRule_T__67();
 		}
 	}
-	// $ANTLR end "T__64"
+	// $ANTLR end "T__67"
 
-	partial void EnterRule_T__65();
-	partial void LeaveRule_T__65();
+	partial void EnterRule_T__68();
+	partial void LeaveRule_T__68();
 
-	// $ANTLR start "T__65"
-	[GrammarRule("T__65")]
-	private void mT__65()
+	// $ANTLR start "T__68"
+	[GrammarRule("T__68")]
+	private void mT__68()
 	{
-		EnterRule_T__65();
-		EnterRule("T__65", 3);
-		TraceIn("T__65", 3);
+		EnterRule_T__68();
+		EnterRule("T__68", 3);
+		TraceIn("T__68", 3);
 		try
 		{
-			int _type = T__65;
+			int _type = T__68;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:18:7: ( '#' )
 			DebugEnterAlt(1);
@@ -299,26 +303,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__65", 3);
-			LeaveRule("T__65", 3);
-			LeaveRule_T__65();
+			TraceOut("T__68", 3);
+			LeaveRule("T__68", 3);
+			LeaveRule_T__68();
 		}
 	}
-	// $ANTLR end "T__65"
+	// $ANTLR end "T__68"
 
-	partial void EnterRule_T__66();
-	partial void LeaveRule_T__66();
+	partial void EnterRule_T__69();
+	partial void LeaveRule_T__69();
 
-	// $ANTLR start "T__66"
-	[GrammarRule("T__66")]
-	private void mT__66()
+	// $ANTLR start "T__69"
+	[GrammarRule("T__69")]
+	private void mT__69()
 	{
-		EnterRule_T__66();
-		EnterRule("T__66", 4);
-		TraceIn("T__66", 4);
+		EnterRule_T__69();
+		EnterRule("T__69", 4);
+		TraceIn("T__69", 4);
 		try
 		{
-			int _type = T__66;
+			int _type = T__69;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:19:7: ( '%' )
 			DebugEnterAlt(1);
@@ -334,26 +338,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__66", 4);
-			LeaveRule("T__66", 4);
-			LeaveRule_T__66();
+			TraceOut("T__69", 4);
+			LeaveRule("T__69", 4);
+			LeaveRule_T__69();
 		}
 	}
-	// $ANTLR end "T__66"
+	// $ANTLR end "T__69"
 
-	partial void EnterRule_T__67();
-	partial void LeaveRule_T__67();
+	partial void EnterRule_T__70();
+	partial void LeaveRule_T__70();
 
-	// $ANTLR start "T__67"
-	[GrammarRule("T__67")]
-	private void mT__67()
+	// $ANTLR start "T__70"
+	[GrammarRule("T__70")]
+	private void mT__70()
 	{
-		EnterRule_T__67();
-		EnterRule("T__67", 5);
-		TraceIn("T__67", 5);
+		EnterRule_T__70();
+		EnterRule("T__70", 5);
+		TraceIn("T__70", 5);
 		try
 		{
-			int _type = T__67;
+			int _type = T__70;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:20:7: ( '&&' )
 			DebugEnterAlt(1);
@@ -370,26 +374,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__67", 5);
-			LeaveRule("T__67", 5);
-			LeaveRule_T__67();
+			TraceOut("T__70", 5);
+			LeaveRule("T__70", 5);
+			LeaveRule_T__70();
 		}
 	}
-	// $ANTLR end "T__67"
+	// $ANTLR end "T__70"
 
-	partial void EnterRule_T__68();
-	partial void LeaveRule_T__68();
+	partial void EnterRule_T__71();
+	partial void LeaveRule_T__71();
 
-	// $ANTLR start "T__68"
-	[GrammarRule("T__68")]
-	private void mT__68()
+	// $ANTLR start "T__71"
+	[GrammarRule("T__71")]
+	private void mT__71()
 	{
-		EnterRule_T__68();
-		EnterRule("T__68", 6);
-		TraceIn("T__68", 6);
+		EnterRule_T__71();
+		EnterRule("T__71", 6);
+		TraceIn("T__71", 6);
 		try
 		{
-			int _type = T__68;
+			int _type = T__71;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:21:7: ( '*' )
 			DebugEnterAlt(1);
@@ -405,26 +409,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__68", 6);
-			LeaveRule("T__68", 6);
-			LeaveRule_T__68();
+			TraceOut("T__71", 6);
+			LeaveRule("T__71", 6);
+			LeaveRule_T__71();
 		}
 	}
-	// $ANTLR end "T__68"
+	// $ANTLR end "T__71"
 
-	partial void EnterRule_T__69();
-	partial void LeaveRule_T__69();
+	partial void EnterRule_T__72();
+	partial void LeaveRule_T__72();
 
-	// $ANTLR start "T__69"
-	[GrammarRule("T__69")]
-	private void mT__69()
+	// $ANTLR start "T__72"
+	[GrammarRule("T__72")]
+	private void mT__72()
 	{
-		EnterRule_T__69();
-		EnterRule("T__69", 7);
-		TraceIn("T__69", 7);
+		EnterRule_T__72();
+		EnterRule("T__72", 7);
+		TraceIn("T__72", 7);
 		try
 		{
-			int _type = T__69;
+			int _type = T__72;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:22:7: ( '+' )
 			DebugEnterAlt(1);
@@ -440,26 +444,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__69", 7);
-			LeaveRule("T__69", 7);
-			LeaveRule_T__69();
+			TraceOut("T__72", 7);
+			LeaveRule("T__72", 7);
+			LeaveRule_T__72();
 		}
 	}
-	// $ANTLR end "T__69"
+	// $ANTLR end "T__72"
 
-	partial void EnterRule_T__70();
-	partial void LeaveRule_T__70();
+	partial void EnterRule_T__73();
+	partial void LeaveRule_T__73();
 
-	// $ANTLR start "T__70"
-	[GrammarRule("T__70")]
-	private void mT__70()
+	// $ANTLR start "T__73"
+	[GrammarRule("T__73")]
+	private void mT__73()
 	{
-		EnterRule_T__70();
-		EnterRule("T__70", 8);
-		TraceIn("T__70", 8);
+		EnterRule_T__73();
+		EnterRule("T__73", 8);
+		TraceIn("T__73", 8);
 		try
 		{
-			int _type = T__70;
+			int _type = T__73;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:23:7: ( '++' )
 			DebugEnterAlt(1);
@@ -476,26 +480,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__70", 8);
-			LeaveRule("T__70", 8);
-			LeaveRule_T__70();
+			TraceOut("T__73", 8);
+			LeaveRule("T__73", 8);
+			LeaveRule_T__73();
 		}
 	}
-	// $ANTLR end "T__70"
+	// $ANTLR end "T__73"
 
-	partial void EnterRule_T__71();
-	partial void LeaveRule_T__71();
+	partial void EnterRule_T__74();
+	partial void LeaveRule_T__74();
 
-	// $ANTLR start "T__71"
-	[GrammarRule("T__71")]
-	private void mT__71()
+	// $ANTLR start "T__74"
+	[GrammarRule("T__74")]
+	private void mT__74()
 	{
-		EnterRule_T__71();
-		EnterRule("T__71", 9);
-		TraceIn("T__71", 9);
+		EnterRule_T__74();
+		EnterRule("T__74", 9);
+		TraceIn("T__74", 9);
 		try
 		{
-			int _type = T__71;
+			int _type = T__74;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:24:7: ( ',' )
 			DebugEnterAlt(1);
@@ -511,26 +515,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__71", 9);
-			LeaveRule("T__71", 9);
-			LeaveRule_T__71();
+			TraceOut("T__74", 9);
+			LeaveRule("T__74", 9);
+			LeaveRule_T__74();
 		}
 	}
-	// $ANTLR end "T__71"
+	// $ANTLR end "T__74"
 
-	partial void EnterRule_T__72();
-	partial void LeaveRule_T__72();
+	partial void EnterRule_T__75();
+	partial void LeaveRule_T__75();
 
-	// $ANTLR start "T__72"
-	[GrammarRule("T__72")]
-	private void mT__72()
+	// $ANTLR start "T__75"
+	[GrammarRule("T__75")]
+	private void mT__75()
 	{
-		EnterRule_T__72();
-		EnterRule("T__72", 10);
-		TraceIn("T__72", 10);
+		EnterRule_T__75();
+		EnterRule("T__75", 10);
+		TraceIn("T__75", 10);
 		try
 		{
-			int _type = T__72;
+			int _type = T__75;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:25:7: ( '-' )
 			DebugEnterAlt(1);
@@ -546,26 +550,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__72", 10);
-			LeaveRule("T__72", 10);
-			LeaveRule_T__72();
+			TraceOut("T__75", 10);
+			LeaveRule("T__75", 10);
+			LeaveRule_T__75();
 		}
 	}
-	// $ANTLR end "T__72"
+	// $ANTLR end "T__75"
 
-	partial void EnterRule_T__73();
-	partial void LeaveRule_T__73();
+	partial void EnterRule_T__76();
+	partial void LeaveRule_T__76();
 
-	// $ANTLR start "T__73"
-	[GrammarRule("T__73")]
-	private void mT__73()
+	// $ANTLR start "T__76"
+	[GrammarRule("T__76")]
+	private void mT__76()
 	{
-		EnterRule_T__73();
-		EnterRule("T__73", 11);
-		TraceIn("T__73", 11);
+		EnterRule_T__76();
+		EnterRule("T__76", 11);
+		TraceIn("T__76", 11);
 		try
 		{
-			int _type = T__73;
+			int _type = T__76;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:26:7: ( '--' )
 			DebugEnterAlt(1);
@@ -582,26 +586,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__73", 11);
-			LeaveRule("T__73", 11);
-			LeaveRule_T__73();
+			TraceOut("T__76", 11);
+			LeaveRule("T__76", 11);
+			LeaveRule_T__76();
 		}
 	}
-	// $ANTLR end "T__73"
+	// $ANTLR end "T__76"
 
-	partial void EnterRule_T__74();
-	partial void LeaveRule_T__74();
+	partial void EnterRule_T__77();
+	partial void LeaveRule_T__77();
 
-	// $ANTLR start "T__74"
-	[GrammarRule("T__74")]
-	private void mT__74()
+	// $ANTLR start "T__77"
+	[GrammarRule("T__77")]
+	private void mT__77()
 	{
-		EnterRule_T__74();
-		EnterRule("T__74", 12);
-		TraceIn("T__74", 12);
+		EnterRule_T__77();
+		EnterRule("T__77", 12);
+		TraceIn("T__77", 12);
 		try
 		{
-			int _type = T__74;
+			int _type = T__77;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:27:7: ( '->' )
 			DebugEnterAlt(1);
@@ -618,26 +622,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__74", 12);
-			LeaveRule("T__74", 12);
-			LeaveRule_T__74();
+			TraceOut("T__77", 12);
+			LeaveRule("T__77", 12);
+			LeaveRule_T__77();
 		}
 	}
-	// $ANTLR end "T__74"
+	// $ANTLR end "T__77"
 
-	partial void EnterRule_T__75();
-	partial void LeaveRule_T__75();
+	partial void EnterRule_T__78();
+	partial void LeaveRule_T__78();
 
-	// $ANTLR start "T__75"
-	[GrammarRule("T__75")]
-	private void mT__75()
+	// $ANTLR start "T__78"
+	[GrammarRule("T__78")]
+	private void mT__78()
 	{
-		EnterRule_T__75();
-		EnterRule("T__75", 13);
-		TraceIn("T__75", 13);
+		EnterRule_T__78();
+		EnterRule("T__78", 13);
+		TraceIn("T__78", 13);
 		try
 		{
-			int _type = T__75;
+			int _type = T__78;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:28:7: ( '->>' )
 			DebugEnterAlt(1);
@@ -654,26 +658,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__75", 13);
-			LeaveRule("T__75", 13);
-			LeaveRule_T__75();
+			TraceOut("T__78", 13);
+			LeaveRule("T__78", 13);
+			LeaveRule_T__78();
 		}
 	}
-	// $ANTLR end "T__75"
+	// $ANTLR end "T__78"
 
-	partial void EnterRule_T__76();
-	partial void LeaveRule_T__76();
+	partial void EnterRule_T__79();
+	partial void LeaveRule_T__79();
 
-	// $ANTLR start "T__76"
-	[GrammarRule("T__76")]
-	private void mT__76()
+	// $ANTLR start "T__79"
+	[GrammarRule("T__79")]
+	private void mT__79()
 	{
-		EnterRule_T__76();
-		EnterRule("T__76", 14);
-		TraceIn("T__76", 14);
+		EnterRule_T__79();
+		EnterRule("T__79", 14);
+		TraceIn("T__79", 14);
 		try
 		{
-			int _type = T__76;
+			int _type = T__79;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:29:7: ( '.' )
 			DebugEnterAlt(1);
@@ -689,26 +693,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__76", 14);
-			LeaveRule("T__76", 14);
-			LeaveRule_T__76();
+			TraceOut("T__79", 14);
+			LeaveRule("T__79", 14);
+			LeaveRule_T__79();
 		}
 	}
-	// $ANTLR end "T__76"
+	// $ANTLR end "T__79"
 
-	partial void EnterRule_T__77();
-	partial void LeaveRule_T__77();
+	partial void EnterRule_T__80();
+	partial void LeaveRule_T__80();
 
-	// $ANTLR start "T__77"
-	[GrammarRule("T__77")]
-	private void mT__77()
+	// $ANTLR start "T__80"
+	[GrammarRule("T__80")]
+	private void mT__80()
 	{
-		EnterRule_T__77();
-		EnterRule("T__77", 15);
-		TraceIn("T__77", 15);
+		EnterRule_T__80();
+		EnterRule("T__80", 15);
+		TraceIn("T__80", 15);
 		try
 		{
-			int _type = T__77;
+			int _type = T__80;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:30:7: ( '..' )
 			DebugEnterAlt(1);
@@ -725,26 +729,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__77", 15);
-			LeaveRule("T__77", 15);
-			LeaveRule_T__77();
+			TraceOut("T__80", 15);
+			LeaveRule("T__80", 15);
+			LeaveRule_T__80();
 		}
 	}
-	// $ANTLR end "T__77"
+	// $ANTLR end "T__80"
 
-	partial void EnterRule_T__78();
-	partial void LeaveRule_T__78();
+	partial void EnterRule_T__81();
+	partial void LeaveRule_T__81();
 
-	// $ANTLR start "T__78"
-	[GrammarRule("T__78")]
-	private void mT__78()
+	// $ANTLR start "T__81"
+	[GrammarRule("T__81")]
+	private void mT__81()
 	{
-		EnterRule_T__78();
-		EnterRule("T__78", 16);
-		TraceIn("T__78", 16);
+		EnterRule_T__81();
+		EnterRule("T__81", 16);
+		TraceIn("T__81", 16);
 		try
 		{
-			int _type = T__78;
+			int _type = T__81;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:31:7: ( '/' )
 			DebugEnterAlt(1);
@@ -760,26 +764,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__78", 16);
-			LeaveRule("T__78", 16);
-			LeaveRule_T__78();
+			TraceOut("T__81", 16);
+			LeaveRule("T__81", 16);
+			LeaveRule_T__81();
 		}
 	}
-	// $ANTLR end "T__78"
+	// $ANTLR end "T__81"
 
-	partial void EnterRule_T__79();
-	partial void LeaveRule_T__79();
+	partial void EnterRule_T__82();
+	partial void LeaveRule_T__82();
 
-	// $ANTLR start "T__79"
-	[GrammarRule("T__79")]
-	private void mT__79()
+	// $ANTLR start "T__82"
+	[GrammarRule("T__82")]
+	private void mT__82()
 	{
-		EnterRule_T__79();
-		EnterRule("T__79", 17);
-		TraceIn("T__79", 17);
+		EnterRule_T__82();
+		EnterRule("T__82", 17);
+		TraceIn("T__82", 17);
 		try
 		{
-			int _type = T__79;
+			int _type = T__82;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:32:7: ( '/\\\\' )
 			DebugEnterAlt(1);
@@ -796,26 +800,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__79", 17);
-			LeaveRule("T__79", 17);
-			LeaveRule_T__79();
+			TraceOut("T__82", 17);
+			LeaveRule("T__82", 17);
+			LeaveRule_T__82();
 		}
 	}
-	// $ANTLR end "T__79"
+	// $ANTLR end "T__82"
 
-	partial void EnterRule_T__80();
-	partial void LeaveRule_T__80();
+	partial void EnterRule_T__83();
+	partial void LeaveRule_T__83();
 
-	// $ANTLR start "T__80"
-	[GrammarRule("T__80")]
-	private void mT__80()
+	// $ANTLR start "T__83"
+	[GrammarRule("T__83")]
+	private void mT__83()
 	{
-		EnterRule_T__80();
-		EnterRule("T__80", 18);
-		TraceIn("T__80", 18);
+		EnterRule_T__83();
+		EnterRule("T__83", 18);
+		TraceIn("T__83", 18);
 		try
 		{
-			int _type = T__80;
+			int _type = T__83;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:33:7: ( ':' )
 			DebugEnterAlt(1);
@@ -831,26 +835,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__80", 18);
-			LeaveRule("T__80", 18);
-			LeaveRule_T__80();
+			TraceOut("T__83", 18);
+			LeaveRule("T__83", 18);
+			LeaveRule_T__83();
 		}
 	}
-	// $ANTLR end "T__80"
+	// $ANTLR end "T__83"
 
-	partial void EnterRule_T__81();
-	partial void LeaveRule_T__81();
+	partial void EnterRule_T__84();
+	partial void LeaveRule_T__84();
 
-	// $ANTLR start "T__81"
-	[GrammarRule("T__81")]
-	private void mT__81()
+	// $ANTLR start "T__84"
+	[GrammarRule("T__84")]
+	private void mT__84()
 	{
-		EnterRule_T__81();
-		EnterRule("T__81", 19);
-		TraceIn("T__81", 19);
+		EnterRule_T__84();
+		EnterRule("T__84", 19);
+		TraceIn("T__84", 19);
 		try
 		{
-			int _type = T__81;
+			int _type = T__84;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:34:7: ( ';' )
 			DebugEnterAlt(1);
@@ -866,26 +870,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__81", 19);
-			LeaveRule("T__81", 19);
-			LeaveRule_T__81();
+			TraceOut("T__84", 19);
+			LeaveRule("T__84", 19);
+			LeaveRule_T__84();
 		}
 	}
-	// $ANTLR end "T__81"
+	// $ANTLR end "T__84"
 
-	partial void EnterRule_T__82();
-	partial void LeaveRule_T__82();
+	partial void EnterRule_T__85();
+	partial void LeaveRule_T__85();
 
-	// $ANTLR start "T__82"
-	[GrammarRule("T__82")]
-	private void mT__82()
+	// $ANTLR start "T__85"
+	[GrammarRule("T__85")]
+	private void mT__85()
 	{
-		EnterRule_T__82();
-		EnterRule("T__82", 20);
-		TraceIn("T__82", 20);
+		EnterRule_T__85();
+		EnterRule("T__85", 20);
+		TraceIn("T__85", 20);
 		try
 		{
-			int _type = T__82;
+			int _type = T__85;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:35:7: ( '<' )
 			DebugEnterAlt(1);
@@ -901,26 +905,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__82", 20);
-			LeaveRule("T__82", 20);
-			LeaveRule_T__82();
+			TraceOut("T__85", 20);
+			LeaveRule("T__85", 20);
+			LeaveRule_T__85();
 		}
 	}
-	// $ANTLR end "T__82"
+	// $ANTLR end "T__85"
 
-	partial void EnterRule_T__83();
-	partial void LeaveRule_T__83();
+	partial void EnterRule_T__86();
+	partial void LeaveRule_T__86();
 
-	// $ANTLR start "T__83"
-	[GrammarRule("T__83")]
-	private void mT__83()
+	// $ANTLR start "T__86"
+	[GrammarRule("T__86")]
+	private void mT__86()
 	{
-		EnterRule_T__83();
-		EnterRule("T__83", 21);
-		TraceIn("T__83", 21);
+		EnterRule_T__86();
+		EnterRule("T__86", 21);
+		TraceIn("T__86", 21);
 		try
 		{
-			int _type = T__83;
+			int _type = T__86;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:36:7: ( '<->' )
 			DebugEnterAlt(1);
@@ -937,26 +941,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__83", 21);
-			LeaveRule("T__83", 21);
-			LeaveRule_T__83();
+			TraceOut("T__86", 21);
+			LeaveRule("T__86", 21);
+			LeaveRule_T__86();
 		}
 	}
-	// $ANTLR end "T__83"
+	// $ANTLR end "T__86"
 
-	partial void EnterRule_T__84();
-	partial void LeaveRule_T__84();
+	partial void EnterRule_T__87();
+	partial void LeaveRule_T__87();
 
-	// $ANTLR start "T__84"
-	[GrammarRule("T__84")]
-	private void mT__84()
+	// $ANTLR start "T__87"
+	[GrammarRule("T__87")]
+	private void mT__87()
 	{
-		EnterRule_T__84();
-		EnterRule("T__84", 22);
-		TraceIn("T__84", 22);
+		EnterRule_T__87();
+		EnterRule("T__87", 22);
+		TraceIn("T__87", 22);
 		try
 		{
-			int _type = T__84;
+			int _type = T__87;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:37:7: ( '<=' )
 			DebugEnterAlt(1);
@@ -973,26 +977,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__84", 22);
-			LeaveRule("T__84", 22);
-			LeaveRule_T__84();
+			TraceOut("T__87", 22);
+			LeaveRule("T__87", 22);
+			LeaveRule_T__87();
 		}
 	}
-	// $ANTLR end "T__84"
+	// $ANTLR end "T__87"
 
-	partial void EnterRule_T__85();
-	partial void LeaveRule_T__85();
+	partial void EnterRule_T__88();
+	partial void LeaveRule_T__88();
 
-	// $ANTLR start "T__85"
-	[GrammarRule("T__85")]
-	private void mT__85()
+	// $ANTLR start "T__88"
+	[GrammarRule("T__88")]
+	private void mT__88()
 	{
-		EnterRule_T__85();
-		EnterRule("T__85", 23);
-		TraceIn("T__85", 23);
+		EnterRule_T__88();
+		EnterRule("T__88", 23);
+		TraceIn("T__88", 23);
 		try
 		{
-			int _type = T__85;
+			int _type = T__88;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:38:7: ( '<>' )
 			DebugEnterAlt(1);
@@ -1009,26 +1013,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__85", 23);
-			LeaveRule("T__85", 23);
-			LeaveRule_T__85();
+			TraceOut("T__88", 23);
+			LeaveRule("T__88", 23);
+			LeaveRule_T__88();
 		}
 	}
-	// $ANTLR end "T__85"
+	// $ANTLR end "T__88"
 
-	partial void EnterRule_T__86();
-	partial void LeaveRule_T__86();
+	partial void EnterRule_T__89();
+	partial void LeaveRule_T__89();
 
-	// $ANTLR start "T__86"
-	[GrammarRule("T__86")]
-	private void mT__86()
+	// $ANTLR start "T__89"
+	[GrammarRule("T__89")]
+	private void mT__89()
 	{
-		EnterRule_T__86();
-		EnterRule("T__86", 24);
-		TraceIn("T__86", 24);
+		EnterRule_T__89();
+		EnterRule("T__89", 24);
+		TraceIn("T__89", 24);
 		try
 		{
-			int _type = T__86;
+			int _type = T__89;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:39:7: ( '<F>' )
 			DebugEnterAlt(1);
@@ -1045,26 +1049,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__86", 24);
-			LeaveRule("T__86", 24);
-			LeaveRule_T__86();
+			TraceOut("T__89", 24);
+			LeaveRule("T__89", 24);
+			LeaveRule_T__89();
 		}
 	}
-	// $ANTLR end "T__86"
+	// $ANTLR end "T__89"
 
-	partial void EnterRule_T__87();
-	partial void LeaveRule_T__87();
+	partial void EnterRule_T__90();
+	partial void LeaveRule_T__90();
 
-	// $ANTLR start "T__87"
-	[GrammarRule("T__87")]
-	private void mT__87()
+	// $ANTLR start "T__90"
+	[GrammarRule("T__90")]
+	private void mT__90()
 	{
-		EnterRule_T__87();
-		EnterRule("T__87", 25);
-		TraceIn("T__87", 25);
+		EnterRule_T__90();
+		EnterRule("T__90", 25);
+		TraceIn("T__90", 25);
 		try
 		{
-			int _type = T__87;
+			int _type = T__90;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:40:7: ( '<FD>' )
 			DebugEnterAlt(1);
@@ -1081,26 +1085,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__87", 25);
-			LeaveRule("T__87", 25);
-			LeaveRule_T__87();
+			TraceOut("T__90", 25);
+			LeaveRule("T__90", 25);
+			LeaveRule_T__90();
 		}
 	}
-	// $ANTLR end "T__87"
+	// $ANTLR end "T__90"
 
-	partial void EnterRule_T__88();
-	partial void LeaveRule_T__88();
+	partial void EnterRule_T__91();
+	partial void LeaveRule_T__91();
 
-	// $ANTLR start "T__88"
-	[GrammarRule("T__88")]
-	private void mT__88()
+	// $ANTLR start "T__91"
+	[GrammarRule("T__91")]
+	private void mT__91()
 	{
-		EnterRule_T__88();
-		EnterRule("T__88", 26);
-		TraceIn("T__88", 26);
+		EnterRule_T__91();
+		EnterRule("T__91", 26);
+		TraceIn("T__91", 26);
 		try
 		{
-			int _type = T__88;
+			int _type = T__91;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:41:7: ( '<T>' )
 			DebugEnterAlt(1);
@@ -1117,26 +1121,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__88", 26);
-			LeaveRule("T__88", 26);
-			LeaveRule_T__88();
+			TraceOut("T__91", 26);
+			LeaveRule("T__91", 26);
+			LeaveRule_T__91();
 		}
 	}
-	// $ANTLR end "T__88"
+	// $ANTLR end "T__91"
 
-	partial void EnterRule_T__89();
-	partial void LeaveRule_T__89();
+	partial void EnterRule_T__92();
+	partial void LeaveRule_T__92();
 
-	// $ANTLR start "T__89"
-	[GrammarRule("T__89")]
-	private void mT__89()
+	// $ANTLR start "T__92"
+	[GrammarRule("T__92")]
+	private void mT__92()
 	{
-		EnterRule_T__89();
-		EnterRule("T__89", 27);
-		TraceIn("T__89", 27);
+		EnterRule_T__92();
+		EnterRule("T__92", 27);
+		TraceIn("T__92", 27);
 		try
 		{
-			int _type = T__89;
+			int _type = T__92;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:42:7: ( '==' )
 			DebugEnterAlt(1);
@@ -1153,26 +1157,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__89", 27);
-			LeaveRule("T__89", 27);
-			LeaveRule_T__89();
+			TraceOut("T__92", 27);
+			LeaveRule("T__92", 27);
+			LeaveRule_T__92();
 		}
 	}
-	// $ANTLR end "T__89"
+	// $ANTLR end "T__92"
 
-	partial void EnterRule_T__90();
-	partial void LeaveRule_T__90();
+	partial void EnterRule_T__93();
+	partial void LeaveRule_T__93();
 
-	// $ANTLR start "T__90"
-	[GrammarRule("T__90")]
-	private void mT__90()
+	// $ANTLR start "T__93"
+	[GrammarRule("T__93")]
+	private void mT__93()
 	{
-		EnterRule_T__90();
-		EnterRule("T__90", 28);
-		TraceIn("T__90", 28);
+		EnterRule_T__93();
+		EnterRule("T__93", 28);
+		TraceIn("T__93", 28);
 		try
 		{
-			int _type = T__90;
+			int _type = T__93;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:43:7: ( '>' )
 			DebugEnterAlt(1);
@@ -1188,26 +1192,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__90", 28);
-			LeaveRule("T__90", 28);
-			LeaveRule_T__90();
+			TraceOut("T__93", 28);
+			LeaveRule("T__93", 28);
+			LeaveRule_T__93();
 		}
 	}
-	// $ANTLR end "T__90"
+	// $ANTLR end "T__93"
 
-	partial void EnterRule_T__91();
-	partial void LeaveRule_T__91();
+	partial void EnterRule_T__94();
+	partial void LeaveRule_T__94();
 
-	// $ANTLR start "T__91"
-	[GrammarRule("T__91")]
-	private void mT__91()
+	// $ANTLR start "T__94"
+	[GrammarRule("T__94")]
+	private void mT__94()
 	{
-		EnterRule_T__91();
-		EnterRule("T__91", 29);
-		TraceIn("T__91", 29);
+		EnterRule_T__94();
+		EnterRule("T__94", 29);
+		TraceIn("T__94", 29);
 		try
 		{
-			int _type = T__91;
+			int _type = T__94;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:44:7: ( '>=' )
 			DebugEnterAlt(1);
@@ -1224,26 +1228,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__91", 29);
-			LeaveRule("T__91", 29);
-			LeaveRule_T__91();
+			TraceOut("T__94", 29);
+			LeaveRule("T__94", 29);
+			LeaveRule_T__94();
 		}
 	}
-	// $ANTLR end "T__91"
+	// $ANTLR end "T__94"
 
-	partial void EnterRule_T__92();
-	partial void LeaveRule_T__92();
+	partial void EnterRule_T__95();
+	partial void LeaveRule_T__95();
 
-	// $ANTLR start "T__92"
-	[GrammarRule("T__92")]
-	private void mT__92()
+	// $ANTLR start "T__95"
+	[GrammarRule("T__95")]
+	private void mT__95()
 	{
-		EnterRule_T__92();
-		EnterRule("T__92", 30);
-		TraceIn("T__92", 30);
+		EnterRule_T__95();
+		EnterRule("T__95", 30);
+		TraceIn("T__95", 30);
 		try
 		{
-			int _type = T__92;
+			int _type = T__95;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:45:7: ( '?' )
 			DebugEnterAlt(1);
@@ -1259,26 +1263,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__92", 30);
-			LeaveRule("T__92", 30);
-			LeaveRule_T__92();
+			TraceOut("T__95", 30);
+			LeaveRule("T__95", 30);
+			LeaveRule_T__95();
 		}
 	}
-	// $ANTLR end "T__92"
+	// $ANTLR end "T__95"
 
-	partial void EnterRule_T__93();
-	partial void LeaveRule_T__93();
+	partial void EnterRule_T__96();
+	partial void LeaveRule_T__96();
 
-	// $ANTLR start "T__93"
-	[GrammarRule("T__93")]
-	private void mT__93()
+	// $ANTLR start "T__96"
+	[GrammarRule("T__96")]
+	private void mT__96()
 	{
-		EnterRule_T__93();
-		EnterRule("T__93", 31);
-		TraceIn("T__93", 31);
+		EnterRule_T__96();
+		EnterRule("T__96", 31);
+		TraceIn("T__96", 31);
 		try
 		{
-			int _type = T__93;
+			int _type = T__96;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:46:7: ( '@' )
 			DebugEnterAlt(1);
@@ -1294,26 +1298,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__93", 31);
-			LeaveRule("T__93", 31);
-			LeaveRule_T__93();
+			TraceOut("T__96", 31);
+			LeaveRule("T__96", 31);
+			LeaveRule_T__96();
 		}
 	}
-	// $ANTLR end "T__93"
+	// $ANTLR end "T__96"
 
-	partial void EnterRule_T__94();
-	partial void LeaveRule_T__94();
+	partial void EnterRule_T__97();
+	partial void LeaveRule_T__97();
 
-	// $ANTLR start "T__94"
-	[GrammarRule("T__94")]
-	private void mT__94()
+	// $ANTLR start "T__97"
+	[GrammarRule("T__97")]
+	private void mT__97()
 	{
-		EnterRule_T__94();
-		EnterRule("T__94", 32);
-		TraceIn("T__94", 32);
+		EnterRule_T__97();
+		EnterRule("T__97", 32);
+		TraceIn("T__97", 32);
 		try
 		{
-			int _type = T__94;
+			int _type = T__97;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:47:7: ( 'Skip' )
 			DebugEnterAlt(1);
@@ -1330,26 +1334,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__94", 32);
-			LeaveRule("T__94", 32);
-			LeaveRule_T__94();
+			TraceOut("T__97", 32);
+			LeaveRule("T__97", 32);
+			LeaveRule_T__97();
 		}
 	}
-	// $ANTLR end "T__94"
+	// $ANTLR end "T__97"
 
-	partial void EnterRule_T__95();
-	partial void LeaveRule_T__95();
+	partial void EnterRule_T__98();
+	partial void LeaveRule_T__98();
 
-	// $ANTLR start "T__95"
-	[GrammarRule("T__95")]
-	private void mT__95()
+	// $ANTLR start "T__98"
+	[GrammarRule("T__98")]
+	private void mT__98()
 	{
-		EnterRule_T__95();
-		EnterRule("T__95", 33);
-		TraceIn("T__95", 33);
+		EnterRule_T__98();
+		EnterRule("T__98", 33);
+		TraceIn("T__98", 33);
 		try
 		{
-			int _type = T__95;
+			int _type = T__98;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:48:7: ( 'Stop' )
 			DebugEnterAlt(1);
@@ -1366,26 +1370,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__95", 33);
-			LeaveRule("T__95", 33);
-			LeaveRule_T__95();
+			TraceOut("T__98", 33);
+			LeaveRule("T__98", 33);
+			LeaveRule_T__98();
 		}
 	}
-	// $ANTLR end "T__95"
+	// $ANTLR end "T__98"
 
-	partial void EnterRule_T__96();
-	partial void LeaveRule_T__96();
+	partial void EnterRule_T__99();
+	partial void LeaveRule_T__99();
 
-	// $ANTLR start "T__96"
-	[GrammarRule("T__96")]
-	private void mT__96()
+	// $ANTLR start "T__99"
+	[GrammarRule("T__99")]
+	private void mT__99()
 	{
-		EnterRule_T__96();
-		EnterRule("T__96", 34);
-		TraceIn("T__96", 34);
+		EnterRule_T__99();
+		EnterRule("T__99", 34);
+		TraceIn("T__99", 34);
 		try
 		{
-			int _type = T__96;
+			int _type = T__99;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:49:7: ( 'Wait' )
 			DebugEnterAlt(1);
@@ -1402,114 +1406,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__96", 34);
-			LeaveRule("T__96", 34);
-			LeaveRule_T__96();
-		}
-	}
-	// $ANTLR end "T__96"
-
-	partial void EnterRule_T__97();
-	partial void LeaveRule_T__97();
-
-	// $ANTLR start "T__97"
-	[GrammarRule("T__97")]
-	private void mT__97()
-	{
-		EnterRule_T__97();
-		EnterRule("T__97", 35);
-		TraceIn("T__97", 35);
-		try
-		{
-			int _type = T__97;
-			int _channel = DefaultTokenChannel;
-			// PRTS.g:50:7: ( '[' )
-			DebugEnterAlt(1);
-			// PRTS.g:50:9: '['
-			{
-			DebugLocation(50, 9);
-			Match('['); 
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__97", 35);
-			LeaveRule("T__97", 35);
-			LeaveRule_T__97();
-		}
-	}
-	// $ANTLR end "T__97"
-
-	partial void EnterRule_T__98();
-	partial void LeaveRule_T__98();
-
-	// $ANTLR start "T__98"
-	[GrammarRule("T__98")]
-	private void mT__98()
-	{
-		EnterRule_T__98();
-		EnterRule("T__98", 36);
-		TraceIn("T__98", 36);
-		try
-		{
-			int _type = T__98;
-			int _channel = DefaultTokenChannel;
-			// PRTS.g:51:7: ( '[]' )
-			DebugEnterAlt(1);
-			// PRTS.g:51:9: '[]'
-			{
-			DebugLocation(51, 9);
-			Match("[]"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__98", 36);
-			LeaveRule("T__98", 36);
-			LeaveRule_T__98();
-		}
-	}
-	// $ANTLR end "T__98"
-
-	partial void EnterRule_T__99();
-	partial void LeaveRule_T__99();
-
-	// $ANTLR start "T__99"
-	[GrammarRule("T__99")]
-	private void mT__99()
-	{
-		EnterRule_T__99();
-		EnterRule("T__99", 37);
-		TraceIn("T__99", 37);
-		try
-		{
-			int _type = T__99;
-			int _channel = DefaultTokenChannel;
-			// PRTS.g:52:7: ( '\\\\' )
-			DebugEnterAlt(1);
-			// PRTS.g:52:9: '\\\\'
-			{
-			DebugLocation(52, 9);
-			Match('\\'); 
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__99", 37);
-			LeaveRule("T__99", 37);
+			TraceOut("T__99", 34);
+			LeaveRule("T__99", 34);
 			LeaveRule_T__99();
 		}
 	}
@@ -1523,11 +1421,117 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__100()
 	{
 		EnterRule_T__100();
-		EnterRule("T__100", 38);
-		TraceIn("T__100", 38);
+		EnterRule("T__100", 35);
+		TraceIn("T__100", 35);
 		try
 		{
 			int _type = T__100;
+			int _channel = DefaultTokenChannel;
+			// PRTS.g:50:8: ( '[' )
+			DebugEnterAlt(1);
+			// PRTS.g:50:10: '['
+			{
+			DebugLocation(50, 10);
+			Match('['); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__100", 35);
+			LeaveRule("T__100", 35);
+			LeaveRule_T__100();
+		}
+	}
+	// $ANTLR end "T__100"
+
+	partial void EnterRule_T__101();
+	partial void LeaveRule_T__101();
+
+	// $ANTLR start "T__101"
+	[GrammarRule("T__101")]
+	private void mT__101()
+	{
+		EnterRule_T__101();
+		EnterRule("T__101", 36);
+		TraceIn("T__101", 36);
+		try
+		{
+			int _type = T__101;
+			int _channel = DefaultTokenChannel;
+			// PRTS.g:51:8: ( '[]' )
+			DebugEnterAlt(1);
+			// PRTS.g:51:10: '[]'
+			{
+			DebugLocation(51, 10);
+			Match("[]"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__101", 36);
+			LeaveRule("T__101", 36);
+			LeaveRule_T__101();
+		}
+	}
+	// $ANTLR end "T__101"
+
+	partial void EnterRule_T__102();
+	partial void LeaveRule_T__102();
+
+	// $ANTLR start "T__102"
+	[GrammarRule("T__102")]
+	private void mT__102()
+	{
+		EnterRule_T__102();
+		EnterRule("T__102", 37);
+		TraceIn("T__102", 37);
+		try
+		{
+			int _type = T__102;
+			int _channel = DefaultTokenChannel;
+			// PRTS.g:52:8: ( '\\\\' )
+			DebugEnterAlt(1);
+			// PRTS.g:52:10: '\\\\'
+			{
+			DebugLocation(52, 10);
+			Match('\\'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__102", 37);
+			LeaveRule("T__102", 37);
+			LeaveRule_T__102();
+		}
+	}
+	// $ANTLR end "T__102"
+
+	partial void EnterRule_T__103();
+	partial void LeaveRule_T__103();
+
+	// $ANTLR start "T__103"
+	[GrammarRule("T__103")]
+	private void mT__103()
+	{
+		EnterRule_T__103();
+		EnterRule("T__103", 38);
+		TraceIn("T__103", 38);
+		try
+		{
+			int _type = T__103;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:53:8: ( '\\\\/' )
 			DebugEnterAlt(1);
@@ -1544,26 +1548,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__100", 38);
-			LeaveRule("T__100", 38);
-			LeaveRule_T__100();
+			TraceOut("T__103", 38);
+			LeaveRule("T__103", 38);
+			LeaveRule_T__103();
 		}
 	}
-	// $ANTLR end "T__100"
+	// $ANTLR end "T__103"
 
-	partial void EnterRule_T__101();
-	partial void LeaveRule_T__101();
+	partial void EnterRule_T__104();
+	partial void LeaveRule_T__104();
 
-	// $ANTLR start "T__101"
-	[GrammarRule("T__101")]
-	private void mT__101()
+	// $ANTLR start "T__104"
+	[GrammarRule("T__104")]
+	private void mT__104()
 	{
-		EnterRule_T__101();
-		EnterRule("T__101", 39);
-		TraceIn("T__101", 39);
+		EnterRule_T__104();
+		EnterRule("T__104", 39);
+		TraceIn("T__104", 39);
 		try
 		{
-			int _type = T__101;
+			int _type = T__104;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:54:8: ( ']' )
 			DebugEnterAlt(1);
@@ -1579,26 +1583,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__101", 39);
-			LeaveRule("T__101", 39);
-			LeaveRule_T__101();
+			TraceOut("T__104", 39);
+			LeaveRule("T__104", 39);
+			LeaveRule_T__104();
 		}
 	}
-	// $ANTLR end "T__101"
+	// $ANTLR end "T__104"
 
-	partial void EnterRule_T__102();
-	partial void LeaveRule_T__102();
+	partial void EnterRule_T__105();
+	partial void LeaveRule_T__105();
 
-	// $ANTLR start "T__102"
-	[GrammarRule("T__102")]
-	private void mT__102()
+	// $ANTLR start "T__105"
+	[GrammarRule("T__105")]
+	private void mT__105()
 	{
-		EnterRule_T__102();
-		EnterRule("T__102", 40);
-		TraceIn("T__102", 40);
+		EnterRule_T__105();
+		EnterRule("T__105", 40);
+		TraceIn("T__105", 40);
 		try
 		{
-			int _type = T__102;
+			int _type = T__105;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:55:8: ( 'alphabet' )
 			DebugEnterAlt(1);
@@ -1615,26 +1619,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__102", 40);
-			LeaveRule("T__102", 40);
-			LeaveRule_T__102();
+			TraceOut("T__105", 40);
+			LeaveRule("T__105", 40);
+			LeaveRule_T__105();
 		}
 	}
-	// $ANTLR end "T__102"
+	// $ANTLR end "T__105"
 
-	partial void EnterRule_T__103();
-	partial void LeaveRule_T__103();
+	partial void EnterRule_T__106();
+	partial void LeaveRule_T__106();
 
-	// $ANTLR start "T__103"
-	[GrammarRule("T__103")]
-	private void mT__103()
+	// $ANTLR start "T__106"
+	[GrammarRule("T__106")]
+	private void mT__106()
 	{
-		EnterRule_T__103();
-		EnterRule("T__103", 41);
-		TraceIn("T__103", 41);
+		EnterRule_T__106();
+		EnterRule("T__106", 41);
+		TraceIn("T__106", 41);
 		try
 		{
-			int _type = T__103;
+			int _type = T__106;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:56:8: ( 'assert' )
 			DebugEnterAlt(1);
@@ -1651,26 +1655,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__103", 41);
-			LeaveRule("T__103", 41);
-			LeaveRule_T__103();
+			TraceOut("T__106", 41);
+			LeaveRule("T__106", 41);
+			LeaveRule_T__106();
 		}
 	}
-	// $ANTLR end "T__103"
+	// $ANTLR end "T__106"
 
-	partial void EnterRule_T__104();
-	partial void LeaveRule_T__104();
+	partial void EnterRule_T__107();
+	partial void LeaveRule_T__107();
 
-	// $ANTLR start "T__104"
-	[GrammarRule("T__104")]
-	private void mT__104()
+	// $ANTLR start "T__107"
+	[GrammarRule("T__107")]
+	private void mT__107()
 	{
-		EnterRule_T__104();
-		EnterRule("T__104", 42);
-		TraceIn("T__104", 42);
+		EnterRule_T__107();
+		EnterRule("T__107", 42);
+		TraceIn("T__107", 42);
 		try
 		{
-			int _type = T__104;
+			int _type = T__107;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:57:8: ( 'atomic' )
 			DebugEnterAlt(1);
@@ -1687,26 +1691,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__104", 42);
-			LeaveRule("T__104", 42);
-			LeaveRule_T__104();
+			TraceOut("T__107", 42);
+			LeaveRule("T__107", 42);
+			LeaveRule_T__107();
 		}
 	}
-	// $ANTLR end "T__104"
+	// $ANTLR end "T__107"
 
-	partial void EnterRule_T__105();
-	partial void LeaveRule_T__105();
+	partial void EnterRule_T__108();
+	partial void LeaveRule_T__108();
 
-	// $ANTLR start "T__105"
-	[GrammarRule("T__105")]
-	private void mT__105()
+	// $ANTLR start "T__108"
+	[GrammarRule("T__108")]
+	private void mT__108()
 	{
-		EnterRule_T__105();
-		EnterRule("T__105", 43);
-		TraceIn("T__105", 43);
+		EnterRule_T__108();
+		EnterRule("T__108", 43);
+		TraceIn("T__108", 43);
 		try
 		{
-			int _type = T__105;
+			int _type = T__108;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:58:8: ( 'call' )
 			DebugEnterAlt(1);
@@ -1723,26 +1727,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__105", 43);
-			LeaveRule("T__105", 43);
-			LeaveRule_T__105();
+			TraceOut("T__108", 43);
+			LeaveRule("T__108", 43);
+			LeaveRule_T__108();
 		}
 	}
-	// $ANTLR end "T__105"
+	// $ANTLR end "T__108"
 
-	partial void EnterRule_T__106();
-	partial void LeaveRule_T__106();
+	partial void EnterRule_T__109();
+	partial void LeaveRule_T__109();
 
-	// $ANTLR start "T__106"
-	[GrammarRule("T__106")]
-	private void mT__106()
+	// $ANTLR start "T__109"
+	[GrammarRule("T__109")]
+	private void mT__109()
 	{
-		EnterRule_T__106();
-		EnterRule("T__106", 44);
-		TraceIn("T__106", 44);
+		EnterRule_T__109();
+		EnterRule("T__109", 44);
+		TraceIn("T__109", 44);
 		try
 		{
-			int _type = T__106;
+			int _type = T__109;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:59:8: ( 'case' )
 			DebugEnterAlt(1);
@@ -1759,26 +1763,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__106", 44);
-			LeaveRule("T__106", 44);
-			LeaveRule_T__106();
+			TraceOut("T__109", 44);
+			LeaveRule("T__109", 44);
+			LeaveRule_T__109();
 		}
 	}
-	// $ANTLR end "T__106"
+	// $ANTLR end "T__109"
 
-	partial void EnterRule_T__107();
-	partial void LeaveRule_T__107();
+	partial void EnterRule_T__110();
+	partial void LeaveRule_T__110();
 
-	// $ANTLR start "T__107"
-	[GrammarRule("T__107")]
-	private void mT__107()
+	// $ANTLR start "T__110"
+	[GrammarRule("T__110")]
+	private void mT__110()
 	{
-		EnterRule_T__107();
-		EnterRule("T__107", 45);
-		TraceIn("T__107", 45);
+		EnterRule_T__110();
+		EnterRule("T__110", 45);
+		TraceIn("T__110", 45);
 		try
 		{
-			int _type = T__107;
+			int _type = T__110;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:60:8: ( 'channel' )
 			DebugEnterAlt(1);
@@ -1795,26 +1799,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__107", 45);
-			LeaveRule("T__107", 45);
-			LeaveRule_T__107();
+			TraceOut("T__110", 45);
+			LeaveRule("T__110", 45);
+			LeaveRule_T__110();
 		}
 	}
-	// $ANTLR end "T__107"
+	// $ANTLR end "T__110"
 
-	partial void EnterRule_T__108();
-	partial void LeaveRule_T__108();
+	partial void EnterRule_T__111();
+	partial void LeaveRule_T__111();
 
-	// $ANTLR start "T__108"
-	[GrammarRule("T__108")]
-	private void mT__108()
+	// $ANTLR start "T__111"
+	[GrammarRule("T__111")]
+	private void mT__111()
 	{
-		EnterRule_T__108();
-		EnterRule("T__108", 46);
-		TraceIn("T__108", 46);
+		EnterRule_T__111();
+		EnterRule("T__111", 46);
+		TraceIn("T__111", 46);
 		try
 		{
-			int _type = T__108;
+			int _type = T__111;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:61:8: ( 'deadline' )
 			DebugEnterAlt(1);
@@ -1831,26 +1835,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__108", 46);
-			LeaveRule("T__108", 46);
-			LeaveRule_T__108();
+			TraceOut("T__111", 46);
+			LeaveRule("T__111", 46);
+			LeaveRule_T__111();
 		}
 	}
-	// $ANTLR end "T__108"
+	// $ANTLR end "T__111"
 
-	partial void EnterRule_T__109();
-	partial void LeaveRule_T__109();
+	partial void EnterRule_T__112();
+	partial void LeaveRule_T__112();
 
-	// $ANTLR start "T__109"
-	[GrammarRule("T__109")]
-	private void mT__109()
+	// $ANTLR start "T__112"
+	[GrammarRule("T__112")]
+	private void mT__112()
 	{
-		EnterRule_T__109();
-		EnterRule("T__109", 47);
-		TraceIn("T__109", 47);
+		EnterRule_T__112();
+		EnterRule("T__112", 47);
+		TraceIn("T__112", 47);
 		try
 		{
-			int _type = T__109;
+			int _type = T__112;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:62:8: ( 'deadlockfree' )
 			DebugEnterAlt(1);
@@ -1867,26 +1871,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__109", 47);
-			LeaveRule("T__109", 47);
-			LeaveRule_T__109();
+			TraceOut("T__112", 47);
+			LeaveRule("T__112", 47);
+			LeaveRule_T__112();
 		}
 	}
-	// $ANTLR end "T__109"
+	// $ANTLR end "T__112"
 
-	partial void EnterRule_T__110();
-	partial void LeaveRule_T__110();
+	partial void EnterRule_T__113();
+	partial void LeaveRule_T__113();
 
-	// $ANTLR start "T__110"
-	[GrammarRule("T__110")]
-	private void mT__110()
+	// $ANTLR start "T__113"
+	[GrammarRule("T__113")]
+	private void mT__113()
 	{
-		EnterRule_T__110();
-		EnterRule("T__110", 48);
-		TraceIn("T__110", 48);
+		EnterRule_T__113();
+		EnterRule("T__113", 48);
+		TraceIn("T__113", 48);
 		try
 		{
-			int _type = T__110;
+			int _type = T__113;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:63:8: ( 'default' )
 			DebugEnterAlt(1);
@@ -1903,26 +1907,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__110", 48);
-			LeaveRule("T__110", 48);
-			LeaveRule_T__110();
+			TraceOut("T__113", 48);
+			LeaveRule("T__113", 48);
+			LeaveRule_T__113();
 		}
 	}
-	// $ANTLR end "T__110"
+	// $ANTLR end "T__113"
 
-	partial void EnterRule_T__111();
-	partial void LeaveRule_T__111();
+	partial void EnterRule_T__114();
+	partial void LeaveRule_T__114();
 
-	// $ANTLR start "T__111"
-	[GrammarRule("T__111")]
-	private void mT__111()
+	// $ANTLR start "T__114"
+	[GrammarRule("T__114")]
+	private void mT__114()
 	{
-		EnterRule_T__111();
-		EnterRule("T__111", 49);
-		TraceIn("T__111", 49);
+		EnterRule_T__114();
+		EnterRule("T__114", 49);
+		TraceIn("T__114", 49);
 		try
 		{
-			int _type = T__111;
+			int _type = T__114;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:64:8: ( 'define' )
 			DebugEnterAlt(1);
@@ -1939,26 +1943,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__111", 49);
-			LeaveRule("T__111", 49);
-			LeaveRule_T__111();
+			TraceOut("T__114", 49);
+			LeaveRule("T__114", 49);
+			LeaveRule_T__114();
 		}
 	}
-	// $ANTLR end "T__111"
+	// $ANTLR end "T__114"
 
-	partial void EnterRule_T__112();
-	partial void LeaveRule_T__112();
+	partial void EnterRule_T__115();
+	partial void LeaveRule_T__115();
 
-	// $ANTLR start "T__112"
-	[GrammarRule("T__112")]
-	private void mT__112()
+	// $ANTLR start "T__115"
+	[GrammarRule("T__115")]
+	private void mT__115()
 	{
-		EnterRule_T__112();
-		EnterRule("T__112", 50);
-		TraceIn("T__112", 50);
+		EnterRule_T__115();
+		EnterRule("T__115", 50);
+		TraceIn("T__115", 50);
 		try
 		{
-			int _type = T__112;
+			int _type = T__115;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:65:8: ( 'divergencefree' )
 			DebugEnterAlt(1);
@@ -1975,26 +1979,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__112", 50);
-			LeaveRule("T__112", 50);
-			LeaveRule_T__112();
+			TraceOut("T__115", 50);
+			LeaveRule("T__115", 50);
+			LeaveRule_T__115();
 		}
 	}
-	// $ANTLR end "T__112"
+	// $ANTLR end "T__115"
 
-	partial void EnterRule_T__113();
-	partial void LeaveRule_T__113();
+	partial void EnterRule_T__116();
+	partial void LeaveRule_T__116();
 
-	// $ANTLR start "T__113"
-	[GrammarRule("T__113")]
-	private void mT__113()
+	// $ANTLR start "T__116"
+	[GrammarRule("T__116")]
+	private void mT__116()
 	{
-		EnterRule_T__113();
-		EnterRule("T__113", 51);
-		TraceIn("T__113", 51);
+		EnterRule_T__116();
+		EnterRule("T__116", 51);
+		TraceIn("T__116", 51);
 		try
 		{
-			int _type = T__113;
+			int _type = T__116;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:66:8: ( 'else' )
 			DebugEnterAlt(1);
@@ -2011,26 +2015,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__113", 51);
-			LeaveRule("T__113", 51);
-			LeaveRule_T__113();
+			TraceOut("T__116", 51);
+			LeaveRule("T__116", 51);
+			LeaveRule_T__116();
 		}
 	}
-	// $ANTLR end "T__113"
+	// $ANTLR end "T__116"
 
-	partial void EnterRule_T__114();
-	partial void LeaveRule_T__114();
+	partial void EnterRule_T__117();
+	partial void LeaveRule_T__117();
 
-	// $ANTLR start "T__114"
-	[GrammarRule("T__114")]
-	private void mT__114()
+	// $ANTLR start "T__117"
+	[GrammarRule("T__117")]
+	private void mT__117()
 	{
-		EnterRule_T__114();
-		EnterRule("T__114", 52);
-		TraceIn("T__114", 52);
+		EnterRule_T__117();
+		EnterRule("T__117", 52);
+		TraceIn("T__117", 52);
 		try
 		{
-			int _type = T__114;
+			int _type = T__117;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:67:8: ( 'false' )
 			DebugEnterAlt(1);
@@ -2047,26 +2051,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__114", 52);
-			LeaveRule("T__114", 52);
-			LeaveRule_T__114();
+			TraceOut("T__117", 52);
+			LeaveRule("T__117", 52);
+			LeaveRule_T__117();
 		}
 	}
-	// $ANTLR end "T__114"
+	// $ANTLR end "T__117"
 
-	partial void EnterRule_T__115();
-	partial void LeaveRule_T__115();
+	partial void EnterRule_T__118();
+	partial void LeaveRule_T__118();
 
-	// $ANTLR start "T__115"
-	[GrammarRule("T__115")]
-	private void mT__115()
+	// $ANTLR start "T__118"
+	[GrammarRule("T__118")]
+	private void mT__118()
 	{
-		EnterRule_T__115();
-		EnterRule("T__115", 53);
-		TraceIn("T__115", 53);
+		EnterRule_T__118();
+		EnterRule("T__118", 53);
+		TraceIn("T__118", 53);
 		try
 		{
-			int _type = T__115;
+			int _type = T__118;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:68:8: ( 'if' )
 			DebugEnterAlt(1);
@@ -2083,26 +2087,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__115", 53);
-			LeaveRule("T__115", 53);
-			LeaveRule_T__115();
+			TraceOut("T__118", 53);
+			LeaveRule("T__118", 53);
+			LeaveRule_T__118();
 		}
 	}
-	// $ANTLR end "T__115"
+	// $ANTLR end "T__118"
 
-	partial void EnterRule_T__116();
-	partial void LeaveRule_T__116();
+	partial void EnterRule_T__119();
+	partial void LeaveRule_T__119();
 
-	// $ANTLR start "T__116"
-	[GrammarRule("T__116")]
-	private void mT__116()
+	// $ANTLR start "T__119"
+	[GrammarRule("T__119")]
+	private void mT__119()
 	{
-		EnterRule_T__116();
-		EnterRule("T__116", 54);
-		TraceIn("T__116", 54);
+		EnterRule_T__119();
+		EnterRule("T__119", 54);
+		TraceIn("T__119", 54);
 		try
 		{
-			int _type = T__116;
+			int _type = T__119;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:69:8: ( 'ifa' )
 			DebugEnterAlt(1);
@@ -2119,26 +2123,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__116", 54);
-			LeaveRule("T__116", 54);
-			LeaveRule_T__116();
+			TraceOut("T__119", 54);
+			LeaveRule("T__119", 54);
+			LeaveRule_T__119();
 		}
 	}
-	// $ANTLR end "T__116"
+	// $ANTLR end "T__119"
 
-	partial void EnterRule_T__117();
-	partial void LeaveRule_T__117();
+	partial void EnterRule_T__120();
+	partial void LeaveRule_T__120();
 
-	// $ANTLR start "T__117"
-	[GrammarRule("T__117")]
-	private void mT__117()
+	// $ANTLR start "T__120"
+	[GrammarRule("T__120")]
+	private void mT__120()
 	{
-		EnterRule_T__117();
-		EnterRule("T__117", 55);
-		TraceIn("T__117", 55);
+		EnterRule_T__120();
+		EnterRule("T__120", 55);
+		TraceIn("T__120", 55);
 		try
 		{
-			int _type = T__117;
+			int _type = T__120;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:70:8: ( 'ifb' )
 			DebugEnterAlt(1);
@@ -2155,26 +2159,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__117", 55);
-			LeaveRule("T__117", 55);
-			LeaveRule_T__117();
+			TraceOut("T__120", 55);
+			LeaveRule("T__120", 55);
+			LeaveRule_T__120();
 		}
 	}
-	// $ANTLR end "T__117"
+	// $ANTLR end "T__120"
 
-	partial void EnterRule_T__118();
-	partial void LeaveRule_T__118();
+	partial void EnterRule_T__121();
+	partial void LeaveRule_T__121();
 
-	// $ANTLR start "T__118"
-	[GrammarRule("T__118")]
-	private void mT__118()
+	// $ANTLR start "T__121"
+	[GrammarRule("T__121")]
+	private void mT__121()
 	{
-		EnterRule_T__118();
-		EnterRule("T__118", 56);
-		TraceIn("T__118", 56);
+		EnterRule_T__121();
+		EnterRule("T__121", 56);
+		TraceIn("T__121", 56);
 		try
 		{
-			int _type = T__118;
+			int _type = T__121;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:71:8: ( 'import' )
 			DebugEnterAlt(1);
@@ -2191,26 +2195,26 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__118", 56);
-			LeaveRule("T__118", 56);
-			LeaveRule_T__118();
+			TraceOut("T__121", 56);
+			LeaveRule("T__121", 56);
+			LeaveRule_T__121();
 		}
 	}
-	// $ANTLR end "T__118"
+	// $ANTLR end "T__121"
 
-	partial void EnterRule_T__119();
-	partial void LeaveRule_T__119();
+	partial void EnterRule_T__122();
+	partial void LeaveRule_T__122();
 
-	// $ANTLR start "T__119"
-	[GrammarRule("T__119")]
-	private void mT__119()
+	// $ANTLR start "T__122"
+	[GrammarRule("T__122")]
+	private void mT__122()
 	{
-		EnterRule_T__119();
-		EnterRule("T__119", 57);
-		TraceIn("T__119", 57);
+		EnterRule_T__122();
+		EnterRule("T__122", 57);
+		TraceIn("T__122", 57);
 		try
 		{
-			int _type = T__119;
+			int _type = T__122;
 			int _channel = DefaultTokenChannel;
 			// PRTS.g:72:8: ( 'interrupt' )
 			DebugEnterAlt(1);
@@ -2227,116 +2231,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__119", 57);
-			LeaveRule("T__119", 57);
-			LeaveRule_T__119();
-		}
-	}
-	// $ANTLR end "T__119"
-
-	partial void EnterRule_T__120();
-	partial void LeaveRule_T__120();
-
-	// $ANTLR start "T__120"
-	[GrammarRule("T__120")]
-	private void mT__120()
-	{
-		EnterRule_T__120();
-		EnterRule("T__120", 58);
-		TraceIn("T__120", 58);
-		try
-		{
-			int _type = T__120;
-			int _channel = DefaultTokenChannel;
-			// PRTS.g:73:8: ( 'nonterminating' )
-			DebugEnterAlt(1);
-			// PRTS.g:73:10: 'nonterminating'
-			{
-			DebugLocation(73, 10);
-			Match("nonterminating"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__120", 58);
-			LeaveRule("T__120", 58);
-			LeaveRule_T__120();
-		}
-	}
-	// $ANTLR end "T__120"
-
-	partial void EnterRule_T__121();
-	partial void LeaveRule_T__121();
-
-	// $ANTLR start "T__121"
-	[GrammarRule("T__121")]
-	private void mT__121()
-	{
-		EnterRule_T__121();
-		EnterRule("T__121", 59);
-		TraceIn("T__121", 59);
-		try
-		{
-			int _type = T__121;
-			int _channel = DefaultTokenChannel;
-			// PRTS.g:74:8: ( 'pcase' )
-			DebugEnterAlt(1);
-			// PRTS.g:74:10: 'pcase'
-			{
-			DebugLocation(74, 10);
-			Match("pcase"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__121", 59);
-			LeaveRule("T__121", 59);
-			LeaveRule_T__121();
-		}
-	}
-	// $ANTLR end "T__121"
-
-	partial void EnterRule_T__122();
-	partial void LeaveRule_T__122();
-
-	// $ANTLR start "T__122"
-	[GrammarRule("T__122")]
-	private void mT__122()
-	{
-		EnterRule_T__122();
-		EnterRule("T__122", 60);
-		TraceIn("T__122", 60);
-		try
-		{
-			int _type = T__122;
-			int _channel = DefaultTokenChannel;
-			// PRTS.g:75:8: ( 'pmax' )
-			DebugEnterAlt(1);
-			// PRTS.g:75:10: 'pmax'
-			{
-			DebugLocation(75, 10);
-			Match("pmax"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__122", 60);
-			LeaveRule("T__122", 60);
+			TraceOut("T__122", 57);
+			LeaveRule("T__122", 57);
 			LeaveRule_T__122();
 		}
 	}
@@ -2350,18 +2246,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__123()
 	{
 		EnterRule_T__123();
-		EnterRule("T__123", 61);
-		TraceIn("T__123", 61);
+		EnterRule("T__123", 58);
+		TraceIn("T__123", 58);
 		try
 		{
 			int _type = T__123;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:76:8: ( 'pmin' )
+			// PRTS.g:73:8: ( 'new' )
 			DebugEnterAlt(1);
-			// PRTS.g:76:10: 'pmin'
+			// PRTS.g:73:10: 'new'
 			{
-			DebugLocation(76, 10);
-			Match("pmin"); 
+			DebugLocation(73, 10);
+			Match("new"); 
 
 
 			}
@@ -2371,8 +2267,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__123", 61);
-			LeaveRule("T__123", 61);
+			TraceOut("T__123", 58);
+			LeaveRule("T__123", 58);
 			LeaveRule_T__123();
 		}
 	}
@@ -2386,18 +2282,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__124()
 	{
 		EnterRule_T__124();
-		EnterRule("T__124", 62);
-		TraceIn("T__124", 62);
+		EnterRule("T__124", 59);
+		TraceIn("T__124", 59);
 		try
 		{
 			int _type = T__124;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:77:8: ( 'prob' )
+			// PRTS.g:74:8: ( 'nonterminating' )
 			DebugEnterAlt(1);
-			// PRTS.g:77:10: 'prob'
+			// PRTS.g:74:10: 'nonterminating'
 			{
-			DebugLocation(77, 10);
-			Match("prob"); 
+			DebugLocation(74, 10);
+			Match("nonterminating"); 
 
 
 			}
@@ -2407,8 +2303,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__124", 62);
-			LeaveRule("T__124", 62);
+			TraceOut("T__124", 59);
+			LeaveRule("T__124", 59);
 			LeaveRule_T__124();
 		}
 	}
@@ -2422,18 +2318,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__125()
 	{
 		EnterRule_T__125();
-		EnterRule("T__125", 63);
-		TraceIn("T__125", 63);
+		EnterRule("T__125", 60);
+		TraceIn("T__125", 60);
 		try
 		{
 			int _type = T__125;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:78:8: ( 'reaches' )
+			// PRTS.g:75:8: ( 'pcase' )
 			DebugEnterAlt(1);
-			// PRTS.g:78:10: 'reaches'
+			// PRTS.g:75:10: 'pcase'
 			{
-			DebugLocation(78, 10);
-			Match("reaches"); 
+			DebugLocation(75, 10);
+			Match("pcase"); 
 
 
 			}
@@ -2443,8 +2339,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__125", 63);
-			LeaveRule("T__125", 63);
+			TraceOut("T__125", 60);
+			LeaveRule("T__125", 60);
 			LeaveRule_T__125();
 		}
 	}
@@ -2458,18 +2354,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__126()
 	{
 		EnterRule_T__126();
-		EnterRule("T__126", 64);
-		TraceIn("T__126", 64);
+		EnterRule("T__126", 61);
+		TraceIn("T__126", 61);
 		try
 		{
 			int _type = T__126;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:79:8: ( 'refines' )
+			// PRTS.g:76:8: ( 'pmax' )
 			DebugEnterAlt(1);
-			// PRTS.g:79:10: 'refines'
+			// PRTS.g:76:10: 'pmax'
 			{
-			DebugLocation(79, 10);
-			Match("refines"); 
+			DebugLocation(76, 10);
+			Match("pmax"); 
 
 
 			}
@@ -2479,8 +2375,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__126", 64);
-			LeaveRule("T__126", 64);
+			TraceOut("T__126", 61);
+			LeaveRule("T__126", 61);
 			LeaveRule_T__126();
 		}
 	}
@@ -2494,18 +2390,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__127()
 	{
 		EnterRule_T__127();
-		EnterRule("T__127", 65);
-		TraceIn("T__127", 65);
+		EnterRule("T__127", 62);
+		TraceIn("T__127", 62);
 		try
 		{
 			int _type = T__127;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:80:8: ( 'timeout' )
+			// PRTS.g:77:8: ( 'pmin' )
 			DebugEnterAlt(1);
-			// PRTS.g:80:10: 'timeout'
+			// PRTS.g:77:10: 'pmin'
 			{
-			DebugLocation(80, 10);
-			Match("timeout"); 
+			DebugLocation(77, 10);
+			Match("pmin"); 
 
 
 			}
@@ -2515,8 +2411,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__127", 65);
-			LeaveRule("T__127", 65);
+			TraceOut("T__127", 62);
+			LeaveRule("T__127", 62);
 			LeaveRule_T__127();
 		}
 	}
@@ -2530,18 +2426,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__128()
 	{
 		EnterRule_T__128();
-		EnterRule("T__128", 66);
-		TraceIn("T__128", 66);
+		EnterRule("T__128", 63);
+		TraceIn("T__128", 63);
 		try
 		{
 			int _type = T__128;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:81:8: ( 'true' )
+			// PRTS.g:78:8: ( 'prob' )
 			DebugEnterAlt(1);
-			// PRTS.g:81:10: 'true'
+			// PRTS.g:78:10: 'prob'
 			{
-			DebugLocation(81, 10);
-			Match("true"); 
+			DebugLocation(78, 10);
+			Match("prob"); 
 
 
 			}
@@ -2551,8 +2447,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__128", 66);
-			LeaveRule("T__128", 66);
+			TraceOut("T__128", 63);
+			LeaveRule("T__128", 63);
 			LeaveRule_T__128();
 		}
 	}
@@ -2566,18 +2462,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__129()
 	{
 		EnterRule_T__129();
-		EnterRule("T__129", 67);
-		TraceIn("T__129", 67);
+		EnterRule("T__129", 64);
+		TraceIn("T__129", 64);
 		try
 		{
 			int _type = T__129;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:82:8: ( 'var' )
+			// PRTS.g:79:8: ( 'reaches' )
 			DebugEnterAlt(1);
-			// PRTS.g:82:10: 'var'
+			// PRTS.g:79:10: 'reaches'
 			{
-			DebugLocation(82, 10);
-			Match("var"); 
+			DebugLocation(79, 10);
+			Match("reaches"); 
 
 
 			}
@@ -2587,8 +2483,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__129", 67);
-			LeaveRule("T__129", 67);
+			TraceOut("T__129", 64);
+			LeaveRule("T__129", 64);
 			LeaveRule_T__129();
 		}
 	}
@@ -2602,18 +2498,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__130()
 	{
 		EnterRule_T__130();
-		EnterRule("T__130", 68);
-		TraceIn("T__130", 68);
+		EnterRule("T__130", 65);
+		TraceIn("T__130", 65);
 		try
 		{
 			int _type = T__130;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:83:8: ( 'waituntil' )
+			// PRTS.g:80:8: ( 'refines' )
 			DebugEnterAlt(1);
-			// PRTS.g:83:10: 'waituntil'
+			// PRTS.g:80:10: 'refines'
 			{
-			DebugLocation(83, 10);
-			Match("waituntil"); 
+			DebugLocation(80, 10);
+			Match("refines"); 
 
 
 			}
@@ -2623,8 +2519,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__130", 68);
-			LeaveRule("T__130", 68);
+			TraceOut("T__130", 65);
+			LeaveRule("T__130", 65);
 			LeaveRule_T__130();
 		}
 	}
@@ -2638,18 +2534,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__131()
 	{
 		EnterRule_T__131();
-		EnterRule("T__131", 69);
-		TraceIn("T__131", 69);
+		EnterRule("T__131", 66);
+		TraceIn("T__131", 66);
 		try
 		{
 			int _type = T__131;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:84:8: ( 'while' )
+			// PRTS.g:81:8: ( 'timeout' )
 			DebugEnterAlt(1);
-			// PRTS.g:84:10: 'while'
+			// PRTS.g:81:10: 'timeout'
 			{
-			DebugLocation(84, 10);
-			Match("while"); 
+			DebugLocation(81, 10);
+			Match("timeout"); 
 
 
 			}
@@ -2659,8 +2555,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__131", 69);
-			LeaveRule("T__131", 69);
+			TraceOut("T__131", 66);
+			LeaveRule("T__131", 66);
 			LeaveRule_T__131();
 		}
 	}
@@ -2674,18 +2570,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__132()
 	{
 		EnterRule_T__132();
-		EnterRule("T__132", 70);
-		TraceIn("T__132", 70);
+		EnterRule("T__132", 67);
+		TraceIn("T__132", 67);
 		try
 		{
 			int _type = T__132;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:85:8: ( 'with' )
+			// PRTS.g:82:8: ( 'true' )
 			DebugEnterAlt(1);
-			// PRTS.g:85:10: 'with'
+			// PRTS.g:82:10: 'true'
 			{
-			DebugLocation(85, 10);
-			Match("with"); 
+			DebugLocation(82, 10);
+			Match("true"); 
 
 
 			}
@@ -2695,8 +2591,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__132", 70);
-			LeaveRule("T__132", 70);
+			TraceOut("T__132", 67);
+			LeaveRule("T__132", 67);
 			LeaveRule_T__132();
 		}
 	}
@@ -2710,18 +2606,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__133()
 	{
 		EnterRule_T__133();
-		EnterRule("T__133", 71);
-		TraceIn("T__133", 71);
+		EnterRule("T__133", 68);
+		TraceIn("T__133", 68);
 		try
 		{
 			int _type = T__133;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:86:8: ( 'within' )
+			// PRTS.g:83:8: ( 'var' )
 			DebugEnterAlt(1);
-			// PRTS.g:86:10: 'within'
+			// PRTS.g:83:10: 'var'
 			{
-			DebugLocation(86, 10);
-			Match("within"); 
+			DebugLocation(83, 10);
+			Match("var"); 
 
 
 			}
@@ -2731,8 +2627,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__133", 71);
-			LeaveRule("T__133", 71);
+			TraceOut("T__133", 68);
+			LeaveRule("T__133", 68);
 			LeaveRule_T__133();
 		}
 	}
@@ -2746,18 +2642,19 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__134()
 	{
 		EnterRule_T__134();
-		EnterRule("T__134", 72);
-		TraceIn("T__134", 72);
+		EnterRule("T__134", 69);
+		TraceIn("T__134", 69);
 		try
 		{
 			int _type = T__134;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:87:8: ( '{' )
+			// PRTS.g:84:8: ( 'waituntil' )
 			DebugEnterAlt(1);
-			// PRTS.g:87:10: '{'
+			// PRTS.g:84:10: 'waituntil'
 			{
-			DebugLocation(87, 10);
-			Match('{'); 
+			DebugLocation(84, 10);
+			Match("waituntil"); 
+
 
 			}
 
@@ -2766,8 +2663,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__134", 72);
-			LeaveRule("T__134", 72);
+			TraceOut("T__134", 69);
+			LeaveRule("T__134", 69);
 			LeaveRule_T__134();
 		}
 	}
@@ -2781,18 +2678,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__135()
 	{
 		EnterRule_T__135();
-		EnterRule("T__135", 73);
-		TraceIn("T__135", 73);
+		EnterRule("T__135", 70);
+		TraceIn("T__135", 70);
 		try
 		{
 			int _type = T__135;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:88:8: ( '|=' )
+			// PRTS.g:85:8: ( 'while' )
 			DebugEnterAlt(1);
-			// PRTS.g:88:10: '|='
+			// PRTS.g:85:10: 'while'
 			{
-			DebugLocation(88, 10);
-			Match("|="); 
+			DebugLocation(85, 10);
+			Match("while"); 
 
 
 			}
@@ -2802,8 +2699,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__135", 73);
-			LeaveRule("T__135", 73);
+			TraceOut("T__135", 70);
+			LeaveRule("T__135", 70);
 			LeaveRule_T__135();
 		}
 	}
@@ -2817,18 +2714,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__136()
 	{
 		EnterRule_T__136();
-		EnterRule("T__136", 74);
-		TraceIn("T__136", 74);
+		EnterRule("T__136", 71);
+		TraceIn("T__136", 71);
 		try
 		{
 			int _type = T__136;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:89:8: ( '||' )
+			// PRTS.g:86:8: ( 'with' )
 			DebugEnterAlt(1);
-			// PRTS.g:89:10: '||'
+			// PRTS.g:86:10: 'with'
 			{
-			DebugLocation(89, 10);
-			Match("||"); 
+			DebugLocation(86, 10);
+			Match("with"); 
 
 
 			}
@@ -2838,8 +2735,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__136", 74);
-			LeaveRule("T__136", 74);
+			TraceOut("T__136", 71);
+			LeaveRule("T__136", 71);
 			LeaveRule_T__136();
 		}
 	}
@@ -2853,18 +2750,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__137()
 	{
 		EnterRule_T__137();
-		EnterRule("T__137", 75);
-		TraceIn("T__137", 75);
+		EnterRule("T__137", 72);
+		TraceIn("T__137", 72);
 		try
 		{
 			int _type = T__137;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:90:8: ( '|||' )
+			// PRTS.g:87:8: ( 'within' )
 			DebugEnterAlt(1);
-			// PRTS.g:90:10: '|||'
+			// PRTS.g:87:10: 'within'
 			{
-			DebugLocation(90, 10);
-			Match("|||"); 
+			DebugLocation(87, 10);
+			Match("within"); 
 
 
 			}
@@ -2874,8 +2771,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__137", 75);
-			LeaveRule("T__137", 75);
+			TraceOut("T__137", 72);
+			LeaveRule("T__137", 72);
 			LeaveRule_T__137();
 		}
 	}
@@ -2889,17 +2786,160 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mT__138()
 	{
 		EnterRule_T__138();
-		EnterRule("T__138", 76);
-		TraceIn("T__138", 76);
+		EnterRule("T__138", 73);
+		TraceIn("T__138", 73);
 		try
 		{
 			int _type = T__138;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:91:8: ( '}' )
+			// PRTS.g:88:8: ( '{' )
 			DebugEnterAlt(1);
-			// PRTS.g:91:10: '}'
+			// PRTS.g:88:10: '{'
+			{
+			DebugLocation(88, 10);
+			Match('{'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__138", 73);
+			LeaveRule("T__138", 73);
+			LeaveRule_T__138();
+		}
+	}
+	// $ANTLR end "T__138"
+
+	partial void EnterRule_T__139();
+	partial void LeaveRule_T__139();
+
+	// $ANTLR start "T__139"
+	[GrammarRule("T__139")]
+	private void mT__139()
+	{
+		EnterRule_T__139();
+		EnterRule("T__139", 74);
+		TraceIn("T__139", 74);
+		try
+		{
+			int _type = T__139;
+			int _channel = DefaultTokenChannel;
+			// PRTS.g:89:8: ( '|=' )
+			DebugEnterAlt(1);
+			// PRTS.g:89:10: '|='
+			{
+			DebugLocation(89, 10);
+			Match("|="); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__139", 74);
+			LeaveRule("T__139", 74);
+			LeaveRule_T__139();
+		}
+	}
+	// $ANTLR end "T__139"
+
+	partial void EnterRule_T__140();
+	partial void LeaveRule_T__140();
+
+	// $ANTLR start "T__140"
+	[GrammarRule("T__140")]
+	private void mT__140()
+	{
+		EnterRule_T__140();
+		EnterRule("T__140", 75);
+		TraceIn("T__140", 75);
+		try
+		{
+			int _type = T__140;
+			int _channel = DefaultTokenChannel;
+			// PRTS.g:90:8: ( '||' )
+			DebugEnterAlt(1);
+			// PRTS.g:90:10: '||'
+			{
+			DebugLocation(90, 10);
+			Match("||"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__140", 75);
+			LeaveRule("T__140", 75);
+			LeaveRule_T__140();
+		}
+	}
+	// $ANTLR end "T__140"
+
+	partial void EnterRule_T__141();
+	partial void LeaveRule_T__141();
+
+	// $ANTLR start "T__141"
+	[GrammarRule("T__141")]
+	private void mT__141()
+	{
+		EnterRule_T__141();
+		EnterRule("T__141", 76);
+		TraceIn("T__141", 76);
+		try
+		{
+			int _type = T__141;
+			int _channel = DefaultTokenChannel;
+			// PRTS.g:91:8: ( '|||' )
+			DebugEnterAlt(1);
+			// PRTS.g:91:10: '|||'
 			{
 			DebugLocation(91, 10);
+			Match("|||"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__141", 76);
+			LeaveRule("T__141", 76);
+			LeaveRule_T__141();
+		}
+	}
+	// $ANTLR end "T__141"
+
+	partial void EnterRule_T__142();
+	partial void LeaveRule_T__142();
+
+	// $ANTLR start "T__142"
+	[GrammarRule("T__142")]
+	private void mT__142()
+	{
+		EnterRule_T__142();
+		EnterRule("T__142", 77);
+		TraceIn("T__142", 77);
+		try
+		{
+			int _type = T__142;
+			int _channel = DefaultTokenChannel;
+			// PRTS.g:92:8: ( '}' )
+			DebugEnterAlt(1);
+			// PRTS.g:92:10: '}'
+			{
+			DebugLocation(92, 10);
 			Match('}'); 
 
 			}
@@ -2909,12 +2949,12 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__138", 76);
-			LeaveRule("T__138", 76);
-			LeaveRule_T__138();
+			TraceOut("T__142", 77);
+			LeaveRule("T__142", 77);
+			LeaveRule_T__142();
 		}
 	}
-	// $ANTLR end "T__138"
+	// $ANTLR end "T__142"
 
 	partial void EnterRule_LPAREN();
 	partial void LeaveRule_LPAREN();
@@ -2924,17 +2964,17 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mLPAREN()
 	{
 		EnterRule_LPAREN();
-		EnterRule("LPAREN", 77);
-		TraceIn("LPAREN", 77);
+		EnterRule("LPAREN", 78);
+		TraceIn("LPAREN", 78);
 		try
 		{
 			int _type = LPAREN;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:365:8: ( '(' )
+			// PRTS.g:376:8: ( '(' )
 			DebugEnterAlt(1);
-			// PRTS.g:365:10: '('
+			// PRTS.g:376:10: '('
 			{
-			DebugLocation(365, 10);
+			DebugLocation(376, 10);
 			Match('('); 
 
 			}
@@ -2944,8 +2984,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("LPAREN", 77);
-			LeaveRule("LPAREN", 77);
+			TraceOut("LPAREN", 78);
+			LeaveRule("LPAREN", 78);
 			LeaveRule_LPAREN();
 		}
 	}
@@ -2959,17 +2999,17 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mRPAREN()
 	{
 		EnterRule_RPAREN();
-		EnterRule("RPAREN", 78);
-		TraceIn("RPAREN", 78);
+		EnterRule("RPAREN", 79);
+		TraceIn("RPAREN", 79);
 		try
 		{
 			int _type = RPAREN;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:366:8: ( ')' )
+			// PRTS.g:377:8: ( ')' )
 			DebugEnterAlt(1);
-			// PRTS.g:366:10: ')'
+			// PRTS.g:377:10: ')'
 			{
-			DebugLocation(366, 10);
+			DebugLocation(377, 10);
 			Match(')'); 
 
 			}
@@ -2979,8 +3019,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("RPAREN", 78);
-			LeaveRule("RPAREN", 78);
+			TraceOut("RPAREN", 79);
+			LeaveRule("RPAREN", 79);
 			LeaveRule_RPAREN();
 		}
 	}
@@ -2994,17 +3034,17 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mASSIGN()
 	{
 		EnterRule_ASSIGN();
-		EnterRule("ASSIGN", 79);
-		TraceIn("ASSIGN", 79);
+		EnterRule("ASSIGN", 80);
+		TraceIn("ASSIGN", 80);
 		try
 		{
 			int _type = ASSIGN;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:367:8: ( '=' )
+			// PRTS.g:378:8: ( '=' )
 			DebugEnterAlt(1);
-			// PRTS.g:367:10: '='
+			// PRTS.g:378:10: '='
 			{
-			DebugLocation(367, 10);
+			DebugLocation(378, 10);
 			Match('='); 
 
 			}
@@ -3014,8 +3054,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("ASSIGN", 79);
-			LeaveRule("ASSIGN", 79);
+			TraceOut("ASSIGN", 80);
+			LeaveRule("ASSIGN", 80);
 			LeaveRule_ASSIGN();
 		}
 	}
@@ -3029,17 +3069,17 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mID()
 	{
 		EnterRule_ID();
-		EnterRule("ID", 80);
-		TraceIn("ID", 80);
+		EnterRule("ID", 81);
+		TraceIn("ID", 81);
 		try
 		{
 			int _type = ID;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:370:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
+			// PRTS.g:381:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
 			DebugEnterAlt(1);
-			// PRTS.g:370:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			// PRTS.g:381:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			{
-			DebugLocation(370, 7);
+			DebugLocation(381, 7);
 			if ((input.LA(1)>='A' && input.LA(1)<='Z')||input.LA(1)=='_'||(input.LA(1)>='a' && input.LA(1)<='z'))
 			{
 				input.Consume();
@@ -3052,8 +3092,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(370, 37);
-			// PRTS.g:370:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			DebugLocation(381, 37);
+			// PRTS.g:381:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -3074,7 +3114,7 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// PRTS.g:
 					{
-					DebugLocation(370, 37);
+					DebugLocation(381, 37);
 					input.Consume();
 
 
@@ -3099,8 +3139,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("ID", 80);
-			LeaveRule("ID", 80);
+			TraceOut("ID", 81);
+			LeaveRule("ID", 81);
 			LeaveRule_ID();
 		}
 	}
@@ -3114,18 +3154,18 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mINT()
 	{
 		EnterRule_INT();
-		EnterRule("INT", 81);
-		TraceIn("INT", 81);
+		EnterRule("INT", 82);
+		TraceIn("INT", 82);
 		try
 		{
 			int _type = INT;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:374:5: ( ( '0' .. '9' )+ )
+			// PRTS.g:385:5: ( ( '0' .. '9' )+ )
 			DebugEnterAlt(1);
-			// PRTS.g:374:7: ( '0' .. '9' )+
+			// PRTS.g:385:7: ( '0' .. '9' )+
 			{
-			DebugLocation(374, 7);
-			// PRTS.g:374:7: ( '0' .. '9' )+
+			DebugLocation(385, 7);
+			// PRTS.g:385:7: ( '0' .. '9' )+
 			int cnt2=0;
 			try { DebugEnterSubRule(2);
 			while (true)
@@ -3147,7 +3187,7 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// PRTS.g:
 					{
-					DebugLocation(374, 7);
+					DebugLocation(385, 7);
 					input.Consume();
 
 
@@ -3177,8 +3217,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("INT", 81);
-			LeaveRule("INT", 81);
+			TraceOut("INT", 82);
+			LeaveRule("INT", 82);
 			LeaveRule_INT();
 		}
 	}
@@ -3192,20 +3232,20 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mSTRING()
 	{
 		EnterRule_STRING();
-		EnterRule("STRING", 82);
-		TraceIn("STRING", 82);
+		EnterRule("STRING", 83);
+		TraceIn("STRING", 83);
 		try
 		{
 			int _type = STRING;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:378:5: ( '\"' (~ ( '\"' | '\\\\' | '\\n' | '\\r' ) )* '\"' )
+			// PRTS.g:389:5: ( '\"' (~ ( '\"' | '\\\\' | '\\n' | '\\r' ) )* '\"' )
 			DebugEnterAlt(1);
-			// PRTS.g:378:7: '\"' (~ ( '\"' | '\\\\' | '\\n' | '\\r' ) )* '\"'
+			// PRTS.g:389:7: '\"' (~ ( '\"' | '\\\\' | '\\n' | '\\r' ) )* '\"'
 			{
-			DebugLocation(378, 7);
+			DebugLocation(389, 7);
 			Match('\"'); 
-			DebugLocation(378, 11);
-			// PRTS.g:378:11: (~ ( '\"' | '\\\\' | '\\n' | '\\r' ) )*
+			DebugLocation(389, 11);
+			// PRTS.g:389:11: (~ ( '\"' | '\\\\' | '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(3);
 			while (true)
 			{
@@ -3226,7 +3266,7 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// PRTS.g:
 					{
-					DebugLocation(378, 11);
+					DebugLocation(389, 11);
 					input.Consume();
 
 
@@ -3243,7 +3283,7 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(3); }
 
-			DebugLocation(378, 46);
+			DebugLocation(389, 46);
 			Match('\"'); 
 
 			}
@@ -3253,8 +3293,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("STRING", 82);
-			LeaveRule("STRING", 82);
+			TraceOut("STRING", 83);
+			LeaveRule("STRING", 83);
 			LeaveRule_STRING();
 		}
 	}
@@ -3268,17 +3308,17 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mWS()
 	{
 		EnterRule_WS();
-		EnterRule("WS", 83);
-		TraceIn("WS", 83);
+		EnterRule("WS", 84);
+		TraceIn("WS", 84);
 		try
 		{
 			int _type = WS;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:382:5: ( ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' ) )
+			// PRTS.g:393:5: ( ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' ) )
 			DebugEnterAlt(1);
-			// PRTS.g:382:7: ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' )
+			// PRTS.g:393:7: ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' )
 			{
-			DebugLocation(382, 7);
+			DebugLocation(393, 7);
 			if ((input.LA(1)>='\t' && input.LA(1)<='\n')||(input.LA(1)>='\f' && input.LA(1)<='\r')||input.LA(1)==' ')
 			{
 				input.Consume();
@@ -3291,7 +3331,7 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(382, 47);
+			DebugLocation(393, 47);
 			 _channel = Hidden; 
 
 			}
@@ -3301,8 +3341,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("WS", 83);
-			LeaveRule("WS", 83);
+			TraceOut("WS", 84);
+			LeaveRule("WS", 84);
 			LeaveRule_WS();
 		}
 	}
@@ -3316,21 +3356,21 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mCOMMENT()
 	{
 		EnterRule_COMMENT();
-		EnterRule("COMMENT", 84);
-		TraceIn("COMMENT", 84);
+		EnterRule("COMMENT", 85);
+		TraceIn("COMMENT", 85);
 		try
 		{
 			int _type = COMMENT;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:386:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
+			// PRTS.g:397:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
 			DebugEnterAlt(1);
-			// PRTS.g:386:7: '/*' ( options {greedy=false; } : . )* '*/'
+			// PRTS.g:397:7: '/*' ( options {greedy=false; } : . )* '*/'
 			{
-			DebugLocation(386, 7);
+			DebugLocation(397, 7);
 			Match("/*"); 
 
-			DebugLocation(386, 12);
-			// PRTS.g:386:12: ( options {greedy=false; } : . )*
+			DebugLocation(397, 12);
+			// PRTS.g:397:12: ( options {greedy=false; } : . )*
 			try { DebugEnterSubRule(4);
 			while (true)
 			{
@@ -3364,9 +3404,9 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:386:44: .
+					// PRTS.g:397:44: .
 					{
-					DebugLocation(386, 44);
+					DebugLocation(397, 44);
 					MatchAny(); 
 
 					}
@@ -3382,10 +3422,10 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(4); }
 
-			DebugLocation(386, 49);
+			DebugLocation(397, 49);
 			Match("*/"); 
 
-			DebugLocation(386, 54);
+			DebugLocation(397, 54);
 			 _channel = Hidden; 
 
 			}
@@ -3395,8 +3435,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("COMMENT", 84);
-			LeaveRule("COMMENT", 84);
+			TraceOut("COMMENT", 85);
+			LeaveRule("COMMENT", 85);
 			LeaveRule_COMMENT();
 		}
 	}
@@ -3410,21 +3450,21 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 	private void mLINE_COMMENT()
 	{
 		EnterRule_LINE_COMMENT();
-		EnterRule("LINE_COMMENT", 85);
-		TraceIn("LINE_COMMENT", 85);
+		EnterRule("LINE_COMMENT", 86);
+		TraceIn("LINE_COMMENT", 86);
 		try
 		{
 			int _type = LINE_COMMENT;
 			int _channel = DefaultTokenChannel;
-			// PRTS.g:390:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
+			// PRTS.g:401:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
 			DebugEnterAlt(1);
-			// PRTS.g:390:7: '//' (~ ( '\\n' | '\\r' ) )*
+			// PRTS.g:401:7: '//' (~ ( '\\n' | '\\r' ) )*
 			{
-			DebugLocation(390, 7);
+			DebugLocation(401, 7);
 			Match("//"); 
 
-			DebugLocation(390, 12);
-			// PRTS.g:390:12: (~ ( '\\n' | '\\r' ) )*
+			DebugLocation(401, 12);
+			// PRTS.g:401:12: (~ ( '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(5);
 			while (true)
 			{
@@ -3445,7 +3485,7 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// PRTS.g:
 					{
-					DebugLocation(390, 12);
+					DebugLocation(401, 12);
 					input.Consume();
 
 
@@ -3462,7 +3502,7 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(5); }
 
-			DebugLocation(390, 30);
+			DebugLocation(401, 30);
 			 _channel = Hidden; 
 
 			}
@@ -3472,8 +3512,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("LINE_COMMENT", 85);
-			LeaveRule("LINE_COMMENT", 85);
+			TraceOut("LINE_COMMENT", 86);
+			LeaveRule("LINE_COMMENT", 86);
 			LeaveRule_LINE_COMMENT();
 		}
 	}
@@ -3481,8 +3521,8 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 
 	public override void mTokens()
 	{
-		// PRTS.g:1:8: ( T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | T__91 | T__92 | T__93 | T__94 | T__95 | T__96 | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | T__106 | T__107 | T__108 | T__109 | T__110 | T__111 | T__112 | T__113 | T__114 | T__115 | T__116 | T__117 | T__118 | T__119 | T__120 | T__121 | T__122 | T__123 | T__124 | T__125 | T__126 | T__127 | T__128 | T__129 | T__130 | T__131 | T__132 | T__133 | T__134 | T__135 | T__136 | T__137 | T__138 | LPAREN | RPAREN | ASSIGN | ID | INT | STRING | WS | COMMENT | LINE_COMMENT )
-		int alt6=85;
+		// PRTS.g:1:8: ( T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | T__91 | T__92 | T__93 | T__94 | T__95 | T__96 | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | T__106 | T__107 | T__108 | T__109 | T__110 | T__111 | T__112 | T__113 | T__114 | T__115 | T__116 | T__117 | T__118 | T__119 | T__120 | T__121 | T__122 | T__123 | T__124 | T__125 | T__126 | T__127 | T__128 | T__129 | T__130 | T__131 | T__132 | T__133 | T__134 | T__135 | T__136 | T__137 | T__138 | T__139 | T__140 | T__141 | T__142 | LPAREN | RPAREN | ASSIGN | ID | INT | STRING | WS | COMMENT | LINE_COMMENT )
+		int alt6=86;
 		try { DebugEnterDecision(6, false);
 		try
 		{
@@ -3498,765 +3538,774 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		{
 		case 1:
 			DebugEnterAlt(1);
-			// PRTS.g:1:10: T__63
+			// PRTS.g:1:10: T__66
 			{
 			DebugLocation(1, 10);
-			mT__63(); 
+			mT__66(); 
 
 			}
 			break;
 		case 2:
 			DebugEnterAlt(2);
-			// PRTS.g:1:16: T__64
+			// PRTS.g:1:16: T__67
 			{
 			DebugLocation(1, 16);
-			mT__64(); 
+			mT__67(); 
 
 			}
 			break;
 		case 3:
 			DebugEnterAlt(3);
-			// PRTS.g:1:22: T__65
+			// PRTS.g:1:22: T__68
 			{
 			DebugLocation(1, 22);
-			mT__65(); 
+			mT__68(); 
 
 			}
 			break;
 		case 4:
 			DebugEnterAlt(4);
-			// PRTS.g:1:28: T__66
+			// PRTS.g:1:28: T__69
 			{
 			DebugLocation(1, 28);
-			mT__66(); 
+			mT__69(); 
 
 			}
 			break;
 		case 5:
 			DebugEnterAlt(5);
-			// PRTS.g:1:34: T__67
+			// PRTS.g:1:34: T__70
 			{
 			DebugLocation(1, 34);
-			mT__67(); 
+			mT__70(); 
 
 			}
 			break;
 		case 6:
 			DebugEnterAlt(6);
-			// PRTS.g:1:40: T__68
+			// PRTS.g:1:40: T__71
 			{
 			DebugLocation(1, 40);
-			mT__68(); 
+			mT__71(); 
 
 			}
 			break;
 		case 7:
 			DebugEnterAlt(7);
-			// PRTS.g:1:46: T__69
+			// PRTS.g:1:46: T__72
 			{
 			DebugLocation(1, 46);
-			mT__69(); 
+			mT__72(); 
 
 			}
 			break;
 		case 8:
 			DebugEnterAlt(8);
-			// PRTS.g:1:52: T__70
+			// PRTS.g:1:52: T__73
 			{
 			DebugLocation(1, 52);
-			mT__70(); 
+			mT__73(); 
 
 			}
 			break;
 		case 9:
 			DebugEnterAlt(9);
-			// PRTS.g:1:58: T__71
+			// PRTS.g:1:58: T__74
 			{
 			DebugLocation(1, 58);
-			mT__71(); 
+			mT__74(); 
 
 			}
 			break;
 		case 10:
 			DebugEnterAlt(10);
-			// PRTS.g:1:64: T__72
+			// PRTS.g:1:64: T__75
 			{
 			DebugLocation(1, 64);
-			mT__72(); 
+			mT__75(); 
 
 			}
 			break;
 		case 11:
 			DebugEnterAlt(11);
-			// PRTS.g:1:70: T__73
+			// PRTS.g:1:70: T__76
 			{
 			DebugLocation(1, 70);
-			mT__73(); 
+			mT__76(); 
 
 			}
 			break;
 		case 12:
 			DebugEnterAlt(12);
-			// PRTS.g:1:76: T__74
+			// PRTS.g:1:76: T__77
 			{
 			DebugLocation(1, 76);
-			mT__74(); 
+			mT__77(); 
 
 			}
 			break;
 		case 13:
 			DebugEnterAlt(13);
-			// PRTS.g:1:82: T__75
+			// PRTS.g:1:82: T__78
 			{
 			DebugLocation(1, 82);
-			mT__75(); 
+			mT__78(); 
 
 			}
 			break;
 		case 14:
 			DebugEnterAlt(14);
-			// PRTS.g:1:88: T__76
+			// PRTS.g:1:88: T__79
 			{
 			DebugLocation(1, 88);
-			mT__76(); 
+			mT__79(); 
 
 			}
 			break;
 		case 15:
 			DebugEnterAlt(15);
-			// PRTS.g:1:94: T__77
+			// PRTS.g:1:94: T__80
 			{
 			DebugLocation(1, 94);
-			mT__77(); 
+			mT__80(); 
 
 			}
 			break;
 		case 16:
 			DebugEnterAlt(16);
-			// PRTS.g:1:100: T__78
+			// PRTS.g:1:100: T__81
 			{
 			DebugLocation(1, 100);
-			mT__78(); 
+			mT__81(); 
 
 			}
 			break;
 		case 17:
 			DebugEnterAlt(17);
-			// PRTS.g:1:106: T__79
+			// PRTS.g:1:106: T__82
 			{
 			DebugLocation(1, 106);
-			mT__79(); 
+			mT__82(); 
 
 			}
 			break;
 		case 18:
 			DebugEnterAlt(18);
-			// PRTS.g:1:112: T__80
+			// PRTS.g:1:112: T__83
 			{
 			DebugLocation(1, 112);
-			mT__80(); 
+			mT__83(); 
 
 			}
 			break;
 		case 19:
 			DebugEnterAlt(19);
-			// PRTS.g:1:118: T__81
+			// PRTS.g:1:118: T__84
 			{
 			DebugLocation(1, 118);
-			mT__81(); 
+			mT__84(); 
 
 			}
 			break;
 		case 20:
 			DebugEnterAlt(20);
-			// PRTS.g:1:124: T__82
+			// PRTS.g:1:124: T__85
 			{
 			DebugLocation(1, 124);
-			mT__82(); 
+			mT__85(); 
 
 			}
 			break;
 		case 21:
 			DebugEnterAlt(21);
-			// PRTS.g:1:130: T__83
+			// PRTS.g:1:130: T__86
 			{
 			DebugLocation(1, 130);
-			mT__83(); 
+			mT__86(); 
 
 			}
 			break;
 		case 22:
 			DebugEnterAlt(22);
-			// PRTS.g:1:136: T__84
+			// PRTS.g:1:136: T__87
 			{
 			DebugLocation(1, 136);
-			mT__84(); 
+			mT__87(); 
 
 			}
 			break;
 		case 23:
 			DebugEnterAlt(23);
-			// PRTS.g:1:142: T__85
+			// PRTS.g:1:142: T__88
 			{
 			DebugLocation(1, 142);
-			mT__85(); 
+			mT__88(); 
 
 			}
 			break;
 		case 24:
 			DebugEnterAlt(24);
-			// PRTS.g:1:148: T__86
+			// PRTS.g:1:148: T__89
 			{
 			DebugLocation(1, 148);
-			mT__86(); 
+			mT__89(); 
 
 			}
 			break;
 		case 25:
 			DebugEnterAlt(25);
-			// PRTS.g:1:154: T__87
+			// PRTS.g:1:154: T__90
 			{
 			DebugLocation(1, 154);
-			mT__87(); 
+			mT__90(); 
 
 			}
 			break;
 		case 26:
 			DebugEnterAlt(26);
-			// PRTS.g:1:160: T__88
+			// PRTS.g:1:160: T__91
 			{
 			DebugLocation(1, 160);
-			mT__88(); 
+			mT__91(); 
 
 			}
 			break;
 		case 27:
 			DebugEnterAlt(27);
-			// PRTS.g:1:166: T__89
+			// PRTS.g:1:166: T__92
 			{
 			DebugLocation(1, 166);
-			mT__89(); 
+			mT__92(); 
 
 			}
 			break;
 		case 28:
 			DebugEnterAlt(28);
-			// PRTS.g:1:172: T__90
+			// PRTS.g:1:172: T__93
 			{
 			DebugLocation(1, 172);
-			mT__90(); 
+			mT__93(); 
 
 			}
 			break;
 		case 29:
 			DebugEnterAlt(29);
-			// PRTS.g:1:178: T__91
+			// PRTS.g:1:178: T__94
 			{
 			DebugLocation(1, 178);
-			mT__91(); 
+			mT__94(); 
 
 			}
 			break;
 		case 30:
 			DebugEnterAlt(30);
-			// PRTS.g:1:184: T__92
+			// PRTS.g:1:184: T__95
 			{
 			DebugLocation(1, 184);
-			mT__92(); 
+			mT__95(); 
 
 			}
 			break;
 		case 31:
 			DebugEnterAlt(31);
-			// PRTS.g:1:190: T__93
+			// PRTS.g:1:190: T__96
 			{
 			DebugLocation(1, 190);
-			mT__93(); 
+			mT__96(); 
 
 			}
 			break;
 		case 32:
 			DebugEnterAlt(32);
-			// PRTS.g:1:196: T__94
+			// PRTS.g:1:196: T__97
 			{
 			DebugLocation(1, 196);
-			mT__94(); 
+			mT__97(); 
 
 			}
 			break;
 		case 33:
 			DebugEnterAlt(33);
-			// PRTS.g:1:202: T__95
+			// PRTS.g:1:202: T__98
 			{
 			DebugLocation(1, 202);
-			mT__95(); 
+			mT__98(); 
 
 			}
 			break;
 		case 34:
 			DebugEnterAlt(34);
-			// PRTS.g:1:208: T__96
+			// PRTS.g:1:208: T__99
 			{
 			DebugLocation(1, 208);
-			mT__96(); 
+			mT__99(); 
 
 			}
 			break;
 		case 35:
 			DebugEnterAlt(35);
-			// PRTS.g:1:214: T__97
+			// PRTS.g:1:214: T__100
 			{
 			DebugLocation(1, 214);
-			mT__97(); 
+			mT__100(); 
 
 			}
 			break;
 		case 36:
 			DebugEnterAlt(36);
-			// PRTS.g:1:220: T__98
+			// PRTS.g:1:221: T__101
 			{
-			DebugLocation(1, 220);
-			mT__98(); 
+			DebugLocation(1, 221);
+			mT__101(); 
 
 			}
 			break;
 		case 37:
 			DebugEnterAlt(37);
-			// PRTS.g:1:226: T__99
+			// PRTS.g:1:228: T__102
 			{
-			DebugLocation(1, 226);
-			mT__99(); 
+			DebugLocation(1, 228);
+			mT__102(); 
 
 			}
 			break;
 		case 38:
 			DebugEnterAlt(38);
-			// PRTS.g:1:232: T__100
+			// PRTS.g:1:235: T__103
 			{
-			DebugLocation(1, 232);
-			mT__100(); 
+			DebugLocation(1, 235);
+			mT__103(); 
 
 			}
 			break;
 		case 39:
 			DebugEnterAlt(39);
-			// PRTS.g:1:239: T__101
+			// PRTS.g:1:242: T__104
 			{
-			DebugLocation(1, 239);
-			mT__101(); 
+			DebugLocation(1, 242);
+			mT__104(); 
 
 			}
 			break;
 		case 40:
 			DebugEnterAlt(40);
-			// PRTS.g:1:246: T__102
+			// PRTS.g:1:249: T__105
 			{
-			DebugLocation(1, 246);
-			mT__102(); 
+			DebugLocation(1, 249);
+			mT__105(); 
 
 			}
 			break;
 		case 41:
 			DebugEnterAlt(41);
-			// PRTS.g:1:253: T__103
+			// PRTS.g:1:256: T__106
 			{
-			DebugLocation(1, 253);
-			mT__103(); 
+			DebugLocation(1, 256);
+			mT__106(); 
 
 			}
 			break;
 		case 42:
 			DebugEnterAlt(42);
-			// PRTS.g:1:260: T__104
+			// PRTS.g:1:263: T__107
 			{
-			DebugLocation(1, 260);
-			mT__104(); 
+			DebugLocation(1, 263);
+			mT__107(); 
 
 			}
 			break;
 		case 43:
 			DebugEnterAlt(43);
-			// PRTS.g:1:267: T__105
+			// PRTS.g:1:270: T__108
 			{
-			DebugLocation(1, 267);
-			mT__105(); 
+			DebugLocation(1, 270);
+			mT__108(); 
 
 			}
 			break;
 		case 44:
 			DebugEnterAlt(44);
-			// PRTS.g:1:274: T__106
+			// PRTS.g:1:277: T__109
 			{
-			DebugLocation(1, 274);
-			mT__106(); 
+			DebugLocation(1, 277);
+			mT__109(); 
 
 			}
 			break;
 		case 45:
 			DebugEnterAlt(45);
-			// PRTS.g:1:281: T__107
+			// PRTS.g:1:284: T__110
 			{
-			DebugLocation(1, 281);
-			mT__107(); 
+			DebugLocation(1, 284);
+			mT__110(); 
 
 			}
 			break;
 		case 46:
 			DebugEnterAlt(46);
-			// PRTS.g:1:288: T__108
+			// PRTS.g:1:291: T__111
 			{
-			DebugLocation(1, 288);
-			mT__108(); 
+			DebugLocation(1, 291);
+			mT__111(); 
 
 			}
 			break;
 		case 47:
 			DebugEnterAlt(47);
-			// PRTS.g:1:295: T__109
+			// PRTS.g:1:298: T__112
 			{
-			DebugLocation(1, 295);
-			mT__109(); 
+			DebugLocation(1, 298);
+			mT__112(); 
 
 			}
 			break;
 		case 48:
 			DebugEnterAlt(48);
-			// PRTS.g:1:302: T__110
+			// PRTS.g:1:305: T__113
 			{
-			DebugLocation(1, 302);
-			mT__110(); 
+			DebugLocation(1, 305);
+			mT__113(); 
 
 			}
 			break;
 		case 49:
 			DebugEnterAlt(49);
-			// PRTS.g:1:309: T__111
+			// PRTS.g:1:312: T__114
 			{
-			DebugLocation(1, 309);
-			mT__111(); 
+			DebugLocation(1, 312);
+			mT__114(); 
 
 			}
 			break;
 		case 50:
 			DebugEnterAlt(50);
-			// PRTS.g:1:316: T__112
+			// PRTS.g:1:319: T__115
 			{
-			DebugLocation(1, 316);
-			mT__112(); 
+			DebugLocation(1, 319);
+			mT__115(); 
 
 			}
 			break;
 		case 51:
 			DebugEnterAlt(51);
-			// PRTS.g:1:323: T__113
+			// PRTS.g:1:326: T__116
 			{
-			DebugLocation(1, 323);
-			mT__113(); 
+			DebugLocation(1, 326);
+			mT__116(); 
 
 			}
 			break;
 		case 52:
 			DebugEnterAlt(52);
-			// PRTS.g:1:330: T__114
+			// PRTS.g:1:333: T__117
 			{
-			DebugLocation(1, 330);
-			mT__114(); 
+			DebugLocation(1, 333);
+			mT__117(); 
 
 			}
 			break;
 		case 53:
 			DebugEnterAlt(53);
-			// PRTS.g:1:337: T__115
+			// PRTS.g:1:340: T__118
 			{
-			DebugLocation(1, 337);
-			mT__115(); 
+			DebugLocation(1, 340);
+			mT__118(); 
 
 			}
 			break;
 		case 54:
 			DebugEnterAlt(54);
-			// PRTS.g:1:344: T__116
+			// PRTS.g:1:347: T__119
 			{
-			DebugLocation(1, 344);
-			mT__116(); 
+			DebugLocation(1, 347);
+			mT__119(); 
 
 			}
 			break;
 		case 55:
 			DebugEnterAlt(55);
-			// PRTS.g:1:351: T__117
+			// PRTS.g:1:354: T__120
 			{
-			DebugLocation(1, 351);
-			mT__117(); 
+			DebugLocation(1, 354);
+			mT__120(); 
 
 			}
 			break;
 		case 56:
 			DebugEnterAlt(56);
-			// PRTS.g:1:358: T__118
+			// PRTS.g:1:361: T__121
 			{
-			DebugLocation(1, 358);
-			mT__118(); 
+			DebugLocation(1, 361);
+			mT__121(); 
 
 			}
 			break;
 		case 57:
 			DebugEnterAlt(57);
-			// PRTS.g:1:365: T__119
+			// PRTS.g:1:368: T__122
 			{
-			DebugLocation(1, 365);
-			mT__119(); 
+			DebugLocation(1, 368);
+			mT__122(); 
 
 			}
 			break;
 		case 58:
 			DebugEnterAlt(58);
-			// PRTS.g:1:372: T__120
+			// PRTS.g:1:375: T__123
 			{
-			DebugLocation(1, 372);
-			mT__120(); 
+			DebugLocation(1, 375);
+			mT__123(); 
 
 			}
 			break;
 		case 59:
 			DebugEnterAlt(59);
-			// PRTS.g:1:379: T__121
+			// PRTS.g:1:382: T__124
 			{
-			DebugLocation(1, 379);
-			mT__121(); 
+			DebugLocation(1, 382);
+			mT__124(); 
 
 			}
 			break;
 		case 60:
 			DebugEnterAlt(60);
-			// PRTS.g:1:386: T__122
+			// PRTS.g:1:389: T__125
 			{
-			DebugLocation(1, 386);
-			mT__122(); 
+			DebugLocation(1, 389);
+			mT__125(); 
 
 			}
 			break;
 		case 61:
 			DebugEnterAlt(61);
-			// PRTS.g:1:393: T__123
+			// PRTS.g:1:396: T__126
 			{
-			DebugLocation(1, 393);
-			mT__123(); 
+			DebugLocation(1, 396);
+			mT__126(); 
 
 			}
 			break;
 		case 62:
 			DebugEnterAlt(62);
-			// PRTS.g:1:400: T__124
+			// PRTS.g:1:403: T__127
 			{
-			DebugLocation(1, 400);
-			mT__124(); 
+			DebugLocation(1, 403);
+			mT__127(); 
 
 			}
 			break;
 		case 63:
 			DebugEnterAlt(63);
-			// PRTS.g:1:407: T__125
+			// PRTS.g:1:410: T__128
 			{
-			DebugLocation(1, 407);
-			mT__125(); 
+			DebugLocation(1, 410);
+			mT__128(); 
 
 			}
 			break;
 		case 64:
 			DebugEnterAlt(64);
-			// PRTS.g:1:414: T__126
+			// PRTS.g:1:417: T__129
 			{
-			DebugLocation(1, 414);
-			mT__126(); 
+			DebugLocation(1, 417);
+			mT__129(); 
 
 			}
 			break;
 		case 65:
 			DebugEnterAlt(65);
-			// PRTS.g:1:421: T__127
+			// PRTS.g:1:424: T__130
 			{
-			DebugLocation(1, 421);
-			mT__127(); 
+			DebugLocation(1, 424);
+			mT__130(); 
 
 			}
 			break;
 		case 66:
 			DebugEnterAlt(66);
-			// PRTS.g:1:428: T__128
+			// PRTS.g:1:431: T__131
 			{
-			DebugLocation(1, 428);
-			mT__128(); 
+			DebugLocation(1, 431);
+			mT__131(); 
 
 			}
 			break;
 		case 67:
 			DebugEnterAlt(67);
-			// PRTS.g:1:435: T__129
+			// PRTS.g:1:438: T__132
 			{
-			DebugLocation(1, 435);
-			mT__129(); 
+			DebugLocation(1, 438);
+			mT__132(); 
 
 			}
 			break;
 		case 68:
 			DebugEnterAlt(68);
-			// PRTS.g:1:442: T__130
+			// PRTS.g:1:445: T__133
 			{
-			DebugLocation(1, 442);
-			mT__130(); 
+			DebugLocation(1, 445);
+			mT__133(); 
 
 			}
 			break;
 		case 69:
 			DebugEnterAlt(69);
-			// PRTS.g:1:449: T__131
+			// PRTS.g:1:452: T__134
 			{
-			DebugLocation(1, 449);
-			mT__131(); 
+			DebugLocation(1, 452);
+			mT__134(); 
 
 			}
 			break;
 		case 70:
 			DebugEnterAlt(70);
-			// PRTS.g:1:456: T__132
+			// PRTS.g:1:459: T__135
 			{
-			DebugLocation(1, 456);
-			mT__132(); 
+			DebugLocation(1, 459);
+			mT__135(); 
 
 			}
 			break;
 		case 71:
 			DebugEnterAlt(71);
-			// PRTS.g:1:463: T__133
+			// PRTS.g:1:466: T__136
 			{
-			DebugLocation(1, 463);
-			mT__133(); 
+			DebugLocation(1, 466);
+			mT__136(); 
 
 			}
 			break;
 		case 72:
 			DebugEnterAlt(72);
-			// PRTS.g:1:470: T__134
+			// PRTS.g:1:473: T__137
 			{
-			DebugLocation(1, 470);
-			mT__134(); 
+			DebugLocation(1, 473);
+			mT__137(); 
 
 			}
 			break;
 		case 73:
 			DebugEnterAlt(73);
-			// PRTS.g:1:477: T__135
+			// PRTS.g:1:480: T__138
 			{
-			DebugLocation(1, 477);
-			mT__135(); 
+			DebugLocation(1, 480);
+			mT__138(); 
 
 			}
 			break;
 		case 74:
 			DebugEnterAlt(74);
-			// PRTS.g:1:484: T__136
+			// PRTS.g:1:487: T__139
 			{
-			DebugLocation(1, 484);
-			mT__136(); 
+			DebugLocation(1, 487);
+			mT__139(); 
 
 			}
 			break;
 		case 75:
 			DebugEnterAlt(75);
-			// PRTS.g:1:491: T__137
+			// PRTS.g:1:494: T__140
 			{
-			DebugLocation(1, 491);
-			mT__137(); 
+			DebugLocation(1, 494);
+			mT__140(); 
 
 			}
 			break;
 		case 76:
 			DebugEnterAlt(76);
-			// PRTS.g:1:498: T__138
+			// PRTS.g:1:501: T__141
 			{
-			DebugLocation(1, 498);
-			mT__138(); 
+			DebugLocation(1, 501);
+			mT__141(); 
 
 			}
 			break;
 		case 77:
 			DebugEnterAlt(77);
-			// PRTS.g:1:505: LPAREN
+			// PRTS.g:1:508: T__142
 			{
-			DebugLocation(1, 505);
-			mLPAREN(); 
+			DebugLocation(1, 508);
+			mT__142(); 
 
 			}
 			break;
 		case 78:
 			DebugEnterAlt(78);
-			// PRTS.g:1:512: RPAREN
+			// PRTS.g:1:515: LPAREN
 			{
-			DebugLocation(1, 512);
-			mRPAREN(); 
+			DebugLocation(1, 515);
+			mLPAREN(); 
 
 			}
 			break;
 		case 79:
 			DebugEnterAlt(79);
-			// PRTS.g:1:519: ASSIGN
+			// PRTS.g:1:522: RPAREN
 			{
-			DebugLocation(1, 519);
-			mASSIGN(); 
+			DebugLocation(1, 522);
+			mRPAREN(); 
 
 			}
 			break;
 		case 80:
 			DebugEnterAlt(80);
-			// PRTS.g:1:526: ID
+			// PRTS.g:1:529: ASSIGN
 			{
-			DebugLocation(1, 526);
-			mID(); 
+			DebugLocation(1, 529);
+			mASSIGN(); 
 
 			}
 			break;
 		case 81:
 			DebugEnterAlt(81);
-			// PRTS.g:1:529: INT
+			// PRTS.g:1:536: ID
 			{
-			DebugLocation(1, 529);
-			mINT(); 
+			DebugLocation(1, 536);
+			mID(); 
 
 			}
 			break;
 		case 82:
 			DebugEnterAlt(82);
-			// PRTS.g:1:533: STRING
+			// PRTS.g:1:539: INT
 			{
-			DebugLocation(1, 533);
-			mSTRING(); 
+			DebugLocation(1, 539);
+			mINT(); 
 
 			}
 			break;
 		case 83:
 			DebugEnterAlt(83);
-			// PRTS.g:1:540: WS
+			// PRTS.g:1:543: STRING
 			{
-			DebugLocation(1, 540);
-			mWS(); 
+			DebugLocation(1, 543);
+			mSTRING(); 
 
 			}
 			break;
 		case 84:
 			DebugEnterAlt(84);
-			// PRTS.g:1:543: COMMENT
+			// PRTS.g:1:550: WS
 			{
-			DebugLocation(1, 543);
-			mCOMMENT(); 
+			DebugLocation(1, 550);
+			mWS(); 
 
 			}
 			break;
 		case 85:
 			DebugEnterAlt(85);
-			// PRTS.g:1:551: LINE_COMMENT
+			// PRTS.g:1:553: COMMENT
 			{
-			DebugLocation(1, 551);
+			DebugLocation(1, 553);
+			mCOMMENT(); 
+
+			}
+			break;
+		case 86:
+			DebugEnterAlt(86);
+			// PRTS.g:1:561: LINE_COMMENT
+			{
+			DebugLocation(1, 561);
 			mLINE_COMMENT(); 
 
 			}
@@ -4281,83 +4330,83 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 		private const string DFA6_eotS =
 			"\x1\xFFFF\x1\x2D\x4\xFFFF\x1\x2F\x1\xFFFF\x1\x32\x1\x34\x1\x38\x2\xFFFF"+
 			"\x1\x3E\x1\x40\x1\x42\x2\xFFFF\x2\x28\x1\x47\x1\x49\x1\xFFFF\xC\x28\xE"+
-			"\xFFFF\x1\x64\x11\xFFFF\x3\x28\x4\xFFFF\x9\x28\x1\x77\xD\x28\x1\xFFFF"+
-			"\x1\x88\x4\xFFFF\xE\x28\x1\x98\x1\x99\x1\xFFFF\xB\x28\x1\xA5\x3\x28\x2"+
-			"\xFFFF\x1\xA9\x1\xAA\x1\xAB\x3\x28\x1\xAF\x1\xB0\x5\x28\x1\xB6\x1\x28"+
-			"\x2\xFFFF\x4\x28\x1\xBC\x1\xBD\x1\xBE\x3\x28\x1\xC2\x1\xFFFF\x2\x28\x1"+
-			"\xC6\x3\xFFFF\x3\x28\x2\xFFFF\x5\x28\x1\xFFFF\x1\xD0\x3\x28\x1\xD4\x3"+
-			"\xFFFF\x3\x28\x1\xFFFF\x1\x28\x1\xD9\x1\x28\x1\xFFFF\x1\x28\x1\xDC\x1"+
-			"\xDD\x4\x28\x1\xE2\x1\x28\x1\xFFFF\x1\xE4\x2\x28\x1\xFFFF\x4\x28\x1\xFFFF"+
-			"\x1\xEB\x1\x28\x2\xFFFF\x1\xED\x2\x28\x1\xF0\x1\xFFFF\x1\x28\x1\xFFFF"+
-			"\x2\x28\x1\xF4\x1\xF5\x1\xF6\x1\x28\x1\xFFFF\x1\xF8\x1\xFFFF\x1\xF9\x1"+
-			"\x28\x1\xFFFF\x3\x28\x3\xFFFF\x1\x28\x2\xFFFF\x2\x28\x1\x101\x1\x28\x1"+
-			"\x103\x2\x28\x1\xFFFF\x1\x28\x1\xFFFF\x3\x28\x1\x10A\x2\x28\x1\xFFFF"+
-			"\x2\x28\x1\x10F\x1\x110\x2\xFFFF";
+			"\xFFFF\x1\x65\x11\xFFFF\x3\x28\x4\xFFFF\x9\x28\x1\x78\xE\x28\x1\xFFFF"+
+			"\x1\x8A\x4\xFFFF\xE\x28\x1\x9A\x1\x9B\x1\xFFFF\x2\x28\x1\x9E\x9\x28\x1"+
+			"\xA8\x3\x28\x2\xFFFF\x1\xAC\x1\xAD\x1\xAE\x3\x28\x1\xB2\x1\xB3\x5\x28"+
+			"\x1\xB9\x1\x28\x2\xFFFF\x2\x28\x1\xFFFF\x2\x28\x1\xBF\x1\xC0\x1\xC1\x3"+
+			"\x28\x1\xC5\x1\xFFFF\x2\x28\x1\xC9\x3\xFFFF\x3\x28\x2\xFFFF\x5\x28\x1"+
+			"\xFFFF\x1\xD3\x3\x28\x1\xD7\x3\xFFFF\x3\x28\x1\xFFFF\x1\x28\x1\xDC\x1"+
+			"\x28\x1\xFFFF\x1\x28\x1\xDF\x1\xE0\x4\x28\x1\xE5\x1\x28\x1\xFFFF\x1\xE7"+
+			"\x2\x28\x1\xFFFF\x4\x28\x1\xFFFF\x1\xEE\x1\x28\x2\xFFFF\x1\xF0\x2\x28"+
+			"\x1\xF3\x1\xFFFF\x1\x28\x1\xFFFF\x2\x28\x1\xF7\x1\xF8\x1\xF9\x1\x28\x1"+
+			"\xFFFF\x1\xFB\x1\xFFFF\x1\xFC\x1\x28\x1\xFFFF\x3\x28\x3\xFFFF\x1\x28"+
+			"\x2\xFFFF\x2\x28\x1\x104\x1\x28\x1\x106\x2\x28\x1\xFFFF\x1\x28\x1\xFFFF"+
+			"\x3\x28\x1\x10D\x2\x28\x1\xFFFF\x2\x28\x1\x112\x1\x113\x2\xFFFF";
 		private const string DFA6_eofS =
-			"\x111\xFFFF";
+			"\x114\xFFFF";
 		private const string DFA6_minS =
 			"\x1\x9\x1\x3D\x4\xFFFF\x1\x2B\x1\xFFFF\x1\x2D\x1\x2E\x1\x2A\x2\xFFFF"+
 			"\x1\x2D\x2\x3D\x2\xFFFF\x1\x6B\x1\x61\x1\x5D\x1\x2F\x1\xFFFF\x1\x6C\x1"+
-			"\x61\x1\x65\x1\x6C\x1\x61\x1\x66\x1\x6F\x1\x63\x1\x65\x1\x69\x2\x61\x1"+
+			"\x61\x1\x65\x1\x6C\x1\x61\x1\x66\x1\x65\x1\x63\x1\x65\x1\x69\x2\x61\x1"+
 			"\xFFFF\x1\x3D\xC\xFFFF\x1\x3E\xA\xFFFF\x1\x3E\x6\xFFFF\x1\x69\x1\x6F"+
 			"\x1\x69\x4\xFFFF\x1\x70\x1\x73\x1\x6F\x1\x6C\x2\x61\x1\x76\x1\x73\x1"+
-			"\x6C\x1\x30\x1\x70\x1\x74\x1\x6E\x2\x61\x1\x6F\x1\x61\x1\x6D\x1\x75\x1"+
-			"\x72\x2\x69\x1\x74\x1\xFFFF\x1\x7C\x4\xFFFF\x2\x70\x1\x74\x1\x68\x1\x65"+
-			"\x1\x6D\x1\x6C\x1\x65\x1\x6E\x1\x64\x1\x61\x2\x65\x1\x73\x2\x30\x1\xFFFF"+
-			"\x1\x6F\x1\x65\x1\x74\x1\x73\x1\x78\x1\x6E\x1\x62\x1\x63\x1\x69\x2\x65"+
-			"\x1\x30\x1\x74\x1\x6C\x1\x68\x2\xFFFF\x3\x30\x1\x61\x1\x72\x1\x69\x2"+
-			"\x30\x1\x6E\x1\x6C\x1\x75\x1\x6E\x1\x72\x1\x30\x1\x65\x2\xFFFF\x2\x72"+
-			"\x2\x65\x3\x30\x1\x68\x1\x6E\x1\x6F\x1\x30\x1\xFFFF\x1\x75\x1\x65\x1"+
-			"\x30\x3\xFFFF\x1\x62\x1\x74\x1\x63\x2\xFFFF\x1\x65\x1\x69\x1\x6C\x1\x65"+
-			"\x1\x67\x1\xFFFF\x1\x30\x1\x74\x2\x72\x1\x30\x3\xFFFF\x2\x65\x1\x75\x1"+
-			"\xFFFF\x1\x6E\x1\x30\x1\x6E\x1\xFFFF\x1\x65\x2\x30\x1\x6C\x1\x6E\x1\x63"+
-			"\x1\x74\x1\x30\x1\x65\x1\xFFFF\x1\x30\x1\x75\x1\x6D\x1\xFFFF\x2\x73\x2"+
-			"\x74\x1\xFFFF\x1\x30\x1\x74\x2\xFFFF\x1\x30\x1\x65\x1\x6B\x1\x30\x1\xFFFF"+
-			"\x1\x6E\x1\xFFFF\x1\x70\x1\x69\x3\x30\x1\x69\x1\xFFFF\x1\x30\x1\xFFFF"+
-			"\x1\x30\x1\x66\x1\xFFFF\x1\x63\x1\x74\x1\x6E\x3\xFFFF\x1\x6C\x2\xFFFF"+
-			"\x1\x72\x1\x65\x1\x30\x1\x61\x1\x30\x1\x65\x1\x66\x1\xFFFF\x1\x74\x1"+
-			"\xFFFF\x1\x65\x1\x72\x1\x69\x1\x30\x1\x65\x1\x6E\x1\xFFFF\x1\x65\x1\x67"+
-			"\x2\x30\x2\xFFFF";
+			"\x6C\x1\x30\x1\x70\x1\x74\x1\x77\x1\x6E\x2\x61\x1\x6F\x1\x61\x1\x6D\x1"+
+			"\x75\x1\x72\x2\x69\x1\x74\x1\xFFFF\x1\x7C\x4\xFFFF\x2\x70\x1\x74\x1\x68"+
+			"\x1\x65\x1\x6D\x1\x6C\x1\x65\x1\x6E\x1\x64\x1\x61\x2\x65\x1\x73\x2\x30"+
+			"\x1\xFFFF\x1\x6F\x1\x65\x1\x30\x1\x74\x1\x73\x1\x78\x1\x6E\x1\x62\x1"+
+			"\x63\x1\x69\x2\x65\x1\x30\x1\x74\x1\x6C\x1\x68\x2\xFFFF\x3\x30\x1\x61"+
+			"\x1\x72\x1\x69\x2\x30\x1\x6E\x1\x6C\x1\x75\x1\x6E\x1\x72\x1\x30\x1\x65"+
+			"\x2\xFFFF\x2\x72\x1\xFFFF\x2\x65\x3\x30\x1\x68\x1\x6E\x1\x6F\x1\x30\x1"+
+			"\xFFFF\x1\x75\x1\x65\x1\x30\x3\xFFFF\x1\x62\x1\x74\x1\x63\x2\xFFFF\x1"+
+			"\x65\x1\x69\x1\x6C\x1\x65\x1\x67\x1\xFFFF\x1\x30\x1\x74\x2\x72\x1\x30"+
+			"\x3\xFFFF\x2\x65\x1\x75\x1\xFFFF\x1\x6E\x1\x30\x1\x6E\x1\xFFFF\x1\x65"+
+			"\x2\x30\x1\x6C\x1\x6E\x1\x63\x1\x74\x1\x30\x1\x65\x1\xFFFF\x1\x30\x1"+
+			"\x75\x1\x6D\x1\xFFFF\x2\x73\x2\x74\x1\xFFFF\x1\x30\x1\x74\x2\xFFFF\x1"+
+			"\x30\x1\x65\x1\x6B\x1\x30\x1\xFFFF\x1\x6E\x1\xFFFF\x1\x70\x1\x69\x3\x30"+
+			"\x1\x69\x1\xFFFF\x1\x30\x1\xFFFF\x1\x30\x1\x66\x1\xFFFF\x1\x63\x1\x74"+
+			"\x1\x6E\x3\xFFFF\x1\x6C\x2\xFFFF\x1\x72\x1\x65\x1\x30\x1\x61\x1\x30\x1"+
+			"\x65\x1\x66\x1\xFFFF\x1\x74\x1\xFFFF\x1\x65\x1\x72\x1\x69\x1\x30\x1\x65"+
+			"\x1\x6E\x1\xFFFF\x1\x65\x1\x67\x2\x30\x2\xFFFF";
 		private const string DFA6_maxS =
 			"\x1\x7D\x1\x3D\x4\xFFFF\x1\x2B\x1\xFFFF\x1\x3E\x1\x2E\x1\x5C\x2\xFFFF"+
 			"\x1\x54\x2\x3D\x2\xFFFF\x1\x74\x1\x61\x1\x5D\x1\x2F\x1\xFFFF\x1\x74\x1"+
 			"\x68\x1\x69\x1\x6C\x1\x61\x1\x6E\x1\x6F\x1\x72\x1\x65\x1\x72\x1\x61\x1"+
 			"\x69\x1\xFFFF\x1\x7C\xC\xFFFF\x1\x3E\xA\xFFFF\x1\x44\x6\xFFFF\x1\x69"+
 			"\x1\x6F\x1\x69\x4\xFFFF\x1\x70\x1\x73\x1\x6F\x1\x73\x1\x61\x1\x66\x1"+
-			"\x76\x1\x73\x1\x6C\x1\x7A\x1\x70\x1\x74\x1\x6E\x1\x61\x1\x69\x1\x6F\x1"+
-			"\x66\x1\x6D\x1\x75\x1\x72\x2\x69\x1\x74\x1\xFFFF\x1\x7C\x4\xFFFF\x2\x70"+
-			"\x1\x74\x1\x68\x1\x65\x1\x6D\x1\x6C\x1\x65\x1\x6E\x1\x64\x1\x69\x2\x65"+
-			"\x1\x73\x2\x7A\x1\xFFFF\x1\x6F\x1\x65\x1\x74\x1\x73\x1\x78\x1\x6E\x1"+
-			"\x62\x1\x63\x1\x69\x2\x65\x1\x7A\x1\x74\x1\x6C\x1\x68\x2\xFFFF\x3\x7A"+
-			"\x1\x61\x1\x72\x1\x69\x2\x7A\x1\x6E\x1\x6C\x1\x75\x1\x6E\x1\x72\x1\x7A"+
-			"\x1\x65\x2\xFFFF\x2\x72\x2\x65\x3\x7A\x1\x68\x1\x6E\x1\x6F\x1\x7A\x1"+
-			"\xFFFF\x1\x75\x1\x65\x1\x7A\x3\xFFFF\x1\x62\x1\x74\x1\x63\x2\xFFFF\x1"+
-			"\x65\x1\x6F\x1\x6C\x1\x65\x1\x67\x1\xFFFF\x1\x7A\x1\x74\x2\x72\x1\x7A"+
-			"\x3\xFFFF\x2\x65\x1\x75\x1\xFFFF\x1\x6E\x1\x7A\x1\x6E\x1\xFFFF\x1\x65"+
-			"\x2\x7A\x1\x6C\x1\x6E\x1\x63\x1\x74\x1\x7A\x1\x65\x1\xFFFF\x1\x7A\x1"+
-			"\x75\x1\x6D\x1\xFFFF\x2\x73\x2\x74\x1\xFFFF\x1\x7A\x1\x74\x2\xFFFF\x1"+
-			"\x7A\x1\x65\x1\x6B\x1\x7A\x1\xFFFF\x1\x6E\x1\xFFFF\x1\x70\x1\x69\x3\x7A"+
-			"\x1\x69\x1\xFFFF\x1\x7A\x1\xFFFF\x1\x7A\x1\x66\x1\xFFFF\x1\x63\x1\x74"+
-			"\x1\x6E\x3\xFFFF\x1\x6C\x2\xFFFF\x1\x72\x1\x65\x1\x7A\x1\x61\x1\x7A\x1"+
-			"\x65\x1\x66\x1\xFFFF\x1\x74\x1\xFFFF\x1\x65\x1\x72\x1\x69\x1\x7A\x1\x65"+
-			"\x1\x6E\x1\xFFFF\x1\x65\x1\x67\x2\x7A\x2\xFFFF";
+			"\x76\x1\x73\x1\x6C\x1\x7A\x1\x70\x1\x74\x1\x77\x1\x6E\x1\x61\x1\x69\x1"+
+			"\x6F\x1\x66\x1\x6D\x1\x75\x1\x72\x2\x69\x1\x74\x1\xFFFF\x1\x7C\x4\xFFFF"+
+			"\x2\x70\x1\x74\x1\x68\x1\x65\x1\x6D\x1\x6C\x1\x65\x1\x6E\x1\x64\x1\x69"+
+			"\x2\x65\x1\x73\x2\x7A\x1\xFFFF\x1\x6F\x1\x65\x1\x7A\x1\x74\x1\x73\x1"+
+			"\x78\x1\x6E\x1\x62\x1\x63\x1\x69\x2\x65\x1\x7A\x1\x74\x1\x6C\x1\x68\x2"+
+			"\xFFFF\x3\x7A\x1\x61\x1\x72\x1\x69\x2\x7A\x1\x6E\x1\x6C\x1\x75\x1\x6E"+
+			"\x1\x72\x1\x7A\x1\x65\x2\xFFFF\x2\x72\x1\xFFFF\x2\x65\x3\x7A\x1\x68\x1"+
+			"\x6E\x1\x6F\x1\x7A\x1\xFFFF\x1\x75\x1\x65\x1\x7A\x3\xFFFF\x1\x62\x1\x74"+
+			"\x1\x63\x2\xFFFF\x1\x65\x1\x6F\x1\x6C\x1\x65\x1\x67\x1\xFFFF\x1\x7A\x1"+
+			"\x74\x2\x72\x1\x7A\x3\xFFFF\x2\x65\x1\x75\x1\xFFFF\x1\x6E\x1\x7A\x1\x6E"+
+			"\x1\xFFFF\x1\x65\x2\x7A\x1\x6C\x1\x6E\x1\x63\x1\x74\x1\x7A\x1\x65\x1"+
+			"\xFFFF\x1\x7A\x1\x75\x1\x6D\x1\xFFFF\x2\x73\x2\x74\x1\xFFFF\x1\x7A\x1"+
+			"\x74\x2\xFFFF\x1\x7A\x1\x65\x1\x6B\x1\x7A\x1\xFFFF\x1\x6E\x1\xFFFF\x1"+
+			"\x70\x1\x69\x3\x7A\x1\x69\x1\xFFFF\x1\x7A\x1\xFFFF\x1\x7A\x1\x66\x1\xFFFF"+
+			"\x1\x63\x1\x74\x1\x6E\x3\xFFFF\x1\x6C\x2\xFFFF\x1\x72\x1\x65\x1\x7A\x1"+
+			"\x61\x1\x7A\x1\x65\x1\x66\x1\xFFFF\x1\x74\x1\xFFFF\x1\x65\x1\x72\x1\x69"+
+			"\x1\x7A\x1\x65\x1\x6E\x1\xFFFF\x1\x65\x1\x67\x2\x7A\x2\xFFFF";
 		private const string DFA6_acceptS =
 			"\x2\xFFFF\x1\x3\x1\x4\x1\x5\x1\x6\x1\xFFFF\x1\x9\x3\xFFFF\x1\x12\x1\x13"+
-			"\x3\xFFFF\x1\x1E\x1\x1F\x4\xFFFF\x1\x27\xC\xFFFF\x1\x48\x1\xFFFF\x1\x4C"+
-			"\x1\x4D\x1\x4E\x1\x50\x1\x51\x1\x52\x1\x53\x1\x2\x1\x1\x1\x8\x1\x7\x1"+
-			"\xB\x1\xFFFF\x1\xA\x1\xF\x1\xE\x1\x11\x1\x54\x1\x55\x1\x10\x1\x15\x1"+
-			"\x16\x1\x17\x1\xFFFF\x1\x1A\x1\x14\x1\x1B\x1\x4F\x1\x1D\x1\x1C\x3\xFFFF"+
-			"\x1\x24\x1\x23\x1\x26\x1\x25\x17\xFFFF\x1\x49\x1\xFFFF\x1\xD\x1\xC\x1"+
-			"\x18\x1\x19\x10\xFFFF\x1\x35\xF\xFFFF\x1\x4B\x1\x4A\xF\xFFFF\x1\x36\x1"+
-			"\x37\xB\xFFFF\x1\x43\x3\xFFFF\x1\x20\x1\x21\x1\x22\x3\xFFFF\x1\x2B\x1"+
-			"\x2C\x5\xFFFF\x1\x33\x5\xFFFF\x1\x3C\x1\x3D\x1\x3E\x3\xFFFF\x1\x42\x3"+
-			"\xFFFF\x1\x46\x9\xFFFF\x1\x34\x3\xFFFF\x1\x3B\x4\xFFFF\x1\x45\x2\xFFFF"+
-			"\x1\x29\x1\x2A\x4\xFFFF\x1\x31\x1\xFFFF\x1\x38\x6\xFFFF\x1\x47\x1\xFFFF"+
-			"\x1\x2D\x2\xFFFF\x1\x30\x3\xFFFF\x1\x3F\x1\x40\x1\x41\x1\xFFFF\x1\x28"+
-			"\x1\x2E\x7\xFFFF\x1\x39\x1\xFFFF\x1\x44\x6\xFFFF\x1\x2F\x4\xFFFF\x1\x32"+
-			"\x1\x3A";
+			"\x3\xFFFF\x1\x1E\x1\x1F\x4\xFFFF\x1\x27\xC\xFFFF\x1\x49\x1\xFFFF\x1\x4D"+
+			"\x1\x4E\x1\x4F\x1\x51\x1\x52\x1\x53\x1\x54\x1\x2\x1\x1\x1\x8\x1\x7\x1"+
+			"\xB\x1\xFFFF\x1\xA\x1\xF\x1\xE\x1\x11\x1\x55\x1\x56\x1\x10\x1\x15\x1"+
+			"\x16\x1\x17\x1\xFFFF\x1\x1A\x1\x14\x1\x1B\x1\x50\x1\x1D\x1\x1C\x3\xFFFF"+
+			"\x1\x24\x1\x23\x1\x26\x1\x25\x18\xFFFF\x1\x4A\x1\xFFFF\x1\xD\x1\xC\x1"+
+			"\x18\x1\x19\x10\xFFFF\x1\x35\x10\xFFFF\x1\x4C\x1\x4B\xF\xFFFF\x1\x36"+
+			"\x1\x37\x2\xFFFF\x1\x3A\x9\xFFFF\x1\x44\x3\xFFFF\x1\x20\x1\x21\x1\x22"+
+			"\x3\xFFFF\x1\x2B\x1\x2C\x5\xFFFF\x1\x33\x5\xFFFF\x1\x3D\x1\x3E\x1\x3F"+
+			"\x3\xFFFF\x1\x43\x3\xFFFF\x1\x47\x9\xFFFF\x1\x34\x3\xFFFF\x1\x3C\x4\xFFFF"+
+			"\x1\x46\x2\xFFFF\x1\x29\x1\x2A\x4\xFFFF\x1\x31\x1\xFFFF\x1\x38\x6\xFFFF"+
+			"\x1\x48\x1\xFFFF\x1\x2D\x2\xFFFF\x1\x30\x3\xFFFF\x1\x40\x1\x41\x1\x42"+
+			"\x1\xFFFF\x1\x28\x1\x2E\x7\xFFFF\x1\x39\x1\xFFFF\x1\x45\x6\xFFFF\x1\x2F"+
+			"\x4\xFFFF\x1\x32\x1\x3B";
 		private const string DFA6_specialS =
-			"\x111\xFFFF}>";
+			"\x114\xFFFF}>";
 		private static readonly string[] DFA6_transitionS =
 			{
 				"\x2\x2B\x1\xFFFF\x2\x2B\x12\xFFFF\x1\x2B\x1\x1\x1\x2A\x1\x2\x1\xFFFF"+
@@ -4395,16 +4444,14 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 				"\x1\x51",
 				"\x1\x52",
 				"\x1\x53\x6\xFFFF\x1\x54\x1\x55",
-				"\x1\x56",
-				"\x1\x57\x9\xFFFF\x1\x58\x4\xFFFF\x1\x59",
-				"\x1\x5A",
-				"\x1\x5B\x8\xFFFF\x1\x5C",
-				"\x1\x5D",
-				"\x1\x5E\x6\xFFFF\x1\x5F\x1\x60",
+				"\x1\x56\x9\xFFFF\x1\x57",
+				"\x1\x58\x9\xFFFF\x1\x59\x4\xFFFF\x1\x5A",
+				"\x1\x5B",
+				"\x1\x5C\x8\xFFFF\x1\x5D",
+				"\x1\x5E",
+				"\x1\x5F\x6\xFFFF\x1\x60\x1\x61",
 				"",
-				"\x1\x61\x3E\xFFFF\x1\x62",
-				"",
-				"",
+				"\x1\x62\x3E\xFFFF\x1\x63",
 				"",
 				"",
 				"",
@@ -4415,7 +4462,9 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 				"",
 				"",
 				"",
-				"\x1\x63",
+				"",
+				"",
+				"\x1\x64",
 				"",
 				"",
 				"",
@@ -4426,52 +4475,51 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 				"",
 				"",
 				"",
-				"\x1\x65\x5\xFFFF\x1\x66",
+				"\x1\x66\x5\xFFFF\x1\x67",
 				"",
 				"",
 				"",
 				"",
 				"",
 				"",
-				"\x1\x67",
 				"\x1\x68",
 				"\x1\x69",
-				"",
-				"",
-				"",
-				"",
 				"\x1\x6A",
+				"",
+				"",
+				"",
+				"",
 				"\x1\x6B",
 				"\x1\x6C",
-				"\x1\x6D\x6\xFFFF\x1\x6E",
-				"\x1\x6F",
-				"\x1\x70\x4\xFFFF\x1\x71",
-				"\x1\x72",
+				"\x1\x6D",
+				"\x1\x6E\x6\xFFFF\x1\x6F",
+				"\x1\x70",
+				"\x1\x71\x4\xFFFF\x1\x72",
 				"\x1\x73",
 				"\x1\x74",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1\x75\x1\x76\x18"+
+				"\x1\x75",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1\x76\x1\x77\x18"+
 				"\x28",
-				"\x1\x78",
 				"\x1\x79",
 				"\x1\x7A",
 				"\x1\x7B",
-				"\x1\x7C\x7\xFFFF\x1\x7D",
-				"\x1\x7E",
-				"\x1\x7F\x4\xFFFF\x1\x80",
-				"\x1\x81",
-				"\x1\x82",
+				"\x1\x7C",
+				"\x1\x7D",
+				"\x1\x7E\x7\xFFFF\x1\x7F",
+				"\x1\x80",
+				"\x1\x81\x4\xFFFF\x1\x82",
 				"\x1\x83",
 				"\x1\x84",
 				"\x1\x85",
 				"\x1\x86",
-				"",
 				"\x1\x87",
-				"",
-				"",
-				"",
+				"\x1\x88",
 				"",
 				"\x1\x89",
-				"\x1\x8A",
+				"",
+				"",
+				"",
+				"",
 				"\x1\x8B",
 				"\x1\x8C",
 				"\x1\x8D",
@@ -4480,163 +4528,167 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 				"\x1\x90",
 				"\x1\x91",
 				"\x1\x92",
-				"\x1\x93\x7\xFFFF\x1\x94",
-				"\x1\x95",
-				"\x1\x96",
+				"\x1\x93",
+				"\x1\x94",
+				"\x1\x95\x7\xFFFF\x1\x96",
 				"\x1\x97",
+				"\x1\x98",
+				"\x1\x99",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"",
-				"\x1\x9A",
-				"\x1\x9B",
 				"\x1\x9C",
 				"\x1\x9D",
-				"\x1\x9E",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\x1\x9F",
 				"\x1\xA0",
 				"\x1\xA1",
 				"\x1\xA2",
 				"\x1\xA3",
 				"\x1\xA4",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\x1\xA5",
 				"\x1\xA6",
 				"\x1\xA7",
-				"\x1\xA8",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\x1\xA9",
+				"\x1\xAA",
+				"\x1\xAB",
 				"",
 				"",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\x1\xAC",
-				"\x1\xAD",
-				"\x1\xAE",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\x1\xAF",
+				"\x1\xB0",
 				"\x1\xB1",
-				"\x1\xB2",
-				"\x1\xB3",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\x1\xB4",
 				"\x1\xB5",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\x1\xB6",
 				"\x1\xB7",
-				"",
-				"",
 				"\x1\xB8",
-				"\x1\xB9",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\x1\xBA",
-				"\x1\xBB",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\x1\xBF",
-				"\x1\xC0",
-				"\x1\xC1",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"",
+				"",
+				"\x1\xBB",
+				"\x1\xBC",
+				"",
+				"\x1\xBD",
+				"\x1\xBE",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\x1\xC2",
 				"\x1\xC3",
 				"\x1\xC4",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x8\x28\x1\xC5\x11"+
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"",
+				"\x1\xC6",
+				"\x1\xC7",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x8\x28\x1\xC8\x11"+
 				"\x28",
 				"",
 				"",
 				"",
-				"\x1\xC7",
-				"\x1\xC8",
-				"\x1\xC9",
-				"",
-				"",
 				"\x1\xCA",
-				"\x1\xCB\x5\xFFFF\x1\xCC",
-				"\x1\xCD",
-				"\x1\xCE",
-				"\x1\xCF",
+				"\x1\xCB",
+				"\x1\xCC",
 				"",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"",
+				"\x1\xCD",
+				"\x1\xCE\x5\xFFFF\x1\xCF",
+				"\x1\xD0",
 				"\x1\xD1",
 				"\x1\xD2",
-				"\x1\xD3",
+				"",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"",
-				"",
-				"",
+				"\x1\xD4",
 				"\x1\xD5",
 				"\x1\xD6",
-				"\x1\xD7",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"",
+				"",
 				"",
 				"\x1\xD8",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\x1\xD9",
 				"\x1\xDA",
 				"",
 				"\x1\xDB",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\x1\xDE",
-				"\x1\xDF",
-				"\x1\xE0",
-				"\x1\xE1",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\x1\xE3",
+				"\x1\xDD",
 				"",
+				"\x1\xDE",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\x1\xE5",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\x1\xE1",
+				"\x1\xE2",
+				"\x1\xE3",
+				"\x1\xE4",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\x1\xE6",
 				"",
-				"\x1\xE7",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\x1\xE8",
 				"\x1\xE9",
+				"",
 				"\x1\xEA",
-				"",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\x1\xEB",
 				"\x1\xEC",
-				"",
+				"\x1\xED",
 				"",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\x1\xEE",
 				"\x1\xEF",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"",
+				"",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\x1\xF1",
-				"",
 				"\x1\xF2",
-				"\x1\xF3",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\x1\xF7",
-				"",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"",
+				"\x1\xF4",
+				"",
+				"\x1\xF5",
+				"\x1\xF6",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\x1\xFA",
 				"",
-				"\x1\xFB",
-				"\x1\xFC",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\x1\xFD",
 				"",
-				"",
-				"",
 				"\x1\xFE",
-				"",
-				"",
 				"\x1\xFF",
 				"\x1\x100",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"",
+				"",
+				"",
+				"\x1\x101",
+				"",
+				"",
 				"\x1\x102",
+				"\x1\x103",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
-				"\x1\x104",
 				"\x1\x105",
-				"",
-				"\x1\x106",
-				"",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\x1\x107",
 				"\x1\x108",
+				"",
 				"\x1\x109",
-				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
+				"",
+				"\x1\x10A",
 				"\x1\x10B",
 				"\x1\x10C",
-				"",
-				"\x1\x10D",
+				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\x1\x10E",
+				"\x1\x10F",
+				"",
+				"\x1\x110",
+				"\x1\x111",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"\xA\x28\x7\xFFFF\x1A\x28\x4\xFFFF\x1\x28\x1\xFFFF\x1A\x28",
 				"",
@@ -4674,7 +4726,7 @@ public partial class PRTSLexer : Antlr.Runtime.Lexer
 			this.transition = DFA6_transition;
 		}
 
-		public override string Description { get { return "1:1: Tokens : ( T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | T__91 | T__92 | T__93 | T__94 | T__95 | T__96 | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | T__106 | T__107 | T__108 | T__109 | T__110 | T__111 | T__112 | T__113 | T__114 | T__115 | T__116 | T__117 | T__118 | T__119 | T__120 | T__121 | T__122 | T__123 | T__124 | T__125 | T__126 | T__127 | T__128 | T__129 | T__130 | T__131 | T__132 | T__133 | T__134 | T__135 | T__136 | T__137 | T__138 | LPAREN | RPAREN | ASSIGN | ID | INT | STRING | WS | COMMENT | LINE_COMMENT );"; } }
+		public override string Description { get { return "1:1: Tokens : ( T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | T__91 | T__92 | T__93 | T__94 | T__95 | T__96 | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | T__106 | T__107 | T__108 | T__109 | T__110 | T__111 | T__112 | T__113 | T__114 | T__115 | T__116 | T__117 | T__118 | T__119 | T__120 | T__121 | T__122 | T__123 | T__124 | T__125 | T__126 | T__127 | T__128 | T__129 | T__130 | T__131 | T__132 | T__133 | T__134 | T__135 | T__136 | T__137 | T__138 | T__139 | T__140 | T__141 | T__142 | LPAREN | RPAREN | ASSIGN | ID | INT | STRING | WS | COMMENT | LINE_COMMENT );"; } }
 
 		public override void Error(NoViableAltException nvae)
 		{

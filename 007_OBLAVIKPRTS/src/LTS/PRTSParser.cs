@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 PRTS.g 2026-12-13 15:02:17
+// $ANTLR 3.5.3 PRTS.g 2026-12-13 15:39:51
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -35,12 +35,9 @@ namespace  OBLAVIK.PRTS.LTS
 public partial class PRTSParser : Antlr.Runtime.Parser
 {
 	internal static readonly string[] tokenNames = new string[] {
-		"<invalid>", "<EOR>", "<DOWN>", "<UP>", "ALPHABET_NODE", "ARRAY_SIZE_NODE", "ASSERT_NODE", "ASSIGN", "ASSIGNMENT_NODE", "ATOMIC_NODE", "ATOM_NODE", "BLOCK_NODE", "CALL_NODE", "CASE_CONDITION_NODE", "CASE_NODE", "CHANNEL_IN_NODE", "CHANNEL_NODE", "CHANNEL_OUT_NODE", "COMMENT", "DATA_OPERATION_NODE", "DEADLINE_NODE", "DECREMENT_NODE", "DEFINE_CONSTANT_NODE", "DEFINE_NODE", "DEFINITION_NODE", "DEFINITION_REF_NODE", "EVENT_NAME_NODE", "EVENT_NODE", "EXTERNAL_CHOICE_NODE", "GUARD_NODE", "HIDING_NODE", "ID", "IF_PROCESS_NODE", "IMPORT_NODE", "INCREMENT_NODE", "INT", "INTERLEAVE_ABSTRACT_NODE", "INTERLEAVE_NODE", "INTERNAL_CHOICE_NODE", "INTERRUPT_NODE", "LET_ARRAY_NODE", "LET_NODE", "LINE_COMMENT", "LPAREN", "LTL_NODE", "PARADEF1_NODE", "PARADEF_NODE", "PARALLEL_NODE", "PCASE_BRANCH_NODE", "PCASE_NODE", "QUANTITY_NODE", "RANGE_NODE", "RECORD_NODE", "RPAREN", "SEQUENCE_NODE", "STRING", "TIMEOUT_NODE", "UNARY_NODE", "VAR_NODE", "WAITUNTIL_NODE", "WAIT_NODE", "WITHIN_NODE", "WS", "'!'", "'!='", "'#'", "'%'", "'&&'", "'*'", "'+'", "'++'", "','", "'-'", "'--'", "'->'", "'->>'", "'.'", "'..'", "'/'", "'/\\\\'", "':'", "';'", "'<'", "'<->'", "'<='", "'<>'", "'<F>'", "'<FD>'", "'<T>'", "'=='", "'>'", "'>='", "'?'", "'@'", "'Skip'", "'Stop'", "'Wait'", "'['", "'[]'", "'\\\\'", "'\\\\/'", "']'", "'alphabet'", "'assert'", "'atomic'", "'call'", "'case'", "'channel'", "'deadline'", "'deadlockfree'", "'default'", "'define'", "'divergencefree'", "'else'", "'false'", "'if'", "'ifa'", "'ifb'", "'import'", "'interrupt'", "'nonterminating'", "'pcase'", "'pmax'", "'pmin'", "'prob'", "'reaches'", "'refines'", "'timeout'", "'true'", "'var'", "'waituntil'", "'while'", "'with'", "'within'", "'{'", "'|='", "'||'", "'|||'", "'}'"
+		"<invalid>", "<EOR>", "<DOWN>", "<UP>", "ALPHABET_NODE", "ARRAY_SIZE_NODE", "ASSERT_NODE", "ASSIGN", "ASSIGNMENT_NODE", "ATOMIC_NODE", "ATOM_NODE", "BLOCK_NODE", "CALL_NODE", "CASE_CONDITION_NODE", "CASE_NODE", "CHANNEL_IN_NODE", "CHANNEL_NODE", "CHANNEL_OUT_NODE", "COMMENT", "DATA_OPERATION_NODE", "DEADLINE_NODE", "DECREMENT_NODE", "DEFINE_CONSTANT_NODE", "DEFINE_NODE", "DEFINITION_NODE", "DEFINITION_REF_NODE", "EVENT_NAME_NODE", "EVENT_NODE", "EXTERNAL_CHOICE_NODE", "GUARD_NODE", "HIDING_NODE", "ID", "IF_PROCESS_NODE", "IMPORT_NODE", "INCREMENT_NODE", "INT", "INTERLEAVE_ABSTRACT_NODE", "INTERLEAVE_NODE", "INTERNAL_CHOICE_NODE", "INTERRUPT_NODE", "LET_ARRAY_NODE", "LET_NODE", "LET_OBJECT_NODE", "LINE_COMMENT", "LPAREN", "LTL_NODE", "METHOD_CALL_NODE", "PARADEF1_NODE", "PARADEF_NODE", "PARALLEL_NODE", "PCASE_BRANCH_NODE", "PCASE_NODE", "QUANTITY_NODE", "RANGE_NODE", "RECORD_NODE", "RECORD_REPEAT_NODE", "RPAREN", "SEQUENCE_NODE", "STRING", "TIMEOUT_NODE", "UNARY_NODE", "VAR_NODE", "WAITUNTIL_NODE", "WAIT_NODE", "WITHIN_NODE", "WS", "'!'", "'!='", "'#'", "'%'", "'&&'", "'*'", "'+'", "'++'", "','", "'-'", "'--'", "'->'", "'->>'", "'.'", "'..'", "'/'", "'/\\\\'", "':'", "';'", "'<'", "'<->'", "'<='", "'<>'", "'<F>'", "'<FD>'", "'<T>'", "'=='", "'>'", "'>='", "'?'", "'@'", "'Skip'", "'Stop'", "'Wait'", "'['", "'[]'", "'\\\\'", "'\\\\/'", "']'", "'alphabet'", "'assert'", "'atomic'", "'call'", "'case'", "'channel'", "'deadline'", "'deadlockfree'", "'default'", "'define'", "'divergencefree'", "'else'", "'false'", "'if'", "'ifa'", "'ifb'", "'import'", "'interrupt'", "'new'", "'nonterminating'", "'pcase'", "'pmax'", "'pmin'", "'prob'", "'reaches'", "'refines'", "'timeout'", "'true'", "'var'", "'waituntil'", "'while'", "'with'", "'within'", "'{'", "'|='", "'||'", "'|||'", "'}'"
 	};
 	public const int EOF=-1;
-	public const int T__63=63;
-	public const int T__64=64;
-	public const int T__65=65;
 	public const int T__66=66;
 	public const int T__67=67;
 	public const int T__68=68;
@@ -114,6 +111,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	public const int T__136=136;
 	public const int T__137=137;
 	public const int T__138=138;
+	public const int T__139=139;
+	public const int T__140=140;
+	public const int T__141=141;
+	public const int T__142=142;
 	public const int ALPHABET_NODE=4;
 	public const int ARRAY_SIZE_NODE=5;
 	public const int ASSERT_NODE=6;
@@ -152,27 +153,30 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	public const int INTERRUPT_NODE=39;
 	public const int LET_ARRAY_NODE=40;
 	public const int LET_NODE=41;
-	public const int LINE_COMMENT=42;
-	public const int LPAREN=43;
-	public const int LTL_NODE=44;
-	public const int PARADEF1_NODE=45;
-	public const int PARADEF_NODE=46;
-	public const int PARALLEL_NODE=47;
-	public const int PCASE_BRANCH_NODE=48;
-	public const int PCASE_NODE=49;
-	public const int QUANTITY_NODE=50;
-	public const int RANGE_NODE=51;
-	public const int RECORD_NODE=52;
-	public const int RPAREN=53;
-	public const int SEQUENCE_NODE=54;
-	public const int STRING=55;
-	public const int TIMEOUT_NODE=56;
-	public const int UNARY_NODE=57;
-	public const int VAR_NODE=58;
-	public const int WAITUNTIL_NODE=59;
-	public const int WAIT_NODE=60;
-	public const int WITHIN_NODE=61;
-	public const int WS=62;
+	public const int LET_OBJECT_NODE=42;
+	public const int LINE_COMMENT=43;
+	public const int LPAREN=44;
+	public const int LTL_NODE=45;
+	public const int METHOD_CALL_NODE=46;
+	public const int PARADEF1_NODE=47;
+	public const int PARADEF_NODE=48;
+	public const int PARALLEL_NODE=49;
+	public const int PCASE_BRANCH_NODE=50;
+	public const int PCASE_NODE=51;
+	public const int QUANTITY_NODE=52;
+	public const int RANGE_NODE=53;
+	public const int RECORD_NODE=54;
+	public const int RECORD_REPEAT_NODE=55;
+	public const int RPAREN=56;
+	public const int SEQUENCE_NODE=57;
+	public const int STRING=58;
+	public const int TIMEOUT_NODE=59;
+	public const int UNARY_NODE=60;
+	public const int VAR_NODE=61;
+	public const int WAITUNTIL_NODE=62;
+	public const int WAIT_NODE=63;
+	public const int WITHIN_NODE=64;
+	public const int WS=65;
 
 	public PRTSParser(ITokenStream input)
 		: this(input, new RecognizerSharedState())
@@ -181,7 +185,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	public PRTSParser(ITokenStream input, RecognizerSharedState state)
 		: base(input, state)
 	{
-		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[201+1];
+		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[210+1];
 
 
 		ITreeAdaptor treeAdaptor = default(ITreeAdaptor);
@@ -274,7 +278,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_specification();
 	partial void LeaveRule_specification();
 	// $ANTLR start "specification"
-	// PRTS.g:105:8: public specification : ( specBody )* EOF !;
+	// PRTS.g:106:8: public specification : ( specBody )* EOF !;
 	[GrammarRule("specification")]
 	public AstParserRuleReturnScope<CommonTree, IToken> specification()
 	{
@@ -292,19 +296,19 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		CommonTree EOF2_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "specification");
-		DebugLocation(105, 4);
+		DebugLocation(106, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 1)) { return retval; }
 
-			// PRTS.g:106:5: ( ( specBody )* EOF !)
+			// PRTS.g:107:5: ( ( specBody )* EOF !)
 			DebugEnterAlt(1);
-			// PRTS.g:106:7: ( specBody )* EOF !
+			// PRTS.g:107:7: ( specBody )* EOF !
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(106, 7);
-			// PRTS.g:106:7: ( specBody )*
+			DebugLocation(107, 7);
+			// PRTS.g:107:7: ( specBody )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -312,7 +316,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(1, false);
 				int LA1_1 = input.LA(1);
 
-				if ((LA1_1==ID||LA1_1==65||LA1_1==107||LA1_1==129))
+				if ((LA1_1==ID||LA1_1==68||LA1_1==110||LA1_1==133))
 				{
 					alt1 = 1;
 				}
@@ -323,10 +327,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:106:7: specBody
+					// PRTS.g:107:7: specBody
 					{
-					DebugLocation(106, 7);
-					PushFollow(Follow._specBody_in_specification310);
+					DebugLocation(107, 7);
+					PushFollow(Follow._specBody_in_specification323);
 					specBody1=specBody();
 					PopFollow();
 					if (state.failed) return retval;
@@ -345,8 +349,8 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(1); }
 
-			DebugLocation(106, 20);
-			EOF2=(IToken)Match(input,EOF,Follow._EOF_in_specification313); if (state.failed) return retval;
+			DebugLocation(107, 20);
+			EOF2=(IToken)Match(input,EOF,Follow._EOF_in_specification326); if (state.failed) return retval;
 
 			}
 
@@ -371,7 +375,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 1, specification_StartIndex); }
 
 		}
-		DebugLocation(107, 4);
+		DebugLocation(108, 4);
 		} finally { DebugExitRule(GrammarFileName, "specification"); }
 		return retval;
 
@@ -381,7 +385,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_specBody();
 	partial void LeaveRule_specBody();
 	// $ANTLR start "specBody"
-	// PRTS.g:109:1: specBody : ( letDefinition | definition | assertion | define | alphabet | channel | importLibrary );
+	// PRTS.g:110:1: specBody : ( letDefinition | definition | assertion | define | alphabet | channel | importLibrary );
 	[GrammarRule("specBody")]
 	private AstParserRuleReturnScope<CommonTree, IToken> specBody()
 	{
@@ -403,17 +407,17 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		AstParserRuleReturnScope<CommonTree, IToken> importLibrary9 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		try { DebugEnterRule(GrammarFileName, "specBody");
-		DebugLocation(109, 4);
+		DebugLocation(110, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 2)) { return retval; }
 
-			// PRTS.g:110:5: ( letDefinition | definition | assertion | define | alphabet | channel | importLibrary )
+			// PRTS.g:111:5: ( letDefinition | definition | assertion | define | alphabet | channel | importLibrary )
 			int alt2=7;
 			try { DebugEnterDecision(2, false);
 			switch (input.LA(1))
 			{
-			case 129:
+			case 133:
 				{
 				alt2 = 1;
 				}
@@ -423,26 +427,26 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				alt2 = 2;
 				}
 				break;
-			case 65:
+			case 68:
 				{
 				switch (input.LA(2))
 				{
-				case 103:
+				case 106:
 					{
 					alt2 = 3;
 					}
 					break;
-				case 111:
+				case 114:
 					{
 					alt2 = 4;
 					}
 					break;
-				case 102:
+				case 105:
 					{
 					alt2 = 5;
 					}
 					break;
-				case 118:
+				case 121:
 					{
 					alt2 = 7;
 					}
@@ -458,7 +462,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 				}
 				break;
-			case 107:
+			case 110:
 				{
 				alt2 = 6;
 				}
@@ -477,12 +481,12 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:110:7: letDefinition
+				// PRTS.g:111:7: letDefinition
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(110, 7);
-				PushFollow(Follow._letDefinition_in_specBody331);
+				DebugLocation(111, 7);
+				PushFollow(Follow._letDefinition_in_specBody344);
 				letDefinition3=letDefinition();
 				PopFollow();
 				if (state.failed) return retval;
@@ -492,12 +496,12 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:111:7: definition
+				// PRTS.g:112:7: definition
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(111, 7);
-				PushFollow(Follow._definition_in_specBody339);
+				DebugLocation(112, 7);
+				PushFollow(Follow._definition_in_specBody352);
 				definition4=definition();
 				PopFollow();
 				if (state.failed) return retval;
@@ -507,12 +511,12 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:112:7: assertion
+				// PRTS.g:113:7: assertion
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(112, 7);
-				PushFollow(Follow._assertion_in_specBody347);
+				DebugLocation(113, 7);
+				PushFollow(Follow._assertion_in_specBody360);
 				assertion5=assertion();
 				PopFollow();
 				if (state.failed) return retval;
@@ -522,12 +526,12 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// PRTS.g:113:7: define
+				// PRTS.g:114:7: define
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(113, 7);
-				PushFollow(Follow._define_in_specBody355);
+				DebugLocation(114, 7);
+				PushFollow(Follow._define_in_specBody368);
 				define6=define();
 				PopFollow();
 				if (state.failed) return retval;
@@ -537,12 +541,12 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// PRTS.g:114:7: alphabet
+				// PRTS.g:115:7: alphabet
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(114, 7);
-				PushFollow(Follow._alphabet_in_specBody363);
+				DebugLocation(115, 7);
+				PushFollow(Follow._alphabet_in_specBody376);
 				alphabet7=alphabet();
 				PopFollow();
 				if (state.failed) return retval;
@@ -552,12 +556,12 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// PRTS.g:115:7: channel
+				// PRTS.g:116:7: channel
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(115, 7);
-				PushFollow(Follow._channel_in_specBody371);
+				DebugLocation(116, 7);
+				PushFollow(Follow._channel_in_specBody384);
 				channel8=channel();
 				PopFollow();
 				if (state.failed) return retval;
@@ -567,12 +571,12 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// PRTS.g:116:7: importLibrary
+				// PRTS.g:117:7: importLibrary
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(116, 7);
-				PushFollow(Follow._importLibrary_in_specBody379);
+				DebugLocation(117, 7);
+				PushFollow(Follow._importLibrary_in_specBody392);
 				importLibrary9=importLibrary();
 				PopFollow();
 				if (state.failed) return retval;
@@ -603,7 +607,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 2, specBody_StartIndex); }
 
 		}
-		DebugLocation(117, 4);
+		DebugLocation(118, 4);
 		} finally { DebugExitRule(GrammarFileName, "specBody"); }
 		return retval;
 
@@ -613,7 +617,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_importLibrary();
 	partial void LeaveRule_importLibrary();
 	// $ANTLR start "importLibrary"
-	// PRTS.g:119:1: importLibrary : '#' 'import' STRING ';' -> ^( IMPORT_NODE STRING ) ;
+	// PRTS.g:120:1: importLibrary : '#' 'import' STRING ';' -> ^( IMPORT_NODE STRING ) ;
 	[GrammarRule("importLibrary")]
 	private AstParserRuleReturnScope<CommonTree, IToken> importLibrary()
 	{
@@ -635,35 +639,35 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal11_tree = default(CommonTree);
 		CommonTree STRING12_tree = default(CommonTree);
 		CommonTree char_literal13_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_118=new RewriteRuleITokenStream(adaptor,"token 118");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
+		RewriteRuleITokenStream stream_121=new RewriteRuleITokenStream(adaptor,"token 121");
+		RewriteRuleITokenStream stream_68=new RewriteRuleITokenStream(adaptor,"token 68");
 		RewriteRuleITokenStream stream_STRING=new RewriteRuleITokenStream(adaptor,"token STRING");
-		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
 		try { DebugEnterRule(GrammarFileName, "importLibrary");
-		DebugLocation(119, 4);
+		DebugLocation(120, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 3)) { return retval; }
 
-			// PRTS.g:120:5: ( '#' 'import' STRING ';' -> ^( IMPORT_NODE STRING ) )
+			// PRTS.g:121:5: ( '#' 'import' STRING ';' -> ^( IMPORT_NODE STRING ) )
 			DebugEnterAlt(1);
-			// PRTS.g:120:7: '#' 'import' STRING ';'
+			// PRTS.g:121:7: '#' 'import' STRING ';'
 			{
-			DebugLocation(120, 7);
-			char_literal10=(IToken)Match(input,65,Follow._65_in_importLibrary396); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_65.Add(char_literal10);
+			DebugLocation(121, 7);
+			char_literal10=(IToken)Match(input,68,Follow._68_in_importLibrary409); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_68.Add(char_literal10);
 
-			DebugLocation(120, 11);
-			string_literal11=(IToken)Match(input,118,Follow._118_in_importLibrary398); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_118.Add(string_literal11);
+			DebugLocation(121, 11);
+			string_literal11=(IToken)Match(input,121,Follow._121_in_importLibrary411); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_121.Add(string_literal11);
 
-			DebugLocation(120, 20);
-			STRING12=(IToken)Match(input,STRING,Follow._STRING_in_importLibrary400); if (state.failed) return retval; 
+			DebugLocation(121, 20);
+			STRING12=(IToken)Match(input,STRING,Follow._STRING_in_importLibrary413); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_STRING.Add(STRING12);
 
-			DebugLocation(120, 27);
-			char_literal13=(IToken)Match(input,81,Follow._81_in_importLibrary402); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_81.Add(char_literal13);
+			DebugLocation(121, 27);
+			char_literal13=(IToken)Match(input,84,Follow._84_in_importLibrary415); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_84.Add(char_literal13);
 
 
 
@@ -680,16 +684,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 120:31: -> ^( IMPORT_NODE STRING )
+			// 121:31: -> ^( IMPORT_NODE STRING )
 			{
-				DebugLocation(120, 34);
-				// PRTS.g:120:34: ^( IMPORT_NODE STRING )
+				DebugLocation(121, 34);
+				// PRTS.g:121:34: ^( IMPORT_NODE STRING )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(120, 36);
+				DebugLocation(121, 36);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(IMPORT_NODE, "IMPORT_NODE"), root_1);
 
-				DebugLocation(120, 48);
+				DebugLocation(121, 48);
 				adaptor.AddChild(root_1, stream_STRING.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -724,7 +728,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 3, importLibrary_StartIndex); }
 
 		}
-		DebugLocation(121, 4);
+		DebugLocation(122, 4);
 		} finally { DebugExitRule(GrammarFileName, "importLibrary"); }
 		return retval;
 
@@ -734,7 +738,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_channel();
 	partial void LeaveRule_channel();
 	// $ANTLR start "channel"
-	// PRTS.g:123:1: channel : 'channel' ID additiveExpression ';' -> ^( CHANNEL_NODE ID additiveExpression ) ;
+	// PRTS.g:124:1: channel : 'channel' ID additiveExpression ';' -> ^( CHANNEL_NODE ID additiveExpression ) ;
 	[GrammarRule("channel")]
 	private AstParserRuleReturnScope<CommonTree, IToken> channel()
 	{
@@ -755,37 +759,37 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal14_tree = default(CommonTree);
 		CommonTree ID15_tree = default(CommonTree);
 		CommonTree char_literal17_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_107=new RewriteRuleITokenStream(adaptor,"token 107");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
+		RewriteRuleITokenStream stream_110=new RewriteRuleITokenStream(adaptor,"token 110");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "channel");
-		DebugLocation(123, 4);
+		DebugLocation(124, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 4)) { return retval; }
 
-			// PRTS.g:124:5: ( 'channel' ID additiveExpression ';' -> ^( CHANNEL_NODE ID additiveExpression ) )
+			// PRTS.g:125:5: ( 'channel' ID additiveExpression ';' -> ^( CHANNEL_NODE ID additiveExpression ) )
 			DebugEnterAlt(1);
-			// PRTS.g:124:7: 'channel' ID additiveExpression ';'
+			// PRTS.g:125:7: 'channel' ID additiveExpression ';'
 			{
-			DebugLocation(124, 7);
-			string_literal14=(IToken)Match(input,107,Follow._107_in_channel427); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_107.Add(string_literal14);
+			DebugLocation(125, 7);
+			string_literal14=(IToken)Match(input,110,Follow._110_in_channel440); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_110.Add(string_literal14);
 
-			DebugLocation(124, 17);
-			ID15=(IToken)Match(input,ID,Follow._ID_in_channel429); if (state.failed) return retval; 
+			DebugLocation(125, 17);
+			ID15=(IToken)Match(input,ID,Follow._ID_in_channel442); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID15);
 
-			DebugLocation(124, 20);
-			PushFollow(Follow._additiveExpression_in_channel431);
+			DebugLocation(125, 20);
+			PushFollow(Follow._additiveExpression_in_channel444);
 			additiveExpression16=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression16.Tree);
-			DebugLocation(124, 39);
-			char_literal17=(IToken)Match(input,81,Follow._81_in_channel433); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_81.Add(char_literal17);
+			DebugLocation(125, 39);
+			char_literal17=(IToken)Match(input,84,Follow._84_in_channel446); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_84.Add(char_literal17);
 
 
 
@@ -802,18 +806,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 124:43: -> ^( CHANNEL_NODE ID additiveExpression )
+			// 125:43: -> ^( CHANNEL_NODE ID additiveExpression )
 			{
-				DebugLocation(124, 46);
-				// PRTS.g:124:46: ^( CHANNEL_NODE ID additiveExpression )
+				DebugLocation(125, 46);
+				// PRTS.g:125:46: ^( CHANNEL_NODE ID additiveExpression )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(124, 48);
+				DebugLocation(125, 48);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CHANNEL_NODE, "CHANNEL_NODE"), root_1);
 
-				DebugLocation(124, 61);
+				DebugLocation(125, 61);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(124, 64);
+				DebugLocation(125, 64);
 				adaptor.AddChild(root_1, stream_additiveExpression.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -848,7 +852,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 4, channel_StartIndex); }
 
 		}
-		DebugLocation(125, 4);
+		DebugLocation(126, 4);
 		} finally { DebugExitRule(GrammarFileName, "channel"); }
 		return retval;
 
@@ -858,7 +862,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_alphabet();
 	partial void LeaveRule_alphabet();
 	// $ANTLR start "alphabet"
-	// PRTS.g:127:1: alphabet : '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) ;
+	// PRTS.g:128:1: alphabet : '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) ;
 	[GrammarRule("alphabet")]
 	private AstParserRuleReturnScope<CommonTree, IToken> alphabet()
 	{
@@ -888,48 +892,48 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		CommonTree char_literal23_tree = default(CommonTree);
 		CommonTree char_literal25_tree = default(CommonTree);
 		CommonTree char_literal26_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
-		RewriteRuleITokenStream stream_102=new RewriteRuleITokenStream(adaptor,"token 102");
+		RewriteRuleITokenStream stream_68=new RewriteRuleITokenStream(adaptor,"token 68");
 		RewriteRuleITokenStream stream_138=new RewriteRuleITokenStream(adaptor,"token 138");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_105=new RewriteRuleITokenStream(adaptor,"token 105");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
+		RewriteRuleITokenStream stream_142=new RewriteRuleITokenStream(adaptor,"token 142");
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
 		try { DebugEnterRule(GrammarFileName, "alphabet");
-		DebugLocation(127, 4);
+		DebugLocation(128, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 5)) { return retval; }
 
-			// PRTS.g:128:5: ( '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) )
+			// PRTS.g:129:5: ( '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) )
 			DebugEnterAlt(1);
-			// PRTS.g:128:7: '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';'
+			// PRTS.g:129:7: '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';'
 			{
-			DebugLocation(128, 7);
-			char_literal18=(IToken)Match(input,65,Follow._65_in_alphabet460); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_65.Add(char_literal18);
+			DebugLocation(129, 7);
+			char_literal18=(IToken)Match(input,68,Follow._68_in_alphabet473); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_68.Add(char_literal18);
 
-			DebugLocation(128, 11);
-			string_literal19=(IToken)Match(input,102,Follow._102_in_alphabet462); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_102.Add(string_literal19);
+			DebugLocation(129, 11);
+			string_literal19=(IToken)Match(input,105,Follow._105_in_alphabet475); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_105.Add(string_literal19);
 
-			DebugLocation(128, 22);
-			ID20=(IToken)Match(input,ID,Follow._ID_in_alphabet464); if (state.failed) return retval; 
+			DebugLocation(129, 22);
+			ID20=(IToken)Match(input,ID,Follow._ID_in_alphabet477); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID20);
 
-			DebugLocation(128, 25);
-			char_literal21=(IToken)Match(input,134,Follow._134_in_alphabet466); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_134.Add(char_literal21);
+			DebugLocation(129, 25);
+			char_literal21=(IToken)Match(input,138,Follow._138_in_alphabet479); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_138.Add(char_literal21);
 
-			DebugLocation(128, 29);
-			PushFollow(Follow._eventName_in_alphabet468);
+			DebugLocation(129, 29);
+			PushFollow(Follow._eventName_in_alphabet481);
 			eventName22=eventName();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_eventName.Add(eventName22.Tree);
-			DebugLocation(128, 39);
-			// PRTS.g:128:39: ( ',' eventName )*
+			DebugLocation(129, 39);
+			// PRTS.g:129:39: ( ',' eventName )*
 			try { DebugEnterSubRule(3);
 			while (true)
 			{
@@ -937,7 +941,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(3, false);
 				int LA3_1 = input.LA(1);
 
-				if ((LA3_1==71))
+				if ((LA3_1==74))
 				{
 					alt3 = 1;
 				}
@@ -948,14 +952,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:128:41: ',' eventName
+					// PRTS.g:129:41: ',' eventName
 					{
-					DebugLocation(128, 41);
-					char_literal23=(IToken)Match(input,71,Follow._71_in_alphabet472); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_71.Add(char_literal23);
+					DebugLocation(129, 41);
+					char_literal23=(IToken)Match(input,74,Follow._74_in_alphabet485); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_74.Add(char_literal23);
 
-					DebugLocation(128, 45);
-					PushFollow(Follow._eventName_in_alphabet474);
+					DebugLocation(129, 45);
+					PushFollow(Follow._eventName_in_alphabet487);
 					eventName24=eventName();
 					PopFollow();
 					if (state.failed) return retval;
@@ -974,13 +978,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(3); }
 
-			DebugLocation(128, 58);
-			char_literal25=(IToken)Match(input,138,Follow._138_in_alphabet479); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_138.Add(char_literal25);
+			DebugLocation(129, 58);
+			char_literal25=(IToken)Match(input,142,Follow._142_in_alphabet492); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_142.Add(char_literal25);
 
-			DebugLocation(128, 62);
-			char_literal26=(IToken)Match(input,81,Follow._81_in_alphabet481); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_81.Add(char_literal26);
+			DebugLocation(129, 62);
+			char_literal26=(IToken)Match(input,84,Follow._84_in_alphabet494); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_84.Add(char_literal26);
 
 
 
@@ -997,25 +1001,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 128:66: -> ^( ALPHABET_NODE ID ( eventName )+ )
+			// 129:66: -> ^( ALPHABET_NODE ID ( eventName )+ )
 			{
-				DebugLocation(128, 69);
-				// PRTS.g:128:69: ^( ALPHABET_NODE ID ( eventName )+ )
+				DebugLocation(129, 69);
+				// PRTS.g:129:69: ^( ALPHABET_NODE ID ( eventName )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(128, 71);
+				DebugLocation(129, 71);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ALPHABET_NODE, "ALPHABET_NODE"), root_1);
 
-				DebugLocation(128, 85);
+				DebugLocation(129, 85);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(128, 88);
+				DebugLocation(129, 88);
 				if (!(stream_eventName.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_eventName.HasNext )
 				{
-					DebugLocation(128, 88);
+					DebugLocation(129, 88);
 					adaptor.AddChild(root_1, stream_eventName.NextTree());
 
 				}
@@ -1053,7 +1057,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 5, alphabet_StartIndex); }
 
 		}
-		DebugLocation(129, 4);
+		DebugLocation(130, 4);
 		} finally { DebugExitRule(GrammarFileName, "alphabet"); }
 		return retval;
 
@@ -1063,7 +1067,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_assertion();
 	partial void LeaveRule_assertion();
 	// $ANTLR start "assertion"
-	// PRTS.g:131:1: assertion : '#' 'assert' definitionRef ( '|=' ( ltlToken )+ ( quantity )? -> ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ ) | 'deadlockfree' ( quantity )? -> ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? ) | 'nonterminating' ( quantity )? -> ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? ) | 'divergencefree' (t= '<T>' )? -> ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? ) | 'reaches' ID ( quantity )? -> ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? ) | 'refines' (m= '<F>' |m= '<FD>' |m= '<T>' )? s= definitionRef ( quantity )? -> ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? ) ) ';' ;
+	// PRTS.g:132:1: assertion : '#' 'assert' definitionRef ( '|=' ( ltlToken )+ ( quantity )? -> ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ ) | 'deadlockfree' ( quantity )? -> ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? ) | 'nonterminating' ( quantity )? -> ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? ) | 'divergencefree' (t= '<T>' )? -> ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? ) | 'reaches' ID ( quantity )? -> ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? ) | 'refines' (m= '<F>' |m= '<FD>' |m= '<T>' )? s= definitionRef ( quantity )? -> ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? ) ) ';' ;
 	[GrammarRule("assertion")]
 	private AstParserRuleReturnScope<CommonTree, IToken> assertion()
 	{
@@ -1109,79 +1113,79 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		CommonTree ID39_tree = default(CommonTree);
 		CommonTree string_literal41_tree = default(CommonTree);
 		CommonTree char_literal43_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_88=new RewriteRuleITokenStream(adaptor,"token 88");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		RewriteRuleITokenStream stream_89=new RewriteRuleITokenStream(adaptor,"token 89");
+		RewriteRuleITokenStream stream_68=new RewriteRuleITokenStream(adaptor,"token 68");
+		RewriteRuleITokenStream stream_130=new RewriteRuleITokenStream(adaptor,"token 130");
 		RewriteRuleITokenStream stream_112=new RewriteRuleITokenStream(adaptor,"token 112");
-		RewriteRuleITokenStream stream_135=new RewriteRuleITokenStream(adaptor,"token 135");
-		RewriteRuleITokenStream stream_103=new RewriteRuleITokenStream(adaptor,"token 103");
-		RewriteRuleITokenStream stream_125=new RewriteRuleITokenStream(adaptor,"token 125");
-		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
-		RewriteRuleITokenStream stream_109=new RewriteRuleITokenStream(adaptor,"token 109");
+		RewriteRuleITokenStream stream_124=new RewriteRuleITokenStream(adaptor,"token 124");
+		RewriteRuleITokenStream stream_115=new RewriteRuleITokenStream(adaptor,"token 115");
+		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
+		RewriteRuleITokenStream stream_139=new RewriteRuleITokenStream(adaptor,"token 139");
+		RewriteRuleITokenStream stream_106=new RewriteRuleITokenStream(adaptor,"token 106");
+		RewriteRuleITokenStream stream_91=new RewriteRuleITokenStream(adaptor,"token 91");
+		RewriteRuleITokenStream stream_129=new RewriteRuleITokenStream(adaptor,"token 129");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
-		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
-		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
 		RewriteRuleSubtreeStream stream_quantity=new RewriteRuleSubtreeStream(adaptor,"rule quantity");
 		RewriteRuleSubtreeStream stream_definitionRef=new RewriteRuleSubtreeStream(adaptor,"rule definitionRef");
 		RewriteRuleSubtreeStream stream_ltlToken=new RewriteRuleSubtreeStream(adaptor,"rule ltlToken");
 		try { DebugEnterRule(GrammarFileName, "assertion");
-		DebugLocation(131, 4);
+		DebugLocation(132, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 6)) { return retval; }
 
-			// PRTS.g:132:5: ( '#' 'assert' definitionRef ( '|=' ( ltlToken )+ ( quantity )? -> ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ ) | 'deadlockfree' ( quantity )? -> ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? ) | 'nonterminating' ( quantity )? -> ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? ) | 'divergencefree' (t= '<T>' )? -> ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? ) | 'reaches' ID ( quantity )? -> ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? ) | 'refines' (m= '<F>' |m= '<FD>' |m= '<T>' )? s= definitionRef ( quantity )? -> ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? ) ) ';' )
+			// PRTS.g:133:5: ( '#' 'assert' definitionRef ( '|=' ( ltlToken )+ ( quantity )? -> ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ ) | 'deadlockfree' ( quantity )? -> ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? ) | 'nonterminating' ( quantity )? -> ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? ) | 'divergencefree' (t= '<T>' )? -> ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? ) | 'reaches' ID ( quantity )? -> ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? ) | 'refines' (m= '<F>' |m= '<FD>' |m= '<T>' )? s= definitionRef ( quantity )? -> ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? ) ) ';' )
 			DebugEnterAlt(1);
-			// PRTS.g:132:7: '#' 'assert' definitionRef ( '|=' ( ltlToken )+ ( quantity )? -> ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ ) | 'deadlockfree' ( quantity )? -> ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? ) | 'nonterminating' ( quantity )? -> ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? ) | 'divergencefree' (t= '<T>' )? -> ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? ) | 'reaches' ID ( quantity )? -> ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? ) | 'refines' (m= '<F>' |m= '<FD>' |m= '<T>' )? s= definitionRef ( quantity )? -> ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? ) ) ';'
+			// PRTS.g:133:7: '#' 'assert' definitionRef ( '|=' ( ltlToken )+ ( quantity )? -> ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ ) | 'deadlockfree' ( quantity )? -> ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? ) | 'nonterminating' ( quantity )? -> ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? ) | 'divergencefree' (t= '<T>' )? -> ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? ) | 'reaches' ID ( quantity )? -> ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? ) | 'refines' (m= '<F>' |m= '<FD>' |m= '<T>' )? s= definitionRef ( quantity )? -> ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? ) ) ';'
 			{
-			DebugLocation(132, 7);
-			char_literal27=(IToken)Match(input,65,Follow._65_in_assertion509); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_65.Add(char_literal27);
+			DebugLocation(133, 7);
+			char_literal27=(IToken)Match(input,68,Follow._68_in_assertion522); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_68.Add(char_literal27);
 
-			DebugLocation(132, 11);
-			string_literal28=(IToken)Match(input,103,Follow._103_in_assertion511); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_103.Add(string_literal28);
+			DebugLocation(133, 11);
+			string_literal28=(IToken)Match(input,106,Follow._106_in_assertion524); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_106.Add(string_literal28);
 
-			DebugLocation(132, 20);
-			PushFollow(Follow._definitionRef_in_assertion513);
+			DebugLocation(133, 20);
+			PushFollow(Follow._definitionRef_in_assertion526);
 			definitionRef29=definitionRef();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_definitionRef.Add(definitionRef29.Tree);
-			DebugLocation(133, 7);
-			// PRTS.g:133:7: ( '|=' ( ltlToken )+ ( quantity )? -> ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ ) | 'deadlockfree' ( quantity )? -> ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? ) | 'nonterminating' ( quantity )? -> ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? ) | 'divergencefree' (t= '<T>' )? -> ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? ) | 'reaches' ID ( quantity )? -> ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? ) | 'refines' (m= '<F>' |m= '<FD>' |m= '<T>' )? s= definitionRef ( quantity )? -> ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? ) )
+			DebugLocation(134, 7);
+			// PRTS.g:134:7: ( '|=' ( ltlToken )+ ( quantity )? -> ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ ) | 'deadlockfree' ( quantity )? -> ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? ) | 'nonterminating' ( quantity )? -> ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? ) | 'divergencefree' (t= '<T>' )? -> ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? ) | 'reaches' ID ( quantity )? -> ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? ) | 'refines' (m= '<F>' |m= '<FD>' |m= '<T>' )? s= definitionRef ( quantity )? -> ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? ) )
 			int alt12=6;
 			try { DebugEnterSubRule(12);
 			try { DebugEnterDecision(12, false);
 			switch (input.LA(1))
 			{
-			case 135:
+			case 139:
 				{
 				alt12 = 1;
 				}
 				break;
-			case 109:
+			case 112:
 				{
 				alt12 = 2;
 				}
 				break;
-			case 120:
+			case 124:
 				{
 				alt12 = 3;
 				}
 				break;
-			case 112:
+			case 115:
 				{
 				alt12 = 4;
 				}
 				break;
-			case 125:
+			case 129:
 				{
 				alt12 = 5;
 				}
 				break;
-			case 126:
+			case 130:
 				{
 				alt12 = 6;
 				}
@@ -1200,14 +1204,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:133:9: '|=' ( ltlToken )+ ( quantity )?
+				// PRTS.g:134:9: '|=' ( ltlToken )+ ( quantity )?
 				{
-				DebugLocation(133, 9);
-				string_literal30=(IToken)Match(input,135,Follow._135_in_assertion523); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_135.Add(string_literal30);
+				DebugLocation(134, 9);
+				string_literal30=(IToken)Match(input,139,Follow._139_in_assertion536); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_139.Add(string_literal30);
 
-				DebugLocation(133, 14);
-				// PRTS.g:133:14: ( ltlToken )+
+				DebugLocation(134, 14);
+				// PRTS.g:134:14: ( ltlToken )+
 				int cnt4=0;
 				try { DebugEnterSubRule(4);
 				while (true)
@@ -1216,7 +1220,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					try { DebugEnterDecision(4, false);
 					int LA4_1 = input.LA(1);
 
-					if ((LA4_1==ID||LA4_1==INT||LA4_1==LPAREN||LA4_1==RPAREN||LA4_1==63||LA4_1==67||LA4_1==74||LA4_1==76||LA4_1==79||LA4_1==83||LA4_1==85||LA4_1==98||LA4_1==100||LA4_1==114||LA4_1==128||LA4_1==136))
+					if ((LA4_1==ID||LA4_1==INT||LA4_1==LPAREN||LA4_1==RPAREN||LA4_1==66||LA4_1==70||LA4_1==77||LA4_1==79||LA4_1==82||LA4_1==86||LA4_1==88||LA4_1==101||LA4_1==103||LA4_1==117||LA4_1==132||LA4_1==140))
 					{
 						alt4 = 1;
 					}
@@ -1227,10 +1231,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:133:14: ltlToken
+						// PRTS.g:134:14: ltlToken
 						{
-						DebugLocation(133, 14);
-						PushFollow(Follow._ltlToken_in_assertion525);
+						DebugLocation(134, 14);
+						PushFollow(Follow._ltlToken_in_assertion538);
 						ltlToken31=ltlToken();
 						PopFollow();
 						if (state.failed) return retval;
@@ -1255,14 +1259,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(4); }
 
-				DebugLocation(133, 24);
-				// PRTS.g:133:24: ( quantity )?
+				DebugLocation(134, 24);
+				// PRTS.g:134:24: ( quantity )?
 				int alt5=2;
 				try { DebugEnterSubRule(5);
 				try { DebugEnterDecision(5, false);
 				int LA5_1 = input.LA(1);
 
-				if ((LA5_1==132))
+				if ((LA5_1==136))
 				{
 					alt5 = 1;
 				}
@@ -1271,10 +1275,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:133:24: quantity
+					// PRTS.g:134:24: quantity
 					{
-					DebugLocation(133, 24);
-					PushFollow(Follow._quantity_in_assertion528);
+					DebugLocation(134, 24);
+					PushFollow(Follow._quantity_in_assertion541);
 					quantity32=quantity();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1301,34 +1305,34 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 133:34: -> ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ )
+				// 134:34: -> ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ )
 				{
-					DebugLocation(133, 37);
-					// PRTS.g:133:37: ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ )
+					DebugLocation(134, 37);
+					// PRTS.g:134:37: ^( LTL_NODE definitionRef ( quantity )? ( ltlToken )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(133, 39);
+					DebugLocation(134, 39);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LTL_NODE, "LTL_NODE"), root_1);
 
-					DebugLocation(133, 48);
+					DebugLocation(134, 48);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(133, 62);
-					// PRTS.g:133:62: ( quantity )?
+					DebugLocation(134, 62);
+					// PRTS.g:134:62: ( quantity )?
 					if (stream_quantity.HasNext)
 					{
-						DebugLocation(133, 62);
+						DebugLocation(134, 62);
 						adaptor.AddChild(root_1, stream_quantity.NextTree());
 
 					}
 					stream_quantity.Reset();
-					DebugLocation(133, 72);
+					DebugLocation(134, 72);
 					if (!(stream_ltlToken.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_ltlToken.HasNext )
 					{
-						DebugLocation(133, 72);
+						DebugLocation(134, 72);
 						adaptor.AddChild(root_1, stream_ltlToken.NextTree());
 
 					}
@@ -1347,20 +1351,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:134:9: 'deadlockfree' ( quantity )?
+				// PRTS.g:135:9: 'deadlockfree' ( quantity )?
 				{
-				DebugLocation(134, 9);
-				string_literal33=(IToken)Match(input,109,Follow._109_in_assertion553); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_109.Add(string_literal33);
+				DebugLocation(135, 9);
+				string_literal33=(IToken)Match(input,112,Follow._112_in_assertion566); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_112.Add(string_literal33);
 
-				DebugLocation(134, 24);
-				// PRTS.g:134:24: ( quantity )?
+				DebugLocation(135, 24);
+				// PRTS.g:135:24: ( quantity )?
 				int alt6=2;
 				try { DebugEnterSubRule(6);
 				try { DebugEnterDecision(6, false);
 				int LA6_1 = input.LA(1);
 
-				if ((LA6_1==132))
+				if ((LA6_1==136))
 				{
 					alt6 = 1;
 				}
@@ -1369,10 +1373,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:134:24: quantity
+					// PRTS.g:135:24: quantity
 					{
-					DebugLocation(134, 24);
-					PushFollow(Follow._quantity_in_assertion555);
+					DebugLocation(135, 24);
+					PushFollow(Follow._quantity_in_assertion568);
 					quantity34=quantity();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1388,7 +1392,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 109, quantity
+				// elements: definitionRef, 112, quantity
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -1399,24 +1403,24 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 134:34: -> ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? )
+				// 135:34: -> ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? )
 				{
-					DebugLocation(134, 37);
-					// PRTS.g:134:37: ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? )
+					DebugLocation(135, 37);
+					// PRTS.g:135:37: ^( ASSERT_NODE definitionRef 'deadlockfree' ( quantity )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(134, 39);
+					DebugLocation(135, 39);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(134, 51);
+					DebugLocation(135, 51);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(134, 65);
-					adaptor.AddChild(root_1, stream_109.NextNode());
-					DebugLocation(134, 80);
-					// PRTS.g:134:80: ( quantity )?
+					DebugLocation(135, 65);
+					adaptor.AddChild(root_1, stream_112.NextNode());
+					DebugLocation(135, 80);
+					// PRTS.g:135:80: ( quantity )?
 					if (stream_quantity.HasNext)
 					{
-						DebugLocation(134, 80);
+						DebugLocation(135, 80);
 						adaptor.AddChild(root_1, stream_quantity.NextTree());
 
 					}
@@ -1435,20 +1439,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:135:9: 'nonterminating' ( quantity )?
+				// PRTS.g:136:9: 'nonterminating' ( quantity )?
 				{
-				DebugLocation(135, 9);
-				string_literal35=(IToken)Match(input,120,Follow._120_in_assertion579); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(string_literal35);
+				DebugLocation(136, 9);
+				string_literal35=(IToken)Match(input,124,Follow._124_in_assertion592); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_124.Add(string_literal35);
 
-				DebugLocation(135, 26);
-				// PRTS.g:135:26: ( quantity )?
+				DebugLocation(136, 26);
+				// PRTS.g:136:26: ( quantity )?
 				int alt7=2;
 				try { DebugEnterSubRule(7);
 				try { DebugEnterDecision(7, false);
 				int LA7_1 = input.LA(1);
 
-				if ((LA7_1==132))
+				if ((LA7_1==136))
 				{
 					alt7 = 1;
 				}
@@ -1457,10 +1461,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:135:26: quantity
+					// PRTS.g:136:26: quantity
 					{
-					DebugLocation(135, 26);
-					PushFollow(Follow._quantity_in_assertion581);
+					DebugLocation(136, 26);
+					PushFollow(Follow._quantity_in_assertion594);
 					quantity36=quantity();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1476,7 +1480,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 120, quantity
+				// elements: definitionRef, 124, quantity
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -1487,24 +1491,24 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 135:36: -> ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? )
+				// 136:36: -> ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? )
 				{
-					DebugLocation(135, 39);
-					// PRTS.g:135:39: ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? )
+					DebugLocation(136, 39);
+					// PRTS.g:136:39: ^( ASSERT_NODE definitionRef 'nonterminating' ( quantity )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(135, 41);
+					DebugLocation(136, 41);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(135, 53);
+					DebugLocation(136, 53);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(135, 67);
-					adaptor.AddChild(root_1, stream_120.NextNode());
-					DebugLocation(135, 84);
-					// PRTS.g:135:84: ( quantity )?
+					DebugLocation(136, 67);
+					adaptor.AddChild(root_1, stream_124.NextNode());
+					DebugLocation(136, 84);
+					// PRTS.g:136:84: ( quantity )?
 					if (stream_quantity.HasNext)
 					{
-						DebugLocation(135, 84);
+						DebugLocation(136, 84);
 						adaptor.AddChild(root_1, stream_quantity.NextTree());
 
 					}
@@ -1523,20 +1527,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// PRTS.g:136:9: 'divergencefree' (t= '<T>' )?
+				// PRTS.g:137:9: 'divergencefree' (t= '<T>' )?
 				{
-				DebugLocation(136, 9);
-				string_literal37=(IToken)Match(input,112,Follow._112_in_assertion605); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_112.Add(string_literal37);
+				DebugLocation(137, 9);
+				string_literal37=(IToken)Match(input,115,Follow._115_in_assertion618); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_115.Add(string_literal37);
 
-				DebugLocation(136, 27);
-				// PRTS.g:136:27: (t= '<T>' )?
+				DebugLocation(137, 27);
+				// PRTS.g:137:27: (t= '<T>' )?
 				int alt8=2;
 				try { DebugEnterSubRule(8);
 				try { DebugEnterDecision(8, false);
 				int LA8_1 = input.LA(1);
 
-				if ((LA8_1==88))
+				if ((LA8_1==91))
 				{
 					alt8 = 1;
 				}
@@ -1545,11 +1549,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:136:27: t= '<T>'
+					// PRTS.g:137:27: t= '<T>'
 					{
-					DebugLocation(136, 27);
-					t=(IToken)Match(input,88,Follow._88_in_assertion609); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_88.Add(t);
+					DebugLocation(137, 27);
+					t=(IToken)Match(input,91,Follow._91_in_assertion622); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_91.Add(t);
 
 
 					}
@@ -1562,7 +1566,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 112, t
+				// elements: definitionRef, 115, t
 				// token labels: t
 				// rule labels: retval
 				// token list labels: 
@@ -1574,24 +1578,24 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 136:35: -> ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? )
+				// 137:35: -> ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? )
 				{
-					DebugLocation(136, 38);
-					// PRTS.g:136:38: ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? )
+					DebugLocation(137, 38);
+					// PRTS.g:137:38: ^( ASSERT_NODE definitionRef 'divergencefree' ( $t)? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(136, 40);
+					DebugLocation(137, 40);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(136, 52);
+					DebugLocation(137, 52);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(136, 66);
-					adaptor.AddChild(root_1, stream_112.NextNode());
-					DebugLocation(136, 84);
-					// PRTS.g:136:84: ( $t)?
+					DebugLocation(137, 66);
+					adaptor.AddChild(root_1, stream_115.NextNode());
+					DebugLocation(137, 84);
+					// PRTS.g:137:84: ( $t)?
 					if (stream_t.HasNext)
 					{
-						DebugLocation(136, 84);
+						DebugLocation(137, 84);
 						adaptor.AddChild(root_1, stream_t.NextNode());
 
 					}
@@ -1610,24 +1614,24 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// PRTS.g:137:9: 'reaches' ID ( quantity )?
+				// PRTS.g:138:9: 'reaches' ID ( quantity )?
 				{
-				DebugLocation(137, 9);
-				string_literal38=(IToken)Match(input,125,Follow._125_in_assertion634); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_125.Add(string_literal38);
+				DebugLocation(138, 9);
+				string_literal38=(IToken)Match(input,129,Follow._129_in_assertion647); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_129.Add(string_literal38);
 
-				DebugLocation(137, 19);
-				ID39=(IToken)Match(input,ID,Follow._ID_in_assertion636); if (state.failed) return retval; 
+				DebugLocation(138, 19);
+				ID39=(IToken)Match(input,ID,Follow._ID_in_assertion649); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID39);
 
-				DebugLocation(137, 22);
-				// PRTS.g:137:22: ( quantity )?
+				DebugLocation(138, 22);
+				// PRTS.g:138:22: ( quantity )?
 				int alt9=2;
 				try { DebugEnterSubRule(9);
 				try { DebugEnterDecision(9, false);
 				int LA9_1 = input.LA(1);
 
-				if ((LA9_1==132))
+				if ((LA9_1==136))
 				{
 					alt9 = 1;
 				}
@@ -1636,10 +1640,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:137:22: quantity
+					// PRTS.g:138:22: quantity
 					{
-					DebugLocation(137, 22);
-					PushFollow(Follow._quantity_in_assertion638);
+					DebugLocation(138, 22);
+					PushFollow(Follow._quantity_in_assertion651);
 					quantity40=quantity();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1655,7 +1659,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 125, ID, quantity
+				// elements: definitionRef, 129, ID, quantity
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -1666,26 +1670,26 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 137:32: -> ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? )
+				// 138:32: -> ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? )
 				{
-					DebugLocation(137, 35);
-					// PRTS.g:137:35: ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? )
+					DebugLocation(138, 35);
+					// PRTS.g:138:35: ^( ASSERT_NODE definitionRef 'reaches' ID ( quantity )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(137, 37);
+					DebugLocation(138, 37);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(137, 49);
+					DebugLocation(138, 49);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(137, 63);
-					adaptor.AddChild(root_1, stream_125.NextNode());
-					DebugLocation(137, 73);
+					DebugLocation(138, 63);
+					adaptor.AddChild(root_1, stream_129.NextNode());
+					DebugLocation(138, 73);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(137, 76);
-					// PRTS.g:137:76: ( quantity )?
+					DebugLocation(138, 76);
+					// PRTS.g:138:76: ( quantity )?
 					if (stream_quantity.HasNext)
 					{
-						DebugLocation(137, 76);
+						DebugLocation(138, 76);
 						adaptor.AddChild(root_1, stream_quantity.NextTree());
 
 					}
@@ -1704,30 +1708,30 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// PRTS.g:138:9: 'refines' (m= '<F>' |m= '<FD>' |m= '<T>' )? s= definitionRef ( quantity )?
+				// PRTS.g:139:9: 'refines' (m= '<F>' |m= '<FD>' |m= '<T>' )? s= definitionRef ( quantity )?
 				{
-				DebugLocation(138, 9);
-				string_literal41=(IToken)Match(input,126,Follow._126_in_assertion664); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_126.Add(string_literal41);
+				DebugLocation(139, 9);
+				string_literal41=(IToken)Match(input,130,Follow._130_in_assertion677); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_130.Add(string_literal41);
 
-				DebugLocation(138, 19);
-				// PRTS.g:138:19: (m= '<F>' |m= '<FD>' |m= '<T>' )?
+				DebugLocation(139, 19);
+				// PRTS.g:139:19: (m= '<F>' |m= '<FD>' |m= '<T>' )?
 				int alt10=4;
 				try { DebugEnterSubRule(10);
 				try { DebugEnterDecision(10, false);
 				switch (input.LA(1))
 				{
-				case 86:
+				case 89:
 					{
 					alt10 = 1;
 					}
 					break;
-				case 87:
+				case 90:
 					{
 					alt10 = 2;
 					}
 					break;
-				case 88:
+				case 91:
 					{
 					alt10 = 3;
 					}
@@ -1739,33 +1743,33 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:138:21: m= '<F>'
+					// PRTS.g:139:21: m= '<F>'
 					{
-					DebugLocation(138, 22);
-					m=(IToken)Match(input,86,Follow._86_in_assertion670); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_86.Add(m);
+					DebugLocation(139, 22);
+					m=(IToken)Match(input,89,Follow._89_in_assertion683); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_89.Add(m);
 
 
 					}
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// PRTS.g:138:31: m= '<FD>'
+					// PRTS.g:139:31: m= '<FD>'
 					{
-					DebugLocation(138, 32);
-					m=(IToken)Match(input,87,Follow._87_in_assertion676); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_87.Add(m);
+					DebugLocation(139, 32);
+					m=(IToken)Match(input,90,Follow._90_in_assertion689); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_90.Add(m);
 
 
 					}
 					break;
 				case 3:
 					DebugEnterAlt(3);
-					// PRTS.g:138:42: m= '<T>'
+					// PRTS.g:139:42: m= '<T>'
 					{
-					DebugLocation(138, 43);
-					m=(IToken)Match(input,88,Follow._88_in_assertion682); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_88.Add(m);
+					DebugLocation(139, 43);
+					m=(IToken)Match(input,91,Follow._91_in_assertion695); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_91.Add(m);
 
 
 					}
@@ -1774,20 +1778,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(10); }
 
-				DebugLocation(138, 54);
-				PushFollow(Follow._definitionRef_in_assertion689);
+				DebugLocation(139, 54);
+				PushFollow(Follow._definitionRef_in_assertion702);
 				s=definitionRef();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_definitionRef.Add(s.Tree);
-				DebugLocation(138, 69);
-				// PRTS.g:138:69: ( quantity )?
+				DebugLocation(139, 69);
+				// PRTS.g:139:69: ( quantity )?
 				int alt11=2;
 				try { DebugEnterSubRule(11);
 				try { DebugEnterDecision(11, false);
 				int LA11_1 = input.LA(1);
 
-				if ((LA11_1==132))
+				if ((LA11_1==136))
 				{
 					alt11 = 1;
 				}
@@ -1796,10 +1800,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:138:69: quantity
+					// PRTS.g:139:69: quantity
 					{
-					DebugLocation(138, 69);
-					PushFollow(Follow._quantity_in_assertion691);
+					DebugLocation(139, 69);
+					PushFollow(Follow._quantity_in_assertion704);
 					quantity42=quantity();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1815,7 +1819,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 				{
 				// AST REWRITE
-				// elements: definitionRef, 126, s, quantity, m
+				// elements: definitionRef, 130, s, quantity, m
 				// token labels: m
 				// rule labels: s, retval
 				// token list labels: 
@@ -1828,35 +1832,35 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 138:79: -> ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? )
+				// 139:79: -> ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? )
 				{
-					DebugLocation(138, 82);
-					// PRTS.g:138:82: ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? )
+					DebugLocation(139, 82);
+					// PRTS.g:139:82: ^( ASSERT_NODE definitionRef 'refines' $s ( quantity )? ( $m)? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(138, 84);
+					DebugLocation(139, 84);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(138, 96);
+					DebugLocation(139, 96);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(138, 110);
-					adaptor.AddChild(root_1, stream_126.NextNode());
-					DebugLocation(138, 121);
+					DebugLocation(139, 110);
+					adaptor.AddChild(root_1, stream_130.NextNode());
+					DebugLocation(139, 121);
 					adaptor.AddChild(root_1, stream_s.NextTree());
-					DebugLocation(138, 123);
-					// PRTS.g:138:123: ( quantity )?
+					DebugLocation(139, 123);
+					// PRTS.g:139:123: ( quantity )?
 					if (stream_quantity.HasNext)
 					{
-						DebugLocation(138, 123);
+						DebugLocation(139, 123);
 						adaptor.AddChild(root_1, stream_quantity.NextTree());
 
 					}
 					stream_quantity.Reset();
-					DebugLocation(138, 134);
-					// PRTS.g:138:134: ( $m)?
+					DebugLocation(139, 134);
+					// PRTS.g:139:134: ( $m)?
 					if (stream_m.HasNext)
 					{
-						DebugLocation(138, 134);
+						DebugLocation(139, 134);
 						adaptor.AddChild(root_1, stream_m.NextNode());
 
 					}
@@ -1877,9 +1881,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(12); }
 
-			DebugLocation(139, 9);
-			char_literal43=(IToken)Match(input,81,Follow._81_in_assertion722); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_81.Add(char_literal43);
+			DebugLocation(140, 9);
+			char_literal43=(IToken)Match(input,84,Follow._84_in_assertion735); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_84.Add(char_literal43);
 
 
 			}
@@ -1905,7 +1909,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 6, assertion_StartIndex); }
 
 		}
-		DebugLocation(140, 4);
+		DebugLocation(141, 4);
 		} finally { DebugExitRule(GrammarFileName, "assertion"); }
 		return retval;
 
@@ -1915,7 +1919,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_quantity();
 	partial void LeaveRule_quantity();
 	// $ANTLR start "quantity"
-	// PRTS.g:142:1: quantity : 'with' (q= 'pmax' |q= 'pmin' |q= 'prob' ) -> ^( QUANTITY_NODE $q) ;
+	// PRTS.g:143:1: quantity : 'with' (q= 'pmax' |q= 'pmin' |q= 'prob' ) -> ^( QUANTITY_NODE $q) ;
 	[GrammarRule("quantity")]
 	private AstParserRuleReturnScope<CommonTree, IToken> quantity()
 	{
@@ -1933,42 +1937,42 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		CommonTree q_tree = default(CommonTree);
 		CommonTree string_literal44_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_132=new RewriteRuleITokenStream(adaptor,"token 132");
-		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
-		RewriteRuleITokenStream stream_123=new RewriteRuleITokenStream(adaptor,"token 123");
-		RewriteRuleITokenStream stream_124=new RewriteRuleITokenStream(adaptor,"token 124");
+		RewriteRuleITokenStream stream_136=new RewriteRuleITokenStream(adaptor,"token 136");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
+		RewriteRuleITokenStream stream_127=new RewriteRuleITokenStream(adaptor,"token 127");
+		RewriteRuleITokenStream stream_128=new RewriteRuleITokenStream(adaptor,"token 128");
 		try { DebugEnterRule(GrammarFileName, "quantity");
-		DebugLocation(142, 4);
+		DebugLocation(143, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 7)) { return retval; }
 
-			// PRTS.g:143:5: ( 'with' (q= 'pmax' |q= 'pmin' |q= 'prob' ) -> ^( QUANTITY_NODE $q) )
+			// PRTS.g:144:5: ( 'with' (q= 'pmax' |q= 'pmin' |q= 'prob' ) -> ^( QUANTITY_NODE $q) )
 			DebugEnterAlt(1);
-			// PRTS.g:143:7: 'with' (q= 'pmax' |q= 'pmin' |q= 'prob' )
+			// PRTS.g:144:7: 'with' (q= 'pmax' |q= 'pmin' |q= 'prob' )
 			{
-			DebugLocation(143, 7);
-			string_literal44=(IToken)Match(input,132,Follow._132_in_quantity739); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_132.Add(string_literal44);
+			DebugLocation(144, 7);
+			string_literal44=(IToken)Match(input,136,Follow._136_in_quantity752); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_136.Add(string_literal44);
 
-			DebugLocation(143, 14);
-			// PRTS.g:143:14: (q= 'pmax' |q= 'pmin' |q= 'prob' )
+			DebugLocation(144, 14);
+			// PRTS.g:144:14: (q= 'pmax' |q= 'pmin' |q= 'prob' )
 			int alt13=3;
 			try { DebugEnterSubRule(13);
 			try { DebugEnterDecision(13, false);
 			switch (input.LA(1))
 			{
-			case 122:
+			case 126:
 				{
 				alt13 = 1;
 				}
 				break;
-			case 123:
+			case 127:
 				{
 				alt13 = 2;
 				}
 				break;
-			case 124:
+			case 128:
 				{
 				alt13 = 3;
 				}
@@ -1987,33 +1991,33 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:143:16: q= 'pmax'
+				// PRTS.g:144:16: q= 'pmax'
 				{
-				DebugLocation(143, 17);
-				q=(IToken)Match(input,122,Follow._122_in_quantity745); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_122.Add(q);
+				DebugLocation(144, 17);
+				q=(IToken)Match(input,126,Follow._126_in_quantity758); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_126.Add(q);
 
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:143:27: q= 'pmin'
+				// PRTS.g:144:27: q= 'pmin'
 				{
-				DebugLocation(143, 28);
-				q=(IToken)Match(input,123,Follow._123_in_quantity751); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_123.Add(q);
+				DebugLocation(144, 28);
+				q=(IToken)Match(input,127,Follow._127_in_quantity764); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_127.Add(q);
 
 
 				}
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:143:38: q= 'prob'
+				// PRTS.g:144:38: q= 'prob'
 				{
-				DebugLocation(143, 39);
-				q=(IToken)Match(input,124,Follow._124_in_quantity757); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_124.Add(q);
+				DebugLocation(144, 39);
+				q=(IToken)Match(input,128,Follow._128_in_quantity770); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_128.Add(q);
 
 
 				}
@@ -2038,16 +2042,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 143:49: -> ^( QUANTITY_NODE $q)
+			// 144:49: -> ^( QUANTITY_NODE $q)
 			{
-				DebugLocation(143, 52);
-				// PRTS.g:143:52: ^( QUANTITY_NODE $q)
+				DebugLocation(144, 52);
+				// PRTS.g:144:52: ^( QUANTITY_NODE $q)
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(143, 54);
+				DebugLocation(144, 54);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(QUANTITY_NODE, "QUANTITY_NODE"), root_1);
 
-				DebugLocation(143, 69);
+				DebugLocation(144, 69);
 				adaptor.AddChild(root_1, stream_q.NextNode());
 
 				adaptor.AddChild(root_0, root_1);
@@ -2082,7 +2086,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 7, quantity_StartIndex); }
 
 		}
-		DebugLocation(144, 4);
+		DebugLocation(145, 4);
 		} finally { DebugExitRule(GrammarFileName, "quantity"); }
 		return retval;
 
@@ -2092,7 +2096,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_ltlToken();
 	partial void LeaveRule_ltlToken();
 	// $ANTLR start "ltlToken"
-	// PRTS.g:146:1: ltlToken : ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT | 'true' | 'false' );
+	// PRTS.g:147:1: ltlToken : ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT | 'true' | 'false' );
 	[GrammarRule("ltlToken")]
 	private AstParserRuleReturnScope<CommonTree, IToken> ltlToken()
 	{
@@ -2109,21 +2113,21 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		CommonTree set45_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "ltlToken");
-		DebugLocation(146, 4);
+		DebugLocation(147, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 8)) { return retval; }
 
-			// PRTS.g:147:5: ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT | 'true' | 'false' )
+			// PRTS.g:148:5: ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT | 'true' | 'false' )
 			DebugEnterAlt(1);
 			// PRTS.g:
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(147, 5);
+			DebugLocation(148, 5);
 
 			set45=(IToken)input.LT(1);
-			if (input.LA(1)==ID||input.LA(1)==INT||input.LA(1)==LPAREN||input.LA(1)==RPAREN||input.LA(1)==63||input.LA(1)==67||input.LA(1)==74||input.LA(1)==76||input.LA(1)==79||input.LA(1)==83||input.LA(1)==85||input.LA(1)==98||input.LA(1)==100||input.LA(1)==114||input.LA(1)==128||input.LA(1)==136)
+			if (input.LA(1)==ID||input.LA(1)==INT||input.LA(1)==LPAREN||input.LA(1)==RPAREN||input.LA(1)==66||input.LA(1)==70||input.LA(1)==77||input.LA(1)==79||input.LA(1)==82||input.LA(1)==86||input.LA(1)==88||input.LA(1)==101||input.LA(1)==103||input.LA(1)==117||input.LA(1)==132||input.LA(1)==140)
 			{
 				input.Consume();
 				if (state.backtracking == 0) adaptor.AddChild(root_0, (CommonTree)adaptor.Create(set45));
@@ -2161,7 +2165,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 8, ltlToken_StartIndex); }
 
 		}
-		DebugLocation(148, 4);
+		DebugLocation(149, 4);
 		} finally { DebugExitRule(GrammarFileName, "ltlToken"); }
 		return retval;
 
@@ -2171,7 +2175,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_definitionRef();
 	partial void LeaveRule_definitionRef();
 	// $ANTLR start "definitionRef"
-	// PRTS.g:150:1: definitionRef : ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) ;
+	// PRTS.g:151:1: definitionRef : ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) ;
 	[GrammarRule("definitionRef")]
 	private AstParserRuleReturnScope<CommonTree, IToken> definitionRef()
 	{
@@ -2196,26 +2200,26 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		CommonTree char_literal49_tree = default(CommonTree);
 		CommonTree char_literal51_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_LPAREN=new RewriteRuleITokenStream(adaptor,"token LPAREN");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
 		RewriteRuleITokenStream stream_RPAREN=new RewriteRuleITokenStream(adaptor,"token RPAREN");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "definitionRef");
-		DebugLocation(150, 4);
+		DebugLocation(151, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 9)) { return retval; }
 
-			// PRTS.g:151:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) )
+			// PRTS.g:152:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) )
 			DebugEnterAlt(1);
-			// PRTS.g:151:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
+			// PRTS.g:152:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
 			{
-			DebugLocation(151, 7);
-			ID46=(IToken)Match(input,ID,Follow._ID_in_definitionRef862); if (state.failed) return retval; 
+			DebugLocation(152, 7);
+			ID46=(IToken)Match(input,ID,Follow._ID_in_definitionRef875); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID46);
 
-			DebugLocation(151, 10);
-			// PRTS.g:151:10: ( '(' ( expression ( ',' expression )* )? ')' )?
+			DebugLocation(152, 10);
+			// PRTS.g:152:10: ( '(' ( expression ( ',' expression )* )? ')' )?
 			int alt16=2;
 			try { DebugEnterSubRule(16);
 			try { DebugEnterDecision(16, false);
@@ -2230,20 +2234,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:151:12: '(' ( expression ( ',' expression )* )? ')'
+				// PRTS.g:152:12: '(' ( expression ( ',' expression )* )? ')'
 				{
-				DebugLocation(151, 12);
-				char_literal47=(IToken)Match(input,LPAREN,Follow._LPAREN_in_definitionRef866); if (state.failed) return retval; 
+				DebugLocation(152, 12);
+				char_literal47=(IToken)Match(input,LPAREN,Follow._LPAREN_in_definitionRef879); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_LPAREN.Add(char_literal47);
 
-				DebugLocation(151, 16);
-				// PRTS.g:151:16: ( expression ( ',' expression )* )?
+				DebugLocation(152, 16);
+				// PRTS.g:152:16: ( expression ( ',' expression )* )?
 				int alt15=2;
 				try { DebugEnterSubRule(15);
 				try { DebugEnterDecision(15, false);
 				int LA15_1 = input.LA(1);
 
-				if ((LA15_1==ID||LA15_1==INT||LA15_1==LPAREN||LA15_1==63||LA15_1==69||LA15_1==72||LA15_1==105||LA15_1==114||LA15_1==128))
+				if ((LA15_1==ID||LA15_1==INT||LA15_1==LPAREN||LA15_1==66||LA15_1==72||LA15_1==75||LA15_1==108||LA15_1==117||LA15_1==132))
 				{
 					alt15 = 1;
 				}
@@ -2252,16 +2256,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:151:18: expression ( ',' expression )*
+					// PRTS.g:152:18: expression ( ',' expression )*
 					{
-					DebugLocation(151, 18);
-					PushFollow(Follow._expression_in_definitionRef870);
+					DebugLocation(152, 18);
+					PushFollow(Follow._expression_in_definitionRef883);
 					expression48=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(expression48.Tree);
-					DebugLocation(151, 29);
-					// PRTS.g:151:29: ( ',' expression )*
+					DebugLocation(152, 29);
+					// PRTS.g:152:29: ( ',' expression )*
 					try { DebugEnterSubRule(14);
 					while (true)
 					{
@@ -2269,7 +2273,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(14, false);
 						int LA14_1 = input.LA(1);
 
-						if ((LA14_1==71))
+						if ((LA14_1==74))
 						{
 							alt14 = 1;
 						}
@@ -2280,14 +2284,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// PRTS.g:151:31: ',' expression
+							// PRTS.g:152:31: ',' expression
 							{
-							DebugLocation(151, 31);
-							char_literal49=(IToken)Match(input,71,Follow._71_in_definitionRef874); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_71.Add(char_literal49);
+							DebugLocation(152, 31);
+							char_literal49=(IToken)Match(input,74,Follow._74_in_definitionRef887); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_74.Add(char_literal49);
 
-							DebugLocation(151, 35);
-							PushFollow(Follow._expression_in_definitionRef876);
+							DebugLocation(152, 35);
+							PushFollow(Follow._expression_in_definitionRef889);
 							expression50=expression();
 							PopFollow();
 							if (state.failed) return retval;
@@ -2313,8 +2317,8 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(15); }
 
-				DebugLocation(151, 52);
-				char_literal51=(IToken)Match(input,RPAREN,Follow._RPAREN_in_definitionRef884); if (state.failed) return retval; 
+				DebugLocation(152, 52);
+				char_literal51=(IToken)Match(input,RPAREN,Follow._RPAREN_in_definitionRef897); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_RPAREN.Add(char_literal51);
 
 
@@ -2339,22 +2343,22 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 151:59: -> ^( DEFINITION_REF_NODE ID ( expression )* )
+			// 152:59: -> ^( DEFINITION_REF_NODE ID ( expression )* )
 			{
-				DebugLocation(151, 62);
-				// PRTS.g:151:62: ^( DEFINITION_REF_NODE ID ( expression )* )
+				DebugLocation(152, 62);
+				// PRTS.g:152:62: ^( DEFINITION_REF_NODE ID ( expression )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(151, 64);
+				DebugLocation(152, 64);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINITION_REF_NODE, "DEFINITION_REF_NODE"), root_1);
 
-				DebugLocation(151, 84);
+				DebugLocation(152, 84);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(151, 87);
-				// PRTS.g:151:87: ( expression )*
+				DebugLocation(152, 87);
+				// PRTS.g:152:87: ( expression )*
 				while ( stream_expression.HasNext )
 				{
-					DebugLocation(151, 87);
+					DebugLocation(152, 87);
 					adaptor.AddChild(root_1, stream_expression.NextTree());
 
 				}
@@ -2392,7 +2396,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 9, definitionRef_StartIndex); }
 
 		}
-		DebugLocation(152, 4);
+		DebugLocation(153, 4);
 		} finally { DebugExitRule(GrammarFileName, "definitionRef"); }
 		return retval;
 
@@ -2402,7 +2406,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_define();
 	partial void LeaveRule_define();
 	// $ANTLR start "define"
-	// PRTS.g:154:1: define : ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) );
+	// PRTS.g:155:1: define : ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) );
 	[GrammarRule("define")]
 	private AstParserRuleReturnScope<CommonTree, IToken> define()
 	{
@@ -2447,31 +2451,31 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		CommonTree string_literal63_tree = default(CommonTree);
 		CommonTree ID64_tree = default(CommonTree);
 		CommonTree char_literal66_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_111=new RewriteRuleITokenStream(adaptor,"token 111");
+		RewriteRuleITokenStream stream_132=new RewriteRuleITokenStream(adaptor,"token 132");
+		RewriteRuleITokenStream stream_68=new RewriteRuleITokenStream(adaptor,"token 68");
 		RewriteRuleITokenStream stream_114=new RewriteRuleITokenStream(adaptor,"token 114");
-		RewriteRuleITokenStream stream_128=new RewriteRuleITokenStream(adaptor,"token 128");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
-		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
+		RewriteRuleITokenStream stream_117=new RewriteRuleITokenStream(adaptor,"token 117");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleITokenStream stream_INT=new RewriteRuleITokenStream(adaptor,"token INT");
-		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "define");
-		DebugLocation(154, 4);
+		DebugLocation(155, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 10)) { return retval; }
 
-			// PRTS.g:155:5: ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) )
+			// PRTS.g:156:5: ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) )
 			int alt19=3;
 			try { DebugEnterDecision(19, false);
 			int LA19_1 = input.LA(1);
 
-			if ((LA19_1==65))
+			if ((LA19_1==68))
 			{
 				int LA19_2 = input.LA(2);
 
-				if ((LA19_2==111))
+				if ((LA19_2==114))
 				{
 					int LA19_3 = input.LA(3);
 
@@ -2479,7 +2483,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					{
 						switch (input.LA(4))
 						{
-						case 72:
+						case 75:
 							{
 							int LA19_5 = input.LA(5);
 
@@ -2487,7 +2491,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 							{
 								int LA19_6 = input.LA(6);
 
-								if ((LA19_6==81))
+								if ((LA19_6==84))
 								{
 									int LA19_7 = input.LA(7);
 
@@ -2507,7 +2511,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 										throw nvae;
 									}
 								}
-								else if ((LA19_6==64||(LA19_6>=66 && LA19_6<=69)||LA19_6==72||LA19_6==78||LA19_6==82||LA19_6==84||(LA19_6>=89 && LA19_6<=91)||LA19_6==136))
+								else if ((LA19_6==67||(LA19_6>=69 && LA19_6<=72)||LA19_6==75||LA19_6==81||LA19_6==85||LA19_6==87||(LA19_6>=92 && LA19_6<=94)||LA19_6==140))
 								{
 									alt19 = 3;
 								}
@@ -2519,7 +2523,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA19_5==ID||LA19_5==LPAREN||LA19_5==63||LA19_5==69||LA19_5==72||LA19_5==105||LA19_5==114||LA19_5==128))
+							else if ((LA19_5==ID||LA19_5==LPAREN||LA19_5==66||LA19_5==72||LA19_5==75||LA19_5==108||LA19_5==117||LA19_5==132))
 							{
 								alt19 = 3;
 							}
@@ -2536,7 +2540,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 							{
 							int LA19_5 = input.LA(5);
 
-							if ((LA19_5==81))
+							if ((LA19_5==84))
 							{
 								int LA19_6 = input.LA(6);
 
@@ -2556,7 +2560,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA19_5==64||(LA19_5>=66 && LA19_5<=69)||LA19_5==72||LA19_5==78||LA19_5==82||LA19_5==84||(LA19_5>=89 && LA19_5<=91)||LA19_5==136))
+							else if ((LA19_5==67||(LA19_5>=69 && LA19_5<=72)||LA19_5==75||LA19_5==81||LA19_5==85||LA19_5==87||(LA19_5>=92 && LA19_5<=94)||LA19_5==140))
 							{
 								alt19 = 3;
 							}
@@ -2569,11 +2573,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 							}
 							}
 							break;
-						case 128:
+						case 132:
 							{
 							int LA19_5 = input.LA(5);
 
-							if ((LA19_5==81))
+							if ((LA19_5==84))
 							{
 								int LA19_6 = input.LA(6);
 
@@ -2593,7 +2597,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA19_5==64||(LA19_5>=66 && LA19_5<=69)||LA19_5==72||LA19_5==78||LA19_5==82||LA19_5==84||(LA19_5>=89 && LA19_5<=91)||LA19_5==136))
+							else if ((LA19_5==67||(LA19_5>=69 && LA19_5<=72)||LA19_5==75||LA19_5==81||LA19_5==85||LA19_5==87||(LA19_5>=92 && LA19_5<=94)||LA19_5==140))
 							{
 								alt19 = 3;
 							}
@@ -2606,11 +2610,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 							}
 							}
 							break;
-						case 114:
+						case 117:
 							{
 							int LA19_5 = input.LA(5);
 
-							if ((LA19_5==81))
+							if ((LA19_5==84))
 							{
 								int LA19_6 = input.LA(6);
 
@@ -2630,7 +2634,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA19_5==64||(LA19_5>=66 && LA19_5<=69)||LA19_5==72||LA19_5==78||LA19_5==82||LA19_5==84||(LA19_5>=89 && LA19_5<=91)||LA19_5==136))
+							else if ((LA19_5==67||(LA19_5>=69 && LA19_5<=72)||LA19_5==75||LA19_5==81||LA19_5==85||LA19_5==87||(LA19_5>=92 && LA19_5<=94)||LA19_5==140))
 							{
 								alt19 = 3;
 							}
@@ -2645,9 +2649,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 							break;
 						case ID:
 						case LPAREN:
-						case 63:
-						case 69:
-						case 105:
+						case 66:
+						case 72:
+						case 108:
 							{
 							alt19 = 3;
 							}
@@ -2690,28 +2694,28 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:155:7: '#' 'define' ID ( '-' )? INT ';'
+				// PRTS.g:156:7: '#' 'define' ID ( '-' )? INT ';'
 				{
-				DebugLocation(155, 7);
-				char_literal52=(IToken)Match(input,65,Follow._65_in_define915); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_65.Add(char_literal52);
+				DebugLocation(156, 7);
+				char_literal52=(IToken)Match(input,68,Follow._68_in_define928); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_68.Add(char_literal52);
 
-				DebugLocation(155, 11);
-				string_literal53=(IToken)Match(input,111,Follow._111_in_define917); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_111.Add(string_literal53);
+				DebugLocation(156, 11);
+				string_literal53=(IToken)Match(input,114,Follow._114_in_define930); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_114.Add(string_literal53);
 
-				DebugLocation(155, 20);
-				ID54=(IToken)Match(input,ID,Follow._ID_in_define919); if (state.failed) return retval; 
+				DebugLocation(156, 20);
+				ID54=(IToken)Match(input,ID,Follow._ID_in_define932); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID54);
 
-				DebugLocation(155, 23);
-				// PRTS.g:155:23: ( '-' )?
+				DebugLocation(156, 23);
+				// PRTS.g:156:23: ( '-' )?
 				int alt17=2;
 				try { DebugEnterSubRule(17);
 				try { DebugEnterDecision(17, false);
 				int LA17_1 = input.LA(1);
 
-				if ((LA17_1==72))
+				if ((LA17_1==75))
 				{
 					alt17 = 1;
 				}
@@ -2720,11 +2724,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:155:23: '-'
+					// PRTS.g:156:23: '-'
 					{
-					DebugLocation(155, 23);
-					char_literal55=(IToken)Match(input,72,Follow._72_in_define921); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_72.Add(char_literal55);
+					DebugLocation(156, 23);
+					char_literal55=(IToken)Match(input,75,Follow._75_in_define934); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_75.Add(char_literal55);
 
 
 					}
@@ -2733,19 +2737,19 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(17); }
 
-				DebugLocation(155, 28);
-				INT56=(IToken)Match(input,INT,Follow._INT_in_define924); if (state.failed) return retval; 
+				DebugLocation(156, 28);
+				INT56=(IToken)Match(input,INT,Follow._INT_in_define937); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_INT.Add(INT56);
 
-				DebugLocation(155, 32);
-				char_literal57=(IToken)Match(input,81,Follow._81_in_define926); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_81.Add(char_literal57);
+				DebugLocation(156, 32);
+				char_literal57=(IToken)Match(input,84,Follow._84_in_define939); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(char_literal57);
 
 
 
 				{
 				// AST REWRITE
-				// elements: ID, INT, 72
+				// elements: ID, INT, 75
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -2756,28 +2760,28 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 155:36: -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
+				// 156:36: -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
 				{
-					DebugLocation(155, 39);
-					// PRTS.g:155:39: ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
+					DebugLocation(156, 39);
+					// PRTS.g:156:39: ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(155, 41);
+					DebugLocation(156, 41);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINE_CONSTANT_NODE, "DEFINE_CONSTANT_NODE"), root_1);
 
-					DebugLocation(155, 62);
+					DebugLocation(156, 62);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(155, 65);
+					DebugLocation(156, 65);
 					adaptor.AddChild(root_1, stream_INT.NextNode());
-					DebugLocation(155, 69);
-					// PRTS.g:155:69: ( '-' )?
-					if (stream_72.HasNext)
+					DebugLocation(156, 69);
+					// PRTS.g:156:69: ( '-' )?
+					if (stream_75.HasNext)
 					{
-						DebugLocation(155, 69);
-						adaptor.AddChild(root_1, stream_72.NextNode());
+						DebugLocation(156, 69);
+						adaptor.AddChild(root_1, stream_75.NextNode());
 
 					}
-					stream_72.Reset();
+					stream_75.Reset();
 
 					adaptor.AddChild(root_0, root_1);
 					}
@@ -2792,32 +2796,32 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:156:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
+				// PRTS.g:157:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
 				{
-				DebugLocation(156, 7);
-				char_literal58=(IToken)Match(input,65,Follow._65_in_define947); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_65.Add(char_literal58);
+				DebugLocation(157, 7);
+				char_literal58=(IToken)Match(input,68,Follow._68_in_define960); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_68.Add(char_literal58);
 
-				DebugLocation(156, 11);
-				string_literal59=(IToken)Match(input,111,Follow._111_in_define949); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_111.Add(string_literal59);
+				DebugLocation(157, 11);
+				string_literal59=(IToken)Match(input,114,Follow._114_in_define962); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_114.Add(string_literal59);
 
-				DebugLocation(156, 20);
-				ID60=(IToken)Match(input,ID,Follow._ID_in_define951); if (state.failed) return retval; 
+				DebugLocation(157, 20);
+				ID60=(IToken)Match(input,ID,Follow._ID_in_define964); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID60);
 
-				DebugLocation(156, 23);
-				// PRTS.g:156:23: (v= 'true' |v= 'false' )
+				DebugLocation(157, 23);
+				// PRTS.g:157:23: (v= 'true' |v= 'false' )
 				int alt18=2;
 				try { DebugEnterSubRule(18);
 				try { DebugEnterDecision(18, false);
 				int LA18_1 = input.LA(1);
 
-				if ((LA18_1==128))
+				if ((LA18_1==132))
 				{
 					alt18 = 1;
 				}
-				else if ((LA18_1==114))
+				else if ((LA18_1==117))
 				{
 					alt18 = 2;
 				}
@@ -2833,22 +2837,22 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:156:25: v= 'true'
+					// PRTS.g:157:25: v= 'true'
 					{
-					DebugLocation(156, 26);
-					v=(IToken)Match(input,128,Follow._128_in_define957); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_128.Add(v);
+					DebugLocation(157, 26);
+					v=(IToken)Match(input,132,Follow._132_in_define970); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_132.Add(v);
 
 
 					}
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// PRTS.g:156:36: v= 'false'
+					// PRTS.g:157:36: v= 'false'
 					{
-					DebugLocation(156, 37);
-					v=(IToken)Match(input,114,Follow._114_in_define963); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_114.Add(v);
+					DebugLocation(157, 37);
+					v=(IToken)Match(input,117,Follow._117_in_define976); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_117.Add(v);
 
 
 					}
@@ -2857,9 +2861,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(18); }
 
-				DebugLocation(156, 48);
-				char_literal61=(IToken)Match(input,81,Follow._81_in_define967); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_81.Add(char_literal61);
+				DebugLocation(157, 48);
+				char_literal61=(IToken)Match(input,84,Follow._84_in_define980); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(char_literal61);
 
 
 
@@ -2877,18 +2881,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 156:52: -> ^( DEFINE_CONSTANT_NODE ID $v)
+				// 157:52: -> ^( DEFINE_CONSTANT_NODE ID $v)
 				{
-					DebugLocation(156, 55);
-					// PRTS.g:156:55: ^( DEFINE_CONSTANT_NODE ID $v)
+					DebugLocation(157, 55);
+					// PRTS.g:157:55: ^( DEFINE_CONSTANT_NODE ID $v)
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(156, 57);
+					DebugLocation(157, 57);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINE_CONSTANT_NODE, "DEFINE_CONSTANT_NODE"), root_1);
 
-					DebugLocation(156, 78);
+					DebugLocation(157, 78);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(156, 82);
+					DebugLocation(157, 82);
 					adaptor.AddChild(root_1, stream_v.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2904,29 +2908,29 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:157:7: '#' 'define' ID conditionalOrExpression ';'
+				// PRTS.g:158:7: '#' 'define' ID conditionalOrExpression ';'
 				{
-				DebugLocation(157, 7);
-				char_literal62=(IToken)Match(input,65,Follow._65_in_define986); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_65.Add(char_literal62);
+				DebugLocation(158, 7);
+				char_literal62=(IToken)Match(input,68,Follow._68_in_define999); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_68.Add(char_literal62);
 
-				DebugLocation(157, 11);
-				string_literal63=(IToken)Match(input,111,Follow._111_in_define988); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_111.Add(string_literal63);
+				DebugLocation(158, 11);
+				string_literal63=(IToken)Match(input,114,Follow._114_in_define1001); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_114.Add(string_literal63);
 
-				DebugLocation(157, 20);
-				ID64=(IToken)Match(input,ID,Follow._ID_in_define990); if (state.failed) return retval; 
+				DebugLocation(158, 20);
+				ID64=(IToken)Match(input,ID,Follow._ID_in_define1003); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID64);
 
-				DebugLocation(157, 23);
-				PushFollow(Follow._conditionalOrExpression_in_define992);
+				DebugLocation(158, 23);
+				PushFollow(Follow._conditionalOrExpression_in_define1005);
 				conditionalOrExpression65=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression65.Tree);
-				DebugLocation(157, 47);
-				char_literal66=(IToken)Match(input,81,Follow._81_in_define994); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_81.Add(char_literal66);
+				DebugLocation(158, 47);
+				char_literal66=(IToken)Match(input,84,Follow._84_in_define1007); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(char_literal66);
 
 
 
@@ -2943,18 +2947,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 157:51: -> ^( DEFINE_NODE ID conditionalOrExpression )
+				// 158:51: -> ^( DEFINE_NODE ID conditionalOrExpression )
 				{
-					DebugLocation(157, 54);
-					// PRTS.g:157:54: ^( DEFINE_NODE ID conditionalOrExpression )
+					DebugLocation(158, 54);
+					// PRTS.g:158:54: ^( DEFINE_NODE ID conditionalOrExpression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(157, 56);
+					DebugLocation(158, 56);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINE_NODE, "DEFINE_NODE"), root_1);
 
-					DebugLocation(157, 68);
+					DebugLocation(158, 68);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(157, 71);
+					DebugLocation(158, 71);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2991,7 +2995,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 10, define_StartIndex); }
 
 		}
-		DebugLocation(158, 4);
+		DebugLocation(159, 4);
 		} finally { DebugExitRule(GrammarFileName, "define"); }
 		return retval;
 
@@ -3001,7 +3005,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_letDefinition();
 	partial void LeaveRule_letDefinition();
 	// $ANTLR start "letDefinition"
-	// PRTS.g:160:1: letDefinition : ( 'var' ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | 'var' ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? ) | 'var' ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) );
+	// PRTS.g:161:1: letDefinition : ( 'var' '<' t= ID '>' v= ID ( ASSIGN 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';' -> ^( LET_OBJECT_NODE $v $t ( expression )* ) | 'var' ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | 'var' ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? ) | 'var' ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) );
 	[GrammarRule("letDefinition")]
 	private AstParserRuleReturnScope<CommonTree, IToken> letDefinition()
 	{
@@ -3014,82 +3018,118 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
+		IToken t = default(IToken);
+		IToken v = default(IToken);
 		IToken string_literal67 = default(IToken);
-		IToken ID68 = default(IToken);
-		IToken char_literal70 = default(IToken);
-		IToken char_literal72 = default(IToken);
-		IToken string_literal73 = default(IToken);
-		IToken ID74 = default(IToken);
+		IToken char_literal68 = default(IToken);
+		IToken char_literal69 = default(IToken);
+		IToken ASSIGN70 = default(IToken);
+		IToken string_literal71 = default(IToken);
+		IToken ID72 = default(IToken);
+		IToken char_literal73 = default(IToken);
 		IToken char_literal75 = default(IToken);
 		IToken char_literal77 = default(IToken);
-		IToken char_literal79 = default(IToken);
-		IToken char_literal81 = default(IToken);
-		IToken string_literal82 = default(IToken);
-		IToken ID83 = default(IToken);
-		IToken char_literal85 = default(IToken);
+		IToken char_literal78 = default(IToken);
+		IToken string_literal79 = default(IToken);
+		IToken ID80 = default(IToken);
+		IToken char_literal82 = default(IToken);
+		IToken char_literal84 = default(IToken);
+		IToken string_literal85 = default(IToken);
+		IToken ID86 = default(IToken);
 		IToken char_literal87 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> range69 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> recordExpression71 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal89 = default(IToken);
+		IToken char_literal91 = default(IToken);
+		IToken char_literal93 = default(IToken);
+		IToken string_literal94 = default(IToken);
+		IToken ID95 = default(IToken);
+		IToken char_literal97 = default(IToken);
+		IToken char_literal99 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression74 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> expression76 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> range78 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> recordExpression80 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> range84 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression86 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> range81 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> recordExpression83 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression88 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> range90 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> recordExpression92 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> range96 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression98 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
+		CommonTree t_tree = default(CommonTree);
+		CommonTree v_tree = default(CommonTree);
 		CommonTree string_literal67_tree = default(CommonTree);
-		CommonTree ID68_tree = default(CommonTree);
-		CommonTree char_literal70_tree = default(CommonTree);
-		CommonTree char_literal72_tree = default(CommonTree);
-		CommonTree string_literal73_tree = default(CommonTree);
-		CommonTree ID74_tree = default(CommonTree);
+		CommonTree char_literal68_tree = default(CommonTree);
+		CommonTree char_literal69_tree = default(CommonTree);
+		CommonTree ASSIGN70_tree = default(CommonTree);
+		CommonTree string_literal71_tree = default(CommonTree);
+		CommonTree ID72_tree = default(CommonTree);
+		CommonTree char_literal73_tree = default(CommonTree);
 		CommonTree char_literal75_tree = default(CommonTree);
 		CommonTree char_literal77_tree = default(CommonTree);
-		CommonTree char_literal79_tree = default(CommonTree);
-		CommonTree char_literal81_tree = default(CommonTree);
-		CommonTree string_literal82_tree = default(CommonTree);
-		CommonTree ID83_tree = default(CommonTree);
-		CommonTree char_literal85_tree = default(CommonTree);
+		CommonTree char_literal78_tree = default(CommonTree);
+		CommonTree string_literal79_tree = default(CommonTree);
+		CommonTree ID80_tree = default(CommonTree);
+		CommonTree char_literal82_tree = default(CommonTree);
+		CommonTree char_literal84_tree = default(CommonTree);
+		CommonTree string_literal85_tree = default(CommonTree);
+		CommonTree ID86_tree = default(CommonTree);
 		CommonTree char_literal87_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
-		RewriteRuleITokenStream stream_129=new RewriteRuleITokenStream(adaptor,"token 129");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
+		CommonTree char_literal89_tree = default(CommonTree);
+		CommonTree char_literal91_tree = default(CommonTree);
+		CommonTree char_literal93_tree = default(CommonTree);
+		CommonTree string_literal94_tree = default(CommonTree);
+		CommonTree ID95_tree = default(CommonTree);
+		CommonTree char_literal97_tree = default(CommonTree);
+		CommonTree char_literal99_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_133=new RewriteRuleITokenStream(adaptor,"token 133");
+		RewriteRuleITokenStream stream_100=new RewriteRuleITokenStream(adaptor,"token 100");
+		RewriteRuleITokenStream stream_123=new RewriteRuleITokenStream(adaptor,"token 123");
+		RewriteRuleITokenStream stream_104=new RewriteRuleITokenStream(adaptor,"token 104");
+		RewriteRuleITokenStream stream_LPAREN=new RewriteRuleITokenStream(adaptor,"token LPAREN");
+		RewriteRuleITokenStream stream_93=new RewriteRuleITokenStream(adaptor,"token 93");
+		RewriteRuleITokenStream stream_RPAREN=new RewriteRuleITokenStream(adaptor,"token RPAREN");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
 		RewriteRuleITokenStream stream_ASSIGN=new RewriteRuleITokenStream(adaptor,"token ASSIGN");
-		RewriteRuleITokenStream stream_97=new RewriteRuleITokenStream(adaptor,"token 97");
+		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
 		RewriteRuleSubtreeStream stream_recordExpression=new RewriteRuleSubtreeStream(adaptor,"rule recordExpression");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_range=new RewriteRuleSubtreeStream(adaptor,"rule range");
 		try { DebugEnterRule(GrammarFileName, "letDefinition");
-		DebugLocation(160, 4);
+		DebugLocation(161, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 11)) { return retval; }
 
-			// PRTS.g:161:5: ( 'var' ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | 'var' ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? ) | 'var' ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) )
-			int alt26=3;
-			try { DebugEnterDecision(26, false);
-			int LA26_1 = input.LA(1);
+			// PRTS.g:162:5: ( 'var' '<' t= ID '>' v= ID ( ASSIGN 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';' -> ^( LET_OBJECT_NODE $v $t ( expression )* ) | 'var' ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | 'var' ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? ) | 'var' ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) )
+			int alt29=4;
+			try { DebugEnterDecision(29, false);
+			int LA29_1 = input.LA(1);
 
-			if ((LA26_1==129))
+			if ((LA29_1==133))
 			{
-				int LA26_2 = input.LA(2);
+				int LA29_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred49_PRTS_fragment)))
+				if ((EvaluatePredicate(synpred51_PRTS_fragment)))
 				{
-					alt26 = 1;
+					alt29 = 1;
 				}
 				else if ((EvaluatePredicate(synpred53_PRTS_fragment)))
 				{
-					alt26 = 2;
+					alt29 = 2;
+				}
+				else if ((EvaluatePredicate(synpred57_PRTS_fragment)))
+				{
+					alt29 = 3;
 				}
 				else if ((true))
 				{
-					alt26 = 3;
+					alt29 = 4;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 26, 1, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 29, 1, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
@@ -3097,69 +3137,270 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 26, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 29, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(26); }
-			switch (alt26)
+			} finally { DebugExitDecision(29); }
+			switch (alt29)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:161:7: 'var' ID ( range )? '=' recordExpression ';'
+				// PRTS.g:162:7: 'var' '<' t= ID '>' v= ID ( ASSIGN 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';'
 				{
-				DebugLocation(161, 7);
-				string_literal67=(IToken)Match(input,129,Follow._129_in_letDefinition1021); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_129.Add(string_literal67);
+				DebugLocation(162, 7);
+				string_literal67=(IToken)Match(input,133,Follow._133_in_letDefinition1034); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_133.Add(string_literal67);
 
-				DebugLocation(161, 13);
-				ID68=(IToken)Match(input,ID,Follow._ID_in_letDefinition1023); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID68);
+				DebugLocation(162, 13);
+				char_literal68=(IToken)Match(input,85,Follow._85_in_letDefinition1036); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_85.Add(char_literal68);
 
-				DebugLocation(161, 16);
-				// PRTS.g:161:16: ( range )?
-				int alt20=2;
-				try { DebugEnterSubRule(20);
-				try { DebugEnterDecision(20, false);
-				int LA20_1 = input.LA(1);
+				DebugLocation(162, 18);
+				t=(IToken)Match(input,ID,Follow._ID_in_letDefinition1040); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(t);
 
-				if ((LA20_1==80))
+				DebugLocation(162, 22);
+				char_literal69=(IToken)Match(input,93,Follow._93_in_letDefinition1042); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_93.Add(char_literal69);
+
+				DebugLocation(162, 27);
+				v=(IToken)Match(input,ID,Follow._ID_in_letDefinition1046); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(v);
+
+				DebugLocation(162, 31);
+				// PRTS.g:162:31: ( ASSIGN 'new' ID '(' ( expression ( ',' expression )* )? ')' )?
+				int alt22=2;
+				try { DebugEnterSubRule(22);
+				try { DebugEnterDecision(22, false);
+				int LA22_1 = input.LA(1);
+
+				if ((LA22_1==ASSIGN))
 				{
-					alt20 = 1;
+					alt22 = 1;
 				}
-				} finally { DebugExitDecision(20); }
-				switch (alt20)
+				} finally { DebugExitDecision(22); }
+				switch (alt22)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:161:16: range
+					// PRTS.g:162:33: ASSIGN 'new' ID '(' ( expression ( ',' expression )* )? ')'
 					{
-					DebugLocation(161, 16);
-					PushFollow(Follow._range_in_letDefinition1025);
-					range69=range();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_range.Add(range69.Tree);
+					DebugLocation(162, 33);
+					ASSIGN70=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_letDefinition1050); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_ASSIGN.Add(ASSIGN70);
+
+					DebugLocation(162, 40);
+					string_literal71=(IToken)Match(input,123,Follow._123_in_letDefinition1052); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_123.Add(string_literal71);
+
+					DebugLocation(162, 46);
+					ID72=(IToken)Match(input,ID,Follow._ID_in_letDefinition1054); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_ID.Add(ID72);
+
+					DebugLocation(162, 49);
+					char_literal73=(IToken)Match(input,LPAREN,Follow._LPAREN_in_letDefinition1056); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_LPAREN.Add(char_literal73);
+
+					DebugLocation(162, 53);
+					// PRTS.g:162:53: ( expression ( ',' expression )* )?
+					int alt21=2;
+					try { DebugEnterSubRule(21);
+					try { DebugEnterDecision(21, false);
+					int LA21_1 = input.LA(1);
+
+					if ((LA21_1==ID||LA21_1==INT||LA21_1==LPAREN||LA21_1==66||LA21_1==72||LA21_1==75||LA21_1==108||LA21_1==117||LA21_1==132))
+					{
+						alt21 = 1;
+					}
+					} finally { DebugExitDecision(21); }
+					switch (alt21)
+					{
+					case 1:
+						DebugEnterAlt(1);
+						// PRTS.g:162:55: expression ( ',' expression )*
+						{
+						DebugLocation(162, 55);
+						PushFollow(Follow._expression_in_letDefinition1060);
+						expression74=expression();
+						PopFollow();
+						if (state.failed) return retval;
+						if (state.backtracking == 0) stream_expression.Add(expression74.Tree);
+						DebugLocation(162, 66);
+						// PRTS.g:162:66: ( ',' expression )*
+						try { DebugEnterSubRule(20);
+						while (true)
+						{
+							int alt20=2;
+							try { DebugEnterDecision(20, false);
+							int LA20_1 = input.LA(1);
+
+							if ((LA20_1==74))
+							{
+								alt20 = 1;
+							}
+
+
+							} finally { DebugExitDecision(20); }
+							switch ( alt20 )
+							{
+							case 1:
+								DebugEnterAlt(1);
+								// PRTS.g:162:68: ',' expression
+								{
+								DebugLocation(162, 68);
+								char_literal75=(IToken)Match(input,74,Follow._74_in_letDefinition1064); if (state.failed) return retval; 
+								if (state.backtracking == 0) stream_74.Add(char_literal75);
+
+								DebugLocation(162, 72);
+								PushFollow(Follow._expression_in_letDefinition1066);
+								expression76=expression();
+								PopFollow();
+								if (state.failed) return retval;
+								if (state.backtracking == 0) stream_expression.Add(expression76.Tree);
+
+								}
+								break;
+
+							default:
+								goto loop20;
+							}
+						}
+
+						loop20:
+							;
+
+						} finally { DebugExitSubRule(20); }
+
+
+						}
+						break;
+
+					}
+					} finally { DebugExitSubRule(21); }
+
+					DebugLocation(162, 89);
+					char_literal77=(IToken)Match(input,RPAREN,Follow._RPAREN_in_letDefinition1074); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_RPAREN.Add(char_literal77);
+
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(20); }
+				} finally { DebugExitSubRule(22); }
 
-				DebugLocation(161, 23);
-				char_literal70=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_letDefinition1028); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ASSIGN.Add(char_literal70);
+				DebugLocation(162, 96);
+				char_literal78=(IToken)Match(input,84,Follow._84_in_letDefinition1079); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(char_literal78);
 
-				DebugLocation(161, 27);
-				PushFollow(Follow._recordExpression_in_letDefinition1030);
-				recordExpression71=recordExpression();
+
+
+				{
+				// AST REWRITE
+				// elements: v, t, expression
+				// token labels: t, v
+				// rule labels: retval
+				// token list labels: 
+				// rule list labels: 
+				// wildcard labels: 
+				if (state.backtracking == 0) {
+				retval.Tree = root_0;
+				RewriteRuleITokenStream stream_t=new RewriteRuleITokenStream(adaptor,"token t",t);
+				RewriteRuleITokenStream stream_v=new RewriteRuleITokenStream(adaptor,"token v",v);
+				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+				root_0 = (CommonTree)adaptor.Nil();
+				// 162:100: -> ^( LET_OBJECT_NODE $v $t ( expression )* )
+				{
+					DebugLocation(162, 103);
+					// PRTS.g:162:103: ^( LET_OBJECT_NODE $v $t ( expression )* )
+					{
+					CommonTree root_1 = (CommonTree)adaptor.Nil();
+					DebugLocation(162, 105);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LET_OBJECT_NODE, "LET_OBJECT_NODE"), root_1);
+
+					DebugLocation(162, 122);
+					adaptor.AddChild(root_1, stream_v.NextNode());
+					DebugLocation(162, 125);
+					adaptor.AddChild(root_1, stream_t.NextNode());
+					DebugLocation(162, 127);
+					// PRTS.g:162:127: ( expression )*
+					while ( stream_expression.HasNext )
+					{
+						DebugLocation(162, 127);
+						adaptor.AddChild(root_1, stream_expression.NextTree());
+
+					}
+					stream_expression.Reset();
+
+					adaptor.AddChild(root_0, root_1);
+					}
+
+				}
+
+				retval.Tree = root_0;
+				}
+				}
+
+				}
+				break;
+			case 2:
+				DebugEnterAlt(2);
+				// PRTS.g:163:7: 'var' ID ( range )? '=' recordExpression ';'
+				{
+				DebugLocation(163, 7);
+				string_literal79=(IToken)Match(input,133,Follow._133_in_letDefinition1102); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_133.Add(string_literal79);
+
+				DebugLocation(163, 13);
+				ID80=(IToken)Match(input,ID,Follow._ID_in_letDefinition1104); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID80);
+
+				DebugLocation(163, 16);
+				// PRTS.g:163:16: ( range )?
+				int alt23=2;
+				try { DebugEnterSubRule(23);
+				try { DebugEnterDecision(23, false);
+				int LA23_1 = input.LA(1);
+
+				if ((LA23_1==83))
+				{
+					alt23 = 1;
+				}
+				} finally { DebugExitDecision(23); }
+				switch (alt23)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:163:16: range
+					{
+					DebugLocation(163, 16);
+					PushFollow(Follow._range_in_letDefinition1106);
+					range81=range();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) stream_range.Add(range81.Tree);
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(23); }
+
+				DebugLocation(163, 23);
+				char_literal82=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_letDefinition1109); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ASSIGN.Add(char_literal82);
+
+				DebugLocation(163, 27);
+				PushFollow(Follow._recordExpression_in_letDefinition1111);
+				recordExpression83=recordExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_recordExpression.Add(recordExpression71.Tree);
-				DebugLocation(161, 44);
-				char_literal72=(IToken)Match(input,81,Follow._81_in_letDefinition1032); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_81.Add(char_literal72);
+				if (state.backtracking == 0) stream_recordExpression.Add(recordExpression83.Tree);
+				DebugLocation(163, 44);
+				char_literal84=(IToken)Match(input,84,Follow._84_in_letDefinition1113); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(char_literal84);
 
 
 
@@ -3176,241 +3417,24 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 161:48: -> ^( LET_ARRAY_NODE ID recordExpression ( range )? )
+				// 163:48: -> ^( LET_ARRAY_NODE ID recordExpression ( range )? )
 				{
-					DebugLocation(161, 51);
-					// PRTS.g:161:51: ^( LET_ARRAY_NODE ID recordExpression ( range )? )
+					DebugLocation(163, 51);
+					// PRTS.g:163:51: ^( LET_ARRAY_NODE ID recordExpression ( range )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(161, 53);
+					DebugLocation(163, 53);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LET_ARRAY_NODE, "LET_ARRAY_NODE"), root_1);
 
-					DebugLocation(161, 68);
+					DebugLocation(163, 68);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(161, 71);
+					DebugLocation(163, 71);
 					adaptor.AddChild(root_1, stream_recordExpression.NextTree());
-					DebugLocation(161, 88);
-					// PRTS.g:161:88: ( range )?
+					DebugLocation(163, 88);
+					// PRTS.g:163:88: ( range )?
 					if (stream_range.HasNext)
 					{
-						DebugLocation(161, 88);
-						adaptor.AddChild(root_1, stream_range.NextTree());
-
-					}
-					stream_range.Reset();
-
-					adaptor.AddChild(root_0, root_1);
-					}
-
-				}
-
-				retval.Tree = root_0;
-				}
-				}
-
-				}
-				break;
-			case 2:
-				DebugEnterAlt(2);
-				// PRTS.g:162:7: 'var' ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';'
-				{
-				DebugLocation(162, 7);
-				string_literal73=(IToken)Match(input,129,Follow._129_in_letDefinition1053); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_129.Add(string_literal73);
-
-				DebugLocation(162, 13);
-				ID74=(IToken)Match(input,ID,Follow._ID_in_letDefinition1055); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID74);
-
-				DebugLocation(162, 16);
-				// PRTS.g:162:16: ( '[' expression ']' )+
-				int cnt21=0;
-				try { DebugEnterSubRule(21);
-				while (true)
-				{
-					int alt21=2;
-					try { DebugEnterDecision(21, false);
-					int LA21_1 = input.LA(1);
-
-					if ((LA21_1==97))
-					{
-						alt21 = 1;
-					}
-
-
-					} finally { DebugExitDecision(21); }
-					switch (alt21)
-					{
-					case 1:
-						DebugEnterAlt(1);
-						// PRTS.g:162:18: '[' expression ']'
-						{
-						DebugLocation(162, 18);
-						char_literal75=(IToken)Match(input,97,Follow._97_in_letDefinition1059); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_97.Add(char_literal75);
-
-						DebugLocation(162, 22);
-						PushFollow(Follow._expression_in_letDefinition1061);
-						expression76=expression();
-						PopFollow();
-						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_expression.Add(expression76.Tree);
-						DebugLocation(162, 33);
-						char_literal77=(IToken)Match(input,101,Follow._101_in_letDefinition1063); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_101.Add(char_literal77);
-
-
-						}
-						break;
-
-					default:
-						if (cnt21 >= 1)
-							goto loop21;
-
-						if (state.backtracking>0) {state.failed=true; return retval;}
-						EarlyExitException eee21 = new EarlyExitException( 21, input );
-						DebugRecognitionException(eee21);
-						throw eee21;
-					}
-					cnt21++;
-				}
-				loop21:
-					;
-
-				} finally { DebugExitSubRule(21); }
-
-				DebugLocation(162, 40);
-				// PRTS.g:162:40: ( range )?
-				int alt22=2;
-				try { DebugEnterSubRule(22);
-				try { DebugEnterDecision(22, false);
-				int LA22_1 = input.LA(1);
-
-				if ((LA22_1==80))
-				{
-					alt22 = 1;
-				}
-				} finally { DebugExitDecision(22); }
-				switch (alt22)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:162:40: range
-					{
-					DebugLocation(162, 40);
-					PushFollow(Follow._range_in_letDefinition1068);
-					range78=range();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_range.Add(range78.Tree);
-
-					}
-					break;
-
-				}
-				} finally { DebugExitSubRule(22); }
-
-				DebugLocation(162, 47);
-				// PRTS.g:162:47: ( '=' recordExpression )?
-				int alt23=2;
-				try { DebugEnterSubRule(23);
-				try { DebugEnterDecision(23, false);
-				int LA23_1 = input.LA(1);
-
-				if ((LA23_1==ASSIGN))
-				{
-					alt23 = 1;
-				}
-				} finally { DebugExitDecision(23); }
-				switch (alt23)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:162:49: '=' recordExpression
-					{
-					DebugLocation(162, 49);
-					char_literal79=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_letDefinition1073); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_ASSIGN.Add(char_literal79);
-
-					DebugLocation(162, 53);
-					PushFollow(Follow._recordExpression_in_letDefinition1075);
-					recordExpression80=recordExpression();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_recordExpression.Add(recordExpression80.Tree);
-
-					}
-					break;
-
-				}
-				} finally { DebugExitSubRule(23); }
-
-				DebugLocation(162, 73);
-				char_literal81=(IToken)Match(input,81,Follow._81_in_letDefinition1080); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_81.Add(char_literal81);
-
-
-
-				{
-				// AST REWRITE
-				// elements: ID, expression, recordExpression, range
-				// token labels: 
-				// rule labels: retval
-				// token list labels: 
-				// rule list labels: 
-				// wildcard labels: 
-				if (state.backtracking == 0) {
-				retval.Tree = root_0;
-				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
-
-				root_0 = (CommonTree)adaptor.Nil();
-				// 162:77: -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? )
-				{
-					DebugLocation(162, 80);
-					// PRTS.g:162:80: ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? )
-					{
-					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(162, 82);
-					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LET_ARRAY_NODE, "LET_ARRAY_NODE"), root_1);
-
-					DebugLocation(162, 97);
-					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(162, 100);
-					// PRTS.g:162:100: ^( ARRAY_SIZE_NODE ( expression )+ )
-					{
-					CommonTree root_2 = (CommonTree)adaptor.Nil();
-					DebugLocation(162, 102);
-					root_2 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ARRAY_SIZE_NODE, "ARRAY_SIZE_NODE"), root_2);
-
-					DebugLocation(162, 118);
-					if (!(stream_expression.HasNext))
-					{
-						throw new RewriteEarlyExitException();
-					}
-					while ( stream_expression.HasNext )
-					{
-						DebugLocation(162, 118);
-						adaptor.AddChild(root_2, stream_expression.NextTree());
-
-					}
-					stream_expression.Reset();
-
-					adaptor.AddChild(root_1, root_2);
-					}
-					DebugLocation(162, 131);
-					// PRTS.g:162:131: ( recordExpression )?
-					if (stream_recordExpression.HasNext)
-					{
-						DebugLocation(162, 131);
-						adaptor.AddChild(root_1, stream_recordExpression.NextTree());
-
-					}
-					stream_recordExpression.Reset();
-					DebugLocation(162, 149);
-					// PRTS.g:162:149: ( range )?
-					if (stream_range.HasNext)
-					{
-						DebugLocation(162, 149);
+						DebugLocation(163, 88);
 						adaptor.AddChild(root_1, stream_range.NextTree());
 
 					}
@@ -3429,55 +3453,81 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:163:7: 'var' ID ( range )? ( '=' expression )? ';'
+				// PRTS.g:164:7: 'var' ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';'
 				{
-				DebugLocation(163, 7);
-				string_literal82=(IToken)Match(input,129,Follow._129_in_letDefinition1109); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_129.Add(string_literal82);
+				DebugLocation(164, 7);
+				string_literal85=(IToken)Match(input,133,Follow._133_in_letDefinition1134); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_133.Add(string_literal85);
 
-				DebugLocation(163, 13);
-				ID83=(IToken)Match(input,ID,Follow._ID_in_letDefinition1111); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID83);
+				DebugLocation(164, 13);
+				ID86=(IToken)Match(input,ID,Follow._ID_in_letDefinition1136); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID86);
 
-				DebugLocation(163, 16);
-				// PRTS.g:163:16: ( range )?
-				int alt24=2;
+				DebugLocation(164, 16);
+				// PRTS.g:164:16: ( '[' expression ']' )+
+				int cnt24=0;
 				try { DebugEnterSubRule(24);
-				try { DebugEnterDecision(24, false);
-				int LA24_1 = input.LA(1);
+				while (true)
+				{
+					int alt24=2;
+					try { DebugEnterDecision(24, false);
+					int LA24_1 = input.LA(1);
 
-				if ((LA24_1==80))
-				{
-					alt24 = 1;
-				}
-				} finally { DebugExitDecision(24); }
-				switch (alt24)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:163:16: range
+					if ((LA24_1==100))
 					{
-					DebugLocation(163, 16);
-					PushFollow(Follow._range_in_letDefinition1113);
-					range84=range();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_range.Add(range84.Tree);
-
+						alt24 = 1;
 					}
-					break;
 
+
+					} finally { DebugExitDecision(24); }
+					switch (alt24)
+					{
+					case 1:
+						DebugEnterAlt(1);
+						// PRTS.g:164:18: '[' expression ']'
+						{
+						DebugLocation(164, 18);
+						char_literal87=(IToken)Match(input,100,Follow._100_in_letDefinition1140); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_100.Add(char_literal87);
+
+						DebugLocation(164, 22);
+						PushFollow(Follow._expression_in_letDefinition1142);
+						expression88=expression();
+						PopFollow();
+						if (state.failed) return retval;
+						if (state.backtracking == 0) stream_expression.Add(expression88.Tree);
+						DebugLocation(164, 33);
+						char_literal89=(IToken)Match(input,104,Follow._104_in_letDefinition1144); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_104.Add(char_literal89);
+
+
+						}
+						break;
+
+					default:
+						if (cnt24 >= 1)
+							goto loop24;
+
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						EarlyExitException eee24 = new EarlyExitException( 24, input );
+						DebugRecognitionException(eee24);
+						throw eee24;
+					}
+					cnt24++;
 				}
+				loop24:
+					;
+
 				} finally { DebugExitSubRule(24); }
 
-				DebugLocation(163, 23);
-				// PRTS.g:163:23: ( '=' expression )?
+				DebugLocation(164, 40);
+				// PRTS.g:164:40: ( range )?
 				int alt25=2;
 				try { DebugEnterSubRule(25);
 				try { DebugEnterDecision(25, false);
 				int LA25_1 = input.LA(1);
 
-				if ((LA25_1==ASSIGN))
+				if ((LA25_1==83))
 				{
 					alt25 = 1;
 				}
@@ -3486,18 +3536,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:163:25: '=' expression
+					// PRTS.g:164:40: range
 					{
-					DebugLocation(163, 25);
-					char_literal85=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_letDefinition1118); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_ASSIGN.Add(char_literal85);
-
-					DebugLocation(163, 29);
-					PushFollow(Follow._expression_in_letDefinition1120);
-					expression86=expression();
+					DebugLocation(164, 40);
+					PushFollow(Follow._range_in_letDefinition1149);
+					range90=range();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_expression.Add(expression86.Tree);
+					if (state.backtracking == 0) stream_range.Add(range90.Tree);
 
 					}
 					break;
@@ -3505,9 +3551,204 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(25); }
 
-				DebugLocation(163, 43);
-				char_literal87=(IToken)Match(input,81,Follow._81_in_letDefinition1125); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_81.Add(char_literal87);
+				DebugLocation(164, 47);
+				// PRTS.g:164:47: ( '=' recordExpression )?
+				int alt26=2;
+				try { DebugEnterSubRule(26);
+				try { DebugEnterDecision(26, false);
+				int LA26_1 = input.LA(1);
+
+				if ((LA26_1==ASSIGN))
+				{
+					alt26 = 1;
+				}
+				} finally { DebugExitDecision(26); }
+				switch (alt26)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:164:49: '=' recordExpression
+					{
+					DebugLocation(164, 49);
+					char_literal91=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_letDefinition1154); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_ASSIGN.Add(char_literal91);
+
+					DebugLocation(164, 53);
+					PushFollow(Follow._recordExpression_in_letDefinition1156);
+					recordExpression92=recordExpression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) stream_recordExpression.Add(recordExpression92.Tree);
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(26); }
+
+				DebugLocation(164, 73);
+				char_literal93=(IToken)Match(input,84,Follow._84_in_letDefinition1161); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(char_literal93);
+
+
+
+				{
+				// AST REWRITE
+				// elements: ID, expression, recordExpression, range
+				// token labels: 
+				// rule labels: retval
+				// token list labels: 
+				// rule list labels: 
+				// wildcard labels: 
+				if (state.backtracking == 0) {
+				retval.Tree = root_0;
+				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+				root_0 = (CommonTree)adaptor.Nil();
+				// 164:77: -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? )
+				{
+					DebugLocation(164, 80);
+					// PRTS.g:164:80: ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? )
+					{
+					CommonTree root_1 = (CommonTree)adaptor.Nil();
+					DebugLocation(164, 82);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LET_ARRAY_NODE, "LET_ARRAY_NODE"), root_1);
+
+					DebugLocation(164, 97);
+					adaptor.AddChild(root_1, stream_ID.NextNode());
+					DebugLocation(164, 100);
+					// PRTS.g:164:100: ^( ARRAY_SIZE_NODE ( expression )+ )
+					{
+					CommonTree root_2 = (CommonTree)adaptor.Nil();
+					DebugLocation(164, 102);
+					root_2 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ARRAY_SIZE_NODE, "ARRAY_SIZE_NODE"), root_2);
+
+					DebugLocation(164, 118);
+					if (!(stream_expression.HasNext))
+					{
+						throw new RewriteEarlyExitException();
+					}
+					while ( stream_expression.HasNext )
+					{
+						DebugLocation(164, 118);
+						adaptor.AddChild(root_2, stream_expression.NextTree());
+
+					}
+					stream_expression.Reset();
+
+					adaptor.AddChild(root_1, root_2);
+					}
+					DebugLocation(164, 131);
+					// PRTS.g:164:131: ( recordExpression )?
+					if (stream_recordExpression.HasNext)
+					{
+						DebugLocation(164, 131);
+						adaptor.AddChild(root_1, stream_recordExpression.NextTree());
+
+					}
+					stream_recordExpression.Reset();
+					DebugLocation(164, 149);
+					// PRTS.g:164:149: ( range )?
+					if (stream_range.HasNext)
+					{
+						DebugLocation(164, 149);
+						adaptor.AddChild(root_1, stream_range.NextTree());
+
+					}
+					stream_range.Reset();
+
+					adaptor.AddChild(root_0, root_1);
+					}
+
+				}
+
+				retval.Tree = root_0;
+				}
+				}
+
+				}
+				break;
+			case 4:
+				DebugEnterAlt(4);
+				// PRTS.g:165:7: 'var' ID ( range )? ( '=' expression )? ';'
+				{
+				DebugLocation(165, 7);
+				string_literal94=(IToken)Match(input,133,Follow._133_in_letDefinition1190); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_133.Add(string_literal94);
+
+				DebugLocation(165, 13);
+				ID95=(IToken)Match(input,ID,Follow._ID_in_letDefinition1192); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID95);
+
+				DebugLocation(165, 16);
+				// PRTS.g:165:16: ( range )?
+				int alt27=2;
+				try { DebugEnterSubRule(27);
+				try { DebugEnterDecision(27, false);
+				int LA27_1 = input.LA(1);
+
+				if ((LA27_1==83))
+				{
+					alt27 = 1;
+				}
+				} finally { DebugExitDecision(27); }
+				switch (alt27)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:165:16: range
+					{
+					DebugLocation(165, 16);
+					PushFollow(Follow._range_in_letDefinition1194);
+					range96=range();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) stream_range.Add(range96.Tree);
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(27); }
+
+				DebugLocation(165, 23);
+				// PRTS.g:165:23: ( '=' expression )?
+				int alt28=2;
+				try { DebugEnterSubRule(28);
+				try { DebugEnterDecision(28, false);
+				int LA28_1 = input.LA(1);
+
+				if ((LA28_1==ASSIGN))
+				{
+					alt28 = 1;
+				}
+				} finally { DebugExitDecision(28); }
+				switch (alt28)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:165:25: '=' expression
+					{
+					DebugLocation(165, 25);
+					char_literal97=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_letDefinition1199); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_ASSIGN.Add(char_literal97);
+
+					DebugLocation(165, 29);
+					PushFollow(Follow._expression_in_letDefinition1201);
+					expression98=expression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) stream_expression.Add(expression98.Tree);
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(28); }
+
+				DebugLocation(165, 43);
+				char_literal99=(IToken)Match(input,84,Follow._84_in_letDefinition1206); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(char_literal99);
 
 
 
@@ -3524,31 +3765,31 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 163:47: -> ^( LET_NODE ID ( expression )? ( range )? )
+				// 165:47: -> ^( LET_NODE ID ( expression )? ( range )? )
 				{
-					DebugLocation(163, 50);
-					// PRTS.g:163:50: ^( LET_NODE ID ( expression )? ( range )? )
+					DebugLocation(165, 50);
+					// PRTS.g:165:50: ^( LET_NODE ID ( expression )? ( range )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(163, 52);
+					DebugLocation(165, 52);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LET_NODE, "LET_NODE"), root_1);
 
-					DebugLocation(163, 61);
+					DebugLocation(165, 61);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(163, 64);
-					// PRTS.g:163:64: ( expression )?
+					DebugLocation(165, 64);
+					// PRTS.g:165:64: ( expression )?
 					if (stream_expression.HasNext)
 					{
-						DebugLocation(163, 64);
+						DebugLocation(165, 64);
 						adaptor.AddChild(root_1, stream_expression.NextTree());
 
 					}
 					stream_expression.Reset();
-					DebugLocation(163, 76);
-					// PRTS.g:163:76: ( range )?
+					DebugLocation(165, 76);
+					// PRTS.g:165:76: ( range )?
 					if (stream_range.HasNext)
 					{
-						DebugLocation(163, 76);
+						DebugLocation(165, 76);
 						adaptor.AddChild(root_1, stream_range.NextTree());
 
 					}
@@ -3588,7 +3829,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 11, letDefinition_StartIndex); }
 
 		}
-		DebugLocation(164, 4);
+		DebugLocation(166, 4);
 		} finally { DebugExitRule(GrammarFileName, "letDefinition"); }
 		return retval;
 
@@ -3598,7 +3839,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_range();
 	partial void LeaveRule_range();
 	// $ANTLR start "range"
-	// PRTS.g:166:1: range : ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( RANGE_NODE $a $b) ;
+	// PRTS.g:168:1: range : ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( RANGE_NODE $a $b) ;
 	[GrammarRule("range")]
 	private AstParserRuleReturnScope<CommonTree, IToken> range()
 	{
@@ -3611,59 +3852,59 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal88 = default(IToken);
-		IToken char_literal89 = default(IToken);
-		IToken string_literal90 = default(IToken);
-		IToken char_literal91 = default(IToken);
+		IToken char_literal100 = default(IToken);
+		IToken char_literal101 = default(IToken);
+		IToken string_literal102 = default(IToken);
+		IToken char_literal103 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal88_tree = default(CommonTree);
-		CommonTree char_literal89_tree = default(CommonTree);
-		CommonTree string_literal90_tree = default(CommonTree);
-		CommonTree char_literal91_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_77=new RewriteRuleITokenStream(adaptor,"token 77");
-		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
+		CommonTree char_literal100_tree = default(CommonTree);
+		CommonTree char_literal101_tree = default(CommonTree);
+		CommonTree string_literal102_tree = default(CommonTree);
+		CommonTree char_literal103_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_138=new RewriteRuleITokenStream(adaptor,"token 138");
 		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		RewriteRuleITokenStream stream_142=new RewriteRuleITokenStream(adaptor,"token 142");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "range");
-		DebugLocation(166, 4);
+		DebugLocation(168, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 12)) { return retval; }
 
-			// PRTS.g:167:5: ( ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( RANGE_NODE $a $b) )
+			// PRTS.g:169:5: ( ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( RANGE_NODE $a $b) )
 			DebugEnterAlt(1);
-			// PRTS.g:167:7: ':' '{' a= additiveExpression '..' b= additiveExpression '}'
+			// PRTS.g:169:7: ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 			{
-			DebugLocation(167, 7);
-			char_literal88=(IToken)Match(input,80,Follow._80_in_range1156); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_80.Add(char_literal88);
+			DebugLocation(169, 7);
+			char_literal100=(IToken)Match(input,83,Follow._83_in_range1237); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_83.Add(char_literal100);
 
-			DebugLocation(167, 11);
-			char_literal89=(IToken)Match(input,134,Follow._134_in_range1158); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_134.Add(char_literal89);
+			DebugLocation(169, 11);
+			char_literal101=(IToken)Match(input,138,Follow._138_in_range1239); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_138.Add(char_literal101);
 
-			DebugLocation(167, 16);
-			PushFollow(Follow._additiveExpression_in_range1162);
+			DebugLocation(169, 16);
+			PushFollow(Follow._additiveExpression_in_range1243);
 			a=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(a.Tree);
-			DebugLocation(167, 36);
-			string_literal90=(IToken)Match(input,77,Follow._77_in_range1164); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_77.Add(string_literal90);
+			DebugLocation(169, 36);
+			string_literal102=(IToken)Match(input,80,Follow._80_in_range1245); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_80.Add(string_literal102);
 
-			DebugLocation(167, 42);
-			PushFollow(Follow._additiveExpression_in_range1168);
+			DebugLocation(169, 42);
+			PushFollow(Follow._additiveExpression_in_range1249);
 			b=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(b.Tree);
-			DebugLocation(167, 62);
-			char_literal91=(IToken)Match(input,138,Follow._138_in_range1170); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_138.Add(char_literal91);
+			DebugLocation(169, 62);
+			char_literal103=(IToken)Match(input,142,Follow._142_in_range1251); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_142.Add(char_literal103);
 
 
 
@@ -3682,18 +3923,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 167:66: -> ^( RANGE_NODE $a $b)
+			// 169:66: -> ^( RANGE_NODE $a $b)
 			{
-				DebugLocation(167, 69);
-				// PRTS.g:167:69: ^( RANGE_NODE $a $b)
+				DebugLocation(169, 69);
+				// PRTS.g:169:69: ^( RANGE_NODE $a $b)
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(167, 71);
+				DebugLocation(169, 71);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(RANGE_NODE, "RANGE_NODE"), root_1);
 
-				DebugLocation(167, 83);
+				DebugLocation(169, 83);
 				adaptor.AddChild(root_1, stream_a.NextTree());
-				DebugLocation(167, 86);
+				DebugLocation(169, 86);
 				adaptor.AddChild(root_1, stream_b.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -3728,7 +3969,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 12, range_StartIndex); }
 
 		}
-		DebugLocation(168, 4);
+		DebugLocation(170, 4);
 		} finally { DebugExitRule(GrammarFileName, "range"); }
 		return retval;
 
@@ -3738,7 +3979,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_recordExpression();
 	partial void LeaveRule_recordExpression();
 	// $ANTLR start "recordExpression"
-	// PRTS.g:170:1: recordExpression : '[' expression ( ',' expression )* ']' -> ^( RECORD_NODE ( expression )+ ) ;
+	// PRTS.g:172:1: recordExpression : '[' recordElement ( ',' recordElement )* ']' -> ^( RECORD_NODE ( recordElement )+ ) ;
 	[GrammarRule("recordExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> recordExpression()
 	{
@@ -3751,94 +3992,94 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal92 = default(IToken);
-		IToken char_literal94 = default(IToken);
-		IToken char_literal96 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression93 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression95 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal104 = default(IToken);
+		IToken char_literal106 = default(IToken);
+		IToken char_literal108 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> recordElement105 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> recordElement107 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal92_tree = default(CommonTree);
-		CommonTree char_literal94_tree = default(CommonTree);
-		CommonTree char_literal96_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
-		RewriteRuleITokenStream stream_97=new RewriteRuleITokenStream(adaptor,"token 97");
-		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
+		CommonTree char_literal104_tree = default(CommonTree);
+		CommonTree char_literal106_tree = default(CommonTree);
+		CommonTree char_literal108_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_100=new RewriteRuleITokenStream(adaptor,"token 100");
+		RewriteRuleITokenStream stream_104=new RewriteRuleITokenStream(adaptor,"token 104");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
+		RewriteRuleSubtreeStream stream_recordElement=new RewriteRuleSubtreeStream(adaptor,"rule recordElement");
 		try { DebugEnterRule(GrammarFileName, "recordExpression");
-		DebugLocation(170, 4);
+		DebugLocation(172, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 13)) { return retval; }
 
-			// PRTS.g:171:5: ( '[' expression ( ',' expression )* ']' -> ^( RECORD_NODE ( expression )+ ) )
+			// PRTS.g:173:5: ( '[' recordElement ( ',' recordElement )* ']' -> ^( RECORD_NODE ( recordElement )+ ) )
 			DebugEnterAlt(1);
-			// PRTS.g:171:7: '[' expression ( ',' expression )* ']'
+			// PRTS.g:173:7: '[' recordElement ( ',' recordElement )* ']'
 			{
-			DebugLocation(171, 7);
-			char_literal92=(IToken)Match(input,97,Follow._97_in_recordExpression1199); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_97.Add(char_literal92);
+			DebugLocation(173, 7);
+			char_literal104=(IToken)Match(input,100,Follow._100_in_recordExpression1280); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_100.Add(char_literal104);
 
-			DebugLocation(171, 11);
-			PushFollow(Follow._expression_in_recordExpression1201);
-			expression93=expression();
+			DebugLocation(173, 11);
+			PushFollow(Follow._recordElement_in_recordExpression1282);
+			recordElement105=recordElement();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression93.Tree);
-			DebugLocation(171, 22);
-			// PRTS.g:171:22: ( ',' expression )*
-			try { DebugEnterSubRule(27);
+			if (state.backtracking == 0) stream_recordElement.Add(recordElement105.Tree);
+			DebugLocation(173, 25);
+			// PRTS.g:173:25: ( ',' recordElement )*
+			try { DebugEnterSubRule(30);
 			while (true)
 			{
-				int alt27=2;
-				try { DebugEnterDecision(27, false);
-				int LA27_1 = input.LA(1);
+				int alt30=2;
+				try { DebugEnterDecision(30, false);
+				int LA30_1 = input.LA(1);
 
-				if ((LA27_1==71))
+				if ((LA30_1==74))
 				{
-					alt27 = 1;
+					alt30 = 1;
 				}
 
 
-				} finally { DebugExitDecision(27); }
-				switch ( alt27 )
+				} finally { DebugExitDecision(30); }
+				switch ( alt30 )
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:171:24: ',' expression
+					// PRTS.g:173:27: ',' recordElement
 					{
-					DebugLocation(171, 24);
-					char_literal94=(IToken)Match(input,71,Follow._71_in_recordExpression1205); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_71.Add(char_literal94);
+					DebugLocation(173, 27);
+					char_literal106=(IToken)Match(input,74,Follow._74_in_recordExpression1286); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_74.Add(char_literal106);
 
-					DebugLocation(171, 28);
-					PushFollow(Follow._expression_in_recordExpression1207);
-					expression95=expression();
+					DebugLocation(173, 31);
+					PushFollow(Follow._recordElement_in_recordExpression1288);
+					recordElement107=recordElement();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_expression.Add(expression95.Tree);
+					if (state.backtracking == 0) stream_recordElement.Add(recordElement107.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop27;
+					goto loop30;
 				}
 			}
 
-			loop27:
+			loop30:
 				;
 
-			} finally { DebugExitSubRule(27); }
+			} finally { DebugExitSubRule(30); }
 
-			DebugLocation(171, 42);
-			char_literal96=(IToken)Match(input,101,Follow._101_in_recordExpression1212); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_101.Add(char_literal96);
+			DebugLocation(173, 48);
+			char_literal108=(IToken)Match(input,104,Follow._104_in_recordExpression1293); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_104.Add(char_literal108);
 
 
 
 			{
 			// AST REWRITE
-			// elements: expression
+			// elements: recordElement
 			// token labels: 
 			// rule labels: retval
 			// token list labels: 
@@ -3849,27 +4090,27 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 171:46: -> ^( RECORD_NODE ( expression )+ )
+			// 173:52: -> ^( RECORD_NODE ( recordElement )+ )
 			{
-				DebugLocation(171, 49);
-				// PRTS.g:171:49: ^( RECORD_NODE ( expression )+ )
+				DebugLocation(173, 55);
+				// PRTS.g:173:55: ^( RECORD_NODE ( recordElement )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(171, 51);
+				DebugLocation(173, 57);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(RECORD_NODE, "RECORD_NODE"), root_1);
 
-				DebugLocation(171, 63);
-				if (!(stream_expression.HasNext))
+				DebugLocation(173, 69);
+				if (!(stream_recordElement.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
-				while ( stream_expression.HasNext )
+				while ( stream_recordElement.HasNext )
 				{
-					DebugLocation(171, 63);
-					adaptor.AddChild(root_1, stream_expression.NextTree());
+					DebugLocation(173, 69);
+					adaptor.AddChild(root_1, stream_recordElement.NextTree());
 
 				}
-				stream_expression.Reset();
+				stream_recordElement.Reset();
 
 				adaptor.AddChild(root_0, root_1);
 				}
@@ -3903,187 +4144,381 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 13, recordExpression_StartIndex); }
 
 		}
-		DebugLocation(172, 4);
+		DebugLocation(174, 4);
 		} finally { DebugExitRule(GrammarFileName, "recordExpression"); }
 		return retval;
 
 	}
 	// $ANTLR end "recordExpression"
 
+	partial void EnterRule_recordElement();
+	partial void LeaveRule_recordElement();
+	// $ANTLR start "recordElement"
+	// PRTS.g:177:1: recordElement : e= expression ( '(' n= expression ')' -> ^( RECORD_REPEAT_NODE $e $n) | -> $e) ;
+	[GrammarRule("recordElement")]
+	private AstParserRuleReturnScope<CommonTree, IToken> recordElement()
+	{
+		EnterRule_recordElement();
+		EnterRule("recordElement", 14);
+		TraceIn("recordElement", 14);
+		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
+		retval.Start = (IToken)input.LT(1);
+		int recordElement_StartIndex = input.Index;
+
+		CommonTree root_0 = default(CommonTree);
+
+		IToken char_literal109 = default(IToken);
+		IToken char_literal110 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> e = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> n = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		CommonTree char_literal109_tree = default(CommonTree);
+		CommonTree char_literal110_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_LPAREN=new RewriteRuleITokenStream(adaptor,"token LPAREN");
+		RewriteRuleITokenStream stream_RPAREN=new RewriteRuleITokenStream(adaptor,"token RPAREN");
+		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
+		try { DebugEnterRule(GrammarFileName, "recordElement");
+		DebugLocation(177, 4);
+		try
+		{
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 14)) { return retval; }
+
+			// PRTS.g:178:5: (e= expression ( '(' n= expression ')' -> ^( RECORD_REPEAT_NODE $e $n) | -> $e) )
+			DebugEnterAlt(1);
+			// PRTS.g:178:7: e= expression ( '(' n= expression ')' -> ^( RECORD_REPEAT_NODE $e $n) | -> $e)
+			{
+			DebugLocation(178, 8);
+			PushFollow(Follow._expression_in_recordElement1322);
+			e=expression();
+			PopFollow();
+			if (state.failed) return retval;
+			if (state.backtracking == 0) stream_expression.Add(e.Tree);
+			DebugLocation(179, 7);
+			// PRTS.g:179:7: ( '(' n= expression ')' -> ^( RECORD_REPEAT_NODE $e $n) | -> $e)
+			int alt31=2;
+			try { DebugEnterSubRule(31);
+			try { DebugEnterDecision(31, false);
+			int LA31_1 = input.LA(1);
+
+			if ((LA31_1==LPAREN))
+			{
+				alt31 = 1;
+			}
+			else if ((LA31_1==EOF||LA31_1==74||LA31_1==104))
+			{
+				alt31 = 2;
+			}
+			else
+			{
+				if (state.backtracking>0) {state.failed=true; return retval;}
+				NoViableAltException nvae = new NoViableAltException("", 31, 0, input, 1);
+				DebugRecognitionException(nvae);
+				throw nvae;
+			}
+			} finally { DebugExitDecision(31); }
+			switch (alt31)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// PRTS.g:179:9: '(' n= expression ')'
+				{
+				DebugLocation(179, 9);
+				char_literal109=(IToken)Match(input,LPAREN,Follow._LPAREN_in_recordElement1332); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_LPAREN.Add(char_literal109);
+
+				DebugLocation(179, 14);
+				PushFollow(Follow._expression_in_recordElement1336);
+				n=expression();
+				PopFollow();
+				if (state.failed) return retval;
+				if (state.backtracking == 0) stream_expression.Add(n.Tree);
+				DebugLocation(179, 26);
+				char_literal110=(IToken)Match(input,RPAREN,Follow._RPAREN_in_recordElement1338); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_RPAREN.Add(char_literal110);
+
+
+
+				{
+				// AST REWRITE
+				// elements: e, n
+				// token labels: 
+				// rule labels: e, n, retval
+				// token list labels: 
+				// rule list labels: 
+				// wildcard labels: 
+				if (state.backtracking == 0) {
+				retval.Tree = root_0;
+				RewriteRuleSubtreeStream stream_e=new RewriteRuleSubtreeStream(adaptor,"rule e",e!=null?e.Tree:null);
+				RewriteRuleSubtreeStream stream_n=new RewriteRuleSubtreeStream(adaptor,"rule n",n!=null?n.Tree:null);
+				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+				root_0 = (CommonTree)adaptor.Nil();
+				// 179:30: -> ^( RECORD_REPEAT_NODE $e $n)
+				{
+					DebugLocation(179, 33);
+					// PRTS.g:179:33: ^( RECORD_REPEAT_NODE $e $n)
+					{
+					CommonTree root_1 = (CommonTree)adaptor.Nil();
+					DebugLocation(179, 35);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(RECORD_REPEAT_NODE, "RECORD_REPEAT_NODE"), root_1);
+
+					DebugLocation(179, 55);
+					adaptor.AddChild(root_1, stream_e.NextTree());
+					DebugLocation(179, 58);
+					adaptor.AddChild(root_1, stream_n.NextTree());
+
+					adaptor.AddChild(root_0, root_1);
+					}
+
+				}
+
+				retval.Tree = root_0;
+				}
+				}
+
+				}
+				break;
+			case 2:
+				DebugEnterAlt(2);
+				// PRTS.g:180:9: 
+				{
+
+				{
+				// AST REWRITE
+				// elements: e
+				// token labels: 
+				// rule labels: e, retval
+				// token list labels: 
+				// rule list labels: 
+				// wildcard labels: 
+				if (state.backtracking == 0) {
+				retval.Tree = root_0;
+				RewriteRuleSubtreeStream stream_e=new RewriteRuleSubtreeStream(adaptor,"rule e",e!=null?e.Tree:null);
+				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+				root_0 = (CommonTree)adaptor.Nil();
+				// 180:9: -> $e
+				{
+					DebugLocation(180, 13);
+					adaptor.AddChild(root_0, stream_e.NextTree());
+
+				}
+
+				retval.Tree = root_0;
+				}
+				}
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(31); }
+
+
+			}
+
+			retval.Stop = (IToken)input.LT(-1);
+
+			if (state.backtracking == 0) {
+			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
+			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
+			}
+		}
+
+		    catch (RecognitionException re)
+		    {
+		        ReportError(re);
+		    }
+
+		finally
+		{
+			TraceOut("recordElement", 14);
+			LeaveRule("recordElement", 14);
+			LeaveRule_recordElement();
+			if (state.backtracking > 0) { Memoize(input, 14, recordElement_StartIndex); }
+
+		}
+		DebugLocation(182, 4);
+		} finally { DebugExitRule(GrammarFileName, "recordElement"); }
+		return retval;
+
+	}
+	// $ANTLR end "recordElement"
+
 	partial void EnterRule_definition();
 	partial void LeaveRule_definition();
 	// $ANTLR start "definition"
-	// PRTS.g:174:1: definition : ID ( '(' ( ID ( ',' ID )* )? ')' )? ASSIGN interleaveExpr ';' -> ^( DEFINITION_NODE ( ID )+ interleaveExpr ) ;
+	// PRTS.g:184:1: definition : ID ( '(' ( ID ( ',' ID )* )? ')' )? ASSIGN interleaveExpr ';' -> ^( DEFINITION_NODE ( ID )+ interleaveExpr ) ;
 	[GrammarRule("definition")]
 	private AstParserRuleReturnScope<CommonTree, IToken> definition()
 	{
 		EnterRule_definition();
-		EnterRule("definition", 14);
-		TraceIn("definition", 14);
+		EnterRule("definition", 15);
+		TraceIn("definition", 15);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int definition_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID97 = default(IToken);
-		IToken char_literal98 = default(IToken);
-		IToken ID99 = default(IToken);
-		IToken char_literal100 = default(IToken);
-		IToken ID101 = default(IToken);
-		IToken char_literal102 = default(IToken);
-		IToken ASSIGN103 = default(IToken);
-		IToken char_literal105 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr104 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken ID111 = default(IToken);
+		IToken char_literal112 = default(IToken);
+		IToken ID113 = default(IToken);
+		IToken char_literal114 = default(IToken);
+		IToken ID115 = default(IToken);
+		IToken char_literal116 = default(IToken);
+		IToken ASSIGN117 = default(IToken);
+		IToken char_literal119 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr118 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID97_tree = default(CommonTree);
-		CommonTree char_literal98_tree = default(CommonTree);
-		CommonTree ID99_tree = default(CommonTree);
-		CommonTree char_literal100_tree = default(CommonTree);
-		CommonTree ID101_tree = default(CommonTree);
-		CommonTree char_literal102_tree = default(CommonTree);
-		CommonTree ASSIGN103_tree = default(CommonTree);
-		CommonTree char_literal105_tree = default(CommonTree);
+		CommonTree ID111_tree = default(CommonTree);
+		CommonTree char_literal112_tree = default(CommonTree);
+		CommonTree ID113_tree = default(CommonTree);
+		CommonTree char_literal114_tree = default(CommonTree);
+		CommonTree ID115_tree = default(CommonTree);
+		CommonTree char_literal116_tree = default(CommonTree);
+		CommonTree ASSIGN117_tree = default(CommonTree);
+		CommonTree char_literal119_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_LPAREN=new RewriteRuleITokenStream(adaptor,"token LPAREN");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
 		RewriteRuleITokenStream stream_RPAREN=new RewriteRuleITokenStream(adaptor,"token RPAREN");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
 		RewriteRuleITokenStream stream_ASSIGN=new RewriteRuleITokenStream(adaptor,"token ASSIGN");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		try { DebugEnterRule(GrammarFileName, "definition");
-		DebugLocation(174, 4);
+		DebugLocation(184, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 14)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 15)) { return retval; }
 
-			// PRTS.g:175:5: ( ID ( '(' ( ID ( ',' ID )* )? ')' )? ASSIGN interleaveExpr ';' -> ^( DEFINITION_NODE ( ID )+ interleaveExpr ) )
+			// PRTS.g:185:5: ( ID ( '(' ( ID ( ',' ID )* )? ')' )? ASSIGN interleaveExpr ';' -> ^( DEFINITION_NODE ( ID )+ interleaveExpr ) )
 			DebugEnterAlt(1);
-			// PRTS.g:175:7: ID ( '(' ( ID ( ',' ID )* )? ')' )? ASSIGN interleaveExpr ';'
+			// PRTS.g:185:7: ID ( '(' ( ID ( ',' ID )* )? ')' )? ASSIGN interleaveExpr ';'
 			{
-			DebugLocation(175, 7);
-			ID97=(IToken)Match(input,ID,Follow._ID_in_definition1238); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_ID.Add(ID97);
+			DebugLocation(185, 7);
+			ID111=(IToken)Match(input,ID,Follow._ID_in_definition1388); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_ID.Add(ID111);
 
-			DebugLocation(175, 10);
-			// PRTS.g:175:10: ( '(' ( ID ( ',' ID )* )? ')' )?
-			int alt30=2;
-			try { DebugEnterSubRule(30);
-			try { DebugEnterDecision(30, false);
-			int LA30_1 = input.LA(1);
+			DebugLocation(185, 10);
+			// PRTS.g:185:10: ( '(' ( ID ( ',' ID )* )? ')' )?
+			int alt34=2;
+			try { DebugEnterSubRule(34);
+			try { DebugEnterDecision(34, false);
+			int LA34_1 = input.LA(1);
 
-			if ((LA30_1==LPAREN))
+			if ((LA34_1==LPAREN))
 			{
-				alt30 = 1;
+				alt34 = 1;
 			}
-			} finally { DebugExitDecision(30); }
-			switch (alt30)
+			} finally { DebugExitDecision(34); }
+			switch (alt34)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:175:12: '(' ( ID ( ',' ID )* )? ')'
+				// PRTS.g:185:12: '(' ( ID ( ',' ID )* )? ')'
 				{
-				DebugLocation(175, 12);
-				char_literal98=(IToken)Match(input,LPAREN,Follow._LPAREN_in_definition1242); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_LPAREN.Add(char_literal98);
+				DebugLocation(185, 12);
+				char_literal112=(IToken)Match(input,LPAREN,Follow._LPAREN_in_definition1392); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_LPAREN.Add(char_literal112);
 
-				DebugLocation(175, 16);
-				// PRTS.g:175:16: ( ID ( ',' ID )* )?
-				int alt29=2;
-				try { DebugEnterSubRule(29);
-				try { DebugEnterDecision(29, false);
-				int LA29_1 = input.LA(1);
+				DebugLocation(185, 16);
+				// PRTS.g:185:16: ( ID ( ',' ID )* )?
+				int alt33=2;
+				try { DebugEnterSubRule(33);
+				try { DebugEnterDecision(33, false);
+				int LA33_1 = input.LA(1);
 
-				if ((LA29_1==ID))
+				if ((LA33_1==ID))
 				{
-					alt29 = 1;
+					alt33 = 1;
 				}
-				} finally { DebugExitDecision(29); }
-				switch (alt29)
+				} finally { DebugExitDecision(33); }
+				switch (alt33)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:175:18: ID ( ',' ID )*
+					// PRTS.g:185:18: ID ( ',' ID )*
 					{
-					DebugLocation(175, 18);
-					ID99=(IToken)Match(input,ID,Follow._ID_in_definition1246); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_ID.Add(ID99);
+					DebugLocation(185, 18);
+					ID113=(IToken)Match(input,ID,Follow._ID_in_definition1396); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_ID.Add(ID113);
 
-					DebugLocation(175, 21);
-					// PRTS.g:175:21: ( ',' ID )*
-					try { DebugEnterSubRule(28);
+					DebugLocation(185, 21);
+					// PRTS.g:185:21: ( ',' ID )*
+					try { DebugEnterSubRule(32);
 					while (true)
 					{
-						int alt28=2;
-						try { DebugEnterDecision(28, false);
-						int LA28_1 = input.LA(1);
+						int alt32=2;
+						try { DebugEnterDecision(32, false);
+						int LA32_1 = input.LA(1);
 
-						if ((LA28_1==71))
+						if ((LA32_1==74))
 						{
-							alt28 = 1;
+							alt32 = 1;
 						}
 
 
-						} finally { DebugExitDecision(28); }
-						switch ( alt28 )
+						} finally { DebugExitDecision(32); }
+						switch ( alt32 )
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// PRTS.g:175:23: ',' ID
+							// PRTS.g:185:23: ',' ID
 							{
-							DebugLocation(175, 23);
-							char_literal100=(IToken)Match(input,71,Follow._71_in_definition1250); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_71.Add(char_literal100);
+							DebugLocation(185, 23);
+							char_literal114=(IToken)Match(input,74,Follow._74_in_definition1400); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_74.Add(char_literal114);
 
-							DebugLocation(175, 27);
-							ID101=(IToken)Match(input,ID,Follow._ID_in_definition1252); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_ID.Add(ID101);
+							DebugLocation(185, 27);
+							ID115=(IToken)Match(input,ID,Follow._ID_in_definition1402); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_ID.Add(ID115);
 
 
 							}
 							break;
 
 						default:
-							goto loop28;
+							goto loop32;
 						}
 					}
 
-					loop28:
+					loop32:
 						;
 
-					} finally { DebugExitSubRule(28); }
+					} finally { DebugExitSubRule(32); }
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(29); }
+				} finally { DebugExitSubRule(33); }
 
-				DebugLocation(175, 36);
-				char_literal102=(IToken)Match(input,RPAREN,Follow._RPAREN_in_definition1260); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_RPAREN.Add(char_literal102);
+				DebugLocation(185, 36);
+				char_literal116=(IToken)Match(input,RPAREN,Follow._RPAREN_in_definition1410); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_RPAREN.Add(char_literal116);
 
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(30); }
+			} finally { DebugExitSubRule(34); }
 
-			DebugLocation(175, 43);
-			ASSIGN103=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_definition1265); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_ASSIGN.Add(ASSIGN103);
+			DebugLocation(185, 43);
+			ASSIGN117=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_definition1415); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_ASSIGN.Add(ASSIGN117);
 
-			DebugLocation(175, 50);
-			PushFollow(Follow._interleaveExpr_in_definition1267);
-			interleaveExpr104=interleaveExpr();
+			DebugLocation(185, 50);
+			PushFollow(Follow._interleaveExpr_in_definition1417);
+			interleaveExpr118=interleaveExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr104.Tree);
-			DebugLocation(175, 65);
-			char_literal105=(IToken)Match(input,81,Follow._81_in_definition1269); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_81.Add(char_literal105);
+			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr118.Tree);
+			DebugLocation(185, 65);
+			char_literal119=(IToken)Match(input,84,Follow._84_in_definition1419); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_84.Add(char_literal119);
 
 
 
@@ -4100,28 +4535,28 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 175:69: -> ^( DEFINITION_NODE ( ID )+ interleaveExpr )
+			// 185:69: -> ^( DEFINITION_NODE ( ID )+ interleaveExpr )
 			{
-				DebugLocation(175, 72);
-				// PRTS.g:175:72: ^( DEFINITION_NODE ( ID )+ interleaveExpr )
+				DebugLocation(185, 72);
+				// PRTS.g:185:72: ^( DEFINITION_NODE ( ID )+ interleaveExpr )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(175, 74);
+				DebugLocation(185, 74);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINITION_NODE, "DEFINITION_NODE"), root_1);
 
-				DebugLocation(175, 90);
+				DebugLocation(185, 90);
 				if (!(stream_ID.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_ID.HasNext )
 				{
-					DebugLocation(175, 90);
+					DebugLocation(185, 90);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
 
 				}
 				stream_ID.Reset();
-				DebugLocation(175, 94);
+				DebugLocation(185, 94);
 				adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -4150,13 +4585,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("definition", 14);
-			LeaveRule("definition", 14);
+			TraceOut("definition", 15);
+			LeaveRule("definition", 15);
 			LeaveRule_definition();
-			if (state.backtracking > 0) { Memoize(input, 14, definition_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 15, definition_StartIndex); }
 
 		}
-		DebugLocation(176, 4);
+		DebugLocation(186, 4);
 		} finally { DebugExitRule(GrammarFileName, "definition"); }
 		return retval;
 
@@ -4166,575 +4601,86 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_interleaveExpr();
 	partial void LeaveRule_interleaveExpr();
 	// $ANTLR start "interleaveExpr"
-	// PRTS.g:180:1: interleaveExpr : (p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p) | '|||' '{' additiveExpression '}' '@' interleaveExpr -> ^( INTERLEAVE_ABSTRACT_NODE interleaveExpr additiveExpression ) | '|||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ ) );
+	// PRTS.g:190:1: interleaveExpr : (p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p) | '|||' '{' additiveExpression '}' '@' interleaveExpr -> ^( INTERLEAVE_ABSTRACT_NODE interleaveExpr additiveExpression ) | '|||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ ) );
 	[GrammarRule("interleaveExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr()
 	{
 		EnterRule_interleaveExpr();
-		EnterRule("interleaveExpr", 15);
-		TraceIn("interleaveExpr", 15);
+		EnterRule("interleaveExpr", 16);
+		TraceIn("interleaveExpr", 16);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int interleaveExpr_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal106 = default(IToken);
-		IToken string_literal108 = default(IToken);
-		IToken char_literal109 = default(IToken);
-		IToken char_literal111 = default(IToken);
-		IToken char_literal112 = default(IToken);
-		IToken string_literal114 = default(IToken);
-		IToken char_literal116 = default(IToken);
-		IToken char_literal118 = default(IToken);
+		IToken string_literal120 = default(IToken);
+		IToken string_literal122 = default(IToken);
+		IToken char_literal123 = default(IToken);
+		IToken char_literal125 = default(IToken);
+		IToken char_literal126 = default(IToken);
+		IToken string_literal128 = default(IToken);
+		IToken char_literal130 = default(IToken);
+		IToken char_literal132 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> parallelExpr107 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression110 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr113 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef115 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef117 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr119 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> parallelExpr121 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression124 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr127 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef129 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef131 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr133 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal106_tree = default(CommonTree);
-		CommonTree string_literal108_tree = default(CommonTree);
-		CommonTree char_literal109_tree = default(CommonTree);
-		CommonTree char_literal111_tree = default(CommonTree);
-		CommonTree char_literal112_tree = default(CommonTree);
-		CommonTree string_literal114_tree = default(CommonTree);
-		CommonTree char_literal116_tree = default(CommonTree);
-		CommonTree char_literal118_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
-		RewriteRuleITokenStream stream_137=new RewriteRuleITokenStream(adaptor,"token 137");
+		CommonTree string_literal120_tree = default(CommonTree);
+		CommonTree string_literal122_tree = default(CommonTree);
+		CommonTree char_literal123_tree = default(CommonTree);
+		CommonTree char_literal125_tree = default(CommonTree);
+		CommonTree char_literal126_tree = default(CommonTree);
+		CommonTree string_literal128_tree = default(CommonTree);
+		CommonTree char_literal130_tree = default(CommonTree);
+		CommonTree char_literal132_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_138=new RewriteRuleITokenStream(adaptor,"token 138");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
-		RewriteRuleITokenStream stream_93=new RewriteRuleITokenStream(adaptor,"token 93");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
+		RewriteRuleITokenStream stream_96=new RewriteRuleITokenStream(adaptor,"token 96");
+		RewriteRuleITokenStream stream_141=new RewriteRuleITokenStream(adaptor,"token 141");
+		RewriteRuleITokenStream stream_142=new RewriteRuleITokenStream(adaptor,"token 142");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_parallelExpr=new RewriteRuleSubtreeStream(adaptor,"rule parallelExpr");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
 		try { DebugEnterRule(GrammarFileName, "interleaveExpr");
-		DebugLocation(180, 4);
-		try
-		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 15)) { return retval; }
-
-			// PRTS.g:181:5: (p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p) | '|||' '{' additiveExpression '}' '@' interleaveExpr -> ^( INTERLEAVE_ABSTRACT_NODE interleaveExpr additiveExpression ) | '|||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ ) )
-			int alt34=3;
-			try { DebugEnterDecision(34, false);
-			int LA34_1 = input.LA(1);
-
-			if ((LA34_1==ID||LA34_1==LPAREN||LA34_1==85||(LA34_1>=94 && LA34_1<=98)||LA34_1==104||LA34_1==106||(LA34_1>=115 && LA34_1<=117)||LA34_1==121||LA34_1==134||LA34_1==136))
-			{
-				alt34 = 1;
-			}
-			else if ((LA34_1==137))
-			{
-				int LA34_2 = input.LA(2);
-
-				if ((LA34_2==134))
-				{
-					alt34 = 2;
-				}
-				else if ((LA34_2==ID))
-				{
-					alt34 = 3;
-				}
-				else
-				{
-					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 34, 2, input, 2);
-					DebugRecognitionException(nvae);
-					throw nvae;
-				}
-			}
-			else
-			{
-				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 34, 0, input, 1);
-				DebugRecognitionException(nvae);
-				throw nvae;
-			}
-			} finally { DebugExitDecision(34); }
-			switch (alt34)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// PRTS.g:181:7: p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
-				{
-				DebugLocation(181, 8);
-				PushFollow(Follow._parallelExpr_in_interleaveExpr1302);
-				p=parallelExpr();
-				PopFollow();
-				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_parallelExpr.Add(p.Tree);
-				DebugLocation(182, 7);
-				// PRTS.g:182:7: ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
-				int alt32=2;
-				try { DebugEnterSubRule(32);
-				try { DebugEnterDecision(32, false);
-				int LA32_1 = input.LA(1);
-
-				if ((LA32_1==137))
-				{
-					int LA32_2 = input.LA(2);
-
-					if ((EvaluatePredicate(synpred61_PRTS_fragment)))
-					{
-						alt32 = 1;
-					}
-					else if ((true))
-					{
-						alt32 = 2;
-					}
-					else
-					{
-						if (state.backtracking>0) {state.failed=true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 32, 1, input, 2);
-						DebugRecognitionException(nvae);
-						throw nvae;
-					}
-				}
-				else if ((LA32_1==EOF||LA32_1==ID||LA32_1==INT||LA32_1==LPAREN||LA32_1==RPAREN||LA32_1==63||LA32_1==69||LA32_1==72||LA32_1==81||LA32_1==85||LA32_1==97||LA32_1==105||LA32_1==110||LA32_1==114||LA32_1==128||LA32_1==136||LA32_1==138))
-				{
-					alt32 = 2;
-				}
-				else
-				{
-					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 32, 0, input, 1);
-					DebugRecognitionException(nvae);
-					throw nvae;
-				}
-				} finally { DebugExitDecision(32); }
-				switch (alt32)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:182:9: ( options {greedy=true; } : '|||' parallelExpr )+
-					{
-					DebugLocation(182, 9);
-					// PRTS.g:182:9: ( options {greedy=true; } : '|||' parallelExpr )+
-					int cnt31=0;
-					try { DebugEnterSubRule(31);
-					while (true)
-					{
-						int alt31=2;
-						try { DebugEnterDecision(31, false);
-						int LA31_1 = input.LA(1);
-
-						if ((LA31_1==137))
-						{
-							int LA31_2 = input.LA(2);
-
-							if ((EvaluatePredicate(synpred60_PRTS_fragment)))
-							{
-								alt31 = 1;
-							}
-
-
-						}
-
-
-						} finally { DebugExitDecision(31); }
-						switch (alt31)
-						{
-						case 1:
-							DebugEnterAlt(1);
-							// PRTS.g:182:40: '|||' parallelExpr
-							{
-							DebugLocation(182, 40);
-							string_literal106=(IToken)Match(input,137,Follow._137_in_interleaveExpr1327); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_137.Add(string_literal106);
-
-							DebugLocation(182, 46);
-							PushFollow(Follow._parallelExpr_in_interleaveExpr1329);
-							parallelExpr107=parallelExpr();
-							PopFollow();
-							if (state.failed) return retval;
-							if (state.backtracking == 0) stream_parallelExpr.Add(parallelExpr107.Tree);
-
-							}
-							break;
-
-						default:
-							if (cnt31 >= 1)
-								goto loop31;
-
-							if (state.backtracking>0) {state.failed=true; return retval;}
-							EarlyExitException eee31 = new EarlyExitException( 31, input );
-							DebugRecognitionException(eee31);
-							throw eee31;
-						}
-						cnt31++;
-					}
-					loop31:
-						;
-
-					} finally { DebugExitSubRule(31); }
-
-
-
-					{
-					// AST REWRITE
-					// elements: 137, parallelExpr
-					// token labels: 
-					// rule labels: retval
-					// token list labels: 
-					// rule list labels: 
-					// wildcard labels: 
-					if (state.backtracking == 0) {
-					retval.Tree = root_0;
-					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
-
-					root_0 = (CommonTree)adaptor.Nil();
-					// 182:62: -> ^( '|||' ( parallelExpr )+ )
-					{
-						DebugLocation(182, 65);
-						// PRTS.g:182:65: ^( '|||' ( parallelExpr )+ )
-						{
-						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(182, 67);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_137.NextNode(), root_1);
-
-						DebugLocation(182, 73);
-						if (!(stream_parallelExpr.HasNext))
-						{
-							throw new RewriteEarlyExitException();
-						}
-						while ( stream_parallelExpr.HasNext )
-						{
-							DebugLocation(182, 73);
-							adaptor.AddChild(root_1, stream_parallelExpr.NextTree());
-
-						}
-						stream_parallelExpr.Reset();
-
-						adaptor.AddChild(root_0, root_1);
-						}
-
-					}
-
-					retval.Tree = root_0;
-					}
-					}
-
-					}
-					break;
-				case 2:
-					DebugEnterAlt(2);
-					// PRTS.g:183:9: 
-					{
-
-					{
-					// AST REWRITE
-					// elements: p
-					// token labels: 
-					// rule labels: p, retval
-					// token list labels: 
-					// rule list labels: 
-					// wildcard labels: 
-					if (state.backtracking == 0) {
-					retval.Tree = root_0;
-					RewriteRuleSubtreeStream stream_p=new RewriteRuleSubtreeStream(adaptor,"rule p",p!=null?p.Tree:null);
-					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
-
-					root_0 = (CommonTree)adaptor.Nil();
-					// 183:9: -> $p
-					{
-						DebugLocation(183, 13);
-						adaptor.AddChild(root_0, stream_p.NextTree());
-
-					}
-
-					retval.Tree = root_0;
-					}
-					}
-
-					}
-					break;
-
-				}
-				} finally { DebugExitSubRule(32); }
-
-
-				}
-				break;
-			case 2:
-				DebugEnterAlt(2);
-				// PRTS.g:185:7: '|||' '{' additiveExpression '}' '@' interleaveExpr
-				{
-				DebugLocation(185, 7);
-				string_literal108=(IToken)Match(input,137,Follow._137_in_interleaveExpr1370); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_137.Add(string_literal108);
-
-				DebugLocation(185, 13);
-				char_literal109=(IToken)Match(input,134,Follow._134_in_interleaveExpr1372); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_134.Add(char_literal109);
-
-				DebugLocation(185, 17);
-				PushFollow(Follow._additiveExpression_in_interleaveExpr1374);
-				additiveExpression110=additiveExpression();
-				PopFollow();
-				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression110.Tree);
-				DebugLocation(185, 36);
-				char_literal111=(IToken)Match(input,138,Follow._138_in_interleaveExpr1376); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_138.Add(char_literal111);
-
-				DebugLocation(185, 40);
-				char_literal112=(IToken)Match(input,93,Follow._93_in_interleaveExpr1378); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_93.Add(char_literal112);
-
-				DebugLocation(185, 44);
-				PushFollow(Follow._interleaveExpr_in_interleaveExpr1380);
-				interleaveExpr113=interleaveExpr();
-				PopFollow();
-				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr113.Tree);
-
-
-				{
-				// AST REWRITE
-				// elements: interleaveExpr, additiveExpression
-				// token labels: 
-				// rule labels: retval
-				// token list labels: 
-				// rule list labels: 
-				// wildcard labels: 
-				if (state.backtracking == 0) {
-				retval.Tree = root_0;
-				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
-
-				root_0 = (CommonTree)adaptor.Nil();
-				// 185:59: -> ^( INTERLEAVE_ABSTRACT_NODE interleaveExpr additiveExpression )
-				{
-					DebugLocation(185, 62);
-					// PRTS.g:185:62: ^( INTERLEAVE_ABSTRACT_NODE interleaveExpr additiveExpression )
-					{
-					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(185, 64);
-					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERLEAVE_ABSTRACT_NODE, "INTERLEAVE_ABSTRACT_NODE"), root_1);
-
-					DebugLocation(185, 89);
-					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
-					DebugLocation(185, 104);
-					adaptor.AddChild(root_1, stream_additiveExpression.NextTree());
-
-					adaptor.AddChild(root_0, root_1);
-					}
-
-				}
-
-				retval.Tree = root_0;
-				}
-				}
-
-				}
-				break;
-			case 3:
-				DebugEnterAlt(3);
-				// PRTS.g:186:7: '|||' paralDef ( ';' paralDef )* '@' interleaveExpr
-				{
-				DebugLocation(186, 7);
-				string_literal114=(IToken)Match(input,137,Follow._137_in_interleaveExpr1398); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_137.Add(string_literal114);
-
-				DebugLocation(186, 13);
-				PushFollow(Follow._paralDef_in_interleaveExpr1400);
-				paralDef115=paralDef();
-				PopFollow();
-				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_paralDef.Add(paralDef115.Tree);
-				DebugLocation(186, 22);
-				// PRTS.g:186:22: ( ';' paralDef )*
-				try { DebugEnterSubRule(33);
-				while (true)
-				{
-					int alt33=2;
-					try { DebugEnterDecision(33, false);
-					int LA33_1 = input.LA(1);
-
-					if ((LA33_1==81))
-					{
-						alt33 = 1;
-					}
-
-
-					} finally { DebugExitDecision(33); }
-					switch ( alt33 )
-					{
-					case 1:
-						DebugEnterAlt(1);
-						// PRTS.g:186:24: ';' paralDef
-						{
-						DebugLocation(186, 24);
-						char_literal116=(IToken)Match(input,81,Follow._81_in_interleaveExpr1404); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_81.Add(char_literal116);
-
-						DebugLocation(186, 28);
-						PushFollow(Follow._paralDef_in_interleaveExpr1406);
-						paralDef117=paralDef();
-						PopFollow();
-						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_paralDef.Add(paralDef117.Tree);
-
-						}
-						break;
-
-					default:
-						goto loop33;
-					}
-				}
-
-				loop33:
-					;
-
-				} finally { DebugExitSubRule(33); }
-
-				DebugLocation(186, 40);
-				char_literal118=(IToken)Match(input,93,Follow._93_in_interleaveExpr1411); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_93.Add(char_literal118);
-
-				DebugLocation(186, 44);
-				PushFollow(Follow._interleaveExpr_in_interleaveExpr1413);
-				interleaveExpr119=interleaveExpr();
-				PopFollow();
-				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr119.Tree);
-
-
-				{
-				// AST REWRITE
-				// elements: interleaveExpr, paralDef
-				// token labels: 
-				// rule labels: retval
-				// token list labels: 
-				// rule list labels: 
-				// wildcard labels: 
-				if (state.backtracking == 0) {
-				retval.Tree = root_0;
-				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
-
-				root_0 = (CommonTree)adaptor.Nil();
-				// 186:59: -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ )
-				{
-					DebugLocation(186, 62);
-					// PRTS.g:186:62: ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ )
-					{
-					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(186, 64);
-					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERLEAVE_NODE, "INTERLEAVE_NODE"), root_1);
-
-					DebugLocation(186, 80);
-					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
-					DebugLocation(186, 95);
-					if (!(stream_paralDef.HasNext))
-					{
-						throw new RewriteEarlyExitException();
-					}
-					while ( stream_paralDef.HasNext )
-					{
-						DebugLocation(186, 95);
-						adaptor.AddChild(root_1, stream_paralDef.NextTree());
-
-					}
-					stream_paralDef.Reset();
-
-					adaptor.AddChild(root_0, root_1);
-					}
-
-				}
-
-				retval.Tree = root_0;
-				}
-				}
-
-				}
-				break;
-
-			}
-			retval.Stop = (IToken)input.LT(-1);
-
-			if (state.backtracking == 0) {
-			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
-			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
-			}
-		}
-
-		    catch (RecognitionException re)
-		    {
-		        ReportError(re);
-		    }
-
-		finally
-		{
-			TraceOut("interleaveExpr", 15);
-			LeaveRule("interleaveExpr", 15);
-			LeaveRule_interleaveExpr();
-			if (state.backtracking > 0) { Memoize(input, 15, interleaveExpr_StartIndex); }
-
-		}
-		DebugLocation(187, 4);
-		} finally { DebugExitRule(GrammarFileName, "interleaveExpr"); }
-		return retval;
-
-	}
-	// $ANTLR end "interleaveExpr"
-
-	partial void EnterRule_parallelExpr();
-	partial void LeaveRule_parallelExpr();
-	// $ANTLR start "parallelExpr"
-	// PRTS.g:189:1: parallelExpr : (p= internalChoiceExpr ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p) | '||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ ) );
-	[GrammarRule("parallelExpr")]
-	private AstParserRuleReturnScope<CommonTree, IToken> parallelExpr()
-	{
-		EnterRule_parallelExpr();
-		EnterRule("parallelExpr", 16);
-		TraceIn("parallelExpr", 16);
-		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
-		retval.Start = (IToken)input.LT(1);
-		int parallelExpr_StartIndex = input.Index;
-
-		CommonTree root_0 = default(CommonTree);
-
-		IToken string_literal120 = default(IToken);
-		IToken string_literal122 = default(IToken);
-		IToken char_literal124 = default(IToken);
-		IToken char_literal126 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> internalChoiceExpr121 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef123 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef125 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr127 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		CommonTree string_literal120_tree = default(CommonTree);
-		CommonTree string_literal122_tree = default(CommonTree);
-		CommonTree char_literal124_tree = default(CommonTree);
-		CommonTree char_literal126_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_136=new RewriteRuleITokenStream(adaptor,"token 136");
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
-		RewriteRuleITokenStream stream_93=new RewriteRuleITokenStream(adaptor,"token 93");
-		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
-		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
-		RewriteRuleSubtreeStream stream_internalChoiceExpr=new RewriteRuleSubtreeStream(adaptor,"rule internalChoiceExpr");
-		try { DebugEnterRule(GrammarFileName, "parallelExpr");
-		DebugLocation(189, 4);
+		DebugLocation(190, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 16)) { return retval; }
 
-			// PRTS.g:190:5: (p= internalChoiceExpr ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p) | '||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ ) )
-			int alt38=2;
+			// PRTS.g:191:5: (p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p) | '|||' '{' additiveExpression '}' '@' interleaveExpr -> ^( INTERLEAVE_ABSTRACT_NODE interleaveExpr additiveExpression ) | '|||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ ) )
+			int alt38=3;
 			try { DebugEnterDecision(38, false);
 			int LA38_1 = input.LA(1);
 
-			if ((LA38_1==ID||LA38_1==LPAREN||LA38_1==85||(LA38_1>=94 && LA38_1<=98)||LA38_1==104||LA38_1==106||(LA38_1>=115 && LA38_1<=117)||LA38_1==121||LA38_1==134))
+			if ((LA38_1==ID||LA38_1==LPAREN||LA38_1==88||(LA38_1>=97 && LA38_1<=101)||LA38_1==107||LA38_1==109||(LA38_1>=118 && LA38_1<=120)||LA38_1==125||LA38_1==138||LA38_1==140))
 			{
 				alt38 = 1;
 			}
-			else if ((LA38_1==136))
+			else if ((LA38_1==141))
 			{
-				alt38 = 2;
+				int LA38_2 = input.LA(2);
+
+				if ((LA38_2==138))
+				{
+					alt38 = 2;
+				}
+				else if ((LA38_2==ID))
+				{
+					alt38 = 3;
+				}
+				else
+				{
+					if (state.backtracking>0) {state.failed=true; return retval;}
+					NoViableAltException nvae = new NoViableAltException("", 38, 2, input, 2);
+					DebugRecognitionException(nvae);
+					throw nvae;
+				}
 			}
 			else
 			{
@@ -4748,22 +4694,22 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:190:7: p= internalChoiceExpr ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p)
+				// PRTS.g:191:7: p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
 				{
-				DebugLocation(190, 8);
-				PushFollow(Follow._internalChoiceExpr_in_parallelExpr1443);
-				p=internalChoiceExpr();
+				DebugLocation(191, 8);
+				PushFollow(Follow._parallelExpr_in_interleaveExpr1452);
+				p=parallelExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_internalChoiceExpr.Add(p.Tree);
-				DebugLocation(191, 7);
-				// PRTS.g:191:7: ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p)
+				if (state.backtracking == 0) stream_parallelExpr.Add(p.Tree);
+				DebugLocation(192, 7);
+				// PRTS.g:192:7: ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
 				int alt36=2;
 				try { DebugEnterSubRule(36);
 				try { DebugEnterDecision(36, false);
 				int LA36_1 = input.LA(1);
 
-				if ((LA36_1==136))
+				if ((LA36_1==141))
 				{
 					int LA36_2 = input.LA(2);
 
@@ -4783,7 +4729,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						throw nvae;
 					}
 				}
-				else if ((LA36_1==EOF||LA36_1==ID||LA36_1==INT||LA36_1==LPAREN||LA36_1==RPAREN||LA36_1==63||LA36_1==69||LA36_1==72||LA36_1==81||LA36_1==85||LA36_1==97||LA36_1==105||LA36_1==110||LA36_1==114||LA36_1==128||(LA36_1>=137 && LA36_1<=138)))
+				else if ((LA36_1==EOF||LA36_1==ID||LA36_1==INT||LA36_1==LPAREN||LA36_1==RPAREN||LA36_1==66||LA36_1==72||LA36_1==75||LA36_1==84||LA36_1==88||LA36_1==100||LA36_1==108||LA36_1==113||LA36_1==117||LA36_1==132||LA36_1==140||LA36_1==142))
 				{
 					alt36 = 2;
 				}
@@ -4799,10 +4745,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:191:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
+					// PRTS.g:192:9: ( options {greedy=true; } : '|||' parallelExpr )+
 					{
-					DebugLocation(191, 9);
-					// PRTS.g:191:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
+					DebugLocation(192, 9);
+					// PRTS.g:192:9: ( options {greedy=true; } : '|||' parallelExpr )+
 					int cnt35=0;
 					try { DebugEnterSubRule(35);
 					while (true)
@@ -4811,7 +4757,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(35, false);
 						int LA35_1 = input.LA(1);
 
-						if ((LA35_1==136))
+						if ((LA35_1==141))
 						{
 							int LA35_2 = input.LA(2);
 
@@ -4829,18 +4775,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// PRTS.g:191:40: '||' internalChoiceExpr
+							// PRTS.g:192:40: '|||' parallelExpr
 							{
-							DebugLocation(191, 40);
-							string_literal120=(IToken)Match(input,136,Follow._136_in_parallelExpr1468); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_136.Add(string_literal120);
+							DebugLocation(192, 40);
+							string_literal120=(IToken)Match(input,141,Follow._141_in_interleaveExpr1477); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_141.Add(string_literal120);
 
-							DebugLocation(191, 45);
-							PushFollow(Follow._internalChoiceExpr_in_parallelExpr1470);
-							internalChoiceExpr121=internalChoiceExpr();
+							DebugLocation(192, 46);
+							PushFollow(Follow._parallelExpr_in_interleaveExpr1479);
+							parallelExpr121=parallelExpr();
 							PopFollow();
 							if (state.failed) return retval;
-							if (state.backtracking == 0) stream_internalChoiceExpr.Add(internalChoiceExpr121.Tree);
+							if (state.backtracking == 0) stream_parallelExpr.Add(parallelExpr121.Tree);
 
 							}
 							break;
@@ -4865,7 +4811,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 					{
 					// AST REWRITE
-					// elements: 136, internalChoiceExpr
+					// elements: 141, parallelExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -4876,27 +4822,27 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 191:67: -> ^( '||' ( internalChoiceExpr )+ )
+					// 192:62: -> ^( '|||' ( parallelExpr )+ )
 					{
-						DebugLocation(191, 70);
-						// PRTS.g:191:70: ^( '||' ( internalChoiceExpr )+ )
+						DebugLocation(192, 65);
+						// PRTS.g:192:65: ^( '|||' ( parallelExpr )+ )
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(191, 72);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_136.NextNode(), root_1);
+						DebugLocation(192, 67);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_141.NextNode(), root_1);
 
-						DebugLocation(191, 77);
-						if (!(stream_internalChoiceExpr.HasNext))
+						DebugLocation(192, 73);
+						if (!(stream_parallelExpr.HasNext))
 						{
 							throw new RewriteEarlyExitException();
 						}
-						while ( stream_internalChoiceExpr.HasNext )
+						while ( stream_parallelExpr.HasNext )
 						{
-							DebugLocation(191, 77);
-							adaptor.AddChild(root_1, stream_internalChoiceExpr.NextTree());
+							DebugLocation(192, 73);
+							adaptor.AddChild(root_1, stream_parallelExpr.NextTree());
 
 						}
-						stream_internalChoiceExpr.Reset();
+						stream_parallelExpr.Reset();
 
 						adaptor.AddChild(root_0, root_1);
 						}
@@ -4911,7 +4857,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// PRTS.g:192:9: 
+					// PRTS.g:193:9: 
 					{
 
 					{
@@ -4928,9 +4874,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 192:9: -> $p
+					// 193:9: -> $p
 					{
-						DebugLocation(192, 13);
+						DebugLocation(193, 13);
 						adaptor.AddChild(root_0, stream_p.NextTree());
 
 					}
@@ -4950,20 +4896,92 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:194:7: '||' paralDef ( ';' paralDef )* '@' interleaveExpr
+				// PRTS.g:195:7: '|||' '{' additiveExpression '}' '@' interleaveExpr
 				{
-				DebugLocation(194, 7);
-				string_literal122=(IToken)Match(input,136,Follow._136_in_parallelExpr1511); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_136.Add(string_literal122);
+				DebugLocation(195, 7);
+				string_literal122=(IToken)Match(input,141,Follow._141_in_interleaveExpr1520); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_141.Add(string_literal122);
 
-				DebugLocation(194, 12);
-				PushFollow(Follow._paralDef_in_parallelExpr1513);
-				paralDef123=paralDef();
+				DebugLocation(195, 13);
+				char_literal123=(IToken)Match(input,138,Follow._138_in_interleaveExpr1522); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_138.Add(char_literal123);
+
+				DebugLocation(195, 17);
+				PushFollow(Follow._additiveExpression_in_interleaveExpr1524);
+				additiveExpression124=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_paralDef.Add(paralDef123.Tree);
-				DebugLocation(194, 21);
-				// PRTS.g:194:21: ( ';' paralDef )*
+				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression124.Tree);
+				DebugLocation(195, 36);
+				char_literal125=(IToken)Match(input,142,Follow._142_in_interleaveExpr1526); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_142.Add(char_literal125);
+
+				DebugLocation(195, 40);
+				char_literal126=(IToken)Match(input,96,Follow._96_in_interleaveExpr1528); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_96.Add(char_literal126);
+
+				DebugLocation(195, 44);
+				PushFollow(Follow._interleaveExpr_in_interleaveExpr1530);
+				interleaveExpr127=interleaveExpr();
+				PopFollow();
+				if (state.failed) return retval;
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr127.Tree);
+
+
+				{
+				// AST REWRITE
+				// elements: interleaveExpr, additiveExpression
+				// token labels: 
+				// rule labels: retval
+				// token list labels: 
+				// rule list labels: 
+				// wildcard labels: 
+				if (state.backtracking == 0) {
+				retval.Tree = root_0;
+				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+				root_0 = (CommonTree)adaptor.Nil();
+				// 195:59: -> ^( INTERLEAVE_ABSTRACT_NODE interleaveExpr additiveExpression )
+				{
+					DebugLocation(195, 62);
+					// PRTS.g:195:62: ^( INTERLEAVE_ABSTRACT_NODE interleaveExpr additiveExpression )
+					{
+					CommonTree root_1 = (CommonTree)adaptor.Nil();
+					DebugLocation(195, 64);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERLEAVE_ABSTRACT_NODE, "INTERLEAVE_ABSTRACT_NODE"), root_1);
+
+					DebugLocation(195, 89);
+					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
+					DebugLocation(195, 104);
+					adaptor.AddChild(root_1, stream_additiveExpression.NextTree());
+
+					adaptor.AddChild(root_0, root_1);
+					}
+
+				}
+
+				retval.Tree = root_0;
+				}
+				}
+
+				}
+				break;
+			case 3:
+				DebugEnterAlt(3);
+				// PRTS.g:196:7: '|||' paralDef ( ';' paralDef )* '@' interleaveExpr
+				{
+				DebugLocation(196, 7);
+				string_literal128=(IToken)Match(input,141,Follow._141_in_interleaveExpr1548); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_141.Add(string_literal128);
+
+				DebugLocation(196, 13);
+				PushFollow(Follow._paralDef_in_interleaveExpr1550);
+				paralDef129=paralDef();
+				PopFollow();
+				if (state.failed) return retval;
+				if (state.backtracking == 0) stream_paralDef.Add(paralDef129.Tree);
+				DebugLocation(196, 22);
+				// PRTS.g:196:22: ( ';' paralDef )*
 				try { DebugEnterSubRule(37);
 				while (true)
 				{
@@ -4971,7 +4989,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					try { DebugEnterDecision(37, false);
 					int LA37_1 = input.LA(1);
 
-					if ((LA37_1==81))
+					if ((LA37_1==84))
 					{
 						alt37 = 1;
 					}
@@ -4982,18 +5000,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:194:23: ';' paralDef
+						// PRTS.g:196:24: ';' paralDef
 						{
-						DebugLocation(194, 23);
-						char_literal124=(IToken)Match(input,81,Follow._81_in_parallelExpr1517); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_81.Add(char_literal124);
+						DebugLocation(196, 24);
+						char_literal130=(IToken)Match(input,84,Follow._84_in_interleaveExpr1554); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_84.Add(char_literal130);
 
-						DebugLocation(194, 27);
-						PushFollow(Follow._paralDef_in_parallelExpr1519);
-						paralDef125=paralDef();
+						DebugLocation(196, 28);
+						PushFollow(Follow._paralDef_in_interleaveExpr1556);
+						paralDef131=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_paralDef.Add(paralDef125.Tree);
+						if (state.backtracking == 0) stream_paralDef.Add(paralDef131.Tree);
 
 						}
 						break;
@@ -5008,16 +5026,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(37); }
 
-				DebugLocation(194, 39);
-				char_literal126=(IToken)Match(input,93,Follow._93_in_parallelExpr1524); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_93.Add(char_literal126);
+				DebugLocation(196, 40);
+				char_literal132=(IToken)Match(input,96,Follow._96_in_interleaveExpr1561); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_96.Add(char_literal132);
 
-				DebugLocation(194, 43);
-				PushFollow(Follow._interleaveExpr_in_parallelExpr1526);
-				interleaveExpr127=interleaveExpr();
+				DebugLocation(196, 44);
+				PushFollow(Follow._interleaveExpr_in_interleaveExpr1563);
+				interleaveExpr133=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr127.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr133.Tree);
 
 
 				{
@@ -5033,25 +5051,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 194:58: -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ )
+				// 196:59: -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ )
 				{
-					DebugLocation(194, 61);
-					// PRTS.g:194:61: ^( PARALLEL_NODE interleaveExpr ( paralDef )+ )
+					DebugLocation(196, 62);
+					// PRTS.g:196:62: ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(194, 63);
-					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PARALLEL_NODE, "PARALLEL_NODE"), root_1);
+					DebugLocation(196, 64);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERLEAVE_NODE, "INTERLEAVE_NODE"), root_1);
 
-					DebugLocation(194, 77);
+					DebugLocation(196, 80);
 					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
-					DebugLocation(194, 92);
+					DebugLocation(196, 95);
 					if (!(stream_paralDef.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_paralDef.HasNext )
 					{
-						DebugLocation(194, 92);
+						DebugLocation(196, 95);
 						adaptor.AddChild(root_1, stream_paralDef.NextTree());
 
 					}
@@ -5085,71 +5103,71 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("parallelExpr", 16);
-			LeaveRule("parallelExpr", 16);
-			LeaveRule_parallelExpr();
-			if (state.backtracking > 0) { Memoize(input, 16, parallelExpr_StartIndex); }
+			TraceOut("interleaveExpr", 16);
+			LeaveRule("interleaveExpr", 16);
+			LeaveRule_interleaveExpr();
+			if (state.backtracking > 0) { Memoize(input, 16, interleaveExpr_StartIndex); }
 
 		}
-		DebugLocation(195, 4);
-		} finally { DebugExitRule(GrammarFileName, "parallelExpr"); }
+		DebugLocation(197, 4);
+		} finally { DebugExitRule(GrammarFileName, "interleaveExpr"); }
 		return retval;
 
 	}
-	// $ANTLR end "parallelExpr"
+	// $ANTLR end "interleaveExpr"
 
-	partial void EnterRule_internalChoiceExpr();
-	partial void LeaveRule_internalChoiceExpr();
-	// $ANTLR start "internalChoiceExpr"
-	// PRTS.g:197:1: internalChoiceExpr : (p= externalChoiceExpr ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p) | '<>' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) );
-	[GrammarRule("internalChoiceExpr")]
-	private AstParserRuleReturnScope<CommonTree, IToken> internalChoiceExpr()
+	partial void EnterRule_parallelExpr();
+	partial void LeaveRule_parallelExpr();
+	// $ANTLR start "parallelExpr"
+	// PRTS.g:199:1: parallelExpr : (p= internalChoiceExpr ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p) | '||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ ) );
+	[GrammarRule("parallelExpr")]
+	private AstParserRuleReturnScope<CommonTree, IToken> parallelExpr()
 	{
-		EnterRule_internalChoiceExpr();
-		EnterRule("internalChoiceExpr", 17);
-		TraceIn("internalChoiceExpr", 17);
+		EnterRule_parallelExpr();
+		EnterRule("parallelExpr", 17);
+		TraceIn("parallelExpr", 17);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
-		int internalChoiceExpr_StartIndex = input.Index;
+		int parallelExpr_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal128 = default(IToken);
-		IToken string_literal130 = default(IToken);
-		IToken char_literal132 = default(IToken);
-		IToken char_literal134 = default(IToken);
+		IToken string_literal134 = default(IToken);
+		IToken string_literal136 = default(IToken);
+		IToken char_literal138 = default(IToken);
+		IToken char_literal140 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> externalChoiceExpr129 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef131 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef133 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr135 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> internalChoiceExpr135 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef137 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef139 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr141 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal128_tree = default(CommonTree);
-		CommonTree string_literal130_tree = default(CommonTree);
-		CommonTree char_literal132_tree = default(CommonTree);
-		CommonTree char_literal134_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
-		RewriteRuleITokenStream stream_93=new RewriteRuleITokenStream(adaptor,"token 93");
-		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
+		CommonTree string_literal134_tree = default(CommonTree);
+		CommonTree string_literal136_tree = default(CommonTree);
+		CommonTree char_literal138_tree = default(CommonTree);
+		CommonTree char_literal140_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
+		RewriteRuleITokenStream stream_140=new RewriteRuleITokenStream(adaptor,"token 140");
+		RewriteRuleITokenStream stream_96=new RewriteRuleITokenStream(adaptor,"token 96");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
-		RewriteRuleSubtreeStream stream_externalChoiceExpr=new RewriteRuleSubtreeStream(adaptor,"rule externalChoiceExpr");
-		try { DebugEnterRule(GrammarFileName, "internalChoiceExpr");
-		DebugLocation(197, 4);
+		RewriteRuleSubtreeStream stream_internalChoiceExpr=new RewriteRuleSubtreeStream(adaptor,"rule internalChoiceExpr");
+		try { DebugEnterRule(GrammarFileName, "parallelExpr");
+		DebugLocation(199, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 17)) { return retval; }
 
-			// PRTS.g:198:5: (p= externalChoiceExpr ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p) | '<>' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) )
+			// PRTS.g:200:5: (p= internalChoiceExpr ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p) | '||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ ) )
 			int alt42=2;
 			try { DebugEnterDecision(42, false);
 			int LA42_1 = input.LA(1);
 
-			if ((LA42_1==ID||LA42_1==LPAREN||(LA42_1>=94 && LA42_1<=98)||LA42_1==104||LA42_1==106||(LA42_1>=115 && LA42_1<=117)||LA42_1==121||LA42_1==134))
+			if ((LA42_1==ID||LA42_1==LPAREN||LA42_1==88||(LA42_1>=97 && LA42_1<=101)||LA42_1==107||LA42_1==109||(LA42_1>=118 && LA42_1<=120)||LA42_1==125||LA42_1==138))
 			{
 				alt42 = 1;
 			}
-			else if ((LA42_1==85))
+			else if ((LA42_1==140))
 			{
 				alt42 = 2;
 			}
@@ -5165,26 +5183,26 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:198:7: p= externalChoiceExpr ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p)
+				// PRTS.g:200:7: p= internalChoiceExpr ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p)
 				{
-				DebugLocation(198, 8);
-				PushFollow(Follow._externalChoiceExpr_in_internalChoiceExpr1556);
-				p=externalChoiceExpr();
+				DebugLocation(200, 8);
+				PushFollow(Follow._internalChoiceExpr_in_parallelExpr1593);
+				p=internalChoiceExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_externalChoiceExpr.Add(p.Tree);
-				DebugLocation(199, 7);
-				// PRTS.g:199:7: ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p)
+				if (state.backtracking == 0) stream_internalChoiceExpr.Add(p.Tree);
+				DebugLocation(201, 7);
+				// PRTS.g:201:7: ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p)
 				int alt40=2;
 				try { DebugEnterSubRule(40);
 				try { DebugEnterDecision(40, false);
 				int LA40_1 = input.LA(1);
 
-				if ((LA40_1==85))
+				if ((LA40_1==140))
 				{
 					int LA40_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred70_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred71_PRTS_fragment)))
 					{
 						alt40 = 1;
 					}
@@ -5200,7 +5218,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						throw nvae;
 					}
 				}
-				else if ((LA40_1==EOF||LA40_1==ID||LA40_1==INT||LA40_1==LPAREN||LA40_1==RPAREN||LA40_1==63||LA40_1==69||LA40_1==72||LA40_1==81||LA40_1==97||LA40_1==105||LA40_1==110||LA40_1==114||LA40_1==128||(LA40_1>=136 && LA40_1<=138)))
+				else if ((LA40_1==EOF||LA40_1==ID||LA40_1==INT||LA40_1==LPAREN||LA40_1==RPAREN||LA40_1==66||LA40_1==72||LA40_1==75||LA40_1==84||LA40_1==88||LA40_1==100||LA40_1==108||LA40_1==113||LA40_1==117||LA40_1==132||(LA40_1>=141 && LA40_1<=142)))
 				{
 					alt40 = 2;
 				}
@@ -5216,10 +5234,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:199:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
+					// PRTS.g:201:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
 					{
-					DebugLocation(199, 9);
-					// PRTS.g:199:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
+					DebugLocation(201, 9);
+					// PRTS.g:201:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
 					int cnt39=0;
 					try { DebugEnterSubRule(39);
 					while (true)
@@ -5228,11 +5246,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(39, false);
 						int LA39_1 = input.LA(1);
 
-						if ((LA39_1==85))
+						if ((LA39_1==140))
 						{
 							int LA39_2 = input.LA(2);
 
-							if ((EvaluatePredicate(synpred69_PRTS_fragment)))
+							if ((EvaluatePredicate(synpred70_PRTS_fragment)))
 							{
 								alt39 = 1;
 							}
@@ -5246,18 +5264,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// PRTS.g:199:40: '<>' externalChoiceExpr
+							// PRTS.g:201:40: '||' internalChoiceExpr
 							{
-							DebugLocation(199, 40);
-							string_literal128=(IToken)Match(input,85,Follow._85_in_internalChoiceExpr1581); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_85.Add(string_literal128);
+							DebugLocation(201, 40);
+							string_literal134=(IToken)Match(input,140,Follow._140_in_parallelExpr1618); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_140.Add(string_literal134);
 
-							DebugLocation(199, 45);
-							PushFollow(Follow._externalChoiceExpr_in_internalChoiceExpr1583);
-							externalChoiceExpr129=externalChoiceExpr();
+							DebugLocation(201, 45);
+							PushFollow(Follow._internalChoiceExpr_in_parallelExpr1620);
+							internalChoiceExpr135=internalChoiceExpr();
 							PopFollow();
 							if (state.failed) return retval;
-							if (state.backtracking == 0) stream_externalChoiceExpr.Add(externalChoiceExpr129.Tree);
+							if (state.backtracking == 0) stream_internalChoiceExpr.Add(internalChoiceExpr135.Tree);
 
 							}
 							break;
@@ -5282,7 +5300,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 					{
 					// AST REWRITE
-					// elements: 85, externalChoiceExpr
+					// elements: 140, internalChoiceExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -5293,27 +5311,27 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 199:67: -> ^( '<>' ( externalChoiceExpr )+ )
+					// 201:67: -> ^( '||' ( internalChoiceExpr )+ )
 					{
-						DebugLocation(199, 70);
-						// PRTS.g:199:70: ^( '<>' ( externalChoiceExpr )+ )
+						DebugLocation(201, 70);
+						// PRTS.g:201:70: ^( '||' ( internalChoiceExpr )+ )
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(199, 72);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_85.NextNode(), root_1);
+						DebugLocation(201, 72);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_140.NextNode(), root_1);
 
-						DebugLocation(199, 77);
-						if (!(stream_externalChoiceExpr.HasNext))
+						DebugLocation(201, 77);
+						if (!(stream_internalChoiceExpr.HasNext))
 						{
 							throw new RewriteEarlyExitException();
 						}
-						while ( stream_externalChoiceExpr.HasNext )
+						while ( stream_internalChoiceExpr.HasNext )
 						{
-							DebugLocation(199, 77);
-							adaptor.AddChild(root_1, stream_externalChoiceExpr.NextTree());
+							DebugLocation(201, 77);
+							adaptor.AddChild(root_1, stream_internalChoiceExpr.NextTree());
 
 						}
-						stream_externalChoiceExpr.Reset();
+						stream_internalChoiceExpr.Reset();
 
 						adaptor.AddChild(root_0, root_1);
 						}
@@ -5328,7 +5346,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// PRTS.g:200:9: 
+					// PRTS.g:202:9: 
 					{
 
 					{
@@ -5345,9 +5363,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 200:9: -> $p
+					// 202:9: -> $p
 					{
-						DebugLocation(200, 13);
+						DebugLocation(202, 13);
 						adaptor.AddChild(root_0, stream_p.NextTree());
 
 					}
@@ -5367,20 +5385,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:202:7: '<>' paralDef ( ';' paralDef )* '@' interleaveExpr
+				// PRTS.g:204:7: '||' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
-				DebugLocation(202, 7);
-				string_literal130=(IToken)Match(input,85,Follow._85_in_internalChoiceExpr1624); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_85.Add(string_literal130);
+				DebugLocation(204, 7);
+				string_literal136=(IToken)Match(input,140,Follow._140_in_parallelExpr1661); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_140.Add(string_literal136);
 
-				DebugLocation(202, 12);
-				PushFollow(Follow._paralDef_in_internalChoiceExpr1626);
-				paralDef131=paralDef();
+				DebugLocation(204, 12);
+				PushFollow(Follow._paralDef_in_parallelExpr1663);
+				paralDef137=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_paralDef.Add(paralDef131.Tree);
-				DebugLocation(202, 21);
-				// PRTS.g:202:21: ( ';' paralDef )*
+				if (state.backtracking == 0) stream_paralDef.Add(paralDef137.Tree);
+				DebugLocation(204, 21);
+				// PRTS.g:204:21: ( ';' paralDef )*
 				try { DebugEnterSubRule(41);
 				while (true)
 				{
@@ -5388,7 +5406,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					try { DebugEnterDecision(41, false);
 					int LA41_1 = input.LA(1);
 
-					if ((LA41_1==81))
+					if ((LA41_1==84))
 					{
 						alt41 = 1;
 					}
@@ -5399,18 +5417,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:202:23: ';' paralDef
+						// PRTS.g:204:23: ';' paralDef
 						{
-						DebugLocation(202, 23);
-						char_literal132=(IToken)Match(input,81,Follow._81_in_internalChoiceExpr1630); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_81.Add(char_literal132);
+						DebugLocation(204, 23);
+						char_literal138=(IToken)Match(input,84,Follow._84_in_parallelExpr1667); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_84.Add(char_literal138);
 
-						DebugLocation(202, 27);
-						PushFollow(Follow._paralDef_in_internalChoiceExpr1632);
-						paralDef133=paralDef();
+						DebugLocation(204, 27);
+						PushFollow(Follow._paralDef_in_parallelExpr1669);
+						paralDef139=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_paralDef.Add(paralDef133.Tree);
+						if (state.backtracking == 0) stream_paralDef.Add(paralDef139.Tree);
 
 						}
 						break;
@@ -5425,16 +5443,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(41); }
 
-				DebugLocation(202, 39);
-				char_literal134=(IToken)Match(input,93,Follow._93_in_internalChoiceExpr1637); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_93.Add(char_literal134);
+				DebugLocation(204, 39);
+				char_literal140=(IToken)Match(input,96,Follow._96_in_parallelExpr1674); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_96.Add(char_literal140);
 
-				DebugLocation(202, 43);
-				PushFollow(Follow._interleaveExpr_in_internalChoiceExpr1639);
-				interleaveExpr135=interleaveExpr();
+				DebugLocation(204, 43);
+				PushFollow(Follow._interleaveExpr_in_parallelExpr1676);
+				interleaveExpr141=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr135.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr141.Tree);
 
 
 				{
@@ -5450,25 +5468,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 202:58: -> ^( INTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
+				// 204:58: -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ )
 				{
-					DebugLocation(202, 61);
-					// PRTS.g:202:61: ^( INTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
+					DebugLocation(204, 61);
+					// PRTS.g:204:61: ^( PARALLEL_NODE interleaveExpr ( paralDef )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(202, 63);
-					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERNAL_CHOICE_NODE, "INTERNAL_CHOICE_NODE"), root_1);
+					DebugLocation(204, 63);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PARALLEL_NODE, "PARALLEL_NODE"), root_1);
 
-					DebugLocation(202, 84);
+					DebugLocation(204, 77);
 					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
-					DebugLocation(202, 99);
+					DebugLocation(204, 92);
 					if (!(stream_paralDef.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_paralDef.HasNext )
 					{
-						DebugLocation(202, 99);
+						DebugLocation(204, 92);
 						adaptor.AddChild(root_1, stream_paralDef.NextTree());
 
 					}
@@ -5502,71 +5520,71 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("internalChoiceExpr", 17);
-			LeaveRule("internalChoiceExpr", 17);
-			LeaveRule_internalChoiceExpr();
-			if (state.backtracking > 0) { Memoize(input, 17, internalChoiceExpr_StartIndex); }
+			TraceOut("parallelExpr", 17);
+			LeaveRule("parallelExpr", 17);
+			LeaveRule_parallelExpr();
+			if (state.backtracking > 0) { Memoize(input, 17, parallelExpr_StartIndex); }
 
 		}
-		DebugLocation(203, 4);
-		} finally { DebugExitRule(GrammarFileName, "internalChoiceExpr"); }
+		DebugLocation(205, 4);
+		} finally { DebugExitRule(GrammarFileName, "parallelExpr"); }
 		return retval;
 
 	}
-	// $ANTLR end "internalChoiceExpr"
+	// $ANTLR end "parallelExpr"
 
-	partial void EnterRule_externalChoiceExpr();
-	partial void LeaveRule_externalChoiceExpr();
-	// $ANTLR start "externalChoiceExpr"
-	// PRTS.g:205:1: externalChoiceExpr : (p= hidingExpr ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p) | '[]' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) );
-	[GrammarRule("externalChoiceExpr")]
-	private AstParserRuleReturnScope<CommonTree, IToken> externalChoiceExpr()
+	partial void EnterRule_internalChoiceExpr();
+	partial void LeaveRule_internalChoiceExpr();
+	// $ANTLR start "internalChoiceExpr"
+	// PRTS.g:207:1: internalChoiceExpr : (p= externalChoiceExpr ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p) | '<>' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) );
+	[GrammarRule("internalChoiceExpr")]
+	private AstParserRuleReturnScope<CommonTree, IToken> internalChoiceExpr()
 	{
-		EnterRule_externalChoiceExpr();
-		EnterRule("externalChoiceExpr", 18);
-		TraceIn("externalChoiceExpr", 18);
+		EnterRule_internalChoiceExpr();
+		EnterRule("internalChoiceExpr", 18);
+		TraceIn("internalChoiceExpr", 18);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
-		int externalChoiceExpr_StartIndex = input.Index;
+		int internalChoiceExpr_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal136 = default(IToken);
-		IToken string_literal138 = default(IToken);
-		IToken char_literal140 = default(IToken);
-		IToken char_literal142 = default(IToken);
+		IToken string_literal142 = default(IToken);
+		IToken string_literal144 = default(IToken);
+		IToken char_literal146 = default(IToken);
+		IToken char_literal148 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> hidingExpr137 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef139 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef141 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr143 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> externalChoiceExpr143 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef145 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef147 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr149 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal136_tree = default(CommonTree);
-		CommonTree string_literal138_tree = default(CommonTree);
-		CommonTree char_literal140_tree = default(CommonTree);
-		CommonTree char_literal142_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
-		RewriteRuleITokenStream stream_93=new RewriteRuleITokenStream(adaptor,"token 93");
-		RewriteRuleITokenStream stream_98=new RewriteRuleITokenStream(adaptor,"token 98");
+		CommonTree string_literal142_tree = default(CommonTree);
+		CommonTree string_literal144_tree = default(CommonTree);
+		CommonTree char_literal146_tree = default(CommonTree);
+		CommonTree char_literal148_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_88=new RewriteRuleITokenStream(adaptor,"token 88");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
+		RewriteRuleITokenStream stream_96=new RewriteRuleITokenStream(adaptor,"token 96");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
-		RewriteRuleSubtreeStream stream_hidingExpr=new RewriteRuleSubtreeStream(adaptor,"rule hidingExpr");
-		try { DebugEnterRule(GrammarFileName, "externalChoiceExpr");
-		DebugLocation(205, 4);
+		RewriteRuleSubtreeStream stream_externalChoiceExpr=new RewriteRuleSubtreeStream(adaptor,"rule externalChoiceExpr");
+		try { DebugEnterRule(GrammarFileName, "internalChoiceExpr");
+		DebugLocation(207, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 18)) { return retval; }
 
-			// PRTS.g:206:5: (p= hidingExpr ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p) | '[]' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) )
+			// PRTS.g:208:5: (p= externalChoiceExpr ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p) | '<>' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) )
 			int alt46=2;
 			try { DebugEnterDecision(46, false);
 			int LA46_1 = input.LA(1);
 
-			if ((LA46_1==ID||LA46_1==LPAREN||(LA46_1>=94 && LA46_1<=97)||LA46_1==104||LA46_1==106||(LA46_1>=115 && LA46_1<=117)||LA46_1==121||LA46_1==134))
+			if ((LA46_1==ID||LA46_1==LPAREN||(LA46_1>=97 && LA46_1<=101)||LA46_1==107||LA46_1==109||(LA46_1>=118 && LA46_1<=120)||LA46_1==125||LA46_1==138))
 			{
 				alt46 = 1;
 			}
-			else if ((LA46_1==98))
+			else if ((LA46_1==88))
 			{
 				alt46 = 2;
 			}
@@ -5582,26 +5600,42 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:206:7: p= hidingExpr ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p)
+				// PRTS.g:208:7: p= externalChoiceExpr ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p)
 				{
-				DebugLocation(206, 8);
-				PushFollow(Follow._hidingExpr_in_externalChoiceExpr1669);
-				p=hidingExpr();
+				DebugLocation(208, 8);
+				PushFollow(Follow._externalChoiceExpr_in_internalChoiceExpr1706);
+				p=externalChoiceExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_hidingExpr.Add(p.Tree);
-				DebugLocation(207, 7);
-				// PRTS.g:207:7: ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p)
+				if (state.backtracking == 0) stream_externalChoiceExpr.Add(p.Tree);
+				DebugLocation(209, 7);
+				// PRTS.g:209:7: ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p)
 				int alt44=2;
 				try { DebugEnterSubRule(44);
 				try { DebugEnterDecision(44, false);
 				int LA44_1 = input.LA(1);
 
-				if ((LA44_1==98))
+				if ((LA44_1==88))
 				{
-					alt44 = 1;
+					int LA44_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred75_PRTS_fragment)))
+					{
+						alt44 = 1;
+					}
+					else if ((true))
+					{
+						alt44 = 2;
+					}
+					else
+					{
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						NoViableAltException nvae = new NoViableAltException("", 44, 1, input, 2);
+						DebugRecognitionException(nvae);
+						throw nvae;
+					}
 				}
-				else if ((LA44_1==EOF||LA44_1==ID||LA44_1==INT||LA44_1==LPAREN||LA44_1==RPAREN||LA44_1==63||LA44_1==69||LA44_1==72||LA44_1==81||LA44_1==85||LA44_1==97||LA44_1==105||LA44_1==110||LA44_1==114||LA44_1==128||(LA44_1>=136 && LA44_1<=138)))
+				else if ((LA44_1==EOF||LA44_1==ID||LA44_1==INT||LA44_1==LPAREN||LA44_1==RPAREN||LA44_1==66||LA44_1==72||LA44_1==75||LA44_1==84||LA44_1==100||LA44_1==108||LA44_1==113||LA44_1==117||LA44_1==132||(LA44_1>=140 && LA44_1<=142)))
 				{
 					alt44 = 2;
 				}
@@ -5617,10 +5651,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:207:9: ( options {greedy=true; } : '[]' hidingExpr )+
+					// PRTS.g:209:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
 					{
-					DebugLocation(207, 9);
-					// PRTS.g:207:9: ( options {greedy=true; } : '[]' hidingExpr )+
+					DebugLocation(209, 9);
+					// PRTS.g:209:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
 					int cnt43=0;
 					try { DebugEnterSubRule(43);
 					while (true)
@@ -5629,9 +5663,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(43, false);
 						int LA43_1 = input.LA(1);
 
-						if ((LA43_1==98))
+						if ((LA43_1==88))
 						{
-							alt43 = 1;
+							int LA43_2 = input.LA(2);
+
+							if ((EvaluatePredicate(synpred74_PRTS_fragment)))
+							{
+								alt43 = 1;
+							}
+
+
 						}
 
 
@@ -5640,18 +5681,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// PRTS.g:207:40: '[]' hidingExpr
+							// PRTS.g:209:40: '<>' externalChoiceExpr
 							{
-							DebugLocation(207, 40);
-							string_literal136=(IToken)Match(input,98,Follow._98_in_externalChoiceExpr1694); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_98.Add(string_literal136);
+							DebugLocation(209, 40);
+							string_literal142=(IToken)Match(input,88,Follow._88_in_internalChoiceExpr1731); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_88.Add(string_literal142);
 
-							DebugLocation(207, 45);
-							PushFollow(Follow._hidingExpr_in_externalChoiceExpr1696);
-							hidingExpr137=hidingExpr();
+							DebugLocation(209, 45);
+							PushFollow(Follow._externalChoiceExpr_in_internalChoiceExpr1733);
+							externalChoiceExpr143=externalChoiceExpr();
 							PopFollow();
 							if (state.failed) return retval;
-							if (state.backtracking == 0) stream_hidingExpr.Add(hidingExpr137.Tree);
+							if (state.backtracking == 0) stream_externalChoiceExpr.Add(externalChoiceExpr143.Tree);
 
 							}
 							break;
@@ -5676,7 +5717,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 					{
 					// AST REWRITE
-					// elements: 98, hidingExpr
+					// elements: 88, externalChoiceExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -5687,27 +5728,27 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 207:59: -> ^( '[]' ( hidingExpr )+ )
+					// 209:67: -> ^( '<>' ( externalChoiceExpr )+ )
 					{
-						DebugLocation(207, 62);
-						// PRTS.g:207:62: ^( '[]' ( hidingExpr )+ )
+						DebugLocation(209, 70);
+						// PRTS.g:209:70: ^( '<>' ( externalChoiceExpr )+ )
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(207, 64);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_98.NextNode(), root_1);
+						DebugLocation(209, 72);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_88.NextNode(), root_1);
 
-						DebugLocation(207, 69);
-						if (!(stream_hidingExpr.HasNext))
+						DebugLocation(209, 77);
+						if (!(stream_externalChoiceExpr.HasNext))
 						{
 							throw new RewriteEarlyExitException();
 						}
-						while ( stream_hidingExpr.HasNext )
+						while ( stream_externalChoiceExpr.HasNext )
 						{
-							DebugLocation(207, 69);
-							adaptor.AddChild(root_1, stream_hidingExpr.NextTree());
+							DebugLocation(209, 77);
+							adaptor.AddChild(root_1, stream_externalChoiceExpr.NextTree());
 
 						}
-						stream_hidingExpr.Reset();
+						stream_externalChoiceExpr.Reset();
 
 						adaptor.AddChild(root_0, root_1);
 						}
@@ -5722,7 +5763,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// PRTS.g:208:9: 
+					// PRTS.g:210:9: 
 					{
 
 					{
@@ -5739,9 +5780,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 208:9: -> $p
+					// 210:9: -> $p
 					{
-						DebugLocation(208, 13);
+						DebugLocation(210, 13);
 						adaptor.AddChild(root_0, stream_p.NextTree());
 
 					}
@@ -5761,20 +5802,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:210:7: '[]' paralDef ( ';' paralDef )* '@' interleaveExpr
+				// PRTS.g:212:7: '<>' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
-				DebugLocation(210, 7);
-				string_literal138=(IToken)Match(input,98,Follow._98_in_externalChoiceExpr1737); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_98.Add(string_literal138);
+				DebugLocation(212, 7);
+				string_literal144=(IToken)Match(input,88,Follow._88_in_internalChoiceExpr1774); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_88.Add(string_literal144);
 
-				DebugLocation(210, 12);
-				PushFollow(Follow._paralDef_in_externalChoiceExpr1739);
-				paralDef139=paralDef();
+				DebugLocation(212, 12);
+				PushFollow(Follow._paralDef_in_internalChoiceExpr1776);
+				paralDef145=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_paralDef.Add(paralDef139.Tree);
-				DebugLocation(210, 21);
-				// PRTS.g:210:21: ( ';' paralDef )*
+				if (state.backtracking == 0) stream_paralDef.Add(paralDef145.Tree);
+				DebugLocation(212, 21);
+				// PRTS.g:212:21: ( ';' paralDef )*
 				try { DebugEnterSubRule(45);
 				while (true)
 				{
@@ -5782,7 +5823,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					try { DebugEnterDecision(45, false);
 					int LA45_1 = input.LA(1);
 
-					if ((LA45_1==81))
+					if ((LA45_1==84))
 					{
 						alt45 = 1;
 					}
@@ -5793,18 +5834,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:210:23: ';' paralDef
+						// PRTS.g:212:23: ';' paralDef
 						{
-						DebugLocation(210, 23);
-						char_literal140=(IToken)Match(input,81,Follow._81_in_externalChoiceExpr1743); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_81.Add(char_literal140);
+						DebugLocation(212, 23);
+						char_literal146=(IToken)Match(input,84,Follow._84_in_internalChoiceExpr1780); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_84.Add(char_literal146);
 
-						DebugLocation(210, 27);
-						PushFollow(Follow._paralDef_in_externalChoiceExpr1745);
-						paralDef141=paralDef();
+						DebugLocation(212, 27);
+						PushFollow(Follow._paralDef_in_internalChoiceExpr1782);
+						paralDef147=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_paralDef.Add(paralDef141.Tree);
+						if (state.backtracking == 0) stream_paralDef.Add(paralDef147.Tree);
 
 						}
 						break;
@@ -5819,16 +5860,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 				} finally { DebugExitSubRule(45); }
 
-				DebugLocation(210, 39);
-				char_literal142=(IToken)Match(input,93,Follow._93_in_externalChoiceExpr1750); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_93.Add(char_literal142);
+				DebugLocation(212, 39);
+				char_literal148=(IToken)Match(input,96,Follow._96_in_internalChoiceExpr1787); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_96.Add(char_literal148);
 
-				DebugLocation(210, 43);
-				PushFollow(Follow._interleaveExpr_in_externalChoiceExpr1752);
-				interleaveExpr143=interleaveExpr();
+				DebugLocation(212, 43);
+				PushFollow(Follow._interleaveExpr_in_internalChoiceExpr1789);
+				interleaveExpr149=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr143.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr149.Tree);
 
 
 				{
@@ -5844,25 +5885,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 210:58: -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
+				// 212:58: -> ^( INTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
 				{
-					DebugLocation(210, 61);
-					// PRTS.g:210:61: ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
+					DebugLocation(212, 61);
+					// PRTS.g:212:61: ^( INTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(210, 63);
-					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EXTERNAL_CHOICE_NODE, "EXTERNAL_CHOICE_NODE"), root_1);
+					DebugLocation(212, 63);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERNAL_CHOICE_NODE, "INTERNAL_CHOICE_NODE"), root_1);
 
-					DebugLocation(210, 84);
+					DebugLocation(212, 84);
 					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
-					DebugLocation(210, 99);
+					DebugLocation(212, 99);
 					if (!(stream_paralDef.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_paralDef.HasNext )
 					{
-						DebugLocation(210, 99);
+						DebugLocation(212, 99);
 						adaptor.AddChild(root_1, stream_paralDef.NextTree());
 
 					}
@@ -5896,13 +5937,407 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("externalChoiceExpr", 18);
-			LeaveRule("externalChoiceExpr", 18);
-			LeaveRule_externalChoiceExpr();
-			if (state.backtracking > 0) { Memoize(input, 18, externalChoiceExpr_StartIndex); }
+			TraceOut("internalChoiceExpr", 18);
+			LeaveRule("internalChoiceExpr", 18);
+			LeaveRule_internalChoiceExpr();
+			if (state.backtracking > 0) { Memoize(input, 18, internalChoiceExpr_StartIndex); }
 
 		}
-		DebugLocation(211, 4);
+		DebugLocation(213, 4);
+		} finally { DebugExitRule(GrammarFileName, "internalChoiceExpr"); }
+		return retval;
+
+	}
+	// $ANTLR end "internalChoiceExpr"
+
+	partial void EnterRule_externalChoiceExpr();
+	partial void LeaveRule_externalChoiceExpr();
+	// $ANTLR start "externalChoiceExpr"
+	// PRTS.g:215:1: externalChoiceExpr : (p= hidingExpr ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p) | '[]' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) );
+	[GrammarRule("externalChoiceExpr")]
+	private AstParserRuleReturnScope<CommonTree, IToken> externalChoiceExpr()
+	{
+		EnterRule_externalChoiceExpr();
+		EnterRule("externalChoiceExpr", 19);
+		TraceIn("externalChoiceExpr", 19);
+		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
+		retval.Start = (IToken)input.LT(1);
+		int externalChoiceExpr_StartIndex = input.Index;
+
+		CommonTree root_0 = default(CommonTree);
+
+		IToken string_literal150 = default(IToken);
+		IToken string_literal152 = default(IToken);
+		IToken char_literal154 = default(IToken);
+		IToken char_literal156 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> hidingExpr151 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef153 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef155 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr157 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		CommonTree string_literal150_tree = default(CommonTree);
+		CommonTree string_literal152_tree = default(CommonTree);
+		CommonTree char_literal154_tree = default(CommonTree);
+		CommonTree char_literal156_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
+		RewriteRuleITokenStream stream_96=new RewriteRuleITokenStream(adaptor,"token 96");
+		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
+		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
+		RewriteRuleSubtreeStream stream_hidingExpr=new RewriteRuleSubtreeStream(adaptor,"rule hidingExpr");
+		try { DebugEnterRule(GrammarFileName, "externalChoiceExpr");
+		DebugLocation(215, 4);
+		try
+		{
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 19)) { return retval; }
+
+			// PRTS.g:216:5: (p= hidingExpr ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p) | '[]' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) )
+			int alt50=2;
+			try { DebugEnterDecision(50, false);
+			int LA50_1 = input.LA(1);
+
+			if ((LA50_1==ID||LA50_1==LPAREN||(LA50_1>=97 && LA50_1<=100)||LA50_1==107||LA50_1==109||(LA50_1>=118 && LA50_1<=120)||LA50_1==125||LA50_1==138))
+			{
+				alt50 = 1;
+			}
+			else if ((LA50_1==101))
+			{
+				alt50 = 2;
+			}
+			else
+			{
+				if (state.backtracking>0) {state.failed=true; return retval;}
+				NoViableAltException nvae = new NoViableAltException("", 50, 0, input, 1);
+				DebugRecognitionException(nvae);
+				throw nvae;
+			}
+			} finally { DebugExitDecision(50); }
+			switch (alt50)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// PRTS.g:216:7: p= hidingExpr ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p)
+				{
+				DebugLocation(216, 8);
+				PushFollow(Follow._hidingExpr_in_externalChoiceExpr1819);
+				p=hidingExpr();
+				PopFollow();
+				if (state.failed) return retval;
+				if (state.backtracking == 0) stream_hidingExpr.Add(p.Tree);
+				DebugLocation(217, 7);
+				// PRTS.g:217:7: ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p)
+				int alt48=2;
+				try { DebugEnterSubRule(48);
+				try { DebugEnterDecision(48, false);
+				int LA48_1 = input.LA(1);
+
+				if ((LA48_1==101))
+				{
+					alt48 = 1;
+				}
+				else if ((LA48_1==EOF||LA48_1==ID||LA48_1==INT||LA48_1==LPAREN||LA48_1==RPAREN||LA48_1==66||LA48_1==72||LA48_1==75||LA48_1==84||LA48_1==88||LA48_1==100||LA48_1==108||LA48_1==113||LA48_1==117||LA48_1==132||(LA48_1>=140 && LA48_1<=142)))
+				{
+					alt48 = 2;
+				}
+				else
+				{
+					if (state.backtracking>0) {state.failed=true; return retval;}
+					NoViableAltException nvae = new NoViableAltException("", 48, 0, input, 1);
+					DebugRecognitionException(nvae);
+					throw nvae;
+				}
+				} finally { DebugExitDecision(48); }
+				switch (alt48)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:217:9: ( options {greedy=true; } : '[]' hidingExpr )+
+					{
+					DebugLocation(217, 9);
+					// PRTS.g:217:9: ( options {greedy=true; } : '[]' hidingExpr )+
+					int cnt47=0;
+					try { DebugEnterSubRule(47);
+					while (true)
+					{
+						int alt47=2;
+						try { DebugEnterDecision(47, false);
+						int LA47_1 = input.LA(1);
+
+						if ((LA47_1==101))
+						{
+							alt47 = 1;
+						}
+
+
+						} finally { DebugExitDecision(47); }
+						switch (alt47)
+						{
+						case 1:
+							DebugEnterAlt(1);
+							// PRTS.g:217:40: '[]' hidingExpr
+							{
+							DebugLocation(217, 40);
+							string_literal150=(IToken)Match(input,101,Follow._101_in_externalChoiceExpr1844); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_101.Add(string_literal150);
+
+							DebugLocation(217, 45);
+							PushFollow(Follow._hidingExpr_in_externalChoiceExpr1846);
+							hidingExpr151=hidingExpr();
+							PopFollow();
+							if (state.failed) return retval;
+							if (state.backtracking == 0) stream_hidingExpr.Add(hidingExpr151.Tree);
+
+							}
+							break;
+
+						default:
+							if (cnt47 >= 1)
+								goto loop47;
+
+							if (state.backtracking>0) {state.failed=true; return retval;}
+							EarlyExitException eee47 = new EarlyExitException( 47, input );
+							DebugRecognitionException(eee47);
+							throw eee47;
+						}
+						cnt47++;
+					}
+					loop47:
+						;
+
+					} finally { DebugExitSubRule(47); }
+
+
+
+					{
+					// AST REWRITE
+					// elements: 101, hidingExpr
+					// token labels: 
+					// rule labels: retval
+					// token list labels: 
+					// rule list labels: 
+					// wildcard labels: 
+					if (state.backtracking == 0) {
+					retval.Tree = root_0;
+					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+					root_0 = (CommonTree)adaptor.Nil();
+					// 217:59: -> ^( '[]' ( hidingExpr )+ )
+					{
+						DebugLocation(217, 62);
+						// PRTS.g:217:62: ^( '[]' ( hidingExpr )+ )
+						{
+						CommonTree root_1 = (CommonTree)adaptor.Nil();
+						DebugLocation(217, 64);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_101.NextNode(), root_1);
+
+						DebugLocation(217, 69);
+						if (!(stream_hidingExpr.HasNext))
+						{
+							throw new RewriteEarlyExitException();
+						}
+						while ( stream_hidingExpr.HasNext )
+						{
+							DebugLocation(217, 69);
+							adaptor.AddChild(root_1, stream_hidingExpr.NextTree());
+
+						}
+						stream_hidingExpr.Reset();
+
+						adaptor.AddChild(root_0, root_1);
+						}
+
+					}
+
+					retval.Tree = root_0;
+					}
+					}
+
+					}
+					break;
+				case 2:
+					DebugEnterAlt(2);
+					// PRTS.g:218:9: 
+					{
+
+					{
+					// AST REWRITE
+					// elements: p
+					// token labels: 
+					// rule labels: p, retval
+					// token list labels: 
+					// rule list labels: 
+					// wildcard labels: 
+					if (state.backtracking == 0) {
+					retval.Tree = root_0;
+					RewriteRuleSubtreeStream stream_p=new RewriteRuleSubtreeStream(adaptor,"rule p",p!=null?p.Tree:null);
+					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+					root_0 = (CommonTree)adaptor.Nil();
+					// 218:9: -> $p
+					{
+						DebugLocation(218, 13);
+						adaptor.AddChild(root_0, stream_p.NextTree());
+
+					}
+
+					retval.Tree = root_0;
+					}
+					}
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(48); }
+
+
+				}
+				break;
+			case 2:
+				DebugEnterAlt(2);
+				// PRTS.g:220:7: '[]' paralDef ( ';' paralDef )* '@' interleaveExpr
+				{
+				DebugLocation(220, 7);
+				string_literal152=(IToken)Match(input,101,Follow._101_in_externalChoiceExpr1887); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_101.Add(string_literal152);
+
+				DebugLocation(220, 12);
+				PushFollow(Follow._paralDef_in_externalChoiceExpr1889);
+				paralDef153=paralDef();
+				PopFollow();
+				if (state.failed) return retval;
+				if (state.backtracking == 0) stream_paralDef.Add(paralDef153.Tree);
+				DebugLocation(220, 21);
+				// PRTS.g:220:21: ( ';' paralDef )*
+				try { DebugEnterSubRule(49);
+				while (true)
+				{
+					int alt49=2;
+					try { DebugEnterDecision(49, false);
+					int LA49_1 = input.LA(1);
+
+					if ((LA49_1==84))
+					{
+						alt49 = 1;
+					}
+
+
+					} finally { DebugExitDecision(49); }
+					switch ( alt49 )
+					{
+					case 1:
+						DebugEnterAlt(1);
+						// PRTS.g:220:23: ';' paralDef
+						{
+						DebugLocation(220, 23);
+						char_literal154=(IToken)Match(input,84,Follow._84_in_externalChoiceExpr1893); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_84.Add(char_literal154);
+
+						DebugLocation(220, 27);
+						PushFollow(Follow._paralDef_in_externalChoiceExpr1895);
+						paralDef155=paralDef();
+						PopFollow();
+						if (state.failed) return retval;
+						if (state.backtracking == 0) stream_paralDef.Add(paralDef155.Tree);
+
+						}
+						break;
+
+					default:
+						goto loop49;
+					}
+				}
+
+				loop49:
+					;
+
+				} finally { DebugExitSubRule(49); }
+
+				DebugLocation(220, 39);
+				char_literal156=(IToken)Match(input,96,Follow._96_in_externalChoiceExpr1900); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_96.Add(char_literal156);
+
+				DebugLocation(220, 43);
+				PushFollow(Follow._interleaveExpr_in_externalChoiceExpr1902);
+				interleaveExpr157=interleaveExpr();
+				PopFollow();
+				if (state.failed) return retval;
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr157.Tree);
+
+
+				{
+				// AST REWRITE
+				// elements: interleaveExpr, paralDef
+				// token labels: 
+				// rule labels: retval
+				// token list labels: 
+				// rule list labels: 
+				// wildcard labels: 
+				if (state.backtracking == 0) {
+				retval.Tree = root_0;
+				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+				root_0 = (CommonTree)adaptor.Nil();
+				// 220:58: -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
+				{
+					DebugLocation(220, 61);
+					// PRTS.g:220:61: ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ )
+					{
+					CommonTree root_1 = (CommonTree)adaptor.Nil();
+					DebugLocation(220, 63);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EXTERNAL_CHOICE_NODE, "EXTERNAL_CHOICE_NODE"), root_1);
+
+					DebugLocation(220, 84);
+					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
+					DebugLocation(220, 99);
+					if (!(stream_paralDef.HasNext))
+					{
+						throw new RewriteEarlyExitException();
+					}
+					while ( stream_paralDef.HasNext )
+					{
+						DebugLocation(220, 99);
+						adaptor.AddChild(root_1, stream_paralDef.NextTree());
+
+					}
+					stream_paralDef.Reset();
+
+					adaptor.AddChild(root_0, root_1);
+					}
+
+				}
+
+				retval.Tree = root_0;
+				}
+				}
+
+				}
+				break;
+
+			}
+			retval.Stop = (IToken)input.LT(-1);
+
+			if (state.backtracking == 0) {
+			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
+			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
+			}
+		}
+
+		    catch (RecognitionException re)
+		    {
+		        ReportError(re);
+		    }
+
+		finally
+		{
+			TraceOut("externalChoiceExpr", 19);
+			LeaveRule("externalChoiceExpr", 19);
+			LeaveRule_externalChoiceExpr();
+			if (state.backtracking > 0) { Memoize(input, 19, externalChoiceExpr_StartIndex); }
+
+		}
+		DebugLocation(221, 4);
 		} finally { DebugExitRule(GrammarFileName, "externalChoiceExpr"); }
 		return retval;
 
@@ -5912,78 +6347,78 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_paralDef();
 	partial void LeaveRule_paralDef();
 	// $ANTLR start "paralDef"
-	// PRTS.g:213:1: paralDef : ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE ID $a $b) | ID ':' '{' additiveExpression ( ',' additiveExpression )* '}' -> ^( PARADEF_NODE ID ( additiveExpression )+ ) );
+	// PRTS.g:223:1: paralDef : ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE ID $a $b) | ID ':' '{' additiveExpression ( ',' additiveExpression )* '}' -> ^( PARADEF_NODE ID ( additiveExpression )+ ) );
 	[GrammarRule("paralDef")]
 	private AstParserRuleReturnScope<CommonTree, IToken> paralDef()
 	{
 		EnterRule_paralDef();
-		EnterRule("paralDef", 19);
-		TraceIn("paralDef", 19);
+		EnterRule("paralDef", 20);
+		TraceIn("paralDef", 20);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int paralDef_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID144 = default(IToken);
-		IToken char_literal145 = default(IToken);
-		IToken char_literal146 = default(IToken);
-		IToken string_literal147 = default(IToken);
-		IToken char_literal148 = default(IToken);
-		IToken ID149 = default(IToken);
-		IToken char_literal150 = default(IToken);
-		IToken char_literal151 = default(IToken);
-		IToken char_literal153 = default(IToken);
-		IToken char_literal155 = default(IToken);
+		IToken ID158 = default(IToken);
+		IToken char_literal159 = default(IToken);
+		IToken char_literal160 = default(IToken);
+		IToken string_literal161 = default(IToken);
+		IToken char_literal162 = default(IToken);
+		IToken ID163 = default(IToken);
+		IToken char_literal164 = default(IToken);
+		IToken char_literal165 = default(IToken);
+		IToken char_literal167 = default(IToken);
+		IToken char_literal169 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression152 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression154 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression166 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression168 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID144_tree = default(CommonTree);
-		CommonTree char_literal145_tree = default(CommonTree);
-		CommonTree char_literal146_tree = default(CommonTree);
-		CommonTree string_literal147_tree = default(CommonTree);
-		CommonTree char_literal148_tree = default(CommonTree);
-		CommonTree ID149_tree = default(CommonTree);
-		CommonTree char_literal150_tree = default(CommonTree);
-		CommonTree char_literal151_tree = default(CommonTree);
-		CommonTree char_literal153_tree = default(CommonTree);
-		CommonTree char_literal155_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_77=new RewriteRuleITokenStream(adaptor,"token 77");
-		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
+		CommonTree ID158_tree = default(CommonTree);
+		CommonTree char_literal159_tree = default(CommonTree);
+		CommonTree char_literal160_tree = default(CommonTree);
+		CommonTree string_literal161_tree = default(CommonTree);
+		CommonTree char_literal162_tree = default(CommonTree);
+		CommonTree ID163_tree = default(CommonTree);
+		CommonTree char_literal164_tree = default(CommonTree);
+		CommonTree char_literal165_tree = default(CommonTree);
+		CommonTree char_literal167_tree = default(CommonTree);
+		CommonTree char_literal169_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_138=new RewriteRuleITokenStream(adaptor,"token 138");
 		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
+		RewriteRuleITokenStream stream_142=new RewriteRuleITokenStream(adaptor,"token 142");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "paralDef");
-		DebugLocation(213, 4);
+		DebugLocation(223, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 19)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 20)) { return retval; }
 
-			// PRTS.g:214:5: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE ID $a $b) | ID ':' '{' additiveExpression ( ',' additiveExpression )* '}' -> ^( PARADEF_NODE ID ( additiveExpression )+ ) )
-			int alt48=2;
-			try { DebugEnterDecision(48, false);
-			int LA48_1 = input.LA(1);
+			// PRTS.g:224:5: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE ID $a $b) | ID ':' '{' additiveExpression ( ',' additiveExpression )* '}' -> ^( PARADEF_NODE ID ( additiveExpression )+ ) )
+			int alt52=2;
+			try { DebugEnterDecision(52, false);
+			int LA52_1 = input.LA(1);
 
-			if ((LA48_1==ID))
+			if ((LA52_1==ID))
 			{
-				int LA48_2 = input.LA(2);
+				int LA52_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred77_PRTS_fragment)))
+				if ((EvaluatePredicate(synpred82_PRTS_fragment)))
 				{
-					alt48 = 1;
+					alt52 = 1;
 				}
 				else if ((true))
 				{
-					alt48 = 2;
+					alt52 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 48, 1, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 52, 1, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
@@ -5991,48 +6426,48 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 48, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 52, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(48); }
-			switch (alt48)
+			} finally { DebugExitDecision(52); }
+			switch (alt52)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:214:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
+				// PRTS.g:224:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 				{
-				DebugLocation(214, 7);
-				ID144=(IToken)Match(input,ID,Follow._ID_in_paralDef1780); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID144);
+				DebugLocation(224, 7);
+				ID158=(IToken)Match(input,ID,Follow._ID_in_paralDef1930); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID158);
 
-				DebugLocation(214, 10);
-				char_literal145=(IToken)Match(input,80,Follow._80_in_paralDef1782); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_80.Add(char_literal145);
+				DebugLocation(224, 10);
+				char_literal159=(IToken)Match(input,83,Follow._83_in_paralDef1932); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_83.Add(char_literal159);
 
-				DebugLocation(214, 14);
-				char_literal146=(IToken)Match(input,134,Follow._134_in_paralDef1784); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_134.Add(char_literal146);
+				DebugLocation(224, 14);
+				char_literal160=(IToken)Match(input,138,Follow._138_in_paralDef1934); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_138.Add(char_literal160);
 
-				DebugLocation(214, 19);
-				PushFollow(Follow._additiveExpression_in_paralDef1788);
+				DebugLocation(224, 19);
+				PushFollow(Follow._additiveExpression_in_paralDef1938);
 				a=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(a.Tree);
-				DebugLocation(214, 39);
-				string_literal147=(IToken)Match(input,77,Follow._77_in_paralDef1790); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_77.Add(string_literal147);
+				DebugLocation(224, 39);
+				string_literal161=(IToken)Match(input,80,Follow._80_in_paralDef1940); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_80.Add(string_literal161);
 
-				DebugLocation(214, 45);
-				PushFollow(Follow._additiveExpression_in_paralDef1794);
+				DebugLocation(224, 45);
+				PushFollow(Follow._additiveExpression_in_paralDef1944);
 				b=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(b.Tree);
-				DebugLocation(214, 65);
-				char_literal148=(IToken)Match(input,138,Follow._138_in_paralDef1796); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_138.Add(char_literal148);
+				DebugLocation(224, 65);
+				char_literal162=(IToken)Match(input,142,Follow._142_in_paralDef1946); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_142.Add(char_literal162);
 
 
 
@@ -6051,20 +6486,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 214:69: -> ^( PARADEF1_NODE ID $a $b)
+				// 224:69: -> ^( PARADEF1_NODE ID $a $b)
 				{
-					DebugLocation(214, 72);
-					// PRTS.g:214:72: ^( PARADEF1_NODE ID $a $b)
+					DebugLocation(224, 72);
+					// PRTS.g:224:72: ^( PARADEF1_NODE ID $a $b)
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(214, 74);
+					DebugLocation(224, 74);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PARADEF1_NODE, "PARADEF1_NODE"), root_1);
 
-					DebugLocation(214, 88);
+					DebugLocation(224, 88);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(214, 92);
+					DebugLocation(224, 92);
 					adaptor.AddChild(root_1, stream_a.NextTree());
-					DebugLocation(214, 95);
+					DebugLocation(224, 95);
 					adaptor.AddChild(root_1, stream_b.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -6080,75 +6515,75 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:215:7: ID ':' '{' additiveExpression ( ',' additiveExpression )* '}'
+				// PRTS.g:225:7: ID ':' '{' additiveExpression ( ',' additiveExpression )* '}'
 				{
-				DebugLocation(215, 7);
-				ID149=(IToken)Match(input,ID,Follow._ID_in_paralDef1818); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID149);
+				DebugLocation(225, 7);
+				ID163=(IToken)Match(input,ID,Follow._ID_in_paralDef1968); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID163);
 
-				DebugLocation(215, 10);
-				char_literal150=(IToken)Match(input,80,Follow._80_in_paralDef1820); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_80.Add(char_literal150);
+				DebugLocation(225, 10);
+				char_literal164=(IToken)Match(input,83,Follow._83_in_paralDef1970); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_83.Add(char_literal164);
 
-				DebugLocation(215, 14);
-				char_literal151=(IToken)Match(input,134,Follow._134_in_paralDef1822); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_134.Add(char_literal151);
+				DebugLocation(225, 14);
+				char_literal165=(IToken)Match(input,138,Follow._138_in_paralDef1972); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_138.Add(char_literal165);
 
-				DebugLocation(215, 18);
-				PushFollow(Follow._additiveExpression_in_paralDef1824);
-				additiveExpression152=additiveExpression();
+				DebugLocation(225, 18);
+				PushFollow(Follow._additiveExpression_in_paralDef1974);
+				additiveExpression166=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression152.Tree);
-				DebugLocation(215, 37);
-				// PRTS.g:215:37: ( ',' additiveExpression )*
-				try { DebugEnterSubRule(47);
+				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression166.Tree);
+				DebugLocation(225, 37);
+				// PRTS.g:225:37: ( ',' additiveExpression )*
+				try { DebugEnterSubRule(51);
 				while (true)
 				{
-					int alt47=2;
-					try { DebugEnterDecision(47, false);
-					int LA47_1 = input.LA(1);
+					int alt51=2;
+					try { DebugEnterDecision(51, false);
+					int LA51_1 = input.LA(1);
 
-					if ((LA47_1==71))
+					if ((LA51_1==74))
 					{
-						alt47 = 1;
+						alt51 = 1;
 					}
 
 
-					} finally { DebugExitDecision(47); }
-					switch ( alt47 )
+					} finally { DebugExitDecision(51); }
+					switch ( alt51 )
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:215:39: ',' additiveExpression
+						// PRTS.g:225:39: ',' additiveExpression
 						{
-						DebugLocation(215, 39);
-						char_literal153=(IToken)Match(input,71,Follow._71_in_paralDef1828); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_71.Add(char_literal153);
+						DebugLocation(225, 39);
+						char_literal167=(IToken)Match(input,74,Follow._74_in_paralDef1978); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_74.Add(char_literal167);
 
-						DebugLocation(215, 43);
-						PushFollow(Follow._additiveExpression_in_paralDef1830);
-						additiveExpression154=additiveExpression();
+						DebugLocation(225, 43);
+						PushFollow(Follow._additiveExpression_in_paralDef1980);
+						additiveExpression168=additiveExpression();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression154.Tree);
+						if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression168.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop47;
+						goto loop51;
 					}
 				}
 
-				loop47:
+				loop51:
 					;
 
-				} finally { DebugExitSubRule(47); }
+				} finally { DebugExitSubRule(51); }
 
-				DebugLocation(215, 65);
-				char_literal155=(IToken)Match(input,138,Follow._138_in_paralDef1835); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_138.Add(char_literal155);
+				DebugLocation(225, 65);
+				char_literal169=(IToken)Match(input,142,Follow._142_in_paralDef1985); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_142.Add(char_literal169);
 
 
 
@@ -6165,25 +6600,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 215:69: -> ^( PARADEF_NODE ID ( additiveExpression )+ )
+				// 225:69: -> ^( PARADEF_NODE ID ( additiveExpression )+ )
 				{
-					DebugLocation(215, 72);
-					// PRTS.g:215:72: ^( PARADEF_NODE ID ( additiveExpression )+ )
+					DebugLocation(225, 72);
+					// PRTS.g:225:72: ^( PARADEF_NODE ID ( additiveExpression )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(215, 74);
+					DebugLocation(225, 74);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PARADEF_NODE, "PARADEF_NODE"), root_1);
 
-					DebugLocation(215, 87);
+					DebugLocation(225, 87);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(215, 90);
+					DebugLocation(225, 90);
 					if (!(stream_additiveExpression.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_additiveExpression.HasNext )
 					{
-						DebugLocation(215, 90);
+						DebugLocation(225, 90);
 						adaptor.AddChild(root_1, stream_additiveExpression.NextTree());
 
 					}
@@ -6217,13 +6652,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("paralDef", 19);
-			LeaveRule("paralDef", 19);
+			TraceOut("paralDef", 20);
+			LeaveRule("paralDef", 20);
 			LeaveRule_paralDef();
-			if (state.backtracking > 0) { Memoize(input, 19, paralDef_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 20, paralDef_StartIndex); }
 
 		}
-		DebugLocation(216, 4);
+		DebugLocation(226, 4);
 		} finally { DebugExitRule(GrammarFileName, "paralDef"); }
 		return retval;
 
@@ -6233,145 +6668,145 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_hidingExpr();
 	partial void LeaveRule_hidingExpr();
 	// $ANTLR start "hidingExpr"
-	// PRTS.g:218:1: hidingExpr : sequentialExpr ( '\\\\' '{' eventName ( ',' eventName )* '}' -> ^( HIDING_NODE sequentialExpr ( eventName )+ ) | -> sequentialExpr ) ;
+	// PRTS.g:228:1: hidingExpr : sequentialExpr ( '\\\\' '{' eventName ( ',' eventName )* '}' -> ^( HIDING_NODE sequentialExpr ( eventName )+ ) | -> sequentialExpr ) ;
 	[GrammarRule("hidingExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> hidingExpr()
 	{
 		EnterRule_hidingExpr();
-		EnterRule("hidingExpr", 20);
-		TraceIn("hidingExpr", 20);
+		EnterRule("hidingExpr", 21);
+		TraceIn("hidingExpr", 21);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int hidingExpr_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal157 = default(IToken);
-		IToken char_literal158 = default(IToken);
-		IToken char_literal160 = default(IToken);
-		IToken char_literal162 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> sequentialExpr156 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> eventName159 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> eventName161 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal171 = default(IToken);
+		IToken char_literal172 = default(IToken);
+		IToken char_literal174 = default(IToken);
+		IToken char_literal176 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> sequentialExpr170 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> eventName173 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> eventName175 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal157_tree = default(CommonTree);
-		CommonTree char_literal158_tree = default(CommonTree);
-		CommonTree char_literal160_tree = default(CommonTree);
-		CommonTree char_literal162_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_99=new RewriteRuleITokenStream(adaptor,"token 99");
-		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
+		CommonTree char_literal171_tree = default(CommonTree);
+		CommonTree char_literal172_tree = default(CommonTree);
+		CommonTree char_literal174_tree = default(CommonTree);
+		CommonTree char_literal176_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_102=new RewriteRuleITokenStream(adaptor,"token 102");
 		RewriteRuleITokenStream stream_138=new RewriteRuleITokenStream(adaptor,"token 138");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
+		RewriteRuleITokenStream stream_142=new RewriteRuleITokenStream(adaptor,"token 142");
 		RewriteRuleSubtreeStream stream_sequentialExpr=new RewriteRuleSubtreeStream(adaptor,"rule sequentialExpr");
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
 		try { DebugEnterRule(GrammarFileName, "hidingExpr");
-		DebugLocation(218, 4);
+		DebugLocation(228, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 20)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 21)) { return retval; }
 
-			// PRTS.g:219:5: ( sequentialExpr ( '\\\\' '{' eventName ( ',' eventName )* '}' -> ^( HIDING_NODE sequentialExpr ( eventName )+ ) | -> sequentialExpr ) )
+			// PRTS.g:229:5: ( sequentialExpr ( '\\\\' '{' eventName ( ',' eventName )* '}' -> ^( HIDING_NODE sequentialExpr ( eventName )+ ) | -> sequentialExpr ) )
 			DebugEnterAlt(1);
-			// PRTS.g:219:7: sequentialExpr ( '\\\\' '{' eventName ( ',' eventName )* '}' -> ^( HIDING_NODE sequentialExpr ( eventName )+ ) | -> sequentialExpr )
+			// PRTS.g:229:7: sequentialExpr ( '\\\\' '{' eventName ( ',' eventName )* '}' -> ^( HIDING_NODE sequentialExpr ( eventName )+ ) | -> sequentialExpr )
 			{
-			DebugLocation(219, 7);
-			PushFollow(Follow._sequentialExpr_in_hidingExpr1863);
-			sequentialExpr156=sequentialExpr();
+			DebugLocation(229, 7);
+			PushFollow(Follow._sequentialExpr_in_hidingExpr2013);
+			sequentialExpr170=sequentialExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_sequentialExpr.Add(sequentialExpr156.Tree);
-			DebugLocation(220, 7);
-			// PRTS.g:220:7: ( '\\\\' '{' eventName ( ',' eventName )* '}' -> ^( HIDING_NODE sequentialExpr ( eventName )+ ) | -> sequentialExpr )
-			int alt50=2;
-			try { DebugEnterSubRule(50);
-			try { DebugEnterDecision(50, false);
-			int LA50_1 = input.LA(1);
+			if (state.backtracking == 0) stream_sequentialExpr.Add(sequentialExpr170.Tree);
+			DebugLocation(230, 7);
+			// PRTS.g:230:7: ( '\\\\' '{' eventName ( ',' eventName )* '}' -> ^( HIDING_NODE sequentialExpr ( eventName )+ ) | -> sequentialExpr )
+			int alt54=2;
+			try { DebugEnterSubRule(54);
+			try { DebugEnterDecision(54, false);
+			int LA54_1 = input.LA(1);
 
-			if ((LA50_1==99))
+			if ((LA54_1==102))
 			{
-				alt50 = 1;
+				alt54 = 1;
 			}
-			else if ((LA50_1==EOF||LA50_1==ID||LA50_1==INT||LA50_1==LPAREN||LA50_1==RPAREN||LA50_1==63||LA50_1==69||LA50_1==72||LA50_1==81||LA50_1==85||(LA50_1>=97 && LA50_1<=98)||LA50_1==105||LA50_1==110||LA50_1==114||LA50_1==128||(LA50_1>=136 && LA50_1<=138)))
+			else if ((LA54_1==EOF||LA54_1==ID||LA54_1==INT||LA54_1==LPAREN||LA54_1==RPAREN||LA54_1==66||LA54_1==72||LA54_1==75||LA54_1==84||LA54_1==88||(LA54_1>=100 && LA54_1<=101)||LA54_1==108||LA54_1==113||LA54_1==117||LA54_1==132||(LA54_1>=140 && LA54_1<=142)))
 			{
-				alt50 = 2;
+				alt54 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 50, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 54, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(50); }
-			switch (alt50)
+			} finally { DebugExitDecision(54); }
+			switch (alt54)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:220:9: '\\\\' '{' eventName ( ',' eventName )* '}'
+				// PRTS.g:230:9: '\\\\' '{' eventName ( ',' eventName )* '}'
 				{
-				DebugLocation(220, 9);
-				char_literal157=(IToken)Match(input,99,Follow._99_in_hidingExpr1873); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_99.Add(char_literal157);
+				DebugLocation(230, 9);
+				char_literal171=(IToken)Match(input,102,Follow._102_in_hidingExpr2023); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_102.Add(char_literal171);
 
-				DebugLocation(220, 14);
-				char_literal158=(IToken)Match(input,134,Follow._134_in_hidingExpr1875); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_134.Add(char_literal158);
+				DebugLocation(230, 14);
+				char_literal172=(IToken)Match(input,138,Follow._138_in_hidingExpr2025); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_138.Add(char_literal172);
 
-				DebugLocation(220, 18);
-				PushFollow(Follow._eventName_in_hidingExpr1877);
-				eventName159=eventName();
+				DebugLocation(230, 18);
+				PushFollow(Follow._eventName_in_hidingExpr2027);
+				eventName173=eventName();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_eventName.Add(eventName159.Tree);
-				DebugLocation(220, 28);
-				// PRTS.g:220:28: ( ',' eventName )*
-				try { DebugEnterSubRule(49);
+				if (state.backtracking == 0) stream_eventName.Add(eventName173.Tree);
+				DebugLocation(230, 28);
+				// PRTS.g:230:28: ( ',' eventName )*
+				try { DebugEnterSubRule(53);
 				while (true)
 				{
-					int alt49=2;
-					try { DebugEnterDecision(49, false);
-					int LA49_1 = input.LA(1);
+					int alt53=2;
+					try { DebugEnterDecision(53, false);
+					int LA53_1 = input.LA(1);
 
-					if ((LA49_1==71))
+					if ((LA53_1==74))
 					{
-						alt49 = 1;
+						alt53 = 1;
 					}
 
 
-					} finally { DebugExitDecision(49); }
-					switch ( alt49 )
+					} finally { DebugExitDecision(53); }
+					switch ( alt53 )
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:220:30: ',' eventName
+						// PRTS.g:230:30: ',' eventName
 						{
-						DebugLocation(220, 30);
-						char_literal160=(IToken)Match(input,71,Follow._71_in_hidingExpr1881); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_71.Add(char_literal160);
+						DebugLocation(230, 30);
+						char_literal174=(IToken)Match(input,74,Follow._74_in_hidingExpr2031); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_74.Add(char_literal174);
 
-						DebugLocation(220, 34);
-						PushFollow(Follow._eventName_in_hidingExpr1883);
-						eventName161=eventName();
+						DebugLocation(230, 34);
+						PushFollow(Follow._eventName_in_hidingExpr2033);
+						eventName175=eventName();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_eventName.Add(eventName161.Tree);
+						if (state.backtracking == 0) stream_eventName.Add(eventName175.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop49;
+						goto loop53;
 					}
 				}
 
-				loop49:
+				loop53:
 					;
 
-				} finally { DebugExitSubRule(49); }
+				} finally { DebugExitSubRule(53); }
 
-				DebugLocation(220, 47);
-				char_literal162=(IToken)Match(input,138,Follow._138_in_hidingExpr1888); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_138.Add(char_literal162);
+				DebugLocation(230, 47);
+				char_literal176=(IToken)Match(input,142,Follow._142_in_hidingExpr2038); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_142.Add(char_literal176);
 
 
 
@@ -6388,25 +6823,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 220:51: -> ^( HIDING_NODE sequentialExpr ( eventName )+ )
+				// 230:51: -> ^( HIDING_NODE sequentialExpr ( eventName )+ )
 				{
-					DebugLocation(220, 54);
-					// PRTS.g:220:54: ^( HIDING_NODE sequentialExpr ( eventName )+ )
+					DebugLocation(230, 54);
+					// PRTS.g:230:54: ^( HIDING_NODE sequentialExpr ( eventName )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(220, 56);
+					DebugLocation(230, 56);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(HIDING_NODE, "HIDING_NODE"), root_1);
 
-					DebugLocation(220, 68);
+					DebugLocation(230, 68);
 					adaptor.AddChild(root_1, stream_sequentialExpr.NextTree());
-					DebugLocation(220, 83);
+					DebugLocation(230, 83);
 					if (!(stream_eventName.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_eventName.HasNext )
 					{
-						DebugLocation(220, 83);
+						DebugLocation(230, 83);
 						adaptor.AddChild(root_1, stream_eventName.NextTree());
 
 					}
@@ -6425,7 +6860,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:221:9: 
+				// PRTS.g:231:9: 
 				{
 
 				{
@@ -6441,9 +6876,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 221:9: -> sequentialExpr
+				// 231:9: -> sequentialExpr
 				{
-					DebugLocation(221, 12);
+					DebugLocation(231, 12);
 					adaptor.AddChild(root_0, stream_sequentialExpr.NextTree());
 
 				}
@@ -6456,7 +6891,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(50); }
+			} finally { DebugExitSubRule(54); }
 
 
 			}
@@ -6476,13 +6911,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("hidingExpr", 20);
-			LeaveRule("hidingExpr", 20);
+			TraceOut("hidingExpr", 21);
+			LeaveRule("hidingExpr", 21);
 			LeaveRule_hidingExpr();
-			if (state.backtracking > 0) { Memoize(input, 20, hidingExpr_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 21, hidingExpr_StartIndex); }
 
 		}
-		DebugLocation(223, 4);
+		DebugLocation(233, 4);
 		} finally { DebugExitRule(GrammarFileName, "hidingExpr"); }
 		return retval;
 
@@ -6492,47 +6927,47 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_sequentialExpr();
 	partial void LeaveRule_sequentialExpr();
 	// $ANTLR start "sequentialExpr"
-	// PRTS.g:225:1: sequentialExpr : ( timedExpr -> timedExpr ) ({...}? => ';' t= timedExpr -> ^( SEQUENCE_NODE $sequentialExpr $t) )* ;
+	// PRTS.g:235:1: sequentialExpr : ( timedExpr -> timedExpr ) ({...}? => ';' t= timedExpr -> ^( SEQUENCE_NODE $sequentialExpr $t) )* ;
 	[GrammarRule("sequentialExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> sequentialExpr()
 	{
 		EnterRule_sequentialExpr();
-		EnterRule("sequentialExpr", 21);
-		TraceIn("sequentialExpr", 21);
+		EnterRule("sequentialExpr", 22);
+		TraceIn("sequentialExpr", 22);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int sequentialExpr_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal164 = default(IToken);
+		IToken char_literal178 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> t = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> timedExpr163 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> timedExpr177 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal164_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
+		CommonTree char_literal178_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
 		RewriteRuleSubtreeStream stream_timedExpr=new RewriteRuleSubtreeStream(adaptor,"rule timedExpr");
 		try { DebugEnterRule(GrammarFileName, "sequentialExpr");
-		DebugLocation(225, 4);
+		DebugLocation(235, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 21)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 22)) { return retval; }
 
-			// PRTS.g:226:5: ( ( timedExpr -> timedExpr ) ({...}? => ';' t= timedExpr -> ^( SEQUENCE_NODE $sequentialExpr $t) )* )
+			// PRTS.g:236:5: ( ( timedExpr -> timedExpr ) ({...}? => ';' t= timedExpr -> ^( SEQUENCE_NODE $sequentialExpr $t) )* )
 			DebugEnterAlt(1);
-			// PRTS.g:226:7: ( timedExpr -> timedExpr ) ({...}? => ';' t= timedExpr -> ^( SEQUENCE_NODE $sequentialExpr $t) )*
+			// PRTS.g:236:7: ( timedExpr -> timedExpr ) ({...}? => ';' t= timedExpr -> ^( SEQUENCE_NODE $sequentialExpr $t) )*
 			{
-			DebugLocation(226, 7);
-			// PRTS.g:226:7: ( timedExpr -> timedExpr )
+			DebugLocation(236, 7);
+			// PRTS.g:236:7: ( timedExpr -> timedExpr )
 			DebugEnterAlt(1);
-			// PRTS.g:226:9: timedExpr
+			// PRTS.g:236:9: timedExpr
 			{
-			DebugLocation(226, 9);
-			PushFollow(Follow._timedExpr_in_sequentialExpr1938);
-			timedExpr163=timedExpr();
+			DebugLocation(236, 9);
+			PushFollow(Follow._timedExpr_in_sequentialExpr2088);
+			timedExpr177=timedExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_timedExpr.Add(timedExpr163.Tree);
+			if (state.backtracking == 0) stream_timedExpr.Add(timedExpr177.Tree);
 
 
 			{
@@ -6548,9 +6983,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 226:19: -> timedExpr
+			// 236:19: -> timedExpr
 			{
-				DebugLocation(226, 22);
+				DebugLocation(236, 22);
 				adaptor.AddChild(root_0, stream_timedExpr.NextTree());
 
 			}
@@ -6561,41 +6996,41 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 			}
 
-			DebugLocation(227, 7);
-			// PRTS.g:227:7: ({...}? => ';' t= timedExpr -> ^( SEQUENCE_NODE $sequentialExpr $t) )*
-			try { DebugEnterSubRule(51);
+			DebugLocation(237, 7);
+			// PRTS.g:237:7: ({...}? => ';' t= timedExpr -> ^( SEQUENCE_NODE $sequentialExpr $t) )*
+			try { DebugEnterSubRule(55);
 			while (true)
 			{
-				int alt51=2;
-				try { DebugEnterDecision(51, false);
+				int alt55=2;
+				try { DebugEnterDecision(55, false);
 				try
 				{
-					alt51 = dfa51.Predict(input);
+					alt55 = dfa55.Predict(input);
 				}
 				catch (NoViableAltException nvae)
 				{
 					DebugRecognitionException(nvae);
 					throw;
 				}
-				} finally { DebugExitDecision(51); }
-				switch ( alt51 )
+				} finally { DebugExitDecision(55); }
+				switch ( alt55 )
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:227:9: {...}? => ';' t= timedExpr
+					// PRTS.g:237:9: {...}? => ';' t= timedExpr
 					{
-					DebugLocation(227, 9);
+					DebugLocation(237, 9);
 					if (!(( !DefinitionFollows() )))
 					{
 						if (state.backtracking>0) {state.failed=true; return retval;}
 						throw new FailedPredicateException(input, "sequentialExpr", " !DefinitionFollows() ");
 					}
-					DebugLocation(227, 37);
-					char_literal164=(IToken)Match(input,81,Follow._81_in_sequentialExpr1957); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_81.Add(char_literal164);
+					DebugLocation(237, 37);
+					char_literal178=(IToken)Match(input,84,Follow._84_in_sequentialExpr2107); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_84.Add(char_literal178);
 
-					DebugLocation(227, 42);
-					PushFollow(Follow._timedExpr_in_sequentialExpr1961);
+					DebugLocation(237, 42);
+					PushFollow(Follow._timedExpr_in_sequentialExpr2111);
 					t=timedExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -6616,18 +7051,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 227:53: -> ^( SEQUENCE_NODE $sequentialExpr $t)
+					// 237:53: -> ^( SEQUENCE_NODE $sequentialExpr $t)
 					{
-						DebugLocation(227, 56);
-						// PRTS.g:227:56: ^( SEQUENCE_NODE $sequentialExpr $t)
+						DebugLocation(237, 56);
+						// PRTS.g:237:56: ^( SEQUENCE_NODE $sequentialExpr $t)
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(227, 58);
+						DebugLocation(237, 58);
 						root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(SEQUENCE_NODE, "SEQUENCE_NODE"), root_1);
 
-						DebugLocation(227, 73);
+						DebugLocation(237, 73);
 						adaptor.AddChild(root_1, stream_retval.NextTree());
-						DebugLocation(227, 89);
+						DebugLocation(237, 89);
 						adaptor.AddChild(root_1, stream_t.NextTree());
 
 						adaptor.AddChild(root_0, root_1);
@@ -6643,14 +7078,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					goto loop51;
+					goto loop55;
 				}
 			}
 
-			loop51:
+			loop55:
 				;
 
-			} finally { DebugExitSubRule(51); }
+			} finally { DebugExitSubRule(55); }
 
 
 			}
@@ -6670,13 +7105,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("sequentialExpr", 21);
-			LeaveRule("sequentialExpr", 21);
+			TraceOut("sequentialExpr", 22);
+			LeaveRule("sequentialExpr", 22);
 			LeaveRule_sequentialExpr();
-			if (state.backtracking > 0) { Memoize(input, 21, sequentialExpr_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 22, sequentialExpr_StartIndex); }
 
 		}
-		DebugLocation(228, 4);
+		DebugLocation(238, 4);
 		} finally { DebugExitRule(GrammarFileName, "sequentialExpr"); }
 		return retval;
 
@@ -6686,85 +7121,85 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_timedExpr();
 	partial void LeaveRule_timedExpr();
 	// $ANTLR start "timedExpr"
-	// PRTS.g:230:1: timedExpr : ( guardExpr -> guardExpr ) ( 'timeout' '[' e= expression ']' q= guardExpr -> ^( TIMEOUT_NODE $timedExpr $q $e) | 'interrupt' '[' e= expression ']' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q $e) | 'interrupt' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q) | 'within' '[' e= expression ']' -> ^( WITHIN_NODE $timedExpr $e) | 'deadline' '[' e= expression ']' -> ^( DEADLINE_NODE $timedExpr $e) | 'waituntil' '[' e= expression ']' -> ^( WAITUNTIL_NODE $timedExpr $e) )* ;
+	// PRTS.g:240:1: timedExpr : ( guardExpr -> guardExpr ) ( 'timeout' '[' e= expression ']' q= guardExpr -> ^( TIMEOUT_NODE $timedExpr $q $e) | 'interrupt' '[' e= expression ']' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q $e) | 'interrupt' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q) | 'within' '[' e= expression ']' -> ^( WITHIN_NODE $timedExpr $e) | 'deadline' '[' e= expression ']' -> ^( DEADLINE_NODE $timedExpr $e) | 'waituntil' '[' e= expression ']' -> ^( WAITUNTIL_NODE $timedExpr $e) )* ;
 	[GrammarRule("timedExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> timedExpr()
 	{
 		EnterRule_timedExpr();
-		EnterRule("timedExpr", 22);
-		TraceIn("timedExpr", 22);
+		EnterRule("timedExpr", 23);
+		TraceIn("timedExpr", 23);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int timedExpr_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal166 = default(IToken);
-		IToken char_literal167 = default(IToken);
-		IToken char_literal168 = default(IToken);
-		IToken string_literal169 = default(IToken);
-		IToken char_literal170 = default(IToken);
-		IToken char_literal171 = default(IToken);
-		IToken string_literal172 = default(IToken);
-		IToken string_literal173 = default(IToken);
-		IToken char_literal174 = default(IToken);
-		IToken char_literal175 = default(IToken);
-		IToken string_literal176 = default(IToken);
-		IToken char_literal177 = default(IToken);
-		IToken char_literal178 = default(IToken);
-		IToken string_literal179 = default(IToken);
-		IToken char_literal180 = default(IToken);
+		IToken string_literal180 = default(IToken);
 		IToken char_literal181 = default(IToken);
+		IToken char_literal182 = default(IToken);
+		IToken string_literal183 = default(IToken);
+		IToken char_literal184 = default(IToken);
+		IToken char_literal185 = default(IToken);
+		IToken string_literal186 = default(IToken);
+		IToken string_literal187 = default(IToken);
+		IToken char_literal188 = default(IToken);
+		IToken char_literal189 = default(IToken);
+		IToken string_literal190 = default(IToken);
+		IToken char_literal191 = default(IToken);
+		IToken char_literal192 = default(IToken);
+		IToken string_literal193 = default(IToken);
+		IToken char_literal194 = default(IToken);
+		IToken char_literal195 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> e = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> q = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr165 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr179 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal166_tree = default(CommonTree);
-		CommonTree char_literal167_tree = default(CommonTree);
-		CommonTree char_literal168_tree = default(CommonTree);
-		CommonTree string_literal169_tree = default(CommonTree);
-		CommonTree char_literal170_tree = default(CommonTree);
-		CommonTree char_literal171_tree = default(CommonTree);
-		CommonTree string_literal172_tree = default(CommonTree);
-		CommonTree string_literal173_tree = default(CommonTree);
-		CommonTree char_literal174_tree = default(CommonTree);
-		CommonTree char_literal175_tree = default(CommonTree);
-		CommonTree string_literal176_tree = default(CommonTree);
-		CommonTree char_literal177_tree = default(CommonTree);
-		CommonTree char_literal178_tree = default(CommonTree);
-		CommonTree string_literal179_tree = default(CommonTree);
-		CommonTree char_literal180_tree = default(CommonTree);
+		CommonTree string_literal180_tree = default(CommonTree);
 		CommonTree char_literal181_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_133=new RewriteRuleITokenStream(adaptor,"token 133");
-		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
-		RewriteRuleITokenStream stream_127=new RewriteRuleITokenStream(adaptor,"token 127");
-		RewriteRuleITokenStream stream_119=new RewriteRuleITokenStream(adaptor,"token 119");
-		RewriteRuleITokenStream stream_108=new RewriteRuleITokenStream(adaptor,"token 108");
-		RewriteRuleITokenStream stream_97=new RewriteRuleITokenStream(adaptor,"token 97");
-		RewriteRuleITokenStream stream_130=new RewriteRuleITokenStream(adaptor,"token 130");
+		CommonTree char_literal182_tree = default(CommonTree);
+		CommonTree string_literal183_tree = default(CommonTree);
+		CommonTree char_literal184_tree = default(CommonTree);
+		CommonTree char_literal185_tree = default(CommonTree);
+		CommonTree string_literal186_tree = default(CommonTree);
+		CommonTree string_literal187_tree = default(CommonTree);
+		CommonTree char_literal188_tree = default(CommonTree);
+		CommonTree char_literal189_tree = default(CommonTree);
+		CommonTree string_literal190_tree = default(CommonTree);
+		CommonTree char_literal191_tree = default(CommonTree);
+		CommonTree char_literal192_tree = default(CommonTree);
+		CommonTree string_literal193_tree = default(CommonTree);
+		CommonTree char_literal194_tree = default(CommonTree);
+		CommonTree char_literal195_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_100=new RewriteRuleITokenStream(adaptor,"token 100");
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_111=new RewriteRuleITokenStream(adaptor,"token 111");
+		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
+		RewriteRuleITokenStream stream_104=new RewriteRuleITokenStream(adaptor,"token 104");
+		RewriteRuleITokenStream stream_137=new RewriteRuleITokenStream(adaptor,"token 137");
+		RewriteRuleITokenStream stream_131=new RewriteRuleITokenStream(adaptor,"token 131");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "timedExpr");
-		DebugLocation(230, 4);
+		DebugLocation(240, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 22)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 23)) { return retval; }
 
-			// PRTS.g:231:5: ( ( guardExpr -> guardExpr ) ( 'timeout' '[' e= expression ']' q= guardExpr -> ^( TIMEOUT_NODE $timedExpr $q $e) | 'interrupt' '[' e= expression ']' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q $e) | 'interrupt' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q) | 'within' '[' e= expression ']' -> ^( WITHIN_NODE $timedExpr $e) | 'deadline' '[' e= expression ']' -> ^( DEADLINE_NODE $timedExpr $e) | 'waituntil' '[' e= expression ']' -> ^( WAITUNTIL_NODE $timedExpr $e) )* )
+			// PRTS.g:241:5: ( ( guardExpr -> guardExpr ) ( 'timeout' '[' e= expression ']' q= guardExpr -> ^( TIMEOUT_NODE $timedExpr $q $e) | 'interrupt' '[' e= expression ']' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q $e) | 'interrupt' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q) | 'within' '[' e= expression ']' -> ^( WITHIN_NODE $timedExpr $e) | 'deadline' '[' e= expression ']' -> ^( DEADLINE_NODE $timedExpr $e) | 'waituntil' '[' e= expression ']' -> ^( WAITUNTIL_NODE $timedExpr $e) )* )
 			DebugEnterAlt(1);
-			// PRTS.g:231:7: ( guardExpr -> guardExpr ) ( 'timeout' '[' e= expression ']' q= guardExpr -> ^( TIMEOUT_NODE $timedExpr $q $e) | 'interrupt' '[' e= expression ']' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q $e) | 'interrupt' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q) | 'within' '[' e= expression ']' -> ^( WITHIN_NODE $timedExpr $e) | 'deadline' '[' e= expression ']' -> ^( DEADLINE_NODE $timedExpr $e) | 'waituntil' '[' e= expression ']' -> ^( WAITUNTIL_NODE $timedExpr $e) )*
+			// PRTS.g:241:7: ( guardExpr -> guardExpr ) ( 'timeout' '[' e= expression ']' q= guardExpr -> ^( TIMEOUT_NODE $timedExpr $q $e) | 'interrupt' '[' e= expression ']' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q $e) | 'interrupt' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q) | 'within' '[' e= expression ']' -> ^( WITHIN_NODE $timedExpr $e) | 'deadline' '[' e= expression ']' -> ^( DEADLINE_NODE $timedExpr $e) | 'waituntil' '[' e= expression ']' -> ^( WAITUNTIL_NODE $timedExpr $e) )*
 			{
-			DebugLocation(231, 7);
-			// PRTS.g:231:7: ( guardExpr -> guardExpr )
+			DebugLocation(241, 7);
+			// PRTS.g:241:7: ( guardExpr -> guardExpr )
 			DebugEnterAlt(1);
-			// PRTS.g:231:9: guardExpr
+			// PRTS.g:241:9: guardExpr
 			{
-			DebugLocation(231, 9);
-			PushFollow(Follow._guardExpr_in_timedExpr1995);
-			guardExpr165=guardExpr();
+			DebugLocation(241, 9);
+			PushFollow(Follow._guardExpr_in_timedExpr2145);
+			guardExpr179=guardExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_guardExpr.Add(guardExpr165.Tree);
+			if (state.backtracking == 0) stream_guardExpr.Add(guardExpr179.Tree);
 
 
 			{
@@ -6780,9 +7215,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 231:19: -> guardExpr
+			// 241:19: -> guardExpr
 			{
-				DebugLocation(231, 22);
+				DebugLocation(241, 22);
 				adaptor.AddChild(root_0, stream_guardExpr.NextTree());
 
 			}
@@ -6793,80 +7228,80 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 			}
 
-			DebugLocation(232, 7);
-			// PRTS.g:232:7: ( 'timeout' '[' e= expression ']' q= guardExpr -> ^( TIMEOUT_NODE $timedExpr $q $e) | 'interrupt' '[' e= expression ']' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q $e) | 'interrupt' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q) | 'within' '[' e= expression ']' -> ^( WITHIN_NODE $timedExpr $e) | 'deadline' '[' e= expression ']' -> ^( DEADLINE_NODE $timedExpr $e) | 'waituntil' '[' e= expression ']' -> ^( WAITUNTIL_NODE $timedExpr $e) )*
-			try { DebugEnterSubRule(52);
+			DebugLocation(242, 7);
+			// PRTS.g:242:7: ( 'timeout' '[' e= expression ']' q= guardExpr -> ^( TIMEOUT_NODE $timedExpr $q $e) | 'interrupt' '[' e= expression ']' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q $e) | 'interrupt' q= guardExpr -> ^( INTERRUPT_NODE $timedExpr $q) | 'within' '[' e= expression ']' -> ^( WITHIN_NODE $timedExpr $e) | 'deadline' '[' e= expression ']' -> ^( DEADLINE_NODE $timedExpr $e) | 'waituntil' '[' e= expression ']' -> ^( WAITUNTIL_NODE $timedExpr $e) )*
+			try { DebugEnterSubRule(56);
 			while (true)
 			{
-				int alt52=7;
-				try { DebugEnterDecision(52, false);
+				int alt56=7;
+				try { DebugEnterDecision(56, false);
 				switch (input.LA(1))
 				{
-				case 127:
+				case 131:
 					{
-					alt52 = 1;
+					alt56 = 1;
 					}
 					break;
-				case 119:
+				case 122:
 					{
-					int LA52_2 = input.LA(2);
+					int LA56_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred83_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred88_PRTS_fragment)))
 					{
-						alt52 = 2;
+						alt56 = 2;
 					}
-					else if ((EvaluatePredicate(synpred84_PRTS_fragment)))
+					else if ((EvaluatePredicate(synpred89_PRTS_fragment)))
 					{
-						alt52 = 3;
+						alt56 = 3;
 					}
 
 
 					}
 					break;
-				case 133:
+				case 137:
 					{
-					alt52 = 4;
+					alt56 = 4;
 					}
 					break;
-				case 108:
+				case 111:
 					{
-					alt52 = 5;
+					alt56 = 5;
 					}
 					break;
-				case 130:
+				case 134:
 					{
-					alt52 = 6;
+					alt56 = 6;
 					}
 					break;
 				}
 
-				} finally { DebugExitDecision(52); }
-				switch ( alt52 )
+				} finally { DebugExitDecision(56); }
+				switch ( alt56 )
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:232:9: 'timeout' '[' e= expression ']' q= guardExpr
+					// PRTS.g:242:9: 'timeout' '[' e= expression ']' q= guardExpr
 					{
-					DebugLocation(232, 9);
-					string_literal166=(IToken)Match(input,127,Follow._127_in_timedExpr2011); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_127.Add(string_literal166);
+					DebugLocation(242, 9);
+					string_literal180=(IToken)Match(input,131,Follow._131_in_timedExpr2161); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_131.Add(string_literal180);
 
-					DebugLocation(232, 19);
-					char_literal167=(IToken)Match(input,97,Follow._97_in_timedExpr2013); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_97.Add(char_literal167);
+					DebugLocation(242, 19);
+					char_literal181=(IToken)Match(input,100,Follow._100_in_timedExpr2163); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_100.Add(char_literal181);
 
-					DebugLocation(232, 24);
-					PushFollow(Follow._expression_in_timedExpr2017);
+					DebugLocation(242, 24);
+					PushFollow(Follow._expression_in_timedExpr2167);
 					e=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(e.Tree);
-					DebugLocation(232, 36);
-					char_literal168=(IToken)Match(input,101,Follow._101_in_timedExpr2019); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_101.Add(char_literal168);
+					DebugLocation(242, 36);
+					char_literal182=(IToken)Match(input,104,Follow._104_in_timedExpr2169); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_104.Add(char_literal182);
 
-					DebugLocation(232, 41);
-					PushFollow(Follow._guardExpr_in_timedExpr2023);
+					DebugLocation(242, 41);
+					PushFollow(Follow._guardExpr_in_timedExpr2173);
 					q=guardExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -6888,20 +7323,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 232:52: -> ^( TIMEOUT_NODE $timedExpr $q $e)
+					// 242:52: -> ^( TIMEOUT_NODE $timedExpr $q $e)
 					{
-						DebugLocation(232, 55);
-						// PRTS.g:232:55: ^( TIMEOUT_NODE $timedExpr $q $e)
+						DebugLocation(242, 55);
+						// PRTS.g:242:55: ^( TIMEOUT_NODE $timedExpr $q $e)
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(232, 57);
+						DebugLocation(242, 57);
 						root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(TIMEOUT_NODE, "TIMEOUT_NODE"), root_1);
 
-						DebugLocation(232, 71);
+						DebugLocation(242, 71);
 						adaptor.AddChild(root_1, stream_retval.NextTree());
-						DebugLocation(232, 82);
+						DebugLocation(242, 82);
 						adaptor.AddChild(root_1, stream_q.NextTree());
-						DebugLocation(232, 85);
+						DebugLocation(242, 85);
 						adaptor.AddChild(root_1, stream_e.NextTree());
 
 						adaptor.AddChild(root_0, root_1);
@@ -6917,28 +7352,28 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// PRTS.g:233:9: 'interrupt' '[' e= expression ']' q= guardExpr
+					// PRTS.g:243:9: 'interrupt' '[' e= expression ']' q= guardExpr
 					{
-					DebugLocation(233, 9);
-					string_literal169=(IToken)Match(input,119,Follow._119_in_timedExpr2048); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_119.Add(string_literal169);
+					DebugLocation(243, 9);
+					string_literal183=(IToken)Match(input,122,Follow._122_in_timedExpr2198); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_122.Add(string_literal183);
 
-					DebugLocation(233, 21);
-					char_literal170=(IToken)Match(input,97,Follow._97_in_timedExpr2050); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_97.Add(char_literal170);
+					DebugLocation(243, 21);
+					char_literal184=(IToken)Match(input,100,Follow._100_in_timedExpr2200); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_100.Add(char_literal184);
 
-					DebugLocation(233, 26);
-					PushFollow(Follow._expression_in_timedExpr2054);
+					DebugLocation(243, 26);
+					PushFollow(Follow._expression_in_timedExpr2204);
 					e=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(e.Tree);
-					DebugLocation(233, 38);
-					char_literal171=(IToken)Match(input,101,Follow._101_in_timedExpr2056); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_101.Add(char_literal171);
+					DebugLocation(243, 38);
+					char_literal185=(IToken)Match(input,104,Follow._104_in_timedExpr2206); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_104.Add(char_literal185);
 
-					DebugLocation(233, 43);
-					PushFollow(Follow._guardExpr_in_timedExpr2060);
+					DebugLocation(243, 43);
+					PushFollow(Follow._guardExpr_in_timedExpr2210);
 					q=guardExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -6960,20 +7395,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 233:54: -> ^( INTERRUPT_NODE $timedExpr $q $e)
+					// 243:54: -> ^( INTERRUPT_NODE $timedExpr $q $e)
 					{
-						DebugLocation(233, 57);
-						// PRTS.g:233:57: ^( INTERRUPT_NODE $timedExpr $q $e)
+						DebugLocation(243, 57);
+						// PRTS.g:243:57: ^( INTERRUPT_NODE $timedExpr $q $e)
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(233, 59);
+						DebugLocation(243, 59);
 						root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERRUPT_NODE, "INTERRUPT_NODE"), root_1);
 
-						DebugLocation(233, 75);
+						DebugLocation(243, 75);
 						adaptor.AddChild(root_1, stream_retval.NextTree());
-						DebugLocation(233, 86);
+						DebugLocation(243, 86);
 						adaptor.AddChild(root_1, stream_q.NextTree());
-						DebugLocation(233, 89);
+						DebugLocation(243, 89);
 						adaptor.AddChild(root_1, stream_e.NextTree());
 
 						adaptor.AddChild(root_0, root_1);
@@ -6989,14 +7424,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case 3:
 					DebugEnterAlt(3);
-					// PRTS.g:234:9: 'interrupt' q= guardExpr
+					// PRTS.g:244:9: 'interrupt' q= guardExpr
 					{
-					DebugLocation(234, 9);
-					string_literal172=(IToken)Match(input,119,Follow._119_in_timedExpr2085); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_119.Add(string_literal172);
+					DebugLocation(244, 9);
+					string_literal186=(IToken)Match(input,122,Follow._122_in_timedExpr2235); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_122.Add(string_literal186);
 
-					DebugLocation(234, 22);
-					PushFollow(Follow._guardExpr_in_timedExpr2089);
+					DebugLocation(244, 22);
+					PushFollow(Follow._guardExpr_in_timedExpr2239);
 					q=guardExpr();
 					PopFollow();
 					if (state.failed) return retval;
@@ -7017,18 +7452,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 234:33: -> ^( INTERRUPT_NODE $timedExpr $q)
+					// 244:33: -> ^( INTERRUPT_NODE $timedExpr $q)
 					{
-						DebugLocation(234, 36);
-						// PRTS.g:234:36: ^( INTERRUPT_NODE $timedExpr $q)
+						DebugLocation(244, 36);
+						// PRTS.g:244:36: ^( INTERRUPT_NODE $timedExpr $q)
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(234, 38);
+						DebugLocation(244, 38);
 						root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INTERRUPT_NODE, "INTERRUPT_NODE"), root_1);
 
-						DebugLocation(234, 54);
+						DebugLocation(244, 54);
 						adaptor.AddChild(root_1, stream_retval.NextTree());
-						DebugLocation(234, 65);
+						DebugLocation(244, 65);
 						adaptor.AddChild(root_1, stream_q.NextTree());
 
 						adaptor.AddChild(root_0, root_1);
@@ -7044,25 +7479,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case 4:
 					DebugEnterAlt(4);
-					// PRTS.g:235:9: 'within' '[' e= expression ']'
+					// PRTS.g:245:9: 'within' '[' e= expression ']'
 					{
-					DebugLocation(235, 9);
-					string_literal173=(IToken)Match(input,133,Follow._133_in_timedExpr2111); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_133.Add(string_literal173);
+					DebugLocation(245, 9);
+					string_literal187=(IToken)Match(input,137,Follow._137_in_timedExpr2261); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_137.Add(string_literal187);
 
-					DebugLocation(235, 18);
-					char_literal174=(IToken)Match(input,97,Follow._97_in_timedExpr2113); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_97.Add(char_literal174);
+					DebugLocation(245, 18);
+					char_literal188=(IToken)Match(input,100,Follow._100_in_timedExpr2263); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_100.Add(char_literal188);
 
-					DebugLocation(235, 23);
-					PushFollow(Follow._expression_in_timedExpr2117);
+					DebugLocation(245, 23);
+					PushFollow(Follow._expression_in_timedExpr2267);
 					e=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(e.Tree);
-					DebugLocation(235, 35);
-					char_literal175=(IToken)Match(input,101,Follow._101_in_timedExpr2119); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_101.Add(char_literal175);
+					DebugLocation(245, 35);
+					char_literal189=(IToken)Match(input,104,Follow._104_in_timedExpr2269); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_104.Add(char_literal189);
 
 
 
@@ -7080,18 +7515,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 235:39: -> ^( WITHIN_NODE $timedExpr $e)
+					// 245:39: -> ^( WITHIN_NODE $timedExpr $e)
 					{
-						DebugLocation(235, 42);
-						// PRTS.g:235:42: ^( WITHIN_NODE $timedExpr $e)
+						DebugLocation(245, 42);
+						// PRTS.g:245:42: ^( WITHIN_NODE $timedExpr $e)
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(235, 44);
+						DebugLocation(245, 44);
 						root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(WITHIN_NODE, "WITHIN_NODE"), root_1);
 
-						DebugLocation(235, 57);
+						DebugLocation(245, 57);
 						adaptor.AddChild(root_1, stream_retval.NextTree());
-						DebugLocation(235, 68);
+						DebugLocation(245, 68);
 						adaptor.AddChild(root_1, stream_e.NextTree());
 
 						adaptor.AddChild(root_0, root_1);
@@ -7107,25 +7542,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case 5:
 					DebugEnterAlt(5);
-					// PRTS.g:236:9: 'deadline' '[' e= expression ']'
+					// PRTS.g:246:9: 'deadline' '[' e= expression ']'
 					{
-					DebugLocation(236, 9);
-					string_literal176=(IToken)Match(input,108,Follow._108_in_timedExpr2141); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_108.Add(string_literal176);
+					DebugLocation(246, 9);
+					string_literal190=(IToken)Match(input,111,Follow._111_in_timedExpr2291); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_111.Add(string_literal190);
 
-					DebugLocation(236, 20);
-					char_literal177=(IToken)Match(input,97,Follow._97_in_timedExpr2143); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_97.Add(char_literal177);
+					DebugLocation(246, 20);
+					char_literal191=(IToken)Match(input,100,Follow._100_in_timedExpr2293); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_100.Add(char_literal191);
 
-					DebugLocation(236, 25);
-					PushFollow(Follow._expression_in_timedExpr2147);
+					DebugLocation(246, 25);
+					PushFollow(Follow._expression_in_timedExpr2297);
 					e=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(e.Tree);
-					DebugLocation(236, 37);
-					char_literal178=(IToken)Match(input,101,Follow._101_in_timedExpr2149); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_101.Add(char_literal178);
+					DebugLocation(246, 37);
+					char_literal192=(IToken)Match(input,104,Follow._104_in_timedExpr2299); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_104.Add(char_literal192);
 
 
 
@@ -7143,18 +7578,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 236:41: -> ^( DEADLINE_NODE $timedExpr $e)
+					// 246:41: -> ^( DEADLINE_NODE $timedExpr $e)
 					{
-						DebugLocation(236, 44);
-						// PRTS.g:236:44: ^( DEADLINE_NODE $timedExpr $e)
+						DebugLocation(246, 44);
+						// PRTS.g:246:44: ^( DEADLINE_NODE $timedExpr $e)
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(236, 46);
+						DebugLocation(246, 46);
 						root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEADLINE_NODE, "DEADLINE_NODE"), root_1);
 
-						DebugLocation(236, 61);
+						DebugLocation(246, 61);
 						adaptor.AddChild(root_1, stream_retval.NextTree());
-						DebugLocation(236, 72);
+						DebugLocation(246, 72);
 						adaptor.AddChild(root_1, stream_e.NextTree());
 
 						adaptor.AddChild(root_0, root_1);
@@ -7170,25 +7605,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case 6:
 					DebugEnterAlt(6);
-					// PRTS.g:237:9: 'waituntil' '[' e= expression ']'
+					// PRTS.g:247:9: 'waituntil' '[' e= expression ']'
 					{
-					DebugLocation(237, 9);
-					string_literal179=(IToken)Match(input,130,Follow._130_in_timedExpr2171); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_130.Add(string_literal179);
+					DebugLocation(247, 9);
+					string_literal193=(IToken)Match(input,134,Follow._134_in_timedExpr2321); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_134.Add(string_literal193);
 
-					DebugLocation(237, 21);
-					char_literal180=(IToken)Match(input,97,Follow._97_in_timedExpr2173); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_97.Add(char_literal180);
+					DebugLocation(247, 21);
+					char_literal194=(IToken)Match(input,100,Follow._100_in_timedExpr2323); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_100.Add(char_literal194);
 
-					DebugLocation(237, 26);
-					PushFollow(Follow._expression_in_timedExpr2177);
+					DebugLocation(247, 26);
+					PushFollow(Follow._expression_in_timedExpr2327);
 					e=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(e.Tree);
-					DebugLocation(237, 38);
-					char_literal181=(IToken)Match(input,101,Follow._101_in_timedExpr2179); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_101.Add(char_literal181);
+					DebugLocation(247, 38);
+					char_literal195=(IToken)Match(input,104,Follow._104_in_timedExpr2329); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_104.Add(char_literal195);
 
 
 
@@ -7206,18 +7641,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 					root_0 = (CommonTree)adaptor.Nil();
-					// 237:42: -> ^( WAITUNTIL_NODE $timedExpr $e)
+					// 247:42: -> ^( WAITUNTIL_NODE $timedExpr $e)
 					{
-						DebugLocation(237, 45);
-						// PRTS.g:237:45: ^( WAITUNTIL_NODE $timedExpr $e)
+						DebugLocation(247, 45);
+						// PRTS.g:247:45: ^( WAITUNTIL_NODE $timedExpr $e)
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
-						DebugLocation(237, 47);
+						DebugLocation(247, 47);
 						root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(WAITUNTIL_NODE, "WAITUNTIL_NODE"), root_1);
 
-						DebugLocation(237, 63);
+						DebugLocation(247, 63);
 						adaptor.AddChild(root_1, stream_retval.NextTree());
-						DebugLocation(237, 74);
+						DebugLocation(247, 74);
 						adaptor.AddChild(root_1, stream_e.NextTree());
 
 						adaptor.AddChild(root_0, root_1);
@@ -7233,14 +7668,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					goto loop52;
+					goto loop56;
 				}
 			}
 
-			loop52:
+			loop56:
 				;
 
-			} finally { DebugExitSubRule(52); }
+			} finally { DebugExitSubRule(56); }
 
 
 			}
@@ -7260,13 +7695,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("timedExpr", 22);
-			LeaveRule("timedExpr", 22);
+			TraceOut("timedExpr", 23);
+			LeaveRule("timedExpr", 23);
 			LeaveRule_timedExpr();
-			if (state.backtracking > 0) { Memoize(input, 22, timedExpr_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 23, timedExpr_StartIndex); }
 
 		}
-		DebugLocation(239, 4);
+		DebugLocation(249, 4);
 		} finally { DebugExitRule(GrammarFileName, "timedExpr"); }
 		return retval;
 
@@ -7276,84 +7711,84 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_guardExpr();
 	partial void LeaveRule_guardExpr();
 	// $ANTLR start "guardExpr"
-	// PRTS.g:241:1: guardExpr : ( '[' conditionalOrExpression ']' guardExpr -> ^( GUARD_NODE conditionalOrExpression guardExpr ) | eventExpr );
+	// PRTS.g:251:1: guardExpr : ( '[' conditionalOrExpression ']' guardExpr -> ^( GUARD_NODE conditionalOrExpression guardExpr ) | eventExpr );
 	[GrammarRule("guardExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> guardExpr()
 	{
 		EnterRule_guardExpr();
-		EnterRule("guardExpr", 23);
-		TraceIn("guardExpr", 23);
+		EnterRule("guardExpr", 24);
+		TraceIn("guardExpr", 24);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int guardExpr_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal182 = default(IToken);
-		IToken char_literal184 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression183 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr185 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> eventExpr186 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal196 = default(IToken);
+		IToken char_literal198 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression197 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr199 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> eventExpr200 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal182_tree = default(CommonTree);
-		CommonTree char_literal184_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
-		RewriteRuleITokenStream stream_97=new RewriteRuleITokenStream(adaptor,"token 97");
+		CommonTree char_literal196_tree = default(CommonTree);
+		CommonTree char_literal198_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_100=new RewriteRuleITokenStream(adaptor,"token 100");
+		RewriteRuleITokenStream stream_104=new RewriteRuleITokenStream(adaptor,"token 104");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		try { DebugEnterRule(GrammarFileName, "guardExpr");
-		DebugLocation(241, 4);
+		DebugLocation(251, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 23)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 24)) { return retval; }
 
-			// PRTS.g:242:5: ( '[' conditionalOrExpression ']' guardExpr -> ^( GUARD_NODE conditionalOrExpression guardExpr ) | eventExpr )
-			int alt53=2;
-			try { DebugEnterDecision(53, false);
-			int LA53_1 = input.LA(1);
+			// PRTS.g:252:5: ( '[' conditionalOrExpression ']' guardExpr -> ^( GUARD_NODE conditionalOrExpression guardExpr ) | eventExpr )
+			int alt57=2;
+			try { DebugEnterDecision(57, false);
+			int LA57_1 = input.LA(1);
 
-			if ((LA53_1==97))
+			if ((LA57_1==100))
 			{
-				alt53 = 1;
+				alt57 = 1;
 			}
-			else if ((LA53_1==ID||LA53_1==LPAREN||(LA53_1>=94 && LA53_1<=96)||LA53_1==104||LA53_1==106||(LA53_1>=115 && LA53_1<=117)||LA53_1==121||LA53_1==134))
+			else if ((LA57_1==ID||LA57_1==LPAREN||(LA57_1>=97 && LA57_1<=99)||LA57_1==107||LA57_1==109||(LA57_1>=118 && LA57_1<=120)||LA57_1==125||LA57_1==138))
 			{
-				alt53 = 2;
+				alt57 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 53, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 57, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(53); }
-			switch (alt53)
+			} finally { DebugExitDecision(57); }
+			switch (alt57)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:242:7: '[' conditionalOrExpression ']' guardExpr
+				// PRTS.g:252:7: '[' conditionalOrExpression ']' guardExpr
 				{
-				DebugLocation(242, 7);
-				char_literal182=(IToken)Match(input,97,Follow._97_in_guardExpr2217); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_97.Add(char_literal182);
+				DebugLocation(252, 7);
+				char_literal196=(IToken)Match(input,100,Follow._100_in_guardExpr2367); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_100.Add(char_literal196);
 
-				DebugLocation(242, 11);
-				PushFollow(Follow._conditionalOrExpression_in_guardExpr2219);
-				conditionalOrExpression183=conditionalOrExpression();
+				DebugLocation(252, 11);
+				PushFollow(Follow._conditionalOrExpression_in_guardExpr2369);
+				conditionalOrExpression197=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression183.Tree);
-				DebugLocation(242, 35);
-				char_literal184=(IToken)Match(input,101,Follow._101_in_guardExpr2221); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_101.Add(char_literal184);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression197.Tree);
+				DebugLocation(252, 35);
+				char_literal198=(IToken)Match(input,104,Follow._104_in_guardExpr2371); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_104.Add(char_literal198);
 
-				DebugLocation(242, 39);
-				PushFollow(Follow._guardExpr_in_guardExpr2223);
-				guardExpr185=guardExpr();
+				DebugLocation(252, 39);
+				PushFollow(Follow._guardExpr_in_guardExpr2373);
+				guardExpr199=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr185.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr199.Tree);
 
 
 				{
@@ -7369,18 +7804,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 242:49: -> ^( GUARD_NODE conditionalOrExpression guardExpr )
+				// 252:49: -> ^( GUARD_NODE conditionalOrExpression guardExpr )
 				{
-					DebugLocation(242, 52);
-					// PRTS.g:242:52: ^( GUARD_NODE conditionalOrExpression guardExpr )
+					DebugLocation(252, 52);
+					// PRTS.g:252:52: ^( GUARD_NODE conditionalOrExpression guardExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(242, 54);
+					DebugLocation(252, 54);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(GUARD_NODE, "GUARD_NODE"), root_1);
 
-					DebugLocation(242, 65);
+					DebugLocation(252, 65);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
-					DebugLocation(242, 89);
+					DebugLocation(252, 89);
 					adaptor.AddChild(root_1, stream_guardExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -7396,16 +7831,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:243:7: eventExpr
+				// PRTS.g:253:7: eventExpr
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(243, 7);
-				PushFollow(Follow._eventExpr_in_guardExpr2241);
-				eventExpr186=eventExpr();
+				DebugLocation(253, 7);
+				PushFollow(Follow._eventExpr_in_guardExpr2391);
+				eventExpr200=eventExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, eventExpr186.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, eventExpr200.Tree);
 
 				}
 				break;
@@ -7426,13 +7861,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("guardExpr", 23);
-			LeaveRule("guardExpr", 23);
+			TraceOut("guardExpr", 24);
+			LeaveRule("guardExpr", 24);
 			LeaveRule_guardExpr();
-			if (state.backtracking > 0) { Memoize(input, 23, guardExpr_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 24, guardExpr_StartIndex); }
 
 		}
-		DebugLocation(244, 4);
+		DebugLocation(254, 4);
 		} finally { DebugExitRule(GrammarFileName, "guardExpr"); }
 		return retval;
 
@@ -7442,13 +7877,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventExpr();
 	partial void LeaveRule_eventExpr();
 	// $ANTLR start "eventExpr"
-	// PRTS.g:246:1: eventExpr : ( eventName ( block )? (a= '->' |a= '->>' ) guardExpr -> ^( EVENT_NODE eventName guardExpr $a ( block )? ) | block '->' guardExpr -> ^( DATA_OPERATION_NODE block guardExpr ) | ID '!' additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr -> ^( CHANNEL_OUT_NODE ID guardExpr $a ( additiveExpression )+ ) | ID '?' ( '[' g= conditionalOrExpression ']' )? additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr -> ^( CHANNEL_IN_NODE ID guardExpr $a ^( GUARD_NODE ( $g)? ) ( additiveExpression )+ ) | ifProcess | caseProcess | pcaseProcess | atom );
+	// PRTS.g:256:1: eventExpr : ( eventName ( block )? (a= '->' |a= '->>' ) guardExpr -> ^( EVENT_NODE eventName guardExpr $a ( block )? ) | block '->' guardExpr -> ^( DATA_OPERATION_NODE block guardExpr ) | ID '!' additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr -> ^( CHANNEL_OUT_NODE ID guardExpr $a ( additiveExpression )+ ) | ID '?' ( '[' g= conditionalOrExpression ']' )? additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr -> ^( CHANNEL_IN_NODE ID guardExpr $a ^( GUARD_NODE ( $g)? ) ( additiveExpression )+ ) | ifProcess | caseProcess | pcaseProcess | atom );
 	[GrammarRule("eventExpr")]
 	private AstParserRuleReturnScope<CommonTree, IToken> eventExpr()
 	{
 		EnterRule_eventExpr();
-		EnterRule("eventExpr", 24);
-		TraceIn("eventExpr", 24);
+		EnterRule("eventExpr", 25);
+		TraceIn("eventExpr", 25);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int eventExpr_StartIndex = input.Index;
@@ -7456,236 +7891,236 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		CommonTree root_0 = default(CommonTree);
 
 		IToken a = default(IToken);
-		IToken string_literal191 = default(IToken);
-		IToken ID193 = default(IToken);
-		IToken char_literal194 = default(IToken);
-		IToken char_literal196 = default(IToken);
-		IToken ID199 = default(IToken);
-		IToken char_literal200 = default(IToken);
-		IToken char_literal201 = default(IToken);
-		IToken char_literal202 = default(IToken);
-		IToken char_literal204 = default(IToken);
+		IToken string_literal205 = default(IToken);
+		IToken ID207 = default(IToken);
+		IToken char_literal208 = default(IToken);
+		IToken char_literal210 = default(IToken);
+		IToken ID213 = default(IToken);
+		IToken char_literal214 = default(IToken);
+		IToken char_literal215 = default(IToken);
+		IToken char_literal216 = default(IToken);
+		IToken char_literal218 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> g = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> eventName187 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> block188 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr189 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> block190 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr192 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression195 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression197 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr198 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression203 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression205 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> eventName201 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> block202 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr203 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> block204 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> guardExpr206 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> ifProcess207 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> caseProcess208 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> pcaseProcess209 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> atom210 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression209 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression211 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr212 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression217 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression219 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr220 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> ifProcess221 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> caseProcess222 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> pcaseProcess223 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> atom224 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree a_tree = default(CommonTree);
-		CommonTree string_literal191_tree = default(CommonTree);
-		CommonTree ID193_tree = default(CommonTree);
-		CommonTree char_literal194_tree = default(CommonTree);
-		CommonTree char_literal196_tree = default(CommonTree);
-		CommonTree ID199_tree = default(CommonTree);
-		CommonTree char_literal200_tree = default(CommonTree);
-		CommonTree char_literal201_tree = default(CommonTree);
-		CommonTree char_literal202_tree = default(CommonTree);
-		CommonTree char_literal204_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
-		RewriteRuleITokenStream stream_92=new RewriteRuleITokenStream(adaptor,"token 92");
+		CommonTree string_literal205_tree = default(CommonTree);
+		CommonTree ID207_tree = default(CommonTree);
+		CommonTree char_literal208_tree = default(CommonTree);
+		CommonTree char_literal210_tree = default(CommonTree);
+		CommonTree ID213_tree = default(CommonTree);
+		CommonTree char_literal214_tree = default(CommonTree);
+		CommonTree char_literal215_tree = default(CommonTree);
+		CommonTree char_literal216_tree = default(CommonTree);
+		CommonTree char_literal218_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_77=new RewriteRuleITokenStream(adaptor,"token 77");
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
+		RewriteRuleITokenStream stream_100=new RewriteRuleITokenStream(adaptor,"token 100");
+		RewriteRuleITokenStream stream_79=new RewriteRuleITokenStream(adaptor,"token 79");
+		RewriteRuleITokenStream stream_104=new RewriteRuleITokenStream(adaptor,"token 104");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
-		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
-		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
-		RewriteRuleITokenStream stream_97=new RewriteRuleITokenStream(adaptor,"token 97");
-		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
+		RewriteRuleITokenStream stream_95=new RewriteRuleITokenStream(adaptor,"token 95");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
 		RewriteRuleSubtreeStream stream_block=new RewriteRuleSubtreeStream(adaptor,"rule block");
 		try { DebugEnterRule(GrammarFileName, "eventExpr");
-		DebugLocation(246, 4);
+		DebugLocation(256, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 24)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 25)) { return retval; }
 
-			// PRTS.g:247:5: ( eventName ( block )? (a= '->' |a= '->>' ) guardExpr -> ^( EVENT_NODE eventName guardExpr $a ( block )? ) | block '->' guardExpr -> ^( DATA_OPERATION_NODE block guardExpr ) | ID '!' additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr -> ^( CHANNEL_OUT_NODE ID guardExpr $a ( additiveExpression )+ ) | ID '?' ( '[' g= conditionalOrExpression ']' )? additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr -> ^( CHANNEL_IN_NODE ID guardExpr $a ^( GUARD_NODE ( $g)? ) ( additiveExpression )+ ) | ifProcess | caseProcess | pcaseProcess | atom )
-			int alt61=8;
-			try { DebugEnterDecision(61, false);
+			// PRTS.g:257:5: ( eventName ( block )? (a= '->' |a= '->>' ) guardExpr -> ^( EVENT_NODE eventName guardExpr $a ( block )? ) | block '->' guardExpr -> ^( DATA_OPERATION_NODE block guardExpr ) | ID '!' additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr -> ^( CHANNEL_OUT_NODE ID guardExpr $a ( additiveExpression )+ ) | ID '?' ( '[' g= conditionalOrExpression ']' )? additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr -> ^( CHANNEL_IN_NODE ID guardExpr $a ^( GUARD_NODE ( $g)? ) ( additiveExpression )+ ) | ifProcess | caseProcess | pcaseProcess | atom )
+			int alt65=8;
+			try { DebugEnterDecision(65, false);
 			switch (input.LA(1))
 			{
 			case ID:
 				{
-				int LA61_2 = input.LA(2);
+				int LA65_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred91_PRTS_fragment)))
+				if ((EvaluatePredicate(synpred96_PRTS_fragment)))
 				{
-					alt61 = 1;
+					alt65 = 1;
 				}
-				else if ((EvaluatePredicate(synpred95_PRTS_fragment)))
+				else if ((EvaluatePredicate(synpred100_PRTS_fragment)))
 				{
-					alt61 = 3;
+					alt65 = 3;
 				}
-				else if ((EvaluatePredicate(synpred99_PRTS_fragment)))
+				else if ((EvaluatePredicate(synpred104_PRTS_fragment)))
 				{
-					alt61 = 4;
+					alt65 = 4;
 				}
 				else if ((true))
 				{
-					alt61 = 8;
+					alt65 = 8;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 61, 1, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 65, 1, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 				}
 				break;
-			case 134:
+			case 138:
 				{
-				alt61 = 2;
+				alt65 = 2;
 				}
 				break;
-			case 115:
-			case 116:
-			case 117:
+			case 118:
+			case 119:
+			case 120:
 				{
-				alt61 = 5;
+				alt65 = 5;
 				}
 				break;
-			case 106:
+			case 109:
 				{
-				alt61 = 6;
+				alt65 = 6;
 				}
 				break;
-			case 121:
+			case 125:
 				{
-				alt61 = 7;
+				alt65 = 7;
 				}
 				break;
 			case LPAREN:
-			case 94:
-			case 95:
-			case 96:
-			case 104:
+			case 97:
+			case 98:
+			case 99:
+			case 107:
 				{
-				alt61 = 8;
+				alt65 = 8;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 61, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 65, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(61); }
-			switch (alt61)
+			} finally { DebugExitDecision(65); }
+			switch (alt65)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:247:7: eventName ( block )? (a= '->' |a= '->>' ) guardExpr
+				// PRTS.g:257:7: eventName ( block )? (a= '->' |a= '->>' ) guardExpr
 				{
-				DebugLocation(247, 7);
-				PushFollow(Follow._eventName_in_eventExpr2258);
-				eventName187=eventName();
+				DebugLocation(257, 7);
+				PushFollow(Follow._eventName_in_eventExpr2408);
+				eventName201=eventName();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_eventName.Add(eventName187.Tree);
-				DebugLocation(247, 17);
-				// PRTS.g:247:17: ( block )?
-				int alt54=2;
-				try { DebugEnterSubRule(54);
-				try { DebugEnterDecision(54, false);
-				int LA54_1 = input.LA(1);
+				if (state.backtracking == 0) stream_eventName.Add(eventName201.Tree);
+				DebugLocation(257, 17);
+				// PRTS.g:257:17: ( block )?
+				int alt58=2;
+				try { DebugEnterSubRule(58);
+				try { DebugEnterDecision(58, false);
+				int LA58_1 = input.LA(1);
 
-				if ((LA54_1==134))
+				if ((LA58_1==138))
 				{
-					alt54 = 1;
+					alt58 = 1;
 				}
-				} finally { DebugExitDecision(54); }
-				switch (alt54)
+				} finally { DebugExitDecision(58); }
+				switch (alt58)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:247:17: block
+					// PRTS.g:257:17: block
 					{
-					DebugLocation(247, 17);
-					PushFollow(Follow._block_in_eventExpr2260);
-					block188=block();
+					DebugLocation(257, 17);
+					PushFollow(Follow._block_in_eventExpr2410);
+					block202=block();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_block.Add(block188.Tree);
+					if (state.backtracking == 0) stream_block.Add(block202.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(54); }
+				} finally { DebugExitSubRule(58); }
 
-				DebugLocation(247, 24);
-				// PRTS.g:247:24: (a= '->' |a= '->>' )
-				int alt55=2;
-				try { DebugEnterSubRule(55);
-				try { DebugEnterDecision(55, false);
-				int LA55_1 = input.LA(1);
+				DebugLocation(257, 24);
+				// PRTS.g:257:24: (a= '->' |a= '->>' )
+				int alt59=2;
+				try { DebugEnterSubRule(59);
+				try { DebugEnterDecision(59, false);
+				int LA59_1 = input.LA(1);
 
-				if ((LA55_1==74))
+				if ((LA59_1==77))
 				{
-					alt55 = 1;
+					alt59 = 1;
 				}
-				else if ((LA55_1==75))
+				else if ((LA59_1==78))
 				{
-					alt55 = 2;
+					alt59 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 55, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 59, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(55); }
-				switch (alt55)
+				} finally { DebugExitDecision(59); }
+				switch (alt59)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:247:26: a= '->'
+					// PRTS.g:257:26: a= '->'
 					{
-					DebugLocation(247, 27);
-					a=(IToken)Match(input,74,Follow._74_in_eventExpr2267); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_74.Add(a);
+					DebugLocation(257, 27);
+					a=(IToken)Match(input,77,Follow._77_in_eventExpr2417); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_77.Add(a);
 
 
 					}
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// PRTS.g:247:35: a= '->>'
+					// PRTS.g:257:35: a= '->>'
 					{
-					DebugLocation(247, 36);
-					a=(IToken)Match(input,75,Follow._75_in_eventExpr2273); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_75.Add(a);
+					DebugLocation(257, 36);
+					a=(IToken)Match(input,78,Follow._78_in_eventExpr2423); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_78.Add(a);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(55); }
+				} finally { DebugExitSubRule(59); }
 
-				DebugLocation(247, 45);
-				PushFollow(Follow._guardExpr_in_eventExpr2277);
-				guardExpr189=guardExpr();
+				DebugLocation(257, 45);
+				PushFollow(Follow._guardExpr_in_eventExpr2427);
+				guardExpr203=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr189.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr203.Tree);
 
 
 				{
@@ -7702,26 +8137,26 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 247:55: -> ^( EVENT_NODE eventName guardExpr $a ( block )? )
+				// 257:55: -> ^( EVENT_NODE eventName guardExpr $a ( block )? )
 				{
-					DebugLocation(247, 58);
-					// PRTS.g:247:58: ^( EVENT_NODE eventName guardExpr $a ( block )? )
+					DebugLocation(257, 58);
+					// PRTS.g:257:58: ^( EVENT_NODE eventName guardExpr $a ( block )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(247, 60);
+					DebugLocation(257, 60);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EVENT_NODE, "EVENT_NODE"), root_1);
 
-					DebugLocation(247, 71);
+					DebugLocation(257, 71);
 					adaptor.AddChild(root_1, stream_eventName.NextTree());
-					DebugLocation(247, 81);
+					DebugLocation(257, 81);
 					adaptor.AddChild(root_1, stream_guardExpr.NextTree());
-					DebugLocation(247, 92);
+					DebugLocation(257, 92);
 					adaptor.AddChild(root_1, stream_a.NextNode());
-					DebugLocation(247, 94);
-					// PRTS.g:247:94: ( block )?
+					DebugLocation(257, 94);
+					// PRTS.g:257:94: ( block )?
 					if (stream_block.HasNext)
 					{
-						DebugLocation(247, 94);
+						DebugLocation(257, 94);
 						adaptor.AddChild(root_1, stream_block.NextTree());
 
 					}
@@ -7740,24 +8175,24 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:248:7: block '->' guardExpr
+				// PRTS.g:258:7: block '->' guardExpr
 				{
-				DebugLocation(248, 7);
-				PushFollow(Follow._block_in_eventExpr2301);
-				block190=block();
+				DebugLocation(258, 7);
+				PushFollow(Follow._block_in_eventExpr2451);
+				block204=block();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_block.Add(block190.Tree);
-				DebugLocation(248, 13);
-				string_literal191=(IToken)Match(input,74,Follow._74_in_eventExpr2303); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_74.Add(string_literal191);
+				if (state.backtracking == 0) stream_block.Add(block204.Tree);
+				DebugLocation(258, 13);
+				string_literal205=(IToken)Match(input,77,Follow._77_in_eventExpr2453); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_77.Add(string_literal205);
 
-				DebugLocation(248, 18);
-				PushFollow(Follow._guardExpr_in_eventExpr2305);
-				guardExpr192=guardExpr();
+				DebugLocation(258, 18);
+				PushFollow(Follow._guardExpr_in_eventExpr2455);
+				guardExpr206=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr192.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr206.Tree);
 
 
 				{
@@ -7773,18 +8208,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 248:28: -> ^( DATA_OPERATION_NODE block guardExpr )
+				// 258:28: -> ^( DATA_OPERATION_NODE block guardExpr )
 				{
-					DebugLocation(248, 31);
-					// PRTS.g:248:31: ^( DATA_OPERATION_NODE block guardExpr )
+					DebugLocation(258, 31);
+					// PRTS.g:258:31: ^( DATA_OPERATION_NODE block guardExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(248, 33);
+					DebugLocation(258, 33);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DATA_OPERATION_NODE, "DATA_OPERATION_NODE"), root_1);
 
-					DebugLocation(248, 53);
+					DebugLocation(258, 53);
 					adaptor.AddChild(root_1, stream_block.NextTree());
-					DebugLocation(248, 59);
+					DebugLocation(258, 59);
 					adaptor.AddChild(root_1, stream_guardExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -7800,125 +8235,125 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:249:7: ID '!' additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr
+				// PRTS.g:259:7: ID '!' additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr
 				{
-				DebugLocation(249, 7);
-				ID193=(IToken)Match(input,ID,Follow._ID_in_eventExpr2323); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID193);
+				DebugLocation(259, 7);
+				ID207=(IToken)Match(input,ID,Follow._ID_in_eventExpr2473); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID207);
 
-				DebugLocation(249, 10);
-				char_literal194=(IToken)Match(input,63,Follow._63_in_eventExpr2325); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_63.Add(char_literal194);
+				DebugLocation(259, 10);
+				char_literal208=(IToken)Match(input,66,Follow._66_in_eventExpr2475); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_66.Add(char_literal208);
 
-				DebugLocation(249, 14);
-				PushFollow(Follow._additiveExpression_in_eventExpr2327);
-				additiveExpression195=additiveExpression();
+				DebugLocation(259, 14);
+				PushFollow(Follow._additiveExpression_in_eventExpr2477);
+				additiveExpression209=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression195.Tree);
-				DebugLocation(249, 33);
-				// PRTS.g:249:33: ( '.' additiveExpression )*
-				try { DebugEnterSubRule(56);
+				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression209.Tree);
+				DebugLocation(259, 33);
+				// PRTS.g:259:33: ( '.' additiveExpression )*
+				try { DebugEnterSubRule(60);
 				while (true)
 				{
-					int alt56=2;
-					try { DebugEnterDecision(56, false);
-					int LA56_1 = input.LA(1);
+					int alt60=2;
+					try { DebugEnterDecision(60, false);
+					int LA60_1 = input.LA(1);
 
-					if ((LA56_1==76))
+					if ((LA60_1==79))
 					{
-						alt56 = 1;
+						alt60 = 1;
 					}
 
 
-					} finally { DebugExitDecision(56); }
-					switch ( alt56 )
+					} finally { DebugExitDecision(60); }
+					switch ( alt60 )
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:249:35: '.' additiveExpression
+						// PRTS.g:259:35: '.' additiveExpression
 						{
-						DebugLocation(249, 35);
-						char_literal196=(IToken)Match(input,76,Follow._76_in_eventExpr2331); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_76.Add(char_literal196);
+						DebugLocation(259, 35);
+						char_literal210=(IToken)Match(input,79,Follow._79_in_eventExpr2481); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_79.Add(char_literal210);
 
-						DebugLocation(249, 39);
-						PushFollow(Follow._additiveExpression_in_eventExpr2333);
-						additiveExpression197=additiveExpression();
+						DebugLocation(259, 39);
+						PushFollow(Follow._additiveExpression_in_eventExpr2483);
+						additiveExpression211=additiveExpression();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression197.Tree);
+						if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression211.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop56;
+						goto loop60;
 					}
 				}
 
-				loop56:
+				loop60:
 					;
 
-				} finally { DebugExitSubRule(56); }
+				} finally { DebugExitSubRule(60); }
 
-				DebugLocation(249, 61);
-				// PRTS.g:249:61: (a= '->' |a= '->>' )
-				int alt57=2;
-				try { DebugEnterSubRule(57);
-				try { DebugEnterDecision(57, false);
-				int LA57_1 = input.LA(1);
+				DebugLocation(259, 61);
+				// PRTS.g:259:61: (a= '->' |a= '->>' )
+				int alt61=2;
+				try { DebugEnterSubRule(61);
+				try { DebugEnterDecision(61, false);
+				int LA61_1 = input.LA(1);
 
-				if ((LA57_1==74))
+				if ((LA61_1==77))
 				{
-					alt57 = 1;
+					alt61 = 1;
 				}
-				else if ((LA57_1==75))
+				else if ((LA61_1==78))
 				{
-					alt57 = 2;
+					alt61 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 57, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 61, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(57); }
-				switch (alt57)
+				} finally { DebugExitDecision(61); }
+				switch (alt61)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:249:63: a= '->'
+					// PRTS.g:259:63: a= '->'
 					{
-					DebugLocation(249, 64);
-					a=(IToken)Match(input,74,Follow._74_in_eventExpr2342); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_74.Add(a);
+					DebugLocation(259, 64);
+					a=(IToken)Match(input,77,Follow._77_in_eventExpr2492); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_77.Add(a);
 
 
 					}
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// PRTS.g:249:72: a= '->>'
+					// PRTS.g:259:72: a= '->>'
 					{
-					DebugLocation(249, 73);
-					a=(IToken)Match(input,75,Follow._75_in_eventExpr2348); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_75.Add(a);
+					DebugLocation(259, 73);
+					a=(IToken)Match(input,78,Follow._78_in_eventExpr2498); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_78.Add(a);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(57); }
+				} finally { DebugExitSubRule(61); }
 
-				DebugLocation(249, 82);
-				PushFollow(Follow._guardExpr_in_eventExpr2352);
-				guardExpr198=guardExpr();
+				DebugLocation(259, 82);
+				PushFollow(Follow._guardExpr_in_eventExpr2502);
+				guardExpr212=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr198.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr212.Tree);
 
 
 				{
@@ -7935,29 +8370,29 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 250:7: -> ^( CHANNEL_OUT_NODE ID guardExpr $a ( additiveExpression )+ )
+				// 260:7: -> ^( CHANNEL_OUT_NODE ID guardExpr $a ( additiveExpression )+ )
 				{
-					DebugLocation(250, 10);
-					// PRTS.g:250:10: ^( CHANNEL_OUT_NODE ID guardExpr $a ( additiveExpression )+ )
+					DebugLocation(260, 10);
+					// PRTS.g:260:10: ^( CHANNEL_OUT_NODE ID guardExpr $a ( additiveExpression )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(250, 12);
+					DebugLocation(260, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CHANNEL_OUT_NODE, "CHANNEL_OUT_NODE"), root_1);
 
-					DebugLocation(250, 29);
+					DebugLocation(260, 29);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(250, 32);
+					DebugLocation(260, 32);
 					adaptor.AddChild(root_1, stream_guardExpr.NextTree());
-					DebugLocation(250, 43);
+					DebugLocation(260, 43);
 					adaptor.AddChild(root_1, stream_a.NextNode());
-					DebugLocation(250, 45);
+					DebugLocation(260, 45);
 					if (!(stream_additiveExpression.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_additiveExpression.HasNext )
 					{
-						DebugLocation(250, 45);
+						DebugLocation(260, 45);
 						adaptor.AddChild(root_1, stream_additiveExpression.NextTree());
 
 					}
@@ -7976,164 +8411,164 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// PRTS.g:251:7: ID '?' ( '[' g= conditionalOrExpression ']' )? additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr
+				// PRTS.g:261:7: ID '?' ( '[' g= conditionalOrExpression ']' )? additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr
 				{
-				DebugLocation(251, 7);
-				ID199=(IToken)Match(input,ID,Follow._ID_in_eventExpr2382); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID199);
+				DebugLocation(261, 7);
+				ID213=(IToken)Match(input,ID,Follow._ID_in_eventExpr2532); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID213);
 
-				DebugLocation(251, 10);
-				char_literal200=(IToken)Match(input,92,Follow._92_in_eventExpr2384); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_92.Add(char_literal200);
+				DebugLocation(261, 10);
+				char_literal214=(IToken)Match(input,95,Follow._95_in_eventExpr2534); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_95.Add(char_literal214);
 
-				DebugLocation(251, 14);
-				// PRTS.g:251:14: ( '[' g= conditionalOrExpression ']' )?
-				int alt58=2;
-				try { DebugEnterSubRule(58);
-				try { DebugEnterDecision(58, false);
-				int LA58_1 = input.LA(1);
+				DebugLocation(261, 14);
+				// PRTS.g:261:14: ( '[' g= conditionalOrExpression ']' )?
+				int alt62=2;
+				try { DebugEnterSubRule(62);
+				try { DebugEnterDecision(62, false);
+				int LA62_1 = input.LA(1);
 
-				if ((LA58_1==97))
+				if ((LA62_1==100))
 				{
-					alt58 = 1;
+					alt62 = 1;
 				}
-				} finally { DebugExitDecision(58); }
-				switch (alt58)
+				} finally { DebugExitDecision(62); }
+				switch (alt62)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:251:16: '[' g= conditionalOrExpression ']'
+					// PRTS.g:261:16: '[' g= conditionalOrExpression ']'
 					{
-					DebugLocation(251, 16);
-					char_literal201=(IToken)Match(input,97,Follow._97_in_eventExpr2388); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_97.Add(char_literal201);
+					DebugLocation(261, 16);
+					char_literal215=(IToken)Match(input,100,Follow._100_in_eventExpr2538); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_100.Add(char_literal215);
 
-					DebugLocation(251, 21);
-					PushFollow(Follow._conditionalOrExpression_in_eventExpr2392);
+					DebugLocation(261, 21);
+					PushFollow(Follow._conditionalOrExpression_in_eventExpr2542);
 					g=conditionalOrExpression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_conditionalOrExpression.Add(g.Tree);
-					DebugLocation(251, 46);
-					char_literal202=(IToken)Match(input,101,Follow._101_in_eventExpr2394); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_101.Add(char_literal202);
+					DebugLocation(261, 46);
+					char_literal216=(IToken)Match(input,104,Follow._104_in_eventExpr2544); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_104.Add(char_literal216);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(58); }
+				} finally { DebugExitSubRule(62); }
 
-				DebugLocation(251, 53);
-				PushFollow(Follow._additiveExpression_in_eventExpr2399);
-				additiveExpression203=additiveExpression();
+				DebugLocation(261, 53);
+				PushFollow(Follow._additiveExpression_in_eventExpr2549);
+				additiveExpression217=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression203.Tree);
-				DebugLocation(251, 72);
-				// PRTS.g:251:72: ( '.' additiveExpression )*
-				try { DebugEnterSubRule(59);
+				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression217.Tree);
+				DebugLocation(261, 72);
+				// PRTS.g:261:72: ( '.' additiveExpression )*
+				try { DebugEnterSubRule(63);
 				while (true)
 				{
-					int alt59=2;
-					try { DebugEnterDecision(59, false);
-					int LA59_1 = input.LA(1);
+					int alt63=2;
+					try { DebugEnterDecision(63, false);
+					int LA63_1 = input.LA(1);
 
-					if ((LA59_1==76))
+					if ((LA63_1==79))
 					{
-						alt59 = 1;
+						alt63 = 1;
 					}
 
 
-					} finally { DebugExitDecision(59); }
-					switch ( alt59 )
+					} finally { DebugExitDecision(63); }
+					switch ( alt63 )
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:251:74: '.' additiveExpression
+						// PRTS.g:261:74: '.' additiveExpression
 						{
-						DebugLocation(251, 74);
-						char_literal204=(IToken)Match(input,76,Follow._76_in_eventExpr2403); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_76.Add(char_literal204);
+						DebugLocation(261, 74);
+						char_literal218=(IToken)Match(input,79,Follow._79_in_eventExpr2553); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_79.Add(char_literal218);
 
-						DebugLocation(251, 78);
-						PushFollow(Follow._additiveExpression_in_eventExpr2405);
-						additiveExpression205=additiveExpression();
+						DebugLocation(261, 78);
+						PushFollow(Follow._additiveExpression_in_eventExpr2555);
+						additiveExpression219=additiveExpression();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression205.Tree);
+						if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression219.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop59;
+						goto loop63;
 					}
 				}
 
-				loop59:
+				loop63:
 					;
 
-				} finally { DebugExitSubRule(59); }
+				} finally { DebugExitSubRule(63); }
 
-				DebugLocation(251, 100);
-				// PRTS.g:251:100: (a= '->' |a= '->>' )
-				int alt60=2;
-				try { DebugEnterSubRule(60);
-				try { DebugEnterDecision(60, false);
-				int LA60_1 = input.LA(1);
+				DebugLocation(261, 100);
+				// PRTS.g:261:100: (a= '->' |a= '->>' )
+				int alt64=2;
+				try { DebugEnterSubRule(64);
+				try { DebugEnterDecision(64, false);
+				int LA64_1 = input.LA(1);
 
-				if ((LA60_1==74))
+				if ((LA64_1==77))
 				{
-					alt60 = 1;
+					alt64 = 1;
 				}
-				else if ((LA60_1==75))
+				else if ((LA64_1==78))
 				{
-					alt60 = 2;
+					alt64 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 60, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 64, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(60); }
-				switch (alt60)
+				} finally { DebugExitDecision(64); }
+				switch (alt64)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:251:102: a= '->'
+					// PRTS.g:261:102: a= '->'
 					{
-					DebugLocation(251, 103);
-					a=(IToken)Match(input,74,Follow._74_in_eventExpr2414); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_74.Add(a);
+					DebugLocation(261, 103);
+					a=(IToken)Match(input,77,Follow._77_in_eventExpr2564); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_77.Add(a);
 
 
 					}
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// PRTS.g:251:111: a= '->>'
+					// PRTS.g:261:111: a= '->>'
 					{
-					DebugLocation(251, 112);
-					a=(IToken)Match(input,75,Follow._75_in_eventExpr2420); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_75.Add(a);
+					DebugLocation(261, 112);
+					a=(IToken)Match(input,78,Follow._78_in_eventExpr2570); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_78.Add(a);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(60); }
+				} finally { DebugExitSubRule(64); }
 
-				DebugLocation(251, 121);
-				PushFollow(Follow._guardExpr_in_eventExpr2424);
-				guardExpr206=guardExpr();
+				DebugLocation(261, 121);
+				PushFollow(Follow._guardExpr_in_eventExpr2574);
+				guardExpr220=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr206.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr220.Tree);
 
 
 				{
@@ -8151,33 +8586,33 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 252:7: -> ^( CHANNEL_IN_NODE ID guardExpr $a ^( GUARD_NODE ( $g)? ) ( additiveExpression )+ )
+				// 262:7: -> ^( CHANNEL_IN_NODE ID guardExpr $a ^( GUARD_NODE ( $g)? ) ( additiveExpression )+ )
 				{
-					DebugLocation(252, 10);
-					// PRTS.g:252:10: ^( CHANNEL_IN_NODE ID guardExpr $a ^( GUARD_NODE ( $g)? ) ( additiveExpression )+ )
+					DebugLocation(262, 10);
+					// PRTS.g:262:10: ^( CHANNEL_IN_NODE ID guardExpr $a ^( GUARD_NODE ( $g)? ) ( additiveExpression )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(252, 12);
+					DebugLocation(262, 12);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CHANNEL_IN_NODE, "CHANNEL_IN_NODE"), root_1);
 
-					DebugLocation(252, 28);
+					DebugLocation(262, 28);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(252, 31);
+					DebugLocation(262, 31);
 					adaptor.AddChild(root_1, stream_guardExpr.NextTree());
-					DebugLocation(252, 42);
+					DebugLocation(262, 42);
 					adaptor.AddChild(root_1, stream_a.NextNode());
-					DebugLocation(252, 44);
-					// PRTS.g:252:44: ^( GUARD_NODE ( $g)? )
+					DebugLocation(262, 44);
+					// PRTS.g:262:44: ^( GUARD_NODE ( $g)? )
 					{
 					CommonTree root_2 = (CommonTree)adaptor.Nil();
-					DebugLocation(252, 46);
+					DebugLocation(262, 46);
 					root_2 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(GUARD_NODE, "GUARD_NODE"), root_2);
 
-					DebugLocation(252, 58);
-					// PRTS.g:252:58: ( $g)?
+					DebugLocation(262, 58);
+					// PRTS.g:262:58: ( $g)?
 					if (stream_g.HasNext)
 					{
-						DebugLocation(252, 58);
+						DebugLocation(262, 58);
 						adaptor.AddChild(root_2, stream_g.NextTree());
 
 					}
@@ -8185,14 +8620,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 					adaptor.AddChild(root_1, root_2);
 					}
-					DebugLocation(252, 62);
+					DebugLocation(262, 62);
 					if (!(stream_additiveExpression.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_additiveExpression.HasNext )
 					{
-						DebugLocation(252, 62);
+						DebugLocation(262, 62);
 						adaptor.AddChild(root_1, stream_additiveExpression.NextTree());
 
 					}
@@ -8211,61 +8646,61 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// PRTS.g:253:7: ifProcess
+				// PRTS.g:263:7: ifProcess
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(253, 7);
-				PushFollow(Follow._ifProcess_in_eventExpr2462);
-				ifProcess207=ifProcess();
+				DebugLocation(263, 7);
+				PushFollow(Follow._ifProcess_in_eventExpr2612);
+				ifProcess221=ifProcess();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, ifProcess207.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, ifProcess221.Tree);
 
 				}
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// PRTS.g:254:7: caseProcess
+				// PRTS.g:264:7: caseProcess
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(254, 7);
-				PushFollow(Follow._caseProcess_in_eventExpr2470);
-				caseProcess208=caseProcess();
+				DebugLocation(264, 7);
+				PushFollow(Follow._caseProcess_in_eventExpr2620);
+				caseProcess222=caseProcess();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, caseProcess208.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, caseProcess222.Tree);
 
 				}
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// PRTS.g:255:7: pcaseProcess
+				// PRTS.g:265:7: pcaseProcess
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(255, 7);
-				PushFollow(Follow._pcaseProcess_in_eventExpr2478);
-				pcaseProcess209=pcaseProcess();
+				DebugLocation(265, 7);
+				PushFollow(Follow._pcaseProcess_in_eventExpr2628);
+				pcaseProcess223=pcaseProcess();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, pcaseProcess209.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, pcaseProcess223.Tree);
 
 				}
 				break;
 			case 8:
 				DebugEnterAlt(8);
-				// PRTS.g:256:7: atom
+				// PRTS.g:266:7: atom
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(256, 7);
-				PushFollow(Follow._atom_in_eventExpr2486);
-				atom210=atom();
+				DebugLocation(266, 7);
+				PushFollow(Follow._atom_in_eventExpr2636);
+				atom224=atom();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, atom210.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, atom224.Tree);
 
 				}
 				break;
@@ -8286,13 +8721,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("eventExpr", 24);
-			LeaveRule("eventExpr", 24);
+			TraceOut("eventExpr", 25);
+			LeaveRule("eventExpr", 25);
 			LeaveRule_eventExpr();
-			if (state.backtracking > 0) { Memoize(input, 24, eventExpr_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 25, eventExpr_StartIndex); }
 
 		}
-		DebugLocation(257, 4);
+		DebugLocation(267, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventExpr"); }
 		return retval;
 
@@ -8302,13 +8737,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_ifProcess();
 	partial void LeaveRule_ifProcess();
 	// $ANTLR start "ifProcess"
-	// PRTS.g:259:1: ifProcess : (k= 'if' |k= 'ifa' |k= 'ifb' ) '(' conditionalOrExpression ')' '{' p1= interleaveExpr '}' ( 'else' ( '{' p2= interleaveExpr '}' |p2= ifProcess ) )? -> ^( IF_PROCESS_NODE $k conditionalOrExpression $p1 ( $p2)? ) ;
+	// PRTS.g:269:1: ifProcess : (k= 'if' |k= 'ifa' |k= 'ifb' ) '(' conditionalOrExpression ')' '{' p1= interleaveExpr '}' ( 'else' ( '{' p2= interleaveExpr '}' |p2= ifProcess ) )? -> ^( IF_PROCESS_NODE $k conditionalOrExpression $p1 ( $p2)? ) ;
 	[GrammarRule("ifProcess")]
 	private AstParserRuleReturnScope<CommonTree, IToken> ifProcess()
 	{
 		EnterRule_ifProcess();
-		EnterRule("ifProcess", 25);
-		TraceIn("ifProcess", 25);
+		EnterRule("ifProcess", 26);
+		TraceIn("ifProcess", 26);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int ifProcess_StartIndex = input.Index;
@@ -8316,219 +8751,219 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		CommonTree root_0 = default(CommonTree);
 
 		IToken k = default(IToken);
-		IToken char_literal211 = default(IToken);
-		IToken char_literal213 = default(IToken);
-		IToken char_literal214 = default(IToken);
-		IToken char_literal215 = default(IToken);
-		IToken string_literal216 = default(IToken);
-		IToken char_literal217 = default(IToken);
-		IToken char_literal218 = default(IToken);
+		IToken char_literal225 = default(IToken);
+		IToken char_literal227 = default(IToken);
+		IToken char_literal228 = default(IToken);
+		IToken char_literal229 = default(IToken);
+		IToken string_literal230 = default(IToken);
+		IToken char_literal231 = default(IToken);
+		IToken char_literal232 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> p1 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> p2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression212 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression226 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree k_tree = default(CommonTree);
-		CommonTree char_literal211_tree = default(CommonTree);
-		CommonTree char_literal213_tree = default(CommonTree);
-		CommonTree char_literal214_tree = default(CommonTree);
-		CommonTree char_literal215_tree = default(CommonTree);
-		CommonTree string_literal216_tree = default(CommonTree);
-		CommonTree char_literal217_tree = default(CommonTree);
-		CommonTree char_literal218_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
-		RewriteRuleITokenStream stream_113=new RewriteRuleITokenStream(adaptor,"token 113");
-		RewriteRuleITokenStream stream_115=new RewriteRuleITokenStream(adaptor,"token 115");
+		CommonTree char_literal225_tree = default(CommonTree);
+		CommonTree char_literal227_tree = default(CommonTree);
+		CommonTree char_literal228_tree = default(CommonTree);
+		CommonTree char_literal229_tree = default(CommonTree);
+		CommonTree string_literal230_tree = default(CommonTree);
+		CommonTree char_literal231_tree = default(CommonTree);
+		CommonTree char_literal232_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_138=new RewriteRuleITokenStream(adaptor,"token 138");
 		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
-		RewriteRuleITokenStream stream_117=new RewriteRuleITokenStream(adaptor,"token 117");
+		RewriteRuleITokenStream stream_118=new RewriteRuleITokenStream(adaptor,"token 118");
 		RewriteRuleITokenStream stream_LPAREN=new RewriteRuleITokenStream(adaptor,"token LPAREN");
+		RewriteRuleITokenStream stream_119=new RewriteRuleITokenStream(adaptor,"token 119");
 		RewriteRuleITokenStream stream_RPAREN=new RewriteRuleITokenStream(adaptor,"token RPAREN");
+		RewriteRuleITokenStream stream_142=new RewriteRuleITokenStream(adaptor,"token 142");
+		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_ifProcess=new RewriteRuleSubtreeStream(adaptor,"rule ifProcess");
 		try { DebugEnterRule(GrammarFileName, "ifProcess");
-		DebugLocation(259, 4);
+		DebugLocation(269, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 25)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 26)) { return retval; }
 
-			// PRTS.g:260:5: ( (k= 'if' |k= 'ifa' |k= 'ifb' ) '(' conditionalOrExpression ')' '{' p1= interleaveExpr '}' ( 'else' ( '{' p2= interleaveExpr '}' |p2= ifProcess ) )? -> ^( IF_PROCESS_NODE $k conditionalOrExpression $p1 ( $p2)? ) )
+			// PRTS.g:270:5: ( (k= 'if' |k= 'ifa' |k= 'ifb' ) '(' conditionalOrExpression ')' '{' p1= interleaveExpr '}' ( 'else' ( '{' p2= interleaveExpr '}' |p2= ifProcess ) )? -> ^( IF_PROCESS_NODE $k conditionalOrExpression $p1 ( $p2)? ) )
 			DebugEnterAlt(1);
-			// PRTS.g:260:7: (k= 'if' |k= 'ifa' |k= 'ifb' ) '(' conditionalOrExpression ')' '{' p1= interleaveExpr '}' ( 'else' ( '{' p2= interleaveExpr '}' |p2= ifProcess ) )?
+			// PRTS.g:270:7: (k= 'if' |k= 'ifa' |k= 'ifb' ) '(' conditionalOrExpression ')' '{' p1= interleaveExpr '}' ( 'else' ( '{' p2= interleaveExpr '}' |p2= ifProcess ) )?
 			{
-			DebugLocation(260, 7);
-			// PRTS.g:260:7: (k= 'if' |k= 'ifa' |k= 'ifb' )
-			int alt62=3;
-			try { DebugEnterSubRule(62);
-			try { DebugEnterDecision(62, false);
+			DebugLocation(270, 7);
+			// PRTS.g:270:7: (k= 'if' |k= 'ifa' |k= 'ifb' )
+			int alt66=3;
+			try { DebugEnterSubRule(66);
+			try { DebugEnterDecision(66, false);
 			switch (input.LA(1))
 			{
-			case 115:
+			case 118:
 				{
-				alt62 = 1;
+				alt66 = 1;
 				}
 				break;
-			case 116:
+			case 119:
 				{
-				alt62 = 2;
+				alt66 = 2;
 				}
 				break;
-			case 117:
+			case 120:
 				{
-				alt62 = 3;
+				alt66 = 3;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 62, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 66, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(62); }
-			switch (alt62)
+			} finally { DebugExitDecision(66); }
+			switch (alt66)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:260:9: k= 'if'
+				// PRTS.g:270:9: k= 'if'
 				{
-				DebugLocation(260, 10);
-				k=(IToken)Match(input,115,Follow._115_in_ifProcess2507); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_115.Add(k);
+				DebugLocation(270, 10);
+				k=(IToken)Match(input,118,Follow._118_in_ifProcess2657); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_118.Add(k);
 
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:260:18: k= 'ifa'
+				// PRTS.g:270:18: k= 'ifa'
 				{
-				DebugLocation(260, 19);
-				k=(IToken)Match(input,116,Follow._116_in_ifProcess2513); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(k);
+				DebugLocation(270, 19);
+				k=(IToken)Match(input,119,Follow._119_in_ifProcess2663); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_119.Add(k);
 
 
 				}
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:260:28: k= 'ifb'
+				// PRTS.g:270:28: k= 'ifb'
 				{
-				DebugLocation(260, 29);
-				k=(IToken)Match(input,117,Follow._117_in_ifProcess2519); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_117.Add(k);
+				DebugLocation(270, 29);
+				k=(IToken)Match(input,120,Follow._120_in_ifProcess2669); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_120.Add(k);
 
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(62); }
+			} finally { DebugExitSubRule(66); }
 
-			DebugLocation(260, 38);
-			char_literal211=(IToken)Match(input,LPAREN,Follow._LPAREN_in_ifProcess2523); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_LPAREN.Add(char_literal211);
+			DebugLocation(270, 38);
+			char_literal225=(IToken)Match(input,LPAREN,Follow._LPAREN_in_ifProcess2673); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_LPAREN.Add(char_literal225);
 
-			DebugLocation(260, 42);
-			PushFollow(Follow._conditionalOrExpression_in_ifProcess2525);
-			conditionalOrExpression212=conditionalOrExpression();
+			DebugLocation(270, 42);
+			PushFollow(Follow._conditionalOrExpression_in_ifProcess2675);
+			conditionalOrExpression226=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression212.Tree);
-			DebugLocation(260, 66);
-			char_literal213=(IToken)Match(input,RPAREN,Follow._RPAREN_in_ifProcess2527); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_RPAREN.Add(char_literal213);
+			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression226.Tree);
+			DebugLocation(270, 66);
+			char_literal227=(IToken)Match(input,RPAREN,Follow._RPAREN_in_ifProcess2677); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_RPAREN.Add(char_literal227);
 
-			DebugLocation(260, 70);
-			char_literal214=(IToken)Match(input,134,Follow._134_in_ifProcess2529); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_134.Add(char_literal214);
+			DebugLocation(270, 70);
+			char_literal228=(IToken)Match(input,138,Follow._138_in_ifProcess2679); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_138.Add(char_literal228);
 
-			DebugLocation(260, 76);
-			PushFollow(Follow._interleaveExpr_in_ifProcess2533);
+			DebugLocation(270, 76);
+			PushFollow(Follow._interleaveExpr_in_ifProcess2683);
 			p1=interleaveExpr();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_interleaveExpr.Add(p1.Tree);
-			DebugLocation(260, 92);
-			char_literal215=(IToken)Match(input,138,Follow._138_in_ifProcess2535); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_138.Add(char_literal215);
+			DebugLocation(270, 92);
+			char_literal229=(IToken)Match(input,142,Follow._142_in_ifProcess2685); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_142.Add(char_literal229);
 
-			DebugLocation(261, 7);
-			// PRTS.g:261:7: ( 'else' ( '{' p2= interleaveExpr '}' |p2= ifProcess ) )?
-			int alt64=2;
-			try { DebugEnterSubRule(64);
-			try { DebugEnterDecision(64, false);
-			int LA64_1 = input.LA(1);
+			DebugLocation(271, 7);
+			// PRTS.g:271:7: ( 'else' ( '{' p2= interleaveExpr '}' |p2= ifProcess ) )?
+			int alt68=2;
+			try { DebugEnterSubRule(68);
+			try { DebugEnterDecision(68, false);
+			int LA68_1 = input.LA(1);
 
-			if ((LA64_1==113))
+			if ((LA68_1==116))
 			{
-				alt64 = 1;
+				alt68 = 1;
 			}
-			} finally { DebugExitDecision(64); }
-			switch (alt64)
+			} finally { DebugExitDecision(68); }
+			switch (alt68)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:261:9: 'else' ( '{' p2= interleaveExpr '}' |p2= ifProcess )
+				// PRTS.g:271:9: 'else' ( '{' p2= interleaveExpr '}' |p2= ifProcess )
 				{
-				DebugLocation(261, 9);
-				string_literal216=(IToken)Match(input,113,Follow._113_in_ifProcess2545); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_113.Add(string_literal216);
+				DebugLocation(271, 9);
+				string_literal230=(IToken)Match(input,116,Follow._116_in_ifProcess2695); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_116.Add(string_literal230);
 
-				DebugLocation(261, 16);
-				// PRTS.g:261:16: ( '{' p2= interleaveExpr '}' |p2= ifProcess )
-				int alt63=2;
-				try { DebugEnterSubRule(63);
-				try { DebugEnterDecision(63, false);
-				int LA63_1 = input.LA(1);
+				DebugLocation(271, 16);
+				// PRTS.g:271:16: ( '{' p2= interleaveExpr '}' |p2= ifProcess )
+				int alt67=2;
+				try { DebugEnterSubRule(67);
+				try { DebugEnterDecision(67, false);
+				int LA67_1 = input.LA(1);
 
-				if ((LA63_1==134))
+				if ((LA67_1==138))
 				{
-					alt63 = 1;
+					alt67 = 1;
 				}
-				else if (((LA63_1>=115 && LA63_1<=117)))
+				else if (((LA67_1>=118 && LA67_1<=120)))
 				{
-					alt63 = 2;
+					alt67 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 63, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 67, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(63); }
-				switch (alt63)
+				} finally { DebugExitDecision(67); }
+				switch (alt67)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:261:18: '{' p2= interleaveExpr '}'
+					// PRTS.g:271:18: '{' p2= interleaveExpr '}'
 					{
-					DebugLocation(261, 18);
-					char_literal217=(IToken)Match(input,134,Follow._134_in_ifProcess2549); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_134.Add(char_literal217);
+					DebugLocation(271, 18);
+					char_literal231=(IToken)Match(input,138,Follow._138_in_ifProcess2699); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_138.Add(char_literal231);
 
-					DebugLocation(261, 24);
-					PushFollow(Follow._interleaveExpr_in_ifProcess2553);
+					DebugLocation(271, 24);
+					PushFollow(Follow._interleaveExpr_in_ifProcess2703);
 					p2=interleaveExpr();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_interleaveExpr.Add(p2.Tree);
-					DebugLocation(261, 40);
-					char_literal218=(IToken)Match(input,138,Follow._138_in_ifProcess2555); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_138.Add(char_literal218);
+					DebugLocation(271, 40);
+					char_literal232=(IToken)Match(input,142,Follow._142_in_ifProcess2705); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_142.Add(char_literal232);
 
 
 					}
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// PRTS.g:261:46: p2= ifProcess
+					// PRTS.g:271:46: p2= ifProcess
 					{
-					DebugLocation(261, 48);
-					PushFollow(Follow._ifProcess_in_ifProcess2561);
+					DebugLocation(271, 48);
+					PushFollow(Follow._ifProcess_in_ifProcess2711);
 					p2=ifProcess();
 					PopFollow();
 					if (state.failed) return retval;
@@ -8538,14 +8973,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 
 				}
-				} finally { DebugExitSubRule(63); }
+				} finally { DebugExitSubRule(67); }
 
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(64); }
+			} finally { DebugExitSubRule(68); }
 
 
 
@@ -8565,26 +9000,26 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 262:7: -> ^( IF_PROCESS_NODE $k conditionalOrExpression $p1 ( $p2)? )
+			// 272:7: -> ^( IF_PROCESS_NODE $k conditionalOrExpression $p1 ( $p2)? )
 			{
-				DebugLocation(262, 10);
-				// PRTS.g:262:10: ^( IF_PROCESS_NODE $k conditionalOrExpression $p1 ( $p2)? )
+				DebugLocation(272, 10);
+				// PRTS.g:272:10: ^( IF_PROCESS_NODE $k conditionalOrExpression $p1 ( $p2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(262, 12);
+				DebugLocation(272, 12);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(IF_PROCESS_NODE, "IF_PROCESS_NODE"), root_1);
 
-				DebugLocation(262, 29);
+				DebugLocation(272, 29);
 				adaptor.AddChild(root_1, stream_k.NextNode());
-				DebugLocation(262, 31);
+				DebugLocation(272, 31);
 				adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
-				DebugLocation(262, 56);
+				DebugLocation(272, 56);
 				adaptor.AddChild(root_1, stream_p1.NextTree());
-				DebugLocation(262, 60);
-				// PRTS.g:262:60: ( $p2)?
+				DebugLocation(272, 60);
+				// PRTS.g:272:60: ( $p2)?
 				if (stream_p2.HasNext)
 				{
-					DebugLocation(262, 60);
+					DebugLocation(272, 60);
 					adaptor.AddChild(root_1, stream_p2.NextTree());
 
 				}
@@ -8616,13 +9051,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("ifProcess", 25);
-			LeaveRule("ifProcess", 25);
+			TraceOut("ifProcess", 26);
+			LeaveRule("ifProcess", 26);
 			LeaveRule_ifProcess();
-			if (state.backtracking > 0) { Memoize(input, 25, ifProcess_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 26, ifProcess_StartIndex); }
 
 		}
-		DebugLocation(263, 4);
+		DebugLocation(273, 4);
 		} finally { DebugExitRule(GrammarFileName, "ifProcess"); }
 		return retval;
 
@@ -8632,134 +9067,134 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_caseProcess();
 	partial void LeaveRule_caseProcess();
 	// $ANTLR start "caseProcess"
-	// PRTS.g:265:1: caseProcess : 'case' '{' ( caseCondition )+ ( 'default' ':' d= interleaveExpr )? '}' -> ^( CASE_NODE ( caseCondition )+ ( $d)? ) ;
+	// PRTS.g:275:1: caseProcess : 'case' '{' ( caseCondition )+ ( 'default' ':' d= interleaveExpr )? '}' -> ^( CASE_NODE ( caseCondition )+ ( $d)? ) ;
 	[GrammarRule("caseProcess")]
 	private AstParserRuleReturnScope<CommonTree, IToken> caseProcess()
 	{
 		EnterRule_caseProcess();
-		EnterRule("caseProcess", 26);
-		TraceIn("caseProcess", 26);
+		EnterRule("caseProcess", 27);
+		TraceIn("caseProcess", 27);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int caseProcess_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal219 = default(IToken);
-		IToken char_literal220 = default(IToken);
-		IToken string_literal222 = default(IToken);
-		IToken char_literal223 = default(IToken);
-		IToken char_literal224 = default(IToken);
+		IToken string_literal233 = default(IToken);
+		IToken char_literal234 = default(IToken);
+		IToken string_literal236 = default(IToken);
+		IToken char_literal237 = default(IToken);
+		IToken char_literal238 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> d = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> caseCondition221 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> caseCondition235 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal219_tree = default(CommonTree);
-		CommonTree char_literal220_tree = default(CommonTree);
-		CommonTree string_literal222_tree = default(CommonTree);
-		CommonTree char_literal223_tree = default(CommonTree);
-		CommonTree char_literal224_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_110=new RewriteRuleITokenStream(adaptor,"token 110");
-		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
+		CommonTree string_literal233_tree = default(CommonTree);
+		CommonTree char_literal234_tree = default(CommonTree);
+		CommonTree string_literal236_tree = default(CommonTree);
+		CommonTree char_literal237_tree = default(CommonTree);
+		CommonTree char_literal238_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_113=new RewriteRuleITokenStream(adaptor,"token 113");
 		RewriteRuleITokenStream stream_138=new RewriteRuleITokenStream(adaptor,"token 138");
-		RewriteRuleITokenStream stream_106=new RewriteRuleITokenStream(adaptor,"token 106");
-		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
+		RewriteRuleITokenStream stream_109=new RewriteRuleITokenStream(adaptor,"token 109");
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		RewriteRuleITokenStream stream_142=new RewriteRuleITokenStream(adaptor,"token 142");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_caseCondition=new RewriteRuleSubtreeStream(adaptor,"rule caseCondition");
 		try { DebugEnterRule(GrammarFileName, "caseProcess");
-		DebugLocation(265, 4);
+		DebugLocation(275, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 26)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 27)) { return retval; }
 
-			// PRTS.g:266:5: ( 'case' '{' ( caseCondition )+ ( 'default' ':' d= interleaveExpr )? '}' -> ^( CASE_NODE ( caseCondition )+ ( $d)? ) )
+			// PRTS.g:276:5: ( 'case' '{' ( caseCondition )+ ( 'default' ':' d= interleaveExpr )? '}' -> ^( CASE_NODE ( caseCondition )+ ( $d)? ) )
 			DebugEnterAlt(1);
-			// PRTS.g:266:7: 'case' '{' ( caseCondition )+ ( 'default' ':' d= interleaveExpr )? '}'
+			// PRTS.g:276:7: 'case' '{' ( caseCondition )+ ( 'default' ':' d= interleaveExpr )? '}'
 			{
-			DebugLocation(266, 7);
-			string_literal219=(IToken)Match(input,106,Follow._106_in_caseProcess2607); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_106.Add(string_literal219);
+			DebugLocation(276, 7);
+			string_literal233=(IToken)Match(input,109,Follow._109_in_caseProcess2757); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_109.Add(string_literal233);
 
-			DebugLocation(266, 14);
-			char_literal220=(IToken)Match(input,134,Follow._134_in_caseProcess2609); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_134.Add(char_literal220);
+			DebugLocation(276, 14);
+			char_literal234=(IToken)Match(input,138,Follow._138_in_caseProcess2759); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_138.Add(char_literal234);
 
-			DebugLocation(266, 18);
-			// PRTS.g:266:18: ( caseCondition )+
-			int cnt65=0;
-			try { DebugEnterSubRule(65);
+			DebugLocation(276, 18);
+			// PRTS.g:276:18: ( caseCondition )+
+			int cnt69=0;
+			try { DebugEnterSubRule(69);
 			while (true)
 			{
-				int alt65=2;
-				try { DebugEnterDecision(65, false);
-				int LA65_1 = input.LA(1);
+				int alt69=2;
+				try { DebugEnterDecision(69, false);
+				int LA69_1 = input.LA(1);
 
-				if ((LA65_1==ID||LA65_1==INT||LA65_1==LPAREN||LA65_1==63||LA65_1==69||LA65_1==72||LA65_1==105||LA65_1==114||LA65_1==128))
+				if ((LA69_1==ID||LA69_1==INT||LA69_1==LPAREN||LA69_1==66||LA69_1==72||LA69_1==75||LA69_1==108||LA69_1==117||LA69_1==132))
 				{
-					alt65 = 1;
+					alt69 = 1;
 				}
 
 
-				} finally { DebugExitDecision(65); }
-				switch (alt65)
+				} finally { DebugExitDecision(69); }
+				switch (alt69)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:266:18: caseCondition
+					// PRTS.g:276:18: caseCondition
 					{
-					DebugLocation(266, 18);
-					PushFollow(Follow._caseCondition_in_caseProcess2611);
-					caseCondition221=caseCondition();
+					DebugLocation(276, 18);
+					PushFollow(Follow._caseCondition_in_caseProcess2761);
+					caseCondition235=caseCondition();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_caseCondition.Add(caseCondition221.Tree);
+					if (state.backtracking == 0) stream_caseCondition.Add(caseCondition235.Tree);
 
 					}
 					break;
 
 				default:
-					if (cnt65 >= 1)
-						goto loop65;
+					if (cnt69 >= 1)
+						goto loop69;
 
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					EarlyExitException eee65 = new EarlyExitException( 65, input );
-					DebugRecognitionException(eee65);
-					throw eee65;
+					EarlyExitException eee69 = new EarlyExitException( 69, input );
+					DebugRecognitionException(eee69);
+					throw eee69;
 				}
-				cnt65++;
+				cnt69++;
 			}
-			loop65:
+			loop69:
 				;
 
-			} finally { DebugExitSubRule(65); }
+			} finally { DebugExitSubRule(69); }
 
-			DebugLocation(266, 33);
-			// PRTS.g:266:33: ( 'default' ':' d= interleaveExpr )?
-			int alt66=2;
-			try { DebugEnterSubRule(66);
-			try { DebugEnterDecision(66, false);
-			int LA66_1 = input.LA(1);
+			DebugLocation(276, 33);
+			// PRTS.g:276:33: ( 'default' ':' d= interleaveExpr )?
+			int alt70=2;
+			try { DebugEnterSubRule(70);
+			try { DebugEnterDecision(70, false);
+			int LA70_1 = input.LA(1);
 
-			if ((LA66_1==110))
+			if ((LA70_1==113))
 			{
-				alt66 = 1;
+				alt70 = 1;
 			}
-			} finally { DebugExitDecision(66); }
-			switch (alt66)
+			} finally { DebugExitDecision(70); }
+			switch (alt70)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:266:35: 'default' ':' d= interleaveExpr
+				// PRTS.g:276:35: 'default' ':' d= interleaveExpr
 				{
-				DebugLocation(266, 35);
-				string_literal222=(IToken)Match(input,110,Follow._110_in_caseProcess2616); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_110.Add(string_literal222);
+				DebugLocation(276, 35);
+				string_literal236=(IToken)Match(input,113,Follow._113_in_caseProcess2766); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_113.Add(string_literal236);
 
-				DebugLocation(266, 45);
-				char_literal223=(IToken)Match(input,80,Follow._80_in_caseProcess2618); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_80.Add(char_literal223);
+				DebugLocation(276, 45);
+				char_literal237=(IToken)Match(input,83,Follow._83_in_caseProcess2768); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_83.Add(char_literal237);
 
-				DebugLocation(266, 50);
-				PushFollow(Follow._interleaveExpr_in_caseProcess2622);
+				DebugLocation(276, 50);
+				PushFollow(Follow._interleaveExpr_in_caseProcess2772);
 				d=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -8769,11 +9204,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(66); }
+			} finally { DebugExitSubRule(70); }
 
-			DebugLocation(266, 69);
-			char_literal224=(IToken)Match(input,138,Follow._138_in_caseProcess2627); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_138.Add(char_literal224);
+			DebugLocation(276, 69);
+			char_literal238=(IToken)Match(input,142,Follow._142_in_caseProcess2777); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_142.Add(char_literal238);
 
 
 
@@ -8791,32 +9226,32 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 266:73: -> ^( CASE_NODE ( caseCondition )+ ( $d)? )
+			// 276:73: -> ^( CASE_NODE ( caseCondition )+ ( $d)? )
 			{
-				DebugLocation(266, 76);
-				// PRTS.g:266:76: ^( CASE_NODE ( caseCondition )+ ( $d)? )
+				DebugLocation(276, 76);
+				// PRTS.g:276:76: ^( CASE_NODE ( caseCondition )+ ( $d)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(266, 78);
+				DebugLocation(276, 78);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CASE_NODE, "CASE_NODE"), root_1);
 
-				DebugLocation(266, 88);
+				DebugLocation(276, 88);
 				if (!(stream_caseCondition.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_caseCondition.HasNext )
 				{
-					DebugLocation(266, 88);
+					DebugLocation(276, 88);
 					adaptor.AddChild(root_1, stream_caseCondition.NextTree());
 
 				}
 				stream_caseCondition.Reset();
-				DebugLocation(266, 104);
-				// PRTS.g:266:104: ( $d)?
+				DebugLocation(276, 104);
+				// PRTS.g:276:104: ( $d)?
 				if (stream_d.HasNext)
 				{
-					DebugLocation(266, 104);
+					DebugLocation(276, 104);
 					adaptor.AddChild(root_1, stream_d.NextTree());
 
 				}
@@ -8848,13 +9283,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("caseProcess", 26);
-			LeaveRule("caseProcess", 26);
+			TraceOut("caseProcess", 27);
+			LeaveRule("caseProcess", 27);
 			LeaveRule_caseProcess();
-			if (state.backtracking > 0) { Memoize(input, 26, caseProcess_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 27, caseProcess_StartIndex); }
 
 		}
-		DebugLocation(267, 4);
+		DebugLocation(277, 4);
 		} finally { DebugExitRule(GrammarFileName, "caseProcess"); }
 		return retval;
 
@@ -8864,53 +9299,53 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_caseCondition();
 	partial void LeaveRule_caseCondition();
 	// $ANTLR start "caseCondition"
-	// PRTS.g:269:1: caseCondition : conditionalOrExpression ':' interleaveExpr -> ^( CASE_CONDITION_NODE conditionalOrExpression interleaveExpr ) ;
+	// PRTS.g:279:1: caseCondition : conditionalOrExpression ':' interleaveExpr -> ^( CASE_CONDITION_NODE conditionalOrExpression interleaveExpr ) ;
 	[GrammarRule("caseCondition")]
 	private AstParserRuleReturnScope<CommonTree, IToken> caseCondition()
 	{
 		EnterRule_caseCondition();
-		EnterRule("caseCondition", 27);
-		TraceIn("caseCondition", 27);
+		EnterRule("caseCondition", 28);
+		TraceIn("caseCondition", 28);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int caseCondition_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal226 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression225 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr227 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal240 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression239 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr241 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal226_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
+		CommonTree char_literal240_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "caseCondition");
-		DebugLocation(269, 4);
+		DebugLocation(279, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 27)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 28)) { return retval; }
 
-			// PRTS.g:270:5: ( conditionalOrExpression ':' interleaveExpr -> ^( CASE_CONDITION_NODE conditionalOrExpression interleaveExpr ) )
+			// PRTS.g:280:5: ( conditionalOrExpression ':' interleaveExpr -> ^( CASE_CONDITION_NODE conditionalOrExpression interleaveExpr ) )
 			DebugEnterAlt(1);
-			// PRTS.g:270:7: conditionalOrExpression ':' interleaveExpr
+			// PRTS.g:280:7: conditionalOrExpression ':' interleaveExpr
 			{
-			DebugLocation(270, 7);
-			PushFollow(Follow._conditionalOrExpression_in_caseCondition2657);
-			conditionalOrExpression225=conditionalOrExpression();
+			DebugLocation(280, 7);
+			PushFollow(Follow._conditionalOrExpression_in_caseCondition2807);
+			conditionalOrExpression239=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression225.Tree);
-			DebugLocation(270, 31);
-			char_literal226=(IToken)Match(input,80,Follow._80_in_caseCondition2659); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_80.Add(char_literal226);
+			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression239.Tree);
+			DebugLocation(280, 31);
+			char_literal240=(IToken)Match(input,83,Follow._83_in_caseCondition2809); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_83.Add(char_literal240);
 
-			DebugLocation(270, 35);
-			PushFollow(Follow._interleaveExpr_in_caseCondition2661);
-			interleaveExpr227=interleaveExpr();
+			DebugLocation(280, 35);
+			PushFollow(Follow._interleaveExpr_in_caseCondition2811);
+			interleaveExpr241=interleaveExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr227.Tree);
+			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr241.Tree);
 
 
 			{
@@ -8926,18 +9361,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 270:50: -> ^( CASE_CONDITION_NODE conditionalOrExpression interleaveExpr )
+			// 280:50: -> ^( CASE_CONDITION_NODE conditionalOrExpression interleaveExpr )
 			{
-				DebugLocation(270, 53);
-				// PRTS.g:270:53: ^( CASE_CONDITION_NODE conditionalOrExpression interleaveExpr )
+				DebugLocation(280, 53);
+				// PRTS.g:280:53: ^( CASE_CONDITION_NODE conditionalOrExpression interleaveExpr )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(270, 55);
+				DebugLocation(280, 55);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CASE_CONDITION_NODE, "CASE_CONDITION_NODE"), root_1);
 
-				DebugLocation(270, 75);
+				DebugLocation(280, 75);
 				adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
-				DebugLocation(270, 99);
+				DebugLocation(280, 99);
 				adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -8966,13 +9401,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("caseCondition", 27);
-			LeaveRule("caseCondition", 27);
+			TraceOut("caseCondition", 28);
+			LeaveRule("caseCondition", 28);
 			LeaveRule_caseCondition();
-			if (state.backtracking > 0) { Memoize(input, 27, caseCondition_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 28, caseCondition_StartIndex); }
 
 		}
-		DebugLocation(271, 4);
+		DebugLocation(281, 4);
 		} finally { DebugExitRule(GrammarFileName, "caseCondition"); }
 		return retval;
 
@@ -8982,134 +9417,134 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_pcaseProcess();
 	partial void LeaveRule_pcaseProcess();
 	// $ANTLR start "pcaseProcess"
-	// PRTS.g:273:1: pcaseProcess : 'pcase' '{' ( pcaseBranch )+ ( 'default' ':' d= interleaveExpr )? '}' -> ^( PCASE_NODE ( pcaseBranch )+ ( ^( PCASE_BRANCH_NODE $d) )? ) ;
+	// PRTS.g:283:1: pcaseProcess : 'pcase' '{' ( pcaseBranch )+ ( 'default' ':' d= interleaveExpr )? '}' -> ^( PCASE_NODE ( pcaseBranch )+ ( ^( PCASE_BRANCH_NODE $d) )? ) ;
 	[GrammarRule("pcaseProcess")]
 	private AstParserRuleReturnScope<CommonTree, IToken> pcaseProcess()
 	{
 		EnterRule_pcaseProcess();
-		EnterRule("pcaseProcess", 28);
-		TraceIn("pcaseProcess", 28);
+		EnterRule("pcaseProcess", 29);
+		TraceIn("pcaseProcess", 29);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int pcaseProcess_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal228 = default(IToken);
-		IToken char_literal229 = default(IToken);
-		IToken string_literal231 = default(IToken);
-		IToken char_literal232 = default(IToken);
-		IToken char_literal233 = default(IToken);
+		IToken string_literal242 = default(IToken);
+		IToken char_literal243 = default(IToken);
+		IToken string_literal245 = default(IToken);
+		IToken char_literal246 = default(IToken);
+		IToken char_literal247 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> d = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> pcaseBranch230 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> pcaseBranch244 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal228_tree = default(CommonTree);
-		CommonTree char_literal229_tree = default(CommonTree);
-		CommonTree string_literal231_tree = default(CommonTree);
-		CommonTree char_literal232_tree = default(CommonTree);
-		CommonTree char_literal233_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_121=new RewriteRuleITokenStream(adaptor,"token 121");
-		RewriteRuleITokenStream stream_110=new RewriteRuleITokenStream(adaptor,"token 110");
-		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
+		CommonTree string_literal242_tree = default(CommonTree);
+		CommonTree char_literal243_tree = default(CommonTree);
+		CommonTree string_literal245_tree = default(CommonTree);
+		CommonTree char_literal246_tree = default(CommonTree);
+		CommonTree char_literal247_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_113=new RewriteRuleITokenStream(adaptor,"token 113");
+		RewriteRuleITokenStream stream_125=new RewriteRuleITokenStream(adaptor,"token 125");
 		RewriteRuleITokenStream stream_138=new RewriteRuleITokenStream(adaptor,"token 138");
-		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		RewriteRuleITokenStream stream_142=new RewriteRuleITokenStream(adaptor,"token 142");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_pcaseBranch=new RewriteRuleSubtreeStream(adaptor,"rule pcaseBranch");
 		try { DebugEnterRule(GrammarFileName, "pcaseProcess");
-		DebugLocation(273, 4);
+		DebugLocation(283, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 28)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 29)) { return retval; }
 
-			// PRTS.g:274:5: ( 'pcase' '{' ( pcaseBranch )+ ( 'default' ':' d= interleaveExpr )? '}' -> ^( PCASE_NODE ( pcaseBranch )+ ( ^( PCASE_BRANCH_NODE $d) )? ) )
+			// PRTS.g:284:5: ( 'pcase' '{' ( pcaseBranch )+ ( 'default' ':' d= interleaveExpr )? '}' -> ^( PCASE_NODE ( pcaseBranch )+ ( ^( PCASE_BRANCH_NODE $d) )? ) )
 			DebugEnterAlt(1);
-			// PRTS.g:274:7: 'pcase' '{' ( pcaseBranch )+ ( 'default' ':' d= interleaveExpr )? '}'
+			// PRTS.g:284:7: 'pcase' '{' ( pcaseBranch )+ ( 'default' ':' d= interleaveExpr )? '}'
 			{
-			DebugLocation(274, 7);
-			string_literal228=(IToken)Match(input,121,Follow._121_in_pcaseProcess2688); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_121.Add(string_literal228);
+			DebugLocation(284, 7);
+			string_literal242=(IToken)Match(input,125,Follow._125_in_pcaseProcess2838); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_125.Add(string_literal242);
 
-			DebugLocation(274, 15);
-			char_literal229=(IToken)Match(input,134,Follow._134_in_pcaseProcess2690); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_134.Add(char_literal229);
+			DebugLocation(284, 15);
+			char_literal243=(IToken)Match(input,138,Follow._138_in_pcaseProcess2840); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_138.Add(char_literal243);
 
-			DebugLocation(274, 19);
-			// PRTS.g:274:19: ( pcaseBranch )+
-			int cnt67=0;
-			try { DebugEnterSubRule(67);
+			DebugLocation(284, 19);
+			// PRTS.g:284:19: ( pcaseBranch )+
+			int cnt71=0;
+			try { DebugEnterSubRule(71);
 			while (true)
 			{
-				int alt67=2;
-				try { DebugEnterDecision(67, false);
-				int LA67_1 = input.LA(1);
+				int alt71=2;
+				try { DebugEnterDecision(71, false);
+				int LA71_1 = input.LA(1);
 
-				if ((LA67_1==97))
+				if ((LA71_1==100))
 				{
-					alt67 = 1;
+					alt71 = 1;
 				}
 
 
-				} finally { DebugExitDecision(67); }
-				switch (alt67)
+				} finally { DebugExitDecision(71); }
+				switch (alt71)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:274:19: pcaseBranch
+					// PRTS.g:284:19: pcaseBranch
 					{
-					DebugLocation(274, 19);
-					PushFollow(Follow._pcaseBranch_in_pcaseProcess2692);
-					pcaseBranch230=pcaseBranch();
+					DebugLocation(284, 19);
+					PushFollow(Follow._pcaseBranch_in_pcaseProcess2842);
+					pcaseBranch244=pcaseBranch();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_pcaseBranch.Add(pcaseBranch230.Tree);
+					if (state.backtracking == 0) stream_pcaseBranch.Add(pcaseBranch244.Tree);
 
 					}
 					break;
 
 				default:
-					if (cnt67 >= 1)
-						goto loop67;
+					if (cnt71 >= 1)
+						goto loop71;
 
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					EarlyExitException eee67 = new EarlyExitException( 67, input );
-					DebugRecognitionException(eee67);
-					throw eee67;
+					EarlyExitException eee71 = new EarlyExitException( 71, input );
+					DebugRecognitionException(eee71);
+					throw eee71;
 				}
-				cnt67++;
+				cnt71++;
 			}
-			loop67:
+			loop71:
 				;
 
-			} finally { DebugExitSubRule(67); }
+			} finally { DebugExitSubRule(71); }
 
-			DebugLocation(274, 32);
-			// PRTS.g:274:32: ( 'default' ':' d= interleaveExpr )?
-			int alt68=2;
-			try { DebugEnterSubRule(68);
-			try { DebugEnterDecision(68, false);
-			int LA68_1 = input.LA(1);
+			DebugLocation(284, 32);
+			// PRTS.g:284:32: ( 'default' ':' d= interleaveExpr )?
+			int alt72=2;
+			try { DebugEnterSubRule(72);
+			try { DebugEnterDecision(72, false);
+			int LA72_1 = input.LA(1);
 
-			if ((LA68_1==110))
+			if ((LA72_1==113))
 			{
-				alt68 = 1;
+				alt72 = 1;
 			}
-			} finally { DebugExitDecision(68); }
-			switch (alt68)
+			} finally { DebugExitDecision(72); }
+			switch (alt72)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:274:34: 'default' ':' d= interleaveExpr
+				// PRTS.g:284:34: 'default' ':' d= interleaveExpr
 				{
-				DebugLocation(274, 34);
-				string_literal231=(IToken)Match(input,110,Follow._110_in_pcaseProcess2697); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_110.Add(string_literal231);
+				DebugLocation(284, 34);
+				string_literal245=(IToken)Match(input,113,Follow._113_in_pcaseProcess2847); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_113.Add(string_literal245);
 
-				DebugLocation(274, 44);
-				char_literal232=(IToken)Match(input,80,Follow._80_in_pcaseProcess2699); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_80.Add(char_literal232);
+				DebugLocation(284, 44);
+				char_literal246=(IToken)Match(input,83,Follow._83_in_pcaseProcess2849); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_83.Add(char_literal246);
 
-				DebugLocation(274, 49);
-				PushFollow(Follow._interleaveExpr_in_pcaseProcess2703);
+				DebugLocation(284, 49);
+				PushFollow(Follow._interleaveExpr_in_pcaseProcess2853);
 				d=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
@@ -9119,11 +9554,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(68); }
+			} finally { DebugExitSubRule(72); }
 
-			DebugLocation(274, 68);
-			char_literal233=(IToken)Match(input,138,Follow._138_in_pcaseProcess2708); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_138.Add(char_literal233);
+			DebugLocation(284, 68);
+			char_literal247=(IToken)Match(input,142,Follow._142_in_pcaseProcess2858); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_142.Add(char_literal247);
 
 
 
@@ -9141,39 +9576,39 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 274:72: -> ^( PCASE_NODE ( pcaseBranch )+ ( ^( PCASE_BRANCH_NODE $d) )? )
+			// 284:72: -> ^( PCASE_NODE ( pcaseBranch )+ ( ^( PCASE_BRANCH_NODE $d) )? )
 			{
-				DebugLocation(274, 75);
-				// PRTS.g:274:75: ^( PCASE_NODE ( pcaseBranch )+ ( ^( PCASE_BRANCH_NODE $d) )? )
+				DebugLocation(284, 75);
+				// PRTS.g:284:75: ^( PCASE_NODE ( pcaseBranch )+ ( ^( PCASE_BRANCH_NODE $d) )? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(274, 77);
+				DebugLocation(284, 77);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PCASE_NODE, "PCASE_NODE"), root_1);
 
-				DebugLocation(274, 88);
+				DebugLocation(284, 88);
 				if (!(stream_pcaseBranch.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_pcaseBranch.HasNext )
 				{
-					DebugLocation(274, 88);
+					DebugLocation(284, 88);
 					adaptor.AddChild(root_1, stream_pcaseBranch.NextTree());
 
 				}
 				stream_pcaseBranch.Reset();
-				DebugLocation(274, 101);
-				// PRTS.g:274:101: ( ^( PCASE_BRANCH_NODE $d) )?
+				DebugLocation(284, 101);
+				// PRTS.g:284:101: ( ^( PCASE_BRANCH_NODE $d) )?
 				if (stream_d.HasNext)
 				{
-					DebugLocation(274, 101);
-					// PRTS.g:274:101: ^( PCASE_BRANCH_NODE $d)
+					DebugLocation(284, 101);
+					// PRTS.g:284:101: ^( PCASE_BRANCH_NODE $d)
 					{
 					CommonTree root_2 = (CommonTree)adaptor.Nil();
-					DebugLocation(274, 103);
+					DebugLocation(284, 103);
 					root_2 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PCASE_BRANCH_NODE, "PCASE_BRANCH_NODE"), root_2);
 
-					DebugLocation(274, 122);
+					DebugLocation(284, 122);
 					adaptor.AddChild(root_2, stream_d.NextTree());
 
 					adaptor.AddChild(root_1, root_2);
@@ -9208,13 +9643,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("pcaseProcess", 28);
-			LeaveRule("pcaseProcess", 28);
+			TraceOut("pcaseProcess", 29);
+			LeaveRule("pcaseProcess", 29);
 			LeaveRule_pcaseProcess();
-			if (state.backtracking > 0) { Memoize(input, 28, pcaseProcess_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 29, pcaseProcess_StartIndex); }
 
 		}
-		DebugLocation(275, 4);
+		DebugLocation(285, 4);
 		} finally { DebugExitRule(GrammarFileName, "pcaseProcess"); }
 		return retval;
 
@@ -9224,13 +9659,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_pcaseBranch();
 	partial void LeaveRule_pcaseBranch();
 	// $ANTLR start "pcaseBranch"
-	// PRTS.g:278:1: pcaseBranch : '[' a= INT ( '.' b= INT )? ']' ':' interleaveExpr -> ^( PCASE_BRANCH_NODE interleaveExpr $a ( $b)? ) ;
+	// PRTS.g:288:1: pcaseBranch : '[' a= INT ( '.' b= INT )? ']' ':' interleaveExpr -> ^( PCASE_BRANCH_NODE interleaveExpr $a ( $b)? ) ;
 	[GrammarRule("pcaseBranch")]
 	private AstParserRuleReturnScope<CommonTree, IToken> pcaseBranch()
 	{
 		EnterRule_pcaseBranch();
-		EnterRule("pcaseBranch", 29);
-		TraceIn("pcaseBranch", 29);
+		EnterRule("pcaseBranch", 30);
+		TraceIn("pcaseBranch", 30);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int pcaseBranch_StartIndex = input.Index;
@@ -9239,66 +9674,66 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		IToken a = default(IToken);
 		IToken b = default(IToken);
-		IToken char_literal234 = default(IToken);
-		IToken char_literal235 = default(IToken);
-		IToken char_literal236 = default(IToken);
-		IToken char_literal237 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr238 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal248 = default(IToken);
+		IToken char_literal249 = default(IToken);
+		IToken char_literal250 = default(IToken);
+		IToken char_literal251 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr252 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree a_tree = default(CommonTree);
 		CommonTree b_tree = default(CommonTree);
-		CommonTree char_literal234_tree = default(CommonTree);
-		CommonTree char_literal235_tree = default(CommonTree);
-		CommonTree char_literal236_tree = default(CommonTree);
-		CommonTree char_literal237_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
-		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
-		RewriteRuleITokenStream stream_97=new RewriteRuleITokenStream(adaptor,"token 97");
+		CommonTree char_literal248_tree = default(CommonTree);
+		CommonTree char_literal249_tree = default(CommonTree);
+		CommonTree char_literal250_tree = default(CommonTree);
+		CommonTree char_literal251_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_100=new RewriteRuleITokenStream(adaptor,"token 100");
+		RewriteRuleITokenStream stream_79=new RewriteRuleITokenStream(adaptor,"token 79");
+		RewriteRuleITokenStream stream_104=new RewriteRuleITokenStream(adaptor,"token 104");
+		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
 		RewriteRuleITokenStream stream_INT=new RewriteRuleITokenStream(adaptor,"token INT");
-		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		try { DebugEnterRule(GrammarFileName, "pcaseBranch");
-		DebugLocation(278, 4);
+		DebugLocation(288, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 29)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 30)) { return retval; }
 
-			// PRTS.g:279:5: ( '[' a= INT ( '.' b= INT )? ']' ':' interleaveExpr -> ^( PCASE_BRANCH_NODE interleaveExpr $a ( $b)? ) )
+			// PRTS.g:289:5: ( '[' a= INT ( '.' b= INT )? ']' ':' interleaveExpr -> ^( PCASE_BRANCH_NODE interleaveExpr $a ( $b)? ) )
 			DebugEnterAlt(1);
-			// PRTS.g:279:7: '[' a= INT ( '.' b= INT )? ']' ':' interleaveExpr
+			// PRTS.g:289:7: '[' a= INT ( '.' b= INT )? ']' ':' interleaveExpr
 			{
-			DebugLocation(279, 7);
-			char_literal234=(IToken)Match(input,97,Follow._97_in_pcaseBranch2743); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_97.Add(char_literal234);
+			DebugLocation(289, 7);
+			char_literal248=(IToken)Match(input,100,Follow._100_in_pcaseBranch2893); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_100.Add(char_literal248);
 
-			DebugLocation(279, 12);
-			a=(IToken)Match(input,INT,Follow._INT_in_pcaseBranch2747); if (state.failed) return retval; 
+			DebugLocation(289, 12);
+			a=(IToken)Match(input,INT,Follow._INT_in_pcaseBranch2897); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_INT.Add(a);
 
-			DebugLocation(279, 17);
-			// PRTS.g:279:17: ( '.' b= INT )?
-			int alt69=2;
-			try { DebugEnterSubRule(69);
-			try { DebugEnterDecision(69, false);
-			int LA69_1 = input.LA(1);
+			DebugLocation(289, 17);
+			// PRTS.g:289:17: ( '.' b= INT )?
+			int alt73=2;
+			try { DebugEnterSubRule(73);
+			try { DebugEnterDecision(73, false);
+			int LA73_1 = input.LA(1);
 
-			if ((LA69_1==76))
+			if ((LA73_1==79))
 			{
-				alt69 = 1;
+				alt73 = 1;
 			}
-			} finally { DebugExitDecision(69); }
-			switch (alt69)
+			} finally { DebugExitDecision(73); }
+			switch (alt73)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:279:19: '.' b= INT
+				// PRTS.g:289:19: '.' b= INT
 				{
-				DebugLocation(279, 19);
-				char_literal235=(IToken)Match(input,76,Follow._76_in_pcaseBranch2751); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_76.Add(char_literal235);
+				DebugLocation(289, 19);
+				char_literal249=(IToken)Match(input,79,Follow._79_in_pcaseBranch2901); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_79.Add(char_literal249);
 
-				DebugLocation(279, 24);
-				b=(IToken)Match(input,INT,Follow._INT_in_pcaseBranch2755); if (state.failed) return retval; 
+				DebugLocation(289, 24);
+				b=(IToken)Match(input,INT,Follow._INT_in_pcaseBranch2905); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_INT.Add(b);
 
 
@@ -9306,22 +9741,22 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(69); }
+			} finally { DebugExitSubRule(73); }
 
-			DebugLocation(279, 32);
-			char_literal236=(IToken)Match(input,101,Follow._101_in_pcaseBranch2760); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_101.Add(char_literal236);
+			DebugLocation(289, 32);
+			char_literal250=(IToken)Match(input,104,Follow._104_in_pcaseBranch2910); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_104.Add(char_literal250);
 
-			DebugLocation(279, 36);
-			char_literal237=(IToken)Match(input,80,Follow._80_in_pcaseBranch2762); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_80.Add(char_literal237);
+			DebugLocation(289, 36);
+			char_literal251=(IToken)Match(input,83,Follow._83_in_pcaseBranch2912); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_83.Add(char_literal251);
 
-			DebugLocation(279, 40);
-			PushFollow(Follow._interleaveExpr_in_pcaseBranch2764);
-			interleaveExpr238=interleaveExpr();
+			DebugLocation(289, 40);
+			PushFollow(Follow._interleaveExpr_in_pcaseBranch2914);
+			interleaveExpr252=interleaveExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr238.Tree);
+			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr252.Tree);
 
 
 			{
@@ -9339,24 +9774,24 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 279:55: -> ^( PCASE_BRANCH_NODE interleaveExpr $a ( $b)? )
+			// 289:55: -> ^( PCASE_BRANCH_NODE interleaveExpr $a ( $b)? )
 			{
-				DebugLocation(279, 58);
-				// PRTS.g:279:58: ^( PCASE_BRANCH_NODE interleaveExpr $a ( $b)? )
+				DebugLocation(289, 58);
+				// PRTS.g:289:58: ^( PCASE_BRANCH_NODE interleaveExpr $a ( $b)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(279, 60);
+				DebugLocation(289, 60);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(PCASE_BRANCH_NODE, "PCASE_BRANCH_NODE"), root_1);
 
-				DebugLocation(279, 78);
+				DebugLocation(289, 78);
 				adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
-				DebugLocation(279, 94);
+				DebugLocation(289, 94);
 				adaptor.AddChild(root_1, stream_a.NextNode());
-				DebugLocation(279, 97);
-				// PRTS.g:279:97: ( $b)?
+				DebugLocation(289, 97);
+				// PRTS.g:289:97: ( $b)?
 				if (stream_b.HasNext)
 				{
-					DebugLocation(279, 97);
+					DebugLocation(289, 97);
 					adaptor.AddChild(root_1, stream_b.NextNode());
 
 				}
@@ -9388,13 +9823,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("pcaseBranch", 29);
-			LeaveRule("pcaseBranch", 29);
+			TraceOut("pcaseBranch", 30);
+			LeaveRule("pcaseBranch", 30);
 			LeaveRule_pcaseBranch();
-			if (state.backtracking > 0) { Memoize(input, 29, pcaseBranch_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 30, pcaseBranch_StartIndex); }
 
 		}
-		DebugLocation(280, 4);
+		DebugLocation(290, 4);
 		} finally { DebugExitRule(GrammarFileName, "pcaseBranch"); }
 		return retval;
 
@@ -9404,179 +9839,179 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_atom();
 	partial void LeaveRule_atom();
 	// $ANTLR start "atom"
-	// PRTS.g:282:1: atom : ( 'Skip' ( '(' ')' )? -> 'Skip' | 'Stop' ( '(' ')' )? -> 'Stop' | 'Wait' '[' expression ']' -> ^( WAIT_NODE expression ) | 'atomic' '{' interleaveExpr '}' -> ^( ATOMIC_NODE interleaveExpr ) | ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | '(' interleaveExpr ')' -> interleaveExpr );
+	// PRTS.g:292:1: atom : ( 'Skip' ( '(' ')' )? -> 'Skip' | 'Stop' ( '(' ')' )? -> 'Stop' | 'Wait' '[' expression ']' -> ^( WAIT_NODE expression ) | 'atomic' '{' interleaveExpr '}' -> ^( ATOMIC_NODE interleaveExpr ) | ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | '(' interleaveExpr ')' -> interleaveExpr );
 	[GrammarRule("atom")]
 	private AstParserRuleReturnScope<CommonTree, IToken> atom()
 	{
 		EnterRule_atom();
-		EnterRule("atom", 30);
-		TraceIn("atom", 30);
+		EnterRule("atom", 31);
+		TraceIn("atom", 31);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int atom_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal239 = default(IToken);
-		IToken char_literal240 = default(IToken);
-		IToken char_literal241 = default(IToken);
-		IToken string_literal242 = default(IToken);
-		IToken char_literal243 = default(IToken);
-		IToken char_literal244 = default(IToken);
-		IToken string_literal245 = default(IToken);
-		IToken char_literal246 = default(IToken);
-		IToken char_literal248 = default(IToken);
-		IToken string_literal249 = default(IToken);
-		IToken char_literal250 = default(IToken);
-		IToken char_literal252 = default(IToken);
-		IToken ID253 = default(IToken);
+		IToken string_literal253 = default(IToken);
 		IToken char_literal254 = default(IToken);
-		IToken char_literal256 = default(IToken);
+		IToken char_literal255 = default(IToken);
+		IToken string_literal256 = default(IToken);
+		IToken char_literal257 = default(IToken);
 		IToken char_literal258 = default(IToken);
-		IToken char_literal259 = default(IToken);
-		IToken char_literal261 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression247 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr251 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression255 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression257 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr260 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal259 = default(IToken);
+		IToken char_literal260 = default(IToken);
+		IToken char_literal262 = default(IToken);
+		IToken string_literal263 = default(IToken);
+		IToken char_literal264 = default(IToken);
+		IToken char_literal266 = default(IToken);
+		IToken ID267 = default(IToken);
+		IToken char_literal268 = default(IToken);
+		IToken char_literal270 = default(IToken);
+		IToken char_literal272 = default(IToken);
+		IToken char_literal273 = default(IToken);
+		IToken char_literal275 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression261 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr265 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression269 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression271 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr274 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal239_tree = default(CommonTree);
-		CommonTree char_literal240_tree = default(CommonTree);
-		CommonTree char_literal241_tree = default(CommonTree);
-		CommonTree string_literal242_tree = default(CommonTree);
-		CommonTree char_literal243_tree = default(CommonTree);
-		CommonTree char_literal244_tree = default(CommonTree);
-		CommonTree string_literal245_tree = default(CommonTree);
-		CommonTree char_literal246_tree = default(CommonTree);
-		CommonTree char_literal248_tree = default(CommonTree);
-		CommonTree string_literal249_tree = default(CommonTree);
-		CommonTree char_literal250_tree = default(CommonTree);
-		CommonTree char_literal252_tree = default(CommonTree);
-		CommonTree ID253_tree = default(CommonTree);
+		CommonTree string_literal253_tree = default(CommonTree);
 		CommonTree char_literal254_tree = default(CommonTree);
-		CommonTree char_literal256_tree = default(CommonTree);
+		CommonTree char_literal255_tree = default(CommonTree);
+		CommonTree string_literal256_tree = default(CommonTree);
+		CommonTree char_literal257_tree = default(CommonTree);
 		CommonTree char_literal258_tree = default(CommonTree);
-		CommonTree char_literal259_tree = default(CommonTree);
-		CommonTree char_literal261_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
-		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
+		CommonTree string_literal259_tree = default(CommonTree);
+		CommonTree char_literal260_tree = default(CommonTree);
+		CommonTree char_literal262_tree = default(CommonTree);
+		CommonTree string_literal263_tree = default(CommonTree);
+		CommonTree char_literal264_tree = default(CommonTree);
+		CommonTree char_literal266_tree = default(CommonTree);
+		CommonTree ID267_tree = default(CommonTree);
+		CommonTree char_literal268_tree = default(CommonTree);
+		CommonTree char_literal270_tree = default(CommonTree);
+		CommonTree char_literal272_tree = default(CommonTree);
+		CommonTree char_literal273_tree = default(CommonTree);
+		CommonTree char_literal275_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_99=new RewriteRuleITokenStream(adaptor,"token 99");
+		RewriteRuleITokenStream stream_100=new RewriteRuleITokenStream(adaptor,"token 100");
 		RewriteRuleITokenStream stream_104=new RewriteRuleITokenStream(adaptor,"token 104");
 		RewriteRuleITokenStream stream_138=new RewriteRuleITokenStream(adaptor,"token 138");
 		RewriteRuleITokenStream stream_LPAREN=new RewriteRuleITokenStream(adaptor,"token LPAREN");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
-		RewriteRuleITokenStream stream_94=new RewriteRuleITokenStream(adaptor,"token 94");
+		RewriteRuleITokenStream stream_107=new RewriteRuleITokenStream(adaptor,"token 107");
 		RewriteRuleITokenStream stream_RPAREN=new RewriteRuleITokenStream(adaptor,"token RPAREN");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_95=new RewriteRuleITokenStream(adaptor,"token 95");
-		RewriteRuleITokenStream stream_96=new RewriteRuleITokenStream(adaptor,"token 96");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
 		RewriteRuleITokenStream stream_97=new RewriteRuleITokenStream(adaptor,"token 97");
+		RewriteRuleITokenStream stream_98=new RewriteRuleITokenStream(adaptor,"token 98");
+		RewriteRuleITokenStream stream_142=new RewriteRuleITokenStream(adaptor,"token 142");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "atom");
-		DebugLocation(282, 4);
+		DebugLocation(292, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 30)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 31)) { return retval; }
 
-			// PRTS.g:283:5: ( 'Skip' ( '(' ')' )? -> 'Skip' | 'Stop' ( '(' ')' )? -> 'Stop' | 'Wait' '[' expression ']' -> ^( WAIT_NODE expression ) | 'atomic' '{' interleaveExpr '}' -> ^( ATOMIC_NODE interleaveExpr ) | ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | '(' interleaveExpr ')' -> interleaveExpr )
-			int alt75=6;
-			try { DebugEnterDecision(75, false);
+			// PRTS.g:293:5: ( 'Skip' ( '(' ')' )? -> 'Skip' | 'Stop' ( '(' ')' )? -> 'Stop' | 'Wait' '[' expression ']' -> ^( WAIT_NODE expression ) | 'atomic' '{' interleaveExpr '}' -> ^( ATOMIC_NODE interleaveExpr ) | ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | '(' interleaveExpr ')' -> interleaveExpr )
+			int alt79=6;
+			try { DebugEnterDecision(79, false);
 			switch (input.LA(1))
 			{
-			case 94:
+			case 97:
 				{
-				alt75 = 1;
+				alt79 = 1;
 				}
 				break;
-			case 95:
+			case 98:
 				{
-				alt75 = 2;
+				alt79 = 2;
 				}
 				break;
-			case 96:
+			case 99:
 				{
-				alt75 = 3;
+				alt79 = 3;
 				}
 				break;
-			case 104:
+			case 107:
 				{
-				alt75 = 4;
+				alt79 = 4;
 				}
 				break;
 			case ID:
 				{
-				alt75 = 5;
+				alt79 = 5;
 				}
 				break;
 			case LPAREN:
 				{
-				alt75 = 6;
+				alt79 = 6;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 75, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 79, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(75); }
-			switch (alt75)
+			} finally { DebugExitDecision(79); }
+			switch (alt79)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:283:7: 'Skip' ( '(' ')' )?
+				// PRTS.g:293:7: 'Skip' ( '(' ')' )?
 				{
-				DebugLocation(283, 7);
-				string_literal239=(IToken)Match(input,94,Follow._94_in_atom2796); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_94.Add(string_literal239);
+				DebugLocation(293, 7);
+				string_literal253=(IToken)Match(input,97,Follow._97_in_atom2946); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_97.Add(string_literal253);
 
-				DebugLocation(283, 14);
-				// PRTS.g:283:14: ( '(' ')' )?
-				int alt70=2;
-				try { DebugEnterSubRule(70);
-				try { DebugEnterDecision(70, false);
-				int LA70_1 = input.LA(1);
+				DebugLocation(293, 14);
+				// PRTS.g:293:14: ( '(' ')' )?
+				int alt74=2;
+				try { DebugEnterSubRule(74);
+				try { DebugEnterDecision(74, false);
+				int LA74_1 = input.LA(1);
 
-				if ((LA70_1==LPAREN))
+				if ((LA74_1==LPAREN))
 				{
-					int LA70_2 = input.LA(2);
+					int LA74_2 = input.LA(2);
 
-					if ((LA70_2==RPAREN))
+					if ((LA74_2==RPAREN))
 					{
-						alt70 = 1;
+						alt74 = 1;
 					}
 				}
-				} finally { DebugExitDecision(70); }
-				switch (alt70)
+				} finally { DebugExitDecision(74); }
+				switch (alt74)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:283:16: '(' ')'
+					// PRTS.g:293:16: '(' ')'
 					{
-					DebugLocation(283, 16);
-					char_literal240=(IToken)Match(input,LPAREN,Follow._LPAREN_in_atom2800); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_LPAREN.Add(char_literal240);
+					DebugLocation(293, 16);
+					char_literal254=(IToken)Match(input,LPAREN,Follow._LPAREN_in_atom2950); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_LPAREN.Add(char_literal254);
 
-					DebugLocation(283, 20);
-					char_literal241=(IToken)Match(input,RPAREN,Follow._RPAREN_in_atom2802); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_RPAREN.Add(char_literal241);
+					DebugLocation(293, 20);
+					char_literal255=(IToken)Match(input,RPAREN,Follow._RPAREN_in_atom2952); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_RPAREN.Add(char_literal255);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(70); }
+				} finally { DebugExitSubRule(74); }
 
 
 
 				{
 				// AST REWRITE
-				// elements: 94
+				// elements: 97
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -9587,10 +10022,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 283:27: -> 'Skip'
+				// 293:27: -> 'Skip'
 				{
-					DebugLocation(283, 30);
-					adaptor.AddChild(root_0, stream_94.NextNode());
+					DebugLocation(293, 30);
+					adaptor.AddChild(root_0, stream_97.NextNode());
 
 				}
 
@@ -9602,55 +10037,55 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:284:7: 'Stop' ( '(' ')' )?
+				// PRTS.g:294:7: 'Stop' ( '(' ')' )?
 				{
-				DebugLocation(284, 7);
-				string_literal242=(IToken)Match(input,95,Follow._95_in_atom2817); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_95.Add(string_literal242);
+				DebugLocation(294, 7);
+				string_literal256=(IToken)Match(input,98,Follow._98_in_atom2967); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_98.Add(string_literal256);
 
-				DebugLocation(284, 14);
-				// PRTS.g:284:14: ( '(' ')' )?
-				int alt71=2;
-				try { DebugEnterSubRule(71);
-				try { DebugEnterDecision(71, false);
-				int LA71_1 = input.LA(1);
+				DebugLocation(294, 14);
+				// PRTS.g:294:14: ( '(' ')' )?
+				int alt75=2;
+				try { DebugEnterSubRule(75);
+				try { DebugEnterDecision(75, false);
+				int LA75_1 = input.LA(1);
 
-				if ((LA71_1==LPAREN))
+				if ((LA75_1==LPAREN))
 				{
-					int LA71_2 = input.LA(2);
+					int LA75_2 = input.LA(2);
 
-					if ((LA71_2==RPAREN))
+					if ((LA75_2==RPAREN))
 					{
-						alt71 = 1;
+						alt75 = 1;
 					}
 				}
-				} finally { DebugExitDecision(71); }
-				switch (alt71)
+				} finally { DebugExitDecision(75); }
+				switch (alt75)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:284:16: '(' ')'
+					// PRTS.g:294:16: '(' ')'
 					{
-					DebugLocation(284, 16);
-					char_literal243=(IToken)Match(input,LPAREN,Follow._LPAREN_in_atom2821); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_LPAREN.Add(char_literal243);
+					DebugLocation(294, 16);
+					char_literal257=(IToken)Match(input,LPAREN,Follow._LPAREN_in_atom2971); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_LPAREN.Add(char_literal257);
 
-					DebugLocation(284, 20);
-					char_literal244=(IToken)Match(input,RPAREN,Follow._RPAREN_in_atom2823); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_RPAREN.Add(char_literal244);
+					DebugLocation(294, 20);
+					char_literal258=(IToken)Match(input,RPAREN,Follow._RPAREN_in_atom2973); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_RPAREN.Add(char_literal258);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(71); }
+				} finally { DebugExitSubRule(75); }
 
 
 
 				{
 				// AST REWRITE
-				// elements: 95
+				// elements: 98
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -9661,10 +10096,10 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 284:27: -> 'Stop'
+				// 294:27: -> 'Stop'
 				{
-					DebugLocation(284, 30);
-					adaptor.AddChild(root_0, stream_95.NextNode());
+					DebugLocation(294, 30);
+					adaptor.AddChild(root_0, stream_98.NextNode());
 
 				}
 
@@ -9676,25 +10111,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:285:7: 'Wait' '[' expression ']'
+				// PRTS.g:295:7: 'Wait' '[' expression ']'
 				{
-				DebugLocation(285, 7);
-				string_literal245=(IToken)Match(input,96,Follow._96_in_atom2838); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_96.Add(string_literal245);
+				DebugLocation(295, 7);
+				string_literal259=(IToken)Match(input,99,Follow._99_in_atom2988); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_99.Add(string_literal259);
 
-				DebugLocation(285, 14);
-				char_literal246=(IToken)Match(input,97,Follow._97_in_atom2840); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_97.Add(char_literal246);
+				DebugLocation(295, 14);
+				char_literal260=(IToken)Match(input,100,Follow._100_in_atom2990); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_100.Add(char_literal260);
 
-				DebugLocation(285, 18);
-				PushFollow(Follow._expression_in_atom2842);
-				expression247=expression();
+				DebugLocation(295, 18);
+				PushFollow(Follow._expression_in_atom2992);
+				expression261=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression247.Tree);
-				DebugLocation(285, 29);
-				char_literal248=(IToken)Match(input,101,Follow._101_in_atom2844); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_101.Add(char_literal248);
+				if (state.backtracking == 0) stream_expression.Add(expression261.Tree);
+				DebugLocation(295, 29);
+				char_literal262=(IToken)Match(input,104,Follow._104_in_atom2994); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_104.Add(char_literal262);
 
 
 
@@ -9711,16 +10146,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 285:33: -> ^( WAIT_NODE expression )
+				// 295:33: -> ^( WAIT_NODE expression )
 				{
-					DebugLocation(285, 36);
-					// PRTS.g:285:36: ^( WAIT_NODE expression )
+					DebugLocation(295, 36);
+					// PRTS.g:295:36: ^( WAIT_NODE expression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(285, 38);
+					DebugLocation(295, 38);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(WAIT_NODE, "WAIT_NODE"), root_1);
 
-					DebugLocation(285, 48);
+					DebugLocation(295, 48);
 					adaptor.AddChild(root_1, stream_expression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -9736,25 +10171,25 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// PRTS.g:286:7: 'atomic' '{' interleaveExpr '}'
+				// PRTS.g:296:7: 'atomic' '{' interleaveExpr '}'
 				{
-				DebugLocation(286, 7);
-				string_literal249=(IToken)Match(input,104,Follow._104_in_atom2860); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_104.Add(string_literal249);
+				DebugLocation(296, 7);
+				string_literal263=(IToken)Match(input,107,Follow._107_in_atom3010); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_107.Add(string_literal263);
 
-				DebugLocation(286, 16);
-				char_literal250=(IToken)Match(input,134,Follow._134_in_atom2862); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_134.Add(char_literal250);
+				DebugLocation(296, 16);
+				char_literal264=(IToken)Match(input,138,Follow._138_in_atom3012); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_138.Add(char_literal264);
 
-				DebugLocation(286, 20);
-				PushFollow(Follow._interleaveExpr_in_atom2864);
-				interleaveExpr251=interleaveExpr();
+				DebugLocation(296, 20);
+				PushFollow(Follow._interleaveExpr_in_atom3014);
+				interleaveExpr265=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr251.Tree);
-				DebugLocation(286, 35);
-				char_literal252=(IToken)Match(input,138,Follow._138_in_atom2866); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_138.Add(char_literal252);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr265.Tree);
+				DebugLocation(296, 35);
+				char_literal266=(IToken)Match(input,142,Follow._142_in_atom3016); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_142.Add(char_literal266);
 
 
 
@@ -9771,16 +10206,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 286:39: -> ^( ATOMIC_NODE interleaveExpr )
+				// 296:39: -> ^( ATOMIC_NODE interleaveExpr )
 				{
-					DebugLocation(286, 42);
-					// PRTS.g:286:42: ^( ATOMIC_NODE interleaveExpr )
+					DebugLocation(296, 42);
+					// PRTS.g:296:42: ^( ATOMIC_NODE interleaveExpr )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(286, 44);
+					DebugLocation(296, 44);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ATOMIC_NODE, "ATOMIC_NODE"), root_1);
 
-					DebugLocation(286, 56);
+					DebugLocation(296, 56);
 					adaptor.AddChild(root_1, stream_interleaveExpr.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -9796,126 +10231,126 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// PRTS.g:287:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
+				// PRTS.g:297:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
 				{
-				DebugLocation(287, 7);
-				ID253=(IToken)Match(input,ID,Follow._ID_in_atom2882); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID253);
+				DebugLocation(297, 7);
+				ID267=(IToken)Match(input,ID,Follow._ID_in_atom3032); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID267);
 
-				DebugLocation(287, 10);
-				// PRTS.g:287:10: ( '(' ( expression ( ',' expression )* )? ')' )?
-				int alt74=2;
-				try { DebugEnterSubRule(74);
-				try { DebugEnterDecision(74, false);
-				int LA74_1 = input.LA(1);
+				DebugLocation(297, 10);
+				// PRTS.g:297:10: ( '(' ( expression ( ',' expression )* )? ')' )?
+				int alt78=2;
+				try { DebugEnterSubRule(78);
+				try { DebugEnterDecision(78, false);
+				int LA78_1 = input.LA(1);
 
-				if ((LA74_1==LPAREN))
+				if ((LA78_1==LPAREN))
 				{
-					int LA74_2 = input.LA(2);
+					int LA78_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred120_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred125_PRTS_fragment)))
 					{
-						alt74 = 1;
+						alt78 = 1;
 					}
 				}
-				} finally { DebugExitDecision(74); }
-				switch (alt74)
+				} finally { DebugExitDecision(78); }
+				switch (alt78)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:287:12: '(' ( expression ( ',' expression )* )? ')'
+					// PRTS.g:297:12: '(' ( expression ( ',' expression )* )? ')'
 					{
-					DebugLocation(287, 12);
-					char_literal254=(IToken)Match(input,LPAREN,Follow._LPAREN_in_atom2886); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_LPAREN.Add(char_literal254);
+					DebugLocation(297, 12);
+					char_literal268=(IToken)Match(input,LPAREN,Follow._LPAREN_in_atom3036); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_LPAREN.Add(char_literal268);
 
-					DebugLocation(287, 16);
-					// PRTS.g:287:16: ( expression ( ',' expression )* )?
-					int alt73=2;
-					try { DebugEnterSubRule(73);
-					try { DebugEnterDecision(73, false);
-					int LA73_1 = input.LA(1);
+					DebugLocation(297, 16);
+					// PRTS.g:297:16: ( expression ( ',' expression )* )?
+					int alt77=2;
+					try { DebugEnterSubRule(77);
+					try { DebugEnterDecision(77, false);
+					int LA77_1 = input.LA(1);
 
-					if ((LA73_1==ID||LA73_1==INT||LA73_1==LPAREN||LA73_1==63||LA73_1==69||LA73_1==72||LA73_1==105||LA73_1==114||LA73_1==128))
+					if ((LA77_1==ID||LA77_1==INT||LA77_1==LPAREN||LA77_1==66||LA77_1==72||LA77_1==75||LA77_1==108||LA77_1==117||LA77_1==132))
 					{
-						alt73 = 1;
+						alt77 = 1;
 					}
-					} finally { DebugExitDecision(73); }
-					switch (alt73)
+					} finally { DebugExitDecision(77); }
+					switch (alt77)
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:287:18: expression ( ',' expression )*
+						// PRTS.g:297:18: expression ( ',' expression )*
 						{
-						DebugLocation(287, 18);
-						PushFollow(Follow._expression_in_atom2890);
-						expression255=expression();
+						DebugLocation(297, 18);
+						PushFollow(Follow._expression_in_atom3040);
+						expression269=expression();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_expression.Add(expression255.Tree);
-						DebugLocation(287, 29);
-						// PRTS.g:287:29: ( ',' expression )*
-						try { DebugEnterSubRule(72);
+						if (state.backtracking == 0) stream_expression.Add(expression269.Tree);
+						DebugLocation(297, 29);
+						// PRTS.g:297:29: ( ',' expression )*
+						try { DebugEnterSubRule(76);
 						while (true)
 						{
-							int alt72=2;
-							try { DebugEnterDecision(72, false);
-							int LA72_1 = input.LA(1);
+							int alt76=2;
+							try { DebugEnterDecision(76, false);
+							int LA76_1 = input.LA(1);
 
-							if ((LA72_1==71))
+							if ((LA76_1==74))
 							{
-								alt72 = 1;
+								alt76 = 1;
 							}
 
 
-							} finally { DebugExitDecision(72); }
-							switch ( alt72 )
+							} finally { DebugExitDecision(76); }
+							switch ( alt76 )
 							{
 							case 1:
 								DebugEnterAlt(1);
-								// PRTS.g:287:31: ',' expression
+								// PRTS.g:297:31: ',' expression
 								{
-								DebugLocation(287, 31);
-								char_literal256=(IToken)Match(input,71,Follow._71_in_atom2894); if (state.failed) return retval; 
-								if (state.backtracking == 0) stream_71.Add(char_literal256);
+								DebugLocation(297, 31);
+								char_literal270=(IToken)Match(input,74,Follow._74_in_atom3044); if (state.failed) return retval; 
+								if (state.backtracking == 0) stream_74.Add(char_literal270);
 
-								DebugLocation(287, 35);
-								PushFollow(Follow._expression_in_atom2896);
-								expression257=expression();
+								DebugLocation(297, 35);
+								PushFollow(Follow._expression_in_atom3046);
+								expression271=expression();
 								PopFollow();
 								if (state.failed) return retval;
-								if (state.backtracking == 0) stream_expression.Add(expression257.Tree);
+								if (state.backtracking == 0) stream_expression.Add(expression271.Tree);
 
 								}
 								break;
 
 							default:
-								goto loop72;
+								goto loop76;
 							}
 						}
 
-						loop72:
+						loop76:
 							;
 
-						} finally { DebugExitSubRule(72); }
+						} finally { DebugExitSubRule(76); }
 
 
 						}
 						break;
 
 					}
-					} finally { DebugExitSubRule(73); }
+					} finally { DebugExitSubRule(77); }
 
-					DebugLocation(287, 52);
-					char_literal258=(IToken)Match(input,RPAREN,Follow._RPAREN_in_atom2904); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_RPAREN.Add(char_literal258);
+					DebugLocation(297, 52);
+					char_literal272=(IToken)Match(input,RPAREN,Follow._RPAREN_in_atom3054); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_RPAREN.Add(char_literal272);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(74); }
+				} finally { DebugExitSubRule(78); }
 
 
 
@@ -9932,22 +10367,22 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 287:59: -> ^( ATOM_NODE ID ( expression )* )
+				// 297:59: -> ^( ATOM_NODE ID ( expression )* )
 				{
-					DebugLocation(287, 62);
-					// PRTS.g:287:62: ^( ATOM_NODE ID ( expression )* )
+					DebugLocation(297, 62);
+					// PRTS.g:297:62: ^( ATOM_NODE ID ( expression )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(287, 64);
+					DebugLocation(297, 64);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ATOM_NODE, "ATOM_NODE"), root_1);
 
-					DebugLocation(287, 74);
+					DebugLocation(297, 74);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(287, 77);
-					// PRTS.g:287:77: ( expression )*
+					DebugLocation(297, 77);
+					// PRTS.g:297:77: ( expression )*
 					while ( stream_expression.HasNext )
 					{
-						DebugLocation(287, 77);
+						DebugLocation(297, 77);
 						adaptor.AddChild(root_1, stream_expression.NextTree());
 
 					}
@@ -9966,21 +10401,21 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// PRTS.g:288:7: '(' interleaveExpr ')'
+				// PRTS.g:298:7: '(' interleaveExpr ')'
 				{
-				DebugLocation(288, 7);
-				char_literal259=(IToken)Match(input,LPAREN,Follow._LPAREN_in_atom2926); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_LPAREN.Add(char_literal259);
+				DebugLocation(298, 7);
+				char_literal273=(IToken)Match(input,LPAREN,Follow._LPAREN_in_atom3076); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_LPAREN.Add(char_literal273);
 
-				DebugLocation(288, 11);
-				PushFollow(Follow._interleaveExpr_in_atom2928);
-				interleaveExpr260=interleaveExpr();
+				DebugLocation(298, 11);
+				PushFollow(Follow._interleaveExpr_in_atom3078);
+				interleaveExpr274=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr260.Tree);
-				DebugLocation(288, 26);
-				char_literal261=(IToken)Match(input,RPAREN,Follow._RPAREN_in_atom2930); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_RPAREN.Add(char_literal261);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr274.Tree);
+				DebugLocation(298, 26);
+				char_literal275=(IToken)Match(input,RPAREN,Follow._RPAREN_in_atom3080); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_RPAREN.Add(char_literal275);
 
 
 
@@ -9997,9 +10432,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 288:30: -> interleaveExpr
+				// 298:30: -> interleaveExpr
 				{
-					DebugLocation(288, 33);
+					DebugLocation(298, 33);
 					adaptor.AddChild(root_0, stream_interleaveExpr.NextTree());
 
 				}
@@ -10027,13 +10462,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("atom", 30);
-			LeaveRule("atom", 30);
+			TraceOut("atom", 31);
+			LeaveRule("atom", 31);
 			LeaveRule_atom();
-			if (state.backtracking > 0) { Memoize(input, 30, atom_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 31, atom_StartIndex); }
 
 		}
-		DebugLocation(289, 4);
+		DebugLocation(299, 4);
 		} finally { DebugExitRule(GrammarFileName, "atom"); }
 		return retval;
 
@@ -10043,87 +10478,87 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_eventName();
 	partial void LeaveRule_eventName();
 	// $ANTLR start "eventName"
-	// PRTS.g:291:1: eventName : ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) ;
+	// PRTS.g:301:1: eventName : ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) ;
 	[GrammarRule("eventName")]
 	private AstParserRuleReturnScope<CommonTree, IToken> eventName()
 	{
 		EnterRule_eventName();
-		EnterRule("eventName", 31);
-		TraceIn("eventName", 31);
+		EnterRule("eventName", 32);
+		TraceIn("eventName", 32);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int eventName_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID262 = default(IToken);
-		IToken char_literal263 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression264 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken ID276 = default(IToken);
+		IToken char_literal277 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression278 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID262_tree = default(CommonTree);
-		CommonTree char_literal263_tree = default(CommonTree);
+		CommonTree ID276_tree = default(CommonTree);
+		CommonTree char_literal277_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_79=new RewriteRuleITokenStream(adaptor,"token 79");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "eventName");
-		DebugLocation(291, 4);
+		DebugLocation(301, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 31)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 32)) { return retval; }
 
-			// PRTS.g:292:5: ( ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) )
+			// PRTS.g:302:5: ( ID ( '.' additiveExpression )* -> ^( EVENT_NAME_NODE ID ( additiveExpression )* ) )
 			DebugEnterAlt(1);
-			// PRTS.g:292:7: ID ( '.' additiveExpression )*
+			// PRTS.g:302:7: ID ( '.' additiveExpression )*
 			{
-			DebugLocation(292, 7);
-			ID262=(IToken)Match(input,ID,Follow._ID_in_eventName2951); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_ID.Add(ID262);
+			DebugLocation(302, 7);
+			ID276=(IToken)Match(input,ID,Follow._ID_in_eventName3101); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_ID.Add(ID276);
 
-			DebugLocation(292, 10);
-			// PRTS.g:292:10: ( '.' additiveExpression )*
-			try { DebugEnterSubRule(76);
+			DebugLocation(302, 10);
+			// PRTS.g:302:10: ( '.' additiveExpression )*
+			try { DebugEnterSubRule(80);
 			while (true)
 			{
-				int alt76=2;
-				try { DebugEnterDecision(76, false);
-				int LA76_1 = input.LA(1);
+				int alt80=2;
+				try { DebugEnterDecision(80, false);
+				int LA80_1 = input.LA(1);
 
-				if ((LA76_1==76))
+				if ((LA80_1==79))
 				{
-					alt76 = 1;
+					alt80 = 1;
 				}
 
 
-				} finally { DebugExitDecision(76); }
-				switch ( alt76 )
+				} finally { DebugExitDecision(80); }
+				switch ( alt80 )
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:292:12: '.' additiveExpression
+					// PRTS.g:302:12: '.' additiveExpression
 					{
-					DebugLocation(292, 12);
-					char_literal263=(IToken)Match(input,76,Follow._76_in_eventName2955); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_76.Add(char_literal263);
+					DebugLocation(302, 12);
+					char_literal277=(IToken)Match(input,79,Follow._79_in_eventName3105); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_79.Add(char_literal277);
 
-					DebugLocation(292, 16);
-					PushFollow(Follow._additiveExpression_in_eventName2957);
-					additiveExpression264=additiveExpression();
+					DebugLocation(302, 16);
+					PushFollow(Follow._additiveExpression_in_eventName3107);
+					additiveExpression278=additiveExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression264.Tree);
+					if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression278.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop76;
+					goto loop80;
 				}
 			}
 
-			loop76:
+			loop80:
 				;
 
-			} finally { DebugExitSubRule(76); }
+			} finally { DebugExitSubRule(80); }
 
 
 
@@ -10140,22 +10575,22 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 292:38: -> ^( EVENT_NAME_NODE ID ( additiveExpression )* )
+			// 302:38: -> ^( EVENT_NAME_NODE ID ( additiveExpression )* )
 			{
-				DebugLocation(292, 41);
-				// PRTS.g:292:41: ^( EVENT_NAME_NODE ID ( additiveExpression )* )
+				DebugLocation(302, 41);
+				// PRTS.g:302:41: ^( EVENT_NAME_NODE ID ( additiveExpression )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(292, 43);
+				DebugLocation(302, 43);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(EVENT_NAME_NODE, "EVENT_NAME_NODE"), root_1);
 
-				DebugLocation(292, 59);
+				DebugLocation(302, 59);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(292, 62);
-				// PRTS.g:292:62: ( additiveExpression )*
+				DebugLocation(302, 62);
+				// PRTS.g:302:62: ( additiveExpression )*
 				while ( stream_additiveExpression.HasNext )
 				{
-					DebugLocation(292, 62);
+					DebugLocation(302, 62);
 					adaptor.AddChild(root_1, stream_additiveExpression.NextTree());
 
 				}
@@ -10187,13 +10622,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("eventName", 31);
-			LeaveRule("eventName", 31);
+			TraceOut("eventName", 32);
+			LeaveRule("eventName", 32);
 			LeaveRule_eventName();
-			if (state.backtracking > 0) { Memoize(input, 31, eventName_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 32, eventName_StartIndex); }
 
 		}
-		DebugLocation(293, 4);
+		DebugLocation(303, 4);
 		} finally { DebugExitRule(GrammarFileName, "eventName"); }
 		return retval;
 
@@ -10203,84 +10638,84 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_block();
 	partial void LeaveRule_block();
 	// $ANTLR start "block"
-	// PRTS.g:297:1: block : '{' ( statement )* ( expression )? '}' -> ^( BLOCK_NODE ( statement )* ( expression )? ) ;
+	// PRTS.g:307:1: block : '{' ( statement )* ( expression )? '}' -> ^( BLOCK_NODE ( statement )* ( expression )? ) ;
 	[GrammarRule("block")]
 	private AstParserRuleReturnScope<CommonTree, IToken> block()
 	{
 		EnterRule_block();
-		EnterRule("block", 32);
-		TraceIn("block", 32);
+		EnterRule("block", 33);
+		TraceIn("block", 33);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int block_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal265 = default(IToken);
-		IToken char_literal268 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> statement266 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression267 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal279 = default(IToken);
+		IToken char_literal282 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> statement280 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression281 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal265_tree = default(CommonTree);
-		CommonTree char_literal268_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_134=new RewriteRuleITokenStream(adaptor,"token 134");
+		CommonTree char_literal279_tree = default(CommonTree);
+		CommonTree char_literal282_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_138=new RewriteRuleITokenStream(adaptor,"token 138");
+		RewriteRuleITokenStream stream_142=new RewriteRuleITokenStream(adaptor,"token 142");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "block");
-		DebugLocation(297, 4);
+		DebugLocation(307, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 32)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 33)) { return retval; }
 
-			// PRTS.g:298:5: ( '{' ( statement )* ( expression )? '}' -> ^( BLOCK_NODE ( statement )* ( expression )? ) )
+			// PRTS.g:308:5: ( '{' ( statement )* ( expression )? '}' -> ^( BLOCK_NODE ( statement )* ( expression )? ) )
 			DebugEnterAlt(1);
-			// PRTS.g:298:7: '{' ( statement )* ( expression )? '}'
+			// PRTS.g:308:7: '{' ( statement )* ( expression )? '}'
 			{
-			DebugLocation(298, 7);
-			char_literal265=(IToken)Match(input,134,Follow._134_in_block2991); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_134.Add(char_literal265);
+			DebugLocation(308, 7);
+			char_literal279=(IToken)Match(input,138,Follow._138_in_block3141); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_138.Add(char_literal279);
 
-			DebugLocation(298, 11);
-			// PRTS.g:298:11: ( statement )*
-			try { DebugEnterSubRule(77);
+			DebugLocation(308, 11);
+			// PRTS.g:308:11: ( statement )*
+			try { DebugEnterSubRule(81);
 			while (true)
 			{
-				int alt77=2;
-				try { DebugEnterDecision(77, false);
+				int alt81=2;
+				try { DebugEnterDecision(81, false);
 				switch (input.LA(1))
 				{
-				case 69:
-					{
-					int LA77_2 = input.LA(2);
-
-					if ((EvaluatePredicate(synpred123_PRTS_fragment)))
-					{
-						alt77 = 1;
-					}
-
-
-					}
-					break;
 				case 72:
 					{
-					int LA77_2 = input.LA(2);
+					int LA81_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred123_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred128_PRTS_fragment)))
 					{
-						alt77 = 1;
+						alt81 = 1;
 					}
 
 
 					}
 					break;
-				case 63:
+				case 75:
 					{
-					int LA77_2 = input.LA(2);
+					int LA81_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred123_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred128_PRTS_fragment)))
 					{
-						alt77 = 1;
+						alt81 = 1;
+					}
+
+
+					}
+					break;
+				case 66:
+					{
+					int LA81_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred128_PRTS_fragment)))
+					{
+						alt81 = 1;
 					}
 
 
@@ -10288,47 +10723,47 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case INT:
 					{
-					int LA77_2 = input.LA(2);
+					int LA81_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred123_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred128_PRTS_fragment)))
 					{
-						alt77 = 1;
+						alt81 = 1;
 					}
 
 
 					}
 					break;
-				case 128:
+				case 132:
 					{
-					int LA77_2 = input.LA(2);
+					int LA81_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred123_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred128_PRTS_fragment)))
 					{
-						alt77 = 1;
+						alt81 = 1;
 					}
 
 
 					}
 					break;
-				case 114:
+				case 117:
 					{
-					int LA77_2 = input.LA(2);
+					int LA81_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred123_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred128_PRTS_fragment)))
 					{
-						alt77 = 1;
+						alt81 = 1;
 					}
 
 
 					}
 					break;
-				case 105:
+				case 108:
 					{
-					int LA77_2 = input.LA(2);
+					int LA81_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred123_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred128_PRTS_fragment)))
 					{
-						alt77 = 1;
+						alt81 = 1;
 					}
 
 
@@ -10336,11 +10771,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case ID:
 					{
-					int LA77_2 = input.LA(2);
+					int LA81_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred123_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred128_PRTS_fragment)))
 					{
-						alt77 = 1;
+						alt81 = 1;
 					}
 
 
@@ -10348,86 +10783,86 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 					break;
 				case LPAREN:
 					{
-					int LA77_2 = input.LA(2);
+					int LA81_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred123_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred128_PRTS_fragment)))
 					{
-						alt77 = 1;
+						alt81 = 1;
 					}
 
 
 					}
 					break;
-				case 115:
-				case 131:
-				case 134:
+				case 118:
+				case 135:
+				case 138:
 					{
-					alt77 = 1;
+					alt81 = 1;
 					}
 					break;
 				}
 
-				} finally { DebugExitDecision(77); }
-				switch ( alt77 )
+				} finally { DebugExitDecision(81); }
+				switch ( alt81 )
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:298:11: statement
+					// PRTS.g:308:11: statement
 					{
-					DebugLocation(298, 11);
-					PushFollow(Follow._statement_in_block2993);
-					statement266=statement();
+					DebugLocation(308, 11);
+					PushFollow(Follow._statement_in_block3143);
+					statement280=statement();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_statement.Add(statement266.Tree);
+					if (state.backtracking == 0) stream_statement.Add(statement280.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop77;
+					goto loop81;
 				}
 			}
 
-			loop77:
+			loop81:
 				;
 
-			} finally { DebugExitSubRule(77); }
+			} finally { DebugExitSubRule(81); }
 
-			DebugLocation(298, 22);
-			// PRTS.g:298:22: ( expression )?
-			int alt78=2;
-			try { DebugEnterSubRule(78);
-			try { DebugEnterDecision(78, false);
-			int LA78_1 = input.LA(1);
+			DebugLocation(308, 22);
+			// PRTS.g:308:22: ( expression )?
+			int alt82=2;
+			try { DebugEnterSubRule(82);
+			try { DebugEnterDecision(82, false);
+			int LA82_1 = input.LA(1);
 
-			if ((LA78_1==ID||LA78_1==INT||LA78_1==LPAREN||LA78_1==63||LA78_1==69||LA78_1==72||LA78_1==105||LA78_1==114||LA78_1==128))
+			if ((LA82_1==ID||LA82_1==INT||LA82_1==LPAREN||LA82_1==66||LA82_1==72||LA82_1==75||LA82_1==108||LA82_1==117||LA82_1==132))
 			{
-				alt78 = 1;
+				alt82 = 1;
 			}
-			} finally { DebugExitDecision(78); }
-			switch (alt78)
+			} finally { DebugExitDecision(82); }
+			switch (alt82)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:298:22: expression
+				// PRTS.g:308:22: expression
 				{
-				DebugLocation(298, 22);
-				PushFollow(Follow._expression_in_block2996);
-				expression267=expression();
+				DebugLocation(308, 22);
+				PushFollow(Follow._expression_in_block3146);
+				expression281=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression267.Tree);
+				if (state.backtracking == 0) stream_expression.Add(expression281.Tree);
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(78); }
+			} finally { DebugExitSubRule(82); }
 
-			DebugLocation(298, 34);
-			char_literal268=(IToken)Match(input,138,Follow._138_in_block2999); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_138.Add(char_literal268);
+			DebugLocation(308, 34);
+			char_literal282=(IToken)Match(input,142,Follow._142_in_block3149); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_142.Add(char_literal282);
 
 
 
@@ -10444,29 +10879,29 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 298:38: -> ^( BLOCK_NODE ( statement )* ( expression )? )
+			// 308:38: -> ^( BLOCK_NODE ( statement )* ( expression )? )
 			{
-				DebugLocation(298, 41);
-				// PRTS.g:298:41: ^( BLOCK_NODE ( statement )* ( expression )? )
+				DebugLocation(308, 41);
+				// PRTS.g:308:41: ^( BLOCK_NODE ( statement )* ( expression )? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(298, 43);
+				DebugLocation(308, 43);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(BLOCK_NODE, "BLOCK_NODE"), root_1);
 
-				DebugLocation(298, 54);
-				// PRTS.g:298:54: ( statement )*
+				DebugLocation(308, 54);
+				// PRTS.g:308:54: ( statement )*
 				while ( stream_statement.HasNext )
 				{
-					DebugLocation(298, 54);
+					DebugLocation(308, 54);
 					adaptor.AddChild(root_1, stream_statement.NextTree());
 
 				}
 				stream_statement.Reset();
-				DebugLocation(298, 65);
-				// PRTS.g:298:65: ( expression )?
+				DebugLocation(308, 65);
+				// PRTS.g:308:65: ( expression )?
 				if (stream_expression.HasNext)
 				{
-					DebugLocation(298, 65);
+					DebugLocation(308, 65);
 					adaptor.AddChild(root_1, stream_expression.NextTree());
 
 				}
@@ -10498,13 +10933,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("block", 32);
-			LeaveRule("block", 32);
+			TraceOut("block", 33);
+			LeaveRule("block", 33);
 			LeaveRule_block();
-			if (state.backtracking > 0) { Memoize(input, 32, block_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 33, block_StartIndex); }
 
 		}
-		DebugLocation(299, 4);
+		DebugLocation(309, 4);
 		} finally { DebugExitRule(GrammarFileName, "block"); }
 		return retval;
 
@@ -10514,238 +10949,238 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_statement();
 	partial void LeaveRule_statement();
 	// $ANTLR start "statement"
-	// PRTS.g:301:1: statement : ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !);
+	// PRTS.g:311:1: statement : ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !);
 	[GrammarRule("statement")]
 	private AstParserRuleReturnScope<CommonTree, IToken> statement()
 	{
 		EnterRule_statement();
-		EnterRule("statement", 33);
-		TraceIn("statement", 33);
+		EnterRule("statement", 34);
+		TraceIn("statement", 34);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int statement_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal270 = default(IToken);
-		IToken char_literal272 = default(IToken);
-		IToken char_literal274 = default(IToken);
-		IToken char_literal276 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> block269 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> ifExpression271 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> whileExpression273 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression275 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal284 = default(IToken);
+		IToken char_literal286 = default(IToken);
+		IToken char_literal288 = default(IToken);
+		IToken char_literal290 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> block283 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> ifExpression285 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> whileExpression287 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression289 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal270_tree = default(CommonTree);
-		CommonTree char_literal272_tree = default(CommonTree);
-		CommonTree char_literal274_tree = default(CommonTree);
-		CommonTree char_literal276_tree = default(CommonTree);
+		CommonTree char_literal284_tree = default(CommonTree);
+		CommonTree char_literal286_tree = default(CommonTree);
+		CommonTree char_literal288_tree = default(CommonTree);
+		CommonTree char_literal290_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "statement");
-		DebugLocation(301, 4);
+		DebugLocation(311, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 33)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 34)) { return retval; }
 
-			// PRTS.g:302:5: ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !)
-			int alt82=4;
-			try { DebugEnterDecision(82, false);
+			// PRTS.g:312:5: ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | expression ';' !)
+			int alt86=4;
+			try { DebugEnterDecision(86, false);
 			switch (input.LA(1))
 			{
-			case 134:
+			case 138:
 				{
-				alt82 = 1;
+				alt86 = 1;
 				}
 				break;
-			case 115:
+			case 118:
 				{
-				alt82 = 2;
+				alt86 = 2;
 				}
 				break;
-			case 131:
+			case 135:
 				{
-				alt82 = 3;
+				alt86 = 3;
 				}
 				break;
 			case ID:
 			case INT:
 			case LPAREN:
-			case 63:
-			case 69:
+			case 66:
 			case 72:
-			case 105:
-			case 114:
-			case 128:
+			case 75:
+			case 108:
+			case 117:
+			case 132:
 				{
-				alt82 = 4;
+				alt86 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 82, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 86, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(82); }
-			switch (alt82)
+			} finally { DebugExitDecision(86); }
+			switch (alt86)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:302:7: block ( ';' !)?
+				// PRTS.g:312:7: block ( ';' !)?
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(302, 7);
-				PushFollow(Follow._block_in_statement3028);
-				block269=block();
+				DebugLocation(312, 7);
+				PushFollow(Follow._block_in_statement3178);
+				block283=block();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, block269.Tree);
-				DebugLocation(302, 16);
-				// PRTS.g:302:16: ( ';' !)?
-				int alt79=2;
-				try { DebugEnterSubRule(79);
-				try { DebugEnterDecision(79, false);
-				int LA79_1 = input.LA(1);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, block283.Tree);
+				DebugLocation(312, 16);
+				// PRTS.g:312:16: ( ';' !)?
+				int alt83=2;
+				try { DebugEnterSubRule(83);
+				try { DebugEnterDecision(83, false);
+				int LA83_1 = input.LA(1);
 
-				if ((LA79_1==81))
+				if ((LA83_1==84))
 				{
-					int LA79_2 = input.LA(2);
+					int LA83_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred125_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred130_PRTS_fragment)))
 					{
-						alt79 = 1;
+						alt83 = 1;
 					}
 				}
-				} finally { DebugExitDecision(79); }
-				switch (alt79)
+				} finally { DebugExitDecision(83); }
+				switch (alt83)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:302:16: ';' !
+					// PRTS.g:312:16: ';' !
 					{
-					DebugLocation(302, 16);
-					char_literal270=(IToken)Match(input,81,Follow._81_in_statement3030); if (state.failed) return retval;
+					DebugLocation(312, 16);
+					char_literal284=(IToken)Match(input,84,Follow._84_in_statement3180); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(79); }
+				} finally { DebugExitSubRule(83); }
 
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:303:7: ifExpression ( ';' !)?
+				// PRTS.g:313:7: ifExpression ( ';' !)?
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(303, 7);
-				PushFollow(Follow._ifExpression_in_statement3040);
-				ifExpression271=ifExpression();
+				DebugLocation(313, 7);
+				PushFollow(Follow._ifExpression_in_statement3190);
+				ifExpression285=ifExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression271.Tree);
-				DebugLocation(303, 23);
-				// PRTS.g:303:23: ( ';' !)?
-				int alt80=2;
-				try { DebugEnterSubRule(80);
-				try { DebugEnterDecision(80, false);
-				int LA80_1 = input.LA(1);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression285.Tree);
+				DebugLocation(313, 23);
+				// PRTS.g:313:23: ( ';' !)?
+				int alt84=2;
+				try { DebugEnterSubRule(84);
+				try { DebugEnterDecision(84, false);
+				int LA84_1 = input.LA(1);
 
-				if ((LA80_1==81))
+				if ((LA84_1==84))
 				{
-					int LA80_2 = input.LA(2);
+					int LA84_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred127_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred132_PRTS_fragment)))
 					{
-						alt80 = 1;
+						alt84 = 1;
 					}
 				}
-				} finally { DebugExitDecision(80); }
-				switch (alt80)
+				} finally { DebugExitDecision(84); }
+				switch (alt84)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:303:23: ';' !
+					// PRTS.g:313:23: ';' !
 					{
-					DebugLocation(303, 23);
-					char_literal272=(IToken)Match(input,81,Follow._81_in_statement3042); if (state.failed) return retval;
+					DebugLocation(313, 23);
+					char_literal286=(IToken)Match(input,84,Follow._84_in_statement3192); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(80); }
+				} finally { DebugExitSubRule(84); }
 
 
 				}
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:304:7: whileExpression ( ';' !)?
+				// PRTS.g:314:7: whileExpression ( ';' !)?
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(304, 7);
-				PushFollow(Follow._whileExpression_in_statement3052);
-				whileExpression273=whileExpression();
+				DebugLocation(314, 7);
+				PushFollow(Follow._whileExpression_in_statement3202);
+				whileExpression287=whileExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression273.Tree);
-				DebugLocation(304, 26);
-				// PRTS.g:304:26: ( ';' !)?
-				int alt81=2;
-				try { DebugEnterSubRule(81);
-				try { DebugEnterDecision(81, false);
-				int LA81_1 = input.LA(1);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression287.Tree);
+				DebugLocation(314, 26);
+				// PRTS.g:314:26: ( ';' !)?
+				int alt85=2;
+				try { DebugEnterSubRule(85);
+				try { DebugEnterDecision(85, false);
+				int LA85_1 = input.LA(1);
 
-				if ((LA81_1==81))
+				if ((LA85_1==84))
 				{
-					int LA81_2 = input.LA(2);
+					int LA85_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred129_PRTS_fragment)))
+					if ((EvaluatePredicate(synpred134_PRTS_fragment)))
 					{
-						alt81 = 1;
+						alt85 = 1;
 					}
 				}
-				} finally { DebugExitDecision(81); }
-				switch (alt81)
+				} finally { DebugExitDecision(85); }
+				switch (alt85)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:304:26: ';' !
+					// PRTS.g:314:26: ';' !
 					{
-					DebugLocation(304, 26);
-					char_literal274=(IToken)Match(input,81,Follow._81_in_statement3054); if (state.failed) return retval;
+					DebugLocation(314, 26);
+					char_literal288=(IToken)Match(input,84,Follow._84_in_statement3204); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(81); }
+				} finally { DebugExitSubRule(85); }
 
 
 				}
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// PRTS.g:305:7: expression ';' !
+				// PRTS.g:315:7: expression ';' !
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(305, 7);
-				PushFollow(Follow._expression_in_statement3064);
-				expression275=expression();
+				DebugLocation(315, 7);
+				PushFollow(Follow._expression_in_statement3214);
+				expression289=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, expression275.Tree);
-				DebugLocation(305, 21);
-				char_literal276=(IToken)Match(input,81,Follow._81_in_statement3066); if (state.failed) return retval;
+				if (state.backtracking == 0) adaptor.AddChild(root_0, expression289.Tree);
+				DebugLocation(315, 21);
+				char_literal290=(IToken)Match(input,84,Follow._84_in_statement3216); if (state.failed) return retval;
 
 				}
 				break;
@@ -10766,13 +11201,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("statement", 33);
-			LeaveRule("statement", 33);
+			TraceOut("statement", 34);
+			LeaveRule("statement", 34);
 			LeaveRule_statement();
-			if (state.backtracking > 0) { Memoize(input, 33, statement_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 34, statement_StartIndex); }
 
 		}
-		DebugLocation(306, 4);
+		DebugLocation(316, 4);
 		} finally { DebugExitRule(GrammarFileName, "statement"); }
 		return retval;
 
@@ -10782,100 +11217,100 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_ifExpression();
 	partial void LeaveRule_ifExpression();
 	// $ANTLR start "ifExpression"
-	// PRTS.g:308:1: ifExpression : 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) ;
+	// PRTS.g:318:1: ifExpression : 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) ;
 	[GrammarRule("ifExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> ifExpression()
 	{
 		EnterRule_ifExpression();
-		EnterRule("ifExpression", 34);
-		TraceIn("ifExpression", 34);
+		EnterRule("ifExpression", 35);
+		TraceIn("ifExpression", 35);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int ifExpression_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal277 = default(IToken);
-		IToken char_literal278 = default(IToken);
-		IToken char_literal280 = default(IToken);
-		IToken string_literal281 = default(IToken);
+		IToken string_literal291 = default(IToken);
+		IToken char_literal292 = default(IToken);
+		IToken char_literal294 = default(IToken);
+		IToken string_literal295 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> s1 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression279 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression293 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal277_tree = default(CommonTree);
-		CommonTree char_literal278_tree = default(CommonTree);
-		CommonTree char_literal280_tree = default(CommonTree);
-		CommonTree string_literal281_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_113=new RewriteRuleITokenStream(adaptor,"token 113");
-		RewriteRuleITokenStream stream_115=new RewriteRuleITokenStream(adaptor,"token 115");
+		CommonTree string_literal291_tree = default(CommonTree);
+		CommonTree char_literal292_tree = default(CommonTree);
+		CommonTree char_literal294_tree = default(CommonTree);
+		CommonTree string_literal295_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
+		RewriteRuleITokenStream stream_118=new RewriteRuleITokenStream(adaptor,"token 118");
 		RewriteRuleITokenStream stream_LPAREN=new RewriteRuleITokenStream(adaptor,"token LPAREN");
 		RewriteRuleITokenStream stream_RPAREN=new RewriteRuleITokenStream(adaptor,"token RPAREN");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "ifExpression");
-		DebugLocation(308, 4);
+		DebugLocation(318, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 34)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 35)) { return retval; }
 
-			// PRTS.g:309:5: ( 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) )
+			// PRTS.g:319:5: ( 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )? -> ^( 'if' expression $s1 ( $s2)? ) )
 			DebugEnterAlt(1);
-			// PRTS.g:309:7: 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )?
+			// PRTS.g:319:7: 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )?
 			{
-			DebugLocation(309, 7);
-			string_literal277=(IToken)Match(input,115,Follow._115_in_ifExpression3084); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_115.Add(string_literal277);
+			DebugLocation(319, 7);
+			string_literal291=(IToken)Match(input,118,Follow._118_in_ifExpression3234); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_118.Add(string_literal291);
 
-			DebugLocation(309, 12);
-			char_literal278=(IToken)Match(input,LPAREN,Follow._LPAREN_in_ifExpression3086); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_LPAREN.Add(char_literal278);
+			DebugLocation(319, 12);
+			char_literal292=(IToken)Match(input,LPAREN,Follow._LPAREN_in_ifExpression3236); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_LPAREN.Add(char_literal292);
 
-			DebugLocation(309, 16);
-			PushFollow(Follow._expression_in_ifExpression3088);
-			expression279=expression();
+			DebugLocation(319, 16);
+			PushFollow(Follow._expression_in_ifExpression3238);
+			expression293=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression279.Tree);
-			DebugLocation(309, 27);
-			char_literal280=(IToken)Match(input,RPAREN,Follow._RPAREN_in_ifExpression3090); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_RPAREN.Add(char_literal280);
+			if (state.backtracking == 0) stream_expression.Add(expression293.Tree);
+			DebugLocation(319, 27);
+			char_literal294=(IToken)Match(input,RPAREN,Follow._RPAREN_in_ifExpression3240); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_RPAREN.Add(char_literal294);
 
-			DebugLocation(309, 33);
-			PushFollow(Follow._statement_in_ifExpression3094);
+			DebugLocation(319, 33);
+			PushFollow(Follow._statement_in_ifExpression3244);
 			s1=statement();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_statement.Add(s1.Tree);
-			DebugLocation(309, 44);
-			// PRTS.g:309:44: ( options {greedy=true; } : 'else' s2= statement )?
-			int alt83=2;
-			try { DebugEnterSubRule(83);
-			try { DebugEnterDecision(83, false);
-			int LA83_1 = input.LA(1);
+			DebugLocation(319, 44);
+			// PRTS.g:319:44: ( options {greedy=true; } : 'else' s2= statement )?
+			int alt87=2;
+			try { DebugEnterSubRule(87);
+			try { DebugEnterDecision(87, false);
+			int LA87_1 = input.LA(1);
 
-			if ((LA83_1==113))
+			if ((LA87_1==116))
 			{
-				int LA83_2 = input.LA(2);
+				int LA87_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred131_PRTS_fragment)))
+				if ((EvaluatePredicate(synpred136_PRTS_fragment)))
 				{
-					alt83 = 1;
+					alt87 = 1;
 				}
 			}
-			} finally { DebugExitDecision(83); }
-			switch (alt83)
+			} finally { DebugExitDecision(87); }
+			switch (alt87)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:309:75: 'else' s2= statement
+				// PRTS.g:319:75: 'else' s2= statement
 				{
-				DebugLocation(309, 75);
-				string_literal281=(IToken)Match(input,113,Follow._113_in_ifExpression3111); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_113.Add(string_literal281);
+				DebugLocation(319, 75);
+				string_literal295=(IToken)Match(input,116,Follow._116_in_ifExpression3261); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_116.Add(string_literal295);
 
-				DebugLocation(309, 84);
-				PushFollow(Follow._statement_in_ifExpression3115);
+				DebugLocation(319, 84);
+				PushFollow(Follow._statement_in_ifExpression3265);
 				s2=statement();
 				PopFollow();
 				if (state.failed) return retval;
@@ -10885,13 +11320,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(83); }
+			} finally { DebugExitSubRule(87); }
 
 
 
 			{
 			// AST REWRITE
-			// elements: 115, expression, s1, s2
+			// elements: 118, expression, s1, s2
 			// token labels: 
 			// rule labels: s1, retval, s2
 			// token list labels: 
@@ -10904,24 +11339,24 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_s2=new RewriteRuleSubtreeStream(adaptor,"rule s2",s2!=null?s2.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 309:98: -> ^( 'if' expression $s1 ( $s2)? )
+			// 319:98: -> ^( 'if' expression $s1 ( $s2)? )
 			{
-				DebugLocation(309, 101);
-				// PRTS.g:309:101: ^( 'if' expression $s1 ( $s2)? )
+				DebugLocation(319, 101);
+				// PRTS.g:319:101: ^( 'if' expression $s1 ( $s2)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(309, 103);
-				root_1 = (CommonTree)adaptor.BecomeRoot(stream_115.NextNode(), root_1);
+				DebugLocation(319, 103);
+				root_1 = (CommonTree)adaptor.BecomeRoot(stream_118.NextNode(), root_1);
 
-				DebugLocation(309, 108);
+				DebugLocation(319, 108);
 				adaptor.AddChild(root_1, stream_expression.NextTree());
-				DebugLocation(309, 120);
+				DebugLocation(319, 120);
 				adaptor.AddChild(root_1, stream_s1.NextTree());
-				DebugLocation(309, 124);
-				// PRTS.g:309:124: ( $s2)?
+				DebugLocation(319, 124);
+				// PRTS.g:319:124: ( $s2)?
 				if (stream_s2.HasNext)
 				{
-					DebugLocation(309, 124);
+					DebugLocation(319, 124);
 					adaptor.AddChild(root_1, stream_s2.NextTree());
 
 				}
@@ -10953,13 +11388,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("ifExpression", 34);
-			LeaveRule("ifExpression", 34);
+			TraceOut("ifExpression", 35);
+			LeaveRule("ifExpression", 35);
 			LeaveRule_ifExpression();
-			if (state.backtracking > 0) { Memoize(input, 34, ifExpression_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 35, ifExpression_StartIndex); }
 
 		}
-		DebugLocation(310, 4);
+		DebugLocation(320, 4);
 		} finally { DebugExitRule(GrammarFileName, "ifExpression"); }
 		return retval;
 
@@ -10969,72 +11404,72 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_whileExpression();
 	partial void LeaveRule_whileExpression();
 	// $ANTLR start "whileExpression"
-	// PRTS.g:312:1: whileExpression : 'while' '(' expression ')' statement -> ^( 'while' expression statement ) ;
+	// PRTS.g:322:1: whileExpression : 'while' '(' expression ')' statement -> ^( 'while' expression statement ) ;
 	[GrammarRule("whileExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> whileExpression()
 	{
 		EnterRule_whileExpression();
-		EnterRule("whileExpression", 35);
-		TraceIn("whileExpression", 35);
+		EnterRule("whileExpression", 36);
+		TraceIn("whileExpression", 36);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int whileExpression_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal282 = default(IToken);
-		IToken char_literal283 = default(IToken);
-		IToken char_literal285 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression284 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> statement286 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal296 = default(IToken);
+		IToken char_literal297 = default(IToken);
+		IToken char_literal299 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression298 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> statement300 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal282_tree = default(CommonTree);
-		CommonTree char_literal283_tree = default(CommonTree);
-		CommonTree char_literal285_tree = default(CommonTree);
+		CommonTree string_literal296_tree = default(CommonTree);
+		CommonTree char_literal297_tree = default(CommonTree);
+		CommonTree char_literal299_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_135=new RewriteRuleITokenStream(adaptor,"token 135");
 		RewriteRuleITokenStream stream_LPAREN=new RewriteRuleITokenStream(adaptor,"token LPAREN");
 		RewriteRuleITokenStream stream_RPAREN=new RewriteRuleITokenStream(adaptor,"token RPAREN");
-		RewriteRuleITokenStream stream_131=new RewriteRuleITokenStream(adaptor,"token 131");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "whileExpression");
-		DebugLocation(312, 4);
+		DebugLocation(322, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 35)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 36)) { return retval; }
 
-			// PRTS.g:313:5: ( 'while' '(' expression ')' statement -> ^( 'while' expression statement ) )
+			// PRTS.g:323:5: ( 'while' '(' expression ')' statement -> ^( 'while' expression statement ) )
 			DebugEnterAlt(1);
-			// PRTS.g:313:7: 'while' '(' expression ')' statement
+			// PRTS.g:323:7: 'while' '(' expression ')' statement
 			{
-			DebugLocation(313, 7);
-			string_literal282=(IToken)Match(input,131,Follow._131_in_whileExpression3150); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_131.Add(string_literal282);
+			DebugLocation(323, 7);
+			string_literal296=(IToken)Match(input,135,Follow._135_in_whileExpression3300); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_135.Add(string_literal296);
 
-			DebugLocation(313, 15);
-			char_literal283=(IToken)Match(input,LPAREN,Follow._LPAREN_in_whileExpression3152); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_LPAREN.Add(char_literal283);
+			DebugLocation(323, 15);
+			char_literal297=(IToken)Match(input,LPAREN,Follow._LPAREN_in_whileExpression3302); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_LPAREN.Add(char_literal297);
 
-			DebugLocation(313, 19);
-			PushFollow(Follow._expression_in_whileExpression3154);
-			expression284=expression();
+			DebugLocation(323, 19);
+			PushFollow(Follow._expression_in_whileExpression3304);
+			expression298=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression284.Tree);
-			DebugLocation(313, 30);
-			char_literal285=(IToken)Match(input,RPAREN,Follow._RPAREN_in_whileExpression3156); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_RPAREN.Add(char_literal285);
+			if (state.backtracking == 0) stream_expression.Add(expression298.Tree);
+			DebugLocation(323, 30);
+			char_literal299=(IToken)Match(input,RPAREN,Follow._RPAREN_in_whileExpression3306); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_RPAREN.Add(char_literal299);
 
-			DebugLocation(313, 34);
-			PushFollow(Follow._statement_in_whileExpression3158);
-			statement286=statement();
+			DebugLocation(323, 34);
+			PushFollow(Follow._statement_in_whileExpression3308);
+			statement300=statement();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_statement.Add(statement286.Tree);
+			if (state.backtracking == 0) stream_statement.Add(statement300.Tree);
 
 
 			{
 			// AST REWRITE
-			// elements: 131, expression, statement
+			// elements: 135, expression, statement
 			// token labels: 
 			// rule labels: retval
 			// token list labels: 
@@ -11045,18 +11480,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 313:44: -> ^( 'while' expression statement )
+			// 323:44: -> ^( 'while' expression statement )
 			{
-				DebugLocation(313, 47);
-				// PRTS.g:313:47: ^( 'while' expression statement )
+				DebugLocation(323, 47);
+				// PRTS.g:323:47: ^( 'while' expression statement )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(313, 49);
-				root_1 = (CommonTree)adaptor.BecomeRoot(stream_131.NextNode(), root_1);
+				DebugLocation(323, 49);
+				root_1 = (CommonTree)adaptor.BecomeRoot(stream_135.NextNode(), root_1);
 
-				DebugLocation(313, 57);
+				DebugLocation(323, 57);
 				adaptor.AddChild(root_1, stream_expression.NextTree());
-				DebugLocation(313, 68);
+				DebugLocation(323, 68);
 				adaptor.AddChild(root_1, stream_statement.NextTree());
 
 				adaptor.AddChild(root_0, root_1);
@@ -11085,13 +11520,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("whileExpression", 35);
-			LeaveRule("whileExpression", 35);
+			TraceOut("whileExpression", 36);
+			LeaveRule("whileExpression", 36);
 			LeaveRule_whileExpression();
-			if (state.backtracking > 0) { Memoize(input, 35, whileExpression_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 36, whileExpression_StartIndex); }
 
 		}
-		DebugLocation(314, 4);
+		DebugLocation(324, 4);
 		} finally { DebugExitRule(GrammarFileName, "whileExpression"); }
 		return retval;
 
@@ -11101,107 +11536,108 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_expression();
 	partial void LeaveRule_expression();
 	// $ANTLR start "expression"
-	// PRTS.g:316:1: expression : conditionalOrExpression ( ASSIGN expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | '++' -> ^( INCREMENT_NODE conditionalOrExpression ) | '--' -> ^( DECREMENT_NODE conditionalOrExpression ) | -> conditionalOrExpression ) ;
+	// PRTS.g:326:1: expression : conditionalOrExpression ( ASSIGN expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | '++' -> ^( INCREMENT_NODE conditionalOrExpression ) | '--' -> ^( DECREMENT_NODE conditionalOrExpression ) | -> conditionalOrExpression ) ;
 	[GrammarRule("expression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> expression()
 	{
 		EnterRule_expression();
-		EnterRule("expression", 36);
-		TraceIn("expression", 36);
+		EnterRule("expression", 37);
+		TraceIn("expression", 37);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int expression_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ASSIGN288 = default(IToken);
-		IToken string_literal290 = default(IToken);
-		IToken string_literal291 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression287 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression289 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken ASSIGN302 = default(IToken);
+		IToken string_literal304 = default(IToken);
+		IToken string_literal305 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression301 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression303 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ASSIGN288_tree = default(CommonTree);
-		CommonTree string_literal290_tree = default(CommonTree);
-		CommonTree string_literal291_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
+		CommonTree ASSIGN302_tree = default(CommonTree);
+		CommonTree string_literal304_tree = default(CommonTree);
+		CommonTree string_literal305_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_73=new RewriteRuleITokenStream(adaptor,"token 73");
 		RewriteRuleITokenStream stream_ASSIGN=new RewriteRuleITokenStream(adaptor,"token ASSIGN");
+		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "expression");
-		DebugLocation(316, 4);
+		DebugLocation(326, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 36)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 37)) { return retval; }
 
-			// PRTS.g:317:5: ( conditionalOrExpression ( ASSIGN expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | '++' -> ^( INCREMENT_NODE conditionalOrExpression ) | '--' -> ^( DECREMENT_NODE conditionalOrExpression ) | -> conditionalOrExpression ) )
+			// PRTS.g:327:5: ( conditionalOrExpression ( ASSIGN expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | '++' -> ^( INCREMENT_NODE conditionalOrExpression ) | '--' -> ^( DECREMENT_NODE conditionalOrExpression ) | -> conditionalOrExpression ) )
 			DebugEnterAlt(1);
-			// PRTS.g:317:7: conditionalOrExpression ( ASSIGN expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | '++' -> ^( INCREMENT_NODE conditionalOrExpression ) | '--' -> ^( DECREMENT_NODE conditionalOrExpression ) | -> conditionalOrExpression )
+			// PRTS.g:327:7: conditionalOrExpression ( ASSIGN expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | '++' -> ^( INCREMENT_NODE conditionalOrExpression ) | '--' -> ^( DECREMENT_NODE conditionalOrExpression ) | -> conditionalOrExpression )
 			{
-			DebugLocation(317, 7);
-			PushFollow(Follow._conditionalOrExpression_in_expression3185);
-			conditionalOrExpression287=conditionalOrExpression();
+			DebugLocation(327, 7);
+			PushFollow(Follow._conditionalOrExpression_in_expression3335);
+			conditionalOrExpression301=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression287.Tree);
-			DebugLocation(318, 7);
-			// PRTS.g:318:7: ( ASSIGN expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | '++' -> ^( INCREMENT_NODE conditionalOrExpression ) | '--' -> ^( DECREMENT_NODE conditionalOrExpression ) | -> conditionalOrExpression )
-			int alt84=4;
-			try { DebugEnterSubRule(84);
-			try { DebugEnterDecision(84, false);
+			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression301.Tree);
+			DebugLocation(328, 7);
+			// PRTS.g:328:7: ( ASSIGN expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | '++' -> ^( INCREMENT_NODE conditionalOrExpression ) | '--' -> ^( DECREMENT_NODE conditionalOrExpression ) | -> conditionalOrExpression )
+			int alt88=4;
+			try { DebugEnterSubRule(88);
+			try { DebugEnterDecision(88, false);
 			switch (input.LA(1))
 			{
 			case ASSIGN:
 				{
-				alt84 = 1;
-				}
-				break;
-			case 70:
-				{
-				alt84 = 2;
+				alt88 = 1;
 				}
 				break;
 			case 73:
 				{
-				alt84 = 3;
+				alt88 = 2;
+				}
+				break;
+			case 76:
+				{
+				alt88 = 3;
 				}
 				break;
 			case EOF:
+			case LPAREN:
 			case RPAREN:
-			case 71:
-			case 81:
-			case 101:
-			case 138:
+			case 74:
+			case 84:
+			case 104:
+			case 142:
 				{
-				alt84 = 4;
+				alt88 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 84, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 88, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(84); }
-			switch (alt84)
+			} finally { DebugExitDecision(88); }
+			switch (alt88)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:318:9: ASSIGN expression
+				// PRTS.g:328:9: ASSIGN expression
 				{
-				DebugLocation(318, 9);
-				ASSIGN288=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_expression3195); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ASSIGN.Add(ASSIGN288);
+				DebugLocation(328, 9);
+				ASSIGN302=(IToken)Match(input,ASSIGN,Follow._ASSIGN_in_expression3345); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ASSIGN.Add(ASSIGN302);
 
-				DebugLocation(318, 16);
-				PushFollow(Follow._expression_in_expression3197);
-				expression289=expression();
+				DebugLocation(328, 16);
+				PushFollow(Follow._expression_in_expression3347);
+				expression303=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression289.Tree);
+				if (state.backtracking == 0) stream_expression.Add(expression303.Tree);
 
 
 				{
@@ -11217,18 +11653,18 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 318:27: -> ^( ASSIGNMENT_NODE conditionalOrExpression expression )
+				// 328:27: -> ^( ASSIGNMENT_NODE conditionalOrExpression expression )
 				{
-					DebugLocation(318, 30);
-					// PRTS.g:318:30: ^( ASSIGNMENT_NODE conditionalOrExpression expression )
+					DebugLocation(328, 30);
+					// PRTS.g:328:30: ^( ASSIGNMENT_NODE conditionalOrExpression expression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(318, 32);
+					DebugLocation(328, 32);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSIGNMENT_NODE, "ASSIGNMENT_NODE"), root_1);
 
-					DebugLocation(318, 48);
+					DebugLocation(328, 48);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
-					DebugLocation(318, 72);
+					DebugLocation(328, 72);
 					adaptor.AddChild(root_1, stream_expression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -11244,11 +11680,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:319:9: '++'
+				// PRTS.g:329:9: '++'
 				{
-				DebugLocation(319, 9);
-				string_literal290=(IToken)Match(input,70,Follow._70_in_expression3217); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_70.Add(string_literal290);
+				DebugLocation(329, 9);
+				string_literal304=(IToken)Match(input,73,Follow._73_in_expression3367); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_73.Add(string_literal304);
 
 
 
@@ -11265,16 +11701,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 319:14: -> ^( INCREMENT_NODE conditionalOrExpression )
+				// 329:14: -> ^( INCREMENT_NODE conditionalOrExpression )
 				{
-					DebugLocation(319, 17);
-					// PRTS.g:319:17: ^( INCREMENT_NODE conditionalOrExpression )
+					DebugLocation(329, 17);
+					// PRTS.g:329:17: ^( INCREMENT_NODE conditionalOrExpression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(319, 19);
+					DebugLocation(329, 19);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(INCREMENT_NODE, "INCREMENT_NODE"), root_1);
 
-					DebugLocation(319, 34);
+					DebugLocation(329, 34);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -11290,11 +11726,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:320:9: '--'
+				// PRTS.g:330:9: '--'
 				{
-				DebugLocation(320, 9);
-				string_literal291=(IToken)Match(input,73,Follow._73_in_expression3235); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_73.Add(string_literal291);
+				DebugLocation(330, 9);
+				string_literal305=(IToken)Match(input,76,Follow._76_in_expression3385); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_76.Add(string_literal305);
 
 
 
@@ -11311,16 +11747,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 320:14: -> ^( DECREMENT_NODE conditionalOrExpression )
+				// 330:14: -> ^( DECREMENT_NODE conditionalOrExpression )
 				{
-					DebugLocation(320, 17);
-					// PRTS.g:320:17: ^( DECREMENT_NODE conditionalOrExpression )
+					DebugLocation(330, 17);
+					// PRTS.g:330:17: ^( DECREMENT_NODE conditionalOrExpression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(320, 19);
+					DebugLocation(330, 19);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DECREMENT_NODE, "DECREMENT_NODE"), root_1);
 
-					DebugLocation(320, 34);
+					DebugLocation(330, 34);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -11336,7 +11772,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// PRTS.g:321:9: 
+				// PRTS.g:331:9: 
 				{
 
 				{
@@ -11352,9 +11788,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 321:9: -> conditionalOrExpression
+				// 331:9: -> conditionalOrExpression
 				{
-					DebugLocation(321, 12);
+					DebugLocation(331, 12);
 					adaptor.AddChild(root_0, stream_conditionalOrExpression.NextTree());
 
 				}
@@ -11367,502 +11803,6 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(84); }
-
-
-			}
-
-			retval.Stop = (IToken)input.LT(-1);
-
-			if (state.backtracking == 0) {
-			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
-			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
-			}
-		}
-
-		    catch (RecognitionException re)
-		    {
-		        ReportError(re);
-		    }
-
-		finally
-		{
-			TraceOut("expression", 36);
-			LeaveRule("expression", 36);
-			LeaveRule_expression();
-			if (state.backtracking > 0) { Memoize(input, 36, expression_StartIndex); }
-
-		}
-		DebugLocation(323, 4);
-		} finally { DebugExitRule(GrammarFileName, "expression"); }
-		return retval;
-
-	}
-	// $ANTLR end "expression"
-
-	partial void EnterRule_conditionalOrExpression();
-	partial void LeaveRule_conditionalOrExpression();
-	// $ANTLR start "conditionalOrExpression"
-	// PRTS.g:325:1: conditionalOrExpression : conditionalAndExpression ( '||' ^ conditionalAndExpression )* ;
-	[GrammarRule("conditionalOrExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression()
-	{
-		EnterRule_conditionalOrExpression();
-		EnterRule("conditionalOrExpression", 37);
-		TraceIn("conditionalOrExpression", 37);
-		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
-		retval.Start = (IToken)input.LT(1);
-		int conditionalOrExpression_StartIndex = input.Index;
-
-		CommonTree root_0 = default(CommonTree);
-
-		IToken string_literal293 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression292 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression294 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		CommonTree string_literal293_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "conditionalOrExpression");
-		DebugLocation(325, 4);
-		try
-		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 37)) { return retval; }
-
-			// PRTS.g:326:5: ( conditionalAndExpression ( '||' ^ conditionalAndExpression )* )
-			DebugEnterAlt(1);
-			// PRTS.g:326:7: conditionalAndExpression ( '||' ^ conditionalAndExpression )*
-			{
-			root_0 = (CommonTree)adaptor.Nil();
-
-			DebugLocation(326, 7);
-			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3280);
-			conditionalAndExpression292=conditionalAndExpression();
-			PopFollow();
-			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression292.Tree);
-			DebugLocation(326, 32);
-			// PRTS.g:326:32: ( '||' ^ conditionalAndExpression )*
-			try { DebugEnterSubRule(85);
-			while (true)
-			{
-				int alt85=2;
-				try { DebugEnterDecision(85, false);
-				int LA85_1 = input.LA(1);
-
-				if ((LA85_1==136))
-				{
-					alt85 = 1;
-				}
-
-
-				} finally { DebugExitDecision(85); }
-				switch ( alt85 )
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:326:34: '||' ^ conditionalAndExpression
-					{
-					DebugLocation(326, 38);
-					string_literal293=(IToken)Match(input,136,Follow._136_in_conditionalOrExpression3284); if (state.failed) return retval;
-					if (state.backtracking == 0) {
-					string_literal293_tree = (CommonTree)adaptor.Create(string_literal293);
-					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal293_tree, root_0);
-					}
-					DebugLocation(326, 40);
-					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3287);
-					conditionalAndExpression294=conditionalAndExpression();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression294.Tree);
-
-					}
-					break;
-
-				default:
-					goto loop85;
-				}
-			}
-
-			loop85:
-				;
-
-			} finally { DebugExitSubRule(85); }
-
-
-			}
-
-			retval.Stop = (IToken)input.LT(-1);
-
-			if (state.backtracking == 0) {
-			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
-			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
-			}
-		}
-
-		    catch (RecognitionException re)
-		    {
-		        ReportError(re);
-		    }
-
-		finally
-		{
-			TraceOut("conditionalOrExpression", 37);
-			LeaveRule("conditionalOrExpression", 37);
-			LeaveRule_conditionalOrExpression();
-			if (state.backtracking > 0) { Memoize(input, 37, conditionalOrExpression_StartIndex); }
-
-		}
-		DebugLocation(327, 4);
-		} finally { DebugExitRule(GrammarFileName, "conditionalOrExpression"); }
-		return retval;
-
-	}
-	// $ANTLR end "conditionalOrExpression"
-
-	partial void EnterRule_conditionalAndExpression();
-	partial void LeaveRule_conditionalAndExpression();
-	// $ANTLR start "conditionalAndExpression"
-	// PRTS.g:329:1: conditionalAndExpression : equalityExpression ( '&&' ^ equalityExpression )* ;
-	[GrammarRule("conditionalAndExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression()
-	{
-		EnterRule_conditionalAndExpression();
-		EnterRule("conditionalAndExpression", 38);
-		TraceIn("conditionalAndExpression", 38);
-		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
-		retval.Start = (IToken)input.LT(1);
-		int conditionalAndExpression_StartIndex = input.Index;
-
-		CommonTree root_0 = default(CommonTree);
-
-		IToken string_literal296 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression295 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression297 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		CommonTree string_literal296_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "conditionalAndExpression");
-		DebugLocation(329, 4);
-		try
-		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 38)) { return retval; }
-
-			// PRTS.g:330:5: ( equalityExpression ( '&&' ^ equalityExpression )* )
-			DebugEnterAlt(1);
-			// PRTS.g:330:7: equalityExpression ( '&&' ^ equalityExpression )*
-			{
-			root_0 = (CommonTree)adaptor.Nil();
-
-			DebugLocation(330, 7);
-			PushFollow(Follow._equalityExpression_in_conditionalAndExpression3307);
-			equalityExpression295=equalityExpression();
-			PopFollow();
-			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression295.Tree);
-			DebugLocation(330, 26);
-			// PRTS.g:330:26: ( '&&' ^ equalityExpression )*
-			try { DebugEnterSubRule(86);
-			while (true)
-			{
-				int alt86=2;
-				try { DebugEnterDecision(86, false);
-				int LA86_1 = input.LA(1);
-
-				if ((LA86_1==67))
-				{
-					alt86 = 1;
-				}
-
-
-				} finally { DebugExitDecision(86); }
-				switch ( alt86 )
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:330:28: '&&' ^ equalityExpression
-					{
-					DebugLocation(330, 32);
-					string_literal296=(IToken)Match(input,67,Follow._67_in_conditionalAndExpression3311); if (state.failed) return retval;
-					if (state.backtracking == 0) {
-					string_literal296_tree = (CommonTree)adaptor.Create(string_literal296);
-					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal296_tree, root_0);
-					}
-					DebugLocation(330, 34);
-					PushFollow(Follow._equalityExpression_in_conditionalAndExpression3314);
-					equalityExpression297=equalityExpression();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression297.Tree);
-
-					}
-					break;
-
-				default:
-					goto loop86;
-				}
-			}
-
-			loop86:
-				;
-
-			} finally { DebugExitSubRule(86); }
-
-
-			}
-
-			retval.Stop = (IToken)input.LT(-1);
-
-			if (state.backtracking == 0) {
-			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
-			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
-			}
-		}
-
-		    catch (RecognitionException re)
-		    {
-		        ReportError(re);
-		    }
-
-		finally
-		{
-			TraceOut("conditionalAndExpression", 38);
-			LeaveRule("conditionalAndExpression", 38);
-			LeaveRule_conditionalAndExpression();
-			if (state.backtracking > 0) { Memoize(input, 38, conditionalAndExpression_StartIndex); }
-
-		}
-		DebugLocation(331, 4);
-		} finally { DebugExitRule(GrammarFileName, "conditionalAndExpression"); }
-		return retval;
-
-	}
-	// $ANTLR end "conditionalAndExpression"
-
-	partial void EnterRule_equalityExpression();
-	partial void LeaveRule_equalityExpression();
-	// $ANTLR start "equalityExpression"
-	// PRTS.g:333:1: equalityExpression : relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* ;
-	[GrammarRule("equalityExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> equalityExpression()
-	{
-		EnterRule_equalityExpression();
-		EnterRule("equalityExpression", 39);
-		TraceIn("equalityExpression", 39);
-		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
-		retval.Start = (IToken)input.LT(1);
-		int equalityExpression_StartIndex = input.Index;
-
-		CommonTree root_0 = default(CommonTree);
-
-		IToken set299 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression298 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression300 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		CommonTree set299_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "equalityExpression");
-		DebugLocation(333, 4);
-		try
-		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 39)) { return retval; }
-
-			// PRTS.g:334:5: ( relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* )
-			DebugEnterAlt(1);
-			// PRTS.g:334:7: relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )*
-			{
-			root_0 = (CommonTree)adaptor.Nil();
-
-			DebugLocation(334, 7);
-			PushFollow(Follow._relationalExpression_in_equalityExpression3334);
-			relationalExpression298=relationalExpression();
-			PopFollow();
-			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression298.Tree);
-			DebugLocation(334, 28);
-			// PRTS.g:334:28: ( ( '==' | '!=' ) ^ relationalExpression )*
-			try { DebugEnterSubRule(87);
-			while (true)
-			{
-				int alt87=2;
-				try { DebugEnterDecision(87, false);
-				int LA87_1 = input.LA(1);
-
-				if ((LA87_1==64||LA87_1==89))
-				{
-					alt87 = 1;
-				}
-
-
-				} finally { DebugExitDecision(87); }
-				switch ( alt87 )
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:334:30: ( '==' | '!=' ) ^ relationalExpression
-					{
-					DebugLocation(334, 45);
-
-					set299=(IToken)input.LT(1);
-					set299=(IToken)input.LT(1);
-					if (input.LA(1)==64||input.LA(1)==89)
-					{
-						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set299), root_0);
-						state.errorRecovery=false;state.failed=false;
-					}
-					else
-					{
-						if (state.backtracking>0) {state.failed=true; return retval;}
-						MismatchedSetException mse = new MismatchedSetException(null,input);
-						DebugRecognitionException(mse);
-						throw mse;
-					}
-
-					DebugLocation(334, 47);
-					PushFollow(Follow._relationalExpression_in_equalityExpression3349);
-					relationalExpression300=relationalExpression();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression300.Tree);
-
-					}
-					break;
-
-				default:
-					goto loop87;
-				}
-			}
-
-			loop87:
-				;
-
-			} finally { DebugExitSubRule(87); }
-
-
-			}
-
-			retval.Stop = (IToken)input.LT(-1);
-
-			if (state.backtracking == 0) {
-			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
-			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
-			}
-		}
-
-		    catch (RecognitionException re)
-		    {
-		        ReportError(re);
-		    }
-
-		finally
-		{
-			TraceOut("equalityExpression", 39);
-			LeaveRule("equalityExpression", 39);
-			LeaveRule_equalityExpression();
-			if (state.backtracking > 0) { Memoize(input, 39, equalityExpression_StartIndex); }
-
-		}
-		DebugLocation(335, 4);
-		} finally { DebugExitRule(GrammarFileName, "equalityExpression"); }
-		return retval;
-
-	}
-	// $ANTLR end "equalityExpression"
-
-	partial void EnterRule_relationalExpression();
-	partial void LeaveRule_relationalExpression();
-	// $ANTLR start "relationalExpression"
-	// PRTS.g:337:1: relationalExpression : additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* ;
-	[GrammarRule("relationalExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> relationalExpression()
-	{
-		EnterRule_relationalExpression();
-		EnterRule("relationalExpression", 40);
-		TraceIn("relationalExpression", 40);
-		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
-		retval.Start = (IToken)input.LT(1);
-		int relationalExpression_StartIndex = input.Index;
-
-		CommonTree root_0 = default(CommonTree);
-
-		IToken set302 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression301 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression303 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		CommonTree set302_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "relationalExpression");
-		DebugLocation(337, 4);
-		try
-		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 40)) { return retval; }
-
-			// PRTS.g:338:5: ( additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* )
-			DebugEnterAlt(1);
-			// PRTS.g:338:7: additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
-			{
-			root_0 = (CommonTree)adaptor.Nil();
-
-			DebugLocation(338, 7);
-			PushFollow(Follow._additiveExpression_in_relationalExpression3369);
-			additiveExpression301=additiveExpression();
-			PopFollow();
-			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression301.Tree);
-			DebugLocation(338, 26);
-			// PRTS.g:338:26: ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
-			try { DebugEnterSubRule(88);
-			while (true)
-			{
-				int alt88=2;
-				try { DebugEnterDecision(88, false);
-				int LA88_1 = input.LA(1);
-
-				if ((LA88_1==82||LA88_1==84||(LA88_1>=90 && LA88_1<=91)))
-				{
-					alt88 = 1;
-				}
-
-
-				} finally { DebugExitDecision(88); }
-				switch ( alt88 )
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:338:28: ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression
-					{
-					DebugLocation(338, 55);
-
-					set302=(IToken)input.LT(1);
-					set302=(IToken)input.LT(1);
-					if (input.LA(1)==82||input.LA(1)==84||(input.LA(1)>=90 && input.LA(1)<=91))
-					{
-						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set302), root_0);
-						state.errorRecovery=false;state.failed=false;
-					}
-					else
-					{
-						if (state.backtracking>0) {state.failed=true; return retval;}
-						MismatchedSetException mse = new MismatchedSetException(null,input);
-						DebugRecognitionException(mse);
-						throw mse;
-					}
-
-					DebugLocation(338, 57);
-					PushFollow(Follow._additiveExpression_in_relationalExpression3392);
-					additiveExpression303=additiveExpression();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression303.Tree);
-
-					}
-					break;
-
-				default:
-					goto loop88;
-				}
-			}
-
-			loop88:
-				;
-
 			} finally { DebugExitSubRule(88); }
 
 
@@ -11883,60 +11823,60 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("relationalExpression", 40);
-			LeaveRule("relationalExpression", 40);
-			LeaveRule_relationalExpression();
-			if (state.backtracking > 0) { Memoize(input, 40, relationalExpression_StartIndex); }
+			TraceOut("expression", 37);
+			LeaveRule("expression", 37);
+			LeaveRule_expression();
+			if (state.backtracking > 0) { Memoize(input, 37, expression_StartIndex); }
 
 		}
-		DebugLocation(339, 4);
-		} finally { DebugExitRule(GrammarFileName, "relationalExpression"); }
+		DebugLocation(333, 4);
+		} finally { DebugExitRule(GrammarFileName, "expression"); }
 		return retval;
 
 	}
-	// $ANTLR end "relationalExpression"
+	// $ANTLR end "expression"
 
-	partial void EnterRule_additiveExpression();
-	partial void LeaveRule_additiveExpression();
-	// $ANTLR start "additiveExpression"
-	// PRTS.g:341:1: additiveExpression : multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* ;
-	[GrammarRule("additiveExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> additiveExpression()
+	partial void EnterRule_conditionalOrExpression();
+	partial void LeaveRule_conditionalOrExpression();
+	// $ANTLR start "conditionalOrExpression"
+	// PRTS.g:335:1: conditionalOrExpression : conditionalAndExpression ( '||' ^ conditionalAndExpression )* ;
+	[GrammarRule("conditionalOrExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression()
 	{
-		EnterRule_additiveExpression();
-		EnterRule("additiveExpression", 41);
-		TraceIn("additiveExpression", 41);
+		EnterRule_conditionalOrExpression();
+		EnterRule("conditionalOrExpression", 38);
+		TraceIn("conditionalOrExpression", 38);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
-		int additiveExpression_StartIndex = input.Index;
+		int conditionalOrExpression_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set305 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression304 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression306 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal307 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression306 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression308 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set305_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "additiveExpression");
-		DebugLocation(341, 4);
+		CommonTree string_literal307_tree = default(CommonTree);
+		try { DebugEnterRule(GrammarFileName, "conditionalOrExpression");
+		DebugLocation(335, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 41)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 38)) { return retval; }
 
-			// PRTS.g:342:5: ( multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* )
+			// PRTS.g:336:5: ( conditionalAndExpression ( '||' ^ conditionalAndExpression )* )
 			DebugEnterAlt(1);
-			// PRTS.g:342:7: multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )*
+			// PRTS.g:336:7: conditionalAndExpression ( '||' ^ conditionalAndExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(342, 7);
-			PushFollow(Follow._multiplicativeExpression_in_additiveExpression3412);
-			multiplicativeExpression304=multiplicativeExpression();
+			DebugLocation(336, 7);
+			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3430);
+			conditionalAndExpression306=conditionalAndExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression304.Tree);
-			DebugLocation(342, 32);
-			// PRTS.g:342:32: ( ( '+' | '-' ) ^ multiplicativeExpression )*
+			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression306.Tree);
+			DebugLocation(336, 32);
+			// PRTS.g:336:32: ( '||' ^ conditionalAndExpression )*
 			try { DebugEnterSubRule(89);
 			while (true)
 			{
@@ -11944,7 +11884,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(89, false);
 				int LA89_1 = input.LA(1);
 
-				if ((LA89_1==69||LA89_1==72))
+				if ((LA89_1==140))
 				{
 					alt89 = 1;
 				}
@@ -11955,32 +11895,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:342:34: ( '+' | '-' ) ^ multiplicativeExpression
+					// PRTS.g:336:34: '||' ^ conditionalAndExpression
 					{
-					DebugLocation(342, 47);
-
-					set305=(IToken)input.LT(1);
-					set305=(IToken)input.LT(1);
-					if (input.LA(1)==69||input.LA(1)==72)
-					{
-						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set305), root_0);
-						state.errorRecovery=false;state.failed=false;
+					DebugLocation(336, 38);
+					string_literal307=(IToken)Match(input,140,Follow._140_in_conditionalOrExpression3434); if (state.failed) return retval;
+					if (state.backtracking == 0) {
+					string_literal307_tree = (CommonTree)adaptor.Create(string_literal307);
+					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal307_tree, root_0);
 					}
-					else
-					{
-						if (state.backtracking>0) {state.failed=true; return retval;}
-						MismatchedSetException mse = new MismatchedSetException(null,input);
-						DebugRecognitionException(mse);
-						throw mse;
-					}
-
-					DebugLocation(342, 49);
-					PushFollow(Follow._multiplicativeExpression_in_additiveExpression3427);
-					multiplicativeExpression306=multiplicativeExpression();
+					DebugLocation(336, 40);
+					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3437);
+					conditionalAndExpression308=conditionalAndExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression306.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression308.Tree);
 
 					}
 					break;
@@ -12013,60 +11941,60 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("additiveExpression", 41);
-			LeaveRule("additiveExpression", 41);
-			LeaveRule_additiveExpression();
-			if (state.backtracking > 0) { Memoize(input, 41, additiveExpression_StartIndex); }
+			TraceOut("conditionalOrExpression", 38);
+			LeaveRule("conditionalOrExpression", 38);
+			LeaveRule_conditionalOrExpression();
+			if (state.backtracking > 0) { Memoize(input, 38, conditionalOrExpression_StartIndex); }
 
 		}
-		DebugLocation(343, 4);
-		} finally { DebugExitRule(GrammarFileName, "additiveExpression"); }
+		DebugLocation(337, 4);
+		} finally { DebugExitRule(GrammarFileName, "conditionalOrExpression"); }
 		return retval;
 
 	}
-	// $ANTLR end "additiveExpression"
+	// $ANTLR end "conditionalOrExpression"
 
-	partial void EnterRule_multiplicativeExpression();
-	partial void LeaveRule_multiplicativeExpression();
-	// $ANTLR start "multiplicativeExpression"
-	// PRTS.g:345:1: multiplicativeExpression : unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* ;
-	[GrammarRule("multiplicativeExpression")]
-	private AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression()
+	partial void EnterRule_conditionalAndExpression();
+	partial void LeaveRule_conditionalAndExpression();
+	// $ANTLR start "conditionalAndExpression"
+	// PRTS.g:339:1: conditionalAndExpression : equalityExpression ( '&&' ^ equalityExpression )* ;
+	[GrammarRule("conditionalAndExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression()
 	{
-		EnterRule_multiplicativeExpression();
-		EnterRule("multiplicativeExpression", 42);
-		TraceIn("multiplicativeExpression", 42);
+		EnterRule_conditionalAndExpression();
+		EnterRule("conditionalAndExpression", 39);
+		TraceIn("conditionalAndExpression", 39);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
-		int multiplicativeExpression_StartIndex = input.Index;
+		int conditionalAndExpression_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set308 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression307 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression309 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal310 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression309 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression311 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set308_tree = default(CommonTree);
-		try { DebugEnterRule(GrammarFileName, "multiplicativeExpression");
-		DebugLocation(345, 4);
+		CommonTree string_literal310_tree = default(CommonTree);
+		try { DebugEnterRule(GrammarFileName, "conditionalAndExpression");
+		DebugLocation(339, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 42)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 39)) { return retval; }
 
-			// PRTS.g:346:5: ( unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* )
+			// PRTS.g:340:5: ( equalityExpression ( '&&' ^ equalityExpression )* )
 			DebugEnterAlt(1);
-			// PRTS.g:346:7: unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )*
+			// PRTS.g:340:7: equalityExpression ( '&&' ^ equalityExpression )*
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(346, 7);
-			PushFollow(Follow._unaryExpression_in_multiplicativeExpression3447);
-			unaryExpression307=unaryExpression();
+			DebugLocation(340, 7);
+			PushFollow(Follow._equalityExpression_in_conditionalAndExpression3457);
+			equalityExpression309=equalityExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression307.Tree);
-			DebugLocation(346, 23);
-			// PRTS.g:346:23: ( ( '*' | '/' | '%' ) ^ unaryExpression )*
+			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression309.Tree);
+			DebugLocation(340, 26);
+			// PRTS.g:340:26: ( '&&' ^ equalityExpression )*
 			try { DebugEnterSubRule(90);
 			while (true)
 			{
@@ -12074,7 +12002,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(90, false);
 				int LA90_1 = input.LA(1);
 
-				if ((LA90_1==66||LA90_1==68||LA90_1==78))
+				if ((LA90_1==70))
 				{
 					alt90 = 1;
 				}
@@ -12085,32 +12013,20 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:346:25: ( '*' | '/' | '%' ) ^ unaryExpression
+					// PRTS.g:340:28: '&&' ^ equalityExpression
 					{
-					DebugLocation(346, 44);
-
-					set308=(IToken)input.LT(1);
-					set308=(IToken)input.LT(1);
-					if (input.LA(1)==66||input.LA(1)==68||input.LA(1)==78)
-					{
-						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set308), root_0);
-						state.errorRecovery=false;state.failed=false;
+					DebugLocation(340, 32);
+					string_literal310=(IToken)Match(input,70,Follow._70_in_conditionalAndExpression3461); if (state.failed) return retval;
+					if (state.backtracking == 0) {
+					string_literal310_tree = (CommonTree)adaptor.Create(string_literal310);
+					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal310_tree, root_0);
 					}
-					else
-					{
-						if (state.backtracking>0) {state.failed=true; return retval;}
-						MismatchedSetException mse = new MismatchedSetException(null,input);
-						DebugRecognitionException(mse);
-						throw mse;
-					}
-
-					DebugLocation(346, 46);
-					PushFollow(Follow._unaryExpression_in_multiplicativeExpression3466);
-					unaryExpression309=unaryExpression();
+					DebugLocation(340, 34);
+					PushFollow(Follow._equalityExpression_in_conditionalAndExpression3464);
+					equalityExpression311=equalityExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression309.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression311.Tree);
 
 					}
 					break;
@@ -12143,13 +12059,533 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("multiplicativeExpression", 42);
-			LeaveRule("multiplicativeExpression", 42);
-			LeaveRule_multiplicativeExpression();
-			if (state.backtracking > 0) { Memoize(input, 42, multiplicativeExpression_StartIndex); }
+			TraceOut("conditionalAndExpression", 39);
+			LeaveRule("conditionalAndExpression", 39);
+			LeaveRule_conditionalAndExpression();
+			if (state.backtracking > 0) { Memoize(input, 39, conditionalAndExpression_StartIndex); }
 
 		}
+		DebugLocation(341, 4);
+		} finally { DebugExitRule(GrammarFileName, "conditionalAndExpression"); }
+		return retval;
+
+	}
+	// $ANTLR end "conditionalAndExpression"
+
+	partial void EnterRule_equalityExpression();
+	partial void LeaveRule_equalityExpression();
+	// $ANTLR start "equalityExpression"
+	// PRTS.g:343:1: equalityExpression : relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* ;
+	[GrammarRule("equalityExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> equalityExpression()
+	{
+		EnterRule_equalityExpression();
+		EnterRule("equalityExpression", 40);
+		TraceIn("equalityExpression", 40);
+		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
+		retval.Start = (IToken)input.LT(1);
+		int equalityExpression_StartIndex = input.Index;
+
+		CommonTree root_0 = default(CommonTree);
+
+		IToken set313 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression312 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression314 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		CommonTree set313_tree = default(CommonTree);
+		try { DebugEnterRule(GrammarFileName, "equalityExpression");
+		DebugLocation(343, 4);
+		try
+		{
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 40)) { return retval; }
+
+			// PRTS.g:344:5: ( relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )* )
+			DebugEnterAlt(1);
+			// PRTS.g:344:7: relationalExpression ( ( '==' | '!=' ) ^ relationalExpression )*
+			{
+			root_0 = (CommonTree)adaptor.Nil();
+
+			DebugLocation(344, 7);
+			PushFollow(Follow._relationalExpression_in_equalityExpression3484);
+			relationalExpression312=relationalExpression();
+			PopFollow();
+			if (state.failed) return retval;
+			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression312.Tree);
+			DebugLocation(344, 28);
+			// PRTS.g:344:28: ( ( '==' | '!=' ) ^ relationalExpression )*
+			try { DebugEnterSubRule(91);
+			while (true)
+			{
+				int alt91=2;
+				try { DebugEnterDecision(91, false);
+				int LA91_1 = input.LA(1);
+
+				if ((LA91_1==67||LA91_1==92))
+				{
+					alt91 = 1;
+				}
+
+
+				} finally { DebugExitDecision(91); }
+				switch ( alt91 )
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:344:30: ( '==' | '!=' ) ^ relationalExpression
+					{
+					DebugLocation(344, 45);
+
+					set313=(IToken)input.LT(1);
+					set313=(IToken)input.LT(1);
+					if (input.LA(1)==67||input.LA(1)==92)
+					{
+						input.Consume();
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set313), root_0);
+						state.errorRecovery=false;state.failed=false;
+					}
+					else
+					{
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						MismatchedSetException mse = new MismatchedSetException(null,input);
+						DebugRecognitionException(mse);
+						throw mse;
+					}
+
+					DebugLocation(344, 47);
+					PushFollow(Follow._relationalExpression_in_equalityExpression3499);
+					relationalExpression314=relationalExpression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression314.Tree);
+
+					}
+					break;
+
+				default:
+					goto loop91;
+				}
+			}
+
+			loop91:
+				;
+
+			} finally { DebugExitSubRule(91); }
+
+
+			}
+
+			retval.Stop = (IToken)input.LT(-1);
+
+			if (state.backtracking == 0) {
+			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
+			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
+			}
+		}
+
+		    catch (RecognitionException re)
+		    {
+		        ReportError(re);
+		    }
+
+		finally
+		{
+			TraceOut("equalityExpression", 40);
+			LeaveRule("equalityExpression", 40);
+			LeaveRule_equalityExpression();
+			if (state.backtracking > 0) { Memoize(input, 40, equalityExpression_StartIndex); }
+
+		}
+		DebugLocation(345, 4);
+		} finally { DebugExitRule(GrammarFileName, "equalityExpression"); }
+		return retval;
+
+	}
+	// $ANTLR end "equalityExpression"
+
+	partial void EnterRule_relationalExpression();
+	partial void LeaveRule_relationalExpression();
+	// $ANTLR start "relationalExpression"
+	// PRTS.g:347:1: relationalExpression : additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* ;
+	[GrammarRule("relationalExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> relationalExpression()
+	{
+		EnterRule_relationalExpression();
+		EnterRule("relationalExpression", 41);
+		TraceIn("relationalExpression", 41);
+		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
+		retval.Start = (IToken)input.LT(1);
+		int relationalExpression_StartIndex = input.Index;
+
+		CommonTree root_0 = default(CommonTree);
+
+		IToken set316 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression315 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression317 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		CommonTree set316_tree = default(CommonTree);
+		try { DebugEnterRule(GrammarFileName, "relationalExpression");
 		DebugLocation(347, 4);
+		try
+		{
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 41)) { return retval; }
+
+			// PRTS.g:348:5: ( additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )* )
+			DebugEnterAlt(1);
+			// PRTS.g:348:7: additiveExpression ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
+			{
+			root_0 = (CommonTree)adaptor.Nil();
+
+			DebugLocation(348, 7);
+			PushFollow(Follow._additiveExpression_in_relationalExpression3519);
+			additiveExpression315=additiveExpression();
+			PopFollow();
+			if (state.failed) return retval;
+			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression315.Tree);
+			DebugLocation(348, 26);
+			// PRTS.g:348:26: ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
+			try { DebugEnterSubRule(92);
+			while (true)
+			{
+				int alt92=2;
+				try { DebugEnterDecision(92, false);
+				int LA92_1 = input.LA(1);
+
+				if ((LA92_1==85||LA92_1==87||(LA92_1>=93 && LA92_1<=94)))
+				{
+					alt92 = 1;
+				}
+
+
+				} finally { DebugExitDecision(92); }
+				switch ( alt92 )
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:348:28: ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression
+					{
+					DebugLocation(348, 55);
+
+					set316=(IToken)input.LT(1);
+					set316=(IToken)input.LT(1);
+					if (input.LA(1)==85||input.LA(1)==87||(input.LA(1)>=93 && input.LA(1)<=94))
+					{
+						input.Consume();
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set316), root_0);
+						state.errorRecovery=false;state.failed=false;
+					}
+					else
+					{
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						MismatchedSetException mse = new MismatchedSetException(null,input);
+						DebugRecognitionException(mse);
+						throw mse;
+					}
+
+					DebugLocation(348, 57);
+					PushFollow(Follow._additiveExpression_in_relationalExpression3542);
+					additiveExpression317=additiveExpression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression317.Tree);
+
+					}
+					break;
+
+				default:
+					goto loop92;
+				}
+			}
+
+			loop92:
+				;
+
+			} finally { DebugExitSubRule(92); }
+
+
+			}
+
+			retval.Stop = (IToken)input.LT(-1);
+
+			if (state.backtracking == 0) {
+			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
+			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
+			}
+		}
+
+		    catch (RecognitionException re)
+		    {
+		        ReportError(re);
+		    }
+
+		finally
+		{
+			TraceOut("relationalExpression", 41);
+			LeaveRule("relationalExpression", 41);
+			LeaveRule_relationalExpression();
+			if (state.backtracking > 0) { Memoize(input, 41, relationalExpression_StartIndex); }
+
+		}
+		DebugLocation(349, 4);
+		} finally { DebugExitRule(GrammarFileName, "relationalExpression"); }
+		return retval;
+
+	}
+	// $ANTLR end "relationalExpression"
+
+	partial void EnterRule_additiveExpression();
+	partial void LeaveRule_additiveExpression();
+	// $ANTLR start "additiveExpression"
+	// PRTS.g:351:1: additiveExpression : multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* ;
+	[GrammarRule("additiveExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> additiveExpression()
+	{
+		EnterRule_additiveExpression();
+		EnterRule("additiveExpression", 42);
+		TraceIn("additiveExpression", 42);
+		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
+		retval.Start = (IToken)input.LT(1);
+		int additiveExpression_StartIndex = input.Index;
+
+		CommonTree root_0 = default(CommonTree);
+
+		IToken set319 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression318 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression320 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		CommonTree set319_tree = default(CommonTree);
+		try { DebugEnterRule(GrammarFileName, "additiveExpression");
+		DebugLocation(351, 4);
+		try
+		{
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 42)) { return retval; }
+
+			// PRTS.g:352:5: ( multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )* )
+			DebugEnterAlt(1);
+			// PRTS.g:352:7: multiplicativeExpression ( ( '+' | '-' ) ^ multiplicativeExpression )*
+			{
+			root_0 = (CommonTree)adaptor.Nil();
+
+			DebugLocation(352, 7);
+			PushFollow(Follow._multiplicativeExpression_in_additiveExpression3562);
+			multiplicativeExpression318=multiplicativeExpression();
+			PopFollow();
+			if (state.failed) return retval;
+			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression318.Tree);
+			DebugLocation(352, 32);
+			// PRTS.g:352:32: ( ( '+' | '-' ) ^ multiplicativeExpression )*
+			try { DebugEnterSubRule(93);
+			while (true)
+			{
+				int alt93=2;
+				try { DebugEnterDecision(93, false);
+				int LA93_1 = input.LA(1);
+
+				if ((LA93_1==72||LA93_1==75))
+				{
+					alt93 = 1;
+				}
+
+
+				} finally { DebugExitDecision(93); }
+				switch ( alt93 )
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:352:34: ( '+' | '-' ) ^ multiplicativeExpression
+					{
+					DebugLocation(352, 47);
+
+					set319=(IToken)input.LT(1);
+					set319=(IToken)input.LT(1);
+					if (input.LA(1)==72||input.LA(1)==75)
+					{
+						input.Consume();
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set319), root_0);
+						state.errorRecovery=false;state.failed=false;
+					}
+					else
+					{
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						MismatchedSetException mse = new MismatchedSetException(null,input);
+						DebugRecognitionException(mse);
+						throw mse;
+					}
+
+					DebugLocation(352, 49);
+					PushFollow(Follow._multiplicativeExpression_in_additiveExpression3577);
+					multiplicativeExpression320=multiplicativeExpression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression320.Tree);
+
+					}
+					break;
+
+				default:
+					goto loop93;
+				}
+			}
+
+			loop93:
+				;
+
+			} finally { DebugExitSubRule(93); }
+
+
+			}
+
+			retval.Stop = (IToken)input.LT(-1);
+
+			if (state.backtracking == 0) {
+			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
+			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
+			}
+		}
+
+		    catch (RecognitionException re)
+		    {
+		        ReportError(re);
+		    }
+
+		finally
+		{
+			TraceOut("additiveExpression", 42);
+			LeaveRule("additiveExpression", 42);
+			LeaveRule_additiveExpression();
+			if (state.backtracking > 0) { Memoize(input, 42, additiveExpression_StartIndex); }
+
+		}
+		DebugLocation(353, 4);
+		} finally { DebugExitRule(GrammarFileName, "additiveExpression"); }
+		return retval;
+
+	}
+	// $ANTLR end "additiveExpression"
+
+	partial void EnterRule_multiplicativeExpression();
+	partial void LeaveRule_multiplicativeExpression();
+	// $ANTLR start "multiplicativeExpression"
+	// PRTS.g:355:1: multiplicativeExpression : unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* ;
+	[GrammarRule("multiplicativeExpression")]
+	private AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression()
+	{
+		EnterRule_multiplicativeExpression();
+		EnterRule("multiplicativeExpression", 43);
+		TraceIn("multiplicativeExpression", 43);
+		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
+		retval.Start = (IToken)input.LT(1);
+		int multiplicativeExpression_StartIndex = input.Index;
+
+		CommonTree root_0 = default(CommonTree);
+
+		IToken set322 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression321 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression323 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		CommonTree set322_tree = default(CommonTree);
+		try { DebugEnterRule(GrammarFileName, "multiplicativeExpression");
+		DebugLocation(355, 4);
+		try
+		{
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 43)) { return retval; }
+
+			// PRTS.g:356:5: ( unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )* )
+			DebugEnterAlt(1);
+			// PRTS.g:356:7: unaryExpression ( ( '*' | '/' | '%' ) ^ unaryExpression )*
+			{
+			root_0 = (CommonTree)adaptor.Nil();
+
+			DebugLocation(356, 7);
+			PushFollow(Follow._unaryExpression_in_multiplicativeExpression3597);
+			unaryExpression321=unaryExpression();
+			PopFollow();
+			if (state.failed) return retval;
+			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression321.Tree);
+			DebugLocation(356, 23);
+			// PRTS.g:356:23: ( ( '*' | '/' | '%' ) ^ unaryExpression )*
+			try { DebugEnterSubRule(94);
+			while (true)
+			{
+				int alt94=2;
+				try { DebugEnterDecision(94, false);
+				int LA94_1 = input.LA(1);
+
+				if ((LA94_1==69||LA94_1==71||LA94_1==81))
+				{
+					alt94 = 1;
+				}
+
+
+				} finally { DebugExitDecision(94); }
+				switch ( alt94 )
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:356:25: ( '*' | '/' | '%' ) ^ unaryExpression
+					{
+					DebugLocation(356, 44);
+
+					set322=(IToken)input.LT(1);
+					set322=(IToken)input.LT(1);
+					if (input.LA(1)==69||input.LA(1)==71||input.LA(1)==81)
+					{
+						input.Consume();
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set322), root_0);
+						state.errorRecovery=false;state.failed=false;
+					}
+					else
+					{
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						MismatchedSetException mse = new MismatchedSetException(null,input);
+						DebugRecognitionException(mse);
+						throw mse;
+					}
+
+					DebugLocation(356, 46);
+					PushFollow(Follow._unaryExpression_in_multiplicativeExpression3616);
+					unaryExpression323=unaryExpression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression323.Tree);
+
+					}
+					break;
+
+				default:
+					goto loop94;
+				}
+			}
+
+			loop94:
+				;
+
+			} finally { DebugExitSubRule(94); }
+
+
+			}
+
+			retval.Stop = (IToken)input.LT(-1);
+
+			if (state.backtracking == 0) {
+			retval.Tree = (CommonTree)adaptor.RulePostProcessing(root_0);
+			adaptor.SetTokenBoundaries(retval.Tree, retval.Start, retval.Stop);
+			}
+		}
+
+		    catch (RecognitionException re)
+		    {
+		        ReportError(re);
+		    }
+
+		finally
+		{
+			TraceOut("multiplicativeExpression", 43);
+			LeaveRule("multiplicativeExpression", 43);
+			LeaveRule_multiplicativeExpression();
+			if (state.backtracking > 0) { Memoize(input, 43, multiplicativeExpression_StartIndex); }
+
+		}
+		DebugLocation(357, 4);
 		} finally { DebugExitRule(GrammarFileName, "multiplicativeExpression"); }
 		return retval;
 
@@ -12159,111 +12595,111 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_unaryExpression();
 	partial void LeaveRule_unaryExpression();
 	// $ANTLR start "unaryExpression"
-	// PRTS.g:349:1: unaryExpression : ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus );
+	// PRTS.g:359:1: unaryExpression : ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus );
 	[GrammarRule("unaryExpression")]
 	private AstParserRuleReturnScope<CommonTree, IToken> unaryExpression()
 	{
 		EnterRule_unaryExpression();
-		EnterRule("unaryExpression", 43);
-		TraceIn("unaryExpression", 43);
+		EnterRule("unaryExpression", 44);
+		TraceIn("unaryExpression", 44);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int unaryExpression_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal310 = default(IToken);
-		IToken char_literal312 = default(IToken);
-		IToken char_literal314 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression311 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression313 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression315 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus316 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal324 = default(IToken);
+		IToken char_literal326 = default(IToken);
+		IToken char_literal328 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression325 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression327 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression329 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus330 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal310_tree = default(CommonTree);
-		CommonTree char_literal312_tree = default(CommonTree);
-		CommonTree char_literal314_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_72=new RewriteRuleITokenStream(adaptor,"token 72");
+		CommonTree char_literal324_tree = default(CommonTree);
+		CommonTree char_literal326_tree = default(CommonTree);
+		CommonTree char_literal328_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleSubtreeStream stream_unaryExpression=new RewriteRuleSubtreeStream(adaptor,"rule unaryExpression");
 		try { DebugEnterRule(GrammarFileName, "unaryExpression");
-		DebugLocation(349, 4);
+		DebugLocation(359, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 43)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 44)) { return retval; }
 
-			// PRTS.g:350:5: ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus )
-			int alt91=4;
-			try { DebugEnterDecision(91, false);
+			// PRTS.g:360:5: ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus )
+			int alt95=4;
+			try { DebugEnterDecision(95, false);
 			switch (input.LA(1))
 			{
-			case 69:
-				{
-				alt91 = 1;
-				}
-				break;
 			case 72:
 				{
-				alt91 = 2;
+				alt95 = 1;
 				}
 				break;
-			case 63:
+			case 75:
 				{
-				alt91 = 3;
+				alt95 = 2;
+				}
+				break;
+			case 66:
+				{
+				alt95 = 3;
 				}
 				break;
 			case ID:
 			case INT:
 			case LPAREN:
-			case 105:
-			case 114:
-			case 128:
+			case 108:
+			case 117:
+			case 132:
 				{
-				alt91 = 4;
+				alt95 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 91, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 95, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(91); }
-			switch (alt91)
+			} finally { DebugExitDecision(95); }
+			switch (alt95)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:350:7: '+' ! unaryExpression
+				// PRTS.g:360:7: '+' ! unaryExpression
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(350, 10);
-				char_literal310=(IToken)Match(input,69,Follow._69_in_unaryExpression3486); if (state.failed) return retval;
-				DebugLocation(350, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression3489);
-				unaryExpression311=unaryExpression();
+				DebugLocation(360, 10);
+				char_literal324=(IToken)Match(input,72,Follow._72_in_unaryExpression3636); if (state.failed) return retval;
+				DebugLocation(360, 12);
+				PushFollow(Follow._unaryExpression_in_unaryExpression3639);
+				unaryExpression325=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression311.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression325.Tree);
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:351:7: '-' unaryExpression
+				// PRTS.g:361:7: '-' unaryExpression
 				{
-				DebugLocation(351, 7);
-				char_literal312=(IToken)Match(input,72,Follow._72_in_unaryExpression3497); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_72.Add(char_literal312);
+				DebugLocation(361, 7);
+				char_literal326=(IToken)Match(input,75,Follow._75_in_unaryExpression3647); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_75.Add(char_literal326);
 
-				DebugLocation(351, 11);
-				PushFollow(Follow._unaryExpression_in_unaryExpression3499);
-				unaryExpression313=unaryExpression();
+				DebugLocation(361, 11);
+				PushFollow(Follow._unaryExpression_in_unaryExpression3649);
+				unaryExpression327=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_unaryExpression.Add(unaryExpression313.Tree);
+				if (state.backtracking == 0) stream_unaryExpression.Add(unaryExpression327.Tree);
 
 
 				{
@@ -12279,16 +12715,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 351:27: -> ^( UNARY_NODE unaryExpression )
+				// 361:27: -> ^( UNARY_NODE unaryExpression )
 				{
-					DebugLocation(351, 30);
-					// PRTS.g:351:30: ^( UNARY_NODE unaryExpression )
+					DebugLocation(361, 30);
+					// PRTS.g:361:30: ^( UNARY_NODE unaryExpression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(351, 32);
+					DebugLocation(361, 32);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(UNARY_NODE, "UNARY_NODE"), root_1);
 
-					DebugLocation(351, 43);
+					DebugLocation(361, 43);
 					adaptor.AddChild(root_1, stream_unaryExpression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -12304,37 +12740,37 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:352:7: '!' ^ unaryExpression
+				// PRTS.g:362:7: '!' ^ unaryExpression
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(352, 10);
-				char_literal314=(IToken)Match(input,63,Follow._63_in_unaryExpression3515); if (state.failed) return retval;
+				DebugLocation(362, 10);
+				char_literal328=(IToken)Match(input,66,Follow._66_in_unaryExpression3665); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				char_literal314_tree = (CommonTree)adaptor.Create(char_literal314);
-				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal314_tree, root_0);
+				char_literal328_tree = (CommonTree)adaptor.Create(char_literal328);
+				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal328_tree, root_0);
 				}
-				DebugLocation(352, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression3518);
-				unaryExpression315=unaryExpression();
+				DebugLocation(362, 12);
+				PushFollow(Follow._unaryExpression_in_unaryExpression3668);
+				unaryExpression329=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression315.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression329.Tree);
 
 				}
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// PRTS.g:353:7: unaryExpressionNotPlusMinus
+				// PRTS.g:363:7: unaryExpressionNotPlusMinus
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(353, 7);
-				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression3526);
-				unaryExpressionNotPlusMinus316=unaryExpressionNotPlusMinus();
+				DebugLocation(363, 7);
+				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression3676);
+				unaryExpressionNotPlusMinus330=unaryExpressionNotPlusMinus();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpressionNotPlusMinus316.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpressionNotPlusMinus330.Tree);
 
 				}
 				break;
@@ -12355,13 +12791,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("unaryExpression", 43);
-			LeaveRule("unaryExpression", 43);
+			TraceOut("unaryExpression", 44);
+			LeaveRule("unaryExpression", 44);
 			LeaveRule_unaryExpression();
-			if (state.backtracking > 0) { Memoize(input, 43, unaryExpression_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 44, unaryExpression_StartIndex); }
 
 		}
-		DebugLocation(354, 4);
+		DebugLocation(364, 4);
 		} finally { DebugExitRule(GrammarFileName, "unaryExpression"); }
 		return retval;
 
@@ -12371,220 +12807,283 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	partial void EnterRule_unaryExpressionNotPlusMinus();
 	partial void LeaveRule_unaryExpressionNotPlusMinus();
 	// $ANTLR start "unaryExpressionNotPlusMinus"
-	// PRTS.g:356:1: unaryExpressionNotPlusMinus : ( INT | 'true' | 'false' | 'call' '(' ID ( ',' conditionalOrExpression )* ')' -> ^( CALL_NODE ID ( conditionalOrExpression )* ) | ID ( '[' conditionalOrExpression ']' )* -> ^( VAR_NODE ID ( conditionalOrExpression )* ) | '(' conditionalOrExpression ')' -> conditionalOrExpression );
+	// PRTS.g:366:1: unaryExpressionNotPlusMinus : ( INT | 'true' | 'false' | 'call' '(' ID ( ',' conditionalOrExpression )* ')' -> ^( CALL_NODE ID ( conditionalOrExpression )* ) | ID '.' ID '(' ( conditionalOrExpression ( ',' conditionalOrExpression )* )? ')' -> ^( METHOD_CALL_NODE ID ID ( conditionalOrExpression )* ) | ID ( '[' conditionalOrExpression ']' )* -> ^( VAR_NODE ID ( conditionalOrExpression )* ) | '(' conditionalOrExpression ')' -> conditionalOrExpression );
 	[GrammarRule("unaryExpressionNotPlusMinus")]
 	private AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus()
 	{
 		EnterRule_unaryExpressionNotPlusMinus();
-		EnterRule("unaryExpressionNotPlusMinus", 44);
-		TraceIn("unaryExpressionNotPlusMinus", 44);
+		EnterRule("unaryExpressionNotPlusMinus", 45);
+		TraceIn("unaryExpressionNotPlusMinus", 45);
 		AstParserRuleReturnScope<CommonTree, IToken> retval = new AstParserRuleReturnScope<CommonTree, IToken>();
 		retval.Start = (IToken)input.LT(1);
 		int unaryExpressionNotPlusMinus_StartIndex = input.Index;
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken INT317 = default(IToken);
-		IToken string_literal318 = default(IToken);
-		IToken string_literal319 = default(IToken);
-		IToken string_literal320 = default(IToken);
-		IToken char_literal321 = default(IToken);
-		IToken ID322 = default(IToken);
-		IToken char_literal323 = default(IToken);
-		IToken char_literal325 = default(IToken);
-		IToken ID326 = default(IToken);
-		IToken char_literal327 = default(IToken);
-		IToken char_literal329 = default(IToken);
-		IToken char_literal330 = default(IToken);
-		IToken char_literal332 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression324 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression328 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression331 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken INT331 = default(IToken);
+		IToken string_literal332 = default(IToken);
+		IToken string_literal333 = default(IToken);
+		IToken string_literal334 = default(IToken);
+		IToken char_literal335 = default(IToken);
+		IToken ID336 = default(IToken);
+		IToken char_literal337 = default(IToken);
+		IToken char_literal339 = default(IToken);
+		IToken ID340 = default(IToken);
+		IToken char_literal341 = default(IToken);
+		IToken ID342 = default(IToken);
+		IToken char_literal343 = default(IToken);
+		IToken char_literal345 = default(IToken);
+		IToken char_literal347 = default(IToken);
+		IToken ID348 = default(IToken);
+		IToken char_literal349 = default(IToken);
+		IToken char_literal351 = default(IToken);
+		IToken char_literal352 = default(IToken);
+		IToken char_literal354 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression338 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression344 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression346 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression350 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression353 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree INT317_tree = default(CommonTree);
-		CommonTree string_literal318_tree = default(CommonTree);
-		CommonTree string_literal319_tree = default(CommonTree);
-		CommonTree string_literal320_tree = default(CommonTree);
-		CommonTree char_literal321_tree = default(CommonTree);
-		CommonTree ID322_tree = default(CommonTree);
-		CommonTree char_literal323_tree = default(CommonTree);
-		CommonTree char_literal325_tree = default(CommonTree);
-		CommonTree ID326_tree = default(CommonTree);
-		CommonTree char_literal327_tree = default(CommonTree);
-		CommonTree char_literal329_tree = default(CommonTree);
-		CommonTree char_literal330_tree = default(CommonTree);
-		CommonTree char_literal332_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
-		RewriteRuleITokenStream stream_105=new RewriteRuleITokenStream(adaptor,"token 105");
+		CommonTree INT331_tree = default(CommonTree);
+		CommonTree string_literal332_tree = default(CommonTree);
+		CommonTree string_literal333_tree = default(CommonTree);
+		CommonTree string_literal334_tree = default(CommonTree);
+		CommonTree char_literal335_tree = default(CommonTree);
+		CommonTree ID336_tree = default(CommonTree);
+		CommonTree char_literal337_tree = default(CommonTree);
+		CommonTree char_literal339_tree = default(CommonTree);
+		CommonTree ID340_tree = default(CommonTree);
+		CommonTree char_literal341_tree = default(CommonTree);
+		CommonTree ID342_tree = default(CommonTree);
+		CommonTree char_literal343_tree = default(CommonTree);
+		CommonTree char_literal345_tree = default(CommonTree);
+		CommonTree char_literal347_tree = default(CommonTree);
+		CommonTree ID348_tree = default(CommonTree);
+		CommonTree char_literal349_tree = default(CommonTree);
+		CommonTree char_literal351_tree = default(CommonTree);
+		CommonTree char_literal352_tree = default(CommonTree);
+		CommonTree char_literal354_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_100=new RewriteRuleITokenStream(adaptor,"token 100");
+		RewriteRuleITokenStream stream_79=new RewriteRuleITokenStream(adaptor,"token 79");
+		RewriteRuleITokenStream stream_104=new RewriteRuleITokenStream(adaptor,"token 104");
 		RewriteRuleITokenStream stream_LPAREN=new RewriteRuleITokenStream(adaptor,"token LPAREN");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_108=new RewriteRuleITokenStream(adaptor,"token 108");
 		RewriteRuleITokenStream stream_RPAREN=new RewriteRuleITokenStream(adaptor,"token RPAREN");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_97=new RewriteRuleITokenStream(adaptor,"token 97");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "unaryExpressionNotPlusMinus");
-		DebugLocation(356, 4);
+		DebugLocation(366, 4);
 		try
 		{
-			if (state.backtracking > 0 && AlreadyParsedRule(input, 44)) { return retval; }
+			if (state.backtracking > 0 && AlreadyParsedRule(input, 45)) { return retval; }
 
-			// PRTS.g:357:5: ( INT | 'true' | 'false' | 'call' '(' ID ( ',' conditionalOrExpression )* ')' -> ^( CALL_NODE ID ( conditionalOrExpression )* ) | ID ( '[' conditionalOrExpression ']' )* -> ^( VAR_NODE ID ( conditionalOrExpression )* ) | '(' conditionalOrExpression ')' -> conditionalOrExpression )
-			int alt94=6;
-			try { DebugEnterDecision(94, false);
+			// PRTS.g:367:5: ( INT | 'true' | 'false' | 'call' '(' ID ( ',' conditionalOrExpression )* ')' -> ^( CALL_NODE ID ( conditionalOrExpression )* ) | ID '.' ID '(' ( conditionalOrExpression ( ',' conditionalOrExpression )* )? ')' -> ^( METHOD_CALL_NODE ID ID ( conditionalOrExpression )* ) | ID ( '[' conditionalOrExpression ']' )* -> ^( VAR_NODE ID ( conditionalOrExpression )* ) | '(' conditionalOrExpression ')' -> conditionalOrExpression )
+			int alt100=7;
+			try { DebugEnterDecision(100, false);
 			switch (input.LA(1))
 			{
 			case INT:
 				{
-				alt94 = 1;
+				alt100 = 1;
 				}
 				break;
-			case 128:
+			case 132:
 				{
-				alt94 = 2;
+				alt100 = 2;
 				}
 				break;
-			case 114:
+			case 117:
 				{
-				alt94 = 3;
+				alt100 = 3;
 				}
 				break;
-			case 105:
+			case 108:
 				{
-				alt94 = 4;
+				alt100 = 4;
 				}
 				break;
 			case ID:
 				{
-				alt94 = 5;
+				int LA100_2 = input.LA(2);
+
+				if ((LA100_2==79))
+				{
+					int LA100_3 = input.LA(3);
+
+					if ((LA100_3==ID))
+					{
+						int LA100_4 = input.LA(4);
+
+						if ((LA100_4==LPAREN))
+						{
+							alt100 = 5;
+						}
+						else if ((LA100_4==EOF||LA100_4==69||(LA100_4>=71 && LA100_4<=72)||(LA100_4>=74 && LA100_4<=75)||(LA100_4>=77 && LA100_4<=79)||LA100_4==81||LA100_4==100||LA100_4==138||LA100_4==142))
+						{
+							alt100 = 6;
+						}
+						else
+						{
+							if (state.backtracking>0) {state.failed=true; return retval;}
+							NoViableAltException nvae = new NoViableAltException("", 100, 9, input, 4);
+							DebugRecognitionException(nvae);
+							throw nvae;
+						}
+					}
+					else if ((LA100_3==INT||LA100_3==LPAREN||LA100_3==66||LA100_3==72||LA100_3==75||LA100_3==108||LA100_3==117||LA100_3==132))
+					{
+						alt100 = 6;
+					}
+					else
+					{
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						NoViableAltException nvae = new NoViableAltException("", 100, 7, input, 3);
+						DebugRecognitionException(nvae);
+						throw nvae;
+					}
+				}
+				else if ((LA100_2==EOF||LA100_2==ASSIGN||LA100_2==LPAREN||LA100_2==RPAREN||LA100_2==67||(LA100_2>=69 && LA100_2<=78)||(LA100_2>=80 && LA100_2<=81)||(LA100_2>=83 && LA100_2<=85)||LA100_2==87||(LA100_2>=92 && LA100_2<=94)||LA100_2==100||LA100_2==104||LA100_2==138||LA100_2==140||LA100_2==142))
+				{
+					alt100 = 6;
+				}
+				else
+				{
+					if (state.backtracking>0) {state.failed=true; return retval;}
+					NoViableAltException nvae = new NoViableAltException("", 100, 5, input, 2);
+					DebugRecognitionException(nvae);
+					throw nvae;
+				}
 				}
 				break;
 			case LPAREN:
 				{
-				alt94 = 6;
+				alt100 = 7;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 94, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 100, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(94); }
-			switch (alt94)
+			} finally { DebugExitDecision(100); }
+			switch (alt100)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:357:7: INT
+				// PRTS.g:367:7: INT
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(357, 7);
-				INT317=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus3543); if (state.failed) return retval;
+				DebugLocation(367, 7);
+				INT331=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus3693); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				INT317_tree = (CommonTree)adaptor.Create(INT317);
-				adaptor.AddChild(root_0, INT317_tree);
+				INT331_tree = (CommonTree)adaptor.Create(INT331);
+				adaptor.AddChild(root_0, INT331_tree);
 				}
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:358:7: 'true'
+				// PRTS.g:368:7: 'true'
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(358, 7);
-				string_literal318=(IToken)Match(input,128,Follow._128_in_unaryExpressionNotPlusMinus3551); if (state.failed) return retval;
+				DebugLocation(368, 7);
+				string_literal332=(IToken)Match(input,132,Follow._132_in_unaryExpressionNotPlusMinus3701); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				string_literal318_tree = (CommonTree)adaptor.Create(string_literal318);
-				adaptor.AddChild(root_0, string_literal318_tree);
+				string_literal332_tree = (CommonTree)adaptor.Create(string_literal332);
+				adaptor.AddChild(root_0, string_literal332_tree);
 				}
 
 				}
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// PRTS.g:359:7: 'false'
+				// PRTS.g:369:7: 'false'
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(359, 7);
-				string_literal319=(IToken)Match(input,114,Follow._114_in_unaryExpressionNotPlusMinus3559); if (state.failed) return retval;
+				DebugLocation(369, 7);
+				string_literal333=(IToken)Match(input,117,Follow._117_in_unaryExpressionNotPlusMinus3709); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				string_literal319_tree = (CommonTree)adaptor.Create(string_literal319);
-				adaptor.AddChild(root_0, string_literal319_tree);
+				string_literal333_tree = (CommonTree)adaptor.Create(string_literal333);
+				adaptor.AddChild(root_0, string_literal333_tree);
 				}
 
 				}
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// PRTS.g:360:7: 'call' '(' ID ( ',' conditionalOrExpression )* ')'
+				// PRTS.g:370:7: 'call' '(' ID ( ',' conditionalOrExpression )* ')'
 				{
-				DebugLocation(360, 7);
-				string_literal320=(IToken)Match(input,105,Follow._105_in_unaryExpressionNotPlusMinus3567); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_105.Add(string_literal320);
+				DebugLocation(370, 7);
+				string_literal334=(IToken)Match(input,108,Follow._108_in_unaryExpressionNotPlusMinus3717); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_108.Add(string_literal334);
 
-				DebugLocation(360, 14);
-				char_literal321=(IToken)Match(input,LPAREN,Follow._LPAREN_in_unaryExpressionNotPlusMinus3569); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_LPAREN.Add(char_literal321);
+				DebugLocation(370, 14);
+				char_literal335=(IToken)Match(input,LPAREN,Follow._LPAREN_in_unaryExpressionNotPlusMinus3719); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_LPAREN.Add(char_literal335);
 
-				DebugLocation(360, 18);
-				ID322=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3571); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID322);
+				DebugLocation(370, 18);
+				ID336=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3721); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID336);
 
-				DebugLocation(360, 21);
-				// PRTS.g:360:21: ( ',' conditionalOrExpression )*
-				try { DebugEnterSubRule(92);
+				DebugLocation(370, 21);
+				// PRTS.g:370:21: ( ',' conditionalOrExpression )*
+				try { DebugEnterSubRule(96);
 				while (true)
 				{
-					int alt92=2;
-					try { DebugEnterDecision(92, false);
-					int LA92_1 = input.LA(1);
+					int alt96=2;
+					try { DebugEnterDecision(96, false);
+					int LA96_1 = input.LA(1);
 
-					if ((LA92_1==71))
+					if ((LA96_1==74))
 					{
-						alt92 = 1;
+						alt96 = 1;
 					}
 
 
-					} finally { DebugExitDecision(92); }
-					switch ( alt92 )
+					} finally { DebugExitDecision(96); }
+					switch ( alt96 )
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:360:23: ',' conditionalOrExpression
+						// PRTS.g:370:23: ',' conditionalOrExpression
 						{
-						DebugLocation(360, 23);
-						char_literal323=(IToken)Match(input,71,Follow._71_in_unaryExpressionNotPlusMinus3575); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_71.Add(char_literal323);
+						DebugLocation(370, 23);
+						char_literal337=(IToken)Match(input,74,Follow._74_in_unaryExpressionNotPlusMinus3725); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_74.Add(char_literal337);
 
-						DebugLocation(360, 27);
-						PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3577);
-						conditionalOrExpression324=conditionalOrExpression();
+						DebugLocation(370, 27);
+						PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3727);
+						conditionalOrExpression338=conditionalOrExpression();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression324.Tree);
+						if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression338.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop92;
+						goto loop96;
 					}
 				}
 
-				loop92:
+				loop96:
 					;
 
-				} finally { DebugExitSubRule(92); }
+				} finally { DebugExitSubRule(96); }
 
-				DebugLocation(360, 54);
-				char_literal325=(IToken)Match(input,RPAREN,Follow._RPAREN_in_unaryExpressionNotPlusMinus3582); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_RPAREN.Add(char_literal325);
+				DebugLocation(370, 54);
+				char_literal339=(IToken)Match(input,RPAREN,Follow._RPAREN_in_unaryExpressionNotPlusMinus3732); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_RPAREN.Add(char_literal339);
 
 
 
@@ -12601,22 +13100,22 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 360:58: -> ^( CALL_NODE ID ( conditionalOrExpression )* )
+				// 370:58: -> ^( CALL_NODE ID ( conditionalOrExpression )* )
 				{
-					DebugLocation(360, 61);
-					// PRTS.g:360:61: ^( CALL_NODE ID ( conditionalOrExpression )* )
+					DebugLocation(370, 61);
+					// PRTS.g:370:61: ^( CALL_NODE ID ( conditionalOrExpression )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(360, 63);
+					DebugLocation(370, 63);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CALL_NODE, "CALL_NODE"), root_1);
 
-					DebugLocation(360, 73);
+					DebugLocation(370, 73);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(360, 76);
-					// PRTS.g:360:76: ( conditionalOrExpression )*
+					DebugLocation(370, 76);
+					// PRTS.g:370:76: ( conditionalOrExpression )*
 					while ( stream_conditionalOrExpression.HasNext )
 					{
-						DebugLocation(360, 76);
+						DebugLocation(370, 76);
 						adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
 
 					}
@@ -12635,67 +13134,110 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// PRTS.g:361:7: ID ( '[' conditionalOrExpression ']' )*
+				// PRTS.g:371:7: ID '.' ID '(' ( conditionalOrExpression ( ',' conditionalOrExpression )* )? ')'
 				{
-				DebugLocation(361, 7);
-				ID326=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3601); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID326);
+				DebugLocation(371, 7);
+				ID340=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3751); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID340);
 
-				DebugLocation(361, 10);
-				// PRTS.g:361:10: ( '[' conditionalOrExpression ']' )*
-				try { DebugEnterSubRule(93);
-				while (true)
+				DebugLocation(371, 10);
+				char_literal341=(IToken)Match(input,79,Follow._79_in_unaryExpressionNotPlusMinus3753); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_79.Add(char_literal341);
+
+				DebugLocation(371, 14);
+				ID342=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3755); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID342);
+
+				DebugLocation(371, 17);
+				char_literal343=(IToken)Match(input,LPAREN,Follow._LPAREN_in_unaryExpressionNotPlusMinus3757); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_LPAREN.Add(char_literal343);
+
+				DebugLocation(371, 21);
+				// PRTS.g:371:21: ( conditionalOrExpression ( ',' conditionalOrExpression )* )?
+				int alt98=2;
+				try { DebugEnterSubRule(98);
+				try { DebugEnterDecision(98, false);
+				int LA98_1 = input.LA(1);
+
+				if ((LA98_1==ID||LA98_1==INT||LA98_1==LPAREN||LA98_1==66||LA98_1==72||LA98_1==75||LA98_1==108||LA98_1==117||LA98_1==132))
 				{
-					int alt93=2;
-					try { DebugEnterDecision(93, false);
-					int LA93_1 = input.LA(1);
-
-					if ((LA93_1==97))
-					{
-						alt93 = 1;
-					}
-
-
-					} finally { DebugExitDecision(93); }
-					switch ( alt93 )
-					{
-					case 1:
-						DebugEnterAlt(1);
-						// PRTS.g:361:12: '[' conditionalOrExpression ']'
-						{
-						DebugLocation(361, 12);
-						char_literal327=(IToken)Match(input,97,Follow._97_in_unaryExpressionNotPlusMinus3605); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_97.Add(char_literal327);
-
-						DebugLocation(361, 16);
-						PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3607);
-						conditionalOrExpression328=conditionalOrExpression();
-						PopFollow();
-						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression328.Tree);
-						DebugLocation(361, 40);
-						char_literal329=(IToken)Match(input,101,Follow._101_in_unaryExpressionNotPlusMinus3609); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_101.Add(char_literal329);
-
-
-						}
-						break;
-
-					default:
-						goto loop93;
-					}
+					alt98 = 1;
 				}
+				} finally { DebugExitDecision(98); }
+				switch (alt98)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:371:23: conditionalOrExpression ( ',' conditionalOrExpression )*
+					{
+					DebugLocation(371, 23);
+					PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3761);
+					conditionalOrExpression344=conditionalOrExpression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression344.Tree);
+					DebugLocation(371, 47);
+					// PRTS.g:371:47: ( ',' conditionalOrExpression )*
+					try { DebugEnterSubRule(97);
+					while (true)
+					{
+						int alt97=2;
+						try { DebugEnterDecision(97, false);
+						int LA97_1 = input.LA(1);
 
-				loop93:
-					;
+						if ((LA97_1==74))
+						{
+							alt97 = 1;
+						}
 
-				} finally { DebugExitSubRule(93); }
+
+						} finally { DebugExitDecision(97); }
+						switch ( alt97 )
+						{
+						case 1:
+							DebugEnterAlt(1);
+							// PRTS.g:371:49: ',' conditionalOrExpression
+							{
+							DebugLocation(371, 49);
+							char_literal345=(IToken)Match(input,74,Follow._74_in_unaryExpressionNotPlusMinus3765); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_74.Add(char_literal345);
+
+							DebugLocation(371, 53);
+							PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3767);
+							conditionalOrExpression346=conditionalOrExpression();
+							PopFollow();
+							if (state.failed) return retval;
+							if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression346.Tree);
+
+							}
+							break;
+
+						default:
+							goto loop97;
+						}
+					}
+
+					loop97:
+						;
+
+					} finally { DebugExitSubRule(97); }
+
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(98); }
+
+				DebugLocation(371, 83);
+				char_literal347=(IToken)Match(input,RPAREN,Follow._RPAREN_in_unaryExpressionNotPlusMinus3775); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_RPAREN.Add(char_literal347);
 
 
 
 				{
 				// AST REWRITE
-				// elements: ID, conditionalOrExpression
+				// elements: ID, ID, conditionalOrExpression
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -12706,22 +13248,24 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 361:47: -> ^( VAR_NODE ID ( conditionalOrExpression )* )
+				// 371:87: -> ^( METHOD_CALL_NODE ID ID ( conditionalOrExpression )* )
 				{
-					DebugLocation(361, 50);
-					// PRTS.g:361:50: ^( VAR_NODE ID ( conditionalOrExpression )* )
+					DebugLocation(371, 90);
+					// PRTS.g:371:90: ^( METHOD_CALL_NODE ID ID ( conditionalOrExpression )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(361, 52);
-					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_NODE, "VAR_NODE"), root_1);
+					DebugLocation(371, 92);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(METHOD_CALL_NODE, "METHOD_CALL_NODE"), root_1);
 
-					DebugLocation(361, 61);
+					DebugLocation(371, 109);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(361, 64);
-					// PRTS.g:361:64: ( conditionalOrExpression )*
+					DebugLocation(371, 112);
+					adaptor.AddChild(root_1, stream_ID.NextNode());
+					DebugLocation(371, 115);
+					// PRTS.g:371:115: ( conditionalOrExpression )*
 					while ( stream_conditionalOrExpression.HasNext )
 					{
-						DebugLocation(361, 64);
+						DebugLocation(371, 115);
 						adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
 
 					}
@@ -12740,21 +13284,126 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// PRTS.g:362:7: '(' conditionalOrExpression ')'
+				// PRTS.g:372:7: ID ( '[' conditionalOrExpression ']' )*
 				{
-				DebugLocation(362, 7);
-				char_literal330=(IToken)Match(input,LPAREN,Follow._LPAREN_in_unaryExpressionNotPlusMinus3631); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_LPAREN.Add(char_literal330);
+				DebugLocation(372, 7);
+				ID348=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3796); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID348);
 
-				DebugLocation(362, 11);
-				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3633);
-				conditionalOrExpression331=conditionalOrExpression();
+				DebugLocation(372, 10);
+				// PRTS.g:372:10: ( '[' conditionalOrExpression ']' )*
+				try { DebugEnterSubRule(99);
+				while (true)
+				{
+					int alt99=2;
+					try { DebugEnterDecision(99, false);
+					int LA99_1 = input.LA(1);
+
+					if ((LA99_1==100))
+					{
+						alt99 = 1;
+					}
+
+
+					} finally { DebugExitDecision(99); }
+					switch ( alt99 )
+					{
+					case 1:
+						DebugEnterAlt(1);
+						// PRTS.g:372:12: '[' conditionalOrExpression ']'
+						{
+						DebugLocation(372, 12);
+						char_literal349=(IToken)Match(input,100,Follow._100_in_unaryExpressionNotPlusMinus3800); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_100.Add(char_literal349);
+
+						DebugLocation(372, 16);
+						PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3802);
+						conditionalOrExpression350=conditionalOrExpression();
+						PopFollow();
+						if (state.failed) return retval;
+						if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression350.Tree);
+						DebugLocation(372, 40);
+						char_literal351=(IToken)Match(input,104,Follow._104_in_unaryExpressionNotPlusMinus3804); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_104.Add(char_literal351);
+
+
+						}
+						break;
+
+					default:
+						goto loop99;
+					}
+				}
+
+				loop99:
+					;
+
+				} finally { DebugExitSubRule(99); }
+
+
+
+				{
+				// AST REWRITE
+				// elements: ID, conditionalOrExpression
+				// token labels: 
+				// rule labels: retval
+				// token list labels: 
+				// rule list labels: 
+				// wildcard labels: 
+				if (state.backtracking == 0) {
+				retval.Tree = root_0;
+				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+				root_0 = (CommonTree)adaptor.Nil();
+				// 372:47: -> ^( VAR_NODE ID ( conditionalOrExpression )* )
+				{
+					DebugLocation(372, 50);
+					// PRTS.g:372:50: ^( VAR_NODE ID ( conditionalOrExpression )* )
+					{
+					CommonTree root_1 = (CommonTree)adaptor.Nil();
+					DebugLocation(372, 52);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_NODE, "VAR_NODE"), root_1);
+
+					DebugLocation(372, 61);
+					adaptor.AddChild(root_1, stream_ID.NextNode());
+					DebugLocation(372, 64);
+					// PRTS.g:372:64: ( conditionalOrExpression )*
+					while ( stream_conditionalOrExpression.HasNext )
+					{
+						DebugLocation(372, 64);
+						adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
+
+					}
+					stream_conditionalOrExpression.Reset();
+
+					adaptor.AddChild(root_0, root_1);
+					}
+
+				}
+
+				retval.Tree = root_0;
+				}
+				}
+
+				}
+				break;
+			case 7:
+				DebugEnterAlt(7);
+				// PRTS.g:373:7: '(' conditionalOrExpression ')'
+				{
+				DebugLocation(373, 7);
+				char_literal352=(IToken)Match(input,LPAREN,Follow._LPAREN_in_unaryExpressionNotPlusMinus3826); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_LPAREN.Add(char_literal352);
+
+				DebugLocation(373, 11);
+				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3828);
+				conditionalOrExpression353=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression331.Tree);
-				DebugLocation(362, 35);
-				char_literal332=(IToken)Match(input,RPAREN,Follow._RPAREN_in_unaryExpressionNotPlusMinus3635); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_RPAREN.Add(char_literal332);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression353.Tree);
+				DebugLocation(373, 35);
+				char_literal354=(IToken)Match(input,RPAREN,Follow._RPAREN_in_unaryExpressionNotPlusMinus3830); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_RPAREN.Add(char_literal354);
 
 
 
@@ -12771,9 +13420,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 362:39: -> conditionalOrExpression
+				// 373:39: -> conditionalOrExpression
 				{
-					DebugLocation(362, 42);
+					DebugLocation(373, 42);
 					adaptor.AddChild(root_0, stream_conditionalOrExpression.NextTree());
 
 				}
@@ -12801,13 +13450,13 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 		finally
 		{
-			TraceOut("unaryExpressionNotPlusMinus", 44);
-			LeaveRule("unaryExpressionNotPlusMinus", 44);
+			TraceOut("unaryExpressionNotPlusMinus", 45);
+			LeaveRule("unaryExpressionNotPlusMinus", 45);
 			LeaveRule_unaryExpressionNotPlusMinus();
-			if (state.backtracking > 0) { Memoize(input, 44, unaryExpressionNotPlusMinus_StartIndex); }
+			if (state.backtracking > 0) { Memoize(input, 45, unaryExpressionNotPlusMinus_StartIndex); }
 
 		}
-		DebugLocation(363, 4);
+		DebugLocation(374, 4);
 		} finally { DebugExitRule(GrammarFileName, "unaryExpressionNotPlusMinus"); }
 		return retval;
 
@@ -12821,59 +13470,59 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	private void synpred45_PRTS_fragment()
 	{
 		EnterRule_synpred45_PRTS_fragment();
-		EnterRule("synpred45_PRTS_fragment", 89);
-		TraceIn("synpred45_PRTS_fragment", 89);
+		EnterRule("synpred45_PRTS_fragment", 90);
+		TraceIn("synpred45_PRTS_fragment", 90);
 		try
 		{
-			// PRTS.g:155:7: ( '#' 'define' ID ( '-' )? INT ';' )
+			// PRTS.g:156:7: ( '#' 'define' ID ( '-' )? INT ';' )
 			DebugEnterAlt(1);
-			// PRTS.g:155:7: '#' 'define' ID ( '-' )? INT ';'
+			// PRTS.g:156:7: '#' 'define' ID ( '-' )? INT ';'
 			{
-			DebugLocation(155, 7);
-			Match(input,65,Follow._65_in_synpred45_PRTS915); if (state.failed) return;
-			DebugLocation(155, 11);
-			Match(input,111,Follow._111_in_synpred45_PRTS917); if (state.failed) return;
-			DebugLocation(155, 20);
-			Match(input,ID,Follow._ID_in_synpred45_PRTS919); if (state.failed) return;
-			DebugLocation(155, 23);
-			// PRTS.g:155:23: ( '-' )?
-			int alt104=2;
-			try { DebugEnterSubRule(104);
-			try { DebugEnterDecision(104, false);
-			int LA104_1 = input.LA(1);
+			DebugLocation(156, 7);
+			Match(input,68,Follow._68_in_synpred45_PRTS928); if (state.failed) return;
+			DebugLocation(156, 11);
+			Match(input,114,Follow._114_in_synpred45_PRTS930); if (state.failed) return;
+			DebugLocation(156, 20);
+			Match(input,ID,Follow._ID_in_synpred45_PRTS932); if (state.failed) return;
+			DebugLocation(156, 23);
+			// PRTS.g:156:23: ( '-' )?
+			int alt110=2;
+			try { DebugEnterSubRule(110);
+			try { DebugEnterDecision(110, false);
+			int LA110_1 = input.LA(1);
 
-			if ((LA104_1==72))
+			if ((LA110_1==75))
 			{
-				alt104 = 1;
+				alt110 = 1;
 			}
-			} finally { DebugExitDecision(104); }
-			switch (alt104)
+			} finally { DebugExitDecision(110); }
+			switch (alt110)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:155:23: '-'
+				// PRTS.g:156:23: '-'
 				{
-				DebugLocation(155, 23);
-				Match(input,72,Follow._72_in_synpred45_PRTS921); if (state.failed) return;
+				DebugLocation(156, 23);
+				Match(input,75,Follow._75_in_synpred45_PRTS934); if (state.failed) return;
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(104); }
+			} finally { DebugExitSubRule(110); }
 
-			DebugLocation(155, 28);
-			Match(input,INT,Follow._INT_in_synpred45_PRTS924); if (state.failed) return;
-			DebugLocation(155, 32);
-			Match(input,81,Follow._81_in_synpred45_PRTS926); if (state.failed) return;
+			DebugLocation(156, 28);
+			Match(input,INT,Follow._INT_in_synpred45_PRTS937); if (state.failed) return;
+			DebugLocation(156, 32);
+			Match(input,84,Follow._84_in_synpred45_PRTS939); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred45_PRTS_fragment", 89);
-			LeaveRule("synpred45_PRTS_fragment", 89);
+			TraceOut("synpred45_PRTS_fragment", 90);
+			LeaveRule("synpred45_PRTS_fragment", 90);
 			LeaveRule_synpred45_PRTS_fragment();
 		}
 	}
@@ -12888,152 +13537,232 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		IToken v = default(IToken);
 
 		EnterRule_synpred47_PRTS_fragment();
-		EnterRule("synpred47_PRTS_fragment", 91);
-		TraceIn("synpred47_PRTS_fragment", 91);
+		EnterRule("synpred47_PRTS_fragment", 92);
+		TraceIn("synpred47_PRTS_fragment", 92);
 		try
 		{
-			// PRTS.g:156:7: ( '#' 'define' ID (v= 'true' |v= 'false' ) ';' )
+			// PRTS.g:157:7: ( '#' 'define' ID (v= 'true' |v= 'false' ) ';' )
 			DebugEnterAlt(1);
-			// PRTS.g:156:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
+			// PRTS.g:157:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
 			{
-			DebugLocation(156, 7);
-			Match(input,65,Follow._65_in_synpred47_PRTS947); if (state.failed) return;
-			DebugLocation(156, 11);
-			Match(input,111,Follow._111_in_synpred47_PRTS949); if (state.failed) return;
-			DebugLocation(156, 20);
-			Match(input,ID,Follow._ID_in_synpred47_PRTS951); if (state.failed) return;
-			DebugLocation(156, 23);
-			// PRTS.g:156:23: (v= 'true' |v= 'false' )
-			int alt105=2;
-			try { DebugEnterSubRule(105);
-			try { DebugEnterDecision(105, false);
-			int LA105_1 = input.LA(1);
+			DebugLocation(157, 7);
+			Match(input,68,Follow._68_in_synpred47_PRTS960); if (state.failed) return;
+			DebugLocation(157, 11);
+			Match(input,114,Follow._114_in_synpred47_PRTS962); if (state.failed) return;
+			DebugLocation(157, 20);
+			Match(input,ID,Follow._ID_in_synpred47_PRTS964); if (state.failed) return;
+			DebugLocation(157, 23);
+			// PRTS.g:157:23: (v= 'true' |v= 'false' )
+			int alt111=2;
+			try { DebugEnterSubRule(111);
+			try { DebugEnterDecision(111, false);
+			int LA111_1 = input.LA(1);
 
-			if ((LA105_1==128))
+			if ((LA111_1==132))
 			{
-				alt105 = 1;
+				alt111 = 1;
 			}
-			else if ((LA105_1==114))
+			else if ((LA111_1==117))
 			{
-				alt105 = 2;
+				alt111 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return;}
-				NoViableAltException nvae = new NoViableAltException("", 105, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 111, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(105); }
-			switch (alt105)
+			} finally { DebugExitDecision(111); }
+			switch (alt111)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:156:25: v= 'true'
+				// PRTS.g:157:25: v= 'true'
 				{
-				DebugLocation(156, 26);
-				v=(IToken)Match(input,128,Follow._128_in_synpred47_PRTS957); if (state.failed) return;
+				DebugLocation(157, 26);
+				v=(IToken)Match(input,132,Follow._132_in_synpred47_PRTS970); if (state.failed) return;
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// PRTS.g:156:36: v= 'false'
+				// PRTS.g:157:36: v= 'false'
 				{
-				DebugLocation(156, 37);
-				v=(IToken)Match(input,114,Follow._114_in_synpred47_PRTS963); if (state.failed) return;
+				DebugLocation(157, 37);
+				v=(IToken)Match(input,117,Follow._117_in_synpred47_PRTS976); if (state.failed) return;
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(105); }
+			} finally { DebugExitSubRule(111); }
 
-			DebugLocation(156, 48);
-			Match(input,81,Follow._81_in_synpred47_PRTS967); if (state.failed) return;
+			DebugLocation(157, 48);
+			Match(input,84,Follow._84_in_synpred47_PRTS980); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred47_PRTS_fragment", 91);
-			LeaveRule("synpred47_PRTS_fragment", 91);
+			TraceOut("synpred47_PRTS_fragment", 92);
+			LeaveRule("synpred47_PRTS_fragment", 92);
 			LeaveRule_synpred47_PRTS_fragment();
 		}
 	}
 	// $ANTLR end synpred47_PRTS
 
-	partial void EnterRule_synpred49_PRTS_fragment();
-	partial void LeaveRule_synpred49_PRTS_fragment();
+	partial void EnterRule_synpred51_PRTS_fragment();
+	partial void LeaveRule_synpred51_PRTS_fragment();
 
-	// $ANTLR start synpred49_PRTS
-	private void synpred49_PRTS_fragment()
+	// $ANTLR start synpred51_PRTS
+	private void synpred51_PRTS_fragment()
 	{
-		EnterRule_synpred49_PRTS_fragment();
-		EnterRule("synpred49_PRTS_fragment", 93);
-		TraceIn("synpred49_PRTS_fragment", 93);
+		IToken t = default(IToken);
+		IToken v = default(IToken);
+
+		EnterRule_synpred51_PRTS_fragment();
+		EnterRule("synpred51_PRTS_fragment", 96);
+		TraceIn("synpred51_PRTS_fragment", 96);
 		try
 		{
-			// PRTS.g:161:7: ( 'var' ID ( range )? '=' recordExpression ';' )
+			// PRTS.g:162:7: ( 'var' '<' t= ID '>' v= ID ( ASSIGN 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';' )
 			DebugEnterAlt(1);
-			// PRTS.g:161:7: 'var' ID ( range )? '=' recordExpression ';'
+			// PRTS.g:162:7: 'var' '<' t= ID '>' v= ID ( ASSIGN 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';'
 			{
-			DebugLocation(161, 7);
-			Match(input,129,Follow._129_in_synpred49_PRTS1021); if (state.failed) return;
-			DebugLocation(161, 13);
-			Match(input,ID,Follow._ID_in_synpred49_PRTS1023); if (state.failed) return;
-			DebugLocation(161, 16);
-			// PRTS.g:161:16: ( range )?
-			int alt106=2;
-			try { DebugEnterSubRule(106);
-			try { DebugEnterDecision(106, false);
-			int LA106_1 = input.LA(1);
+			DebugLocation(162, 7);
+			Match(input,133,Follow._133_in_synpred51_PRTS1034); if (state.failed) return;
+			DebugLocation(162, 13);
+			Match(input,85,Follow._85_in_synpred51_PRTS1036); if (state.failed) return;
+			DebugLocation(162, 18);
+			t=(IToken)Match(input,ID,Follow._ID_in_synpred51_PRTS1040); if (state.failed) return;
+			DebugLocation(162, 22);
+			Match(input,93,Follow._93_in_synpred51_PRTS1042); if (state.failed) return;
+			DebugLocation(162, 27);
+			v=(IToken)Match(input,ID,Follow._ID_in_synpred51_PRTS1046); if (state.failed) return;
+			DebugLocation(162, 31);
+			// PRTS.g:162:31: ( ASSIGN 'new' ID '(' ( expression ( ',' expression )* )? ')' )?
+			int alt117=2;
+			try { DebugEnterSubRule(117);
+			try { DebugEnterDecision(117, false);
+			int LA117_1 = input.LA(1);
 
-			if ((LA106_1==80))
+			if ((LA117_1==ASSIGN))
 			{
-				alt106 = 1;
+				alt117 = 1;
 			}
-			} finally { DebugExitDecision(106); }
-			switch (alt106)
+			} finally { DebugExitDecision(117); }
+			switch (alt117)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:161:16: range
+				// PRTS.g:162:33: ASSIGN 'new' ID '(' ( expression ( ',' expression )* )? ')'
 				{
-				DebugLocation(161, 16);
-				PushFollow(Follow._range_in_synpred49_PRTS1025);
-				range();
-				PopFollow();
-				if (state.failed) return;
+				DebugLocation(162, 33);
+				Match(input,ASSIGN,Follow._ASSIGN_in_synpred51_PRTS1050); if (state.failed) return;
+				DebugLocation(162, 40);
+				Match(input,123,Follow._123_in_synpred51_PRTS1052); if (state.failed) return;
+				DebugLocation(162, 46);
+				Match(input,ID,Follow._ID_in_synpred51_PRTS1054); if (state.failed) return;
+				DebugLocation(162, 49);
+				Match(input,LPAREN,Follow._LPAREN_in_synpred51_PRTS1056); if (state.failed) return;
+				DebugLocation(162, 53);
+				// PRTS.g:162:53: ( expression ( ',' expression )* )?
+				int alt116=2;
+				try { DebugEnterSubRule(116);
+				try { DebugEnterDecision(116, false);
+				int LA116_1 = input.LA(1);
+
+				if ((LA116_1==ID||LA116_1==INT||LA116_1==LPAREN||LA116_1==66||LA116_1==72||LA116_1==75||LA116_1==108||LA116_1==117||LA116_1==132))
+				{
+					alt116 = 1;
+				}
+				} finally { DebugExitDecision(116); }
+				switch (alt116)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:162:55: expression ( ',' expression )*
+					{
+					DebugLocation(162, 55);
+					PushFollow(Follow._expression_in_synpred51_PRTS1060);
+					expression();
+					PopFollow();
+					if (state.failed) return;
+					DebugLocation(162, 66);
+					// PRTS.g:162:66: ( ',' expression )*
+					try { DebugEnterSubRule(115);
+					while (true)
+					{
+						int alt115=2;
+						try { DebugEnterDecision(115, false);
+						int LA115_1 = input.LA(1);
+
+						if ((LA115_1==74))
+						{
+							alt115 = 1;
+						}
+
+
+						} finally { DebugExitDecision(115); }
+						switch ( alt115 )
+						{
+						case 1:
+							DebugEnterAlt(1);
+							// PRTS.g:162:68: ',' expression
+							{
+							DebugLocation(162, 68);
+							Match(input,74,Follow._74_in_synpred51_PRTS1064); if (state.failed) return;
+							DebugLocation(162, 72);
+							PushFollow(Follow._expression_in_synpred51_PRTS1066);
+							expression();
+							PopFollow();
+							if (state.failed) return;
+
+							}
+							break;
+
+						default:
+							goto loop115;
+						}
+					}
+
+					loop115:
+						;
+
+					} finally { DebugExitSubRule(115); }
+
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(116); }
+
+				DebugLocation(162, 89);
+				Match(input,RPAREN,Follow._RPAREN_in_synpred51_PRTS1074); if (state.failed) return;
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(106); }
+			} finally { DebugExitSubRule(117); }
 
-			DebugLocation(161, 23);
-			Match(input,ASSIGN,Follow._ASSIGN_in_synpred49_PRTS1028); if (state.failed) return;
-			DebugLocation(161, 27);
-			PushFollow(Follow._recordExpression_in_synpred49_PRTS1030);
-			recordExpression();
-			PopFollow();
-			if (state.failed) return;
-			DebugLocation(161, 44);
-			Match(input,81,Follow._81_in_synpred49_PRTS1032); if (state.failed) return;
+			DebugLocation(162, 96);
+			Match(input,84,Follow._84_in_synpred51_PRTS1079); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred49_PRTS_fragment", 93);
-			LeaveRule("synpred49_PRTS_fragment", 93);
-			LeaveRule_synpred49_PRTS_fragment();
+			TraceOut("synpred51_PRTS_fragment", 96);
+			LeaveRule("synpred51_PRTS_fragment", 96);
+			LeaveRule_synpred51_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred49_PRTS
+	// $ANTLR end synpred51_PRTS
 
 	partial void EnterRule_synpred53_PRTS_fragment();
 	partial void LeaveRule_synpred53_PRTS_fragment();
@@ -13042,90 +13771,38 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	private void synpred53_PRTS_fragment()
 	{
 		EnterRule_synpred53_PRTS_fragment();
-		EnterRule("synpred53_PRTS_fragment", 97);
-		TraceIn("synpred53_PRTS_fragment", 97);
+		EnterRule("synpred53_PRTS_fragment", 98);
+		TraceIn("synpred53_PRTS_fragment", 98);
 		try
 		{
-			// PRTS.g:162:7: ( 'var' ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' )
+			// PRTS.g:163:7: ( 'var' ID ( range )? '=' recordExpression ';' )
 			DebugEnterAlt(1);
-			// PRTS.g:162:7: 'var' ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';'
+			// PRTS.g:163:7: 'var' ID ( range )? '=' recordExpression ';'
 			{
-			DebugLocation(162, 7);
-			Match(input,129,Follow._129_in_synpred53_PRTS1053); if (state.failed) return;
-			DebugLocation(162, 13);
-			Match(input,ID,Follow._ID_in_synpred53_PRTS1055); if (state.failed) return;
-			DebugLocation(162, 16);
-			// PRTS.g:162:16: ( '[' expression ']' )+
-			int cnt107=0;
-			try { DebugEnterSubRule(107);
-			while (true)
+			DebugLocation(163, 7);
+			Match(input,133,Follow._133_in_synpred53_PRTS1102); if (state.failed) return;
+			DebugLocation(163, 13);
+			Match(input,ID,Follow._ID_in_synpred53_PRTS1104); if (state.failed) return;
+			DebugLocation(163, 16);
+			// PRTS.g:163:16: ( range )?
+			int alt118=2;
+			try { DebugEnterSubRule(118);
+			try { DebugEnterDecision(118, false);
+			int LA118_1 = input.LA(1);
+
+			if ((LA118_1==83))
 			{
-				int alt107=2;
-				try { DebugEnterDecision(107, false);
-				int LA107_1 = input.LA(1);
-
-				if ((LA107_1==97))
-				{
-					alt107 = 1;
-				}
-
-
-				} finally { DebugExitDecision(107); }
-				switch (alt107)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:162:18: '[' expression ']'
-					{
-					DebugLocation(162, 18);
-					Match(input,97,Follow._97_in_synpred53_PRTS1059); if (state.failed) return;
-					DebugLocation(162, 22);
-					PushFollow(Follow._expression_in_synpred53_PRTS1061);
-					expression();
-					PopFollow();
-					if (state.failed) return;
-					DebugLocation(162, 33);
-					Match(input,101,Follow._101_in_synpred53_PRTS1063); if (state.failed) return;
-
-					}
-					break;
-
-				default:
-					if (cnt107 >= 1)
-						goto loop107;
-
-					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee107 = new EarlyExitException( 107, input );
-					DebugRecognitionException(eee107);
-					throw eee107;
-				}
-				cnt107++;
+				alt118 = 1;
 			}
-			loop107:
-				;
-
-			} finally { DebugExitSubRule(107); }
-
-			DebugLocation(162, 40);
-			// PRTS.g:162:40: ( range )?
-			int alt108=2;
-			try { DebugEnterSubRule(108);
-			try { DebugEnterDecision(108, false);
-			int LA108_1 = input.LA(1);
-
-			if ((LA108_1==80))
-			{
-				alt108 = 1;
-			}
-			} finally { DebugExitDecision(108); }
-			switch (alt108)
+			} finally { DebugExitDecision(118); }
+			switch (alt118)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:162:40: range
+				// PRTS.g:163:16: range
 				{
-				DebugLocation(162, 40);
-				PushFollow(Follow._range_in_synpred53_PRTS1068);
+				DebugLocation(163, 16);
+				PushFollow(Follow._range_in_synpred53_PRTS1106);
 				range();
 				PopFollow();
 				if (state.failed) return;
@@ -13134,333 +13811,51 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(108); }
+			} finally { DebugExitSubRule(118); }
 
-			DebugLocation(162, 47);
-			// PRTS.g:162:47: ( '=' recordExpression )?
-			int alt109=2;
-			try { DebugEnterSubRule(109);
-			try { DebugEnterDecision(109, false);
-			int LA109_1 = input.LA(1);
-
-			if ((LA109_1==ASSIGN))
-			{
-				alt109 = 1;
-			}
-			} finally { DebugExitDecision(109); }
-			switch (alt109)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// PRTS.g:162:49: '=' recordExpression
-				{
-				DebugLocation(162, 49);
-				Match(input,ASSIGN,Follow._ASSIGN_in_synpred53_PRTS1073); if (state.failed) return;
-				DebugLocation(162, 53);
-				PushFollow(Follow._recordExpression_in_synpred53_PRTS1075);
-				recordExpression();
-				PopFollow();
-				if (state.failed) return;
-
-				}
-				break;
-
-			}
-			} finally { DebugExitSubRule(109); }
-
-			DebugLocation(162, 73);
-			Match(input,81,Follow._81_in_synpred53_PRTS1080); if (state.failed) return;
+			DebugLocation(163, 23);
+			Match(input,ASSIGN,Follow._ASSIGN_in_synpred53_PRTS1109); if (state.failed) return;
+			DebugLocation(163, 27);
+			PushFollow(Follow._recordExpression_in_synpred53_PRTS1111);
+			recordExpression();
+			PopFollow();
+			if (state.failed) return;
+			DebugLocation(163, 44);
+			Match(input,84,Follow._84_in_synpred53_PRTS1113); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred53_PRTS_fragment", 97);
-			LeaveRule("synpred53_PRTS_fragment", 97);
+			TraceOut("synpred53_PRTS_fragment", 98);
+			LeaveRule("synpred53_PRTS_fragment", 98);
 			LeaveRule_synpred53_PRTS_fragment();
 		}
 	}
 	// $ANTLR end synpred53_PRTS
 
-	partial void EnterRule_synpred60_PRTS_fragment();
-	partial void LeaveRule_synpred60_PRTS_fragment();
+	partial void EnterRule_synpred57_PRTS_fragment();
+	partial void LeaveRule_synpred57_PRTS_fragment();
 
-	// $ANTLR start synpred60_PRTS
-	private void synpred60_PRTS_fragment()
+	// $ANTLR start synpred57_PRTS
+	private void synpred57_PRTS_fragment()
 	{
-		EnterRule_synpred60_PRTS_fragment();
-		EnterRule("synpred60_PRTS_fragment", 104);
-		TraceIn("synpred60_PRTS_fragment", 104);
+		EnterRule_synpred57_PRTS_fragment();
+		EnterRule("synpred57_PRTS_fragment", 102);
+		TraceIn("synpred57_PRTS_fragment", 102);
 		try
 		{
-			// PRTS.g:182:40: ( '|||' parallelExpr )
+			// PRTS.g:164:7: ( 'var' ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' )
 			DebugEnterAlt(1);
-			// PRTS.g:182:40: '|||' parallelExpr
+			// PRTS.g:164:7: 'var' ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';'
 			{
-			DebugLocation(182, 40);
-			Match(input,137,Follow._137_in_synpred60_PRTS1327); if (state.failed) return;
-			DebugLocation(182, 46);
-			PushFollow(Follow._parallelExpr_in_synpred60_PRTS1329);
-			parallelExpr();
-			PopFollow();
-			if (state.failed) return;
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred60_PRTS_fragment", 104);
-			LeaveRule("synpred60_PRTS_fragment", 104);
-			LeaveRule_synpred60_PRTS_fragment();
-		}
-	}
-	// $ANTLR end synpred60_PRTS
-
-	partial void EnterRule_synpred61_PRTS_fragment();
-	partial void LeaveRule_synpred61_PRTS_fragment();
-
-	// $ANTLR start synpred61_PRTS
-	private void synpred61_PRTS_fragment()
-	{
-		EnterRule_synpred61_PRTS_fragment();
-		EnterRule("synpred61_PRTS_fragment", 105);
-		TraceIn("synpred61_PRTS_fragment", 105);
-		try
-		{
-			// PRTS.g:182:9: ( ( options {greedy=true; } : '|||' parallelExpr )+ )
-			DebugEnterAlt(1);
-			// PRTS.g:182:9: ( options {greedy=true; } : '|||' parallelExpr )+
-			{
-			DebugLocation(182, 9);
-			// PRTS.g:182:9: ( options {greedy=true; } : '|||' parallelExpr )+
-			int cnt113=0;
-			try { DebugEnterSubRule(113);
-			while (true)
-			{
-				int alt113=2;
-				try { DebugEnterDecision(113, false);
-				int LA113_1 = input.LA(1);
-
-				if ((LA113_1==137))
-				{
-					alt113 = 1;
-				}
-
-
-				} finally { DebugExitDecision(113); }
-				switch (alt113)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:182:40: '|||' parallelExpr
-					{
-					DebugLocation(182, 40);
-					Match(input,137,Follow._137_in_synpred61_PRTS1327); if (state.failed) return;
-					DebugLocation(182, 46);
-					PushFollow(Follow._parallelExpr_in_synpred61_PRTS1329);
-					parallelExpr();
-					PopFollow();
-					if (state.failed) return;
-
-					}
-					break;
-
-				default:
-					if (cnt113 >= 1)
-						goto loop113;
-
-					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee113 = new EarlyExitException( 113, input );
-					DebugRecognitionException(eee113);
-					throw eee113;
-				}
-				cnt113++;
-			}
-			loop113:
-				;
-
-			} finally { DebugExitSubRule(113); }
-
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred61_PRTS_fragment", 105);
-			LeaveRule("synpred61_PRTS_fragment", 105);
-			LeaveRule_synpred61_PRTS_fragment();
-		}
-	}
-	// $ANTLR end synpred61_PRTS
-
-	partial void EnterRule_synpred65_PRTS_fragment();
-	partial void LeaveRule_synpred65_PRTS_fragment();
-
-	// $ANTLR start synpred65_PRTS
-	private void synpred65_PRTS_fragment()
-	{
-		EnterRule_synpred65_PRTS_fragment();
-		EnterRule("synpred65_PRTS_fragment", 109);
-		TraceIn("synpred65_PRTS_fragment", 109);
-		try
-		{
-			// PRTS.g:191:40: ( '||' internalChoiceExpr )
-			DebugEnterAlt(1);
-			// PRTS.g:191:40: '||' internalChoiceExpr
-			{
-			DebugLocation(191, 40);
-			Match(input,136,Follow._136_in_synpred65_PRTS1468); if (state.failed) return;
-			DebugLocation(191, 45);
-			PushFollow(Follow._internalChoiceExpr_in_synpred65_PRTS1470);
-			internalChoiceExpr();
-			PopFollow();
-			if (state.failed) return;
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred65_PRTS_fragment", 109);
-			LeaveRule("synpred65_PRTS_fragment", 109);
-			LeaveRule_synpred65_PRTS_fragment();
-		}
-	}
-	// $ANTLR end synpred65_PRTS
-
-	partial void EnterRule_synpred66_PRTS_fragment();
-	partial void LeaveRule_synpred66_PRTS_fragment();
-
-	// $ANTLR start synpred66_PRTS
-	private void synpred66_PRTS_fragment()
-	{
-		EnterRule_synpred66_PRTS_fragment();
-		EnterRule("synpred66_PRTS_fragment", 110);
-		TraceIn("synpred66_PRTS_fragment", 110);
-		try
-		{
-			// PRTS.g:191:9: ( ( options {greedy=true; } : '||' internalChoiceExpr )+ )
-			DebugEnterAlt(1);
-			// PRTS.g:191:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
-			{
-			DebugLocation(191, 9);
-			// PRTS.g:191:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
-			int cnt116=0;
-			try { DebugEnterSubRule(116);
-			while (true)
-			{
-				int alt116=2;
-				try { DebugEnterDecision(116, false);
-				int LA116_1 = input.LA(1);
-
-				if ((LA116_1==136))
-				{
-					alt116 = 1;
-				}
-
-
-				} finally { DebugExitDecision(116); }
-				switch (alt116)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:191:40: '||' internalChoiceExpr
-					{
-					DebugLocation(191, 40);
-					Match(input,136,Follow._136_in_synpred66_PRTS1468); if (state.failed) return;
-					DebugLocation(191, 45);
-					PushFollow(Follow._internalChoiceExpr_in_synpred66_PRTS1470);
-					internalChoiceExpr();
-					PopFollow();
-					if (state.failed) return;
-
-					}
-					break;
-
-				default:
-					if (cnt116 >= 1)
-						goto loop116;
-
-					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee116 = new EarlyExitException( 116, input );
-					DebugRecognitionException(eee116);
-					throw eee116;
-				}
-				cnt116++;
-			}
-			loop116:
-				;
-
-			} finally { DebugExitSubRule(116); }
-
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred66_PRTS_fragment", 110);
-			LeaveRule("synpred66_PRTS_fragment", 110);
-			LeaveRule_synpred66_PRTS_fragment();
-		}
-	}
-	// $ANTLR end synpred66_PRTS
-
-	partial void EnterRule_synpred69_PRTS_fragment();
-	partial void LeaveRule_synpred69_PRTS_fragment();
-
-	// $ANTLR start synpred69_PRTS
-	private void synpred69_PRTS_fragment()
-	{
-		EnterRule_synpred69_PRTS_fragment();
-		EnterRule("synpred69_PRTS_fragment", 113);
-		TraceIn("synpred69_PRTS_fragment", 113);
-		try
-		{
-			// PRTS.g:199:40: ( '<>' externalChoiceExpr )
-			DebugEnterAlt(1);
-			// PRTS.g:199:40: '<>' externalChoiceExpr
-			{
-			DebugLocation(199, 40);
-			Match(input,85,Follow._85_in_synpred69_PRTS1581); if (state.failed) return;
-			DebugLocation(199, 45);
-			PushFollow(Follow._externalChoiceExpr_in_synpred69_PRTS1583);
-			externalChoiceExpr();
-			PopFollow();
-			if (state.failed) return;
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred69_PRTS_fragment", 113);
-			LeaveRule("synpred69_PRTS_fragment", 113);
-			LeaveRule_synpred69_PRTS_fragment();
-		}
-	}
-	// $ANTLR end synpred69_PRTS
-
-	partial void EnterRule_synpred70_PRTS_fragment();
-	partial void LeaveRule_synpred70_PRTS_fragment();
-
-	// $ANTLR start synpred70_PRTS
-	private void synpred70_PRTS_fragment()
-	{
-		EnterRule_synpred70_PRTS_fragment();
-		EnterRule("synpred70_PRTS_fragment", 114);
-		TraceIn("synpred70_PRTS_fragment", 114);
-		try
-		{
-			// PRTS.g:199:9: ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ )
-			DebugEnterAlt(1);
-			// PRTS.g:199:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
-			{
-			DebugLocation(199, 9);
-			// PRTS.g:199:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
+			DebugLocation(164, 7);
+			Match(input,133,Follow._133_in_synpred57_PRTS1134); if (state.failed) return;
+			DebugLocation(164, 13);
+			Match(input,ID,Follow._ID_in_synpred57_PRTS1136); if (state.failed) return;
+			DebugLocation(164, 16);
+			// PRTS.g:164:16: ( '[' expression ']' )+
 			int cnt119=0;
 			try { DebugEnterSubRule(119);
 			while (true)
@@ -13469,7 +13864,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(119, false);
 				int LA119_1 = input.LA(1);
 
-				if ((LA119_1==85))
+				if ((LA119_1==100))
 				{
 					alt119 = 1;
 				}
@@ -13480,15 +13875,17 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// PRTS.g:199:40: '<>' externalChoiceExpr
+					// PRTS.g:164:18: '[' expression ']'
 					{
-					DebugLocation(199, 40);
-					Match(input,85,Follow._85_in_synpred70_PRTS1581); if (state.failed) return;
-					DebugLocation(199, 45);
-					PushFollow(Follow._externalChoiceExpr_in_synpred70_PRTS1583);
-					externalChoiceExpr();
+					DebugLocation(164, 18);
+					Match(input,100,Follow._100_in_synpred57_PRTS1140); if (state.failed) return;
+					DebugLocation(164, 22);
+					PushFollow(Follow._expression_in_synpred57_PRTS1142);
+					expression();
 					PopFollow();
 					if (state.failed) return;
+					DebugLocation(164, 33);
+					Match(input,104,Follow._104_in_synpred57_PRTS1144); if (state.failed) return;
 
 					}
 					break;
@@ -13509,97 +13906,500 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(119); }
 
+			DebugLocation(164, 40);
+			// PRTS.g:164:40: ( range )?
+			int alt120=2;
+			try { DebugEnterSubRule(120);
+			try { DebugEnterDecision(120, false);
+			int LA120_1 = input.LA(1);
+
+			if ((LA120_1==83))
+			{
+				alt120 = 1;
+			}
+			} finally { DebugExitDecision(120); }
+			switch (alt120)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// PRTS.g:164:40: range
+				{
+				DebugLocation(164, 40);
+				PushFollow(Follow._range_in_synpred57_PRTS1149);
+				range();
+				PopFollow();
+				if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(120); }
+
+			DebugLocation(164, 47);
+			// PRTS.g:164:47: ( '=' recordExpression )?
+			int alt121=2;
+			try { DebugEnterSubRule(121);
+			try { DebugEnterDecision(121, false);
+			int LA121_1 = input.LA(1);
+
+			if ((LA121_1==ASSIGN))
+			{
+				alt121 = 1;
+			}
+			} finally { DebugExitDecision(121); }
+			switch (alt121)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// PRTS.g:164:49: '=' recordExpression
+				{
+				DebugLocation(164, 49);
+				Match(input,ASSIGN,Follow._ASSIGN_in_synpred57_PRTS1154); if (state.failed) return;
+				DebugLocation(164, 53);
+				PushFollow(Follow._recordExpression_in_synpred57_PRTS1156);
+				recordExpression();
+				PopFollow();
+				if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(121); }
+
+			DebugLocation(164, 73);
+			Match(input,84,Follow._84_in_synpred57_PRTS1161); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred70_PRTS_fragment", 114);
-			LeaveRule("synpred70_PRTS_fragment", 114);
+			TraceOut("synpred57_PRTS_fragment", 102);
+			LeaveRule("synpred57_PRTS_fragment", 102);
+			LeaveRule_synpred57_PRTS_fragment();
+		}
+	}
+	// $ANTLR end synpred57_PRTS
+
+	partial void EnterRule_synpred65_PRTS_fragment();
+	partial void LeaveRule_synpred65_PRTS_fragment();
+
+	// $ANTLR start synpred65_PRTS
+	private void synpred65_PRTS_fragment()
+	{
+		EnterRule_synpred65_PRTS_fragment();
+		EnterRule("synpred65_PRTS_fragment", 110);
+		TraceIn("synpred65_PRTS_fragment", 110);
+		try
+		{
+			// PRTS.g:192:40: ( '|||' parallelExpr )
+			DebugEnterAlt(1);
+			// PRTS.g:192:40: '|||' parallelExpr
+			{
+			DebugLocation(192, 40);
+			Match(input,141,Follow._141_in_synpred65_PRTS1477); if (state.failed) return;
+			DebugLocation(192, 46);
+			PushFollow(Follow._parallelExpr_in_synpred65_PRTS1479);
+			parallelExpr();
+			PopFollow();
+			if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred65_PRTS_fragment", 110);
+			LeaveRule("synpred65_PRTS_fragment", 110);
+			LeaveRule_synpred65_PRTS_fragment();
+		}
+	}
+	// $ANTLR end synpred65_PRTS
+
+	partial void EnterRule_synpred66_PRTS_fragment();
+	partial void LeaveRule_synpred66_PRTS_fragment();
+
+	// $ANTLR start synpred66_PRTS
+	private void synpred66_PRTS_fragment()
+	{
+		EnterRule_synpred66_PRTS_fragment();
+		EnterRule("synpred66_PRTS_fragment", 111);
+		TraceIn("synpred66_PRTS_fragment", 111);
+		try
+		{
+			// PRTS.g:192:9: ( ( options {greedy=true; } : '|||' parallelExpr )+ )
+			DebugEnterAlt(1);
+			// PRTS.g:192:9: ( options {greedy=true; } : '|||' parallelExpr )+
+			{
+			DebugLocation(192, 9);
+			// PRTS.g:192:9: ( options {greedy=true; } : '|||' parallelExpr )+
+			int cnt125=0;
+			try { DebugEnterSubRule(125);
+			while (true)
+			{
+				int alt125=2;
+				try { DebugEnterDecision(125, false);
+				int LA125_1 = input.LA(1);
+
+				if ((LA125_1==141))
+				{
+					alt125 = 1;
+				}
+
+
+				} finally { DebugExitDecision(125); }
+				switch (alt125)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:192:40: '|||' parallelExpr
+					{
+					DebugLocation(192, 40);
+					Match(input,141,Follow._141_in_synpred66_PRTS1477); if (state.failed) return;
+					DebugLocation(192, 46);
+					PushFollow(Follow._parallelExpr_in_synpred66_PRTS1479);
+					parallelExpr();
+					PopFollow();
+					if (state.failed) return;
+
+					}
+					break;
+
+				default:
+					if (cnt125 >= 1)
+						goto loop125;
+
+					if (state.backtracking>0) {state.failed=true; return;}
+					EarlyExitException eee125 = new EarlyExitException( 125, input );
+					DebugRecognitionException(eee125);
+					throw eee125;
+				}
+				cnt125++;
+			}
+			loop125:
+				;
+
+			} finally { DebugExitSubRule(125); }
+
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred66_PRTS_fragment", 111);
+			LeaveRule("synpred66_PRTS_fragment", 111);
+			LeaveRule_synpred66_PRTS_fragment();
+		}
+	}
+	// $ANTLR end synpred66_PRTS
+
+	partial void EnterRule_synpred70_PRTS_fragment();
+	partial void LeaveRule_synpred70_PRTS_fragment();
+
+	// $ANTLR start synpred70_PRTS
+	private void synpred70_PRTS_fragment()
+	{
+		EnterRule_synpred70_PRTS_fragment();
+		EnterRule("synpred70_PRTS_fragment", 115);
+		TraceIn("synpred70_PRTS_fragment", 115);
+		try
+		{
+			// PRTS.g:201:40: ( '||' internalChoiceExpr )
+			DebugEnterAlt(1);
+			// PRTS.g:201:40: '||' internalChoiceExpr
+			{
+			DebugLocation(201, 40);
+			Match(input,140,Follow._140_in_synpred70_PRTS1618); if (state.failed) return;
+			DebugLocation(201, 45);
+			PushFollow(Follow._internalChoiceExpr_in_synpred70_PRTS1620);
+			internalChoiceExpr();
+			PopFollow();
+			if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred70_PRTS_fragment", 115);
+			LeaveRule("synpred70_PRTS_fragment", 115);
 			LeaveRule_synpred70_PRTS_fragment();
 		}
 	}
 	// $ANTLR end synpred70_PRTS
 
-	partial void EnterRule_synpred77_PRTS_fragment();
-	partial void LeaveRule_synpred77_PRTS_fragment();
+	partial void EnterRule_synpred71_PRTS_fragment();
+	partial void LeaveRule_synpred71_PRTS_fragment();
 
-	// $ANTLR start synpred77_PRTS
-	private void synpred77_PRTS_fragment()
+	// $ANTLR start synpred71_PRTS
+	private void synpred71_PRTS_fragment()
 	{
-		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		EnterRule_synpred77_PRTS_fragment();
-		EnterRule("synpred77_PRTS_fragment", 121);
-		TraceIn("synpred77_PRTS_fragment", 121);
+		EnterRule_synpred71_PRTS_fragment();
+		EnterRule("synpred71_PRTS_fragment", 116);
+		TraceIn("synpred71_PRTS_fragment", 116);
 		try
 		{
-			// PRTS.g:214:7: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' )
+			// PRTS.g:201:9: ( ( options {greedy=true; } : '||' internalChoiceExpr )+ )
 			DebugEnterAlt(1);
-			// PRTS.g:214:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
+			// PRTS.g:201:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
 			{
-			DebugLocation(214, 7);
-			Match(input,ID,Follow._ID_in_synpred77_PRTS1780); if (state.failed) return;
-			DebugLocation(214, 10);
-			Match(input,80,Follow._80_in_synpred77_PRTS1782); if (state.failed) return;
-			DebugLocation(214, 14);
-			Match(input,134,Follow._134_in_synpred77_PRTS1784); if (state.failed) return;
-			DebugLocation(214, 19);
-			PushFollow(Follow._additiveExpression_in_synpred77_PRTS1788);
-			a=additiveExpression();
-			PopFollow();
-			if (state.failed) return;
-			DebugLocation(214, 39);
-			Match(input,77,Follow._77_in_synpred77_PRTS1790); if (state.failed) return;
-			DebugLocation(214, 45);
-			PushFollow(Follow._additiveExpression_in_synpred77_PRTS1794);
-			b=additiveExpression();
-			PopFollow();
-			if (state.failed) return;
-			DebugLocation(214, 65);
-			Match(input,138,Follow._138_in_synpred77_PRTS1796); if (state.failed) return;
+			DebugLocation(201, 9);
+			// PRTS.g:201:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
+			int cnt128=0;
+			try { DebugEnterSubRule(128);
+			while (true)
+			{
+				int alt128=2;
+				try { DebugEnterDecision(128, false);
+				int LA128_1 = input.LA(1);
+
+				if ((LA128_1==140))
+				{
+					alt128 = 1;
+				}
+
+
+				} finally { DebugExitDecision(128); }
+				switch (alt128)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:201:40: '||' internalChoiceExpr
+					{
+					DebugLocation(201, 40);
+					Match(input,140,Follow._140_in_synpred71_PRTS1618); if (state.failed) return;
+					DebugLocation(201, 45);
+					PushFollow(Follow._internalChoiceExpr_in_synpred71_PRTS1620);
+					internalChoiceExpr();
+					PopFollow();
+					if (state.failed) return;
+
+					}
+					break;
+
+				default:
+					if (cnt128 >= 1)
+						goto loop128;
+
+					if (state.backtracking>0) {state.failed=true; return;}
+					EarlyExitException eee128 = new EarlyExitException( 128, input );
+					DebugRecognitionException(eee128);
+					throw eee128;
+				}
+				cnt128++;
+			}
+			loop128:
+				;
+
+			} finally { DebugExitSubRule(128); }
+
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred77_PRTS_fragment", 121);
-			LeaveRule("synpred77_PRTS_fragment", 121);
-			LeaveRule_synpred77_PRTS_fragment();
+			TraceOut("synpred71_PRTS_fragment", 116);
+			LeaveRule("synpred71_PRTS_fragment", 116);
+			LeaveRule_synpred71_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred77_PRTS
+	// $ANTLR end synpred71_PRTS
 
-	partial void EnterRule_synpred81_PRTS_fragment();
-	partial void LeaveRule_synpred81_PRTS_fragment();
+	partial void EnterRule_synpred74_PRTS_fragment();
+	partial void LeaveRule_synpred74_PRTS_fragment();
 
-	// $ANTLR start synpred81_PRTS
-	private void synpred81_PRTS_fragment()
+	// $ANTLR start synpred74_PRTS
+	private void synpred74_PRTS_fragment()
+	{
+		EnterRule_synpred74_PRTS_fragment();
+		EnterRule("synpred74_PRTS_fragment", 119);
+		TraceIn("synpred74_PRTS_fragment", 119);
+		try
+		{
+			// PRTS.g:209:40: ( '<>' externalChoiceExpr )
+			DebugEnterAlt(1);
+			// PRTS.g:209:40: '<>' externalChoiceExpr
+			{
+			DebugLocation(209, 40);
+			Match(input,88,Follow._88_in_synpred74_PRTS1731); if (state.failed) return;
+			DebugLocation(209, 45);
+			PushFollow(Follow._externalChoiceExpr_in_synpred74_PRTS1733);
+			externalChoiceExpr();
+			PopFollow();
+			if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred74_PRTS_fragment", 119);
+			LeaveRule("synpred74_PRTS_fragment", 119);
+			LeaveRule_synpred74_PRTS_fragment();
+		}
+	}
+	// $ANTLR end synpred74_PRTS
+
+	partial void EnterRule_synpred75_PRTS_fragment();
+	partial void LeaveRule_synpred75_PRTS_fragment();
+
+	// $ANTLR start synpred75_PRTS
+	private void synpred75_PRTS_fragment()
+	{
+		EnterRule_synpred75_PRTS_fragment();
+		EnterRule("synpred75_PRTS_fragment", 120);
+		TraceIn("synpred75_PRTS_fragment", 120);
+		try
+		{
+			// PRTS.g:209:9: ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ )
+			DebugEnterAlt(1);
+			// PRTS.g:209:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
+			{
+			DebugLocation(209, 9);
+			// PRTS.g:209:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
+			int cnt131=0;
+			try { DebugEnterSubRule(131);
+			while (true)
+			{
+				int alt131=2;
+				try { DebugEnterDecision(131, false);
+				int LA131_1 = input.LA(1);
+
+				if ((LA131_1==88))
+				{
+					alt131 = 1;
+				}
+
+
+				} finally { DebugExitDecision(131); }
+				switch (alt131)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:209:40: '<>' externalChoiceExpr
+					{
+					DebugLocation(209, 40);
+					Match(input,88,Follow._88_in_synpred75_PRTS1731); if (state.failed) return;
+					DebugLocation(209, 45);
+					PushFollow(Follow._externalChoiceExpr_in_synpred75_PRTS1733);
+					externalChoiceExpr();
+					PopFollow();
+					if (state.failed) return;
+
+					}
+					break;
+
+				default:
+					if (cnt131 >= 1)
+						goto loop131;
+
+					if (state.backtracking>0) {state.failed=true; return;}
+					EarlyExitException eee131 = new EarlyExitException( 131, input );
+					DebugRecognitionException(eee131);
+					throw eee131;
+				}
+				cnt131++;
+			}
+			loop131:
+				;
+
+			} finally { DebugExitSubRule(131); }
+
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred75_PRTS_fragment", 120);
+			LeaveRule("synpred75_PRTS_fragment", 120);
+			LeaveRule_synpred75_PRTS_fragment();
+		}
+	}
+	// $ANTLR end synpred75_PRTS
+
+	partial void EnterRule_synpred82_PRTS_fragment();
+	partial void LeaveRule_synpred82_PRTS_fragment();
+
+	// $ANTLR start synpred82_PRTS
+	private void synpred82_PRTS_fragment()
+	{
+		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		EnterRule_synpred82_PRTS_fragment();
+		EnterRule("synpred82_PRTS_fragment", 127);
+		TraceIn("synpred82_PRTS_fragment", 127);
+		try
+		{
+			// PRTS.g:224:7: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' )
+			DebugEnterAlt(1);
+			// PRTS.g:224:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
+			{
+			DebugLocation(224, 7);
+			Match(input,ID,Follow._ID_in_synpred82_PRTS1930); if (state.failed) return;
+			DebugLocation(224, 10);
+			Match(input,83,Follow._83_in_synpred82_PRTS1932); if (state.failed) return;
+			DebugLocation(224, 14);
+			Match(input,138,Follow._138_in_synpred82_PRTS1934); if (state.failed) return;
+			DebugLocation(224, 19);
+			PushFollow(Follow._additiveExpression_in_synpred82_PRTS1938);
+			a=additiveExpression();
+			PopFollow();
+			if (state.failed) return;
+			DebugLocation(224, 39);
+			Match(input,80,Follow._80_in_synpred82_PRTS1940); if (state.failed) return;
+			DebugLocation(224, 45);
+			PushFollow(Follow._additiveExpression_in_synpred82_PRTS1944);
+			b=additiveExpression();
+			PopFollow();
+			if (state.failed) return;
+			DebugLocation(224, 65);
+			Match(input,142,Follow._142_in_synpred82_PRTS1946); if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred82_PRTS_fragment", 127);
+			LeaveRule("synpred82_PRTS_fragment", 127);
+			LeaveRule_synpred82_PRTS_fragment();
+		}
+	}
+	// $ANTLR end synpred82_PRTS
+
+	partial void EnterRule_synpred86_PRTS_fragment();
+	partial void LeaveRule_synpred86_PRTS_fragment();
+
+	// $ANTLR start synpred86_PRTS
+	private void synpred86_PRTS_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> t = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred81_PRTS_fragment();
-		EnterRule("synpred81_PRTS_fragment", 125);
-		TraceIn("synpred81_PRTS_fragment", 125);
+		EnterRule_synpred86_PRTS_fragment();
+		EnterRule("synpred86_PRTS_fragment", 131);
+		TraceIn("synpred86_PRTS_fragment", 131);
 		try
 		{
-			// PRTS.g:227:9: ({...}? => ';' t= timedExpr )
+			// PRTS.g:237:9: ({...}? => ';' t= timedExpr )
 			DebugEnterAlt(1);
-			// PRTS.g:227:9: {...}? => ';' t= timedExpr
+			// PRTS.g:237:9: {...}? => ';' t= timedExpr
 			{
-			DebugLocation(227, 9);
+			DebugLocation(237, 9);
 			if (!(( !DefinitionFollows() )))
 			{
 				if (state.backtracking>0) {state.failed=true; return;}
-				throw new FailedPredicateException(input, "synpred81_PRTS", " !DefinitionFollows() ");
+				throw new FailedPredicateException(input, "synpred86_PRTS", " !DefinitionFollows() ");
 			}
-			DebugLocation(227, 37);
-			Match(input,81,Follow._81_in_synpred81_PRTS1957); if (state.failed) return;
-			DebugLocation(227, 42);
-			PushFollow(Follow._timedExpr_in_synpred81_PRTS1961);
+			DebugLocation(237, 37);
+			Match(input,84,Follow._84_in_synpred86_PRTS2107); if (state.failed) return;
+			DebugLocation(237, 42);
+			PushFollow(Follow._timedExpr_in_synpred86_PRTS2111);
 			t=timedExpr();
 			PopFollow();
 			if (state.failed) return;
@@ -13609,44 +14409,44 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred81_PRTS_fragment", 125);
-			LeaveRule("synpred81_PRTS_fragment", 125);
-			LeaveRule_synpred81_PRTS_fragment();
+			TraceOut("synpred86_PRTS_fragment", 131);
+			LeaveRule("synpred86_PRTS_fragment", 131);
+			LeaveRule_synpred86_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred81_PRTS
+	// $ANTLR end synpred86_PRTS
 
-	partial void EnterRule_synpred83_PRTS_fragment();
-	partial void LeaveRule_synpred83_PRTS_fragment();
+	partial void EnterRule_synpred88_PRTS_fragment();
+	partial void LeaveRule_synpred88_PRTS_fragment();
 
-	// $ANTLR start synpred83_PRTS
-	private void synpred83_PRTS_fragment()
+	// $ANTLR start synpred88_PRTS
+	private void synpred88_PRTS_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> e = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> q = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred83_PRTS_fragment();
-		EnterRule("synpred83_PRTS_fragment", 127);
-		TraceIn("synpred83_PRTS_fragment", 127);
+		EnterRule_synpred88_PRTS_fragment();
+		EnterRule("synpred88_PRTS_fragment", 133);
+		TraceIn("synpred88_PRTS_fragment", 133);
 		try
 		{
-			// PRTS.g:233:9: ( 'interrupt' '[' e= expression ']' q= guardExpr )
+			// PRTS.g:243:9: ( 'interrupt' '[' e= expression ']' q= guardExpr )
 			DebugEnterAlt(1);
-			// PRTS.g:233:9: 'interrupt' '[' e= expression ']' q= guardExpr
+			// PRTS.g:243:9: 'interrupt' '[' e= expression ']' q= guardExpr
 			{
-			DebugLocation(233, 9);
-			Match(input,119,Follow._119_in_synpred83_PRTS2048); if (state.failed) return;
-			DebugLocation(233, 21);
-			Match(input,97,Follow._97_in_synpred83_PRTS2050); if (state.failed) return;
-			DebugLocation(233, 26);
-			PushFollow(Follow._expression_in_synpred83_PRTS2054);
+			DebugLocation(243, 9);
+			Match(input,122,Follow._122_in_synpred88_PRTS2198); if (state.failed) return;
+			DebugLocation(243, 21);
+			Match(input,100,Follow._100_in_synpred88_PRTS2200); if (state.failed) return;
+			DebugLocation(243, 26);
+			PushFollow(Follow._expression_in_synpred88_PRTS2204);
 			e=expression();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(233, 38);
-			Match(input,101,Follow._101_in_synpred83_PRTS2056); if (state.failed) return;
-			DebugLocation(233, 43);
-			PushFollow(Follow._guardExpr_in_synpred83_PRTS2060);
+			DebugLocation(243, 38);
+			Match(input,104,Follow._104_in_synpred88_PRTS2206); if (state.failed) return;
+			DebugLocation(243, 43);
+			PushFollow(Follow._guardExpr_in_synpred88_PRTS2210);
 			q=guardExpr();
 			PopFollow();
 			if (state.failed) return;
@@ -13656,34 +14456,34 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred83_PRTS_fragment", 127);
-			LeaveRule("synpred83_PRTS_fragment", 127);
-			LeaveRule_synpred83_PRTS_fragment();
+			TraceOut("synpred88_PRTS_fragment", 133);
+			LeaveRule("synpred88_PRTS_fragment", 133);
+			LeaveRule_synpred88_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred83_PRTS
+	// $ANTLR end synpred88_PRTS
 
-	partial void EnterRule_synpred84_PRTS_fragment();
-	partial void LeaveRule_synpred84_PRTS_fragment();
+	partial void EnterRule_synpred89_PRTS_fragment();
+	partial void LeaveRule_synpred89_PRTS_fragment();
 
-	// $ANTLR start synpred84_PRTS
-	private void synpred84_PRTS_fragment()
+	// $ANTLR start synpred89_PRTS
+	private void synpred89_PRTS_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> q = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred84_PRTS_fragment();
-		EnterRule("synpred84_PRTS_fragment", 128);
-		TraceIn("synpred84_PRTS_fragment", 128);
+		EnterRule_synpred89_PRTS_fragment();
+		EnterRule("synpred89_PRTS_fragment", 134);
+		TraceIn("synpred89_PRTS_fragment", 134);
 		try
 		{
-			// PRTS.g:234:9: ( 'interrupt' q= guardExpr )
+			// PRTS.g:244:9: ( 'interrupt' q= guardExpr )
 			DebugEnterAlt(1);
-			// PRTS.g:234:9: 'interrupt' q= guardExpr
+			// PRTS.g:244:9: 'interrupt' q= guardExpr
 			{
-			DebugLocation(234, 9);
-			Match(input,119,Follow._119_in_synpred84_PRTS2085); if (state.failed) return;
-			DebugLocation(234, 22);
-			PushFollow(Follow._guardExpr_in_synpred84_PRTS2089);
+			DebugLocation(244, 9);
+			Match(input,122,Follow._122_in_synpred89_PRTS2235); if (state.failed) return;
+			DebugLocation(244, 22);
+			PushFollow(Follow._guardExpr_in_synpred89_PRTS2239);
 			q=guardExpr();
 			PopFollow();
 			if (state.failed) return;
@@ -13693,458 +14493,43 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred84_PRTS_fragment", 128);
-			LeaveRule("synpred84_PRTS_fragment", 128);
-			LeaveRule_synpred84_PRTS_fragment();
+			TraceOut("synpred89_PRTS_fragment", 134);
+			LeaveRule("synpred89_PRTS_fragment", 134);
+			LeaveRule_synpred89_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred84_PRTS
+	// $ANTLR end synpred89_PRTS
 
-	partial void EnterRule_synpred91_PRTS_fragment();
-	partial void LeaveRule_synpred91_PRTS_fragment();
+	partial void EnterRule_synpred96_PRTS_fragment();
+	partial void LeaveRule_synpred96_PRTS_fragment();
 
-	// $ANTLR start synpred91_PRTS
-	private void synpred91_PRTS_fragment()
+	// $ANTLR start synpred96_PRTS
+	private void synpred96_PRTS_fragment()
 	{
 		IToken a = default(IToken);
 
-		EnterRule_synpred91_PRTS_fragment();
-		EnterRule("synpred91_PRTS_fragment", 135);
-		TraceIn("synpred91_PRTS_fragment", 135);
+		EnterRule_synpred96_PRTS_fragment();
+		EnterRule("synpred96_PRTS_fragment", 141);
+		TraceIn("synpred96_PRTS_fragment", 141);
 		try
 		{
-			// PRTS.g:247:7: ( eventName ( block )? (a= '->' |a= '->>' ) guardExpr )
+			// PRTS.g:257:7: ( eventName ( block )? (a= '->' |a= '->>' ) guardExpr )
 			DebugEnterAlt(1);
-			// PRTS.g:247:7: eventName ( block )? (a= '->' |a= '->>' ) guardExpr
+			// PRTS.g:257:7: eventName ( block )? (a= '->' |a= '->>' ) guardExpr
 			{
-			DebugLocation(247, 7);
-			PushFollow(Follow._eventName_in_synpred91_PRTS2258);
+			DebugLocation(257, 7);
+			PushFollow(Follow._eventName_in_synpred96_PRTS2408);
 			eventName();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(247, 17);
-			// PRTS.g:247:17: ( block )?
-			int alt126=2;
-			try { DebugEnterSubRule(126);
-			try { DebugEnterDecision(126, false);
-			int LA126_1 = input.LA(1);
-
-			if ((LA126_1==134))
-			{
-				alt126 = 1;
-			}
-			} finally { DebugExitDecision(126); }
-			switch (alt126)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// PRTS.g:247:17: block
-				{
-				DebugLocation(247, 17);
-				PushFollow(Follow._block_in_synpred91_PRTS2260);
-				block();
-				PopFollow();
-				if (state.failed) return;
-
-				}
-				break;
-
-			}
-			} finally { DebugExitSubRule(126); }
-
-			DebugLocation(247, 24);
-			// PRTS.g:247:24: (a= '->' |a= '->>' )
-			int alt127=2;
-			try { DebugEnterSubRule(127);
-			try { DebugEnterDecision(127, false);
-			int LA127_1 = input.LA(1);
-
-			if ((LA127_1==74))
-			{
-				alt127 = 1;
-			}
-			else if ((LA127_1==75))
-			{
-				alt127 = 2;
-			}
-			else
-			{
-				if (state.backtracking>0) {state.failed=true; return;}
-				NoViableAltException nvae = new NoViableAltException("", 127, 0, input, 1);
-				DebugRecognitionException(nvae);
-				throw nvae;
-			}
-			} finally { DebugExitDecision(127); }
-			switch (alt127)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// PRTS.g:247:26: a= '->'
-				{
-				DebugLocation(247, 27);
-				a=(IToken)Match(input,74,Follow._74_in_synpred91_PRTS2267); if (state.failed) return;
-
-				}
-				break;
-			case 2:
-				DebugEnterAlt(2);
-				// PRTS.g:247:35: a= '->>'
-				{
-				DebugLocation(247, 36);
-				a=(IToken)Match(input,75,Follow._75_in_synpred91_PRTS2273); if (state.failed) return;
-
-				}
-				break;
-
-			}
-			} finally { DebugExitSubRule(127); }
-
-			DebugLocation(247, 45);
-			PushFollow(Follow._guardExpr_in_synpred91_PRTS2277);
-			guardExpr();
-			PopFollow();
-			if (state.failed) return;
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred91_PRTS_fragment", 135);
-			LeaveRule("synpred91_PRTS_fragment", 135);
-			LeaveRule_synpred91_PRTS_fragment();
-		}
-	}
-	// $ANTLR end synpred91_PRTS
-
-	partial void EnterRule_synpred95_PRTS_fragment();
-	partial void LeaveRule_synpred95_PRTS_fragment();
-
-	// $ANTLR start synpred95_PRTS
-	private void synpred95_PRTS_fragment()
-	{
-		IToken a = default(IToken);
-
-		EnterRule_synpred95_PRTS_fragment();
-		EnterRule("synpred95_PRTS_fragment", 139);
-		TraceIn("synpred95_PRTS_fragment", 139);
-		try
-		{
-			// PRTS.g:249:7: ( ID '!' additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr )
-			DebugEnterAlt(1);
-			// PRTS.g:249:7: ID '!' additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr
-			{
-			DebugLocation(249, 7);
-			Match(input,ID,Follow._ID_in_synpred95_PRTS2323); if (state.failed) return;
-			DebugLocation(249, 10);
-			Match(input,63,Follow._63_in_synpred95_PRTS2325); if (state.failed) return;
-			DebugLocation(249, 14);
-			PushFollow(Follow._additiveExpression_in_synpred95_PRTS2327);
-			additiveExpression();
-			PopFollow();
-			if (state.failed) return;
-			DebugLocation(249, 33);
-			// PRTS.g:249:33: ( '.' additiveExpression )*
-			try { DebugEnterSubRule(128);
-			while (true)
-			{
-				int alt128=2;
-				try { DebugEnterDecision(128, false);
-				int LA128_1 = input.LA(1);
-
-				if ((LA128_1==76))
-				{
-					alt128 = 1;
-				}
-
-
-				} finally { DebugExitDecision(128); }
-				switch ( alt128 )
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:249:35: '.' additiveExpression
-					{
-					DebugLocation(249, 35);
-					Match(input,76,Follow._76_in_synpred95_PRTS2331); if (state.failed) return;
-					DebugLocation(249, 39);
-					PushFollow(Follow._additiveExpression_in_synpred95_PRTS2333);
-					additiveExpression();
-					PopFollow();
-					if (state.failed) return;
-
-					}
-					break;
-
-				default:
-					goto loop128;
-				}
-			}
-
-			loop128:
-				;
-
-			} finally { DebugExitSubRule(128); }
-
-			DebugLocation(249, 61);
-			// PRTS.g:249:61: (a= '->' |a= '->>' )
-			int alt129=2;
-			try { DebugEnterSubRule(129);
-			try { DebugEnterDecision(129, false);
-			int LA129_1 = input.LA(1);
-
-			if ((LA129_1==74))
-			{
-				alt129 = 1;
-			}
-			else if ((LA129_1==75))
-			{
-				alt129 = 2;
-			}
-			else
-			{
-				if (state.backtracking>0) {state.failed=true; return;}
-				NoViableAltException nvae = new NoViableAltException("", 129, 0, input, 1);
-				DebugRecognitionException(nvae);
-				throw nvae;
-			}
-			} finally { DebugExitDecision(129); }
-			switch (alt129)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// PRTS.g:249:63: a= '->'
-				{
-				DebugLocation(249, 64);
-				a=(IToken)Match(input,74,Follow._74_in_synpred95_PRTS2342); if (state.failed) return;
-
-				}
-				break;
-			case 2:
-				DebugEnterAlt(2);
-				// PRTS.g:249:72: a= '->>'
-				{
-				DebugLocation(249, 73);
-				a=(IToken)Match(input,75,Follow._75_in_synpred95_PRTS2348); if (state.failed) return;
-
-				}
-				break;
-
-			}
-			} finally { DebugExitSubRule(129); }
-
-			DebugLocation(249, 82);
-			PushFollow(Follow._guardExpr_in_synpred95_PRTS2352);
-			guardExpr();
-			PopFollow();
-			if (state.failed) return;
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred95_PRTS_fragment", 139);
-			LeaveRule("synpred95_PRTS_fragment", 139);
-			LeaveRule_synpred95_PRTS_fragment();
-		}
-	}
-	// $ANTLR end synpred95_PRTS
-
-	partial void EnterRule_synpred99_PRTS_fragment();
-	partial void LeaveRule_synpred99_PRTS_fragment();
-
-	// $ANTLR start synpred99_PRTS
-	private void synpred99_PRTS_fragment()
-	{
-		IToken a = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> g = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		EnterRule_synpred99_PRTS_fragment();
-		EnterRule("synpred99_PRTS_fragment", 143);
-		TraceIn("synpred99_PRTS_fragment", 143);
-		try
-		{
-			// PRTS.g:251:7: ( ID '?' ( '[' g= conditionalOrExpression ']' )? additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr )
-			DebugEnterAlt(1);
-			// PRTS.g:251:7: ID '?' ( '[' g= conditionalOrExpression ']' )? additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr
-			{
-			DebugLocation(251, 7);
-			Match(input,ID,Follow._ID_in_synpred99_PRTS2382); if (state.failed) return;
-			DebugLocation(251, 10);
-			Match(input,92,Follow._92_in_synpred99_PRTS2384); if (state.failed) return;
-			DebugLocation(251, 14);
-			// PRTS.g:251:14: ( '[' g= conditionalOrExpression ']' )?
-			int alt130=2;
-			try { DebugEnterSubRule(130);
-			try { DebugEnterDecision(130, false);
-			int LA130_1 = input.LA(1);
-
-			if ((LA130_1==97))
-			{
-				alt130 = 1;
-			}
-			} finally { DebugExitDecision(130); }
-			switch (alt130)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// PRTS.g:251:16: '[' g= conditionalOrExpression ']'
-				{
-				DebugLocation(251, 16);
-				Match(input,97,Follow._97_in_synpred99_PRTS2388); if (state.failed) return;
-				DebugLocation(251, 21);
-				PushFollow(Follow._conditionalOrExpression_in_synpred99_PRTS2392);
-				g=conditionalOrExpression();
-				PopFollow();
-				if (state.failed) return;
-				DebugLocation(251, 46);
-				Match(input,101,Follow._101_in_synpred99_PRTS2394); if (state.failed) return;
-
-				}
-				break;
-
-			}
-			} finally { DebugExitSubRule(130); }
-
-			DebugLocation(251, 53);
-			PushFollow(Follow._additiveExpression_in_synpred99_PRTS2399);
-			additiveExpression();
-			PopFollow();
-			if (state.failed) return;
-			DebugLocation(251, 72);
-			// PRTS.g:251:72: ( '.' additiveExpression )*
-			try { DebugEnterSubRule(131);
-			while (true)
-			{
-				int alt131=2;
-				try { DebugEnterDecision(131, false);
-				int LA131_1 = input.LA(1);
-
-				if ((LA131_1==76))
-				{
-					alt131 = 1;
-				}
-
-
-				} finally { DebugExitDecision(131); }
-				switch ( alt131 )
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// PRTS.g:251:74: '.' additiveExpression
-					{
-					DebugLocation(251, 74);
-					Match(input,76,Follow._76_in_synpred99_PRTS2403); if (state.failed) return;
-					DebugLocation(251, 78);
-					PushFollow(Follow._additiveExpression_in_synpred99_PRTS2405);
-					additiveExpression();
-					PopFollow();
-					if (state.failed) return;
-
-					}
-					break;
-
-				default:
-					goto loop131;
-				}
-			}
-
-			loop131:
-				;
-
-			} finally { DebugExitSubRule(131); }
-
-			DebugLocation(251, 100);
-			// PRTS.g:251:100: (a= '->' |a= '->>' )
-			int alt132=2;
-			try { DebugEnterSubRule(132);
-			try { DebugEnterDecision(132, false);
-			int LA132_1 = input.LA(1);
-
-			if ((LA132_1==74))
-			{
-				alt132 = 1;
-			}
-			else if ((LA132_1==75))
-			{
-				alt132 = 2;
-			}
-			else
-			{
-				if (state.backtracking>0) {state.failed=true; return;}
-				NoViableAltException nvae = new NoViableAltException("", 132, 0, input, 1);
-				DebugRecognitionException(nvae);
-				throw nvae;
-			}
-			} finally { DebugExitDecision(132); }
-			switch (alt132)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// PRTS.g:251:102: a= '->'
-				{
-				DebugLocation(251, 103);
-				a=(IToken)Match(input,74,Follow._74_in_synpred99_PRTS2414); if (state.failed) return;
-
-				}
-				break;
-			case 2:
-				DebugEnterAlt(2);
-				// PRTS.g:251:111: a= '->>'
-				{
-				DebugLocation(251, 112);
-				a=(IToken)Match(input,75,Follow._75_in_synpred99_PRTS2420); if (state.failed) return;
-
-				}
-				break;
-
-			}
-			} finally { DebugExitSubRule(132); }
-
-			DebugLocation(251, 121);
-			PushFollow(Follow._guardExpr_in_synpred99_PRTS2424);
-			guardExpr();
-			PopFollow();
-			if (state.failed) return;
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred99_PRTS_fragment", 143);
-			LeaveRule("synpred99_PRTS_fragment", 143);
-			LeaveRule_synpred99_PRTS_fragment();
-		}
-	}
-	// $ANTLR end synpred99_PRTS
-
-	partial void EnterRule_synpred120_PRTS_fragment();
-	partial void LeaveRule_synpred120_PRTS_fragment();
-
-	// $ANTLR start synpred120_PRTS
-	private void synpred120_PRTS_fragment()
-	{
-		EnterRule_synpred120_PRTS_fragment();
-		EnterRule("synpred120_PRTS_fragment", 164);
-		TraceIn("synpred120_PRTS_fragment", 164);
-		try
-		{
-			// PRTS.g:287:12: ( '(' ( expression ( ',' expression )* )? ')' )
-			DebugEnterAlt(1);
-			// PRTS.g:287:12: '(' ( expression ( ',' expression )* )? ')'
-			{
-			DebugLocation(287, 12);
-			Match(input,LPAREN,Follow._LPAREN_in_synpred120_PRTS2886); if (state.failed) return;
-			DebugLocation(287, 16);
-			// PRTS.g:287:16: ( expression ( ',' expression )* )?
+			DebugLocation(257, 17);
+			// PRTS.g:257:17: ( block )?
 			int alt138=2;
 			try { DebugEnterSubRule(138);
 			try { DebugEnterDecision(138, false);
 			int LA138_1 = input.LA(1);
 
-			if ((LA138_1==ID||LA138_1==INT||LA138_1==LPAREN||LA138_1==63||LA138_1==69||LA138_1==72||LA138_1==105||LA138_1==114||LA138_1==128))
+			if ((LA138_1==138))
 			{
 				alt138 = 1;
 			}
@@ -14153,39 +14538,454 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// PRTS.g:287:18: expression ( ',' expression )*
+				// PRTS.g:257:17: block
 				{
-				DebugLocation(287, 18);
-				PushFollow(Follow._expression_in_synpred120_PRTS2890);
+				DebugLocation(257, 17);
+				PushFollow(Follow._block_in_synpred96_PRTS2410);
+				block();
+				PopFollow();
+				if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(138); }
+
+			DebugLocation(257, 24);
+			// PRTS.g:257:24: (a= '->' |a= '->>' )
+			int alt139=2;
+			try { DebugEnterSubRule(139);
+			try { DebugEnterDecision(139, false);
+			int LA139_1 = input.LA(1);
+
+			if ((LA139_1==77))
+			{
+				alt139 = 1;
+			}
+			else if ((LA139_1==78))
+			{
+				alt139 = 2;
+			}
+			else
+			{
+				if (state.backtracking>0) {state.failed=true; return;}
+				NoViableAltException nvae = new NoViableAltException("", 139, 0, input, 1);
+				DebugRecognitionException(nvae);
+				throw nvae;
+			}
+			} finally { DebugExitDecision(139); }
+			switch (alt139)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// PRTS.g:257:26: a= '->'
+				{
+				DebugLocation(257, 27);
+				a=(IToken)Match(input,77,Follow._77_in_synpred96_PRTS2417); if (state.failed) return;
+
+				}
+				break;
+			case 2:
+				DebugEnterAlt(2);
+				// PRTS.g:257:35: a= '->>'
+				{
+				DebugLocation(257, 36);
+				a=(IToken)Match(input,78,Follow._78_in_synpred96_PRTS2423); if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(139); }
+
+			DebugLocation(257, 45);
+			PushFollow(Follow._guardExpr_in_synpred96_PRTS2427);
+			guardExpr();
+			PopFollow();
+			if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred96_PRTS_fragment", 141);
+			LeaveRule("synpred96_PRTS_fragment", 141);
+			LeaveRule_synpred96_PRTS_fragment();
+		}
+	}
+	// $ANTLR end synpred96_PRTS
+
+	partial void EnterRule_synpred100_PRTS_fragment();
+	partial void LeaveRule_synpred100_PRTS_fragment();
+
+	// $ANTLR start synpred100_PRTS
+	private void synpred100_PRTS_fragment()
+	{
+		IToken a = default(IToken);
+
+		EnterRule_synpred100_PRTS_fragment();
+		EnterRule("synpred100_PRTS_fragment", 145);
+		TraceIn("synpred100_PRTS_fragment", 145);
+		try
+		{
+			// PRTS.g:259:7: ( ID '!' additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr )
+			DebugEnterAlt(1);
+			// PRTS.g:259:7: ID '!' additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr
+			{
+			DebugLocation(259, 7);
+			Match(input,ID,Follow._ID_in_synpred100_PRTS2473); if (state.failed) return;
+			DebugLocation(259, 10);
+			Match(input,66,Follow._66_in_synpred100_PRTS2475); if (state.failed) return;
+			DebugLocation(259, 14);
+			PushFollow(Follow._additiveExpression_in_synpred100_PRTS2477);
+			additiveExpression();
+			PopFollow();
+			if (state.failed) return;
+			DebugLocation(259, 33);
+			// PRTS.g:259:33: ( '.' additiveExpression )*
+			try { DebugEnterSubRule(140);
+			while (true)
+			{
+				int alt140=2;
+				try { DebugEnterDecision(140, false);
+				int LA140_1 = input.LA(1);
+
+				if ((LA140_1==79))
+				{
+					alt140 = 1;
+				}
+
+
+				} finally { DebugExitDecision(140); }
+				switch ( alt140 )
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:259:35: '.' additiveExpression
+					{
+					DebugLocation(259, 35);
+					Match(input,79,Follow._79_in_synpred100_PRTS2481); if (state.failed) return;
+					DebugLocation(259, 39);
+					PushFollow(Follow._additiveExpression_in_synpred100_PRTS2483);
+					additiveExpression();
+					PopFollow();
+					if (state.failed) return;
+
+					}
+					break;
+
+				default:
+					goto loop140;
+				}
+			}
+
+			loop140:
+				;
+
+			} finally { DebugExitSubRule(140); }
+
+			DebugLocation(259, 61);
+			// PRTS.g:259:61: (a= '->' |a= '->>' )
+			int alt141=2;
+			try { DebugEnterSubRule(141);
+			try { DebugEnterDecision(141, false);
+			int LA141_1 = input.LA(1);
+
+			if ((LA141_1==77))
+			{
+				alt141 = 1;
+			}
+			else if ((LA141_1==78))
+			{
+				alt141 = 2;
+			}
+			else
+			{
+				if (state.backtracking>0) {state.failed=true; return;}
+				NoViableAltException nvae = new NoViableAltException("", 141, 0, input, 1);
+				DebugRecognitionException(nvae);
+				throw nvae;
+			}
+			} finally { DebugExitDecision(141); }
+			switch (alt141)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// PRTS.g:259:63: a= '->'
+				{
+				DebugLocation(259, 64);
+				a=(IToken)Match(input,77,Follow._77_in_synpred100_PRTS2492); if (state.failed) return;
+
+				}
+				break;
+			case 2:
+				DebugEnterAlt(2);
+				// PRTS.g:259:72: a= '->>'
+				{
+				DebugLocation(259, 73);
+				a=(IToken)Match(input,78,Follow._78_in_synpred100_PRTS2498); if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(141); }
+
+			DebugLocation(259, 82);
+			PushFollow(Follow._guardExpr_in_synpred100_PRTS2502);
+			guardExpr();
+			PopFollow();
+			if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred100_PRTS_fragment", 145);
+			LeaveRule("synpred100_PRTS_fragment", 145);
+			LeaveRule_synpred100_PRTS_fragment();
+		}
+	}
+	// $ANTLR end synpred100_PRTS
+
+	partial void EnterRule_synpred104_PRTS_fragment();
+	partial void LeaveRule_synpred104_PRTS_fragment();
+
+	// $ANTLR start synpred104_PRTS
+	private void synpred104_PRTS_fragment()
+	{
+		IToken a = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> g = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		EnterRule_synpred104_PRTS_fragment();
+		EnterRule("synpred104_PRTS_fragment", 149);
+		TraceIn("synpred104_PRTS_fragment", 149);
+		try
+		{
+			// PRTS.g:261:7: ( ID '?' ( '[' g= conditionalOrExpression ']' )? additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr )
+			DebugEnterAlt(1);
+			// PRTS.g:261:7: ID '?' ( '[' g= conditionalOrExpression ']' )? additiveExpression ( '.' additiveExpression )* (a= '->' |a= '->>' ) guardExpr
+			{
+			DebugLocation(261, 7);
+			Match(input,ID,Follow._ID_in_synpred104_PRTS2532); if (state.failed) return;
+			DebugLocation(261, 10);
+			Match(input,95,Follow._95_in_synpred104_PRTS2534); if (state.failed) return;
+			DebugLocation(261, 14);
+			// PRTS.g:261:14: ( '[' g= conditionalOrExpression ']' )?
+			int alt142=2;
+			try { DebugEnterSubRule(142);
+			try { DebugEnterDecision(142, false);
+			int LA142_1 = input.LA(1);
+
+			if ((LA142_1==100))
+			{
+				alt142 = 1;
+			}
+			} finally { DebugExitDecision(142); }
+			switch (alt142)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// PRTS.g:261:16: '[' g= conditionalOrExpression ']'
+				{
+				DebugLocation(261, 16);
+				Match(input,100,Follow._100_in_synpred104_PRTS2538); if (state.failed) return;
+				DebugLocation(261, 21);
+				PushFollow(Follow._conditionalOrExpression_in_synpred104_PRTS2542);
+				g=conditionalOrExpression();
+				PopFollow();
+				if (state.failed) return;
+				DebugLocation(261, 46);
+				Match(input,104,Follow._104_in_synpred104_PRTS2544); if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(142); }
+
+			DebugLocation(261, 53);
+			PushFollow(Follow._additiveExpression_in_synpred104_PRTS2549);
+			additiveExpression();
+			PopFollow();
+			if (state.failed) return;
+			DebugLocation(261, 72);
+			// PRTS.g:261:72: ( '.' additiveExpression )*
+			try { DebugEnterSubRule(143);
+			while (true)
+			{
+				int alt143=2;
+				try { DebugEnterDecision(143, false);
+				int LA143_1 = input.LA(1);
+
+				if ((LA143_1==79))
+				{
+					alt143 = 1;
+				}
+
+
+				} finally { DebugExitDecision(143); }
+				switch ( alt143 )
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// PRTS.g:261:74: '.' additiveExpression
+					{
+					DebugLocation(261, 74);
+					Match(input,79,Follow._79_in_synpred104_PRTS2553); if (state.failed) return;
+					DebugLocation(261, 78);
+					PushFollow(Follow._additiveExpression_in_synpred104_PRTS2555);
+					additiveExpression();
+					PopFollow();
+					if (state.failed) return;
+
+					}
+					break;
+
+				default:
+					goto loop143;
+				}
+			}
+
+			loop143:
+				;
+
+			} finally { DebugExitSubRule(143); }
+
+			DebugLocation(261, 100);
+			// PRTS.g:261:100: (a= '->' |a= '->>' )
+			int alt144=2;
+			try { DebugEnterSubRule(144);
+			try { DebugEnterDecision(144, false);
+			int LA144_1 = input.LA(1);
+
+			if ((LA144_1==77))
+			{
+				alt144 = 1;
+			}
+			else if ((LA144_1==78))
+			{
+				alt144 = 2;
+			}
+			else
+			{
+				if (state.backtracking>0) {state.failed=true; return;}
+				NoViableAltException nvae = new NoViableAltException("", 144, 0, input, 1);
+				DebugRecognitionException(nvae);
+				throw nvae;
+			}
+			} finally { DebugExitDecision(144); }
+			switch (alt144)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// PRTS.g:261:102: a= '->'
+				{
+				DebugLocation(261, 103);
+				a=(IToken)Match(input,77,Follow._77_in_synpred104_PRTS2564); if (state.failed) return;
+
+				}
+				break;
+			case 2:
+				DebugEnterAlt(2);
+				// PRTS.g:261:111: a= '->>'
+				{
+				DebugLocation(261, 112);
+				a=(IToken)Match(input,78,Follow._78_in_synpred104_PRTS2570); if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(144); }
+
+			DebugLocation(261, 121);
+			PushFollow(Follow._guardExpr_in_synpred104_PRTS2574);
+			guardExpr();
+			PopFollow();
+			if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred104_PRTS_fragment", 149);
+			LeaveRule("synpred104_PRTS_fragment", 149);
+			LeaveRule_synpred104_PRTS_fragment();
+		}
+	}
+	// $ANTLR end synpred104_PRTS
+
+	partial void EnterRule_synpred125_PRTS_fragment();
+	partial void LeaveRule_synpred125_PRTS_fragment();
+
+	// $ANTLR start synpred125_PRTS
+	private void synpred125_PRTS_fragment()
+	{
+		EnterRule_synpred125_PRTS_fragment();
+		EnterRule("synpred125_PRTS_fragment", 170);
+		TraceIn("synpred125_PRTS_fragment", 170);
+		try
+		{
+			// PRTS.g:297:12: ( '(' ( expression ( ',' expression )* )? ')' )
+			DebugEnterAlt(1);
+			// PRTS.g:297:12: '(' ( expression ( ',' expression )* )? ')'
+			{
+			DebugLocation(297, 12);
+			Match(input,LPAREN,Follow._LPAREN_in_synpred125_PRTS3036); if (state.failed) return;
+			DebugLocation(297, 16);
+			// PRTS.g:297:16: ( expression ( ',' expression )* )?
+			int alt150=2;
+			try { DebugEnterSubRule(150);
+			try { DebugEnterDecision(150, false);
+			int LA150_1 = input.LA(1);
+
+			if ((LA150_1==ID||LA150_1==INT||LA150_1==LPAREN||LA150_1==66||LA150_1==72||LA150_1==75||LA150_1==108||LA150_1==117||LA150_1==132))
+			{
+				alt150 = 1;
+			}
+			} finally { DebugExitDecision(150); }
+			switch (alt150)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// PRTS.g:297:18: expression ( ',' expression )*
+				{
+				DebugLocation(297, 18);
+				PushFollow(Follow._expression_in_synpred125_PRTS3040);
 				expression();
 				PopFollow();
 				if (state.failed) return;
-				DebugLocation(287, 29);
-				// PRTS.g:287:29: ( ',' expression )*
-				try { DebugEnterSubRule(137);
+				DebugLocation(297, 29);
+				// PRTS.g:297:29: ( ',' expression )*
+				try { DebugEnterSubRule(149);
 				while (true)
 				{
-					int alt137=2;
-					try { DebugEnterDecision(137, false);
-					int LA137_1 = input.LA(1);
+					int alt149=2;
+					try { DebugEnterDecision(149, false);
+					int LA149_1 = input.LA(1);
 
-					if ((LA137_1==71))
+					if ((LA149_1==74))
 					{
-						alt137 = 1;
+						alt149 = 1;
 					}
 
 
-					} finally { DebugExitDecision(137); }
-					switch ( alt137 )
+					} finally { DebugExitDecision(149); }
+					switch ( alt149 )
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// PRTS.g:287:31: ',' expression
+						// PRTS.g:297:31: ',' expression
 						{
-						DebugLocation(287, 31);
-						Match(input,71,Follow._71_in_synpred120_PRTS2894); if (state.failed) return;
-						DebugLocation(287, 35);
-						PushFollow(Follow._expression_in_synpred120_PRTS2896);
+						DebugLocation(297, 31);
+						Match(input,74,Follow._74_in_synpred125_PRTS3044); if (state.failed) return;
+						DebugLocation(297, 35);
+						PushFollow(Follow._expression_in_synpred125_PRTS3046);
 						expression();
 						PopFollow();
 						if (state.failed) return;
@@ -14194,54 +14994,54 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 						break;
 
 					default:
-						goto loop137;
+						goto loop149;
 					}
 				}
 
-				loop137:
+				loop149:
 					;
 
-				} finally { DebugExitSubRule(137); }
+				} finally { DebugExitSubRule(149); }
 
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(138); }
+			} finally { DebugExitSubRule(150); }
 
-			DebugLocation(287, 52);
-			Match(input,RPAREN,Follow._RPAREN_in_synpred120_PRTS2904); if (state.failed) return;
+			DebugLocation(297, 52);
+			Match(input,RPAREN,Follow._RPAREN_in_synpred125_PRTS3054); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred120_PRTS_fragment", 164);
-			LeaveRule("synpred120_PRTS_fragment", 164);
-			LeaveRule_synpred120_PRTS_fragment();
+			TraceOut("synpred125_PRTS_fragment", 170);
+			LeaveRule("synpred125_PRTS_fragment", 170);
+			LeaveRule_synpred125_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred120_PRTS
+	// $ANTLR end synpred125_PRTS
 
-	partial void EnterRule_synpred123_PRTS_fragment();
-	partial void LeaveRule_synpred123_PRTS_fragment();
+	partial void EnterRule_synpred128_PRTS_fragment();
+	partial void LeaveRule_synpred128_PRTS_fragment();
 
-	// $ANTLR start synpred123_PRTS
-	private void synpred123_PRTS_fragment()
+	// $ANTLR start synpred128_PRTS
+	private void synpred128_PRTS_fragment()
 	{
-		EnterRule_synpred123_PRTS_fragment();
-		EnterRule("synpred123_PRTS_fragment", 167);
-		TraceIn("synpred123_PRTS_fragment", 167);
+		EnterRule_synpred128_PRTS_fragment();
+		EnterRule("synpred128_PRTS_fragment", 173);
+		TraceIn("synpred128_PRTS_fragment", 173);
 		try
 		{
-			// PRTS.g:298:11: ( statement )
+			// PRTS.g:308:11: ( statement )
 			DebugEnterAlt(1);
-			// PRTS.g:298:11: statement
+			// PRTS.g:308:11: statement
 			{
-			DebugLocation(298, 11);
-			PushFollow(Follow._statement_in_synpred123_PRTS2993);
+			DebugLocation(308, 11);
+			PushFollow(Follow._statement_in_synpred128_PRTS3143);
 			statement();
 			PopFollow();
 			if (state.failed) return;
@@ -14251,124 +15051,124 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred123_PRTS_fragment", 167);
-			LeaveRule("synpred123_PRTS_fragment", 167);
-			LeaveRule_synpred123_PRTS_fragment();
+			TraceOut("synpred128_PRTS_fragment", 173);
+			LeaveRule("synpred128_PRTS_fragment", 173);
+			LeaveRule_synpred128_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred123_PRTS
+	// $ANTLR end synpred128_PRTS
 
-	partial void EnterRule_synpred125_PRTS_fragment();
-	partial void LeaveRule_synpred125_PRTS_fragment();
+	partial void EnterRule_synpred130_PRTS_fragment();
+	partial void LeaveRule_synpred130_PRTS_fragment();
 
-	// $ANTLR start synpred125_PRTS
-	private void synpred125_PRTS_fragment()
+	// $ANTLR start synpred130_PRTS
+	private void synpred130_PRTS_fragment()
 	{
-		EnterRule_synpred125_PRTS_fragment();
-		EnterRule("synpred125_PRTS_fragment", 169);
-		TraceIn("synpred125_PRTS_fragment", 169);
+		EnterRule_synpred130_PRTS_fragment();
+		EnterRule("synpred130_PRTS_fragment", 175);
+		TraceIn("synpred130_PRTS_fragment", 175);
 		try
 		{
-			// PRTS.g:302:16: ( ';' )
+			// PRTS.g:312:16: ( ';' )
 			DebugEnterAlt(1);
-			// PRTS.g:302:16: ';'
+			// PRTS.g:312:16: ';'
 			{
-			DebugLocation(302, 13);
-			Match(input,81,Follow._81_in_synpred125_PRTS3030); if (state.failed) return;
+			DebugLocation(312, 13);
+			Match(input,84,Follow._84_in_synpred130_PRTS3180); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred125_PRTS_fragment", 169);
-			LeaveRule("synpred125_PRTS_fragment", 169);
-			LeaveRule_synpred125_PRTS_fragment();
+			TraceOut("synpred130_PRTS_fragment", 175);
+			LeaveRule("synpred130_PRTS_fragment", 175);
+			LeaveRule_synpred130_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred125_PRTS
+	// $ANTLR end synpred130_PRTS
 
-	partial void EnterRule_synpred127_PRTS_fragment();
-	partial void LeaveRule_synpred127_PRTS_fragment();
+	partial void EnterRule_synpred132_PRTS_fragment();
+	partial void LeaveRule_synpred132_PRTS_fragment();
 
-	// $ANTLR start synpred127_PRTS
-	private void synpred127_PRTS_fragment()
+	// $ANTLR start synpred132_PRTS
+	private void synpred132_PRTS_fragment()
 	{
-		EnterRule_synpred127_PRTS_fragment();
-		EnterRule("synpred127_PRTS_fragment", 171);
-		TraceIn("synpred127_PRTS_fragment", 171);
+		EnterRule_synpred132_PRTS_fragment();
+		EnterRule("synpred132_PRTS_fragment", 177);
+		TraceIn("synpred132_PRTS_fragment", 177);
 		try
 		{
-			// PRTS.g:303:23: ( ';' )
+			// PRTS.g:313:23: ( ';' )
 			DebugEnterAlt(1);
-			// PRTS.g:303:23: ';'
+			// PRTS.g:313:23: ';'
 			{
-			DebugLocation(303, 20);
-			Match(input,81,Follow._81_in_synpred127_PRTS3042); if (state.failed) return;
+			DebugLocation(313, 20);
+			Match(input,84,Follow._84_in_synpred132_PRTS3192); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred127_PRTS_fragment", 171);
-			LeaveRule("synpred127_PRTS_fragment", 171);
-			LeaveRule_synpred127_PRTS_fragment();
+			TraceOut("synpred132_PRTS_fragment", 177);
+			LeaveRule("synpred132_PRTS_fragment", 177);
+			LeaveRule_synpred132_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred127_PRTS
+	// $ANTLR end synpred132_PRTS
 
-	partial void EnterRule_synpred129_PRTS_fragment();
-	partial void LeaveRule_synpred129_PRTS_fragment();
+	partial void EnterRule_synpred134_PRTS_fragment();
+	partial void LeaveRule_synpred134_PRTS_fragment();
 
-	// $ANTLR start synpred129_PRTS
-	private void synpred129_PRTS_fragment()
+	// $ANTLR start synpred134_PRTS
+	private void synpred134_PRTS_fragment()
 	{
-		EnterRule_synpred129_PRTS_fragment();
-		EnterRule("synpred129_PRTS_fragment", 173);
-		TraceIn("synpred129_PRTS_fragment", 173);
+		EnterRule_synpred134_PRTS_fragment();
+		EnterRule("synpred134_PRTS_fragment", 179);
+		TraceIn("synpred134_PRTS_fragment", 179);
 		try
 		{
-			// PRTS.g:304:26: ( ';' )
+			// PRTS.g:314:26: ( ';' )
 			DebugEnterAlt(1);
-			// PRTS.g:304:26: ';'
+			// PRTS.g:314:26: ';'
 			{
-			DebugLocation(304, 23);
-			Match(input,81,Follow._81_in_synpred129_PRTS3054); if (state.failed) return;
+			DebugLocation(314, 23);
+			Match(input,84,Follow._84_in_synpred134_PRTS3204); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred129_PRTS_fragment", 173);
-			LeaveRule("synpred129_PRTS_fragment", 173);
-			LeaveRule_synpred129_PRTS_fragment();
+			TraceOut("synpred134_PRTS_fragment", 179);
+			LeaveRule("synpred134_PRTS_fragment", 179);
+			LeaveRule_synpred134_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred129_PRTS
+	// $ANTLR end synpred134_PRTS
 
-	partial void EnterRule_synpred131_PRTS_fragment();
-	partial void LeaveRule_synpred131_PRTS_fragment();
+	partial void EnterRule_synpred136_PRTS_fragment();
+	partial void LeaveRule_synpred136_PRTS_fragment();
 
-	// $ANTLR start synpred131_PRTS
-	private void synpred131_PRTS_fragment()
+	// $ANTLR start synpred136_PRTS
+	private void synpred136_PRTS_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred131_PRTS_fragment();
-		EnterRule("synpred131_PRTS_fragment", 175);
-		TraceIn("synpred131_PRTS_fragment", 175);
+		EnterRule_synpred136_PRTS_fragment();
+		EnterRule("synpred136_PRTS_fragment", 181);
+		TraceIn("synpred136_PRTS_fragment", 181);
 		try
 		{
-			// PRTS.g:309:75: ( 'else' s2= statement )
+			// PRTS.g:319:75: ( 'else' s2= statement )
 			DebugEnterAlt(1);
-			// PRTS.g:309:75: 'else' s2= statement
+			// PRTS.g:319:75: 'else' s2= statement
 			{
-			DebugLocation(309, 75);
-			Match(input,113,Follow._113_in_synpred131_PRTS3111); if (state.failed) return;
-			DebugLocation(309, 84);
-			PushFollow(Follow._statement_in_synpred131_PRTS3115);
+			DebugLocation(319, 75);
+			Match(input,116,Follow._116_in_synpred136_PRTS3261); if (state.failed) return;
+			DebugLocation(319, 84);
+			PushFollow(Follow._statement_in_synpred136_PRTS3265);
 			s2=statement();
 			PopFollow();
 			if (state.failed) return;
@@ -14378,12 +15178,12 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred131_PRTS_fragment", 175);
-			LeaveRule("synpred131_PRTS_fragment", 175);
-			LeaveRule_synpred131_PRTS_fragment();
+			TraceOut("synpred136_PRTS_fragment", 181);
+			LeaveRule("synpred136_PRTS_fragment", 181);
+			LeaveRule_synpred136_PRTS_fragment();
 		}
 	}
-	// $ANTLR end synpred131_PRTS
+	// $ANTLR end synpred136_PRTS
 	#endregion Rules
 
 	#region Synpreds
@@ -14412,47 +15212,47 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 
 
 	#region DFA
-	private DFA51 dfa51;
+	private DFA55 dfa55;
 
 	protected override void InitDFAs()
 	{
 		base.InitDFAs();
-		dfa51 = new DFA51( this, SpecialStateTransition51 );
+		dfa55 = new DFA55( this, SpecialStateTransition55 );
 	}
 
-	private class DFA51 : DFA
+	private class DFA55 : DFA
 	{
-		private const string DFA51_eotS =
-			"\x61\xFFFF";
-		private const string DFA51_eofS =
-			"\x1\x1\x1\xFFFF\x1\x1\x1\x2B\x2B\xFFFF\x1\x2B\x9\xFFFF\x1\x2B\x27\xFFFF";
-		private const string DFA51_minS =
-			"\x1\x1F\x1\xFFFF\x1\x1F\x1\x7\xE\xFFFF\x1\x1F\x1B\xFFFF\x2\x7\x8\xFFFF"+
-			"\x1\x1F\x1\x7\xC\xFFFF\x1\x7\x1A\xFFFF";
-		private const string DFA51_maxS =
-			"\x1\x8A\x1\xFFFF\x1\x86\x1\x8A\xE\xFFFF\x1\x80\x1B\xFFFF\x1\x88\x1\x8A"+
-			"\x8\xFFFF\x1\x80\x1\x8A\xC\xFFFF\x1\x88\x1A\xFFFF";
-		private const string DFA51_acceptS =
-			"\x1\xFFFF\x1\x2\x2\xFFFF\xE\x1\x1\xFFFF\x1B\x1\x2\xFFFF\x8\x1\x2\xFFFF"+
-			"\xC\x1\x1\xFFFF\x1A\x1";
-		private const string DFA51_specialS =
-			"\x2\xFFFF\x1\x2\x1\x3\xE\xFFFF\x1\x7\x1B\xFFFF\x1\x5\x1\x1\x8\xFFFF\x1"+
-			"\x6\x1\x4\xC\xFFFF\x1\x0\x1A\xFFFF}>";
-		private static readonly string[] DFA51_transitionS =
+		private const string DFA55_eotS =
+			"\x63\xFFFF";
+		private const string DFA55_eofS =
+			"\x1\x1\x1\xFFFF\x1\x1\x1\x2B\x2B\xFFFF\x1\x2B\xA\xFFFF\x1\x2B\x28\xFFFF";
+		private const string DFA55_minS =
+			"\x1\x1F\x1\xFFFF\x1\x1F\x1\x7\xE\xFFFF\x1\x1F\x1B\xFFFF\x2\x7\x9\xFFFF"+
+			"\x1\x1F\x1\x7\xC\xFFFF\x1\x7\x1B\xFFFF";
+		private const string DFA55_maxS =
+			"\x1\x8E\x1\xFFFF\x1\x8A\x1\x8E\xE\xFFFF\x1\x84\x1B\xFFFF\x1\x8C\x1\x8E"+
+			"\x9\xFFFF\x1\x84\x1\x8E\xC\xFFFF\x1\x8C\x1B\xFFFF";
+		private const string DFA55_acceptS =
+			"\x1\xFFFF\x1\x2\x2\xFFFF\xE\x1\x1\xFFFF\x1B\x1\x2\xFFFF\x9\x1\x2\xFFFF"+
+			"\xC\x1\x1\xFFFF\x1B\x1";
+		private const string DFA55_specialS =
+			"\x2\xFFFF\x1\x6\x1\x3\xE\xFFFF\x1\x0\x1B\xFFFF\x1\x2\x1\x5\x9\xFFFF\x1"+
+			"\x4\x1\x7\xC\xFFFF\x1\x1\x1B\xFFFF}>";
+		private static readonly string[] DFA55_transitionS =
 			{
-				"\x1\x1\x3\xFFFF\x1\x1\x7\xFFFF\x1\x1\x9\xFFFF\x1\x1\x9\xFFFF\x1\x1\x5"+
+				"\x1\x1\x3\xFFFF\x1\x1\x8\xFFFF\x1\x1\xB\xFFFF\x1\x1\x9\xFFFF\x1\x1\x5"+
 				"\xFFFF\x1\x1\x2\xFFFF\x1\x1\x8\xFFFF\x1\x2\x3\xFFFF\x1\x1\xB\xFFFF\x3"+
-				"\x1\x5\xFFFF\x1\x1\x4\xFFFF\x1\x1\x3\xFFFF\x1\x1\xD\xFFFF\x1\x1\x7\xFFFF"+
+				"\x1\x5\xFFFF\x1\x1\x4\xFFFF\x1\x1\x3\xFFFF\x1\x1\xE\xFFFF\x1\x1\x7\xFFFF"+
 				"\x3\x1",
 				"",
-				"\x1\x3\xB\xFFFF\x1\xF\x15\xFFFF\x1\x1\x1C\xFFFF\x1\xB\x1\xC\x1\xD\x1"+
-				"\x4\x6\xFFFF\x1\xE\x1\xFFFF\x1\x9\x1\x1\x7\xFFFF\x1\x6\x1\x7\x1\x8\x3"+
+				"\x1\x3\xC\xFFFF\x1\xF\x17\xFFFF\x1\x1\x1C\xFFFF\x1\xB\x1\xC\x1\xD\x1"+
+				"\x4\x6\xFFFF\x1\xE\x1\xFFFF\x1\x9\x1\x1\x7\xFFFF\x1\x6\x1\x7\x1\x8\x4"+
 				"\xFFFF\x1\xA\x7\xFFFF\x1\x1\x4\xFFFF\x1\x5",
-				"\x1\x1\x17\xFFFF\x1\x2A\x3\xFFFF\x1\x26\x7\xFFFF\x1\x12\x9\xFFFF\x1"+
+				"\x1\x1\x17\xFFFF\x1\x2A\x3\xFFFF\x1\x26\x8\xFFFF\x1\x12\xB\xFFFF\x1"+
 				"\x2D\x9\xFFFF\x1\x10\x5\xFFFF\x1\x24\x2\xFFFF\x1\x25\x1\xFFFF\x1\x15"+
 				"\x1\x16\x1\x13\x4\xFFFF\x1\x21\x3\xFFFF\x1\x1E\x6\xFFFF\x1\x11\x4\xFFFF"+
 				"\x1\x2C\x1\x1D\x1\x1C\x5\xFFFF\x1\x29\x2\xFFFF\x1\x1A\x1\xFFFF\x1\x23"+
-				"\x3\xFFFF\x1\x28\x4\xFFFF\x1\x18\x7\xFFFF\x1\x17\x1\x27\x1\xFFFF\x1"+
+				"\x3\xFFFF\x1\x28\x4\xFFFF\x1\x18\x8\xFFFF\x1\x17\x1\x27\x1\xFFFF\x1"+
 				"\x1B\x2\xFFFF\x1\x19\x1\x14\x1\xFFFF\x1\x1F\x1\x20\x1\x22",
 				"",
 				"",
@@ -14468,9 +15268,9 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				"",
 				"",
 				"",
-				"\x1\x2E\x3\xFFFF\x1\x33\x7\xFFFF\x1\x37\x9\xFFFF\x1\x2F\x9\xFFFF\x1"+
+				"\x1\x2E\x3\xFFFF\x1\x33\x8\xFFFF\x1\x37\xB\xFFFF\x1\x2F\x9\xFFFF\x1"+
 				"\x32\x5\xFFFF\x1\x30\x2\xFFFF\x1\x31\x20\xFFFF\x1\x36\x8\xFFFF\x1\x35"+
-				"\xD\xFFFF\x1\x34",
+				"\xE\xFFFF\x1\x34",
 				"",
 				"",
 				"",
@@ -14498,14 +15298,14 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				"",
 				"",
 				"",
-				"\x1\x41\x2D\xFFFF\x1\x39\xA\xFFFF\x1\x3E\x1\xFFFF\x1\x3B\x1\x3F\x1"+
-				"\x3B\x1\x3C\x1\x42\x1\x38\x1\x3C\x1\x43\x4\xFFFF\x1\x3B\x3\xFFFF\x1"+
-				"\x3D\x1\xFFFF\x1\x3D\x4\xFFFF\x1\x3E\x2\x3D\x5\xFFFF\x1\x3A\x26\xFFFF"+
-				"\x1\x40",
-				"\x1\x1\x17\xFFFF\x1\x2A\x3\xFFFF\x1\x26\x7\xFFFF\x1\x45\x9\xFFFF\x1"+
-				"\x2D\x9\xFFFF\x1\x44\x5\xFFFF\x1\x24\x2\xFFFF\x1\x25\x8\xFFFF\x1\x21"+
+				"\x1\x42\x30\xFFFF\x1\x3A\xA\xFFFF\x1\x3F\x1\xFFFF\x1\x3C\x1\x40\x1"+
+				"\x3C\x1\x3D\x1\x43\x1\x39\x1\x3D\x1\x44\x2\xFFFF\x1\x38\x1\xFFFF\x1"+
+				"\x3C\x3\xFFFF\x1\x3E\x1\xFFFF\x1\x3E\x4\xFFFF\x1\x3F\x2\x3E\x5\xFFFF"+
+				"\x1\x3B\x27\xFFFF\x1\x41",
+				"\x1\x1\x17\xFFFF\x1\x2A\x3\xFFFF\x1\x26\x8\xFFFF\x1\x46\xB\xFFFF\x1"+
+				"\x2D\x9\xFFFF\x1\x45\x5\xFFFF\x1\x24\x2\xFFFF\x1\x25\x8\xFFFF\x1\x21"+
 				"\x3\xFFFF\x1\x1E\xB\xFFFF\x1\x2C\x1\x1D\x1\x1C\x5\xFFFF\x1\x29\x2\xFFFF"+
-				"\x1\x1A\x1\xFFFF\x1\x23\x3\xFFFF\x1\x28\x4\xFFFF\x1\x18\x7\xFFFF\x1"+
+				"\x1\x1A\x1\xFFFF\x1\x23\x3\xFFFF\x1\x28\x4\xFFFF\x1\x18\x8\xFFFF\x1"+
 				"\x17\x1\x27\x1\xFFFF\x1\x1B\x2\xFFFF\x1\x19\x2\xFFFF\x1\x1F\x1\x20\x1"+
 				"\x22",
 				"",
@@ -14516,15 +15316,16 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				"",
 				"",
 				"",
-				"\x1\x46\x3\xFFFF\x1\x4A\x7\xFFFF\x1\x4E\x13\xFFFF\x1\x49\x5\xFFFF\x1"+
-				"\x47\x2\xFFFF\x1\x48\x20\xFFFF\x1\x4D\x8\xFFFF\x1\x4C\xD\xFFFF\x1\x4B",
-				"\x1\x1\x17\xFFFF\x1\x2A\x3\xFFFF\x1\x26\x7\xFFFF\x1\x45\x9\xFFFF\x1"+
-				"\x2D\x9\xFFFF\x1\x44\x1\x54\x1\xFFFF\x1\x52\x1\x55\x1\x52\x1\x50\x2"+
-				"\xFFFF\x1\x51\x5\xFFFF\x1\x52\x1\xFFFF\x1\x56\x1\x21\x1\x53\x1\xFFFF"+
-				"\x1\x53\x1\x1E\x3\xFFFF\x1\x54\x2\x53\x5\xFFFF\x1\x2C\x1\x1D\x1\x1C"+
+				"",
+				"\x1\x47\x3\xFFFF\x1\x4B\x8\xFFFF\x1\x4F\x15\xFFFF\x1\x4A\x5\xFFFF\x1"+
+				"\x48\x2\xFFFF\x1\x49\x20\xFFFF\x1\x4E\x8\xFFFF\x1\x4D\xE\xFFFF\x1\x4C",
+				"\x1\x1\x17\xFFFF\x1\x2A\x3\xFFFF\x1\x26\x8\xFFFF\x1\x46\xB\xFFFF\x1"+
+				"\x2D\x9\xFFFF\x1\x45\x1\x55\x1\xFFFF\x1\x53\x1\x56\x1\x53\x1\x51\x2"+
+				"\xFFFF\x1\x52\x5\xFFFF\x1\x53\x1\xFFFF\x1\x57\x1\x21\x1\x54\x1\xFFFF"+
+				"\x1\x54\x1\x1E\x3\xFFFF\x1\x55\x2\x54\x5\xFFFF\x1\x2C\x1\x1D\x1\x1C"+
 				"\x5\xFFFF\x1\x29\x2\xFFFF\x1\x1A\x1\xFFFF\x1\x23\x3\xFFFF\x1\x28\x4"+
-				"\xFFFF\x1\x18\x7\xFFFF\x1\x17\x1\x27\x1\xFFFF\x1\x1B\x2\xFFFF\x1\x19"+
-				"\x2\xFFFF\x1\x4F\x1\x20\x1\x22",
+				"\xFFFF\x1\x18\x8\xFFFF\x1\x17\x1\x27\x1\xFFFF\x1\x1B\x2\xFFFF\x1\x19"+
+				"\x2\xFFFF\x1\x50\x1\x20\x1\x22",
 				"",
 				"",
 				"",
@@ -14537,10 +15338,11 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				"",
 				"",
 				"",
-				"\x1\x5E\x2D\xFFFF\x1\x2F\xA\xFFFF\x1\x5B\x1\xFFFF\x1\x58\x1\x5C\x1"+
-				"\x58\x1\x59\x1\x5F\x1\x38\x1\x59\x1\x60\x4\xFFFF\x1\x58\x3\xFFFF\x1"+
-				"\x5A\x1\xFFFF\x1\x5A\x4\xFFFF\x1\x5B\x2\x5A\x5\xFFFF\x1\x57\x26\xFFFF"+
-				"\x1\x5D",
+				"\x1\x60\x30\xFFFF\x1\x2F\xA\xFFFF\x1\x5D\x1\xFFFF\x1\x5A\x1\x5E\x1"+
+				"\x5A\x1\x5B\x1\x61\x1\x39\x1\x5B\x1\x62\x2\xFFFF\x1\x58\x1\xFFFF\x1"+
+				"\x5A\x3\xFFFF\x1\x5C\x1\xFFFF\x1\x5C\x4\xFFFF\x1\x5D\x2\x5C\x5\xFFFF"+
+				"\x1\x59\x27\xFFFF\x1\x5F",
+				"",
 				"",
 				"",
 				"",
@@ -14569,39 +15371,39 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 				""
 			};
 
-		private static readonly short[] DFA51_eot = DFA.UnpackEncodedString(DFA51_eotS);
-		private static readonly short[] DFA51_eof = DFA.UnpackEncodedString(DFA51_eofS);
-		private static readonly char[] DFA51_min = DFA.UnpackEncodedStringToUnsignedChars(DFA51_minS);
-		private static readonly char[] DFA51_max = DFA.UnpackEncodedStringToUnsignedChars(DFA51_maxS);
-		private static readonly short[] DFA51_accept = DFA.UnpackEncodedString(DFA51_acceptS);
-		private static readonly short[] DFA51_special = DFA.UnpackEncodedString(DFA51_specialS);
-		private static readonly short[][] DFA51_transition;
+		private static readonly short[] DFA55_eot = DFA.UnpackEncodedString(DFA55_eotS);
+		private static readonly short[] DFA55_eof = DFA.UnpackEncodedString(DFA55_eofS);
+		private static readonly char[] DFA55_min = DFA.UnpackEncodedStringToUnsignedChars(DFA55_minS);
+		private static readonly char[] DFA55_max = DFA.UnpackEncodedStringToUnsignedChars(DFA55_maxS);
+		private static readonly short[] DFA55_accept = DFA.UnpackEncodedString(DFA55_acceptS);
+		private static readonly short[] DFA55_special = DFA.UnpackEncodedString(DFA55_specialS);
+		private static readonly short[][] DFA55_transition;
 
-		static DFA51()
+		static DFA55()
 		{
-			int numStates = DFA51_transitionS.Length;
-			DFA51_transition = new short[numStates][];
+			int numStates = DFA55_transitionS.Length;
+			DFA55_transition = new short[numStates][];
 			for ( int i=0; i < numStates; i++ )
 			{
-				DFA51_transition[i] = DFA.UnpackEncodedString(DFA51_transitionS[i]);
+				DFA55_transition[i] = DFA.UnpackEncodedString(DFA55_transitionS[i]);
 			}
 		}
 
-		public DFA51( BaseRecognizer recognizer, SpecialStateTransitionHandler specialStateTransition )
+		public DFA55( BaseRecognizer recognizer, SpecialStateTransitionHandler specialStateTransition )
 			: base(specialStateTransition)
 		{
 			this.recognizer = recognizer;
-			this.decisionNumber = 51;
-			this.eot = DFA51_eot;
-			this.eof = DFA51_eof;
-			this.min = DFA51_min;
-			this.max = DFA51_max;
-			this.accept = DFA51_accept;
-			this.special = DFA51_special;
-			this.transition = DFA51_transition;
+			this.decisionNumber = 55;
+			this.eot = DFA55_eot;
+			this.eof = DFA55_eof;
+			this.min = DFA55_min;
+			this.max = DFA55_max;
+			this.accept = DFA55_accept;
+			this.special = DFA55_special;
+			this.transition = DFA55_transition;
 		}
 
-		public override string Description { get { return "()* loopback of 227:7: ({...}? => ';' t= timedExpr -> ^( SEQUENCE_NODE $sequentialExpr $t) )*"; } }
+		public override string Description { get { return "()* loopback of 237:7: ({...}? => ';' t= timedExpr -> ^( SEQUENCE_NODE $sequentialExpr $t) )*"; } }
 
 		public override void Error(NoViableAltException nvae)
 		{
@@ -14609,351 +15411,355 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 		}
 	}
 
-	private int SpecialStateTransition51(DFA dfa, int s, IIntStream _input)
+	private int SpecialStateTransition55(DFA dfa, int s, IIntStream _input)
 	{
 		ITokenStream input = (ITokenStream)_input;
 		int _s = s;
 		s = -1;
-		int LA51_1 = input.LA(1);
-		int index51_1 = input.Index;
+		int LA55_1 = input.LA(1);
+		int index55_1 = input.Index;
 		switch (_s)
 		{
 		case 0:
 			{
 				input.Rewind();
-				if ((LA51_1==RPAREN)) {s = 47;}
+				if ((LA55_1==ID)) {s = 46;}
 
-				else if ((LA51_1==71)) {s = 56;}
+				else if ((LA55_1==RPAREN)) {s = 47;}
 
-				else if ((LA51_1==97) && (( !DefinitionFollows() ))) {s = 87;}
+				else if ((LA55_1==72) && (( !DefinitionFollows() ))) {s = 48;}
 
-				else if ((LA51_1==66||LA51_1==68||LA51_1==78) && (( !DefinitionFollows() ))) {s = 88;}
+				else if ((LA55_1==75) && (( !DefinitionFollows() ))) {s = 49;}
 
-				else if ((LA51_1==69||LA51_1==72) && (( !DefinitionFollows() ))) {s = 89;}
+				else if ((LA55_1==66) && (( !DefinitionFollows() ))) {s = 50;}
 
-				else if ((LA51_1==82||LA51_1==84||(LA51_1>=90 && LA51_1<=91)) && (( !DefinitionFollows() ))) {s = 90;}
+				else if ((LA55_1==INT) && (( !DefinitionFollows() ))) {s = 51;}
 
-				else if ((LA51_1==64||LA51_1==89) && (( !DefinitionFollows() ))) {s = 91;}
+				else if ((LA55_1==132) && (( !DefinitionFollows() ))) {s = 52;}
 
-				else if ((LA51_1==67) && (( !DefinitionFollows() ))) {s = 92;}
+				else if ((LA55_1==117) && (( !DefinitionFollows() ))) {s = 53;}
 
-				else if ((LA51_1==136) && (( !DefinitionFollows() ))) {s = 93;}
+				else if ((LA55_1==108) && (( !DefinitionFollows() ))) {s = 54;}
 
-				else if ((LA51_1==ASSIGN) && (( !DefinitionFollows() ))) {s = 94;}
+				else if ((LA55_1==LPAREN) && (( !DefinitionFollows() ))) {s = 55;}
 
-				else if ((LA51_1==70) && (( !DefinitionFollows() ))) {s = 95;}
-
-				else if ((LA51_1==73) && (( !DefinitionFollows() ))) {s = 96;}
-
-				input.Seek(index51_1);
+				input.Seek(index55_1);
 				break;
 			}
 		case 1:
 			{
 				input.Rewind();
-				if ((LA51_1==ASSIGN)) {s = 1;}
+				if ((LA55_1==79) && (( !DefinitionFollows() ))) {s = 88;}
 
-				else if ((LA51_1==127) && (( !DefinitionFollows() ))) {s = 23;}
+				else if ((LA55_1==RPAREN)) {s = 47;}
 
-				else if ((LA51_1==119) && (( !DefinitionFollows() ))) {s = 24;}
+				else if ((LA55_1==74)) {s = 57;}
 
-				else if ((LA51_1==133) && (( !DefinitionFollows() ))) {s = 25;}
+				else if ((LA55_1==100) && (( !DefinitionFollows() ))) {s = 89;}
 
-				else if ((LA51_1==108) && (( !DefinitionFollows() ))) {s = 26;}
+				else if ((LA55_1==69||LA55_1==71||LA55_1==81) && (( !DefinitionFollows() ))) {s = 90;}
 
-				else if ((LA51_1==130) && (( !DefinitionFollows() ))) {s = 27;}
+				else if ((LA55_1==72||LA55_1==75) && (( !DefinitionFollows() ))) {s = 91;}
 
-				else if ((LA51_1==99) && (( !DefinitionFollows() ))) {s = 28;}
+				else if ((LA55_1==85||LA55_1==87||(LA55_1>=93 && LA55_1<=94)) && (( !DefinitionFollows() ))) {s = 92;}
 
-				else if ((LA51_1==98) && (( !DefinitionFollows() ))) {s = 29;}
+				else if ((LA55_1==67||LA55_1==92) && (( !DefinitionFollows() ))) {s = 93;}
 
-				else if ((LA51_1==85) && (( !DefinitionFollows() ))) {s = 30;}
+				else if ((LA55_1==70) && (( !DefinitionFollows() ))) {s = 94;}
 
-				else if ((LA51_1==136) && (( !DefinitionFollows() ))) {s = 31;}
+				else if ((LA55_1==140) && (( !DefinitionFollows() ))) {s = 95;}
 
-				else if ((LA51_1==137) && (( !DefinitionFollows() ))) {s = 32;}
+				else if ((LA55_1==ASSIGN) && (( !DefinitionFollows() ))) {s = 96;}
 
-				else if ((LA51_1==81) && (( !DefinitionFollows() ))) {s = 33;}
+				else if ((LA55_1==73) && (( !DefinitionFollows() ))) {s = 97;}
 
-				else if ((LA51_1==138) && (( !DefinitionFollows() ))) {s = 34;}
+				else if ((LA55_1==76) && (( !DefinitionFollows() ))) {s = 98;}
 
-				else if ((LA51_1==110) && (( !DefinitionFollows() ))) {s = 35;}
-
-				else if ((LA51_1==69) && (( !DefinitionFollows() ))) {s = 36;}
-
-				else if ((LA51_1==72) && (( !DefinitionFollows() ))) {s = 37;}
-
-				else if ((LA51_1==63) && (( !DefinitionFollows() ))) {s = 68;}
-
-				else if ((LA51_1==INT) && (( !DefinitionFollows() ))) {s = 38;}
-
-				else if ((LA51_1==128) && (( !DefinitionFollows() ))) {s = 39;}
-
-				else if ((LA51_1==114) && (( !DefinitionFollows() ))) {s = 40;}
-
-				else if ((LA51_1==105) && (( !DefinitionFollows() ))) {s = 41;}
-
-				else if ((LA51_1==ID) && (( !DefinitionFollows() ))) {s = 42;}
-
-				else if ((LA51_1==LPAREN) && (( !DefinitionFollows() ))) {s = 69;}
-
-				else if ((LA51_1==EOF) && (( !DefinitionFollows() ))) {s = 43;}
-
-				else if ((LA51_1==97) && (( !DefinitionFollows() ))) {s = 44;}
-
-				else if ((LA51_1==RPAREN) && (( !DefinitionFollows() ))) {s = 45;}
-
-				input.Seek(index51_1);
+				input.Seek(index55_1);
 				break;
 			}
 		case 2:
 			{
 				input.Rewind();
-				if ((LA51_1==EOF||LA51_1==65||LA51_1==107||LA51_1==129)) {s = 1;}
+				if ((LA55_1==79) && (( !DefinitionFollows() ))) {s = 56;}
 
-				else if ((LA51_1==ID)) {s = 3;}
+				else if ((LA55_1==74)) {s = 57;}
 
-				else if ((LA51_1==97) && (( !DefinitionFollows() ))) {s = 4;}
+				else if ((LA55_1==RPAREN)) {s = 58;}
 
-				else if ((LA51_1==134) && (( !DefinitionFollows() ))) {s = 5;}
+				else if ((LA55_1==100) && (( !DefinitionFollows() ))) {s = 59;}
 
-				else if ((LA51_1==115) && (( !DefinitionFollows() ))) {s = 6;}
+				else if ((LA55_1==69||LA55_1==71||LA55_1==81) && (( !DefinitionFollows() ))) {s = 60;}
 
-				else if ((LA51_1==116) && (( !DefinitionFollows() ))) {s = 7;}
+				else if ((LA55_1==72||LA55_1==75) && (( !DefinitionFollows() ))) {s = 61;}
 
-				else if ((LA51_1==117) && (( !DefinitionFollows() ))) {s = 8;}
+				else if ((LA55_1==85||LA55_1==87||(LA55_1>=93 && LA55_1<=94)) && (( !DefinitionFollows() ))) {s = 62;}
 
-				else if ((LA51_1==106) && (( !DefinitionFollows() ))) {s = 9;}
+				else if ((LA55_1==67||LA55_1==92) && (( !DefinitionFollows() ))) {s = 63;}
 
-				else if ((LA51_1==121) && (( !DefinitionFollows() ))) {s = 10;}
+				else if ((LA55_1==70) && (( !DefinitionFollows() ))) {s = 64;}
 
-				else if ((LA51_1==94) && (( !DefinitionFollows() ))) {s = 11;}
+				else if ((LA55_1==140) && (( !DefinitionFollows() ))) {s = 65;}
 
-				else if ((LA51_1==95) && (( !DefinitionFollows() ))) {s = 12;}
+				else if ((LA55_1==ASSIGN) && (( !DefinitionFollows() ))) {s = 66;}
 
-				else if ((LA51_1==96) && (( !DefinitionFollows() ))) {s = 13;}
+				else if ((LA55_1==73) && (( !DefinitionFollows() ))) {s = 67;}
 
-				else if ((LA51_1==104) && (( !DefinitionFollows() ))) {s = 14;}
+				else if ((LA55_1==76) && (( !DefinitionFollows() ))) {s = 68;}
 
-				else if ((LA51_1==LPAREN) && (( !DefinitionFollows() ))) {s = 15;}
-
-				input.Seek(index51_1);
+				input.Seek(index55_1);
 				break;
 			}
 		case 3:
 			{
 				input.Rewind();
-				if ((LA51_1==63) && (( !DefinitionFollows() ))) {s = 16;}
+				if ((LA55_1==66) && (( !DefinitionFollows() ))) {s = 16;}
 
-				else if ((LA51_1==92) && (( !DefinitionFollows() ))) {s = 17;}
+				else if ((LA55_1==95) && (( !DefinitionFollows() ))) {s = 17;}
 
-				else if ((LA51_1==LPAREN)) {s = 18;}
+				else if ((LA55_1==LPAREN)) {s = 18;}
 
-				else if ((LA51_1==ASSIGN)) {s = 1;}
+				else if ((LA55_1==ASSIGN)) {s = 1;}
 
-				else if ((LA51_1==76) && (( !DefinitionFollows() ))) {s = 19;}
+				else if ((LA55_1==79) && (( !DefinitionFollows() ))) {s = 19;}
 
-				else if ((LA51_1==134) && (( !DefinitionFollows() ))) {s = 20;}
+				else if ((LA55_1==138) && (( !DefinitionFollows() ))) {s = 20;}
 
-				else if ((LA51_1==74) && (( !DefinitionFollows() ))) {s = 21;}
+				else if ((LA55_1==77) && (( !DefinitionFollows() ))) {s = 21;}
 
-				else if ((LA51_1==75) && (( !DefinitionFollows() ))) {s = 22;}
+				else if ((LA55_1==78) && (( !DefinitionFollows() ))) {s = 22;}
 
-				else if ((LA51_1==127) && (( !DefinitionFollows() ))) {s = 23;}
+				else if ((LA55_1==131) && (( !DefinitionFollows() ))) {s = 23;}
 
-				else if ((LA51_1==119) && (( !DefinitionFollows() ))) {s = 24;}
+				else if ((LA55_1==122) && (( !DefinitionFollows() ))) {s = 24;}
 
-				else if ((LA51_1==133) && (( !DefinitionFollows() ))) {s = 25;}
+				else if ((LA55_1==137) && (( !DefinitionFollows() ))) {s = 25;}
 
-				else if ((LA51_1==108) && (( !DefinitionFollows() ))) {s = 26;}
+				else if ((LA55_1==111) && (( !DefinitionFollows() ))) {s = 26;}
 
-				else if ((LA51_1==130) && (( !DefinitionFollows() ))) {s = 27;}
+				else if ((LA55_1==134) && (( !DefinitionFollows() ))) {s = 27;}
 
-				else if ((LA51_1==99) && (( !DefinitionFollows() ))) {s = 28;}
+				else if ((LA55_1==102) && (( !DefinitionFollows() ))) {s = 28;}
 
-				else if ((LA51_1==98) && (( !DefinitionFollows() ))) {s = 29;}
+				else if ((LA55_1==101) && (( !DefinitionFollows() ))) {s = 29;}
 
-				else if ((LA51_1==85) && (( !DefinitionFollows() ))) {s = 30;}
+				else if ((LA55_1==88) && (( !DefinitionFollows() ))) {s = 30;}
 
-				else if ((LA51_1==136) && (( !DefinitionFollows() ))) {s = 31;}
+				else if ((LA55_1==140) && (( !DefinitionFollows() ))) {s = 31;}
 
-				else if ((LA51_1==137) && (( !DefinitionFollows() ))) {s = 32;}
+				else if ((LA55_1==141) && (( !DefinitionFollows() ))) {s = 32;}
 
-				else if ((LA51_1==81) && (( !DefinitionFollows() ))) {s = 33;}
+				else if ((LA55_1==84) && (( !DefinitionFollows() ))) {s = 33;}
 
-				else if ((LA51_1==138) && (( !DefinitionFollows() ))) {s = 34;}
+				else if ((LA55_1==142) && (( !DefinitionFollows() ))) {s = 34;}
 
-				else if ((LA51_1==110) && (( !DefinitionFollows() ))) {s = 35;}
+				else if ((LA55_1==113) && (( !DefinitionFollows() ))) {s = 35;}
 
-				else if ((LA51_1==69) && (( !DefinitionFollows() ))) {s = 36;}
+				else if ((LA55_1==72) && (( !DefinitionFollows() ))) {s = 36;}
 
-				else if ((LA51_1==72) && (( !DefinitionFollows() ))) {s = 37;}
+				else if ((LA55_1==75) && (( !DefinitionFollows() ))) {s = 37;}
 
-				else if ((LA51_1==INT) && (( !DefinitionFollows() ))) {s = 38;}
+				else if ((LA55_1==INT) && (( !DefinitionFollows() ))) {s = 38;}
 
-				else if ((LA51_1==128) && (( !DefinitionFollows() ))) {s = 39;}
+				else if ((LA55_1==132) && (( !DefinitionFollows() ))) {s = 39;}
 
-				else if ((LA51_1==114) && (( !DefinitionFollows() ))) {s = 40;}
+				else if ((LA55_1==117) && (( !DefinitionFollows() ))) {s = 40;}
 
-				else if ((LA51_1==105) && (( !DefinitionFollows() ))) {s = 41;}
+				else if ((LA55_1==108) && (( !DefinitionFollows() ))) {s = 41;}
 
-				else if ((LA51_1==ID) && (( !DefinitionFollows() ))) {s = 42;}
+				else if ((LA55_1==ID) && (( !DefinitionFollows() ))) {s = 42;}
 
-				else if ((LA51_1==EOF) && (( !DefinitionFollows() ))) {s = 43;}
+				else if ((LA55_1==EOF) && (( !DefinitionFollows() ))) {s = 43;}
 
-				else if ((LA51_1==97) && (( !DefinitionFollows() ))) {s = 44;}
+				else if ((LA55_1==100) && (( !DefinitionFollows() ))) {s = 44;}
 
-				else if ((LA51_1==RPAREN) && (( !DefinitionFollows() ))) {s = 45;}
+				else if ((LA55_1==RPAREN) && (( !DefinitionFollows() ))) {s = 45;}
 
-				input.Seek(index51_1);
+				input.Seek(index55_1);
 				break;
 			}
 		case 4:
 			{
 				input.Rewind();
-				if ((LA51_1==ASSIGN)) {s = 1;}
+				if ((LA55_1==ID)) {s = 71;}
 
-				else if ((LA51_1==127) && (( !DefinitionFollows() ))) {s = 23;}
+				else if ((LA55_1==72) && (( !DefinitionFollows() ))) {s = 72;}
 
-				else if ((LA51_1==119) && (( !DefinitionFollows() ))) {s = 24;}
+				else if ((LA55_1==75) && (( !DefinitionFollows() ))) {s = 73;}
 
-				else if ((LA51_1==133) && (( !DefinitionFollows() ))) {s = 25;}
+				else if ((LA55_1==66) && (( !DefinitionFollows() ))) {s = 74;}
 
-				else if ((LA51_1==108) && (( !DefinitionFollows() ))) {s = 26;}
+				else if ((LA55_1==INT) && (( !DefinitionFollows() ))) {s = 75;}
 
-				else if ((LA51_1==130) && (( !DefinitionFollows() ))) {s = 27;}
+				else if ((LA55_1==132) && (( !DefinitionFollows() ))) {s = 76;}
 
-				else if ((LA51_1==99) && (( !DefinitionFollows() ))) {s = 28;}
+				else if ((LA55_1==117) && (( !DefinitionFollows() ))) {s = 77;}
 
-				else if ((LA51_1==98) && (( !DefinitionFollows() ))) {s = 29;}
+				else if ((LA55_1==108) && (( !DefinitionFollows() ))) {s = 78;}
 
-				else if ((LA51_1==85) && (( !DefinitionFollows() ))) {s = 30;}
+				else if ((LA55_1==LPAREN) && (( !DefinitionFollows() ))) {s = 79;}
 
-				else if ((LA51_1==136) && (( !DefinitionFollows() ))) {s = 79;}
-
-				else if ((LA51_1==137) && (( !DefinitionFollows() ))) {s = 32;}
-
-				else if ((LA51_1==81) && (( !DefinitionFollows() ))) {s = 33;}
-
-				else if ((LA51_1==138) && (( !DefinitionFollows() ))) {s = 34;}
-
-				else if ((LA51_1==110) && (( !DefinitionFollows() ))) {s = 35;}
-
-				else if ((LA51_1==69) && (( !DefinitionFollows() ))) {s = 80;}
-
-				else if ((LA51_1==72) && (( !DefinitionFollows() ))) {s = 81;}
-
-				else if ((LA51_1==63) && (( !DefinitionFollows() ))) {s = 68;}
-
-				else if ((LA51_1==INT) && (( !DefinitionFollows() ))) {s = 38;}
-
-				else if ((LA51_1==128) && (( !DefinitionFollows() ))) {s = 39;}
-
-				else if ((LA51_1==114) && (( !DefinitionFollows() ))) {s = 40;}
-
-				else if ((LA51_1==105) && (( !DefinitionFollows() ))) {s = 41;}
-
-				else if ((LA51_1==ID) && (( !DefinitionFollows() ))) {s = 42;}
-
-				else if ((LA51_1==LPAREN) && (( !DefinitionFollows() ))) {s = 69;}
-
-				else if ((LA51_1==EOF) && (( !DefinitionFollows() ))) {s = 43;}
-
-				else if ((LA51_1==97) && (( !DefinitionFollows() ))) {s = 44;}
-
-				else if ((LA51_1==RPAREN) && (( !DefinitionFollows() ))) {s = 45;}
-
-				else if ((LA51_1==66||LA51_1==68||LA51_1==78) && (( !DefinitionFollows() ))) {s = 82;}
-
-				else if ((LA51_1==82||LA51_1==84||(LA51_1>=90 && LA51_1<=91)) && (( !DefinitionFollows() ))) {s = 83;}
-
-				else if ((LA51_1==64||LA51_1==89) && (( !DefinitionFollows() ))) {s = 84;}
-
-				else if ((LA51_1==67) && (( !DefinitionFollows() ))) {s = 85;}
-
-				else if ((LA51_1==80) && (( !DefinitionFollows() ))) {s = 86;}
-
-				input.Seek(index51_1);
+				input.Seek(index55_1);
 				break;
 			}
 		case 5:
 			{
 				input.Rewind();
-				if ((LA51_1==71)) {s = 56;}
+				if ((LA55_1==ASSIGN)) {s = 1;}
 
-				else if ((LA51_1==RPAREN)) {s = 57;}
+				else if ((LA55_1==131) && (( !DefinitionFollows() ))) {s = 23;}
 
-				else if ((LA51_1==97) && (( !DefinitionFollows() ))) {s = 58;}
+				else if ((LA55_1==122) && (( !DefinitionFollows() ))) {s = 24;}
 
-				else if ((LA51_1==66||LA51_1==68||LA51_1==78) && (( !DefinitionFollows() ))) {s = 59;}
+				else if ((LA55_1==137) && (( !DefinitionFollows() ))) {s = 25;}
 
-				else if ((LA51_1==69||LA51_1==72) && (( !DefinitionFollows() ))) {s = 60;}
+				else if ((LA55_1==111) && (( !DefinitionFollows() ))) {s = 26;}
 
-				else if ((LA51_1==82||LA51_1==84||(LA51_1>=90 && LA51_1<=91)) && (( !DefinitionFollows() ))) {s = 61;}
+				else if ((LA55_1==134) && (( !DefinitionFollows() ))) {s = 27;}
 
-				else if ((LA51_1==64||LA51_1==89) && (( !DefinitionFollows() ))) {s = 62;}
+				else if ((LA55_1==102) && (( !DefinitionFollows() ))) {s = 28;}
 
-				else if ((LA51_1==67) && (( !DefinitionFollows() ))) {s = 63;}
+				else if ((LA55_1==101) && (( !DefinitionFollows() ))) {s = 29;}
 
-				else if ((LA51_1==136) && (( !DefinitionFollows() ))) {s = 64;}
+				else if ((LA55_1==88) && (( !DefinitionFollows() ))) {s = 30;}
 
-				else if ((LA51_1==ASSIGN) && (( !DefinitionFollows() ))) {s = 65;}
+				else if ((LA55_1==140) && (( !DefinitionFollows() ))) {s = 31;}
 
-				else if ((LA51_1==70) && (( !DefinitionFollows() ))) {s = 66;}
+				else if ((LA55_1==141) && (( !DefinitionFollows() ))) {s = 32;}
 
-				else if ((LA51_1==73) && (( !DefinitionFollows() ))) {s = 67;}
+				else if ((LA55_1==84) && (( !DefinitionFollows() ))) {s = 33;}
 
-				input.Seek(index51_1);
+				else if ((LA55_1==142) && (( !DefinitionFollows() ))) {s = 34;}
+
+				else if ((LA55_1==113) && (( !DefinitionFollows() ))) {s = 35;}
+
+				else if ((LA55_1==72) && (( !DefinitionFollows() ))) {s = 36;}
+
+				else if ((LA55_1==75) && (( !DefinitionFollows() ))) {s = 37;}
+
+				else if ((LA55_1==66) && (( !DefinitionFollows() ))) {s = 69;}
+
+				else if ((LA55_1==INT) && (( !DefinitionFollows() ))) {s = 38;}
+
+				else if ((LA55_1==132) && (( !DefinitionFollows() ))) {s = 39;}
+
+				else if ((LA55_1==117) && (( !DefinitionFollows() ))) {s = 40;}
+
+				else if ((LA55_1==108) && (( !DefinitionFollows() ))) {s = 41;}
+
+				else if ((LA55_1==ID) && (( !DefinitionFollows() ))) {s = 42;}
+
+				else if ((LA55_1==LPAREN) && (( !DefinitionFollows() ))) {s = 70;}
+
+				else if ((LA55_1==EOF) && (( !DefinitionFollows() ))) {s = 43;}
+
+				else if ((LA55_1==100) && (( !DefinitionFollows() ))) {s = 44;}
+
+				else if ((LA55_1==RPAREN) && (( !DefinitionFollows() ))) {s = 45;}
+
+				input.Seek(index55_1);
 				break;
 			}
 		case 6:
 			{
 				input.Rewind();
-				if ((LA51_1==ID)) {s = 70;}
+				if ((LA55_1==EOF||LA55_1==68||LA55_1==110||LA55_1==133)) {s = 1;}
 
-				else if ((LA51_1==69) && (( !DefinitionFollows() ))) {s = 71;}
+				else if ((LA55_1==ID)) {s = 3;}
 
-				else if ((LA51_1==72) && (( !DefinitionFollows() ))) {s = 72;}
+				else if ((LA55_1==100) && (( !DefinitionFollows() ))) {s = 4;}
 
-				else if ((LA51_1==63) && (( !DefinitionFollows() ))) {s = 73;}
+				else if ((LA55_1==138) && (( !DefinitionFollows() ))) {s = 5;}
 
-				else if ((LA51_1==INT) && (( !DefinitionFollows() ))) {s = 74;}
+				else if ((LA55_1==118) && (( !DefinitionFollows() ))) {s = 6;}
 
-				else if ((LA51_1==128) && (( !DefinitionFollows() ))) {s = 75;}
+				else if ((LA55_1==119) && (( !DefinitionFollows() ))) {s = 7;}
 
-				else if ((LA51_1==114) && (( !DefinitionFollows() ))) {s = 76;}
+				else if ((LA55_1==120) && (( !DefinitionFollows() ))) {s = 8;}
 
-				else if ((LA51_1==105) && (( !DefinitionFollows() ))) {s = 77;}
+				else if ((LA55_1==109) && (( !DefinitionFollows() ))) {s = 9;}
 
-				else if ((LA51_1==LPAREN) && (( !DefinitionFollows() ))) {s = 78;}
+				else if ((LA55_1==125) && (( !DefinitionFollows() ))) {s = 10;}
 
-				input.Seek(index51_1);
+				else if ((LA55_1==97) && (( !DefinitionFollows() ))) {s = 11;}
+
+				else if ((LA55_1==98) && (( !DefinitionFollows() ))) {s = 12;}
+
+				else if ((LA55_1==99) && (( !DefinitionFollows() ))) {s = 13;}
+
+				else if ((LA55_1==107) && (( !DefinitionFollows() ))) {s = 14;}
+
+				else if ((LA55_1==LPAREN) && (( !DefinitionFollows() ))) {s = 15;}
+
+				input.Seek(index55_1);
 				break;
 			}
 		case 7:
 			{
 				input.Rewind();
-				if ((LA51_1==ID)) {s = 46;}
+				if ((LA55_1==ASSIGN)) {s = 1;}
 
-				else if ((LA51_1==RPAREN)) {s = 47;}
+				else if ((LA55_1==131) && (( !DefinitionFollows() ))) {s = 23;}
 
-				else if ((LA51_1==69) && (( !DefinitionFollows() ))) {s = 48;}
+				else if ((LA55_1==122) && (( !DefinitionFollows() ))) {s = 24;}
 
-				else if ((LA51_1==72) && (( !DefinitionFollows() ))) {s = 49;}
+				else if ((LA55_1==137) && (( !DefinitionFollows() ))) {s = 25;}
 
-				else if ((LA51_1==63) && (( !DefinitionFollows() ))) {s = 50;}
+				else if ((LA55_1==111) && (( !DefinitionFollows() ))) {s = 26;}
 
-				else if ((LA51_1==INT) && (( !DefinitionFollows() ))) {s = 51;}
+				else if ((LA55_1==134) && (( !DefinitionFollows() ))) {s = 27;}
 
-				else if ((LA51_1==128) && (( !DefinitionFollows() ))) {s = 52;}
+				else if ((LA55_1==102) && (( !DefinitionFollows() ))) {s = 28;}
 
-				else if ((LA51_1==114) && (( !DefinitionFollows() ))) {s = 53;}
+				else if ((LA55_1==101) && (( !DefinitionFollows() ))) {s = 29;}
 
-				else if ((LA51_1==105) && (( !DefinitionFollows() ))) {s = 54;}
+				else if ((LA55_1==88) && (( !DefinitionFollows() ))) {s = 30;}
 
-				else if ((LA51_1==LPAREN) && (( !DefinitionFollows() ))) {s = 55;}
+				else if ((LA55_1==140) && (( !DefinitionFollows() ))) {s = 80;}
 
-				input.Seek(index51_1);
+				else if ((LA55_1==141) && (( !DefinitionFollows() ))) {s = 32;}
+
+				else if ((LA55_1==84) && (( !DefinitionFollows() ))) {s = 33;}
+
+				else if ((LA55_1==142) && (( !DefinitionFollows() ))) {s = 34;}
+
+				else if ((LA55_1==113) && (( !DefinitionFollows() ))) {s = 35;}
+
+				else if ((LA55_1==72) && (( !DefinitionFollows() ))) {s = 81;}
+
+				else if ((LA55_1==75) && (( !DefinitionFollows() ))) {s = 82;}
+
+				else if ((LA55_1==66) && (( !DefinitionFollows() ))) {s = 69;}
+
+				else if ((LA55_1==INT) && (( !DefinitionFollows() ))) {s = 38;}
+
+				else if ((LA55_1==132) && (( !DefinitionFollows() ))) {s = 39;}
+
+				else if ((LA55_1==117) && (( !DefinitionFollows() ))) {s = 40;}
+
+				else if ((LA55_1==108) && (( !DefinitionFollows() ))) {s = 41;}
+
+				else if ((LA55_1==ID) && (( !DefinitionFollows() ))) {s = 42;}
+
+				else if ((LA55_1==LPAREN) && (( !DefinitionFollows() ))) {s = 70;}
+
+				else if ((LA55_1==EOF) && (( !DefinitionFollows() ))) {s = 43;}
+
+				else if ((LA55_1==100) && (( !DefinitionFollows() ))) {s = 44;}
+
+				else if ((LA55_1==RPAREN) && (( !DefinitionFollows() ))) {s = 45;}
+
+				else if ((LA55_1==69||LA55_1==71||LA55_1==81) && (( !DefinitionFollows() ))) {s = 83;}
+
+				else if ((LA55_1==85||LA55_1==87||(LA55_1>=93 && LA55_1<=94)) && (( !DefinitionFollows() ))) {s = 84;}
+
+				else if ((LA55_1==67||LA55_1==92) && (( !DefinitionFollows() ))) {s = 85;}
+
+				else if ((LA55_1==70) && (( !DefinitionFollows() ))) {s = 86;}
+
+				else if ((LA55_1==83) && (( !DefinitionFollows() ))) {s = 87;}
+
+				input.Seek(index55_1);
 				break;
 			}
 
@@ -14965,7 +15771,7 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 			return s;
 
 		if (state.backtracking > 0) {state.failed=true; return -1;}
-		NoViableAltException nvae = new NoViableAltException(dfa.Description, 51, _s, input);
+		NoViableAltException nvae = new NoViableAltException(dfa.Description, 55, _s, input);
 		dfa.Error(nvae);
 		throw nvae;
 	}
@@ -14975,473 +15781,513 @@ public partial class PRTSParser : Antlr.Runtime.Parser
 	#region Follow sets
 	private static class Follow
 	{
-		public static readonly BitSet _specBody_in_specification310 = new BitSet(new ulong[]{0x80000000UL,0x80000000002UL,0x2UL});
-		public static readonly BitSet _EOF_in_specification313 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _letDefinition_in_specBody331 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _definition_in_specBody339 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _assertion_in_specBody347 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _define_in_specBody355 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _alphabet_in_specBody363 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _channel_in_specBody371 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _importLibrary_in_specBody379 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _65_in_importLibrary396 = new BitSet(new ulong[]{0x0UL,0x40000000000000UL});
-		public static readonly BitSet _118_in_importLibrary398 = new BitSet(new ulong[]{0x80000000000000UL});
-		public static readonly BitSet _STRING_in_importLibrary400 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_importLibrary402 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _107_in_channel427 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_channel429 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_channel431 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_channel433 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _65_in_alphabet460 = new BitSet(new ulong[]{0x0UL,0x4000000000UL});
-		public static readonly BitSet _102_in_alphabet462 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_alphabet464 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_alphabet466 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _eventName_in_alphabet468 = new BitSet(new ulong[]{0x0UL,0x80UL,0x400UL});
-		public static readonly BitSet _71_in_alphabet472 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _eventName_in_alphabet474 = new BitSet(new ulong[]{0x0UL,0x80UL,0x400UL});
-		public static readonly BitSet _138_in_alphabet479 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_alphabet481 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _65_in_assertion509 = new BitSet(new ulong[]{0x0UL,0x8000000000UL});
-		public static readonly BitSet _103_in_assertion511 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _definitionRef_in_assertion513 = new BitSet(new ulong[]{0x0UL,0x6101200000000000UL,0x80UL});
-		public static readonly BitSet _135_in_assertion523 = new BitSet(new ulong[]{0x8020080880000000UL,0x4001400289408UL,0x101UL});
-		public static readonly BitSet _ltlToken_in_assertion525 = new BitSet(new ulong[]{0x8020080880000000UL,0x40014002A9408UL,0x111UL});
-		public static readonly BitSet _quantity_in_assertion528 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _109_in_assertion553 = new BitSet(new ulong[]{0x0UL,0x20000UL,0x10UL});
-		public static readonly BitSet _quantity_in_assertion555 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _120_in_assertion579 = new BitSet(new ulong[]{0x0UL,0x20000UL,0x10UL});
-		public static readonly BitSet _quantity_in_assertion581 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _112_in_assertion605 = new BitSet(new ulong[]{0x0UL,0x1020000UL});
-		public static readonly BitSet _88_in_assertion609 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _125_in_assertion634 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_assertion636 = new BitSet(new ulong[]{0x0UL,0x20000UL,0x10UL});
-		public static readonly BitSet _quantity_in_assertion638 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _126_in_assertion664 = new BitSet(new ulong[]{0x80000000UL,0x1C00000UL});
-		public static readonly BitSet _86_in_assertion670 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _87_in_assertion676 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _88_in_assertion682 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _definitionRef_in_assertion689 = new BitSet(new ulong[]{0x0UL,0x20000UL,0x10UL});
-		public static readonly BitSet _quantity_in_assertion691 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_assertion722 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _132_in_quantity739 = new BitSet(new ulong[]{0x0UL,0x1C00000000000000UL});
-		public static readonly BitSet _122_in_quantity745 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _123_in_quantity751 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _124_in_quantity757 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_definitionRef862 = new BitSet(new ulong[]{0x80000000002UL});
-		public static readonly BitSet _LPAREN_in_definitionRef866 = new BitSet(new ulong[]{0x8020080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_definitionRef870 = new BitSet(new ulong[]{0x20000000000000UL,0x80UL});
-		public static readonly BitSet _71_in_definitionRef874 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_definitionRef876 = new BitSet(new ulong[]{0x20000000000000UL,0x80UL});
-		public static readonly BitSet _RPAREN_in_definitionRef884 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _65_in_define915 = new BitSet(new ulong[]{0x0UL,0x800000000000UL});
-		public static readonly BitSet _111_in_define917 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_define919 = new BitSet(new ulong[]{0x800000000UL,0x100UL});
-		public static readonly BitSet _72_in_define921 = new BitSet(new ulong[]{0x800000000UL});
-		public static readonly BitSet _INT_in_define924 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_define926 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _65_in_define947 = new BitSet(new ulong[]{0x0UL,0x800000000000UL});
-		public static readonly BitSet _111_in_define949 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_define951 = new BitSet(new ulong[]{0x0UL,0x4000000000000UL,0x1UL});
-		public static readonly BitSet _128_in_define957 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _114_in_define963 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_define967 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _65_in_define986 = new BitSet(new ulong[]{0x0UL,0x800000000000UL});
-		public static readonly BitSet _111_in_define988 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_define990 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _conditionalOrExpression_in_define992 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_define994 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _129_in_letDefinition1021 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_letDefinition1023 = new BitSet(new ulong[]{0x80UL,0x10000UL});
-		public static readonly BitSet _range_in_letDefinition1025 = new BitSet(new ulong[]{0x80UL});
-		public static readonly BitSet _ASSIGN_in_letDefinition1028 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _recordExpression_in_letDefinition1030 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_letDefinition1032 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _129_in_letDefinition1053 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_letDefinition1055 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _97_in_letDefinition1059 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_letDefinition1061 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_letDefinition1063 = new BitSet(new ulong[]{0x80UL,0x200030000UL});
-		public static readonly BitSet _range_in_letDefinition1068 = new BitSet(new ulong[]{0x80UL,0x20000UL});
-		public static readonly BitSet _ASSIGN_in_letDefinition1073 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _recordExpression_in_letDefinition1075 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_letDefinition1080 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _129_in_letDefinition1109 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_letDefinition1111 = new BitSet(new ulong[]{0x80UL,0x30000UL});
-		public static readonly BitSet _range_in_letDefinition1113 = new BitSet(new ulong[]{0x80UL,0x20000UL});
-		public static readonly BitSet _ASSIGN_in_letDefinition1118 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_letDefinition1120 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_letDefinition1125 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _80_in_range1156 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_range1158 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_range1162 = new BitSet(new ulong[]{0x0UL,0x2000UL});
-		public static readonly BitSet _77_in_range1164 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_range1168 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
-		public static readonly BitSet _138_in_range1170 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _97_in_recordExpression1199 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_recordExpression1201 = new BitSet(new ulong[]{0x0UL,0x2000000080UL});
-		public static readonly BitSet _71_in_recordExpression1205 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_recordExpression1207 = new BitSet(new ulong[]{0x0UL,0x2000000080UL});
-		public static readonly BitSet _101_in_recordExpression1212 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_definition1238 = new BitSet(new ulong[]{0x80000000080UL});
-		public static readonly BitSet _LPAREN_in_definition1242 = new BitSet(new ulong[]{0x20000080000000UL});
-		public static readonly BitSet _ID_in_definition1246 = new BitSet(new ulong[]{0x20000000000000UL,0x80UL});
-		public static readonly BitSet _71_in_definition1250 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_definition1252 = new BitSet(new ulong[]{0x20000000000000UL,0x80UL});
-		public static readonly BitSet _RPAREN_in_definition1260 = new BitSet(new ulong[]{0x80UL});
-		public static readonly BitSet _ASSIGN_in_definition1265 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_definition1267 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_definition1269 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _parallelExpr_in_interleaveExpr1302 = new BitSet(new ulong[]{0x2UL,0x0UL,0x200UL});
-		public static readonly BitSet _137_in_interleaveExpr1327 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x140UL});
-		public static readonly BitSet _parallelExpr_in_interleaveExpr1329 = new BitSet(new ulong[]{0x2UL,0x0UL,0x200UL});
-		public static readonly BitSet _137_in_interleaveExpr1370 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_interleaveExpr1372 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_interleaveExpr1374 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
-		public static readonly BitSet _138_in_interleaveExpr1376 = new BitSet(new ulong[]{0x0UL,0x20000000UL});
-		public static readonly BitSet _93_in_interleaveExpr1378 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_interleaveExpr1380 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _137_in_interleaveExpr1398 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _paralDef_in_interleaveExpr1400 = new BitSet(new ulong[]{0x0UL,0x20020000UL});
-		public static readonly BitSet _81_in_interleaveExpr1404 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _paralDef_in_interleaveExpr1406 = new BitSet(new ulong[]{0x0UL,0x20020000UL});
-		public static readonly BitSet _93_in_interleaveExpr1411 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_interleaveExpr1413 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _internalChoiceExpr_in_parallelExpr1443 = new BitSet(new ulong[]{0x2UL,0x0UL,0x100UL});
-		public static readonly BitSet _136_in_parallelExpr1468 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x40UL});
-		public static readonly BitSet _internalChoiceExpr_in_parallelExpr1470 = new BitSet(new ulong[]{0x2UL,0x0UL,0x100UL});
-		public static readonly BitSet _136_in_parallelExpr1511 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _paralDef_in_parallelExpr1513 = new BitSet(new ulong[]{0x0UL,0x20020000UL});
-		public static readonly BitSet _81_in_parallelExpr1517 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _paralDef_in_parallelExpr1519 = new BitSet(new ulong[]{0x0UL,0x20020000UL});
-		public static readonly BitSet _93_in_parallelExpr1524 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_parallelExpr1526 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _externalChoiceExpr_in_internalChoiceExpr1556 = new BitSet(new ulong[]{0x2UL,0x200000UL});
-		public static readonly BitSet _85_in_internalChoiceExpr1581 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0000000UL,0x40UL});
-		public static readonly BitSet _externalChoiceExpr_in_internalChoiceExpr1583 = new BitSet(new ulong[]{0x2UL,0x200000UL});
-		public static readonly BitSet _85_in_internalChoiceExpr1624 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _paralDef_in_internalChoiceExpr1626 = new BitSet(new ulong[]{0x0UL,0x20020000UL});
-		public static readonly BitSet _81_in_internalChoiceExpr1630 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _paralDef_in_internalChoiceExpr1632 = new BitSet(new ulong[]{0x0UL,0x20020000UL});
-		public static readonly BitSet _93_in_internalChoiceExpr1637 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_internalChoiceExpr1639 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _hidingExpr_in_externalChoiceExpr1669 = new BitSet(new ulong[]{0x2UL,0x400000000UL});
-		public static readonly BitSet _98_in_externalChoiceExpr1694 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _hidingExpr_in_externalChoiceExpr1696 = new BitSet(new ulong[]{0x2UL,0x400000000UL});
-		public static readonly BitSet _98_in_externalChoiceExpr1737 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _paralDef_in_externalChoiceExpr1739 = new BitSet(new ulong[]{0x0UL,0x20020000UL});
-		public static readonly BitSet _81_in_externalChoiceExpr1743 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _paralDef_in_externalChoiceExpr1745 = new BitSet(new ulong[]{0x0UL,0x20020000UL});
-		public static readonly BitSet _93_in_externalChoiceExpr1750 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_externalChoiceExpr1752 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_paralDef1780 = new BitSet(new ulong[]{0x0UL,0x10000UL});
-		public static readonly BitSet _80_in_paralDef1782 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_paralDef1784 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1788 = new BitSet(new ulong[]{0x0UL,0x2000UL});
-		public static readonly BitSet _77_in_paralDef1790 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1794 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
-		public static readonly BitSet _138_in_paralDef1796 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_paralDef1818 = new BitSet(new ulong[]{0x0UL,0x10000UL});
-		public static readonly BitSet _80_in_paralDef1820 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_paralDef1822 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1824 = new BitSet(new ulong[]{0x0UL,0x80UL,0x400UL});
-		public static readonly BitSet _71_in_paralDef1828 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1830 = new BitSet(new ulong[]{0x0UL,0x80UL,0x400UL});
-		public static readonly BitSet _138_in_paralDef1835 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _sequentialExpr_in_hidingExpr1863 = new BitSet(new ulong[]{0x2UL,0x800000000UL});
-		public static readonly BitSet _99_in_hidingExpr1873 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_hidingExpr1875 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _eventName_in_hidingExpr1877 = new BitSet(new ulong[]{0x0UL,0x80UL,0x400UL});
-		public static readonly BitSet _71_in_hidingExpr1881 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _eventName_in_hidingExpr1883 = new BitSet(new ulong[]{0x0UL,0x80UL,0x400UL});
-		public static readonly BitSet _138_in_hidingExpr1888 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _timedExpr_in_sequentialExpr1938 = new BitSet(new ulong[]{0x2UL,0x20000UL});
-		public static readonly BitSet _81_in_sequentialExpr1957 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _timedExpr_in_sequentialExpr1961 = new BitSet(new ulong[]{0x2UL,0x20000UL});
-		public static readonly BitSet _guardExpr_in_timedExpr1995 = new BitSet(new ulong[]{0x2UL,0x8080100000000000UL,0x24UL});
-		public static readonly BitSet _127_in_timedExpr2011 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _97_in_timedExpr2013 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_timedExpr2017 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_timedExpr2019 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_timedExpr2023 = new BitSet(new ulong[]{0x2UL,0x8080100000000000UL,0x24UL});
-		public static readonly BitSet _119_in_timedExpr2048 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _97_in_timedExpr2050 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_timedExpr2054 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_timedExpr2056 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_timedExpr2060 = new BitSet(new ulong[]{0x2UL,0x8080100000000000UL,0x24UL});
-		public static readonly BitSet _119_in_timedExpr2085 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_timedExpr2089 = new BitSet(new ulong[]{0x2UL,0x8080100000000000UL,0x24UL});
-		public static readonly BitSet _133_in_timedExpr2111 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _97_in_timedExpr2113 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_timedExpr2117 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_timedExpr2119 = new BitSet(new ulong[]{0x2UL,0x8080100000000000UL,0x24UL});
-		public static readonly BitSet _108_in_timedExpr2141 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _97_in_timedExpr2143 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_timedExpr2147 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_timedExpr2149 = new BitSet(new ulong[]{0x2UL,0x8080100000000000UL,0x24UL});
-		public static readonly BitSet _130_in_timedExpr2171 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _97_in_timedExpr2173 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_timedExpr2177 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_timedExpr2179 = new BitSet(new ulong[]{0x2UL,0x8080100000000000UL,0x24UL});
-		public static readonly BitSet _97_in_guardExpr2217 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _conditionalOrExpression_in_guardExpr2219 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_guardExpr2221 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_guardExpr2223 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventExpr_in_guardExpr2241 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventName_in_eventExpr2258 = new BitSet(new ulong[]{0x0UL,0xC00UL,0x40UL});
-		public static readonly BitSet _block_in_eventExpr2260 = new BitSet(new ulong[]{0x0UL,0xC00UL});
-		public static readonly BitSet _74_in_eventExpr2267 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _75_in_eventExpr2273 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_eventExpr2277 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _block_in_eventExpr2301 = new BitSet(new ulong[]{0x0UL,0x400UL});
-		public static readonly BitSet _74_in_eventExpr2303 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_eventExpr2305 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_eventExpr2323 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_eventExpr2325 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_eventExpr2327 = new BitSet(new ulong[]{0x0UL,0x1C00UL});
-		public static readonly BitSet _76_in_eventExpr2331 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_eventExpr2333 = new BitSet(new ulong[]{0x0UL,0x1C00UL});
-		public static readonly BitSet _74_in_eventExpr2342 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _75_in_eventExpr2348 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_eventExpr2352 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_eventExpr2382 = new BitSet(new ulong[]{0x0UL,0x10000000UL});
-		public static readonly BitSet _92_in_eventExpr2384 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020200000120UL,0x1UL});
-		public static readonly BitSet _97_in_eventExpr2388 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _conditionalOrExpression_in_eventExpr2392 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_eventExpr2394 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_eventExpr2399 = new BitSet(new ulong[]{0x0UL,0x1C00UL});
-		public static readonly BitSet _76_in_eventExpr2403 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_eventExpr2405 = new BitSet(new ulong[]{0x0UL,0x1C00UL});
-		public static readonly BitSet _74_in_eventExpr2414 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _75_in_eventExpr2420 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_eventExpr2424 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifProcess_in_eventExpr2462 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _caseProcess_in_eventExpr2470 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _pcaseProcess_in_eventExpr2478 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _atom_in_eventExpr2486 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _115_in_ifProcess2507 = new BitSet(new ulong[]{0x80000000000UL});
-		public static readonly BitSet _116_in_ifProcess2513 = new BitSet(new ulong[]{0x80000000000UL});
-		public static readonly BitSet _117_in_ifProcess2519 = new BitSet(new ulong[]{0x80000000000UL});
-		public static readonly BitSet _LPAREN_in_ifProcess2523 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _conditionalOrExpression_in_ifProcess2525 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _RPAREN_in_ifProcess2527 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_ifProcess2529 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_ifProcess2533 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
-		public static readonly BitSet _138_in_ifProcess2535 = new BitSet(new ulong[]{0x2UL,0x2000000000000UL});
-		public static readonly BitSet _113_in_ifProcess2545 = new BitSet(new ulong[]{0x0UL,0x38000000000000UL,0x40UL});
-		public static readonly BitSet _134_in_ifProcess2549 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_ifProcess2553 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
-		public static readonly BitSet _138_in_ifProcess2555 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifProcess_in_ifProcess2561 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _106_in_caseProcess2607 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_caseProcess2609 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _caseCondition_in_caseProcess2611 = new BitSet(new ulong[]{0x8000080880000000UL,0x4420000000120UL,0x401UL});
-		public static readonly BitSet _110_in_caseProcess2616 = new BitSet(new ulong[]{0x0UL,0x10000UL});
-		public static readonly BitSet _80_in_caseProcess2618 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_caseProcess2622 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
-		public static readonly BitSet _138_in_caseProcess2627 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalOrExpression_in_caseCondition2657 = new BitSet(new ulong[]{0x0UL,0x10000UL});
-		public static readonly BitSet _80_in_caseCondition2659 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_caseCondition2661 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _121_in_pcaseProcess2688 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_pcaseProcess2690 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _pcaseBranch_in_pcaseProcess2692 = new BitSet(new ulong[]{0x0UL,0x400200000000UL,0x400UL});
-		public static readonly BitSet _110_in_pcaseProcess2697 = new BitSet(new ulong[]{0x0UL,0x10000UL});
-		public static readonly BitSet _80_in_pcaseProcess2699 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_pcaseProcess2703 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
-		public static readonly BitSet _138_in_pcaseProcess2708 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _97_in_pcaseBranch2743 = new BitSet(new ulong[]{0x800000000UL});
-		public static readonly BitSet _INT_in_pcaseBranch2747 = new BitSet(new ulong[]{0x0UL,0x2000001000UL});
-		public static readonly BitSet _76_in_pcaseBranch2751 = new BitSet(new ulong[]{0x800000000UL});
-		public static readonly BitSet _INT_in_pcaseBranch2755 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_pcaseBranch2760 = new BitSet(new ulong[]{0x0UL,0x10000UL});
-		public static readonly BitSet _80_in_pcaseBranch2762 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_pcaseBranch2764 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _94_in_atom2796 = new BitSet(new ulong[]{0x80000000002UL});
-		public static readonly BitSet _LPAREN_in_atom2800 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _RPAREN_in_atom2802 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _95_in_atom2817 = new BitSet(new ulong[]{0x80000000002UL});
-		public static readonly BitSet _LPAREN_in_atom2821 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _RPAREN_in_atom2823 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _96_in_atom2838 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _97_in_atom2840 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_atom2842 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_atom2844 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _104_in_atom2860 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_atom2862 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_atom2864 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
-		public static readonly BitSet _138_in_atom2866 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_atom2882 = new BitSet(new ulong[]{0x80000000002UL});
-		public static readonly BitSet _LPAREN_in_atom2886 = new BitSet(new ulong[]{0x8020080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_atom2890 = new BitSet(new ulong[]{0x20000000000000UL,0x80UL});
-		public static readonly BitSet _71_in_atom2894 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_atom2896 = new BitSet(new ulong[]{0x20000000000000UL,0x80UL});
-		public static readonly BitSet _RPAREN_in_atom2904 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _LPAREN_in_atom2926 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x340UL});
-		public static readonly BitSet _interleaveExpr_in_atom2928 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _RPAREN_in_atom2930 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_eventName2951 = new BitSet(new ulong[]{0x2UL,0x1000UL});
-		public static readonly BitSet _76_in_eventName2955 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_eventName2957 = new BitSet(new ulong[]{0x2UL,0x1000UL});
-		public static readonly BitSet _134_in_block2991 = new BitSet(new ulong[]{0x8000080880000000UL,0xC020000000120UL,0x449UL});
-		public static readonly BitSet _statement_in_block2993 = new BitSet(new ulong[]{0x8000080880000000UL,0xC020000000120UL,0x449UL});
-		public static readonly BitSet _expression_in_block2996 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
-		public static readonly BitSet _138_in_block2999 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _block_in_statement3028 = new BitSet(new ulong[]{0x2UL,0x20000UL});
-		public static readonly BitSet _81_in_statement3030 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpression_in_statement3040 = new BitSet(new ulong[]{0x2UL,0x20000UL});
-		public static readonly BitSet _81_in_statement3042 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _whileExpression_in_statement3052 = new BitSet(new ulong[]{0x2UL,0x20000UL});
-		public static readonly BitSet _81_in_statement3054 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_statement3064 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_statement3066 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _115_in_ifExpression3084 = new BitSet(new ulong[]{0x80000000000UL});
-		public static readonly BitSet _LPAREN_in_ifExpression3086 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_ifExpression3088 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _RPAREN_in_ifExpression3090 = new BitSet(new ulong[]{0x8000080880000000UL,0xC020000000120UL,0x49UL});
-		public static readonly BitSet _statement_in_ifExpression3094 = new BitSet(new ulong[]{0x2UL,0x2000000000000UL});
-		public static readonly BitSet _113_in_ifExpression3111 = new BitSet(new ulong[]{0x8000080880000000UL,0xC020000000120UL,0x49UL});
-		public static readonly BitSet _statement_in_ifExpression3115 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _131_in_whileExpression3150 = new BitSet(new ulong[]{0x80000000000UL});
-		public static readonly BitSet _LPAREN_in_whileExpression3152 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_whileExpression3154 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _RPAREN_in_whileExpression3156 = new BitSet(new ulong[]{0x8000080880000000UL,0xC020000000120UL,0x49UL});
-		public static readonly BitSet _statement_in_whileExpression3158 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalOrExpression_in_expression3185 = new BitSet(new ulong[]{0x82UL,0x240UL});
-		public static readonly BitSet _ASSIGN_in_expression3195 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_expression3197 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _70_in_expression3217 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _73_in_expression3235 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3280 = new BitSet(new ulong[]{0x2UL,0x0UL,0x100UL});
-		public static readonly BitSet _136_in_conditionalOrExpression3284 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3287 = new BitSet(new ulong[]{0x2UL,0x0UL,0x100UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3307 = new BitSet(new ulong[]{0x2UL,0x8UL});
-		public static readonly BitSet _67_in_conditionalAndExpression3311 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3314 = new BitSet(new ulong[]{0x2UL,0x8UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression3334 = new BitSet(new ulong[]{0x2UL,0x2000001UL});
-		public static readonly BitSet _set_in_equalityExpression3338 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression3349 = new BitSet(new ulong[]{0x2UL,0x2000001UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression3369 = new BitSet(new ulong[]{0x2UL,0xC140000UL});
-		public static readonly BitSet _set_in_relationalExpression3373 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression3392 = new BitSet(new ulong[]{0x2UL,0xC140000UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3412 = new BitSet(new ulong[]{0x2UL,0x120UL});
-		public static readonly BitSet _set_in_additiveExpression3416 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3427 = new BitSet(new ulong[]{0x2UL,0x120UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3447 = new BitSet(new ulong[]{0x2UL,0x4014UL});
-		public static readonly BitSet _set_in_multiplicativeExpression3451 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3466 = new BitSet(new ulong[]{0x2UL,0x4014UL});
-		public static readonly BitSet _69_in_unaryExpression3486 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression3489 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _72_in_unaryExpression3497 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression3499 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _63_in_unaryExpression3515 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression3518 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression3526 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus3543 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _128_in_unaryExpressionNotPlusMinus3551 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _114_in_unaryExpressionNotPlusMinus3559 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _105_in_unaryExpressionNotPlusMinus3567 = new BitSet(new ulong[]{0x80000000000UL});
-		public static readonly BitSet _LPAREN_in_unaryExpressionNotPlusMinus3569 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3571 = new BitSet(new ulong[]{0x20000000000000UL,0x80UL});
-		public static readonly BitSet _71_in_unaryExpressionNotPlusMinus3575 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3577 = new BitSet(new ulong[]{0x20000000000000UL,0x80UL});
-		public static readonly BitSet _RPAREN_in_unaryExpressionNotPlusMinus3582 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3601 = new BitSet(new ulong[]{0x2UL,0x200000000UL});
-		public static readonly BitSet _97_in_unaryExpressionNotPlusMinus3605 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3607 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_unaryExpressionNotPlusMinus3609 = new BitSet(new ulong[]{0x2UL,0x200000000UL});
-		public static readonly BitSet _LPAREN_in_unaryExpressionNotPlusMinus3631 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3633 = new BitSet(new ulong[]{0x20000000000000UL});
-		public static readonly BitSet _RPAREN_in_unaryExpressionNotPlusMinus3635 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _65_in_synpred45_PRTS915 = new BitSet(new ulong[]{0x0UL,0x800000000000UL});
-		public static readonly BitSet _111_in_synpred45_PRTS917 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_synpred45_PRTS919 = new BitSet(new ulong[]{0x800000000UL,0x100UL});
-		public static readonly BitSet _72_in_synpred45_PRTS921 = new BitSet(new ulong[]{0x800000000UL});
-		public static readonly BitSet _INT_in_synpred45_PRTS924 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_synpred45_PRTS926 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _65_in_synpred47_PRTS947 = new BitSet(new ulong[]{0x0UL,0x800000000000UL});
-		public static readonly BitSet _111_in_synpred47_PRTS949 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_synpred47_PRTS951 = new BitSet(new ulong[]{0x0UL,0x4000000000000UL,0x1UL});
-		public static readonly BitSet _128_in_synpred47_PRTS957 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _114_in_synpred47_PRTS963 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_synpred47_PRTS967 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _129_in_synpred49_PRTS1021 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_synpred49_PRTS1023 = new BitSet(new ulong[]{0x80UL,0x10000UL});
-		public static readonly BitSet _range_in_synpred49_PRTS1025 = new BitSet(new ulong[]{0x80UL});
-		public static readonly BitSet _ASSIGN_in_synpred49_PRTS1028 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _recordExpression_in_synpred49_PRTS1030 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_synpred49_PRTS1032 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _129_in_synpred53_PRTS1053 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _ID_in_synpred53_PRTS1055 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _97_in_synpred53_PRTS1059 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_synpred53_PRTS1061 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_synpred53_PRTS1063 = new BitSet(new ulong[]{0x80UL,0x200030000UL});
-		public static readonly BitSet _range_in_synpred53_PRTS1068 = new BitSet(new ulong[]{0x80UL,0x20000UL});
-		public static readonly BitSet _ASSIGN_in_synpred53_PRTS1073 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _recordExpression_in_synpred53_PRTS1075 = new BitSet(new ulong[]{0x0UL,0x20000UL});
-		public static readonly BitSet _81_in_synpred53_PRTS1080 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _137_in_synpred60_PRTS1327 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x140UL});
-		public static readonly BitSet _parallelExpr_in_synpred60_PRTS1329 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _137_in_synpred61_PRTS1327 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x140UL});
-		public static readonly BitSet _parallelExpr_in_synpred61_PRTS1329 = new BitSet(new ulong[]{0x2UL,0x0UL,0x200UL});
-		public static readonly BitSet _136_in_synpred65_PRTS1468 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x40UL});
-		public static readonly BitSet _internalChoiceExpr_in_synpred65_PRTS1470 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _136_in_synpred66_PRTS1468 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0200000UL,0x40UL});
-		public static readonly BitSet _internalChoiceExpr_in_synpred66_PRTS1470 = new BitSet(new ulong[]{0x2UL,0x0UL,0x100UL});
-		public static readonly BitSet _85_in_synpred69_PRTS1581 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0000000UL,0x40UL});
-		public static readonly BitSet _externalChoiceExpr_in_synpred69_PRTS1583 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _85_in_synpred70_PRTS1581 = new BitSet(new ulong[]{0x80080000000UL,0x2380507C0000000UL,0x40UL});
-		public static readonly BitSet _externalChoiceExpr_in_synpred70_PRTS1583 = new BitSet(new ulong[]{0x2UL,0x200000UL});
-		public static readonly BitSet _ID_in_synpred77_PRTS1780 = new BitSet(new ulong[]{0x0UL,0x10000UL});
-		public static readonly BitSet _80_in_synpred77_PRTS1782 = new BitSet(new ulong[]{0x0UL,0x0UL,0x40UL});
-		public static readonly BitSet _134_in_synpred77_PRTS1784 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_synpred77_PRTS1788 = new BitSet(new ulong[]{0x0UL,0x2000UL});
-		public static readonly BitSet _77_in_synpred77_PRTS1790 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_synpred77_PRTS1794 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
-		public static readonly BitSet _138_in_synpred77_PRTS1796 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_synpred81_PRTS1957 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _timedExpr_in_synpred81_PRTS1961 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _119_in_synpred83_PRTS2048 = new BitSet(new ulong[]{0x0UL,0x200000000UL});
-		public static readonly BitSet _97_in_synpred83_PRTS2050 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_synpred83_PRTS2054 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_synpred83_PRTS2056 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_synpred83_PRTS2060 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _119_in_synpred84_PRTS2085 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_synpred84_PRTS2089 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventName_in_synpred91_PRTS2258 = new BitSet(new ulong[]{0x0UL,0xC00UL,0x40UL});
-		public static readonly BitSet _block_in_synpred91_PRTS2260 = new BitSet(new ulong[]{0x0UL,0xC00UL});
-		public static readonly BitSet _74_in_synpred91_PRTS2267 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _75_in_synpred91_PRTS2273 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_synpred91_PRTS2277 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_synpred95_PRTS2323 = new BitSet(new ulong[]{0x8000000000000000UL});
-		public static readonly BitSet _63_in_synpred95_PRTS2325 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_synpred95_PRTS2327 = new BitSet(new ulong[]{0x0UL,0x1C00UL});
-		public static readonly BitSet _76_in_synpred95_PRTS2331 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_synpred95_PRTS2333 = new BitSet(new ulong[]{0x0UL,0x1C00UL});
-		public static readonly BitSet _74_in_synpred95_PRTS2342 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _75_in_synpred95_PRTS2348 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_synpred95_PRTS2352 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_synpred99_PRTS2382 = new BitSet(new ulong[]{0x0UL,0x10000000UL});
-		public static readonly BitSet _92_in_synpred99_PRTS2384 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020200000120UL,0x1UL});
-		public static readonly BitSet _97_in_synpred99_PRTS2388 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _conditionalOrExpression_in_synpred99_PRTS2392 = new BitSet(new ulong[]{0x0UL,0x2000000000UL});
-		public static readonly BitSet _101_in_synpred99_PRTS2394 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_synpred99_PRTS2399 = new BitSet(new ulong[]{0x0UL,0x1C00UL});
-		public static readonly BitSet _76_in_synpred99_PRTS2403 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _additiveExpression_in_synpred99_PRTS2405 = new BitSet(new ulong[]{0x0UL,0x1C00UL});
-		public static readonly BitSet _74_in_synpred99_PRTS2414 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _75_in_synpred99_PRTS2420 = new BitSet(new ulong[]{0x80080000000UL,0x2380503C0000000UL,0x40UL});
-		public static readonly BitSet _guardExpr_in_synpred99_PRTS2424 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _LPAREN_in_synpred120_PRTS2886 = new BitSet(new ulong[]{0x8020080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_synpred120_PRTS2890 = new BitSet(new ulong[]{0x20000000000000UL,0x80UL});
-		public static readonly BitSet _71_in_synpred120_PRTS2894 = new BitSet(new ulong[]{0x8000080880000000UL,0x4020000000120UL,0x1UL});
-		public static readonly BitSet _expression_in_synpred120_PRTS2896 = new BitSet(new ulong[]{0x20000000000000UL,0x80UL});
-		public static readonly BitSet _RPAREN_in_synpred120_PRTS2904 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _statement_in_synpred123_PRTS2993 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_synpred125_PRTS3030 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_synpred127_PRTS3042 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _81_in_synpred129_PRTS3054 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _113_in_synpred131_PRTS3111 = new BitSet(new ulong[]{0x8000080880000000UL,0xC020000000120UL,0x49UL});
-		public static readonly BitSet _statement_in_synpred131_PRTS3115 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _specBody_in_specification323 = new BitSet(new ulong[]{0x80000000UL,0x400000000010UL,0x20UL});
+		public static readonly BitSet _EOF_in_specification326 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _letDefinition_in_specBody344 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _definition_in_specBody352 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _assertion_in_specBody360 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _define_in_specBody368 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _alphabet_in_specBody376 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _channel_in_specBody384 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _importLibrary_in_specBody392 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_importLibrary409 = new BitSet(new ulong[]{0x0UL,0x200000000000000UL});
+		public static readonly BitSet _121_in_importLibrary411 = new BitSet(new ulong[]{0x400000000000000UL});
+		public static readonly BitSet _STRING_in_importLibrary413 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_importLibrary415 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _110_in_channel440 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_channel442 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_channel444 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_channel446 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_alphabet473 = new BitSet(new ulong[]{0x0UL,0x20000000000UL});
+		public static readonly BitSet _105_in_alphabet475 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_alphabet477 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_alphabet479 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _eventName_in_alphabet481 = new BitSet(new ulong[]{0x0UL,0x400UL,0x4000UL});
+		public static readonly BitSet _74_in_alphabet485 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _eventName_in_alphabet487 = new BitSet(new ulong[]{0x0UL,0x400UL,0x4000UL});
+		public static readonly BitSet _142_in_alphabet492 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_alphabet494 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_assertion522 = new BitSet(new ulong[]{0x0UL,0x40000000000UL});
+		public static readonly BitSet _106_in_assertion524 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _definitionRef_in_assertion526 = new BitSet(new ulong[]{0x0UL,0x1009000000000000UL,0x806UL});
+		public static readonly BitSet _139_in_assertion536 = new BitSet(new ulong[]{0x100100880000000UL,0x2000A00144A044UL,0x1010UL});
+		public static readonly BitSet _ltlToken_in_assertion538 = new BitSet(new ulong[]{0x100100880000000UL,0x2000A00154A044UL,0x1110UL});
+		public static readonly BitSet _quantity_in_assertion541 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _112_in_assertion566 = new BitSet(new ulong[]{0x0UL,0x100000UL,0x100UL});
+		public static readonly BitSet _quantity_in_assertion568 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _124_in_assertion592 = new BitSet(new ulong[]{0x0UL,0x100000UL,0x100UL});
+		public static readonly BitSet _quantity_in_assertion594 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _115_in_assertion618 = new BitSet(new ulong[]{0x0UL,0x8100000UL});
+		public static readonly BitSet _91_in_assertion622 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _129_in_assertion647 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_assertion649 = new BitSet(new ulong[]{0x0UL,0x100000UL,0x100UL});
+		public static readonly BitSet _quantity_in_assertion651 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _130_in_assertion677 = new BitSet(new ulong[]{0x80000000UL,0xE000000UL});
+		public static readonly BitSet _89_in_assertion683 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _90_in_assertion689 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _91_in_assertion695 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _definitionRef_in_assertion702 = new BitSet(new ulong[]{0x0UL,0x100000UL,0x100UL});
+		public static readonly BitSet _quantity_in_assertion704 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_assertion735 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _136_in_quantity752 = new BitSet(new ulong[]{0x0UL,0xC000000000000000UL,0x1UL});
+		public static readonly BitSet _126_in_quantity758 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _127_in_quantity764 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _128_in_quantity770 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_definitionRef875 = new BitSet(new ulong[]{0x100000000002UL});
+		public static readonly BitSet _LPAREN_in_definitionRef879 = new BitSet(new ulong[]{0x100100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_definitionRef883 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _74_in_definitionRef887 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_definitionRef889 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _RPAREN_in_definitionRef897 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_define928 = new BitSet(new ulong[]{0x0UL,0x4000000000000UL});
+		public static readonly BitSet _114_in_define930 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_define932 = new BitSet(new ulong[]{0x800000000UL,0x800UL});
+		public static readonly BitSet _75_in_define934 = new BitSet(new ulong[]{0x800000000UL});
+		public static readonly BitSet _INT_in_define937 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_define939 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_define960 = new BitSet(new ulong[]{0x0UL,0x4000000000000UL});
+		public static readonly BitSet _114_in_define962 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_define964 = new BitSet(new ulong[]{0x0UL,0x20000000000000UL,0x10UL});
+		public static readonly BitSet _132_in_define970 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _117_in_define976 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_define980 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_define999 = new BitSet(new ulong[]{0x0UL,0x4000000000000UL});
+		public static readonly BitSet _114_in_define1001 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_define1003 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalOrExpression_in_define1005 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_define1007 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _133_in_letDefinition1034 = new BitSet(new ulong[]{0x0UL,0x200000UL});
+		public static readonly BitSet _85_in_letDefinition1036 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_letDefinition1040 = new BitSet(new ulong[]{0x0UL,0x20000000UL});
+		public static readonly BitSet _93_in_letDefinition1042 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_letDefinition1046 = new BitSet(new ulong[]{0x80UL,0x100000UL});
+		public static readonly BitSet _ASSIGN_in_letDefinition1050 = new BitSet(new ulong[]{0x0UL,0x800000000000000UL});
+		public static readonly BitSet _123_in_letDefinition1052 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_letDefinition1054 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _LPAREN_in_letDefinition1056 = new BitSet(new ulong[]{0x100100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_letDefinition1060 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _74_in_letDefinition1064 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_letDefinition1066 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _RPAREN_in_letDefinition1074 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_letDefinition1079 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _133_in_letDefinition1102 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_letDefinition1104 = new BitSet(new ulong[]{0x80UL,0x80000UL});
+		public static readonly BitSet _range_in_letDefinition1106 = new BitSet(new ulong[]{0x80UL});
+		public static readonly BitSet _ASSIGN_in_letDefinition1109 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _recordExpression_in_letDefinition1111 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_letDefinition1113 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _133_in_letDefinition1134 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_letDefinition1136 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _100_in_letDefinition1140 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_letDefinition1142 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_letDefinition1144 = new BitSet(new ulong[]{0x80UL,0x1000180000UL});
+		public static readonly BitSet _range_in_letDefinition1149 = new BitSet(new ulong[]{0x80UL,0x100000UL});
+		public static readonly BitSet _ASSIGN_in_letDefinition1154 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _recordExpression_in_letDefinition1156 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_letDefinition1161 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _133_in_letDefinition1190 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_letDefinition1192 = new BitSet(new ulong[]{0x80UL,0x180000UL});
+		public static readonly BitSet _range_in_letDefinition1194 = new BitSet(new ulong[]{0x80UL,0x100000UL});
+		public static readonly BitSet _ASSIGN_in_letDefinition1199 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_letDefinition1201 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_letDefinition1206 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _83_in_range1237 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_range1239 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_range1243 = new BitSet(new ulong[]{0x0UL,0x10000UL});
+		public static readonly BitSet _80_in_range1245 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_range1249 = new BitSet(new ulong[]{0x0UL,0x0UL,0x4000UL});
+		public static readonly BitSet _142_in_range1251 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _100_in_recordExpression1280 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _recordElement_in_recordExpression1282 = new BitSet(new ulong[]{0x0UL,0x10000000400UL});
+		public static readonly BitSet _74_in_recordExpression1286 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _recordElement_in_recordExpression1288 = new BitSet(new ulong[]{0x0UL,0x10000000400UL});
+		public static readonly BitSet _104_in_recordExpression1293 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_recordElement1322 = new BitSet(new ulong[]{0x100000000002UL});
+		public static readonly BitSet _LPAREN_in_recordElement1332 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_recordElement1336 = new BitSet(new ulong[]{0x100000000000000UL});
+		public static readonly BitSet _RPAREN_in_recordElement1338 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_definition1388 = new BitSet(new ulong[]{0x100000000080UL});
+		public static readonly BitSet _LPAREN_in_definition1392 = new BitSet(new ulong[]{0x100000080000000UL});
+		public static readonly BitSet _ID_in_definition1396 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _74_in_definition1400 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_definition1402 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _RPAREN_in_definition1410 = new BitSet(new ulong[]{0x80UL});
+		public static readonly BitSet _ASSIGN_in_definition1415 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_definition1417 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_definition1419 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _parallelExpr_in_interleaveExpr1452 = new BitSet(new ulong[]{0x2UL,0x0UL,0x2000UL});
+		public static readonly BitSet _141_in_interleaveExpr1477 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x1400UL});
+		public static readonly BitSet _parallelExpr_in_interleaveExpr1479 = new BitSet(new ulong[]{0x2UL,0x0UL,0x2000UL});
+		public static readonly BitSet _141_in_interleaveExpr1520 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_interleaveExpr1522 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_interleaveExpr1524 = new BitSet(new ulong[]{0x0UL,0x0UL,0x4000UL});
+		public static readonly BitSet _142_in_interleaveExpr1526 = new BitSet(new ulong[]{0x0UL,0x100000000UL});
+		public static readonly BitSet _96_in_interleaveExpr1528 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_interleaveExpr1530 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _141_in_interleaveExpr1548 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _paralDef_in_interleaveExpr1550 = new BitSet(new ulong[]{0x0UL,0x100100000UL});
+		public static readonly BitSet _84_in_interleaveExpr1554 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _paralDef_in_interleaveExpr1556 = new BitSet(new ulong[]{0x0UL,0x100100000UL});
+		public static readonly BitSet _96_in_interleaveExpr1561 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_interleaveExpr1563 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _internalChoiceExpr_in_parallelExpr1593 = new BitSet(new ulong[]{0x2UL,0x0UL,0x1000UL});
+		public static readonly BitSet _140_in_parallelExpr1618 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x400UL});
+		public static readonly BitSet _internalChoiceExpr_in_parallelExpr1620 = new BitSet(new ulong[]{0x2UL,0x0UL,0x1000UL});
+		public static readonly BitSet _140_in_parallelExpr1661 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _paralDef_in_parallelExpr1663 = new BitSet(new ulong[]{0x0UL,0x100100000UL});
+		public static readonly BitSet _84_in_parallelExpr1667 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _paralDef_in_parallelExpr1669 = new BitSet(new ulong[]{0x0UL,0x100100000UL});
+		public static readonly BitSet _96_in_parallelExpr1674 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_parallelExpr1676 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _externalChoiceExpr_in_internalChoiceExpr1706 = new BitSet(new ulong[]{0x2UL,0x1000000UL});
+		public static readonly BitSet _88_in_internalChoiceExpr1731 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E00000000UL,0x400UL});
+		public static readonly BitSet _externalChoiceExpr_in_internalChoiceExpr1733 = new BitSet(new ulong[]{0x2UL,0x1000000UL});
+		public static readonly BitSet _88_in_internalChoiceExpr1774 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _paralDef_in_internalChoiceExpr1776 = new BitSet(new ulong[]{0x0UL,0x100100000UL});
+		public static readonly BitSet _84_in_internalChoiceExpr1780 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _paralDef_in_internalChoiceExpr1782 = new BitSet(new ulong[]{0x0UL,0x100100000UL});
+		public static readonly BitSet _96_in_internalChoiceExpr1787 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_internalChoiceExpr1789 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _hidingExpr_in_externalChoiceExpr1819 = new BitSet(new ulong[]{0x2UL,0x2000000000UL});
+		public static readonly BitSet _101_in_externalChoiceExpr1844 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _hidingExpr_in_externalChoiceExpr1846 = new BitSet(new ulong[]{0x2UL,0x2000000000UL});
+		public static readonly BitSet _101_in_externalChoiceExpr1887 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _paralDef_in_externalChoiceExpr1889 = new BitSet(new ulong[]{0x0UL,0x100100000UL});
+		public static readonly BitSet _84_in_externalChoiceExpr1893 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _paralDef_in_externalChoiceExpr1895 = new BitSet(new ulong[]{0x0UL,0x100100000UL});
+		public static readonly BitSet _96_in_externalChoiceExpr1900 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_externalChoiceExpr1902 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_paralDef1930 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_paralDef1932 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_paralDef1934 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1938 = new BitSet(new ulong[]{0x0UL,0x10000UL});
+		public static readonly BitSet _80_in_paralDef1940 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1944 = new BitSet(new ulong[]{0x0UL,0x0UL,0x4000UL});
+		public static readonly BitSet _142_in_paralDef1946 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_paralDef1968 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_paralDef1970 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_paralDef1972 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1974 = new BitSet(new ulong[]{0x0UL,0x400UL,0x4000UL});
+		public static readonly BitSet _74_in_paralDef1978 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1980 = new BitSet(new ulong[]{0x0UL,0x400UL,0x4000UL});
+		public static readonly BitSet _142_in_paralDef1985 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _sequentialExpr_in_hidingExpr2013 = new BitSet(new ulong[]{0x2UL,0x4000000000UL});
+		public static readonly BitSet _102_in_hidingExpr2023 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_hidingExpr2025 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _eventName_in_hidingExpr2027 = new BitSet(new ulong[]{0x0UL,0x400UL,0x4000UL});
+		public static readonly BitSet _74_in_hidingExpr2031 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _eventName_in_hidingExpr2033 = new BitSet(new ulong[]{0x0UL,0x400UL,0x4000UL});
+		public static readonly BitSet _142_in_hidingExpr2038 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _timedExpr_in_sequentialExpr2088 = new BitSet(new ulong[]{0x2UL,0x100000UL});
+		public static readonly BitSet _84_in_sequentialExpr2107 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _timedExpr_in_sequentialExpr2111 = new BitSet(new ulong[]{0x2UL,0x100000UL});
+		public static readonly BitSet _guardExpr_in_timedExpr2145 = new BitSet(new ulong[]{0x2UL,0x400800000000000UL,0x248UL});
+		public static readonly BitSet _131_in_timedExpr2161 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _100_in_timedExpr2163 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_timedExpr2167 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_timedExpr2169 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_timedExpr2173 = new BitSet(new ulong[]{0x2UL,0x400800000000000UL,0x248UL});
+		public static readonly BitSet _122_in_timedExpr2198 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _100_in_timedExpr2200 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_timedExpr2204 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_timedExpr2206 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_timedExpr2210 = new BitSet(new ulong[]{0x2UL,0x400800000000000UL,0x248UL});
+		public static readonly BitSet _122_in_timedExpr2235 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_timedExpr2239 = new BitSet(new ulong[]{0x2UL,0x400800000000000UL,0x248UL});
+		public static readonly BitSet _137_in_timedExpr2261 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _100_in_timedExpr2263 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_timedExpr2267 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_timedExpr2269 = new BitSet(new ulong[]{0x2UL,0x400800000000000UL,0x248UL});
+		public static readonly BitSet _111_in_timedExpr2291 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _100_in_timedExpr2293 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_timedExpr2297 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_timedExpr2299 = new BitSet(new ulong[]{0x2UL,0x400800000000000UL,0x248UL});
+		public static readonly BitSet _134_in_timedExpr2321 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _100_in_timedExpr2323 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_timedExpr2327 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_timedExpr2329 = new BitSet(new ulong[]{0x2UL,0x400800000000000UL,0x248UL});
+		public static readonly BitSet _100_in_guardExpr2367 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalOrExpression_in_guardExpr2369 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_guardExpr2371 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_guardExpr2373 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventExpr_in_guardExpr2391 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventName_in_eventExpr2408 = new BitSet(new ulong[]{0x0UL,0x6000UL,0x400UL});
+		public static readonly BitSet _block_in_eventExpr2410 = new BitSet(new ulong[]{0x0UL,0x6000UL});
+		public static readonly BitSet _77_in_eventExpr2417 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _78_in_eventExpr2423 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_eventExpr2427 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _block_in_eventExpr2451 = new BitSet(new ulong[]{0x0UL,0x2000UL});
+		public static readonly BitSet _77_in_eventExpr2453 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_eventExpr2455 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_eventExpr2473 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _66_in_eventExpr2475 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_eventExpr2477 = new BitSet(new ulong[]{0x0UL,0xE000UL});
+		public static readonly BitSet _79_in_eventExpr2481 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_eventExpr2483 = new BitSet(new ulong[]{0x0UL,0xE000UL});
+		public static readonly BitSet _77_in_eventExpr2492 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _78_in_eventExpr2498 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_eventExpr2502 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_eventExpr2532 = new BitSet(new ulong[]{0x0UL,0x80000000UL});
+		public static readonly BitSet _95_in_eventExpr2534 = new BitSet(new ulong[]{0x100880000000UL,0x20101000000904UL,0x10UL});
+		public static readonly BitSet _100_in_eventExpr2538 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalOrExpression_in_eventExpr2542 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_eventExpr2544 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_eventExpr2549 = new BitSet(new ulong[]{0x0UL,0xE000UL});
+		public static readonly BitSet _79_in_eventExpr2553 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_eventExpr2555 = new BitSet(new ulong[]{0x0UL,0xE000UL});
+		public static readonly BitSet _77_in_eventExpr2564 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _78_in_eventExpr2570 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_eventExpr2574 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifProcess_in_eventExpr2612 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _caseProcess_in_eventExpr2620 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _pcaseProcess_in_eventExpr2628 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _atom_in_eventExpr2636 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _118_in_ifProcess2657 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _119_in_ifProcess2663 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _120_in_ifProcess2669 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _LPAREN_in_ifProcess2673 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalOrExpression_in_ifProcess2675 = new BitSet(new ulong[]{0x100000000000000UL});
+		public static readonly BitSet _RPAREN_in_ifProcess2677 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_ifProcess2679 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_ifProcess2683 = new BitSet(new ulong[]{0x0UL,0x0UL,0x4000UL});
+		public static readonly BitSet _142_in_ifProcess2685 = new BitSet(new ulong[]{0x2UL,0x10000000000000UL});
+		public static readonly BitSet _116_in_ifProcess2695 = new BitSet(new ulong[]{0x0UL,0x1C0000000000000UL,0x400UL});
+		public static readonly BitSet _138_in_ifProcess2699 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_ifProcess2703 = new BitSet(new ulong[]{0x0UL,0x0UL,0x4000UL});
+		public static readonly BitSet _142_in_ifProcess2705 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifProcess_in_ifProcess2711 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _109_in_caseProcess2757 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_caseProcess2759 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _caseCondition_in_caseProcess2761 = new BitSet(new ulong[]{0x100880000000UL,0x22100000000904UL,0x4010UL});
+		public static readonly BitSet _113_in_caseProcess2766 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_caseProcess2768 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_caseProcess2772 = new BitSet(new ulong[]{0x0UL,0x0UL,0x4000UL});
+		public static readonly BitSet _142_in_caseProcess2777 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalOrExpression_in_caseCondition2807 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_caseCondition2809 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_caseCondition2811 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _125_in_pcaseProcess2838 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_pcaseProcess2840 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _pcaseBranch_in_pcaseProcess2842 = new BitSet(new ulong[]{0x0UL,0x2001000000000UL,0x4000UL});
+		public static readonly BitSet _113_in_pcaseProcess2847 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_pcaseProcess2849 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_pcaseProcess2853 = new BitSet(new ulong[]{0x0UL,0x0UL,0x4000UL});
+		public static readonly BitSet _142_in_pcaseProcess2858 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _100_in_pcaseBranch2893 = new BitSet(new ulong[]{0x800000000UL});
+		public static readonly BitSet _INT_in_pcaseBranch2897 = new BitSet(new ulong[]{0x0UL,0x10000008000UL});
+		public static readonly BitSet _79_in_pcaseBranch2901 = new BitSet(new ulong[]{0x800000000UL});
+		public static readonly BitSet _INT_in_pcaseBranch2905 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_pcaseBranch2910 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_pcaseBranch2912 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_pcaseBranch2914 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _97_in_atom2946 = new BitSet(new ulong[]{0x100000000002UL});
+		public static readonly BitSet _LPAREN_in_atom2950 = new BitSet(new ulong[]{0x100000000000000UL});
+		public static readonly BitSet _RPAREN_in_atom2952 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _98_in_atom2967 = new BitSet(new ulong[]{0x100000000002UL});
+		public static readonly BitSet _LPAREN_in_atom2971 = new BitSet(new ulong[]{0x100000000000000UL});
+		public static readonly BitSet _RPAREN_in_atom2973 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _99_in_atom2988 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _100_in_atom2990 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_atom2992 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_atom2994 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _107_in_atom3010 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_atom3012 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_atom3014 = new BitSet(new ulong[]{0x0UL,0x0UL,0x4000UL});
+		public static readonly BitSet _142_in_atom3016 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_atom3032 = new BitSet(new ulong[]{0x100000000002UL});
+		public static readonly BitSet _LPAREN_in_atom3036 = new BitSet(new ulong[]{0x100100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_atom3040 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _74_in_atom3044 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_atom3046 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _RPAREN_in_atom3054 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _LPAREN_in_atom3076 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x3400UL});
+		public static readonly BitSet _interleaveExpr_in_atom3078 = new BitSet(new ulong[]{0x100000000000000UL});
+		public static readonly BitSet _RPAREN_in_atom3080 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_eventName3101 = new BitSet(new ulong[]{0x2UL,0x8000UL});
+		public static readonly BitSet _79_in_eventName3105 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_eventName3107 = new BitSet(new ulong[]{0x2UL,0x8000UL});
+		public static readonly BitSet _138_in_block3141 = new BitSet(new ulong[]{0x100880000000UL,0x60100000000904UL,0x4490UL});
+		public static readonly BitSet _statement_in_block3143 = new BitSet(new ulong[]{0x100880000000UL,0x60100000000904UL,0x4490UL});
+		public static readonly BitSet _expression_in_block3146 = new BitSet(new ulong[]{0x0UL,0x0UL,0x4000UL});
+		public static readonly BitSet _142_in_block3149 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _block_in_statement3178 = new BitSet(new ulong[]{0x2UL,0x100000UL});
+		public static readonly BitSet _84_in_statement3180 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpression_in_statement3190 = new BitSet(new ulong[]{0x2UL,0x100000UL});
+		public static readonly BitSet _84_in_statement3192 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _whileExpression_in_statement3202 = new BitSet(new ulong[]{0x2UL,0x100000UL});
+		public static readonly BitSet _84_in_statement3204 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_statement3214 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_statement3216 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _118_in_ifExpression3234 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _LPAREN_in_ifExpression3236 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_ifExpression3238 = new BitSet(new ulong[]{0x100000000000000UL});
+		public static readonly BitSet _RPAREN_in_ifExpression3240 = new BitSet(new ulong[]{0x100880000000UL,0x60100000000904UL,0x490UL});
+		public static readonly BitSet _statement_in_ifExpression3244 = new BitSet(new ulong[]{0x2UL,0x10000000000000UL});
+		public static readonly BitSet _116_in_ifExpression3261 = new BitSet(new ulong[]{0x100880000000UL,0x60100000000904UL,0x490UL});
+		public static readonly BitSet _statement_in_ifExpression3265 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _135_in_whileExpression3300 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _LPAREN_in_whileExpression3302 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_whileExpression3304 = new BitSet(new ulong[]{0x100000000000000UL});
+		public static readonly BitSet _RPAREN_in_whileExpression3306 = new BitSet(new ulong[]{0x100880000000UL,0x60100000000904UL,0x490UL});
+		public static readonly BitSet _statement_in_whileExpression3308 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalOrExpression_in_expression3335 = new BitSet(new ulong[]{0x82UL,0x1200UL});
+		public static readonly BitSet _ASSIGN_in_expression3345 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_expression3347 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _73_in_expression3367 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _76_in_expression3385 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3430 = new BitSet(new ulong[]{0x2UL,0x0UL,0x1000UL});
+		public static readonly BitSet _140_in_conditionalOrExpression3434 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3437 = new BitSet(new ulong[]{0x2UL,0x0UL,0x1000UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3457 = new BitSet(new ulong[]{0x2UL,0x40UL});
+		public static readonly BitSet _70_in_conditionalAndExpression3461 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3464 = new BitSet(new ulong[]{0x2UL,0x40UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression3484 = new BitSet(new ulong[]{0x2UL,0x10000008UL});
+		public static readonly BitSet _set_in_equalityExpression3488 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression3499 = new BitSet(new ulong[]{0x2UL,0x10000008UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression3519 = new BitSet(new ulong[]{0x2UL,0x60A00000UL});
+		public static readonly BitSet _set_in_relationalExpression3523 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression3542 = new BitSet(new ulong[]{0x2UL,0x60A00000UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3562 = new BitSet(new ulong[]{0x2UL,0x900UL});
+		public static readonly BitSet _set_in_additiveExpression3566 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3577 = new BitSet(new ulong[]{0x2UL,0x900UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3597 = new BitSet(new ulong[]{0x2UL,0x200A0UL});
+		public static readonly BitSet _set_in_multiplicativeExpression3601 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3616 = new BitSet(new ulong[]{0x2UL,0x200A0UL});
+		public static readonly BitSet _72_in_unaryExpression3636 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression3639 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _75_in_unaryExpression3647 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression3649 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _66_in_unaryExpression3665 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression3668 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression3676 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus3693 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _132_in_unaryExpressionNotPlusMinus3701 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _117_in_unaryExpressionNotPlusMinus3709 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _108_in_unaryExpressionNotPlusMinus3717 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _LPAREN_in_unaryExpressionNotPlusMinus3719 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3721 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _74_in_unaryExpressionNotPlusMinus3725 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3727 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _RPAREN_in_unaryExpressionNotPlusMinus3732 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3751 = new BitSet(new ulong[]{0x0UL,0x8000UL});
+		public static readonly BitSet _79_in_unaryExpressionNotPlusMinus3753 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3755 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _LPAREN_in_unaryExpressionNotPlusMinus3757 = new BitSet(new ulong[]{0x100100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3761 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _74_in_unaryExpressionNotPlusMinus3765 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3767 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _RPAREN_in_unaryExpressionNotPlusMinus3775 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3796 = new BitSet(new ulong[]{0x2UL,0x1000000000UL});
+		public static readonly BitSet _100_in_unaryExpressionNotPlusMinus3800 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3802 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_unaryExpressionNotPlusMinus3804 = new BitSet(new ulong[]{0x2UL,0x1000000000UL});
+		public static readonly BitSet _LPAREN_in_unaryExpressionNotPlusMinus3826 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3828 = new BitSet(new ulong[]{0x100000000000000UL});
+		public static readonly BitSet _RPAREN_in_unaryExpressionNotPlusMinus3830 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_synpred45_PRTS928 = new BitSet(new ulong[]{0x0UL,0x4000000000000UL});
+		public static readonly BitSet _114_in_synpred45_PRTS930 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_synpred45_PRTS932 = new BitSet(new ulong[]{0x800000000UL,0x800UL});
+		public static readonly BitSet _75_in_synpred45_PRTS934 = new BitSet(new ulong[]{0x800000000UL});
+		public static readonly BitSet _INT_in_synpred45_PRTS937 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_synpred45_PRTS939 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_synpred47_PRTS960 = new BitSet(new ulong[]{0x0UL,0x4000000000000UL});
+		public static readonly BitSet _114_in_synpred47_PRTS962 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_synpred47_PRTS964 = new BitSet(new ulong[]{0x0UL,0x20000000000000UL,0x10UL});
+		public static readonly BitSet _132_in_synpred47_PRTS970 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _117_in_synpred47_PRTS976 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_synpred47_PRTS980 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _133_in_synpred51_PRTS1034 = new BitSet(new ulong[]{0x0UL,0x200000UL});
+		public static readonly BitSet _85_in_synpred51_PRTS1036 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_synpred51_PRTS1040 = new BitSet(new ulong[]{0x0UL,0x20000000UL});
+		public static readonly BitSet _93_in_synpred51_PRTS1042 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_synpred51_PRTS1046 = new BitSet(new ulong[]{0x80UL,0x100000UL});
+		public static readonly BitSet _ASSIGN_in_synpred51_PRTS1050 = new BitSet(new ulong[]{0x0UL,0x800000000000000UL});
+		public static readonly BitSet _123_in_synpred51_PRTS1052 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_synpred51_PRTS1054 = new BitSet(new ulong[]{0x100000000000UL});
+		public static readonly BitSet _LPAREN_in_synpred51_PRTS1056 = new BitSet(new ulong[]{0x100100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_synpred51_PRTS1060 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _74_in_synpred51_PRTS1064 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_synpred51_PRTS1066 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _RPAREN_in_synpred51_PRTS1074 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_synpred51_PRTS1079 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _133_in_synpred53_PRTS1102 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_synpred53_PRTS1104 = new BitSet(new ulong[]{0x80UL,0x80000UL});
+		public static readonly BitSet _range_in_synpred53_PRTS1106 = new BitSet(new ulong[]{0x80UL});
+		public static readonly BitSet _ASSIGN_in_synpred53_PRTS1109 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _recordExpression_in_synpred53_PRTS1111 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_synpred53_PRTS1113 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _133_in_synpred57_PRTS1134 = new BitSet(new ulong[]{0x80000000UL});
+		public static readonly BitSet _ID_in_synpred57_PRTS1136 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _100_in_synpred57_PRTS1140 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_synpred57_PRTS1142 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_synpred57_PRTS1144 = new BitSet(new ulong[]{0x80UL,0x1000180000UL});
+		public static readonly BitSet _range_in_synpred57_PRTS1149 = new BitSet(new ulong[]{0x80UL,0x100000UL});
+		public static readonly BitSet _ASSIGN_in_synpred57_PRTS1154 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _recordExpression_in_synpred57_PRTS1156 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_synpred57_PRTS1161 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _141_in_synpred65_PRTS1477 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x1400UL});
+		public static readonly BitSet _parallelExpr_in_synpred65_PRTS1479 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _141_in_synpred66_PRTS1477 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x1400UL});
+		public static readonly BitSet _parallelExpr_in_synpred66_PRTS1479 = new BitSet(new ulong[]{0x2UL,0x0UL,0x2000UL});
+		public static readonly BitSet _140_in_synpred70_PRTS1618 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x400UL});
+		public static readonly BitSet _internalChoiceExpr_in_synpred70_PRTS1620 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _140_in_synpred71_PRTS1618 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E01000000UL,0x400UL});
+		public static readonly BitSet _internalChoiceExpr_in_synpred71_PRTS1620 = new BitSet(new ulong[]{0x2UL,0x0UL,0x1000UL});
+		public static readonly BitSet _88_in_synpred74_PRTS1731 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E00000000UL,0x400UL});
+		public static readonly BitSet _externalChoiceExpr_in_synpred74_PRTS1733 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _88_in_synpred75_PRTS1731 = new BitSet(new ulong[]{0x100080000000UL,0x21C0283E00000000UL,0x400UL});
+		public static readonly BitSet _externalChoiceExpr_in_synpred75_PRTS1733 = new BitSet(new ulong[]{0x2UL,0x1000000UL});
+		public static readonly BitSet _ID_in_synpred82_PRTS1930 = new BitSet(new ulong[]{0x0UL,0x80000UL});
+		public static readonly BitSet _83_in_synpred82_PRTS1932 = new BitSet(new ulong[]{0x0UL,0x0UL,0x400UL});
+		public static readonly BitSet _138_in_synpred82_PRTS1934 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_synpred82_PRTS1938 = new BitSet(new ulong[]{0x0UL,0x10000UL});
+		public static readonly BitSet _80_in_synpred82_PRTS1940 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_synpred82_PRTS1944 = new BitSet(new ulong[]{0x0UL,0x0UL,0x4000UL});
+		public static readonly BitSet _142_in_synpred82_PRTS1946 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _84_in_synpred86_PRTS2107 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _timedExpr_in_synpred86_PRTS2111 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _122_in_synpred88_PRTS2198 = new BitSet(new ulong[]{0x0UL,0x1000000000UL});
+		public static readonly BitSet _100_in_synpred88_PRTS2200 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_synpred88_PRTS2204 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_synpred88_PRTS2206 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_synpred88_PRTS2210 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _122_in_synpred89_PRTS2235 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_synpred89_PRTS2239 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventName_in_synpred96_PRTS2408 = new BitSet(new ulong[]{0x0UL,0x6000UL,0x400UL});
+		public static readonly BitSet _block_in_synpred96_PRTS2410 = new BitSet(new ulong[]{0x0UL,0x6000UL});
+		public static readonly BitSet _77_in_synpred96_PRTS2417 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _78_in_synpred96_PRTS2423 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_synpred96_PRTS2427 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_synpred100_PRTS2473 = new BitSet(new ulong[]{0x0UL,0x4UL});
+		public static readonly BitSet _66_in_synpred100_PRTS2475 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_synpred100_PRTS2477 = new BitSet(new ulong[]{0x0UL,0xE000UL});
+		public static readonly BitSet _79_in_synpred100_PRTS2481 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_synpred100_PRTS2483 = new BitSet(new ulong[]{0x0UL,0xE000UL});
+		public static readonly BitSet _77_in_synpred100_PRTS2492 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _78_in_synpred100_PRTS2498 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_synpred100_PRTS2502 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_synpred104_PRTS2532 = new BitSet(new ulong[]{0x0UL,0x80000000UL});
+		public static readonly BitSet _95_in_synpred104_PRTS2534 = new BitSet(new ulong[]{0x100880000000UL,0x20101000000904UL,0x10UL});
+		public static readonly BitSet _100_in_synpred104_PRTS2538 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _conditionalOrExpression_in_synpred104_PRTS2542 = new BitSet(new ulong[]{0x0UL,0x10000000000UL});
+		public static readonly BitSet _104_in_synpred104_PRTS2544 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_synpred104_PRTS2549 = new BitSet(new ulong[]{0x0UL,0xE000UL});
+		public static readonly BitSet _79_in_synpred104_PRTS2553 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _additiveExpression_in_synpred104_PRTS2555 = new BitSet(new ulong[]{0x0UL,0xE000UL});
+		public static readonly BitSet _77_in_synpred104_PRTS2564 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _78_in_synpred104_PRTS2570 = new BitSet(new ulong[]{0x100080000000UL,0x21C0281E00000000UL,0x400UL});
+		public static readonly BitSet _guardExpr_in_synpred104_PRTS2574 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _LPAREN_in_synpred125_PRTS3036 = new BitSet(new ulong[]{0x100100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_synpred125_PRTS3040 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _74_in_synpred125_PRTS3044 = new BitSet(new ulong[]{0x100880000000UL,0x20100000000904UL,0x10UL});
+		public static readonly BitSet _expression_in_synpred125_PRTS3046 = new BitSet(new ulong[]{0x100000000000000UL,0x400UL});
+		public static readonly BitSet _RPAREN_in_synpred125_PRTS3054 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _statement_in_synpred128_PRTS3143 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _84_in_synpred130_PRTS3180 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _84_in_synpred132_PRTS3192 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _84_in_synpred134_PRTS3204 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _116_in_synpred136_PRTS3261 = new BitSet(new ulong[]{0x100880000000UL,0x60100000000904UL,0x490UL});
+		public static readonly BitSet _statement_in_synpred136_PRTS3265 = new BitSet(new ulong[]{0x2UL});
 	}
 	#endregion Follow sets
 }

@@ -94,6 +94,9 @@ namespace OBLAVIK.PRTS.LTS
                     case PRTSParser.LET_ARRAY_NODE:
                         Variable(c);
                         break;
+                    case PRTSParser.LET_OBJECT_NODE:
+                        LibraryVariable(c);
+                        break;
                     case PRTSParser.CHANNEL_NODE:
                         {
                             Declare(c[0]);
@@ -129,7 +132,8 @@ namespace OBLAVIK.PRTS.LTS
                             break;
                         }
                     case PRTSParser.IMPORT_NODE:
-                        throw new ParsingException("The library " + c[0].Text + " is not in the repository: the module loads no libraries.", c[0].Token);
+                        Import(c[0]);
+                        break;
                     case PRTSParser.ASSERT_NODE:
                     case PRTSParser.LTL_NODE:
                         Assertion(item, c);
@@ -182,6 +186,47 @@ namespace OBLAVIK.PRTS.LTS
             }
             GlobalVariables.Add(c[0].Text);
             Spec.SpecValuation.ExtendDestructive(c[0].Text, value ?? new IntConstant(VariableRanges.ContainsKey(c[0].Text) ? VariableRanges[c[0].Text][0] : 0));
+        }
+
+        /// <summary>
+        /// #import "Name": the library of the module with that full name (OBLAVIK.Lib.Queue,
+        /// OBLAVIK.Lib.Example): its public static methods can be called with call(m, ...), and
+        /// its type (when it is a value type of the model) gives variables, var&lt;Queue&gt; q.
+        /// </summary>
+        private void Import(CommonTree name)
+        {
+            string fullName = name.Text.Trim('"');
+            Type library = typeof(PRTSTreeWalker).Assembly.GetType(fullName);
+            if (library == null)
+            {
+                throw new ParsingException("The library " + fullName + " is not in the repository.", name.Token);
+            }
+            foreach (System.Reflection.MethodInfo method in library.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                Spec.CSharpMethods[method.Name] = method;
+            }
+            if (typeof(ExpressionValue).IsAssignableFrom(library))
+            {
+                LibraryTypes[library.Name] = library;
+            }
+        }
+
+        private readonly Dictionary<string, Type> LibraryTypes = new Dictionary<string, Type>();
+
+        /// <summary>
+        /// var&lt;T&gt; x; or var&lt;T&gt; x = new T(args); of an imported library's type T.
+        /// </summary>
+        private void LibraryVariable(List<CommonTree> c)
+        {
+            Declare(c[0]);
+            Type type;
+            if (!LibraryTypes.TryGetValue(c[1].Text, out type))
+            {
+                throw new ParsingException("The type " + c[1].Text + " is not in a library the model imports.", c[1].Token);
+            }
+            object[] args = c.GetRange(2, c.Count - 2).ConvertAll(a => (object)IntValue(a)).ToArray();
+            GlobalVariables.Add(c[0].Text);
+            Spec.SpecValuation.ExtendDestructive(c[0].Text, (ExpressionValue)Activator.CreateInstance(type, args));
         }
 
         private static ExpressionValue Zeros(List<int> sizes, int dimension)
@@ -374,7 +419,7 @@ namespace OBLAVIK.PRTS.LTS
                 case PRTSParser.WAIT_NODE:
                     return new WaitProcess(IntExpr(c[0]), 0);
                 case PRTSParser.ATOMIC_NODE:
-                    return new AtomicProcess(Process(c[0]), false);
+                    return new AtomicProcess(Process(c[0]));
                 case PRTSParser.EVENT_NODE:
                     {
                         Event evt = Event(c[0]);
@@ -733,9 +778,31 @@ namespace OBLAVIK.PRTS.LTS
                 case PRTSParser.UNARY_NODE:
                     return new PrimitiveApplication("~", Expr(c[0]));
                 case PRTSParser.RECORD_NODE:
-                    return new Record(c.ConvertAll(Expr).ToArray());
+                    {
+                        List<Expression> elements = new List<Expression>();
+                        foreach (CommonTree element in c)
+                        {
+                            int copies = element.Type == PRTSParser.RECORD_REPEAT_NODE ? IntValue(element.GetChild(1)) : 1;
+                            Expression value = Expr(element.Type == PRTSParser.RECORD_REPEAT_NODE ? (CommonTree)element.GetChild(0) : element);
+                            for (int i = 0; i < copies; i++)
+                            {
+                                elements.Add(value);
+                            }
+                        }
+                        return new Record(elements.ToArray());
+                    }
                 case PRTSParser.CALL_NODE:
-                    throw new ParsingException("The method " + c[0].Text + " is not in the repository: the module loads no libraries.", c[0].Token);
+                    if (!Spec.CSharpMethods.ContainsKey(c[0].Text))
+                    {
+                        throw new ParsingException("The method " + c[0].Text + " is not in a library the model imports.", c[0].Token);
+                    }
+                    return new StaticMethodCall(c[0].Text, c.GetRange(1, c.Count - 1).ConvertAll(Expr).ToArray());
+                case PRTSParser.METHOD_CALL_NODE:
+                    if (!GlobalVariables.Contains(c[0].Text))
+                    {
+                        throw new ParsingException("Variable " + c[0].Text + " is not declared.", c[0].Token);
+                    }
+                    return new ClassMethodCall(c[0].Text, c[1].Text, c.GetRange(2, c.Count - 2).ConvertAll(Expr).ToArray());
                 case PRTSParser.ASSIGNMENT_NODE:
                 case PRTSParser.INCREMENT_NODE:
                 case PRTSParser.DECREMENT_NODE:

@@ -26,6 +26,11 @@ namespace OBLAVIK.PRTS.LTS
         /// </summary>
         public RTSDataStore DataStore;
 
+        /// <summary>
+        /// The static methods of the libraries the model imports, by name.
+        /// </summary>
+        public Dictionary<string, System.Reflection.MethodInfo> CSharpMethods = new Dictionary<string, System.Reflection.MethodInfo>();
+
         public Specification(string text, string options, string filePath)
             : base(text, options, filePath)
         {
@@ -116,8 +121,8 @@ namespace OBLAVIK.PRTS.LTS
         }
 
         /// <summary>
-        /// The shared data (the process table, the synchronous channels, the tau urgency option,
-        /// the first clock of the processes) becomes this model's.
+        /// The shared data (the process table, the synchronous channels, the imported methods, the
+        /// tau urgency option, the first clock of the processes) becomes this model's.
         /// </summary>
         public override void LockSharedData()
         {
@@ -127,6 +132,7 @@ namespace OBLAVIK.PRTS.LTS
                 RTSDataStore.DataManager = DataStore;
                 SetChannels();
             }
+            OBLAVIK.Common.Classes.Ultility.Ultility.CSharpMethods = CSharpMethods;
             RTSAssertionRefinementTime.TauUrgency = Ultility.Ultility.TAU_URGENT;
             // the processes number their clocks from 1 (a timed refinement reserves clock 1)
             ZoneConfiguration.FirstProcessTimer = 1;

@@ -4,7 +4,7 @@ namespace OBLAVIK.Common.Classes.Expressions
 {
     /// <summary>
     /// The meaning of expressions: each expression evaluates to a value (IntConstant, BoolConstant
-    /// or RecordValue) in a valuation. Statements (assignments, if, while, sequences) change the
+    /// or RecordValue, or a value of an imported library's type) in a valuation. Statements (assignments, if, while, sequences) change the
     /// valuation they are evaluated in, so callers pass a clone when the old state must stay.
     /// </summary>
     public static class EvaluatorDenotational
@@ -99,6 +99,10 @@ namespace OBLAVIK.Common.Classes.Expressions
                         Evaluate(sequence.FirstPart, env);
                         return Evaluate(sequence.SecondPart, env);
                     }
+                case ExpressionType.StaticMethodCall:
+                    return ((StaticMethodCall)exp).Evaluate(env);
+                case ExpressionType.ClassMethodCall:
+                    return ((ClassMethodCall)exp).Evaluate(env);
             }
 
             throw new EvaluatingException("Expression " + exp + " can not be evaluated.");
