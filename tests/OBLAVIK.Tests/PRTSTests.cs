@@ -149,6 +149,22 @@ namespace OBLAVIK.Tests
             Assert.Contains("Verified Cut() reaches slowDone: INVALID", output);
         }
 
+        // A program that takes a variable out of its range stops the verification with the error;
+        // a synchronous channel hands over values that its input's guard accepts, hidden as tau.
+        [Fact]
+        public void ProgramsKeepRangesAndChannelsHandOverValues()
+        {
+            var (_, output) = Host(
+                "var x : {0..2} = 0;\nchannel ch 0;\n" +
+                "Up = inc{x = x + 1} -> Up;\n" +
+                "Pass = (ch!3 -> Skip ||| ch?[y > 2]y -> got.y -> Skip) \\ {ch};\n" +
+                "Block = ch!1 -> Skip ||| ch?[y > 2]y -> got.y -> Skip;\n" +
+                "#assert Up deadlockfree;\n#assert Pass |= <> got.3;\n#assert Block deadlockfree;\n", "-m -v");
+            Assert.Contains("Verification failed: Variable x's current value 3 is out of the range {0..2}", output);
+            Assert.Contains("Verified Pass() |= <> got.3: VALID", output);
+            Assert.Contains("Verified Block() deadlockfree: INVALID", output);
+        }
+
         // An imported library's type gives variables whose methods the programs and conditions
         // call; a library that the module does not have is a parsing error.
         [Fact]

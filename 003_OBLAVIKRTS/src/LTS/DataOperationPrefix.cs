@@ -33,6 +33,7 @@ namespace OBLAVIK.RTS.LTS
         {
             Valuation env = eStep.GlobalEnv.GetVariableClone();
             EvaluatorDenotational.Evaluate(AssignmentExpr, env);
+            RTSDataStore.DataManager.CheckRanges(env, AssignmentExpr);
             string evt = Event.GetEventID(eStep.GlobalEnv);
             List<ZoneConfiguration> steps = new List<ZoneConfiguration>(1);
             steps.Add(new ZoneConfiguration(Process, evt, null, env, true, eStep.DBM));

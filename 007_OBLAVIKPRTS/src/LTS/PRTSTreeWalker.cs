@@ -35,9 +35,12 @@ namespace OBLAVIK.PRTS.LTS
         private readonly List<string> GlobalVariables = new List<string>();
 
         /// <summary>
-        /// The ranges of the variables, var x : {lo..hi}.
+        /// The ranges of the variables, var x : {lo..hi}, which the programs must keep.
         /// </summary>
-        public readonly Dictionary<string, int[]> VariableRanges = new Dictionary<string, int[]>();
+        private Dictionary<string, int[]> VariableRanges
+        {
+            get { return RTSDataStore.DataManager.VariableRanges; }
+        }
         public readonly Dictionary<string, EventCollection> Alphabets = new Dictionary<string, EventCollection>();
         public readonly Dictionary<string, IToken> Tokens = new Dictionary<string, IToken>();
 
