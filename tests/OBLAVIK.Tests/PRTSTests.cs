@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using OBLAVIK.PRTS;
 using Xunit;
 
@@ -12,10 +11,21 @@ namespace OBLAVIK.Tests
     /// </summary>
     public class PRTSTests
     {
-        static (int ExitCode, string Output) Host(string model, string switches)
+        // The host keeps the module's options in the application data folder: each run has one of
+        // its own (the model's folder), unless settings are given to share between runs.
+        static (int ExitCode, string Output) Host(string model, string switches, string settings = null)
         {
             var dir = ProcessRunner.Folder("m.prts", model);
-            return ProcessRunner.Run("ModuleHost.exe", "\"" + typeof(ModuleFacade).Assembly.Location + "\" " + typeof(ModuleFacade).FullName + " m.prts " + switches + " -x 0", dir);
+            string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", settings ?? dir);
+            try
+            {
+                return ProcessRunner.Run("ModuleHost.exe", "\"" + typeof(ModuleFacade).Assembly.Location + "\" " + typeof(ModuleFacade).FullName + " m.prts " + switches + " -x 0", dir);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
+            }
         }
 
         // P loops, Q stops after c, R is a timeout that a or b ends.
@@ -82,26 +92,18 @@ namespace OBLAVIK.Tests
         }
 
         // The option panel sets an option; the configuration written on exit is read back in the
-        // next run (the settings are kept under the application data folder, here a new one).
+        // next run.
         [Fact]
         public void AnOptionChangedInThePanelIsReadBackInANewRun()
         {
-            string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ProcessRunner.Folder());
-            try
-            {
-                var (code, output) = Host(Small, "-p TAU_URGENT=True,TIME_REFINEMENT_CLOCK_CEILING=7");
-                Assert.Equal(0, code);
-                Assert.Contains("TAU_URGENT = True", output);
-                (code, output) = Host(Small, "-p");
-                Assert.Contains("TAU_URGENT = True", output);
-                Assert.Contains("TIME_REFINEMENT_CLOCK_CEILING = 7", output);
-                Assert.Contains("MAX_DIFFERENCE = 1E-08", output);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
-            }
+            string settings = ProcessRunner.Folder();
+            var (code, output) = Host(Small, "-p TAU_URGENT=True,TIME_REFINEMENT_CLOCK_CEILING=7", settings);
+            Assert.Equal(0, code);
+            Assert.Contains("TAU_URGENT = True", output);
+            (code, output) = Host(Small, "-p", settings);
+            Assert.Contains("TAU_URGENT = True", output);
+            Assert.Contains("TIME_REFINEMENT_CLOCK_CEILING = 7", output);
+            Assert.Contains("MAX_DIFFERENCE = 1E-08", output);
         }
 
         // A timeout hands over at its bound unless P acts first; Wait delays P's event past or
