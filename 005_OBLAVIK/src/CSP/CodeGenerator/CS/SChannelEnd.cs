@@ -11,7 +11,7 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
     /// </summary>
     public class SChannelEnd
     {
-        private SChannel channel;
+        private SPChannel channel;
         private List<SExpression> exprList;
         private bool isIn;
 
@@ -68,7 +68,7 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
             }
         }
 
-        public SChannelEnd(SChannel pChannel, Expression[] exprs, bool pIsIn)
+        public SChannelEnd(SPChannel pChannel, Expression[] exprs, bool pIsIn)
         {
             channel = pChannel;
             exprList = SUtil.Convert2ListSExpr(exprs);

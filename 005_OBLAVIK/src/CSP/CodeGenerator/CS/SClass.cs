@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
+// the older generator's channel class is the one both generators use
+using SChannel = OBLAVIK.CSP.CodeGenerator.CS.SPChannel;
 using System.Linq;
 
 namespace OBLAVIK.CSP.CodeGenerator.CS

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
+// the older generator's channel class is the one both generators use
+using SChannel = OBLAVIK.CSP.CodeGenerator.CS.SPChannel;
 
 namespace OBLAVIK.CSP.CodeGenerator.CS
 {
