@@ -39,12 +39,7 @@ namespace OBLAVIK.RTS.LTS
 
         private int Delay(Valuation env)
         {
-            IntConstant value = EvaluatorDenotational.Evaluate(DelayTime, env) as IntConstant;
-            if (value == null)
-            {
-                throw new RuntimeException("The bound " + DelayTime + " of interrupt is not an integer.");
-            }
-            return value.Value;
+            return EvaluateBound(DelayTime, env, "interrupt");
         }
 
         public override void CalculateIdleTime(Configuration eStep, DBM delayDBM)

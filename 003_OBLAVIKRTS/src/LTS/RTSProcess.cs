@@ -64,6 +64,19 @@ namespace OBLAVIK.RTS.LTS
     /// </summary>
     public abstract class RTSProcess : RTSProcessForms
     {
+        /// <summary>
+        /// The value of a timed operator's bound in env, which must be an integer.
+        /// </summary>
+        protected static int EvaluateBound(Expression bound, Valuation env, string operatorName)
+        {
+            IntConstant value = EvaluatorDenotational.Evaluate(bound, env) as IntConstant;
+            if (value == null)
+            {
+                throw new RuntimeException("The bound " + bound + " of " + operatorName + " is not an integer.");
+            }
+            return value.Value;
+        }
+
         public abstract List<ZoneConfiguration> MoveOneStep(ZoneConfiguration eStep);
 
         public virtual List<ZoneConfigurationWithChannelData> SyncOutput(ZoneConfiguration eStep)

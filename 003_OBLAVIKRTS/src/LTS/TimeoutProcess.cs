@@ -31,12 +31,7 @@ namespace OBLAVIK.RTS.LTS
 
         private int Delay(Valuation env)
         {
-            IntConstant value = EvaluatorDenotational.Evaluate(DelayTime, env) as IntConstant;
-            if (value == null)
-            {
-                throw new RuntimeException("The bound " + DelayTime + " of timeout is not an integer.");
-            }
-            return value.Value;
+            return EvaluateBound(DelayTime, env, "timeout");
         }
 
         public override void CalculateIdleTime(Configuration eStep, DBM delayDBM)
