@@ -56,9 +56,9 @@ namespace OBLAVIK.Tests
             Assert.Contains("Parsing error at line 2, column 11: Invalid Symbol: '->'", output);
             Assert.DoesNotContain("model-checking window", output);
 
-            (code, output) = Host("#import \"OBLAVIK.Lib.Set\";\nP() = a -> Skip;\n", "");
+            (code, output) = Host("P() = a -> Skip;\n#import \"OBLAVIK.Lib.Nothing\";\n", "");
             Assert.Equal(1, code);
-            Assert.Contains("Parsing error at line 1, column 8: The library \"OBLAVIK.Lib.Set\" can not be imported", output);
+            Assert.Contains("Parsing error at line 2, column 8: The library OBLAVIK.Lib.Nothing is not in the repository.", output);
         }
 
         [Fact]
@@ -76,6 +76,19 @@ namespace OBLAVIK.Tests
             Assert.Contains("Verified Visible() refines <FD> Chaos(): VALID", output);
             Assert.Contains("Verified System() |= <> full: VALID", output);
             Assert.Contains("Verified System() |= [] (inc.0 -> <> inc.1): INVALID", output);
+        }
+
+        [Fact]
+        public void TheExamplesThatImportLibrariesVerify()
+        {
+            var (code, output) = Host("", "-e \"Hardware API\" -m -v");
+            Assert.Equal(0, code);
+            Assert.Contains("Verified System() deadlockfree: INVALID", output);
+            Assert.Contains("<init -> chAdmin.80 -> power_up -> initializatioin -> chA.77 -> chA.78 -> chB.77 -> chB.78 -> chA.79 -> send_data_1 -> chB.79 -> receive_data_2>", output);
+
+            (code, output) = Host("", "-e \"Linked List=2,4,1\" -m -v");
+            Assert.Equal(0, code);
+            Assert.Contains("Verified Syst() refines Sys(): VALID", output);
         }
 
         [Fact]
@@ -205,6 +218,39 @@ namespace OBLAVIK.Tests
             Assert.Contains("x is declared twice.", error.Message);
             error = Assert.Throws<ParsingException>(() => new ModuleFacade().ParseSpecification("P() = c!1 -> Skip;\n", "", "m.csp"));
             Assert.Contains("Channel c is not declared.", error.Message);
+            error = Assert.Throws<ParsingException>(() => new ModuleFacade().ParseSpecification("P() = a{call(LCD_blink, 1)} -> Skip;\n", "", "m.csp"));
+            Assert.Contains("The method LCD_blink is not in a library the model imports.", error.Message);
+            error = Assert.Throws<ParsingException>(() => new ModuleFacade().ParseSpecification("var<Set> s;\n", "", "m.csp"));
+            Assert.Contains("The type Set is not in a library the model imports.", error.Message);
+        }
+
+        [Fact]
+        public void LibraryValuesChangeWithTheirMethodsAndAFreedEntryIsTakenAgain()
+        {
+            // three entries: Head (0), Tail (1) and one that Create can take
+            const string model =
+                "#import \"OBLAVIK.Lib.EntryList\";\n" +
+                "#import \"OBLAVIK.Lib.Set\";\n" +
+                "var<EntryList> l = new EntryList(3, 0, 9);\n" +
+                "var<Set> s;\n" +
+                "var e; var f;\n" +
+                "Add() = add{e = l.Create(e, 5, 1); l.SetNext(0, e); f = l.Create(f, 6, 1); s.Add(2)} -> Drop();\n" +
+                "Drop() = drop{l.SetNext(0, 1); l.Reset2(e, 0); e = 0; f = l.Create(f, 6, 1); s.Remove(2)} -> Stop;\n" +
+                "#define full f == 0 && l.Key(l.Next(0)) == 5 && s.Contains(2);\n" +
+                "#define reused f == 2 && l.Key(2) == 6 && l.Next(0) == 1;\n" +
+                "#define kept reused && s.Contains(2);\n" +
+                "#assert Add() reaches full;\n" +
+                "#assert Add() reaches reused;\n" +
+                "#assert Add() reaches kept;\n";
+            Assert.Equal((VerificationResultType.VALID, "<init -> add>"), Check(model, "Add() reaches full"));
+            Assert.Equal((VerificationResultType.VALID, "<init -> add -> drop>"), Check(model, "Add() reaches reused"));
+            Assert.Equal(VerificationResultType.INVALID, Check(model, "Add() reaches kept").Result);
+
+            // the specification's set no longer takes the added key: the list's response differs
+            string linkedList = OBLAVIK.CSP.Ultility.Examples.ExamplesForBDD.LinkedList(2, 4, 1).Replace("tau{s.Add(x)}", "tau{s.Remove(x)}");
+            var (result, trace) = Check(linkedList, "Syst() refines Sys()");
+            Assert.Equal(VerificationResultType.INVALID, result);
+            Assert.Matches(@"-> add\.\d\.(\d)\.\[\1\]>$", trace);
         }
     }
 }

@@ -60,6 +60,19 @@ namespace OBLAVIK.Tests
         }
 
         [Fact]
+        public void ALibraryCallIsWrittenWithItsClassAndTheProjectReferencesItsAssembly()
+        {
+            var (code, output, folder) = Generate(OBLAVIK.CSP.Ultility.Examples.ExamplesCodeGeneration.HardwareAPI(), "Server");
+            Assert.Equal(0, code);
+            Assert.Contains("Message box \"\": CS code generated", output);
+            var server = File.ReadAllText(Path.Combine(folder, "Chat", "Server.cs"));
+            Assert.Contains("using OBLAVIK.Lib;", server);
+            Assert.Contains("HardwareAPIs.LCD_blink(1);", server);
+            Assert.Contains("<HintPath>OBLAVIK.CSP.dll</HintPath>", File.ReadAllText(Path.Combine(folder, "Chat", "Chat.csproj")));
+            Assert.True(File.Exists(Path.Combine(folder, "Chat", "OBLAVIK.CSP.dll")));
+        }
+
+        [Fact]
         public void WithoutAProcessOKIsDisabledAndAMissingFolderIsReported()
         {
             var (code, output, _) = Generate("var x = 0;\n", "P");

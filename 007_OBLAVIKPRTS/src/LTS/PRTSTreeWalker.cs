@@ -135,7 +135,7 @@ namespace OBLAVIK.PRTS.LTS
                             break;
                         }
                     case PRTSParser.IMPORT_NODE:
-                        Import(c[0]);
+                        Spec.Import(c[0].Token);
                         break;
                     case PRTSParser.ASSERT_NODE:
                     case PRTSParser.LTL_NODE:
@@ -192,44 +192,14 @@ namespace OBLAVIK.PRTS.LTS
         }
 
         /// <summary>
-        /// #import "Name": the library of the module with that full name (OBLAVIK.Lib.Queue,
-        /// OBLAVIK.Lib.Example): its public static methods can be called with call(m, ...), and
-        /// its type (when it is a value type of the model) gives variables, var&lt;Queue&gt; q.
-        /// </summary>
-        private void Import(CommonTree name)
-        {
-            string fullName = name.Text.Trim('"');
-            Type library = typeof(PRTSTreeWalker).Assembly.GetType(fullName);
-            if (library == null)
-            {
-                throw new ParsingException("The library " + fullName + " is not in the repository.", name.Token);
-            }
-            foreach (System.Reflection.MethodInfo method in library.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
-            {
-                Spec.CSharpMethods[method.Name] = method;
-            }
-            if (typeof(ExpressionValue).IsAssignableFrom(library))
-            {
-                LibraryTypes[library.Name] = library;
-            }
-        }
-
-        private readonly Dictionary<string, Type> LibraryTypes = new Dictionary<string, Type>();
-
-        /// <summary>
         /// var&lt;T&gt; x; or var&lt;T&gt; x = new T(args); of an imported library's type T.
         /// </summary>
         private void LibraryVariable(List<CommonTree> c)
         {
             Declare(c[0]);
-            Type type;
-            if (!LibraryTypes.TryGetValue(c[1].Text, out type))
-            {
-                throw new ParsingException("The type " + c[1].Text + " is not in a library the model imports.", c[1].Token);
-            }
-            object[] args = c.GetRange(2, c.Count - 2).ConvertAll(a => (object)IntValue(a)).ToArray();
+            ExpressionValue value = Spec.NewLibraryValue(c[1].Token, c.GetRange(2, c.Count - 2).ConvertAll(a => (object)IntValue(a)).ToArray());
             GlobalVariables.Add(c[0].Text);
-            Spec.SpecValuation.ExtendDestructive(c[0].Text, (ExpressionValue)Activator.CreateInstance(type, args));
+            Spec.SpecValuation.ExtendDestructive(c[0].Text, value);
         }
 
         private static ExpressionValue Zeros(List<int> sizes, int dimension)
@@ -795,11 +765,7 @@ namespace OBLAVIK.PRTS.LTS
                         return new Record(elements.ToArray());
                     }
                 case PRTSParser.CALL_NODE:
-                    if (!Spec.CSharpMethods.ContainsKey(c[0].Text))
-                    {
-                        throw new ParsingException("The method " + c[0].Text + " is not in a library the model imports.", c[0].Token);
-                    }
-                    return new StaticMethodCall(c[0].Text, c.GetRange(1, c.Count - 1).ConvertAll(Expr).ToArray());
+                    return Spec.NewStaticMethodCall(c[0].Token, c.GetRange(1, c.Count - 1).ConvertAll(Expr).ToArray());
                 case PRTSParser.METHOD_CALL_NODE:
                     if (!GlobalVariables.Contains(c[0].Text))
                     {

@@ -26,11 +26,6 @@ namespace OBLAVIK.PRTS.LTS
         /// </summary>
         public RTSDataStore DataStore;
 
-        /// <summary>
-        /// The static methods of the libraries the model imports, by name.
-        /// </summary>
-        public Dictionary<string, System.Reflection.MethodInfo> CSharpMethods = new Dictionary<string, System.Reflection.MethodInfo>();
-
         public Specification(string text, string options, string filePath)
             : base(text, options, filePath)
         {
@@ -132,7 +127,6 @@ namespace OBLAVIK.PRTS.LTS
                 RTSDataStore.DataManager = DataStore;
                 SetChannels();
             }
-            OBLAVIK.Common.Classes.Ultility.Ultility.CSharpMethods = CSharpMethods;
             RTSAssertionRefinementTime.TauUrgency = Ultility.Ultility.TAU_URGENT;
             // the processes number their clocks from 1 (a timed refinement reserves clock 1)
             ZoneConfiguration.FirstProcessTimer = 1;

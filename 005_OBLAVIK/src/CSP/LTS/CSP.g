@@ -26,6 +26,7 @@ tokens {
     HIDING_NODE; GUARD_NODE; CHANNEL_OUT_NODE; CHANNEL_IN_NODE; CHANNEL_INDEX_NODE; VALUES_NODE;
     EVENT_NODE; EVENT_NAME_NODE; CASE_NODE; CASE_CONDITION_NODE; IF_PROCESS_NODE; ATOMIC_NODE;
     ATOM_NODE; BLOCK_NODE; LOCAL_VAR_NODE; ASSIGNMENT_NODE; INCREMENT_NODE; UNARY_NODE; VAR_NODE;
+    IMPORT_NODE; LET_OBJECT_NODE; CALL_NODE; METHOD_CALL_NODE;
 }
 
 @lexer::namespace { OBLAVIK.CSP.LTS }
@@ -93,10 +94,8 @@ specBody
     | importLibrary
     ;
 
-// The module loads no C# libraries: an import is refused where it is read.
 importLibrary
-    : '#' 'import' STRING ';'
-      { throw new OBLAVIK.Common.ParsingException("The library " + $STRING.text + " can not be imported: no C# library is available to the CSP module.", $STRING); }
+    : '#' 'import' STRING ';' -> ^(IMPORT_NODE STRING)
     ;
 
 enumeration
@@ -136,7 +135,8 @@ define
 
 // hvar declares a variable as var does.
 letDefinition
-    : ( 'var' | 'hvar' ) ID range? '=' recordExpression ';' -> ^(LET_ARRAY_NODE ID recordExpression range?)
+    : 'var' '<' t=ID '>' v=ID ( '=' 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';' -> ^(LET_OBJECT_NODE $v $t expression*)
+    | ( 'var' | 'hvar' ) ID range? '=' recordExpression ';' -> ^(LET_ARRAY_NODE ID recordExpression range?)
     | ( 'var' | 'hvar' ) ID ( '[' expression ']' )+ range? ( '=' recordExpression )? ';' -> ^(LET_ARRAY_NODE ID ^(ARRAY_SIZE_NODE expression+) recordExpression? range?)
     | ( 'var' | 'hvar' ) ID range? ( '=' expression )? ';' -> ^(LET_NODE ID expression? range?)
     ;
@@ -344,6 +344,8 @@ unaryExpressionNotPlusMinus
     : INT
     | 'true'
     | 'false'
+    | 'call' '(' ID ( ',' conditionalOrExpression )* ')' -> ^(CALL_NODE ID conditionalOrExpression*)
+    | ID '.' ID '(' ( conditionalOrExpression ( ',' conditionalOrExpression )* )? ')' -> ^(METHOD_CALL_NODE ID ID conditionalOrExpression*)
     | ID ( '[' conditionalOrExpression ']' )+ -> ^(VAR_NODE ID conditionalOrExpression+)
     | ID -> ^(VAR_NODE ID)
     | '(' conditionalOrExpression ')' -> conditionalOrExpression

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 CSP.g 2026-12-13 14:47:06
+// $ANTLR 3.5.3 CSP.g 2026-12-13 17:15:12
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -31,10 +31,6 @@ namespace  OBLAVIK.CSP.LTS
 public partial class CSPLexer : Antlr.Runtime.Lexer
 {
 	public const int EOF=-1;
-	public const int T__52=52;
-	public const int T__53=53;
-	public const int T__54=54;
-	public const int T__55=55;
 	public const int T__56=56;
 	public const int T__57=57;
 	public const int T__58=58;
@@ -100,6 +96,12 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	public const int T__118=118;
 	public const int T__119=119;
 	public const int T__120=120;
+	public const int T__121=121;
+	public const int T__122=122;
+	public const int T__123=123;
+	public const int T__124=124;
+	public const int T__125=125;
+	public const int T__126=126;
 	public const int ALPHABET_NODE=4;
 	public const int ARRAY_SIZE_NODE=5;
 	public const int ASSERT_NODE=6;
@@ -107,47 +109,51 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	public const int ATOMIC_NODE=8;
 	public const int ATOM_NODE=9;
 	public const int BLOCK_NODE=10;
-	public const int CASE_CONDITION_NODE=11;
-	public const int CASE_NODE=12;
-	public const int CHANNEL_INDEX_NODE=13;
-	public const int CHANNEL_IN_NODE=14;
-	public const int CHANNEL_NODE=15;
-	public const int CHANNEL_OUT_NODE=16;
-	public const int COMMENT=17;
-	public const int DEFINE_CONSTANT_NODE=18;
-	public const int DEFINE_NODE=19;
-	public const int DEFINITION_NODE=20;
-	public const int DEFINITION_REF_NODE=21;
-	public const int ENUM_NODE=22;
-	public const int EVENT_NAME_NODE=23;
-	public const int EVENT_NODE=24;
-	public const int EXTERNAL_CHOICE_NODE=25;
-	public const int GUARD_NODE=26;
-	public const int HIDING_NODE=27;
-	public const int ID=28;
-	public const int IF_PROCESS_NODE=29;
-	public const int INCREMENT_NODE=30;
-	public const int INT=31;
-	public const int INTERLEAVE_NODE=32;
-	public const int INTERNAL_CHOICE_NODE=33;
-	public const int LET_ARRAY_NODE=34;
-	public const int LET_NODE=35;
-	public const int LINE_COMMENT=36;
-	public const int LOCAL_VAR_NODE=37;
-	public const int LTL_NODE=38;
-	public const int PARADEF1_NODE=39;
-	public const int PARADEF2_NODE=40;
-	public const int PARADEF_NODE=41;
-	public const int PARALLEL_NODE=42;
-	public const int PARAM_NODE=43;
-	public const int RECORD_NODE=44;
-	public const int RECORD_RANGE_NODE=45;
-	public const int RECORD_REPEAT_NODE=46;
-	public const int STRING=47;
-	public const int UNARY_NODE=48;
-	public const int VALUES_NODE=49;
-	public const int VAR_NODE=50;
-	public const int WS=51;
+	public const int CALL_NODE=11;
+	public const int CASE_CONDITION_NODE=12;
+	public const int CASE_NODE=13;
+	public const int CHANNEL_INDEX_NODE=14;
+	public const int CHANNEL_IN_NODE=15;
+	public const int CHANNEL_NODE=16;
+	public const int CHANNEL_OUT_NODE=17;
+	public const int COMMENT=18;
+	public const int DEFINE_CONSTANT_NODE=19;
+	public const int DEFINE_NODE=20;
+	public const int DEFINITION_NODE=21;
+	public const int DEFINITION_REF_NODE=22;
+	public const int ENUM_NODE=23;
+	public const int EVENT_NAME_NODE=24;
+	public const int EVENT_NODE=25;
+	public const int EXTERNAL_CHOICE_NODE=26;
+	public const int GUARD_NODE=27;
+	public const int HIDING_NODE=28;
+	public const int ID=29;
+	public const int IF_PROCESS_NODE=30;
+	public const int IMPORT_NODE=31;
+	public const int INCREMENT_NODE=32;
+	public const int INT=33;
+	public const int INTERLEAVE_NODE=34;
+	public const int INTERNAL_CHOICE_NODE=35;
+	public const int LET_ARRAY_NODE=36;
+	public const int LET_NODE=37;
+	public const int LET_OBJECT_NODE=38;
+	public const int LINE_COMMENT=39;
+	public const int LOCAL_VAR_NODE=40;
+	public const int LTL_NODE=41;
+	public const int METHOD_CALL_NODE=42;
+	public const int PARADEF1_NODE=43;
+	public const int PARADEF2_NODE=44;
+	public const int PARADEF_NODE=45;
+	public const int PARALLEL_NODE=46;
+	public const int PARAM_NODE=47;
+	public const int RECORD_NODE=48;
+	public const int RECORD_RANGE_NODE=49;
+	public const int RECORD_REPEAT_NODE=50;
+	public const int STRING=51;
+	public const int UNARY_NODE=52;
+	public const int VALUES_NODE=53;
+	public const int VAR_NODE=54;
+	public const int WS=55;
 
 	    // A bad character ends the parse with its place, as the parser's errors do.
 	    public override void ReportError(RecognitionException e)
@@ -182,19 +188,19 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	partial void EnterRule(string ruleName, int ruleIndex);
 	partial void LeaveRule(string ruleName, int ruleIndex);
 
-	partial void EnterRule_T__52();
-	partial void LeaveRule_T__52();
+	partial void EnterRule_T__56();
+	partial void LeaveRule_T__56();
 
-	// $ANTLR start "T__52"
-	[GrammarRule("T__52")]
-	private void mT__52()
+	// $ANTLR start "T__56"
+	[GrammarRule("T__56")]
+	private void mT__56()
 	{
-		EnterRule_T__52();
-		EnterRule("T__52", 1);
-		TraceIn("T__52", 1);
+		EnterRule_T__56();
+		EnterRule("T__56", 1);
+		TraceIn("T__56", 1);
 		try
 		{
-			int _type = T__52;
+			int _type = T__56;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:16:7: ( '!' )
 			DebugEnterAlt(1);
@@ -210,26 +216,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__52", 1);
-			LeaveRule("T__52", 1);
-			LeaveRule_T__52();
+			TraceOut("T__56", 1);
+			LeaveRule("T__56", 1);
+			LeaveRule_T__56();
 		}
 	}
-	// $ANTLR end "T__52"
+	// $ANTLR end "T__56"
 
-	partial void EnterRule_T__53();
-	partial void LeaveRule_T__53();
+	partial void EnterRule_T__57();
+	partial void LeaveRule_T__57();
 
-	// $ANTLR start "T__53"
-	[GrammarRule("T__53")]
-	private void mT__53()
+	// $ANTLR start "T__57"
+	[GrammarRule("T__57")]
+	private void mT__57()
 	{
-		EnterRule_T__53();
-		EnterRule("T__53", 2);
-		TraceIn("T__53", 2);
+		EnterRule_T__57();
+		EnterRule("T__57", 2);
+		TraceIn("T__57", 2);
 		try
 		{
-			int _type = T__53;
+			int _type = T__57;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:17:7: ( '!=' )
 			DebugEnterAlt(1);
@@ -246,26 +252,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__53", 2);
-			LeaveRule("T__53", 2);
-			LeaveRule_T__53();
+			TraceOut("T__57", 2);
+			LeaveRule("T__57", 2);
+			LeaveRule_T__57();
 		}
 	}
-	// $ANTLR end "T__53"
+	// $ANTLR end "T__57"
 
-	partial void EnterRule_T__54();
-	partial void LeaveRule_T__54();
+	partial void EnterRule_T__58();
+	partial void LeaveRule_T__58();
 
-	// $ANTLR start "T__54"
-	[GrammarRule("T__54")]
-	private void mT__54()
+	// $ANTLR start "T__58"
+	[GrammarRule("T__58")]
+	private void mT__58()
 	{
-		EnterRule_T__54();
-		EnterRule("T__54", 3);
-		TraceIn("T__54", 3);
+		EnterRule_T__58();
+		EnterRule("T__58", 3);
+		TraceIn("T__58", 3);
 		try
 		{
-			int _type = T__54;
+			int _type = T__58;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:18:7: ( '#' )
 			DebugEnterAlt(1);
@@ -281,26 +287,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__54", 3);
-			LeaveRule("T__54", 3);
-			LeaveRule_T__54();
+			TraceOut("T__58", 3);
+			LeaveRule("T__58", 3);
+			LeaveRule_T__58();
 		}
 	}
-	// $ANTLR end "T__54"
+	// $ANTLR end "T__58"
 
-	partial void EnterRule_T__55();
-	partial void LeaveRule_T__55();
+	partial void EnterRule_T__59();
+	partial void LeaveRule_T__59();
 
-	// $ANTLR start "T__55"
-	[GrammarRule("T__55")]
-	private void mT__55()
+	// $ANTLR start "T__59"
+	[GrammarRule("T__59")]
+	private void mT__59()
 	{
-		EnterRule_T__55();
-		EnterRule("T__55", 4);
-		TraceIn("T__55", 4);
+		EnterRule_T__59();
+		EnterRule("T__59", 4);
+		TraceIn("T__59", 4);
 		try
 		{
-			int _type = T__55;
+			int _type = T__59;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:19:7: ( '%' )
 			DebugEnterAlt(1);
@@ -316,26 +322,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__55", 4);
-			LeaveRule("T__55", 4);
-			LeaveRule_T__55();
+			TraceOut("T__59", 4);
+			LeaveRule("T__59", 4);
+			LeaveRule_T__59();
 		}
 	}
-	// $ANTLR end "T__55"
+	// $ANTLR end "T__59"
 
-	partial void EnterRule_T__56();
-	partial void LeaveRule_T__56();
+	partial void EnterRule_T__60();
+	partial void LeaveRule_T__60();
 
-	// $ANTLR start "T__56"
-	[GrammarRule("T__56")]
-	private void mT__56()
+	// $ANTLR start "T__60"
+	[GrammarRule("T__60")]
+	private void mT__60()
 	{
-		EnterRule_T__56();
-		EnterRule("T__56", 5);
-		TraceIn("T__56", 5);
+		EnterRule_T__60();
+		EnterRule("T__60", 5);
+		TraceIn("T__60", 5);
 		try
 		{
-			int _type = T__56;
+			int _type = T__60;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:20:7: ( '&&' )
 			DebugEnterAlt(1);
@@ -352,26 +358,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__56", 5);
-			LeaveRule("T__56", 5);
-			LeaveRule_T__56();
+			TraceOut("T__60", 5);
+			LeaveRule("T__60", 5);
+			LeaveRule_T__60();
 		}
 	}
-	// $ANTLR end "T__56"
+	// $ANTLR end "T__60"
 
-	partial void EnterRule_T__57();
-	partial void LeaveRule_T__57();
+	partial void EnterRule_T__61();
+	partial void LeaveRule_T__61();
 
-	// $ANTLR start "T__57"
-	[GrammarRule("T__57")]
-	private void mT__57()
+	// $ANTLR start "T__61"
+	[GrammarRule("T__61")]
+	private void mT__61()
 	{
-		EnterRule_T__57();
-		EnterRule("T__57", 6);
-		TraceIn("T__57", 6);
+		EnterRule_T__61();
+		EnterRule("T__61", 6);
+		TraceIn("T__61", 6);
 		try
 		{
-			int _type = T__57;
+			int _type = T__61;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:21:7: ( '(' )
 			DebugEnterAlt(1);
@@ -387,26 +393,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__57", 6);
-			LeaveRule("T__57", 6);
-			LeaveRule_T__57();
+			TraceOut("T__61", 6);
+			LeaveRule("T__61", 6);
+			LeaveRule_T__61();
 		}
 	}
-	// $ANTLR end "T__57"
+	// $ANTLR end "T__61"
 
-	partial void EnterRule_T__58();
-	partial void LeaveRule_T__58();
+	partial void EnterRule_T__62();
+	partial void LeaveRule_T__62();
 
-	// $ANTLR start "T__58"
-	[GrammarRule("T__58")]
-	private void mT__58()
+	// $ANTLR start "T__62"
+	[GrammarRule("T__62")]
+	private void mT__62()
 	{
-		EnterRule_T__58();
-		EnterRule("T__58", 7);
-		TraceIn("T__58", 7);
+		EnterRule_T__62();
+		EnterRule("T__62", 7);
+		TraceIn("T__62", 7);
 		try
 		{
-			int _type = T__58;
+			int _type = T__62;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:22:7: ( ')' )
 			DebugEnterAlt(1);
@@ -422,26 +428,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__58", 7);
-			LeaveRule("T__58", 7);
-			LeaveRule_T__58();
+			TraceOut("T__62", 7);
+			LeaveRule("T__62", 7);
+			LeaveRule_T__62();
 		}
 	}
-	// $ANTLR end "T__58"
+	// $ANTLR end "T__62"
 
-	partial void EnterRule_T__59();
-	partial void LeaveRule_T__59();
+	partial void EnterRule_T__63();
+	partial void LeaveRule_T__63();
 
-	// $ANTLR start "T__59"
-	[GrammarRule("T__59")]
-	private void mT__59()
+	// $ANTLR start "T__63"
+	[GrammarRule("T__63")]
+	private void mT__63()
 	{
-		EnterRule_T__59();
-		EnterRule("T__59", 8);
-		TraceIn("T__59", 8);
+		EnterRule_T__63();
+		EnterRule("T__63", 8);
+		TraceIn("T__63", 8);
 		try
 		{
-			int _type = T__59;
+			int _type = T__63;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:23:7: ( '*' )
 			DebugEnterAlt(1);
@@ -457,26 +463,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__59", 8);
-			LeaveRule("T__59", 8);
-			LeaveRule_T__59();
+			TraceOut("T__63", 8);
+			LeaveRule("T__63", 8);
+			LeaveRule_T__63();
 		}
 	}
-	// $ANTLR end "T__59"
+	// $ANTLR end "T__63"
 
-	partial void EnterRule_T__60();
-	partial void LeaveRule_T__60();
+	partial void EnterRule_T__64();
+	partial void LeaveRule_T__64();
 
-	// $ANTLR start "T__60"
-	[GrammarRule("T__60")]
-	private void mT__60()
+	// $ANTLR start "T__64"
+	[GrammarRule("T__64")]
+	private void mT__64()
 	{
-		EnterRule_T__60();
-		EnterRule("T__60", 9);
-		TraceIn("T__60", 9);
+		EnterRule_T__64();
+		EnterRule("T__64", 9);
+		TraceIn("T__64", 9);
 		try
 		{
-			int _type = T__60;
+			int _type = T__64;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:24:7: ( '+' )
 			DebugEnterAlt(1);
@@ -492,26 +498,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__60", 9);
-			LeaveRule("T__60", 9);
-			LeaveRule_T__60();
+			TraceOut("T__64", 9);
+			LeaveRule("T__64", 9);
+			LeaveRule_T__64();
 		}
 	}
-	// $ANTLR end "T__60"
+	// $ANTLR end "T__64"
 
-	partial void EnterRule_T__61();
-	partial void LeaveRule_T__61();
+	partial void EnterRule_T__65();
+	partial void LeaveRule_T__65();
 
-	// $ANTLR start "T__61"
-	[GrammarRule("T__61")]
-	private void mT__61()
+	// $ANTLR start "T__65"
+	[GrammarRule("T__65")]
+	private void mT__65()
 	{
-		EnterRule_T__61();
-		EnterRule("T__61", 10);
-		TraceIn("T__61", 10);
+		EnterRule_T__65();
+		EnterRule("T__65", 10);
+		TraceIn("T__65", 10);
 		try
 		{
-			int _type = T__61;
+			int _type = T__65;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:25:7: ( '++' )
 			DebugEnterAlt(1);
@@ -528,26 +534,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__61", 10);
-			LeaveRule("T__61", 10);
-			LeaveRule_T__61();
+			TraceOut("T__65", 10);
+			LeaveRule("T__65", 10);
+			LeaveRule_T__65();
 		}
 	}
-	// $ANTLR end "T__61"
+	// $ANTLR end "T__65"
 
-	partial void EnterRule_T__62();
-	partial void LeaveRule_T__62();
+	partial void EnterRule_T__66();
+	partial void LeaveRule_T__66();
 
-	// $ANTLR start "T__62"
-	[GrammarRule("T__62")]
-	private void mT__62()
+	// $ANTLR start "T__66"
+	[GrammarRule("T__66")]
+	private void mT__66()
 	{
-		EnterRule_T__62();
-		EnterRule("T__62", 11);
-		TraceIn("T__62", 11);
+		EnterRule_T__66();
+		EnterRule("T__66", 11);
+		TraceIn("T__66", 11);
 		try
 		{
-			int _type = T__62;
+			int _type = T__66;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:26:7: ( ',' )
 			DebugEnterAlt(1);
@@ -563,26 +569,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__62", 11);
-			LeaveRule("T__62", 11);
-			LeaveRule_T__62();
+			TraceOut("T__66", 11);
+			LeaveRule("T__66", 11);
+			LeaveRule_T__66();
 		}
 	}
-	// $ANTLR end "T__62"
+	// $ANTLR end "T__66"
 
-	partial void EnterRule_T__63();
-	partial void LeaveRule_T__63();
+	partial void EnterRule_T__67();
+	partial void LeaveRule_T__67();
 
-	// $ANTLR start "T__63"
-	[GrammarRule("T__63")]
-	private void mT__63()
+	// $ANTLR start "T__67"
+	[GrammarRule("T__67")]
+	private void mT__67()
 	{
-		EnterRule_T__63();
-		EnterRule("T__63", 12);
-		TraceIn("T__63", 12);
+		EnterRule_T__67();
+		EnterRule("T__67", 12);
+		TraceIn("T__67", 12);
 		try
 		{
-			int _type = T__63;
+			int _type = T__67;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:27:7: ( '-' )
 			DebugEnterAlt(1);
@@ -598,26 +604,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__63", 12);
-			LeaveRule("T__63", 12);
-			LeaveRule_T__63();
+			TraceOut("T__67", 12);
+			LeaveRule("T__67", 12);
+			LeaveRule_T__67();
 		}
 	}
-	// $ANTLR end "T__63"
+	// $ANTLR end "T__67"
 
-	partial void EnterRule_T__64();
-	partial void LeaveRule_T__64();
+	partial void EnterRule_T__68();
+	partial void LeaveRule_T__68();
 
-	// $ANTLR start "T__64"
-	[GrammarRule("T__64")]
-	private void mT__64()
+	// $ANTLR start "T__68"
+	[GrammarRule("T__68")]
+	private void mT__68()
 	{
-		EnterRule_T__64();
-		EnterRule("T__64", 13);
-		TraceIn("T__64", 13);
+		EnterRule_T__68();
+		EnterRule("T__68", 13);
+		TraceIn("T__68", 13);
 		try
 		{
-			int _type = T__64;
+			int _type = T__68;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:28:7: ( '--' )
 			DebugEnterAlt(1);
@@ -634,26 +640,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__64", 13);
-			LeaveRule("T__64", 13);
-			LeaveRule_T__64();
+			TraceOut("T__68", 13);
+			LeaveRule("T__68", 13);
+			LeaveRule_T__68();
 		}
 	}
-	// $ANTLR end "T__64"
+	// $ANTLR end "T__68"
 
-	partial void EnterRule_T__65();
-	partial void LeaveRule_T__65();
+	partial void EnterRule_T__69();
+	partial void LeaveRule_T__69();
 
-	// $ANTLR start "T__65"
-	[GrammarRule("T__65")]
-	private void mT__65()
+	// $ANTLR start "T__69"
+	[GrammarRule("T__69")]
+	private void mT__69()
 	{
-		EnterRule_T__65();
-		EnterRule("T__65", 14);
-		TraceIn("T__65", 14);
+		EnterRule_T__69();
+		EnterRule("T__69", 14);
+		TraceIn("T__69", 14);
 		try
 		{
-			int _type = T__65;
+			int _type = T__69;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:29:7: ( '->' )
 			DebugEnterAlt(1);
@@ -670,26 +676,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__65", 14);
-			LeaveRule("T__65", 14);
-			LeaveRule_T__65();
+			TraceOut("T__69", 14);
+			LeaveRule("T__69", 14);
+			LeaveRule_T__69();
 		}
 	}
-	// $ANTLR end "T__65"
+	// $ANTLR end "T__69"
 
-	partial void EnterRule_T__66();
-	partial void LeaveRule_T__66();
+	partial void EnterRule_T__70();
+	partial void LeaveRule_T__70();
 
-	// $ANTLR start "T__66"
-	[GrammarRule("T__66")]
-	private void mT__66()
+	// $ANTLR start "T__70"
+	[GrammarRule("T__70")]
+	private void mT__70()
 	{
-		EnterRule_T__66();
-		EnterRule("T__66", 15);
-		TraceIn("T__66", 15);
+		EnterRule_T__70();
+		EnterRule("T__70", 15);
+		TraceIn("T__70", 15);
 		try
 		{
-			int _type = T__66;
+			int _type = T__70;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:30:7: ( '.' )
 			DebugEnterAlt(1);
@@ -705,26 +711,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__66", 15);
-			LeaveRule("T__66", 15);
-			LeaveRule_T__66();
+			TraceOut("T__70", 15);
+			LeaveRule("T__70", 15);
+			LeaveRule_T__70();
 		}
 	}
-	// $ANTLR end "T__66"
+	// $ANTLR end "T__70"
 
-	partial void EnterRule_T__67();
-	partial void LeaveRule_T__67();
+	partial void EnterRule_T__71();
+	partial void LeaveRule_T__71();
 
-	// $ANTLR start "T__67"
-	[GrammarRule("T__67")]
-	private void mT__67()
+	// $ANTLR start "T__71"
+	[GrammarRule("T__71")]
+	private void mT__71()
 	{
-		EnterRule_T__67();
-		EnterRule("T__67", 16);
-		TraceIn("T__67", 16);
+		EnterRule_T__71();
+		EnterRule("T__71", 16);
+		TraceIn("T__71", 16);
 		try
 		{
-			int _type = T__67;
+			int _type = T__71;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:31:7: ( '..' )
 			DebugEnterAlt(1);
@@ -741,26 +747,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__67", 16);
-			LeaveRule("T__67", 16);
-			LeaveRule_T__67();
+			TraceOut("T__71", 16);
+			LeaveRule("T__71", 16);
+			LeaveRule_T__71();
 		}
 	}
-	// $ANTLR end "T__67"
+	// $ANTLR end "T__71"
 
-	partial void EnterRule_T__68();
-	partial void LeaveRule_T__68();
+	partial void EnterRule_T__72();
+	partial void LeaveRule_T__72();
 
-	// $ANTLR start "T__68"
-	[GrammarRule("T__68")]
-	private void mT__68()
+	// $ANTLR start "T__72"
+	[GrammarRule("T__72")]
+	private void mT__72()
 	{
-		EnterRule_T__68();
-		EnterRule("T__68", 17);
-		TraceIn("T__68", 17);
+		EnterRule_T__72();
+		EnterRule("T__72", 17);
+		TraceIn("T__72", 17);
 		try
 		{
-			int _type = T__68;
+			int _type = T__72;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:32:7: ( '/' )
 			DebugEnterAlt(1);
@@ -776,26 +782,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__68", 17);
-			LeaveRule("T__68", 17);
-			LeaveRule_T__68();
+			TraceOut("T__72", 17);
+			LeaveRule("T__72", 17);
+			LeaveRule_T__72();
 		}
 	}
-	// $ANTLR end "T__68"
+	// $ANTLR end "T__72"
 
-	partial void EnterRule_T__69();
-	partial void LeaveRule_T__69();
+	partial void EnterRule_T__73();
+	partial void LeaveRule_T__73();
 
-	// $ANTLR start "T__69"
-	[GrammarRule("T__69")]
-	private void mT__69()
+	// $ANTLR start "T__73"
+	[GrammarRule("T__73")]
+	private void mT__73()
 	{
-		EnterRule_T__69();
-		EnterRule("T__69", 18);
-		TraceIn("T__69", 18);
+		EnterRule_T__73();
+		EnterRule("T__73", 18);
+		TraceIn("T__73", 18);
 		try
 		{
-			int _type = T__69;
+			int _type = T__73;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:33:7: ( '/\\\\' )
 			DebugEnterAlt(1);
@@ -812,26 +818,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__69", 18);
-			LeaveRule("T__69", 18);
-			LeaveRule_T__69();
+			TraceOut("T__73", 18);
+			LeaveRule("T__73", 18);
+			LeaveRule_T__73();
 		}
 	}
-	// $ANTLR end "T__69"
+	// $ANTLR end "T__73"
 
-	partial void EnterRule_T__70();
-	partial void LeaveRule_T__70();
+	partial void EnterRule_T__74();
+	partial void LeaveRule_T__74();
 
-	// $ANTLR start "T__70"
-	[GrammarRule("T__70")]
-	private void mT__70()
+	// $ANTLR start "T__74"
+	[GrammarRule("T__74")]
+	private void mT__74()
 	{
-		EnterRule_T__70();
-		EnterRule("T__70", 19);
-		TraceIn("T__70", 19);
+		EnterRule_T__74();
+		EnterRule("T__74", 19);
+		TraceIn("T__74", 19);
 		try
 		{
-			int _type = T__70;
+			int _type = T__74;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:34:7: ( ':' )
 			DebugEnterAlt(1);
@@ -847,26 +853,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__70", 19);
-			LeaveRule("T__70", 19);
-			LeaveRule_T__70();
+			TraceOut("T__74", 19);
+			LeaveRule("T__74", 19);
+			LeaveRule_T__74();
 		}
 	}
-	// $ANTLR end "T__70"
+	// $ANTLR end "T__74"
 
-	partial void EnterRule_T__71();
-	partial void LeaveRule_T__71();
+	partial void EnterRule_T__75();
+	partial void LeaveRule_T__75();
 
-	// $ANTLR start "T__71"
-	[GrammarRule("T__71")]
-	private void mT__71()
+	// $ANTLR start "T__75"
+	[GrammarRule("T__75")]
+	private void mT__75()
 	{
-		EnterRule_T__71();
-		EnterRule("T__71", 20);
-		TraceIn("T__71", 20);
+		EnterRule_T__75();
+		EnterRule("T__75", 20);
+		TraceIn("T__75", 20);
 		try
 		{
-			int _type = T__71;
+			int _type = T__75;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:35:7: ( ';' )
 			DebugEnterAlt(1);
@@ -882,26 +888,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__71", 20);
-			LeaveRule("T__71", 20);
-			LeaveRule_T__71();
+			TraceOut("T__75", 20);
+			LeaveRule("T__75", 20);
+			LeaveRule_T__75();
 		}
 	}
-	// $ANTLR end "T__71"
+	// $ANTLR end "T__75"
 
-	partial void EnterRule_T__72();
-	partial void LeaveRule_T__72();
+	partial void EnterRule_T__76();
+	partial void LeaveRule_T__76();
 
-	// $ANTLR start "T__72"
-	[GrammarRule("T__72")]
-	private void mT__72()
+	// $ANTLR start "T__76"
+	[GrammarRule("T__76")]
+	private void mT__76()
 	{
-		EnterRule_T__72();
-		EnterRule("T__72", 21);
-		TraceIn("T__72", 21);
+		EnterRule_T__76();
+		EnterRule("T__76", 21);
+		TraceIn("T__76", 21);
 		try
 		{
-			int _type = T__72;
+			int _type = T__76;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:36:7: ( '<' )
 			DebugEnterAlt(1);
@@ -917,26 +923,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__72", 21);
-			LeaveRule("T__72", 21);
-			LeaveRule_T__72();
+			TraceOut("T__76", 21);
+			LeaveRule("T__76", 21);
+			LeaveRule_T__76();
 		}
 	}
-	// $ANTLR end "T__72"
+	// $ANTLR end "T__76"
 
-	partial void EnterRule_T__73();
-	partial void LeaveRule_T__73();
+	partial void EnterRule_T__77();
+	partial void LeaveRule_T__77();
 
-	// $ANTLR start "T__73"
-	[GrammarRule("T__73")]
-	private void mT__73()
+	// $ANTLR start "T__77"
+	[GrammarRule("T__77")]
+	private void mT__77()
 	{
-		EnterRule_T__73();
-		EnterRule("T__73", 22);
-		TraceIn("T__73", 22);
+		EnterRule_T__77();
+		EnterRule("T__77", 22);
+		TraceIn("T__77", 22);
 		try
 		{
-			int _type = T__73;
+			int _type = T__77;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:37:7: ( '<->' )
 			DebugEnterAlt(1);
@@ -953,26 +959,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__73", 22);
-			LeaveRule("T__73", 22);
-			LeaveRule_T__73();
+			TraceOut("T__77", 22);
+			LeaveRule("T__77", 22);
+			LeaveRule_T__77();
 		}
 	}
-	// $ANTLR end "T__73"
+	// $ANTLR end "T__77"
 
-	partial void EnterRule_T__74();
-	partial void LeaveRule_T__74();
+	partial void EnterRule_T__78();
+	partial void LeaveRule_T__78();
 
-	// $ANTLR start "T__74"
-	[GrammarRule("T__74")]
-	private void mT__74()
+	// $ANTLR start "T__78"
+	[GrammarRule("T__78")]
+	private void mT__78()
 	{
-		EnterRule_T__74();
-		EnterRule("T__74", 23);
-		TraceIn("T__74", 23);
+		EnterRule_T__78();
+		EnterRule("T__78", 23);
+		TraceIn("T__78", 23);
 		try
 		{
-			int _type = T__74;
+			int _type = T__78;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:38:7: ( '<=' )
 			DebugEnterAlt(1);
@@ -989,26 +995,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__74", 23);
-			LeaveRule("T__74", 23);
-			LeaveRule_T__74();
+			TraceOut("T__78", 23);
+			LeaveRule("T__78", 23);
+			LeaveRule_T__78();
 		}
 	}
-	// $ANTLR end "T__74"
+	// $ANTLR end "T__78"
 
-	partial void EnterRule_T__75();
-	partial void LeaveRule_T__75();
+	partial void EnterRule_T__79();
+	partial void LeaveRule_T__79();
 
-	// $ANTLR start "T__75"
-	[GrammarRule("T__75")]
-	private void mT__75()
+	// $ANTLR start "T__79"
+	[GrammarRule("T__79")]
+	private void mT__79()
 	{
-		EnterRule_T__75();
-		EnterRule("T__75", 24);
-		TraceIn("T__75", 24);
+		EnterRule_T__79();
+		EnterRule("T__79", 24);
+		TraceIn("T__79", 24);
 		try
 		{
-			int _type = T__75;
+			int _type = T__79;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:39:7: ( '<>' )
 			DebugEnterAlt(1);
@@ -1025,26 +1031,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__75", 24);
-			LeaveRule("T__75", 24);
-			LeaveRule_T__75();
+			TraceOut("T__79", 24);
+			LeaveRule("T__79", 24);
+			LeaveRule_T__79();
 		}
 	}
-	// $ANTLR end "T__75"
+	// $ANTLR end "T__79"
 
-	partial void EnterRule_T__76();
-	partial void LeaveRule_T__76();
+	partial void EnterRule_T__80();
+	partial void LeaveRule_T__80();
 
-	// $ANTLR start "T__76"
-	[GrammarRule("T__76")]
-	private void mT__76()
+	// $ANTLR start "T__80"
+	[GrammarRule("T__80")]
+	private void mT__80()
 	{
-		EnterRule_T__76();
-		EnterRule("T__76", 25);
-		TraceIn("T__76", 25);
+		EnterRule_T__80();
+		EnterRule("T__80", 25);
+		TraceIn("T__80", 25);
 		try
 		{
-			int _type = T__76;
+			int _type = T__80;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:40:7: ( '<F>' )
 			DebugEnterAlt(1);
@@ -1061,26 +1067,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__76", 25);
-			LeaveRule("T__76", 25);
-			LeaveRule_T__76();
+			TraceOut("T__80", 25);
+			LeaveRule("T__80", 25);
+			LeaveRule_T__80();
 		}
 	}
-	// $ANTLR end "T__76"
+	// $ANTLR end "T__80"
 
-	partial void EnterRule_T__77();
-	partial void LeaveRule_T__77();
+	partial void EnterRule_T__81();
+	partial void LeaveRule_T__81();
 
-	// $ANTLR start "T__77"
-	[GrammarRule("T__77")]
-	private void mT__77()
+	// $ANTLR start "T__81"
+	[GrammarRule("T__81")]
+	private void mT__81()
 	{
-		EnterRule_T__77();
-		EnterRule("T__77", 26);
-		TraceIn("T__77", 26);
+		EnterRule_T__81();
+		EnterRule("T__81", 26);
+		TraceIn("T__81", 26);
 		try
 		{
-			int _type = T__77;
+			int _type = T__81;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:41:7: ( '<FD>' )
 			DebugEnterAlt(1);
@@ -1097,26 +1103,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__77", 26);
-			LeaveRule("T__77", 26);
-			LeaveRule_T__77();
+			TraceOut("T__81", 26);
+			LeaveRule("T__81", 26);
+			LeaveRule_T__81();
 		}
 	}
-	// $ANTLR end "T__77"
+	// $ANTLR end "T__81"
 
-	partial void EnterRule_T__78();
-	partial void LeaveRule_T__78();
+	partial void EnterRule_T__82();
+	partial void LeaveRule_T__82();
 
-	// $ANTLR start "T__78"
-	[GrammarRule("T__78")]
-	private void mT__78()
+	// $ANTLR start "T__82"
+	[GrammarRule("T__82")]
+	private void mT__82()
 	{
-		EnterRule_T__78();
-		EnterRule("T__78", 27);
-		TraceIn("T__78", 27);
+		EnterRule_T__82();
+		EnterRule("T__82", 27);
+		TraceIn("T__82", 27);
 		try
 		{
-			int _type = T__78;
+			int _type = T__82;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:42:7: ( '=' )
 			DebugEnterAlt(1);
@@ -1132,26 +1138,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__78", 27);
-			LeaveRule("T__78", 27);
-			LeaveRule_T__78();
+			TraceOut("T__82", 27);
+			LeaveRule("T__82", 27);
+			LeaveRule_T__82();
 		}
 	}
-	// $ANTLR end "T__78"
+	// $ANTLR end "T__82"
 
-	partial void EnterRule_T__79();
-	partial void LeaveRule_T__79();
+	partial void EnterRule_T__83();
+	partial void LeaveRule_T__83();
 
-	// $ANTLR start "T__79"
-	[GrammarRule("T__79")]
-	private void mT__79()
+	// $ANTLR start "T__83"
+	[GrammarRule("T__83")]
+	private void mT__83()
 	{
-		EnterRule_T__79();
-		EnterRule("T__79", 28);
-		TraceIn("T__79", 28);
+		EnterRule_T__83();
+		EnterRule("T__83", 28);
+		TraceIn("T__83", 28);
 		try
 		{
-			int _type = T__79;
+			int _type = T__83;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:43:7: ( '==' )
 			DebugEnterAlt(1);
@@ -1168,26 +1174,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__79", 28);
-			LeaveRule("T__79", 28);
-			LeaveRule_T__79();
+			TraceOut("T__83", 28);
+			LeaveRule("T__83", 28);
+			LeaveRule_T__83();
 		}
 	}
-	// $ANTLR end "T__79"
+	// $ANTLR end "T__83"
 
-	partial void EnterRule_T__80();
-	partial void LeaveRule_T__80();
+	partial void EnterRule_T__84();
+	partial void LeaveRule_T__84();
 
-	// $ANTLR start "T__80"
-	[GrammarRule("T__80")]
-	private void mT__80()
+	// $ANTLR start "T__84"
+	[GrammarRule("T__84")]
+	private void mT__84()
 	{
-		EnterRule_T__80();
-		EnterRule("T__80", 29);
-		TraceIn("T__80", 29);
+		EnterRule_T__84();
+		EnterRule("T__84", 29);
+		TraceIn("T__84", 29);
 		try
 		{
-			int _type = T__80;
+			int _type = T__84;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:44:7: ( '>' )
 			DebugEnterAlt(1);
@@ -1203,26 +1209,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__80", 29);
-			LeaveRule("T__80", 29);
-			LeaveRule_T__80();
+			TraceOut("T__84", 29);
+			LeaveRule("T__84", 29);
+			LeaveRule_T__84();
 		}
 	}
-	// $ANTLR end "T__80"
+	// $ANTLR end "T__84"
 
-	partial void EnterRule_T__81();
-	partial void LeaveRule_T__81();
+	partial void EnterRule_T__85();
+	partial void LeaveRule_T__85();
 
-	// $ANTLR start "T__81"
-	[GrammarRule("T__81")]
-	private void mT__81()
+	// $ANTLR start "T__85"
+	[GrammarRule("T__85")]
+	private void mT__85()
 	{
-		EnterRule_T__81();
-		EnterRule("T__81", 30);
-		TraceIn("T__81", 30);
+		EnterRule_T__85();
+		EnterRule("T__85", 30);
+		TraceIn("T__85", 30);
 		try
 		{
-			int _type = T__81;
+			int _type = T__85;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:45:7: ( '>=' )
 			DebugEnterAlt(1);
@@ -1239,26 +1245,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__81", 30);
-			LeaveRule("T__81", 30);
-			LeaveRule_T__81();
+			TraceOut("T__85", 30);
+			LeaveRule("T__85", 30);
+			LeaveRule_T__85();
 		}
 	}
-	// $ANTLR end "T__81"
+	// $ANTLR end "T__85"
 
-	partial void EnterRule_T__82();
-	partial void LeaveRule_T__82();
+	partial void EnterRule_T__86();
+	partial void LeaveRule_T__86();
 
-	// $ANTLR start "T__82"
-	[GrammarRule("T__82")]
-	private void mT__82()
+	// $ANTLR start "T__86"
+	[GrammarRule("T__86")]
+	private void mT__86()
 	{
-		EnterRule_T__82();
-		EnterRule("T__82", 31);
-		TraceIn("T__82", 31);
+		EnterRule_T__86();
+		EnterRule("T__86", 31);
+		TraceIn("T__86", 31);
 		try
 		{
-			int _type = T__82;
+			int _type = T__86;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:46:7: ( '?' )
 			DebugEnterAlt(1);
@@ -1274,26 +1280,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__82", 31);
-			LeaveRule("T__82", 31);
-			LeaveRule_T__82();
+			TraceOut("T__86", 31);
+			LeaveRule("T__86", 31);
+			LeaveRule_T__86();
 		}
 	}
-	// $ANTLR end "T__82"
+	// $ANTLR end "T__86"
 
-	partial void EnterRule_T__83();
-	partial void LeaveRule_T__83();
+	partial void EnterRule_T__87();
+	partial void LeaveRule_T__87();
 
-	// $ANTLR start "T__83"
-	[GrammarRule("T__83")]
-	private void mT__83()
+	// $ANTLR start "T__87"
+	[GrammarRule("T__87")]
+	private void mT__87()
 	{
-		EnterRule_T__83();
-		EnterRule("T__83", 32);
-		TraceIn("T__83", 32);
+		EnterRule_T__87();
+		EnterRule("T__87", 32);
+		TraceIn("T__87", 32);
 		try
 		{
-			int _type = T__83;
+			int _type = T__87;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:47:7: ( '@' )
 			DebugEnterAlt(1);
@@ -1309,26 +1315,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__83", 32);
-			LeaveRule("T__83", 32);
-			LeaveRule_T__83();
+			TraceOut("T__87", 32);
+			LeaveRule("T__87", 32);
+			LeaveRule_T__87();
 		}
 	}
-	// $ANTLR end "T__83"
+	// $ANTLR end "T__87"
 
-	partial void EnterRule_T__84();
-	partial void LeaveRule_T__84();
+	partial void EnterRule_T__88();
+	partial void LeaveRule_T__88();
 
-	// $ANTLR start "T__84"
-	[GrammarRule("T__84")]
-	private void mT__84()
+	// $ANTLR start "T__88"
+	[GrammarRule("T__88")]
+	private void mT__88()
 	{
-		EnterRule_T__84();
-		EnterRule("T__84", 33);
-		TraceIn("T__84", 33);
+		EnterRule_T__88();
+		EnterRule("T__88", 33);
+		TraceIn("T__88", 33);
 		try
 		{
-			int _type = T__84;
+			int _type = T__88;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:48:7: ( 'Skip' )
 			DebugEnterAlt(1);
@@ -1345,26 +1351,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__84", 33);
-			LeaveRule("T__84", 33);
-			LeaveRule_T__84();
+			TraceOut("T__88", 33);
+			LeaveRule("T__88", 33);
+			LeaveRule_T__88();
 		}
 	}
-	// $ANTLR end "T__84"
+	// $ANTLR end "T__88"
 
-	partial void EnterRule_T__85();
-	partial void LeaveRule_T__85();
+	partial void EnterRule_T__89();
+	partial void LeaveRule_T__89();
 
-	// $ANTLR start "T__85"
-	[GrammarRule("T__85")]
-	private void mT__85()
+	// $ANTLR start "T__89"
+	[GrammarRule("T__89")]
+	private void mT__89()
 	{
-		EnterRule_T__85();
-		EnterRule("T__85", 34);
-		TraceIn("T__85", 34);
+		EnterRule_T__89();
+		EnterRule("T__89", 34);
+		TraceIn("T__89", 34);
 		try
 		{
-			int _type = T__85;
+			int _type = T__89;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:49:7: ( 'Stop' )
 			DebugEnterAlt(1);
@@ -1381,26 +1387,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__85", 34);
-			LeaveRule("T__85", 34);
-			LeaveRule_T__85();
+			TraceOut("T__89", 34);
+			LeaveRule("T__89", 34);
+			LeaveRule_T__89();
 		}
 	}
-	// $ANTLR end "T__85"
+	// $ANTLR end "T__89"
 
-	partial void EnterRule_T__86();
-	partial void LeaveRule_T__86();
+	partial void EnterRule_T__90();
+	partial void LeaveRule_T__90();
 
-	// $ANTLR start "T__86"
-	[GrammarRule("T__86")]
-	private void mT__86()
+	// $ANTLR start "T__90"
+	[GrammarRule("T__90")]
+	private void mT__90()
 	{
-		EnterRule_T__86();
-		EnterRule("T__86", 35);
-		TraceIn("T__86", 35);
+		EnterRule_T__90();
+		EnterRule("T__90", 35);
+		TraceIn("T__90", 35);
 		try
 		{
-			int _type = T__86;
+			int _type = T__90;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:50:7: ( '[' )
 			DebugEnterAlt(1);
@@ -1416,26 +1422,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__86", 35);
-			LeaveRule("T__86", 35);
-			LeaveRule_T__86();
+			TraceOut("T__90", 35);
+			LeaveRule("T__90", 35);
+			LeaveRule_T__90();
 		}
 	}
-	// $ANTLR end "T__86"
+	// $ANTLR end "T__90"
 
-	partial void EnterRule_T__87();
-	partial void LeaveRule_T__87();
+	partial void EnterRule_T__91();
+	partial void LeaveRule_T__91();
 
-	// $ANTLR start "T__87"
-	[GrammarRule("T__87")]
-	private void mT__87()
+	// $ANTLR start "T__91"
+	[GrammarRule("T__91")]
+	private void mT__91()
 	{
-		EnterRule_T__87();
-		EnterRule("T__87", 36);
-		TraceIn("T__87", 36);
+		EnterRule_T__91();
+		EnterRule("T__91", 36);
+		TraceIn("T__91", 36);
 		try
 		{
-			int _type = T__87;
+			int _type = T__91;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:51:7: ( '[]' )
 			DebugEnterAlt(1);
@@ -1452,26 +1458,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__87", 36);
-			LeaveRule("T__87", 36);
-			LeaveRule_T__87();
+			TraceOut("T__91", 36);
+			LeaveRule("T__91", 36);
+			LeaveRule_T__91();
 		}
 	}
-	// $ANTLR end "T__87"
+	// $ANTLR end "T__91"
 
-	partial void EnterRule_T__88();
-	partial void LeaveRule_T__88();
+	partial void EnterRule_T__92();
+	partial void LeaveRule_T__92();
 
-	// $ANTLR start "T__88"
-	[GrammarRule("T__88")]
-	private void mT__88()
+	// $ANTLR start "T__92"
+	[GrammarRule("T__92")]
+	private void mT__92()
 	{
-		EnterRule_T__88();
-		EnterRule("T__88", 37);
-		TraceIn("T__88", 37);
+		EnterRule_T__92();
+		EnterRule("T__92", 37);
+		TraceIn("T__92", 37);
 		try
 		{
-			int _type = T__88;
+			int _type = T__92;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:52:7: ( '\\\\' )
 			DebugEnterAlt(1);
@@ -1487,26 +1493,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__88", 37);
-			LeaveRule("T__88", 37);
-			LeaveRule_T__88();
+			TraceOut("T__92", 37);
+			LeaveRule("T__92", 37);
+			LeaveRule_T__92();
 		}
 	}
-	// $ANTLR end "T__88"
+	// $ANTLR end "T__92"
 
-	partial void EnterRule_T__89();
-	partial void LeaveRule_T__89();
+	partial void EnterRule_T__93();
+	partial void LeaveRule_T__93();
 
-	// $ANTLR start "T__89"
-	[GrammarRule("T__89")]
-	private void mT__89()
+	// $ANTLR start "T__93"
+	[GrammarRule("T__93")]
+	private void mT__93()
 	{
-		EnterRule_T__89();
-		EnterRule("T__89", 38);
-		TraceIn("T__89", 38);
+		EnterRule_T__93();
+		EnterRule("T__93", 38);
+		TraceIn("T__93", 38);
 		try
 		{
-			int _type = T__89;
+			int _type = T__93;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:53:7: ( '\\\\/' )
 			DebugEnterAlt(1);
@@ -1523,26 +1529,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__89", 38);
-			LeaveRule("T__89", 38);
-			LeaveRule_T__89();
+			TraceOut("T__93", 38);
+			LeaveRule("T__93", 38);
+			LeaveRule_T__93();
 		}
 	}
-	// $ANTLR end "T__89"
+	// $ANTLR end "T__93"
 
-	partial void EnterRule_T__90();
-	partial void LeaveRule_T__90();
+	partial void EnterRule_T__94();
+	partial void LeaveRule_T__94();
 
-	// $ANTLR start "T__90"
-	[GrammarRule("T__90")]
-	private void mT__90()
+	// $ANTLR start "T__94"
+	[GrammarRule("T__94")]
+	private void mT__94()
 	{
-		EnterRule_T__90();
-		EnterRule("T__90", 39);
-		TraceIn("T__90", 39);
+		EnterRule_T__94();
+		EnterRule("T__94", 39);
+		TraceIn("T__94", 39);
 		try
 		{
-			int _type = T__90;
+			int _type = T__94;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:54:7: ( ']' )
 			DebugEnterAlt(1);
@@ -1558,26 +1564,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__90", 39);
-			LeaveRule("T__90", 39);
-			LeaveRule_T__90();
+			TraceOut("T__94", 39);
+			LeaveRule("T__94", 39);
+			LeaveRule_T__94();
 		}
 	}
-	// $ANTLR end "T__90"
+	// $ANTLR end "T__94"
 
-	partial void EnterRule_T__91();
-	partial void LeaveRule_T__91();
+	partial void EnterRule_T__95();
+	partial void LeaveRule_T__95();
 
-	// $ANTLR start "T__91"
-	[GrammarRule("T__91")]
-	private void mT__91()
+	// $ANTLR start "T__95"
+	[GrammarRule("T__95")]
+	private void mT__95()
 	{
-		EnterRule_T__91();
-		EnterRule("T__91", 40);
-		TraceIn("T__91", 40);
+		EnterRule_T__95();
+		EnterRule("T__95", 40);
+		TraceIn("T__95", 40);
 		try
 		{
-			int _type = T__91;
+			int _type = T__95;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:55:7: ( 'alphabet' )
 			DebugEnterAlt(1);
@@ -1594,26 +1600,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__91", 40);
-			LeaveRule("T__91", 40);
-			LeaveRule_T__91();
+			TraceOut("T__95", 40);
+			LeaveRule("T__95", 40);
+			LeaveRule_T__95();
 		}
 	}
-	// $ANTLR end "T__91"
+	// $ANTLR end "T__95"
 
-	partial void EnterRule_T__92();
-	partial void LeaveRule_T__92();
+	partial void EnterRule_T__96();
+	partial void LeaveRule_T__96();
 
-	// $ANTLR start "T__92"
-	[GrammarRule("T__92")]
-	private void mT__92()
+	// $ANTLR start "T__96"
+	[GrammarRule("T__96")]
+	private void mT__96()
 	{
-		EnterRule_T__92();
-		EnterRule("T__92", 41);
-		TraceIn("T__92", 41);
+		EnterRule_T__96();
+		EnterRule("T__96", 41);
+		TraceIn("T__96", 41);
 		try
 		{
-			int _type = T__92;
+			int _type = T__96;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:56:7: ( 'assert' )
 			DebugEnterAlt(1);
@@ -1630,26 +1636,26 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__92", 41);
-			LeaveRule("T__92", 41);
-			LeaveRule_T__92();
+			TraceOut("T__96", 41);
+			LeaveRule("T__96", 41);
+			LeaveRule_T__96();
 		}
 	}
-	// $ANTLR end "T__92"
+	// $ANTLR end "T__96"
 
-	partial void EnterRule_T__93();
-	partial void LeaveRule_T__93();
+	partial void EnterRule_T__97();
+	partial void LeaveRule_T__97();
 
-	// $ANTLR start "T__93"
-	[GrammarRule("T__93")]
-	private void mT__93()
+	// $ANTLR start "T__97"
+	[GrammarRule("T__97")]
+	private void mT__97()
 	{
-		EnterRule_T__93();
-		EnterRule("T__93", 42);
-		TraceIn("T__93", 42);
+		EnterRule_T__97();
+		EnterRule("T__97", 42);
+		TraceIn("T__97", 42);
 		try
 		{
-			int _type = T__93;
+			int _type = T__97;
 			int _channel = DefaultTokenChannel;
 			// CSP.g:57:7: ( 'atomic' )
 			DebugEnterAlt(1);
@@ -1666,152 +1672,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__93", 42);
-			LeaveRule("T__93", 42);
-			LeaveRule_T__93();
-		}
-	}
-	// $ANTLR end "T__93"
-
-	partial void EnterRule_T__94();
-	partial void LeaveRule_T__94();
-
-	// $ANTLR start "T__94"
-	[GrammarRule("T__94")]
-	private void mT__94()
-	{
-		EnterRule_T__94();
-		EnterRule("T__94", 43);
-		TraceIn("T__94", 43);
-		try
-		{
-			int _type = T__94;
-			int _channel = DefaultTokenChannel;
-			// CSP.g:58:7: ( 'case' )
-			DebugEnterAlt(1);
-			// CSP.g:58:9: 'case'
-			{
-			DebugLocation(58, 9);
-			Match("case"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__94", 43);
-			LeaveRule("T__94", 43);
-			LeaveRule_T__94();
-		}
-	}
-	// $ANTLR end "T__94"
-
-	partial void EnterRule_T__95();
-	partial void LeaveRule_T__95();
-
-	// $ANTLR start "T__95"
-	[GrammarRule("T__95")]
-	private void mT__95()
-	{
-		EnterRule_T__95();
-		EnterRule("T__95", 44);
-		TraceIn("T__95", 44);
-		try
-		{
-			int _type = T__95;
-			int _channel = DefaultTokenChannel;
-			// CSP.g:59:7: ( 'channel' )
-			DebugEnterAlt(1);
-			// CSP.g:59:9: 'channel'
-			{
-			DebugLocation(59, 9);
-			Match("channel"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__95", 44);
-			LeaveRule("T__95", 44);
-			LeaveRule_T__95();
-		}
-	}
-	// $ANTLR end "T__95"
-
-	partial void EnterRule_T__96();
-	partial void LeaveRule_T__96();
-
-	// $ANTLR start "T__96"
-	[GrammarRule("T__96")]
-	private void mT__96()
-	{
-		EnterRule_T__96();
-		EnterRule("T__96", 45);
-		TraceIn("T__96", 45);
-		try
-		{
-			int _type = T__96;
-			int _channel = DefaultTokenChannel;
-			// CSP.g:60:7: ( 'deadlockfree' )
-			DebugEnterAlt(1);
-			// CSP.g:60:9: 'deadlockfree'
-			{
-			DebugLocation(60, 9);
-			Match("deadlockfree"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__96", 45);
-			LeaveRule("T__96", 45);
-			LeaveRule_T__96();
-		}
-	}
-	// $ANTLR end "T__96"
-
-	partial void EnterRule_T__97();
-	partial void LeaveRule_T__97();
-
-	// $ANTLR start "T__97"
-	[GrammarRule("T__97")]
-	private void mT__97()
-	{
-		EnterRule_T__97();
-		EnterRule("T__97", 46);
-		TraceIn("T__97", 46);
-		try
-		{
-			int _type = T__97;
-			int _channel = DefaultTokenChannel;
-			// CSP.g:61:7: ( 'default' )
-			DebugEnterAlt(1);
-			// CSP.g:61:9: 'default'
-			{
-			DebugLocation(61, 9);
-			Match("default"); 
-
-
-			}
-
-			state.type = _type;
-			state.channel = _channel;
-		}
-		finally
-		{
-			TraceOut("T__97", 46);
-			LeaveRule("T__97", 46);
+			TraceOut("T__97", 42);
+			LeaveRule("T__97", 42);
 			LeaveRule_T__97();
 		}
 	}
@@ -1825,18 +1687,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__98()
 	{
 		EnterRule_T__98();
-		EnterRule("T__98", 47);
-		TraceIn("T__98", 47);
+		EnterRule("T__98", 43);
+		TraceIn("T__98", 43);
 		try
 		{
 			int _type = T__98;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:62:7: ( 'define' )
+			// CSP.g:58:7: ( 'call' )
 			DebugEnterAlt(1);
-			// CSP.g:62:9: 'define'
+			// CSP.g:58:9: 'call'
 			{
-			DebugLocation(62, 9);
-			Match("define"); 
+			DebugLocation(58, 9);
+			Match("call"); 
 
 
 			}
@@ -1846,8 +1708,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__98", 47);
-			LeaveRule("T__98", 47);
+			TraceOut("T__98", 43);
+			LeaveRule("T__98", 43);
 			LeaveRule_T__98();
 		}
 	}
@@ -1861,18 +1723,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__99()
 	{
 		EnterRule_T__99();
-		EnterRule("T__99", 48);
-		TraceIn("T__99", 48);
+		EnterRule("T__99", 44);
+		TraceIn("T__99", 44);
 		try
 		{
 			int _type = T__99;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:63:7: ( 'deterministic' )
+			// CSP.g:59:7: ( 'case' )
 			DebugEnterAlt(1);
-			// CSP.g:63:9: 'deterministic'
+			// CSP.g:59:9: 'case'
 			{
-			DebugLocation(63, 9);
-			Match("deterministic"); 
+			DebugLocation(59, 9);
+			Match("case"); 
 
 
 			}
@@ -1882,8 +1744,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__99", 48);
-			LeaveRule("T__99", 48);
+			TraceOut("T__99", 44);
+			LeaveRule("T__99", 44);
 			LeaveRule_T__99();
 		}
 	}
@@ -1897,18 +1759,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__100()
 	{
 		EnterRule_T__100();
-		EnterRule("T__100", 49);
-		TraceIn("T__100", 49);
+		EnterRule("T__100", 45);
+		TraceIn("T__100", 45);
 		try
 		{
 			int _type = T__100;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:64:8: ( 'divergencefree' )
+			// CSP.g:60:8: ( 'channel' )
 			DebugEnterAlt(1);
-			// CSP.g:64:10: 'divergencefree'
+			// CSP.g:60:10: 'channel'
 			{
-			DebugLocation(64, 10);
-			Match("divergencefree"); 
+			DebugLocation(60, 10);
+			Match("channel"); 
 
 
 			}
@@ -1918,8 +1780,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__100", 49);
-			LeaveRule("T__100", 49);
+			TraceOut("T__100", 45);
+			LeaveRule("T__100", 45);
 			LeaveRule_T__100();
 		}
 	}
@@ -1933,18 +1795,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__101()
 	{
 		EnterRule_T__101();
-		EnterRule("T__101", 50);
-		TraceIn("T__101", 50);
+		EnterRule("T__101", 46);
+		TraceIn("T__101", 46);
 		try
 		{
 			int _type = T__101;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:65:8: ( 'else' )
+			// CSP.g:61:8: ( 'deadlockfree' )
 			DebugEnterAlt(1);
-			// CSP.g:65:10: 'else'
+			// CSP.g:61:10: 'deadlockfree'
 			{
-			DebugLocation(65, 10);
-			Match("else"); 
+			DebugLocation(61, 10);
+			Match("deadlockfree"); 
 
 
 			}
@@ -1954,8 +1816,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__101", 50);
-			LeaveRule("T__101", 50);
+			TraceOut("T__101", 46);
+			LeaveRule("T__101", 46);
 			LeaveRule_T__101();
 		}
 	}
@@ -1969,18 +1831,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__102()
 	{
 		EnterRule_T__102();
-		EnterRule("T__102", 51);
-		TraceIn("T__102", 51);
+		EnterRule("T__102", 47);
+		TraceIn("T__102", 47);
 		try
 		{
 			int _type = T__102;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:66:8: ( 'enum' )
+			// CSP.g:62:8: ( 'default' )
 			DebugEnterAlt(1);
-			// CSP.g:66:10: 'enum'
+			// CSP.g:62:10: 'default'
 			{
-			DebugLocation(66, 10);
-			Match("enum"); 
+			DebugLocation(62, 10);
+			Match("default"); 
 
 
 			}
@@ -1990,8 +1852,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__102", 51);
-			LeaveRule("T__102", 51);
+			TraceOut("T__102", 47);
+			LeaveRule("T__102", 47);
 			LeaveRule_T__102();
 		}
 	}
@@ -2005,18 +1867,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__103()
 	{
 		EnterRule_T__103();
-		EnterRule("T__103", 52);
-		TraceIn("T__103", 52);
+		EnterRule("T__103", 48);
+		TraceIn("T__103", 48);
 		try
 		{
 			int _type = T__103;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:67:8: ( 'equals' )
+			// CSP.g:63:8: ( 'define' )
 			DebugEnterAlt(1);
-			// CSP.g:67:10: 'equals'
+			// CSP.g:63:10: 'define'
 			{
-			DebugLocation(67, 10);
-			Match("equals"); 
+			DebugLocation(63, 10);
+			Match("define"); 
 
 
 			}
@@ -2026,8 +1888,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__103", 52);
-			LeaveRule("T__103", 52);
+			TraceOut("T__103", 48);
+			LeaveRule("T__103", 48);
 			LeaveRule_T__103();
 		}
 	}
@@ -2041,18 +1903,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__104()
 	{
 		EnterRule_T__104();
-		EnterRule("T__104", 53);
-		TraceIn("T__104", 53);
+		EnterRule("T__104", 49);
+		TraceIn("T__104", 49);
 		try
 		{
 			int _type = T__104;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:68:8: ( 'false' )
+			// CSP.g:64:8: ( 'deterministic' )
 			DebugEnterAlt(1);
-			// CSP.g:68:10: 'false'
+			// CSP.g:64:10: 'deterministic'
 			{
-			DebugLocation(68, 10);
-			Match("false"); 
+			DebugLocation(64, 10);
+			Match("deterministic"); 
 
 
 			}
@@ -2062,8 +1924,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__104", 53);
-			LeaveRule("T__104", 53);
+			TraceOut("T__104", 49);
+			LeaveRule("T__104", 49);
 			LeaveRule_T__104();
 		}
 	}
@@ -2077,18 +1939,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__105()
 	{
 		EnterRule_T__105();
-		EnterRule("T__105", 54);
-		TraceIn("T__105", 54);
+		EnterRule("T__105", 50);
+		TraceIn("T__105", 50);
 		try
 		{
 			int _type = T__105;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:69:8: ( 'hvar' )
+			// CSP.g:65:8: ( 'divergencefree' )
 			DebugEnterAlt(1);
-			// CSP.g:69:10: 'hvar'
+			// CSP.g:65:10: 'divergencefree'
 			{
-			DebugLocation(69, 10);
-			Match("hvar"); 
+			DebugLocation(65, 10);
+			Match("divergencefree"); 
 
 
 			}
@@ -2098,8 +1960,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__105", 54);
-			LeaveRule("T__105", 54);
+			TraceOut("T__105", 50);
+			LeaveRule("T__105", 50);
 			LeaveRule_T__105();
 		}
 	}
@@ -2113,18 +1975,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__106()
 	{
 		EnterRule_T__106();
-		EnterRule("T__106", 55);
-		TraceIn("T__106", 55);
+		EnterRule("T__106", 51);
+		TraceIn("T__106", 51);
 		try
 		{
 			int _type = T__106;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:70:8: ( 'if' )
+			// CSP.g:66:8: ( 'else' )
 			DebugEnterAlt(1);
-			// CSP.g:70:10: 'if'
+			// CSP.g:66:10: 'else'
 			{
-			DebugLocation(70, 10);
-			Match("if"); 
+			DebugLocation(66, 10);
+			Match("else"); 
 
 
 			}
@@ -2134,8 +1996,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__106", 55);
-			LeaveRule("T__106", 55);
+			TraceOut("T__106", 51);
+			LeaveRule("T__106", 51);
 			LeaveRule_T__106();
 		}
 	}
@@ -2149,18 +2011,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__107()
 	{
 		EnterRule_T__107();
-		EnterRule("T__107", 56);
-		TraceIn("T__107", 56);
+		EnterRule("T__107", 52);
+		TraceIn("T__107", 52);
 		try
 		{
 			int _type = T__107;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:71:8: ( 'ifa' )
+			// CSP.g:67:8: ( 'enum' )
 			DebugEnterAlt(1);
-			// CSP.g:71:10: 'ifa'
+			// CSP.g:67:10: 'enum'
 			{
-			DebugLocation(71, 10);
-			Match("ifa"); 
+			DebugLocation(67, 10);
+			Match("enum"); 
 
 
 			}
@@ -2170,8 +2032,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__107", 56);
-			LeaveRule("T__107", 56);
+			TraceOut("T__107", 52);
+			LeaveRule("T__107", 52);
 			LeaveRule_T__107();
 		}
 	}
@@ -2185,18 +2047,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__108()
 	{
 		EnterRule_T__108();
-		EnterRule("T__108", 57);
-		TraceIn("T__108", 57);
+		EnterRule("T__108", 53);
+		TraceIn("T__108", 53);
 		try
 		{
 			int _type = T__108;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:72:8: ( 'ifb' )
+			// CSP.g:68:8: ( 'equals' )
 			DebugEnterAlt(1);
-			// CSP.g:72:10: 'ifb'
+			// CSP.g:68:10: 'equals'
 			{
-			DebugLocation(72, 10);
-			Match("ifb"); 
+			DebugLocation(68, 10);
+			Match("equals"); 
 
 
 			}
@@ -2206,8 +2068,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__108", 57);
-			LeaveRule("T__108", 57);
+			TraceOut("T__108", 53);
+			LeaveRule("T__108", 53);
 			LeaveRule_T__108();
 		}
 	}
@@ -2221,18 +2083,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__109()
 	{
 		EnterRule_T__109();
-		EnterRule("T__109", 58);
-		TraceIn("T__109", 58);
+		EnterRule("T__109", 54);
+		TraceIn("T__109", 54);
 		try
 		{
 			int _type = T__109;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:73:8: ( 'import' )
+			// CSP.g:69:8: ( 'false' )
 			DebugEnterAlt(1);
-			// CSP.g:73:10: 'import'
+			// CSP.g:69:10: 'false'
 			{
-			DebugLocation(73, 10);
-			Match("import"); 
+			DebugLocation(69, 10);
+			Match("false"); 
 
 
 			}
@@ -2242,8 +2104,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__109", 58);
-			LeaveRule("T__109", 58);
+			TraceOut("T__109", 54);
+			LeaveRule("T__109", 54);
 			LeaveRule_T__109();
 		}
 	}
@@ -2257,18 +2119,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__110()
 	{
 		EnterRule_T__110();
-		EnterRule("T__110", 59);
-		TraceIn("T__110", 59);
+		EnterRule("T__110", 55);
+		TraceIn("T__110", 55);
 		try
 		{
 			int _type = T__110;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:74:8: ( 'nonterminating' )
+			// CSP.g:70:8: ( 'hvar' )
 			DebugEnterAlt(1);
-			// CSP.g:74:10: 'nonterminating'
+			// CSP.g:70:10: 'hvar'
 			{
-			DebugLocation(74, 10);
-			Match("nonterminating"); 
+			DebugLocation(70, 10);
+			Match("hvar"); 
 
 
 			}
@@ -2278,8 +2140,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__110", 59);
-			LeaveRule("T__110", 59);
+			TraceOut("T__110", 55);
+			LeaveRule("T__110", 55);
 			LeaveRule_T__110();
 		}
 	}
@@ -2293,18 +2155,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__111()
 	{
 		EnterRule_T__111();
-		EnterRule("T__111", 60);
-		TraceIn("T__111", 60);
+		EnterRule("T__111", 56);
+		TraceIn("T__111", 56);
 		try
 		{
 			int _type = T__111;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:75:8: ( 'reaches' )
+			// CSP.g:71:8: ( 'if' )
 			DebugEnterAlt(1);
-			// CSP.g:75:10: 'reaches'
+			// CSP.g:71:10: 'if'
 			{
-			DebugLocation(75, 10);
-			Match("reaches"); 
+			DebugLocation(71, 10);
+			Match("if"); 
 
 
 			}
@@ -2314,8 +2176,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__111", 60);
-			LeaveRule("T__111", 60);
+			TraceOut("T__111", 56);
+			LeaveRule("T__111", 56);
 			LeaveRule_T__111();
 		}
 	}
@@ -2329,18 +2191,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__112()
 	{
 		EnterRule_T__112();
-		EnterRule("T__112", 61);
-		TraceIn("T__112", 61);
+		EnterRule("T__112", 57);
+		TraceIn("T__112", 57);
 		try
 		{
 			int _type = T__112;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:76:8: ( 'refines' )
+			// CSP.g:72:8: ( 'ifa' )
 			DebugEnterAlt(1);
-			// CSP.g:76:10: 'refines'
+			// CSP.g:72:10: 'ifa'
 			{
-			DebugLocation(76, 10);
-			Match("refines"); 
+			DebugLocation(72, 10);
+			Match("ifa"); 
 
 
 			}
@@ -2350,8 +2212,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__112", 61);
-			LeaveRule("T__112", 61);
+			TraceOut("T__112", 57);
+			LeaveRule("T__112", 57);
 			LeaveRule_T__112();
 		}
 	}
@@ -2365,18 +2227,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__113()
 	{
 		EnterRule_T__113();
-		EnterRule("T__113", 62);
-		TraceIn("T__113", 62);
+		EnterRule("T__113", 58);
+		TraceIn("T__113", 58);
 		try
 		{
 			int _type = T__113;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:77:8: ( 'true' )
+			// CSP.g:73:8: ( 'ifb' )
 			DebugEnterAlt(1);
-			// CSP.g:77:10: 'true'
+			// CSP.g:73:10: 'ifb'
 			{
-			DebugLocation(77, 10);
-			Match("true"); 
+			DebugLocation(73, 10);
+			Match("ifb"); 
 
 
 			}
@@ -2386,8 +2248,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__113", 62);
-			LeaveRule("T__113", 62);
+			TraceOut("T__113", 58);
+			LeaveRule("T__113", 58);
 			LeaveRule_T__113();
 		}
 	}
@@ -2401,18 +2263,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__114()
 	{
 		EnterRule_T__114();
-		EnterRule("T__114", 63);
-		TraceIn("T__114", 63);
+		EnterRule("T__114", 59);
+		TraceIn("T__114", 59);
 		try
 		{
 			int _type = T__114;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:78:8: ( 'var' )
+			// CSP.g:74:8: ( 'import' )
 			DebugEnterAlt(1);
-			// CSP.g:78:10: 'var'
+			// CSP.g:74:10: 'import'
 			{
-			DebugLocation(78, 10);
-			Match("var"); 
+			DebugLocation(74, 10);
+			Match("import"); 
 
 
 			}
@@ -2422,8 +2284,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__114", 63);
-			LeaveRule("T__114", 63);
+			TraceOut("T__114", 59);
+			LeaveRule("T__114", 59);
 			LeaveRule_T__114();
 		}
 	}
@@ -2437,18 +2299,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__115()
 	{
 		EnterRule_T__115();
-		EnterRule("T__115", 64);
-		TraceIn("T__115", 64);
+		EnterRule("T__115", 60);
+		TraceIn("T__115", 60);
 		try
 		{
 			int _type = T__115;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:79:8: ( 'while' )
+			// CSP.g:75:8: ( 'new' )
 			DebugEnterAlt(1);
-			// CSP.g:79:10: 'while'
+			// CSP.g:75:10: 'new'
 			{
-			DebugLocation(79, 10);
-			Match("while"); 
+			DebugLocation(75, 10);
+			Match("new"); 
 
 
 			}
@@ -2458,8 +2320,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__115", 64);
-			LeaveRule("T__115", 64);
+			TraceOut("T__115", 60);
+			LeaveRule("T__115", 60);
 			LeaveRule_T__115();
 		}
 	}
@@ -2473,18 +2335,19 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__116()
 	{
 		EnterRule_T__116();
-		EnterRule("T__116", 65);
-		TraceIn("T__116", 65);
+		EnterRule("T__116", 61);
+		TraceIn("T__116", 61);
 		try
 		{
 			int _type = T__116;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:80:8: ( '{' )
+			// CSP.g:76:8: ( 'nonterminating' )
 			DebugEnterAlt(1);
-			// CSP.g:80:10: '{'
+			// CSP.g:76:10: 'nonterminating'
 			{
-			DebugLocation(80, 10);
-			Match('{'); 
+			DebugLocation(76, 10);
+			Match("nonterminating"); 
+
 
 			}
 
@@ -2493,8 +2356,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__116", 65);
-			LeaveRule("T__116", 65);
+			TraceOut("T__116", 61);
+			LeaveRule("T__116", 61);
 			LeaveRule_T__116();
 		}
 	}
@@ -2508,18 +2371,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__117()
 	{
 		EnterRule_T__117();
-		EnterRule("T__117", 66);
-		TraceIn("T__117", 66);
+		EnterRule("T__117", 62);
+		TraceIn("T__117", 62);
 		try
 		{
 			int _type = T__117;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:81:8: ( '|=' )
+			// CSP.g:77:8: ( 'reaches' )
 			DebugEnterAlt(1);
-			// CSP.g:81:10: '|='
+			// CSP.g:77:10: 'reaches'
 			{
-			DebugLocation(81, 10);
-			Match("|="); 
+			DebugLocation(77, 10);
+			Match("reaches"); 
 
 
 			}
@@ -2529,8 +2392,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__117", 66);
-			LeaveRule("T__117", 66);
+			TraceOut("T__117", 62);
+			LeaveRule("T__117", 62);
 			LeaveRule_T__117();
 		}
 	}
@@ -2544,18 +2407,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__118()
 	{
 		EnterRule_T__118();
-		EnterRule("T__118", 67);
-		TraceIn("T__118", 67);
+		EnterRule("T__118", 63);
+		TraceIn("T__118", 63);
 		try
 		{
 			int _type = T__118;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:82:8: ( '||' )
+			// CSP.g:78:8: ( 'refines' )
 			DebugEnterAlt(1);
-			// CSP.g:82:10: '||'
+			// CSP.g:78:10: 'refines'
 			{
-			DebugLocation(82, 10);
-			Match("||"); 
+			DebugLocation(78, 10);
+			Match("refines"); 
 
 
 			}
@@ -2565,8 +2428,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__118", 67);
-			LeaveRule("T__118", 67);
+			TraceOut("T__118", 63);
+			LeaveRule("T__118", 63);
 			LeaveRule_T__118();
 		}
 	}
@@ -2580,18 +2443,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__119()
 	{
 		EnterRule_T__119();
-		EnterRule("T__119", 68);
-		TraceIn("T__119", 68);
+		EnterRule("T__119", 64);
+		TraceIn("T__119", 64);
 		try
 		{
 			int _type = T__119;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:83:8: ( '|||' )
+			// CSP.g:79:8: ( 'true' )
 			DebugEnterAlt(1);
-			// CSP.g:83:10: '|||'
+			// CSP.g:79:10: 'true'
 			{
-			DebugLocation(83, 10);
-			Match("|||"); 
+			DebugLocation(79, 10);
+			Match("true"); 
 
 
 			}
@@ -2601,8 +2464,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__119", 68);
-			LeaveRule("T__119", 68);
+			TraceOut("T__119", 64);
+			LeaveRule("T__119", 64);
 			LeaveRule_T__119();
 		}
 	}
@@ -2616,17 +2479,232 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mT__120()
 	{
 		EnterRule_T__120();
-		EnterRule("T__120", 69);
-		TraceIn("T__120", 69);
+		EnterRule("T__120", 65);
+		TraceIn("T__120", 65);
 		try
 		{
 			int _type = T__120;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:84:8: ( '}' )
+			// CSP.g:80:8: ( 'var' )
 			DebugEnterAlt(1);
-			// CSP.g:84:10: '}'
+			// CSP.g:80:10: 'var'
+			{
+			DebugLocation(80, 10);
+			Match("var"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__120", 65);
+			LeaveRule("T__120", 65);
+			LeaveRule_T__120();
+		}
+	}
+	// $ANTLR end "T__120"
+
+	partial void EnterRule_T__121();
+	partial void LeaveRule_T__121();
+
+	// $ANTLR start "T__121"
+	[GrammarRule("T__121")]
+	private void mT__121()
+	{
+		EnterRule_T__121();
+		EnterRule("T__121", 66);
+		TraceIn("T__121", 66);
+		try
+		{
+			int _type = T__121;
+			int _channel = DefaultTokenChannel;
+			// CSP.g:81:8: ( 'while' )
+			DebugEnterAlt(1);
+			// CSP.g:81:10: 'while'
+			{
+			DebugLocation(81, 10);
+			Match("while"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__121", 66);
+			LeaveRule("T__121", 66);
+			LeaveRule_T__121();
+		}
+	}
+	// $ANTLR end "T__121"
+
+	partial void EnterRule_T__122();
+	partial void LeaveRule_T__122();
+
+	// $ANTLR start "T__122"
+	[GrammarRule("T__122")]
+	private void mT__122()
+	{
+		EnterRule_T__122();
+		EnterRule("T__122", 67);
+		TraceIn("T__122", 67);
+		try
+		{
+			int _type = T__122;
+			int _channel = DefaultTokenChannel;
+			// CSP.g:82:8: ( '{' )
+			DebugEnterAlt(1);
+			// CSP.g:82:10: '{'
+			{
+			DebugLocation(82, 10);
+			Match('{'); 
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__122", 67);
+			LeaveRule("T__122", 67);
+			LeaveRule_T__122();
+		}
+	}
+	// $ANTLR end "T__122"
+
+	partial void EnterRule_T__123();
+	partial void LeaveRule_T__123();
+
+	// $ANTLR start "T__123"
+	[GrammarRule("T__123")]
+	private void mT__123()
+	{
+		EnterRule_T__123();
+		EnterRule("T__123", 68);
+		TraceIn("T__123", 68);
+		try
+		{
+			int _type = T__123;
+			int _channel = DefaultTokenChannel;
+			// CSP.g:83:8: ( '|=' )
+			DebugEnterAlt(1);
+			// CSP.g:83:10: '|='
+			{
+			DebugLocation(83, 10);
+			Match("|="); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__123", 68);
+			LeaveRule("T__123", 68);
+			LeaveRule_T__123();
+		}
+	}
+	// $ANTLR end "T__123"
+
+	partial void EnterRule_T__124();
+	partial void LeaveRule_T__124();
+
+	// $ANTLR start "T__124"
+	[GrammarRule("T__124")]
+	private void mT__124()
+	{
+		EnterRule_T__124();
+		EnterRule("T__124", 69);
+		TraceIn("T__124", 69);
+		try
+		{
+			int _type = T__124;
+			int _channel = DefaultTokenChannel;
+			// CSP.g:84:8: ( '||' )
+			DebugEnterAlt(1);
+			// CSP.g:84:10: '||'
 			{
 			DebugLocation(84, 10);
+			Match("||"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__124", 69);
+			LeaveRule("T__124", 69);
+			LeaveRule_T__124();
+		}
+	}
+	// $ANTLR end "T__124"
+
+	partial void EnterRule_T__125();
+	partial void LeaveRule_T__125();
+
+	// $ANTLR start "T__125"
+	[GrammarRule("T__125")]
+	private void mT__125()
+	{
+		EnterRule_T__125();
+		EnterRule("T__125", 70);
+		TraceIn("T__125", 70);
+		try
+		{
+			int _type = T__125;
+			int _channel = DefaultTokenChannel;
+			// CSP.g:85:8: ( '|||' )
+			DebugEnterAlt(1);
+			// CSP.g:85:10: '|||'
+			{
+			DebugLocation(85, 10);
+			Match("|||"); 
+
+
+			}
+
+			state.type = _type;
+			state.channel = _channel;
+		}
+		finally
+		{
+			TraceOut("T__125", 70);
+			LeaveRule("T__125", 70);
+			LeaveRule_T__125();
+		}
+	}
+	// $ANTLR end "T__125"
+
+	partial void EnterRule_T__126();
+	partial void LeaveRule_T__126();
+
+	// $ANTLR start "T__126"
+	[GrammarRule("T__126")]
+	private void mT__126()
+	{
+		EnterRule_T__126();
+		EnterRule("T__126", 71);
+		TraceIn("T__126", 71);
+		try
+		{
+			int _type = T__126;
+			int _channel = DefaultTokenChannel;
+			// CSP.g:86:8: ( '}' )
+			DebugEnterAlt(1);
+			// CSP.g:86:10: '}'
+			{
+			DebugLocation(86, 10);
 			Match('}'); 
 
 			}
@@ -2636,12 +2714,12 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("T__120", 69);
-			LeaveRule("T__120", 69);
-			LeaveRule_T__120();
+			TraceOut("T__126", 71);
+			LeaveRule("T__126", 71);
+			LeaveRule_T__126();
 		}
 	}
-	// $ANTLR end "T__120"
+	// $ANTLR end "T__126"
 
 	partial void EnterRule_ID();
 	partial void LeaveRule_ID();
@@ -2651,17 +2729,17 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mID()
 	{
 		EnterRule_ID();
-		EnterRule("ID", 70);
-		TraceIn("ID", 70);
+		EnterRule("ID", 72);
+		TraceIn("ID", 72);
 		try
 		{
 			int _type = ID;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:353:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
+			// CSP.g:355:5: ( ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )* )
 			DebugEnterAlt(1);
-			// CSP.g:353:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			// CSP.g:355:7: ( 'a' .. 'z' | 'A' .. 'Z' | '_' ) ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			{
-			DebugLocation(353, 7);
+			DebugLocation(355, 7);
 			if ((input.LA(1)>='A' && input.LA(1)<='Z')||input.LA(1)=='_'||(input.LA(1)>='a' && input.LA(1)<='z'))
 			{
 				input.Consume();
@@ -2674,8 +2752,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(353, 37);
-			// CSP.g:353:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
+			DebugLocation(355, 37);
+			// CSP.g:355:37: ( 'a' .. 'z' | 'A' .. 'Z' | '_' | '0' .. '9' )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -2696,7 +2774,7 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// CSP.g:
 					{
-					DebugLocation(353, 37);
+					DebugLocation(355, 37);
 					input.Consume();
 
 
@@ -2721,8 +2799,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("ID", 70);
-			LeaveRule("ID", 70);
+			TraceOut("ID", 72);
+			LeaveRule("ID", 72);
 			LeaveRule_ID();
 		}
 	}
@@ -2736,18 +2814,18 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mINT()
 	{
 		EnterRule_INT();
-		EnterRule("INT", 71);
-		TraceIn("INT", 71);
+		EnterRule("INT", 73);
+		TraceIn("INT", 73);
 		try
 		{
 			int _type = INT;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:357:5: ( ( '0' .. '9' )+ )
+			// CSP.g:359:5: ( ( '0' .. '9' )+ )
 			DebugEnterAlt(1);
-			// CSP.g:357:7: ( '0' .. '9' )+
+			// CSP.g:359:7: ( '0' .. '9' )+
 			{
-			DebugLocation(357, 7);
-			// CSP.g:357:7: ( '0' .. '9' )+
+			DebugLocation(359, 7);
+			// CSP.g:359:7: ( '0' .. '9' )+
 			int cnt2=0;
 			try { DebugEnterSubRule(2);
 			while (true)
@@ -2769,7 +2847,7 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// CSP.g:
 					{
-					DebugLocation(357, 7);
+					DebugLocation(359, 7);
 					input.Consume();
 
 
@@ -2799,8 +2877,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("INT", 71);
-			LeaveRule("INT", 71);
+			TraceOut("INT", 73);
+			LeaveRule("INT", 73);
 			LeaveRule_INT();
 		}
 	}
@@ -2814,20 +2892,20 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mSTRING()
 	{
 		EnterRule_STRING();
-		EnterRule("STRING", 72);
-		TraceIn("STRING", 72);
+		EnterRule("STRING", 74);
+		TraceIn("STRING", 74);
 		try
 		{
 			int _type = STRING;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:361:5: ( '\"' (~ ( '\"' | '\\\\' ) )* '\"' )
+			// CSP.g:363:5: ( '\"' (~ ( '\"' | '\\\\' ) )* '\"' )
 			DebugEnterAlt(1);
-			// CSP.g:361:7: '\"' (~ ( '\"' | '\\\\' ) )* '\"'
+			// CSP.g:363:7: '\"' (~ ( '\"' | '\\\\' ) )* '\"'
 			{
-			DebugLocation(361, 7);
+			DebugLocation(363, 7);
 			Match('\"'); 
-			DebugLocation(361, 11);
-			// CSP.g:361:11: (~ ( '\"' | '\\\\' ) )*
+			DebugLocation(363, 11);
+			// CSP.g:363:11: (~ ( '\"' | '\\\\' ) )*
 			try { DebugEnterSubRule(3);
 			while (true)
 			{
@@ -2848,7 +2926,7 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// CSP.g:
 					{
-					DebugLocation(361, 11);
+					DebugLocation(363, 11);
 					input.Consume();
 
 
@@ -2865,7 +2943,7 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(3); }
 
-			DebugLocation(361, 32);
+			DebugLocation(363, 32);
 			Match('\"'); 
 
 			}
@@ -2875,8 +2953,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("STRING", 72);
-			LeaveRule("STRING", 72);
+			TraceOut("STRING", 74);
+			LeaveRule("STRING", 74);
 			LeaveRule_STRING();
 		}
 	}
@@ -2890,17 +2968,17 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mWS()
 	{
 		EnterRule_WS();
-		EnterRule("WS", 73);
-		TraceIn("WS", 73);
+		EnterRule("WS", 75);
+		TraceIn("WS", 75);
 		try
 		{
 			int _type = WS;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:365:5: ( ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' | '\\u3000' ) )
+			// CSP.g:367:5: ( ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' | '\\u3000' ) )
 			DebugEnterAlt(1);
-			// CSP.g:365:7: ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' | '\\u3000' )
+			// CSP.g:367:7: ( ' ' | '\\t' | '\\r' | '\\n' | '\\u000C' | '\\u3000' )
 			{
-			DebugLocation(365, 7);
+			DebugLocation(367, 7);
 			if ((input.LA(1)>='\t' && input.LA(1)<='\n')||(input.LA(1)>='\f' && input.LA(1)<='\r')||input.LA(1)==' '||input.LA(1)=='\u3000')
 			{
 				input.Consume();
@@ -2913,7 +2991,7 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 				throw mse;
 			}
 
-			DebugLocation(365, 58);
+			DebugLocation(367, 58);
 			 _channel = Hidden; 
 
 			}
@@ -2923,8 +3001,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("WS", 73);
-			LeaveRule("WS", 73);
+			TraceOut("WS", 75);
+			LeaveRule("WS", 75);
 			LeaveRule_WS();
 		}
 	}
@@ -2938,21 +3016,21 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mCOMMENT()
 	{
 		EnterRule_COMMENT();
-		EnterRule("COMMENT", 74);
-		TraceIn("COMMENT", 74);
+		EnterRule("COMMENT", 76);
+		TraceIn("COMMENT", 76);
 		try
 		{
 			int _type = COMMENT;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:369:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
+			// CSP.g:371:5: ( '/*' ( options {greedy=false; } : . )* '*/' )
 			DebugEnterAlt(1);
-			// CSP.g:369:7: '/*' ( options {greedy=false; } : . )* '*/'
+			// CSP.g:371:7: '/*' ( options {greedy=false; } : . )* '*/'
 			{
-			DebugLocation(369, 7);
+			DebugLocation(371, 7);
 			Match("/*"); 
 
-			DebugLocation(369, 12);
-			// CSP.g:369:12: ( options {greedy=false; } : . )*
+			DebugLocation(371, 12);
+			// CSP.g:371:12: ( options {greedy=false; } : . )*
 			try { DebugEnterSubRule(4);
 			while (true)
 			{
@@ -2986,9 +3064,9 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:369:44: .
+					// CSP.g:371:44: .
 					{
-					DebugLocation(369, 44);
+					DebugLocation(371, 44);
 					MatchAny(); 
 
 					}
@@ -3004,10 +3082,10 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(4); }
 
-			DebugLocation(369, 49);
+			DebugLocation(371, 49);
 			Match("*/"); 
 
-			DebugLocation(369, 54);
+			DebugLocation(371, 54);
 			 _channel = Hidden; 
 
 			}
@@ -3017,8 +3095,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("COMMENT", 74);
-			LeaveRule("COMMENT", 74);
+			TraceOut("COMMENT", 76);
+			LeaveRule("COMMENT", 76);
 			LeaveRule_COMMENT();
 		}
 	}
@@ -3032,21 +3110,21 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 	private void mLINE_COMMENT()
 	{
 		EnterRule_LINE_COMMENT();
-		EnterRule("LINE_COMMENT", 75);
-		TraceIn("LINE_COMMENT", 75);
+		EnterRule("LINE_COMMENT", 77);
+		TraceIn("LINE_COMMENT", 77);
 		try
 		{
 			int _type = LINE_COMMENT;
 			int _channel = DefaultTokenChannel;
-			// CSP.g:373:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
+			// CSP.g:375:5: ( '//' (~ ( '\\n' | '\\r' ) )* )
 			DebugEnterAlt(1);
-			// CSP.g:373:7: '//' (~ ( '\\n' | '\\r' ) )*
+			// CSP.g:375:7: '//' (~ ( '\\n' | '\\r' ) )*
 			{
-			DebugLocation(373, 7);
+			DebugLocation(375, 7);
 			Match("//"); 
 
-			DebugLocation(373, 12);
-			// CSP.g:373:12: (~ ( '\\n' | '\\r' ) )*
+			DebugLocation(375, 12);
+			// CSP.g:375:12: (~ ( '\\n' | '\\r' ) )*
 			try { DebugEnterSubRule(5);
 			while (true)
 			{
@@ -3067,7 +3145,7 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 					DebugEnterAlt(1);
 					// CSP.g:
 					{
-					DebugLocation(373, 12);
+					DebugLocation(375, 12);
 					input.Consume();
 
 
@@ -3084,7 +3162,7 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 
 			} finally { DebugExitSubRule(5); }
 
-			DebugLocation(373, 30);
+			DebugLocation(375, 30);
 			 _channel = Hidden; 
 
 			}
@@ -3094,8 +3172,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		}
 		finally
 		{
-			TraceOut("LINE_COMMENT", 75);
-			LeaveRule("LINE_COMMENT", 75);
+			TraceOut("LINE_COMMENT", 77);
+			LeaveRule("LINE_COMMENT", 77);
 			LeaveRule_LINE_COMMENT();
 		}
 	}
@@ -3103,8 +3181,8 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 
 	public override void mTokens()
 	{
-		// CSP.g:1:8: ( T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | T__91 | T__92 | T__93 | T__94 | T__95 | T__96 | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | T__106 | T__107 | T__108 | T__109 | T__110 | T__111 | T__112 | T__113 | T__114 | T__115 | T__116 | T__117 | T__118 | T__119 | T__120 | ID | INT | STRING | WS | COMMENT | LINE_COMMENT )
-		int alt6=75;
+		// CSP.g:1:8: ( T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | T__91 | T__92 | T__93 | T__94 | T__95 | T__96 | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | T__106 | T__107 | T__108 | T__109 | T__110 | T__111 | T__112 | T__113 | T__114 | T__115 | T__116 | T__117 | T__118 | T__119 | T__120 | T__121 | T__122 | T__123 | T__124 | T__125 | T__126 | ID | INT | STRING | WS | COMMENT | LINE_COMMENT )
+		int alt6=77;
 		try { DebugEnterDecision(6, false);
 		try
 		{
@@ -3120,675 +3198,693 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		{
 		case 1:
 			DebugEnterAlt(1);
-			// CSP.g:1:10: T__52
+			// CSP.g:1:10: T__56
 			{
 			DebugLocation(1, 10);
-			mT__52(); 
+			mT__56(); 
 
 			}
 			break;
 		case 2:
 			DebugEnterAlt(2);
-			// CSP.g:1:16: T__53
+			// CSP.g:1:16: T__57
 			{
 			DebugLocation(1, 16);
-			mT__53(); 
+			mT__57(); 
 
 			}
 			break;
 		case 3:
 			DebugEnterAlt(3);
-			// CSP.g:1:22: T__54
+			// CSP.g:1:22: T__58
 			{
 			DebugLocation(1, 22);
-			mT__54(); 
+			mT__58(); 
 
 			}
 			break;
 		case 4:
 			DebugEnterAlt(4);
-			// CSP.g:1:28: T__55
+			// CSP.g:1:28: T__59
 			{
 			DebugLocation(1, 28);
-			mT__55(); 
+			mT__59(); 
 
 			}
 			break;
 		case 5:
 			DebugEnterAlt(5);
-			// CSP.g:1:34: T__56
+			// CSP.g:1:34: T__60
 			{
 			DebugLocation(1, 34);
-			mT__56(); 
+			mT__60(); 
 
 			}
 			break;
 		case 6:
 			DebugEnterAlt(6);
-			// CSP.g:1:40: T__57
+			// CSP.g:1:40: T__61
 			{
 			DebugLocation(1, 40);
-			mT__57(); 
+			mT__61(); 
 
 			}
 			break;
 		case 7:
 			DebugEnterAlt(7);
-			// CSP.g:1:46: T__58
+			// CSP.g:1:46: T__62
 			{
 			DebugLocation(1, 46);
-			mT__58(); 
+			mT__62(); 
 
 			}
 			break;
 		case 8:
 			DebugEnterAlt(8);
-			// CSP.g:1:52: T__59
+			// CSP.g:1:52: T__63
 			{
 			DebugLocation(1, 52);
-			mT__59(); 
+			mT__63(); 
 
 			}
 			break;
 		case 9:
 			DebugEnterAlt(9);
-			// CSP.g:1:58: T__60
+			// CSP.g:1:58: T__64
 			{
 			DebugLocation(1, 58);
-			mT__60(); 
+			mT__64(); 
 
 			}
 			break;
 		case 10:
 			DebugEnterAlt(10);
-			// CSP.g:1:64: T__61
+			// CSP.g:1:64: T__65
 			{
 			DebugLocation(1, 64);
-			mT__61(); 
+			mT__65(); 
 
 			}
 			break;
 		case 11:
 			DebugEnterAlt(11);
-			// CSP.g:1:70: T__62
+			// CSP.g:1:70: T__66
 			{
 			DebugLocation(1, 70);
-			mT__62(); 
+			mT__66(); 
 
 			}
 			break;
 		case 12:
 			DebugEnterAlt(12);
-			// CSP.g:1:76: T__63
+			// CSP.g:1:76: T__67
 			{
 			DebugLocation(1, 76);
-			mT__63(); 
+			mT__67(); 
 
 			}
 			break;
 		case 13:
 			DebugEnterAlt(13);
-			// CSP.g:1:82: T__64
+			// CSP.g:1:82: T__68
 			{
 			DebugLocation(1, 82);
-			mT__64(); 
+			mT__68(); 
 
 			}
 			break;
 		case 14:
 			DebugEnterAlt(14);
-			// CSP.g:1:88: T__65
+			// CSP.g:1:88: T__69
 			{
 			DebugLocation(1, 88);
-			mT__65(); 
+			mT__69(); 
 
 			}
 			break;
 		case 15:
 			DebugEnterAlt(15);
-			// CSP.g:1:94: T__66
+			// CSP.g:1:94: T__70
 			{
 			DebugLocation(1, 94);
-			mT__66(); 
+			mT__70(); 
 
 			}
 			break;
 		case 16:
 			DebugEnterAlt(16);
-			// CSP.g:1:100: T__67
+			// CSP.g:1:100: T__71
 			{
 			DebugLocation(1, 100);
-			mT__67(); 
+			mT__71(); 
 
 			}
 			break;
 		case 17:
 			DebugEnterAlt(17);
-			// CSP.g:1:106: T__68
+			// CSP.g:1:106: T__72
 			{
 			DebugLocation(1, 106);
-			mT__68(); 
+			mT__72(); 
 
 			}
 			break;
 		case 18:
 			DebugEnterAlt(18);
-			// CSP.g:1:112: T__69
+			// CSP.g:1:112: T__73
 			{
 			DebugLocation(1, 112);
-			mT__69(); 
+			mT__73(); 
 
 			}
 			break;
 		case 19:
 			DebugEnterAlt(19);
-			// CSP.g:1:118: T__70
+			// CSP.g:1:118: T__74
 			{
 			DebugLocation(1, 118);
-			mT__70(); 
+			mT__74(); 
 
 			}
 			break;
 		case 20:
 			DebugEnterAlt(20);
-			// CSP.g:1:124: T__71
+			// CSP.g:1:124: T__75
 			{
 			DebugLocation(1, 124);
-			mT__71(); 
+			mT__75(); 
 
 			}
 			break;
 		case 21:
 			DebugEnterAlt(21);
-			// CSP.g:1:130: T__72
+			// CSP.g:1:130: T__76
 			{
 			DebugLocation(1, 130);
-			mT__72(); 
+			mT__76(); 
 
 			}
 			break;
 		case 22:
 			DebugEnterAlt(22);
-			// CSP.g:1:136: T__73
+			// CSP.g:1:136: T__77
 			{
 			DebugLocation(1, 136);
-			mT__73(); 
+			mT__77(); 
 
 			}
 			break;
 		case 23:
 			DebugEnterAlt(23);
-			// CSP.g:1:142: T__74
+			// CSP.g:1:142: T__78
 			{
 			DebugLocation(1, 142);
-			mT__74(); 
+			mT__78(); 
 
 			}
 			break;
 		case 24:
 			DebugEnterAlt(24);
-			// CSP.g:1:148: T__75
+			// CSP.g:1:148: T__79
 			{
 			DebugLocation(1, 148);
-			mT__75(); 
+			mT__79(); 
 
 			}
 			break;
 		case 25:
 			DebugEnterAlt(25);
-			// CSP.g:1:154: T__76
+			// CSP.g:1:154: T__80
 			{
 			DebugLocation(1, 154);
-			mT__76(); 
+			mT__80(); 
 
 			}
 			break;
 		case 26:
 			DebugEnterAlt(26);
-			// CSP.g:1:160: T__77
+			// CSP.g:1:160: T__81
 			{
 			DebugLocation(1, 160);
-			mT__77(); 
+			mT__81(); 
 
 			}
 			break;
 		case 27:
 			DebugEnterAlt(27);
-			// CSP.g:1:166: T__78
+			// CSP.g:1:166: T__82
 			{
 			DebugLocation(1, 166);
-			mT__78(); 
+			mT__82(); 
 
 			}
 			break;
 		case 28:
 			DebugEnterAlt(28);
-			// CSP.g:1:172: T__79
+			// CSP.g:1:172: T__83
 			{
 			DebugLocation(1, 172);
-			mT__79(); 
+			mT__83(); 
 
 			}
 			break;
 		case 29:
 			DebugEnterAlt(29);
-			// CSP.g:1:178: T__80
+			// CSP.g:1:178: T__84
 			{
 			DebugLocation(1, 178);
-			mT__80(); 
+			mT__84(); 
 
 			}
 			break;
 		case 30:
 			DebugEnterAlt(30);
-			// CSP.g:1:184: T__81
+			// CSP.g:1:184: T__85
 			{
 			DebugLocation(1, 184);
-			mT__81(); 
+			mT__85(); 
 
 			}
 			break;
 		case 31:
 			DebugEnterAlt(31);
-			// CSP.g:1:190: T__82
+			// CSP.g:1:190: T__86
 			{
 			DebugLocation(1, 190);
-			mT__82(); 
+			mT__86(); 
 
 			}
 			break;
 		case 32:
 			DebugEnterAlt(32);
-			// CSP.g:1:196: T__83
+			// CSP.g:1:196: T__87
 			{
 			DebugLocation(1, 196);
-			mT__83(); 
+			mT__87(); 
 
 			}
 			break;
 		case 33:
 			DebugEnterAlt(33);
-			// CSP.g:1:202: T__84
+			// CSP.g:1:202: T__88
 			{
 			DebugLocation(1, 202);
-			mT__84(); 
+			mT__88(); 
 
 			}
 			break;
 		case 34:
 			DebugEnterAlt(34);
-			// CSP.g:1:208: T__85
+			// CSP.g:1:208: T__89
 			{
 			DebugLocation(1, 208);
-			mT__85(); 
+			mT__89(); 
 
 			}
 			break;
 		case 35:
 			DebugEnterAlt(35);
-			// CSP.g:1:214: T__86
+			// CSP.g:1:214: T__90
 			{
 			DebugLocation(1, 214);
-			mT__86(); 
+			mT__90(); 
 
 			}
 			break;
 		case 36:
 			DebugEnterAlt(36);
-			// CSP.g:1:220: T__87
+			// CSP.g:1:220: T__91
 			{
 			DebugLocation(1, 220);
-			mT__87(); 
+			mT__91(); 
 
 			}
 			break;
 		case 37:
 			DebugEnterAlt(37);
-			// CSP.g:1:226: T__88
+			// CSP.g:1:226: T__92
 			{
 			DebugLocation(1, 226);
-			mT__88(); 
+			mT__92(); 
 
 			}
 			break;
 		case 38:
 			DebugEnterAlt(38);
-			// CSP.g:1:232: T__89
+			// CSP.g:1:232: T__93
 			{
 			DebugLocation(1, 232);
-			mT__89(); 
+			mT__93(); 
 
 			}
 			break;
 		case 39:
 			DebugEnterAlt(39);
-			// CSP.g:1:238: T__90
+			// CSP.g:1:238: T__94
 			{
 			DebugLocation(1, 238);
-			mT__90(); 
+			mT__94(); 
 
 			}
 			break;
 		case 40:
 			DebugEnterAlt(40);
-			// CSP.g:1:244: T__91
+			// CSP.g:1:244: T__95
 			{
 			DebugLocation(1, 244);
-			mT__91(); 
+			mT__95(); 
 
 			}
 			break;
 		case 41:
 			DebugEnterAlt(41);
-			// CSP.g:1:250: T__92
+			// CSP.g:1:250: T__96
 			{
 			DebugLocation(1, 250);
-			mT__92(); 
+			mT__96(); 
 
 			}
 			break;
 		case 42:
 			DebugEnterAlt(42);
-			// CSP.g:1:256: T__93
+			// CSP.g:1:256: T__97
 			{
 			DebugLocation(1, 256);
-			mT__93(); 
+			mT__97(); 
 
 			}
 			break;
 		case 43:
 			DebugEnterAlt(43);
-			// CSP.g:1:262: T__94
+			// CSP.g:1:262: T__98
 			{
 			DebugLocation(1, 262);
-			mT__94(); 
+			mT__98(); 
 
 			}
 			break;
 		case 44:
 			DebugEnterAlt(44);
-			// CSP.g:1:268: T__95
+			// CSP.g:1:268: T__99
 			{
 			DebugLocation(1, 268);
-			mT__95(); 
+			mT__99(); 
 
 			}
 			break;
 		case 45:
 			DebugEnterAlt(45);
-			// CSP.g:1:274: T__96
+			// CSP.g:1:274: T__100
 			{
 			DebugLocation(1, 274);
-			mT__96(); 
+			mT__100(); 
 
 			}
 			break;
 		case 46:
 			DebugEnterAlt(46);
-			// CSP.g:1:280: T__97
+			// CSP.g:1:281: T__101
 			{
-			DebugLocation(1, 280);
-			mT__97(); 
+			DebugLocation(1, 281);
+			mT__101(); 
 
 			}
 			break;
 		case 47:
 			DebugEnterAlt(47);
-			// CSP.g:1:286: T__98
+			// CSP.g:1:288: T__102
 			{
-			DebugLocation(1, 286);
-			mT__98(); 
+			DebugLocation(1, 288);
+			mT__102(); 
 
 			}
 			break;
 		case 48:
 			DebugEnterAlt(48);
-			// CSP.g:1:292: T__99
+			// CSP.g:1:295: T__103
 			{
-			DebugLocation(1, 292);
-			mT__99(); 
+			DebugLocation(1, 295);
+			mT__103(); 
 
 			}
 			break;
 		case 49:
 			DebugEnterAlt(49);
-			// CSP.g:1:298: T__100
+			// CSP.g:1:302: T__104
 			{
-			DebugLocation(1, 298);
-			mT__100(); 
+			DebugLocation(1, 302);
+			mT__104(); 
 
 			}
 			break;
 		case 50:
 			DebugEnterAlt(50);
-			// CSP.g:1:305: T__101
+			// CSP.g:1:309: T__105
 			{
-			DebugLocation(1, 305);
-			mT__101(); 
+			DebugLocation(1, 309);
+			mT__105(); 
 
 			}
 			break;
 		case 51:
 			DebugEnterAlt(51);
-			// CSP.g:1:312: T__102
+			// CSP.g:1:316: T__106
 			{
-			DebugLocation(1, 312);
-			mT__102(); 
+			DebugLocation(1, 316);
+			mT__106(); 
 
 			}
 			break;
 		case 52:
 			DebugEnterAlt(52);
-			// CSP.g:1:319: T__103
+			// CSP.g:1:323: T__107
 			{
-			DebugLocation(1, 319);
-			mT__103(); 
+			DebugLocation(1, 323);
+			mT__107(); 
 
 			}
 			break;
 		case 53:
 			DebugEnterAlt(53);
-			// CSP.g:1:326: T__104
+			// CSP.g:1:330: T__108
 			{
-			DebugLocation(1, 326);
-			mT__104(); 
+			DebugLocation(1, 330);
+			mT__108(); 
 
 			}
 			break;
 		case 54:
 			DebugEnterAlt(54);
-			// CSP.g:1:333: T__105
+			// CSP.g:1:337: T__109
 			{
-			DebugLocation(1, 333);
-			mT__105(); 
+			DebugLocation(1, 337);
+			mT__109(); 
 
 			}
 			break;
 		case 55:
 			DebugEnterAlt(55);
-			// CSP.g:1:340: T__106
+			// CSP.g:1:344: T__110
 			{
-			DebugLocation(1, 340);
-			mT__106(); 
+			DebugLocation(1, 344);
+			mT__110(); 
 
 			}
 			break;
 		case 56:
 			DebugEnterAlt(56);
-			// CSP.g:1:347: T__107
+			// CSP.g:1:351: T__111
 			{
-			DebugLocation(1, 347);
-			mT__107(); 
+			DebugLocation(1, 351);
+			mT__111(); 
 
 			}
 			break;
 		case 57:
 			DebugEnterAlt(57);
-			// CSP.g:1:354: T__108
+			// CSP.g:1:358: T__112
 			{
-			DebugLocation(1, 354);
-			mT__108(); 
+			DebugLocation(1, 358);
+			mT__112(); 
 
 			}
 			break;
 		case 58:
 			DebugEnterAlt(58);
-			// CSP.g:1:361: T__109
+			// CSP.g:1:365: T__113
 			{
-			DebugLocation(1, 361);
-			mT__109(); 
+			DebugLocation(1, 365);
+			mT__113(); 
 
 			}
 			break;
 		case 59:
 			DebugEnterAlt(59);
-			// CSP.g:1:368: T__110
+			// CSP.g:1:372: T__114
 			{
-			DebugLocation(1, 368);
-			mT__110(); 
+			DebugLocation(1, 372);
+			mT__114(); 
 
 			}
 			break;
 		case 60:
 			DebugEnterAlt(60);
-			// CSP.g:1:375: T__111
+			// CSP.g:1:379: T__115
 			{
-			DebugLocation(1, 375);
-			mT__111(); 
+			DebugLocation(1, 379);
+			mT__115(); 
 
 			}
 			break;
 		case 61:
 			DebugEnterAlt(61);
-			// CSP.g:1:382: T__112
+			// CSP.g:1:386: T__116
 			{
-			DebugLocation(1, 382);
-			mT__112(); 
+			DebugLocation(1, 386);
+			mT__116(); 
 
 			}
 			break;
 		case 62:
 			DebugEnterAlt(62);
-			// CSP.g:1:389: T__113
+			// CSP.g:1:393: T__117
 			{
-			DebugLocation(1, 389);
-			mT__113(); 
+			DebugLocation(1, 393);
+			mT__117(); 
 
 			}
 			break;
 		case 63:
 			DebugEnterAlt(63);
-			// CSP.g:1:396: T__114
+			// CSP.g:1:400: T__118
 			{
-			DebugLocation(1, 396);
-			mT__114(); 
+			DebugLocation(1, 400);
+			mT__118(); 
 
 			}
 			break;
 		case 64:
 			DebugEnterAlt(64);
-			// CSP.g:1:403: T__115
+			// CSP.g:1:407: T__119
 			{
-			DebugLocation(1, 403);
-			mT__115(); 
+			DebugLocation(1, 407);
+			mT__119(); 
 
 			}
 			break;
 		case 65:
 			DebugEnterAlt(65);
-			// CSP.g:1:410: T__116
+			// CSP.g:1:414: T__120
 			{
-			DebugLocation(1, 410);
-			mT__116(); 
+			DebugLocation(1, 414);
+			mT__120(); 
 
 			}
 			break;
 		case 66:
 			DebugEnterAlt(66);
-			// CSP.g:1:417: T__117
+			// CSP.g:1:421: T__121
 			{
-			DebugLocation(1, 417);
-			mT__117(); 
+			DebugLocation(1, 421);
+			mT__121(); 
 
 			}
 			break;
 		case 67:
 			DebugEnterAlt(67);
-			// CSP.g:1:424: T__118
+			// CSP.g:1:428: T__122
 			{
-			DebugLocation(1, 424);
-			mT__118(); 
+			DebugLocation(1, 428);
+			mT__122(); 
 
 			}
 			break;
 		case 68:
 			DebugEnterAlt(68);
-			// CSP.g:1:431: T__119
+			// CSP.g:1:435: T__123
 			{
-			DebugLocation(1, 431);
-			mT__119(); 
+			DebugLocation(1, 435);
+			mT__123(); 
 
 			}
 			break;
 		case 69:
 			DebugEnterAlt(69);
-			// CSP.g:1:438: T__120
+			// CSP.g:1:442: T__124
 			{
-			DebugLocation(1, 438);
-			mT__120(); 
+			DebugLocation(1, 442);
+			mT__124(); 
 
 			}
 			break;
 		case 70:
 			DebugEnterAlt(70);
-			// CSP.g:1:445: ID
+			// CSP.g:1:449: T__125
 			{
-			DebugLocation(1, 445);
-			mID(); 
+			DebugLocation(1, 449);
+			mT__125(); 
 
 			}
 			break;
 		case 71:
 			DebugEnterAlt(71);
-			// CSP.g:1:448: INT
+			// CSP.g:1:456: T__126
 			{
-			DebugLocation(1, 448);
-			mINT(); 
+			DebugLocation(1, 456);
+			mT__126(); 
 
 			}
 			break;
 		case 72:
 			DebugEnterAlt(72);
-			// CSP.g:1:452: STRING
+			// CSP.g:1:463: ID
 			{
-			DebugLocation(1, 452);
-			mSTRING(); 
+			DebugLocation(1, 463);
+			mID(); 
 
 			}
 			break;
 		case 73:
 			DebugEnterAlt(73);
-			// CSP.g:1:459: WS
+			// CSP.g:1:466: INT
 			{
-			DebugLocation(1, 459);
-			mWS(); 
+			DebugLocation(1, 466);
+			mINT(); 
 
 			}
 			break;
 		case 74:
 			DebugEnterAlt(74);
-			// CSP.g:1:462: COMMENT
+			// CSP.g:1:470: STRING
 			{
-			DebugLocation(1, 462);
-			mCOMMENT(); 
+			DebugLocation(1, 470);
+			mSTRING(); 
 
 			}
 			break;
 		case 75:
 			DebugEnterAlt(75);
-			// CSP.g:1:470: LINE_COMMENT
+			// CSP.g:1:477: WS
 			{
-			DebugLocation(1, 470);
+			DebugLocation(1, 477);
+			mWS(); 
+
+			}
+			break;
+		case 76:
+			DebugEnterAlt(76);
+			// CSP.g:1:480: COMMENT
+			{
+			DebugLocation(1, 480);
+			mCOMMENT(); 
+
+			}
+			break;
+		case 77:
+			DebugEnterAlt(77);
+			// CSP.g:1:488: LINE_COMMENT
+			{
+			DebugLocation(1, 488);
 			mLINE_COMMENT(); 
 
 			}
@@ -3813,72 +3909,73 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 		private const string DFA6_eotS =
 			"\x1\xFFFF\x1\x2C\x6\xFFFF\x1\x2E\x1\xFFFF\x1\x31\x1\x33\x1\x37\x2\xFFFF"+
 			"\x1\x3C\x1\x3E\x1\x40\x2\xFFFF\x1\x27\x1\x44\x1\x46\x1\xFFFF\xC\x27\x1D"+
-			"\xFFFF\x2\x27\x4\xFFFF\xC\x27\x1\x70\x6\x27\x1\xFFFF\x1\x79\x2\xFFFF"+
-			"\x10\x27\x1\x8B\x1\x8C\x1\xFFFF\x5\x27\x1\x92\x1\x27\x2\xFFFF\x1\x94"+
-			"\x1\x95\x3\x27\x1\x99\x6\x27\x1\xA0\x1\xA1\x2\x27\x1\xA4\x2\xFFFF\x4"+
-			"\x27\x1\xA9\x1\xFFFF\x1\x27\x2\xFFFF\x3\x27\x1\xFFFF\x6\x27\x2\xFFFF"+
-			"\x1\x27\x1\xB5\x1\xFFFF\x4\x27\x1\xFFFF\x1\xBA\x1\x27\x1\xBC\x1\xBD\x3"+
-			"\x27\x1\xC1\x2\x27\x1\xC4\x1\xFFFF\x1\xC5\x3\x27\x1\xFFFF\x1\x27\x2\xFFFF"+
-			"\x1\xCA\x1\x27\x1\xCC\x1\xFFFF\x2\x27\x2\xFFFF\x1\x27\x1\xD0\x1\xD1\x1"+
-			"\xD2\x1\xFFFF\x1\x27\x1\xFFFF\x3\x27\x3\xFFFF\xC\x27\x1\xE3\x3\x27\x1"+
-			"\xFFFF\x1\xE7\x2\x27\x1\xFFFF\x1\xEA\x1\xEB\x2\xFFFF";
+			"\xFFFF\x2\x27\x4\xFFFF\xC\x27\x1\x72\x7\x27\x1\xFFFF\x1\x7C\x2\xFFFF"+
+			"\x11\x27\x1\x8F\x1\x90\x1\xFFFF\x1\x27\x1\x92\x4\x27\x1\x97\x1\x27\x2"+
+			"\xFFFF\x1\x99\x1\x9A\x3\x27\x1\x9E\x1\x9F\x6\x27\x1\xA6\x1\xA7\x2\x27"+
+			"\x1\xAA\x2\xFFFF\x1\x27\x1\xFFFF\x3\x27\x1\xAF\x1\xFFFF\x1\x27\x2\xFFFF"+
+			"\x3\x27\x2\xFFFF\x6\x27\x2\xFFFF\x1\x27\x1\xBB\x1\xFFFF\x4\x27\x1\xFFFF"+
+			"\x1\xC0\x1\x27\x1\xC2\x1\xC3\x3\x27\x1\xC7\x2\x27\x1\xCA\x1\xFFFF\x1"+
+			"\xCB\x3\x27\x1\xFFFF\x1\x27\x2\xFFFF\x1\xD0\x1\x27\x1\xD2\x1\xFFFF\x2"+
+			"\x27\x2\xFFFF\x1\x27\x1\xD6\x1\xD7\x1\xD8\x1\xFFFF\x1\x27\x1\xFFFF\x3"+
+			"\x27\x3\xFFFF\xC\x27\x1\xE9\x3\x27\x1\xFFFF\x1\xED\x2\x27\x1\xFFFF\x1"+
+			"\xF0\x1\xF1\x2\xFFFF";
 		private const string DFA6_eofS =
-			"\xEC\xFFFF";
+			"\xF2\xFFFF";
 		private const string DFA6_minS =
 			"\x1\x9\x1\x3D\x6\xFFFF\x1\x2B\x1\xFFFF\x1\x2D\x1\x2E\x1\x2A\x2\xFFFF"+
 			"\x1\x2D\x2\x3D\x2\xFFFF\x1\x6B\x1\x5D\x1\x2F\x1\xFFFF\x1\x6C\x1\x61\x1"+
-			"\x65\x1\x6C\x1\x61\x1\x76\x1\x66\x1\x6F\x1\x65\x1\x72\x1\x61\x1\x68\x1"+
-			"\xFFFF\x1\x3D\x15\xFFFF\x1\x3E\x5\xFFFF\x1\x69\x1\x6F\x4\xFFFF\x1\x70"+
-			"\x1\x73\x1\x6F\x1\x73\x2\x61\x1\x76\x1\x73\x2\x75\x1\x6C\x1\x61\x1\x30"+
-			"\x1\x70\x1\x6E\x1\x61\x1\x75\x1\x72\x1\x69\x1\xFFFF\x1\x7C\x2\xFFFF\x2"+
-			"\x70\x1\x68\x1\x65\x1\x6D\x1\x65\x1\x6E\x1\x64\x1\x61\x3\x65\x1\x6D\x1"+
-			"\x61\x1\x73\x1\x72\x2\x30\x1\xFFFF\x1\x6F\x1\x74\x1\x63\x1\x69\x1\x65"+
-			"\x1\x30\x1\x6C\x2\xFFFF\x2\x30\x1\x61\x1\x72\x1\x69\x1\x30\x1\x6E\x1"+
-			"\x6C\x1\x75\x1\x6E\x2\x72\x2\x30\x1\x6C\x1\x65\x1\x30\x2\xFFFF\x1\x72"+
-			"\x1\x65\x1\x68\x1\x6E\x1\x30\x1\xFFFF\x1\x65\x2\xFFFF\x1\x62\x1\x74\x1"+
-			"\x63\x1\xFFFF\x1\x65\x1\x6F\x1\x6C\x1\x65\x1\x6D\x1\x67\x2\xFFFF\x1\x73"+
-			"\x1\x30\x1\xFFFF\x1\x74\x1\x72\x2\x65\x1\xFFFF\x1\x30\x1\x65\x2\x30\x1"+
-			"\x6C\x1\x63\x1\x74\x1\x30\x1\x69\x1\x65\x1\x30\x1\xFFFF\x1\x30\x1\x6D"+
-			"\x2\x73\x1\xFFFF\x1\x74\x2\xFFFF\x1\x30\x1\x6B\x1\x30\x1\xFFFF\x2\x6E"+
-			"\x2\xFFFF\x1\x69\x3\x30\x1\xFFFF\x1\x66\x1\xFFFF\x1\x69\x1\x63\x1\x6E"+
-			"\x3\xFFFF\x1\x72\x1\x73\x1\x65\x1\x61\x1\x65\x1\x74\x1\x66\x1\x74\x1"+
-			"\x65\x1\x69\x1\x72\x1\x69\x1\x30\x1\x63\x1\x65\x1\x6E\x1\xFFFF\x1\x30"+
-			"\x1\x65\x1\x67\x1\xFFFF\x2\x30\x2\xFFFF";
+			"\x65\x1\x6C\x1\x61\x1\x76\x1\x66\x2\x65\x1\x72\x1\x61\x1\x68\x1\xFFFF"+
+			"\x1\x3D\x15\xFFFF\x1\x3E\x5\xFFFF\x1\x69\x1\x6F\x4\xFFFF\x1\x70\x1\x73"+
+			"\x1\x6F\x1\x6C\x2\x61\x1\x76\x1\x73\x2\x75\x1\x6C\x1\x61\x1\x30\x1\x70"+
+			"\x1\x77\x1\x6E\x1\x61\x1\x75\x1\x72\x1\x69\x1\xFFFF\x1\x7C\x2\xFFFF\x2"+
+			"\x70\x1\x68\x1\x65\x1\x6D\x1\x6C\x1\x65\x1\x6E\x1\x64\x1\x61\x3\x65\x1"+
+			"\x6D\x1\x61\x1\x73\x1\x72\x2\x30\x1\xFFFF\x1\x6F\x1\x30\x1\x74\x1\x63"+
+			"\x1\x69\x1\x65\x1\x30\x1\x6C\x2\xFFFF\x2\x30\x1\x61\x1\x72\x1\x69\x2"+
+			"\x30\x1\x6E\x1\x6C\x1\x75\x1\x6E\x2\x72\x2\x30\x1\x6C\x1\x65\x1\x30\x2"+
+			"\xFFFF\x1\x72\x1\xFFFF\x1\x65\x1\x68\x1\x6E\x1\x30\x1\xFFFF\x1\x65\x2"+
+			"\xFFFF\x1\x62\x1\x74\x1\x63\x2\xFFFF\x1\x65\x1\x6F\x1\x6C\x1\x65\x1\x6D"+
+			"\x1\x67\x2\xFFFF\x1\x73\x1\x30\x1\xFFFF\x1\x74\x1\x72\x2\x65\x1\xFFFF"+
+			"\x1\x30\x1\x65\x2\x30\x1\x6C\x1\x63\x1\x74\x1\x30\x1\x69\x1\x65\x1\x30"+
+			"\x1\xFFFF\x1\x30\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x2\xFFFF\x1\x30\x1\x6B"+
+			"\x1\x30\x1\xFFFF\x2\x6E\x2\xFFFF\x1\x69\x3\x30\x1\xFFFF\x1\x66\x1\xFFFF"+
+			"\x1\x69\x1\x63\x1\x6E\x3\xFFFF\x1\x72\x1\x73\x1\x65\x1\x61\x1\x65\x1"+
+			"\x74\x1\x66\x1\x74\x1\x65\x1\x69\x1\x72\x1\x69\x1\x30\x1\x63\x1\x65\x1"+
+			"\x6E\x1\xFFFF\x1\x30\x1\x65\x1\x67\x1\xFFFF\x2\x30\x2\xFFFF";
 		private const string DFA6_maxS =
 			"\x1\x3000\x1\x3D\x6\xFFFF\x1\x2B\x1\xFFFF\x1\x3E\x1\x2E\x1\x5C\x2\xFFFF"+
 			"\x1\x46\x2\x3D\x2\xFFFF\x1\x74\x1\x5D\x1\x2F\x1\xFFFF\x1\x74\x1\x68\x1"+
 			"\x69\x1\x71\x1\x61\x1\x76\x1\x6D\x1\x6F\x1\x65\x1\x72\x1\x61\x1\x68\x1"+
 			"\xFFFF\x1\x7C\x15\xFFFF\x1\x44\x5\xFFFF\x1\x69\x1\x6F\x4\xFFFF\x1\x70"+
 			"\x1\x73\x1\x6F\x1\x73\x1\x61\x1\x74\x1\x76\x1\x73\x2\x75\x1\x6C\x1\x61"+
-			"\x1\x7A\x1\x70\x1\x6E\x1\x66\x1\x75\x1\x72\x1\x69\x1\xFFFF\x1\x7C\x2"+
-			"\xFFFF\x2\x70\x1\x68\x1\x65\x1\x6D\x1\x65\x1\x6E\x1\x64\x1\x69\x3\x65"+
-			"\x1\x6D\x1\x61\x1\x73\x1\x72\x2\x7A\x1\xFFFF\x1\x6F\x1\x74\x1\x63\x1"+
-			"\x69\x1\x65\x1\x7A\x1\x6C\x2\xFFFF\x2\x7A\x1\x61\x1\x72\x1\x69\x1\x7A"+
-			"\x1\x6E\x1\x6C\x1\x75\x1\x6E\x2\x72\x2\x7A\x1\x6C\x1\x65\x1\x7A\x2\xFFFF"+
-			"\x1\x72\x1\x65\x1\x68\x1\x6E\x1\x7A\x1\xFFFF\x1\x65\x2\xFFFF\x1\x62\x1"+
-			"\x74\x1\x63\x1\xFFFF\x1\x65\x1\x6F\x1\x6C\x1\x65\x1\x6D\x1\x67\x2\xFFFF"+
-			"\x1\x73\x1\x7A\x1\xFFFF\x1\x74\x1\x72\x2\x65\x1\xFFFF\x1\x7A\x1\x65\x2"+
-			"\x7A\x1\x6C\x1\x63\x1\x74\x1\x7A\x1\x69\x1\x65\x1\x7A\x1\xFFFF\x1\x7A"+
-			"\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x2\xFFFF\x1\x7A\x1\x6B\x1\x7A\x1\xFFFF"+
-			"\x2\x6E\x2\xFFFF\x1\x69\x3\x7A\x1\xFFFF\x1\x66\x1\xFFFF\x1\x69\x1\x63"+
-			"\x1\x6E\x3\xFFFF\x1\x72\x1\x73\x1\x65\x1\x61\x1\x65\x1\x74\x1\x66\x1"+
-			"\x74\x1\x65\x1\x69\x1\x72\x1\x69\x1\x7A\x1\x63\x1\x65\x1\x6E\x1\xFFFF"+
-			"\x1\x7A\x1\x65\x1\x67\x1\xFFFF\x2\x7A\x2\xFFFF";
+			"\x1\x7A\x1\x70\x1\x77\x1\x6E\x1\x66\x1\x75\x1\x72\x1\x69\x1\xFFFF\x1"+
+			"\x7C\x2\xFFFF\x2\x70\x1\x68\x1\x65\x1\x6D\x1\x6C\x1\x65\x1\x6E\x1\x64"+
+			"\x1\x69\x3\x65\x1\x6D\x1\x61\x1\x73\x1\x72\x2\x7A\x1\xFFFF\x1\x6F\x1"+
+			"\x7A\x1\x74\x1\x63\x1\x69\x1\x65\x1\x7A\x1\x6C\x2\xFFFF\x2\x7A\x1\x61"+
+			"\x1\x72\x1\x69\x2\x7A\x1\x6E\x1\x6C\x1\x75\x1\x6E\x2\x72\x2\x7A\x1\x6C"+
+			"\x1\x65\x1\x7A\x2\xFFFF\x1\x72\x1\xFFFF\x1\x65\x1\x68\x1\x6E\x1\x7A\x1"+
+			"\xFFFF\x1\x65\x2\xFFFF\x1\x62\x1\x74\x1\x63\x2\xFFFF\x1\x65\x1\x6F\x1"+
+			"\x6C\x1\x65\x1\x6D\x1\x67\x2\xFFFF\x1\x73\x1\x7A\x1\xFFFF\x1\x74\x1\x72"+
+			"\x2\x65\x1\xFFFF\x1\x7A\x1\x65\x2\x7A\x1\x6C\x1\x63\x1\x74\x1\x7A\x1"+
+			"\x69\x1\x65\x1\x7A\x1\xFFFF\x1\x7A\x1\x6D\x2\x73\x1\xFFFF\x1\x74\x2\xFFFF"+
+			"\x1\x7A\x1\x6B\x1\x7A\x1\xFFFF\x2\x6E\x2\xFFFF\x1\x69\x3\x7A\x1\xFFFF"+
+			"\x1\x66\x1\xFFFF\x1\x69\x1\x63\x1\x6E\x3\xFFFF\x1\x72\x1\x73\x1\x65\x1"+
+			"\x61\x1\x65\x1\x74\x1\x66\x1\x74\x1\x65\x1\x69\x1\x72\x1\x69\x1\x7A\x1"+
+			"\x63\x1\x65\x1\x6E\x1\xFFFF\x1\x7A\x1\x65\x1\x67\x1\xFFFF\x2\x7A\x2\xFFFF";
 		private const string DFA6_acceptS =
 			"\x2\xFFFF\x1\x3\x1\x4\x1\x5\x1\x6\x1\x7\x1\x8\x1\xFFFF\x1\xB\x3\xFFFF"+
-			"\x1\x13\x1\x14\x3\xFFFF\x1\x1F\x1\x20\x3\xFFFF\x1\x27\xC\xFFFF\x1\x41"+
-			"\x1\xFFFF\x1\x45\x1\x46\x1\x47\x1\x48\x1\x49\x1\x2\x1\x1\x1\xA\x1\x9"+
-			"\x1\xD\x1\xE\x1\xC\x1\x10\x1\xF\x1\x12\x1\x4A\x1\x4B\x1\x11\x1\x16\x1"+
+			"\x1\x13\x1\x14\x3\xFFFF\x1\x1F\x1\x20\x3\xFFFF\x1\x27\xC\xFFFF\x1\x43"+
+			"\x1\xFFFF\x1\x47\x1\x48\x1\x49\x1\x4A\x1\x4B\x1\x2\x1\x1\x1\xA\x1\x9"+
+			"\x1\xD\x1\xE\x1\xC\x1\x10\x1\xF\x1\x12\x1\x4C\x1\x4D\x1\x11\x1\x16\x1"+
 			"\x17\x1\x18\x1\xFFFF\x1\x15\x1\x1C\x1\x1B\x1\x1E\x1\x1D\x2\xFFFF\x1\x24"+
-			"\x1\x23\x1\x26\x1\x25\x13\xFFFF\x1\x42\x1\xFFFF\x1\x19\x1\x1A\x12\xFFFF"+
-			"\x1\x37\x7\xFFFF\x1\x44\x1\x43\x11\xFFFF\x1\x38\x1\x39\x5\xFFFF\x1\x3F"+
-			"\x1\xFFFF\x1\x21\x1\x22\x3\xFFFF\x1\x2B\x6\xFFFF\x1\x32\x1\x33\x2\xFFFF"+
-			"\x1\x36\x4\xFFFF\x1\x3E\xB\xFFFF\x1\x35\x4\xFFFF\x1\x40\x1\xFFFF\x1\x29"+
-			"\x1\x2A\x3\xFFFF\x1\x2F\x2\xFFFF\x1\x34\x1\x3A\x4\xFFFF\x1\x2C\x1\xFFFF"+
-			"\x1\x2E\x3\xFFFF\x1\x3C\x1\x3D\x1\x28\x10\xFFFF\x1\x2D\x3\xFFFF\x1\x30"+
-			"\x2\xFFFF\x1\x31\x1\x3B";
+			"\x1\x23\x1\x26\x1\x25\x14\xFFFF\x1\x44\x1\xFFFF\x1\x19\x1\x1A\x13\xFFFF"+
+			"\x1\x38\x8\xFFFF\x1\x46\x1\x45\x12\xFFFF\x1\x39\x1\x3A\x1\xFFFF\x1\x3C"+
+			"\x4\xFFFF\x1\x41\x1\xFFFF\x1\x21\x1\x22\x3\xFFFF\x1\x2B\x1\x2C\x6\xFFFF"+
+			"\x1\x33\x1\x34\x2\xFFFF\x1\x37\x4\xFFFF\x1\x40\xB\xFFFF\x1\x36\x4\xFFFF"+
+			"\x1\x42\x1\xFFFF\x1\x29\x1\x2A\x3\xFFFF\x1\x30\x2\xFFFF\x1\x35\x1\x3B"+
+			"\x4\xFFFF\x1\x2D\x1\xFFFF\x1\x2F\x3\xFFFF\x1\x3E\x1\x3F\x1\x28\x10\xFFFF"+
+			"\x1\x2E\x3\xFFFF\x1\x31\x2\xFFFF\x1\x32\x1\x3D";
 		private const string DFA6_specialS =
-			"\xEC\xFFFF}>";
+			"\xF2\xFFFF}>";
 		private static readonly string[] DFA6_transitionS =
 			{
 				"\x2\x2A\x1\xFFFF\x2\x2A\x12\xFFFF\x1\x2A\x1\x1\x1\x29\x1\x2\x1\xFFFF"+
@@ -3918,16 +4015,13 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 				"\x1\x51",
 				"\x1\x52",
 				"\x1\x53\x6\xFFFF\x1\x54",
-				"\x1\x55",
-				"\x1\x56",
+				"\x1\x55\x9\xFFFF\x1\x56",
 				"\x1\x57",
 				"\x1\x58",
 				"\x1\x59",
+				"\x1\x5A",
 				"",
-				"\x1\x5A\x3E\xFFFF\x1\x5B",
-				"",
-				"",
-				"",
+				"\x1\x5B\x3E\xFFFF\x1\x5C",
 				"",
 				"",
 				"",
@@ -3946,179 +4040,188 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 				"",
 				"",
 				"",
-				"\x1\x5C\x5\xFFFF\x1\x5D",
+				"",
+				"",
+				"",
+				"\x1\x5D\x5\xFFFF\x1\x5E",
 				"",
 				"",
 				"",
 				"",
 				"",
-				"\x1\x5E",
 				"\x1\x5F",
-				"",
-				"",
-				"",
-				"",
 				"\x1\x60",
+				"",
+				"",
+				"",
+				"",
 				"\x1\x61",
 				"\x1\x62",
 				"\x1\x63",
-				"\x1\x64",
-				"\x1\x65\x4\xFFFF\x1\x66\xD\xFFFF\x1\x67",
-				"\x1\x68",
-				"\x1\x69",
+				"\x1\x64\x6\xFFFF\x1\x65",
+				"\x1\x66",
+				"\x1\x67\x4\xFFFF\x1\x68\xD\xFFFF\x1\x69",
 				"\x1\x6A",
 				"\x1\x6B",
 				"\x1\x6C",
 				"\x1\x6D",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1\x6E\x1\x6F\x18"+
+				"\x1\x6E",
+				"\x1\x6F",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1\x70\x1\x71\x18"+
 				"\x27",
-				"\x1\x71",
-				"\x1\x72",
-				"\x1\x73\x4\xFFFF\x1\x74",
+				"\x1\x73",
+				"\x1\x74",
 				"\x1\x75",
-				"\x1\x76",
-				"\x1\x77",
-				"",
+				"\x1\x76\x4\xFFFF\x1\x77",
 				"\x1\x78",
-				"",
-				"",
+				"\x1\x79",
 				"\x1\x7A",
+				"",
 				"\x1\x7B",
-				"\x1\x7C",
+				"",
+				"",
 				"\x1\x7D",
 				"\x1\x7E",
 				"\x1\x7F",
 				"\x1\x80",
 				"\x1\x81",
-				"\x1\x82\x7\xFFFF\x1\x83",
+				"\x1\x82",
+				"\x1\x83",
 				"\x1\x84",
 				"\x1\x85",
-				"\x1\x86",
-				"\x1\x87",
+				"\x1\x86\x7\xFFFF\x1\x87",
 				"\x1\x88",
 				"\x1\x89",
 				"\x1\x8A",
+				"\x1\x8B",
+				"\x1\x8C",
+				"\x1\x8D",
+				"\x1\x8E",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"",
-				"\x1\x8D",
-				"\x1\x8E",
-				"\x1\x8F",
-				"\x1\x90",
 				"\x1\x91",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"\x1\x93",
-				"",
-				"",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\x94",
+				"\x1\x95",
 				"\x1\x96",
-				"\x1\x97",
-				"\x1\x98",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\x1\x9A",
+				"\x1\x98",
+				"",
+				"",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"\x1\x9B",
 				"\x1\x9C",
 				"\x1\x9D",
-				"\x1\x9E",
-				"\x1\x9F",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\xA0",
+				"\x1\xA1",
 				"\x1\xA2",
 				"\x1\xA3",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"",
-				"",
+				"\x1\xA4",
 				"\x1\xA5",
-				"\x1\xA6",
-				"\x1\xA7",
-				"\x1\xA8",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"",
-				"\x1\xAA",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\xA8",
+				"\x1\xA9",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"",
 				"",
 				"\x1\xAB",
+				"",
 				"\x1\xAC",
 				"\x1\xAD",
-				"",
 				"\x1\xAE",
-				"\x1\xAF",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"",
 				"\x1\xB0",
+				"",
+				"",
 				"\x1\xB1",
 				"\x1\xB2",
 				"\x1\xB3",
 				"",
 				"",
 				"\x1\xB4",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"",
+				"\x1\xB5",
 				"\x1\xB6",
 				"\x1\xB7",
 				"\x1\xB8",
 				"\x1\xB9",
 				"",
+				"",
+				"\x1\xBA",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\x1\xBB",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"",
+				"\x1\xBC",
+				"\x1\xBD",
 				"\x1\xBE",
 				"\x1\xBF",
-				"\x1\xC0",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\x1\xC2",
-				"\x1\xC3",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\xC1",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\xC4",
+				"\x1\xC5",
 				"\x1\xC6",
-				"\x1\xC7",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"\x1\xC8",
-				"",
 				"\x1\xC9",
-				"",
-				"",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\x1\xCB",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\xCC",
 				"\x1\xCD",
 				"\x1\xCE",
 				"",
-				"",
 				"\x1\xCF",
+				"",
+				"",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\xD1",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"",
 				"\x1\xD3",
-				"",
 				"\x1\xD4",
+				"",
+				"",
 				"\x1\xD5",
-				"\x1\xD6",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"",
-				"",
-				"",
-				"\x1\xD7",
-				"\x1\xD8",
 				"\x1\xD9",
+				"",
 				"\x1\xDA",
 				"\x1\xDB",
 				"\x1\xDC",
+				"",
+				"",
+				"",
 				"\x1\xDD",
 				"\x1\xDE",
 				"\x1\xDF",
 				"\x1\xE0",
 				"\x1\xE1",
 				"\x1\xE2",
-				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\xE3",
 				"\x1\xE4",
 				"\x1\xE5",
 				"\x1\xE6",
+				"\x1\xE7",
+				"\x1\xE8",
+				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
+				"\x1\xEA",
+				"\x1\xEB",
+				"\x1\xEC",
 				"",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
-				"\x1\xE8",
-				"\x1\xE9",
+				"\x1\xEE",
+				"\x1\xEF",
 				"",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
 				"\xA\x27\x7\xFFFF\x1A\x27\x4\xFFFF\x1\x27\x1\xFFFF\x1A\x27",
@@ -4157,7 +4260,7 @@ public partial class CSPLexer : Antlr.Runtime.Lexer
 			this.transition = DFA6_transition;
 		}
 
-		public override string Description { get { return "1:1: Tokens : ( T__52 | T__53 | T__54 | T__55 | T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | T__91 | T__92 | T__93 | T__94 | T__95 | T__96 | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | T__106 | T__107 | T__108 | T__109 | T__110 | T__111 | T__112 | T__113 | T__114 | T__115 | T__116 | T__117 | T__118 | T__119 | T__120 | ID | INT | STRING | WS | COMMENT | LINE_COMMENT );"; } }
+		public override string Description { get { return "1:1: Tokens : ( T__56 | T__57 | T__58 | T__59 | T__60 | T__61 | T__62 | T__63 | T__64 | T__65 | T__66 | T__67 | T__68 | T__69 | T__70 | T__71 | T__72 | T__73 | T__74 | T__75 | T__76 | T__77 | T__78 | T__79 | T__80 | T__81 | T__82 | T__83 | T__84 | T__85 | T__86 | T__87 | T__88 | T__89 | T__90 | T__91 | T__92 | T__93 | T__94 | T__95 | T__96 | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | T__106 | T__107 | T__108 | T__109 | T__110 | T__111 | T__112 | T__113 | T__114 | T__115 | T__116 | T__117 | T__118 | T__119 | T__120 | T__121 | T__122 | T__123 | T__124 | T__125 | T__126 | ID | INT | STRING | WS | COMMENT | LINE_COMMENT );"; } }
 
 		public override void Error(NoViableAltException nvae)
 		{

@@ -8,7 +8,7 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
-// $ANTLR 3.5.3 CSP.g 2026-12-13 14:47:05
+// $ANTLR 3.5.3 CSP.g 2026-12-13 17:15:11
 
 // The variable 'variable' is assigned but its value is never used.
 #pragma warning disable 219
@@ -35,13 +35,9 @@ namespace  OBLAVIK.CSP.LTS
 public partial class CSPParser : Antlr.Runtime.Parser
 {
 	internal static readonly string[] tokenNames = new string[] {
-		"<invalid>", "<EOR>", "<DOWN>", "<UP>", "ALPHABET_NODE", "ARRAY_SIZE_NODE", "ASSERT_NODE", "ASSIGNMENT_NODE", "ATOMIC_NODE", "ATOM_NODE", "BLOCK_NODE", "CASE_CONDITION_NODE", "CASE_NODE", "CHANNEL_INDEX_NODE", "CHANNEL_IN_NODE", "CHANNEL_NODE", "CHANNEL_OUT_NODE", "COMMENT", "DEFINE_CONSTANT_NODE", "DEFINE_NODE", "DEFINITION_NODE", "DEFINITION_REF_NODE", "ENUM_NODE", "EVENT_NAME_NODE", "EVENT_NODE", "EXTERNAL_CHOICE_NODE", "GUARD_NODE", "HIDING_NODE", "ID", "IF_PROCESS_NODE", "INCREMENT_NODE", "INT", "INTERLEAVE_NODE", "INTERNAL_CHOICE_NODE", "LET_ARRAY_NODE", "LET_NODE", "LINE_COMMENT", "LOCAL_VAR_NODE", "LTL_NODE", "PARADEF1_NODE", "PARADEF2_NODE", "PARADEF_NODE", "PARALLEL_NODE", "PARAM_NODE", "RECORD_NODE", "RECORD_RANGE_NODE", "RECORD_REPEAT_NODE", "STRING", "UNARY_NODE", "VALUES_NODE", "VAR_NODE", "WS", "'!'", "'!='", "'#'", "'%'", "'&&'", "'('", "')'", "'*'", "'+'", "'++'", "','", "'-'", "'--'", "'->'", "'.'", "'..'", "'/'", "'/\\\\'", "':'", "';'", "'<'", "'<->'", "'<='", "'<>'", "'<F>'", "'<FD>'", "'='", "'=='", "'>'", "'>='", "'?'", "'@'", "'Skip'", "'Stop'", "'['", "'[]'", "'\\\\'", "'\\\\/'", "']'", "'alphabet'", "'assert'", "'atomic'", "'case'", "'channel'", "'deadlockfree'", "'default'", "'define'", "'deterministic'", "'divergencefree'", "'else'", "'enum'", "'equals'", "'false'", "'hvar'", "'if'", "'ifa'", "'ifb'", "'import'", "'nonterminating'", "'reaches'", "'refines'", "'true'", "'var'", "'while'", "'{'", "'|='", "'||'", "'|||'", "'}'"
+		"<invalid>", "<EOR>", "<DOWN>", "<UP>", "ALPHABET_NODE", "ARRAY_SIZE_NODE", "ASSERT_NODE", "ASSIGNMENT_NODE", "ATOMIC_NODE", "ATOM_NODE", "BLOCK_NODE", "CALL_NODE", "CASE_CONDITION_NODE", "CASE_NODE", "CHANNEL_INDEX_NODE", "CHANNEL_IN_NODE", "CHANNEL_NODE", "CHANNEL_OUT_NODE", "COMMENT", "DEFINE_CONSTANT_NODE", "DEFINE_NODE", "DEFINITION_NODE", "DEFINITION_REF_NODE", "ENUM_NODE", "EVENT_NAME_NODE", "EVENT_NODE", "EXTERNAL_CHOICE_NODE", "GUARD_NODE", "HIDING_NODE", "ID", "IF_PROCESS_NODE", "IMPORT_NODE", "INCREMENT_NODE", "INT", "INTERLEAVE_NODE", "INTERNAL_CHOICE_NODE", "LET_ARRAY_NODE", "LET_NODE", "LET_OBJECT_NODE", "LINE_COMMENT", "LOCAL_VAR_NODE", "LTL_NODE", "METHOD_CALL_NODE", "PARADEF1_NODE", "PARADEF2_NODE", "PARADEF_NODE", "PARALLEL_NODE", "PARAM_NODE", "RECORD_NODE", "RECORD_RANGE_NODE", "RECORD_REPEAT_NODE", "STRING", "UNARY_NODE", "VALUES_NODE", "VAR_NODE", "WS", "'!'", "'!='", "'#'", "'%'", "'&&'", "'('", "')'", "'*'", "'+'", "'++'", "','", "'-'", "'--'", "'->'", "'.'", "'..'", "'/'", "'/\\\\'", "':'", "';'", "'<'", "'<->'", "'<='", "'<>'", "'<F>'", "'<FD>'", "'='", "'=='", "'>'", "'>='", "'?'", "'@'", "'Skip'", "'Stop'", "'['", "'[]'", "'\\\\'", "'\\\\/'", "']'", "'alphabet'", "'assert'", "'atomic'", "'call'", "'case'", "'channel'", "'deadlockfree'", "'default'", "'define'", "'deterministic'", "'divergencefree'", "'else'", "'enum'", "'equals'", "'false'", "'hvar'", "'if'", "'ifa'", "'ifb'", "'import'", "'new'", "'nonterminating'", "'reaches'", "'refines'", "'true'", "'var'", "'while'", "'{'", "'|='", "'||'", "'|||'", "'}'"
 	};
 	public const int EOF=-1;
-	public const int T__52=52;
-	public const int T__53=53;
-	public const int T__54=54;
-	public const int T__55=55;
 	public const int T__56=56;
 	public const int T__57=57;
 	public const int T__58=58;
@@ -107,6 +103,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	public const int T__118=118;
 	public const int T__119=119;
 	public const int T__120=120;
+	public const int T__121=121;
+	public const int T__122=122;
+	public const int T__123=123;
+	public const int T__124=124;
+	public const int T__125=125;
+	public const int T__126=126;
 	public const int ALPHABET_NODE=4;
 	public const int ARRAY_SIZE_NODE=5;
 	public const int ASSERT_NODE=6;
@@ -114,47 +116,51 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	public const int ATOMIC_NODE=8;
 	public const int ATOM_NODE=9;
 	public const int BLOCK_NODE=10;
-	public const int CASE_CONDITION_NODE=11;
-	public const int CASE_NODE=12;
-	public const int CHANNEL_INDEX_NODE=13;
-	public const int CHANNEL_IN_NODE=14;
-	public const int CHANNEL_NODE=15;
-	public const int CHANNEL_OUT_NODE=16;
-	public const int COMMENT=17;
-	public const int DEFINE_CONSTANT_NODE=18;
-	public const int DEFINE_NODE=19;
-	public const int DEFINITION_NODE=20;
-	public const int DEFINITION_REF_NODE=21;
-	public const int ENUM_NODE=22;
-	public const int EVENT_NAME_NODE=23;
-	public const int EVENT_NODE=24;
-	public const int EXTERNAL_CHOICE_NODE=25;
-	public const int GUARD_NODE=26;
-	public const int HIDING_NODE=27;
-	public const int ID=28;
-	public const int IF_PROCESS_NODE=29;
-	public const int INCREMENT_NODE=30;
-	public const int INT=31;
-	public const int INTERLEAVE_NODE=32;
-	public const int INTERNAL_CHOICE_NODE=33;
-	public const int LET_ARRAY_NODE=34;
-	public const int LET_NODE=35;
-	public const int LINE_COMMENT=36;
-	public const int LOCAL_VAR_NODE=37;
-	public const int LTL_NODE=38;
-	public const int PARADEF1_NODE=39;
-	public const int PARADEF2_NODE=40;
-	public const int PARADEF_NODE=41;
-	public const int PARALLEL_NODE=42;
-	public const int PARAM_NODE=43;
-	public const int RECORD_NODE=44;
-	public const int RECORD_RANGE_NODE=45;
-	public const int RECORD_REPEAT_NODE=46;
-	public const int STRING=47;
-	public const int UNARY_NODE=48;
-	public const int VALUES_NODE=49;
-	public const int VAR_NODE=50;
-	public const int WS=51;
+	public const int CALL_NODE=11;
+	public const int CASE_CONDITION_NODE=12;
+	public const int CASE_NODE=13;
+	public const int CHANNEL_INDEX_NODE=14;
+	public const int CHANNEL_IN_NODE=15;
+	public const int CHANNEL_NODE=16;
+	public const int CHANNEL_OUT_NODE=17;
+	public const int COMMENT=18;
+	public const int DEFINE_CONSTANT_NODE=19;
+	public const int DEFINE_NODE=20;
+	public const int DEFINITION_NODE=21;
+	public const int DEFINITION_REF_NODE=22;
+	public const int ENUM_NODE=23;
+	public const int EVENT_NAME_NODE=24;
+	public const int EVENT_NODE=25;
+	public const int EXTERNAL_CHOICE_NODE=26;
+	public const int GUARD_NODE=27;
+	public const int HIDING_NODE=28;
+	public const int ID=29;
+	public const int IF_PROCESS_NODE=30;
+	public const int IMPORT_NODE=31;
+	public const int INCREMENT_NODE=32;
+	public const int INT=33;
+	public const int INTERLEAVE_NODE=34;
+	public const int INTERNAL_CHOICE_NODE=35;
+	public const int LET_ARRAY_NODE=36;
+	public const int LET_NODE=37;
+	public const int LET_OBJECT_NODE=38;
+	public const int LINE_COMMENT=39;
+	public const int LOCAL_VAR_NODE=40;
+	public const int LTL_NODE=41;
+	public const int METHOD_CALL_NODE=42;
+	public const int PARADEF1_NODE=43;
+	public const int PARADEF2_NODE=44;
+	public const int PARADEF_NODE=45;
+	public const int PARALLEL_NODE=46;
+	public const int PARAM_NODE=47;
+	public const int RECORD_NODE=48;
+	public const int RECORD_RANGE_NODE=49;
+	public const int RECORD_REPEAT_NODE=50;
+	public const int STRING=51;
+	public const int UNARY_NODE=52;
+	public const int VALUES_NODE=53;
+	public const int VAR_NODE=54;
+	public const int WS=55;
 
 	public CSPParser(ITokenStream input)
 		: this(input, new RecognizerSharedState())
@@ -163,7 +169,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	public CSPParser(ITokenStream input, RecognizerSharedState state)
 		: base(input, state)
 	{
-		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[197+1];
+		this.state.ruleMemo = new System.Collections.Generic.Dictionary<int, int>[206+1];
 
 
 		ITreeAdaptor treeAdaptor = default(ITreeAdaptor);
@@ -232,7 +238,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_specification();
 	partial void LeaveRule_specification();
 	// $ANTLR start "specification"
-	// CSP.g:81:8: public specification : ( specBody )* EOF !;
+	// CSP.g:82:8: public specification : ( specBody )* EOF !;
 	[GrammarRule("specification")]
 	public AstParserRuleReturnScope<CommonTree, IToken> specification()
 	{
@@ -250,19 +256,19 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree EOF2_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "specification");
-		DebugLocation(81, 4);
+		DebugLocation(82, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 1)) { return retval; }
 
-			// CSP.g:82:5: ( ( specBody )* EOF !)
+			// CSP.g:83:5: ( ( specBody )* EOF !)
 			DebugEnterAlt(1);
-			// CSP.g:82:7: ( specBody )* EOF !
+			// CSP.g:83:7: ( specBody )* EOF !
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(82, 7);
-			// CSP.g:82:7: ( specBody )*
+			DebugLocation(83, 7);
+			// CSP.g:83:7: ( specBody )*
 			try { DebugEnterSubRule(1);
 			while (true)
 			{
@@ -270,7 +276,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(1, false);
 				int LA1_1 = input.LA(1);
 
-				if ((LA1_1==ID||LA1_1==54||LA1_1==95||LA1_1==102||LA1_1==105||LA1_1==114))
+				if ((LA1_1==ID||LA1_1==58||LA1_1==100||LA1_1==107||LA1_1==110||LA1_1==120))
 				{
 					alt1 = 1;
 				}
@@ -281,10 +287,10 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:82:7: specBody
+					// CSP.g:83:7: specBody
 					{
-					DebugLocation(82, 7);
-					PushFollow(Follow._specBody_in_specification278);
+					DebugLocation(83, 7);
+					PushFollow(Follow._specBody_in_specification294);
 					specBody1=specBody();
 					PopFollow();
 					if (state.failed) return retval;
@@ -303,8 +309,8 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(1); }
 
-			DebugLocation(82, 20);
-			EOF2=(IToken)Match(input,EOF,Follow._EOF_in_specification281); if (state.failed) return retval;
+			DebugLocation(83, 20);
+			EOF2=(IToken)Match(input,EOF,Follow._EOF_in_specification297); if (state.failed) return retval;
 
 			}
 
@@ -329,7 +335,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 1, specification_StartIndex); }
 
 		}
-		DebugLocation(83, 4);
+		DebugLocation(84, 4);
 		} finally { DebugExitRule(GrammarFileName, "specification"); }
 		return retval;
 
@@ -339,7 +345,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_specBody();
 	partial void LeaveRule_specBody();
 	// $ANTLR start "specBody"
-	// CSP.g:85:1: specBody : ( letDefinition | definition | assertion | define | alphabet | channel | enumeration | importLibrary );
+	// CSP.g:86:1: specBody : ( letDefinition | definition | assertion | define | alphabet | channel | enumeration | importLibrary );
 	[GrammarRule("specBody")]
 	private AstParserRuleReturnScope<CommonTree, IToken> specBody()
 	{
@@ -362,18 +368,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		AstParserRuleReturnScope<CommonTree, IToken> importLibrary10 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		try { DebugEnterRule(GrammarFileName, "specBody");
-		DebugLocation(85, 4);
+		DebugLocation(86, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 2)) { return retval; }
 
-			// CSP.g:86:5: ( letDefinition | definition | assertion | define | alphabet | channel | enumeration | importLibrary )
+			// CSP.g:87:5: ( letDefinition | definition | assertion | define | alphabet | channel | enumeration | importLibrary )
 			int alt2=8;
 			try { DebugEnterDecision(2, false);
 			switch (input.LA(1))
 			{
-			case 105:
-			case 114:
+			case 110:
+			case 120:
 				{
 				alt2 = 1;
 				}
@@ -383,26 +389,26 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				alt2 = 2;
 				}
 				break;
-			case 54:
+			case 58:
 				{
 				switch (input.LA(2))
 				{
-				case 92:
+				case 96:
 					{
 					alt2 = 3;
 					}
 					break;
-				case 98:
+				case 103:
 					{
 					alt2 = 4;
 					}
 					break;
-				case 91:
+				case 95:
 					{
 					alt2 = 5;
 					}
 					break;
-				case 109:
+				case 114:
 					{
 					alt2 = 8;
 					}
@@ -418,12 +424,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 				}
 				break;
-			case 95:
+			case 100:
 				{
 				alt2 = 6;
 				}
 				break;
-			case 102:
+			case 107:
 				{
 				alt2 = 7;
 				}
@@ -442,12 +448,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:86:7: letDefinition
+				// CSP.g:87:7: letDefinition
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(86, 7);
-				PushFollow(Follow._letDefinition_in_specBody299);
+				DebugLocation(87, 7);
+				PushFollow(Follow._letDefinition_in_specBody315);
 				letDefinition3=letDefinition();
 				PopFollow();
 				if (state.failed) return retval;
@@ -457,12 +463,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// CSP.g:87:7: definition
+				// CSP.g:88:7: definition
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(87, 7);
-				PushFollow(Follow._definition_in_specBody307);
+				DebugLocation(88, 7);
+				PushFollow(Follow._definition_in_specBody323);
 				definition4=definition();
 				PopFollow();
 				if (state.failed) return retval;
@@ -472,12 +478,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// CSP.g:88:7: assertion
+				// CSP.g:89:7: assertion
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(88, 7);
-				PushFollow(Follow._assertion_in_specBody315);
+				DebugLocation(89, 7);
+				PushFollow(Follow._assertion_in_specBody331);
 				assertion5=assertion();
 				PopFollow();
 				if (state.failed) return retval;
@@ -487,12 +493,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// CSP.g:89:7: define
+				// CSP.g:90:7: define
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(89, 7);
-				PushFollow(Follow._define_in_specBody323);
+				DebugLocation(90, 7);
+				PushFollow(Follow._define_in_specBody339);
 				define6=define();
 				PopFollow();
 				if (state.failed) return retval;
@@ -502,12 +508,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// CSP.g:90:7: alphabet
+				// CSP.g:91:7: alphabet
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(90, 7);
-				PushFollow(Follow._alphabet_in_specBody331);
+				DebugLocation(91, 7);
+				PushFollow(Follow._alphabet_in_specBody347);
 				alphabet7=alphabet();
 				PopFollow();
 				if (state.failed) return retval;
@@ -517,12 +523,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 6:
 				DebugEnterAlt(6);
-				// CSP.g:91:7: channel
+				// CSP.g:92:7: channel
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(91, 7);
-				PushFollow(Follow._channel_in_specBody339);
+				DebugLocation(92, 7);
+				PushFollow(Follow._channel_in_specBody355);
 				channel8=channel();
 				PopFollow();
 				if (state.failed) return retval;
@@ -532,12 +538,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 7:
 				DebugEnterAlt(7);
-				// CSP.g:92:7: enumeration
+				// CSP.g:93:7: enumeration
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(92, 7);
-				PushFollow(Follow._enumeration_in_specBody347);
+				DebugLocation(93, 7);
+				PushFollow(Follow._enumeration_in_specBody363);
 				enumeration9=enumeration();
 				PopFollow();
 				if (state.failed) return retval;
@@ -547,12 +553,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 8:
 				DebugEnterAlt(8);
-				// CSP.g:93:7: importLibrary
+				// CSP.g:94:7: importLibrary
 				{
 				root_0 = (CommonTree)adaptor.Nil();
 
-				DebugLocation(93, 7);
-				PushFollow(Follow._importLibrary_in_specBody355);
+				DebugLocation(94, 7);
+				PushFollow(Follow._importLibrary_in_specBody371);
 				importLibrary10=importLibrary();
 				PopFollow();
 				if (state.failed) return retval;
@@ -583,7 +589,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 2, specBody_StartIndex); }
 
 		}
-		DebugLocation(94, 4);
+		DebugLocation(95, 4);
 		} finally { DebugExitRule(GrammarFileName, "specBody"); }
 		return retval;
 
@@ -593,7 +599,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_importLibrary();
 	partial void LeaveRule_importLibrary();
 	// $ANTLR start "importLibrary"
-	// CSP.g:97:1: importLibrary : '#' 'import' STRING ';' ;
+	// CSP.g:97:1: importLibrary : '#' 'import' STRING ';' -> ^( IMPORT_NODE STRING ) ;
 	[GrammarRule("importLibrary")]
 	private AstParserRuleReturnScope<CommonTree, IToken> importLibrary()
 	{
@@ -615,46 +621,70 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree string_literal12_tree = default(CommonTree);
 		CommonTree STRING13_tree = default(CommonTree);
 		CommonTree char_literal14_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
+		RewriteRuleITokenStream stream_114=new RewriteRuleITokenStream(adaptor,"token 114");
+		RewriteRuleITokenStream stream_STRING=new RewriteRuleITokenStream(adaptor,"token STRING");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		try { DebugEnterRule(GrammarFileName, "importLibrary");
 		DebugLocation(97, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 3)) { return retval; }
 
-			// CSP.g:98:5: ( '#' 'import' STRING ';' )
+			// CSP.g:98:5: ( '#' 'import' STRING ';' -> ^( IMPORT_NODE STRING ) )
 			DebugEnterAlt(1);
 			// CSP.g:98:7: '#' 'import' STRING ';'
 			{
-			root_0 = (CommonTree)adaptor.Nil();
-
 			DebugLocation(98, 7);
-			char_literal11=(IToken)Match(input,54,Follow._54_in_importLibrary373); if (state.failed) return retval;
-			if (state.backtracking == 0) {
-			char_literal11_tree = (CommonTree)adaptor.Create(char_literal11);
-			adaptor.AddChild(root_0, char_literal11_tree);
-			}
+			char_literal11=(IToken)Match(input,58,Follow._58_in_importLibrary388); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_58.Add(char_literal11);
+
 			DebugLocation(98, 11);
-			string_literal12=(IToken)Match(input,109,Follow._109_in_importLibrary375); if (state.failed) return retval;
-			if (state.backtracking == 0) {
-			string_literal12_tree = (CommonTree)adaptor.Create(string_literal12);
-			adaptor.AddChild(root_0, string_literal12_tree);
-			}
+			string_literal12=(IToken)Match(input,114,Follow._114_in_importLibrary390); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_114.Add(string_literal12);
+
 			DebugLocation(98, 20);
-			STRING13=(IToken)Match(input,STRING,Follow._STRING_in_importLibrary377); if (state.failed) return retval;
-			if (state.backtracking == 0) {
-			STRING13_tree = (CommonTree)adaptor.Create(STRING13);
-			adaptor.AddChild(root_0, STRING13_tree);
-			}
+			STRING13=(IToken)Match(input,STRING,Follow._STRING_in_importLibrary392); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_STRING.Add(STRING13);
+
 			DebugLocation(98, 27);
-			char_literal14=(IToken)Match(input,71,Follow._71_in_importLibrary379); if (state.failed) return retval;
-			if (state.backtracking == 0) {
-			char_literal14_tree = (CommonTree)adaptor.Create(char_literal14);
-			adaptor.AddChild(root_0, char_literal14_tree);
-			}
-			DebugLocation(99, 7);
-			if (state.backtracking == 0)
+			char_literal14=(IToken)Match(input,75,Follow._75_in_importLibrary394); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_75.Add(char_literal14);
+
+
+
 			{
-				 throw new OBLAVIK.Common.ParsingException("The library " + (STRING13!=null?STRING13.Text:default(string)) + " can not be imported: no C# library is available to the CSP module.", STRING13); 
+			// AST REWRITE
+			// elements: STRING
+			// token labels: 
+			// rule labels: retval
+			// token list labels: 
+			// rule list labels: 
+			// wildcard labels: 
+			if (state.backtracking == 0) {
+			retval.Tree = root_0;
+			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+			root_0 = (CommonTree)adaptor.Nil();
+			// 98:31: -> ^( IMPORT_NODE STRING )
+			{
+				DebugLocation(98, 34);
+				// CSP.g:98:34: ^( IMPORT_NODE STRING )
+				{
+				CommonTree root_1 = (CommonTree)adaptor.Nil();
+				DebugLocation(98, 36);
+				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(IMPORT_NODE, "IMPORT_NODE"), root_1);
+
+				DebugLocation(98, 48);
+				adaptor.AddChild(root_1, stream_STRING.NextNode());
+
+				adaptor.AddChild(root_0, root_1);
+				}
+
+			}
+
+			retval.Tree = root_0;
+			}
 			}
 
 			}
@@ -680,7 +710,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 3, importLibrary_StartIndex); }
 
 		}
-		DebugLocation(100, 4);
+		DebugLocation(99, 4);
 		} finally { DebugExitRule(GrammarFileName, "importLibrary"); }
 		return retval;
 
@@ -690,7 +720,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_enumeration();
 	partial void LeaveRule_enumeration();
 	// $ANTLR start "enumeration"
-	// CSP.g:102:1: enumeration : 'enum' '{' ID ( ',' ID )* '}' ';' -> ^( ENUM_NODE ( ID )+ ) ;
+	// CSP.g:101:1: enumeration : 'enum' '{' ID ( ',' ID )* '}' ';' -> ^( ENUM_NODE ( ID )+ ) ;
 	[GrammarRule("enumeration")]
 	private AstParserRuleReturnScope<CommonTree, IToken> enumeration()
 	{
@@ -718,36 +748,36 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree ID19_tree = default(CommonTree);
 		CommonTree char_literal20_tree = default(CommonTree);
 		CommonTree char_literal21_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_102=new RewriteRuleITokenStream(adaptor,"token 102");
-		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
+		RewriteRuleITokenStream stream_107=new RewriteRuleITokenStream(adaptor,"token 107");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		try { DebugEnterRule(GrammarFileName, "enumeration");
-		DebugLocation(102, 4);
+		DebugLocation(101, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 4)) { return retval; }
 
-			// CSP.g:103:5: ( 'enum' '{' ID ( ',' ID )* '}' ';' -> ^( ENUM_NODE ( ID )+ ) )
+			// CSP.g:102:5: ( 'enum' '{' ID ( ',' ID )* '}' ';' -> ^( ENUM_NODE ( ID )+ ) )
 			DebugEnterAlt(1);
-			// CSP.g:103:7: 'enum' '{' ID ( ',' ID )* '}' ';'
+			// CSP.g:102:7: 'enum' '{' ID ( ',' ID )* '}' ';'
 			{
-			DebugLocation(103, 7);
-			string_literal15=(IToken)Match(input,102,Follow._102_in_enumeration404); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_102.Add(string_literal15);
+			DebugLocation(102, 7);
+			string_literal15=(IToken)Match(input,107,Follow._107_in_enumeration419); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_107.Add(string_literal15);
 
-			DebugLocation(103, 14);
-			char_literal16=(IToken)Match(input,116,Follow._116_in_enumeration406); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_116.Add(char_literal16);
+			DebugLocation(102, 14);
+			char_literal16=(IToken)Match(input,122,Follow._122_in_enumeration421); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_122.Add(char_literal16);
 
-			DebugLocation(103, 18);
-			ID17=(IToken)Match(input,ID,Follow._ID_in_enumeration408); if (state.failed) return retval; 
+			DebugLocation(102, 18);
+			ID17=(IToken)Match(input,ID,Follow._ID_in_enumeration423); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID17);
 
-			DebugLocation(103, 21);
-			// CSP.g:103:21: ( ',' ID )*
+			DebugLocation(102, 21);
+			// CSP.g:102:21: ( ',' ID )*
 			try { DebugEnterSubRule(3);
 			while (true)
 			{
@@ -755,7 +785,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(3, false);
 				int LA3_1 = input.LA(1);
 
-				if ((LA3_1==62))
+				if ((LA3_1==66))
 				{
 					alt3 = 1;
 				}
@@ -766,14 +796,14 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:103:23: ',' ID
+					// CSP.g:102:23: ',' ID
 					{
-					DebugLocation(103, 23);
-					char_literal18=(IToken)Match(input,62,Follow._62_in_enumeration412); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_62.Add(char_literal18);
+					DebugLocation(102, 23);
+					char_literal18=(IToken)Match(input,66,Follow._66_in_enumeration427); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_66.Add(char_literal18);
 
-					DebugLocation(103, 27);
-					ID19=(IToken)Match(input,ID,Follow._ID_in_enumeration414); if (state.failed) return retval; 
+					DebugLocation(102, 27);
+					ID19=(IToken)Match(input,ID,Follow._ID_in_enumeration429); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_ID.Add(ID19);
 
 
@@ -790,13 +820,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(3); }
 
-			DebugLocation(103, 33);
-			char_literal20=(IToken)Match(input,120,Follow._120_in_enumeration419); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_120.Add(char_literal20);
+			DebugLocation(102, 33);
+			char_literal20=(IToken)Match(input,126,Follow._126_in_enumeration434); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_126.Add(char_literal20);
 
-			DebugLocation(103, 37);
-			char_literal21=(IToken)Match(input,71,Follow._71_in_enumeration421); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_71.Add(char_literal21);
+			DebugLocation(102, 37);
+			char_literal21=(IToken)Match(input,75,Follow._75_in_enumeration436); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_75.Add(char_literal21);
 
 
 
@@ -813,23 +843,23 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 103:41: -> ^( ENUM_NODE ( ID )+ )
+			// 102:41: -> ^( ENUM_NODE ( ID )+ )
 			{
-				DebugLocation(103, 44);
-				// CSP.g:103:44: ^( ENUM_NODE ( ID )+ )
+				DebugLocation(102, 44);
+				// CSP.g:102:44: ^( ENUM_NODE ( ID )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(103, 46);
+				DebugLocation(102, 46);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ENUM_NODE, "ENUM_NODE"), root_1);
 
-				DebugLocation(103, 56);
+				DebugLocation(102, 56);
 				if (!(stream_ID.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_ID.HasNext )
 				{
-					DebugLocation(103, 56);
+					DebugLocation(102, 56);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
 
 				}
@@ -867,7 +897,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 4, enumeration_StartIndex); }
 
 		}
-		DebugLocation(104, 4);
+		DebugLocation(103, 4);
 		} finally { DebugExitRule(GrammarFileName, "enumeration"); }
 		return retval;
 
@@ -877,7 +907,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_channel();
 	partial void LeaveRule_channel();
 	// $ANTLR start "channel"
-	// CSP.g:106:1: channel : 'channel' ID ( '[' a= additiveExpression ']' )? s= additiveExpression ';' -> ^( CHANNEL_NODE ID $s ( $a)? ) ;
+	// CSP.g:105:1: channel : 'channel' ID ( '[' a= additiveExpression ']' )? s= additiveExpression ';' -> ^( CHANNEL_NODE ID $s ( $a)? ) ;
 	[GrammarRule("channel")]
 	private AstParserRuleReturnScope<CommonTree, IToken> channel()
 	{
@@ -903,38 +933,38 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree char_literal24_tree = default(CommonTree);
 		CommonTree char_literal25_tree = default(CommonTree);
 		CommonTree char_literal26_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_100=new RewriteRuleITokenStream(adaptor,"token 100");
 		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_94=new RewriteRuleITokenStream(adaptor,"token 94");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_95=new RewriteRuleITokenStream(adaptor,"token 95");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "channel");
-		DebugLocation(106, 4);
+		DebugLocation(105, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 5)) { return retval; }
 
-			// CSP.g:107:5: ( 'channel' ID ( '[' a= additiveExpression ']' )? s= additiveExpression ';' -> ^( CHANNEL_NODE ID $s ( $a)? ) )
+			// CSP.g:106:5: ( 'channel' ID ( '[' a= additiveExpression ']' )? s= additiveExpression ';' -> ^( CHANNEL_NODE ID $s ( $a)? ) )
 			DebugEnterAlt(1);
-			// CSP.g:107:7: 'channel' ID ( '[' a= additiveExpression ']' )? s= additiveExpression ';'
+			// CSP.g:106:7: 'channel' ID ( '[' a= additiveExpression ']' )? s= additiveExpression ';'
 			{
-			DebugLocation(107, 7);
-			string_literal22=(IToken)Match(input,95,Follow._95_in_channel447); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_95.Add(string_literal22);
+			DebugLocation(106, 7);
+			string_literal22=(IToken)Match(input,100,Follow._100_in_channel462); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_100.Add(string_literal22);
 
-			DebugLocation(107, 17);
-			ID23=(IToken)Match(input,ID,Follow._ID_in_channel449); if (state.failed) return retval; 
+			DebugLocation(106, 17);
+			ID23=(IToken)Match(input,ID,Follow._ID_in_channel464); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID23);
 
-			DebugLocation(107, 20);
-			// CSP.g:107:20: ( '[' a= additiveExpression ']' )?
+			DebugLocation(106, 20);
+			// CSP.g:106:20: ( '[' a= additiveExpression ']' )?
 			int alt4=2;
 			try { DebugEnterSubRule(4);
 			try { DebugEnterDecision(4, false);
 			int LA4_1 = input.LA(1);
 
-			if ((LA4_1==86))
+			if ((LA4_1==90))
 			{
 				alt4 = 1;
 			}
@@ -943,21 +973,21 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:107:22: '[' a= additiveExpression ']'
+				// CSP.g:106:22: '[' a= additiveExpression ']'
 				{
-				DebugLocation(107, 22);
-				char_literal24=(IToken)Match(input,86,Follow._86_in_channel453); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_86.Add(char_literal24);
+				DebugLocation(106, 22);
+				char_literal24=(IToken)Match(input,90,Follow._90_in_channel468); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_90.Add(char_literal24);
 
-				DebugLocation(107, 27);
-				PushFollow(Follow._additiveExpression_in_channel457);
+				DebugLocation(106, 27);
+				PushFollow(Follow._additiveExpression_in_channel472);
 				a=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(a.Tree);
-				DebugLocation(107, 47);
-				char_literal25=(IToken)Match(input,90,Follow._90_in_channel459); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_90.Add(char_literal25);
+				DebugLocation(106, 47);
+				char_literal25=(IToken)Match(input,94,Follow._94_in_channel474); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_94.Add(char_literal25);
 
 
 				}
@@ -966,15 +996,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(4); }
 
-			DebugLocation(107, 55);
-			PushFollow(Follow._additiveExpression_in_channel466);
+			DebugLocation(106, 55);
+			PushFollow(Follow._additiveExpression_in_channel481);
 			s=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(s.Tree);
-			DebugLocation(107, 75);
-			char_literal26=(IToken)Match(input,71,Follow._71_in_channel468); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_71.Add(char_literal26);
+			DebugLocation(106, 75);
+			char_literal26=(IToken)Match(input,75,Follow._75_in_channel483); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_75.Add(char_literal26);
 
 
 
@@ -993,24 +1023,24 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 107:79: -> ^( CHANNEL_NODE ID $s ( $a)? )
+			// 106:79: -> ^( CHANNEL_NODE ID $s ( $a)? )
 			{
-				DebugLocation(107, 82);
-				// CSP.g:107:82: ^( CHANNEL_NODE ID $s ( $a)? )
+				DebugLocation(106, 82);
+				// CSP.g:106:82: ^( CHANNEL_NODE ID $s ( $a)? )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(107, 84);
+				DebugLocation(106, 84);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CHANNEL_NODE, "CHANNEL_NODE"), root_1);
 
-				DebugLocation(107, 97);
+				DebugLocation(106, 97);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(107, 101);
+				DebugLocation(106, 101);
 				adaptor.AddChild(root_1, stream_s.NextTree());
-				DebugLocation(107, 104);
-				// CSP.g:107:104: ( $a)?
+				DebugLocation(106, 104);
+				// CSP.g:106:104: ( $a)?
 				if (stream_a.HasNext)
 				{
-					DebugLocation(107, 104);
+					DebugLocation(106, 104);
 					adaptor.AddChild(root_1, stream_a.NextTree());
 
 				}
@@ -1048,7 +1078,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 5, channel_StartIndex); }
 
 		}
-		DebugLocation(108, 4);
+		DebugLocation(107, 4);
 		} finally { DebugExitRule(GrammarFileName, "channel"); }
 		return retval;
 
@@ -1058,7 +1088,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_alphabet();
 	partial void LeaveRule_alphabet();
 	// $ANTLR start "alphabet"
-	// CSP.g:110:1: alphabet : '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) ;
+	// CSP.g:109:1: alphabet : '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) ;
 	[GrammarRule("alphabet")]
 	private AstParserRuleReturnScope<CommonTree, IToken> alphabet()
 	{
@@ -1088,48 +1118,48 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree char_literal32_tree = default(CommonTree);
 		CommonTree char_literal34_tree = default(CommonTree);
 		CommonTree char_literal35_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
-		RewriteRuleITokenStream stream_91=new RewriteRuleITokenStream(adaptor,"token 91");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
-		RewriteRuleITokenStream stream_54=new RewriteRuleITokenStream(adaptor,"token 54");
+		RewriteRuleITokenStream stream_95=new RewriteRuleITokenStream(adaptor,"token 95");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
 		try { DebugEnterRule(GrammarFileName, "alphabet");
-		DebugLocation(110, 4);
+		DebugLocation(109, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 6)) { return retval; }
 
-			// CSP.g:111:5: ( '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) )
+			// CSP.g:110:5: ( '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';' -> ^( ALPHABET_NODE ID ( eventName )+ ) )
 			DebugEnterAlt(1);
-			// CSP.g:111:7: '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';'
+			// CSP.g:110:7: '#' 'alphabet' ID '{' eventName ( ',' eventName )* '}' ';'
 			{
-			DebugLocation(111, 7);
-			char_literal27=(IToken)Match(input,54,Follow._54_in_alphabet500); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_54.Add(char_literal27);
+			DebugLocation(110, 7);
+			char_literal27=(IToken)Match(input,58,Follow._58_in_alphabet515); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_58.Add(char_literal27);
 
-			DebugLocation(111, 11);
-			string_literal28=(IToken)Match(input,91,Follow._91_in_alphabet502); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_91.Add(string_literal28);
+			DebugLocation(110, 11);
+			string_literal28=(IToken)Match(input,95,Follow._95_in_alphabet517); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_95.Add(string_literal28);
 
-			DebugLocation(111, 22);
-			ID29=(IToken)Match(input,ID,Follow._ID_in_alphabet504); if (state.failed) return retval; 
+			DebugLocation(110, 22);
+			ID29=(IToken)Match(input,ID,Follow._ID_in_alphabet519); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID29);
 
-			DebugLocation(111, 25);
-			char_literal30=(IToken)Match(input,116,Follow._116_in_alphabet506); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_116.Add(char_literal30);
+			DebugLocation(110, 25);
+			char_literal30=(IToken)Match(input,122,Follow._122_in_alphabet521); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_122.Add(char_literal30);
 
-			DebugLocation(111, 29);
-			PushFollow(Follow._eventName_in_alphabet508);
+			DebugLocation(110, 29);
+			PushFollow(Follow._eventName_in_alphabet523);
 			eventName31=eventName();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_eventName.Add(eventName31.Tree);
-			DebugLocation(111, 39);
-			// CSP.g:111:39: ( ',' eventName )*
+			DebugLocation(110, 39);
+			// CSP.g:110:39: ( ',' eventName )*
 			try { DebugEnterSubRule(5);
 			while (true)
 			{
@@ -1137,7 +1167,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				try { DebugEnterDecision(5, false);
 				int LA5_1 = input.LA(1);
 
-				if ((LA5_1==62))
+				if ((LA5_1==66))
 				{
 					alt5 = 1;
 				}
@@ -1148,14 +1178,14 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:111:41: ',' eventName
+					// CSP.g:110:41: ',' eventName
 					{
-					DebugLocation(111, 41);
-					char_literal32=(IToken)Match(input,62,Follow._62_in_alphabet512); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_62.Add(char_literal32);
+					DebugLocation(110, 41);
+					char_literal32=(IToken)Match(input,66,Follow._66_in_alphabet527); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_66.Add(char_literal32);
 
-					DebugLocation(111, 45);
-					PushFollow(Follow._eventName_in_alphabet514);
+					DebugLocation(110, 45);
+					PushFollow(Follow._eventName_in_alphabet529);
 					eventName33=eventName();
 					PopFollow();
 					if (state.failed) return retval;
@@ -1174,13 +1204,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 			} finally { DebugExitSubRule(5); }
 
-			DebugLocation(111, 58);
-			char_literal34=(IToken)Match(input,120,Follow._120_in_alphabet519); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_120.Add(char_literal34);
+			DebugLocation(110, 58);
+			char_literal34=(IToken)Match(input,126,Follow._126_in_alphabet534); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_126.Add(char_literal34);
 
-			DebugLocation(111, 62);
-			char_literal35=(IToken)Match(input,71,Follow._71_in_alphabet521); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_71.Add(char_literal35);
+			DebugLocation(110, 62);
+			char_literal35=(IToken)Match(input,75,Follow._75_in_alphabet536); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_75.Add(char_literal35);
 
 
 
@@ -1197,25 +1227,25 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 111:66: -> ^( ALPHABET_NODE ID ( eventName )+ )
+			// 110:66: -> ^( ALPHABET_NODE ID ( eventName )+ )
 			{
-				DebugLocation(111, 69);
-				// CSP.g:111:69: ^( ALPHABET_NODE ID ( eventName )+ )
+				DebugLocation(110, 69);
+				// CSP.g:110:69: ^( ALPHABET_NODE ID ( eventName )+ )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(111, 71);
+				DebugLocation(110, 71);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ALPHABET_NODE, "ALPHABET_NODE"), root_1);
 
-				DebugLocation(111, 85);
+				DebugLocation(110, 85);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(111, 88);
+				DebugLocation(110, 88);
 				if (!(stream_eventName.HasNext))
 				{
 					throw new RewriteEarlyExitException();
 				}
 				while ( stream_eventName.HasNext )
 				{
-					DebugLocation(111, 88);
+					DebugLocation(110, 88);
 					adaptor.AddChild(root_1, stream_eventName.NextTree());
 
 				}
@@ -1253,7 +1283,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 6, alphabet_StartIndex); }
 
 		}
-		DebugLocation(112, 4);
+		DebugLocation(111, 4);
 		} finally { DebugExitRule(GrammarFileName, "alphabet"); }
 		return retval;
 
@@ -1263,7 +1293,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_assertion();
 	partial void LeaveRule_assertion();
 	// $ANTLR start "assertion"
-	// CSP.g:114:1: assertion : '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' ) -> ^( ASSERT_NODE definitionRef $k) |r= 'reaches' ID (w= ID m= ID '(' expression ')' )? -> ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? ) | (k= 'refines' |k= 'equals' ) (f= '<F>' |f= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? ) ) ';' ;
+	// CSP.g:113:1: assertion : '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' ) -> ^( ASSERT_NODE definitionRef $k) |r= 'reaches' ID (w= ID m= ID '(' expression ')' )? -> ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? ) | (k= 'refines' |k= 'equals' ) (f= '<F>' |f= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? ) ) ';' ;
 	[GrammarRule("assertion")]
 	private AstParserRuleReturnScope<CommonTree, IToken> assertion()
 	{
@@ -1305,76 +1335,76 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree char_literal42_tree = default(CommonTree);
 		CommonTree char_literal44_tree = default(CommonTree);
 		CommonTree char_literal46_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_77=new RewriteRuleITokenStream(adaptor,"token 77");
-		RewriteRuleITokenStream stream_99=new RewriteRuleITokenStream(adaptor,"token 99");
-		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
 		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
-		RewriteRuleITokenStream stream_110=new RewriteRuleITokenStream(adaptor,"token 110");
-		RewriteRuleITokenStream stream_100=new RewriteRuleITokenStream(adaptor,"token 100");
-		RewriteRuleITokenStream stream_111=new RewriteRuleITokenStream(adaptor,"token 111");
-		RewriteRuleITokenStream stream_112=new RewriteRuleITokenStream(adaptor,"token 112");
-		RewriteRuleITokenStream stream_103=new RewriteRuleITokenStream(adaptor,"token 103");
+		RewriteRuleITokenStream stream_123=new RewriteRuleITokenStream(adaptor,"token 123");
+		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
+		RewriteRuleITokenStream stream_104=new RewriteRuleITokenStream(adaptor,"token 104");
+		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
+		RewriteRuleITokenStream stream_105=new RewriteRuleITokenStream(adaptor,"token 105");
 		RewriteRuleITokenStream stream_117=new RewriteRuleITokenStream(adaptor,"token 117");
-		RewriteRuleITokenStream stream_92=new RewriteRuleITokenStream(adaptor,"token 92");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_118=new RewriteRuleITokenStream(adaptor,"token 118");
+		RewriteRuleITokenStream stream_80=new RewriteRuleITokenStream(adaptor,"token 80");
+		RewriteRuleITokenStream stream_81=new RewriteRuleITokenStream(adaptor,"token 81");
+		RewriteRuleITokenStream stream_108=new RewriteRuleITokenStream(adaptor,"token 108");
+		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
+		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
 		RewriteRuleITokenStream stream_96=new RewriteRuleITokenStream(adaptor,"token 96");
-		RewriteRuleITokenStream stream_54=new RewriteRuleITokenStream(adaptor,"token 54");
-		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_definitionRef=new RewriteRuleSubtreeStream(adaptor,"rule definitionRef");
 		RewriteRuleSubtreeStream stream_ltlToken=new RewriteRuleSubtreeStream(adaptor,"rule ltlToken");
 		try { DebugEnterRule(GrammarFileName, "assertion");
-		DebugLocation(114, 4);
+		DebugLocation(113, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 7)) { return retval; }
 
-			// CSP.g:115:5: ( '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' ) -> ^( ASSERT_NODE definitionRef $k) |r= 'reaches' ID (w= ID m= ID '(' expression ')' )? -> ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? ) | (k= 'refines' |k= 'equals' ) (f= '<F>' |f= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? ) ) ';' )
+			// CSP.g:114:5: ( '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' ) -> ^( ASSERT_NODE definitionRef $k) |r= 'reaches' ID (w= ID m= ID '(' expression ')' )? -> ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? ) | (k= 'refines' |k= 'equals' ) (f= '<F>' |f= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? ) ) ';' )
 			DebugEnterAlt(1);
-			// CSP.g:115:7: '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' ) -> ^( ASSERT_NODE definitionRef $k) |r= 'reaches' ID (w= ID m= ID '(' expression ')' )? -> ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? ) | (k= 'refines' |k= 'equals' ) (f= '<F>' |f= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? ) ) ';'
+			// CSP.g:114:7: '#' 'assert' definitionRef ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' ) -> ^( ASSERT_NODE definitionRef $k) |r= 'reaches' ID (w= ID m= ID '(' expression ')' )? -> ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? ) | (k= 'refines' |k= 'equals' ) (f= '<F>' |f= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? ) ) ';'
 			{
-			DebugLocation(115, 7);
-			char_literal36=(IToken)Match(input,54,Follow._54_in_assertion549); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_54.Add(char_literal36);
+			DebugLocation(114, 7);
+			char_literal36=(IToken)Match(input,58,Follow._58_in_assertion564); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_58.Add(char_literal36);
 
-			DebugLocation(115, 11);
-			string_literal37=(IToken)Match(input,92,Follow._92_in_assertion551); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_92.Add(string_literal37);
+			DebugLocation(114, 11);
+			string_literal37=(IToken)Match(input,96,Follow._96_in_assertion566); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_96.Add(string_literal37);
 
-			DebugLocation(115, 20);
-			PushFollow(Follow._definitionRef_in_assertion553);
+			DebugLocation(114, 20);
+			PushFollow(Follow._definitionRef_in_assertion568);
 			definitionRef38=definitionRef();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_definitionRef.Add(definitionRef38.Tree);
-			DebugLocation(116, 7);
-			// CSP.g:116:7: ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' ) -> ^( ASSERT_NODE definitionRef $k) |r= 'reaches' ID (w= ID m= ID '(' expression ')' )? -> ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? ) | (k= 'refines' |k= 'equals' ) (f= '<F>' |f= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? ) )
+			DebugLocation(115, 7);
+			// CSP.g:115:7: ( '|=' ( ltlToken )+ -> ^( LTL_NODE definitionRef ( ltlToken )+ ) | (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' ) -> ^( ASSERT_NODE definitionRef $k) |r= 'reaches' ID (w= ID m= ID '(' expression ')' )? -> ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? ) | (k= 'refines' |k= 'equals' ) (f= '<F>' |f= '<FD>' )? definitionRef -> ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? ) )
 			int alt11=4;
 			try { DebugEnterSubRule(11);
 			try { DebugEnterDecision(11, false);
 			switch (input.LA(1))
 			{
-			case 117:
+			case 123:
 				{
 				alt11 = 1;
 				}
 				break;
-			case 96:
-			case 99:
-			case 100:
-			case 110:
+			case 101:
+			case 104:
+			case 105:
+			case 116:
 				{
 				alt11 = 2;
 				}
 				break;
-			case 111:
+			case 117:
 				{
 				alt11 = 3;
 				}
 				break;
-			case 103:
-			case 112:
+			case 108:
+			case 118:
 				{
 				alt11 = 4;
 				}
@@ -1393,14 +1423,14 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:116:9: '|=' ( ltlToken )+
+				// CSP.g:115:9: '|=' ( ltlToken )+
 				{
-				DebugLocation(116, 9);
-				string_literal39=(IToken)Match(input,117,Follow._117_in_assertion563); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_117.Add(string_literal39);
+				DebugLocation(115, 9);
+				string_literal39=(IToken)Match(input,123,Follow._123_in_assertion578); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_123.Add(string_literal39);
 
-				DebugLocation(116, 14);
-				// CSP.g:116:14: ( ltlToken )+
+				DebugLocation(115, 14);
+				// CSP.g:115:14: ( ltlToken )+
 				int cnt6=0;
 				try { DebugEnterSubRule(6);
 				while (true)
@@ -1409,7 +1439,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					try { DebugEnterDecision(6, false);
 					int LA6_1 = input.LA(1);
 
-					if ((LA6_1==ID||LA6_1==INT||LA6_1==52||(LA6_1>=56 && LA6_1<=58)||(LA6_1>=65 && LA6_1<=66)||LA6_1==69||LA6_1==73||LA6_1==75||LA6_1==87||LA6_1==89||LA6_1==104||LA6_1==113||LA6_1==118))
+					if ((LA6_1==ID||LA6_1==INT||LA6_1==56||(LA6_1>=60 && LA6_1<=62)||(LA6_1>=69 && LA6_1<=70)||LA6_1==73||LA6_1==77||LA6_1==79||LA6_1==91||LA6_1==93||LA6_1==109||LA6_1==119||LA6_1==124))
 					{
 						alt6 = 1;
 					}
@@ -1420,10 +1450,10 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// CSP.g:116:14: ltlToken
+						// CSP.g:115:14: ltlToken
 						{
-						DebugLocation(116, 14);
-						PushFollow(Follow._ltlToken_in_assertion565);
+						DebugLocation(115, 14);
+						PushFollow(Follow._ltlToken_in_assertion580);
 						ltlToken40=ltlToken();
 						PopFollow();
 						if (state.failed) return retval;
@@ -1463,25 +1493,25 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 116:24: -> ^( LTL_NODE definitionRef ( ltlToken )+ )
+				// 115:24: -> ^( LTL_NODE definitionRef ( ltlToken )+ )
 				{
-					DebugLocation(116, 27);
-					// CSP.g:116:27: ^( LTL_NODE definitionRef ( ltlToken )+ )
+					DebugLocation(115, 27);
+					// CSP.g:115:27: ^( LTL_NODE definitionRef ( ltlToken )+ )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(116, 29);
+					DebugLocation(115, 29);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LTL_NODE, "LTL_NODE"), root_1);
 
-					DebugLocation(116, 38);
+					DebugLocation(115, 38);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(116, 52);
+					DebugLocation(115, 52);
 					if (!(stream_ltlToken.HasNext))
 					{
 						throw new RewriteEarlyExitException();
 					}
 					while ( stream_ltlToken.HasNext )
 					{
-						DebugLocation(116, 52);
+						DebugLocation(115, 52);
 						adaptor.AddChild(root_1, stream_ltlToken.NextTree());
 
 					}
@@ -1500,31 +1530,31 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// CSP.g:117:9: (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' )
+				// CSP.g:116:9: (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' )
 				{
-				DebugLocation(117, 9);
-				// CSP.g:117:9: (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' )
+				DebugLocation(116, 9);
+				// CSP.g:116:9: (k= 'deadlockfree' |k= 'nonterminating' |k= 'divergencefree' |k= 'deterministic' )
 				int alt7=4;
 				try { DebugEnterSubRule(7);
 				try { DebugEnterDecision(7, false);
 				switch (input.LA(1))
 				{
-				case 96:
+				case 101:
 					{
 					alt7 = 1;
 					}
 					break;
-				case 110:
+				case 116:
 					{
 					alt7 = 2;
 					}
 					break;
-				case 100:
+				case 105:
 					{
 					alt7 = 3;
 					}
 					break;
-				case 99:
+				case 104:
 					{
 					alt7 = 4;
 					}
@@ -1543,44 +1573,44 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:117:11: k= 'deadlockfree'
+					// CSP.g:116:11: k= 'deadlockfree'
 					{
-					DebugLocation(117, 12);
-					k=(IToken)Match(input,96,Follow._96_in_assertion591); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_96.Add(k);
+					DebugLocation(116, 12);
+					k=(IToken)Match(input,101,Follow._101_in_assertion606); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_101.Add(k);
 
 
 					}
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// CSP.g:117:30: k= 'nonterminating'
+					// CSP.g:116:30: k= 'nonterminating'
 					{
-					DebugLocation(117, 31);
-					k=(IToken)Match(input,110,Follow._110_in_assertion597); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_110.Add(k);
+					DebugLocation(116, 31);
+					k=(IToken)Match(input,116,Follow._116_in_assertion612); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_116.Add(k);
 
 
 					}
 					break;
 				case 3:
 					DebugEnterAlt(3);
-					// CSP.g:117:51: k= 'divergencefree'
+					// CSP.g:116:51: k= 'divergencefree'
 					{
-					DebugLocation(117, 52);
-					k=(IToken)Match(input,100,Follow._100_in_assertion603); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_100.Add(k);
+					DebugLocation(116, 52);
+					k=(IToken)Match(input,105,Follow._105_in_assertion618); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_105.Add(k);
 
 
 					}
 					break;
 				case 4:
 					DebugEnterAlt(4);
-					// CSP.g:117:72: k= 'deterministic'
+					// CSP.g:116:72: k= 'deterministic'
 					{
-					DebugLocation(117, 73);
-					k=(IToken)Match(input,99,Follow._99_in_assertion609); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_99.Add(k);
+					DebugLocation(116, 73);
+					k=(IToken)Match(input,104,Follow._104_in_assertion624); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_104.Add(k);
 
 
 					}
@@ -1605,18 +1635,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 117:92: -> ^( ASSERT_NODE definitionRef $k)
+				// 116:92: -> ^( ASSERT_NODE definitionRef $k)
 				{
-					DebugLocation(117, 95);
-					// CSP.g:117:95: ^( ASSERT_NODE definitionRef $k)
+					DebugLocation(116, 95);
+					// CSP.g:116:95: ^( ASSERT_NODE definitionRef $k)
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(117, 97);
+					DebugLocation(116, 97);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(117, 109);
+					DebugLocation(116, 109);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(117, 124);
+					DebugLocation(116, 124);
 					adaptor.AddChild(root_1, stream_k.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -1632,18 +1662,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// CSP.g:118:9: r= 'reaches' ID (w= ID m= ID '(' expression ')' )?
+				// CSP.g:117:9: r= 'reaches' ID (w= ID m= ID '(' expression ')' )?
 				{
-				DebugLocation(118, 10);
-				r=(IToken)Match(input,111,Follow._111_in_assertion634); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_111.Add(r);
+				DebugLocation(117, 10);
+				r=(IToken)Match(input,117,Follow._117_in_assertion649); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_117.Add(r);
 
-				DebugLocation(118, 21);
-				ID41=(IToken)Match(input,ID,Follow._ID_in_assertion636); if (state.failed) return retval; 
+				DebugLocation(117, 21);
+				ID41=(IToken)Match(input,ID,Follow._ID_in_assertion651); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID41);
 
-				DebugLocation(118, 24);
-				// CSP.g:118:24: (w= ID m= ID '(' expression ')' )?
+				DebugLocation(117, 24);
+				// CSP.g:117:24: (w= ID m= ID '(' expression ')' )?
 				int alt8=2;
 				try { DebugEnterSubRule(8);
 				try { DebugEnterDecision(8, false);
@@ -1658,29 +1688,29 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:118:26: w= ID m= ID '(' expression ')'
+					// CSP.g:117:26: w= ID m= ID '(' expression ')'
 					{
-					DebugLocation(118, 27);
-					w=(IToken)Match(input,ID,Follow._ID_in_assertion642); if (state.failed) return retval; 
+					DebugLocation(117, 27);
+					w=(IToken)Match(input,ID,Follow._ID_in_assertion657); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_ID.Add(w);
 
-					DebugLocation(118, 32);
-					m=(IToken)Match(input,ID,Follow._ID_in_assertion646); if (state.failed) return retval; 
+					DebugLocation(117, 32);
+					m=(IToken)Match(input,ID,Follow._ID_in_assertion661); if (state.failed) return retval; 
 					if (state.backtracking == 0) stream_ID.Add(m);
 
-					DebugLocation(118, 36);
-					char_literal42=(IToken)Match(input,57,Follow._57_in_assertion648); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_57.Add(char_literal42);
+					DebugLocation(117, 36);
+					char_literal42=(IToken)Match(input,61,Follow._61_in_assertion663); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_61.Add(char_literal42);
 
-					DebugLocation(118, 40);
-					PushFollow(Follow._expression_in_assertion650);
+					DebugLocation(117, 40);
+					PushFollow(Follow._expression_in_assertion665);
 					expression43=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(expression43.Tree);
-					DebugLocation(118, 51);
-					char_literal44=(IToken)Match(input,58,Follow._58_in_assertion652); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_58.Add(char_literal44);
+					DebugLocation(117, 51);
+					char_literal44=(IToken)Match(input,62,Follow._62_in_assertion667); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_62.Add(char_literal44);
 
 
 					}
@@ -1707,30 +1737,30 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 118:58: -> ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? )
+				// 117:58: -> ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? )
 				{
-					DebugLocation(118, 61);
-					// CSP.g:118:61: ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? )
+					DebugLocation(117, 61);
+					// CSP.g:117:61: ^( ASSERT_NODE definitionRef $r ID ( $w $m expression )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(118, 63);
+					DebugLocation(117, 63);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(118, 75);
+					DebugLocation(117, 75);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(118, 90);
+					DebugLocation(117, 90);
 					adaptor.AddChild(root_1, stream_r.NextNode());
-					DebugLocation(118, 92);
+					DebugLocation(117, 92);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(118, 95);
-					// CSP.g:118:95: ( $w $m expression )?
+					DebugLocation(117, 95);
+					// CSP.g:117:95: ( $w $m expression )?
 					if (stream_w.HasNext||stream_m.HasNext||stream_expression.HasNext)
 					{
-						DebugLocation(118, 98);
+						DebugLocation(117, 98);
 						adaptor.AddChild(root_1, stream_w.NextNode());
-						DebugLocation(118, 101);
+						DebugLocation(117, 101);
 						adaptor.AddChild(root_1, stream_m.NextNode());
-						DebugLocation(118, 103);
+						DebugLocation(117, 103);
 						adaptor.AddChild(root_1, stream_expression.NextTree());
 
 					}
@@ -1751,20 +1781,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// CSP.g:119:9: (k= 'refines' |k= 'equals' ) (f= '<F>' |f= '<FD>' )? definitionRef
+				// CSP.g:118:9: (k= 'refines' |k= 'equals' ) (f= '<F>' |f= '<FD>' )? definitionRef
 				{
-				DebugLocation(119, 9);
-				// CSP.g:119:9: (k= 'refines' |k= 'equals' )
+				DebugLocation(118, 9);
+				// CSP.g:118:9: (k= 'refines' |k= 'equals' )
 				int alt9=2;
 				try { DebugEnterSubRule(9);
 				try { DebugEnterDecision(9, false);
 				int LA9_1 = input.LA(1);
 
-				if ((LA9_1==112))
+				if ((LA9_1==118))
 				{
 					alt9 = 1;
 				}
-				else if ((LA9_1==103))
+				else if ((LA9_1==108))
 				{
 					alt9 = 2;
 				}
@@ -1780,22 +1810,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:119:11: k= 'refines'
+					// CSP.g:118:11: k= 'refines'
 					{
-					DebugLocation(119, 12);
-					k=(IToken)Match(input,112,Follow._112_in_assertion695); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_112.Add(k);
+					DebugLocation(118, 12);
+					k=(IToken)Match(input,118,Follow._118_in_assertion710); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_118.Add(k);
 
 
 					}
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// CSP.g:119:25: k= 'equals'
+					// CSP.g:118:25: k= 'equals'
 					{
-					DebugLocation(119, 26);
-					k=(IToken)Match(input,103,Follow._103_in_assertion701); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_103.Add(k);
+					DebugLocation(118, 26);
+					k=(IToken)Match(input,108,Follow._108_in_assertion716); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_108.Add(k);
 
 
 					}
@@ -1804,18 +1834,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(9); }
 
-				DebugLocation(119, 38);
-				// CSP.g:119:38: (f= '<F>' |f= '<FD>' )?
+				DebugLocation(118, 38);
+				// CSP.g:118:38: (f= '<F>' |f= '<FD>' )?
 				int alt10=3;
 				try { DebugEnterSubRule(10);
 				try { DebugEnterDecision(10, false);
 				int LA10_1 = input.LA(1);
 
-				if ((LA10_1==76))
+				if ((LA10_1==80))
 				{
 					alt10 = 1;
 				}
-				else if ((LA10_1==77))
+				else if ((LA10_1==81))
 				{
 					alt10 = 2;
 				}
@@ -1824,22 +1854,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:119:40: f= '<F>'
+					// CSP.g:118:40: f= '<F>'
 					{
-					DebugLocation(119, 41);
-					f=(IToken)Match(input,76,Follow._76_in_assertion709); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_76.Add(f);
+					DebugLocation(118, 41);
+					f=(IToken)Match(input,80,Follow._80_in_assertion724); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_80.Add(f);
 
 
 					}
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// CSP.g:119:50: f= '<FD>'
+					// CSP.g:118:50: f= '<FD>'
 					{
-					DebugLocation(119, 51);
-					f=(IToken)Match(input,77,Follow._77_in_assertion715); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_77.Add(f);
+					DebugLocation(118, 51);
+					f=(IToken)Match(input,81,Follow._81_in_assertion730); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_81.Add(f);
 
 
 					}
@@ -1848,8 +1878,8 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(10); }
 
-				DebugLocation(119, 62);
-				PushFollow(Follow._definitionRef_in_assertion720);
+				DebugLocation(118, 62);
+				PushFollow(Follow._definitionRef_in_assertion735);
 				definitionRef45=definitionRef();
 				PopFollow();
 				if (state.failed) return retval;
@@ -1871,26 +1901,26 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 119:76: -> ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? )
+				// 118:76: -> ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? )
 				{
-					DebugLocation(119, 79);
-					// CSP.g:119:79: ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? )
+					DebugLocation(118, 79);
+					// CSP.g:118:79: ^( ASSERT_NODE definitionRef $k definitionRef ( $f)? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(119, 81);
+					DebugLocation(118, 81);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(ASSERT_NODE, "ASSERT_NODE"), root_1);
 
-					DebugLocation(119, 93);
+					DebugLocation(118, 93);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(119, 108);
+					DebugLocation(118, 108);
 					adaptor.AddChild(root_1, stream_k.NextNode());
-					DebugLocation(119, 110);
+					DebugLocation(118, 110);
 					adaptor.AddChild(root_1, stream_definitionRef.NextTree());
-					DebugLocation(119, 125);
-					// CSP.g:119:125: ( $f)?
+					DebugLocation(118, 125);
+					// CSP.g:118:125: ( $f)?
 					if (stream_f.HasNext)
 					{
-						DebugLocation(119, 125);
+						DebugLocation(118, 125);
 						adaptor.AddChild(root_1, stream_f.NextNode());
 
 					}
@@ -1911,9 +1941,9 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			}
 			} finally { DebugExitSubRule(11); }
 
-			DebugLocation(120, 9);
-			char_literal46=(IToken)Match(input,71,Follow._71_in_assertion747); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_71.Add(char_literal46);
+			DebugLocation(119, 9);
+			char_literal46=(IToken)Match(input,75,Follow._75_in_assertion762); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_75.Add(char_literal46);
 
 
 			}
@@ -1939,7 +1969,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 7, assertion_StartIndex); }
 
 		}
-		DebugLocation(121, 4);
+		DebugLocation(120, 4);
 		} finally { DebugExitRule(GrammarFileName, "assertion"); }
 		return retval;
 
@@ -1949,7 +1979,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_ltlToken();
 	partial void LeaveRule_ltlToken();
 	// $ANTLR start "ltlToken"
-	// CSP.g:123:1: ltlToken : ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT | 'true' | 'false' );
+	// CSP.g:122:1: ltlToken : ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT | 'true' | 'false' );
 	[GrammarRule("ltlToken")]
 	private AstParserRuleReturnScope<CommonTree, IToken> ltlToken()
 	{
@@ -1966,21 +1996,21 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree set47_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "ltlToken");
-		DebugLocation(123, 4);
+		DebugLocation(122, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 8)) { return retval; }
 
-			// CSP.g:124:5: ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT | 'true' | 'false' )
+			// CSP.g:123:5: ( '(' | ')' | '[]' | '<>' | ID | '!' | '&&' | '||' | '->' | '<->' | '/\\\\' | '\\\\/' | '.' | INT | 'true' | 'false' )
 			DebugEnterAlt(1);
 			// CSP.g:
 			{
 			root_0 = (CommonTree)adaptor.Nil();
 
-			DebugLocation(124, 5);
+			DebugLocation(123, 5);
 
 			set47=(IToken)input.LT(1);
-			if (input.LA(1)==ID||input.LA(1)==INT||input.LA(1)==52||(input.LA(1)>=56 && input.LA(1)<=58)||(input.LA(1)>=65 && input.LA(1)<=66)||input.LA(1)==69||input.LA(1)==73||input.LA(1)==75||input.LA(1)==87||input.LA(1)==89||input.LA(1)==104||input.LA(1)==113||input.LA(1)==118)
+			if (input.LA(1)==ID||input.LA(1)==INT||input.LA(1)==56||(input.LA(1)>=60 && input.LA(1)<=62)||(input.LA(1)>=69 && input.LA(1)<=70)||input.LA(1)==73||input.LA(1)==77||input.LA(1)==79||input.LA(1)==91||input.LA(1)==93||input.LA(1)==109||input.LA(1)==119||input.LA(1)==124)
 			{
 				input.Consume();
 				if (state.backtracking == 0) adaptor.AddChild(root_0, (CommonTree)adaptor.Create(set47));
@@ -2018,7 +2048,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 8, ltlToken_StartIndex); }
 
 		}
-		DebugLocation(125, 4);
+		DebugLocation(124, 4);
 		} finally { DebugExitRule(GrammarFileName, "ltlToken"); }
 		return retval;
 
@@ -2028,7 +2058,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_definitionRef();
 	partial void LeaveRule_definitionRef();
 	// $ANTLR start "definitionRef"
-	// CSP.g:127:1: definitionRef : ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) ;
+	// CSP.g:126:1: definitionRef : ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) ;
 	[GrammarRule("definitionRef")]
 	private AstParserRuleReturnScope<CommonTree, IToken> definitionRef()
 	{
@@ -2052,33 +2082,33 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree char_literal49_tree = default(CommonTree);
 		CommonTree char_literal51_tree = default(CommonTree);
 		CommonTree char_literal53_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
-		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "definitionRef");
-		DebugLocation(127, 4);
+		DebugLocation(126, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 9)) { return retval; }
 
-			// CSP.g:128:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) )
+			// CSP.g:127:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( DEFINITION_REF_NODE ID ( expression )* ) )
 			DebugEnterAlt(1);
-			// CSP.g:128:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
+			// CSP.g:127:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
 			{
-			DebugLocation(128, 7);
-			ID48=(IToken)Match(input,ID,Follow._ID_in_definitionRef841); if (state.failed) return retval; 
+			DebugLocation(127, 7);
+			ID48=(IToken)Match(input,ID,Follow._ID_in_definitionRef856); if (state.failed) return retval; 
 			if (state.backtracking == 0) stream_ID.Add(ID48);
 
-			DebugLocation(128, 10);
-			// CSP.g:128:10: ( '(' ( expression ( ',' expression )* )? ')' )?
+			DebugLocation(127, 10);
+			// CSP.g:127:10: ( '(' ( expression ( ',' expression )* )? ')' )?
 			int alt14=2;
 			try { DebugEnterSubRule(14);
 			try { DebugEnterDecision(14, false);
 			int LA14_1 = input.LA(1);
 
-			if ((LA14_1==57))
+			if ((LA14_1==61))
 			{
 				alt14 = 1;
 			}
@@ -2087,20 +2117,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:128:12: '(' ( expression ( ',' expression )* )? ')'
+				// CSP.g:127:12: '(' ( expression ( ',' expression )* )? ')'
 				{
-				DebugLocation(128, 12);
-				char_literal49=(IToken)Match(input,57,Follow._57_in_definitionRef845); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_57.Add(char_literal49);
+				DebugLocation(127, 12);
+				char_literal49=(IToken)Match(input,61,Follow._61_in_definitionRef860); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_61.Add(char_literal49);
 
-				DebugLocation(128, 16);
-				// CSP.g:128:16: ( expression ( ',' expression )* )?
+				DebugLocation(127, 16);
+				// CSP.g:127:16: ( expression ( ',' expression )* )?
 				int alt13=2;
 				try { DebugEnterSubRule(13);
 				try { DebugEnterDecision(13, false);
 				int LA13_1 = input.LA(1);
 
-				if ((LA13_1==ID||LA13_1==INT||LA13_1==52||LA13_1==57||LA13_1==60||LA13_1==63||LA13_1==104||LA13_1==113))
+				if ((LA13_1==ID||LA13_1==INT||LA13_1==56||LA13_1==61||LA13_1==64||LA13_1==67||LA13_1==98||LA13_1==109||LA13_1==119))
 				{
 					alt13 = 1;
 				}
@@ -2109,16 +2139,16 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:128:18: expression ( ',' expression )*
+					// CSP.g:127:18: expression ( ',' expression )*
 					{
-					DebugLocation(128, 18);
-					PushFollow(Follow._expression_in_definitionRef849);
+					DebugLocation(127, 18);
+					PushFollow(Follow._expression_in_definitionRef864);
 					expression50=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(expression50.Tree);
-					DebugLocation(128, 29);
-					// CSP.g:128:29: ( ',' expression )*
+					DebugLocation(127, 29);
+					// CSP.g:127:29: ( ',' expression )*
 					try { DebugEnterSubRule(12);
 					while (true)
 					{
@@ -2126,7 +2156,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 						try { DebugEnterDecision(12, false);
 						int LA12_1 = input.LA(1);
 
-						if ((LA12_1==62))
+						if ((LA12_1==66))
 						{
 							alt12 = 1;
 						}
@@ -2137,14 +2167,14 @@ public partial class CSPParser : Antlr.Runtime.Parser
 						{
 						case 1:
 							DebugEnterAlt(1);
-							// CSP.g:128:31: ',' expression
+							// CSP.g:127:31: ',' expression
 							{
-							DebugLocation(128, 31);
-							char_literal51=(IToken)Match(input,62,Follow._62_in_definitionRef853); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_62.Add(char_literal51);
+							DebugLocation(127, 31);
+							char_literal51=(IToken)Match(input,66,Follow._66_in_definitionRef868); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_66.Add(char_literal51);
 
-							DebugLocation(128, 35);
-							PushFollow(Follow._expression_in_definitionRef855);
+							DebugLocation(127, 35);
+							PushFollow(Follow._expression_in_definitionRef870);
 							expression52=expression();
 							PopFollow();
 							if (state.failed) return retval;
@@ -2170,9 +2200,9 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(13); }
 
-				DebugLocation(128, 52);
-				char_literal53=(IToken)Match(input,58,Follow._58_in_definitionRef863); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_58.Add(char_literal53);
+				DebugLocation(127, 52);
+				char_literal53=(IToken)Match(input,62,Follow._62_in_definitionRef878); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_62.Add(char_literal53);
 
 
 				}
@@ -2196,22 +2226,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 			root_0 = (CommonTree)adaptor.Nil();
-			// 128:59: -> ^( DEFINITION_REF_NODE ID ( expression )* )
+			// 127:59: -> ^( DEFINITION_REF_NODE ID ( expression )* )
 			{
-				DebugLocation(128, 62);
-				// CSP.g:128:62: ^( DEFINITION_REF_NODE ID ( expression )* )
+				DebugLocation(127, 62);
+				// CSP.g:127:62: ^( DEFINITION_REF_NODE ID ( expression )* )
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
-				DebugLocation(128, 64);
+				DebugLocation(127, 64);
 				root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINITION_REF_NODE, "DEFINITION_REF_NODE"), root_1);
 
-				DebugLocation(128, 84);
+				DebugLocation(127, 84);
 				adaptor.AddChild(root_1, stream_ID.NextNode());
-				DebugLocation(128, 87);
-				// CSP.g:128:87: ( expression )*
+				DebugLocation(127, 87);
+				// CSP.g:127:87: ( expression )*
 				while ( stream_expression.HasNext )
 				{
-					DebugLocation(128, 87);
+					DebugLocation(127, 87);
 					adaptor.AddChild(root_1, stream_expression.NextTree());
 
 				}
@@ -2249,7 +2279,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 9, definitionRef_StartIndex); }
 
 		}
-		DebugLocation(129, 4);
+		DebugLocation(128, 4);
 		} finally { DebugExitRule(GrammarFileName, "definitionRef"); }
 		return retval;
 
@@ -2259,7 +2289,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_define();
 	partial void LeaveRule_define();
 	// $ANTLR start "define"
-	// CSP.g:131:1: define : ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) );
+	// CSP.g:130:1: define : ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) );
 	[GrammarRule("define")]
 	private AstParserRuleReturnScope<CommonTree, IToken> define()
 	{
@@ -2304,31 +2334,31 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree string_literal65_tree = default(CommonTree);
 		CommonTree ID66_tree = default(CommonTree);
 		CommonTree char_literal68_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_113=new RewriteRuleITokenStream(adaptor,"token 113");
-		RewriteRuleITokenStream stream_104=new RewriteRuleITokenStream(adaptor,"token 104");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
+		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
+		RewriteRuleITokenStream stream_103=new RewriteRuleITokenStream(adaptor,"token 103");
+		RewriteRuleITokenStream stream_119=new RewriteRuleITokenStream(adaptor,"token 119");
+		RewriteRuleITokenStream stream_109=new RewriteRuleITokenStream(adaptor,"token 109");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleITokenStream stream_INT=new RewriteRuleITokenStream(adaptor,"token INT");
-		RewriteRuleITokenStream stream_98=new RewriteRuleITokenStream(adaptor,"token 98");
-		RewriteRuleITokenStream stream_54=new RewriteRuleITokenStream(adaptor,"token 54");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "define");
-		DebugLocation(131, 4);
+		DebugLocation(130, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 10)) { return retval; }
 
-			// CSP.g:132:5: ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) )
+			// CSP.g:131:5: ( '#' 'define' ID ( '-' )? INT ';' -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? ) | '#' 'define' ID (v= 'true' |v= 'false' ) ';' -> ^( DEFINE_CONSTANT_NODE ID $v) | '#' 'define' ID conditionalOrExpression ';' -> ^( DEFINE_NODE ID conditionalOrExpression ) )
 			int alt17=3;
 			try { DebugEnterDecision(17, false);
 			int LA17_1 = input.LA(1);
 
-			if ((LA17_1==54))
+			if ((LA17_1==58))
 			{
 				int LA17_2 = input.LA(2);
 
-				if ((LA17_2==98))
+				if ((LA17_2==103))
 				{
 					int LA17_3 = input.LA(3);
 
@@ -2336,7 +2366,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 						switch (input.LA(4))
 						{
-						case 63:
+						case 67:
 							{
 							int LA17_5 = input.LA(5);
 
@@ -2344,7 +2374,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 							{
 								int LA17_6 = input.LA(6);
 
-								if ((LA17_6==71))
+								if ((LA17_6==75))
 								{
 									int LA17_7 = input.LA(7);
 
@@ -2364,7 +2394,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 										throw nvae;
 									}
 								}
-								else if ((LA17_6==53||(LA17_6>=55 && LA17_6<=56)||(LA17_6>=59 && LA17_6<=60)||LA17_6==63||LA17_6==68||LA17_6==72||LA17_6==74||(LA17_6>=79 && LA17_6<=81)||LA17_6==118))
+								else if ((LA17_6==57||(LA17_6>=59 && LA17_6<=60)||(LA17_6>=63 && LA17_6<=64)||LA17_6==67||LA17_6==72||LA17_6==76||LA17_6==78||(LA17_6>=83 && LA17_6<=85)||LA17_6==124))
 								{
 									alt17 = 3;
 								}
@@ -2376,7 +2406,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA17_5==ID||LA17_5==52||LA17_5==57||LA17_5==60||LA17_5==63||LA17_5==104||LA17_5==113))
+							else if ((LA17_5==ID||LA17_5==56||LA17_5==61||LA17_5==64||LA17_5==67||LA17_5==98||LA17_5==109||LA17_5==119))
 							{
 								alt17 = 3;
 							}
@@ -2393,7 +2423,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 							{
 							int LA17_5 = input.LA(5);
 
-							if ((LA17_5==71))
+							if ((LA17_5==75))
 							{
 								int LA17_6 = input.LA(6);
 
@@ -2413,7 +2443,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA17_5==53||(LA17_5>=55 && LA17_5<=56)||(LA17_5>=59 && LA17_5<=60)||LA17_5==63||LA17_5==68||LA17_5==72||LA17_5==74||(LA17_5>=79 && LA17_5<=81)||LA17_5==118))
+							else if ((LA17_5==57||(LA17_5>=59 && LA17_5<=60)||(LA17_5>=63 && LA17_5<=64)||LA17_5==67||LA17_5==72||LA17_5==76||LA17_5==78||(LA17_5>=83 && LA17_5<=85)||LA17_5==124))
 							{
 								alt17 = 3;
 							}
@@ -2426,11 +2456,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 							}
 							}
 							break;
-						case 113:
+						case 119:
 							{
 							int LA17_5 = input.LA(5);
 
-							if ((LA17_5==71))
+							if ((LA17_5==75))
 							{
 								int LA17_6 = input.LA(6);
 
@@ -2450,7 +2480,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA17_5==53||(LA17_5>=55 && LA17_5<=56)||(LA17_5>=59 && LA17_5<=60)||LA17_5==63||LA17_5==68||LA17_5==72||LA17_5==74||(LA17_5>=79 && LA17_5<=81)||LA17_5==118))
+							else if ((LA17_5==57||(LA17_5>=59 && LA17_5<=60)||(LA17_5>=63 && LA17_5<=64)||LA17_5==67||LA17_5==72||LA17_5==76||LA17_5==78||(LA17_5>=83 && LA17_5<=85)||LA17_5==124))
 							{
 								alt17 = 3;
 							}
@@ -2463,11 +2493,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 							}
 							}
 							break;
-						case 104:
+						case 109:
 							{
 							int LA17_5 = input.LA(5);
 
-							if ((LA17_5==71))
+							if ((LA17_5==75))
 							{
 								int LA17_6 = input.LA(6);
 
@@ -2487,7 +2517,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 									throw nvae;
 								}
 							}
-							else if ((LA17_5==53||(LA17_5>=55 && LA17_5<=56)||(LA17_5>=59 && LA17_5<=60)||LA17_5==63||LA17_5==68||LA17_5==72||LA17_5==74||(LA17_5>=79 && LA17_5<=81)||LA17_5==118))
+							else if ((LA17_5==57||(LA17_5>=59 && LA17_5<=60)||(LA17_5>=63 && LA17_5<=64)||LA17_5==67||LA17_5==72||LA17_5==76||LA17_5==78||(LA17_5>=83 && LA17_5<=85)||LA17_5==124))
 							{
 								alt17 = 3;
 							}
@@ -2501,9 +2531,10 @@ public partial class CSPParser : Antlr.Runtime.Parser
 							}
 							break;
 						case ID:
-						case 52:
-						case 57:
-						case 60:
+						case 56:
+						case 61:
+						case 64:
+						case 98:
 							{
 							alt17 = 3;
 							}
@@ -2546,28 +2577,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:132:7: '#' 'define' ID ( '-' )? INT ';'
+				// CSP.g:131:7: '#' 'define' ID ( '-' )? INT ';'
 				{
-				DebugLocation(132, 7);
-				char_literal54=(IToken)Match(input,54,Follow._54_in_define894); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_54.Add(char_literal54);
+				DebugLocation(131, 7);
+				char_literal54=(IToken)Match(input,58,Follow._58_in_define909); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_58.Add(char_literal54);
 
-				DebugLocation(132, 11);
-				string_literal55=(IToken)Match(input,98,Follow._98_in_define896); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_98.Add(string_literal55);
+				DebugLocation(131, 11);
+				string_literal55=(IToken)Match(input,103,Follow._103_in_define911); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_103.Add(string_literal55);
 
-				DebugLocation(132, 20);
-				ID56=(IToken)Match(input,ID,Follow._ID_in_define898); if (state.failed) return retval; 
+				DebugLocation(131, 20);
+				ID56=(IToken)Match(input,ID,Follow._ID_in_define913); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID56);
 
-				DebugLocation(132, 23);
-				// CSP.g:132:23: ( '-' )?
+				DebugLocation(131, 23);
+				// CSP.g:131:23: ( '-' )?
 				int alt15=2;
 				try { DebugEnterSubRule(15);
 				try { DebugEnterDecision(15, false);
 				int LA15_1 = input.LA(1);
 
-				if ((LA15_1==63))
+				if ((LA15_1==67))
 				{
 					alt15 = 1;
 				}
@@ -2576,11 +2607,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:132:23: '-'
+					// CSP.g:131:23: '-'
 					{
-					DebugLocation(132, 23);
-					char_literal57=(IToken)Match(input,63,Follow._63_in_define900); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_63.Add(char_literal57);
+					DebugLocation(131, 23);
+					char_literal57=(IToken)Match(input,67,Follow._67_in_define915); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_67.Add(char_literal57);
 
 
 					}
@@ -2589,19 +2620,19 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(15); }
 
-				DebugLocation(132, 28);
-				INT58=(IToken)Match(input,INT,Follow._INT_in_define903); if (state.failed) return retval; 
+				DebugLocation(131, 28);
+				INT58=(IToken)Match(input,INT,Follow._INT_in_define918); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_INT.Add(INT58);
 
-				DebugLocation(132, 32);
-				char_literal59=(IToken)Match(input,71,Follow._71_in_define905); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_71.Add(char_literal59);
+				DebugLocation(131, 32);
+				char_literal59=(IToken)Match(input,75,Follow._75_in_define920); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_75.Add(char_literal59);
 
 
 
 				{
 				// AST REWRITE
-				// elements: ID, INT, 63
+				// elements: ID, INT, 67
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -2612,28 +2643,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 132:36: -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
+				// 131:36: -> ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
 				{
-					DebugLocation(132, 39);
-					// CSP.g:132:39: ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
+					DebugLocation(131, 39);
+					// CSP.g:131:39: ^( DEFINE_CONSTANT_NODE ID INT ( '-' )? )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(132, 41);
+					DebugLocation(131, 41);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINE_CONSTANT_NODE, "DEFINE_CONSTANT_NODE"), root_1);
 
-					DebugLocation(132, 62);
+					DebugLocation(131, 62);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(132, 65);
+					DebugLocation(131, 65);
 					adaptor.AddChild(root_1, stream_INT.NextNode());
-					DebugLocation(132, 69);
-					// CSP.g:132:69: ( '-' )?
-					if (stream_63.HasNext)
+					DebugLocation(131, 69);
+					// CSP.g:131:69: ( '-' )?
+					if (stream_67.HasNext)
 					{
-						DebugLocation(132, 69);
-						adaptor.AddChild(root_1, stream_63.NextNode());
+						DebugLocation(131, 69);
+						adaptor.AddChild(root_1, stream_67.NextNode());
 
 					}
-					stream_63.Reset();
+					stream_67.Reset();
 
 					adaptor.AddChild(root_0, root_1);
 					}
@@ -2648,32 +2679,32 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// CSP.g:133:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
+				// CSP.g:132:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
 				{
-				DebugLocation(133, 7);
-				char_literal60=(IToken)Match(input,54,Follow._54_in_define926); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_54.Add(char_literal60);
+				DebugLocation(132, 7);
+				char_literal60=(IToken)Match(input,58,Follow._58_in_define941); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_58.Add(char_literal60);
 
-				DebugLocation(133, 11);
-				string_literal61=(IToken)Match(input,98,Follow._98_in_define928); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_98.Add(string_literal61);
+				DebugLocation(132, 11);
+				string_literal61=(IToken)Match(input,103,Follow._103_in_define943); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_103.Add(string_literal61);
 
-				DebugLocation(133, 20);
-				ID62=(IToken)Match(input,ID,Follow._ID_in_define930); if (state.failed) return retval; 
+				DebugLocation(132, 20);
+				ID62=(IToken)Match(input,ID,Follow._ID_in_define945); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID62);
 
-				DebugLocation(133, 23);
-				// CSP.g:133:23: (v= 'true' |v= 'false' )
+				DebugLocation(132, 23);
+				// CSP.g:132:23: (v= 'true' |v= 'false' )
 				int alt16=2;
 				try { DebugEnterSubRule(16);
 				try { DebugEnterDecision(16, false);
 				int LA16_1 = input.LA(1);
 
-				if ((LA16_1==113))
+				if ((LA16_1==119))
 				{
 					alt16 = 1;
 				}
-				else if ((LA16_1==104))
+				else if ((LA16_1==109))
 				{
 					alt16 = 2;
 				}
@@ -2689,22 +2720,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:133:25: v= 'true'
+					// CSP.g:132:25: v= 'true'
 					{
-					DebugLocation(133, 26);
-					v=(IToken)Match(input,113,Follow._113_in_define936); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_113.Add(v);
+					DebugLocation(132, 26);
+					v=(IToken)Match(input,119,Follow._119_in_define951); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_119.Add(v);
 
 
 					}
 					break;
 				case 2:
 					DebugEnterAlt(2);
-					// CSP.g:133:36: v= 'false'
+					// CSP.g:132:36: v= 'false'
 					{
-					DebugLocation(133, 37);
-					v=(IToken)Match(input,104,Follow._104_in_define942); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_104.Add(v);
+					DebugLocation(132, 37);
+					v=(IToken)Match(input,109,Follow._109_in_define957); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_109.Add(v);
 
 
 					}
@@ -2713,9 +2744,9 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(16); }
 
-				DebugLocation(133, 48);
-				char_literal63=(IToken)Match(input,71,Follow._71_in_define946); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_71.Add(char_literal63);
+				DebugLocation(132, 48);
+				char_literal63=(IToken)Match(input,75,Follow._75_in_define961); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_75.Add(char_literal63);
 
 
 
@@ -2733,18 +2764,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 133:52: -> ^( DEFINE_CONSTANT_NODE ID $v)
+				// 132:52: -> ^( DEFINE_CONSTANT_NODE ID $v)
 				{
-					DebugLocation(133, 55);
-					// CSP.g:133:55: ^( DEFINE_CONSTANT_NODE ID $v)
+					DebugLocation(132, 55);
+					// CSP.g:132:55: ^( DEFINE_CONSTANT_NODE ID $v)
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(133, 57);
+					DebugLocation(132, 57);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINE_CONSTANT_NODE, "DEFINE_CONSTANT_NODE"), root_1);
 
-					DebugLocation(133, 78);
+					DebugLocation(132, 78);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(133, 82);
+					DebugLocation(132, 82);
 					adaptor.AddChild(root_1, stream_v.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2760,29 +2791,29 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 3:
 				DebugEnterAlt(3);
-				// CSP.g:134:7: '#' 'define' ID conditionalOrExpression ';'
+				// CSP.g:133:7: '#' 'define' ID conditionalOrExpression ';'
 				{
-				DebugLocation(134, 7);
-				char_literal64=(IToken)Match(input,54,Follow._54_in_define965); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_54.Add(char_literal64);
+				DebugLocation(133, 7);
+				char_literal64=(IToken)Match(input,58,Follow._58_in_define980); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_58.Add(char_literal64);
 
-				DebugLocation(134, 11);
-				string_literal65=(IToken)Match(input,98,Follow._98_in_define967); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_98.Add(string_literal65);
+				DebugLocation(133, 11);
+				string_literal65=(IToken)Match(input,103,Follow._103_in_define982); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_103.Add(string_literal65);
 
-				DebugLocation(134, 20);
-				ID66=(IToken)Match(input,ID,Follow._ID_in_define969); if (state.failed) return retval; 
+				DebugLocation(133, 20);
+				ID66=(IToken)Match(input,ID,Follow._ID_in_define984); if (state.failed) return retval; 
 				if (state.backtracking == 0) stream_ID.Add(ID66);
 
-				DebugLocation(134, 23);
-				PushFollow(Follow._conditionalOrExpression_in_define971);
+				DebugLocation(133, 23);
+				PushFollow(Follow._conditionalOrExpression_in_define986);
 				conditionalOrExpression67=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression67.Tree);
-				DebugLocation(134, 47);
-				char_literal68=(IToken)Match(input,71,Follow._71_in_define973); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_71.Add(char_literal68);
+				DebugLocation(133, 47);
+				char_literal68=(IToken)Match(input,75,Follow._75_in_define988); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_75.Add(char_literal68);
 
 
 
@@ -2799,18 +2830,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 134:51: -> ^( DEFINE_NODE ID conditionalOrExpression )
+				// 133:51: -> ^( DEFINE_NODE ID conditionalOrExpression )
 				{
-					DebugLocation(134, 54);
-					// CSP.g:134:54: ^( DEFINE_NODE ID conditionalOrExpression )
+					DebugLocation(133, 54);
+					// CSP.g:133:54: ^( DEFINE_NODE ID conditionalOrExpression )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(134, 56);
+					DebugLocation(133, 56);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(DEFINE_NODE, "DEFINE_NODE"), root_1);
 
-					DebugLocation(134, 68);
+					DebugLocation(133, 68);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(134, 71);
+					DebugLocation(133, 71);
 					adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
 
 					adaptor.AddChild(root_0, root_1);
@@ -2847,7 +2878,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 10, define_StartIndex); }
 
 		}
-		DebugLocation(135, 4);
+		DebugLocation(134, 4);
 		} finally { DebugExitRule(GrammarFileName, "define"); }
 		return retval;
 
@@ -2857,7 +2888,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_letDefinition();
 	partial void LeaveRule_letDefinition();
 	// $ANTLR start "letDefinition"
-	// CSP.g:138:1: letDefinition : ( ( 'var' | 'hvar' ) ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | ( 'var' | 'hvar' ) ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? ) | ( 'var' | 'hvar' ) ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) );
+	// CSP.g:137:1: letDefinition : ( 'var' '<' t= ID '>' v= ID ( '=' 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';' -> ^( LET_OBJECT_NODE $v $t ( expression )* ) | ( 'var' | 'hvar' ) ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | ( 'var' | 'hvar' ) ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? ) | ( 'var' | 'hvar' ) ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) );
 	[GrammarRule("letDefinition")]
 	private AstParserRuleReturnScope<CommonTree, IToken> letDefinition()
 	{
@@ -2870,113 +2901,149 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
+		IToken t = default(IToken);
+		IToken v = default(IToken);
 		IToken string_literal69 = default(IToken);
-		IToken string_literal70 = default(IToken);
-		IToken ID71 = default(IToken);
-		IToken char_literal73 = default(IToken);
+		IToken char_literal70 = default(IToken);
+		IToken char_literal71 = default(IToken);
+		IToken char_literal72 = default(IToken);
+		IToken string_literal73 = default(IToken);
+		IToken ID74 = default(IToken);
 		IToken char_literal75 = default(IToken);
-		IToken string_literal76 = default(IToken);
-		IToken string_literal77 = default(IToken);
-		IToken ID78 = default(IToken);
+		IToken char_literal77 = default(IToken);
 		IToken char_literal79 = default(IToken);
-		IToken char_literal81 = default(IToken);
-		IToken char_literal83 = default(IToken);
+		IToken char_literal80 = default(IToken);
+		IToken string_literal81 = default(IToken);
+		IToken string_literal82 = default(IToken);
+		IToken ID83 = default(IToken);
 		IToken char_literal85 = default(IToken);
-		IToken string_literal86 = default(IToken);
-		IToken string_literal87 = default(IToken);
-		IToken ID88 = default(IToken);
-		IToken char_literal90 = default(IToken);
-		IToken char_literal92 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> range72 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> recordExpression74 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression80 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> range82 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> recordExpression84 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> range89 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression91 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal87 = default(IToken);
+		IToken string_literal88 = default(IToken);
+		IToken string_literal89 = default(IToken);
+		IToken ID90 = default(IToken);
+		IToken char_literal91 = default(IToken);
+		IToken char_literal93 = default(IToken);
+		IToken char_literal95 = default(IToken);
+		IToken char_literal97 = default(IToken);
+		IToken string_literal98 = default(IToken);
+		IToken string_literal99 = default(IToken);
+		IToken ID100 = default(IToken);
+		IToken char_literal102 = default(IToken);
+		IToken char_literal104 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression76 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression78 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> range84 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> recordExpression86 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression92 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> range94 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> recordExpression96 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> range101 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression103 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
+		CommonTree t_tree = default(CommonTree);
+		CommonTree v_tree = default(CommonTree);
 		CommonTree string_literal69_tree = default(CommonTree);
-		CommonTree string_literal70_tree = default(CommonTree);
-		CommonTree ID71_tree = default(CommonTree);
-		CommonTree char_literal73_tree = default(CommonTree);
+		CommonTree char_literal70_tree = default(CommonTree);
+		CommonTree char_literal71_tree = default(CommonTree);
+		CommonTree char_literal72_tree = default(CommonTree);
+		CommonTree string_literal73_tree = default(CommonTree);
+		CommonTree ID74_tree = default(CommonTree);
 		CommonTree char_literal75_tree = default(CommonTree);
-		CommonTree string_literal76_tree = default(CommonTree);
-		CommonTree string_literal77_tree = default(CommonTree);
-		CommonTree ID78_tree = default(CommonTree);
+		CommonTree char_literal77_tree = default(CommonTree);
 		CommonTree char_literal79_tree = default(CommonTree);
-		CommonTree char_literal81_tree = default(CommonTree);
-		CommonTree char_literal83_tree = default(CommonTree);
+		CommonTree char_literal80_tree = default(CommonTree);
+		CommonTree string_literal81_tree = default(CommonTree);
+		CommonTree string_literal82_tree = default(CommonTree);
+		CommonTree ID83_tree = default(CommonTree);
 		CommonTree char_literal85_tree = default(CommonTree);
-		CommonTree string_literal86_tree = default(CommonTree);
-		CommonTree string_literal87_tree = default(CommonTree);
-		CommonTree ID88_tree = default(CommonTree);
-		CommonTree char_literal90_tree = default(CommonTree);
-		CommonTree char_literal92_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
-		RewriteRuleITokenStream stream_114=new RewriteRuleITokenStream(adaptor,"token 114");
-		RewriteRuleITokenStream stream_105=new RewriteRuleITokenStream(adaptor,"token 105");
+		CommonTree char_literal87_tree = default(CommonTree);
+		CommonTree string_literal88_tree = default(CommonTree);
+		CommonTree string_literal89_tree = default(CommonTree);
+		CommonTree ID90_tree = default(CommonTree);
+		CommonTree char_literal91_tree = default(CommonTree);
+		CommonTree char_literal93_tree = default(CommonTree);
+		CommonTree char_literal95_tree = default(CommonTree);
+		CommonTree char_literal97_tree = default(CommonTree);
+		CommonTree string_literal98_tree = default(CommonTree);
+		CommonTree string_literal99_tree = default(CommonTree);
+		CommonTree ID100_tree = default(CommonTree);
+		CommonTree char_literal102_tree = default(CommonTree);
+		CommonTree char_literal104_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		RewriteRuleITokenStream stream_110=new RewriteRuleITokenStream(adaptor,"token 110");
+		RewriteRuleITokenStream stream_115=new RewriteRuleITokenStream(adaptor,"token 115");
 		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
+		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
+		RewriteRuleITokenStream stream_94=new RewriteRuleITokenStream(adaptor,"token 94");
+		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
+		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
+		RewriteRuleITokenStream stream_76=new RewriteRuleITokenStream(adaptor,"token 76");
 		RewriteRuleSubtreeStream stream_recordExpression=new RewriteRuleSubtreeStream(adaptor,"rule recordExpression");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_range=new RewriteRuleSubtreeStream(adaptor,"rule range");
 		try { DebugEnterRule(GrammarFileName, "letDefinition");
-		DebugLocation(138, 4);
+		DebugLocation(137, 4);
 		try
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 11)) { return retval; }
 
-			// CSP.g:139:5: ( ( 'var' | 'hvar' ) ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | ( 'var' | 'hvar' ) ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? ) | ( 'var' | 'hvar' ) ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) )
-			int alt27=3;
-			try { DebugEnterDecision(27, false);
-			int LA27_1 = input.LA(1);
+			// CSP.g:138:5: ( 'var' '<' t= ID '>' v= ID ( '=' 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';' -> ^( LET_OBJECT_NODE $v $t ( expression )* ) | ( 'var' | 'hvar' ) ID ( range )? '=' recordExpression ';' -> ^( LET_ARRAY_NODE ID recordExpression ( range )? ) | ( 'var' | 'hvar' ) ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' -> ^( LET_ARRAY_NODE ID ^( ARRAY_SIZE_NODE ( expression )+ ) ( recordExpression )? ( range )? ) | ( 'var' | 'hvar' ) ID ( range )? ( '=' expression )? ';' -> ^( LET_NODE ID ( expression )? ( range )? ) )
+			int alt30=4;
+			try { DebugEnterDecision(30, false);
+			int LA30_1 = input.LA(1);
 
-			if ((LA27_1==114))
+			if ((LA30_1==120))
 			{
-				int LA27_2 = input.LA(2);
+				int LA30_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred47_CSP_fragment)))
+				if ((EvaluatePredicate(synpred48_CSP_fragment)))
 				{
-					alt27 = 1;
+					alt30 = 1;
 				}
-				else if ((EvaluatePredicate(synpred52_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred51_CSP_fragment)))
 				{
-					alt27 = 2;
+					alt30 = 2;
+				}
+				else if ((EvaluatePredicate(synpred56_CSP_fragment)))
+				{
+					alt30 = 3;
 				}
 				else if ((true))
 				{
-					alt27 = 3;
+					alt30 = 4;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 27, 1, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 30, 1, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
-			else if ((LA27_1==105))
+			else if ((LA30_1==110))
 			{
-				int LA27_2 = input.LA(2);
+				int LA30_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred47_CSP_fragment)))
+				if ((EvaluatePredicate(synpred51_CSP_fragment)))
 				{
-					alt27 = 1;
+					alt30 = 2;
 				}
-				else if ((EvaluatePredicate(synpred52_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred56_CSP_fragment)))
 				{
-					alt27 = 2;
+					alt30 = 3;
 				}
 				else if ((true))
 				{
-					alt27 = 3;
+					alt30 = 4;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 27, 2, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 30, 2, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
@@ -2984,49 +3051,250 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 27, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 30, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(27); }
-			switch (alt27)
+			} finally { DebugExitDecision(30); }
+			switch (alt30)
 			{
 			case 1:
 				DebugEnterAlt(1);
+				// CSP.g:138:7: 'var' '<' t= ID '>' v= ID ( '=' 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';'
+				{
+				DebugLocation(138, 7);
+				string_literal69=(IToken)Match(input,120,Follow._120_in_letDefinition1016); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_120.Add(string_literal69);
+
+				DebugLocation(138, 13);
+				char_literal70=(IToken)Match(input,76,Follow._76_in_letDefinition1018); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_76.Add(char_literal70);
+
+				DebugLocation(138, 18);
+				t=(IToken)Match(input,ID,Follow._ID_in_letDefinition1022); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(t);
+
+				DebugLocation(138, 22);
+				char_literal71=(IToken)Match(input,84,Follow._84_in_letDefinition1024); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_84.Add(char_literal71);
+
+				DebugLocation(138, 27);
+				v=(IToken)Match(input,ID,Follow._ID_in_letDefinition1028); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(v);
+
+				DebugLocation(138, 31);
+				// CSP.g:138:31: ( '=' 'new' ID '(' ( expression ( ',' expression )* )? ')' )?
+				int alt20=2;
+				try { DebugEnterSubRule(20);
+				try { DebugEnterDecision(20, false);
+				int LA20_1 = input.LA(1);
+
+				if ((LA20_1==82))
+				{
+					alt20 = 1;
+				}
+				} finally { DebugExitDecision(20); }
+				switch (alt20)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// CSP.g:138:33: '=' 'new' ID '(' ( expression ( ',' expression )* )? ')'
+					{
+					DebugLocation(138, 33);
+					char_literal72=(IToken)Match(input,82,Follow._82_in_letDefinition1032); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_82.Add(char_literal72);
+
+					DebugLocation(138, 37);
+					string_literal73=(IToken)Match(input,115,Follow._115_in_letDefinition1034); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_115.Add(string_literal73);
+
+					DebugLocation(138, 43);
+					ID74=(IToken)Match(input,ID,Follow._ID_in_letDefinition1036); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_ID.Add(ID74);
+
+					DebugLocation(138, 46);
+					char_literal75=(IToken)Match(input,61,Follow._61_in_letDefinition1038); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_61.Add(char_literal75);
+
+					DebugLocation(138, 50);
+					// CSP.g:138:50: ( expression ( ',' expression )* )?
+					int alt19=2;
+					try { DebugEnterSubRule(19);
+					try { DebugEnterDecision(19, false);
+					int LA19_1 = input.LA(1);
+
+					if ((LA19_1==ID||LA19_1==INT||LA19_1==56||LA19_1==61||LA19_1==64||LA19_1==67||LA19_1==98||LA19_1==109||LA19_1==119))
+					{
+						alt19 = 1;
+					}
+					} finally { DebugExitDecision(19); }
+					switch (alt19)
+					{
+					case 1:
+						DebugEnterAlt(1);
+						// CSP.g:138:52: expression ( ',' expression )*
+						{
+						DebugLocation(138, 52);
+						PushFollow(Follow._expression_in_letDefinition1042);
+						expression76=expression();
+						PopFollow();
+						if (state.failed) return retval;
+						if (state.backtracking == 0) stream_expression.Add(expression76.Tree);
+						DebugLocation(138, 63);
+						// CSP.g:138:63: ( ',' expression )*
+						try { DebugEnterSubRule(18);
+						while (true)
+						{
+							int alt18=2;
+							try { DebugEnterDecision(18, false);
+							int LA18_1 = input.LA(1);
+
+							if ((LA18_1==66))
+							{
+								alt18 = 1;
+							}
+
+
+							} finally { DebugExitDecision(18); }
+							switch ( alt18 )
+							{
+							case 1:
+								DebugEnterAlt(1);
+								// CSP.g:138:65: ',' expression
+								{
+								DebugLocation(138, 65);
+								char_literal77=(IToken)Match(input,66,Follow._66_in_letDefinition1046); if (state.failed) return retval; 
+								if (state.backtracking == 0) stream_66.Add(char_literal77);
+
+								DebugLocation(138, 69);
+								PushFollow(Follow._expression_in_letDefinition1048);
+								expression78=expression();
+								PopFollow();
+								if (state.failed) return retval;
+								if (state.backtracking == 0) stream_expression.Add(expression78.Tree);
+
+								}
+								break;
+
+							default:
+								goto loop18;
+							}
+						}
+
+						loop18:
+							;
+
+						} finally { DebugExitSubRule(18); }
+
+
+						}
+						break;
+
+					}
+					} finally { DebugExitSubRule(19); }
+
+					DebugLocation(138, 86);
+					char_literal79=(IToken)Match(input,62,Follow._62_in_letDefinition1056); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_62.Add(char_literal79);
+
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(20); }
+
+				DebugLocation(138, 93);
+				char_literal80=(IToken)Match(input,75,Follow._75_in_letDefinition1061); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_75.Add(char_literal80);
+
+
+
+				{
+				// AST REWRITE
+				// elements: v, t, expression
+				// token labels: t, v
+				// rule labels: retval
+				// token list labels: 
+				// rule list labels: 
+				// wildcard labels: 
+				if (state.backtracking == 0) {
+				retval.Tree = root_0;
+				RewriteRuleITokenStream stream_t=new RewriteRuleITokenStream(adaptor,"token t",t);
+				RewriteRuleITokenStream stream_v=new RewriteRuleITokenStream(adaptor,"token v",v);
+				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+				root_0 = (CommonTree)adaptor.Nil();
+				// 138:97: -> ^( LET_OBJECT_NODE $v $t ( expression )* )
+				{
+					DebugLocation(138, 100);
+					// CSP.g:138:100: ^( LET_OBJECT_NODE $v $t ( expression )* )
+					{
+					CommonTree root_1 = (CommonTree)adaptor.Nil();
+					DebugLocation(138, 102);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(LET_OBJECT_NODE, "LET_OBJECT_NODE"), root_1);
+
+					DebugLocation(138, 119);
+					adaptor.AddChild(root_1, stream_v.NextNode());
+					DebugLocation(138, 122);
+					adaptor.AddChild(root_1, stream_t.NextNode());
+					DebugLocation(138, 124);
+					// CSP.g:138:124: ( expression )*
+					while ( stream_expression.HasNext )
+					{
+						DebugLocation(138, 124);
+						adaptor.AddChild(root_1, stream_expression.NextTree());
+
+					}
+					stream_expression.Reset();
+
+					adaptor.AddChild(root_0, root_1);
+					}
+
+				}
+
+				retval.Tree = root_0;
+				}
+				}
+
+				}
+				break;
+			case 2:
+				DebugEnterAlt(2);
 				// CSP.g:139:7: ( 'var' | 'hvar' ) ID ( range )? '=' recordExpression ';'
 				{
 				DebugLocation(139, 7);
 				// CSP.g:139:7: ( 'var' | 'hvar' )
-				int alt18=2;
-				try { DebugEnterSubRule(18);
-				try { DebugEnterDecision(18, false);
-				int LA18_1 = input.LA(1);
+				int alt21=2;
+				try { DebugEnterSubRule(21);
+				try { DebugEnterDecision(21, false);
+				int LA21_1 = input.LA(1);
 
-				if ((LA18_1==114))
+				if ((LA21_1==120))
 				{
-					alt18 = 1;
+					alt21 = 1;
 				}
-				else if ((LA18_1==105))
+				else if ((LA21_1==110))
 				{
-					alt18 = 2;
+					alt21 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 18, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 21, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(18); }
-				switch (alt18)
+				} finally { DebugExitDecision(21); }
+				switch (alt21)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:139:9: 'var'
 					{
 					DebugLocation(139, 9);
-					string_literal69=(IToken)Match(input,114,Follow._114_in_letDefinition1003); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_114.Add(string_literal69);
+					string_literal81=(IToken)Match(input,120,Follow._120_in_letDefinition1086); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_120.Add(string_literal81);
 
 
 					}
@@ -3036,64 +3304,64 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					// CSP.g:139:17: 'hvar'
 					{
 					DebugLocation(139, 17);
-					string_literal70=(IToken)Match(input,105,Follow._105_in_letDefinition1007); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_105.Add(string_literal70);
+					string_literal82=(IToken)Match(input,110,Follow._110_in_letDefinition1090); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_110.Add(string_literal82);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(18); }
+				} finally { DebugExitSubRule(21); }
 
 				DebugLocation(139, 26);
-				ID71=(IToken)Match(input,ID,Follow._ID_in_letDefinition1011); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID71);
+				ID83=(IToken)Match(input,ID,Follow._ID_in_letDefinition1094); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID83);
 
 				DebugLocation(139, 29);
 				// CSP.g:139:29: ( range )?
-				int alt19=2;
-				try { DebugEnterSubRule(19);
-				try { DebugEnterDecision(19, false);
-				int LA19_1 = input.LA(1);
+				int alt22=2;
+				try { DebugEnterSubRule(22);
+				try { DebugEnterDecision(22, false);
+				int LA22_1 = input.LA(1);
 
-				if ((LA19_1==70))
+				if ((LA22_1==74))
 				{
-					alt19 = 1;
+					alt22 = 1;
 				}
-				} finally { DebugExitDecision(19); }
-				switch (alt19)
+				} finally { DebugExitDecision(22); }
+				switch (alt22)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:139:29: range
 					{
 					DebugLocation(139, 29);
-					PushFollow(Follow._range_in_letDefinition1013);
-					range72=range();
+					PushFollow(Follow._range_in_letDefinition1096);
+					range84=range();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_range.Add(range72.Tree);
+					if (state.backtracking == 0) stream_range.Add(range84.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(19); }
+				} finally { DebugExitSubRule(22); }
 
 				DebugLocation(139, 36);
-				char_literal73=(IToken)Match(input,78,Follow._78_in_letDefinition1016); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_78.Add(char_literal73);
+				char_literal85=(IToken)Match(input,82,Follow._82_in_letDefinition1099); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_82.Add(char_literal85);
 
 				DebugLocation(139, 40);
-				PushFollow(Follow._recordExpression_in_letDefinition1018);
-				recordExpression74=recordExpression();
+				PushFollow(Follow._recordExpression_in_letDefinition1101);
+				recordExpression86=recordExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_recordExpression.Add(recordExpression74.Tree);
+				if (state.backtracking == 0) stream_recordExpression.Add(recordExpression86.Tree);
 				DebugLocation(139, 57);
-				char_literal75=(IToken)Match(input,71,Follow._71_in_letDefinition1020); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_71.Add(char_literal75);
+				char_literal87=(IToken)Match(input,75,Follow._75_in_letDefinition1103); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_75.Add(char_literal87);
 
 
 
@@ -3144,42 +3412,42 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 				}
 				break;
-			case 2:
-				DebugEnterAlt(2);
+			case 3:
+				DebugEnterAlt(3);
 				// CSP.g:140:7: ( 'var' | 'hvar' ) ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';'
 				{
 				DebugLocation(140, 7);
 				// CSP.g:140:7: ( 'var' | 'hvar' )
-				int alt20=2;
-				try { DebugEnterSubRule(20);
-				try { DebugEnterDecision(20, false);
-				int LA20_1 = input.LA(1);
+				int alt23=2;
+				try { DebugEnterSubRule(23);
+				try { DebugEnterDecision(23, false);
+				int LA23_1 = input.LA(1);
 
-				if ((LA20_1==114))
+				if ((LA23_1==120))
 				{
-					alt20 = 1;
+					alt23 = 1;
 				}
-				else if ((LA20_1==105))
+				else if ((LA23_1==110))
 				{
-					alt20 = 2;
+					alt23 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 20, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 23, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(20); }
-				switch (alt20)
+				} finally { DebugExitDecision(23); }
+				switch (alt23)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:140:9: 'var'
 					{
 					DebugLocation(140, 9);
-					string_literal76=(IToken)Match(input,114,Follow._114_in_letDefinition1043); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_114.Add(string_literal76);
+					string_literal88=(IToken)Match(input,120,Follow._120_in_letDefinition1126); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_120.Add(string_literal88);
 
 
 					}
@@ -3189,136 +3457,9 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					// CSP.g:140:17: 'hvar'
 					{
 					DebugLocation(140, 17);
-					string_literal77=(IToken)Match(input,105,Follow._105_in_letDefinition1047); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_105.Add(string_literal77);
+					string_literal89=(IToken)Match(input,110,Follow._110_in_letDefinition1130); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_110.Add(string_literal89);
 
-
-					}
-					break;
-
-				}
-				} finally { DebugExitSubRule(20); }
-
-				DebugLocation(140, 26);
-				ID78=(IToken)Match(input,ID,Follow._ID_in_letDefinition1051); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID78);
-
-				DebugLocation(140, 29);
-				// CSP.g:140:29: ( '[' expression ']' )+
-				int cnt21=0;
-				try { DebugEnterSubRule(21);
-				while (true)
-				{
-					int alt21=2;
-					try { DebugEnterDecision(21, false);
-					int LA21_1 = input.LA(1);
-
-					if ((LA21_1==86))
-					{
-						alt21 = 1;
-					}
-
-
-					} finally { DebugExitDecision(21); }
-					switch (alt21)
-					{
-					case 1:
-						DebugEnterAlt(1);
-						// CSP.g:140:31: '[' expression ']'
-						{
-						DebugLocation(140, 31);
-						char_literal79=(IToken)Match(input,86,Follow._86_in_letDefinition1055); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_86.Add(char_literal79);
-
-						DebugLocation(140, 35);
-						PushFollow(Follow._expression_in_letDefinition1057);
-						expression80=expression();
-						PopFollow();
-						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_expression.Add(expression80.Tree);
-						DebugLocation(140, 46);
-						char_literal81=(IToken)Match(input,90,Follow._90_in_letDefinition1059); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_90.Add(char_literal81);
-
-
-						}
-						break;
-
-					default:
-						if (cnt21 >= 1)
-							goto loop21;
-
-						if (state.backtracking>0) {state.failed=true; return retval;}
-						EarlyExitException eee21 = new EarlyExitException( 21, input );
-						DebugRecognitionException(eee21);
-						throw eee21;
-					}
-					cnt21++;
-				}
-				loop21:
-					;
-
-				} finally { DebugExitSubRule(21); }
-
-				DebugLocation(140, 53);
-				// CSP.g:140:53: ( range )?
-				int alt22=2;
-				try { DebugEnterSubRule(22);
-				try { DebugEnterDecision(22, false);
-				int LA22_1 = input.LA(1);
-
-				if ((LA22_1==70))
-				{
-					alt22 = 1;
-				}
-				} finally { DebugExitDecision(22); }
-				switch (alt22)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// CSP.g:140:53: range
-					{
-					DebugLocation(140, 53);
-					PushFollow(Follow._range_in_letDefinition1064);
-					range82=range();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_range.Add(range82.Tree);
-
-					}
-					break;
-
-				}
-				} finally { DebugExitSubRule(22); }
-
-				DebugLocation(140, 60);
-				// CSP.g:140:60: ( '=' recordExpression )?
-				int alt23=2;
-				try { DebugEnterSubRule(23);
-				try { DebugEnterDecision(23, false);
-				int LA23_1 = input.LA(1);
-
-				if ((LA23_1==78))
-				{
-					alt23 = 1;
-				}
-				} finally { DebugExitDecision(23); }
-				switch (alt23)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// CSP.g:140:62: '=' recordExpression
-					{
-					DebugLocation(140, 62);
-					char_literal83=(IToken)Match(input,78,Follow._78_in_letDefinition1069); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_78.Add(char_literal83);
-
-					DebugLocation(140, 66);
-					PushFollow(Follow._recordExpression_in_letDefinition1071);
-					recordExpression84=recordExpression();
-					PopFollow();
-					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_recordExpression.Add(recordExpression84.Tree);
 
 					}
 					break;
@@ -3326,9 +3467,136 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				}
 				} finally { DebugExitSubRule(23); }
 
+				DebugLocation(140, 26);
+				ID90=(IToken)Match(input,ID,Follow._ID_in_letDefinition1134); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID90);
+
+				DebugLocation(140, 29);
+				// CSP.g:140:29: ( '[' expression ']' )+
+				int cnt24=0;
+				try { DebugEnterSubRule(24);
+				while (true)
+				{
+					int alt24=2;
+					try { DebugEnterDecision(24, false);
+					int LA24_1 = input.LA(1);
+
+					if ((LA24_1==90))
+					{
+						alt24 = 1;
+					}
+
+
+					} finally { DebugExitDecision(24); }
+					switch (alt24)
+					{
+					case 1:
+						DebugEnterAlt(1);
+						// CSP.g:140:31: '[' expression ']'
+						{
+						DebugLocation(140, 31);
+						char_literal91=(IToken)Match(input,90,Follow._90_in_letDefinition1138); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_90.Add(char_literal91);
+
+						DebugLocation(140, 35);
+						PushFollow(Follow._expression_in_letDefinition1140);
+						expression92=expression();
+						PopFollow();
+						if (state.failed) return retval;
+						if (state.backtracking == 0) stream_expression.Add(expression92.Tree);
+						DebugLocation(140, 46);
+						char_literal93=(IToken)Match(input,94,Follow._94_in_letDefinition1142); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_94.Add(char_literal93);
+
+
+						}
+						break;
+
+					default:
+						if (cnt24 >= 1)
+							goto loop24;
+
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						EarlyExitException eee24 = new EarlyExitException( 24, input );
+						DebugRecognitionException(eee24);
+						throw eee24;
+					}
+					cnt24++;
+				}
+				loop24:
+					;
+
+				} finally { DebugExitSubRule(24); }
+
+				DebugLocation(140, 53);
+				// CSP.g:140:53: ( range )?
+				int alt25=2;
+				try { DebugEnterSubRule(25);
+				try { DebugEnterDecision(25, false);
+				int LA25_1 = input.LA(1);
+
+				if ((LA25_1==74))
+				{
+					alt25 = 1;
+				}
+				} finally { DebugExitDecision(25); }
+				switch (alt25)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// CSP.g:140:53: range
+					{
+					DebugLocation(140, 53);
+					PushFollow(Follow._range_in_letDefinition1147);
+					range94=range();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) stream_range.Add(range94.Tree);
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(25); }
+
+				DebugLocation(140, 60);
+				// CSP.g:140:60: ( '=' recordExpression )?
+				int alt26=2;
+				try { DebugEnterSubRule(26);
+				try { DebugEnterDecision(26, false);
+				int LA26_1 = input.LA(1);
+
+				if ((LA26_1==82))
+				{
+					alt26 = 1;
+				}
+				} finally { DebugExitDecision(26); }
+				switch (alt26)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// CSP.g:140:62: '=' recordExpression
+					{
+					DebugLocation(140, 62);
+					char_literal95=(IToken)Match(input,82,Follow._82_in_letDefinition1152); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_82.Add(char_literal95);
+
+					DebugLocation(140, 66);
+					PushFollow(Follow._recordExpression_in_letDefinition1154);
+					recordExpression96=recordExpression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) stream_recordExpression.Add(recordExpression96.Tree);
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(26); }
+
 				DebugLocation(140, 86);
-				char_literal85=(IToken)Match(input,71,Follow._71_in_letDefinition1076); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_71.Add(char_literal85);
+				char_literal97=(IToken)Match(input,75,Follow._75_in_letDefinition1159); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_75.Add(char_literal97);
 
 
 
@@ -3408,42 +3676,42 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 				}
 				break;
-			case 3:
-				DebugEnterAlt(3);
+			case 4:
+				DebugEnterAlt(4);
 				// CSP.g:141:7: ( 'var' | 'hvar' ) ID ( range )? ( '=' expression )? ';'
 				{
 				DebugLocation(141, 7);
 				// CSP.g:141:7: ( 'var' | 'hvar' )
-				int alt24=2;
-				try { DebugEnterSubRule(24);
-				try { DebugEnterDecision(24, false);
-				int LA24_1 = input.LA(1);
+				int alt27=2;
+				try { DebugEnterSubRule(27);
+				try { DebugEnterDecision(27, false);
+				int LA27_1 = input.LA(1);
 
-				if ((LA24_1==114))
+				if ((LA27_1==120))
 				{
-					alt24 = 1;
+					alt27 = 1;
 				}
-				else if ((LA24_1==105))
+				else if ((LA27_1==110))
 				{
-					alt24 = 2;
+					alt27 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 24, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 27, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(24); }
-				switch (alt24)
+				} finally { DebugExitDecision(27); }
+				switch (alt27)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:141:9: 'var'
 					{
 					DebugLocation(141, 9);
-					string_literal86=(IToken)Match(input,114,Follow._114_in_letDefinition1107); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_114.Add(string_literal86);
+					string_literal98=(IToken)Match(input,120,Follow._120_in_letDefinition1190); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_120.Add(string_literal98);
 
 
 					}
@@ -3453,89 +3721,89 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					// CSP.g:141:17: 'hvar'
 					{
 					DebugLocation(141, 17);
-					string_literal87=(IToken)Match(input,105,Follow._105_in_letDefinition1111); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_105.Add(string_literal87);
+					string_literal99=(IToken)Match(input,110,Follow._110_in_letDefinition1194); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_110.Add(string_literal99);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(24); }
+				} finally { DebugExitSubRule(27); }
 
 				DebugLocation(141, 26);
-				ID88=(IToken)Match(input,ID,Follow._ID_in_letDefinition1115); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID88);
+				ID100=(IToken)Match(input,ID,Follow._ID_in_letDefinition1198); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID100);
 
 				DebugLocation(141, 29);
 				// CSP.g:141:29: ( range )?
-				int alt25=2;
-				try { DebugEnterSubRule(25);
-				try { DebugEnterDecision(25, false);
-				int LA25_1 = input.LA(1);
+				int alt28=2;
+				try { DebugEnterSubRule(28);
+				try { DebugEnterDecision(28, false);
+				int LA28_1 = input.LA(1);
 
-				if ((LA25_1==70))
+				if ((LA28_1==74))
 				{
-					alt25 = 1;
+					alt28 = 1;
 				}
-				} finally { DebugExitDecision(25); }
-				switch (alt25)
+				} finally { DebugExitDecision(28); }
+				switch (alt28)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:141:29: range
 					{
 					DebugLocation(141, 29);
-					PushFollow(Follow._range_in_letDefinition1117);
-					range89=range();
+					PushFollow(Follow._range_in_letDefinition1200);
+					range101=range();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_range.Add(range89.Tree);
+					if (state.backtracking == 0) stream_range.Add(range101.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(25); }
+				} finally { DebugExitSubRule(28); }
 
 				DebugLocation(141, 36);
 				// CSP.g:141:36: ( '=' expression )?
-				int alt26=2;
-				try { DebugEnterSubRule(26);
-				try { DebugEnterDecision(26, false);
-				int LA26_1 = input.LA(1);
+				int alt29=2;
+				try { DebugEnterSubRule(29);
+				try { DebugEnterDecision(29, false);
+				int LA29_1 = input.LA(1);
 
-				if ((LA26_1==78))
+				if ((LA29_1==82))
 				{
-					alt26 = 1;
+					alt29 = 1;
 				}
-				} finally { DebugExitDecision(26); }
-				switch (alt26)
+				} finally { DebugExitDecision(29); }
+				switch (alt29)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:141:38: '=' expression
 					{
 					DebugLocation(141, 38);
-					char_literal90=(IToken)Match(input,78,Follow._78_in_letDefinition1122); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_78.Add(char_literal90);
+					char_literal102=(IToken)Match(input,82,Follow._82_in_letDefinition1205); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_82.Add(char_literal102);
 
 					DebugLocation(141, 42);
-					PushFollow(Follow._expression_in_letDefinition1124);
-					expression91=expression();
+					PushFollow(Follow._expression_in_letDefinition1207);
+					expression103=expression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_expression.Add(expression91.Tree);
+					if (state.backtracking == 0) stream_expression.Add(expression103.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(26); }
+				} finally { DebugExitSubRule(29); }
 
 				DebugLocation(141, 56);
-				char_literal92=(IToken)Match(input,71,Follow._71_in_letDefinition1129); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_71.Add(char_literal92);
+				char_literal104=(IToken)Match(input,75,Follow._75_in_letDefinition1212); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_75.Add(char_literal104);
 
 
 
@@ -3639,21 +3907,21 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal93 = default(IToken);
-		IToken char_literal94 = default(IToken);
-		IToken string_literal95 = default(IToken);
-		IToken char_literal96 = default(IToken);
+		IToken char_literal105 = default(IToken);
+		IToken char_literal106 = default(IToken);
+		IToken string_literal107 = default(IToken);
+		IToken char_literal108 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal93_tree = default(CommonTree);
-		CommonTree char_literal94_tree = default(CommonTree);
-		CommonTree string_literal95_tree = default(CommonTree);
-		CommonTree char_literal96_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
-		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
-		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		CommonTree char_literal105_tree = default(CommonTree);
+		CommonTree char_literal106_tree = default(CommonTree);
+		CommonTree string_literal107_tree = default(CommonTree);
+		CommonTree char_literal108_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
+		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "range");
 		DebugLocation(144, 4);
@@ -3666,32 +3934,32 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:145:7: ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 			{
 			DebugLocation(145, 7);
-			char_literal93=(IToken)Match(input,70,Follow._70_in_range1160); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_70.Add(char_literal93);
+			char_literal105=(IToken)Match(input,74,Follow._74_in_range1243); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_74.Add(char_literal105);
 
 			DebugLocation(145, 11);
-			char_literal94=(IToken)Match(input,116,Follow._116_in_range1162); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_116.Add(char_literal94);
+			char_literal106=(IToken)Match(input,122,Follow._122_in_range1245); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_122.Add(char_literal106);
 
 			DebugLocation(145, 16);
-			PushFollow(Follow._additiveExpression_in_range1166);
+			PushFollow(Follow._additiveExpression_in_range1249);
 			a=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(a.Tree);
 			DebugLocation(145, 36);
-			string_literal95=(IToken)Match(input,67,Follow._67_in_range1168); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_67.Add(string_literal95);
+			string_literal107=(IToken)Match(input,71,Follow._71_in_range1251); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_71.Add(string_literal107);
 
 			DebugLocation(145, 42);
-			PushFollow(Follow._additiveExpression_in_range1172);
+			PushFollow(Follow._additiveExpression_in_range1255);
 			b=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_additiveExpression.Add(b.Tree);
 			DebugLocation(145, 62);
-			char_literal96=(IToken)Match(input,120,Follow._120_in_range1174); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_120.Add(char_literal96);
+			char_literal108=(IToken)Match(input,126,Follow._126_in_range1257); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_126.Add(char_literal108);
 
 
 
@@ -3779,18 +4047,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal97 = default(IToken);
-		IToken char_literal99 = default(IToken);
-		IToken char_literal101 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> recordElement98 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> recordElement100 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal109 = default(IToken);
+		IToken char_literal111 = default(IToken);
+		IToken char_literal113 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> recordElement110 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> recordElement112 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal97_tree = default(CommonTree);
-		CommonTree char_literal99_tree = default(CommonTree);
-		CommonTree char_literal101_tree = default(CommonTree);
+		CommonTree char_literal109_tree = default(CommonTree);
+		CommonTree char_literal111_tree = default(CommonTree);
+		CommonTree char_literal113_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
 		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
-		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
+		RewriteRuleITokenStream stream_94=new RewriteRuleITokenStream(adaptor,"token 94");
 		RewriteRuleSubtreeStream stream_recordElement=new RewriteRuleSubtreeStream(adaptor,"rule recordElement");
 		try { DebugEnterRule(GrammarFileName, "recordExpression");
 		DebugLocation(149, 4);
@@ -3803,64 +4071,64 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:150:7: '[' recordElement ( ',' recordElement )* ']'
 			{
 			DebugLocation(150, 7);
-			char_literal97=(IToken)Match(input,86,Follow._86_in_recordExpression1204); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_86.Add(char_literal97);
+			char_literal109=(IToken)Match(input,90,Follow._90_in_recordExpression1287); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_90.Add(char_literal109);
 
 			DebugLocation(150, 11);
-			PushFollow(Follow._recordElement_in_recordExpression1206);
-			recordElement98=recordElement();
+			PushFollow(Follow._recordElement_in_recordExpression1289);
+			recordElement110=recordElement();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_recordElement.Add(recordElement98.Tree);
+			if (state.backtracking == 0) stream_recordElement.Add(recordElement110.Tree);
 			DebugLocation(150, 25);
 			// CSP.g:150:25: ( ',' recordElement )*
-			try { DebugEnterSubRule(28);
+			try { DebugEnterSubRule(31);
 			while (true)
 			{
-				int alt28=2;
-				try { DebugEnterDecision(28, false);
-				int LA28_1 = input.LA(1);
+				int alt31=2;
+				try { DebugEnterDecision(31, false);
+				int LA31_1 = input.LA(1);
 
-				if ((LA28_1==62))
+				if ((LA31_1==66))
 				{
-					alt28 = 1;
+					alt31 = 1;
 				}
 
 
-				} finally { DebugExitDecision(28); }
-				switch ( alt28 )
+				} finally { DebugExitDecision(31); }
+				switch ( alt31 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:150:27: ',' recordElement
 					{
 					DebugLocation(150, 27);
-					char_literal99=(IToken)Match(input,62,Follow._62_in_recordExpression1210); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_62.Add(char_literal99);
+					char_literal111=(IToken)Match(input,66,Follow._66_in_recordExpression1293); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_66.Add(char_literal111);
 
 					DebugLocation(150, 31);
-					PushFollow(Follow._recordElement_in_recordExpression1212);
-					recordElement100=recordElement();
+					PushFollow(Follow._recordElement_in_recordExpression1295);
+					recordElement112=recordElement();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_recordElement.Add(recordElement100.Tree);
+					if (state.backtracking == 0) stream_recordElement.Add(recordElement112.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop28;
+					goto loop31;
 				}
 			}
 
-			loop28:
+			loop31:
 				;
 
-			} finally { DebugExitSubRule(28); }
+			} finally { DebugExitSubRule(31); }
 
 			DebugLocation(150, 48);
-			char_literal101=(IToken)Match(input,90,Follow._90_in_recordExpression1217); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_90.Add(char_literal101);
+			char_literal113=(IToken)Match(input,94,Follow._94_in_recordExpression1300); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_94.Add(char_literal113);
 
 
 
@@ -3954,19 +4222,19 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal102 = default(IToken);
-		IToken char_literal103 = default(IToken);
-		IToken string_literal104 = default(IToken);
+		IToken char_literal114 = default(IToken);
+		IToken char_literal115 = default(IToken);
+		IToken string_literal116 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression105 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression117 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal102_tree = default(CommonTree);
-		CommonTree char_literal103_tree = default(CommonTree);
-		CommonTree string_literal104_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
-		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
-		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
+		CommonTree char_literal114_tree = default(CommonTree);
+		CommonTree char_literal115_tree = default(CommonTree);
+		CommonTree string_literal116_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
+		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "recordElement");
@@ -3976,80 +4244,80 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 14)) { return retval; }
 
 			// CSP.g:154:5: (a= expression '(' b= expression ')' -> ^( RECORD_REPEAT_NODE $a $b) |a= additiveExpression '..' b= additiveExpression -> ^( RECORD_RANGE_NODE $a $b) | expression )
-			int alt29=3;
-			try { DebugEnterDecision(29, false);
+			int alt32=3;
+			try { DebugEnterDecision(32, false);
 			switch (input.LA(1))
 			{
-			case 60:
+			case 64:
 				{
-				int LA29_2 = input.LA(2);
+				int LA32_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred57_CSP_fragment)))
+				if ((EvaluatePredicate(synpred61_CSP_fragment)))
 				{
-					alt29 = 1;
+					alt32 = 1;
 				}
-				else if ((EvaluatePredicate(synpred58_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred62_CSP_fragment)))
 				{
-					alt29 = 2;
+					alt32 = 2;
 				}
 				else if ((true))
 				{
-					alt29 = 3;
+					alt32 = 3;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 29, 1, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 32, 1, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 				}
 				break;
-			case 63:
+			case 67:
 				{
-				int LA29_2 = input.LA(2);
+				int LA32_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred57_CSP_fragment)))
+				if ((EvaluatePredicate(synpred61_CSP_fragment)))
 				{
-					alt29 = 1;
+					alt32 = 1;
 				}
-				else if ((EvaluatePredicate(synpred58_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred62_CSP_fragment)))
 				{
-					alt29 = 2;
+					alt32 = 2;
 				}
 				else if ((true))
 				{
-					alt29 = 3;
+					alt32 = 3;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 29, 2, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 32, 2, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 				}
 				break;
-			case 52:
+			case 56:
 				{
-				int LA29_2 = input.LA(2);
+				int LA32_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred57_CSP_fragment)))
+				if ((EvaluatePredicate(synpred61_CSP_fragment)))
 				{
-					alt29 = 1;
+					alt32 = 1;
 				}
-				else if ((EvaluatePredicate(synpred58_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred62_CSP_fragment)))
 				{
-					alt29 = 2;
+					alt32 = 2;
 				}
 				else if ((true))
 				{
-					alt29 = 3;
+					alt32 = 3;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 29, 3, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 32, 3, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
@@ -4057,74 +4325,99 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case INT:
 				{
-				int LA29_2 = input.LA(2);
+				int LA32_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred57_CSP_fragment)))
+				if ((EvaluatePredicate(synpred61_CSP_fragment)))
 				{
-					alt29 = 1;
+					alt32 = 1;
 				}
-				else if ((EvaluatePredicate(synpred58_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred62_CSP_fragment)))
 				{
-					alt29 = 2;
+					alt32 = 2;
 				}
 				else if ((true))
 				{
-					alt29 = 3;
+					alt32 = 3;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 29, 4, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 32, 4, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 				}
 				break;
-			case 113:
+			case 119:
 				{
-				int LA29_2 = input.LA(2);
+				int LA32_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred57_CSP_fragment)))
+				if ((EvaluatePredicate(synpred61_CSP_fragment)))
 				{
-					alt29 = 1;
+					alt32 = 1;
 				}
-				else if ((EvaluatePredicate(synpred58_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred62_CSP_fragment)))
 				{
-					alt29 = 2;
+					alt32 = 2;
 				}
 				else if ((true))
 				{
-					alt29 = 3;
+					alt32 = 3;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 29, 5, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 32, 5, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 				}
 				break;
-			case 104:
+			case 109:
 				{
-				int LA29_2 = input.LA(2);
+				int LA32_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred57_CSP_fragment)))
+				if ((EvaluatePredicate(synpred61_CSP_fragment)))
 				{
-					alt29 = 1;
+					alt32 = 1;
 				}
-				else if ((EvaluatePredicate(synpred58_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred62_CSP_fragment)))
 				{
-					alt29 = 2;
+					alt32 = 2;
 				}
 				else if ((true))
 				{
-					alt29 = 3;
+					alt32 = 3;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 29, 6, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 32, 6, input, 2);
+					DebugRecognitionException(nvae);
+					throw nvae;
+				}
+				}
+				break;
+			case 98:
+				{
+				int LA32_2 = input.LA(2);
+
+				if ((EvaluatePredicate(synpred61_CSP_fragment)))
+				{
+					alt32 = 1;
+				}
+				else if ((EvaluatePredicate(synpred62_CSP_fragment)))
+				{
+					alt32 = 2;
+				}
+				else if ((true))
+				{
+					alt32 = 3;
+				}
+				else
+				{
+					if (state.backtracking>0) {state.failed=true; return retval;}
+					NoViableAltException nvae = new NoViableAltException("", 32, 7, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
@@ -4132,49 +4425,49 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case ID:
 				{
-				int LA29_2 = input.LA(2);
+				int LA32_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred57_CSP_fragment)))
+				if ((EvaluatePredicate(synpred61_CSP_fragment)))
 				{
-					alt29 = 1;
+					alt32 = 1;
 				}
-				else if ((EvaluatePredicate(synpred58_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred62_CSP_fragment)))
 				{
-					alt29 = 2;
+					alt32 = 2;
 				}
 				else if ((true))
 				{
-					alt29 = 3;
+					alt32 = 3;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 29, 7, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 32, 8, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 				}
 				break;
-			case 57:
+			case 61:
 				{
-				int LA29_2 = input.LA(2);
+				int LA32_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred57_CSP_fragment)))
+				if ((EvaluatePredicate(synpred61_CSP_fragment)))
 				{
-					alt29 = 1;
+					alt32 = 1;
 				}
-				else if ((EvaluatePredicate(synpred58_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred62_CSP_fragment)))
 				{
-					alt29 = 2;
+					alt32 = 2;
 				}
 				else if ((true))
 				{
-					alt29 = 3;
+					alt32 = 3;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 29, 8, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 32, 9, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
@@ -4183,38 +4476,38 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 29, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 32, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(29); }
-			switch (alt29)
+			} finally { DebugExitDecision(32); }
+			switch (alt32)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:154:7: a= expression '(' b= expression ')'
 				{
 				DebugLocation(154, 8);
-				PushFollow(Follow._expression_in_recordElement1245);
+				PushFollow(Follow._expression_in_recordElement1328);
 				a=expression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_expression.Add(a.Tree);
 				DebugLocation(154, 20);
-				char_literal102=(IToken)Match(input,57,Follow._57_in_recordElement1247); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_57.Add(char_literal102);
+				char_literal114=(IToken)Match(input,61,Follow._61_in_recordElement1330); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_61.Add(char_literal114);
 
 				DebugLocation(154, 25);
-				PushFollow(Follow._expression_in_recordElement1251);
+				PushFollow(Follow._expression_in_recordElement1334);
 				b=expression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_expression.Add(b.Tree);
 				DebugLocation(154, 37);
-				char_literal103=(IToken)Match(input,58,Follow._58_in_recordElement1253); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_58.Add(char_literal103);
+				char_literal115=(IToken)Match(input,62,Follow._62_in_recordElement1336); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_62.Add(char_literal115);
 
 
 
@@ -4263,17 +4556,17 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:155:7: a= additiveExpression '..' b= additiveExpression
 				{
 				DebugLocation(155, 8);
-				PushFollow(Follow._additiveExpression_in_recordElement1275);
+				PushFollow(Follow._additiveExpression_in_recordElement1358);
 				a=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(a.Tree);
 				DebugLocation(155, 28);
-				string_literal104=(IToken)Match(input,67,Follow._67_in_recordElement1277); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_67.Add(string_literal104);
+				string_literal116=(IToken)Match(input,71,Follow._71_in_recordElement1360); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_71.Add(string_literal116);
 
 				DebugLocation(155, 34);
-				PushFollow(Follow._additiveExpression_in_recordElement1281);
+				PushFollow(Follow._additiveExpression_in_recordElement1364);
 				b=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
@@ -4327,11 +4620,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(156, 7);
-				PushFollow(Follow._expression_in_recordElement1301);
-				expression105=expression();
+				PushFollow(Follow._expression_in_recordElement1384);
+				expression117=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, expression105.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, expression117.Tree);
 
 				}
 				break;
@@ -4381,28 +4674,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID106 = default(IToken);
-		IToken char_literal107 = default(IToken);
-		IToken char_literal109 = default(IToken);
-		IToken char_literal111 = default(IToken);
-		IToken char_literal112 = default(IToken);
-		IToken char_literal114 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> parameter108 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> parameter110 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr113 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken ID118 = default(IToken);
+		IToken char_literal119 = default(IToken);
+		IToken char_literal121 = default(IToken);
+		IToken char_literal123 = default(IToken);
+		IToken char_literal124 = default(IToken);
+		IToken char_literal126 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> parameter120 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> parameter122 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr125 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID106_tree = default(CommonTree);
-		CommonTree char_literal107_tree = default(CommonTree);
-		CommonTree char_literal109_tree = default(CommonTree);
-		CommonTree char_literal111_tree = default(CommonTree);
-		CommonTree char_literal112_tree = default(CommonTree);
-		CommonTree char_literal114_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
-		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
-		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		CommonTree ID118_tree = default(CommonTree);
+		CommonTree char_literal119_tree = default(CommonTree);
+		CommonTree char_literal121_tree = default(CommonTree);
+		CommonTree char_literal123_tree = default(CommonTree);
+		CommonTree char_literal124_tree = default(CommonTree);
+		CommonTree char_literal126_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
+		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_parameter=new RewriteRuleSubtreeStream(adaptor,"rule parameter");
 		try { DebugEnterRule(GrammarFileName, "definition");
@@ -4416,132 +4709,132 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:160:7: ID ( '(' ( parameter ( ',' parameter )* )? ')' )? '=' interleaveExpr ';'
 			{
 			DebugLocation(160, 7);
-			ID106=(IToken)Match(input,ID,Follow._ID_in_definition1318); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_ID.Add(ID106);
+			ID118=(IToken)Match(input,ID,Follow._ID_in_definition1401); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_ID.Add(ID118);
 
 			DebugLocation(160, 10);
 			// CSP.g:160:10: ( '(' ( parameter ( ',' parameter )* )? ')' )?
-			int alt32=2;
-			try { DebugEnterSubRule(32);
-			try { DebugEnterDecision(32, false);
-			int LA32_1 = input.LA(1);
+			int alt35=2;
+			try { DebugEnterSubRule(35);
+			try { DebugEnterDecision(35, false);
+			int LA35_1 = input.LA(1);
 
-			if ((LA32_1==57))
+			if ((LA35_1==61))
 			{
-				alt32 = 1;
+				alt35 = 1;
 			}
-			} finally { DebugExitDecision(32); }
-			switch (alt32)
+			} finally { DebugExitDecision(35); }
+			switch (alt35)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:160:12: '(' ( parameter ( ',' parameter )* )? ')'
 				{
 				DebugLocation(160, 12);
-				char_literal107=(IToken)Match(input,57,Follow._57_in_definition1322); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_57.Add(char_literal107);
+				char_literal119=(IToken)Match(input,61,Follow._61_in_definition1405); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_61.Add(char_literal119);
 
 				DebugLocation(160, 16);
 				// CSP.g:160:16: ( parameter ( ',' parameter )* )?
-				int alt31=2;
-				try { DebugEnterSubRule(31);
-				try { DebugEnterDecision(31, false);
-				int LA31_1 = input.LA(1);
+				int alt34=2;
+				try { DebugEnterSubRule(34);
+				try { DebugEnterDecision(34, false);
+				int LA34_1 = input.LA(1);
 
-				if ((LA31_1==ID))
+				if ((LA34_1==ID))
 				{
-					alt31 = 1;
+					alt34 = 1;
 				}
-				} finally { DebugExitDecision(31); }
-				switch (alt31)
+				} finally { DebugExitDecision(34); }
+				switch (alt34)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:160:18: parameter ( ',' parameter )*
 					{
 					DebugLocation(160, 18);
-					PushFollow(Follow._parameter_in_definition1326);
-					parameter108=parameter();
+					PushFollow(Follow._parameter_in_definition1409);
+					parameter120=parameter();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_parameter.Add(parameter108.Tree);
+					if (state.backtracking == 0) stream_parameter.Add(parameter120.Tree);
 					DebugLocation(160, 28);
 					// CSP.g:160:28: ( ',' parameter )*
-					try { DebugEnterSubRule(30);
+					try { DebugEnterSubRule(33);
 					while (true)
 					{
-						int alt30=2;
-						try { DebugEnterDecision(30, false);
-						int LA30_1 = input.LA(1);
+						int alt33=2;
+						try { DebugEnterDecision(33, false);
+						int LA33_1 = input.LA(1);
 
-						if ((LA30_1==62))
+						if ((LA33_1==66))
 						{
-							alt30 = 1;
+							alt33 = 1;
 						}
 
 
-						} finally { DebugExitDecision(30); }
-						switch ( alt30 )
+						} finally { DebugExitDecision(33); }
+						switch ( alt33 )
 						{
 						case 1:
 							DebugEnterAlt(1);
 							// CSP.g:160:30: ',' parameter
 							{
 							DebugLocation(160, 30);
-							char_literal109=(IToken)Match(input,62,Follow._62_in_definition1330); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_62.Add(char_literal109);
+							char_literal121=(IToken)Match(input,66,Follow._66_in_definition1413); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_66.Add(char_literal121);
 
 							DebugLocation(160, 34);
-							PushFollow(Follow._parameter_in_definition1332);
-							parameter110=parameter();
+							PushFollow(Follow._parameter_in_definition1415);
+							parameter122=parameter();
 							PopFollow();
 							if (state.failed) return retval;
-							if (state.backtracking == 0) stream_parameter.Add(parameter110.Tree);
+							if (state.backtracking == 0) stream_parameter.Add(parameter122.Tree);
 
 							}
 							break;
 
 						default:
-							goto loop30;
+							goto loop33;
 						}
 					}
 
-					loop30:
+					loop33:
 						;
 
-					} finally { DebugExitSubRule(30); }
+					} finally { DebugExitSubRule(33); }
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(31); }
+				} finally { DebugExitSubRule(34); }
 
 				DebugLocation(160, 50);
-				char_literal111=(IToken)Match(input,58,Follow._58_in_definition1340); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_58.Add(char_literal111);
+				char_literal123=(IToken)Match(input,62,Follow._62_in_definition1423); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_62.Add(char_literal123);
 
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(32); }
+			} finally { DebugExitSubRule(35); }
 
 			DebugLocation(160, 57);
-			char_literal112=(IToken)Match(input,78,Follow._78_in_definition1345); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_78.Add(char_literal112);
+			char_literal124=(IToken)Match(input,82,Follow._82_in_definition1428); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_82.Add(char_literal124);
 
 			DebugLocation(160, 61);
-			PushFollow(Follow._interleaveExpr_in_definition1347);
-			interleaveExpr113=interleaveExpr();
+			PushFollow(Follow._interleaveExpr_in_definition1430);
+			interleaveExpr125=interleaveExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr113.Tree);
+			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr125.Tree);
 			DebugLocation(160, 76);
-			char_literal114=(IToken)Match(input,71,Follow._71_in_definition1349); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_71.Add(char_literal114);
+			char_literal126=(IToken)Match(input,75,Follow._75_in_definition1432); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_75.Add(char_literal126);
 
 
 
@@ -4636,10 +4929,10 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID115 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> range116 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken ID127 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> range128 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID115_tree = default(CommonTree);
+		CommonTree ID127_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleSubtreeStream stream_range=new RewriteRuleSubtreeStream(adaptor,"rule range");
 		try { DebugEnterRule(GrammarFileName, "parameter");
@@ -4653,39 +4946,39 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:164:7: ID ( range )?
 			{
 			DebugLocation(164, 7);
-			ID115=(IToken)Match(input,ID,Follow._ID_in_parameter1379); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_ID.Add(ID115);
+			ID127=(IToken)Match(input,ID,Follow._ID_in_parameter1462); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_ID.Add(ID127);
 
 			DebugLocation(164, 10);
 			// CSP.g:164:10: ( range )?
-			int alt33=2;
-			try { DebugEnterSubRule(33);
-			try { DebugEnterDecision(33, false);
-			int LA33_1 = input.LA(1);
+			int alt36=2;
+			try { DebugEnterSubRule(36);
+			try { DebugEnterDecision(36, false);
+			int LA36_1 = input.LA(1);
 
-			if ((LA33_1==70))
+			if ((LA36_1==74))
 			{
-				alt33 = 1;
+				alt36 = 1;
 			}
-			} finally { DebugExitDecision(33); }
-			switch (alt33)
+			} finally { DebugExitDecision(36); }
+			switch (alt36)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:164:10: range
 				{
 				DebugLocation(164, 10);
-				PushFollow(Follow._range_in_parameter1381);
-				range116=range();
+				PushFollow(Follow._range_in_parameter1464);
+				range128=range();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_range.Add(range116.Tree);
+				if (state.backtracking == 0) stream_range.Add(range128.Tree);
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(33); }
+			} finally { DebugExitSubRule(36); }
 
 
 
@@ -4778,23 +5071,23 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal117 = default(IToken);
-		IToken string_literal119 = default(IToken);
-		IToken char_literal121 = default(IToken);
-		IToken char_literal123 = default(IToken);
+		IToken string_literal129 = default(IToken);
+		IToken string_literal131 = default(IToken);
+		IToken char_literal133 = default(IToken);
+		IToken char_literal135 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> parallelExpr118 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef120 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef122 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr124 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> parallelExpr130 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef132 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef134 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr136 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal117_tree = default(CommonTree);
-		CommonTree string_literal119_tree = default(CommonTree);
-		CommonTree char_literal121_tree = default(CommonTree);
-		CommonTree char_literal123_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_119=new RewriteRuleITokenStream(adaptor,"token 119");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
-		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		CommonTree string_literal129_tree = default(CommonTree);
+		CommonTree string_literal131_tree = default(CommonTree);
+		CommonTree char_literal133_tree = default(CommonTree);
+		CommonTree char_literal135_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_125=new RewriteRuleITokenStream(adaptor,"token 125");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
+		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_parallelExpr=new RewriteRuleSubtreeStream(adaptor,"rule parallelExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
@@ -4805,78 +5098,78 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 17)) { return retval; }
 
 			// CSP.g:170:5: (p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p) | '|||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERLEAVE_NODE interleaveExpr ( paralDef )+ ) )
-			int alt37=2;
-			try { DebugEnterDecision(37, false);
-			int LA37_1 = input.LA(1);
+			int alt40=2;
+			try { DebugEnterDecision(40, false);
+			int LA40_1 = input.LA(1);
 
-			if ((LA37_1==ID||LA37_1==57||LA37_1==75||(LA37_1>=84 && LA37_1<=87)||(LA37_1>=93 && LA37_1<=94)||(LA37_1>=106 && LA37_1<=108)||LA37_1==118))
+			if ((LA40_1==ID||LA40_1==61||LA40_1==79||(LA40_1>=88 && LA40_1<=91)||LA40_1==97||LA40_1==99||(LA40_1>=111 && LA40_1<=113)||LA40_1==124))
 			{
-				alt37 = 1;
+				alt40 = 1;
 			}
-			else if ((LA37_1==119))
+			else if ((LA40_1==125))
 			{
-				alt37 = 2;
+				alt40 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 37, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 40, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(37); }
-			switch (alt37)
+			} finally { DebugExitDecision(40); }
+			switch (alt40)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:170:7: p= parallelExpr ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
 				{
 				DebugLocation(170, 8);
-				PushFollow(Follow._parallelExpr_in_interleaveExpr1415);
+				PushFollow(Follow._parallelExpr_in_interleaveExpr1498);
 				p=parallelExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_parallelExpr.Add(p.Tree);
 				DebugLocation(171, 7);
 				// CSP.g:171:7: ( ( options {greedy=true; } : '|||' parallelExpr )+ -> ^( '|||' ( parallelExpr )+ ) | -> $p)
-				int alt35=2;
-				try { DebugEnterSubRule(35);
-				try { DebugEnterDecision(35, false);
-				int LA35_1 = input.LA(1);
+				int alt38=2;
+				try { DebugEnterSubRule(38);
+				try { DebugEnterDecision(38, false);
+				int LA38_1 = input.LA(1);
 
-				if ((LA35_1==119))
+				if ((LA38_1==125))
 				{
-					int LA35_2 = input.LA(2);
+					int LA38_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred64_CSP_fragment)))
+					if ((EvaluatePredicate(synpred68_CSP_fragment)))
 					{
-						alt35 = 1;
+						alt38 = 1;
 					}
 					else if ((true))
 					{
-						alt35 = 2;
+						alt38 = 2;
 					}
 					else
 					{
 						if (state.backtracking>0) {state.failed=true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 35, 1, input, 2);
+						NoViableAltException nvae = new NoViableAltException("", 38, 1, input, 2);
 						DebugRecognitionException(nvae);
 						throw nvae;
 					}
 				}
-				else if ((LA35_1==EOF||LA35_1==ID||LA35_1==INT||LA35_1==52||(LA35_1>=57 && LA35_1<=58)||LA35_1==60||LA35_1==63||LA35_1==71||LA35_1==75||LA35_1==97||LA35_1==104||LA35_1==113||LA35_1==118||LA35_1==120))
+				else if ((LA38_1==EOF||LA38_1==ID||LA38_1==INT||LA38_1==56||(LA38_1>=61 && LA38_1<=62)||LA38_1==64||LA38_1==67||LA38_1==75||LA38_1==79||LA38_1==98||LA38_1==102||LA38_1==109||LA38_1==119||LA38_1==124||LA38_1==126))
 				{
-					alt35 = 2;
+					alt38 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 35, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 38, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(35); }
-				switch (alt35)
+				} finally { DebugExitDecision(38); }
+				switch (alt38)
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -4884,69 +5177,69 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(171, 9);
 					// CSP.g:171:9: ( options {greedy=true; } : '|||' parallelExpr )+
-					int cnt34=0;
-					try { DebugEnterSubRule(34);
+					int cnt37=0;
+					try { DebugEnterSubRule(37);
 					while (true)
 					{
-						int alt34=2;
-						try { DebugEnterDecision(34, false);
-						int LA34_1 = input.LA(1);
+						int alt37=2;
+						try { DebugEnterDecision(37, false);
+						int LA37_1 = input.LA(1);
 
-						if ((LA34_1==119))
+						if ((LA37_1==125))
 						{
-							int LA34_2 = input.LA(2);
+							int LA37_2 = input.LA(2);
 
-							if ((EvaluatePredicate(synpred63_CSP_fragment)))
+							if ((EvaluatePredicate(synpred67_CSP_fragment)))
 							{
-								alt34 = 1;
+								alt37 = 1;
 							}
 
 
 						}
 
 
-						} finally { DebugExitDecision(34); }
-						switch (alt34)
+						} finally { DebugExitDecision(37); }
+						switch (alt37)
 						{
 						case 1:
 							DebugEnterAlt(1);
 							// CSP.g:171:40: '|||' parallelExpr
 							{
 							DebugLocation(171, 40);
-							string_literal117=(IToken)Match(input,119,Follow._119_in_interleaveExpr1440); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_119.Add(string_literal117);
+							string_literal129=(IToken)Match(input,125,Follow._125_in_interleaveExpr1523); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_125.Add(string_literal129);
 
 							DebugLocation(171, 46);
-							PushFollow(Follow._parallelExpr_in_interleaveExpr1442);
-							parallelExpr118=parallelExpr();
+							PushFollow(Follow._parallelExpr_in_interleaveExpr1525);
+							parallelExpr130=parallelExpr();
 							PopFollow();
 							if (state.failed) return retval;
-							if (state.backtracking == 0) stream_parallelExpr.Add(parallelExpr118.Tree);
+							if (state.backtracking == 0) stream_parallelExpr.Add(parallelExpr130.Tree);
 
 							}
 							break;
 
 						default:
-							if (cnt34 >= 1)
-								goto loop34;
+							if (cnt37 >= 1)
+								goto loop37;
 
 							if (state.backtracking>0) {state.failed=true; return retval;}
-							EarlyExitException eee34 = new EarlyExitException( 34, input );
-							DebugRecognitionException(eee34);
-							throw eee34;
+							EarlyExitException eee37 = new EarlyExitException( 37, input );
+							DebugRecognitionException(eee37);
+							throw eee37;
 						}
-						cnt34++;
+						cnt37++;
 					}
-					loop34:
+					loop37:
 						;
 
-					} finally { DebugExitSubRule(34); }
+					} finally { DebugExitSubRule(37); }
 
 
 
 					{
 					// AST REWRITE
-					// elements: 119, parallelExpr
+					// elements: 125, parallelExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -4964,7 +5257,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
 						DebugLocation(171, 67);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_119.NextNode(), root_1);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_125.NextNode(), root_1);
 
 						DebugLocation(171, 73);
 						if (!(stream_parallelExpr.HasNext))
@@ -5024,7 +5317,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				}
-				} finally { DebugExitSubRule(35); }
+				} finally { DebugExitSubRule(38); }
 
 
 				}
@@ -5034,71 +5327,71 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:174:7: '|||' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
 				DebugLocation(174, 7);
-				string_literal119=(IToken)Match(input,119,Follow._119_in_interleaveExpr1483); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_119.Add(string_literal119);
+				string_literal131=(IToken)Match(input,125,Follow._125_in_interleaveExpr1566); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_125.Add(string_literal131);
 
 				DebugLocation(174, 13);
-				PushFollow(Follow._paralDef_in_interleaveExpr1485);
-				paralDef120=paralDef();
+				PushFollow(Follow._paralDef_in_interleaveExpr1568);
+				paralDef132=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_paralDef.Add(paralDef120.Tree);
+				if (state.backtracking == 0) stream_paralDef.Add(paralDef132.Tree);
 				DebugLocation(174, 22);
 				// CSP.g:174:22: ( ';' paralDef )*
-				try { DebugEnterSubRule(36);
+				try { DebugEnterSubRule(39);
 				while (true)
 				{
-					int alt36=2;
-					try { DebugEnterDecision(36, false);
-					int LA36_1 = input.LA(1);
+					int alt39=2;
+					try { DebugEnterDecision(39, false);
+					int LA39_1 = input.LA(1);
 
-					if ((LA36_1==71))
+					if ((LA39_1==75))
 					{
-						alt36 = 1;
+						alt39 = 1;
 					}
 
 
-					} finally { DebugExitDecision(36); }
-					switch ( alt36 )
+					} finally { DebugExitDecision(39); }
+					switch ( alt39 )
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:174:24: ';' paralDef
 						{
 						DebugLocation(174, 24);
-						char_literal121=(IToken)Match(input,71,Follow._71_in_interleaveExpr1489); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_71.Add(char_literal121);
+						char_literal133=(IToken)Match(input,75,Follow._75_in_interleaveExpr1572); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_75.Add(char_literal133);
 
 						DebugLocation(174, 28);
-						PushFollow(Follow._paralDef_in_interleaveExpr1491);
-						paralDef122=paralDef();
+						PushFollow(Follow._paralDef_in_interleaveExpr1574);
+						paralDef134=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_paralDef.Add(paralDef122.Tree);
+						if (state.backtracking == 0) stream_paralDef.Add(paralDef134.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop36;
+						goto loop39;
 					}
 				}
 
-				loop36:
+				loop39:
 					;
 
-				} finally { DebugExitSubRule(36); }
+				} finally { DebugExitSubRule(39); }
 
 				DebugLocation(174, 40);
-				char_literal123=(IToken)Match(input,83,Follow._83_in_interleaveExpr1496); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_83.Add(char_literal123);
+				char_literal135=(IToken)Match(input,87,Follow._87_in_interleaveExpr1579); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_87.Add(char_literal135);
 
 				DebugLocation(174, 44);
-				PushFollow(Follow._interleaveExpr_in_interleaveExpr1498);
-				interleaveExpr124=interleaveExpr();
+				PushFollow(Follow._interleaveExpr_in_interleaveExpr1581);
+				interleaveExpr136=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr124.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr136.Tree);
 
 
 				{
@@ -5195,23 +5488,23 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal125 = default(IToken);
-		IToken string_literal127 = default(IToken);
-		IToken char_literal129 = default(IToken);
-		IToken char_literal131 = default(IToken);
+		IToken string_literal137 = default(IToken);
+		IToken string_literal139 = default(IToken);
+		IToken char_literal141 = default(IToken);
+		IToken char_literal143 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> internalChoiceExpr126 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef128 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef130 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr132 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> internalChoiceExpr138 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef140 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef142 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr144 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal125_tree = default(CommonTree);
-		CommonTree string_literal127_tree = default(CommonTree);
-		CommonTree char_literal129_tree = default(CommonTree);
-		CommonTree char_literal131_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_118=new RewriteRuleITokenStream(adaptor,"token 118");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
-		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		CommonTree string_literal137_tree = default(CommonTree);
+		CommonTree string_literal139_tree = default(CommonTree);
+		CommonTree char_literal141_tree = default(CommonTree);
+		CommonTree char_literal143_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_124=new RewriteRuleITokenStream(adaptor,"token 124");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
+		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
 		RewriteRuleSubtreeStream stream_internalChoiceExpr=new RewriteRuleSubtreeStream(adaptor,"rule internalChoiceExpr");
@@ -5222,78 +5515,78 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 18)) { return retval; }
 
 			// CSP.g:178:5: (p= internalChoiceExpr ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p) | '||' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( PARALLEL_NODE interleaveExpr ( paralDef )+ ) )
-			int alt41=2;
-			try { DebugEnterDecision(41, false);
-			int LA41_1 = input.LA(1);
+			int alt44=2;
+			try { DebugEnterDecision(44, false);
+			int LA44_1 = input.LA(1);
 
-			if ((LA41_1==ID||LA41_1==57||LA41_1==75||(LA41_1>=84 && LA41_1<=87)||(LA41_1>=93 && LA41_1<=94)||(LA41_1>=106 && LA41_1<=108)))
+			if ((LA44_1==ID||LA44_1==61||LA44_1==79||(LA44_1>=88 && LA44_1<=91)||LA44_1==97||LA44_1==99||(LA44_1>=111 && LA44_1<=113)))
 			{
-				alt41 = 1;
+				alt44 = 1;
 			}
-			else if ((LA41_1==118))
+			else if ((LA44_1==124))
 			{
-				alt41 = 2;
+				alt44 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 41, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 44, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(41); }
-			switch (alt41)
+			} finally { DebugExitDecision(44); }
+			switch (alt44)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:178:7: p= internalChoiceExpr ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p)
 				{
 				DebugLocation(178, 8);
-				PushFollow(Follow._internalChoiceExpr_in_parallelExpr1528);
+				PushFollow(Follow._internalChoiceExpr_in_parallelExpr1611);
 				p=internalChoiceExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_internalChoiceExpr.Add(p.Tree);
 				DebugLocation(179, 7);
 				// CSP.g:179:7: ( ( options {greedy=true; } : '||' internalChoiceExpr )+ -> ^( '||' ( internalChoiceExpr )+ ) | -> $p)
-				int alt39=2;
-				try { DebugEnterSubRule(39);
-				try { DebugEnterDecision(39, false);
-				int LA39_1 = input.LA(1);
+				int alt42=2;
+				try { DebugEnterSubRule(42);
+				try { DebugEnterDecision(42, false);
+				int LA42_1 = input.LA(1);
 
-				if ((LA39_1==118))
+				if ((LA42_1==124))
 				{
-					int LA39_2 = input.LA(2);
+					int LA42_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred68_CSP_fragment)))
+					if ((EvaluatePredicate(synpred72_CSP_fragment)))
 					{
-						alt39 = 1;
+						alt42 = 1;
 					}
 					else if ((true))
 					{
-						alt39 = 2;
+						alt42 = 2;
 					}
 					else
 					{
 						if (state.backtracking>0) {state.failed=true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 39, 1, input, 2);
+						NoViableAltException nvae = new NoViableAltException("", 42, 1, input, 2);
 						DebugRecognitionException(nvae);
 						throw nvae;
 					}
 				}
-				else if ((LA39_1==EOF||LA39_1==ID||LA39_1==INT||LA39_1==52||(LA39_1>=57 && LA39_1<=58)||LA39_1==60||LA39_1==63||LA39_1==71||LA39_1==75||LA39_1==97||LA39_1==104||LA39_1==113||(LA39_1>=119 && LA39_1<=120)))
+				else if ((LA42_1==EOF||LA42_1==ID||LA42_1==INT||LA42_1==56||(LA42_1>=61 && LA42_1<=62)||LA42_1==64||LA42_1==67||LA42_1==75||LA42_1==79||LA42_1==98||LA42_1==102||LA42_1==109||LA42_1==119||(LA42_1>=125 && LA42_1<=126)))
 				{
-					alt39 = 2;
+					alt42 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 39, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 42, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(39); }
-				switch (alt39)
+				} finally { DebugExitDecision(42); }
+				switch (alt42)
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -5301,69 +5594,69 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(179, 9);
 					// CSP.g:179:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
-					int cnt38=0;
-					try { DebugEnterSubRule(38);
+					int cnt41=0;
+					try { DebugEnterSubRule(41);
 					while (true)
 					{
-						int alt38=2;
-						try { DebugEnterDecision(38, false);
-						int LA38_1 = input.LA(1);
+						int alt41=2;
+						try { DebugEnterDecision(41, false);
+						int LA41_1 = input.LA(1);
 
-						if ((LA38_1==118))
+						if ((LA41_1==124))
 						{
-							int LA38_2 = input.LA(2);
+							int LA41_2 = input.LA(2);
 
-							if ((EvaluatePredicate(synpred67_CSP_fragment)))
+							if ((EvaluatePredicate(synpred71_CSP_fragment)))
 							{
-								alt38 = 1;
+								alt41 = 1;
 							}
 
 
 						}
 
 
-						} finally { DebugExitDecision(38); }
-						switch (alt38)
+						} finally { DebugExitDecision(41); }
+						switch (alt41)
 						{
 						case 1:
 							DebugEnterAlt(1);
 							// CSP.g:179:40: '||' internalChoiceExpr
 							{
 							DebugLocation(179, 40);
-							string_literal125=(IToken)Match(input,118,Follow._118_in_parallelExpr1553); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_118.Add(string_literal125);
+							string_literal137=(IToken)Match(input,124,Follow._124_in_parallelExpr1636); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_124.Add(string_literal137);
 
 							DebugLocation(179, 45);
-							PushFollow(Follow._internalChoiceExpr_in_parallelExpr1555);
-							internalChoiceExpr126=internalChoiceExpr();
+							PushFollow(Follow._internalChoiceExpr_in_parallelExpr1638);
+							internalChoiceExpr138=internalChoiceExpr();
 							PopFollow();
 							if (state.failed) return retval;
-							if (state.backtracking == 0) stream_internalChoiceExpr.Add(internalChoiceExpr126.Tree);
+							if (state.backtracking == 0) stream_internalChoiceExpr.Add(internalChoiceExpr138.Tree);
 
 							}
 							break;
 
 						default:
-							if (cnt38 >= 1)
-								goto loop38;
+							if (cnt41 >= 1)
+								goto loop41;
 
 							if (state.backtracking>0) {state.failed=true; return retval;}
-							EarlyExitException eee38 = new EarlyExitException( 38, input );
-							DebugRecognitionException(eee38);
-							throw eee38;
+							EarlyExitException eee41 = new EarlyExitException( 41, input );
+							DebugRecognitionException(eee41);
+							throw eee41;
 						}
-						cnt38++;
+						cnt41++;
 					}
-					loop38:
+					loop41:
 						;
 
-					} finally { DebugExitSubRule(38); }
+					} finally { DebugExitSubRule(41); }
 
 
 
 					{
 					// AST REWRITE
-					// elements: 118, internalChoiceExpr
+					// elements: 124, internalChoiceExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -5381,7 +5674,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
 						DebugLocation(179, 72);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_118.NextNode(), root_1);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_124.NextNode(), root_1);
 
 						DebugLocation(179, 77);
 						if (!(stream_internalChoiceExpr.HasNext))
@@ -5441,7 +5734,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				}
-				} finally { DebugExitSubRule(39); }
+				} finally { DebugExitSubRule(42); }
 
 
 				}
@@ -5451,71 +5744,71 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:182:7: '||' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
 				DebugLocation(182, 7);
-				string_literal127=(IToken)Match(input,118,Follow._118_in_parallelExpr1596); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_118.Add(string_literal127);
+				string_literal139=(IToken)Match(input,124,Follow._124_in_parallelExpr1679); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_124.Add(string_literal139);
 
 				DebugLocation(182, 12);
-				PushFollow(Follow._paralDef_in_parallelExpr1598);
-				paralDef128=paralDef();
+				PushFollow(Follow._paralDef_in_parallelExpr1681);
+				paralDef140=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_paralDef.Add(paralDef128.Tree);
+				if (state.backtracking == 0) stream_paralDef.Add(paralDef140.Tree);
 				DebugLocation(182, 21);
 				// CSP.g:182:21: ( ';' paralDef )*
-				try { DebugEnterSubRule(40);
+				try { DebugEnterSubRule(43);
 				while (true)
 				{
-					int alt40=2;
-					try { DebugEnterDecision(40, false);
-					int LA40_1 = input.LA(1);
+					int alt43=2;
+					try { DebugEnterDecision(43, false);
+					int LA43_1 = input.LA(1);
 
-					if ((LA40_1==71))
+					if ((LA43_1==75))
 					{
-						alt40 = 1;
+						alt43 = 1;
 					}
 
 
-					} finally { DebugExitDecision(40); }
-					switch ( alt40 )
+					} finally { DebugExitDecision(43); }
+					switch ( alt43 )
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:182:23: ';' paralDef
 						{
 						DebugLocation(182, 23);
-						char_literal129=(IToken)Match(input,71,Follow._71_in_parallelExpr1602); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_71.Add(char_literal129);
+						char_literal141=(IToken)Match(input,75,Follow._75_in_parallelExpr1685); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_75.Add(char_literal141);
 
 						DebugLocation(182, 27);
-						PushFollow(Follow._paralDef_in_parallelExpr1604);
-						paralDef130=paralDef();
+						PushFollow(Follow._paralDef_in_parallelExpr1687);
+						paralDef142=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_paralDef.Add(paralDef130.Tree);
+						if (state.backtracking == 0) stream_paralDef.Add(paralDef142.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop40;
+						goto loop43;
 					}
 				}
 
-				loop40:
+				loop43:
 					;
 
-				} finally { DebugExitSubRule(40); }
+				} finally { DebugExitSubRule(43); }
 
 				DebugLocation(182, 39);
-				char_literal131=(IToken)Match(input,83,Follow._83_in_parallelExpr1609); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_83.Add(char_literal131);
+				char_literal143=(IToken)Match(input,87,Follow._87_in_parallelExpr1692); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_87.Add(char_literal143);
 
 				DebugLocation(182, 43);
-				PushFollow(Follow._interleaveExpr_in_parallelExpr1611);
-				interleaveExpr132=interleaveExpr();
+				PushFollow(Follow._interleaveExpr_in_parallelExpr1694);
+				interleaveExpr144=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr132.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr144.Tree);
 
 
 				{
@@ -5612,23 +5905,23 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal133 = default(IToken);
-		IToken string_literal135 = default(IToken);
-		IToken char_literal137 = default(IToken);
-		IToken char_literal139 = default(IToken);
+		IToken string_literal145 = default(IToken);
+		IToken string_literal147 = default(IToken);
+		IToken char_literal149 = default(IToken);
+		IToken char_literal151 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> externalChoiceExpr134 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef136 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef138 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr140 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> externalChoiceExpr146 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef148 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef150 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr152 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal133_tree = default(CommonTree);
-		CommonTree string_literal135_tree = default(CommonTree);
-		CommonTree char_literal137_tree = default(CommonTree);
-		CommonTree char_literal139_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
-		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		CommonTree string_literal145_tree = default(CommonTree);
+		CommonTree string_literal147_tree = default(CommonTree);
+		CommonTree char_literal149_tree = default(CommonTree);
+		CommonTree char_literal151_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_79=new RewriteRuleITokenStream(adaptor,"token 79");
 		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
+		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
 		RewriteRuleSubtreeStream stream_externalChoiceExpr=new RewriteRuleSubtreeStream(adaptor,"rule externalChoiceExpr");
@@ -5639,78 +5932,78 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 19)) { return retval; }
 
 			// CSP.g:186:5: (p= externalChoiceExpr ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p) | '<>' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( INTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) )
-			int alt45=2;
-			try { DebugEnterDecision(45, false);
-			int LA45_1 = input.LA(1);
+			int alt48=2;
+			try { DebugEnterDecision(48, false);
+			int LA48_1 = input.LA(1);
 
-			if ((LA45_1==ID||LA45_1==57||(LA45_1>=84 && LA45_1<=87)||(LA45_1>=93 && LA45_1<=94)||(LA45_1>=106 && LA45_1<=108)))
+			if ((LA48_1==ID||LA48_1==61||(LA48_1>=88 && LA48_1<=91)||LA48_1==97||LA48_1==99||(LA48_1>=111 && LA48_1<=113)))
 			{
-				alt45 = 1;
+				alt48 = 1;
 			}
-			else if ((LA45_1==75))
+			else if ((LA48_1==79))
 			{
-				alt45 = 2;
+				alt48 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 45, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 48, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(45); }
-			switch (alt45)
+			} finally { DebugExitDecision(48); }
+			switch (alt48)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:186:7: p= externalChoiceExpr ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p)
 				{
 				DebugLocation(186, 8);
-				PushFollow(Follow._externalChoiceExpr_in_internalChoiceExpr1641);
+				PushFollow(Follow._externalChoiceExpr_in_internalChoiceExpr1724);
 				p=externalChoiceExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_externalChoiceExpr.Add(p.Tree);
 				DebugLocation(187, 7);
 				// CSP.g:187:7: ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ -> ^( '<>' ( externalChoiceExpr )+ ) | -> $p)
-				int alt43=2;
-				try { DebugEnterSubRule(43);
-				try { DebugEnterDecision(43, false);
-				int LA43_1 = input.LA(1);
+				int alt46=2;
+				try { DebugEnterSubRule(46);
+				try { DebugEnterDecision(46, false);
+				int LA46_1 = input.LA(1);
 
-				if ((LA43_1==75))
+				if ((LA46_1==79))
 				{
-					int LA43_2 = input.LA(2);
+					int LA46_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred72_CSP_fragment)))
+					if ((EvaluatePredicate(synpred76_CSP_fragment)))
 					{
-						alt43 = 1;
+						alt46 = 1;
 					}
 					else if ((true))
 					{
-						alt43 = 2;
+						alt46 = 2;
 					}
 					else
 					{
 						if (state.backtracking>0) {state.failed=true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 43, 1, input, 2);
+						NoViableAltException nvae = new NoViableAltException("", 46, 1, input, 2);
 						DebugRecognitionException(nvae);
 						throw nvae;
 					}
 				}
-				else if ((LA43_1==EOF||LA43_1==ID||LA43_1==INT||LA43_1==52||(LA43_1>=57 && LA43_1<=58)||LA43_1==60||LA43_1==63||LA43_1==71||LA43_1==97||LA43_1==104||LA43_1==113||(LA43_1>=118 && LA43_1<=120)))
+				else if ((LA46_1==EOF||LA46_1==ID||LA46_1==INT||LA46_1==56||(LA46_1>=61 && LA46_1<=62)||LA46_1==64||LA46_1==67||LA46_1==75||LA46_1==98||LA46_1==102||LA46_1==109||LA46_1==119||(LA46_1>=124 && LA46_1<=126)))
 				{
-					alt43 = 2;
+					alt46 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 43, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 46, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(43); }
-				switch (alt43)
+				} finally { DebugExitDecision(46); }
+				switch (alt46)
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -5718,69 +6011,69 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(187, 9);
 					// CSP.g:187:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
-					int cnt42=0;
-					try { DebugEnterSubRule(42);
+					int cnt45=0;
+					try { DebugEnterSubRule(45);
 					while (true)
 					{
-						int alt42=2;
-						try { DebugEnterDecision(42, false);
-						int LA42_1 = input.LA(1);
+						int alt45=2;
+						try { DebugEnterDecision(45, false);
+						int LA45_1 = input.LA(1);
 
-						if ((LA42_1==75))
+						if ((LA45_1==79))
 						{
-							int LA42_2 = input.LA(2);
+							int LA45_2 = input.LA(2);
 
-							if ((EvaluatePredicate(synpred71_CSP_fragment)))
+							if ((EvaluatePredicate(synpred75_CSP_fragment)))
 							{
-								alt42 = 1;
+								alt45 = 1;
 							}
 
 
 						}
 
 
-						} finally { DebugExitDecision(42); }
-						switch (alt42)
+						} finally { DebugExitDecision(45); }
+						switch (alt45)
 						{
 						case 1:
 							DebugEnterAlt(1);
 							// CSP.g:187:40: '<>' externalChoiceExpr
 							{
 							DebugLocation(187, 40);
-							string_literal133=(IToken)Match(input,75,Follow._75_in_internalChoiceExpr1666); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_75.Add(string_literal133);
+							string_literal145=(IToken)Match(input,79,Follow._79_in_internalChoiceExpr1749); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_79.Add(string_literal145);
 
 							DebugLocation(187, 45);
-							PushFollow(Follow._externalChoiceExpr_in_internalChoiceExpr1668);
-							externalChoiceExpr134=externalChoiceExpr();
+							PushFollow(Follow._externalChoiceExpr_in_internalChoiceExpr1751);
+							externalChoiceExpr146=externalChoiceExpr();
 							PopFollow();
 							if (state.failed) return retval;
-							if (state.backtracking == 0) stream_externalChoiceExpr.Add(externalChoiceExpr134.Tree);
+							if (state.backtracking == 0) stream_externalChoiceExpr.Add(externalChoiceExpr146.Tree);
 
 							}
 							break;
 
 						default:
-							if (cnt42 >= 1)
-								goto loop42;
+							if (cnt45 >= 1)
+								goto loop45;
 
 							if (state.backtracking>0) {state.failed=true; return retval;}
-							EarlyExitException eee42 = new EarlyExitException( 42, input );
-							DebugRecognitionException(eee42);
-							throw eee42;
+							EarlyExitException eee45 = new EarlyExitException( 45, input );
+							DebugRecognitionException(eee45);
+							throw eee45;
 						}
-						cnt42++;
+						cnt45++;
 					}
-					loop42:
+					loop45:
 						;
 
-					} finally { DebugExitSubRule(42); }
+					} finally { DebugExitSubRule(45); }
 
 
 
 					{
 					// AST REWRITE
-					// elements: 75, externalChoiceExpr
+					// elements: 79, externalChoiceExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -5798,7 +6091,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
 						DebugLocation(187, 72);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_75.NextNode(), root_1);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_79.NextNode(), root_1);
 
 						DebugLocation(187, 77);
 						if (!(stream_externalChoiceExpr.HasNext))
@@ -5858,7 +6151,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				}
-				} finally { DebugExitSubRule(43); }
+				} finally { DebugExitSubRule(46); }
 
 
 				}
@@ -5868,71 +6161,71 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:190:7: '<>' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
 				DebugLocation(190, 7);
-				string_literal135=(IToken)Match(input,75,Follow._75_in_internalChoiceExpr1709); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_75.Add(string_literal135);
+				string_literal147=(IToken)Match(input,79,Follow._79_in_internalChoiceExpr1792); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_79.Add(string_literal147);
 
 				DebugLocation(190, 12);
-				PushFollow(Follow._paralDef_in_internalChoiceExpr1711);
-				paralDef136=paralDef();
+				PushFollow(Follow._paralDef_in_internalChoiceExpr1794);
+				paralDef148=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_paralDef.Add(paralDef136.Tree);
+				if (state.backtracking == 0) stream_paralDef.Add(paralDef148.Tree);
 				DebugLocation(190, 21);
 				// CSP.g:190:21: ( ';' paralDef )*
-				try { DebugEnterSubRule(44);
+				try { DebugEnterSubRule(47);
 				while (true)
 				{
-					int alt44=2;
-					try { DebugEnterDecision(44, false);
-					int LA44_1 = input.LA(1);
+					int alt47=2;
+					try { DebugEnterDecision(47, false);
+					int LA47_1 = input.LA(1);
 
-					if ((LA44_1==71))
+					if ((LA47_1==75))
 					{
-						alt44 = 1;
+						alt47 = 1;
 					}
 
 
-					} finally { DebugExitDecision(44); }
-					switch ( alt44 )
+					} finally { DebugExitDecision(47); }
+					switch ( alt47 )
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:190:23: ';' paralDef
 						{
 						DebugLocation(190, 23);
-						char_literal137=(IToken)Match(input,71,Follow._71_in_internalChoiceExpr1715); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_71.Add(char_literal137);
+						char_literal149=(IToken)Match(input,75,Follow._75_in_internalChoiceExpr1798); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_75.Add(char_literal149);
 
 						DebugLocation(190, 27);
-						PushFollow(Follow._paralDef_in_internalChoiceExpr1717);
-						paralDef138=paralDef();
+						PushFollow(Follow._paralDef_in_internalChoiceExpr1800);
+						paralDef150=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_paralDef.Add(paralDef138.Tree);
+						if (state.backtracking == 0) stream_paralDef.Add(paralDef150.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop44;
+						goto loop47;
 					}
 				}
 
-				loop44:
+				loop47:
 					;
 
-				} finally { DebugExitSubRule(44); }
+				} finally { DebugExitSubRule(47); }
 
 				DebugLocation(190, 39);
-				char_literal139=(IToken)Match(input,83,Follow._83_in_internalChoiceExpr1722); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_83.Add(char_literal139);
+				char_literal151=(IToken)Match(input,87,Follow._87_in_internalChoiceExpr1805); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_87.Add(char_literal151);
 
 				DebugLocation(190, 43);
-				PushFollow(Follow._interleaveExpr_in_internalChoiceExpr1724);
-				interleaveExpr140=interleaveExpr();
+				PushFollow(Follow._interleaveExpr_in_internalChoiceExpr1807);
+				interleaveExpr152=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr140.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr152.Tree);
 
 
 				{
@@ -6029,22 +6322,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal141 = default(IToken);
-		IToken string_literal143 = default(IToken);
-		IToken char_literal145 = default(IToken);
-		IToken char_literal147 = default(IToken);
+		IToken string_literal153 = default(IToken);
+		IToken string_literal155 = default(IToken);
+		IToken char_literal157 = default(IToken);
+		IToken char_literal159 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> hidingExpr142 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef144 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> paralDef146 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr148 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> hidingExpr154 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef156 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> paralDef158 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr160 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal141_tree = default(CommonTree);
-		CommonTree string_literal143_tree = default(CommonTree);
-		CommonTree char_literal145_tree = default(CommonTree);
-		CommonTree char_literal147_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
-		RewriteRuleITokenStream stream_83=new RewriteRuleITokenStream(adaptor,"token 83");
+		CommonTree string_literal153_tree = default(CommonTree);
+		CommonTree string_literal155_tree = default(CommonTree);
+		CommonTree char_literal157_tree = default(CommonTree);
+		CommonTree char_literal159_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_91=new RewriteRuleITokenStream(adaptor,"token 91");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
 		RewriteRuleITokenStream stream_87=new RewriteRuleITokenStream(adaptor,"token 87");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_paralDef=new RewriteRuleSubtreeStream(adaptor,"rule paralDef");
@@ -6056,62 +6349,62 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 20)) { return retval; }
 
 			// CSP.g:194:5: (p= hidingExpr ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p) | '[]' paralDef ( ';' paralDef )* '@' interleaveExpr -> ^( EXTERNAL_CHOICE_NODE interleaveExpr ( paralDef )+ ) )
-			int alt49=2;
-			try { DebugEnterDecision(49, false);
-			int LA49_1 = input.LA(1);
+			int alt52=2;
+			try { DebugEnterDecision(52, false);
+			int LA52_1 = input.LA(1);
 
-			if ((LA49_1==ID||LA49_1==57||(LA49_1>=84 && LA49_1<=86)||(LA49_1>=93 && LA49_1<=94)||(LA49_1>=106 && LA49_1<=108)))
+			if ((LA52_1==ID||LA52_1==61||(LA52_1>=88 && LA52_1<=90)||LA52_1==97||LA52_1==99||(LA52_1>=111 && LA52_1<=113)))
 			{
-				alt49 = 1;
+				alt52 = 1;
 			}
-			else if ((LA49_1==87))
+			else if ((LA52_1==91))
 			{
-				alt49 = 2;
+				alt52 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 49, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 52, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(49); }
-			switch (alt49)
+			} finally { DebugExitDecision(52); }
+			switch (alt52)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:194:7: p= hidingExpr ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p)
 				{
 				DebugLocation(194, 8);
-				PushFollow(Follow._hidingExpr_in_externalChoiceExpr1754);
+				PushFollow(Follow._hidingExpr_in_externalChoiceExpr1837);
 				p=hidingExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_hidingExpr.Add(p.Tree);
 				DebugLocation(195, 7);
 				// CSP.g:195:7: ( ( options {greedy=true; } : '[]' hidingExpr )+ -> ^( '[]' ( hidingExpr )+ ) | -> $p)
-				int alt47=2;
-				try { DebugEnterSubRule(47);
-				try { DebugEnterDecision(47, false);
-				int LA47_1 = input.LA(1);
+				int alt50=2;
+				try { DebugEnterSubRule(50);
+				try { DebugEnterDecision(50, false);
+				int LA50_1 = input.LA(1);
 
-				if ((LA47_1==87))
+				if ((LA50_1==91))
 				{
-					alt47 = 1;
+					alt50 = 1;
 				}
-				else if ((LA47_1==EOF||LA47_1==ID||LA47_1==INT||LA47_1==52||(LA47_1>=57 && LA47_1<=58)||LA47_1==60||LA47_1==63||LA47_1==71||LA47_1==75||LA47_1==97||LA47_1==104||LA47_1==113||(LA47_1>=118 && LA47_1<=120)))
+				else if ((LA50_1==EOF||LA50_1==ID||LA50_1==INT||LA50_1==56||(LA50_1>=61 && LA50_1<=62)||LA50_1==64||LA50_1==67||LA50_1==75||LA50_1==79||LA50_1==98||LA50_1==102||LA50_1==109||LA50_1==119||(LA50_1>=124 && LA50_1<=126)))
 				{
-					alt47 = 2;
+					alt50 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 47, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 50, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(47); }
-				switch (alt47)
+				} finally { DebugExitDecision(50); }
+				switch (alt50)
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -6119,62 +6412,62 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(195, 9);
 					// CSP.g:195:9: ( options {greedy=true; } : '[]' hidingExpr )+
-					int cnt46=0;
-					try { DebugEnterSubRule(46);
+					int cnt49=0;
+					try { DebugEnterSubRule(49);
 					while (true)
 					{
-						int alt46=2;
-						try { DebugEnterDecision(46, false);
-						int LA46_1 = input.LA(1);
+						int alt49=2;
+						try { DebugEnterDecision(49, false);
+						int LA49_1 = input.LA(1);
 
-						if ((LA46_1==87))
+						if ((LA49_1==91))
 						{
-							alt46 = 1;
+							alt49 = 1;
 						}
 
 
-						} finally { DebugExitDecision(46); }
-						switch (alt46)
+						} finally { DebugExitDecision(49); }
+						switch (alt49)
 						{
 						case 1:
 							DebugEnterAlt(1);
 							// CSP.g:195:40: '[]' hidingExpr
 							{
 							DebugLocation(195, 40);
-							string_literal141=(IToken)Match(input,87,Follow._87_in_externalChoiceExpr1779); if (state.failed) return retval; 
-							if (state.backtracking == 0) stream_87.Add(string_literal141);
+							string_literal153=(IToken)Match(input,91,Follow._91_in_externalChoiceExpr1862); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_91.Add(string_literal153);
 
 							DebugLocation(195, 45);
-							PushFollow(Follow._hidingExpr_in_externalChoiceExpr1781);
-							hidingExpr142=hidingExpr();
+							PushFollow(Follow._hidingExpr_in_externalChoiceExpr1864);
+							hidingExpr154=hidingExpr();
 							PopFollow();
 							if (state.failed) return retval;
-							if (state.backtracking == 0) stream_hidingExpr.Add(hidingExpr142.Tree);
+							if (state.backtracking == 0) stream_hidingExpr.Add(hidingExpr154.Tree);
 
 							}
 							break;
 
 						default:
-							if (cnt46 >= 1)
-								goto loop46;
+							if (cnt49 >= 1)
+								goto loop49;
 
 							if (state.backtracking>0) {state.failed=true; return retval;}
-							EarlyExitException eee46 = new EarlyExitException( 46, input );
-							DebugRecognitionException(eee46);
-							throw eee46;
+							EarlyExitException eee49 = new EarlyExitException( 49, input );
+							DebugRecognitionException(eee49);
+							throw eee49;
 						}
-						cnt46++;
+						cnt49++;
 					}
-					loop46:
+					loop49:
 						;
 
-					} finally { DebugExitSubRule(46); }
+					} finally { DebugExitSubRule(49); }
 
 
 
 					{
 					// AST REWRITE
-					// elements: 87, hidingExpr
+					// elements: 91, hidingExpr
 					// token labels: 
 					// rule labels: retval
 					// token list labels: 
@@ -6192,7 +6485,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 						{
 						CommonTree root_1 = (CommonTree)adaptor.Nil();
 						DebugLocation(195, 64);
-						root_1 = (CommonTree)adaptor.BecomeRoot(stream_87.NextNode(), root_1);
+						root_1 = (CommonTree)adaptor.BecomeRoot(stream_91.NextNode(), root_1);
 
 						DebugLocation(195, 69);
 						if (!(stream_hidingExpr.HasNext))
@@ -6252,7 +6545,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				}
-				} finally { DebugExitSubRule(47); }
+				} finally { DebugExitSubRule(50); }
 
 
 				}
@@ -6262,71 +6555,71 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:198:7: '[]' paralDef ( ';' paralDef )* '@' interleaveExpr
 				{
 				DebugLocation(198, 7);
-				string_literal143=(IToken)Match(input,87,Follow._87_in_externalChoiceExpr1822); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_87.Add(string_literal143);
+				string_literal155=(IToken)Match(input,91,Follow._91_in_externalChoiceExpr1905); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_91.Add(string_literal155);
 
 				DebugLocation(198, 12);
-				PushFollow(Follow._paralDef_in_externalChoiceExpr1824);
-				paralDef144=paralDef();
+				PushFollow(Follow._paralDef_in_externalChoiceExpr1907);
+				paralDef156=paralDef();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_paralDef.Add(paralDef144.Tree);
+				if (state.backtracking == 0) stream_paralDef.Add(paralDef156.Tree);
 				DebugLocation(198, 21);
 				// CSP.g:198:21: ( ';' paralDef )*
-				try { DebugEnterSubRule(48);
+				try { DebugEnterSubRule(51);
 				while (true)
 				{
-					int alt48=2;
-					try { DebugEnterDecision(48, false);
-					int LA48_1 = input.LA(1);
+					int alt51=2;
+					try { DebugEnterDecision(51, false);
+					int LA51_1 = input.LA(1);
 
-					if ((LA48_1==71))
+					if ((LA51_1==75))
 					{
-						alt48 = 1;
+						alt51 = 1;
 					}
 
 
-					} finally { DebugExitDecision(48); }
-					switch ( alt48 )
+					} finally { DebugExitDecision(51); }
+					switch ( alt51 )
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:198:23: ';' paralDef
 						{
 						DebugLocation(198, 23);
-						char_literal145=(IToken)Match(input,71,Follow._71_in_externalChoiceExpr1828); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_71.Add(char_literal145);
+						char_literal157=(IToken)Match(input,75,Follow._75_in_externalChoiceExpr1911); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_75.Add(char_literal157);
 
 						DebugLocation(198, 27);
-						PushFollow(Follow._paralDef_in_externalChoiceExpr1830);
-						paralDef146=paralDef();
+						PushFollow(Follow._paralDef_in_externalChoiceExpr1913);
+						paralDef158=paralDef();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_paralDef.Add(paralDef146.Tree);
+						if (state.backtracking == 0) stream_paralDef.Add(paralDef158.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop48;
+						goto loop51;
 					}
 				}
 
-				loop48:
+				loop51:
 					;
 
-				} finally { DebugExitSubRule(48); }
+				} finally { DebugExitSubRule(51); }
 
 				DebugLocation(198, 39);
-				char_literal147=(IToken)Match(input,83,Follow._83_in_externalChoiceExpr1835); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_83.Add(char_literal147);
+				char_literal159=(IToken)Match(input,87,Follow._87_in_externalChoiceExpr1918); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_87.Add(char_literal159);
 
 				DebugLocation(198, 43);
-				PushFollow(Follow._interleaveExpr_in_externalChoiceExpr1837);
-				interleaveExpr148=interleaveExpr();
+				PushFollow(Follow._interleaveExpr_in_externalChoiceExpr1920);
+				interleaveExpr160=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr148.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr160.Tree);
 
 
 				{
@@ -6423,42 +6716,42 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID149 = default(IToken);
-		IToken char_literal150 = default(IToken);
-		IToken char_literal151 = default(IToken);
-		IToken string_literal152 = default(IToken);
-		IToken char_literal153 = default(IToken);
-		IToken ID154 = default(IToken);
-		IToken char_literal155 = default(IToken);
-		IToken char_literal156 = default(IToken);
-		IToken char_literal158 = default(IToken);
-		IToken char_literal160 = default(IToken);
-		IToken char_literal161 = default(IToken);
+		IToken ID161 = default(IToken);
+		IToken char_literal162 = default(IToken);
 		IToken char_literal163 = default(IToken);
+		IToken string_literal164 = default(IToken);
+		IToken char_literal165 = default(IToken);
+		IToken ID166 = default(IToken);
+		IToken char_literal167 = default(IToken);
+		IToken char_literal168 = default(IToken);
+		IToken char_literal170 = default(IToken);
+		IToken char_literal172 = default(IToken);
+		IToken char_literal173 = default(IToken);
+		IToken char_literal175 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression157 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression159 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression162 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression169 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression171 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression174 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID149_tree = default(CommonTree);
-		CommonTree char_literal150_tree = default(CommonTree);
-		CommonTree char_literal151_tree = default(CommonTree);
-		CommonTree string_literal152_tree = default(CommonTree);
-		CommonTree char_literal153_tree = default(CommonTree);
-		CommonTree ID154_tree = default(CommonTree);
-		CommonTree char_literal155_tree = default(CommonTree);
-		CommonTree char_literal156_tree = default(CommonTree);
-		CommonTree char_literal158_tree = default(CommonTree);
-		CommonTree char_literal160_tree = default(CommonTree);
-		CommonTree char_literal161_tree = default(CommonTree);
+		CommonTree ID161_tree = default(CommonTree);
+		CommonTree char_literal162_tree = default(CommonTree);
 		CommonTree char_literal163_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
-		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
-		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
+		CommonTree string_literal164_tree = default(CommonTree);
+		CommonTree char_literal165_tree = default(CommonTree);
+		CommonTree ID166_tree = default(CommonTree);
+		CommonTree char_literal167_tree = default(CommonTree);
+		CommonTree char_literal168_tree = default(CommonTree);
+		CommonTree char_literal170_tree = default(CommonTree);
+		CommonTree char_literal172_tree = default(CommonTree);
+		CommonTree char_literal173_tree = default(CommonTree);
+		CommonTree char_literal175_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
+		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "paralDef");
 		DebugLocation(202, 4);
@@ -6467,79 +6760,79 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 21)) { return retval; }
 
 			// CSP.g:203:5: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' -> ^( PARADEF1_NODE ID $a $b) | ID ':' '{' additiveExpression ( ',' additiveExpression )* '}' -> ^( PARADEF_NODE ID ( additiveExpression )+ ) | '{' additiveExpression '}' -> ^( PARADEF2_NODE additiveExpression ) )
-			int alt51=3;
-			try { DebugEnterDecision(51, false);
-			int LA51_1 = input.LA(1);
+			int alt54=3;
+			try { DebugEnterDecision(54, false);
+			int LA54_1 = input.LA(1);
 
-			if ((LA51_1==ID))
+			if ((LA54_1==ID))
 			{
-				int LA51_2 = input.LA(2);
+				int LA54_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred79_CSP_fragment)))
+				if ((EvaluatePredicate(synpred83_CSP_fragment)))
 				{
-					alt51 = 1;
+					alt54 = 1;
 				}
-				else if ((EvaluatePredicate(synpred81_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred85_CSP_fragment)))
 				{
-					alt51 = 2;
+					alt54 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 51, 1, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 54, 1, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
-			else if ((LA51_1==116))
+			else if ((LA54_1==122))
 			{
-				alt51 = 3;
+				alt54 = 3;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 51, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 54, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(51); }
-			switch (alt51)
+			} finally { DebugExitDecision(54); }
+			switch (alt54)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:203:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 				{
 				DebugLocation(203, 7);
-				ID149=(IToken)Match(input,ID,Follow._ID_in_paralDef1866); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID149);
+				ID161=(IToken)Match(input,ID,Follow._ID_in_paralDef1949); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID161);
 
 				DebugLocation(203, 10);
-				char_literal150=(IToken)Match(input,70,Follow._70_in_paralDef1868); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_70.Add(char_literal150);
+				char_literal162=(IToken)Match(input,74,Follow._74_in_paralDef1951); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_74.Add(char_literal162);
 
 				DebugLocation(203, 14);
-				char_literal151=(IToken)Match(input,116,Follow._116_in_paralDef1870); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal151);
+				char_literal163=(IToken)Match(input,122,Follow._122_in_paralDef1953); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_122.Add(char_literal163);
 
 				DebugLocation(203, 19);
-				PushFollow(Follow._additiveExpression_in_paralDef1874);
+				PushFollow(Follow._additiveExpression_in_paralDef1957);
 				a=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(a.Tree);
 				DebugLocation(203, 39);
-				string_literal152=(IToken)Match(input,67,Follow._67_in_paralDef1876); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_67.Add(string_literal152);
+				string_literal164=(IToken)Match(input,71,Follow._71_in_paralDef1959); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_71.Add(string_literal164);
 
 				DebugLocation(203, 45);
-				PushFollow(Follow._additiveExpression_in_paralDef1880);
+				PushFollow(Follow._additiveExpression_in_paralDef1963);
 				b=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_additiveExpression.Add(b.Tree);
 				DebugLocation(203, 65);
-				char_literal153=(IToken)Match(input,120,Follow._120_in_paralDef1882); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal153);
+				char_literal165=(IToken)Match(input,126,Follow._126_in_paralDef1965); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_126.Add(char_literal165);
 
 
 
@@ -6590,72 +6883,72 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:204:7: ID ':' '{' additiveExpression ( ',' additiveExpression )* '}'
 				{
 				DebugLocation(204, 7);
-				ID154=(IToken)Match(input,ID,Follow._ID_in_paralDef1904); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID154);
+				ID166=(IToken)Match(input,ID,Follow._ID_in_paralDef1987); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID166);
 
 				DebugLocation(204, 10);
-				char_literal155=(IToken)Match(input,70,Follow._70_in_paralDef1906); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_70.Add(char_literal155);
+				char_literal167=(IToken)Match(input,74,Follow._74_in_paralDef1989); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_74.Add(char_literal167);
 
 				DebugLocation(204, 14);
-				char_literal156=(IToken)Match(input,116,Follow._116_in_paralDef1908); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal156);
+				char_literal168=(IToken)Match(input,122,Follow._122_in_paralDef1991); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_122.Add(char_literal168);
 
 				DebugLocation(204, 18);
-				PushFollow(Follow._additiveExpression_in_paralDef1910);
-				additiveExpression157=additiveExpression();
+				PushFollow(Follow._additiveExpression_in_paralDef1993);
+				additiveExpression169=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression157.Tree);
+				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression169.Tree);
 				DebugLocation(204, 37);
 				// CSP.g:204:37: ( ',' additiveExpression )*
-				try { DebugEnterSubRule(50);
+				try { DebugEnterSubRule(53);
 				while (true)
 				{
-					int alt50=2;
-					try { DebugEnterDecision(50, false);
-					int LA50_1 = input.LA(1);
+					int alt53=2;
+					try { DebugEnterDecision(53, false);
+					int LA53_1 = input.LA(1);
 
-					if ((LA50_1==62))
+					if ((LA53_1==66))
 					{
-						alt50 = 1;
+						alt53 = 1;
 					}
 
 
-					} finally { DebugExitDecision(50); }
-					switch ( alt50 )
+					} finally { DebugExitDecision(53); }
+					switch ( alt53 )
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:204:39: ',' additiveExpression
 						{
 						DebugLocation(204, 39);
-						char_literal158=(IToken)Match(input,62,Follow._62_in_paralDef1914); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_62.Add(char_literal158);
+						char_literal170=(IToken)Match(input,66,Follow._66_in_paralDef1997); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_66.Add(char_literal170);
 
 						DebugLocation(204, 43);
-						PushFollow(Follow._additiveExpression_in_paralDef1916);
-						additiveExpression159=additiveExpression();
+						PushFollow(Follow._additiveExpression_in_paralDef1999);
+						additiveExpression171=additiveExpression();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression159.Tree);
+						if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression171.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop50;
+						goto loop53;
 					}
 				}
 
-				loop50:
+				loop53:
 					;
 
-				} finally { DebugExitSubRule(50); }
+				} finally { DebugExitSubRule(53); }
 
 				DebugLocation(204, 65);
-				char_literal160=(IToken)Match(input,120,Follow._120_in_paralDef1921); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal160);
+				char_literal172=(IToken)Match(input,126,Follow._126_in_paralDef2004); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_126.Add(char_literal172);
 
 
 
@@ -6712,18 +7005,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:205:7: '{' additiveExpression '}'
 				{
 				DebugLocation(205, 7);
-				char_literal161=(IToken)Match(input,116,Follow._116_in_paralDef1940); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal161);
+				char_literal173=(IToken)Match(input,122,Follow._122_in_paralDef2023); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_122.Add(char_literal173);
 
 				DebugLocation(205, 11);
-				PushFollow(Follow._additiveExpression_in_paralDef1942);
-				additiveExpression162=additiveExpression();
+				PushFollow(Follow._additiveExpression_in_paralDef2025);
+				additiveExpression174=additiveExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression162.Tree);
+				if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression174.Tree);
 				DebugLocation(205, 30);
-				char_literal163=(IToken)Match(input,120,Follow._120_in_paralDef1944); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal163);
+				char_literal175=(IToken)Match(input,126,Follow._126_in_paralDef2027); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_126.Add(char_literal175);
 
 
 
@@ -6809,22 +7102,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal165 = default(IToken);
-		IToken char_literal166 = default(IToken);
-		IToken char_literal168 = default(IToken);
-		IToken char_literal170 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> sequentialExpr164 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> eventName167 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> eventName169 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal177 = default(IToken);
+		IToken char_literal178 = default(IToken);
+		IToken char_literal180 = default(IToken);
+		IToken char_literal182 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> sequentialExpr176 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> eventName179 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> eventName181 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal165_tree = default(CommonTree);
-		CommonTree char_literal166_tree = default(CommonTree);
-		CommonTree char_literal168_tree = default(CommonTree);
-		CommonTree char_literal170_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_88=new RewriteRuleITokenStream(adaptor,"token 88");
-		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
-		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		CommonTree char_literal177_tree = default(CommonTree);
+		CommonTree char_literal178_tree = default(CommonTree);
+		CommonTree char_literal180_tree = default(CommonTree);
+		CommonTree char_literal182_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
+		RewriteRuleITokenStream stream_92=new RewriteRuleITokenStream(adaptor,"token 92");
 		RewriteRuleSubtreeStream stream_sequentialExpr=new RewriteRuleSubtreeStream(adaptor,"rule sequentialExpr");
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
 		try { DebugEnterRule(GrammarFileName, "hidingExpr");
@@ -6838,103 +7131,103 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:209:7: sequentialExpr ( '\\\\' '{' eventName ( ',' eventName )* '}' -> ^( HIDING_NODE sequentialExpr ( eventName )+ ) | -> sequentialExpr )
 			{
 			DebugLocation(209, 7);
-			PushFollow(Follow._sequentialExpr_in_hidingExpr1969);
-			sequentialExpr164=sequentialExpr();
+			PushFollow(Follow._sequentialExpr_in_hidingExpr2052);
+			sequentialExpr176=sequentialExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_sequentialExpr.Add(sequentialExpr164.Tree);
+			if (state.backtracking == 0) stream_sequentialExpr.Add(sequentialExpr176.Tree);
 			DebugLocation(210, 7);
 			// CSP.g:210:7: ( '\\\\' '{' eventName ( ',' eventName )* '}' -> ^( HIDING_NODE sequentialExpr ( eventName )+ ) | -> sequentialExpr )
-			int alt53=2;
-			try { DebugEnterSubRule(53);
-			try { DebugEnterDecision(53, false);
-			int LA53_1 = input.LA(1);
+			int alt56=2;
+			try { DebugEnterSubRule(56);
+			try { DebugEnterDecision(56, false);
+			int LA56_1 = input.LA(1);
 
-			if ((LA53_1==88))
+			if ((LA56_1==92))
 			{
-				alt53 = 1;
+				alt56 = 1;
 			}
-			else if ((LA53_1==EOF||LA53_1==ID||LA53_1==INT||LA53_1==52||(LA53_1>=57 && LA53_1<=58)||LA53_1==60||LA53_1==63||LA53_1==71||LA53_1==75||LA53_1==87||LA53_1==97||LA53_1==104||LA53_1==113||(LA53_1>=118 && LA53_1<=120)))
+			else if ((LA56_1==EOF||LA56_1==ID||LA56_1==INT||LA56_1==56||(LA56_1>=61 && LA56_1<=62)||LA56_1==64||LA56_1==67||LA56_1==75||LA56_1==79||LA56_1==91||LA56_1==98||LA56_1==102||LA56_1==109||LA56_1==119||(LA56_1>=124 && LA56_1<=126)))
 			{
-				alt53 = 2;
+				alt56 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 53, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 56, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(53); }
-			switch (alt53)
+			} finally { DebugExitDecision(56); }
+			switch (alt56)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:210:9: '\\\\' '{' eventName ( ',' eventName )* '}'
 				{
 				DebugLocation(210, 9);
-				char_literal165=(IToken)Match(input,88,Follow._88_in_hidingExpr1979); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_88.Add(char_literal165);
+				char_literal177=(IToken)Match(input,92,Follow._92_in_hidingExpr2062); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_92.Add(char_literal177);
 
 				DebugLocation(210, 14);
-				char_literal166=(IToken)Match(input,116,Follow._116_in_hidingExpr1981); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal166);
+				char_literal178=(IToken)Match(input,122,Follow._122_in_hidingExpr2064); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_122.Add(char_literal178);
 
 				DebugLocation(210, 18);
-				PushFollow(Follow._eventName_in_hidingExpr1983);
-				eventName167=eventName();
+				PushFollow(Follow._eventName_in_hidingExpr2066);
+				eventName179=eventName();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_eventName.Add(eventName167.Tree);
+				if (state.backtracking == 0) stream_eventName.Add(eventName179.Tree);
 				DebugLocation(210, 28);
 				// CSP.g:210:28: ( ',' eventName )*
-				try { DebugEnterSubRule(52);
+				try { DebugEnterSubRule(55);
 				while (true)
 				{
-					int alt52=2;
-					try { DebugEnterDecision(52, false);
-					int LA52_1 = input.LA(1);
+					int alt55=2;
+					try { DebugEnterDecision(55, false);
+					int LA55_1 = input.LA(1);
 
-					if ((LA52_1==62))
+					if ((LA55_1==66))
 					{
-						alt52 = 1;
+						alt55 = 1;
 					}
 
 
-					} finally { DebugExitDecision(52); }
-					switch ( alt52 )
+					} finally { DebugExitDecision(55); }
+					switch ( alt55 )
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:210:30: ',' eventName
 						{
 						DebugLocation(210, 30);
-						char_literal168=(IToken)Match(input,62,Follow._62_in_hidingExpr1987); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_62.Add(char_literal168);
+						char_literal180=(IToken)Match(input,66,Follow._66_in_hidingExpr2070); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_66.Add(char_literal180);
 
 						DebugLocation(210, 34);
-						PushFollow(Follow._eventName_in_hidingExpr1989);
-						eventName169=eventName();
+						PushFollow(Follow._eventName_in_hidingExpr2072);
+						eventName181=eventName();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_eventName.Add(eventName169.Tree);
+						if (state.backtracking == 0) stream_eventName.Add(eventName181.Tree);
 
 						}
 						break;
 
 					default:
-						goto loop52;
+						goto loop55;
 					}
 				}
 
-				loop52:
+				loop55:
 					;
 
-				} finally { DebugExitSubRule(52); }
+				} finally { DebugExitSubRule(55); }
 
 				DebugLocation(210, 47);
-				char_literal170=(IToken)Match(input,120,Follow._120_in_hidingExpr1994); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal170);
+				char_literal182=(IToken)Match(input,126,Follow._126_in_hidingExpr2077); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_126.Add(char_literal182);
 
 
 
@@ -7019,7 +7312,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(53); }
+			} finally { DebugExitSubRule(56); }
 
 
 			}
@@ -7068,11 +7361,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal172 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr171 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr173 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal184 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr183 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr185 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal172_tree = default(CommonTree);
+		CommonTree char_literal184_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "sequentialExpr");
 		DebugLocation(215, 4);
 		try
@@ -7086,59 +7379,59 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(216, 7);
-			PushFollow(Follow._guardExpr_in_sequentialExpr2042);
-			guardExpr171=guardExpr();
+			PushFollow(Follow._guardExpr_in_sequentialExpr2125);
+			guardExpr183=guardExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, guardExpr171.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, guardExpr183.Tree);
 			DebugLocation(216, 17);
 			// CSP.g:216:17: ( ';' ^ guardExpr )*
-			try { DebugEnterSubRule(54);
+			try { DebugEnterSubRule(57);
 			while (true)
 			{
-				int alt54=2;
-				try { DebugEnterDecision(54, false);
+				int alt57=2;
+				try { DebugEnterDecision(57, false);
 				try
 				{
-					alt54 = dfa54.Predict(input);
+					alt57 = dfa57.Predict(input);
 				}
 				catch (NoViableAltException nvae)
 				{
 					DebugRecognitionException(nvae);
 					throw;
 				}
-				} finally { DebugExitDecision(54); }
-				switch ( alt54 )
+				} finally { DebugExitDecision(57); }
+				switch ( alt57 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:216:19: ';' ^ guardExpr
 					{
 					DebugLocation(216, 22);
-					char_literal172=(IToken)Match(input,71,Follow._71_in_sequentialExpr2046); if (state.failed) return retval;
+					char_literal184=(IToken)Match(input,75,Follow._75_in_sequentialExpr2129); if (state.failed) return retval;
 					if (state.backtracking == 0) {
-					char_literal172_tree = (CommonTree)adaptor.Create(char_literal172);
-					root_0 = (CommonTree)adaptor.BecomeRoot(char_literal172_tree, root_0);
+					char_literal184_tree = (CommonTree)adaptor.Create(char_literal184);
+					root_0 = (CommonTree)adaptor.BecomeRoot(char_literal184_tree, root_0);
 					}
 					DebugLocation(216, 24);
-					PushFollow(Follow._guardExpr_in_sequentialExpr2049);
-					guardExpr173=guardExpr();
+					PushFollow(Follow._guardExpr_in_sequentialExpr2132);
+					guardExpr185=guardExpr();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, guardExpr173.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, guardExpr185.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop54;
+					goto loop57;
 				}
 			}
 
-			loop54:
+			loop57:
 				;
 
-			} finally { DebugExitSubRule(54); }
+			} finally { DebugExitSubRule(57); }
 
 
 			}
@@ -7187,16 +7480,16 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal174 = default(IToken);
-		IToken char_literal176 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression175 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr177 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> channelExpr178 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal186 = default(IToken);
+		IToken char_literal188 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression187 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr189 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> channelExpr190 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal174_tree = default(CommonTree);
-		CommonTree char_literal176_tree = default(CommonTree);
+		CommonTree char_literal186_tree = default(CommonTree);
+		CommonTree char_literal188_tree = default(CommonTree);
 		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
+		RewriteRuleITokenStream stream_94=new RewriteRuleITokenStream(adaptor,"token 94");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		try { DebugEnterRule(GrammarFileName, "guardExpr");
@@ -7206,52 +7499,52 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 24)) { return retval; }
 
 			// CSP.g:220:5: ( '[' conditionalOrExpression ']' guardExpr -> ^( GUARD_NODE conditionalOrExpression guardExpr ) | channelExpr )
-			int alt55=2;
-			try { DebugEnterDecision(55, false);
-			int LA55_1 = input.LA(1);
+			int alt58=2;
+			try { DebugEnterDecision(58, false);
+			int LA58_1 = input.LA(1);
 
-			if ((LA55_1==86))
+			if ((LA58_1==90))
 			{
-				alt55 = 1;
+				alt58 = 1;
 			}
-			else if ((LA55_1==ID||LA55_1==57||(LA55_1>=84 && LA55_1<=85)||(LA55_1>=93 && LA55_1<=94)||(LA55_1>=106 && LA55_1<=108)))
+			else if ((LA58_1==ID||LA58_1==61||(LA58_1>=88 && LA58_1<=89)||LA58_1==97||LA58_1==99||(LA58_1>=111 && LA58_1<=113)))
 			{
-				alt55 = 2;
+				alt58 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 55, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 58, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(55); }
-			switch (alt55)
+			} finally { DebugExitDecision(58); }
+			switch (alt58)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:220:7: '[' conditionalOrExpression ']' guardExpr
 				{
 				DebugLocation(220, 7);
-				char_literal174=(IToken)Match(input,86,Follow._86_in_guardExpr2069); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_86.Add(char_literal174);
+				char_literal186=(IToken)Match(input,90,Follow._90_in_guardExpr2152); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_90.Add(char_literal186);
 
 				DebugLocation(220, 11);
-				PushFollow(Follow._conditionalOrExpression_in_guardExpr2071);
-				conditionalOrExpression175=conditionalOrExpression();
+				PushFollow(Follow._conditionalOrExpression_in_guardExpr2154);
+				conditionalOrExpression187=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression175.Tree);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression187.Tree);
 				DebugLocation(220, 35);
-				char_literal176=(IToken)Match(input,90,Follow._90_in_guardExpr2073); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_90.Add(char_literal176);
+				char_literal188=(IToken)Match(input,94,Follow._94_in_guardExpr2156); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_94.Add(char_literal188);
 
 				DebugLocation(220, 39);
-				PushFollow(Follow._guardExpr_in_guardExpr2075);
-				guardExpr177=guardExpr();
+				PushFollow(Follow._guardExpr_in_guardExpr2158);
+				guardExpr189=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr177.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr189.Tree);
 
 
 				{
@@ -7299,11 +7592,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(221, 7);
-				PushFollow(Follow._channelExpr_in_guardExpr2093);
-				channelExpr178=channelExpr();
+				PushFollow(Follow._channelExpr_in_guardExpr2176);
+				channelExpr190=channelExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, channelExpr178.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, channelExpr190.Tree);
 
 				}
 				break;
@@ -7353,46 +7646,46 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID179 = default(IToken);
-		IToken char_literal180 = default(IToken);
-		IToken char_literal181 = default(IToken);
-		IToken char_literal182 = default(IToken);
-		IToken string_literal185 = default(IToken);
-		IToken ID187 = default(IToken);
-		IToken char_literal188 = default(IToken);
-		IToken char_literal189 = default(IToken);
-		IToken char_literal190 = default(IToken);
-		IToken char_literal191 = default(IToken);
+		IToken ID191 = default(IToken);
 		IToken char_literal192 = default(IToken);
-		IToken string_literal195 = default(IToken);
+		IToken char_literal193 = default(IToken);
+		IToken char_literal194 = default(IToken);
+		IToken string_literal197 = default(IToken);
+		IToken ID199 = default(IToken);
+		IToken char_literal200 = default(IToken);
+		IToken char_literal201 = default(IToken);
+		IToken char_literal202 = default(IToken);
+		IToken char_literal203 = default(IToken);
+		IToken char_literal204 = default(IToken);
+		IToken string_literal207 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> i = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> g = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> channelValues183 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> block184 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr186 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> channelValues193 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> block194 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr196 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> eventExpr197 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> channelValues195 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> block196 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr198 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> channelValues205 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> block206 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr208 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> eventExpr209 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID179_tree = default(CommonTree);
-		CommonTree char_literal180_tree = default(CommonTree);
-		CommonTree char_literal181_tree = default(CommonTree);
-		CommonTree char_literal182_tree = default(CommonTree);
-		CommonTree string_literal185_tree = default(CommonTree);
-		CommonTree ID187_tree = default(CommonTree);
-		CommonTree char_literal188_tree = default(CommonTree);
-		CommonTree char_literal189_tree = default(CommonTree);
-		CommonTree char_literal190_tree = default(CommonTree);
-		CommonTree char_literal191_tree = default(CommonTree);
+		CommonTree ID191_tree = default(CommonTree);
 		CommonTree char_literal192_tree = default(CommonTree);
-		CommonTree string_literal195_tree = default(CommonTree);
+		CommonTree char_literal193_tree = default(CommonTree);
+		CommonTree char_literal194_tree = default(CommonTree);
+		CommonTree string_literal197_tree = default(CommonTree);
+		CommonTree ID199_tree = default(CommonTree);
+		CommonTree char_literal200_tree = default(CommonTree);
+		CommonTree char_literal201_tree = default(CommonTree);
+		CommonTree char_literal202_tree = default(CommonTree);
+		CommonTree char_literal203_tree = default(CommonTree);
+		CommonTree char_literal204_tree = default(CommonTree);
+		CommonTree string_literal207_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_56=new RewriteRuleITokenStream(adaptor,"token 56");
+		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
 		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
-		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
+		RewriteRuleITokenStream stream_94=new RewriteRuleITokenStream(adaptor,"token 94");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_52=new RewriteRuleITokenStream(adaptor,"token 52");
 		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
-		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_channelValues=new RewriteRuleSubtreeStream(adaptor,"rule channelValues");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
@@ -7405,146 +7698,146 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 25)) { return retval; }
 
 			// CSP.g:226:5: ( ID ( '[' i= expression ']' )? '!' channelValues ( block )? '->' guardExpr -> ^( CHANNEL_OUT_NODE ID channelValues guardExpr ( block )? ( ^( CHANNEL_INDEX_NODE $i) )? ) | ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr -> ^( CHANNEL_IN_NODE ID channelValues guardExpr ( block )? ( ^( GUARD_NODE $g) )? ( ^( CHANNEL_INDEX_NODE $i) )? ) | eventExpr )
-			int alt61=3;
-			try { DebugEnterDecision(61, false);
-			int LA61_1 = input.LA(1);
+			int alt64=3;
+			try { DebugEnterDecision(64, false);
+			int LA64_1 = input.LA(1);
 
-			if ((LA61_1==ID))
+			if ((LA64_1==ID))
 			{
-				int LA61_2 = input.LA(2);
+				int LA64_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred88_CSP_fragment)))
+				if ((EvaluatePredicate(synpred92_CSP_fragment)))
 				{
-					alt61 = 1;
+					alt64 = 1;
 				}
-				else if ((EvaluatePredicate(synpred92_CSP_fragment)))
+				else if ((EvaluatePredicate(synpred96_CSP_fragment)))
 				{
-					alt61 = 2;
+					alt64 = 2;
 				}
 				else if ((true))
 				{
-					alt61 = 3;
+					alt64 = 3;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 61, 1, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 64, 1, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
-			else if ((LA61_1==57||(LA61_1>=84 && LA61_1<=85)||(LA61_1>=93 && LA61_1<=94)||(LA61_1>=106 && LA61_1<=108)))
+			else if ((LA64_1==61||(LA64_1>=88 && LA64_1<=89)||LA64_1==97||LA64_1==99||(LA64_1>=111 && LA64_1<=113)))
 			{
-				alt61 = 3;
+				alt64 = 3;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 61, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 64, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(61); }
-			switch (alt61)
+			} finally { DebugExitDecision(64); }
+			switch (alt64)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:226:7: ID ( '[' i= expression ']' )? '!' channelValues ( block )? '->' guardExpr
 				{
 				DebugLocation(226, 7);
-				ID179=(IToken)Match(input,ID,Follow._ID_in_channelExpr2111); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID179);
+				ID191=(IToken)Match(input,ID,Follow._ID_in_channelExpr2194); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID191);
 
 				DebugLocation(226, 10);
 				// CSP.g:226:10: ( '[' i= expression ']' )?
-				int alt56=2;
-				try { DebugEnterSubRule(56);
-				try { DebugEnterDecision(56, false);
-				int LA56_1 = input.LA(1);
+				int alt59=2;
+				try { DebugEnterSubRule(59);
+				try { DebugEnterDecision(59, false);
+				int LA59_1 = input.LA(1);
 
-				if ((LA56_1==86))
+				if ((LA59_1==90))
 				{
-					alt56 = 1;
+					alt59 = 1;
 				}
-				} finally { DebugExitDecision(56); }
-				switch (alt56)
+				} finally { DebugExitDecision(59); }
+				switch (alt59)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:226:12: '[' i= expression ']'
 					{
 					DebugLocation(226, 12);
-					char_literal180=(IToken)Match(input,86,Follow._86_in_channelExpr2115); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_86.Add(char_literal180);
+					char_literal192=(IToken)Match(input,90,Follow._90_in_channelExpr2198); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_90.Add(char_literal192);
 
 					DebugLocation(226, 17);
-					PushFollow(Follow._expression_in_channelExpr2119);
+					PushFollow(Follow._expression_in_channelExpr2202);
 					i=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(i.Tree);
 					DebugLocation(226, 29);
-					char_literal181=(IToken)Match(input,90,Follow._90_in_channelExpr2121); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_90.Add(char_literal181);
+					char_literal193=(IToken)Match(input,94,Follow._94_in_channelExpr2204); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_94.Add(char_literal193);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(56); }
+				} finally { DebugExitSubRule(59); }
 
 				DebugLocation(226, 36);
-				char_literal182=(IToken)Match(input,52,Follow._52_in_channelExpr2126); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_52.Add(char_literal182);
+				char_literal194=(IToken)Match(input,56,Follow._56_in_channelExpr2209); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_56.Add(char_literal194);
 
 				DebugLocation(226, 40);
-				PushFollow(Follow._channelValues_in_channelExpr2128);
-				channelValues183=channelValues();
+				PushFollow(Follow._channelValues_in_channelExpr2211);
+				channelValues195=channelValues();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_channelValues.Add(channelValues183.Tree);
+				if (state.backtracking == 0) stream_channelValues.Add(channelValues195.Tree);
 				DebugLocation(226, 54);
 				// CSP.g:226:54: ( block )?
-				int alt57=2;
-				try { DebugEnterSubRule(57);
-				try { DebugEnterDecision(57, false);
-				int LA57_1 = input.LA(1);
+				int alt60=2;
+				try { DebugEnterSubRule(60);
+				try { DebugEnterDecision(60, false);
+				int LA60_1 = input.LA(1);
 
-				if ((LA57_1==116))
+				if ((LA60_1==122))
 				{
-					alt57 = 1;
+					alt60 = 1;
 				}
-				} finally { DebugExitDecision(57); }
-				switch (alt57)
+				} finally { DebugExitDecision(60); }
+				switch (alt60)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:226:54: block
 					{
 					DebugLocation(226, 54);
-					PushFollow(Follow._block_in_channelExpr2130);
-					block184=block();
+					PushFollow(Follow._block_in_channelExpr2213);
+					block196=block();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_block.Add(block184.Tree);
+					if (state.backtracking == 0) stream_block.Add(block196.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(57); }
+				} finally { DebugExitSubRule(60); }
 
 				DebugLocation(226, 61);
-				string_literal185=(IToken)Match(input,65,Follow._65_in_channelExpr2133); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_65.Add(string_literal185);
+				string_literal197=(IToken)Match(input,69,Follow._69_in_channelExpr2216); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_69.Add(string_literal197);
 
 				DebugLocation(226, 66);
-				PushFollow(Follow._guardExpr_in_channelExpr2135);
-				guardExpr186=guardExpr();
+				PushFollow(Follow._guardExpr_in_channelExpr2218);
+				guardExpr198=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr186.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr198.Tree);
 
 
 				{
@@ -7621,138 +7914,138 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:228:7: ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr
 				{
 				DebugLocation(228, 7);
-				ID187=(IToken)Match(input,ID,Follow._ID_in_channelExpr2172); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID187);
+				ID199=(IToken)Match(input,ID,Follow._ID_in_channelExpr2255); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID199);
 
 				DebugLocation(228, 10);
 				// CSP.g:228:10: ( '[' i= expression ']' )?
-				int alt58=2;
-				try { DebugEnterSubRule(58);
-				try { DebugEnterDecision(58, false);
-				int LA58_1 = input.LA(1);
+				int alt61=2;
+				try { DebugEnterSubRule(61);
+				try { DebugEnterDecision(61, false);
+				int LA61_1 = input.LA(1);
 
-				if ((LA58_1==86))
+				if ((LA61_1==90))
 				{
-					alt58 = 1;
+					alt61 = 1;
 				}
-				} finally { DebugExitDecision(58); }
-				switch (alt58)
+				} finally { DebugExitDecision(61); }
+				switch (alt61)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:228:12: '[' i= expression ']'
 					{
 					DebugLocation(228, 12);
-					char_literal188=(IToken)Match(input,86,Follow._86_in_channelExpr2176); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_86.Add(char_literal188);
+					char_literal200=(IToken)Match(input,90,Follow._90_in_channelExpr2259); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_90.Add(char_literal200);
 
 					DebugLocation(228, 17);
-					PushFollow(Follow._expression_in_channelExpr2180);
+					PushFollow(Follow._expression_in_channelExpr2263);
 					i=expression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_expression.Add(i.Tree);
 					DebugLocation(228, 29);
-					char_literal189=(IToken)Match(input,90,Follow._90_in_channelExpr2182); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_90.Add(char_literal189);
+					char_literal201=(IToken)Match(input,94,Follow._94_in_channelExpr2265); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_94.Add(char_literal201);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(58); }
+				} finally { DebugExitSubRule(61); }
 
 				DebugLocation(228, 36);
-				char_literal190=(IToken)Match(input,82,Follow._82_in_channelExpr2187); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_82.Add(char_literal190);
+				char_literal202=(IToken)Match(input,86,Follow._86_in_channelExpr2270); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_86.Add(char_literal202);
 
 				DebugLocation(228, 40);
 				// CSP.g:228:40: ( '[' g= conditionalOrExpression ']' )?
-				int alt59=2;
-				try { DebugEnterSubRule(59);
-				try { DebugEnterDecision(59, false);
-				int LA59_1 = input.LA(1);
+				int alt62=2;
+				try { DebugEnterSubRule(62);
+				try { DebugEnterDecision(62, false);
+				int LA62_1 = input.LA(1);
 
-				if ((LA59_1==86))
+				if ((LA62_1==90))
 				{
-					alt59 = 1;
+					alt62 = 1;
 				}
-				} finally { DebugExitDecision(59); }
-				switch (alt59)
+				} finally { DebugExitDecision(62); }
+				switch (alt62)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:228:42: '[' g= conditionalOrExpression ']'
 					{
 					DebugLocation(228, 42);
-					char_literal191=(IToken)Match(input,86,Follow._86_in_channelExpr2191); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_86.Add(char_literal191);
+					char_literal203=(IToken)Match(input,90,Follow._90_in_channelExpr2274); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_90.Add(char_literal203);
 
 					DebugLocation(228, 47);
-					PushFollow(Follow._conditionalOrExpression_in_channelExpr2195);
+					PushFollow(Follow._conditionalOrExpression_in_channelExpr2278);
 					g=conditionalOrExpression();
 					PopFollow();
 					if (state.failed) return retval;
 					if (state.backtracking == 0) stream_conditionalOrExpression.Add(g.Tree);
 					DebugLocation(228, 72);
-					char_literal192=(IToken)Match(input,90,Follow._90_in_channelExpr2197); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_90.Add(char_literal192);
+					char_literal204=(IToken)Match(input,94,Follow._94_in_channelExpr2280); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_94.Add(char_literal204);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(59); }
+				} finally { DebugExitSubRule(62); }
 
 				DebugLocation(228, 79);
-				PushFollow(Follow._channelValues_in_channelExpr2202);
-				channelValues193=channelValues();
+				PushFollow(Follow._channelValues_in_channelExpr2285);
+				channelValues205=channelValues();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_channelValues.Add(channelValues193.Tree);
+				if (state.backtracking == 0) stream_channelValues.Add(channelValues205.Tree);
 				DebugLocation(228, 93);
 				// CSP.g:228:93: ( block )?
-				int alt60=2;
-				try { DebugEnterSubRule(60);
-				try { DebugEnterDecision(60, false);
-				int LA60_1 = input.LA(1);
+				int alt63=2;
+				try { DebugEnterSubRule(63);
+				try { DebugEnterDecision(63, false);
+				int LA63_1 = input.LA(1);
 
-				if ((LA60_1==116))
+				if ((LA63_1==122))
 				{
-					alt60 = 1;
+					alt63 = 1;
 				}
-				} finally { DebugExitDecision(60); }
-				switch (alt60)
+				} finally { DebugExitDecision(63); }
+				switch (alt63)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:228:93: block
 					{
 					DebugLocation(228, 93);
-					PushFollow(Follow._block_in_channelExpr2204);
-					block194=block();
+					PushFollow(Follow._block_in_channelExpr2287);
+					block206=block();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_block.Add(block194.Tree);
+					if (state.backtracking == 0) stream_block.Add(block206.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(60); }
+				} finally { DebugExitSubRule(63); }
 
 				DebugLocation(228, 100);
-				string_literal195=(IToken)Match(input,65,Follow._65_in_channelExpr2207); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_65.Add(string_literal195);
+				string_literal207=(IToken)Match(input,69,Follow._69_in_channelExpr2290); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_69.Add(string_literal207);
 
 				DebugLocation(228, 105);
-				PushFollow(Follow._guardExpr_in_channelExpr2209);
-				guardExpr196=guardExpr();
+				PushFollow(Follow._guardExpr_in_channelExpr2292);
+				guardExpr208=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr196.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr208.Tree);
 
 
 				{
@@ -7851,11 +8144,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(230, 7);
-				PushFollow(Follow._eventExpr_in_channelExpr2254);
-				eventExpr197=eventExpr();
+				PushFollow(Follow._eventExpr_in_channelExpr2337);
+				eventExpr209=eventExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, eventExpr197.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, eventExpr209.Tree);
 
 				}
 				break;
@@ -7905,12 +8198,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal199 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression198 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression200 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal211 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression210 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression212 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal199_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		CommonTree char_literal211_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "channelValues");
 		DebugLocation(233, 4);
@@ -7923,56 +8216,56 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:234:7: expression ( '.' expression )*
 			{
 			DebugLocation(234, 7);
-			PushFollow(Follow._expression_in_channelValues2271);
-			expression198=expression();
+			PushFollow(Follow._expression_in_channelValues2354);
+			expression210=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression198.Tree);
+			if (state.backtracking == 0) stream_expression.Add(expression210.Tree);
 			DebugLocation(234, 18);
 			// CSP.g:234:18: ( '.' expression )*
-			try { DebugEnterSubRule(62);
+			try { DebugEnterSubRule(65);
 			while (true)
 			{
-				int alt62=2;
-				try { DebugEnterDecision(62, false);
-				int LA62_1 = input.LA(1);
+				int alt65=2;
+				try { DebugEnterDecision(65, false);
+				int LA65_1 = input.LA(1);
 
-				if ((LA62_1==66))
+				if ((LA65_1==70))
 				{
-					alt62 = 1;
+					alt65 = 1;
 				}
 
 
-				} finally { DebugExitDecision(62); }
-				switch ( alt62 )
+				} finally { DebugExitDecision(65); }
+				switch ( alt65 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:234:20: '.' expression
 					{
 					DebugLocation(234, 20);
-					char_literal199=(IToken)Match(input,66,Follow._66_in_channelValues2275); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_66.Add(char_literal199);
+					char_literal211=(IToken)Match(input,70,Follow._70_in_channelValues2358); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_70.Add(char_literal211);
 
 					DebugLocation(234, 24);
-					PushFollow(Follow._expression_in_channelValues2277);
-					expression200=expression();
+					PushFollow(Follow._expression_in_channelValues2360);
+					expression212=expression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_expression.Add(expression200.Tree);
+					if (state.backtracking == 0) stream_expression.Add(expression212.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop62;
+					goto loop65;
 				}
 			}
 
-			loop62:
+			loop65:
 				;
 
-			} finally { DebugExitSubRule(62); }
+			} finally { DebugExitSubRule(65); }
 
 
 
@@ -8066,14 +8359,14 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal203 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> eventName201 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> block202 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> guardExpr204 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> caseExpr205 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal215 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> eventName213 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> block214 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> guardExpr216 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> caseExpr217 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal203_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
+		CommonTree string_literal215_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_69=new RewriteRuleITokenStream(adaptor,"token 69");
 		RewriteRuleSubtreeStream stream_guardExpr=new RewriteRuleSubtreeStream(adaptor,"rule guardExpr");
 		RewriteRuleSubtreeStream stream_eventName=new RewriteRuleSubtreeStream(adaptor,"rule eventName");
 		RewriteRuleSubtreeStream stream_block=new RewriteRuleSubtreeStream(adaptor,"rule block");
@@ -8084,95 +8377,95 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 27)) { return retval; }
 
 			// CSP.g:238:5: ( eventName ( block )? '->' guardExpr -> ^( EVENT_NODE eventName guardExpr ( block )? ) | caseExpr )
-			int alt64=2;
-			try { DebugEnterDecision(64, false);
-			int LA64_1 = input.LA(1);
+			int alt67=2;
+			try { DebugEnterDecision(67, false);
+			int LA67_1 = input.LA(1);
 
-			if ((LA64_1==ID))
+			if ((LA67_1==ID))
 			{
-				int LA64_2 = input.LA(2);
+				int LA67_2 = input.LA(2);
 
-				if (((LA64_2>=65 && LA64_2<=66)||LA64_2==116))
+				if (((LA67_2>=69 && LA67_2<=70)||LA67_2==122))
 				{
-					alt64 = 1;
+					alt67 = 1;
 				}
-				else if ((LA64_2==EOF||LA64_2==ID||LA64_2==INT||LA64_2==52||(LA64_2>=57 && LA64_2<=58)||LA64_2==60||LA64_2==63||LA64_2==71||LA64_2==75||(LA64_2>=87 && LA64_2<=88)||LA64_2==97||LA64_2==104||LA64_2==113||(LA64_2>=118 && LA64_2<=120)))
+				else if ((LA67_2==EOF||LA67_2==ID||LA67_2==INT||LA67_2==56||(LA67_2>=61 && LA67_2<=62)||LA67_2==64||LA67_2==67||LA67_2==75||LA67_2==79||(LA67_2>=91 && LA67_2<=92)||LA67_2==98||LA67_2==102||LA67_2==109||LA67_2==119||(LA67_2>=124 && LA67_2<=126)))
 				{
-					alt64 = 2;
+					alt67 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 64, 1, input, 2);
+					NoViableAltException nvae = new NoViableAltException("", 67, 1, input, 2);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
-			else if ((LA64_1==57||(LA64_1>=84 && LA64_1<=85)||(LA64_1>=93 && LA64_1<=94)||(LA64_1>=106 && LA64_1<=108)))
+			else if ((LA67_1==61||(LA67_1>=88 && LA67_1<=89)||LA67_1==97||LA67_1==99||(LA67_1>=111 && LA67_1<=113)))
 			{
-				alt64 = 2;
+				alt67 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 64, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 67, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(64); }
-			switch (alt64)
+			} finally { DebugExitDecision(67); }
+			switch (alt67)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:238:7: eventName ( block )? '->' guardExpr
 				{
 				DebugLocation(238, 7);
-				PushFollow(Follow._eventName_in_eventExpr2306);
-				eventName201=eventName();
+				PushFollow(Follow._eventName_in_eventExpr2389);
+				eventName213=eventName();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_eventName.Add(eventName201.Tree);
+				if (state.backtracking == 0) stream_eventName.Add(eventName213.Tree);
 				DebugLocation(238, 17);
 				// CSP.g:238:17: ( block )?
-				int alt63=2;
-				try { DebugEnterSubRule(63);
-				try { DebugEnterDecision(63, false);
-				int LA63_1 = input.LA(1);
+				int alt66=2;
+				try { DebugEnterSubRule(66);
+				try { DebugEnterDecision(66, false);
+				int LA66_1 = input.LA(1);
 
-				if ((LA63_1==116))
+				if ((LA66_1==122))
 				{
-					alt63 = 1;
+					alt66 = 1;
 				}
-				} finally { DebugExitDecision(63); }
-				switch (alt63)
+				} finally { DebugExitDecision(66); }
+				switch (alt66)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:238:17: block
 					{
 					DebugLocation(238, 17);
-					PushFollow(Follow._block_in_eventExpr2308);
-					block202=block();
+					PushFollow(Follow._block_in_eventExpr2391);
+					block214=block();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_block.Add(block202.Tree);
+					if (state.backtracking == 0) stream_block.Add(block214.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(63); }
+				} finally { DebugExitSubRule(66); }
 
 				DebugLocation(238, 24);
-				string_literal203=(IToken)Match(input,65,Follow._65_in_eventExpr2311); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_65.Add(string_literal203);
+				string_literal215=(IToken)Match(input,69,Follow._69_in_eventExpr2394); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_69.Add(string_literal215);
 
 				DebugLocation(238, 29);
-				PushFollow(Follow._guardExpr_in_eventExpr2313);
-				guardExpr204=guardExpr();
+				PushFollow(Follow._guardExpr_in_eventExpr2396);
+				guardExpr216=guardExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr204.Tree);
+				if (state.backtracking == 0) stream_guardExpr.Add(guardExpr216.Tree);
 
 
 				{
@@ -8229,11 +8522,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(239, 7);
-				PushFollow(Follow._caseExpr_in_eventExpr2334);
-				caseExpr205=caseExpr();
+				PushFollow(Follow._caseExpr_in_eventExpr2417);
+				caseExpr217=caseExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, caseExpr205.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, caseExpr217.Tree);
 
 				}
 				break;
@@ -8283,25 +8576,25 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal206 = default(IToken);
-		IToken char_literal207 = default(IToken);
-		IToken string_literal209 = default(IToken);
-		IToken char_literal210 = default(IToken);
-		IToken char_literal212 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> caseCondition208 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr211 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> ifExpr213 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal218 = default(IToken);
+		IToken char_literal219 = default(IToken);
+		IToken string_literal221 = default(IToken);
+		IToken char_literal222 = default(IToken);
+		IToken char_literal224 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> caseCondition220 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr223 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> ifExpr225 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal206_tree = default(CommonTree);
-		CommonTree char_literal207_tree = default(CommonTree);
-		CommonTree string_literal209_tree = default(CommonTree);
-		CommonTree char_literal210_tree = default(CommonTree);
-		CommonTree char_literal212_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
-		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
-		RewriteRuleITokenStream stream_94=new RewriteRuleITokenStream(adaptor,"token 94");
-		RewriteRuleITokenStream stream_97=new RewriteRuleITokenStream(adaptor,"token 97");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		CommonTree string_literal218_tree = default(CommonTree);
+		CommonTree char_literal219_tree = default(CommonTree);
+		CommonTree string_literal221_tree = default(CommonTree);
+		CommonTree char_literal222_tree = default(CommonTree);
+		CommonTree char_literal224_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_99=new RewriteRuleITokenStream(adaptor,"token 99");
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_102=new RewriteRuleITokenStream(adaptor,"token 102");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_caseCondition=new RewriteRuleSubtreeStream(adaptor,"rule caseCondition");
 		try { DebugEnterRule(GrammarFileName, "caseExpr");
@@ -8311,131 +8604,131 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 28)) { return retval; }
 
 			// CSP.g:243:5: ( 'case' '{' ( caseCondition )+ ( 'default' ':' interleaveExpr )? '}' -> ^( CASE_NODE ( caseCondition )+ ( interleaveExpr )? ) | ifExpr )
-			int alt67=2;
-			try { DebugEnterDecision(67, false);
-			int LA67_1 = input.LA(1);
+			int alt70=2;
+			try { DebugEnterDecision(70, false);
+			int LA70_1 = input.LA(1);
 
-			if ((LA67_1==94))
+			if ((LA70_1==99))
 			{
-				alt67 = 1;
+				alt70 = 1;
 			}
-			else if ((LA67_1==ID||LA67_1==57||(LA67_1>=84 && LA67_1<=85)||LA67_1==93||(LA67_1>=106 && LA67_1<=108)))
+			else if ((LA70_1==ID||LA70_1==61||(LA70_1>=88 && LA70_1<=89)||LA70_1==97||(LA70_1>=111 && LA70_1<=113)))
 			{
-				alt67 = 2;
+				alt70 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 67, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 70, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(67); }
-			switch (alt67)
+			} finally { DebugExitDecision(70); }
+			switch (alt70)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:243:7: 'case' '{' ( caseCondition )+ ( 'default' ':' interleaveExpr )? '}'
 				{
 				DebugLocation(243, 7);
-				string_literal206=(IToken)Match(input,94,Follow._94_in_caseExpr2351); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_94.Add(string_literal206);
+				string_literal218=(IToken)Match(input,99,Follow._99_in_caseExpr2434); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_99.Add(string_literal218);
 
 				DebugLocation(243, 14);
-				char_literal207=(IToken)Match(input,116,Follow._116_in_caseExpr2353); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal207);
+				char_literal219=(IToken)Match(input,122,Follow._122_in_caseExpr2436); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_122.Add(char_literal219);
 
 				DebugLocation(243, 18);
 				// CSP.g:243:18: ( caseCondition )+
-				int cnt65=0;
-				try { DebugEnterSubRule(65);
+				int cnt68=0;
+				try { DebugEnterSubRule(68);
 				while (true)
 				{
-					int alt65=2;
-					try { DebugEnterDecision(65, false);
-					int LA65_1 = input.LA(1);
+					int alt68=2;
+					try { DebugEnterDecision(68, false);
+					int LA68_1 = input.LA(1);
 
-					if ((LA65_1==ID||LA65_1==INT||LA65_1==52||LA65_1==57||LA65_1==60||LA65_1==63||LA65_1==104||LA65_1==113))
+					if ((LA68_1==ID||LA68_1==INT||LA68_1==56||LA68_1==61||LA68_1==64||LA68_1==67||LA68_1==98||LA68_1==109||LA68_1==119))
 					{
-						alt65 = 1;
+						alt68 = 1;
 					}
 
 
-					} finally { DebugExitDecision(65); }
-					switch (alt65)
+					} finally { DebugExitDecision(68); }
+					switch (alt68)
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:243:18: caseCondition
 						{
 						DebugLocation(243, 18);
-						PushFollow(Follow._caseCondition_in_caseExpr2355);
-						caseCondition208=caseCondition();
+						PushFollow(Follow._caseCondition_in_caseExpr2438);
+						caseCondition220=caseCondition();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_caseCondition.Add(caseCondition208.Tree);
+						if (state.backtracking == 0) stream_caseCondition.Add(caseCondition220.Tree);
 
 						}
 						break;
 
 					default:
-						if (cnt65 >= 1)
-							goto loop65;
+						if (cnt68 >= 1)
+							goto loop68;
 
 						if (state.backtracking>0) {state.failed=true; return retval;}
-						EarlyExitException eee65 = new EarlyExitException( 65, input );
-						DebugRecognitionException(eee65);
-						throw eee65;
+						EarlyExitException eee68 = new EarlyExitException( 68, input );
+						DebugRecognitionException(eee68);
+						throw eee68;
 					}
-					cnt65++;
+					cnt68++;
 				}
-				loop65:
+				loop68:
 					;
 
-				} finally { DebugExitSubRule(65); }
+				} finally { DebugExitSubRule(68); }
 
 				DebugLocation(243, 33);
 				// CSP.g:243:33: ( 'default' ':' interleaveExpr )?
-				int alt66=2;
-				try { DebugEnterSubRule(66);
-				try { DebugEnterDecision(66, false);
-				int LA66_1 = input.LA(1);
+				int alt69=2;
+				try { DebugEnterSubRule(69);
+				try { DebugEnterDecision(69, false);
+				int LA69_1 = input.LA(1);
 
-				if ((LA66_1==97))
+				if ((LA69_1==102))
 				{
-					alt66 = 1;
+					alt69 = 1;
 				}
-				} finally { DebugExitDecision(66); }
-				switch (alt66)
+				} finally { DebugExitDecision(69); }
+				switch (alt69)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:243:35: 'default' ':' interleaveExpr
 					{
 					DebugLocation(243, 35);
-					string_literal209=(IToken)Match(input,97,Follow._97_in_caseExpr2360); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_97.Add(string_literal209);
+					string_literal221=(IToken)Match(input,102,Follow._102_in_caseExpr2443); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_102.Add(string_literal221);
 
 					DebugLocation(243, 45);
-					char_literal210=(IToken)Match(input,70,Follow._70_in_caseExpr2362); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_70.Add(char_literal210);
+					char_literal222=(IToken)Match(input,74,Follow._74_in_caseExpr2445); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_74.Add(char_literal222);
 
 					DebugLocation(243, 49);
-					PushFollow(Follow._interleaveExpr_in_caseExpr2364);
-					interleaveExpr211=interleaveExpr();
+					PushFollow(Follow._interleaveExpr_in_caseExpr2447);
+					interleaveExpr223=interleaveExpr();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr211.Tree);
+					if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr223.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(66); }
+				} finally { DebugExitSubRule(69); }
 
 				DebugLocation(243, 67);
-				char_literal212=(IToken)Match(input,120,Follow._120_in_caseExpr2369); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal212);
+				char_literal224=(IToken)Match(input,126,Follow._126_in_caseExpr2452); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_126.Add(char_literal224);
 
 
 
@@ -8501,11 +8794,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(244, 7);
-				PushFollow(Follow._ifExpr_in_caseExpr2389);
-				ifExpr213=ifExpr();
+				PushFollow(Follow._ifExpr_in_caseExpr2472);
+				ifExpr225=ifExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpr213.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpr225.Tree);
 
 				}
 				break;
@@ -8555,12 +8848,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal215 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression214 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr216 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal227 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression226 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr228 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal215_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
+		CommonTree char_literal227_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_74=new RewriteRuleITokenStream(adaptor,"token 74");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "caseCondition");
@@ -8574,21 +8867,21 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:248:7: conditionalOrExpression ':' interleaveExpr
 			{
 			DebugLocation(248, 7);
-			PushFollow(Follow._conditionalOrExpression_in_caseCondition2406);
-			conditionalOrExpression214=conditionalOrExpression();
+			PushFollow(Follow._conditionalOrExpression_in_caseCondition2489);
+			conditionalOrExpression226=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression214.Tree);
+			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression226.Tree);
 			DebugLocation(248, 31);
-			char_literal215=(IToken)Match(input,70,Follow._70_in_caseCondition2408); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_70.Add(char_literal215);
+			char_literal227=(IToken)Match(input,74,Follow._74_in_caseCondition2491); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_74.Add(char_literal227);
 
 			DebugLocation(248, 35);
-			PushFollow(Follow._interleaveExpr_in_caseCondition2410);
-			interleaveExpr216=interleaveExpr();
+			PushFollow(Follow._interleaveExpr_in_caseCondition2493);
+			interleaveExpr228=interleaveExpr();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr216.Tree);
+			if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr228.Tree);
 
 
 			{
@@ -8674,30 +8967,30 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree root_0 = default(CommonTree);
 
 		IToken k = default(IToken);
-		IToken char_literal217 = default(IToken);
-		IToken char_literal219 = default(IToken);
-		IToken char_literal220 = default(IToken);
-		IToken char_literal221 = default(IToken);
-		IToken string_literal222 = default(IToken);
+		IToken char_literal229 = default(IToken);
+		IToken char_literal231 = default(IToken);
+		IToken char_literal232 = default(IToken);
+		IToken char_literal233 = default(IToken);
+		IToken string_literal234 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> p = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression218 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> elseBranch223 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> atomicExpr224 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression230 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> elseBranch235 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> atomicExpr236 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree k_tree = default(CommonTree);
-		CommonTree char_literal217_tree = default(CommonTree);
-		CommonTree char_literal219_tree = default(CommonTree);
-		CommonTree char_literal220_tree = default(CommonTree);
-		CommonTree char_literal221_tree = default(CommonTree);
-		CommonTree string_literal222_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
-		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
-		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
-		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
+		CommonTree char_literal229_tree = default(CommonTree);
+		CommonTree char_literal231_tree = default(CommonTree);
+		CommonTree char_literal232_tree = default(CommonTree);
+		CommonTree char_literal233_tree = default(CommonTree);
+		CommonTree string_literal234_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_111=new RewriteRuleITokenStream(adaptor,"token 111");
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_112=new RewriteRuleITokenStream(adaptor,"token 112");
+		RewriteRuleITokenStream stream_113=new RewriteRuleITokenStream(adaptor,"token 113");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
 		RewriteRuleITokenStream stream_106=new RewriteRuleITokenStream(adaptor,"token 106");
-		RewriteRuleITokenStream stream_107=new RewriteRuleITokenStream(adaptor,"token 107");
-		RewriteRuleITokenStream stream_108=new RewriteRuleITokenStream(adaptor,"token 108");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
+		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_elseBranch=new RewriteRuleSubtreeStream(adaptor,"rule elseBranch");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
@@ -8708,27 +9001,27 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 30)) { return retval; }
 
 			// CSP.g:252:5: (k= ( 'if' | 'ifa' | 'ifb' ) '(' conditionalOrExpression ')' '{' p= interleaveExpr '}' ( 'else' elseBranch )? -> ^( IF_PROCESS_NODE $k conditionalOrExpression $p ( elseBranch )? ) | atomicExpr )
-			int alt70=2;
-			try { DebugEnterDecision(70, false);
-			int LA70_1 = input.LA(1);
+			int alt73=2;
+			try { DebugEnterDecision(73, false);
+			int LA73_1 = input.LA(1);
 
-			if (((LA70_1>=106 && LA70_1<=108)))
+			if (((LA73_1>=111 && LA73_1<=113)))
 			{
-				alt70 = 1;
+				alt73 = 1;
 			}
-			else if ((LA70_1==ID||LA70_1==57||(LA70_1>=84 && LA70_1<=85)||LA70_1==93))
+			else if ((LA73_1==ID||LA73_1==61||(LA73_1>=88 && LA73_1<=89)||LA73_1==97))
 			{
-				alt70 = 2;
+				alt73 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 70, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 73, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(70); }
-			switch (alt70)
+			} finally { DebugExitDecision(73); }
+			switch (alt73)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -8736,45 +9029,45 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				DebugLocation(252, 8);
 				// CSP.g:252:9: ( 'if' | 'ifa' | 'ifb' )
-				int alt68=3;
-				try { DebugEnterSubRule(68);
-				try { DebugEnterDecision(68, false);
+				int alt71=3;
+				try { DebugEnterSubRule(71);
+				try { DebugEnterDecision(71, false);
 				switch (input.LA(1))
 				{
-				case 106:
+				case 111:
 					{
-					alt68 = 1;
+					alt71 = 1;
 					}
 					break;
-				case 107:
+				case 112:
 					{
-					alt68 = 2;
+					alt71 = 2;
 					}
 					break;
-				case 108:
+				case 113:
 					{
-					alt68 = 3;
+					alt71 = 3;
 					}
 					break;
 				default:
 					{
 						if (state.backtracking>0) {state.failed=true; return retval;}
-						NoViableAltException nvae = new NoViableAltException("", 68, 0, input, 1);
+						NoViableAltException nvae = new NoViableAltException("", 71, 0, input, 1);
 						DebugRecognitionException(nvae);
 						throw nvae;
 					}
 				}
 
-				} finally { DebugExitDecision(68); }
-				switch (alt68)
+				} finally { DebugExitDecision(71); }
+				switch (alt71)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:252:11: 'if'
 					{
 					DebugLocation(252, 11);
-					k=(IToken)Match(input,106,Follow._106_in_ifExpr2441); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_106.Add(k);
+					k=(IToken)Match(input,111,Follow._111_in_ifExpr2524); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_111.Add(k);
 
 
 					}
@@ -8784,8 +9077,8 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					// CSP.g:252:18: 'ifa'
 					{
 					DebugLocation(252, 18);
-					k=(IToken)Match(input,107,Follow._107_in_ifExpr2445); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_107.Add(k);
+					k=(IToken)Match(input,112,Follow._112_in_ifExpr2528); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_112.Add(k);
 
 
 					}
@@ -8795,78 +9088,78 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					// CSP.g:252:26: 'ifb'
 					{
 					DebugLocation(252, 26);
-					k=(IToken)Match(input,108,Follow._108_in_ifExpr2449); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_108.Add(k);
+					k=(IToken)Match(input,113,Follow._113_in_ifExpr2532); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_113.Add(k);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(68); }
+				} finally { DebugExitSubRule(71); }
 
 				DebugLocation(252, 34);
-				char_literal217=(IToken)Match(input,57,Follow._57_in_ifExpr2453); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_57.Add(char_literal217);
+				char_literal229=(IToken)Match(input,61,Follow._61_in_ifExpr2536); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_61.Add(char_literal229);
 
 				DebugLocation(252, 38);
-				PushFollow(Follow._conditionalOrExpression_in_ifExpr2455);
-				conditionalOrExpression218=conditionalOrExpression();
+				PushFollow(Follow._conditionalOrExpression_in_ifExpr2538);
+				conditionalOrExpression230=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression218.Tree);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression230.Tree);
 				DebugLocation(252, 62);
-				char_literal219=(IToken)Match(input,58,Follow._58_in_ifExpr2457); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_58.Add(char_literal219);
+				char_literal231=(IToken)Match(input,62,Follow._62_in_ifExpr2540); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_62.Add(char_literal231);
 
 				DebugLocation(252, 66);
-				char_literal220=(IToken)Match(input,116,Follow._116_in_ifExpr2459); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal220);
+				char_literal232=(IToken)Match(input,122,Follow._122_in_ifExpr2542); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_122.Add(char_literal232);
 
 				DebugLocation(252, 71);
-				PushFollow(Follow._interleaveExpr_in_ifExpr2463);
+				PushFollow(Follow._interleaveExpr_in_ifExpr2546);
 				p=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
 				if (state.backtracking == 0) stream_interleaveExpr.Add(p.Tree);
 				DebugLocation(252, 87);
-				char_literal221=(IToken)Match(input,120,Follow._120_in_ifExpr2465); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal221);
+				char_literal233=(IToken)Match(input,126,Follow._126_in_ifExpr2548); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_126.Add(char_literal233);
 
 				DebugLocation(252, 91);
 				// CSP.g:252:91: ( 'else' elseBranch )?
-				int alt69=2;
-				try { DebugEnterSubRule(69);
-				try { DebugEnterDecision(69, false);
-				int LA69_1 = input.LA(1);
+				int alt72=2;
+				try { DebugEnterSubRule(72);
+				try { DebugEnterDecision(72, false);
+				int LA72_1 = input.LA(1);
 
-				if ((LA69_1==101))
+				if ((LA72_1==106))
 				{
-					alt69 = 1;
+					alt72 = 1;
 				}
-				} finally { DebugExitDecision(69); }
-				switch (alt69)
+				} finally { DebugExitDecision(72); }
+				switch (alt72)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:252:93: 'else' elseBranch
 					{
 					DebugLocation(252, 93);
-					string_literal222=(IToken)Match(input,101,Follow._101_in_ifExpr2469); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_101.Add(string_literal222);
+					string_literal234=(IToken)Match(input,106,Follow._106_in_ifExpr2552); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_106.Add(string_literal234);
 
 					DebugLocation(252, 100);
-					PushFollow(Follow._elseBranch_in_ifExpr2471);
-					elseBranch223=elseBranch();
+					PushFollow(Follow._elseBranch_in_ifExpr2554);
+					elseBranch235=elseBranch();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_elseBranch.Add(elseBranch223.Tree);
+					if (state.backtracking == 0) stream_elseBranch.Add(elseBranch235.Tree);
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(69); }
+				} finally { DebugExitSubRule(72); }
 
 
 
@@ -8928,11 +9221,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(254, 7);
-				PushFollow(Follow._atomicExpr_in_ifExpr2505);
-				atomicExpr224=atomicExpr();
+				PushFollow(Follow._atomicExpr_in_ifExpr2588);
+				atomicExpr236=atomicExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, atomicExpr224.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, atomicExpr236.Tree);
 
 				}
 				break;
@@ -8982,15 +9275,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal225 = default(IToken);
-		IToken char_literal227 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr226 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> ifExpr228 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal237 = default(IToken);
+		IToken char_literal239 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr238 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> ifExpr240 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal225_tree = default(CommonTree);
-		CommonTree char_literal227_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		CommonTree char_literal237_tree = default(CommonTree);
+		CommonTree char_literal239_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		try { DebugEnterRule(GrammarFileName, "elseBranch");
 		DebugLocation(257, 4);
@@ -8999,45 +9292,45 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 31)) { return retval; }
 
 			// CSP.g:258:5: ( '{' interleaveExpr '}' -> interleaveExpr | ifExpr )
-			int alt71=2;
-			try { DebugEnterDecision(71, false);
-			int LA71_1 = input.LA(1);
+			int alt74=2;
+			try { DebugEnterDecision(74, false);
+			int LA74_1 = input.LA(1);
 
-			if ((LA71_1==116))
+			if ((LA74_1==122))
 			{
-				alt71 = 1;
+				alt74 = 1;
 			}
-			else if ((LA71_1==ID||LA71_1==57||(LA71_1>=84 && LA71_1<=85)||LA71_1==93||(LA71_1>=106 && LA71_1<=108)))
+			else if ((LA74_1==ID||LA74_1==61||(LA74_1>=88 && LA74_1<=89)||LA74_1==97||(LA74_1>=111 && LA74_1<=113)))
 			{
-				alt71 = 2;
+				alt74 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 71, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 74, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(71); }
-			switch (alt71)
+			} finally { DebugExitDecision(74); }
+			switch (alt74)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:258:7: '{' interleaveExpr '}'
 				{
 				DebugLocation(258, 7);
-				char_literal225=(IToken)Match(input,116,Follow._116_in_elseBranch2522); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal225);
+				char_literal237=(IToken)Match(input,122,Follow._122_in_elseBranch2605); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_122.Add(char_literal237);
 
 				DebugLocation(258, 11);
-				PushFollow(Follow._interleaveExpr_in_elseBranch2524);
-				interleaveExpr226=interleaveExpr();
+				PushFollow(Follow._interleaveExpr_in_elseBranch2607);
+				interleaveExpr238=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr226.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr238.Tree);
 				DebugLocation(258, 26);
-				char_literal227=(IToken)Match(input,120,Follow._120_in_elseBranch2526); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal227);
+				char_literal239=(IToken)Match(input,126,Follow._126_in_elseBranch2609); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_126.Add(char_literal239);
 
 
 
@@ -9074,11 +9367,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(259, 7);
-				PushFollow(Follow._ifExpr_in_elseBranch2538);
-				ifExpr228=ifExpr();
+				PushFollow(Follow._ifExpr_in_elseBranch2621);
+				ifExpr240=ifExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpr228.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpr240.Tree);
 
 				}
 				break;
@@ -9128,18 +9421,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal229 = default(IToken);
-		IToken char_literal230 = default(IToken);
-		IToken char_literal232 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr231 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> atom233 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal241 = default(IToken);
+		IToken char_literal242 = default(IToken);
+		IToken char_literal244 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr243 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> atom245 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal229_tree = default(CommonTree);
-		CommonTree char_literal230_tree = default(CommonTree);
-		CommonTree char_literal232_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
-		RewriteRuleITokenStream stream_93=new RewriteRuleITokenStream(adaptor,"token 93");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		CommonTree string_literal241_tree = default(CommonTree);
+		CommonTree char_literal242_tree = default(CommonTree);
+		CommonTree char_literal244_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
+		RewriteRuleITokenStream stream_97=new RewriteRuleITokenStream(adaptor,"token 97");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		try { DebugEnterRule(GrammarFileName, "atomicExpr");
 		DebugLocation(262, 4);
@@ -9148,49 +9441,49 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 32)) { return retval; }
 
 			// CSP.g:263:5: ( 'atomic' '{' interleaveExpr '}' -> ^( ATOMIC_NODE interleaveExpr ) | atom )
-			int alt72=2;
-			try { DebugEnterDecision(72, false);
-			int LA72_1 = input.LA(1);
+			int alt75=2;
+			try { DebugEnterDecision(75, false);
+			int LA75_1 = input.LA(1);
 
-			if ((LA72_1==93))
+			if ((LA75_1==97))
 			{
-				alt72 = 1;
+				alt75 = 1;
 			}
-			else if ((LA72_1==ID||LA72_1==57||(LA72_1>=84 && LA72_1<=85)))
+			else if ((LA75_1==ID||LA75_1==61||(LA75_1>=88 && LA75_1<=89)))
 			{
-				alt72 = 2;
+				alt75 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return retval;}
-				NoViableAltException nvae = new NoViableAltException("", 72, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 75, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(72); }
-			switch (alt72)
+			} finally { DebugExitDecision(75); }
+			switch (alt75)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:263:7: 'atomic' '{' interleaveExpr '}'
 				{
 				DebugLocation(263, 7);
-				string_literal229=(IToken)Match(input,93,Follow._93_in_atomicExpr2555); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_93.Add(string_literal229);
+				string_literal241=(IToken)Match(input,97,Follow._97_in_atomicExpr2638); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_97.Add(string_literal241);
 
 				DebugLocation(263, 16);
-				char_literal230=(IToken)Match(input,116,Follow._116_in_atomicExpr2557); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_116.Add(char_literal230);
+				char_literal242=(IToken)Match(input,122,Follow._122_in_atomicExpr2640); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_122.Add(char_literal242);
 
 				DebugLocation(263, 20);
-				PushFollow(Follow._interleaveExpr_in_atomicExpr2559);
-				interleaveExpr231=interleaveExpr();
+				PushFollow(Follow._interleaveExpr_in_atomicExpr2642);
+				interleaveExpr243=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr231.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr243.Tree);
 				DebugLocation(263, 35);
-				char_literal232=(IToken)Match(input,120,Follow._120_in_atomicExpr2561); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_120.Add(char_literal232);
+				char_literal244=(IToken)Match(input,126,Follow._126_in_atomicExpr2644); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_126.Add(char_literal244);
 
 
 
@@ -9237,11 +9530,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(264, 7);
-				PushFollow(Follow._atom_in_atomicExpr2577);
-				atom233=atom();
+				PushFollow(Follow._atom_in_atomicExpr2660);
+				atom245=atom();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, atom233.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, atom245.Tree);
 
 				}
 				break;
@@ -9291,40 +9584,40 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID234 = default(IToken);
-		IToken char_literal235 = default(IToken);
-		IToken char_literal237 = default(IToken);
-		IToken char_literal239 = default(IToken);
-		IToken string_literal240 = default(IToken);
-		IToken char_literal241 = default(IToken);
-		IToken char_literal242 = default(IToken);
-		IToken string_literal243 = default(IToken);
-		IToken char_literal244 = default(IToken);
-		IToken char_literal245 = default(IToken);
-		IToken char_literal246 = default(IToken);
-		IToken char_literal248 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression236 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression238 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr247 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken ID246 = default(IToken);
+		IToken char_literal247 = default(IToken);
+		IToken char_literal249 = default(IToken);
+		IToken char_literal251 = default(IToken);
+		IToken string_literal252 = default(IToken);
+		IToken char_literal253 = default(IToken);
+		IToken char_literal254 = default(IToken);
+		IToken string_literal255 = default(IToken);
+		IToken char_literal256 = default(IToken);
+		IToken char_literal257 = default(IToken);
+		IToken char_literal258 = default(IToken);
+		IToken char_literal260 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression248 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression250 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> interleaveExpr259 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID234_tree = default(CommonTree);
-		CommonTree char_literal235_tree = default(CommonTree);
-		CommonTree char_literal237_tree = default(CommonTree);
-		CommonTree char_literal239_tree = default(CommonTree);
-		CommonTree string_literal240_tree = default(CommonTree);
-		CommonTree char_literal241_tree = default(CommonTree);
-		CommonTree char_literal242_tree = default(CommonTree);
-		CommonTree string_literal243_tree = default(CommonTree);
-		CommonTree char_literal244_tree = default(CommonTree);
-		CommonTree char_literal245_tree = default(CommonTree);
-		CommonTree char_literal246_tree = default(CommonTree);
-		CommonTree char_literal248_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
-		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
+		CommonTree ID246_tree = default(CommonTree);
+		CommonTree char_literal247_tree = default(CommonTree);
+		CommonTree char_literal249_tree = default(CommonTree);
+		CommonTree char_literal251_tree = default(CommonTree);
+		CommonTree string_literal252_tree = default(CommonTree);
+		CommonTree char_literal253_tree = default(CommonTree);
+		CommonTree char_literal254_tree = default(CommonTree);
+		CommonTree string_literal255_tree = default(CommonTree);
+		CommonTree char_literal256_tree = default(CommonTree);
+		CommonTree char_literal257_tree = default(CommonTree);
+		CommonTree char_literal258_tree = default(CommonTree);
+		CommonTree char_literal260_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		RewriteRuleITokenStream stream_88=new RewriteRuleITokenStream(adaptor,"token 88");
+		RewriteRuleITokenStream stream_89=new RewriteRuleITokenStream(adaptor,"token 89");
+		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
-		RewriteRuleITokenStream stream_84=new RewriteRuleITokenStream(adaptor,"token 84");
-		RewriteRuleITokenStream stream_85=new RewriteRuleITokenStream(adaptor,"token 85");
 		RewriteRuleSubtreeStream stream_interleaveExpr=new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "atom");
@@ -9334,164 +9627,164 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 33)) { return retval; }
 
 			// CSP.g:268:5: ( ID ( '(' ( expression ( ',' expression )* )? ')' )? -> ^( ATOM_NODE ID ( expression )* ) | 'Skip' ( '(' ')' )? -> 'Skip' | 'Stop' ( '(' ')' )? -> 'Stop' | '(' interleaveExpr ')' -> interleaveExpr )
-			int alt78=4;
-			try { DebugEnterDecision(78, false);
+			int alt81=4;
+			try { DebugEnterDecision(81, false);
 			switch (input.LA(1))
 			{
 			case ID:
 				{
-				alt78 = 1;
+				alt81 = 1;
 				}
 				break;
-			case 84:
+			case 88:
 				{
-				alt78 = 2;
+				alt81 = 2;
 				}
 				break;
-			case 85:
+			case 89:
 				{
-				alt78 = 3;
+				alt81 = 3;
 				}
 				break;
-			case 57:
+			case 61:
 				{
-				alt78 = 4;
+				alt81 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 78, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 81, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(78); }
-			switch (alt78)
+			} finally { DebugExitDecision(81); }
+			switch (alt81)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:268:7: ID ( '(' ( expression ( ',' expression )* )? ')' )?
 				{
 				DebugLocation(268, 7);
-				ID234=(IToken)Match(input,ID,Follow._ID_in_atom2594); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID234);
+				ID246=(IToken)Match(input,ID,Follow._ID_in_atom2677); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID246);
 
 				DebugLocation(268, 10);
 				// CSP.g:268:10: ( '(' ( expression ( ',' expression )* )? ')' )?
-				int alt75=2;
-				try { DebugEnterSubRule(75);
-				try { DebugEnterDecision(75, false);
-				int LA75_1 = input.LA(1);
+				int alt78=2;
+				try { DebugEnterSubRule(78);
+				try { DebugEnterDecision(78, false);
+				int LA78_1 = input.LA(1);
 
-				if ((LA75_1==57))
+				if ((LA78_1==61))
 				{
-					int LA75_2 = input.LA(2);
+					int LA78_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred107_CSP_fragment)))
+					if ((EvaluatePredicate(synpred111_CSP_fragment)))
 					{
-						alt75 = 1;
+						alt78 = 1;
 					}
 				}
-				} finally { DebugExitDecision(75); }
-				switch (alt75)
+				} finally { DebugExitDecision(78); }
+				switch (alt78)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:268:12: '(' ( expression ( ',' expression )* )? ')'
 					{
 					DebugLocation(268, 12);
-					char_literal235=(IToken)Match(input,57,Follow._57_in_atom2598); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_57.Add(char_literal235);
+					char_literal247=(IToken)Match(input,61,Follow._61_in_atom2681); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_61.Add(char_literal247);
 
 					DebugLocation(268, 16);
 					// CSP.g:268:16: ( expression ( ',' expression )* )?
-					int alt74=2;
-					try { DebugEnterSubRule(74);
-					try { DebugEnterDecision(74, false);
-					int LA74_1 = input.LA(1);
+					int alt77=2;
+					try { DebugEnterSubRule(77);
+					try { DebugEnterDecision(77, false);
+					int LA77_1 = input.LA(1);
 
-					if ((LA74_1==ID||LA74_1==INT||LA74_1==52||LA74_1==57||LA74_1==60||LA74_1==63||LA74_1==104||LA74_1==113))
+					if ((LA77_1==ID||LA77_1==INT||LA77_1==56||LA77_1==61||LA77_1==64||LA77_1==67||LA77_1==98||LA77_1==109||LA77_1==119))
 					{
-						alt74 = 1;
+						alt77 = 1;
 					}
-					} finally { DebugExitDecision(74); }
-					switch (alt74)
+					} finally { DebugExitDecision(77); }
+					switch (alt77)
 					{
 					case 1:
 						DebugEnterAlt(1);
 						// CSP.g:268:18: expression ( ',' expression )*
 						{
 						DebugLocation(268, 18);
-						PushFollow(Follow._expression_in_atom2602);
-						expression236=expression();
+						PushFollow(Follow._expression_in_atom2685);
+						expression248=expression();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_expression.Add(expression236.Tree);
+						if (state.backtracking == 0) stream_expression.Add(expression248.Tree);
 						DebugLocation(268, 29);
 						// CSP.g:268:29: ( ',' expression )*
-						try { DebugEnterSubRule(73);
+						try { DebugEnterSubRule(76);
 						while (true)
 						{
-							int alt73=2;
-							try { DebugEnterDecision(73, false);
-							int LA73_1 = input.LA(1);
+							int alt76=2;
+							try { DebugEnterDecision(76, false);
+							int LA76_1 = input.LA(1);
 
-							if ((LA73_1==62))
+							if ((LA76_1==66))
 							{
-								alt73 = 1;
+								alt76 = 1;
 							}
 
 
-							} finally { DebugExitDecision(73); }
-							switch ( alt73 )
+							} finally { DebugExitDecision(76); }
+							switch ( alt76 )
 							{
 							case 1:
 								DebugEnterAlt(1);
 								// CSP.g:268:31: ',' expression
 								{
 								DebugLocation(268, 31);
-								char_literal237=(IToken)Match(input,62,Follow._62_in_atom2606); if (state.failed) return retval; 
-								if (state.backtracking == 0) stream_62.Add(char_literal237);
+								char_literal249=(IToken)Match(input,66,Follow._66_in_atom2689); if (state.failed) return retval; 
+								if (state.backtracking == 0) stream_66.Add(char_literal249);
 
 								DebugLocation(268, 35);
-								PushFollow(Follow._expression_in_atom2608);
-								expression238=expression();
+								PushFollow(Follow._expression_in_atom2691);
+								expression250=expression();
 								PopFollow();
 								if (state.failed) return retval;
-								if (state.backtracking == 0) stream_expression.Add(expression238.Tree);
+								if (state.backtracking == 0) stream_expression.Add(expression250.Tree);
 
 								}
 								break;
 
 							default:
-								goto loop73;
+								goto loop76;
 							}
 						}
 
-						loop73:
+						loop76:
 							;
 
-						} finally { DebugExitSubRule(73); }
+						} finally { DebugExitSubRule(76); }
 
 
 						}
 						break;
 
 					}
-					} finally { DebugExitSubRule(74); }
+					} finally { DebugExitSubRule(77); }
 
 					DebugLocation(268, 52);
-					char_literal239=(IToken)Match(input,58,Follow._58_in_atom2616); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_58.Add(char_literal239);
+					char_literal251=(IToken)Match(input,62,Follow._62_in_atom2699); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_62.Add(char_literal251);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(75); }
+				} finally { DebugExitSubRule(78); }
 
 
 
@@ -9545,52 +9838,52 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:269:7: 'Skip' ( '(' ')' )?
 				{
 				DebugLocation(269, 7);
-				string_literal240=(IToken)Match(input,84,Follow._84_in_atom2638); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_84.Add(string_literal240);
+				string_literal252=(IToken)Match(input,88,Follow._88_in_atom2721); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_88.Add(string_literal252);
 
 				DebugLocation(269, 14);
 				// CSP.g:269:14: ( '(' ')' )?
-				int alt76=2;
-				try { DebugEnterSubRule(76);
-				try { DebugEnterDecision(76, false);
-				int LA76_1 = input.LA(1);
+				int alt79=2;
+				try { DebugEnterSubRule(79);
+				try { DebugEnterDecision(79, false);
+				int LA79_1 = input.LA(1);
 
-				if ((LA76_1==57))
+				if ((LA79_1==61))
 				{
-					int LA76_2 = input.LA(2);
+					int LA79_2 = input.LA(2);
 
-					if ((LA76_2==58))
+					if ((LA79_2==62))
 					{
-						alt76 = 1;
+						alt79 = 1;
 					}
 				}
-				} finally { DebugExitDecision(76); }
-				switch (alt76)
+				} finally { DebugExitDecision(79); }
+				switch (alt79)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:269:16: '(' ')'
 					{
 					DebugLocation(269, 16);
-					char_literal241=(IToken)Match(input,57,Follow._57_in_atom2642); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_57.Add(char_literal241);
+					char_literal253=(IToken)Match(input,61,Follow._61_in_atom2725); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_61.Add(char_literal253);
 
 					DebugLocation(269, 20);
-					char_literal242=(IToken)Match(input,58,Follow._58_in_atom2644); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_58.Add(char_literal242);
+					char_literal254=(IToken)Match(input,62,Follow._62_in_atom2727); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_62.Add(char_literal254);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(76); }
+				} finally { DebugExitSubRule(79); }
 
 
 
 				{
 				// AST REWRITE
-				// elements: 84
+				// elements: 88
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -9604,7 +9897,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// 269:27: -> 'Skip'
 				{
 					DebugLocation(269, 30);
-					adaptor.AddChild(root_0, stream_84.NextNode());
+					adaptor.AddChild(root_0, stream_88.NextNode());
 
 				}
 
@@ -9619,52 +9912,52 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:270:7: 'Stop' ( '(' ')' )?
 				{
 				DebugLocation(270, 7);
-				string_literal243=(IToken)Match(input,85,Follow._85_in_atom2659); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_85.Add(string_literal243);
+				string_literal255=(IToken)Match(input,89,Follow._89_in_atom2742); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_89.Add(string_literal255);
 
 				DebugLocation(270, 14);
 				// CSP.g:270:14: ( '(' ')' )?
-				int alt77=2;
-				try { DebugEnterSubRule(77);
-				try { DebugEnterDecision(77, false);
-				int LA77_1 = input.LA(1);
+				int alt80=2;
+				try { DebugEnterSubRule(80);
+				try { DebugEnterDecision(80, false);
+				int LA80_1 = input.LA(1);
 
-				if ((LA77_1==57))
+				if ((LA80_1==61))
 				{
-					int LA77_2 = input.LA(2);
+					int LA80_2 = input.LA(2);
 
-					if ((LA77_2==58))
+					if ((LA80_2==62))
 					{
-						alt77 = 1;
+						alt80 = 1;
 					}
 				}
-				} finally { DebugExitDecision(77); }
-				switch (alt77)
+				} finally { DebugExitDecision(80); }
+				switch (alt80)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:270:16: '(' ')'
 					{
 					DebugLocation(270, 16);
-					char_literal244=(IToken)Match(input,57,Follow._57_in_atom2663); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_57.Add(char_literal244);
+					char_literal256=(IToken)Match(input,61,Follow._61_in_atom2746); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_61.Add(char_literal256);
 
 					DebugLocation(270, 20);
-					char_literal245=(IToken)Match(input,58,Follow._58_in_atom2665); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_58.Add(char_literal245);
+					char_literal257=(IToken)Match(input,62,Follow._62_in_atom2748); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_62.Add(char_literal257);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(77); }
+				} finally { DebugExitSubRule(80); }
 
 
 
 				{
 				// AST REWRITE
-				// elements: 85
+				// elements: 89
 				// token labels: 
 				// rule labels: retval
 				// token list labels: 
@@ -9678,7 +9971,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// 270:27: -> 'Stop'
 				{
 					DebugLocation(270, 30);
-					adaptor.AddChild(root_0, stream_85.NextNode());
+					adaptor.AddChild(root_0, stream_89.NextNode());
 
 				}
 
@@ -9693,18 +9986,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:271:7: '(' interleaveExpr ')'
 				{
 				DebugLocation(271, 7);
-				char_literal246=(IToken)Match(input,57,Follow._57_in_atom2680); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_57.Add(char_literal246);
+				char_literal258=(IToken)Match(input,61,Follow._61_in_atom2763); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_61.Add(char_literal258);
 
 				DebugLocation(271, 11);
-				PushFollow(Follow._interleaveExpr_in_atom2682);
-				interleaveExpr247=interleaveExpr();
+				PushFollow(Follow._interleaveExpr_in_atom2765);
+				interleaveExpr259=interleaveExpr();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr247.Tree);
+				if (state.backtracking == 0) stream_interleaveExpr.Add(interleaveExpr259.Tree);
 				DebugLocation(271, 26);
-				char_literal248=(IToken)Match(input,58,Follow._58_in_atom2684); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_58.Add(char_literal248);
+				char_literal260=(IToken)Match(input,62,Follow._62_in_atom2767); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_62.Add(char_literal260);
 
 
 
@@ -9780,13 +10073,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken ID249 = default(IToken);
-		IToken char_literal250 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression251 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken ID261 = default(IToken);
+		IToken char_literal262 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression263 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree ID249_tree = default(CommonTree);
-		CommonTree char_literal250_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
+		CommonTree ID261_tree = default(CommonTree);
+		CommonTree char_literal262_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
 		RewriteRuleSubtreeStream stream_additiveExpression=new RewriteRuleSubtreeStream(adaptor,"rule additiveExpression");
 		try { DebugEnterRule(GrammarFileName, "eventName");
@@ -9800,54 +10093,54 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:275:7: ID ( '.' additiveExpression )*
 			{
 			DebugLocation(275, 7);
-			ID249=(IToken)Match(input,ID,Follow._ID_in_eventName2705); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_ID.Add(ID249);
+			ID261=(IToken)Match(input,ID,Follow._ID_in_eventName2788); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_ID.Add(ID261);
 
 			DebugLocation(275, 10);
 			// CSP.g:275:10: ( '.' additiveExpression )*
-			try { DebugEnterSubRule(79);
+			try { DebugEnterSubRule(82);
 			while (true)
 			{
-				int alt79=2;
-				try { DebugEnterDecision(79, false);
-				int LA79_1 = input.LA(1);
+				int alt82=2;
+				try { DebugEnterDecision(82, false);
+				int LA82_1 = input.LA(1);
 
-				if ((LA79_1==66))
+				if ((LA82_1==70))
 				{
-					alt79 = 1;
+					alt82 = 1;
 				}
 
 
-				} finally { DebugExitDecision(79); }
-				switch ( alt79 )
+				} finally { DebugExitDecision(82); }
+				switch ( alt82 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:275:12: '.' additiveExpression
 					{
 					DebugLocation(275, 12);
-					char_literal250=(IToken)Match(input,66,Follow._66_in_eventName2709); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_66.Add(char_literal250);
+					char_literal262=(IToken)Match(input,70,Follow._70_in_eventName2792); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_70.Add(char_literal262);
 
 					DebugLocation(275, 16);
-					PushFollow(Follow._additiveExpression_in_eventName2711);
-					additiveExpression251=additiveExpression();
+					PushFollow(Follow._additiveExpression_in_eventName2794);
+					additiveExpression263=additiveExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression251.Tree);
+					if (state.backtracking == 0) stream_additiveExpression.Add(additiveExpression263.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop79;
+					goto loop82;
 				}
 			}
 
-			loop79:
+			loop82:
 				;
 
-			} finally { DebugExitSubRule(79); }
+			} finally { DebugExitSubRule(82); }
 
 
 
@@ -9940,15 +10233,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal252 = default(IToken);
-		IToken char_literal255 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> statement253 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression254 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal264 = default(IToken);
+		IToken char_literal267 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> statement265 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression266 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal252_tree = default(CommonTree);
-		CommonTree char_literal255_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_116=new RewriteRuleITokenStream(adaptor,"token 116");
-		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
+		CommonTree char_literal264_tree = default(CommonTree);
+		CommonTree char_literal267_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_122=new RewriteRuleITokenStream(adaptor,"token 122");
+		RewriteRuleITokenStream stream_126=new RewriteRuleITokenStream(adaptor,"token 126");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "block");
@@ -9962,49 +10255,49 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:281:7: '{' ( statement )* ( expression )? '}'
 			{
 			DebugLocation(281, 7);
-			char_literal252=(IToken)Match(input,116,Follow._116_in_block2745); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_116.Add(char_literal252);
+			char_literal264=(IToken)Match(input,122,Follow._122_in_block2828); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_122.Add(char_literal264);
 
 			DebugLocation(281, 11);
 			// CSP.g:281:11: ( statement )*
-			try { DebugEnterSubRule(80);
+			try { DebugEnterSubRule(83);
 			while (true)
 			{
-				int alt80=2;
-				try { DebugEnterDecision(80, false);
+				int alt83=2;
+				try { DebugEnterDecision(83, false);
 				switch (input.LA(1))
 				{
-				case 60:
+				case 64:
 					{
-					int LA80_2 = input.LA(2);
+					int LA83_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred114_CSP_fragment)))
+					if ((EvaluatePredicate(synpred118_CSP_fragment)))
 					{
-						alt80 = 1;
+						alt83 = 1;
 					}
 
 
 					}
 					break;
-				case 63:
+				case 67:
 					{
-					int LA80_2 = input.LA(2);
+					int LA83_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred114_CSP_fragment)))
+					if ((EvaluatePredicate(synpred118_CSP_fragment)))
 					{
-						alt80 = 1;
+						alt83 = 1;
 					}
 
 
 					}
 					break;
-				case 52:
+				case 56:
 					{
-					int LA80_2 = input.LA(2);
+					int LA83_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred114_CSP_fragment)))
+					if ((EvaluatePredicate(synpred118_CSP_fragment)))
 					{
-						alt80 = 1;
+						alt83 = 1;
 					}
 
 
@@ -10012,35 +10305,47 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 				case INT:
 					{
-					int LA80_2 = input.LA(2);
+					int LA83_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred114_CSP_fragment)))
+					if ((EvaluatePredicate(synpred118_CSP_fragment)))
 					{
-						alt80 = 1;
+						alt83 = 1;
 					}
 
 
 					}
 					break;
-				case 113:
+				case 119:
 					{
-					int LA80_2 = input.LA(2);
+					int LA83_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred114_CSP_fragment)))
+					if ((EvaluatePredicate(synpred118_CSP_fragment)))
 					{
-						alt80 = 1;
+						alt83 = 1;
 					}
 
 
 					}
 					break;
-				case 104:
+				case 109:
 					{
-					int LA80_2 = input.LA(2);
+					int LA83_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred114_CSP_fragment)))
+					if ((EvaluatePredicate(synpred118_CSP_fragment)))
 					{
-						alt80 = 1;
+						alt83 = 1;
+					}
+
+
+					}
+					break;
+				case 98:
+					{
+					int LA83_2 = input.LA(2);
+
+					if ((EvaluatePredicate(synpred118_CSP_fragment)))
+					{
+						alt83 = 1;
 					}
 
 
@@ -10048,99 +10353,99 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 				case ID:
 					{
-					int LA80_2 = input.LA(2);
+					int LA83_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred114_CSP_fragment)))
+					if ((EvaluatePredicate(synpred118_CSP_fragment)))
 					{
-						alt80 = 1;
+						alt83 = 1;
 					}
 
 
 					}
 					break;
-				case 57:
+				case 61:
 					{
-					int LA80_2 = input.LA(2);
+					int LA83_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred114_CSP_fragment)))
+					if ((EvaluatePredicate(synpred118_CSP_fragment)))
 					{
-						alt80 = 1;
+						alt83 = 1;
 					}
 
 
 					}
 					break;
-				case 106:
-				case 114:
-				case 115:
-				case 116:
+				case 111:
+				case 120:
+				case 121:
+				case 122:
 					{
-					alt80 = 1;
+					alt83 = 1;
 					}
 					break;
 				}
 
-				} finally { DebugExitDecision(80); }
-				switch ( alt80 )
+				} finally { DebugExitDecision(83); }
+				switch ( alt83 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:281:11: statement
 					{
 					DebugLocation(281, 11);
-					PushFollow(Follow._statement_in_block2747);
-					statement253=statement();
+					PushFollow(Follow._statement_in_block2830);
+					statement265=statement();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) stream_statement.Add(statement253.Tree);
+					if (state.backtracking == 0) stream_statement.Add(statement265.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop80;
+					goto loop83;
 				}
 			}
 
-			loop80:
+			loop83:
 				;
 
-			} finally { DebugExitSubRule(80); }
+			} finally { DebugExitSubRule(83); }
 
 			DebugLocation(281, 22);
 			// CSP.g:281:22: ( expression )?
-			int alt81=2;
-			try { DebugEnterSubRule(81);
-			try { DebugEnterDecision(81, false);
-			int LA81_1 = input.LA(1);
+			int alt84=2;
+			try { DebugEnterSubRule(84);
+			try { DebugEnterDecision(84, false);
+			int LA84_1 = input.LA(1);
 
-			if ((LA81_1==ID||LA81_1==INT||LA81_1==52||LA81_1==57||LA81_1==60||LA81_1==63||LA81_1==104||LA81_1==113))
+			if ((LA84_1==ID||LA84_1==INT||LA84_1==56||LA84_1==61||LA84_1==64||LA84_1==67||LA84_1==98||LA84_1==109||LA84_1==119))
 			{
-				alt81 = 1;
+				alt84 = 1;
 			}
-			} finally { DebugExitDecision(81); }
-			switch (alt81)
+			} finally { DebugExitDecision(84); }
+			switch (alt84)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:281:22: expression
 				{
 				DebugLocation(281, 22);
-				PushFollow(Follow._expression_in_block2750);
-				expression254=expression();
+				PushFollow(Follow._expression_in_block2833);
+				expression266=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression254.Tree);
+				if (state.backtracking == 0) stream_expression.Add(expression266.Tree);
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(81); }
+			} finally { DebugExitSubRule(84); }
 
 			DebugLocation(281, 34);
-			char_literal255=(IToken)Match(input,120,Follow._120_in_block2753); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_120.Add(char_literal255);
+			char_literal267=(IToken)Match(input,126,Follow._126_in_block2836); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_126.Add(char_literal267);
 
 
 
@@ -10240,20 +10545,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal257 = default(IToken);
-		IToken char_literal259 = default(IToken);
-		IToken char_literal261 = default(IToken);
-		IToken char_literal264 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> block256 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> ifExpression258 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> whileExpression260 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> localVariable262 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression263 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal269 = default(IToken);
+		IToken char_literal271 = default(IToken);
+		IToken char_literal273 = default(IToken);
+		IToken char_literal276 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> block268 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> ifExpression270 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> whileExpression272 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> localVariable274 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression275 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal257_tree = default(CommonTree);
-		CommonTree char_literal259_tree = default(CommonTree);
-		CommonTree char_literal261_tree = default(CommonTree);
-		CommonTree char_literal264_tree = default(CommonTree);
+		CommonTree char_literal269_tree = default(CommonTree);
+		CommonTree char_literal271_tree = default(CommonTree);
+		CommonTree char_literal273_tree = default(CommonTree);
+		CommonTree char_literal276_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "statement");
 		DebugLocation(284, 4);
 		try
@@ -10261,53 +10566,54 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 36)) { return retval; }
 
 			// CSP.g:285:5: ( block ( ';' !)? | ifExpression ( ';' !)? | whileExpression ( ';' !)? | localVariable | expression ';' !)
-			int alt85=5;
-			try { DebugEnterDecision(85, false);
+			int alt88=5;
+			try { DebugEnterDecision(88, false);
 			switch (input.LA(1))
 			{
-			case 116:
+			case 122:
 				{
-				alt85 = 1;
+				alt88 = 1;
 				}
 				break;
-			case 106:
+			case 111:
 				{
-				alt85 = 2;
+				alt88 = 2;
 				}
 				break;
-			case 115:
+			case 121:
 				{
-				alt85 = 3;
+				alt88 = 3;
 				}
 				break;
-			case 114:
+			case 120:
 				{
-				alt85 = 4;
+				alt88 = 4;
 				}
 				break;
 			case ID:
 			case INT:
-			case 52:
-			case 57:
-			case 60:
-			case 63:
-			case 104:
-			case 113:
+			case 56:
+			case 61:
+			case 64:
+			case 67:
+			case 98:
+			case 109:
+			case 119:
 				{
-				alt85 = 5;
+				alt88 = 5;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 85, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 88, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(85); }
-			switch (alt85)
+			} finally { DebugExitDecision(88); }
+			switch (alt88)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -10316,42 +10622,42 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(285, 7);
-				PushFollow(Follow._block_in_statement2782);
-				block256=block();
+				PushFollow(Follow._block_in_statement2865);
+				block268=block();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, block256.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, block268.Tree);
 				DebugLocation(285, 16);
 				// CSP.g:285:16: ( ';' !)?
-				int alt82=2;
-				try { DebugEnterSubRule(82);
-				try { DebugEnterDecision(82, false);
-				int LA82_1 = input.LA(1);
+				int alt85=2;
+				try { DebugEnterSubRule(85);
+				try { DebugEnterDecision(85, false);
+				int LA85_1 = input.LA(1);
 
-				if ((LA82_1==71))
+				if ((LA85_1==75))
 				{
-					int LA82_2 = input.LA(2);
+					int LA85_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred116_CSP_fragment)))
+					if ((EvaluatePredicate(synpred120_CSP_fragment)))
 					{
-						alt82 = 1;
+						alt85 = 1;
 					}
 				}
-				} finally { DebugExitDecision(82); }
-				switch (alt82)
+				} finally { DebugExitDecision(85); }
+				switch (alt85)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:285:16: ';' !
 					{
 					DebugLocation(285, 16);
-					char_literal257=(IToken)Match(input,71,Follow._71_in_statement2784); if (state.failed) return retval;
+					char_literal269=(IToken)Match(input,75,Follow._75_in_statement2867); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(82); }
+				} finally { DebugExitSubRule(85); }
 
 
 				}
@@ -10363,42 +10669,42 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(286, 7);
-				PushFollow(Follow._ifExpression_in_statement2794);
-				ifExpression258=ifExpression();
+				PushFollow(Follow._ifExpression_in_statement2877);
+				ifExpression270=ifExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression258.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, ifExpression270.Tree);
 				DebugLocation(286, 23);
 				// CSP.g:286:23: ( ';' !)?
-				int alt83=2;
-				try { DebugEnterSubRule(83);
-				try { DebugEnterDecision(83, false);
-				int LA83_1 = input.LA(1);
+				int alt86=2;
+				try { DebugEnterSubRule(86);
+				try { DebugEnterDecision(86, false);
+				int LA86_1 = input.LA(1);
 
-				if ((LA83_1==71))
+				if ((LA86_1==75))
 				{
-					int LA83_2 = input.LA(2);
+					int LA86_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred118_CSP_fragment)))
+					if ((EvaluatePredicate(synpred122_CSP_fragment)))
 					{
-						alt83 = 1;
+						alt86 = 1;
 					}
 				}
-				} finally { DebugExitDecision(83); }
-				switch (alt83)
+				} finally { DebugExitDecision(86); }
+				switch (alt86)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:286:23: ';' !
 					{
 					DebugLocation(286, 23);
-					char_literal259=(IToken)Match(input,71,Follow._71_in_statement2796); if (state.failed) return retval;
+					char_literal271=(IToken)Match(input,75,Follow._75_in_statement2879); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(83); }
+				} finally { DebugExitSubRule(86); }
 
 
 				}
@@ -10410,42 +10716,42 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(287, 7);
-				PushFollow(Follow._whileExpression_in_statement2806);
-				whileExpression260=whileExpression();
+				PushFollow(Follow._whileExpression_in_statement2889);
+				whileExpression272=whileExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression260.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, whileExpression272.Tree);
 				DebugLocation(287, 26);
 				// CSP.g:287:26: ( ';' !)?
-				int alt84=2;
-				try { DebugEnterSubRule(84);
-				try { DebugEnterDecision(84, false);
-				int LA84_1 = input.LA(1);
+				int alt87=2;
+				try { DebugEnterSubRule(87);
+				try { DebugEnterDecision(87, false);
+				int LA87_1 = input.LA(1);
 
-				if ((LA84_1==71))
+				if ((LA87_1==75))
 				{
-					int LA84_2 = input.LA(2);
+					int LA87_2 = input.LA(2);
 
-					if ((EvaluatePredicate(synpred120_CSP_fragment)))
+					if ((EvaluatePredicate(synpred124_CSP_fragment)))
 					{
-						alt84 = 1;
+						alt87 = 1;
 					}
 				}
-				} finally { DebugExitDecision(84); }
-				switch (alt84)
+				} finally { DebugExitDecision(87); }
+				switch (alt87)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:287:26: ';' !
 					{
 					DebugLocation(287, 26);
-					char_literal261=(IToken)Match(input,71,Follow._71_in_statement2808); if (state.failed) return retval;
+					char_literal273=(IToken)Match(input,75,Follow._75_in_statement2891); if (state.failed) return retval;
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(84); }
+				} finally { DebugExitSubRule(87); }
 
 
 				}
@@ -10457,11 +10763,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(288, 7);
-				PushFollow(Follow._localVariable_in_statement2818);
-				localVariable262=localVariable();
+				PushFollow(Follow._localVariable_in_statement2901);
+				localVariable274=localVariable();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, localVariable262.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, localVariable274.Tree);
 
 				}
 				break;
@@ -10472,13 +10778,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(289, 7);
-				PushFollow(Follow._expression_in_statement2826);
-				expression263=expression();
+				PushFollow(Follow._expression_in_statement2909);
+				expression275=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, expression263.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, expression275.Tree);
 				DebugLocation(289, 21);
-				char_literal264=(IToken)Match(input,71,Follow._71_in_statement2828); if (state.failed) return retval;
+				char_literal276=(IToken)Match(input,75,Follow._75_in_statement2911); if (state.failed) return retval;
 
 				}
 				break;
@@ -10528,20 +10834,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal265 = default(IToken);
-		IToken ID266 = default(IToken);
-		IToken char_literal267 = default(IToken);
-		IToken char_literal269 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression268 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal277 = default(IToken);
+		IToken ID278 = default(IToken);
+		IToken char_literal279 = default(IToken);
+		IToken char_literal281 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression280 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal265_tree = default(CommonTree);
-		CommonTree ID266_tree = default(CommonTree);
-		CommonTree char_literal267_tree = default(CommonTree);
-		CommonTree char_literal269_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
-		RewriteRuleITokenStream stream_114=new RewriteRuleITokenStream(adaptor,"token 114");
-		RewriteRuleITokenStream stream_71=new RewriteRuleITokenStream(adaptor,"token 71");
+		CommonTree string_literal277_tree = default(CommonTree);
+		CommonTree ID278_tree = default(CommonTree);
+		CommonTree char_literal279_tree = default(CommonTree);
+		CommonTree char_literal281_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
+		RewriteRuleITokenStream stream_75=new RewriteRuleITokenStream(adaptor,"token 75");
+		RewriteRuleITokenStream stream_120=new RewriteRuleITokenStream(adaptor,"token 120");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "localVariable");
 		DebugLocation(292, 4);
@@ -10554,51 +10860,51 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:293:7: 'var' ID ( '=' expression )? ';'
 			{
 			DebugLocation(293, 7);
-			string_literal265=(IToken)Match(input,114,Follow._114_in_localVariable2846); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_114.Add(string_literal265);
+			string_literal277=(IToken)Match(input,120,Follow._120_in_localVariable2929); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_120.Add(string_literal277);
 
 			DebugLocation(293, 13);
-			ID266=(IToken)Match(input,ID,Follow._ID_in_localVariable2848); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_ID.Add(ID266);
+			ID278=(IToken)Match(input,ID,Follow._ID_in_localVariable2931); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_ID.Add(ID278);
 
 			DebugLocation(293, 16);
 			// CSP.g:293:16: ( '=' expression )?
-			int alt86=2;
-			try { DebugEnterSubRule(86);
-			try { DebugEnterDecision(86, false);
-			int LA86_1 = input.LA(1);
+			int alt89=2;
+			try { DebugEnterSubRule(89);
+			try { DebugEnterDecision(89, false);
+			int LA89_1 = input.LA(1);
 
-			if ((LA86_1==78))
+			if ((LA89_1==82))
 			{
-				alt86 = 1;
+				alt89 = 1;
 			}
-			} finally { DebugExitDecision(86); }
-			switch (alt86)
+			} finally { DebugExitDecision(89); }
+			switch (alt89)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:293:18: '=' expression
 				{
 				DebugLocation(293, 18);
-				char_literal267=(IToken)Match(input,78,Follow._78_in_localVariable2852); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_78.Add(char_literal267);
+				char_literal279=(IToken)Match(input,82,Follow._82_in_localVariable2935); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_82.Add(char_literal279);
 
 				DebugLocation(293, 22);
-				PushFollow(Follow._expression_in_localVariable2854);
-				expression268=expression();
+				PushFollow(Follow._expression_in_localVariable2937);
+				expression280=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression268.Tree);
+				if (state.backtracking == 0) stream_expression.Add(expression280.Tree);
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(86); }
+			} finally { DebugExitSubRule(89); }
 
 			DebugLocation(293, 36);
-			char_literal269=(IToken)Match(input,71,Follow._71_in_localVariable2859); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_71.Add(char_literal269);
+			char_literal281=(IToken)Match(input,75,Follow._75_in_localVariable2942); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_75.Add(char_literal281);
 
 
 
@@ -10691,22 +10997,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal270 = default(IToken);
-		IToken char_literal271 = default(IToken);
-		IToken char_literal273 = default(IToken);
-		IToken string_literal274 = default(IToken);
+		IToken string_literal282 = default(IToken);
+		IToken char_literal283 = default(IToken);
+		IToken char_literal285 = default(IToken);
+		IToken string_literal286 = default(IToken);
 		AstParserRuleReturnScope<CommonTree, IToken> s1 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression272 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression284 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal270_tree = default(CommonTree);
-		CommonTree char_literal271_tree = default(CommonTree);
-		CommonTree char_literal273_tree = default(CommonTree);
-		CommonTree string_literal274_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
-		RewriteRuleITokenStream stream_101=new RewriteRuleITokenStream(adaptor,"token 101");
-		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
+		CommonTree string_literal282_tree = default(CommonTree);
+		CommonTree char_literal283_tree = default(CommonTree);
+		CommonTree char_literal285_tree = default(CommonTree);
+		CommonTree string_literal286_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_111=new RewriteRuleITokenStream(adaptor,"token 111");
 		RewriteRuleITokenStream stream_106=new RewriteRuleITokenStream(adaptor,"token 106");
+		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
+		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "ifExpression");
@@ -10720,58 +11026,58 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:297:7: 'if' '(' expression ')' s1= statement ( options {greedy=true; } : 'else' s2= statement )?
 			{
 			DebugLocation(297, 7);
-			string_literal270=(IToken)Match(input,106,Follow._106_in_ifExpression2887); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_106.Add(string_literal270);
+			string_literal282=(IToken)Match(input,111,Follow._111_in_ifExpression2970); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_111.Add(string_literal282);
 
 			DebugLocation(297, 12);
-			char_literal271=(IToken)Match(input,57,Follow._57_in_ifExpression2889); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_57.Add(char_literal271);
+			char_literal283=(IToken)Match(input,61,Follow._61_in_ifExpression2972); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_61.Add(char_literal283);
 
 			DebugLocation(297, 16);
-			PushFollow(Follow._expression_in_ifExpression2891);
-			expression272=expression();
+			PushFollow(Follow._expression_in_ifExpression2974);
+			expression284=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression272.Tree);
+			if (state.backtracking == 0) stream_expression.Add(expression284.Tree);
 			DebugLocation(297, 27);
-			char_literal273=(IToken)Match(input,58,Follow._58_in_ifExpression2893); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_58.Add(char_literal273);
+			char_literal285=(IToken)Match(input,62,Follow._62_in_ifExpression2976); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_62.Add(char_literal285);
 
 			DebugLocation(297, 33);
-			PushFollow(Follow._statement_in_ifExpression2897);
+			PushFollow(Follow._statement_in_ifExpression2980);
 			s1=statement();
 			PopFollow();
 			if (state.failed) return retval;
 			if (state.backtracking == 0) stream_statement.Add(s1.Tree);
 			DebugLocation(297, 44);
 			// CSP.g:297:44: ( options {greedy=true; } : 'else' s2= statement )?
-			int alt87=2;
-			try { DebugEnterSubRule(87);
-			try { DebugEnterDecision(87, false);
-			int LA87_1 = input.LA(1);
+			int alt90=2;
+			try { DebugEnterSubRule(90);
+			try { DebugEnterDecision(90, false);
+			int LA90_1 = input.LA(1);
 
-			if ((LA87_1==101))
+			if ((LA90_1==106))
 			{
-				int LA87_2 = input.LA(2);
+				int LA90_2 = input.LA(2);
 
-				if ((EvaluatePredicate(synpred124_CSP_fragment)))
+				if ((EvaluatePredicate(synpred128_CSP_fragment)))
 				{
-					alt87 = 1;
+					alt90 = 1;
 				}
 			}
-			} finally { DebugExitDecision(87); }
-			switch (alt87)
+			} finally { DebugExitDecision(90); }
+			switch (alt90)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:297:75: 'else' s2= statement
 				{
 				DebugLocation(297, 75);
-				string_literal274=(IToken)Match(input,101,Follow._101_in_ifExpression2914); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_101.Add(string_literal274);
+				string_literal286=(IToken)Match(input,106,Follow._106_in_ifExpression2997); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_106.Add(string_literal286);
 
 				DebugLocation(297, 84);
-				PushFollow(Follow._statement_in_ifExpression2918);
+				PushFollow(Follow._statement_in_ifExpression3001);
 				s2=statement();
 				PopFollow();
 				if (state.failed) return retval;
@@ -10781,13 +11087,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(87); }
+			} finally { DebugExitSubRule(90); }
 
 
 
 			{
 			// AST REWRITE
-			// elements: 106, expression, s1, s2
+			// elements: 111, expression, s1, s2
 			// token labels: 
 			// rule labels: s1, retval, s2
 			// token list labels: 
@@ -10807,7 +11113,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
 				DebugLocation(297, 103);
-				root_1 = (CommonTree)adaptor.BecomeRoot(stream_106.NextNode(), root_1);
+				root_1 = (CommonTree)adaptor.BecomeRoot(stream_111.NextNode(), root_1);
 
 				DebugLocation(297, 108);
 				adaptor.AddChild(root_1, stream_expression.NextTree());
@@ -10878,18 +11184,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal275 = default(IToken);
-		IToken char_literal276 = default(IToken);
-		IToken char_literal278 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> expression277 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> statement279 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal287 = default(IToken);
+		IToken char_literal288 = default(IToken);
+		IToken char_literal290 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> expression289 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> statement291 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal275_tree = default(CommonTree);
-		CommonTree char_literal276_tree = default(CommonTree);
-		CommonTree char_literal278_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
-		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
-		RewriteRuleITokenStream stream_115=new RewriteRuleITokenStream(adaptor,"token 115");
+		CommonTree string_literal287_tree = default(CommonTree);
+		CommonTree char_literal288_tree = default(CommonTree);
+		CommonTree char_literal290_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_121=new RewriteRuleITokenStream(adaptor,"token 121");
+		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
+		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		RewriteRuleSubtreeStream stream_statement=new RewriteRuleSubtreeStream(adaptor,"rule statement");
 		try { DebugEnterRule(GrammarFileName, "whileExpression");
@@ -10903,34 +11209,34 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:301:7: 'while' '(' expression ')' statement
 			{
 			DebugLocation(301, 7);
-			string_literal275=(IToken)Match(input,115,Follow._115_in_whileExpression2953); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_115.Add(string_literal275);
+			string_literal287=(IToken)Match(input,121,Follow._121_in_whileExpression3036); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_121.Add(string_literal287);
 
 			DebugLocation(301, 15);
-			char_literal276=(IToken)Match(input,57,Follow._57_in_whileExpression2955); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_57.Add(char_literal276);
+			char_literal288=(IToken)Match(input,61,Follow._61_in_whileExpression3038); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_61.Add(char_literal288);
 
 			DebugLocation(301, 19);
-			PushFollow(Follow._expression_in_whileExpression2957);
-			expression277=expression();
+			PushFollow(Follow._expression_in_whileExpression3040);
+			expression289=expression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_expression.Add(expression277.Tree);
+			if (state.backtracking == 0) stream_expression.Add(expression289.Tree);
 			DebugLocation(301, 30);
-			char_literal278=(IToken)Match(input,58,Follow._58_in_whileExpression2959); if (state.failed) return retval; 
-			if (state.backtracking == 0) stream_58.Add(char_literal278);
+			char_literal290=(IToken)Match(input,62,Follow._62_in_whileExpression3042); if (state.failed) return retval; 
+			if (state.backtracking == 0) stream_62.Add(char_literal290);
 
 			DebugLocation(301, 34);
-			PushFollow(Follow._statement_in_whileExpression2961);
-			statement279=statement();
+			PushFollow(Follow._statement_in_whileExpression3044);
+			statement291=statement();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_statement.Add(statement279.Tree);
+			if (state.backtracking == 0) stream_statement.Add(statement291.Tree);
 
 
 			{
 			// AST REWRITE
-			// elements: 115, expression, statement
+			// elements: 121, expression, statement
 			// token labels: 
 			// rule labels: retval
 			// token list labels: 
@@ -10948,7 +11254,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				CommonTree root_1 = (CommonTree)adaptor.Nil();
 				DebugLocation(301, 49);
-				root_1 = (CommonTree)adaptor.BecomeRoot(stream_115.NextNode(), root_1);
+				root_1 = (CommonTree)adaptor.BecomeRoot(stream_121.NextNode(), root_1);
 
 				DebugLocation(301, 57);
 				adaptor.AddChild(root_1, stream_expression.NextTree());
@@ -11011,15 +11317,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		CommonTree root_0 = default(CommonTree);
 
 		IToken op = default(IToken);
-		IToken char_literal281 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression280 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> expression282 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal293 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression292 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> expression294 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		CommonTree op_tree = default(CommonTree);
-		CommonTree char_literal281_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_78=new RewriteRuleITokenStream(adaptor,"token 78");
-		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
-		RewriteRuleITokenStream stream_64=new RewriteRuleITokenStream(adaptor,"token 64");
+		CommonTree char_literal293_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_68=new RewriteRuleITokenStream(adaptor,"token 68");
+		RewriteRuleITokenStream stream_82=new RewriteRuleITokenStream(adaptor,"token 82");
+		RewriteRuleITokenStream stream_65=new RewriteRuleITokenStream(adaptor,"token 65");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		RewriteRuleSubtreeStream stream_expression=new RewriteRuleSubtreeStream(adaptor,"rule expression");
 		try { DebugEnterRule(GrammarFileName, "expression");
@@ -11033,69 +11339,69 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:305:7: conditionalOrExpression ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | (op= '++' |op= '--' ) -> ^( INCREMENT_NODE conditionalOrExpression $op) | -> conditionalOrExpression )
 			{
 			DebugLocation(305, 7);
-			PushFollow(Follow._conditionalOrExpression_in_expression2988);
-			conditionalOrExpression280=conditionalOrExpression();
+			PushFollow(Follow._conditionalOrExpression_in_expression3071);
+			conditionalOrExpression292=conditionalOrExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression280.Tree);
+			if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression292.Tree);
 			DebugLocation(306, 7);
 			// CSP.g:306:7: ( '=' expression -> ^( ASSIGNMENT_NODE conditionalOrExpression expression ) | (op= '++' |op= '--' ) -> ^( INCREMENT_NODE conditionalOrExpression $op) | -> conditionalOrExpression )
-			int alt89=3;
-			try { DebugEnterSubRule(89);
-			try { DebugEnterDecision(89, false);
+			int alt92=3;
+			try { DebugEnterSubRule(92);
+			try { DebugEnterDecision(92, false);
 			switch (input.LA(1))
 			{
-			case 78:
+			case 82:
 				{
-				alt89 = 1;
+				alt92 = 1;
 				}
 				break;
-			case 61:
-			case 64:
+			case 65:
+			case 68:
 				{
-				alt89 = 2;
+				alt92 = 2;
 				}
 				break;
 			case EOF:
-			case 57:
-			case 58:
+			case 61:
 			case 62:
-			case 65:
 			case 66:
-			case 71:
-			case 90:
-			case 116:
-			case 120:
+			case 69:
+			case 70:
+			case 75:
+			case 94:
+			case 122:
+			case 126:
 				{
-				alt89 = 3;
+				alt92 = 3;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 89, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 92, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(89); }
-			switch (alt89)
+			} finally { DebugExitDecision(92); }
+			switch (alt92)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:306:9: '=' expression
 				{
 				DebugLocation(306, 9);
-				char_literal281=(IToken)Match(input,78,Follow._78_in_expression2998); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_78.Add(char_literal281);
+				char_literal293=(IToken)Match(input,82,Follow._82_in_expression3081); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_82.Add(char_literal293);
 
 				DebugLocation(306, 13);
-				PushFollow(Follow._expression_in_expression3000);
-				expression282=expression();
+				PushFollow(Follow._expression_in_expression3083);
+				expression294=expression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_expression.Add(expression282.Tree);
+				if (state.backtracking == 0) stream_expression.Add(expression294.Tree);
 
 
 				{
@@ -11142,36 +11448,36 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				{
 				DebugLocation(307, 9);
 				// CSP.g:307:9: (op= '++' |op= '--' )
-				int alt88=2;
-				try { DebugEnterSubRule(88);
-				try { DebugEnterDecision(88, false);
-				int LA88_1 = input.LA(1);
+				int alt91=2;
+				try { DebugEnterSubRule(91);
+				try { DebugEnterDecision(91, false);
+				int LA91_1 = input.LA(1);
 
-				if ((LA88_1==61))
+				if ((LA91_1==65))
 				{
-					alt88 = 1;
+					alt91 = 1;
 				}
-				else if ((LA88_1==64))
+				else if ((LA91_1==68))
 				{
-					alt88 = 2;
+					alt91 = 2;
 				}
 				else
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 88, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 91, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
-				} finally { DebugExitDecision(88); }
-				switch (alt88)
+				} finally { DebugExitDecision(91); }
+				switch (alt91)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:307:11: op= '++'
 					{
 					DebugLocation(307, 13);
-					op=(IToken)Match(input,61,Follow._61_in_expression3024); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_61.Add(op);
+					op=(IToken)Match(input,65,Follow._65_in_expression3107); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_65.Add(op);
 
 
 					}
@@ -11181,15 +11487,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					// CSP.g:307:21: op= '--'
 					{
 					DebugLocation(307, 23);
-					op=(IToken)Match(input,64,Follow._64_in_expression3030); if (state.failed) return retval; 
-					if (state.backtracking == 0) stream_64.Add(op);
+					op=(IToken)Match(input,68,Follow._68_in_expression3113); if (state.failed) return retval; 
+					if (state.backtracking == 0) stream_68.Add(op);
 
 
 					}
 					break;
 
 				}
-				} finally { DebugExitSubRule(88); }
+				} finally { DebugExitSubRule(91); }
 
 
 
@@ -11265,7 +11571,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(89); }
+			} finally { DebugExitSubRule(92); }
 
 
 			}
@@ -11314,11 +11620,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal284 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression283 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression285 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal296 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression295 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalAndExpression297 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal284_tree = default(CommonTree);
+		CommonTree string_literal296_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "conditionalOrExpression");
 		DebugLocation(312, 4);
 		try
@@ -11332,58 +11638,58 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(313, 7);
-			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3080);
-			conditionalAndExpression283=conditionalAndExpression();
+			PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3163);
+			conditionalAndExpression295=conditionalAndExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression283.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression295.Tree);
 			DebugLocation(313, 32);
 			// CSP.g:313:32: ( '||' ^ conditionalAndExpression )*
-			try { DebugEnterSubRule(90);
+			try { DebugEnterSubRule(93);
 			while (true)
 			{
-				int alt90=2;
-				try { DebugEnterDecision(90, false);
-				int LA90_1 = input.LA(1);
+				int alt93=2;
+				try { DebugEnterDecision(93, false);
+				int LA93_1 = input.LA(1);
 
-				if ((LA90_1==118))
+				if ((LA93_1==124))
 				{
-					alt90 = 1;
+					alt93 = 1;
 				}
 
 
-				} finally { DebugExitDecision(90); }
-				switch ( alt90 )
+				} finally { DebugExitDecision(93); }
+				switch ( alt93 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:313:34: '||' ^ conditionalAndExpression
 					{
 					DebugLocation(313, 38);
-					string_literal284=(IToken)Match(input,118,Follow._118_in_conditionalOrExpression3084); if (state.failed) return retval;
+					string_literal296=(IToken)Match(input,124,Follow._124_in_conditionalOrExpression3167); if (state.failed) return retval;
 					if (state.backtracking == 0) {
-					string_literal284_tree = (CommonTree)adaptor.Create(string_literal284);
-					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal284_tree, root_0);
+					string_literal296_tree = (CommonTree)adaptor.Create(string_literal296);
+					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal296_tree, root_0);
 					}
 					DebugLocation(313, 40);
-					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3087);
-					conditionalAndExpression285=conditionalAndExpression();
+					PushFollow(Follow._conditionalAndExpression_in_conditionalOrExpression3170);
+					conditionalAndExpression297=conditionalAndExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression285.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, conditionalAndExpression297.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop90;
+					goto loop93;
 				}
 			}
 
-			loop90:
+			loop93:
 				;
 
-			} finally { DebugExitSubRule(90); }
+			} finally { DebugExitSubRule(93); }
 
 
 			}
@@ -11432,11 +11738,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken string_literal287 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression286 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression288 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken string_literal299 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression298 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> equalityExpression300 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree string_literal287_tree = default(CommonTree);
+		CommonTree string_literal299_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "conditionalAndExpression");
 		DebugLocation(316, 4);
 		try
@@ -11450,58 +11756,58 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(317, 7);
-			PushFollow(Follow._equalityExpression_in_conditionalAndExpression3107);
-			equalityExpression286=equalityExpression();
+			PushFollow(Follow._equalityExpression_in_conditionalAndExpression3190);
+			equalityExpression298=equalityExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression286.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression298.Tree);
 			DebugLocation(317, 26);
 			// CSP.g:317:26: ( '&&' ^ equalityExpression )*
-			try { DebugEnterSubRule(91);
+			try { DebugEnterSubRule(94);
 			while (true)
 			{
-				int alt91=2;
-				try { DebugEnterDecision(91, false);
-				int LA91_1 = input.LA(1);
+				int alt94=2;
+				try { DebugEnterDecision(94, false);
+				int LA94_1 = input.LA(1);
 
-				if ((LA91_1==56))
+				if ((LA94_1==60))
 				{
-					alt91 = 1;
+					alt94 = 1;
 				}
 
 
-				} finally { DebugExitDecision(91); }
-				switch ( alt91 )
+				} finally { DebugExitDecision(94); }
+				switch ( alt94 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:317:28: '&&' ^ equalityExpression
 					{
 					DebugLocation(317, 32);
-					string_literal287=(IToken)Match(input,56,Follow._56_in_conditionalAndExpression3111); if (state.failed) return retval;
+					string_literal299=(IToken)Match(input,60,Follow._60_in_conditionalAndExpression3194); if (state.failed) return retval;
 					if (state.backtracking == 0) {
-					string_literal287_tree = (CommonTree)adaptor.Create(string_literal287);
-					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal287_tree, root_0);
+					string_literal299_tree = (CommonTree)adaptor.Create(string_literal299);
+					root_0 = (CommonTree)adaptor.BecomeRoot(string_literal299_tree, root_0);
 					}
 					DebugLocation(317, 34);
-					PushFollow(Follow._equalityExpression_in_conditionalAndExpression3114);
-					equalityExpression288=equalityExpression();
+					PushFollow(Follow._equalityExpression_in_conditionalAndExpression3197);
+					equalityExpression300=equalityExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression288.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, equalityExpression300.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop91;
+					goto loop94;
 				}
 			}
 
-			loop91:
+			loop94:
 				;
 
-			} finally { DebugExitSubRule(91); }
+			} finally { DebugExitSubRule(94); }
 
 
 			}
@@ -11550,11 +11856,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set290 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression289 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression291 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set302 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression301 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> relationalExpression303 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set290_tree = default(CommonTree);
+		CommonTree set302_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "equalityExpression");
 		DebugLocation(320, 4);
 		try
@@ -11568,28 +11874,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(321, 7);
-			PushFollow(Follow._relationalExpression_in_equalityExpression3134);
-			relationalExpression289=relationalExpression();
+			PushFollow(Follow._relationalExpression_in_equalityExpression3217);
+			relationalExpression301=relationalExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression289.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression301.Tree);
 			DebugLocation(321, 28);
 			// CSP.g:321:28: ( ( '==' | '!=' ) ^ relationalExpression )*
-			try { DebugEnterSubRule(92);
+			try { DebugEnterSubRule(95);
 			while (true)
 			{
-				int alt92=2;
-				try { DebugEnterDecision(92, false);
-				int LA92_1 = input.LA(1);
+				int alt95=2;
+				try { DebugEnterDecision(95, false);
+				int LA95_1 = input.LA(1);
 
-				if ((LA92_1==53||LA92_1==79))
+				if ((LA95_1==57||LA95_1==83))
 				{
-					alt92 = 1;
+					alt95 = 1;
 				}
 
 
-				} finally { DebugExitDecision(92); }
-				switch ( alt92 )
+				} finally { DebugExitDecision(95); }
+				switch ( alt95 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -11597,12 +11903,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(321, 45);
 
-					set290=(IToken)input.LT(1);
-					set290=(IToken)input.LT(1);
-					if (input.LA(1)==53||input.LA(1)==79)
+					set302=(IToken)input.LT(1);
+					set302=(IToken)input.LT(1);
+					if (input.LA(1)==57||input.LA(1)==83)
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set290), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set302), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -11614,24 +11920,24 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(321, 47);
-					PushFollow(Follow._relationalExpression_in_equalityExpression3149);
-					relationalExpression291=relationalExpression();
+					PushFollow(Follow._relationalExpression_in_equalityExpression3232);
+					relationalExpression303=relationalExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression291.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, relationalExpression303.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop92;
+					goto loop95;
 				}
 			}
 
-			loop92:
+			loop95:
 				;
 
-			} finally { DebugExitSubRule(92); }
+			} finally { DebugExitSubRule(95); }
 
 
 			}
@@ -11680,11 +11986,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set293 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression292 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression294 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set305 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression304 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> additiveExpression306 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set293_tree = default(CommonTree);
+		CommonTree set305_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "relationalExpression");
 		DebugLocation(324, 4);
 		try
@@ -11698,28 +12004,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(325, 7);
-			PushFollow(Follow._additiveExpression_in_relationalExpression3169);
-			additiveExpression292=additiveExpression();
+			PushFollow(Follow._additiveExpression_in_relationalExpression3252);
+			additiveExpression304=additiveExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression292.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression304.Tree);
 			DebugLocation(325, 26);
 			// CSP.g:325:26: ( ( '<' | '>' | '<=' | '>=' ) ^ additiveExpression )*
-			try { DebugEnterSubRule(93);
+			try { DebugEnterSubRule(96);
 			while (true)
 			{
-				int alt93=2;
-				try { DebugEnterDecision(93, false);
-				int LA93_1 = input.LA(1);
+				int alt96=2;
+				try { DebugEnterDecision(96, false);
+				int LA96_1 = input.LA(1);
 
-				if ((LA93_1==72||LA93_1==74||(LA93_1>=80 && LA93_1<=81)))
+				if ((LA96_1==76||LA96_1==78||(LA96_1>=84 && LA96_1<=85)))
 				{
-					alt93 = 1;
+					alt96 = 1;
 				}
 
 
-				} finally { DebugExitDecision(93); }
-				switch ( alt93 )
+				} finally { DebugExitDecision(96); }
+				switch ( alt96 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -11727,12 +12033,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(325, 55);
 
-					set293=(IToken)input.LT(1);
-					set293=(IToken)input.LT(1);
-					if (input.LA(1)==72||input.LA(1)==74||(input.LA(1)>=80 && input.LA(1)<=81))
+					set305=(IToken)input.LT(1);
+					set305=(IToken)input.LT(1);
+					if (input.LA(1)==76||input.LA(1)==78||(input.LA(1)>=84 && input.LA(1)<=85))
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set293), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set305), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -11744,24 +12050,24 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(325, 57);
-					PushFollow(Follow._additiveExpression_in_relationalExpression3192);
-					additiveExpression294=additiveExpression();
+					PushFollow(Follow._additiveExpression_in_relationalExpression3275);
+					additiveExpression306=additiveExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression294.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, additiveExpression306.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop93;
+					goto loop96;
 				}
 			}
 
-			loop93:
+			loop96:
 				;
 
-			} finally { DebugExitSubRule(93); }
+			} finally { DebugExitSubRule(96); }
 
 
 			}
@@ -11810,11 +12116,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set296 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression295 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression297 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set308 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression307 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> multiplicativeExpression309 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set296_tree = default(CommonTree);
+		CommonTree set308_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "additiveExpression");
 		DebugLocation(328, 4);
 		try
@@ -11828,28 +12134,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(329, 7);
-			PushFollow(Follow._multiplicativeExpression_in_additiveExpression3212);
-			multiplicativeExpression295=multiplicativeExpression();
+			PushFollow(Follow._multiplicativeExpression_in_additiveExpression3295);
+			multiplicativeExpression307=multiplicativeExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression295.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression307.Tree);
 			DebugLocation(329, 32);
 			// CSP.g:329:32: ( ( '+' | '-' ) ^ multiplicativeExpression )*
-			try { DebugEnterSubRule(94);
+			try { DebugEnterSubRule(97);
 			while (true)
 			{
-				int alt94=2;
-				try { DebugEnterDecision(94, false);
-				int LA94_1 = input.LA(1);
+				int alt97=2;
+				try { DebugEnterDecision(97, false);
+				int LA97_1 = input.LA(1);
 
-				if ((LA94_1==60||LA94_1==63))
+				if ((LA97_1==64||LA97_1==67))
 				{
-					alt94 = 1;
+					alt97 = 1;
 				}
 
 
-				} finally { DebugExitDecision(94); }
-				switch ( alt94 )
+				} finally { DebugExitDecision(97); }
+				switch ( alt97 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -11857,12 +12163,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(329, 47);
 
-					set296=(IToken)input.LT(1);
-					set296=(IToken)input.LT(1);
-					if (input.LA(1)==60||input.LA(1)==63)
+					set308=(IToken)input.LT(1);
+					set308=(IToken)input.LT(1);
+					if (input.LA(1)==64||input.LA(1)==67)
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set296), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set308), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -11874,24 +12180,24 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(329, 49);
-					PushFollow(Follow._multiplicativeExpression_in_additiveExpression3227);
-					multiplicativeExpression297=multiplicativeExpression();
+					PushFollow(Follow._multiplicativeExpression_in_additiveExpression3310);
+					multiplicativeExpression309=multiplicativeExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression297.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, multiplicativeExpression309.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop94;
+					goto loop97;
 				}
 			}
 
-			loop94:
+			loop97:
 				;
 
-			} finally { DebugExitSubRule(94); }
+			} finally { DebugExitSubRule(97); }
 
 
 			}
@@ -11940,11 +12246,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken set299 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression298 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression300 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken set311 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression310 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression312 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree set299_tree = default(CommonTree);
+		CommonTree set311_tree = default(CommonTree);
 		try { DebugEnterRule(GrammarFileName, "multiplicativeExpression");
 		DebugLocation(332, 4);
 		try
@@ -11958,28 +12264,28 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			root_0 = (CommonTree)adaptor.Nil();
 
 			DebugLocation(333, 7);
-			PushFollow(Follow._unaryExpression_in_multiplicativeExpression3247);
-			unaryExpression298=unaryExpression();
+			PushFollow(Follow._unaryExpression_in_multiplicativeExpression3330);
+			unaryExpression310=unaryExpression();
 			PopFollow();
 			if (state.failed) return retval;
-			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression298.Tree);
+			if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression310.Tree);
 			DebugLocation(333, 23);
 			// CSP.g:333:23: ( ( '*' | '/' | '%' ) ^ unaryExpression )*
-			try { DebugEnterSubRule(95);
+			try { DebugEnterSubRule(98);
 			while (true)
 			{
-				int alt95=2;
-				try { DebugEnterDecision(95, false);
-				int LA95_1 = input.LA(1);
+				int alt98=2;
+				try { DebugEnterDecision(98, false);
+				int LA98_1 = input.LA(1);
 
-				if ((LA95_1==55||LA95_1==59||LA95_1==68))
+				if ((LA98_1==59||LA98_1==63||LA98_1==72))
 				{
-					alt95 = 1;
+					alt98 = 1;
 				}
 
 
-				} finally { DebugExitDecision(95); }
-				switch ( alt95 )
+				} finally { DebugExitDecision(98); }
+				switch ( alt98 )
 				{
 				case 1:
 					DebugEnterAlt(1);
@@ -11987,12 +12293,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					{
 					DebugLocation(333, 44);
 
-					set299=(IToken)input.LT(1);
-					set299=(IToken)input.LT(1);
-					if (input.LA(1)==55||input.LA(1)==59||input.LA(1)==68)
+					set311=(IToken)input.LT(1);
+					set311=(IToken)input.LT(1);
+					if (input.LA(1)==59||input.LA(1)==63||input.LA(1)==72)
 					{
 						input.Consume();
-						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set299), root_0);
+						if (state.backtracking == 0) root_0 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(set311), root_0);
 						state.errorRecovery=false;state.failed=false;
 					}
 					else
@@ -12004,24 +12310,24 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					}
 
 					DebugLocation(333, 46);
-					PushFollow(Follow._unaryExpression_in_multiplicativeExpression3266);
-					unaryExpression300=unaryExpression();
+					PushFollow(Follow._unaryExpression_in_multiplicativeExpression3349);
+					unaryExpression312=unaryExpression();
 					PopFollow();
 					if (state.failed) return retval;
-					if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression300.Tree);
+					if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression312.Tree);
 
 					}
 					break;
 
 				default:
-					goto loop95;
+					goto loop98;
 				}
 			}
 
-			loop95:
+			loop98:
 				;
 
-			} finally { DebugExitSubRule(95); }
+			} finally { DebugExitSubRule(98); }
 
 
 			}
@@ -12070,18 +12376,18 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken char_literal301 = default(IToken);
-		IToken char_literal303 = default(IToken);
-		IToken char_literal305 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression302 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression304 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression306 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus307 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken char_literal313 = default(IToken);
+		IToken char_literal315 = default(IToken);
+		IToken char_literal317 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression314 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression316 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpression318 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus319 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree char_literal301_tree = default(CommonTree);
-		CommonTree char_literal303_tree = default(CommonTree);
-		CommonTree char_literal305_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_63=new RewriteRuleITokenStream(adaptor,"token 63");
+		CommonTree char_literal313_tree = default(CommonTree);
+		CommonTree char_literal315_tree = default(CommonTree);
+		CommonTree char_literal317_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_67=new RewriteRuleITokenStream(adaptor,"token 67");
 		RewriteRuleSubtreeStream stream_unaryExpression=new RewriteRuleSubtreeStream(adaptor,"rule unaryExpression");
 		try { DebugEnterRule(GrammarFileName, "unaryExpression");
 		DebugLocation(336, 4);
@@ -12090,45 +12396,46 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 47)) { return retval; }
 
 			// CSP.g:337:5: ( '+' ! unaryExpression | '-' unaryExpression -> ^( UNARY_NODE unaryExpression ) | '!' ^ unaryExpression | unaryExpressionNotPlusMinus )
-			int alt96=4;
-			try { DebugEnterDecision(96, false);
+			int alt99=4;
+			try { DebugEnterDecision(99, false);
 			switch (input.LA(1))
 			{
-			case 60:
+			case 64:
 				{
-				alt96 = 1;
+				alt99 = 1;
 				}
 				break;
-			case 63:
+			case 67:
 				{
-				alt96 = 2;
+				alt99 = 2;
 				}
 				break;
-			case 52:
+			case 56:
 				{
-				alt96 = 3;
+				alt99 = 3;
 				}
 				break;
 			case ID:
 			case INT:
-			case 57:
-			case 104:
-			case 113:
+			case 61:
+			case 98:
+			case 109:
+			case 119:
 				{
-				alt96 = 4;
+				alt99 = 4;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 96, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 99, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(96); }
-			switch (alt96)
+			} finally { DebugExitDecision(99); }
+			switch (alt99)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -12137,13 +12444,13 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(337, 10);
-				char_literal301=(IToken)Match(input,60,Follow._60_in_unaryExpression3286); if (state.failed) return retval;
+				char_literal313=(IToken)Match(input,64,Follow._64_in_unaryExpression3369); if (state.failed) return retval;
 				DebugLocation(337, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression3289);
-				unaryExpression302=unaryExpression();
+				PushFollow(Follow._unaryExpression_in_unaryExpression3372);
+				unaryExpression314=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression302.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression314.Tree);
 
 				}
 				break;
@@ -12152,15 +12459,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				// CSP.g:338:7: '-' unaryExpression
 				{
 				DebugLocation(338, 7);
-				char_literal303=(IToken)Match(input,63,Follow._63_in_unaryExpression3297); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_63.Add(char_literal303);
+				char_literal315=(IToken)Match(input,67,Follow._67_in_unaryExpression3380); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_67.Add(char_literal315);
 
 				DebugLocation(338, 11);
-				PushFollow(Follow._unaryExpression_in_unaryExpression3299);
-				unaryExpression304=unaryExpression();
+				PushFollow(Follow._unaryExpression_in_unaryExpression3382);
+				unaryExpression316=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_unaryExpression.Add(unaryExpression304.Tree);
+				if (state.backtracking == 0) stream_unaryExpression.Add(unaryExpression316.Tree);
 
 
 				{
@@ -12206,17 +12513,17 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(339, 10);
-				char_literal305=(IToken)Match(input,52,Follow._52_in_unaryExpression3315); if (state.failed) return retval;
+				char_literal317=(IToken)Match(input,56,Follow._56_in_unaryExpression3398); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				char_literal305_tree = (CommonTree)adaptor.Create(char_literal305);
-				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal305_tree, root_0);
+				char_literal317_tree = (CommonTree)adaptor.Create(char_literal317);
+				root_0 = (CommonTree)adaptor.BecomeRoot(char_literal317_tree, root_0);
 				}
 				DebugLocation(339, 12);
-				PushFollow(Follow._unaryExpression_in_unaryExpression3318);
-				unaryExpression306=unaryExpression();
+				PushFollow(Follow._unaryExpression_in_unaryExpression3401);
+				unaryExpression318=unaryExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression306.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpression318.Tree);
 
 				}
 				break;
@@ -12227,11 +12534,11 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(340, 7);
-				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression3326);
-				unaryExpressionNotPlusMinus307=unaryExpressionNotPlusMinus();
+				PushFollow(Follow._unaryExpressionNotPlusMinus_in_unaryExpression3409);
+				unaryExpressionNotPlusMinus319=unaryExpressionNotPlusMinus();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpressionNotPlusMinus307.Tree);
+				if (state.backtracking == 0) adaptor.AddChild(root_0, unaryExpressionNotPlusMinus319.Tree);
 
 				}
 				break;
@@ -12268,7 +12575,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	partial void EnterRule_unaryExpressionNotPlusMinus();
 	partial void LeaveRule_unaryExpressionNotPlusMinus();
 	// $ANTLR start "unaryExpressionNotPlusMinus"
-	// CSP.g:343:1: unaryExpressionNotPlusMinus : ( INT | 'true' | 'false' | ID ( '[' conditionalOrExpression ']' )+ -> ^( VAR_NODE ID ( conditionalOrExpression )+ ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression );
+	// CSP.g:343:1: unaryExpressionNotPlusMinus : ( INT | 'true' | 'false' | 'call' '(' ID ( ',' conditionalOrExpression )* ')' -> ^( CALL_NODE ID ( conditionalOrExpression )* ) | ID '.' ID '(' ( conditionalOrExpression ( ',' conditionalOrExpression )* )? ')' -> ^( METHOD_CALL_NODE ID ID ( conditionalOrExpression )* ) | ID ( '[' conditionalOrExpression ']' )+ -> ^( VAR_NODE ID ( conditionalOrExpression )+ ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression );
 	[GrammarRule("unaryExpressionNotPlusMinus")]
 	private AstParserRuleReturnScope<CommonTree, IToken> unaryExpressionNotPlusMinus()
 	{
@@ -12281,32 +12588,60 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 		CommonTree root_0 = default(CommonTree);
 
-		IToken INT308 = default(IToken);
-		IToken string_literal309 = default(IToken);
-		IToken string_literal310 = default(IToken);
-		IToken ID311 = default(IToken);
-		IToken char_literal312 = default(IToken);
-		IToken char_literal314 = default(IToken);
-		IToken ID315 = default(IToken);
-		IToken char_literal316 = default(IToken);
-		IToken char_literal318 = default(IToken);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression313 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression317 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		IToken INT320 = default(IToken);
+		IToken string_literal321 = default(IToken);
+		IToken string_literal322 = default(IToken);
+		IToken string_literal323 = default(IToken);
+		IToken char_literal324 = default(IToken);
+		IToken ID325 = default(IToken);
+		IToken char_literal326 = default(IToken);
+		IToken char_literal328 = default(IToken);
+		IToken ID329 = default(IToken);
+		IToken char_literal330 = default(IToken);
+		IToken ID331 = default(IToken);
+		IToken char_literal332 = default(IToken);
+		IToken char_literal334 = default(IToken);
+		IToken char_literal336 = default(IToken);
+		IToken ID337 = default(IToken);
+		IToken char_literal338 = default(IToken);
+		IToken char_literal340 = default(IToken);
+		IToken ID341 = default(IToken);
+		IToken char_literal342 = default(IToken);
+		IToken char_literal344 = default(IToken);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression327 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression333 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression335 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression339 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> conditionalOrExpression343 = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		CommonTree INT308_tree = default(CommonTree);
-		CommonTree string_literal309_tree = default(CommonTree);
-		CommonTree string_literal310_tree = default(CommonTree);
-		CommonTree ID311_tree = default(CommonTree);
-		CommonTree char_literal312_tree = default(CommonTree);
-		CommonTree char_literal314_tree = default(CommonTree);
-		CommonTree ID315_tree = default(CommonTree);
-		CommonTree char_literal316_tree = default(CommonTree);
-		CommonTree char_literal318_tree = default(CommonTree);
-		RewriteRuleITokenStream stream_57=new RewriteRuleITokenStream(adaptor,"token 57");
-		RewriteRuleITokenStream stream_58=new RewriteRuleITokenStream(adaptor,"token 58");
+		CommonTree INT320_tree = default(CommonTree);
+		CommonTree string_literal321_tree = default(CommonTree);
+		CommonTree string_literal322_tree = default(CommonTree);
+		CommonTree string_literal323_tree = default(CommonTree);
+		CommonTree char_literal324_tree = default(CommonTree);
+		CommonTree ID325_tree = default(CommonTree);
+		CommonTree char_literal326_tree = default(CommonTree);
+		CommonTree char_literal328_tree = default(CommonTree);
+		CommonTree ID329_tree = default(CommonTree);
+		CommonTree char_literal330_tree = default(CommonTree);
+		CommonTree ID331_tree = default(CommonTree);
+		CommonTree char_literal332_tree = default(CommonTree);
+		CommonTree char_literal334_tree = default(CommonTree);
+		CommonTree char_literal336_tree = default(CommonTree);
+		CommonTree ID337_tree = default(CommonTree);
+		CommonTree char_literal338_tree = default(CommonTree);
+		CommonTree char_literal340_tree = default(CommonTree);
+		CommonTree ID341_tree = default(CommonTree);
+		CommonTree char_literal342_tree = default(CommonTree);
+		CommonTree char_literal344_tree = default(CommonTree);
+		RewriteRuleITokenStream stream_66=new RewriteRuleITokenStream(adaptor,"token 66");
 		RewriteRuleITokenStream stream_90=new RewriteRuleITokenStream(adaptor,"token 90");
+		RewriteRuleITokenStream stream_70=new RewriteRuleITokenStream(adaptor,"token 70");
+		RewriteRuleITokenStream stream_61=new RewriteRuleITokenStream(adaptor,"token 61");
 		RewriteRuleITokenStream stream_ID=new RewriteRuleITokenStream(adaptor,"token ID");
-		RewriteRuleITokenStream stream_86=new RewriteRuleITokenStream(adaptor,"token 86");
+		RewriteRuleITokenStream stream_94=new RewriteRuleITokenStream(adaptor,"token 94");
+		RewriteRuleITokenStream stream_62=new RewriteRuleITokenStream(adaptor,"token 62");
+		RewriteRuleITokenStream stream_98=new RewriteRuleITokenStream(adaptor,"token 98");
 		RewriteRuleSubtreeStream stream_conditionalOrExpression=new RewriteRuleSubtreeStream(adaptor,"rule conditionalOrExpression");
 		try { DebugEnterRule(GrammarFileName, "unaryExpressionNotPlusMinus");
 		DebugLocation(343, 4);
@@ -12314,63 +12649,135 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		{
 			if (state.backtracking > 0 && AlreadyParsedRule(input, 48)) { return retval; }
 
-			// CSP.g:344:5: ( INT | 'true' | 'false' | ID ( '[' conditionalOrExpression ']' )+ -> ^( VAR_NODE ID ( conditionalOrExpression )+ ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression )
-			int alt98=6;
-			try { DebugEnterDecision(98, false);
+			// CSP.g:344:5: ( INT | 'true' | 'false' | 'call' '(' ID ( ',' conditionalOrExpression )* ')' -> ^( CALL_NODE ID ( conditionalOrExpression )* ) | ID '.' ID '(' ( conditionalOrExpression ( ',' conditionalOrExpression )* )? ')' -> ^( METHOD_CALL_NODE ID ID ( conditionalOrExpression )* ) | ID ( '[' conditionalOrExpression ']' )+ -> ^( VAR_NODE ID ( conditionalOrExpression )+ ) | ID -> ^( VAR_NODE ID ) | '(' conditionalOrExpression ')' -> conditionalOrExpression )
+			int alt104=8;
+			try { DebugEnterDecision(104, false);
 			switch (input.LA(1))
 			{
 			case INT:
 				{
-				alt98 = 1;
+				alt104 = 1;
 				}
 				break;
-			case 113:
+			case 119:
 				{
-				alt98 = 2;
+				alt104 = 2;
 				}
 				break;
-			case 104:
+			case 109:
 				{
-				alt98 = 3;
+				alt104 = 3;
+				}
+				break;
+			case 98:
+				{
+				alt104 = 4;
 				}
 				break;
 			case ID:
 				{
-				int LA98_2 = input.LA(2);
+				switch (input.LA(2))
+				{
+				case 70:
+					{
+					int LA104_3 = input.LA(3);
 
-				if ((LA98_2==86))
-				{
-					alt98 = 4;
+					if ((LA104_3==ID))
+					{
+						int LA104_4 = input.LA(4);
+
+						if ((LA104_4==61))
+						{
+							alt104 = 5;
+						}
+						else if ((LA104_4==EOF||LA104_4==57||(LA104_4>=59 && LA104_4<=60)||(LA104_4>=63 && LA104_4<=70)||LA104_4==72||LA104_4==76||LA104_4==78||(LA104_4>=82 && LA104_4<=85)||LA104_4==90||LA104_4==122||LA104_4==124||LA104_4==126))
+						{
+							alt104 = 7;
+						}
+						else
+						{
+							if (state.backtracking>0) {state.failed=true; return retval;}
+							NoViableAltException nvae = new NoViableAltException("", 104, 10, input, 4);
+							DebugRecognitionException(nvae);
+							throw nvae;
+						}
+					}
+					else if ((LA104_3==INT||LA104_3==56||LA104_3==61||LA104_3==64||LA104_3==67||LA104_3==98||LA104_3==109||LA104_3==119))
+					{
+						alt104 = 7;
+					}
+					else
+					{
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						NoViableAltException nvae = new NoViableAltException("", 104, 7, input, 3);
+						DebugRecognitionException(nvae);
+						throw nvae;
+					}
+					}
+					break;
+				case 90:
+					{
+					alt104 = 6;
+					}
+					break;
+				case EOF:
+				case 57:
+				case 59:
+				case 60:
+				case 61:
+				case 62:
+				case 63:
+				case 64:
+				case 65:
+				case 66:
+				case 67:
+				case 68:
+				case 69:
+				case 71:
+				case 72:
+				case 74:
+				case 75:
+				case 76:
+				case 78:
+				case 82:
+				case 83:
+				case 84:
+				case 85:
+				case 94:
+				case 122:
+				case 124:
+				case 126:
+					{
+					alt104 = 7;
+					}
+					break;
+				default:
+					{
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						NoViableAltException nvae = new NoViableAltException("", 104, 5, input, 2);
+						DebugRecognitionException(nvae);
+						throw nvae;
+					}
 				}
-				else if ((LA98_2==EOF||LA98_2==53||(LA98_2>=55 && LA98_2<=68)||(LA98_2>=70 && LA98_2<=72)||LA98_2==74||(LA98_2>=78 && LA98_2<=81)||LA98_2==90||LA98_2==116||LA98_2==118||LA98_2==120))
-				{
-					alt98 = 5;
-				}
-				else
-				{
-					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 98, 4, input, 2);
-					DebugRecognitionException(nvae);
-					throw nvae;
-				}
+
 				}
 				break;
-			case 57:
+			case 61:
 				{
-				alt98 = 6;
+				alt104 = 8;
 				}
 				break;
 			default:
 				{
 					if (state.backtracking>0) {state.failed=true; return retval;}
-					NoViableAltException nvae = new NoViableAltException("", 98, 0, input, 1);
+					NoViableAltException nvae = new NoViableAltException("", 104, 0, input, 1);
 					DebugRecognitionException(nvae);
 					throw nvae;
 				}
 			}
 
-			} finally { DebugExitDecision(98); }
-			switch (alt98)
+			} finally { DebugExitDecision(104); }
+			switch (alt104)
 			{
 			case 1:
 				DebugEnterAlt(1);
@@ -12379,10 +12786,10 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(344, 7);
-				INT308=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus3343); if (state.failed) return retval;
+				INT320=(IToken)Match(input,INT,Follow._INT_in_unaryExpressionNotPlusMinus3426); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				INT308_tree = (CommonTree)adaptor.Create(INT308);
-				adaptor.AddChild(root_0, INT308_tree);
+				INT320_tree = (CommonTree)adaptor.Create(INT320);
+				adaptor.AddChild(root_0, INT320_tree);
 				}
 
 				}
@@ -12394,10 +12801,10 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(345, 7);
-				string_literal309=(IToken)Match(input,113,Follow._113_in_unaryExpressionNotPlusMinus3351); if (state.failed) return retval;
+				string_literal321=(IToken)Match(input,119,Follow._119_in_unaryExpressionNotPlusMinus3434); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				string_literal309_tree = (CommonTree)adaptor.Create(string_literal309);
-				adaptor.AddChild(root_0, string_literal309_tree);
+				string_literal321_tree = (CommonTree)adaptor.Create(string_literal321);
+				adaptor.AddChild(root_0, string_literal321_tree);
 				}
 
 				}
@@ -12409,78 +12816,79 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				root_0 = (CommonTree)adaptor.Nil();
 
 				DebugLocation(346, 7);
-				string_literal310=(IToken)Match(input,104,Follow._104_in_unaryExpressionNotPlusMinus3359); if (state.failed) return retval;
+				string_literal322=(IToken)Match(input,109,Follow._109_in_unaryExpressionNotPlusMinus3442); if (state.failed) return retval;
 				if (state.backtracking == 0) {
-				string_literal310_tree = (CommonTree)adaptor.Create(string_literal310);
-				adaptor.AddChild(root_0, string_literal310_tree);
+				string_literal322_tree = (CommonTree)adaptor.Create(string_literal322);
+				adaptor.AddChild(root_0, string_literal322_tree);
 				}
 
 				}
 				break;
 			case 4:
 				DebugEnterAlt(4);
-				// CSP.g:347:7: ID ( '[' conditionalOrExpression ']' )+
+				// CSP.g:347:7: 'call' '(' ID ( ',' conditionalOrExpression )* ')'
 				{
 				DebugLocation(347, 7);
-				ID311=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3367); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID311);
+				string_literal323=(IToken)Match(input,98,Follow._98_in_unaryExpressionNotPlusMinus3450); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_98.Add(string_literal323);
 
-				DebugLocation(347, 10);
-				// CSP.g:347:10: ( '[' conditionalOrExpression ']' )+
-				int cnt97=0;
-				try { DebugEnterSubRule(97);
+				DebugLocation(347, 14);
+				char_literal324=(IToken)Match(input,61,Follow._61_in_unaryExpressionNotPlusMinus3452); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_61.Add(char_literal324);
+
+				DebugLocation(347, 18);
+				ID325=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3454); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID325);
+
+				DebugLocation(347, 21);
+				// CSP.g:347:21: ( ',' conditionalOrExpression )*
+				try { DebugEnterSubRule(100);
 				while (true)
 				{
-					int alt97=2;
-					try { DebugEnterDecision(97, false);
-					int LA97_1 = input.LA(1);
+					int alt100=2;
+					try { DebugEnterDecision(100, false);
+					int LA100_1 = input.LA(1);
 
-					if ((LA97_1==86))
+					if ((LA100_1==66))
 					{
-						alt97 = 1;
+						alt100 = 1;
 					}
 
 
-					} finally { DebugExitDecision(97); }
-					switch (alt97)
+					} finally { DebugExitDecision(100); }
+					switch ( alt100 )
 					{
 					case 1:
 						DebugEnterAlt(1);
-						// CSP.g:347:12: '[' conditionalOrExpression ']'
+						// CSP.g:347:23: ',' conditionalOrExpression
 						{
-						DebugLocation(347, 12);
-						char_literal312=(IToken)Match(input,86,Follow._86_in_unaryExpressionNotPlusMinus3371); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_86.Add(char_literal312);
+						DebugLocation(347, 23);
+						char_literal326=(IToken)Match(input,66,Follow._66_in_unaryExpressionNotPlusMinus3458); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_66.Add(char_literal326);
 
-						DebugLocation(347, 16);
-						PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3373);
-						conditionalOrExpression313=conditionalOrExpression();
+						DebugLocation(347, 27);
+						PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3460);
+						conditionalOrExpression327=conditionalOrExpression();
 						PopFollow();
 						if (state.failed) return retval;
-						if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression313.Tree);
-						DebugLocation(347, 40);
-						char_literal314=(IToken)Match(input,90,Follow._90_in_unaryExpressionNotPlusMinus3375); if (state.failed) return retval; 
-						if (state.backtracking == 0) stream_90.Add(char_literal314);
-
+						if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression327.Tree);
 
 						}
 						break;
 
 					default:
-						if (cnt97 >= 1)
-							goto loop97;
-
-						if (state.backtracking>0) {state.failed=true; return retval;}
-						EarlyExitException eee97 = new EarlyExitException( 97, input );
-						DebugRecognitionException(eee97);
-						throw eee97;
+						goto loop100;
 					}
-					cnt97++;
 				}
-				loop97:
+
+				loop100:
 					;
 
-				} finally { DebugExitSubRule(97); }
+				} finally { DebugExitSubRule(100); }
+
+				DebugLocation(347, 54);
+				char_literal328=(IToken)Match(input,62,Follow._62_in_unaryExpressionNotPlusMinus3465); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_62.Add(char_literal328);
 
 
 
@@ -12497,25 +12905,22 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 347:47: -> ^( VAR_NODE ID ( conditionalOrExpression )+ )
+				// 347:58: -> ^( CALL_NODE ID ( conditionalOrExpression )* )
 				{
-					DebugLocation(347, 50);
-					// CSP.g:347:50: ^( VAR_NODE ID ( conditionalOrExpression )+ )
+					DebugLocation(347, 61);
+					// CSP.g:347:61: ^( CALL_NODE ID ( conditionalOrExpression )* )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(347, 52);
-					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_NODE, "VAR_NODE"), root_1);
+					DebugLocation(347, 63);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(CALL_NODE, "CALL_NODE"), root_1);
 
-					DebugLocation(347, 61);
+					DebugLocation(347, 73);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
-					DebugLocation(347, 64);
-					if (!(stream_conditionalOrExpression.HasNext))
-					{
-						throw new RewriteEarlyExitException();
-					}
+					DebugLocation(347, 76);
+					// CSP.g:347:76: ( conditionalOrExpression )*
 					while ( stream_conditionalOrExpression.HasNext )
 					{
-						DebugLocation(347, 64);
+						DebugLocation(347, 76);
 						adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
 
 					}
@@ -12534,11 +12939,276 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 			case 5:
 				DebugEnterAlt(5);
-				// CSP.g:348:7: ID
+				// CSP.g:348:7: ID '.' ID '(' ( conditionalOrExpression ( ',' conditionalOrExpression )* )? ')'
 				{
 				DebugLocation(348, 7);
-				ID315=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3397); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_ID.Add(ID315);
+				ID329=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3484); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID329);
+
+				DebugLocation(348, 10);
+				char_literal330=(IToken)Match(input,70,Follow._70_in_unaryExpressionNotPlusMinus3486); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_70.Add(char_literal330);
+
+				DebugLocation(348, 14);
+				ID331=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3488); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID331);
+
+				DebugLocation(348, 17);
+				char_literal332=(IToken)Match(input,61,Follow._61_in_unaryExpressionNotPlusMinus3490); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_61.Add(char_literal332);
+
+				DebugLocation(348, 21);
+				// CSP.g:348:21: ( conditionalOrExpression ( ',' conditionalOrExpression )* )?
+				int alt102=2;
+				try { DebugEnterSubRule(102);
+				try { DebugEnterDecision(102, false);
+				int LA102_1 = input.LA(1);
+
+				if ((LA102_1==ID||LA102_1==INT||LA102_1==56||LA102_1==61||LA102_1==64||LA102_1==67||LA102_1==98||LA102_1==109||LA102_1==119))
+				{
+					alt102 = 1;
+				}
+				} finally { DebugExitDecision(102); }
+				switch (alt102)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// CSP.g:348:23: conditionalOrExpression ( ',' conditionalOrExpression )*
+					{
+					DebugLocation(348, 23);
+					PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3494);
+					conditionalOrExpression333=conditionalOrExpression();
+					PopFollow();
+					if (state.failed) return retval;
+					if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression333.Tree);
+					DebugLocation(348, 47);
+					// CSP.g:348:47: ( ',' conditionalOrExpression )*
+					try { DebugEnterSubRule(101);
+					while (true)
+					{
+						int alt101=2;
+						try { DebugEnterDecision(101, false);
+						int LA101_1 = input.LA(1);
+
+						if ((LA101_1==66))
+						{
+							alt101 = 1;
+						}
+
+
+						} finally { DebugExitDecision(101); }
+						switch ( alt101 )
+						{
+						case 1:
+							DebugEnterAlt(1);
+							// CSP.g:348:49: ',' conditionalOrExpression
+							{
+							DebugLocation(348, 49);
+							char_literal334=(IToken)Match(input,66,Follow._66_in_unaryExpressionNotPlusMinus3498); if (state.failed) return retval; 
+							if (state.backtracking == 0) stream_66.Add(char_literal334);
+
+							DebugLocation(348, 53);
+							PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3500);
+							conditionalOrExpression335=conditionalOrExpression();
+							PopFollow();
+							if (state.failed) return retval;
+							if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression335.Tree);
+
+							}
+							break;
+
+						default:
+							goto loop101;
+						}
+					}
+
+					loop101:
+						;
+
+					} finally { DebugExitSubRule(101); }
+
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(102); }
+
+				DebugLocation(348, 83);
+				char_literal336=(IToken)Match(input,62,Follow._62_in_unaryExpressionNotPlusMinus3508); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_62.Add(char_literal336);
+
+
+
+				{
+				// AST REWRITE
+				// elements: ID, ID, conditionalOrExpression
+				// token labels: 
+				// rule labels: retval
+				// token list labels: 
+				// rule list labels: 
+				// wildcard labels: 
+				if (state.backtracking == 0) {
+				retval.Tree = root_0;
+				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+				root_0 = (CommonTree)adaptor.Nil();
+				// 348:87: -> ^( METHOD_CALL_NODE ID ID ( conditionalOrExpression )* )
+				{
+					DebugLocation(348, 90);
+					// CSP.g:348:90: ^( METHOD_CALL_NODE ID ID ( conditionalOrExpression )* )
+					{
+					CommonTree root_1 = (CommonTree)adaptor.Nil();
+					DebugLocation(348, 92);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(METHOD_CALL_NODE, "METHOD_CALL_NODE"), root_1);
+
+					DebugLocation(348, 109);
+					adaptor.AddChild(root_1, stream_ID.NextNode());
+					DebugLocation(348, 112);
+					adaptor.AddChild(root_1, stream_ID.NextNode());
+					DebugLocation(348, 115);
+					// CSP.g:348:115: ( conditionalOrExpression )*
+					while ( stream_conditionalOrExpression.HasNext )
+					{
+						DebugLocation(348, 115);
+						adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
+
+					}
+					stream_conditionalOrExpression.Reset();
+
+					adaptor.AddChild(root_0, root_1);
+					}
+
+				}
+
+				retval.Tree = root_0;
+				}
+				}
+
+				}
+				break;
+			case 6:
+				DebugEnterAlt(6);
+				// CSP.g:349:7: ID ( '[' conditionalOrExpression ']' )+
+				{
+				DebugLocation(349, 7);
+				ID337=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3529); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID337);
+
+				DebugLocation(349, 10);
+				// CSP.g:349:10: ( '[' conditionalOrExpression ']' )+
+				int cnt103=0;
+				try { DebugEnterSubRule(103);
+				while (true)
+				{
+					int alt103=2;
+					try { DebugEnterDecision(103, false);
+					int LA103_1 = input.LA(1);
+
+					if ((LA103_1==90))
+					{
+						alt103 = 1;
+					}
+
+
+					} finally { DebugExitDecision(103); }
+					switch (alt103)
+					{
+					case 1:
+						DebugEnterAlt(1);
+						// CSP.g:349:12: '[' conditionalOrExpression ']'
+						{
+						DebugLocation(349, 12);
+						char_literal338=(IToken)Match(input,90,Follow._90_in_unaryExpressionNotPlusMinus3533); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_90.Add(char_literal338);
+
+						DebugLocation(349, 16);
+						PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3535);
+						conditionalOrExpression339=conditionalOrExpression();
+						PopFollow();
+						if (state.failed) return retval;
+						if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression339.Tree);
+						DebugLocation(349, 40);
+						char_literal340=(IToken)Match(input,94,Follow._94_in_unaryExpressionNotPlusMinus3537); if (state.failed) return retval; 
+						if (state.backtracking == 0) stream_94.Add(char_literal340);
+
+
+						}
+						break;
+
+					default:
+						if (cnt103 >= 1)
+							goto loop103;
+
+						if (state.backtracking>0) {state.failed=true; return retval;}
+						EarlyExitException eee103 = new EarlyExitException( 103, input );
+						DebugRecognitionException(eee103);
+						throw eee103;
+					}
+					cnt103++;
+				}
+				loop103:
+					;
+
+				} finally { DebugExitSubRule(103); }
+
+
+
+				{
+				// AST REWRITE
+				// elements: ID, conditionalOrExpression
+				// token labels: 
+				// rule labels: retval
+				// token list labels: 
+				// rule list labels: 
+				// wildcard labels: 
+				if (state.backtracking == 0) {
+				retval.Tree = root_0;
+				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
+
+				root_0 = (CommonTree)adaptor.Nil();
+				// 349:47: -> ^( VAR_NODE ID ( conditionalOrExpression )+ )
+				{
+					DebugLocation(349, 50);
+					// CSP.g:349:50: ^( VAR_NODE ID ( conditionalOrExpression )+ )
+					{
+					CommonTree root_1 = (CommonTree)adaptor.Nil();
+					DebugLocation(349, 52);
+					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_NODE, "VAR_NODE"), root_1);
+
+					DebugLocation(349, 61);
+					adaptor.AddChild(root_1, stream_ID.NextNode());
+					DebugLocation(349, 64);
+					if (!(stream_conditionalOrExpression.HasNext))
+					{
+						throw new RewriteEarlyExitException();
+					}
+					while ( stream_conditionalOrExpression.HasNext )
+					{
+						DebugLocation(349, 64);
+						adaptor.AddChild(root_1, stream_conditionalOrExpression.NextTree());
+
+					}
+					stream_conditionalOrExpression.Reset();
+
+					adaptor.AddChild(root_0, root_1);
+					}
+
+				}
+
+				retval.Tree = root_0;
+				}
+				}
+
+				}
+				break;
+			case 7:
+				DebugEnterAlt(7);
+				// CSP.g:350:7: ID
+				{
+				DebugLocation(350, 7);
+				ID341=(IToken)Match(input,ID,Follow._ID_in_unaryExpressionNotPlusMinus3559); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_ID.Add(ID341);
 
 
 
@@ -12555,16 +13225,16 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 348:10: -> ^( VAR_NODE ID )
+				// 350:10: -> ^( VAR_NODE ID )
 				{
-					DebugLocation(348, 13);
-					// CSP.g:348:13: ^( VAR_NODE ID )
+					DebugLocation(350, 13);
+					// CSP.g:350:13: ^( VAR_NODE ID )
 					{
 					CommonTree root_1 = (CommonTree)adaptor.Nil();
-					DebugLocation(348, 15);
+					DebugLocation(350, 15);
 					root_1 = (CommonTree)adaptor.BecomeRoot((CommonTree)adaptor.Create(VAR_NODE, "VAR_NODE"), root_1);
 
-					DebugLocation(348, 24);
+					DebugLocation(350, 24);
 					adaptor.AddChild(root_1, stream_ID.NextNode());
 
 					adaptor.AddChild(root_0, root_1);
@@ -12578,23 +13248,23 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 				}
 				break;
-			case 6:
-				DebugEnterAlt(6);
-				// CSP.g:349:7: '(' conditionalOrExpression ')'
+			case 8:
+				DebugEnterAlt(8);
+				// CSP.g:351:7: '(' conditionalOrExpression ')'
 				{
-				DebugLocation(349, 7);
-				char_literal316=(IToken)Match(input,57,Follow._57_in_unaryExpressionNotPlusMinus3413); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_57.Add(char_literal316);
+				DebugLocation(351, 7);
+				char_literal342=(IToken)Match(input,61,Follow._61_in_unaryExpressionNotPlusMinus3575); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_61.Add(char_literal342);
 
-				DebugLocation(349, 11);
-				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3415);
-				conditionalOrExpression317=conditionalOrExpression();
+				DebugLocation(351, 11);
+				PushFollow(Follow._conditionalOrExpression_in_unaryExpressionNotPlusMinus3577);
+				conditionalOrExpression343=conditionalOrExpression();
 				PopFollow();
 				if (state.failed) return retval;
-				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression317.Tree);
-				DebugLocation(349, 35);
-				char_literal318=(IToken)Match(input,58,Follow._58_in_unaryExpressionNotPlusMinus3417); if (state.failed) return retval; 
-				if (state.backtracking == 0) stream_58.Add(char_literal318);
+				if (state.backtracking == 0) stream_conditionalOrExpression.Add(conditionalOrExpression343.Tree);
+				DebugLocation(351, 35);
+				char_literal344=(IToken)Match(input,62,Follow._62_in_unaryExpressionNotPlusMinus3579); if (state.failed) return retval; 
+				if (state.backtracking == 0) stream_62.Add(char_literal344);
 
 
 
@@ -12611,9 +13281,9 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				RewriteRuleSubtreeStream stream_retval=new RewriteRuleSubtreeStream(adaptor,"rule retval",retval!=null?retval.Tree:null);
 
 				root_0 = (CommonTree)adaptor.Nil();
-				// 349:39: -> conditionalOrExpression
+				// 351:39: -> conditionalOrExpression
 				{
-					DebugLocation(349, 42);
+					DebugLocation(351, 42);
 					adaptor.AddChild(root_0, stream_conditionalOrExpression.NextTree());
 
 				}
@@ -12647,7 +13317,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			if (state.backtracking > 0) { Memoize(input, 48, unaryExpressionNotPlusMinus_StartIndex); }
 
 		}
-		DebugLocation(350, 4);
+		DebugLocation(352, 4);
 		} finally { DebugExitRule(GrammarFileName, "unaryExpressionNotPlusMinus"); }
 		return retval;
 
@@ -12665,47 +13335,47 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		TraceIn("synpred42_CSP_fragment", 90);
 		try
 		{
-			// CSP.g:132:7: ( '#' 'define' ID ( '-' )? INT ';' )
+			// CSP.g:131:7: ( '#' 'define' ID ( '-' )? INT ';' )
 			DebugEnterAlt(1);
-			// CSP.g:132:7: '#' 'define' ID ( '-' )? INT ';'
+			// CSP.g:131:7: '#' 'define' ID ( '-' )? INT ';'
 			{
-			DebugLocation(132, 7);
-			Match(input,54,Follow._54_in_synpred42_CSP894); if (state.failed) return;
-			DebugLocation(132, 11);
-			Match(input,98,Follow._98_in_synpred42_CSP896); if (state.failed) return;
-			DebugLocation(132, 20);
-			Match(input,ID,Follow._ID_in_synpred42_CSP898); if (state.failed) return;
-			DebugLocation(132, 23);
-			// CSP.g:132:23: ( '-' )?
-			int alt105=2;
-			try { DebugEnterSubRule(105);
-			try { DebugEnterDecision(105, false);
-			int LA105_1 = input.LA(1);
+			DebugLocation(131, 7);
+			Match(input,58,Follow._58_in_synpred42_CSP909); if (state.failed) return;
+			DebugLocation(131, 11);
+			Match(input,103,Follow._103_in_synpred42_CSP911); if (state.failed) return;
+			DebugLocation(131, 20);
+			Match(input,ID,Follow._ID_in_synpred42_CSP913); if (state.failed) return;
+			DebugLocation(131, 23);
+			// CSP.g:131:23: ( '-' )?
+			int alt111=2;
+			try { DebugEnterSubRule(111);
+			try { DebugEnterDecision(111, false);
+			int LA111_1 = input.LA(1);
 
-			if ((LA105_1==63))
+			if ((LA111_1==67))
 			{
-				alt105 = 1;
+				alt111 = 1;
 			}
-			} finally { DebugExitDecision(105); }
-			switch (alt105)
+			} finally { DebugExitDecision(111); }
+			switch (alt111)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:132:23: '-'
+				// CSP.g:131:23: '-'
 				{
-				DebugLocation(132, 23);
-				Match(input,63,Follow._63_in_synpred42_CSP900); if (state.failed) return;
+				DebugLocation(131, 23);
+				Match(input,67,Follow._67_in_synpred42_CSP915); if (state.failed) return;
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(105); }
+			} finally { DebugExitSubRule(111); }
 
-			DebugLocation(132, 28);
-			Match(input,INT,Follow._INT_in_synpred42_CSP903); if (state.failed) return;
-			DebugLocation(132, 32);
-			Match(input,71,Follow._71_in_synpred42_CSP905); if (state.failed) return;
+			DebugLocation(131, 28);
+			Match(input,INT,Follow._INT_in_synpred42_CSP918); if (state.failed) return;
+			DebugLocation(131, 32);
+			Match(input,75,Follow._75_in_synpred42_CSP920); if (state.failed) return;
 
 			}
 
@@ -12732,65 +13402,65 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		TraceIn("synpred44_CSP_fragment", 92);
 		try
 		{
-			// CSP.g:133:7: ( '#' 'define' ID (v= 'true' |v= 'false' ) ';' )
+			// CSP.g:132:7: ( '#' 'define' ID (v= 'true' |v= 'false' ) ';' )
 			DebugEnterAlt(1);
-			// CSP.g:133:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
+			// CSP.g:132:7: '#' 'define' ID (v= 'true' |v= 'false' ) ';'
 			{
-			DebugLocation(133, 7);
-			Match(input,54,Follow._54_in_synpred44_CSP926); if (state.failed) return;
-			DebugLocation(133, 11);
-			Match(input,98,Follow._98_in_synpred44_CSP928); if (state.failed) return;
-			DebugLocation(133, 20);
-			Match(input,ID,Follow._ID_in_synpred44_CSP930); if (state.failed) return;
-			DebugLocation(133, 23);
-			// CSP.g:133:23: (v= 'true' |v= 'false' )
-			int alt106=2;
-			try { DebugEnterSubRule(106);
-			try { DebugEnterDecision(106, false);
-			int LA106_1 = input.LA(1);
+			DebugLocation(132, 7);
+			Match(input,58,Follow._58_in_synpred44_CSP941); if (state.failed) return;
+			DebugLocation(132, 11);
+			Match(input,103,Follow._103_in_synpred44_CSP943); if (state.failed) return;
+			DebugLocation(132, 20);
+			Match(input,ID,Follow._ID_in_synpred44_CSP945); if (state.failed) return;
+			DebugLocation(132, 23);
+			// CSP.g:132:23: (v= 'true' |v= 'false' )
+			int alt112=2;
+			try { DebugEnterSubRule(112);
+			try { DebugEnterDecision(112, false);
+			int LA112_1 = input.LA(1);
 
-			if ((LA106_1==113))
+			if ((LA112_1==119))
 			{
-				alt106 = 1;
+				alt112 = 1;
 			}
-			else if ((LA106_1==104))
+			else if ((LA112_1==109))
 			{
-				alt106 = 2;
+				alt112 = 2;
 			}
 			else
 			{
 				if (state.backtracking>0) {state.failed=true; return;}
-				NoViableAltException nvae = new NoViableAltException("", 106, 0, input, 1);
+				NoViableAltException nvae = new NoViableAltException("", 112, 0, input, 1);
 				DebugRecognitionException(nvae);
 				throw nvae;
 			}
-			} finally { DebugExitDecision(106); }
-			switch (alt106)
+			} finally { DebugExitDecision(112); }
+			switch (alt112)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:133:25: v= 'true'
+				// CSP.g:132:25: v= 'true'
 				{
-				DebugLocation(133, 26);
-				v=(IToken)Match(input,113,Follow._113_in_synpred44_CSP936); if (state.failed) return;
+				DebugLocation(132, 26);
+				v=(IToken)Match(input,119,Follow._119_in_synpred44_CSP951); if (state.failed) return;
 
 				}
 				break;
 			case 2:
 				DebugEnterAlt(2);
-				// CSP.g:133:36: v= 'false'
+				// CSP.g:132:36: v= 'false'
 				{
-				DebugLocation(133, 37);
-				v=(IToken)Match(input,104,Follow._104_in_synpred44_CSP942); if (state.failed) return;
+				DebugLocation(132, 37);
+				v=(IToken)Match(input,109,Follow._109_in_synpred44_CSP957); if (state.failed) return;
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(106); }
+			} finally { DebugExitSubRule(112); }
 
-			DebugLocation(133, 48);
-			Match(input,71,Follow._71_in_synpred44_CSP946); if (state.failed) return;
+			DebugLocation(132, 48);
+			Match(input,75,Follow._75_in_synpred44_CSP961); if (state.failed) return;
 
 			}
 
@@ -12804,15 +13474,166 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	}
 	// $ANTLR end synpred44_CSP
 
-	partial void EnterRule_synpred47_CSP_fragment();
-	partial void LeaveRule_synpred47_CSP_fragment();
+	partial void EnterRule_synpred48_CSP_fragment();
+	partial void LeaveRule_synpred48_CSP_fragment();
 
-	// $ANTLR start synpred47_CSP
-	private void synpred47_CSP_fragment()
+	// $ANTLR start synpred48_CSP
+	private void synpred48_CSP_fragment()
 	{
-		EnterRule_synpred47_CSP_fragment();
-		EnterRule("synpred47_CSP_fragment", 95);
-		TraceIn("synpred47_CSP_fragment", 95);
+		IToken t = default(IToken);
+		IToken v = default(IToken);
+
+		EnterRule_synpred48_CSP_fragment();
+		EnterRule("synpred48_CSP_fragment", 96);
+		TraceIn("synpred48_CSP_fragment", 96);
+		try
+		{
+			// CSP.g:138:7: ( 'var' '<' t= ID '>' v= ID ( '=' 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';' )
+			DebugEnterAlt(1);
+			// CSP.g:138:7: 'var' '<' t= ID '>' v= ID ( '=' 'new' ID '(' ( expression ( ',' expression )* )? ')' )? ';'
+			{
+			DebugLocation(138, 7);
+			Match(input,120,Follow._120_in_synpred48_CSP1016); if (state.failed) return;
+			DebugLocation(138, 13);
+			Match(input,76,Follow._76_in_synpred48_CSP1018); if (state.failed) return;
+			DebugLocation(138, 18);
+			t=(IToken)Match(input,ID,Follow._ID_in_synpred48_CSP1022); if (state.failed) return;
+			DebugLocation(138, 22);
+			Match(input,84,Follow._84_in_synpred48_CSP1024); if (state.failed) return;
+			DebugLocation(138, 27);
+			v=(IToken)Match(input,ID,Follow._ID_in_synpred48_CSP1028); if (state.failed) return;
+			DebugLocation(138, 31);
+			// CSP.g:138:31: ( '=' 'new' ID '(' ( expression ( ',' expression )* )? ')' )?
+			int alt118=2;
+			try { DebugEnterSubRule(118);
+			try { DebugEnterDecision(118, false);
+			int LA118_1 = input.LA(1);
+
+			if ((LA118_1==82))
+			{
+				alt118 = 1;
+			}
+			} finally { DebugExitDecision(118); }
+			switch (alt118)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// CSP.g:138:33: '=' 'new' ID '(' ( expression ( ',' expression )* )? ')'
+				{
+				DebugLocation(138, 33);
+				Match(input,82,Follow._82_in_synpred48_CSP1032); if (state.failed) return;
+				DebugLocation(138, 37);
+				Match(input,115,Follow._115_in_synpred48_CSP1034); if (state.failed) return;
+				DebugLocation(138, 43);
+				Match(input,ID,Follow._ID_in_synpred48_CSP1036); if (state.failed) return;
+				DebugLocation(138, 46);
+				Match(input,61,Follow._61_in_synpred48_CSP1038); if (state.failed) return;
+				DebugLocation(138, 50);
+				// CSP.g:138:50: ( expression ( ',' expression )* )?
+				int alt117=2;
+				try { DebugEnterSubRule(117);
+				try { DebugEnterDecision(117, false);
+				int LA117_1 = input.LA(1);
+
+				if ((LA117_1==ID||LA117_1==INT||LA117_1==56||LA117_1==61||LA117_1==64||LA117_1==67||LA117_1==98||LA117_1==109||LA117_1==119))
+				{
+					alt117 = 1;
+				}
+				} finally { DebugExitDecision(117); }
+				switch (alt117)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// CSP.g:138:52: expression ( ',' expression )*
+					{
+					DebugLocation(138, 52);
+					PushFollow(Follow._expression_in_synpred48_CSP1042);
+					expression();
+					PopFollow();
+					if (state.failed) return;
+					DebugLocation(138, 63);
+					// CSP.g:138:63: ( ',' expression )*
+					try { DebugEnterSubRule(116);
+					while (true)
+					{
+						int alt116=2;
+						try { DebugEnterDecision(116, false);
+						int LA116_1 = input.LA(1);
+
+						if ((LA116_1==66))
+						{
+							alt116 = 1;
+						}
+
+
+						} finally { DebugExitDecision(116); }
+						switch ( alt116 )
+						{
+						case 1:
+							DebugEnterAlt(1);
+							// CSP.g:138:65: ',' expression
+							{
+							DebugLocation(138, 65);
+							Match(input,66,Follow._66_in_synpred48_CSP1046); if (state.failed) return;
+							DebugLocation(138, 69);
+							PushFollow(Follow._expression_in_synpred48_CSP1048);
+							expression();
+							PopFollow();
+							if (state.failed) return;
+
+							}
+							break;
+
+						default:
+							goto loop116;
+						}
+					}
+
+					loop116:
+						;
+
+					} finally { DebugExitSubRule(116); }
+
+
+					}
+					break;
+
+				}
+				} finally { DebugExitSubRule(117); }
+
+				DebugLocation(138, 86);
+				Match(input,62,Follow._62_in_synpred48_CSP1056); if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(118); }
+
+			DebugLocation(138, 93);
+			Match(input,75,Follow._75_in_synpred48_CSP1061); if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred48_CSP_fragment", 96);
+			LeaveRule("synpred48_CSP_fragment", 96);
+			LeaveRule_synpred48_CSP_fragment();
+		}
+	}
+	// $ANTLR end synpred48_CSP
+
+	partial void EnterRule_synpred51_CSP_fragment();
+	partial void LeaveRule_synpred51_CSP_fragment();
+
+	// $ANTLR start synpred51_CSP
+	private void synpred51_CSP_fragment()
+	{
+		EnterRule_synpred51_CSP_fragment();
+		EnterRule("synpred51_CSP_fragment", 99);
+		TraceIn("synpred51_CSP_fragment", 99);
 		try
 		{
 			// CSP.g:139:7: ( ( 'var' | 'hvar' ) ID ( range )? '=' recordExpression ';' )
@@ -12820,7 +13641,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:139:7: ( 'var' | 'hvar' ) ID ( range )? '=' recordExpression ';'
 			{
 			DebugLocation(139, 7);
-			if (input.LA(1)==105||input.LA(1)==114)
+			if (input.LA(1)==110||input.LA(1)==120)
 			{
 				input.Consume();
 				state.errorRecovery=false;state.failed=false;
@@ -12834,27 +13655,27 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			}
 
 			DebugLocation(139, 26);
-			Match(input,ID,Follow._ID_in_synpred47_CSP1011); if (state.failed) return;
+			Match(input,ID,Follow._ID_in_synpred51_CSP1094); if (state.failed) return;
 			DebugLocation(139, 29);
 			// CSP.g:139:29: ( range )?
-			int alt107=2;
-			try { DebugEnterSubRule(107);
-			try { DebugEnterDecision(107, false);
-			int LA107_1 = input.LA(1);
+			int alt119=2;
+			try { DebugEnterSubRule(119);
+			try { DebugEnterDecision(119, false);
+			int LA119_1 = input.LA(1);
 
-			if ((LA107_1==70))
+			if ((LA119_1==74))
 			{
-				alt107 = 1;
+				alt119 = 1;
 			}
-			} finally { DebugExitDecision(107); }
-			switch (alt107)
+			} finally { DebugExitDecision(119); }
+			switch (alt119)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:139:29: range
 				{
 				DebugLocation(139, 29);
-				PushFollow(Follow._range_in_synpred47_CSP1013);
+				PushFollow(Follow._range_in_synpred51_CSP1096);
 				range();
 				PopFollow();
 				if (state.failed) return;
@@ -12863,39 +13684,39 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(107); }
+			} finally { DebugExitSubRule(119); }
 
 			DebugLocation(139, 36);
-			Match(input,78,Follow._78_in_synpred47_CSP1016); if (state.failed) return;
+			Match(input,82,Follow._82_in_synpred51_CSP1099); if (state.failed) return;
 			DebugLocation(139, 40);
-			PushFollow(Follow._recordExpression_in_synpred47_CSP1018);
+			PushFollow(Follow._recordExpression_in_synpred51_CSP1101);
 			recordExpression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(139, 57);
-			Match(input,71,Follow._71_in_synpred47_CSP1020); if (state.failed) return;
+			Match(input,75,Follow._75_in_synpred51_CSP1103); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred47_CSP_fragment", 95);
-			LeaveRule("synpred47_CSP_fragment", 95);
-			LeaveRule_synpred47_CSP_fragment();
+			TraceOut("synpred51_CSP_fragment", 99);
+			LeaveRule("synpred51_CSP_fragment", 99);
+			LeaveRule_synpred51_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred47_CSP
+	// $ANTLR end synpred51_CSP
 
-	partial void EnterRule_synpred52_CSP_fragment();
-	partial void LeaveRule_synpred52_CSP_fragment();
+	partial void EnterRule_synpred56_CSP_fragment();
+	partial void LeaveRule_synpred56_CSP_fragment();
 
-	// $ANTLR start synpred52_CSP
-	private void synpred52_CSP_fragment()
+	// $ANTLR start synpred56_CSP
+	private void synpred56_CSP_fragment()
 	{
-		EnterRule_synpred52_CSP_fragment();
-		EnterRule("synpred52_CSP_fragment", 100);
-		TraceIn("synpred52_CSP_fragment", 100);
+		EnterRule_synpred56_CSP_fragment();
+		EnterRule("synpred56_CSP_fragment", 104);
+		TraceIn("synpred56_CSP_fragment", 104);
 		try
 		{
 			// CSP.g:140:7: ( ( 'var' | 'hvar' ) ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';' )
@@ -12903,7 +13724,7 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:140:7: ( 'var' | 'hvar' ) ID ( '[' expression ']' )+ ( range )? ( '=' recordExpression )? ';'
 			{
 			DebugLocation(140, 7);
-			if (input.LA(1)==105||input.LA(1)==114)
+			if (input.LA(1)==110||input.LA(1)==120)
 			{
 				input.Consume();
 				state.errorRecovery=false;state.failed=false;
@@ -12917,79 +13738,79 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			}
 
 			DebugLocation(140, 26);
-			Match(input,ID,Follow._ID_in_synpred52_CSP1051); if (state.failed) return;
+			Match(input,ID,Follow._ID_in_synpred56_CSP1134); if (state.failed) return;
 			DebugLocation(140, 29);
 			// CSP.g:140:29: ( '[' expression ']' )+
-			int cnt108=0;
-			try { DebugEnterSubRule(108);
+			int cnt120=0;
+			try { DebugEnterSubRule(120);
 			while (true)
 			{
-				int alt108=2;
-				try { DebugEnterDecision(108, false);
-				int LA108_1 = input.LA(1);
+				int alt120=2;
+				try { DebugEnterDecision(120, false);
+				int LA120_1 = input.LA(1);
 
-				if ((LA108_1==86))
+				if ((LA120_1==90))
 				{
-					alt108 = 1;
+					alt120 = 1;
 				}
 
 
-				} finally { DebugExitDecision(108); }
-				switch (alt108)
+				} finally { DebugExitDecision(120); }
+				switch (alt120)
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:140:31: '[' expression ']'
 					{
 					DebugLocation(140, 31);
-					Match(input,86,Follow._86_in_synpred52_CSP1055); if (state.failed) return;
+					Match(input,90,Follow._90_in_synpred56_CSP1138); if (state.failed) return;
 					DebugLocation(140, 35);
-					PushFollow(Follow._expression_in_synpred52_CSP1057);
+					PushFollow(Follow._expression_in_synpred56_CSP1140);
 					expression();
 					PopFollow();
 					if (state.failed) return;
 					DebugLocation(140, 46);
-					Match(input,90,Follow._90_in_synpred52_CSP1059); if (state.failed) return;
+					Match(input,94,Follow._94_in_synpred56_CSP1142); if (state.failed) return;
 
 					}
 					break;
 
 				default:
-					if (cnt108 >= 1)
-						goto loop108;
+					if (cnt120 >= 1)
+						goto loop120;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee108 = new EarlyExitException( 108, input );
-					DebugRecognitionException(eee108);
-					throw eee108;
+					EarlyExitException eee120 = new EarlyExitException( 120, input );
+					DebugRecognitionException(eee120);
+					throw eee120;
 				}
-				cnt108++;
+				cnt120++;
 			}
-			loop108:
+			loop120:
 				;
 
-			} finally { DebugExitSubRule(108); }
+			} finally { DebugExitSubRule(120); }
 
 			DebugLocation(140, 53);
 			// CSP.g:140:53: ( range )?
-			int alt109=2;
-			try { DebugEnterSubRule(109);
-			try { DebugEnterDecision(109, false);
-			int LA109_1 = input.LA(1);
+			int alt121=2;
+			try { DebugEnterSubRule(121);
+			try { DebugEnterDecision(121, false);
+			int LA121_1 = input.LA(1);
 
-			if ((LA109_1==70))
+			if ((LA121_1==74))
 			{
-				alt109 = 1;
+				alt121 = 1;
 			}
-			} finally { DebugExitDecision(109); }
-			switch (alt109)
+			} finally { DebugExitDecision(121); }
+			switch (alt121)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:140:53: range
 				{
 				DebugLocation(140, 53);
-				PushFollow(Follow._range_in_synpred52_CSP1064);
+				PushFollow(Follow._range_in_synpred56_CSP1147);
 				range();
 				PopFollow();
 				if (state.failed) return;
@@ -12998,30 +13819,30 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(109); }
+			} finally { DebugExitSubRule(121); }
 
 			DebugLocation(140, 60);
 			// CSP.g:140:60: ( '=' recordExpression )?
-			int alt110=2;
-			try { DebugEnterSubRule(110);
-			try { DebugEnterDecision(110, false);
-			int LA110_1 = input.LA(1);
+			int alt122=2;
+			try { DebugEnterSubRule(122);
+			try { DebugEnterDecision(122, false);
+			int LA122_1 = input.LA(1);
 
-			if ((LA110_1==78))
+			if ((LA122_1==82))
 			{
-				alt110 = 1;
+				alt122 = 1;
 			}
-			} finally { DebugExitDecision(110); }
-			switch (alt110)
+			} finally { DebugExitDecision(122); }
+			switch (alt122)
 			{
 			case 1:
 				DebugEnterAlt(1);
 				// CSP.g:140:62: '=' recordExpression
 				{
 				DebugLocation(140, 62);
-				Match(input,78,Follow._78_in_synpred52_CSP1069); if (state.failed) return;
+				Match(input,82,Follow._82_in_synpred56_CSP1152); if (state.failed) return;
 				DebugLocation(140, 66);
-				PushFollow(Follow._recordExpression_in_synpred52_CSP1071);
+				PushFollow(Follow._recordExpression_in_synpred56_CSP1154);
 				recordExpression();
 				PopFollow();
 				if (state.failed) return;
@@ -13030,35 +13851,35 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(110); }
+			} finally { DebugExitSubRule(122); }
 
 			DebugLocation(140, 86);
-			Match(input,71,Follow._71_in_synpred52_CSP1076); if (state.failed) return;
+			Match(input,75,Follow._75_in_synpred56_CSP1159); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred52_CSP_fragment", 100);
-			LeaveRule("synpred52_CSP_fragment", 100);
-			LeaveRule_synpred52_CSP_fragment();
+			TraceOut("synpred56_CSP_fragment", 104);
+			LeaveRule("synpred56_CSP_fragment", 104);
+			LeaveRule_synpred56_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred52_CSP
+	// $ANTLR end synpred56_CSP
 
-	partial void EnterRule_synpred57_CSP_fragment();
-	partial void LeaveRule_synpred57_CSP_fragment();
+	partial void EnterRule_synpred61_CSP_fragment();
+	partial void LeaveRule_synpred61_CSP_fragment();
 
-	// $ANTLR start synpred57_CSP
-	private void synpred57_CSP_fragment()
+	// $ANTLR start synpred61_CSP
+	private void synpred61_CSP_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred57_CSP_fragment();
-		EnterRule("synpred57_CSP_fragment", 105);
-		TraceIn("synpred57_CSP_fragment", 105);
+		EnterRule_synpred61_CSP_fragment();
+		EnterRule("synpred61_CSP_fragment", 109);
+		TraceIn("synpred61_CSP_fragment", 109);
 		try
 		{
 			// CSP.g:154:7: (a= expression '(' b= expression ')' )
@@ -13066,44 +13887,44 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:154:7: a= expression '(' b= expression ')'
 			{
 			DebugLocation(154, 8);
-			PushFollow(Follow._expression_in_synpred57_CSP1245);
+			PushFollow(Follow._expression_in_synpred61_CSP1328);
 			a=expression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(154, 20);
-			Match(input,57,Follow._57_in_synpred57_CSP1247); if (state.failed) return;
+			Match(input,61,Follow._61_in_synpred61_CSP1330); if (state.failed) return;
 			DebugLocation(154, 25);
-			PushFollow(Follow._expression_in_synpred57_CSP1251);
+			PushFollow(Follow._expression_in_synpred61_CSP1334);
 			b=expression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(154, 37);
-			Match(input,58,Follow._58_in_synpred57_CSP1253); if (state.failed) return;
+			Match(input,62,Follow._62_in_synpred61_CSP1336); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred57_CSP_fragment", 105);
-			LeaveRule("synpred57_CSP_fragment", 105);
-			LeaveRule_synpred57_CSP_fragment();
+			TraceOut("synpred61_CSP_fragment", 109);
+			LeaveRule("synpred61_CSP_fragment", 109);
+			LeaveRule_synpred61_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred57_CSP
+	// $ANTLR end synpred61_CSP
 
-	partial void EnterRule_synpred58_CSP_fragment();
-	partial void LeaveRule_synpred58_CSP_fragment();
+	partial void EnterRule_synpred62_CSP_fragment();
+	partial void LeaveRule_synpred62_CSP_fragment();
 
-	// $ANTLR start synpred58_CSP
-	private void synpred58_CSP_fragment()
+	// $ANTLR start synpred62_CSP
+	private void synpred62_CSP_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred58_CSP_fragment();
-		EnterRule("synpred58_CSP_fragment", 106);
-		TraceIn("synpred58_CSP_fragment", 106);
+		EnterRule_synpred62_CSP_fragment();
+		EnterRule("synpred62_CSP_fragment", 110);
+		TraceIn("synpred62_CSP_fragment", 110);
 		try
 		{
 			// CSP.g:155:7: (a= additiveExpression '..' b= additiveExpression )
@@ -13111,14 +13932,14 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:155:7: a= additiveExpression '..' b= additiveExpression
 			{
 			DebugLocation(155, 8);
-			PushFollow(Follow._additiveExpression_in_synpred58_CSP1275);
+			PushFollow(Follow._additiveExpression_in_synpred62_CSP1358);
 			a=additiveExpression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(155, 28);
-			Match(input,67,Follow._67_in_synpred58_CSP1277); if (state.failed) return;
+			Match(input,71,Follow._71_in_synpred62_CSP1360); if (state.failed) return;
 			DebugLocation(155, 34);
-			PushFollow(Follow._additiveExpression_in_synpred58_CSP1281);
+			PushFollow(Follow._additiveExpression_in_synpred62_CSP1364);
 			b=additiveExpression();
 			PopFollow();
 			if (state.failed) return;
@@ -13128,125 +13949,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred58_CSP_fragment", 106);
-			LeaveRule("synpred58_CSP_fragment", 106);
-			LeaveRule_synpred58_CSP_fragment();
+			TraceOut("synpred62_CSP_fragment", 110);
+			LeaveRule("synpred62_CSP_fragment", 110);
+			LeaveRule_synpred62_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred58_CSP
-
-	partial void EnterRule_synpred63_CSP_fragment();
-	partial void LeaveRule_synpred63_CSP_fragment();
-
-	// $ANTLR start synpred63_CSP
-	private void synpred63_CSP_fragment()
-	{
-		EnterRule_synpred63_CSP_fragment();
-		EnterRule("synpred63_CSP_fragment", 111);
-		TraceIn("synpred63_CSP_fragment", 111);
-		try
-		{
-			// CSP.g:171:40: ( '|||' parallelExpr )
-			DebugEnterAlt(1);
-			// CSP.g:171:40: '|||' parallelExpr
-			{
-			DebugLocation(171, 40);
-			Match(input,119,Follow._119_in_synpred63_CSP1440); if (state.failed) return;
-			DebugLocation(171, 46);
-			PushFollow(Follow._parallelExpr_in_synpred63_CSP1442);
-			parallelExpr();
-			PopFollow();
-			if (state.failed) return;
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred63_CSP_fragment", 111);
-			LeaveRule("synpred63_CSP_fragment", 111);
-			LeaveRule_synpred63_CSP_fragment();
-		}
-	}
-	// $ANTLR end synpred63_CSP
-
-	partial void EnterRule_synpred64_CSP_fragment();
-	partial void LeaveRule_synpred64_CSP_fragment();
-
-	// $ANTLR start synpred64_CSP
-	private void synpred64_CSP_fragment()
-	{
-		EnterRule_synpred64_CSP_fragment();
-		EnterRule("synpred64_CSP_fragment", 112);
-		TraceIn("synpred64_CSP_fragment", 112);
-		try
-		{
-			// CSP.g:171:9: ( ( options {greedy=true; } : '|||' parallelExpr )+ )
-			DebugEnterAlt(1);
-			// CSP.g:171:9: ( options {greedy=true; } : '|||' parallelExpr )+
-			{
-			DebugLocation(171, 9);
-			// CSP.g:171:9: ( options {greedy=true; } : '|||' parallelExpr )+
-			int cnt114=0;
-			try { DebugEnterSubRule(114);
-			while (true)
-			{
-				int alt114=2;
-				try { DebugEnterDecision(114, false);
-				int LA114_1 = input.LA(1);
-
-				if ((LA114_1==119))
-				{
-					alt114 = 1;
-				}
-
-
-				} finally { DebugExitDecision(114); }
-				switch (alt114)
-				{
-				case 1:
-					DebugEnterAlt(1);
-					// CSP.g:171:40: '|||' parallelExpr
-					{
-					DebugLocation(171, 40);
-					Match(input,119,Follow._119_in_synpred64_CSP1440); if (state.failed) return;
-					DebugLocation(171, 46);
-					PushFollow(Follow._parallelExpr_in_synpred64_CSP1442);
-					parallelExpr();
-					PopFollow();
-					if (state.failed) return;
-
-					}
-					break;
-
-				default:
-					if (cnt114 >= 1)
-						goto loop114;
-
-					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee114 = new EarlyExitException( 114, input );
-					DebugRecognitionException(eee114);
-					throw eee114;
-				}
-				cnt114++;
-			}
-			loop114:
-				;
-
-			} finally { DebugExitSubRule(114); }
-
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred64_CSP_fragment", 112);
-			LeaveRule("synpred64_CSP_fragment", 112);
-			LeaveRule_synpred64_CSP_fragment();
-		}
-	}
-	// $ANTLR end synpred64_CSP
+	// $ANTLR end synpred62_CSP
 
 	partial void EnterRule_synpred67_CSP_fragment();
 	partial void LeaveRule_synpred67_CSP_fragment();
@@ -13259,15 +13967,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		TraceIn("synpred67_CSP_fragment", 115);
 		try
 		{
-			// CSP.g:179:40: ( '||' internalChoiceExpr )
+			// CSP.g:171:40: ( '|||' parallelExpr )
 			DebugEnterAlt(1);
-			// CSP.g:179:40: '||' internalChoiceExpr
+			// CSP.g:171:40: '|||' parallelExpr
 			{
-			DebugLocation(179, 40);
-			Match(input,118,Follow._118_in_synpred67_CSP1553); if (state.failed) return;
-			DebugLocation(179, 45);
-			PushFollow(Follow._internalChoiceExpr_in_synpred67_CSP1555);
-			internalChoiceExpr();
+			DebugLocation(171, 40);
+			Match(input,125,Follow._125_in_synpred67_CSP1523); if (state.failed) return;
+			DebugLocation(171, 46);
+			PushFollow(Follow._parallelExpr_in_synpred67_CSP1525);
+			parallelExpr();
 			PopFollow();
 			if (state.failed) return;
 
@@ -13294,38 +14002,38 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		TraceIn("synpred68_CSP_fragment", 116);
 		try
 		{
-			// CSP.g:179:9: ( ( options {greedy=true; } : '||' internalChoiceExpr )+ )
+			// CSP.g:171:9: ( ( options {greedy=true; } : '|||' parallelExpr )+ )
 			DebugEnterAlt(1);
-			// CSP.g:179:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
+			// CSP.g:171:9: ( options {greedy=true; } : '|||' parallelExpr )+
 			{
-			DebugLocation(179, 9);
-			// CSP.g:179:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
-			int cnt117=0;
-			try { DebugEnterSubRule(117);
+			DebugLocation(171, 9);
+			// CSP.g:171:9: ( options {greedy=true; } : '|||' parallelExpr )+
+			int cnt126=0;
+			try { DebugEnterSubRule(126);
 			while (true)
 			{
-				int alt117=2;
-				try { DebugEnterDecision(117, false);
-				int LA117_1 = input.LA(1);
+				int alt126=2;
+				try { DebugEnterDecision(126, false);
+				int LA126_1 = input.LA(1);
 
-				if ((LA117_1==118))
+				if ((LA126_1==125))
 				{
-					alt117 = 1;
+					alt126 = 1;
 				}
 
 
-				} finally { DebugExitDecision(117); }
-				switch (alt117)
+				} finally { DebugExitDecision(126); }
+				switch (alt126)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:179:40: '||' internalChoiceExpr
+					// CSP.g:171:40: '|||' parallelExpr
 					{
-					DebugLocation(179, 40);
-					Match(input,118,Follow._118_in_synpred68_CSP1553); if (state.failed) return;
-					DebugLocation(179, 45);
-					PushFollow(Follow._internalChoiceExpr_in_synpred68_CSP1555);
-					internalChoiceExpr();
+					DebugLocation(171, 40);
+					Match(input,125,Follow._125_in_synpred68_CSP1523); if (state.failed) return;
+					DebugLocation(171, 46);
+					PushFollow(Follow._parallelExpr_in_synpred68_CSP1525);
+					parallelExpr();
 					PopFollow();
 					if (state.failed) return;
 
@@ -13333,20 +14041,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					if (cnt117 >= 1)
-						goto loop117;
+					if (cnt126 >= 1)
+						goto loop126;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee117 = new EarlyExitException( 117, input );
-					DebugRecognitionException(eee117);
-					throw eee117;
+					EarlyExitException eee126 = new EarlyExitException( 126, input );
+					DebugRecognitionException(eee126);
+					throw eee126;
 				}
-				cnt117++;
+				cnt126++;
 			}
-			loop117:
+			loop126:
 				;
 
-			} finally { DebugExitSubRule(117); }
+			} finally { DebugExitSubRule(126); }
 
 
 			}
@@ -13372,15 +14080,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		TraceIn("synpred71_CSP_fragment", 119);
 		try
 		{
-			// CSP.g:187:40: ( '<>' externalChoiceExpr )
+			// CSP.g:179:40: ( '||' internalChoiceExpr )
 			DebugEnterAlt(1);
-			// CSP.g:187:40: '<>' externalChoiceExpr
+			// CSP.g:179:40: '||' internalChoiceExpr
 			{
-			DebugLocation(187, 40);
-			Match(input,75,Follow._75_in_synpred71_CSP1666); if (state.failed) return;
-			DebugLocation(187, 45);
-			PushFollow(Follow._externalChoiceExpr_in_synpred71_CSP1668);
-			externalChoiceExpr();
+			DebugLocation(179, 40);
+			Match(input,124,Follow._124_in_synpred71_CSP1636); if (state.failed) return;
+			DebugLocation(179, 45);
+			PushFollow(Follow._internalChoiceExpr_in_synpred71_CSP1638);
+			internalChoiceExpr();
 			PopFollow();
 			if (state.failed) return;
 
@@ -13407,38 +14115,38 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		TraceIn("synpred72_CSP_fragment", 120);
 		try
 		{
-			// CSP.g:187:9: ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ )
+			// CSP.g:179:9: ( ( options {greedy=true; } : '||' internalChoiceExpr )+ )
 			DebugEnterAlt(1);
-			// CSP.g:187:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
+			// CSP.g:179:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
 			{
-			DebugLocation(187, 9);
-			// CSP.g:187:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
-			int cnt120=0;
-			try { DebugEnterSubRule(120);
+			DebugLocation(179, 9);
+			// CSP.g:179:9: ( options {greedy=true; } : '||' internalChoiceExpr )+
+			int cnt129=0;
+			try { DebugEnterSubRule(129);
 			while (true)
 			{
-				int alt120=2;
-				try { DebugEnterDecision(120, false);
-				int LA120_1 = input.LA(1);
+				int alt129=2;
+				try { DebugEnterDecision(129, false);
+				int LA129_1 = input.LA(1);
 
-				if ((LA120_1==75))
+				if ((LA129_1==124))
 				{
-					alt120 = 1;
+					alt129 = 1;
 				}
 
 
-				} finally { DebugExitDecision(120); }
-				switch (alt120)
+				} finally { DebugExitDecision(129); }
+				switch (alt129)
 				{
 				case 1:
 					DebugEnterAlt(1);
-					// CSP.g:187:40: '<>' externalChoiceExpr
+					// CSP.g:179:40: '||' internalChoiceExpr
 					{
-					DebugLocation(187, 40);
-					Match(input,75,Follow._75_in_synpred72_CSP1666); if (state.failed) return;
-					DebugLocation(187, 45);
-					PushFollow(Follow._externalChoiceExpr_in_synpred72_CSP1668);
-					externalChoiceExpr();
+					DebugLocation(179, 40);
+					Match(input,124,Follow._124_in_synpred72_CSP1636); if (state.failed) return;
+					DebugLocation(179, 45);
+					PushFollow(Follow._internalChoiceExpr_in_synpred72_CSP1638);
+					internalChoiceExpr();
 					PopFollow();
 					if (state.failed) return;
 
@@ -13446,20 +14154,20 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					if (cnt120 >= 1)
-						goto loop120;
+					if (cnt129 >= 1)
+						goto loop129;
 
 					if (state.backtracking>0) {state.failed=true; return;}
-					EarlyExitException eee120 = new EarlyExitException( 120, input );
-					DebugRecognitionException(eee120);
-					throw eee120;
+					EarlyExitException eee129 = new EarlyExitException( 129, input );
+					DebugRecognitionException(eee129);
+					throw eee129;
 				}
-				cnt120++;
+				cnt129++;
 			}
-			loop120:
+			loop129:
 				;
 
-			} finally { DebugExitSubRule(120); }
+			} finally { DebugExitSubRule(129); }
 
 
 			}
@@ -13474,18 +14182,131 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	}
 	// $ANTLR end synpred72_CSP
 
-	partial void EnterRule_synpred79_CSP_fragment();
-	partial void LeaveRule_synpred79_CSP_fragment();
+	partial void EnterRule_synpred75_CSP_fragment();
+	partial void LeaveRule_synpred75_CSP_fragment();
 
-	// $ANTLR start synpred79_CSP
-	private void synpred79_CSP_fragment()
+	// $ANTLR start synpred75_CSP
+	private void synpred75_CSP_fragment()
+	{
+		EnterRule_synpred75_CSP_fragment();
+		EnterRule("synpred75_CSP_fragment", 123);
+		TraceIn("synpred75_CSP_fragment", 123);
+		try
+		{
+			// CSP.g:187:40: ( '<>' externalChoiceExpr )
+			DebugEnterAlt(1);
+			// CSP.g:187:40: '<>' externalChoiceExpr
+			{
+			DebugLocation(187, 40);
+			Match(input,79,Follow._79_in_synpred75_CSP1749); if (state.failed) return;
+			DebugLocation(187, 45);
+			PushFollow(Follow._externalChoiceExpr_in_synpred75_CSP1751);
+			externalChoiceExpr();
+			PopFollow();
+			if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred75_CSP_fragment", 123);
+			LeaveRule("synpred75_CSP_fragment", 123);
+			LeaveRule_synpred75_CSP_fragment();
+		}
+	}
+	// $ANTLR end synpred75_CSP
+
+	partial void EnterRule_synpred76_CSP_fragment();
+	partial void LeaveRule_synpred76_CSP_fragment();
+
+	// $ANTLR start synpred76_CSP
+	private void synpred76_CSP_fragment()
+	{
+		EnterRule_synpred76_CSP_fragment();
+		EnterRule("synpred76_CSP_fragment", 124);
+		TraceIn("synpred76_CSP_fragment", 124);
+		try
+		{
+			// CSP.g:187:9: ( ( options {greedy=true; } : '<>' externalChoiceExpr )+ )
+			DebugEnterAlt(1);
+			// CSP.g:187:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
+			{
+			DebugLocation(187, 9);
+			// CSP.g:187:9: ( options {greedy=true; } : '<>' externalChoiceExpr )+
+			int cnt132=0;
+			try { DebugEnterSubRule(132);
+			while (true)
+			{
+				int alt132=2;
+				try { DebugEnterDecision(132, false);
+				int LA132_1 = input.LA(1);
+
+				if ((LA132_1==79))
+				{
+					alt132 = 1;
+				}
+
+
+				} finally { DebugExitDecision(132); }
+				switch (alt132)
+				{
+				case 1:
+					DebugEnterAlt(1);
+					// CSP.g:187:40: '<>' externalChoiceExpr
+					{
+					DebugLocation(187, 40);
+					Match(input,79,Follow._79_in_synpred76_CSP1749); if (state.failed) return;
+					DebugLocation(187, 45);
+					PushFollow(Follow._externalChoiceExpr_in_synpred76_CSP1751);
+					externalChoiceExpr();
+					PopFollow();
+					if (state.failed) return;
+
+					}
+					break;
+
+				default:
+					if (cnt132 >= 1)
+						goto loop132;
+
+					if (state.backtracking>0) {state.failed=true; return;}
+					EarlyExitException eee132 = new EarlyExitException( 132, input );
+					DebugRecognitionException(eee132);
+					throw eee132;
+				}
+				cnt132++;
+			}
+			loop132:
+				;
+
+			} finally { DebugExitSubRule(132); }
+
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred76_CSP_fragment", 124);
+			LeaveRule("synpred76_CSP_fragment", 124);
+			LeaveRule_synpred76_CSP_fragment();
+		}
+	}
+	// $ANTLR end synpred76_CSP
+
+	partial void EnterRule_synpred83_CSP_fragment();
+	partial void LeaveRule_synpred83_CSP_fragment();
+
+	// $ANTLR start synpred83_CSP
+	private void synpred83_CSP_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> a = default(AstParserRuleReturnScope<CommonTree, IToken>);
 		AstParserRuleReturnScope<CommonTree, IToken> b = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
-		EnterRule_synpred79_CSP_fragment();
-		EnterRule("synpred79_CSP_fragment", 127);
-		TraceIn("synpred79_CSP_fragment", 127);
+		EnterRule_synpred83_CSP_fragment();
+		EnterRule("synpred83_CSP_fragment", 131);
+		TraceIn("synpred83_CSP_fragment", 131);
 		try
 		{
 			// CSP.g:203:7: ( ID ':' '{' a= additiveExpression '..' b= additiveExpression '}' )
@@ -13493,47 +14314,47 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:203:7: ID ':' '{' a= additiveExpression '..' b= additiveExpression '}'
 			{
 			DebugLocation(203, 7);
-			Match(input,ID,Follow._ID_in_synpred79_CSP1866); if (state.failed) return;
+			Match(input,ID,Follow._ID_in_synpred83_CSP1949); if (state.failed) return;
 			DebugLocation(203, 10);
-			Match(input,70,Follow._70_in_synpred79_CSP1868); if (state.failed) return;
+			Match(input,74,Follow._74_in_synpred83_CSP1951); if (state.failed) return;
 			DebugLocation(203, 14);
-			Match(input,116,Follow._116_in_synpred79_CSP1870); if (state.failed) return;
+			Match(input,122,Follow._122_in_synpred83_CSP1953); if (state.failed) return;
 			DebugLocation(203, 19);
-			PushFollow(Follow._additiveExpression_in_synpred79_CSP1874);
+			PushFollow(Follow._additiveExpression_in_synpred83_CSP1957);
 			a=additiveExpression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(203, 39);
-			Match(input,67,Follow._67_in_synpred79_CSP1876); if (state.failed) return;
+			Match(input,71,Follow._71_in_synpred83_CSP1959); if (state.failed) return;
 			DebugLocation(203, 45);
-			PushFollow(Follow._additiveExpression_in_synpred79_CSP1880);
+			PushFollow(Follow._additiveExpression_in_synpred83_CSP1963);
 			b=additiveExpression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(203, 65);
-			Match(input,120,Follow._120_in_synpred79_CSP1882); if (state.failed) return;
+			Match(input,126,Follow._126_in_synpred83_CSP1965); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred79_CSP_fragment", 127);
-			LeaveRule("synpred79_CSP_fragment", 127);
-			LeaveRule_synpred79_CSP_fragment();
+			TraceOut("synpred83_CSP_fragment", 131);
+			LeaveRule("synpred83_CSP_fragment", 131);
+			LeaveRule_synpred83_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred79_CSP
+	// $ANTLR end synpred83_CSP
 
-	partial void EnterRule_synpred81_CSP_fragment();
-	partial void LeaveRule_synpred81_CSP_fragment();
+	partial void EnterRule_synpred85_CSP_fragment();
+	partial void LeaveRule_synpred85_CSP_fragment();
 
-	// $ANTLR start synpred81_CSP
-	private void synpred81_CSP_fragment()
+	// $ANTLR start synpred85_CSP
+	private void synpred85_CSP_fragment()
 	{
-		EnterRule_synpred81_CSP_fragment();
-		EnterRule("synpred81_CSP_fragment", 129);
-		TraceIn("synpred81_CSP_fragment", 129);
+		EnterRule_synpred85_CSP_fragment();
+		EnterRule("synpred85_CSP_fragment", 133);
+		TraceIn("synpred85_CSP_fragment", 133);
 		try
 		{
 			// CSP.g:204:7: ( ID ':' '{' additiveExpression ( ',' additiveExpression )* '}' )
@@ -13541,42 +14362,42 @@ public partial class CSPParser : Antlr.Runtime.Parser
 			// CSP.g:204:7: ID ':' '{' additiveExpression ( ',' additiveExpression )* '}'
 			{
 			DebugLocation(204, 7);
-			Match(input,ID,Follow._ID_in_synpred81_CSP1904); if (state.failed) return;
+			Match(input,ID,Follow._ID_in_synpred85_CSP1987); if (state.failed) return;
 			DebugLocation(204, 10);
-			Match(input,70,Follow._70_in_synpred81_CSP1906); if (state.failed) return;
+			Match(input,74,Follow._74_in_synpred85_CSP1989); if (state.failed) return;
 			DebugLocation(204, 14);
-			Match(input,116,Follow._116_in_synpred81_CSP1908); if (state.failed) return;
+			Match(input,122,Follow._122_in_synpred85_CSP1991); if (state.failed) return;
 			DebugLocation(204, 18);
-			PushFollow(Follow._additiveExpression_in_synpred81_CSP1910);
+			PushFollow(Follow._additiveExpression_in_synpred85_CSP1993);
 			additiveExpression();
 			PopFollow();
 			if (state.failed) return;
 			DebugLocation(204, 37);
 			// CSP.g:204:37: ( ',' additiveExpression )*
-			try { DebugEnterSubRule(126);
+			try { DebugEnterSubRule(138);
 			while (true)
 			{
-				int alt126=2;
-				try { DebugEnterDecision(126, false);
-				int LA126_1 = input.LA(1);
+				int alt138=2;
+				try { DebugEnterDecision(138, false);
+				int LA138_1 = input.LA(1);
 
-				if ((LA126_1==62))
+				if ((LA138_1==66))
 				{
-					alt126 = 1;
+					alt138 = 1;
 				}
 
 
-				} finally { DebugExitDecision(126); }
-				switch ( alt126 )
+				} finally { DebugExitDecision(138); }
+				switch ( alt138 )
 				{
 				case 1:
 					DebugEnterAlt(1);
 					// CSP.g:204:39: ',' additiveExpression
 					{
 					DebugLocation(204, 39);
-					Match(input,62,Follow._62_in_synpred81_CSP1914); if (state.failed) return;
+					Match(input,66,Follow._66_in_synpred85_CSP1997); if (state.failed) return;
 					DebugLocation(204, 43);
-					PushFollow(Follow._additiveExpression_in_synpred81_CSP1916);
+					PushFollow(Follow._additiveExpression_in_synpred85_CSP1999);
 					additiveExpression();
 					PopFollow();
 					if (state.failed) return;
@@ -13585,139 +14406,29 @@ public partial class CSPParser : Antlr.Runtime.Parser
 					break;
 
 				default:
-					goto loop126;
+					goto loop138;
 				}
 			}
 
-			loop126:
+			loop138:
 				;
 
-			} finally { DebugExitSubRule(126); }
+			} finally { DebugExitSubRule(138); }
 
 			DebugLocation(204, 65);
-			Match(input,120,Follow._120_in_synpred81_CSP1921); if (state.failed) return;
+			Match(input,126,Follow._126_in_synpred85_CSP2004); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred81_CSP_fragment", 129);
-			LeaveRule("synpred81_CSP_fragment", 129);
-			LeaveRule_synpred81_CSP_fragment();
+			TraceOut("synpred85_CSP_fragment", 133);
+			LeaveRule("synpred85_CSP_fragment", 133);
+			LeaveRule_synpred85_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred81_CSP
-
-	partial void EnterRule_synpred88_CSP_fragment();
-	partial void LeaveRule_synpred88_CSP_fragment();
-
-	// $ANTLR start synpred88_CSP
-	private void synpred88_CSP_fragment()
-	{
-		AstParserRuleReturnScope<CommonTree, IToken> i = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
-		EnterRule_synpred88_CSP_fragment();
-		EnterRule("synpred88_CSP_fragment", 136);
-		TraceIn("synpred88_CSP_fragment", 136);
-		try
-		{
-			// CSP.g:226:7: ( ID ( '[' i= expression ']' )? '!' channelValues ( block )? '->' guardExpr )
-			DebugEnterAlt(1);
-			// CSP.g:226:7: ID ( '[' i= expression ']' )? '!' channelValues ( block )? '->' guardExpr
-			{
-			DebugLocation(226, 7);
-			Match(input,ID,Follow._ID_in_synpred88_CSP2111); if (state.failed) return;
-			DebugLocation(226, 10);
-			// CSP.g:226:10: ( '[' i= expression ']' )?
-			int alt128=2;
-			try { DebugEnterSubRule(128);
-			try { DebugEnterDecision(128, false);
-			int LA128_1 = input.LA(1);
-
-			if ((LA128_1==86))
-			{
-				alt128 = 1;
-			}
-			} finally { DebugExitDecision(128); }
-			switch (alt128)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// CSP.g:226:12: '[' i= expression ']'
-				{
-				DebugLocation(226, 12);
-				Match(input,86,Follow._86_in_synpred88_CSP2115); if (state.failed) return;
-				DebugLocation(226, 17);
-				PushFollow(Follow._expression_in_synpred88_CSP2119);
-				i=expression();
-				PopFollow();
-				if (state.failed) return;
-				DebugLocation(226, 29);
-				Match(input,90,Follow._90_in_synpred88_CSP2121); if (state.failed) return;
-
-				}
-				break;
-
-			}
-			} finally { DebugExitSubRule(128); }
-
-			DebugLocation(226, 36);
-			Match(input,52,Follow._52_in_synpred88_CSP2126); if (state.failed) return;
-			DebugLocation(226, 40);
-			PushFollow(Follow._channelValues_in_synpred88_CSP2128);
-			channelValues();
-			PopFollow();
-			if (state.failed) return;
-			DebugLocation(226, 54);
-			// CSP.g:226:54: ( block )?
-			int alt129=2;
-			try { DebugEnterSubRule(129);
-			try { DebugEnterDecision(129, false);
-			int LA129_1 = input.LA(1);
-
-			if ((LA129_1==116))
-			{
-				alt129 = 1;
-			}
-			} finally { DebugExitDecision(129); }
-			switch (alt129)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// CSP.g:226:54: block
-				{
-				DebugLocation(226, 54);
-				PushFollow(Follow._block_in_synpred88_CSP2130);
-				block();
-				PopFollow();
-				if (state.failed) return;
-
-				}
-				break;
-
-			}
-			} finally { DebugExitSubRule(129); }
-
-			DebugLocation(226, 61);
-			Match(input,65,Follow._65_in_synpred88_CSP2133); if (state.failed) return;
-			DebugLocation(226, 66);
-			PushFollow(Follow._guardExpr_in_synpred88_CSP2135);
-			guardExpr();
-			PopFollow();
-			if (state.failed) return;
-
-			}
-
-		}
-		finally
-		{
-			TraceOut("synpred88_CSP_fragment", 136);
-			LeaveRule("synpred88_CSP_fragment", 136);
-			LeaveRule_synpred88_CSP_fragment();
-		}
-	}
-	// $ANTLR end synpred88_CSP
+	// $ANTLR end synpred85_CSP
 
 	partial void EnterRule_synpred92_CSP_fragment();
 	partial void LeaveRule_synpred92_CSP_fragment();
@@ -13726,114 +14437,79 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	private void synpred92_CSP_fragment()
 	{
 		AstParserRuleReturnScope<CommonTree, IToken> i = default(AstParserRuleReturnScope<CommonTree, IToken>);
-		AstParserRuleReturnScope<CommonTree, IToken> g = default(AstParserRuleReturnScope<CommonTree, IToken>);
 
 		EnterRule_synpred92_CSP_fragment();
 		EnterRule("synpred92_CSP_fragment", 140);
 		TraceIn("synpred92_CSP_fragment", 140);
 		try
 		{
-			// CSP.g:228:7: ( ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr )
+			// CSP.g:226:7: ( ID ( '[' i= expression ']' )? '!' channelValues ( block )? '->' guardExpr )
 			DebugEnterAlt(1);
-			// CSP.g:228:7: ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr
+			// CSP.g:226:7: ID ( '[' i= expression ']' )? '!' channelValues ( block )? '->' guardExpr
 			{
-			DebugLocation(228, 7);
-			Match(input,ID,Follow._ID_in_synpred92_CSP2172); if (state.failed) return;
-			DebugLocation(228, 10);
-			// CSP.g:228:10: ( '[' i= expression ']' )?
-			int alt130=2;
-			try { DebugEnterSubRule(130);
-			try { DebugEnterDecision(130, false);
-			int LA130_1 = input.LA(1);
+			DebugLocation(226, 7);
+			Match(input,ID,Follow._ID_in_synpred92_CSP2194); if (state.failed) return;
+			DebugLocation(226, 10);
+			// CSP.g:226:10: ( '[' i= expression ']' )?
+			int alt140=2;
+			try { DebugEnterSubRule(140);
+			try { DebugEnterDecision(140, false);
+			int LA140_1 = input.LA(1);
 
-			if ((LA130_1==86))
+			if ((LA140_1==90))
 			{
-				alt130 = 1;
+				alt140 = 1;
 			}
-			} finally { DebugExitDecision(130); }
-			switch (alt130)
+			} finally { DebugExitDecision(140); }
+			switch (alt140)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:228:12: '[' i= expression ']'
+				// CSP.g:226:12: '[' i= expression ']'
 				{
-				DebugLocation(228, 12);
-				Match(input,86,Follow._86_in_synpred92_CSP2176); if (state.failed) return;
-				DebugLocation(228, 17);
-				PushFollow(Follow._expression_in_synpred92_CSP2180);
+				DebugLocation(226, 12);
+				Match(input,90,Follow._90_in_synpred92_CSP2198); if (state.failed) return;
+				DebugLocation(226, 17);
+				PushFollow(Follow._expression_in_synpred92_CSP2202);
 				i=expression();
 				PopFollow();
 				if (state.failed) return;
-				DebugLocation(228, 29);
-				Match(input,90,Follow._90_in_synpred92_CSP2182); if (state.failed) return;
+				DebugLocation(226, 29);
+				Match(input,94,Follow._94_in_synpred92_CSP2204); if (state.failed) return;
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(130); }
+			} finally { DebugExitSubRule(140); }
 
-			DebugLocation(228, 36);
-			Match(input,82,Follow._82_in_synpred92_CSP2187); if (state.failed) return;
-			DebugLocation(228, 40);
-			// CSP.g:228:40: ( '[' g= conditionalOrExpression ']' )?
-			int alt131=2;
-			try { DebugEnterSubRule(131);
-			try { DebugEnterDecision(131, false);
-			int LA131_1 = input.LA(1);
-
-			if ((LA131_1==86))
-			{
-				alt131 = 1;
-			}
-			} finally { DebugExitDecision(131); }
-			switch (alt131)
-			{
-			case 1:
-				DebugEnterAlt(1);
-				// CSP.g:228:42: '[' g= conditionalOrExpression ']'
-				{
-				DebugLocation(228, 42);
-				Match(input,86,Follow._86_in_synpred92_CSP2191); if (state.failed) return;
-				DebugLocation(228, 47);
-				PushFollow(Follow._conditionalOrExpression_in_synpred92_CSP2195);
-				g=conditionalOrExpression();
-				PopFollow();
-				if (state.failed) return;
-				DebugLocation(228, 72);
-				Match(input,90,Follow._90_in_synpred92_CSP2197); if (state.failed) return;
-
-				}
-				break;
-
-			}
-			} finally { DebugExitSubRule(131); }
-
-			DebugLocation(228, 79);
-			PushFollow(Follow._channelValues_in_synpred92_CSP2202);
+			DebugLocation(226, 36);
+			Match(input,56,Follow._56_in_synpred92_CSP2209); if (state.failed) return;
+			DebugLocation(226, 40);
+			PushFollow(Follow._channelValues_in_synpred92_CSP2211);
 			channelValues();
 			PopFollow();
 			if (state.failed) return;
-			DebugLocation(228, 93);
-			// CSP.g:228:93: ( block )?
-			int alt132=2;
-			try { DebugEnterSubRule(132);
-			try { DebugEnterDecision(132, false);
-			int LA132_1 = input.LA(1);
+			DebugLocation(226, 54);
+			// CSP.g:226:54: ( block )?
+			int alt141=2;
+			try { DebugEnterSubRule(141);
+			try { DebugEnterDecision(141, false);
+			int LA141_1 = input.LA(1);
 
-			if ((LA132_1==116))
+			if ((LA141_1==122))
 			{
-				alt132 = 1;
+				alt141 = 1;
 			}
-			} finally { DebugExitDecision(132); }
-			switch (alt132)
+			} finally { DebugExitDecision(141); }
+			switch (alt141)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:228:93: block
+				// CSP.g:226:54: block
 				{
-				DebugLocation(228, 93);
-				PushFollow(Follow._block_in_synpred92_CSP2204);
+				DebugLocation(226, 54);
+				PushFollow(Follow._block_in_synpred92_CSP2213);
 				block();
 				PopFollow();
 				if (state.failed) return;
@@ -13842,12 +14518,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 				break;
 
 			}
-			} finally { DebugExitSubRule(132); }
+			} finally { DebugExitSubRule(141); }
 
-			DebugLocation(228, 100);
-			Match(input,65,Follow._65_in_synpred92_CSP2207); if (state.failed) return;
-			DebugLocation(228, 105);
-			PushFollow(Follow._guardExpr_in_synpred92_CSP2209);
+			DebugLocation(226, 61);
+			Match(input,69,Follow._69_in_synpred92_CSP2216); if (state.failed) return;
+			DebugLocation(226, 66);
+			PushFollow(Follow._guardExpr_in_synpred92_CSP2218);
 			guardExpr();
 			PopFollow();
 			if (state.failed) return;
@@ -13864,129 +14540,136 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	}
 	// $ANTLR end synpred92_CSP
 
-	partial void EnterRule_synpred107_CSP_fragment();
-	partial void LeaveRule_synpred107_CSP_fragment();
+	partial void EnterRule_synpred96_CSP_fragment();
+	partial void LeaveRule_synpred96_CSP_fragment();
 
-	// $ANTLR start synpred107_CSP
-	private void synpred107_CSP_fragment()
+	// $ANTLR start synpred96_CSP
+	private void synpred96_CSP_fragment()
 	{
-		EnterRule_synpred107_CSP_fragment();
-		EnterRule("synpred107_CSP_fragment", 155);
-		TraceIn("synpred107_CSP_fragment", 155);
+		AstParserRuleReturnScope<CommonTree, IToken> i = default(AstParserRuleReturnScope<CommonTree, IToken>);
+		AstParserRuleReturnScope<CommonTree, IToken> g = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		EnterRule_synpred96_CSP_fragment();
+		EnterRule("synpred96_CSP_fragment", 144);
+		TraceIn("synpred96_CSP_fragment", 144);
 		try
 		{
-			// CSP.g:268:12: ( '(' ( expression ( ',' expression )* )? ')' )
+			// CSP.g:228:7: ( ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr )
 			DebugEnterAlt(1);
-			// CSP.g:268:12: '(' ( expression ( ',' expression )* )? ')'
+			// CSP.g:228:7: ID ( '[' i= expression ']' )? '?' ( '[' g= conditionalOrExpression ']' )? channelValues ( block )? '->' guardExpr
 			{
-			DebugLocation(268, 12);
-			Match(input,57,Follow._57_in_synpred107_CSP2598); if (state.failed) return;
-			DebugLocation(268, 16);
-			// CSP.g:268:16: ( expression ( ',' expression )* )?
-			int alt139=2;
-			try { DebugEnterSubRule(139);
-			try { DebugEnterDecision(139, false);
-			int LA139_1 = input.LA(1);
+			DebugLocation(228, 7);
+			Match(input,ID,Follow._ID_in_synpred96_CSP2255); if (state.failed) return;
+			DebugLocation(228, 10);
+			// CSP.g:228:10: ( '[' i= expression ']' )?
+			int alt142=2;
+			try { DebugEnterSubRule(142);
+			try { DebugEnterDecision(142, false);
+			int LA142_1 = input.LA(1);
 
-			if ((LA139_1==ID||LA139_1==INT||LA139_1==52||LA139_1==57||LA139_1==60||LA139_1==63||LA139_1==104||LA139_1==113))
+			if ((LA142_1==90))
 			{
-				alt139 = 1;
+				alt142 = 1;
 			}
-			} finally { DebugExitDecision(139); }
-			switch (alt139)
+			} finally { DebugExitDecision(142); }
+			switch (alt142)
 			{
 			case 1:
 				DebugEnterAlt(1);
-				// CSP.g:268:18: expression ( ',' expression )*
+				// CSP.g:228:12: '[' i= expression ']'
 				{
-				DebugLocation(268, 18);
-				PushFollow(Follow._expression_in_synpred107_CSP2602);
-				expression();
+				DebugLocation(228, 12);
+				Match(input,90,Follow._90_in_synpred96_CSP2259); if (state.failed) return;
+				DebugLocation(228, 17);
+				PushFollow(Follow._expression_in_synpred96_CSP2263);
+				i=expression();
 				PopFollow();
 				if (state.failed) return;
-				DebugLocation(268, 29);
-				// CSP.g:268:29: ( ',' expression )*
-				try { DebugEnterSubRule(138);
-				while (true)
-				{
-					int alt138=2;
-					try { DebugEnterDecision(138, false);
-					int LA138_1 = input.LA(1);
-
-					if ((LA138_1==62))
-					{
-						alt138 = 1;
-					}
-
-
-					} finally { DebugExitDecision(138); }
-					switch ( alt138 )
-					{
-					case 1:
-						DebugEnterAlt(1);
-						// CSP.g:268:31: ',' expression
-						{
-						DebugLocation(268, 31);
-						Match(input,62,Follow._62_in_synpred107_CSP2606); if (state.failed) return;
-						DebugLocation(268, 35);
-						PushFollow(Follow._expression_in_synpred107_CSP2608);
-						expression();
-						PopFollow();
-						if (state.failed) return;
-
-						}
-						break;
-
-					default:
-						goto loop138;
-					}
-				}
-
-				loop138:
-					;
-
-				} finally { DebugExitSubRule(138); }
-
+				DebugLocation(228, 29);
+				Match(input,94,Follow._94_in_synpred96_CSP2265); if (state.failed) return;
 
 				}
 				break;
 
 			}
-			} finally { DebugExitSubRule(139); }
+			} finally { DebugExitSubRule(142); }
 
-			DebugLocation(268, 52);
-			Match(input,58,Follow._58_in_synpred107_CSP2616); if (state.failed) return;
+			DebugLocation(228, 36);
+			Match(input,86,Follow._86_in_synpred96_CSP2270); if (state.failed) return;
+			DebugLocation(228, 40);
+			// CSP.g:228:40: ( '[' g= conditionalOrExpression ']' )?
+			int alt143=2;
+			try { DebugEnterSubRule(143);
+			try { DebugEnterDecision(143, false);
+			int LA143_1 = input.LA(1);
+
+			if ((LA143_1==90))
+			{
+				alt143 = 1;
+			}
+			} finally { DebugExitDecision(143); }
+			switch (alt143)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// CSP.g:228:42: '[' g= conditionalOrExpression ']'
+				{
+				DebugLocation(228, 42);
+				Match(input,90,Follow._90_in_synpred96_CSP2274); if (state.failed) return;
+				DebugLocation(228, 47);
+				PushFollow(Follow._conditionalOrExpression_in_synpred96_CSP2278);
+				g=conditionalOrExpression();
+				PopFollow();
+				if (state.failed) return;
+				DebugLocation(228, 72);
+				Match(input,94,Follow._94_in_synpred96_CSP2280); if (state.failed) return;
+
+				}
+				break;
 
 			}
+			} finally { DebugExitSubRule(143); }
 
-		}
-		finally
-		{
-			TraceOut("synpred107_CSP_fragment", 155);
-			LeaveRule("synpred107_CSP_fragment", 155);
-			LeaveRule_synpred107_CSP_fragment();
-		}
-	}
-	// $ANTLR end synpred107_CSP
+			DebugLocation(228, 79);
+			PushFollow(Follow._channelValues_in_synpred96_CSP2285);
+			channelValues();
+			PopFollow();
+			if (state.failed) return;
+			DebugLocation(228, 93);
+			// CSP.g:228:93: ( block )?
+			int alt144=2;
+			try { DebugEnterSubRule(144);
+			try { DebugEnterDecision(144, false);
+			int LA144_1 = input.LA(1);
 
-	partial void EnterRule_synpred114_CSP_fragment();
-	partial void LeaveRule_synpred114_CSP_fragment();
-
-	// $ANTLR start synpred114_CSP
-	private void synpred114_CSP_fragment()
-	{
-		EnterRule_synpred114_CSP_fragment();
-		EnterRule("synpred114_CSP_fragment", 162);
-		TraceIn("synpred114_CSP_fragment", 162);
-		try
-		{
-			// CSP.g:281:11: ( statement )
-			DebugEnterAlt(1);
-			// CSP.g:281:11: statement
+			if ((LA144_1==122))
 			{
-			DebugLocation(281, 11);
-			PushFollow(Follow._statement_in_synpred114_CSP2747);
-			statement();
+				alt144 = 1;
+			}
+			} finally { DebugExitDecision(144); }
+			switch (alt144)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// CSP.g:228:93: block
+				{
+				DebugLocation(228, 93);
+				PushFollow(Follow._block_in_synpred96_CSP2287);
+				block();
+				PopFollow();
+				if (state.failed) return;
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(144); }
+
+			DebugLocation(228, 100);
+			Match(input,69,Follow._69_in_synpred96_CSP2290); if (state.failed) return;
+			DebugLocation(228, 105);
+			PushFollow(Follow._guardExpr_in_synpred96_CSP2292);
+			guardExpr();
 			PopFollow();
 			if (state.failed) return;
 
@@ -13995,42 +14678,117 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		}
 		finally
 		{
-			TraceOut("synpred114_CSP_fragment", 162);
-			LeaveRule("synpred114_CSP_fragment", 162);
-			LeaveRule_synpred114_CSP_fragment();
+			TraceOut("synpred96_CSP_fragment", 144);
+			LeaveRule("synpred96_CSP_fragment", 144);
+			LeaveRule_synpred96_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred114_CSP
+	// $ANTLR end synpred96_CSP
 
-	partial void EnterRule_synpred116_CSP_fragment();
-	partial void LeaveRule_synpred116_CSP_fragment();
+	partial void EnterRule_synpred111_CSP_fragment();
+	partial void LeaveRule_synpred111_CSP_fragment();
 
-	// $ANTLR start synpred116_CSP
-	private void synpred116_CSP_fragment()
+	// $ANTLR start synpred111_CSP
+	private void synpred111_CSP_fragment()
 	{
-		EnterRule_synpred116_CSP_fragment();
-		EnterRule("synpred116_CSP_fragment", 164);
-		TraceIn("synpred116_CSP_fragment", 164);
+		EnterRule_synpred111_CSP_fragment();
+		EnterRule("synpred111_CSP_fragment", 159);
+		TraceIn("synpred111_CSP_fragment", 159);
 		try
 		{
-			// CSP.g:285:16: ( ';' )
+			// CSP.g:268:12: ( '(' ( expression ( ',' expression )* )? ')' )
 			DebugEnterAlt(1);
-			// CSP.g:285:16: ';'
+			// CSP.g:268:12: '(' ( expression ( ',' expression )* )? ')'
 			{
-			DebugLocation(285, 13);
-			Match(input,71,Follow._71_in_synpred116_CSP2784); if (state.failed) return;
+			DebugLocation(268, 12);
+			Match(input,61,Follow._61_in_synpred111_CSP2681); if (state.failed) return;
+			DebugLocation(268, 16);
+			// CSP.g:268:16: ( expression ( ',' expression )* )?
+			int alt151=2;
+			try { DebugEnterSubRule(151);
+			try { DebugEnterDecision(151, false);
+			int LA151_1 = input.LA(1);
+
+			if ((LA151_1==ID||LA151_1==INT||LA151_1==56||LA151_1==61||LA151_1==64||LA151_1==67||LA151_1==98||LA151_1==109||LA151_1==119))
+			{
+				alt151 = 1;
+			}
+			} finally { DebugExitDecision(151); }
+			switch (alt151)
+			{
+			case 1:
+				DebugEnterAlt(1);
+				// CSP.g:268:18: expression ( ',' expression )*
+				{
+				DebugLocation(268, 18);
+				PushFollow(Follow._expression_in_synpred111_CSP2685);
+				expression();
+				PopFollow();
+				if (state.failed) return;
+				DebugLocation(268, 29);
+				// CSP.g:268:29: ( ',' expression )*
+				try { DebugEnterSubRule(150);
+				while (true)
+				{
+					int alt150=2;
+					try { DebugEnterDecision(150, false);
+					int LA150_1 = input.LA(1);
+
+					if ((LA150_1==66))
+					{
+						alt150 = 1;
+					}
+
+
+					} finally { DebugExitDecision(150); }
+					switch ( alt150 )
+					{
+					case 1:
+						DebugEnterAlt(1);
+						// CSP.g:268:31: ',' expression
+						{
+						DebugLocation(268, 31);
+						Match(input,66,Follow._66_in_synpred111_CSP2689); if (state.failed) return;
+						DebugLocation(268, 35);
+						PushFollow(Follow._expression_in_synpred111_CSP2691);
+						expression();
+						PopFollow();
+						if (state.failed) return;
+
+						}
+						break;
+
+					default:
+						goto loop150;
+					}
+				}
+
+				loop150:
+					;
+
+				} finally { DebugExitSubRule(150); }
+
+
+				}
+				break;
+
+			}
+			} finally { DebugExitSubRule(151); }
+
+			DebugLocation(268, 52);
+			Match(input,62,Follow._62_in_synpred111_CSP2699); if (state.failed) return;
 
 			}
 
 		}
 		finally
 		{
-			TraceOut("synpred116_CSP_fragment", 164);
-			LeaveRule("synpred116_CSP_fragment", 164);
-			LeaveRule_synpred116_CSP_fragment();
+			TraceOut("synpred111_CSP_fragment", 159);
+			LeaveRule("synpred111_CSP_fragment", 159);
+			LeaveRule_synpred111_CSP_fragment();
 		}
 	}
-	// $ANTLR end synpred116_CSP
+	// $ANTLR end synpred111_CSP
 
 	partial void EnterRule_synpred118_CSP_fragment();
 	partial void LeaveRule_synpred118_CSP_fragment();
@@ -14043,12 +14801,15 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		TraceIn("synpred118_CSP_fragment", 166);
 		try
 		{
-			// CSP.g:286:23: ( ';' )
+			// CSP.g:281:11: ( statement )
 			DebugEnterAlt(1);
-			// CSP.g:286:23: ';'
+			// CSP.g:281:11: statement
 			{
-			DebugLocation(286, 20);
-			Match(input,71,Follow._71_in_synpred118_CSP2796); if (state.failed) return;
+			DebugLocation(281, 11);
+			PushFollow(Follow._statement_in_synpred118_CSP2830);
+			statement();
+			PopFollow();
+			if (state.failed) return;
 
 			}
 
@@ -14073,12 +14834,12 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		TraceIn("synpred120_CSP_fragment", 168);
 		try
 		{
-			// CSP.g:287:26: ( ';' )
+			// CSP.g:285:16: ( ';' )
 			DebugEnterAlt(1);
-			// CSP.g:287:26: ';'
+			// CSP.g:285:16: ';'
 			{
-			DebugLocation(287, 23);
-			Match(input,71,Follow._71_in_synpred120_CSP2808); if (state.failed) return;
+			DebugLocation(285, 13);
+			Match(input,75,Follow._75_in_synpred120_CSP2867); if (state.failed) return;
 
 			}
 
@@ -14092,30 +14853,53 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	}
 	// $ANTLR end synpred120_CSP
 
+	partial void EnterRule_synpred122_CSP_fragment();
+	partial void LeaveRule_synpred122_CSP_fragment();
+
+	// $ANTLR start synpred122_CSP
+	private void synpred122_CSP_fragment()
+	{
+		EnterRule_synpred122_CSP_fragment();
+		EnterRule("synpred122_CSP_fragment", 170);
+		TraceIn("synpred122_CSP_fragment", 170);
+		try
+		{
+			// CSP.g:286:23: ( ';' )
+			DebugEnterAlt(1);
+			// CSP.g:286:23: ';'
+			{
+			DebugLocation(286, 20);
+			Match(input,75,Follow._75_in_synpred122_CSP2879); if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred122_CSP_fragment", 170);
+			LeaveRule("synpred122_CSP_fragment", 170);
+			LeaveRule_synpred122_CSP_fragment();
+		}
+	}
+	// $ANTLR end synpred122_CSP
+
 	partial void EnterRule_synpred124_CSP_fragment();
 	partial void LeaveRule_synpred124_CSP_fragment();
 
 	// $ANTLR start synpred124_CSP
 	private void synpred124_CSP_fragment()
 	{
-		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
-
 		EnterRule_synpred124_CSP_fragment();
 		EnterRule("synpred124_CSP_fragment", 172);
 		TraceIn("synpred124_CSP_fragment", 172);
 		try
 		{
-			// CSP.g:297:75: ( 'else' s2= statement )
+			// CSP.g:287:26: ( ';' )
 			DebugEnterAlt(1);
-			// CSP.g:297:75: 'else' s2= statement
+			// CSP.g:287:26: ';'
 			{
-			DebugLocation(297, 75);
-			Match(input,101,Follow._101_in_synpred124_CSP2914); if (state.failed) return;
-			DebugLocation(297, 84);
-			PushFollow(Follow._statement_in_synpred124_CSP2918);
-			s2=statement();
-			PopFollow();
-			if (state.failed) return;
+			DebugLocation(287, 23);
+			Match(input,75,Follow._75_in_synpred124_CSP2891); if (state.failed) return;
 
 			}
 
@@ -14128,6 +14912,43 @@ public partial class CSPParser : Antlr.Runtime.Parser
 		}
 	}
 	// $ANTLR end synpred124_CSP
+
+	partial void EnterRule_synpred128_CSP_fragment();
+	partial void LeaveRule_synpred128_CSP_fragment();
+
+	// $ANTLR start synpred128_CSP
+	private void synpred128_CSP_fragment()
+	{
+		AstParserRuleReturnScope<CommonTree, IToken> s2 = default(AstParserRuleReturnScope<CommonTree, IToken>);
+
+		EnterRule_synpred128_CSP_fragment();
+		EnterRule("synpred128_CSP_fragment", 176);
+		TraceIn("synpred128_CSP_fragment", 176);
+		try
+		{
+			// CSP.g:297:75: ( 'else' s2= statement )
+			DebugEnterAlt(1);
+			// CSP.g:297:75: 'else' s2= statement
+			{
+			DebugLocation(297, 75);
+			Match(input,106,Follow._106_in_synpred128_CSP2997); if (state.failed) return;
+			DebugLocation(297, 84);
+			PushFollow(Follow._statement_in_synpred128_CSP3001);
+			s2=statement();
+			PopFollow();
+			if (state.failed) return;
+
+			}
+
+		}
+		finally
+		{
+			TraceOut("synpred128_CSP_fragment", 176);
+			LeaveRule("synpred128_CSP_fragment", 176);
+			LeaveRule_synpred128_CSP_fragment();
+		}
+	}
+	// $ANTLR end synpred128_CSP
 	#endregion Rules
 
 	#region Synpreds
@@ -14156,90 +14977,92 @@ public partial class CSPParser : Antlr.Runtime.Parser
 
 
 	#region DFA
-	private DFA54 dfa54;
+	private DFA57 dfa57;
 
 	protected override void InitDFAs()
 	{
 		base.InitDFAs();
-		dfa54 = new DFA54( this );
+		dfa57 = new DFA57( this );
 	}
 
-	private class DFA54 : DFA
+	private class DFA57 : DFA
 	{
-		private const string DFA54_eotS =
+		private const string DFA57_eotS =
 			"\xB\xFFFF";
-		private const string DFA54_eofS =
+		private const string DFA57_eofS =
 			"\x1\x1\x1\xFFFF\x1\x1\x1\x4\x3\xFFFF\x1\x4\x1\xFFFF\x1\x4\x1\xFFFF";
-		private const string DFA54_minS =
-			"\x1\x1C\x1\xFFFF\x2\x1C\x1\xFFFF\x1\x1C\x1\x35\x3\x1C\x1\x35";
-		private const string DFA54_maxS =
-			"\x1\x78\x1\xFFFF\x1\x72\x1\x78\x1\xFFFF\x1\x71\x1\x76\x1\x78\x1\x71\x1"+
-			"\x78\x1\x76";
-		private const string DFA54_acceptS =
+		private const string DFA57_minS =
+			"\x1\x1D\x1\xFFFF\x2\x1D\x1\xFFFF\x1\x1D\x1\x39\x3\x1D\x1\x39";
+		private const string DFA57_maxS =
+			"\x1\x7E\x1\xFFFF\x1\x78\x1\x7E\x1\xFFFF\x1\x77\x1\x7C\x1\x7E\x1\x77\x1"+
+			"\x7E\x1\x7C";
+		private const string DFA57_acceptS =
 			"\x1\xFFFF\x1\x2\x2\xFFFF\x1\x1\x6\xFFFF";
-		private const string DFA54_specialS =
+		private const string DFA57_specialS =
 			"\xB\xFFFF}>";
-		private static readonly string[] DFA54_transitionS =
+		private static readonly string[] DFA57_transitionS =
 			{
-				"\x1\x1\x2\xFFFF\x1\x1\x14\xFFFF\x1\x1\x4\xFFFF\x2\x1\x1\xFFFF\x1\x1"+
-				"\x2\xFFFF\x1\x1\x7\xFFFF\x1\x2\x3\xFFFF\x1\x1\xB\xFFFF\x2\x1\x8\xFFFF"+
-				"\x1\x1\x6\xFFFF\x1\x1\x8\xFFFF\x1\x1\x4\xFFFF\x3\x1",
+				"\x1\x1\x3\xFFFF\x1\x1\x16\xFFFF\x1\x1\x4\xFFFF\x2\x1\x1\xFFFF\x1\x1"+
+				"\x2\xFFFF\x1\x1\x7\xFFFF\x1\x2\x3\xFFFF\x1\x1\xB\xFFFF\x2\x1\x5\xFFFF"+
+				"\x1\x1\x3\xFFFF\x1\x1\x6\xFFFF\x1\x1\x9\xFFFF\x1\x1\x4\xFFFF\x3\x1",
 				"",
-				"\x1\x3\x19\xFFFF\x1\x1\x2\xFFFF\x1\x4\x1A\xFFFF\x3\x4\x6\xFFFF\x2\x4"+
-				"\x1\x1\x6\xFFFF\x1\x1\x2\xFFFF\x1\x1\x3\x4\x5\xFFFF\x1\x1",
-				"\x1\x4\x2\xFFFF\x1\x4\x14\xFFFF\x1\x4\x4\xFFFF\x1\x5\x1\x4\x1\xFFFF"+
+				"\x1\x3\x1C\xFFFF\x1\x1\x2\xFFFF\x1\x4\x1A\xFFFF\x3\x4\x6\xFFFF\x1\x4"+
+				"\x1\xFFFF\x1\x4\x1\x1\x6\xFFFF\x1\x1\x2\xFFFF\x1\x1\x3\x4\x6\xFFFF\x1"+
+				"\x1",
+				"\x1\x4\x3\xFFFF\x1\x4\x16\xFFFF\x1\x4\x4\xFFFF\x1\x5\x1\x4\x1\xFFFF"+
 				"\x1\x4\x2\xFFFF\x1\x4\x1\xFFFF\x2\x4\x4\xFFFF\x1\x4\x3\xFFFF\x1\x4\x2"+
-				"\xFFFF\x1\x1\x3\xFFFF\x1\x4\x3\xFFFF\x3\x4\x8\xFFFF\x1\x4\x6\xFFFF\x1"+
-				"\x4\x8\xFFFF\x1\x4\x2\xFFFF\x1\x4\x1\xFFFF\x3\x4",
+				"\xFFFF\x1\x1\x3\xFFFF\x1\x4\x3\xFFFF\x3\x4\x5\xFFFF\x1\x4\x3\xFFFF\x1"+
+				"\x4\x6\xFFFF\x1\x4\x9\xFFFF\x1\x4\x2\xFFFF\x1\x4\x1\xFFFF\x3\x4",
 				"",
-				"\x1\x6\x2\xFFFF\x1\x4\x14\xFFFF\x1\x4\x4\xFFFF\x1\x4\x1\x7\x1\xFFFF"+
-				"\x1\x4\x2\xFFFF\x1\x4\x28\xFFFF\x1\x4\x8\xFFFF\x1\x4",
-				"\x1\x4\x1\xFFFF\x2\x4\x1\xFFFF\x1\x9\x3\x4\x1\x8\x2\x4\x3\xFFFF\x1"+
-				"\x4\x1\xFFFF\x1\x1\x1\xFFFF\x1\x4\x1\xFFFF\x1\x4\x3\xFFFF\x4\x4\x4\xFFFF"+
-				"\x1\x4\x1F\xFFFF\x1\x4",
-				"\x1\x4\x2\xFFFF\x1\x4\x14\xFFFF\x1\x4\x4\xFFFF\x2\x4\x1\xFFFF\x1\x4"+
+				"\x1\x6\x3\xFFFF\x1\x4\x16\xFFFF\x1\x4\x4\xFFFF\x1\x4\x1\x7\x1\xFFFF"+
+				"\x1\x4\x2\xFFFF\x1\x4\x1E\xFFFF\x1\x4\xA\xFFFF\x1\x4\x9\xFFFF\x1\x4",
+				"\x1\x4\x1\xFFFF\x2\x4\x1\xFFFF\x1\x9\x3\x4\x1\x8\x2\x4\x1\xFFFF\x1"+
+				"\x4\x1\xFFFF\x1\x4\x1\xFFFF\x1\x1\x1\xFFFF\x1\x4\x1\xFFFF\x1\x4\x3\xFFFF"+
+				"\x4\x4\x4\xFFFF\x1\x4\x21\xFFFF\x1\x4",
+				"\x1\x4\x3\xFFFF\x1\x4\x16\xFFFF\x1\x4\x4\xFFFF\x2\x4\x1\xFFFF\x1\x4"+
 				"\x2\xFFFF\x1\x4\x7\xFFFF\x1\x4\x3\xFFFF\x1\x4\x2\xFFFF\x1\x1\x8\xFFFF"+
-				"\x2\x4\x8\xFFFF\x1\x4\x6\xFFFF\x1\x4\x8\xFFFF\x1\x4\x4\xFFFF\x3\x4",
-				"\x1\xA\x2\xFFFF\x1\x4\x14\xFFFF\x1\x4\x4\xFFFF\x1\x4\x2\xFFFF\x1\x4"+
-				"\x2\xFFFF\x1\x4\x28\xFFFF\x1\x4\x8\xFFFF\x1\x4",
-				"\x1\x4\x2\xFFFF\x1\x4\x14\xFFFF\x2\x4\x1\xFFFF\x6\x4\x2\xFFFF\x1\x4"+
+				"\x2\x4\x5\xFFFF\x1\x4\x3\xFFFF\x1\x4\x6\xFFFF\x1\x4\x9\xFFFF\x1\x4\x4"+
+				"\xFFFF\x3\x4",
+				"\x1\xA\x3\xFFFF\x1\x4\x16\xFFFF\x1\x4\x4\xFFFF\x1\x4\x2\xFFFF\x1\x4"+
+				"\x2\xFFFF\x1\x4\x1E\xFFFF\x1\x4\xA\xFFFF\x1\x4\x9\xFFFF\x1\x4",
+				"\x1\x4\x3\xFFFF\x1\x4\x16\xFFFF\x2\x4\x1\xFFFF\x6\x4\x2\xFFFF\x1\x4"+
 				"\x4\xFFFF\x1\x4\x1\xFFFF\x3\x4\x1\xFFFF\x2\x4\x2\xFFFF\x1\x1\x3\x4\x5"+
-				"\xFFFF\x2\x4\x8\xFFFF\x1\x4\x6\xFFFF\x1\x4\x8\xFFFF\x1\x4\x4\xFFFF\x3"+
-				"\x4",
-				"\x1\x4\x1\xFFFF\x2\x4\x1\xFFFF\x1\x7\x3\x4\x1\x8\x2\x4\x3\xFFFF\x1"+
-				"\x4\x1\xFFFF\x1\x1\x1\xFFFF\x1\x4\x1\xFFFF\x1\x4\x3\xFFFF\x4\x4\x4\xFFFF"+
-				"\x1\x4\x1F\xFFFF\x1\x4"
+				"\xFFFF\x2\x4\x5\xFFFF\x1\x4\x3\xFFFF\x1\x4\x6\xFFFF\x1\x4\x9\xFFFF\x1"+
+				"\x4\x4\xFFFF\x3\x4",
+				"\x1\x4\x1\xFFFF\x2\x4\x1\xFFFF\x1\x7\x3\x4\x1\x8\x2\x4\x1\xFFFF\x1"+
+				"\x4\x1\xFFFF\x1\x4\x1\xFFFF\x1\x1\x1\xFFFF\x1\x4\x1\xFFFF\x1\x4\x3\xFFFF"+
+				"\x4\x4\x4\xFFFF\x1\x4\x21\xFFFF\x1\x4"
 			};
 
-		private static readonly short[] DFA54_eot = DFA.UnpackEncodedString(DFA54_eotS);
-		private static readonly short[] DFA54_eof = DFA.UnpackEncodedString(DFA54_eofS);
-		private static readonly char[] DFA54_min = DFA.UnpackEncodedStringToUnsignedChars(DFA54_minS);
-		private static readonly char[] DFA54_max = DFA.UnpackEncodedStringToUnsignedChars(DFA54_maxS);
-		private static readonly short[] DFA54_accept = DFA.UnpackEncodedString(DFA54_acceptS);
-		private static readonly short[] DFA54_special = DFA.UnpackEncodedString(DFA54_specialS);
-		private static readonly short[][] DFA54_transition;
+		private static readonly short[] DFA57_eot = DFA.UnpackEncodedString(DFA57_eotS);
+		private static readonly short[] DFA57_eof = DFA.UnpackEncodedString(DFA57_eofS);
+		private static readonly char[] DFA57_min = DFA.UnpackEncodedStringToUnsignedChars(DFA57_minS);
+		private static readonly char[] DFA57_max = DFA.UnpackEncodedStringToUnsignedChars(DFA57_maxS);
+		private static readonly short[] DFA57_accept = DFA.UnpackEncodedString(DFA57_acceptS);
+		private static readonly short[] DFA57_special = DFA.UnpackEncodedString(DFA57_specialS);
+		private static readonly short[][] DFA57_transition;
 
-		static DFA54()
+		static DFA57()
 		{
-			int numStates = DFA54_transitionS.Length;
-			DFA54_transition = new short[numStates][];
+			int numStates = DFA57_transitionS.Length;
+			DFA57_transition = new short[numStates][];
 			for ( int i=0; i < numStates; i++ )
 			{
-				DFA54_transition[i] = DFA.UnpackEncodedString(DFA54_transitionS[i]);
+				DFA57_transition[i] = DFA.UnpackEncodedString(DFA57_transitionS[i]);
 			}
 		}
 
-		public DFA54( BaseRecognizer recognizer )
+		public DFA57( BaseRecognizer recognizer )
 		{
 			this.recognizer = recognizer;
-			this.decisionNumber = 54;
-			this.eot = DFA54_eot;
-			this.eof = DFA54_eof;
-			this.min = DFA54_min;
-			this.max = DFA54_max;
-			this.accept = DFA54_accept;
-			this.special = DFA54_special;
-			this.transition = DFA54_transition;
+			this.decisionNumber = 57;
+			this.eot = DFA57_eot;
+			this.eof = DFA57_eof;
+			this.min = DFA57_min;
+			this.max = DFA57_max;
+			this.accept = DFA57_accept;
+			this.special = DFA57_special;
+			this.transition = DFA57_transition;
 		}
 
 		public override string Description { get { return "()* loopback of 216:17: ( ';' ^ guardExpr )*"; } }
@@ -14256,453 +15079,495 @@ public partial class CSPParser : Antlr.Runtime.Parser
 	#region Follow sets
 	private static class Follow
 	{
-		public static readonly BitSet _specBody_in_specification278 = new BitSet(new ulong[]{0x40000010000000UL,0x4024080000000UL});
-		public static readonly BitSet _EOF_in_specification281 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _letDefinition_in_specBody299 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _definition_in_specBody307 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _assertion_in_specBody315 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _define_in_specBody323 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _alphabet_in_specBody331 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _channel_in_specBody339 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _enumeration_in_specBody347 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _importLibrary_in_specBody355 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _54_in_importLibrary373 = new BitSet(new ulong[]{0x0UL,0x200000000000UL});
-		public static readonly BitSet _109_in_importLibrary375 = new BitSet(new ulong[]{0x800000000000UL});
-		public static readonly BitSet _STRING_in_importLibrary377 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_importLibrary379 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _102_in_enumeration404 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_enumeration406 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_enumeration408 = new BitSet(new ulong[]{0x4000000000000000UL,0x100000000000000UL});
-		public static readonly BitSet _62_in_enumeration412 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_enumeration414 = new BitSet(new ulong[]{0x4000000000000000UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_enumeration419 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_enumeration421 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _95_in_channel447 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_channel449 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000400000UL});
-		public static readonly BitSet _86_in_channel453 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_channel457 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_channel459 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_channel466 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_channel468 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _54_in_alphabet500 = new BitSet(new ulong[]{0x0UL,0x8000000UL});
-		public static readonly BitSet _91_in_alphabet502 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_alphabet504 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_alphabet506 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _eventName_in_alphabet508 = new BitSet(new ulong[]{0x4000000000000000UL,0x100000000000000UL});
-		public static readonly BitSet _62_in_alphabet512 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _eventName_in_alphabet514 = new BitSet(new ulong[]{0x4000000000000000UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_alphabet519 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_alphabet521 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _54_in_assertion549 = new BitSet(new ulong[]{0x0UL,0x10000000UL});
-		public static readonly BitSet _92_in_assertion551 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _definitionRef_in_assertion553 = new BitSet(new ulong[]{0x0UL,0x21C09900000000UL});
-		public static readonly BitSet _117_in_assertion563 = new BitSet(new ulong[]{0x710000090000000UL,0x42010002800A26UL});
-		public static readonly BitSet _ltlToken_in_assertion565 = new BitSet(new ulong[]{0x710000090000000UL,0x42010002800AA6UL});
-		public static readonly BitSet _96_in_assertion591 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _110_in_assertion597 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _100_in_assertion603 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _99_in_assertion609 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _111_in_assertion634 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_assertion636 = new BitSet(new ulong[]{0x10000000UL,0x80UL});
-		public static readonly BitSet _ID_in_assertion642 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_assertion646 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _57_in_assertion648 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_assertion650 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_assertion652 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _112_in_assertion695 = new BitSet(new ulong[]{0x10000000UL,0x3000UL});
-		public static readonly BitSet _103_in_assertion701 = new BitSet(new ulong[]{0x10000000UL,0x3000UL});
-		public static readonly BitSet _76_in_assertion709 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _77_in_assertion715 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _definitionRef_in_assertion720 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_assertion747 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_definitionRef841 = new BitSet(new ulong[]{0x200000000000002UL});
-		public static readonly BitSet _57_in_definitionRef845 = new BitSet(new ulong[]{0x9610000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_definitionRef849 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _62_in_definitionRef853 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_definitionRef855 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _58_in_definitionRef863 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _54_in_define894 = new BitSet(new ulong[]{0x0UL,0x400000000UL});
-		public static readonly BitSet _98_in_define896 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_define898 = new BitSet(new ulong[]{0x8000000080000000UL});
-		public static readonly BitSet _63_in_define900 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _INT_in_define903 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_define905 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _54_in_define926 = new BitSet(new ulong[]{0x0UL,0x400000000UL});
-		public static readonly BitSet _98_in_define928 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_define930 = new BitSet(new ulong[]{0x0UL,0x2010000000000UL});
-		public static readonly BitSet _113_in_define936 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _104_in_define942 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_define946 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _54_in_define965 = new BitSet(new ulong[]{0x0UL,0x400000000UL});
-		public static readonly BitSet _98_in_define967 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_define969 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_define971 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_define973 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _114_in_letDefinition1003 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _105_in_letDefinition1007 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_letDefinition1011 = new BitSet(new ulong[]{0x0UL,0x4040UL});
-		public static readonly BitSet _range_in_letDefinition1013 = new BitSet(new ulong[]{0x0UL,0x4000UL});
-		public static readonly BitSet _78_in_letDefinition1016 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _recordExpression_in_letDefinition1018 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_letDefinition1020 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _114_in_letDefinition1043 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _105_in_letDefinition1047 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_letDefinition1051 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _86_in_letDefinition1055 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_letDefinition1057 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_letDefinition1059 = new BitSet(new ulong[]{0x0UL,0x4040C0UL});
-		public static readonly BitSet _range_in_letDefinition1064 = new BitSet(new ulong[]{0x0UL,0x4080UL});
-		public static readonly BitSet _78_in_letDefinition1069 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _recordExpression_in_letDefinition1071 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_letDefinition1076 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _114_in_letDefinition1107 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _105_in_letDefinition1111 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_letDefinition1115 = new BitSet(new ulong[]{0x0UL,0x40C0UL});
-		public static readonly BitSet _range_in_letDefinition1117 = new BitSet(new ulong[]{0x0UL,0x4080UL});
-		public static readonly BitSet _78_in_letDefinition1122 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_letDefinition1124 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_letDefinition1129 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _70_in_range1160 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_range1162 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_range1166 = new BitSet(new ulong[]{0x0UL,0x8UL});
-		public static readonly BitSet _67_in_range1168 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_range1172 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_range1174 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _86_in_recordExpression1204 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _recordElement_in_recordExpression1206 = new BitSet(new ulong[]{0x4000000000000000UL,0x4000000UL});
-		public static readonly BitSet _62_in_recordExpression1210 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _recordElement_in_recordExpression1212 = new BitSet(new ulong[]{0x4000000000000000UL,0x4000000UL});
-		public static readonly BitSet _90_in_recordExpression1217 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_recordElement1245 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _57_in_recordElement1247 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_recordElement1251 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_recordElement1253 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _additiveExpression_in_recordElement1275 = new BitSet(new ulong[]{0x0UL,0x8UL});
-		public static readonly BitSet _67_in_recordElement1277 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_recordElement1281 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_recordElement1301 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_definition1318 = new BitSet(new ulong[]{0x200000000000000UL,0x4000UL});
-		public static readonly BitSet _57_in_definition1322 = new BitSet(new ulong[]{0x400000010000000UL});
-		public static readonly BitSet _parameter_in_definition1326 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _62_in_definition1330 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _parameter_in_definition1332 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _58_in_definition1340 = new BitSet(new ulong[]{0x0UL,0x4000UL});
-		public static readonly BitSet _78_in_definition1345 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_definition1347 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_definition1349 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_parameter1379 = new BitSet(new ulong[]{0x2UL,0x40UL});
-		public static readonly BitSet _range_in_parameter1381 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _parallelExpr_in_interleaveExpr1415 = new BitSet(new ulong[]{0x2UL,0x80000000000000UL});
-		public static readonly BitSet _119_in_interleaveExpr1440 = new BitSet(new ulong[]{0x200000010000000UL,0x401C0060F00800UL});
-		public static readonly BitSet _parallelExpr_in_interleaveExpr1442 = new BitSet(new ulong[]{0x2UL,0x80000000000000UL});
-		public static readonly BitSet _119_in_interleaveExpr1483 = new BitSet(new ulong[]{0x10000000UL,0x10000000000000UL});
-		public static readonly BitSet _paralDef_in_interleaveExpr1485 = new BitSet(new ulong[]{0x0UL,0x80080UL});
-		public static readonly BitSet _71_in_interleaveExpr1489 = new BitSet(new ulong[]{0x10000000UL,0x10000000000000UL});
-		public static readonly BitSet _paralDef_in_interleaveExpr1491 = new BitSet(new ulong[]{0x0UL,0x80080UL});
-		public static readonly BitSet _83_in_interleaveExpr1496 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_interleaveExpr1498 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _internalChoiceExpr_in_parallelExpr1528 = new BitSet(new ulong[]{0x2UL,0x40000000000000UL});
-		public static readonly BitSet _118_in_parallelExpr1553 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060F00800UL});
-		public static readonly BitSet _internalChoiceExpr_in_parallelExpr1555 = new BitSet(new ulong[]{0x2UL,0x40000000000000UL});
-		public static readonly BitSet _118_in_parallelExpr1596 = new BitSet(new ulong[]{0x10000000UL,0x10000000000000UL});
-		public static readonly BitSet _paralDef_in_parallelExpr1598 = new BitSet(new ulong[]{0x0UL,0x80080UL});
-		public static readonly BitSet _71_in_parallelExpr1602 = new BitSet(new ulong[]{0x10000000UL,0x10000000000000UL});
-		public static readonly BitSet _paralDef_in_parallelExpr1604 = new BitSet(new ulong[]{0x0UL,0x80080UL});
-		public static readonly BitSet _83_in_parallelExpr1609 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_parallelExpr1611 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _externalChoiceExpr_in_internalChoiceExpr1641 = new BitSet(new ulong[]{0x2UL,0x800UL});
-		public static readonly BitSet _75_in_internalChoiceExpr1666 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060F00000UL});
-		public static readonly BitSet _externalChoiceExpr_in_internalChoiceExpr1668 = new BitSet(new ulong[]{0x2UL,0x800UL});
-		public static readonly BitSet _75_in_internalChoiceExpr1709 = new BitSet(new ulong[]{0x10000000UL,0x10000000000000UL});
-		public static readonly BitSet _paralDef_in_internalChoiceExpr1711 = new BitSet(new ulong[]{0x0UL,0x80080UL});
-		public static readonly BitSet _71_in_internalChoiceExpr1715 = new BitSet(new ulong[]{0x10000000UL,0x10000000000000UL});
-		public static readonly BitSet _paralDef_in_internalChoiceExpr1717 = new BitSet(new ulong[]{0x0UL,0x80080UL});
-		public static readonly BitSet _83_in_internalChoiceExpr1722 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_internalChoiceExpr1724 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _hidingExpr_in_externalChoiceExpr1754 = new BitSet(new ulong[]{0x2UL,0x800000UL});
-		public static readonly BitSet _87_in_externalChoiceExpr1779 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _hidingExpr_in_externalChoiceExpr1781 = new BitSet(new ulong[]{0x2UL,0x800000UL});
-		public static readonly BitSet _87_in_externalChoiceExpr1822 = new BitSet(new ulong[]{0x10000000UL,0x10000000000000UL});
-		public static readonly BitSet _paralDef_in_externalChoiceExpr1824 = new BitSet(new ulong[]{0x0UL,0x80080UL});
-		public static readonly BitSet _71_in_externalChoiceExpr1828 = new BitSet(new ulong[]{0x10000000UL,0x10000000000000UL});
-		public static readonly BitSet _paralDef_in_externalChoiceExpr1830 = new BitSet(new ulong[]{0x0UL,0x80080UL});
-		public static readonly BitSet _83_in_externalChoiceExpr1835 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_externalChoiceExpr1837 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_paralDef1866 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_paralDef1868 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_paralDef1870 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1874 = new BitSet(new ulong[]{0x0UL,0x8UL});
-		public static readonly BitSet _67_in_paralDef1876 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1880 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_paralDef1882 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_paralDef1904 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_paralDef1906 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_paralDef1908 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1910 = new BitSet(new ulong[]{0x4000000000000000UL,0x100000000000000UL});
-		public static readonly BitSet _62_in_paralDef1914 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1916 = new BitSet(new ulong[]{0x4000000000000000UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_paralDef1921 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _116_in_paralDef1940 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_paralDef1942 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_paralDef1944 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _sequentialExpr_in_hidingExpr1969 = new BitSet(new ulong[]{0x2UL,0x1000000UL});
-		public static readonly BitSet _88_in_hidingExpr1979 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_hidingExpr1981 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _eventName_in_hidingExpr1983 = new BitSet(new ulong[]{0x4000000000000000UL,0x100000000000000UL});
-		public static readonly BitSet _62_in_hidingExpr1987 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _eventName_in_hidingExpr1989 = new BitSet(new ulong[]{0x4000000000000000UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_hidingExpr1994 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _guardExpr_in_sequentialExpr2042 = new BitSet(new ulong[]{0x2UL,0x80UL});
-		public static readonly BitSet _71_in_sequentialExpr2046 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _guardExpr_in_sequentialExpr2049 = new BitSet(new ulong[]{0x2UL,0x80UL});
-		public static readonly BitSet _86_in_guardExpr2069 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_guardExpr2071 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_guardExpr2073 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _guardExpr_in_guardExpr2075 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _channelExpr_in_guardExpr2093 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_channelExpr2111 = new BitSet(new ulong[]{0x10000000000000UL,0x400000UL});
-		public static readonly BitSet _86_in_channelExpr2115 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_channelExpr2119 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_channelExpr2121 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_channelExpr2126 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _channelValues_in_channelExpr2128 = new BitSet(new ulong[]{0x0UL,0x10000000000002UL});
-		public static readonly BitSet _block_in_channelExpr2130 = new BitSet(new ulong[]{0x0UL,0x2UL});
-		public static readonly BitSet _65_in_channelExpr2133 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _guardExpr_in_channelExpr2135 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_channelExpr2172 = new BitSet(new ulong[]{0x0UL,0x440000UL});
-		public static readonly BitSet _86_in_channelExpr2176 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_channelExpr2180 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_channelExpr2182 = new BitSet(new ulong[]{0x0UL,0x40000UL});
-		public static readonly BitSet _82_in_channelExpr2187 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000400000UL});
-		public static readonly BitSet _86_in_channelExpr2191 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_channelExpr2195 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_channelExpr2197 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _channelValues_in_channelExpr2202 = new BitSet(new ulong[]{0x0UL,0x10000000000002UL});
-		public static readonly BitSet _block_in_channelExpr2204 = new BitSet(new ulong[]{0x0UL,0x2UL});
-		public static readonly BitSet _65_in_channelExpr2207 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _guardExpr_in_channelExpr2209 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _eventExpr_in_channelExpr2254 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_channelValues2271 = new BitSet(new ulong[]{0x2UL,0x4UL});
-		public static readonly BitSet _66_in_channelValues2275 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_channelValues2277 = new BitSet(new ulong[]{0x2UL,0x4UL});
-		public static readonly BitSet _eventName_in_eventExpr2306 = new BitSet(new ulong[]{0x0UL,0x10000000000002UL});
-		public static readonly BitSet _block_in_eventExpr2308 = new BitSet(new ulong[]{0x0UL,0x2UL});
-		public static readonly BitSet _65_in_eventExpr2311 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _guardExpr_in_eventExpr2313 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _caseExpr_in_eventExpr2334 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _94_in_caseExpr2351 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_caseExpr2353 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _caseCondition_in_caseExpr2355 = new BitSet(new ulong[]{0x9210000090000000UL,0x102010200000000UL});
-		public static readonly BitSet _97_in_caseExpr2360 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_caseExpr2362 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_caseExpr2364 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_caseExpr2369 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpr_in_caseExpr2389 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalOrExpression_in_caseCondition2406 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_caseCondition2408 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_caseCondition2410 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _106_in_ifExpr2441 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _107_in_ifExpr2445 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _108_in_ifExpr2449 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _57_in_ifExpr2453 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_ifExpr2455 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_ifExpr2457 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_ifExpr2459 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_ifExpr2463 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_ifExpr2465 = new BitSet(new ulong[]{0x2UL,0x2000000000UL});
-		public static readonly BitSet _101_in_ifExpr2469 = new BitSet(new ulong[]{0x200000010000000UL,0x101C0020300000UL});
-		public static readonly BitSet _elseBranch_in_ifExpr2471 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _atomicExpr_in_ifExpr2505 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _116_in_elseBranch2522 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_elseBranch2524 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_elseBranch2526 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpr_in_elseBranch2538 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _93_in_atomicExpr2555 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_atomicExpr2557 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_atomicExpr2559 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_atomicExpr2561 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _atom_in_atomicExpr2577 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_atom2594 = new BitSet(new ulong[]{0x200000000000002UL});
-		public static readonly BitSet _57_in_atom2598 = new BitSet(new ulong[]{0x9610000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_atom2602 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _62_in_atom2606 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_atom2608 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _58_in_atom2616 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _84_in_atom2638 = new BitSet(new ulong[]{0x200000000000002UL});
-		public static readonly BitSet _57_in_atom2642 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_atom2644 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _85_in_atom2659 = new BitSet(new ulong[]{0x200000000000002UL});
-		public static readonly BitSet _57_in_atom2663 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_atom2665 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _57_in_atom2680 = new BitSet(new ulong[]{0x200000010000000UL,0xC01C0060F00800UL});
-		public static readonly BitSet _interleaveExpr_in_atom2682 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_atom2684 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_eventName2705 = new BitSet(new ulong[]{0x2UL,0x4UL});
-		public static readonly BitSet _66_in_eventName2709 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_eventName2711 = new BitSet(new ulong[]{0x2UL,0x4UL});
-		public static readonly BitSet _116_in_block2745 = new BitSet(new ulong[]{0x9210000090000000UL,0x11E050000000000UL});
-		public static readonly BitSet _statement_in_block2747 = new BitSet(new ulong[]{0x9210000090000000UL,0x11E050000000000UL});
-		public static readonly BitSet _expression_in_block2750 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_block2753 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _block_in_statement2782 = new BitSet(new ulong[]{0x2UL,0x80UL});
-		public static readonly BitSet _71_in_statement2784 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ifExpression_in_statement2794 = new BitSet(new ulong[]{0x2UL,0x80UL});
-		public static readonly BitSet _71_in_statement2796 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _whileExpression_in_statement2806 = new BitSet(new ulong[]{0x2UL,0x80UL});
-		public static readonly BitSet _71_in_statement2808 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _localVariable_in_statement2818 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_statement2826 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_statement2828 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _114_in_localVariable2846 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_localVariable2848 = new BitSet(new ulong[]{0x0UL,0x4080UL});
-		public static readonly BitSet _78_in_localVariable2852 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_localVariable2854 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_localVariable2859 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _106_in_ifExpression2887 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _57_in_ifExpression2889 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_ifExpression2891 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_ifExpression2893 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
-		public static readonly BitSet _statement_in_ifExpression2897 = new BitSet(new ulong[]{0x2UL,0x2000000000UL});
-		public static readonly BitSet _101_in_ifExpression2914 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
-		public static readonly BitSet _statement_in_ifExpression2918 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _115_in_whileExpression2953 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _57_in_whileExpression2955 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_whileExpression2957 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_whileExpression2959 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
-		public static readonly BitSet _statement_in_whileExpression2961 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalOrExpression_in_expression2988 = new BitSet(new ulong[]{0x2000000000000002UL,0x4001UL});
-		public static readonly BitSet _78_in_expression2998 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_expression3000 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _61_in_expression3024 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _64_in_expression3030 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3080 = new BitSet(new ulong[]{0x2UL,0x40000000000000UL});
-		public static readonly BitSet _118_in_conditionalOrExpression3084 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3087 = new BitSet(new ulong[]{0x2UL,0x40000000000000UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3107 = new BitSet(new ulong[]{0x100000000000002UL});
-		public static readonly BitSet _56_in_conditionalAndExpression3111 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3114 = new BitSet(new ulong[]{0x100000000000002UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression3134 = new BitSet(new ulong[]{0x20000000000002UL,0x8000UL});
-		public static readonly BitSet _set_in_equalityExpression3138 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _relationalExpression_in_equalityExpression3149 = new BitSet(new ulong[]{0x20000000000002UL,0x8000UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression3169 = new BitSet(new ulong[]{0x2UL,0x30500UL});
-		public static readonly BitSet _set_in_relationalExpression3173 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_relationalExpression3192 = new BitSet(new ulong[]{0x2UL,0x30500UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3212 = new BitSet(new ulong[]{0x9000000000000002UL});
-		public static readonly BitSet _set_in_additiveExpression3216 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3227 = new BitSet(new ulong[]{0x9000000000000002UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3247 = new BitSet(new ulong[]{0x880000000000002UL,0x10UL});
-		public static readonly BitSet _set_in_multiplicativeExpression3251 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3266 = new BitSet(new ulong[]{0x880000000000002UL,0x10UL});
-		public static readonly BitSet _60_in_unaryExpression3286 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression3289 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _63_in_unaryExpression3297 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression3299 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _52_in_unaryExpression3315 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _unaryExpression_in_unaryExpression3318 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression3326 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus3343 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _113_in_unaryExpressionNotPlusMinus3351 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _104_in_unaryExpressionNotPlusMinus3359 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3367 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _86_in_unaryExpressionNotPlusMinus3371 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3373 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_unaryExpressionNotPlusMinus3375 = new BitSet(new ulong[]{0x2UL,0x400000UL});
-		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3397 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _57_in_unaryExpressionNotPlusMinus3413 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3415 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_unaryExpressionNotPlusMinus3417 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _54_in_synpred42_CSP894 = new BitSet(new ulong[]{0x0UL,0x400000000UL});
-		public static readonly BitSet _98_in_synpred42_CSP896 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_synpred42_CSP898 = new BitSet(new ulong[]{0x8000000080000000UL});
-		public static readonly BitSet _63_in_synpred42_CSP900 = new BitSet(new ulong[]{0x80000000UL});
-		public static readonly BitSet _INT_in_synpred42_CSP903 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_synpred42_CSP905 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _54_in_synpred44_CSP926 = new BitSet(new ulong[]{0x0UL,0x400000000UL});
-		public static readonly BitSet _98_in_synpred44_CSP928 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_synpred44_CSP930 = new BitSet(new ulong[]{0x0UL,0x2010000000000UL});
-		public static readonly BitSet _113_in_synpred44_CSP936 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _104_in_synpred44_CSP942 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_synpred44_CSP946 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _set_in_synpred47_CSP1001 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_synpred47_CSP1011 = new BitSet(new ulong[]{0x0UL,0x4040UL});
-		public static readonly BitSet _range_in_synpred47_CSP1013 = new BitSet(new ulong[]{0x0UL,0x4000UL});
-		public static readonly BitSet _78_in_synpred47_CSP1016 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _recordExpression_in_synpred47_CSP1018 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_synpred47_CSP1020 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _set_in_synpred52_CSP1041 = new BitSet(new ulong[]{0x10000000UL});
-		public static readonly BitSet _ID_in_synpred52_CSP1051 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _86_in_synpred52_CSP1055 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_synpred52_CSP1057 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_synpred52_CSP1059 = new BitSet(new ulong[]{0x0UL,0x4040C0UL});
-		public static readonly BitSet _range_in_synpred52_CSP1064 = new BitSet(new ulong[]{0x0UL,0x4080UL});
-		public static readonly BitSet _78_in_synpred52_CSP1069 = new BitSet(new ulong[]{0x0UL,0x400000UL});
-		public static readonly BitSet _recordExpression_in_synpred52_CSP1071 = new BitSet(new ulong[]{0x0UL,0x80UL});
-		public static readonly BitSet _71_in_synpred52_CSP1076 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _expression_in_synpred57_CSP1245 = new BitSet(new ulong[]{0x200000000000000UL});
-		public static readonly BitSet _57_in_synpred57_CSP1247 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_synpred57_CSP1251 = new BitSet(new ulong[]{0x400000000000000UL});
-		public static readonly BitSet _58_in_synpred57_CSP1253 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _additiveExpression_in_synpred58_CSP1275 = new BitSet(new ulong[]{0x0UL,0x8UL});
-		public static readonly BitSet _67_in_synpred58_CSP1277 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_synpred58_CSP1281 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _119_in_synpred63_CSP1440 = new BitSet(new ulong[]{0x200000010000000UL,0x401C0060F00800UL});
-		public static readonly BitSet _parallelExpr_in_synpred63_CSP1442 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _119_in_synpred64_CSP1440 = new BitSet(new ulong[]{0x200000010000000UL,0x401C0060F00800UL});
-		public static readonly BitSet _parallelExpr_in_synpred64_CSP1442 = new BitSet(new ulong[]{0x2UL,0x80000000000000UL});
-		public static readonly BitSet _118_in_synpred67_CSP1553 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060F00800UL});
-		public static readonly BitSet _internalChoiceExpr_in_synpred67_CSP1555 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _118_in_synpred68_CSP1553 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060F00800UL});
-		public static readonly BitSet _internalChoiceExpr_in_synpred68_CSP1555 = new BitSet(new ulong[]{0x2UL,0x40000000000000UL});
-		public static readonly BitSet _75_in_synpred71_CSP1666 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060F00000UL});
-		public static readonly BitSet _externalChoiceExpr_in_synpred71_CSP1668 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _75_in_synpred72_CSP1666 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060F00000UL});
-		public static readonly BitSet _externalChoiceExpr_in_synpred72_CSP1668 = new BitSet(new ulong[]{0x2UL,0x800UL});
-		public static readonly BitSet _ID_in_synpred79_CSP1866 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_synpred79_CSP1868 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_synpred79_CSP1870 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_synpred79_CSP1874 = new BitSet(new ulong[]{0x0UL,0x8UL});
-		public static readonly BitSet _67_in_synpred79_CSP1876 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_synpred79_CSP1880 = new BitSet(new ulong[]{0x0UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_synpred79_CSP1882 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_synpred81_CSP1904 = new BitSet(new ulong[]{0x0UL,0x40UL});
-		public static readonly BitSet _70_in_synpred81_CSP1906 = new BitSet(new ulong[]{0x0UL,0x10000000000000UL});
-		public static readonly BitSet _116_in_synpred81_CSP1908 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_synpred81_CSP1910 = new BitSet(new ulong[]{0x4000000000000000UL,0x100000000000000UL});
-		public static readonly BitSet _62_in_synpred81_CSP1914 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _additiveExpression_in_synpred81_CSP1916 = new BitSet(new ulong[]{0x4000000000000000UL,0x100000000000000UL});
-		public static readonly BitSet _120_in_synpred81_CSP1921 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_synpred88_CSP2111 = new BitSet(new ulong[]{0x10000000000000UL,0x400000UL});
-		public static readonly BitSet _86_in_synpred88_CSP2115 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_synpred88_CSP2119 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_synpred88_CSP2121 = new BitSet(new ulong[]{0x10000000000000UL});
-		public static readonly BitSet _52_in_synpred88_CSP2126 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _channelValues_in_synpred88_CSP2128 = new BitSet(new ulong[]{0x0UL,0x10000000000002UL});
-		public static readonly BitSet _block_in_synpred88_CSP2130 = new BitSet(new ulong[]{0x0UL,0x2UL});
-		public static readonly BitSet _65_in_synpred88_CSP2133 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _guardExpr_in_synpred88_CSP2135 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _ID_in_synpred92_CSP2172 = new BitSet(new ulong[]{0x0UL,0x440000UL});
-		public static readonly BitSet _86_in_synpred92_CSP2176 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_synpred92_CSP2180 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_synpred92_CSP2182 = new BitSet(new ulong[]{0x0UL,0x40000UL});
-		public static readonly BitSet _82_in_synpred92_CSP2187 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000400000UL});
-		public static readonly BitSet _86_in_synpred92_CSP2191 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _conditionalOrExpression_in_synpred92_CSP2195 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
-		public static readonly BitSet _90_in_synpred92_CSP2197 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _channelValues_in_synpred92_CSP2202 = new BitSet(new ulong[]{0x0UL,0x10000000000002UL});
-		public static readonly BitSet _block_in_synpred92_CSP2204 = new BitSet(new ulong[]{0x0UL,0x2UL});
-		public static readonly BitSet _65_in_synpred92_CSP2207 = new BitSet(new ulong[]{0x200000010000000UL,0x1C0060700000UL});
-		public static readonly BitSet _guardExpr_in_synpred92_CSP2209 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _57_in_synpred107_CSP2598 = new BitSet(new ulong[]{0x9610000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_synpred107_CSP2602 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _62_in_synpred107_CSP2606 = new BitSet(new ulong[]{0x9210000090000000UL,0x2010000000000UL});
-		public static readonly BitSet _expression_in_synpred107_CSP2608 = new BitSet(new ulong[]{0x4400000000000000UL});
-		public static readonly BitSet _58_in_synpred107_CSP2616 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _statement_in_synpred114_CSP2747 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _71_in_synpred116_CSP2784 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _71_in_synpred118_CSP2796 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _71_in_synpred120_CSP2808 = new BitSet(new ulong[]{0x2UL});
-		public static readonly BitSet _101_in_synpred124_CSP2914 = new BitSet(new ulong[]{0x9210000090000000UL,0x1E050000000000UL});
-		public static readonly BitSet _statement_in_synpred124_CSP2918 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _specBody_in_specification294 = new BitSet(new ulong[]{0x400000020000000UL,0x100481000000000UL});
+		public static readonly BitSet _EOF_in_specification297 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _letDefinition_in_specBody315 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _definition_in_specBody323 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _assertion_in_specBody331 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _define_in_specBody339 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _alphabet_in_specBody347 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _channel_in_specBody355 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _enumeration_in_specBody363 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _importLibrary_in_specBody371 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _58_in_importLibrary388 = new BitSet(new ulong[]{0x0UL,0x4000000000000UL});
+		public static readonly BitSet _114_in_importLibrary390 = new BitSet(new ulong[]{0x8000000000000UL});
+		public static readonly BitSet _STRING_in_importLibrary392 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_importLibrary394 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _107_in_enumeration419 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_enumeration421 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_enumeration423 = new BitSet(new ulong[]{0x0UL,0x4000000000000004UL});
+		public static readonly BitSet _66_in_enumeration427 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_enumeration429 = new BitSet(new ulong[]{0x0UL,0x4000000000000004UL});
+		public static readonly BitSet _126_in_enumeration434 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_enumeration436 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _100_in_channel462 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_channel464 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200404000009UL});
+		public static readonly BitSet _90_in_channel468 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_channel472 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_channel474 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_channel481 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_channel483 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _58_in_alphabet515 = new BitSet(new ulong[]{0x0UL,0x80000000UL});
+		public static readonly BitSet _95_in_alphabet517 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_alphabet519 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_alphabet521 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _eventName_in_alphabet523 = new BitSet(new ulong[]{0x0UL,0x4000000000000004UL});
+		public static readonly BitSet _66_in_alphabet527 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _eventName_in_alphabet529 = new BitSet(new ulong[]{0x0UL,0x4000000000000004UL});
+		public static readonly BitSet _126_in_alphabet534 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_alphabet536 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _58_in_assertion564 = new BitSet(new ulong[]{0x0UL,0x100000000UL});
+		public static readonly BitSet _96_in_assertion566 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _definitionRef_in_assertion568 = new BitSet(new ulong[]{0x0UL,0x870132000000000UL});
+		public static readonly BitSet _123_in_assertion578 = new BitSet(new ulong[]{0x7100000220000000UL,0x108020002800A260UL});
+		public static readonly BitSet _ltlToken_in_assertion580 = new BitSet(new ulong[]{0x7100000220000000UL,0x108020002800AA60UL});
+		public static readonly BitSet _101_in_assertion606 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _116_in_assertion612 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _105_in_assertion618 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _104_in_assertion624 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _117_in_assertion649 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_assertion651 = new BitSet(new ulong[]{0x20000000UL,0x800UL});
+		public static readonly BitSet _ID_in_assertion657 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_assertion661 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_assertion663 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_assertion665 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_assertion667 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _118_in_assertion710 = new BitSet(new ulong[]{0x20000000UL,0x30000UL});
+		public static readonly BitSet _108_in_assertion716 = new BitSet(new ulong[]{0x20000000UL,0x30000UL});
+		public static readonly BitSet _80_in_assertion724 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _81_in_assertion730 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _definitionRef_in_assertion735 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_assertion762 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_definitionRef856 = new BitSet(new ulong[]{0x2000000000000002UL});
+		public static readonly BitSet _61_in_definitionRef860 = new BitSet(new ulong[]{0x6100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_definitionRef864 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _66_in_definitionRef868 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_definitionRef870 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _62_in_definitionRef878 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _58_in_define909 = new BitSet(new ulong[]{0x0UL,0x8000000000UL});
+		public static readonly BitSet _103_in_define911 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_define913 = new BitSet(new ulong[]{0x200000000UL,0x8UL});
+		public static readonly BitSet _67_in_define915 = new BitSet(new ulong[]{0x200000000UL});
+		public static readonly BitSet _INT_in_define918 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_define920 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _58_in_define941 = new BitSet(new ulong[]{0x0UL,0x8000000000UL});
+		public static readonly BitSet _103_in_define943 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_define945 = new BitSet(new ulong[]{0x0UL,0x80200000000000UL});
+		public static readonly BitSet _119_in_define951 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _109_in_define957 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_define961 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _58_in_define980 = new BitSet(new ulong[]{0x0UL,0x8000000000UL});
+		public static readonly BitSet _103_in_define982 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_define984 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalOrExpression_in_define986 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_define988 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _120_in_letDefinition1016 = new BitSet(new ulong[]{0x0UL,0x1000UL});
+		public static readonly BitSet _76_in_letDefinition1018 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_letDefinition1022 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_letDefinition1024 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_letDefinition1028 = new BitSet(new ulong[]{0x0UL,0x40800UL});
+		public static readonly BitSet _82_in_letDefinition1032 = new BitSet(new ulong[]{0x0UL,0x8000000000000UL});
+		public static readonly BitSet _115_in_letDefinition1034 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_letDefinition1036 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_letDefinition1038 = new BitSet(new ulong[]{0x6100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_letDefinition1042 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _66_in_letDefinition1046 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_letDefinition1048 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _62_in_letDefinition1056 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_letDefinition1061 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _120_in_letDefinition1086 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _110_in_letDefinition1090 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_letDefinition1094 = new BitSet(new ulong[]{0x0UL,0x40400UL});
+		public static readonly BitSet _range_in_letDefinition1096 = new BitSet(new ulong[]{0x0UL,0x40000UL});
+		public static readonly BitSet _82_in_letDefinition1099 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
+		public static readonly BitSet _recordExpression_in_letDefinition1101 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_letDefinition1103 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _120_in_letDefinition1126 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _110_in_letDefinition1130 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_letDefinition1134 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
+		public static readonly BitSet _90_in_letDefinition1138 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_letDefinition1140 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_letDefinition1142 = new BitSet(new ulong[]{0x0UL,0x4040C00UL});
+		public static readonly BitSet _range_in_letDefinition1147 = new BitSet(new ulong[]{0x0UL,0x40800UL});
+		public static readonly BitSet _82_in_letDefinition1152 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
+		public static readonly BitSet _recordExpression_in_letDefinition1154 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_letDefinition1159 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _120_in_letDefinition1190 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _110_in_letDefinition1194 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_letDefinition1198 = new BitSet(new ulong[]{0x0UL,0x40C00UL});
+		public static readonly BitSet _range_in_letDefinition1200 = new BitSet(new ulong[]{0x0UL,0x40800UL});
+		public static readonly BitSet _82_in_letDefinition1205 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_letDefinition1207 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_letDefinition1212 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _74_in_range1243 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_range1245 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_range1249 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_range1251 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_range1255 = new BitSet(new ulong[]{0x0UL,0x4000000000000000UL});
+		public static readonly BitSet _126_in_range1257 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _90_in_recordExpression1287 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _recordElement_in_recordExpression1289 = new BitSet(new ulong[]{0x0UL,0x40000004UL});
+		public static readonly BitSet _66_in_recordExpression1293 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _recordElement_in_recordExpression1295 = new BitSet(new ulong[]{0x0UL,0x40000004UL});
+		public static readonly BitSet _94_in_recordExpression1300 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_recordElement1328 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_recordElement1330 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_recordElement1334 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_recordElement1336 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _additiveExpression_in_recordElement1358 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_recordElement1360 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_recordElement1364 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_recordElement1384 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_definition1401 = new BitSet(new ulong[]{0x2000000000000000UL,0x40000UL});
+		public static readonly BitSet _61_in_definition1405 = new BitSet(new ulong[]{0x4000000020000000UL});
+		public static readonly BitSet _parameter_in_definition1409 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _66_in_definition1413 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _parameter_in_definition1415 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _62_in_definition1423 = new BitSet(new ulong[]{0x0UL,0x40000UL});
+		public static readonly BitSet _82_in_definition1428 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_definition1430 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_definition1432 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_parameter1462 = new BitSet(new ulong[]{0x2UL,0x400UL});
+		public static readonly BitSet _range_in_parameter1464 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _parallelExpr_in_interleaveExpr1498 = new BitSet(new ulong[]{0x2UL,0x2000000000000000UL});
+		public static readonly BitSet _125_in_interleaveExpr1523 = new BitSet(new ulong[]{0x2000000020000000UL,0x1003800A0F008000UL});
+		public static readonly BitSet _parallelExpr_in_interleaveExpr1525 = new BitSet(new ulong[]{0x2UL,0x2000000000000000UL});
+		public static readonly BitSet _125_in_interleaveExpr1566 = new BitSet(new ulong[]{0x20000000UL,0x400000000000000UL});
+		public static readonly BitSet _paralDef_in_interleaveExpr1568 = new BitSet(new ulong[]{0x0UL,0x800800UL});
+		public static readonly BitSet _75_in_interleaveExpr1572 = new BitSet(new ulong[]{0x20000000UL,0x400000000000000UL});
+		public static readonly BitSet _paralDef_in_interleaveExpr1574 = new BitSet(new ulong[]{0x0UL,0x800800UL});
+		public static readonly BitSet _87_in_interleaveExpr1579 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_interleaveExpr1581 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _internalChoiceExpr_in_parallelExpr1611 = new BitSet(new ulong[]{0x2UL,0x1000000000000000UL});
+		public static readonly BitSet _124_in_parallelExpr1636 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A0F008000UL});
+		public static readonly BitSet _internalChoiceExpr_in_parallelExpr1638 = new BitSet(new ulong[]{0x2UL,0x1000000000000000UL});
+		public static readonly BitSet _124_in_parallelExpr1679 = new BitSet(new ulong[]{0x20000000UL,0x400000000000000UL});
+		public static readonly BitSet _paralDef_in_parallelExpr1681 = new BitSet(new ulong[]{0x0UL,0x800800UL});
+		public static readonly BitSet _75_in_parallelExpr1685 = new BitSet(new ulong[]{0x20000000UL,0x400000000000000UL});
+		public static readonly BitSet _paralDef_in_parallelExpr1687 = new BitSet(new ulong[]{0x0UL,0x800800UL});
+		public static readonly BitSet _87_in_parallelExpr1692 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_parallelExpr1694 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _externalChoiceExpr_in_internalChoiceExpr1724 = new BitSet(new ulong[]{0x2UL,0x8000UL});
+		public static readonly BitSet _79_in_internalChoiceExpr1749 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A0F000000UL});
+		public static readonly BitSet _externalChoiceExpr_in_internalChoiceExpr1751 = new BitSet(new ulong[]{0x2UL,0x8000UL});
+		public static readonly BitSet _79_in_internalChoiceExpr1792 = new BitSet(new ulong[]{0x20000000UL,0x400000000000000UL});
+		public static readonly BitSet _paralDef_in_internalChoiceExpr1794 = new BitSet(new ulong[]{0x0UL,0x800800UL});
+		public static readonly BitSet _75_in_internalChoiceExpr1798 = new BitSet(new ulong[]{0x20000000UL,0x400000000000000UL});
+		public static readonly BitSet _paralDef_in_internalChoiceExpr1800 = new BitSet(new ulong[]{0x0UL,0x800800UL});
+		public static readonly BitSet _87_in_internalChoiceExpr1805 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_internalChoiceExpr1807 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _hidingExpr_in_externalChoiceExpr1837 = new BitSet(new ulong[]{0x2UL,0x8000000UL});
+		public static readonly BitSet _91_in_externalChoiceExpr1862 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A07000000UL});
+		public static readonly BitSet _hidingExpr_in_externalChoiceExpr1864 = new BitSet(new ulong[]{0x2UL,0x8000000UL});
+		public static readonly BitSet _91_in_externalChoiceExpr1905 = new BitSet(new ulong[]{0x20000000UL,0x400000000000000UL});
+		public static readonly BitSet _paralDef_in_externalChoiceExpr1907 = new BitSet(new ulong[]{0x0UL,0x800800UL});
+		public static readonly BitSet _75_in_externalChoiceExpr1911 = new BitSet(new ulong[]{0x20000000UL,0x400000000000000UL});
+		public static readonly BitSet _paralDef_in_externalChoiceExpr1913 = new BitSet(new ulong[]{0x0UL,0x800800UL});
+		public static readonly BitSet _87_in_externalChoiceExpr1918 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_externalChoiceExpr1920 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_paralDef1949 = new BitSet(new ulong[]{0x0UL,0x400UL});
+		public static readonly BitSet _74_in_paralDef1951 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_paralDef1953 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1957 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_paralDef1959 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1963 = new BitSet(new ulong[]{0x0UL,0x4000000000000000UL});
+		public static readonly BitSet _126_in_paralDef1965 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_paralDef1987 = new BitSet(new ulong[]{0x0UL,0x400UL});
+		public static readonly BitSet _74_in_paralDef1989 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_paralDef1991 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1993 = new BitSet(new ulong[]{0x0UL,0x4000000000000004UL});
+		public static readonly BitSet _66_in_paralDef1997 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_paralDef1999 = new BitSet(new ulong[]{0x0UL,0x4000000000000004UL});
+		public static readonly BitSet _126_in_paralDef2004 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _122_in_paralDef2023 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_paralDef2025 = new BitSet(new ulong[]{0x0UL,0x4000000000000000UL});
+		public static readonly BitSet _126_in_paralDef2027 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _sequentialExpr_in_hidingExpr2052 = new BitSet(new ulong[]{0x2UL,0x10000000UL});
+		public static readonly BitSet _92_in_hidingExpr2062 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_hidingExpr2064 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _eventName_in_hidingExpr2066 = new BitSet(new ulong[]{0x0UL,0x4000000000000004UL});
+		public static readonly BitSet _66_in_hidingExpr2070 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _eventName_in_hidingExpr2072 = new BitSet(new ulong[]{0x0UL,0x4000000000000004UL});
+		public static readonly BitSet _126_in_hidingExpr2077 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _guardExpr_in_sequentialExpr2125 = new BitSet(new ulong[]{0x2UL,0x800UL});
+		public static readonly BitSet _75_in_sequentialExpr2129 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A07000000UL});
+		public static readonly BitSet _guardExpr_in_sequentialExpr2132 = new BitSet(new ulong[]{0x2UL,0x800UL});
+		public static readonly BitSet _90_in_guardExpr2152 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalOrExpression_in_guardExpr2154 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_guardExpr2156 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A07000000UL});
+		public static readonly BitSet _guardExpr_in_guardExpr2158 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _channelExpr_in_guardExpr2176 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_channelExpr2194 = new BitSet(new ulong[]{0x100000000000000UL,0x4000000UL});
+		public static readonly BitSet _90_in_channelExpr2198 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_channelExpr2202 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_channelExpr2204 = new BitSet(new ulong[]{0x100000000000000UL});
+		public static readonly BitSet _56_in_channelExpr2209 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _channelValues_in_channelExpr2211 = new BitSet(new ulong[]{0x0UL,0x400000000000020UL});
+		public static readonly BitSet _block_in_channelExpr2213 = new BitSet(new ulong[]{0x0UL,0x20UL});
+		public static readonly BitSet _69_in_channelExpr2216 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A07000000UL});
+		public static readonly BitSet _guardExpr_in_channelExpr2218 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_channelExpr2255 = new BitSet(new ulong[]{0x0UL,0x4400000UL});
+		public static readonly BitSet _90_in_channelExpr2259 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_channelExpr2263 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_channelExpr2265 = new BitSet(new ulong[]{0x0UL,0x400000UL});
+		public static readonly BitSet _86_in_channelExpr2270 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200404000009UL});
+		public static readonly BitSet _90_in_channelExpr2274 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalOrExpression_in_channelExpr2278 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_channelExpr2280 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _channelValues_in_channelExpr2285 = new BitSet(new ulong[]{0x0UL,0x400000000000020UL});
+		public static readonly BitSet _block_in_channelExpr2287 = new BitSet(new ulong[]{0x0UL,0x20UL});
+		public static readonly BitSet _69_in_channelExpr2290 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A07000000UL});
+		public static readonly BitSet _guardExpr_in_channelExpr2292 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _eventExpr_in_channelExpr2337 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_channelValues2354 = new BitSet(new ulong[]{0x2UL,0x40UL});
+		public static readonly BitSet _70_in_channelValues2358 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_channelValues2360 = new BitSet(new ulong[]{0x2UL,0x40UL});
+		public static readonly BitSet _eventName_in_eventExpr2389 = new BitSet(new ulong[]{0x0UL,0x400000000000020UL});
+		public static readonly BitSet _block_in_eventExpr2391 = new BitSet(new ulong[]{0x0UL,0x20UL});
+		public static readonly BitSet _69_in_eventExpr2394 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A07000000UL});
+		public static readonly BitSet _guardExpr_in_eventExpr2396 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _caseExpr_in_eventExpr2417 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _99_in_caseExpr2434 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_caseExpr2436 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _caseCondition_in_caseExpr2438 = new BitSet(new ulong[]{0x2100000220000000UL,0x4080204400000009UL});
+		public static readonly BitSet _102_in_caseExpr2443 = new BitSet(new ulong[]{0x0UL,0x400UL});
+		public static readonly BitSet _74_in_caseExpr2445 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_caseExpr2447 = new BitSet(new ulong[]{0x0UL,0x4000000000000000UL});
+		public static readonly BitSet _126_in_caseExpr2452 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpr_in_caseExpr2472 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalOrExpression_in_caseCondition2489 = new BitSet(new ulong[]{0x0UL,0x400UL});
+		public static readonly BitSet _74_in_caseCondition2491 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_caseCondition2493 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _111_in_ifExpr2524 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _112_in_ifExpr2528 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _113_in_ifExpr2532 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_ifExpr2536 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalOrExpression_in_ifExpr2538 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_ifExpr2540 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_ifExpr2542 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_ifExpr2546 = new BitSet(new ulong[]{0x0UL,0x4000000000000000UL});
+		public static readonly BitSet _126_in_ifExpr2548 = new BitSet(new ulong[]{0x2UL,0x40000000000UL});
+		public static readonly BitSet _106_in_ifExpr2552 = new BitSet(new ulong[]{0x2000000020000000UL,0x403800203000000UL});
+		public static readonly BitSet _elseBranch_in_ifExpr2554 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _atomicExpr_in_ifExpr2588 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _122_in_elseBranch2605 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_elseBranch2607 = new BitSet(new ulong[]{0x0UL,0x4000000000000000UL});
+		public static readonly BitSet _126_in_elseBranch2609 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpr_in_elseBranch2621 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _97_in_atomicExpr2638 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_atomicExpr2640 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_atomicExpr2642 = new BitSet(new ulong[]{0x0UL,0x4000000000000000UL});
+		public static readonly BitSet _126_in_atomicExpr2644 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _atom_in_atomicExpr2660 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_atom2677 = new BitSet(new ulong[]{0x2000000000000002UL});
+		public static readonly BitSet _61_in_atom2681 = new BitSet(new ulong[]{0x6100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_atom2685 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _66_in_atom2689 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_atom2691 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _62_in_atom2699 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _88_in_atom2721 = new BitSet(new ulong[]{0x2000000000000002UL});
+		public static readonly BitSet _61_in_atom2725 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_atom2727 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _89_in_atom2742 = new BitSet(new ulong[]{0x2000000000000002UL});
+		public static readonly BitSet _61_in_atom2746 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_atom2748 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _61_in_atom2763 = new BitSet(new ulong[]{0x2000000020000000UL,0x3003800A0F008000UL});
+		public static readonly BitSet _interleaveExpr_in_atom2765 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_atom2767 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_eventName2788 = new BitSet(new ulong[]{0x2UL,0x40UL});
+		public static readonly BitSet _70_in_eventName2792 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_eventName2794 = new BitSet(new ulong[]{0x2UL,0x40UL});
+		public static readonly BitSet _122_in_block2828 = new BitSet(new ulong[]{0x2100000220000000UL,0x4780A00400000009UL});
+		public static readonly BitSet _statement_in_block2830 = new BitSet(new ulong[]{0x2100000220000000UL,0x4780A00400000009UL});
+		public static readonly BitSet _expression_in_block2833 = new BitSet(new ulong[]{0x0UL,0x4000000000000000UL});
+		public static readonly BitSet _126_in_block2836 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _block_in_statement2865 = new BitSet(new ulong[]{0x2UL,0x800UL});
+		public static readonly BitSet _75_in_statement2867 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ifExpression_in_statement2877 = new BitSet(new ulong[]{0x2UL,0x800UL});
+		public static readonly BitSet _75_in_statement2879 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _whileExpression_in_statement2889 = new BitSet(new ulong[]{0x2UL,0x800UL});
+		public static readonly BitSet _75_in_statement2891 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _localVariable_in_statement2901 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_statement2909 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_statement2911 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _120_in_localVariable2929 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_localVariable2931 = new BitSet(new ulong[]{0x0UL,0x40800UL});
+		public static readonly BitSet _82_in_localVariable2935 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_localVariable2937 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_localVariable2942 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _111_in_ifExpression2970 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_ifExpression2972 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_ifExpression2974 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_ifExpression2976 = new BitSet(new ulong[]{0x2100000220000000UL,0x780A00400000009UL});
+		public static readonly BitSet _statement_in_ifExpression2980 = new BitSet(new ulong[]{0x2UL,0x40000000000UL});
+		public static readonly BitSet _106_in_ifExpression2997 = new BitSet(new ulong[]{0x2100000220000000UL,0x780A00400000009UL});
+		public static readonly BitSet _statement_in_ifExpression3001 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _121_in_whileExpression3036 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_whileExpression3038 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_whileExpression3040 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_whileExpression3042 = new BitSet(new ulong[]{0x2100000220000000UL,0x780A00400000009UL});
+		public static readonly BitSet _statement_in_whileExpression3044 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalOrExpression_in_expression3071 = new BitSet(new ulong[]{0x2UL,0x40012UL});
+		public static readonly BitSet _82_in_expression3081 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_expression3083 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _65_in_expression3107 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _68_in_expression3113 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3163 = new BitSet(new ulong[]{0x2UL,0x1000000000000000UL});
+		public static readonly BitSet _124_in_conditionalOrExpression3167 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalAndExpression_in_conditionalOrExpression3170 = new BitSet(new ulong[]{0x2UL,0x1000000000000000UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3190 = new BitSet(new ulong[]{0x1000000000000002UL});
+		public static readonly BitSet _60_in_conditionalAndExpression3194 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _equalityExpression_in_conditionalAndExpression3197 = new BitSet(new ulong[]{0x1000000000000002UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression3217 = new BitSet(new ulong[]{0x200000000000002UL,0x80000UL});
+		public static readonly BitSet _set_in_equalityExpression3221 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _relationalExpression_in_equalityExpression3232 = new BitSet(new ulong[]{0x200000000000002UL,0x80000UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression3252 = new BitSet(new ulong[]{0x2UL,0x305000UL});
+		public static readonly BitSet _set_in_relationalExpression3256 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_relationalExpression3275 = new BitSet(new ulong[]{0x2UL,0x305000UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3295 = new BitSet(new ulong[]{0x2UL,0x9UL});
+		public static readonly BitSet _set_in_additiveExpression3299 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _multiplicativeExpression_in_additiveExpression3310 = new BitSet(new ulong[]{0x2UL,0x9UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3330 = new BitSet(new ulong[]{0x8800000000000002UL,0x100UL});
+		public static readonly BitSet _set_in_multiplicativeExpression3334 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _unaryExpression_in_multiplicativeExpression3349 = new BitSet(new ulong[]{0x8800000000000002UL,0x100UL});
+		public static readonly BitSet _64_in_unaryExpression3369 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression3372 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _67_in_unaryExpression3380 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression3382 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _56_in_unaryExpression3398 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _unaryExpression_in_unaryExpression3401 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _unaryExpressionNotPlusMinus_in_unaryExpression3409 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _INT_in_unaryExpressionNotPlusMinus3426 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _119_in_unaryExpressionNotPlusMinus3434 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _109_in_unaryExpressionNotPlusMinus3442 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _98_in_unaryExpressionNotPlusMinus3450 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_unaryExpressionNotPlusMinus3452 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3454 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _66_in_unaryExpressionNotPlusMinus3458 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3460 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _62_in_unaryExpressionNotPlusMinus3465 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3484 = new BitSet(new ulong[]{0x0UL,0x40UL});
+		public static readonly BitSet _70_in_unaryExpressionNotPlusMinus3486 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3488 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_unaryExpressionNotPlusMinus3490 = new BitSet(new ulong[]{0x6100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3494 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _66_in_unaryExpressionNotPlusMinus3498 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3500 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _62_in_unaryExpressionNotPlusMinus3508 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3529 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
+		public static readonly BitSet _90_in_unaryExpressionNotPlusMinus3533 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3535 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_unaryExpressionNotPlusMinus3537 = new BitSet(new ulong[]{0x2UL,0x4000000UL});
+		public static readonly BitSet _ID_in_unaryExpressionNotPlusMinus3559 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _61_in_unaryExpressionNotPlusMinus3575 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalOrExpression_in_unaryExpressionNotPlusMinus3577 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_unaryExpressionNotPlusMinus3579 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _58_in_synpred42_CSP909 = new BitSet(new ulong[]{0x0UL,0x8000000000UL});
+		public static readonly BitSet _103_in_synpred42_CSP911 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_synpred42_CSP913 = new BitSet(new ulong[]{0x200000000UL,0x8UL});
+		public static readonly BitSet _67_in_synpred42_CSP915 = new BitSet(new ulong[]{0x200000000UL});
+		public static readonly BitSet _INT_in_synpred42_CSP918 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_synpred42_CSP920 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _58_in_synpred44_CSP941 = new BitSet(new ulong[]{0x0UL,0x8000000000UL});
+		public static readonly BitSet _103_in_synpred44_CSP943 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_synpred44_CSP945 = new BitSet(new ulong[]{0x0UL,0x80200000000000UL});
+		public static readonly BitSet _119_in_synpred44_CSP951 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _109_in_synpred44_CSP957 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_synpred44_CSP961 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _120_in_synpred48_CSP1016 = new BitSet(new ulong[]{0x0UL,0x1000UL});
+		public static readonly BitSet _76_in_synpred48_CSP1018 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_synpred48_CSP1022 = new BitSet(new ulong[]{0x0UL,0x100000UL});
+		public static readonly BitSet _84_in_synpred48_CSP1024 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_synpred48_CSP1028 = new BitSet(new ulong[]{0x0UL,0x40800UL});
+		public static readonly BitSet _82_in_synpred48_CSP1032 = new BitSet(new ulong[]{0x0UL,0x8000000000000UL});
+		public static readonly BitSet _115_in_synpred48_CSP1034 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_synpred48_CSP1036 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_synpred48_CSP1038 = new BitSet(new ulong[]{0x6100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_synpred48_CSP1042 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _66_in_synpred48_CSP1046 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_synpred48_CSP1048 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _62_in_synpred48_CSP1056 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_synpred48_CSP1061 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _set_in_synpred51_CSP1084 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_synpred51_CSP1094 = new BitSet(new ulong[]{0x0UL,0x40400UL});
+		public static readonly BitSet _range_in_synpred51_CSP1096 = new BitSet(new ulong[]{0x0UL,0x40000UL});
+		public static readonly BitSet _82_in_synpred51_CSP1099 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
+		public static readonly BitSet _recordExpression_in_synpred51_CSP1101 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_synpred51_CSP1103 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _set_in_synpred56_CSP1124 = new BitSet(new ulong[]{0x20000000UL});
+		public static readonly BitSet _ID_in_synpred56_CSP1134 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
+		public static readonly BitSet _90_in_synpred56_CSP1138 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_synpred56_CSP1140 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_synpred56_CSP1142 = new BitSet(new ulong[]{0x0UL,0x4040C00UL});
+		public static readonly BitSet _range_in_synpred56_CSP1147 = new BitSet(new ulong[]{0x0UL,0x40800UL});
+		public static readonly BitSet _82_in_synpred56_CSP1152 = new BitSet(new ulong[]{0x0UL,0x4000000UL});
+		public static readonly BitSet _recordExpression_in_synpred56_CSP1154 = new BitSet(new ulong[]{0x0UL,0x800UL});
+		public static readonly BitSet _75_in_synpred56_CSP1159 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _expression_in_synpred61_CSP1328 = new BitSet(new ulong[]{0x2000000000000000UL});
+		public static readonly BitSet _61_in_synpred61_CSP1330 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_synpred61_CSP1334 = new BitSet(new ulong[]{0x4000000000000000UL});
+		public static readonly BitSet _62_in_synpred61_CSP1336 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _additiveExpression_in_synpred62_CSP1358 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_synpred62_CSP1360 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_synpred62_CSP1364 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _125_in_synpred67_CSP1523 = new BitSet(new ulong[]{0x2000000020000000UL,0x1003800A0F008000UL});
+		public static readonly BitSet _parallelExpr_in_synpred67_CSP1525 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _125_in_synpred68_CSP1523 = new BitSet(new ulong[]{0x2000000020000000UL,0x1003800A0F008000UL});
+		public static readonly BitSet _parallelExpr_in_synpred68_CSP1525 = new BitSet(new ulong[]{0x2UL,0x2000000000000000UL});
+		public static readonly BitSet _124_in_synpred71_CSP1636 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A0F008000UL});
+		public static readonly BitSet _internalChoiceExpr_in_synpred71_CSP1638 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _124_in_synpred72_CSP1636 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A0F008000UL});
+		public static readonly BitSet _internalChoiceExpr_in_synpred72_CSP1638 = new BitSet(new ulong[]{0x2UL,0x1000000000000000UL});
+		public static readonly BitSet _79_in_synpred75_CSP1749 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A0F000000UL});
+		public static readonly BitSet _externalChoiceExpr_in_synpred75_CSP1751 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _79_in_synpred76_CSP1749 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A0F000000UL});
+		public static readonly BitSet _externalChoiceExpr_in_synpred76_CSP1751 = new BitSet(new ulong[]{0x2UL,0x8000UL});
+		public static readonly BitSet _ID_in_synpred83_CSP1949 = new BitSet(new ulong[]{0x0UL,0x400UL});
+		public static readonly BitSet _74_in_synpred83_CSP1951 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_synpred83_CSP1953 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_synpred83_CSP1957 = new BitSet(new ulong[]{0x0UL,0x80UL});
+		public static readonly BitSet _71_in_synpred83_CSP1959 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_synpred83_CSP1963 = new BitSet(new ulong[]{0x0UL,0x4000000000000000UL});
+		public static readonly BitSet _126_in_synpred83_CSP1965 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_synpred85_CSP1987 = new BitSet(new ulong[]{0x0UL,0x400UL});
+		public static readonly BitSet _74_in_synpred85_CSP1989 = new BitSet(new ulong[]{0x0UL,0x400000000000000UL});
+		public static readonly BitSet _122_in_synpred85_CSP1991 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_synpred85_CSP1993 = new BitSet(new ulong[]{0x0UL,0x4000000000000004UL});
+		public static readonly BitSet _66_in_synpred85_CSP1997 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _additiveExpression_in_synpred85_CSP1999 = new BitSet(new ulong[]{0x0UL,0x4000000000000004UL});
+		public static readonly BitSet _126_in_synpred85_CSP2004 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_synpred92_CSP2194 = new BitSet(new ulong[]{0x100000000000000UL,0x4000000UL});
+		public static readonly BitSet _90_in_synpred92_CSP2198 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_synpred92_CSP2202 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_synpred92_CSP2204 = new BitSet(new ulong[]{0x100000000000000UL});
+		public static readonly BitSet _56_in_synpred92_CSP2209 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _channelValues_in_synpred92_CSP2211 = new BitSet(new ulong[]{0x0UL,0x400000000000020UL});
+		public static readonly BitSet _block_in_synpred92_CSP2213 = new BitSet(new ulong[]{0x0UL,0x20UL});
+		public static readonly BitSet _69_in_synpred92_CSP2216 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A07000000UL});
+		public static readonly BitSet _guardExpr_in_synpred92_CSP2218 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _ID_in_synpred96_CSP2255 = new BitSet(new ulong[]{0x0UL,0x4400000UL});
+		public static readonly BitSet _90_in_synpred96_CSP2259 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_synpred96_CSP2263 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_synpred96_CSP2265 = new BitSet(new ulong[]{0x0UL,0x400000UL});
+		public static readonly BitSet _86_in_synpred96_CSP2270 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200404000009UL});
+		public static readonly BitSet _90_in_synpred96_CSP2274 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _conditionalOrExpression_in_synpred96_CSP2278 = new BitSet(new ulong[]{0x0UL,0x40000000UL});
+		public static readonly BitSet _94_in_synpred96_CSP2280 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _channelValues_in_synpred96_CSP2285 = new BitSet(new ulong[]{0x0UL,0x400000000000020UL});
+		public static readonly BitSet _block_in_synpred96_CSP2287 = new BitSet(new ulong[]{0x0UL,0x20UL});
+		public static readonly BitSet _69_in_synpred96_CSP2290 = new BitSet(new ulong[]{0x2000000020000000UL,0x3800A07000000UL});
+		public static readonly BitSet _guardExpr_in_synpred96_CSP2292 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _61_in_synpred111_CSP2681 = new BitSet(new ulong[]{0x6100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_synpred111_CSP2685 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _66_in_synpred111_CSP2689 = new BitSet(new ulong[]{0x2100000220000000UL,0x80200400000009UL});
+		public static readonly BitSet _expression_in_synpred111_CSP2691 = new BitSet(new ulong[]{0x4000000000000000UL,0x4UL});
+		public static readonly BitSet _62_in_synpred111_CSP2699 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _statement_in_synpred118_CSP2830 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _75_in_synpred120_CSP2867 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _75_in_synpred122_CSP2879 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _75_in_synpred124_CSP2891 = new BitSet(new ulong[]{0x2UL});
+		public static readonly BitSet _106_in_synpred128_CSP2997 = new BitSet(new ulong[]{0x2100000220000000UL,0x780A00400000009UL});
+		public static readonly BitSet _statement_in_synpred128_CSP3001 = new BitSet(new ulong[]{0x2UL});
 	}
 	#endregion Follow sets
 }

@@ -179,6 +179,14 @@ namespace OBLAVIK.CSP.LTS
                 case CSPParser.LET_ARRAY_NODE:
                     Variable(c);
                     break;
+                case CSPParser.IMPORT_NODE:
+                    Spec.Import(c[0].Token);
+                    break;
+                case CSPParser.LET_OBJECT_NODE:
+                    // var<T> x = new T(args); of an imported library's type T
+                    Declare(c[0]);
+                    Spec.SpecValuation.ExtendDestructive(c[0].Text, Spec.NewLibraryValue(c[1].Token, c.GetRange(2, c.Count - 2).ConvertAll(a => (object)IntValue(a)).ToArray()));
+                    break;
                 case CSPParser.CHANNEL_NODE:
                     {
                         Declare(c[0]);
@@ -780,6 +788,14 @@ namespace OBLAVIK.CSP.LTS
                     }
                 case CSPParser.UNARY_NODE:
                     return new PrimitiveApplication("~", Expr(c[0]));
+                case CSPParser.CALL_NODE:
+                    return Spec.NewStaticMethodCall(c[0].Token, c.GetRange(1, c.Count - 1).ConvertAll(Expr).ToArray());
+                case CSPParser.METHOD_CALL_NODE:
+                    if (!IsGlobalVariable(c[0].Text))
+                    {
+                        throw new ParsingException("Variable " + c[0].Text + " is not declared.", c[0].Token);
+                    }
+                    return new ClassMethodCall(c[0].Text, c[1].Text, c.GetRange(2, c.Count - 2).ConvertAll(Expr).ToArray());
                 case CSPParser.ASSIGNMENT_NODE:
                 case CSPParser.INCREMENT_NODE:
                     return Statement(tree);

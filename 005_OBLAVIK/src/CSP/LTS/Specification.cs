@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Antlr.Runtime;
+using OBLAVIK.Common;
 using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
@@ -54,6 +55,16 @@ namespace OBLAVIK.CSP.LTS
         /// holds the shared data; null for a model that a derived front end reads.
         /// </summary>
         public SharedDataObjects SharedData;
+
+        /// <summary>
+        /// The public static methods of the libraries the model imports (call(m, ...)), by name.
+        /// </summary>
+        public Dictionary<string, System.Reflection.MethodInfo> CSharpMethods = new Dictionary<string, System.Reflection.MethodInfo>();
+
+        /// <summary>
+        /// The types of the imported libraries that are values of the model (var&lt;T&gt; x), by name.
+        /// </summary>
+        public Dictionary<string, System.Type> LibraryTypes = new Dictionary<string, System.Type>();
 
         public Specification(string spec)
             : this(spec, "", "")
@@ -112,12 +123,62 @@ namespace OBLAVIK.CSP.LTS
         public override void LockSharedData()
         {
             base.LockSharedData();
+            OBLAVIK.Common.Classes.Ultility.Ultility.CSharpMethods = CSharpMethods;
             if (SharedData != null)
             {
                 CSPDataStore.DataManager = SharedData.DataManager;
                 ChannelArrayDatabase = SharedData.ChannelArrayDatabase;
                 SharedData.LockSpecificationData();
             }
+        }
+
+        /// <summary>
+        /// #import "Name": the library with that full name (OBLAVIK.Lib.Queue, OBLAVIK.Lib.Set,
+        /// ..., in src/Lib of this part, for every module built on this specification): its public
+        /// static methods can be called with call(m, ...), and its type, when it is a value of the
+        /// model, gives variables (var&lt;Set&gt; s).
+        /// </summary>
+        public void Import(IToken name)
+        {
+            string fullName = name.Text.Trim('"');
+            System.Type library = typeof(Specification).Assembly.GetType(fullName);
+            if (library == null)
+            {
+                throw new ParsingException("The library " + fullName + " is not in the repository.", name);
+            }
+            foreach (System.Reflection.MethodInfo method in library.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                CSharpMethods[method.Name] = method;
+            }
+            if (typeof(ExpressionValue).IsAssignableFrom(library))
+            {
+                LibraryTypes[library.Name] = library;
+            }
+        }
+
+        /// <summary>
+        /// The value of var&lt;T&gt; x = new T(args); (var&lt;T&gt; x; without arguments) of an imported type T.
+        /// </summary>
+        public ExpressionValue NewLibraryValue(IToken type, object[] args)
+        {
+            System.Type library;
+            if (!LibraryTypes.TryGetValue(type.Text, out library))
+            {
+                throw new ParsingException("The type " + type.Text + " is not in a library the model imports.", type);
+            }
+            return (ExpressionValue)System.Activator.CreateInstance(library, args);
+        }
+
+        /// <summary>
+        /// call(m, args): m is a static method of an imported library.
+        /// </summary>
+        public StaticMethodCall NewStaticMethodCall(IToken method, Expression[] args)
+        {
+            if (!CSharpMethods.ContainsKey(method.Text))
+            {
+                throw new ParsingException("The method " + method.Text + " is not in a library the model imports.", method);
+            }
+            return new StaticMethodCall(method.Text, args);
         }
 
         public override void LockSharedData(bool isVerification)

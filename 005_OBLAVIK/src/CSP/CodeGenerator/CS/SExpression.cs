@@ -130,6 +130,35 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
             return sb.ToString();
         }
 
+        /// <summary>
+        /// call(m, args), a statement: the static method of its library's class, whose assembly
+        /// and namespace the generated project takes.
+        /// </summary>
+        private static string walkStaticMethodCall(StaticMethodCall e)
+        {
+            System.Reflection.MethodInfo method;
+            string name = e.MethodName;
+            if (OBLAVIK.Common.Classes.Ultility.Ultility.CSharpMethods.TryGetValue(name, out method))
+            {
+                SGlobal.Glo.AddExternalType(method.DeclaringType);
+                name = method.DeclaringType.Name + "." + name;
+            }
+            return name + "(" + walkArguments(e.Arguments) + ");";
+        }
+
+        /// <summary>
+        /// x.m(args): the method of the value of a global.
+        /// </summary>
+        private static string walkClassMethodCall(ClassMethodCall e)
+        {
+            return walkVariable(e.Variable) + "." + e.MethodName + "(" + walkArguments(e.Arguments) + ")";
+        }
+
+        private static string walkArguments(Expression[] arguments)
+        {
+            return string.Join(", ", System.Array.ConvertAll(arguments, walkExpr));
+        }
+
         private static string walkExpr(Expression e)
         {
             switch (e.ExpressionType)
@@ -163,6 +192,10 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
                     return walkWhile(e as While);
                 case ExpressionType.If:
                     return walkIf(e as If);
+                case ExpressionType.StaticMethodCall:
+                    return walkStaticMethodCall(e as StaticMethodCall);
+                case ExpressionType.ClassMethodCall:
+                    return walkClassMethodCall(e as ClassMethodCall);
                 default:
                     // Unhandled kinds leave a "DF:" marker in the generated text.
                     return "DF:" + e.ExpressionType;

@@ -286,24 +286,31 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
                     // namespace are recorded so that the generated source can reference and import
                     // that type.
                     cnst = new SVariable(pName, e.GetType().ToString(), SVarType.OBJ);
-                    Type tp = e.GetType();
-
-                    System.Reflection.Assembly asmb= tp.Assembly;
-                    String asmName = asmb.GetName().Name;
-                    // Only the first assembly seen under a given simple name is recorded.
-                    if (!exasmdic.ContainsKey(asmName))
-                    {
-                        exasmdic[asmName] = asmb.Location;
-                        SUtil.LogMes(asmName + "  " + asmb.Location + "  " + asmb.ReflectionOnly.ToString());
-                    }
-
-                    if(!nsphs.Contains(tp.Namespace))
-                    {
-                        nsphs.Add(tp.Namespace);
-                    }
+                    AddExternalType(e.GetType());
                 }
                 dic[pName] = cnst;
                 return cnst;
+            }
+        }
+
+        /// <summary>
+        /// A library type that the generated code uses (a global's value, the class of a static
+        /// method it calls): its assembly and namespace.
+        /// </summary>
+        public void AddExternalType(Type tp)
+        {
+            System.Reflection.Assembly asmb= tp.Assembly;
+            String asmName = asmb.GetName().Name;
+            // Only the first assembly seen under a given simple name is recorded.
+            if (!exasmdic.ContainsKey(asmName))
+            {
+                exasmdic[asmName] = asmb.Location;
+                SUtil.LogMes(asmName + "  " + asmb.Location + "  " + asmb.ReflectionOnly.ToString());
+            }
+
+            if(!nsphs.Contains(tp.Namespace))
+            {
+                nsphs.Add(tp.Namespace);
             }
         }
         #endregion
