@@ -222,6 +222,8 @@ namespace OBLAVIK.Tests
             Assert.Contains("The method LCD_blink is not in a library the model imports.", error.Message);
             error = Assert.Throws<ParsingException>(() => new ModuleFacade().ParseSpecification("var<Set> s;\n", "", "m.csp"));
             Assert.Contains("The type Set is not in a library the model imports.", error.Message);
+            error = Assert.Throws<ParsingException>(() => new ModuleFacade().ParseSpecification("#import \"OBLAVIK.Lib.Set\";\nvar<Set> s = new Set(1);\n", "", "m.csp"));
+            Assert.Contains("The type Set takes no 1 argument(s).", error.Message);
         }
 
         [Fact]

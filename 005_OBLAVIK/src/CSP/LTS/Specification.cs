@@ -166,7 +166,14 @@ namespace OBLAVIK.CSP.LTS
             {
                 throw new ParsingException("The type " + type.Text + " is not in a library the model imports.", type);
             }
-            return (ExpressionValue)System.Activator.CreateInstance(library, args);
+            try
+            {
+                return (ExpressionValue)System.Activator.CreateInstance(library, args);
+            }
+            catch (System.MissingMethodException)
+            {
+                throw new ParsingException("The type " + type.Text + " takes no " + args.Length + " argument(s).", type);
+            }
         }
 
         /// <summary>
