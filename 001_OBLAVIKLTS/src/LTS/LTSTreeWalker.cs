@@ -234,12 +234,7 @@ namespace OBLAVIK.LTS.LTS
                         break;
                 }
             }
-            assertion.AssertToken = c[0].Token;
-            if (Spec.AssertionDatabase.ContainsKey(assertion.ToString()))
-            {
-                throw new ParsingException("The assertion " + assertion + " is given twice.", c[0].Token);
-            }
-            Spec.AssertionDatabase.Add(assertion.ToString(), assertion);
+            Spec.AddAssertion(assertion, c[0].Token);
         }
 
         #endregion

@@ -391,12 +391,7 @@ namespace OBLAVIK.CSP.LTS
                         }
                 }
             }
-            assertion.AssertToken = c[0].Token;
-            if (Spec.AssertionDatabase.ContainsKey(assertion.ToString()))
-            {
-                throw new ParsingException("The assertion " + assertion + " is given twice.", c[0].Token);
-            }
-            Spec.AssertionDatabase.Add(assertion.ToString(), assertion);
+            Spec.AddAssertion(assertion, c[0].Token);
         }
 
         /// <summary>

@@ -32,6 +32,19 @@ namespace OBLAVIK.Common.Classes.ModuleInterface
         /// </summary>
         public Dictionary<string, AssertionBase> AssertionDatabase = new Dictionary<string, AssertionBase>();
 
+        /// <summary>
+        /// Adds an assertion that a model states at the token; the same assertion given twice is a
+        /// parsing error there.
+        /// </summary>
+        public void AddAssertion(AssertionBase assertion, Antlr.Runtime.IToken token)
+        {
+            assertion.AssertToken = token;
+            if (AssertionDatabase.ContainsKey(assertion.ToString()))
+            {
+                throw new ParsingException("The assertion " + assertion + " is given twice.", token);
+            }
+            AssertionDatabase.Add(assertion.ToString(), assertion);
+        }
 
         protected SpecificationBase()
         {
