@@ -224,6 +224,8 @@ namespace OBLAVIK.Tests
             Assert.Contains("The type Set is not in a library the model imports.", error.Message);
             error = Assert.Throws<ParsingException>(() => new ModuleFacade().ParseSpecification("#import \"OBLAVIK.Lib.Set\";\nvar<Set> s = new Set(1);\n", "", "m.csp"));
             Assert.Contains("The type Set takes no 1 argument(s).", error.Message);
+            var twice = Assert.Throws<ParsingException>(() => new ModuleFacade().ParseSpecification("P() = a -> Skip;\n#assert P() deadlockfree;\n#assert P() deadlockfree;\n", "", "m.csp"));
+            Assert.Equal(("The assertion P() deadlockfree is given twice.", 3), (twice.Message, twice.Line));
         }
 
         [Fact]

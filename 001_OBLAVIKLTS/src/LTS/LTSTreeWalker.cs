@@ -234,7 +234,7 @@ namespace OBLAVIK.LTS.LTS
                         break;
                 }
             }
-            Spec.AddAssertion(assertion, c[0].Token);
+            Spec.AddAssertion(assertion, ((CommonTree)c[0].GetChild(0)).Token);
         }
 
         #endregion

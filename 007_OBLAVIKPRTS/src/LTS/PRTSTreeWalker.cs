@@ -338,7 +338,7 @@ namespace OBLAVIK.PRTS.LTS
                         }
                 }
             }
-            Spec.AddAssertion(assertion, c[0].Token);
+            Spec.AddAssertion(assertion, ((CommonTree)c[0].GetChild(0)).Token);
         }
 
         #endregion

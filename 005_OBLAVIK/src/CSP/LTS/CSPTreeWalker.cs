@@ -391,7 +391,7 @@ namespace OBLAVIK.CSP.LTS
                         }
                 }
             }
-            Spec.AddAssertion(assertion, c[0].Token);
+            Spec.AddAssertion(assertion, ((CommonTree)c[0].GetChild(0)).Token);
         }
 
         /// <summary>
