@@ -762,11 +762,7 @@ namespace OBLAVIK.PRTS.LTS
                 case PRTSParser.CALL_NODE:
                     return Spec.NewStaticMethodCall(c[0].Token, c.GetRange(1, c.Count - 1).ConvertAll(Expr).ToArray());
                 case PRTSParser.METHOD_CALL_NODE:
-                    if (!GlobalVariables.Contains(c[0].Text))
-                    {
-                        throw new ParsingException("Variable " + c[0].Text + " is not declared.", c[0].Token);
-                    }
-                    return new ClassMethodCall(c[0].Text, c[1].Text, c.GetRange(2, c.Count - 2).ConvertAll(Expr).ToArray());
+                    return Spec.NewClassMethodCall(c[0].Token, c[1].Text, c.GetRange(2, c.Count - 2).ConvertAll(Expr).ToArray());
                 case PRTSParser.ASSIGNMENT_NODE:
                 case PRTSParser.INCREMENT_NODE:
                 case PRTSParser.DECREMENT_NODE:

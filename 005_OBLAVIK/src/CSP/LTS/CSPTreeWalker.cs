@@ -786,11 +786,7 @@ namespace OBLAVIK.CSP.LTS
                 case CSPParser.CALL_NODE:
                     return Spec.NewStaticMethodCall(c[0].Token, c.GetRange(1, c.Count - 1).ConvertAll(Expr).ToArray());
                 case CSPParser.METHOD_CALL_NODE:
-                    if (!IsGlobalVariable(c[0].Text))
-                    {
-                        throw new ParsingException("Variable " + c[0].Text + " is not declared.", c[0].Token);
-                    }
-                    return new ClassMethodCall(c[0].Text, c[1].Text, c.GetRange(2, c.Count - 2).ConvertAll(Expr).ToArray());
+                    return Spec.NewClassMethodCall(c[0].Token, c[1].Text, c.GetRange(2, c.Count - 2).ConvertAll(Expr).ToArray());
                 case CSPParser.ASSIGNMENT_NODE:
                 case CSPParser.INCREMENT_NODE:
                     return Statement(tree);

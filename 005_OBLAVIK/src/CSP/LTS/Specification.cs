@@ -188,6 +188,18 @@ namespace OBLAVIK.CSP.LTS
             return new StaticMethodCall(method.Text, args);
         }
 
+        /// <summary>
+        /// x.m(args): x is a global variable of the model (a value of an imported library's type).
+        /// </summary>
+        public ClassMethodCall NewClassMethodCall(IToken variable, string method, Expression[] args)
+        {
+            if (SpecValuation.Variables == null || !SpecValuation.Variables.ContainsKey(variable.Text))
+            {
+                throw new ParsingException("Variable " + variable.Text + " is not declared.", variable);
+            }
+            return new ClassMethodCall(variable.Text, method, args);
+        }
+
         public override void LockSharedData(bool isVerification)
         {
             LockSharedData();
