@@ -62,9 +62,9 @@ namespace OBLAVIK.LTS.Ultility.Examples
             sb.AppendLine("{");
             sb.AppendLine("	a = a + 2;");
             sb.AppendLine("}");
-            // c is incremented rather than assigned. After the first firing c = 1 and a = 7, which
-            // matches goal1.
-            sb.AppendLine("c = c + 1;</Program>");
+            // c is assigned rather than incremented, so it stays within 0..1. After the first
+            // firing c = 1 and a = 7, which matches goal1.
+            sb.AppendLine("c = 1;</Program>");
             sb.AppendLine("          <ClockReset>");
             sb.AppendLine("          </ClockReset>");
             sb.AppendLine("          <Nail>");
