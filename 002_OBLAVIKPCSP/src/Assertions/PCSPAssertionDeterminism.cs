@@ -404,6 +404,7 @@ namespace OBLAVIK.PCSP.Assertions
                             if (cur.curTarget.MoveNext())
                             {
                                 next = cur.curTarget.Current;
+                                break;
                             }
                         }                        
                     }
