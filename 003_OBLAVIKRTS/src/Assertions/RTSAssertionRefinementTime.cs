@@ -290,6 +290,8 @@ namespace OBLAVIK.RTS.Assertions
 
                     if (!normalizedState.Interval.ContainsInterval(lower, upper))
                     {
+                        // As in the depth-first search, the trace ends before the violating event.
+                        CounterExampleTrace.AddRange(currentTrace.GetRange(0, currentTrace.Count - 1));
                         if (upper == Int32.MaxValue)
                         {
                             CounterExampleMessage = "After the execution, event " +
@@ -321,10 +323,6 @@ namespace OBLAVIK.RTS.Assertions
 
                     normalizedState.ResetTimer();
                 }
-
-                // Every dequeued configuration is appended, so CounterExampleTrace builds up in
-                // visiting order across branches and is not the path that currentTrace holds.
-                CounterExampleTrace.Add(newConfiguration);
 
                 normalizedState.TauReachable(); //do tau reachable first
 
