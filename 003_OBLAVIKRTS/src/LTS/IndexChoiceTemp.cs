@@ -38,10 +38,15 @@ namespace OBLAVIK.RTS.LTS
             }
 
             // If any definition still holds a variable, no expansion is possible yet, so a new
-            // placeholder keeps the partly substituted definitions while Process stays as it was.
+            // placeholder keeps the partly substituted definitions and body; index names stay unbound.
             if (hasvariable)
             {
-                return new IndexChoiceTemp(this.Process, newDefinitions);
+                Dictionary<string, Expression> bodyMapping = new Dictionary<string, Expression>(constMapping);
+                foreach (ParallelDefinition d in newDefinitions)
+                {
+                    bodyMapping.Remove(d.Parameter);
+                }
+                return new IndexChoiceTemp(this.Process.ClearConstant(bodyMapping), newDefinitions);
             }
 
 
@@ -88,7 +93,11 @@ namespace OBLAVIK.RTS.LTS
             //Constructed all the required values, now each should produce a processbase
             foreach (List<Expression> eachValue in values)
             {
-                Dictionary<String, Expression> tempDictionary = new Dictionary<string, Expression>();
+                Dictionary<String, Expression> tempDictionary = new Dictionary<string, Expression>(constMapping);
+                foreach (ParallelDefinition d in newDefinitions)
+                {
+                    tempDictionary.Remove(d.Parameter);
+                }
                 for (int i = 0; i < eachValue.Count; i++)
                 {
                     Expression exp = eachValue[i];
@@ -97,7 +106,7 @@ namespace OBLAVIK.RTS.LTS
                     tempDictionary.Add(newDefinitions[i].Parameter, exp);
                 }
 
-                // Only this tuple's bindings are passed, not constMapping; Process is the
+                // This tuple's bindings are passed together with constMapping; Process is the
                 // original, unsubstituted body.
                 ProcessBase processBase = this.Process.ClearConstant(tempDictionary);
                 processes.Add(processBase);
