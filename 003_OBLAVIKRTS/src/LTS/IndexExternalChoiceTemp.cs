@@ -37,10 +37,15 @@ namespace OBLAVIK.RTS.LTS
             }
 
             // Any unresolved definition blocks expansion; a new placeholder keeps the substituted
-            // definitions and the unsubstituted Process.
+            // definitions and the Process substituted for non-index names.
             if (hasvariable)
             {
-                return new IndexExternalChoiceTemp(this.Process, newDefinitions);   
+                Dictionary<string, Expression> bodyMapping = new Dictionary<string, Expression>(constMapping);
+                foreach (ParallelDefinition d in newDefinitions)
+                {
+                    bodyMapping.Remove(d.Parameter);
+                }
+                return new IndexExternalChoiceTemp(this.Process.ClearConstant(bodyMapping), newDefinitions);   
             }
 
 
@@ -93,9 +98,16 @@ namespace OBLAVIK.RTS.LTS
                     // Throws if two definitions bind the same Parameter.
                     tempDictionary.Add(newDefinitions[i].Parameter, exp);
                 }
+                foreach (KeyValuePair<string, Expression> pair in constMapping)
+                {
+                    if (!tempDictionary.ContainsKey(pair.Key))
+                    {
+                        tempDictionary.Add(pair.Key, pair.Value);
+                    }
+                }
 
-                // Each branch is Process substituted with this tuple's bindings only, not with
-                // constMapping.
+                // Each branch is Process substituted with this tuple's bindings, plus the entries
+                // of constMapping that no index binding shadows.
                 ProcessBase processBase = this.Process.ClearConstant(tempDictionary);
                 processes.Add(processBase);
             }
