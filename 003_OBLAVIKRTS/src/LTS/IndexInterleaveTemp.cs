@@ -38,10 +38,15 @@ namespace OBLAVIK.RTS.LTS
             }
 
             // With a variable still present the domains are unknown, so a new placeholder is
-            // returned with the substituted definitions and the original Process.
+            // returned with the substituted definitions and the Process substituted for non-index names.
             if (hasvariable)
             {
-                return new IndexInterleaveTemp(this.Process, newDefinitions);   
+                Dictionary<string, Expression> bodyMapping = new Dictionary<string, Expression>(constMapping);
+                foreach (ParallelDefinition p in newDefinitions)
+                {
+                    bodyMapping.Remove(p.Parameter);
+                }
+                return new IndexInterleaveTemp(this.Process.ClearConstant(bodyMapping), newDefinitions);   
             }
 
 
@@ -96,8 +101,15 @@ namespace OBLAVIK.RTS.LTS
                     tempDictionary.Add(newDefinitions[i].Parameter, exp);
                 }
 
-                // Bindings come only from this combination; Process has not been substituted with
-                // constMapping.
+                foreach (KeyValuePair<string, Expression> pair in constMapping)
+                {
+                    if (!tempDictionary.ContainsKey(pair.Key))
+                    {
+                        tempDictionary.Add(pair.Key, pair.Value);
+                    }
+                }
+
+                // Bindings come from this combination, with constMapping supplying the other names.
                 ProcessBase processBase = this.Process.ClearConstant(tempDictionary);
                 processes.Add(processBase);
             }
