@@ -36,12 +36,19 @@ namespace OBLAVIK.RTS.LTS
                 }
                 newDefinitions.Add(newP);
             }
+
+            // Global constants other than the index parameters, which the branches bind themselves.
+            Dictionary<string, Expression> outerMapping = new Dictionary<string, Expression>(constMapping);
+            foreach (ParallelDefinition d in newDefinitions)
+            {
+                outerMapping.Remove(d.Parameter);
+            }
             
             // A definition with a variable remaining cannot list its values yet, so a fresh
-            // placeholder returns with the substituted definitions and the original Process.
+            // placeholder returns with the substituted definitions and the Process with its global constants substituted.
             if (hasvariable)
             {
-                return new IndexInternalChoiceTemp(this.Process, newDefinitions);   
+                return new IndexInternalChoiceTemp(this.Process.ClearConstant(outerMapping), newDefinitions);   
             }
 
             
@@ -87,7 +94,7 @@ namespace OBLAVIK.RTS.LTS
             //Constructed all the required values, now each should produce a processbase
             foreach (List<Expression> eachValue in values)
             {
-                Dictionary<String, Expression> tempDictionary = new Dictionary<string, Expression>();
+                Dictionary<String, Expression> tempDictionary = new Dictionary<string, Expression>(outerMapping);
                 for (int i = 0; i < eachValue.Count; i++)
                 {
                     Expression exp = eachValue[i];
@@ -96,8 +103,8 @@ namespace OBLAVIK.RTS.LTS
                     tempDictionary.Add(newDefinitions[i].Parameter, exp);
                 }
 
-                // Substitutes from the tuple bindings alone; constMapping is not reapplied to
-                // Process here.
+                // Substitutes from the tuple bindings together with the other global constants
+                // of constMapping.
                 ProcessBase processBase = this.Process.ClearConstant(tempDictionary);
                 processes.Add(processBase);
             }
