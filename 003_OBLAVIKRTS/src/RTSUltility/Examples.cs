@@ -206,7 +206,7 @@ namespace OBLAVIK.RTS.RTSUltility
             builder.AppendLine("\tcheck?des ->");
             builder.AppendLine("\tcase {");
             builder.AppendLine("\t\tdes == floor : open -> conf -> ClearRequests(i,floor,dir)");
-            builder.AppendLine("\t\tdes > floor : move!(des-floor).UP -> arrive -> open -> conf -> ClearRequests(i,des,UP)");
+            builder.AppendLine("\t\tdes > floor : move!i.(des-floor).UP -> arrive -> open -> conf -> ClearRequests(i,des,UP)");
             builder.AppendLine("\t\tdes < floor && des >= 0 : move!i.(floor-des).DOWN -> arrive -> open -> conf -> ClearRequests(i,des,DOWN)\t\t\t");
             builder.AppendLine("\t\tdefault : Wait[delayTime]; LiftCtrl(i, floor, dir)");
             builder.AppendLine("\t};");
