@@ -187,7 +187,7 @@ namespace OBLAVIK.RTS.RTSUltility
             input.AppendLine("\tcheck?des ->");
             input.AppendLine("\tcase {");
             input.AppendLine("\t\tdes == floor : open -> conf -> ClearRequests(i,floor,dir)");
-            input.AppendLine("\t\tdes > floor : move!(des-floor).UP -> arrive -> open -> conf -> ClearRequests(i,des,UP)");
+            input.AppendLine("\t\tdes > floor : move!i.(des-floor).UP -> arrive -> open -> conf -> ClearRequests(i,des,UP)");
             input.AppendLine("\t\tdes < floor && des >= 0 : move!i.(floor-des).DOWN -> arrive -> open -> conf -> ClearRequests(i,des,DOWN)\t\t\t");
             input.AppendLine("\t\tdefault : Wait[delayTime]; LiftCtrl(i, floor, dir)");
             input.AppendLine("\t};");
