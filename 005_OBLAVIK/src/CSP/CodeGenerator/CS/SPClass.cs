@@ -716,7 +716,7 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
                 if (first)
                     first = false;
                 else
-                    buf.Append("+ \",\" + ");
+                    buf.Append("\",\" + ");
                 buf.Append("paras[\"" + para + "\"] + ");
             }
             buf.AppendLine("\")\";");
@@ -1084,10 +1084,15 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
 
             SPClassBranch subp = branches[0];
             SPClassRef tmp;
-            // This assumes every operation after the first is an SPClassRef. A Skip or Stop there
-            // makes tmp null.
+            // Every operation after the first is an SPClassRef, except a Skip or Stop, which is
+            // executed inline.
             for (int i = subp.oplst.Count - 1; i > 0; i--)
             {
+                if (subp.oplst[i] is SPSkip || subp.oplst[i] is SPStop)
+                {
+                    buf.AppendLine(subp.oplst[i].ExecSourceCode(this));
+                    continue;
+                }
                 tmp = subp.oplst[i] as SPClassRef;
                 buf.Append(tmp.NewSubSourceCode(this));
                 buf.AppendLine("\t\tThreadSeq.Add(subp[\"" + tmp.ID + "\"]);");
@@ -1287,6 +1292,11 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
 
                     for (int j = branch.oplst.Count - 1; j > 0; j--)
                     {
+                        if (branch.oplst[j] is SPSkip || branch.oplst[j] is SPStop)
+                        {
+                            buf.AppendLine(branch.oplst[j].ExecSourceCode(this));
+                            continue;
+                        }
                         SPClassRef tmp = branch.oplst[j] as SPClassRef;
                         buf.Append(tmp.NewSubSourceCode(this));
                         buf.AppendLine("\t\tThreadSeq.Add(subp[\"" + tmp.ID + "\"]);");
