@@ -178,6 +178,10 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
             {
                 return "locs[\"" + lvar + "\"]";
             }
+            else if (spcls.IsTPCl && spcls.parentCls.loclist.Contains(lvar))
+            {
+                return "locs[\"" + lvar + "\"]";
+            }
             else if (spcls.vtplist.Contains(lvar))
             {
                 return lvar;
