@@ -128,12 +128,17 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
             strb.AppendLine("{");
             foreach (SPVariable c in cnstdic.Values)
             {
-                // Constants become const fields and variables static fields; an empty InitValStr
-                // leaves the field without an initializer.
-                strb.Append("\tpublic const " + c.TypeStr + " " + c.Name);
+                // Constants become const fields (an object constant a static readonly field) and
+                // variables static fields; an empty InitValStr leaves the field without an
+                // initializer.
+                strb.Append("\tpublic " + (SPVarType.OBJ == c.Type ? "static readonly " : "const ") + c.TypeStr + " " + c.Name);
                 if (c.InitValStr.Equals(""))
                 {
                     strb.AppendLine(";");
+                }
+                else if (SPVarType.OBJ == c.Type)
+                {
+                    strb.AppendLine(" = new " + c.InitValStr + "();");
                 }
                 else
                 {
