@@ -71,8 +71,8 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
         {
             type = SPVarType.BOOL;
             name = pName;
-            // Convert gives "True" or "False", capitalised, not the C# literals true and false.
-            initVal = Convert.ToString(pInitVal);
+            // Stored as the C# literal true or false for pasting into generated source.
+            initVal = pInitVal ? "true" : "false";
         }
         /// <summary>
         /// Create an "other" value, like an object. 
