@@ -320,16 +320,30 @@ namespace OBLAVIK.CSP.CodeGenerator
             }
 
             #region Normal, deal as normal
-            // Every transition with a non-timeout trigger gets its own case label, in outTransList
-            // order.
-            foreach (Transition trans in outTransList)
+            // Transitions with a non-timeout trigger share one case label per event, in order of
+            // first appearance in outTransList.
+            List<Transition> groupedTransList = new List<Transition>();
+            foreach (String signal in SubscribedSignals)
             {
-                Transition transition = trans;
+                foreach (Transition trans in outTransList)
+                {
+                    if (trans.TrigerEvent == signal)
+                    {
+                        groupedTransList.Add(trans);
+                    }
+                }
+            }
+            for (int k = 0; k < groupedTransList.Count; k++)
+            {
+                Transition transition = groupedTransList[k];
                 if (transition.TrigerEvent != null && !transition.TrigerEvent.Equals("TIMEOUT_SIG"))
                 {
-                    bodyCode.Append("\n\t\t case ");
-                    bodyCode.Append(transition.TrigerEvent);
-                    bodyCode.Append(":");
+                    if (k == 0 || groupedTransList[k - 1].TrigerEvent != transition.TrigerEvent)
+                    {
+                        bodyCode.Append("\n\t\t case ");
+                        bodyCode.Append(transition.TrigerEvent);
+                        bodyCode.Append(":");
+                    }
 
 
                     // Every transition in this state gets the same data guard. A constant slot
@@ -436,7 +450,10 @@ namespace OBLAVIK.CSP.CodeGenerator
 
                     // When no guard matches, the event is still consumed rather than passed to the
                     // superstate.
-                    bodyCode.Append("\n\n\n\t\t\treturn Q_HANDLED();");
+                    if (k == groupedTransList.Count - 1 || groupedTransList[k + 1].TrigerEvent != transition.TrigerEvent)
+                    {
+                        bodyCode.Append("\n\n\n\t\t\treturn Q_HANDLED();");
+                    }
 
                 }
             }
