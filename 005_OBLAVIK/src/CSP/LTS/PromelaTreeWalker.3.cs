@@ -205,10 +205,12 @@ namespace OBLAVIK.CSP.LTS
 		    return ;
 		}
 		
+		private int mtypeNextValue = 0;
+
 		/// <summary>
 		/// Assigns each mtype name a distinct integer constant in declaration order, starting at 0:
-		/// for "mtype {a, b, c}" a=0, b=1, c=2. The counter is local, so every mtype node starts
-		/// again from 0 and names in different mtype blocks share values.
+		/// for "mtype {a, b, c}" a=0, b=1, c=2. The counter carries over between mtype nodes, so
+		/// names in different mtype blocks get distinct values.
 		/// </summary>
 		public void mtype() 
 		{
@@ -216,7 +218,7 @@ namespace OBLAVIK.CSP.LTS
 		    CommonTree n = null;
 
 		    paraphrases.Push("in mtype definition");
-		    int mtypeCounter = 0;
+		    int mtypeCounter = mtypeNextValue;
 
 			try 
 			{
@@ -249,6 +251,7 @@ namespace OBLAVIK.CSP.LTS
 		                   {
 		                      CheckDuplicatedDeclaration(n.Token,"");
 		                      ConstantDatabase.Add(n.Text, new IntConstant(mtypeCounter++));
+		                      mtypeNextValue = mtypeCounter;
 		                   }
 		            }
 		            else
