@@ -248,12 +248,11 @@ namespace OBLAVIK.CSP.LTS
     	                                        
     	        				                	exp = new Assignment(varName, expr);
     	        				                }
-    	        				                else if (var is PrimitiveApplication && ((PrimitiveApplication) var).Operator.Equals("."))
+    	        				                else if (var is PrimitiveApplication && ((PrimitiveApplication) var).Operator.Equals(".") && ((PrimitiveApplication) var).Argument1 is Variable)
     	        				                {
-    	        				                	// Argument1 of a dot application is cast straight to
-    	        				                	// Variable, so an object part that is not a plain
-    	        				                	// variable throws an InvalidCastException rather
-    	        				                	// than a ParsingException.
+    	        				                	// Argument1 of a dot application must be a plain
+    	        				                	// Variable; any other object part reaches the final
+    	        				                	// else and is rejected with a ParsingException.
     	        				                	String varName = ((Variable)((PrimitiveApplication)var).Argument1).VarName;
     	                
     	            							if (vars.Contains(varName))
