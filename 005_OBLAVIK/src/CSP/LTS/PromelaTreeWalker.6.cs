@@ -300,10 +300,8 @@ public partial class PromelaTreeWalker : Antlr.Runtime.Tree.TreeParser
                     	if ( state.backtracking == 0 ) {
 
                     	            // When the optional instance-count INT is absent, children_num
-                    	            // stays null and int.Parse(null) throws ArgumentNullException,
-                    	            // which the RecognitionException handler does not catch, so
-                    	            // active proctypes are expected to carry a count.
-                    	            int children_num_int = int.Parse(children_num != null ? children_num.Text : null);
+                    	            // stays null and a single instance is assumed.
+                    	            int children_num_int = children_num != null ? int.Parse(children_num.Text) : 1;
                     	            OBLAVIK.Common.Classes.Expressions.ExpressionClass.ExpressionValue pidValue = null;
                     	            var pidConstList = new System.Collections.Generic.List<OBLAVIK.Common.Classes.Expressions.ExpressionClass.Expression>();
                     	            var pid_dimension = new List<int>();
