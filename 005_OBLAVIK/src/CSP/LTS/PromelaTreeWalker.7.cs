@@ -507,13 +507,13 @@ public partial class PromelaTreeWalker : Antlr.Runtime.Tree.TreeParser
                             if( e2 == null)
                             {
                     	        if(e1 == null)
-            					    return null;
+            					    p = null;
                     	        else
                     		        p = e1;
                             }
                              
             		        else if(e1 == null)
-            			        p = e;
+            			        p = e2;
             		            else
             		            {
 						            Type type = e2.GetType();
@@ -526,9 +526,9 @@ public partial class PromelaTreeWalker : Antlr.Runtime.Tree.TreeParser
   						                // FollowDo entry can be null.
   						                case "DefinitionRef":
                                             ///*** Inner D0 loop definition reference
-                                            DefinitionRef currentDoWhileRef = (DefinitionRef)FollowDo[((DefinitionRef)e2).Name];
+                                            DefinitionRef currentDoWhileRef = FollowDo.ContainsKey(((DefinitionRef)e2).Name) ? (DefinitionRef)FollowDo[((DefinitionRef)e2).Name] : null;
                                              
-                                            p = new Sequence(e2, currentDoWhileRef);
+                                            p = FollowDo.ContainsKey(((DefinitionRef)e2).Name) ? new Sequence(e2, currentDoWhileRef) : new Sequence(e2, e1);
 
                                           
                     			            break;
