@@ -221,7 +221,7 @@ public partial class PromelaTreeWalker : Antlr.Runtime.Tree.TreeParser
                     	        	Match(input,SIZE_NODE,FOLLOW_SIZE_NODE_in_activeProcessExpr1776); if (state.failed) return retval;
 
                     	        	Match(input, Token.DOWN, null); if (state.failed) return retval;
-                    	        	Match(input,INT,FOLLOW_INT_in_activeProcessExpr1780); if (state.failed) return retval;
+                    	        	pid = (CommonTree)Match(input,INT,FOLLOW_INT_in_activeProcessExpr1780); if (state.failed) return retval;
 
                     	        	Match(input, Token.UP, null); if (state.failed) return retval;
 
@@ -351,7 +351,7 @@ public partial class PromelaTreeWalker : Antlr.Runtime.Tree.TreeParser
  if(state.backtracking == 0) 
                     						{   
                     							OBLAVIK.Common.Classes.LTS.ProcessBase after = new OBLAVIK.CSP.LTS.Skip();
-                    							retval = new OBLAVIK.CSP.LTS.ChannelInput(pc.Text, exprList.ToArray(), after);
+                    							retval = new OBLAVIK.CSP.LTS.ChannelInput(pid==null ? pc.Text : pc.Text + "_" + Int32.Parse(pid.Text), exprList.ToArray(), after);
                     						}
 
                     }
@@ -629,7 +629,7 @@ public partial class PromelaTreeWalker : Antlr.Runtime.Tree.TreeParser
                     								// the same tail. This check is on the runtime type
                     								// name, so only exact DefinitionRef instances take
                     								// this branch.
-                    								if(classname=="DefinitionRef")
+                    								if(classname=="DefinitionRef" && FollowDo.ContainsKey(((OBLAVIK.CSP.LTS.DefinitionRef)p1).Name))
                     								{
                     									OBLAVIK.CSP.LTS.DefinitionRef p5=(OBLAVIK.CSP.LTS.DefinitionRef)FollowDo[((OBLAVIK.CSP.LTS.DefinitionRef)p1).Name];
                     									retval = new OBLAVIK.CSP.LTS.Sequence(p1,p5);
@@ -830,7 +830,7 @@ public partial class PromelaTreeWalker : Antlr.Runtime.Tree.TreeParser
                     	        	PushFollow(FOLLOW_activeConditionalOrExpression_in_activeProcessExpr2038);
                     	        	// The guard is optional. A branch with no guard can always be
                     	        	// taken.
-                    	        	guardExp = activeConditionalOrExpression(varList, true, null, defID);
+                    	        	guardExp = activeConditionalOrExpression(varList, true, sourceVars, defID);
                     	        	state.followingStackPointer--;
                     	        	if (state.failed) return retval;
 
