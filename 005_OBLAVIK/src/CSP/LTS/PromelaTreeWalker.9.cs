@@ -86,14 +86,15 @@ public partial class PromelaTreeWalker : TreeParser {
                 // once, on the real parse.
                 if (state.backtracking == 0) {
                     if(p is Variable){
-                      // The target is suffixed with "[pid]", so x becomes "x[pid]", and both
-                      // checks and the Assignment use that suffixed name.
+                      // The target is suffixed with "[pid]", so x becomes "x[pid]" in the
+                      // Assignment, while the checks use the plain name.
                       string left = ((Variable)p).VarName + "[pid]";
-                      if (vars.Contains(left)){
-                          throw new ParsingException("Can not assign value to local variable " + left + "!", (((CommonTree)(((CommonTree)emitNode_2.Children[0]).Children[0])).Token));
+                      string plainName = ((Variable)p).VarName;
+                      if (vars.Contains(plainName)){
+                          throw new ParsingException("Can not assign value to local variable " + plainName + "!", (((CommonTree)(((CommonTree)emitNode_2.Children[0]).Children[0])).Token));
                       }
-                      if (Spec.ParameterVariables.ContainsKey(left)){
-                          throw new ParsingException("Can not assign value to parameter variable " + left + "!", (((CommonTree)(((CommonTree)emitNode_2.Children[0]).Children[0])).Token));
+                      if (Spec.ParameterVariables.ContainsKey(plainName)){
+                          throw new ParsingException("Can not assign value to parameter variable " + plainName + "!", (((CommonTree)(((CommonTree)emitNode_2.Children[0]).Children[0])).Token));
                       }
                       result = new Assignment(left, post);
                     }
