@@ -163,6 +163,7 @@ namespace OBLAVIK.CSP.UmlTransformation
              {
                  State s = (State)Subvertex[0];
                  s.Transform(ref lastBlock);
+                 startFrom = lastBlock;
              }
 
              List<CSPProcess> processStack = new List<CSPProcess>();
