@@ -667,7 +667,7 @@ namespace OBLAVIK.CSP.UmlTransformation
                             // first. The casts hold only while that shape stays the same, so
                             // changing how a simple state is built means changing these branches
                             // too.
-                            if (childstate.entry.Count == 0 && childstate.doActivity.Count == 0 && !hasOutgoingTransition)
+                            if (childstate.entry.Count == 0 && childstate.doActivity.Count == 0 && !childstate.hasOutgoingTransition)
                             {
 
                                 List<CSPProcess> outgoing = new List<CSPProcess>();
@@ -676,7 +676,7 @@ namespace OBLAVIK.CSP.UmlTransformation
                                 t = new IndexChoice(outgoing);
 
                             }
-                            else if (childstate.entry.Count == 0 && childstate.doActivity.Count == 0 && hasOutgoingTransition)
+                            else if (childstate.entry.Count == 0 && childstate.doActivity.Count == 0 && childstate.hasOutgoingTransition)
                             {
 
                                 List<CSPProcess> outgoing = new List<CSPProcess>();
@@ -686,11 +686,11 @@ namespace OBLAVIK.CSP.UmlTransformation
 
 
                             }
-                            else if (childstate.entry.Count == 0 && childstate.doActivity.Count > 0 && !hasOutgoingTransition)
+                            else if (childstate.entry.Count == 0 && childstate.doActivity.Count > 0 && !childstate.hasOutgoingTransition)
                             {
                                 t = new Interrupt(t, y);
                             }
-                            else if (childstate.entry.Count == 0 && childstate.doActivity.Count > 0 && hasOutgoingTransition)
+                            else if (childstate.entry.Count == 0 && childstate.doActivity.Count > 0 && childstate.hasOutgoingTransition)
                             {
                                 // With a do-activity and outgoing transitions, t is
                                 // Interrupt(doActivity, transitions). The notification joins the
@@ -703,11 +703,11 @@ namespace OBLAVIK.CSP.UmlTransformation
                                 outgoing.Add(y);
                                 t = new Interrupt(doActivityPart, new IndexChoice(outgoing));
                             }
-                            else if (childstate.entry.Count > 0 && childstate.doActivity.Count == 0 && !hasOutgoingTransition)
+                            else if (childstate.entry.Count > 0 && childstate.doActivity.Count == 0 && !childstate.hasOutgoingTransition)
                             {
                                 t = new Sequence(t, y);
                             }
-                            else if (childstate.entry.Count > 0 && childstate.doActivity.Count == 0 && hasOutgoingTransition)
+                            else if (childstate.entry.Count > 0 && childstate.doActivity.Count == 0 && childstate.hasOutgoingTransition)
                             {
                                 // With entry actions and no do-activity, t is Sequence(entry,
                                 // rest). The notification is offered only after the entry actions
@@ -719,14 +719,14 @@ namespace OBLAVIK.CSP.UmlTransformation
                                 outgoing.Add(y);
                                 t = new Sequence(entryPart, new IndexChoice(outgoing));
                             }
-                            else if (childstate.entry.Count > 0 && childstate.doActivity.Count > 0 && !hasOutgoingTransition)
+                            else if (childstate.entry.Count > 0 && childstate.doActivity.Count > 0 && !childstate.hasOutgoingTransition)
                             {
 
                                 CSPProcess entryPart = ((Sequence)t).FirstProcess;
                                 CSPProcess restOfThing = ((Sequence)t).SecondProcess;
                                 t = new Sequence(entryPart, new Interrupt(restOfThing, y));
                             }
-                            else if (childstate.entry.Count > 0 && childstate.doActivity.Count > 0 && hasOutgoingTransition)
+                            else if (childstate.entry.Count > 0 && childstate.doActivity.Count > 0 && childstate.hasOutgoingTransition)
                             {
                                 CSPProcess entryPart = ((Sequence)t).FirstProcess;
                                 CSPProcess RestOfProcess = ((Sequence)t).SecondProcess;
