@@ -40,9 +40,9 @@ namespace OBLAVIK.CSP.UmlTransformation
                 {
                     StateMachine sm1 = sm;
                     // On the first pass this picks up machines that already have no references. On
-                    // later passes it can add a machine a second time, because SortedSMList is
-                    // never cleared and SMList no longer holds the machines already added.
-                    if (sm1.referencingStateMachines.Count == 0)
+                    // later passes machines already in SortedSMList are skipped, because ones queued
+                    // by the later check are still in SMList.
+                    if (sm1.referencingStateMachines.Count == 0 && !SortedSMList.Contains(sm1))
                     {
                         //This state machine is not submachine and not has any submachine, add it to the Queue first
                         SortedSMList.Add(sm1);
@@ -75,6 +75,10 @@ namespace OBLAVIK.CSP.UmlTransformation
                 }
 
                 //adjust previousCount
+                if (SortedSMList.Count == previousCount)
+                {
+                    break;
+                }
                 previousCount = SortedSMList.Count;
             }
 
