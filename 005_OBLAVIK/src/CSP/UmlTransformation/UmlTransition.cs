@@ -195,8 +195,8 @@ namespace OBLAVIK.CSP.UmlTransformation
 
             if (guard != null)
             {
-                // A guard of exactly the form "not X" is split into its two words. notFlag is then
-                // set but never read, so guardCondition loses the negation.
+                // A guard of exactly the form "not X" is split into its two words. notFlag then
+                // restores the negation when the guard text is parsed.
                 char[] splitChar = { ' ' };
                 string[] temp = guard.Value.Split(splitChar);
 
@@ -209,7 +209,7 @@ namespace OBLAVIK.CSP.UmlTransformation
                 }
                 // The guard text is parsed by wrapping it in a throwaway specification
                 // "P()=[cond]Skip;" and taking the parsed condition from it.
-                string dummy = "P()=[" + guardCondition + "]Skip;";
+                string dummy = "P()=[" + (notFlag ? "!(" + guardCondition + ")" : guardCondition) + "]Skip;";
                 // The declaration check is turned off only while this dummy is parsed, because the
                 // guard names variables that the dummy does not declare. An exception during
                 // parsing would leave it off.
