@@ -278,7 +278,7 @@ public partial class CSPTreeParser : Parser
         RewriteRuleSubtreeStream stream_interleaveExpr = new RewriteRuleSubtreeStream(adaptor,"rule interleaveExpr");
     	try 
     	{
-    	    if ( (state.backtracking > 0) && AlreadyParsedRule(input, UNARY_NODE) ) 
+    	    if ( (state.backtracking > 0) && AlreadyParsedRule(input, 40) ) 
     	    {
     	    	return retval; 
     	    }
