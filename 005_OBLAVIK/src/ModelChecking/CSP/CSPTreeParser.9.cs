@@ -163,6 +163,7 @@ public partial class CSPTreeParser : Parser
 
                     }
 
+                    	type = input.LT(-1);
                     	OPENBRACKET60 = (IToken)Match(input,53,FOLLOW_53_in_channelExpr2550); if (state.failed) return retval; 
                     	if ( (state.backtracking == 0) ) stream_53.Add(OPENBRACKET60);
 
@@ -294,6 +295,7 @@ public partial class CSPTreeParser : Parser
 
                     }
 
+                    	type = input.LT(-1);
                     	INCHANNELBRACKET67 = (IToken)Match(input,53,FOLLOW_53_in_channelExpr2605); if (state.failed) return retval; 
                     	if ( (state.backtracking == 0) ) stream_53.Add(INCHANNELBRACKET67);
 
