@@ -703,13 +703,11 @@ namespace OBLAVIK.ModelChecking.CSP
             	    
             	    Match(input, Token.UP, null); if (state.failed) return value;
             	}
-            	if ( state.backtracking == 0 ) 
+            	if ( state.backtracking == 0 && seqExps.Count > 0 ) 
             	{
             	  
-            	            // With an empty block (a BLOCK_NODE with no children, or no DOWN at
-            	            // all) seqExps is empty and this index is -1, so it throws
-            	            // ArgumentOutOfRangeException. That is not a RecognitionException, so
-            	            // the catch below does not turn it into a ParsingException.
+            	            // An empty block (a BLOCK_NODE with no children, or no DOWN at all)
+            	            // leaves value null: the event has no program, as one without a block.
             	            value = seqExps[seqExps.Count - 1];
             	        	if (seqExps.Count > 1)
             	        	{
