@@ -227,7 +227,7 @@ namespace OBLAVIK.ModelChecking.CSP
 				for (int i = 0; i < Processes.Length; i++)
 				{
 					Processes[i] = Processes[i].ClearConstant(avoidsVars, constMapping, needClone);
-					Conditions[i].ClearConstant(avoidsVars, constMapping, needClone);
+					Conditions[i] = Conditions[i].ClearConstant(avoidsVars, constMapping, needClone);
 				}
 				return this;
 			}
