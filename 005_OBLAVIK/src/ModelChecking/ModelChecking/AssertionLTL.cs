@@ -143,9 +143,9 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                     SCC2EventStepMapping = p.SCC2EventStepMapping;
                     TaskStack = new Stack<EventBAPair>();
                     // Enumerating a Stack yields items top first, so pushing them one by one
-                    // reverses the order. For a stack with top A, then B, then bottom C, the copy
-                    // has C on top and A at the bottom.
-                    foreach (EventBAPair pair in p.TaskStack)
+                    // reverses the order. The items are first copied into a reversed stack, so
+                    // pushing those restores the original order, with the same top and bottom.
+                    foreach (EventBAPair pair in new Stack<EventBAPair>(p.TaskStack))
                     {
                         TaskStack.Push(pair);
                     }
@@ -162,6 +162,8 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                         FairSCC = pool.ResultThread.FairSCC;
                         SCC2EventStepMapping = pool.ResultThread.SCC2EventStepMapping;
                         TaskStack = new Stack<EventBAPair>();
+                        // A worker is handed a reversed copy of the search stack, so pushing its
+                        // items one by one restores the original order.
                         foreach (EventBAPair pair in pool.ResultThread.TaskStack)
                         {
                             TaskStack.Push(pair);
@@ -1028,7 +1030,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             Dictionary<int, int> dfsInformation = new Dictionary<int, int>(64);
             Dictionary<int, int> minDFS = new Dictionary<int, int>(64);
 
-            Queue<int> localStack = new Queue<int>(64);
+            Stack<int> localStack = new Stack<int>(64);
             StringHashTable visited = new StringHashTable(64);
 
             int currentDFN = 0;
@@ -1112,7 +1114,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
                         for (; localStack.Count > 0 && dfsInformation[localStack.Peek()] > dfsInformation[currentNode]; )
                         {
-                            int nodeInside = localStack.Dequeue();
+                            int nodeInside = localStack.Pop();
                             allStronglyConnectedComponent.Add(nodeInside);
                             visited.Add(nodeInside.ToString());
 
@@ -1147,7 +1149,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                     }
                     else
                     {
-                        localStack.Enqueue(currentNode);
+                        localStack.Push(currentNode);
                     }
                 }
             } while (taskStack.Count > 0);
@@ -1781,9 +1783,9 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                             List<VM> filtered = new List<VM>();
                             foreach (VM f in nextConcreteStates)
                             {
-                                // The successor's valuation is compared with that of the current
-                                // abstract state, not with that of the target.
-                                if (isAbstract || f.GlobalEnv.ToString() == v)
+                                // The successor's valuation is compared with that of the target
+                                // abstract state.
+                                if (isAbstract || f.GlobalEnv.ToString() == nex.GlobalEnv.ToString())
                                 {
                                     filtered.Add(f);
                                 }
