@@ -27,6 +27,8 @@ namespace OBLAVIK.GenericDiff.diff
                 sr.Close();
                 foreach (String configText in content.Split(new String[] { "-$-$-$-$-" },StringSplitOptions.RemoveEmptyEntries))
                 {
+                    if (configText.Trim().Length == 0)
+                        continue;
                     String[] splitQueries = configText.Split(new String[] { "--------" },StringSplitOptions.None);
                     String queryInitialEdge = splitQueries[0].Trim();
                     String queryNextEdge = splitQueries[1].Trim();
