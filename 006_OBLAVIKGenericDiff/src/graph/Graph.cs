@@ -94,9 +94,9 @@ namespace OBLAVIK.GenericDiff.graph
             else if (this.elementInfo == null && other.elementInfo == null)
                 dists_info = new double[] { 1.0d };
             else if (this.elementInfo == null && other.elementInfo != null)
-                dists_info = other.compareToNone();
+                dists_info = (double[])other.compareToNone().Clone();
             else if (this.elementInfo != null && other.elementInfo == null)
-                dists_info = this.compareToNone();
+                dists_info = (double[])this.compareToNone().Clone();
 
             // attach a weight to each distance
             for (int i = 0; i < dists_info.Length; i++)
