@@ -24,7 +24,7 @@ namespace OBLAVIK.GenericDiff.graph
 
         public override int GetHashCode()
         {
-            return characteristicSet.GetHashCode();
+            return characteristicSet.Length;
         }
 
         public override bool Equals(Object obj)
