@@ -134,7 +134,7 @@ namespace OBLAVIK.GenericDiff.select
                         {
                             removeKey = alsoRemovePairup.right;
                         }
-                        countLeftMatch.get(removeKey)[0] += 1;
+                        if (countLeftMatch.get(removeKey)[0] != -1) countLeftMatch.get(removeKey)[0] += 1;
                     }
 
                     // Set after the blocking increments, so a key blocked by its own competitors
