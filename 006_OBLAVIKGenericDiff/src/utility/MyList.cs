@@ -20,7 +20,7 @@ namespace OBLAVIK.GenericDiff.utility
         {
             if (this.Count == 0)
             {
-                return base.GetHashCode();
+                return 1;
             }
             int hash = 1;
             foreach (T element in this)
