@@ -149,10 +149,17 @@ namespace OBLAVIK.PRTS.Assertions
             }
 
             // The whole reachable space was searched with no divergence found, so no trace is
-            // kept. Unlike the BFS search, this path reports Valid even when abstraction was
+            // kept. As in the BFS search, the result is Inconclusive when abstraction was
             // needed.
             this.VerificationOutput.CounterExampleTrace = null;
-            this.VerificationOutput.VerificationResult = VerificationResultType.Valid;
+            if (this.MustAbstract == false)
+            {
+                this.VerificationOutput.VerificationResult = VerificationResultType.Valid;
+            }
+            else
+            {
+                this.VerificationOutput.VerificationResult = VerificationResultType.Inconclusive;
+            }
             this.VerificationOutput.NoOfStates = Visited.Count;
 
         }
