@@ -726,7 +726,7 @@ namespace OBLAVIK.PRTS.Assertions
                 }
                 bool allVisited = true;
 
-                for (int k = 0; k < dss.Count; k++)
+                for (int k = 0; k < dss.Count && allVisited; k++)
                 {
                     foreach (KeyValuePair<double, MDPState> p in dss[k].States)
                     {
