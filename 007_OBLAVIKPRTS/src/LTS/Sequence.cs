@@ -90,13 +90,15 @@ namespace OBLAVIK.PRTS.LTS
             }
             else
             {
+                int firstNew = toReturn.Count;
                 FirstProcess.GetDiscretEventTransitions(eStep, toReturn);
 
 
-                // toReturn may already hold entries from the caller, and this loop rewrites every
-                // entry in it, not only those P just added.
-                foreach (var returnStep in toReturn)
+                // toReturn may already hold entries from the caller, so this loop rewrites only
+                // the entries P just added.
+                for (int i = firstNew; i < toReturn.Count; i++)
                 {
+                    var returnStep = toReturn[i];
                     if (returnStep.Event == "terminate")
                     {
                         returnStep.Event = "τ";
@@ -177,12 +179,14 @@ namespace OBLAVIK.PRTS.LTS
             }
             else
             {
+                int firstNew = toReturn.Count;
                 FirstProcess.SyncOutput(eStep, toReturn);
 
-                // As with event transitions, every entry in toReturn gets wrapped, including any
-                // the caller put there before.
-                foreach (var returnStep in toReturn)
+                // As with event transitions, only the entries P just added to toReturn get wrapped,
+                // not any the caller put there before.
+                for (int i = firstNew; i < toReturn.Count; i++)
                 {
+                    var returnStep = toReturn[i];
                     returnStep.Process = new Sequence(returnStep.Process, SecondProcess);
                 }
             }
@@ -196,10 +200,12 @@ namespace OBLAVIK.PRTS.LTS
             }
             else
             {
+                int firstNew = toReturn.Count;
                 FirstProcess.SyncInput(eStep, toReturn);
 
-                foreach (var returnStep in toReturn)
+                for (int i = firstNew; i < toReturn.Count; i++)
                 {
+                    var returnStep = toReturn[i];
                     returnStep.Process = new Sequence(returnStep.Process, SecondProcess);
                 }
             }
