@@ -50,8 +50,8 @@ namespace OBLAVIK.PRTS.LTS
             int fromInt = (EvaluatorDenotational.Evaluate(FromTime, eStep.GlobalEnv) as IntConstant).Value;
             int toInt = (EvaluatorDenotational.Evaluate(ToTime, eStep.GlobalEnv) as IntConstant).Value;
 
-            // Idling is allowed while the timer is at least toInt.
-            idleDBM.AddConstraint(TimerID, TimerOperationType.ISBIGGEROREQUAL, toInt); 
+            // Idling is allowed while the timer is at most toInt.
+            idleDBM.AddConstraint(TimerID, TimerOperationType.ISSMALLERTHANOREQUAL, toInt); 
 
 
             var succ = FirstProcess.MoveOneStep(eStep, newClock, idleDBM);
@@ -71,9 +71,9 @@ namespace OBLAVIK.PRTS.LTS
             //time transition
             {
                 var newDBM = eStep.DBM.Clone();
-                // The timeout transition is allowed only while the timer is at most fromInt. It
+                // The timeout transition is allowed only once the timer is at least fromInt. It
                 // moves to SecondProcess with a clone of the current DBM.
-                newDBM.AddConstraint(TimerID, TimerOperationType.ISSMALLERTHANOREQUAL, fromInt);
+                newDBM.AddConstraint(TimerID, TimerOperationType.ISBIGGEROREQUAL, fromInt);
                 succ.Add(new PRTSConfiguration(SecondProcess, Constant.TAU, "[timeout["+fromInt+","+toInt+"]]", eStep.GlobalEnv, false, newDBM, 1, -1));
 
                 return succ;
