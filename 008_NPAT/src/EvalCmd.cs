@@ -33,8 +33,9 @@ namespace NPAT
 			}
 
 			// The trailing separator lets model paths be appended directly, for example "dir/" +
-			// "m.csp".
-			var baseDirectory = Path.GetDirectoryName(FileLocation) + Path.DirectorySeparatorChar;
+			// "m.csp". A bare file name lies in the current directory, ".".
+			var directory = Path.GetDirectoryName(FileLocation);
+			var baseDirectory = (directory.Length == 0 ? "." : directory) + Path.DirectorySeparatorChar;
 			var input = File.ReadAllText(FileLocation);
 
 			try
