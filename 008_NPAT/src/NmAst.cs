@@ -205,10 +205,10 @@ namespace NPAT
 					newContext.Add(new ValuedBinding(binding.Name, binding.Value.Eval(baseDirectory, context)));
 				});
 
-				var contextCopy = context.Select(item => item.Clone()).ToList();
-				// Outer entries come before the new ones, so name lookups scan outer bindings
+				var contextCopy = newContext.ToList();
+				// New entries come before the outer ones, so name lookups scan inner bindings
 				// first.
-				contextCopy.AddRange(newContext);
+				contextCopy.AddRange(context.Select(item => item.Clone()));
 
 				return Expr.Eval(baseDirectory, contextCopy);
 			}
