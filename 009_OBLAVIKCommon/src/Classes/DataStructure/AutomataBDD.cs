@@ -34,7 +34,7 @@ namespace OBLAVIK.Common.Classes.DataStructure
             List<CUDDNode> constraints = CheckReachibility(deadlockStatesDD, model);
 
             // A reachability result of UNKNOWN is also mapped to INVALID here.
-            if (VerificationResult == VerificationResultType.UNKNOWN)
+            if (VerificationResult == VerificationResultType.UNKNOWN || VerificationResult == VerificationResultType.VALID)
                 VerificationResult = VerificationResultType.INVALID;
             else if (VerificationResult == VerificationResultType.INVALID)
                 VerificationResult = VerificationResultType.VALID;
@@ -191,7 +191,7 @@ namespace OBLAVIK.Common.Classes.DataStructure
                 CUDD.Deref(backReachable);
                 CUDD.Deref(reachable);
                 CUDD.Deref(initialReachableStateSpace);
-                CUDD.Deref(backReachable);
+                CUDD.Deref(goalReachableStateSpace);
                 
                 CUDD.Deref(allCollectedConstraint);
 
@@ -450,7 +450,7 @@ namespace OBLAVIK.Common.Classes.DataStructure
             result.transitionBDD.AddRange(CUDD.Function.And(thisTransitionDD, P1.transitionBDD));
 
             CUDD.Ref(thisTransitionDD);
-            CUDD.Ref(P1.channelOutTransitionBDD);
+            CUDD.Ref(P1.channelInTransitionBDD);
             result.channelInTransitionBDD.AddRange(CUDD.Function.And(thisTransitionDD, P1.channelInTransitionBDD));
 
             CUDD.Ref(P1.channelOutTransitionBDD);
