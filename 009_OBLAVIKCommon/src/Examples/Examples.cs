@@ -172,13 +172,13 @@ namespace OBLAVIK.Common.Examples
             sb.AppendLine("\t[]");
             sb.AppendLine("\t// pick up right");
             // Adding N before taking %N keeps the index non-negative when i is 0.
-            sb.AppendLine("\t[p[i]==3 &&  (p[(i+N-1)%N]>=0&&p[(i+1)%N]<=3||p[(i+N-1)%N]==5||p[(i+N-1)%N]==7||p[(i+N-1)%N]==11)] {p[i]=5} -> phil(i)");
+            sb.AppendLine("\t[p[i]==3 &&  (p[(i+N-1)%N]>=0&&p[(i+N-1)%N]<=3||p[(i+N-1)%N]==5||p[(i+N-1)%N]==7||p[(i+N-1)%N]==11)] {p[i]=5} -> phil(i)");
             sb.AppendLine("\t[]");
             sb.AppendLine("\t// pick up right (got left)");
-            sb.AppendLine("\t[p[i]==4 &&  (p[(i+N-1)%N]>=0&&p[(i+1)%N]<=3||p[(i+N-1)%N]==5||p[(i+N-1)%N]==7||p[(i+N-1)%N]==11)] {p[i]=8} -> phil(i)");
+            sb.AppendLine("\t[p[i]==4 &&  (p[(i+N-1)%N]>=0&&p[(i+N-1)%N]<=3||p[(i+N-1)%N]==5||p[(i+N-1)%N]==7||p[(i+N-1)%N]==11)] {p[i]=8} -> phil(i)");
             sb.AppendLine("\t[]");
             sb.AppendLine("\t// right not free (got left)");
-            sb.AppendLine("\t[p[i]==4 &&  !(p[(i+N-1)%N]>=0&&p[(i+1)%N]<=3||p[(i+N-1)%N]==5||p[(i+N-1)%N]==7||p[(i+N-1)%N]==11)] {p[i]=6} -> phil(i)");
+            sb.AppendLine("\t[p[i]==4 &&  !(p[(i+N-1)%N]>=0&&p[(i+N-1)%N]<=3||p[(i+N-1)%N]==5||p[(i+N-1)%N]==7||p[(i+N-1)%N]==11)] {p[i]=6} -> phil(i)");
             sb.AppendLine("\t[]");
             sb.AppendLine("\t// pick up left (got right)");
             sb.AppendLine("\t[p[i]==5 &&  (p[(i+1)%N]>=0&&p[(i+1)%N]<=4||p[(i+1)%N]==6||p[(i+1)%N]==10)] {p[i]=8} -> phil(i)");
