@@ -550,9 +550,11 @@ public partial class NCCompTreeParser : Parser
 
                     	// NC.g:1514:5: ( elseExpr )?
                     	int alt53 = 2;
-                    	// The else decision here is made by a prediction DFA instead of a single
-                    	// token test.
-                    	alt53 = dfa39.Predict(input);
+                    	// As in the short form, an else is taken only if the very next token is 87.
+                    	int LA53_0 = input.LA(1);
+                    	if ( (LA53_0 == 87) ) {
+                    	    alt53 = 1;
+                    	}
                     	switch (alt53) 
                     	{
                     	    case 1 :
