@@ -47,9 +47,8 @@ namespace OBLAVIK.NC.LTS.Parser.NCExpressions
 
 		public override List<OBLAVIK.Common.Classes.Expressions.ExpressionClass.Variable> GetVars()
 		{
-			// A constant has no variables, so this returns null rather than an empty list. Callers
-			// must check for null.
-			return null;
+			// A constant has no variables, so this returns an empty list.
+			return new List<OBLAVIK.Common.Classes.Expressions.ExpressionClass.Variable>();
 		}
 
 		
