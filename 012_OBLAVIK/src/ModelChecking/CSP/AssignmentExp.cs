@@ -161,7 +161,7 @@ namespace OBLAVIK.ModelChecking.CSP
             }
             else
             {
-                return Process.IsStronglyConnected(visitedDef, this.MyRole, endRole);
+                return Process.IsStronglyConnected(visitedDef, this.MyRole ?? initRole, endRole);
             }
         }
         public override ProcessBase ForwardSynthesize(Dictionary<string, Definition> definitionDatabase, List<string> visitedDef, Dictionary<string, string> channels, string initRole, string endRole)
