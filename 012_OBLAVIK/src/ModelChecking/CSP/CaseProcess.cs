@@ -81,6 +81,7 @@ namespace OBLAVIK.ModelChecking.CSP
         public override List<VM> MoveOneStep(VM eStep, string evt)
         {
             //Stop process can be used to resolve the right-recursion
+            List<string> gReads = new List<string>();
             for (int i = 0; i < Processes.Length; i++)
             {
                 Expression condition = Conditions[i];
@@ -88,7 +89,6 @@ namespace OBLAVIK.ModelChecking.CSP
 
                 Expressions.Environment globalEnv = eStep.GlobalEnv;
 
-                List<string> gReads = new List<string>();
                 Expression reducedExpr = EvaluatorDenotational.Evaluate(condition, globalEnv, new List<string>(), gReads);
 
                 // Branches are tried in order and only the first true guard runs; later guards are
@@ -185,7 +185,7 @@ namespace OBLAVIK.ModelChecking.CSP
                 for (int i = 0; i < Processes.Length; i++)
                 {
                     Processes[i] = Processes[i].ClearConstant(avoidsVars, constMapping, needClone);
-                    Conditions[i].ClearConstant(avoidsVars, constMapping, needClone);
+                    Conditions[i] = Conditions[i].ClearConstant(avoidsVars, constMapping, needClone);
                 }
                 return this;
             }
@@ -234,9 +234,9 @@ namespace OBLAVIK.ModelChecking.CSP
             }
             else
             {
-                // Here Stop is returned when every guard is constantly false, but Instantiate
-                // returns Skip in the same case.
-                returnProcess = new Stop();
+                // Here Skip is returned when every guard is constantly false, as Instantiate
+                // does in the same case.
+                returnProcess = new Skip();
             }
 
             return returnProcess;
