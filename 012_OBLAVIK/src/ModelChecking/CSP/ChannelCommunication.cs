@@ -76,16 +76,16 @@ namespace OBLAVIK.ModelChecking.CSP
                     {
                         val = eStep.MessageDataMapping[Message];
 
-                        // A plain variable is not bound here. The step only goes ahead when its
-                        // text equals the mapped value's text, so a mismatch gives no successor.
-                        if(Variable.ExpressionType == ExpressionType.Variable)
+                        // An expression other than a plain variable is not bound here. The step only
+                        // goes ahead when its text equals the mapped value's text, so a mismatch gives no successor.
+                        if(Variable.ExpressionType != ExpressionType.Variable)
                         {
                             if (Variable + "" != val + "")
                                 return NewSteps;
                         }
                         else
                         {
-                            // Any other expression is bound by instantiating the continuation with
+                            // A plain variable is bound by instantiating the continuation with
                             // the key "Callee.Variable". For example, callee "B" and variable "x"
                             // give the key "B.x".
                             Dictionary<string, Expression> mapping = new Dictionary<string, Expression>(1);
