@@ -87,7 +87,7 @@ public sealed class  		ChannelInput : ProcessBase
 				var dic = new Dictionary<string, Expression>(1);
 				// A null payload leaves dic empty, so the continuation is instantiated without
 				// binding Variable.
-				if (res[1] != null)
+				if (res[1] != null && Variable != null)
 					dic.Add(Variable, res[1]);
 
 				//if evt is not Null, we require the move must match evt 
