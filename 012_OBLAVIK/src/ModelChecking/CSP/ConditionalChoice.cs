@@ -264,9 +264,9 @@ namespace OBLAVIK.ModelChecking.CSP
                 return false;
             }
                 
-            // Both branches are checked against this node's own role, which may be null, not
-            // against initRole.
-            return FirstProcess.IsStronglyConnected(visitedDef, MyRole, endRole) && SecondProcess.IsStronglyConnected(visitedDef, MyRole, endRole);
+            // Both branches are checked against this node's own role, falling back to initRole
+            // when it is null.
+            return FirstProcess.IsStronglyConnected(visitedDef, MyRole ?? initRole, endRole) && SecondProcess.IsStronglyConnected(visitedDef, MyRole ?? initRole, endRole);
         }
 
         /// <summary>
@@ -341,9 +341,9 @@ namespace OBLAVIK.ModelChecking.CSP
 
         public override bool SetCutNumber(List<string> visitedDef)
         {
-            // Both calls always run in GetAllRoles, but here evaluation stops at the first true
-            // result. The second branch is not visited once the first reports true.
-            return FirstProcess.SetCutNumber(visitedDef) || SecondProcess.SetCutNumber(visitedDef);
+            // Both calls always run, as in GetAllRoles. The second branch is visited even when
+            // the first reports true.
+            return FirstProcess.SetCutNumber(visitedDef) | SecondProcess.SetCutNumber(visitedDef);
         }
 
         public override bool MustBeAbstracted(List<string> visitedDef)
