@@ -117,11 +117,11 @@ public sealed class  		DefinitionRef : ProcessBase
 
 			// A new ID is registered and recorded as the last one before the instance is stored,
 			// and the instance then takes that ID instead of the one its own constructor produced.
-			ProcessID = Specification.DataManager.InitializeProcessID(procId);
+			var instanceID = Specification.DataManager.InitializeProcessID(procId);
 			instance = Def.Process.Instantiate(new List<string>(), dic);
-			Specification.DataManager.SetLastProcessID(ProcessID);
+			Specification.DataManager.SetLastProcessID(instanceID);
 
-			instance.ProcessID = ProcessID;
+			instance.ProcessID = instanceID;
 			Specification.DataManager.DefinitionInstanceDatabase.Add(procId, instance);
 			return instance;
 		}
