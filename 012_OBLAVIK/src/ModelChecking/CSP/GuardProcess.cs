@@ -232,7 +232,7 @@ namespace OBLAVIK.ModelChecking.CSP
             }
             else
             {
-                return Process.IsStronglyConnected(visitedDef, this.MyRole, endRole);
+                return Process.IsStronglyConnected(visitedDef, this.MyRole ?? initRole, endRole);
             }
         }
 
