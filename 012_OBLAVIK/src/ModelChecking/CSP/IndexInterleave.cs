@@ -193,7 +193,7 @@ namespace OBLAVIK.ModelChecking.CSP
                     // Duplicate successors of one component are dropped per component. The same
                     // state may still come from another component.
                     string strID = step.ToStateHashedString();
-                    if (!hashedSVMap.ContainsKey(strID))
+                    if (!hashedSVMap.ContainsKey(strID) && step.Event != TERMINATION)
                     {
                         correctExtensions.Add(step);
                         hashedSVMap.Add(strID);
@@ -291,7 +291,7 @@ namespace OBLAVIK.ModelChecking.CSP
                     step.Process = newIndexInterleaved;
 
                     string strID = step.ToStateHashedString();
-                    if (!hashedSVMap.ContainsKey(strID))
+                    if (!hashedSVMap.ContainsKey(strID) && step.Event != TERMINATION)
                     {
                         correctExtensions.Add(step);
                         hashedSVMap.Add(strID);
@@ -538,6 +538,7 @@ namespace OBLAVIK.ModelChecking.CSP
         public override ProcessBase GenerateOrchestrationProcess(List<string> visitedDef, string role, IntConstant variableCount, Dictionary<string, Definition> synthesisDefinitions)
         {
             List<ProcessBase> output = new List<ProcessBase>(Processes.Count);
+            List<string> outputRoles = this.ProcessesRolenames == null ? null : new List<string>(Processes.Count);
             bool seenStop = false;
             for (int i = 0; i < Processes.Count; i++)
             {
@@ -547,7 +548,11 @@ namespace OBLAVIK.ModelChecking.CSP
                 if (newInterleaveItem is Stop)
                     seenStop = true;
                 else if (!(newInterleaveItem is Skip))
+                {
                    output.Add(newInterleaveItem);
+                   if (outputRoles != null)
+                       outputRoles.Add(this.ProcessesRolenames[i]);
+                }
             }
             if (output.Count == 0)
             {
@@ -562,9 +567,8 @@ namespace OBLAVIK.ModelChecking.CSP
             }
             else
             {
-                // Because components were dropped, ProcessesRolenames may no longer line up with
-                // the remaining processes by index.
-                return new IndexInterleave(output, this.ProcessesRolenames);
+                // The role names of the kept components stay in step with them by index.
+                return new IndexInterleave(output, outputRoles);
             }
         }
 
