@@ -228,9 +228,50 @@ namespace OBLAVIK.ModelChecking.CSP
             // Without cloning, this instance is changed in place and returned.
             if (!needClone)
             {
+                Dictionary<string, int> countersInPlace = new Dictionary<string, int>(Processes.Count);
+                Dictionary<string, int> actualSizesInPlace = ProcessesActualSize == null ? null : new Dictionary<string, int>(Processes.Count);
+                List<string> processNames = new List<string>(Processes.Count);
+                bool idChanged = false;
+
                 for (int inx = 0; inx < Processes.Count; inx++)
                 {
+                    string oldId = Processes[inx].ProcessID;
                     Processes[inx] = Processes[inx].ClearConstant(avoidsVars, constMapping, needClone);
+                    string newId = Processes[inx].ProcessID;
+                    if (newId != oldId)
+                    {
+                        idChanged = true;
+                    }
+
+                    processNames.Add(newId);
+                    countersInPlace.Add(newId, ProcessesCounter[oldId]);
+                    if (actualSizesInPlace != null && ProcessesActualSize.ContainsKey(oldId))
+                    {
+                        actualSizesInPlace.Add(newId, ProcessesActualSize[oldId]);
+                    }
+                }
+
+                if (idChanged)
+                {
+                    ProcessesCounter.Clear();
+                    foreach (KeyValuePair<string, int> pair in countersInPlace)
+                    {
+                        ProcessesCounter.Add(pair.Key, pair.Value);
+                    }
+
+                    if (actualSizesInPlace != null)
+                    {
+                        ProcessesActualSize = actualSizesInPlace;
+                    }
+
+                    processNames.Sort();
+                    ProcessID = "|" + processNames[0] + "*" + ProcessesCounter[processNames[0]];
+                    for (int inx = 1; inx < processNames.Count; inx++)
+                    {
+                        ProcessID = ProcessID + "=" + processNames[inx] + "*" + ProcessesCounter[processNames[inx]];
+                    }
+
+                    ProcessID = DataManager.InitializeProcessID(ProcessID);
                 }
 
                 return this;
