@@ -74,9 +74,9 @@ namespace OBLAVIK.ModelChecking.CSP
 				// The continuation has its formal channels replaced by the concrete values.
 				ServiceInvocation invokedServiceInvocation = new ServiceInvocation (Name, Caller, Callee, nextChannels, Process.InstantiateChannels (new Dictionary<string, DefinitionRef> (), nextConstMapping));
 				invokedServiceInvocation.IsInvoked = true;
-				// This overwrites the ID built from the concrete channels with the one built from
-				// the formal channels.
-				invokedServiceInvocation.ProcessID = this.InvokedProcessID;
+				// The invoked copy takes the invoked ID built from the concrete channels and the
+				// instantiated continuation.
+				invokedServiceInvocation.ProcessID = invokedServiceInvocation.InvokedProcessID;
 				VM nextStep = new VM (invokedServiceInvocation, eventName, eStep.GlobalEnv, eStep.Channels, eStep.ServiceChannels, eStep.MessageDataMapping, eStep.ChannelDataMapping);
 				nextTransitions.Add (nextStep);
 			} else {
