@@ -523,6 +523,7 @@ public partial class WSTreeParser : Parser
                     	        	char_literal24=(IToken)Match(input,53,FOLLOW_53_in_define466); 
                     	        	if (state.failed) return retval;
                     	        	if ( (state.backtracking==0) ) stream_53.Add(char_literal24);
+                    	        	value = char_literal24;
 
 
                     	        }
@@ -532,6 +533,7 @@ public partial class WSTreeParser : Parser
                     	        	string_literal25=(IToken)Match(input,54,FOLLOW_54_in_define470); 
                     	        	if (state.failed) return retval;
                     	        	if ( (state.backtracking==0) ) stream_54.Add(string_literal25);
+                    	        	value = string_literal25;
 
 
                     	        }
@@ -555,8 +557,8 @@ public partial class WSTreeParser : Parser
                     	if ( (state.backtracking == 0) )
                     	{
                     		retval.Tree = root_0;
-                    		// value is never assigned in this method, so this stream is built from
-                    		// a null token.
+                    		// value holds the matched token 53 or 54, so this stream is built from
+                    		// that token.
                     		RewriteRuleTokenStream stream_value = new RewriteRuleTokenStream(adaptor, "token value", value);
                     		RewriteRuleSubtreeStream stream_retval = new RewriteRuleSubtreeStream(adaptor, "rule retval", retval!=null ? retval.Tree : null);
 
