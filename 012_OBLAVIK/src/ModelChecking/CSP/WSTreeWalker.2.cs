@@ -875,9 +875,8 @@ public partial class WSTreeWalker:TreeParser {
             	      // constants, channels and LTL state conditions.
             	      CurrentRoleName = null;    
             	      CheckDuplicatedDeclaration(ID6.Token);
-            	      // The token used to report a non-integer size is taken from the tree
-            	      // source's second child.
-            	      CommonTree ID9 = (CommonTree)((BaseTree)input.TreeSource).GetChild(1);
+            	      // The token used to report a non-integer size is the channel name.
+            	      CommonTree ID9 = ID6;
             	      if (queueLength != null)
             	      {
                               // Constants are folded in first, so a size written as N+1 with N
