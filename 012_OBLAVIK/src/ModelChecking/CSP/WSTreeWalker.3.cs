@@ -742,9 +742,9 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
             	        break;
             	    case 4 :
             	        {
-            	        	// This refinement form only checks the choreography name and builds no
-            	        	// assertion, so assertion stays null when the name check is reached
-            	        	// below.
+            	        	// This equivalence form ('equals') checks the choreography name; no
+            	        	// equivalence check exists, so it is refused rather than left with no
+            	        	// assertion.
             	        	Match(input,73,FOLLOW_73_in_assertion673); if (state.failed) return ;
 
             	        	rfcname = (CommonTree)Match(input,ID,FOLLOW_ID_in_assertion678); if (state.failed) return ;
@@ -754,6 +754,8 @@ public partial class WSTreeWalker : Antlr.Runtime.Tree.TreeParser
             	        		{
             	        			throw new ParsingException("Only the choreography model can be refined!", rfcname.Token);
             	        		}
+            	        		
+            	        	    throw new ParsingException("Only the refinement of the choreography can be checked: use 'refines'.", rfcname.Token);
             	        	}
             	        }
             	        break;
