@@ -285,6 +285,9 @@ using Hashtable 	= System.Collections.Hashtable;
     			   					// vars.
     			   					expr = new OBLAVIK.ModelChecking.Expressions.ExpressionClass.PropertyAssignment(((OBLAVIK.ModelChecking.Expressions.ExpressionClass.PrimitiveApplication)lhs).Argument1, ((OBLAVIK.ModelChecking.Expressions.ExpressionClass.PrimitiveApplication)lhs).Argument2, rhs);
     			   				}
+    			   				else {
+    			   					throw new OBLAVIK.Common.ParsingException("Can not assign value to this expression!", node.Token);
+    			   				}
     			   	    	}
 
     			   	    }
