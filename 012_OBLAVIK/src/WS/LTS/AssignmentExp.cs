@@ -153,9 +153,9 @@ namespace OBLAVIK.WS.LTS
             if (initRole != null && MyRole != null && initRole != MyRole)
                 return false;
 
-            // This step's role becomes the initial role for the rest of the chain, even when
-            // MyRole is null.
-            return Process.IsStronglyConnected(visitedDef, MyRole, endRole);
+            // This step's role becomes the initial role for the rest of the chain; when MyRole
+            // is null, the given initial role is kept.
+            return Process.IsStronglyConnected(visitedDef, MyRole ?? initRole, endRole);
         }
 
         /// <summary>
