@@ -190,6 +190,7 @@ namespace OBLAVIK.WS.LTS
 
             List<WSProcessBase> processes = new List<WSProcessBase>(Processes.Length);
             List<Expression> conds = new List<Expression>(Processes.Length);
+            List<string> roles = new List<string>(Processes.Length);
             //ClearConstant from bottom-up
             for (int i = 0; i < Processes.Length; i++)
             {
@@ -208,6 +209,7 @@ namespace OBLAVIK.WS.LTS
                         else
                         {
                             conds.Add(tempCond);
+                            roles.Add(MyRoles[i]);
                             processes.Add(Processes[i].ClearConstant(constMapping) as WSProcessBase);
                         }
                         
@@ -217,6 +219,7 @@ namespace OBLAVIK.WS.LTS
                 else
                 {
                     conds.Add(tempCond);
+                    roles.Add(MyRoles[i]);
                     processes.Add(Processes[i].ClearConstant(constMapping) as WSProcessBase);                    
                 }               
             }
@@ -226,7 +229,7 @@ namespace OBLAVIK.WS.LTS
             {
                 // Branches after a constant-true guard are still kept, but they are never reached
                 // at run time.
-                return new CaseProcess(processes.ToArray(), conds.ToArray(), MyRoles);
+                return new CaseProcess(processes.ToArray(), conds.ToArray(), roles.ToArray());
             }
             
             // Every condition was constantly false, so the case reduces to Skip.
