@@ -180,10 +180,10 @@ namespace OBLAVIK.WS.LTS
                 return false;
             else
             {
-                // Both branches are checked starting from this choice's role, even when MyRole is
-                // null.
-                return FirstProcess.IsStronglyConnected(visitedDef, this.MyRole, endRole)
-                       && SecondProcess.IsStronglyConnected(visitedDef, this.MyRole, endRole);
+                // Both branches are checked starting from this choice's role, or from the incoming
+                // role when MyRole is null.
+                return FirstProcess.IsStronglyConnected(visitedDef, this.MyRole ?? initRole, endRole)
+                       && SecondProcess.IsStronglyConnected(visitedDef, this.MyRole ?? initRole, endRole);
             }
         }
 
