@@ -219,7 +219,7 @@ public partial class WSTreeParser : Parser
     		        	{
     		        	    case 1 :
     		        	        {
-    		        	        	char_literal26=(IToken)Match(input,64,FOLLOW_64_in_define611); if (state.failed) return retval; 
+    		        	        	value=char_literal26=(IToken)Match(input,64,FOLLOW_64_in_define611); if (state.failed) return retval; 
     		        	        	if ( (state.backtracking==0) ) stream_64.Add(char_literal26);
 
 
@@ -227,7 +227,7 @@ public partial class WSTreeParser : Parser
     		        	        break;
     		        	    case 2 :
     		        	        {
-    		        	        	char_literal27=(IToken)Match(input,65,FOLLOW_65_in_define615); if (state.failed) return retval; 
+    		        	        	value=char_literal27=(IToken)Match(input,65,FOLLOW_65_in_define615); if (state.failed) return retval; 
     		        	        	if ( (state.backtracking==0) ) stream_65.Add(char_literal27);
 
 
