@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 
 namespace OBLAVIK.WS.Ultility
@@ -13,13 +14,12 @@ namespace OBLAVIK.WS.Ultility
 
         /// <summary>
         /// Takes the flag only if it is free and marks it with true. This check-then-set runs
-        /// outside any lock.
+        /// as one atomic step.
         /// </summary>
         public static bool GrabSharedDataLock()
         {
-            if (ShareDataLock == null)
+            if (Interlocked.CompareExchange(ref ShareDataLock, true, null) == null)
             {
-                ShareDataLock = true;
                 return true;
             }
 
