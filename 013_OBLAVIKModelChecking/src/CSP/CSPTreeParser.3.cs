@@ -404,7 +404,7 @@ namespace OBLAVIK.ModelChecking.CSP
 							{
 								case 1 :
 									{
-										string_literal58 = (IToken)Match(input,78,FOLLOW_78_in_define792);  
+										value = string_literal58 = (IToken)Match(input,78,FOLLOW_78_in_define792);  
 										if (state.failed) return retval;
 										if ( state.backtracking == 0 ) stream_78.Add(string_literal58);
 
@@ -413,7 +413,7 @@ namespace OBLAVIK.ModelChecking.CSP
 									break;
 								case 2 :
 									{
-										string_literal59 = (IToken)Match(input,79,FOLLOW_79_in_define796);  
+										value = string_literal59 = (IToken)Match(input,79,FOLLOW_79_in_define796);  
 										if (state.failed) return retval;
 										if ( state.backtracking == 0 ) stream_79.Add(string_literal59);
 
