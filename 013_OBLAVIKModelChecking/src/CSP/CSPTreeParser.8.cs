@@ -122,8 +122,8 @@ public partial class CSPTreeParser : Parser
                     	    throw nvae_d59s0;
                     	}
                     	// Each alternative here consumes one of the four marker tokens 104 to 107.
-                    	// None of them is passed to the rewrite, so the output node does not
-                    	// record which marker was used.
+                    	// The matched marker is kept in type and passed to the rewrite, so the
+                    	// output node records which marker was used.
                     	switch (alt59) 
                     	{
                     	    case 1 :
@@ -157,6 +157,7 @@ public partial class CSPTreeParser : Parser
                     	
                     	}
 
+                    	type = input.LT(-1);
                     	char_literal58=(IToken)Match(input,52,FOLLOW_52_in_channelExpr2545); if (state.failed) return retval;
                     	if ( state.backtracking == 0 ) stream_52.Add(char_literal58);
 
@@ -195,7 +196,7 @@ public partial class CSPTreeParser : Parser
                     	// rewrite refer to them by label, independently of the generic stream_ID
                     	// queue.
                     	RewriteRuleTokenStream stream_name = new RewriteRuleTokenStream(adaptor, "token name", ID59);
-                    	// The stream is built from type, which nothing in this method assigns.
+                    	// The stream is built from type, the marker token matched above.
                     	RewriteRuleTokenStream stream_type = new RewriteRuleTokenStream(adaptor, "token type", type);
                     	RewriteRuleSubtreeStream stream_retval = new RewriteRuleSubtreeStream(adaptor, "token retval", retval!=null ? retval.Tree : null);
 
@@ -289,6 +290,7 @@ public partial class CSPTreeParser : Parser
                     	
                     	}
 
+                    	type = input.LT(-1);
                     	char_literal69=(IToken)Match(input,52,FOLLOW_52_in_channelExpr2600); if (state.failed) return retval;
                     	if ( state.backtracking == 0 ) stream_52.Add(char_literal69);
 
