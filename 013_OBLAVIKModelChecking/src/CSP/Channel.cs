@@ -272,7 +272,7 @@ namespace OBLAVIK.ModelChecking.CSP
                 {
                     List<string> clone = new List<string>(avoidsVars.Count + 1);
                     clone.AddRange(avoidsVars);
-                    avoidsVars.Add(this.Variable);
+                    clone.Add(this.Variable);
                     this.Process = this.Process.ClearConstant(clone, constMapping, needClone);
                 }
                 return this;
