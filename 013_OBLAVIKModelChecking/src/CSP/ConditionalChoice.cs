@@ -146,9 +146,8 @@ namespace OBLAVIK.ModelChecking.CSP
             {
                 FirstProcess = FirstProcess.ClearConstant(avoidsVars, constMapping, needClone);
                 SecondProcess = SecondProcess.ClearConstant(avoidsVars, constMapping, needClone);
-                // The result is discarded, so the expression is simplified only as far as its
-                // ClearConstant mutates it in place.
-                ConditionalExpression.ClearConstant(avoidsVars, constMapping, needClone);
+                // The condition is replaced by its simplified expression.
+                ConditionalExpression = ConditionalExpression.ClearConstant(avoidsVars, constMapping, needClone);
                 return this;
             }
 
