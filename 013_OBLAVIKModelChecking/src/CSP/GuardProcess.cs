@@ -153,9 +153,8 @@ namespace OBLAVIK.ModelChecking.CSP
             else
             {
                 this.Process = Process.ClearConstant(avoidsVars, constMapping, needClone);
-                // The returned expression is ignored here, so the in-place path keeps Condition
-                // unless ClearConstant changes it in place.
-                Condition.ClearConstant(avoidsVars, constMapping, needClone);
+                // The returned expression replaces Condition on the in-place path.
+                Condition = Condition.ClearConstant(avoidsVars, constMapping, needClone);
                 return this;
             }
 
