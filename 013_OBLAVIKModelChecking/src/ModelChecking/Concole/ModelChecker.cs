@@ -106,20 +106,6 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
                     SearchDepth = currentDepth;
                 }
 
-                // The condition is tested before the trace is trimmed. The trace is then cut back
-                // by the pop loop below, because the trace still holds the previous branch at this
-                // point.
-                if (current.EvaluateCondition(conditionExpr))
-                {
-                    CounterExampleTrace.Add(current);
-
-                    VisitedStates += visited.Count;
-
-                    CounterExample = new CounterExample("", CounterExampleTrace);
-
-                    return true;
-                }
-
                 // The trace is unwound back to the parent of the popped state. With trace depths
                 // [0,1,2] and a popped state at depth 1, the entries at depth 2 and depth 1 are
                 // removed, leaving [0]. The state is then appended at depth 1. The root (depth 0)
@@ -131,6 +117,19 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
                     depths.RemoveAt(last);
                     currentProcesses.RemoveAt(last);
                     CounterExampleTrace.RemoveAt(last);
+                }
+
+                // The condition is tested after the trace is trimmed, so the trace holds the path
+                // from the initial state to the popped state.
+                if (current.EvaluateCondition(conditionExpr))
+                {
+                    CounterExampleTrace.Add(current);
+
+                    VisitedStates += visited.Count;
+
+                    CounterExample = new CounterExample("", CounterExampleTrace);
+
+                    return true;
                 }
 
                 CounterExampleTrace.Add(current);
@@ -319,7 +318,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
 
             VM firstEvent = new VM(Specification, "init", GlobalEnv, Channels);
             // The root pair has ID 0 and no automaton state. It is never pushed itself. Only its
-            // products with each initial automaton state are, and those get IDs i + 1.
+            // products with each initial automaton state are, and those get the next free IDs.
             EventBAPair pair = new EventBAPair(firstEvent, default(State));
             pair.ID = 0;
 
@@ -344,11 +343,17 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
 
                     if (!StepHashingTable.ContainsKey(stateString))
                     {
-                        npair.ID = i + 1;
+                        int newID = StepHashingTable.Count;
+                        npair.ID = newID;
                         stack.Push(npair);
-                        StepHashingTable.Add(stateString, i + 1);
-                        OutgoingTransitionTable.Add(i + 1, new List<int>());
+                        StepHashingTable.Add(stateString, newID);
+                        OutgoingTransitionTable.Add(newID, new List<int>());
                         processNames.Add(firstEvent.Process.ProcessID);
+
+                        if (npair.state.isFinal)
+                        {
+                            BuchiFairTable.Add(newID, null);
+                        }
                     }
                 }
             }
@@ -1023,7 +1028,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
         }
 
         /// <summary>
-        /// Re-runs Tarjan restricted to the given state set, starting from its first element, and
+        /// Re-runs Tarjan restricted to the given state set, starting from each unvisited element, and
         /// applies IsFair to each SCC found. IsFair may prune and call back here with smaller sets,
         /// so the recursion ends when a set passes or becomes empty.
         /// </summary>
@@ -1034,16 +1039,22 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
             Dictionary<int, int> index = new Dictionary<int, int>();
             Dictionary<int, int> lowlink = new Dictionary<int, int>();
 
-            // The pending SCC members are held in a queue, so the member compared against the root
-            // is the oldest one added.
-            Queue<int> cStack = new Queue<int>();
+            // The pending SCC members are held in a stack, so the member compared against the root
+            // is the newest one added.
+            Stack<int> cStack = new Stack<int>();
 
             Hashtable inStack = new Hashtable();
 
             int currentIndex = 0;
 
             Stack<int> stack = new Stack<int>(5000);
-            stack.Push(SCC[0]);
+            for (int s = 0; s < SCC.Count; s++)
+            {
+            if (index.ContainsKey(SCC[s]))
+            {
+                continue;
+            }
+            stack.Push(SCC[s]);
 
             do
             {
@@ -1111,7 +1122,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
 
                         while (cStack.Count > 0 && index[cStack.Peek()] > index[stateID])
                         {
-                            int id = cStack.Dequeue();
+                            int id = cStack.Pop();
 
                             stronglyConnectedComponents.Add(id);
                             inStack.Add(id, null);
@@ -1133,10 +1144,11 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
                     }
                     else
                     {
-                        cStack.Enqueue(stateID);
+                        cStack.Push(stateID);
                     }
                 }
             } while (stack.Count > 0);
+            }
 
             return false;
         }
@@ -1191,6 +1203,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
         {
             Stack<VM> implStack = new Stack<VM>(1000);
             Stack<NormalizedState> specStack = new Stack<NormalizedState>(1000);
+            visited.Clear();
 
             CounterExampleTrace = new List<VM>(64);
 
@@ -1370,8 +1383,8 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
         }
 
         /// <summary>
-        /// Computes the tau closure of a spec state set. divergent is set whenever a tau move
-        /// reaches a state already in the set, which includes tau cycles.
+        /// Computes the tau closure of a spec state set. divergent is set when the reached states
+        /// contain a tau cycle.
         /// </summary>
         private NormalizedState TauReachable(NormalizedState state)
         {
@@ -1380,6 +1393,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
             Stack<VM> working = new Stack<VM>();
             List<VM> reached = new List<VM>();
             Dictionary<int, bool> reachedIDs = new Dictionary<int, bool>(1000);
+            Dictionary<int, List<int>> tauEdges = new Dictionary<int, List<int>>();
 
             Stack<int> depthStack = new Stack<int>(1000);
             List<string> processNames = new List<string>(1000);
@@ -1420,6 +1434,9 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
                     tauMoves = current.MakeOneMove("τ");
                 }
 
+                List<int> successors = new List<int>(tauMoves.Count);
+                tauEdges[current.ID] = successors;
+
                 for (int i = 0; i < tauMoves.Count; i++)
                 {
                     VM next = tauMoves[i];
@@ -1437,10 +1454,67 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
                     {
                         divergent = true;
                     }
+
+                    successors.Add(next.ID);
                 }
             }
 
+            if (divergent)
+            {
+                divergent = HasTauCycle(tauEdges);
+            }
+
             return new NormalizedState(reached, divergent);
+        }
+
+        private static bool HasTauCycle(Dictionary<int, List<int>> edges)
+        {
+            Dictionary<int, int> inDegree = new Dictionary<int, int>();
+            foreach (KeyValuePair<int, List<int>> entry in edges)
+            {
+                if (!inDegree.ContainsKey(entry.Key))
+                {
+                    inDegree[entry.Key] = 0;
+                }
+
+                foreach (int target in entry.Value)
+                {
+                    int d;
+                    inDegree.TryGetValue(target, out d);
+                    inDegree[target] = d + 1;
+                }
+            }
+
+            Stack<int> ready = new Stack<int>();
+            foreach (KeyValuePair<int, int> entry in inDegree)
+            {
+                if (entry.Value == 0)
+                {
+                    ready.Push(entry.Key);
+                }
+            }
+
+            int removed = 0;
+            while (ready.Count > 0)
+            {
+                int id = ready.Pop();
+                removed++;
+
+                List<int> targets;
+                if (edges.TryGetValue(id, out targets))
+                {
+                    foreach (int target in targets)
+                    {
+                        inDegree[target] = inDegree[target] - 1;
+                        if (inDegree[target] == 0)
+                        {
+                            ready.Push(target);
+                        }
+                    }
+                }
+            }
+
+            return removed < inDegree.Count;
         }
     }
 }
