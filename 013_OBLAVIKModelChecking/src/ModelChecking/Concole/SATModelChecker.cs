@@ -755,19 +755,18 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
             VM vminitialize = new VM(proc, "Init", new OBLAVIK.ModelChecking.Expressions.DenotationalClass.Environment(), Channels);
 
             //this is for strong fairness check
-            Stack<int> processclock = new Stack<int>(1000);
+            Queue<int> processclock = new Queue<int>(1000);
             // processclock holds the depth for states waiting to be expanded, and
             // processname/stateclock hold the process IDs along the current path. Entries at or
             // deeper than the current depth are popped before the new one is pushed, and that list
             // is handed to the partial-order reduction.
-            processclock.Push(0);
+            processclock.Enqueue(0);
             List<string> processname = new List<string>(1000);
             List<int> stateclock = new List<int>(1000);
 
             List<VM> vmQueue = new List<VM>();
             vmQueue.Add(vminitialize);
             String initString = vminitialize.ToString();
-            visitedList.Add(initString);
             result.SetInit(initString);
 
             while (vmQueue.Count > 0)
@@ -775,11 +774,11 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
                 VM vm = vmQueue[0];
                 string sourceState = vm.ToString();
                 vmQueue.RemoveAt(0);
+                //the following is for strong fairness check
+                int pclock = processclock.Dequeue();
 
                 if (!visitedList.Contains(sourceState))
                 {
-                    //the following is for strong fairness check
-                    int pclock = processclock.Pop();
 
                     while (pclock > 0 && stateclock[stateclock.Count - 1] >= pclock)
                     {
@@ -811,7 +810,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
 
                         result.AddTransition(sourceState, evt, nextState);
 
-                        processclock.Push(pclock + 1);
+                        processclock.Enqueue(pclock + 1);
                     }
                 }
             }
@@ -828,7 +827,6 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
             List<VM> vmQueue = new List<VM>();
             vmQueue.Add(vminitialize);
             String initString = vminitialize.ToString();
-            visitedList.Add(initString);
             lts.SetInit(initString);
 
             while (vmQueue.Count > 0)
@@ -851,7 +849,6 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
                         string evt = a.Event;
 
                         vmQueue.Add(a);
-                        visitedList.Add(nextState);
                         lts.AddTransition(sourceState, evt, nextState);
                     }
                 }
