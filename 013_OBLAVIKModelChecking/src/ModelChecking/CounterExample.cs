@@ -152,7 +152,14 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
                                 if (stack.Count > 0)
                                 {
-                                    FindShortestPath(repeated, stack.Peek(), localVisited);
+                                    // With no visited successor, the gap starts from the current state,
+                                    // which is already the last step of the trace.
+                                    int count = CounterExampleTrace.Count;
+                                    FindShortestPath(repeated == -1 ? start : repeated, stack.Peek(), localVisited);
+                                    if (repeated == -1 && CounterExampleTrace.Count > count)
+                                    {
+                                        CounterExampleTrace.RemoveAt(count);
+                                    }
                                 }
                                 else  if (repeated != sccEntry)
                                 {
