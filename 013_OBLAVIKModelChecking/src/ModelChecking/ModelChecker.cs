@@ -313,8 +313,8 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 visited.Add(pair.ToString(), false);
                 statestack.Push(pair);
                 // Depth 0 for every initial pair means that popping one root clears the whole
-                // trace built under the previous root, because currentdepth 0 skips the trimming
-                // loop and the trace is not reset. Any trace from a finished root is discarded
+                // trace built under the previous root, because the trimming loop drops every
+                // entry at depth 0 or deeper. Any trace from a finished root is discarded
                 // before the next one starts.
                 depths.Push(0);
             }
@@ -334,7 +334,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 //Update Search depth in case we are going to save the stack in the end.
                 if (this.SearchDepth < currentdepth) this.SearchDepth = currentdepth;
 
-                while (currentdepth > 0 && LastDepths[LastDepths.Count - 1] >= currentdepth)
+                while (LastDepths.Count > 0 && LastDepths[LastDepths.Count - 1] >= currentdepth)
                 {
                     ProcessID.RemoveAt(ProcessID.Count - 1);
                     LastDepths.RemoveAt(LastDepths.Count - 1);
@@ -437,8 +437,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             //Initialise the stack with the initial states
             int i;
             // Initial pairs take IDs 0..n-1, so StepHashingTable.Count is the next free ID once
-            // the loop ends. Accepting status is not recorded for initial pairs here, only for
-            // pairs found later.
+            // the loop ends. Accepting initial pairs are recorded here, as are pairs found later.
             for (i = 0; i < pairs.Count; i++)
             {
                 EventBAPair pair = pairs[i];
@@ -447,6 +446,8 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 statestack.Push(pair);
                 StepHashingTable.Add(pair.ToString(), i);
                 OutgoingTransitionTable.Add(i, new List<int>());
+                if (pair.state.isFinal)
+                    BuchiFairTable.Add(i, null);
                 ProcessID.Add(init.Process.ProcessID);
             }
 
@@ -1153,7 +1154,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             Dictionary<int, int> SearchIDs = new Dictionary<int, int>();
             Dictionary<int, int> LowLinks = new Dictionary<int, int>();
 
-            Queue<int> TemporaryStatesInSCC = new Queue<int>();
+            Stack<int> TemporaryStatesInSCC = new Stack<int>();
             Hashtable IsInStack = new Hashtable();
 
             int Search__id = 0;
@@ -1236,7 +1237,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
                         while (TemporaryStatesInSCC.Count > 0 && SearchIDs[TemporaryStatesInSCC.Peek()] > SearchIDs[current])
                         {
-                            int tempID = TemporaryStatesInSCC.Dequeue();
+                            int tempID = TemporaryStatesInSCC.Pop();
 
                             toBeUndected.Add(tempID);
                             IsInStack.Add(tempID, null);
@@ -1259,7 +1260,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                     }
                     else
                     {
-                        TemporaryStatesInSCC.Enqueue(current);
+                        TemporaryStatesInSCC.Push(current);
                     }
                 }
 
@@ -1539,8 +1540,8 @@ namespace OBLAVIK.ModelChecking.ModelChecking
         /// <returns>The next states after performing Tau from the initial state.</returns>
         private NormalizedState TauReachable(NormalizedState state)
         {
-            // isDivergent is set when a τ step reaches a state already in the τ-closure. A τ cycle
-            // sets it, and so can two τ paths that merge into one state.
+            // isDivergent is set when a τ step reaches a state already in the τ-closure that is
+            // itself divergent, which happens when the closure holds a τ cycle.
             bool isDivergent = false;
 
             Stack<VM> vmStack = new Stack<VM>();
@@ -1603,7 +1604,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                         vmStack.Push(nextVM);
                         depths.Push(currentDepth + 1);
                     }
-                    else
+                    else if (nextVM.IsDivergent())
                     {
                         isDivergent = true;
                     }
