@@ -98,6 +98,10 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 if (isRunning)
                     throw new AlreadyRunningException();
                 isRunning = true;
+                cancelledFlag = false;
+                completeFlag = false;
+                cancelAcknowledgedFlag = false;
+                failedFlag = false;
             }
 
             MethodInvoker mi = new MethodInvoker(InternalStart);
@@ -344,11 +348,13 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                                 Assertion assert = new Assertion(this.Assertion.Process, AssertionCheckingType.Reachbility);
                                 assert.AssignReachCondition(BA.ReachibilityCondition);
                                             
+                                Assertion original = this.Assertion;
                                 this.Assertion = assert;
                                         
                                 // Reaching the condition disproves the property, so the
                                 // reachability result is negated.
-                                result = !CheckReachable();
+                                try { result = !CheckReachable(); }
+                                finally { this.Assertion = original; }
                             }//use explicit on-the-fly model checking.
                             else
                             {
@@ -432,16 +438,11 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
         #region Private Instance Methods
         /// <summary>
-        /// Flags are reset here on the worker thread, not in Start, so a waiter that checks IsDone
-        /// just after Start can still see the previous run's flags.
+        /// Flags are reset in Start under the lock, before the worker runs, so a waiter that checks
+        /// IsDone just after Start does not see the previous run's flags.
         /// </summary>
         private void InternalStart()
         {
-            cancelledFlag = false;
-            completeFlag = false;
-            cancelAcknowledgedFlag = false;
-            failedFlag = false;
-
             try
             {
                 DoWork();
