@@ -370,7 +370,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             // that the node's tau successors were already computed.
             Dictionary<int, List<VM>> allRemainings = new Dictionary<int, List<VM>>(TIMES_FACTOR);
 
-            do
+            while (p.Count > 0)
             {
                 VM v = p.Peek();
                 int indexOfv = NodeIndex[v.GetID()];
@@ -547,7 +547,11 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
                             foreach (VM vString in p)
                             {
-                                isDiv[vString.GetID()] = true;
+                                int pIndex = NodeIndex[vString.GetID()];
+                                if (discoveredTimes.ContainsKey(pIndex) && !beingProcessed.Contains(pIndex))
+                                {
+                                    isDiv[vString.GetID()] = true;
+                                }
                             }
                         }
 
@@ -566,7 +570,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                     }
                 }
 
-            } while (p.Count > 0);
+            }
 
             return results;
 
