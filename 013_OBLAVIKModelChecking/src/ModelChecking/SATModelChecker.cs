@@ -803,7 +803,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
 
         /// <summary>
-        /// Breadth-first exploration over the string form of each VM. A state string seen before is
+        /// Depth-first exploration over the string form of each VM. A state string seen before is
         /// skipped, so every state is expanded once. VisitedStates and Transitions accumulate over
         /// every process explored.
         /// </summary>
@@ -829,16 +829,16 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             lts.SetInit(vmInit);
             while (toTry.Count > 0)
             {
-                VM vm = toTry[0];
+                VM vm = toTry[toTry.Count - 1];
                 string vmString = vm.ToString();
 
-                toTry.RemoveAt(0);
+                toTry.RemoveAt(toTry.Count - 1);
 
+                //Search Path Update
+                int currentDepth = searchDepthTable.Pop();
 
                 if (!tried.Contains(vmString))
                 {
-                    //Search Path Update
-                    int currentDepth = searchDepthTable.Pop();
 
 
 
