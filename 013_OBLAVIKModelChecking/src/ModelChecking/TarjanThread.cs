@@ -119,6 +119,14 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
                 EventBAPair currentPair = (EventBAPair)TaskStack.Peek();
 
+                // An initial pair already placed in a component through another pair is dropped.
+                if (SCCMarks.ContainsKey(currentPair.ID.ToString()))
+                {
+                    TaskStack.Pop();
+                    labelStack.RemoveAt(labelStack.Count - 1);
+                    continue;
+                }
+
 
                 VM StepVM = currentPair.vm;
                 State MonitorState = currentPair.state;
