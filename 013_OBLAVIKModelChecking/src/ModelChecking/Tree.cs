@@ -65,6 +65,8 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 		public bool Add(List<int> value)
 		{
 			MyNode current = root;
+			List<MyNode> parent = null;
+			int index = 0;
 			bool added = false;
 
 			for (int i = 0; i < value.Count; i++)
@@ -82,27 +84,36 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 				}
 
 				if (current.tail == null)
+				{
 					current.tail = new List<MyNode>(SIZE);
+					parent[index] = current;
+				}
 
 				if (current.tail.Count == 0)
 				{//Create one
 					added = true;
 					current.tail.Add(newNode);
-					current = current.tail[current.tail.Count - 1];
+					parent = current.tail;
+					index = current.tail.Count - 1;
+					current = parent[index];
 				}
 				else  //if there is, there are two conditions.
 				{
 					int found = BinarySearch(current.tail, value[i]);
 					if (found >= 0)
 					{//Node found, make sure the last node is a leaf
-						current = current.tail[found];
+						parent = current.tail;
+						index = found;
+						current = parent[index];
 					}
 					else
 					{//node not found --- add one node
 						added = true;
 						// ~found is the insertion index, so the children stay sorted.
 						current.tail.Insert(~found,newNode);
-						current = current.tail[~found];
+						parent = current.tail;
+						index = ~found;
+						current = parent[index];
 					}
 				}
 			}
