@@ -410,7 +410,7 @@ namespace OBLAVIK.ModelChecking.Ultility
 			
             // The whole file is read into one buffer in a single Read call. Its length is cast to
             // int.
-            FileStream fs = new FileStream(filename, FileMode.Open);
+            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
 			byte[] buffer = new byte[(int)fs.Length];
 			fs.Read(buffer, 0, buffer.Length);
 			fs.Close();
