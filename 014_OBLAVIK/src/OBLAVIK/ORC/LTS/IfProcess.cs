@@ -97,9 +97,8 @@ namespace OBLAVIK.ORC.LTS
             if(temp == null)
                 return null;
 
-            // Rebuilds from the old Condition; the term SetTimer returned is used only to test for
-            // null.
-            return new IfProcess(this.Condition);
+            // Rebuilds from the term SetTimer returned for the Condition.
+            return new IfProcess((ORCProcessBase)temp);
         }
         #endregion
     }
