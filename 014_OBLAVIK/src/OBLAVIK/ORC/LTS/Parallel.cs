@@ -25,6 +25,7 @@ namespace OBLAVIK.ORC.LTS
         public Parallel(IndexedProcess definition)
         {
             IndexedProcessDefinition = definition;
+            Processes = null;
         }
 
         public override Boolean IsValue()
