@@ -203,6 +203,31 @@ namespace OBLAVIK.Tests
             Assert.Contains("Verified Impl2() refines<T> Spec(): VALID", output);
         }
 
+        // With the shortest witness trace (breadth first) the counterexample is the path to the
+        // violating c, as the depth-first search gives it, not every configuration visited.
+        [Fact]
+        public void TimedRefinementBreadthFirstGivesThePathToTheViolation()
+        {
+            var spec = new OBLAVIK.PRTS.LTS.Specification(
+                "Impl = (a -> Wait[3]; b -> Impl) [] (a -> c -> Impl);\n" +
+                "Spec = a -> ((b -> Spec) within[5]);\n#assert Impl refines<T> Spec;\n", "", "m.prts");
+            var assertion = spec.AssertionDatabase["Impl() refines<T> Spec()"];
+            spec.LockSharedData(true);
+            try
+            {
+                assertion.UIInitialize(null, spec, OBLAVIK.Common.FairnessType.NO_FAIRNESS, false, false, false, true, false, true);
+                assertion.InternalStart();
+            }
+            finally
+            {
+                spec.UnLockSharedData();
+            }
+            string result = assertion.GetResultString();
+            Assert.Contains("event c can occur during [0,∞] in Impl(), but only can occur during [] in Spec().", result);
+            Assert.Contains("<init -> a>" + Environment.NewLine, result);
+            Assert.Contains("Timed Trace Refinement Checking using BFS", result);
+        }
+
         // The MDP of "Principles of Model Checking" (part 005's ProbabilityModel1): a pcase is one
         // distribution, and it decides the choice it stands in. Reaching s3: best 0.67 * 0.335
         // (via s4, s5 and s7), worst 0 (s5 -> s6 -> s5 forever). T offers two pcases at once, two
