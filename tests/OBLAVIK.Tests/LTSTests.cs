@@ -164,6 +164,11 @@ while (a &lt; 8) {
             Assert.Contains("<init -> fill.0 -> set.2 -> set.1>", output);
             Assert.Contains("Verified P() reaches over: VALID", output);
             Assert.Contains("Variable x's current value 10 is out of the range {0..9} after x=(x + 5);", output);
+
+            // the while sample's link keeps c within its declared {0..1} however often it fires
+            (code, output) = Host("m.xml -m -v -x 0", "m.xml", OBLAVIK.LTS.Ultility.Examples.Examples.TestWhile3());
+            Assert.Contains("Verified System() reaches goal1: VALID", output);
+            Assert.Contains("Verified System() reaches goal2: INVALID", output);
         }
 
         [Fact]
