@@ -94,16 +94,15 @@ namespace OBLAVIK.WS.LTS
                 mapping.Add(Def.LocalVariables[j], tmpArgs[j]);
 
             //First instatiate the corresponding definition        
-            ProcessID = DataManager.InitializeProcessID(s1.ToString());
+            var instanceID = DataManager.InitializeProcessID(s1.ToString());
 
             //Clear all of the Constants
             process1 = Def.Process.ClearConstant(mapping);
 
             //Act Prefix is contain by value so we do not need to replace it again.
-            DataManager.SetLastProcessID(ProcessID);
-            // The cached instance takes the process ID of its own key, which also overwrites this
-            // reference's ProcessID.
-            process1.ProcessID = ProcessID;
+            DataManager.SetLastProcessID(instanceID);
+            // The cached instance takes the process ID of its own key; this reference keeps its own.
+            process1.ProcessID = instanceID;
             DataManager.DefinitionInstanceDatabase.Add(s1.ToString(), process1);
 
             return process1;
