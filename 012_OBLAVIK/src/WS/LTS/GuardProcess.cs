@@ -117,7 +117,7 @@ namespace OBLAVIK.WS.LTS
             {
                 return false;
             }
-            return Process.IsStronglyConnected(visitedDef, MyRole, endRole);
+            return Process.IsStronglyConnected(visitedDef, MyRole ?? initRole, endRole);
         }
 
         public override WSProcessBase ForwardSynthesize(Dictionary<string, Definition> definitionDatabase, List<string> visitedDef, Dictionary<string, string> channels, string initRole, string endRole)
