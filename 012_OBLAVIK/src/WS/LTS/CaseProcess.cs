@@ -316,7 +316,7 @@ namespace OBLAVIK.WS.LTS
                     return false;
                 }
 
-                bool temp = Processes[i].IsStronglyConnected(visitedDef, MyRoles[i], endRole);
+                bool temp = Processes[i].IsStronglyConnected(visitedDef, MyRoles[i] ?? initRole, endRole);
                 if (!temp)
                 {
                     return false;
