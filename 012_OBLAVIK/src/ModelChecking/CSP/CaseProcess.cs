@@ -363,13 +363,13 @@ namespace OBLAVIK.ModelChecking.CSP
             for (int i = 0; i < Processes.Length; i++)
             {
                 // Every branch's role must match initRole when both are non-null. Each branch is
-                // then checked under its own role.
+                // then checked under its own role, or under initRole when it has none.
                 if (initRole != null && MyRoles[i] != null && initRole != MyRoles[i])
                 {
                     return false;
                 }
 
-                bool tempBool = Processes[i].IsStronglyConnected(visitedDef, MyRoles[i], endRole);
+                bool tempBool = Processes[i].IsStronglyConnected(visitedDef, MyRoles[i] ?? initRole, endRole);
                 if (!tempBool)
                 {
                     return false;
