@@ -192,6 +192,7 @@ namespace OBLAVIK.ModelChecking.CSP
 
             List<ProcessBase> newProcesses = new List<ProcessBase>(Processes.Length);
             List<Expression> newExprs = new List<Expression>(Processes.Length);
+            List<string> newRoles = new List<string>(Processes.Length);
 
             for (int i = 0; i < Processes.Length; i++)
             {
@@ -213,6 +214,7 @@ namespace OBLAVIK.ModelChecking.CSP
                         else
                         {
                             newExprs.Add(newExpr);
+                            newRoles.Add(MyRoles[i]);
                             newProcesses.Add(Processes[i].ClearConstant(avoidsVars, constMapping, needClone));
                         }
                     }
@@ -220,6 +222,7 @@ namespace OBLAVIK.ModelChecking.CSP
                 else
                 {
                     newExprs.Add(newExpr);
+                    newRoles.Add(MyRoles[i]);
                     newProcesses.Add(Processes[i].ClearConstant(avoidsVars, constMapping, needClone));
                 }
             }
@@ -228,9 +231,8 @@ namespace OBLAVIK.ModelChecking.CSP
 
             if (newProcesses.Count > 0)
             {
-                // MyRoles is passed whole even though branches may have been dropped, so role
-                // indices can stop matching the new branch positions.
-                returnProcess = new CaseProcess(newProcesses.ToArray(), newExprs.ToArray(), MyRoles);
+                // The roles of the kept branches stay in step with them by index.
+                returnProcess = new CaseProcess(newProcesses.ToArray(), newExprs.ToArray(), newRoles.ToArray());
             }
             else
             {
@@ -246,6 +248,7 @@ namespace OBLAVIK.ModelChecking.CSP
         {
             List<ProcessBase> newProcesses = new List<ProcessBase>(Processes.Length);
             List<Expression> newExprs = new List<Expression>(Processes.Length);
+            List<string> newRoles = new List<string>(Processes.Length);
 
             for (int i = 0; i < Processes.Length; i++)
             {
@@ -265,6 +268,7 @@ namespace OBLAVIK.ModelChecking.CSP
                             return Processes[i].Instantiate(avoidsVars, constMapping);
                         }
                         newExprs.Add(newExpr);
+                        newRoles.Add(MyRoles[i]);
 
                         ProcessBase p = Processes[i].Instantiate(avoidsVars, constMapping);
                         newProcesses.Add(p);
@@ -273,6 +277,7 @@ namespace OBLAVIK.ModelChecking.CSP
                 else
                 {
                     newExprs.Add(newExpr);
+                    newRoles.Add(MyRoles[i]);
                     ProcessBase p = Processes[i].Instantiate(avoidsVars, constMapping);
                     newProcesses.Add(p);
                 }
@@ -280,7 +285,7 @@ namespace OBLAVIK.ModelChecking.CSP
 
             if (newProcesses.Count > 0)
             {
-                return new CaseProcess(newProcesses.ToArray(), newExprs.ToArray(), MyRoles);
+                return new CaseProcess(newProcesses.ToArray(), newExprs.ToArray(), newRoles.ToArray());
             }
             else
             {
