@@ -69,6 +69,22 @@ Orch Net {
             Assert.Contains("Verified Net() refines Shop(): VALID", output);
             Assert.Contains("Verified Net() |= []! done: INVALID", output);
             Assert.Contains("<init -> S!1 -> S?1 -> c:1!hello -> c:1?hello -> c:1!req -> c:1?req -> c:1!offer -> c:1?offer -> τ", output);
+
+            // A call whose argument reads a variable is one state for each value of the variable (Main, n = 1, 2, 0).
+            (code, output) = Host(@"channel S 1;
+Chor C { Main() = Skip; }
+Orch O {
+    Role A {
+        var n = 0;
+        Main() = P(n);
+        P(i) = {n = (i + 1) % 3} -> P(n);
+    }
+}
+#assert O deadlockfree;
+", "-m -v");
+            Assert.Equal(0, code);
+            Assert.Contains("Verified O() deadlockfree: VALID", output);
+            Assert.Contains("Visited States:4" + Environment.NewLine, output);
         }
 
         [Fact]
@@ -158,6 +174,23 @@ Orch Org {
             string guarded = Unconnected.Replace("c(Buyer, Seller, req) -> c(Seller, Buyer, offer) -> Skip", "c(Seller, Buyer, hello) -> c(Buyer, Seller, req.x) -> ([x > 0] c(Seller, Buyer, offer) -> Skip)");
             Assert.True(((Specification)facade.ParseSpecification(guarded, "")).Chor.IsStronglyConnected());
             Assert.False(((Specification)facade.ParseSpecification(guarded.Replace("[x > 0]", "[Buyer.y > 0]"), "")).Chor.IsStronglyConnected());
+
+            // A step whose condition or block names no role keeps the turn where it was: after req the
+            // seller holds it, so the buyer may not send next.
+            string next = Shop.Replace("c(Seller, Buyer, offer) -> Skip;", "Next(0); Next(i) = STEP;");
+            foreach (string step in new[] {
+                "if (i < 1) { c(Buyer, Seller, more) -> Skip } else { c(Seller, Buyer, offer) -> Skip }",
+                "[i < 1] c(Buyer, Seller, more) -> Skip",
+                "case { i < 1 : c(Buyer, Seller, more) -> Skip default : c(Seller, Buyer, offer) -> Skip }",
+                "{var t = i;} -> c(Buyer, Seller, more) -> Skip" })
+                Assert.False(((Specification)facade.ParseSpecification(next.Replace("STEP", step), "")).Chor.IsStronglyConnected(), step);
+            Assert.True(((Specification)facade.ParseSpecification(next.Replace("STEP", "if (i < 1) { c(Seller, Buyer, offer) -> Skip }"), "")).Chor.IsStronglyConnected());
+
+            // A case branch dropped for its constant guard takes no role with it: the seller's branch
+            // stays the seller's, though the buyer holds the turn after ack.
+            string dropped = guarded.Replace("c(Buyer, Seller, req.x) -> ([x > 0] c(Seller, Buyer, offer) -> Skip)",
+                "c(Buyer, Seller, req.x) -> c(Seller, Buyer, ack) -> (||| k:{1..1} @ case { k == 0 : c(Buyer, Seller, a) -> Skip x > 0 : c(Buyer, Seller, more) -> Skip })");
+            Assert.False(((Specification)facade.ParseSpecification(dropped, "")).Chor.IsStronglyConnected());
         }
     }
 }
