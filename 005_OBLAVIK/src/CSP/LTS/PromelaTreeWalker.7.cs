@@ -160,8 +160,8 @@ public partial class PromelaTreeWalker : Antlr.Runtime.Tree.TreeParser
 
                     	Match(input, TokenConstants.UP, null); if (state.failed) return p;
                     	if ( state.backtracking == 0 ) {
-                     // A sized send such as c[2] targets the channel named "c_2". The receive case
-                     // below ignores the size and always uses the plain name.
+                     // A sized send such as c[2] targets the channel named "c_2", and so does the
+                     // receive case below.
                      CheckChannelDeclared(ID1.Token); e1 = new Skip();
                      if(INT2 == null)
                              p = new ChannelOutput(ID1.Text, p4IndexList.ToArray(), e1);
@@ -314,7 +314,7 @@ public partial class PromelaTreeWalker : Antlr.Runtime.Tree.TreeParser
                     	if ( state.backtracking == 0 ) {
                      
                             e2 = new Skip();
-	                        p = new ChannelInput(ID3.Text, p4IndexList.ToArray(), e2);
+	                        p = new ChannelInput(INT5 == null ? ID3.Text : ID3.Text + "_" + Int32.Parse(INT5.Text), p4IndexList.ToArray(), e2);
                            
                     	}
 
