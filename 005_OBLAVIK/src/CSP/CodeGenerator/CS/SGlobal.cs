@@ -173,9 +173,9 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
         }
 
         /// <summary>
-        /// Emits the Glo class: constants as public const fields, variables as public static
-        /// fields, then InitChan. An empty initial value string leaves the field without an
-        /// initializer.
+        /// Emits the Glo class: constants as public const fields (an object constant as a static
+        /// readonly field), variables as public static fields, then InitChan. An empty initial
+        /// value string leaves the field without an initializer.
         /// </summary>
         public string GlobalClassSourceCode()
         {
@@ -184,10 +184,14 @@ namespace OBLAVIK.CSP.CodeGenerator.CS
             sb.AppendLine("{");
             foreach (SVariable cnst in cnstdic.Values)
             {
-                sb.Append("\tpublic const " + cnst.TypeStr + " " + cnst.Name);
+                sb.Append("\tpublic " + (SVarType.OBJ == cnst.Type ? "static readonly " : "const ") + cnst.TypeStr + " " + cnst.Name);
                 if (cnst.InitValStr.Equals(""))
                 {
                     sb.AppendLine(";");
+                }
+                else if (SVarType.OBJ == cnst.Type)
+                {
+                    sb.AppendLine(" = new " + cnst.InitValStr + "();");
                 }
                 else
                 {
