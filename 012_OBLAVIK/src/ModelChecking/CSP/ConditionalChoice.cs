@@ -136,7 +136,7 @@ namespace OBLAVIK.ModelChecking.CSP
                 FirstProcess = FirstProcess.ClearConstant(avoidsVars, constMapping, needClone);
                 SecondProcess = SecondProcess.ClearConstant(avoidsVars, constMapping, needClone);
 
-                ConditionalExpression.ClearConstant(avoidsVars, constMapping, needClone);
+                ConditionalExpression = ConditionalExpression.ClearConstant(avoidsVars, constMapping, needClone);
                 return this;
             }
         

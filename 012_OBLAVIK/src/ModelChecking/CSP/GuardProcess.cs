@@ -151,9 +151,8 @@ namespace OBLAVIK.ModelChecking.CSP
             }
             else
             {
-                // The result of ClearConstant is discarded on this path, so Condition is not
-                // replaced here.
-                Condition.ClearConstant(avoidsVars, constMapping, needClone);
+                // The condition is replaced by its simplified expression.
+                Condition = Condition.ClearConstant(avoidsVars, constMapping, needClone);
                 Process = Process.ClearConstant(avoidsVars, constMapping, needClone);
                 return this;
             }
