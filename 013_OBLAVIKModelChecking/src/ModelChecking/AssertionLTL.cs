@@ -207,6 +207,14 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
                 EventBAPair peekOne = TaskStack.Peek();
 
+                // An initial pair already placed in a component through another pair is dropped.
+                if (onComponent.ContainsKey(peekOne.ID.ToString()))
+                {
+                    TaskStack.Pop();
+                    stackByString.RemoveAt(stackByString.Count - 1);
+                    continue;
+                }
+
                 VM vmPeek = peekOne.vm;
                 State stPeek = peekOne.state;
                 int idPeek = peekOne.ID;
