@@ -1163,10 +1163,15 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             //This is the search stack containing all the nodes in the depth
             Stack<int> statestack = new Stack<int>(5000);
 
-            // The sub-search starts from the first remaining state and follows only edges whose
-            // target is still in SCC. States it cannot reach from there are not examined at this
-            // level.
-            statestack.Push(SCC[0]);
+            // The sub-search starts from each remaining state not yet searched and follows only
+            // edges whose target is still in SCC, so every part of the set is examined.
+            for (int s = 0; s < SCC.Count; s++)
+            {
+            if (SearchIDs.ContainsKey(SCC[s]))
+            {
+                continue;
+            }
+            statestack.Push(SCC[s]);
 
             do
             {
@@ -1265,6 +1270,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                 }
 
             } while (statestack.Count > 0);
+            }
 
             return false;
         }
