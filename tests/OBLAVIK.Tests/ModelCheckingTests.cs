@@ -52,6 +52,25 @@ namespace OBLAVIK.Tests
         }
 
         [Fact]
+        public void DivergenceCountsOnlyWhereTheSpecificationCanDiverge()
+        {
+            var v = Check("DivI() = (y -> DivI()) \\ {y}; DivP() = (x -> DivP()) \\ {x}; X() = b -> X();\n"
+                + "Impl() = c -> DivI() [] a -> DivI(); Spec() = a -> X() [] a -> DivP() [] c -> X();\n"
+                + "Ends() = a -> Skip; Halts() = a -> Stop;\n"
+                + "#assert Impl() refines <FD> Spec();\n#assert Ends() refines <FD> Halts();\n");
+            Assert.False(v["Impl() refines <FD> Spec()"]);
+            Assert.False(v["Ends() refines <FD> Halts()"]);
+        }
+
+        [Fact]
+        public void ReceivedValueIsUsedWhereItsNameIsAlsoAConstant()
+        {
+            var v = Check("#define N 2;\nchannel c 1;\nP() = c?N -> d.N -> Stop; S() = P() ||| c!1 -> Stop;\n"
+                + "T() = c!1 -> c?y -> d.y -> Stop;\n#assert S() refines T();\n");
+            Assert.True(v["S() refines T()"]);
+        }
+
+        [Fact]
         public void WeakFairnessRulesOutStarvation()
         {
             const string model = "A() = a -> A(); B() = b -> B(); Sys() = A() ||| B();\n#assert Sys() |= []<> b;\n";
