@@ -30,7 +30,8 @@ namespace NPAT
 				Utils.CleanExit("Unknown input extension: " + extension);
 			}
 
-			var baseDirectory = Path.GetDirectoryName(FileLocation) + Path.DirectorySeparatorChar;
+			var directory = Path.GetDirectoryName(FileLocation);
+			var baseDirectory = (directory.Length == 0 ? "." : directory) + Path.DirectorySeparatorChar;
 			var input = File.ReadAllText(FileLocation);
 
 			try
