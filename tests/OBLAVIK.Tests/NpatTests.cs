@@ -40,6 +40,21 @@ namespace OBLAVIK.Tests
             var (code, output) = ProcessRunner.Run("NPAT.exe", "eval -f ./p.nm", dir);
             Assert.Equal(0, code);
             Assert.Contains("Result: 14", output);
+
+            // An inner let's name hides the same name of an outer let.
+            dir = ProcessRunner.Folder("p.nm", "let a = 1 in let a = 2 in a * 10");
+            Assert.Contains("Result: 20", ProcessRunner.Run("NPAT.exe", "eval -f ./p.nm", dir).Output);
+        }
+
+        // Given as a bare file name, the problem's models lie next to it in the current folder.
+        [Fact]
+        public void ABareFileNameFindsTheModelsInTheCurrentFolder()
+        {
+            var dir = ProcessRunner.Folder("m.csp", "P() = a -> P();\n#assert P() deadlockfree;\n", "p.nm", "mc(\"m.csp\") + 1");
+            Assert.Contains("The input expression is well-formed, no issues detected!", ProcessRunner.Run("NPAT.exe", "parse -f p.nm", dir).Output);
+            var (code, output) = ProcessRunner.Run("NPAT.exe", "eval -f p.nm", dir);
+            Assert.Equal(0, code);
+            Assert.Contains("Result: 2", output);
         }
 
         [Fact]
