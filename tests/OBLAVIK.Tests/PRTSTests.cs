@@ -256,5 +256,17 @@ namespace OBLAVIK.Tests
             Assert.Contains("(T() refines Spec() with prob) is Valid with Probability [0.25, 0.333333];", output);
             Assert.Contains("Verified T() deadlockfree with pmax: INVALID", output);
         }
+
+        // The examples menu's dining philosophers (part 009's model): a philosopher takes a fork
+        // only when the neighbour on that side does not hold it, so two neighbours never eat at
+        // once.
+        [Fact]
+        public void TheDiningPhilosophersExampleNeverLetsNeighboursShareAFork()
+        {
+            var (code, output) = Host(OBLAVIK.Common.Examples.Examples.LoadProbDinningPhil(3) +
+                "#define twoEat (p[0]>=8&&p[0]<=9&&p[1]>=8&&p[1]<=9);\n#assert System reaches twoEat;\n", "-m -v");
+            Assert.Equal(0, code);
+            Assert.Contains("Verified System() reaches twoEat: INVALID", output);
+        }
     }
 }
