@@ -123,7 +123,16 @@ namespace OBLAVIK.RTS.Assertions
 
             //if there is no counter example, no trace will be returned
             this.VerificationOutput.CounterExampleTrace = null;
-            this.VerificationOutput.VerificationResult = VerificationResultType.Pass;
+            // As in the BFS search, a model that needed abstraction cannot be reported as a plain
+            // pass.
+            if (MustAbstract)
+            {
+                this.VerificationOutput.VerificationResult = VerificationResultType.Warning;
+            }
+            else
+            {
+                this.VerificationOutput.VerificationResult = VerificationResultType.Pass;
+            }
             this.VerificationOutput.NoOfStates = Visited.Count;
         }
 
