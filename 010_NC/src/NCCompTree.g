@@ -2,7 +2,7 @@
  * nesC module grammar (part 010): lexer and parser. Rebuilt from the first commit's parser pieces
  * (NCCompTreeParser*.cs and the pieces under OBLAVIK/NC: their rule comments, matched token numbers
  * and tree construction; rules multiveExpr, unaryExpr, dataType and dataTypeNonPointer, which no
- * piece holds, from their FOLLOW sets in NCCompTreeParser.9.cs and from the tree walker) and from
+ * piece holds, from their FOLLOW sets in NCCompTreeParser.FollowSets.cs and from the tree walker) and from
  * the tree walker (NCCompTreeWalker*.cs). Token numbers: NCCompTreeVocab.tokens.
  * Generate (README): cd 010_NC/src && antlr3 -o <dir> NCCompTree.g
  */

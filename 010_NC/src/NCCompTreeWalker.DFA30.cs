@@ -3,7 +3,7 @@ using Antlr.Runtime;
 namespace OBLAVIK.NC.LTS.Parser
 {
     // The decision of funcBlockExpr (^(FUNC_BLOCK_NODE statement)), which neither header piece
-    // holds: NCCompTreeWalker.cs has empty tables and NCCompTreeWalker.5.cs those of another rule.
+    // holds: NCCompTreeWalker.cs has empty tables and NCCompTreeWalker.ConstructorAndFollowSets.cs those of another rule.
     // It is made on the statement's node, the third symbol.
     public partial class NCCompTreeWalker
     {
