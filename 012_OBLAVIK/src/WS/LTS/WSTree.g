@@ -2,9 +2,9 @@
  * Web-service (choreography/orchestration) grammar of part 012: lexer and parser.
  * Rebuilt from the first commit's parser pieces (WSTreeParser*.cs under src/WS/LTS and
  * src/WSTreeParser.cs): the element order of every rule from the FOLLOW sets of
- * WSTreeParser.11.cs, the tree construction and the actions from the rule pieces, and the rules
+ * WSTreeParser.FollowSets.cs, the tree construction and the actions from the rule pieces, and the rules
  * no piece holds from the older walker (src/ModelChecking/CSP/WSTreeWalker*.cs). Token numbers
- * are those of WSTreeParser.11.cs (WSTreeVocab.tokens).
+ * are those of WSTreeParser.FollowSets.cs (WSTreeVocab.tokens).
  * Generate (README): cd 012_OBLAVIK/src/WS/LTS && antlr3 -o <dir> WSTree.g WSTreeWalker.g
  */
 grammar WSTree;
