@@ -2,8 +2,8 @@
  * Tree grammar of the console's CSP# walker (part 013), rebuilt from the first commit's walker pieces
  * (CSPTreeWalker*.cs) and from the tree the parser builds (CSPTree.g). The actions of rules 1-4 and
  * 9-17 live in the kept pieces (CSPTreeWalker.cs, .2-.5); assertion, definitionRef, define, block,
- * caseExprCondition, paralDef, eventM and eventName are in CSPTreeWalker.8.cs (their decisions as the
- * generated walker makes them). The grammar gives the token constants (CSPTreeWalker.9.cs); every
+ * caseExprCondition, paralDef, eventM and eventName are in CSPTreeWalker.AssertionToEventName.cs (their decisions as the
+ * generated walker makes them). The grammar gives the token constants (CSPTreeWalker.TokenConstants.cs); every
  * decision is made with fixed lookahead, so the walker needs no DFA table.
  * Token numbers: CSPTreeWalkerVocab.tokens (the parser's, plus 113-115 of the walker's tokenNames).
  * Generate (README): cd 013_OBLAVIKModelChecking/src/CSP && antlr3 -o <dir> CSPTreeWalker.g

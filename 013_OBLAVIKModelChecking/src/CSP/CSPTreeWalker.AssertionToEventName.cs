@@ -10,9 +10,9 @@ namespace OBLAVIK.ModelChecking.CSP
 
     // The walker's field block and the rules 5-8 (assertion, definitionRef, define, block) and
     // 18-21 (caseExprCondition, paralDef, eventM, eventName) that no 013 piece holds. Rules 5-8 are
-    // ported from 005_OBLAVIK/src/ModelChecking/CSP/CSPTreeWalker.3.cs (token numbers of this
+    // ported from 005_OBLAVIK/src/ModelChecking/CSP/CSPTreeWalker.AssertionToStatement.cs (token numbers of this
     // grammar, the assertion forms of CSPTreeWalker.g); the FOLLOW sets are those of
-    // CSPTreeWalker.6.cs.
+    // CSPTreeWalker.ConstructorsAndTables.cs.
     public partial class CSPTreeWalker
     {
         public static List<DefinitionRef> dlist;
