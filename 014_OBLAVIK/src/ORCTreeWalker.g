@@ -2,7 +2,7 @@
  * Tree walker of the Orc module (part 014): the parser's tree to Orc terms and assertions.
  * Rebuilt from the first commit's ORCTreeWalker.cs (its rules, the expr description of DFA18 and
  * its actions, kept as they were); token numbers as the parser's (ORCTreeVocab.tokens).
- * Mends: program returns the main process that generalExpr builds; the LTL formula tokens are the
+ * Unlike that walker, program returns the main process that generalExpr builds; the LTL formula tokens are the
  * parser's (token 57 '/\\').
  * Generate (README): cd 014_OBLAVIK/src && antlr3 -o <dir> ORCTree.g ORCTreeWalker.g
  */
