@@ -287,7 +287,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS107);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                // The model (part 009's) needs no fairness, so the dialog's Fair option is not used.
+                // The model (OBLAVIK.Common's) needs no fairness, so the dialog's Fair option is not used.
                 ShowModel(Common.Examples.Examples.LoadProbDinningPhil(f.Number), ModuleName);
             }
         }
@@ -306,7 +306,7 @@ namespace OBLAVIK.PRTS
             ExampleForm f = new ExampleForm(OBLAVIKExample.PRTS105);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                // The lift system of part 003 takes the three dialog numbers (floors, lifts, users) in
+                // The lift system of OBLAVIK.RTS takes the three dialog numbers (floors, lifts, users) in
                 // this order; the dialog's Fair option is not used.
                 ShowModel(RTS.RTSUltility.Examples.LoadLiftSystem(f.Number, f.SizeNumber, f.ThirdNumber), ModuleName);
             }

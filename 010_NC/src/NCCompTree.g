@@ -1,5 +1,5 @@
 /*
- * nesC module grammar (part 010): lexer and parser. Rebuilt from the first commit's parser pieces
+ * nesC module grammar (OBLAVIK.NC): lexer and parser. Rebuilt from the first commit's parser pieces
  * (NCCompTreeParser*.cs and the pieces under OBLAVIK/NC: their rule comments, matched token numbers
  * and tree construction; rules multiveExpr, unaryExpr, dataType and dataTypeNonPointer, which no
  * piece holds, from their FOLLOW sets in NCCompTreeParser.FollowSets.cs and from the tree walker) and from

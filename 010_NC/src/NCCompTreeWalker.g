@@ -1,5 +1,5 @@
 /*
- * Tree grammar of the nesC module walker (part 010), rebuilt from the first commit's walker pieces
+ * Tree grammar of the nesC module walker (OBLAVIK.NC), rebuilt from the first commit's walker pieces
  * (NCCompTreeWalkerParser.cs, NCCompTreeWalker.cs, .2-.5 and the two pieces under
  * OBLAVIK/NC/LTS/Parser), whose actions stay in those pieces: they are built as they stand, with the
  * decision of funcBlockExpr (DFA30) in NCCompTreeWalker.DFA30.cs; this grammar documents the tree

@@ -1,5 +1,5 @@
 /*
- * nesC configuration grammar (part 010): lexer and parser. Rebuilt from the first commit's parser
+ * nesC configuration grammar (OBLAVIK.NC): lexer and parser. Rebuilt from the first commit's parser
  * (NCConfTreeParser.cs: its matched token numbers and tree construction) and from its tree walker
  * (OBLAVIK/NC/LTS/Parser/NCConfTreeWalker.cs), which is of a later grammar version: the walker's
  * token list (74 names) is kept, so that 'divergencefree <T>', 'refines <T>' and the LTL '/\\'

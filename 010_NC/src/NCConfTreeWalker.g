@@ -1,5 +1,5 @@
 /*
- * Tree grammar of the nesC configuration walker (part 010), rebuilt from the rule comments of the
+ * Tree grammar of the nesC configuration walker (OBLAVIK.NC), rebuilt from the rule comments of the
  * first commit's walker (OBLAVIK/NC/LTS/Parser/NCConfTreeWalker.cs), whose actions stay in that
  * piece: it is built as it stands, with its decision between the assertion kinds (DFA14) made on
  * the kind's token; this grammar documents the tree that NCConfTree.g builds for it. Token numbers:

@@ -1,5 +1,5 @@
 /*
- * nesC interface grammar (part 010): lexer and parser. Rebuilt from the first commit's parser
+ * nesC interface grammar (OBLAVIK.NC): lexer and parser. Rebuilt from the first commit's parser
  * (NCIntfTreeParser.cs: its rule comments, matched token numbers and tree construction) and its tree
  * walker (NCIntfTreeWalker.cs); the lexer rules follow the token names. Token numbers are those of
  * the pieces (NCIntfTreeVocab.tokens).

@@ -1,5 +1,5 @@
 /*
- * Tree grammar of the nesC interface walker (part 010), rebuilt from the rule comments of the first
+ * Tree grammar of the nesC interface walker (OBLAVIK.NC), rebuilt from the rule comments of the first
  * commit's walker (NCIntfTreeWalker.cs), whose actions stay in that piece: it is built as it stands,
  * so this grammar documents the tree that NCIntfTree.g builds for it. Token numbers:
  * NCIntfTreeVocab.tokens.

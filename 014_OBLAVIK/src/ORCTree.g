@@ -1,5 +1,5 @@
 /*
- * Orc grammar of the Orc module (part 014): lexer and parser.
+ * Orc grammar of the Orc module (OBLAVIK.ORC): lexer and parser.
  * Rebuilt from the first commit's generated parser pieces (ORCTreeParser*.cs: their rule comments,
  * FOLLOW set names, synpred fragments, matched token numbers and tree construction) and from the
  * tree walker (ORCTreeWalker.cs). Token numbers are those of the pieces (ORCTreeVocab.tokens).

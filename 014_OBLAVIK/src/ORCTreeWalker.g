@@ -1,5 +1,5 @@
 /*
- * Tree walker of the Orc module (part 014): the parser's tree to Orc terms and assertions.
+ * Tree walker of the Orc module (OBLAVIK.ORC): the parser's tree to Orc terms and assertions.
  * Rebuilt from the first commit's ORCTreeWalker.cs (its rules, the expr description of DFA18 and
  * its actions, kept as they were); token numbers as the parser's (ORCTreeVocab.tokens).
  * Unlike that walker, program returns the main process that generalExpr builds; the LTL formula tokens are the

@@ -1,4 +1,4 @@
-// CSCodeGen: a short example that opens part 005's "Generate C# program" dialog
+// CSCodeGen: a short example that opens OBLAVIK.CSP's "Generate C# program" dialog
 // (CSCodeGenConfigForm), made for the CSP module's window, which is not in the repository. It parses
 // a model file with the CSP module, opens the dialog on it, fills the program name, the start
 // process and the output folder as a user would, presses OK, and prints each message box that the

@@ -7,7 +7,7 @@ using Xunit;
 namespace OBLAVIK.Tests
 {
     /// <summary>
-    /// The CSP module (part 005) as the module host loads it: parse, verify in the model-checking
+    /// The CSP module (OBLAVIK.CSP) as the module host loads it: parse, verify in the model-checking
     /// window, simulate, the examples menu; and the CSP# rules its verdicts rest on, each model
     /// parsed by the facade and its assertion run as the model-checking window runs it.
     /// </summary>

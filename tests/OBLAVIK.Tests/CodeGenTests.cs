@@ -4,7 +4,7 @@ using Xunit;
 namespace OBLAVIK.Tests
 {
     /// <summary>
-    /// Part 005's "Generate C# program" dialog as examples/CSCodeGen opens it on a CSP# model: the
+    /// OBLAVIK.CSP's "Generate C# program" dialog as examples/CSCodeGen opens it on a CSP# model: the
     /// program name, start process and output folder filled in, OK pressed.
     /// </summary>
     public class CodeGenTests

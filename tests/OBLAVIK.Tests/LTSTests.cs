@@ -6,7 +6,7 @@ using Xunit;
 
 namespace OBLAVIK.Tests
 {
-    /// <summary>The LTS module (part 001) through its facade, as the module host loads it.</summary>
+    /// <summary>The LTS module (OBLAVIK.LTS) through its facade, as the module host loads it.</summary>
     public class LTSTests
     {
         // Two processes that synchronise on b; P counts its a steps in x and stops at x == 2.

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace OBLAVIK.Tests
 {
-    /// <summary>The nesC module (part 010) as the module host runs it on an application of its own.</summary>
+    /// <summary>The nesC module (OBLAVIK.NC) as the module host runs it on an application of its own.</summary>
     public class NCTests
     {
         const string Boot = "interface Boot {\n  event void booted();\n}\n";

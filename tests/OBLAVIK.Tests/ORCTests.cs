@@ -4,7 +4,7 @@ using Xunit;
 namespace OBLAVIK.Tests
 {
     /// <summary>
-    /// The Orc module (part 014) as the module host loads it: parse, verify in the model-checking
+    /// The Orc module (OBLAVIK.ORC) as the module host loads it: parse, verify in the model-checking
     /// window, simulate; and the Orc rules its verdicts rest on.
     /// </summary>
     public class ORCTests

@@ -5,7 +5,7 @@ using Xunit;
 namespace OBLAVIK.Tests
 {
     /// <summary>
-    /// The probabilistic real-time module (part 007) as the module host loads it: parse, verify,
+    /// The probabilistic real-time module (OBLAVIK.PRTS) as the module host loads it: parse, verify,
     /// simulate, LaTeX, examples, templates and options; and the timed and probabilistic rules
     /// its verdicts rest on.
     /// </summary>
@@ -228,7 +228,7 @@ namespace OBLAVIK.Tests
             Assert.Contains("Timed Trace Refinement Checking using BFS", result);
         }
 
-        // The MDP of "Principles of Model Checking" (part 005's ProbabilityModel1): a pcase is one
+        // The MDP of "Principles of Model Checking" (OBLAVIK.CSP's ProbabilityModel1): a pcase is one
         // distribution, and it decides the choice it stands in. Reaching s3: best 0.67 * 0.335
         // (via s4, s5 and s7), worst 0 (s5 -> s6 -> s5 forever). T offers two pcases at once, two
         // distributions: b with 2/3 (weights 1 and 2) or 0.75, a with 1/3 or 0.25; only a refines
@@ -257,7 +257,7 @@ namespace OBLAVIK.Tests
             Assert.Contains("Verified T() deadlockfree with pmax: INVALID", output);
         }
 
-        // The examples menu's dining philosophers (part 009's model): a philosopher takes a fork
+        // The examples menu's dining philosophers (OBLAVIK.Common's model): a philosopher takes a fork
         // only when the neighbour on that side does not hold it, so two neighbours never eat at
         // once.
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 namespace OBLAVIK.Tests
 {
     /// <summary>
-    /// The Simplified CSP module (part 011) as the module host loads it: parse, verify in the
+    /// The Simplified CSP module (OBLAVIK.SCSP) as the module host loads it: parse, verify in the
     /// model-checking window, simulate; and the rules its verdicts rest on.
     /// </summary>
     public class SCSPTests

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace OBLAVIK.Tests
 {
-    /// <summary>The web-service module (part 012) through its facade, as the module host loads it.</summary>
+    /// <summary>The web-service module (OBLAVIK.WS) through its facade, as the module host loads it.</summary>
     public class WSTests
     {
         // A buyer invokes the seller's service S over a session channel c; the seller answers first,

@@ -1,8 +1,8 @@
 /*
- * Declaration and label language of the LTS module (part 001): lexer and parser.
+ * Declaration and label language of the LTS module (OBLAVIK.LTS): lexer and parser.
  * The declaration block of a model (variables, constants, process definitions, assertions) is
  * parsed by `specification`; the labels of a link by `guard`, `program`, `eventLabel` and
- * `select`. The expression and statement rules follow part 013's CSPTree.g. LTSTreeWalker
+ * `select`. The expression and statement rules follow OBLAVIK.ModelChecking's CSPTree.g. LTSTreeWalker
  * (LTSTreeWalker.cs) walks the tree built here.
  * Generate (README): cd 001_OBLAVIKLTS/src/LTS && antlr3 -o <dir> LTS.g, then copy
  * <dir>/LTSLexer.cs and <dir>/LTSParser.cs here.
@@ -198,7 +198,7 @@ public select
     : ( paralDef ( ( ';' | ',' ) paralDef )* )? EOF -> ^(SELECT_NODE paralDef*)
     ;
 
-/* Statements and expressions (after part 013's CSPTree.g) */
+/* Statements and expressions (after OBLAVIK.ModelChecking's CSPTree.g) */
 
 block
     : '{' statement* expression? '}' -> ^(BLOCK_NODE statement* expression?)

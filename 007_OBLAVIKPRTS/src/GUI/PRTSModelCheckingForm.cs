@@ -4,7 +4,7 @@ using OBLAVIK.RTS.GUI;
 namespace OBLAVIK.PRTS.GUI
 {
     /// <summary>
-    /// The model-checking window of a PRTS model: the real-time one of part 003 (its check before
+    /// The model-checking window of a PRTS model: the real-time one of OBLAVIK.RTS (its check before
     /// a timed refinement included); a probabilistic assertion shows its probabilities.
     /// </summary>
     public class PRTSModelCheckingForm : RTSModelCheckingForm

@@ -1,8 +1,8 @@
 /*
- * The language of the probabilistic real-time module (part 007): CSP# with the timed operators
+ * The language of the probabilistic real-time module (OBLAVIK.PRTS): CSP# with the timed operators
  * and the probabilistic choice. Lexer and parser; PRTSTreeWalker (PRTSTreeWalker.cs) walks the
- * tree built here into a Specification of part 003's real-time processes and the module's own.
- * The expression and statement rules follow part 001's LTS.g and part 013's CSPTree.g.
+ * tree built here into a Specification of OBLAVIK.RTS's real-time processes and the module's own.
+ * The expression and statement rules follow OBLAVIK.LTS's LTS.g and OBLAVIK.ModelChecking's CSPTree.g.
  * Generate (README): cd 007_OBLAVIKPRTS/src/LTS && antlr3 -o <dir> PRTS.g, then copy
  * <dir>/PRTSLexer.cs and <dir>/PRTSParser.cs here.
  */

@@ -3,9 +3,9 @@ using OBLAVIK.RTS.LTS;
 namespace OBLAVIK.PRTS.LTS
 {
     /// <summary>
-    /// A process of the probabilistic real-time module that part 003 has no class for (the guard
+    /// A process of the probabilistic real-time module that OBLAVIK.RTS has no class for (the guard
     /// [c] P, the probabilistic choice pcase). The other processes of a PRTS model are the
-    /// real-time classes of part 003; all of them take their steps in the zone semantics of
+    /// real-time classes of OBLAVIK.RTS; all of them take their steps in the zone semantics of
     /// RTSProcess, where a probabilistic step carries its probability and distribution
     /// (ZoneConfiguration.Probability, DisIndex).
     /// </summary>

@@ -22,7 +22,7 @@ namespace OBLAVIK.PRTS.LTS
     /// <summary>
     /// Walks the tree that PRTSParser (PRTS.g) builds and fills the Specification: constants and
     /// conditions (#define), variables and their ranges, channels, process definitions made of
-    /// part 003's real-time processes and the module's own, alphabets and assertions. Constants
+    /// OBLAVIK.RTS's real-time processes and the module's own, alphabets and assertions. Constants
     /// are substituted as they are read; the process references are queued in RTSTreeWalker's
     /// lists and linked to their definitions by the Specification once the model is read.
     /// </summary>

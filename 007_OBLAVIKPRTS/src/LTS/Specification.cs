@@ -13,8 +13,8 @@ namespace OBLAVIK.PRTS.LTS
 {
     /// <summary>
     /// A probabilistic real-time model: the CSP specification (definitions, channels, variables,
-    /// assertions) of part 005, read from the PRTS language (PRTS.g, PRTSTreeWalker). Its
-    /// processes are part 003's real-time classes and the module's own (GuardProcess, PCase).
+    /// assertions) of OBLAVIK.CSP, read from the PRTS language (PRTS.g, PRTSTreeWalker). Its
+    /// processes are OBLAVIK.RTS's real-time classes and the module's own (GuardProcess, PCase).
     /// Buffered channels are held in SpecValuation; the channels of size 0 are the synchronous
     /// ones.
     /// </summary>
@@ -173,7 +173,7 @@ namespace OBLAVIK.PRTS.LTS
         }
 
         /// <summary>
-        /// The initial states of the assertions on part 003's classes and the framework's (those
+        /// The initial states of the assertions on OBLAVIK.RTS's classes and the framework's (those
         /// that name their process as ProcessDef); the module's own assertions set theirs.
         /// </summary>
         public override void AssertionInitialization(AssertionBase assertion)

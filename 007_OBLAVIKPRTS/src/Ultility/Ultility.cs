@@ -40,7 +40,7 @@ namespace OBLAVIK.PRTS.Ultility
         }
 
         /// <summary>
-        /// The model as LaTeX (part 003's export).
+        /// The model as LaTeX (OBLAVIK.RTS's export).
         /// </summary>
         public static string GenerateLaTexString(Specification spec)
         {

@@ -1,5 +1,5 @@
 /*
- * Grammar of the Simplified CSP module (part 011): lexer and parser.
+ * Grammar of the Simplified CSP module (OBLAVIK.SCSP): lexer and parser.
  * Rebuilt from the first commit's parser SCSPTreeParser.cs (its rules, matched tokens, tree
  * construction, paraphrases and error handling), with the token numbers of that parser
  * (SCSPTreeVocab.tokens). The parser that is built is the first commit's; the lexer is generated.

@@ -1,5 +1,5 @@
 /*
- * Tree walker of the Simplified CSP module (part 011): builds the Specification (definitions,
+ * Tree walker of the Simplified CSP module (OBLAVIK.SCSP): builds the Specification (definitions,
  * processes, assertions) from the trees of SCSPTree.g; token numbers as the parser's
  * (SCSPTreeVocab.tokens).
  * Generate (README): cd 011_OBLAVIKSCSP/src/LTS && antlr3 -o <dir> SCSPTree.g SCSPTreeWalker.g
@@ -107,7 +107,7 @@ processDef returns [Process proc]
     | ^(PROC_DEF_NODE v=VAR) { $proc = ProcessName($v); }
     ;
 
-// SCSP has no #define: a reachability label must name a declaration, as in part 013's walker.
+// SCSP has no #define: a reachability label must name a declaration, as in OBLAVIK.ModelChecking's walker.
 assertion
     : ^(DEADLOCK_NODE v=VAR) { AddAssertion(new SCSPAssertionDeadLock(Reference($v)), $v); }
     | ^(REACH_NODE v1=VAR v2=VAR)

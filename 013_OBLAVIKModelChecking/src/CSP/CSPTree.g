@@ -1,5 +1,5 @@
 /*
- * CSP# grammar of the console's model checker (part 013): lexer and parser.
+ * CSP# grammar of the console's model checker (OBLAVIK.ModelChecking): lexer and parser.
  * Rebuilt from the first commit's generated pieces (CSPTreeLexer.cs and CSPTreeParser*.cs: their
  * rule comments, matched token numbers, tree construction and actions) and from the tree walker
  * (CSPTreeWalker*.cs). Token numbers are those of the pieces (CSPTreeVocab.tokens).

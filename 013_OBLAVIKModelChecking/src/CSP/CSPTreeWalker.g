@@ -1,5 +1,5 @@
 /*
- * Tree grammar of the console's CSP# walker (part 013), rebuilt from the first commit's walker pieces
+ * Tree grammar of the console's CSP# walker (OBLAVIK.ModelChecking), rebuilt from the first commit's walker pieces
  * (CSPTreeWalker*.cs) and from the tree the parser builds (CSPTree.g). The actions of rules 1-4 and
  * 9-17 live in the kept pieces (CSPTreeWalker.cs, .2-.5); assertion, definitionRef, define, block,
  * caseExprCondition, paralDef, eventM and eventName are in CSPTreeWalker.AssertionToEventName.cs (their decisions as the

@@ -1,9 +1,9 @@
 /*
- * CSP# grammar of the CSP module (part 005): lexer and parser.
+ * CSP# grammar of the CSP module (OBLAVIK.CSP): lexer and parser.
  * A model declares constants (#define, enum), global variables (var, with ranges and arrays),
  * channels, process definitions, alphabets and assertions; CSPTreeWalker (CSPTreeWalker.cs)
  * makes the Specification of the tree built here. The expression and statement rules follow
- * part 013's CSPTree.g, the process rules its precedence (interleave, parallel, internal choice,
+ * OBLAVIK.ModelChecking's CSPTree.g, the process rules its precedence (interleave, parallel, internal choice,
  * external choice, hiding, sequence, guard, prefix, case, if, atomic, atom).
  * Generate (README): cd 005_OBLAVIK/src/CSP/LTS && antlr3 -o <dir> CSP.g, then copy
  * <dir>/CSPLexer.cs and <dir>/CSPParser.cs here.
@@ -275,7 +275,7 @@ eventName
     : ID ( '.' additiveExpression )* -> ^(EVENT_NAME_NODE ID additiveExpression*)
     ;
 
-/* Statements and expressions (after part 013's CSPTree.g) */
+/* Statements and expressions (after OBLAVIK.ModelChecking's CSPTree.g) */
 
 block
     : '{' statement* expression? '}' -> ^(BLOCK_NODE statement* expression?)

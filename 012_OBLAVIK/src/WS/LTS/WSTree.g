@@ -1,5 +1,5 @@
 /*
- * Web-service (choreography/orchestration) grammar of part 012: lexer and parser.
+ * Web-service (choreography/orchestration) grammar of OBLAVIK.WS: lexer and parser.
  * Rebuilt from the first commit's parser pieces (WSTreeParser*.cs under src/WS/LTS and
  * src/WSTreeParser.cs): the element order of every rule from the FOLLOW sets of
  * WSTreeParser.FollowSets.cs, the tree construction and the actions from the rule pieces, and the rules

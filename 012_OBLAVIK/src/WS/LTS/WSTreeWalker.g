@@ -1,5 +1,5 @@
 /*
- * Tree grammar of the web-service walker (part 012): walks the tree that WSTree.g builds and
+ * Tree grammar of the web-service walker (OBLAVIK.WS): walks the tree that WSTree.g builds and
  * creates the specification's choreography, orchestration, roles, processes, declarations and
  * assertions (Specification.ParseSpec runs it through program). Rebuilt from the older walker
  * (src/ModelChecking/CSP/WSTreeWalker*.cs: its rules, checks and process construction) for the
