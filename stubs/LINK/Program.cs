@@ -1,5 +1,5 @@
-// Stand-in for the external LINK program that NPAT (008_NPAT/src/OblavikUtils.cs) starts for every
-// mc(...) and mmc(...) call. It accepts the CSP model language of 013_OBLAVIKModelChecking (the
+// Stand-in for the external LINK program that NPAT (NPAT/src/OblavikUtils.cs) starts for every
+// mc(...) and mmc(...) call. It accepts the CSP model language of OBLAVIK.ModelChecking (the
 // console's checker): it reads the model from standard input up to the line "E_O_M", builds it with
 // 013's Specification and checks the model's first assertion.
 // Exit codes: 1 the model does not parse, 2 it has no assertion, 3 out of memory, 4 the check

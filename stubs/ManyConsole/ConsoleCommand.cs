@@ -1,5 +1,5 @@
 // Stand-in for the ManyConsole library's ConsoleCommand (ManyConsole is not served by NuGet).
-// Only the members that 008_NPAT calls; options are parsed with Mono.Options.
+// Only the members that NPAT calls; options are parsed with Mono.Options.
 using System;
 using System.Collections.Generic;
 using Mono.Options;
