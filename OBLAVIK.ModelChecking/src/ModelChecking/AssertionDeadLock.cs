@@ -41,7 +41,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             ApplyPOR = ApplyPOR
                 && (process is IndexInterleave || process is IndexParallel);
 
-            bool? deadlockFound = DepthFirstSearch(new VM(process, "init", GlobalEnv, Channels),
+            bool? deadlockFound = DepthFirstSearch(new VM(process, Event.INIT_EVENT_NAME, GlobalEnv, Channels),
                 delegate(VM vm) { return ApplyPOR ? vm.Ample4Deadlock() : vm.MakeOneMove(null); },
                 delegate(VM vm) { return vm.IsDeadLock; });
 
@@ -71,9 +71,9 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                     VM vm = CounterExampleTrace[i];
                     // The trace is printed starting from "init", and τ (internal) steps are left
                     // out.
-                    if (vm.Event == "init")
+                    if (vm.Event == Event.INIT_EVENT_NAME)
                     	sb.Append(vm.Event);
-                    else if (vm.Event != "τ")
+                    else if (vm.Event != Event.TAU_STRING)
                         sb.Append(" -> " + vm.Event);
 				}
 				sb.AppendLine();

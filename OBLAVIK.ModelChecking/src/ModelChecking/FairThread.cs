@@ -143,7 +143,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
             foreach (int id in scc)
             {
                 StepInfo info = Info[id];
-                if (skipTerminateAndTau && (info.Event == "terminate" || info.Event == "τ"))
+                if (skipTerminateAndTau && (info.Event == ProcessBase.TERMINATION || info.Event == Event.TAU_STRING))
                     continue;
                 if ((scc.Count > 1 || !info.IsDeadLock) && !events.Contains(info.Event))
                     events.Add(info.Event);
