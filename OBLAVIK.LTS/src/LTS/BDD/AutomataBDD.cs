@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DecisionDiagrams;
+using OBLAVIK.LTS.LTS;
 
 namespace OBLAVIK.Common.Classes.SemanticModels.LTS.BDD
 {
@@ -38,7 +39,7 @@ namespace OBLAVIK.Common.Classes.SemanticModels.LTS.BDD
                 result.Initial = encoder.Manager.And(result.Initial, processes[i].Initial);
                 foreach (Move move in processes[i].Moves)
                 {
-                    bool shared = synchronised && encoder.Events[move.Event] != "tau" && alphabets.FindAll(a => a.Contains(move.Event)).Count > 1;
+                    bool shared = synchronised && encoder.Events[move.Event] != LTSProcessBase.TAU && alphabets.FindAll(a => a.Contains(move.Event)).Count > 1;
                     if (!shared)
                     {
                         result.Moves.Add(move);
