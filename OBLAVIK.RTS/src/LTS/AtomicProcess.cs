@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
@@ -24,7 +25,7 @@ namespace OBLAVIK.RTS.LTS
         private void Mark(ZoneConfiguration step)
         {
             step.IsAtomic = true;
-            if (step.Event != "terminate")
+            if (step.Event != AssertionDeadLock.TERMINATION_EVENT)
             {
                 step.Process = new AtomicProcess(step.Process);
             }
@@ -58,7 +59,7 @@ namespace OBLAVIK.RTS.LTS
             foreach (TickConfiguration step in steps)
             {
                 step.IsAtomic = true;
-                if (step.Event != "terminate")
+                if (step.Event != AssertionDeadLock.TERMINATION_EVENT)
                 {
                     step.Process = new AtomicProcess(step.Process);
                 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
@@ -41,7 +42,7 @@ namespace OBLAVIK.RTS.LTS
             List<ZoneConfiguration> steps = Process.MoveOneStep(eStep);
             foreach (ZoneConfiguration step in steps)
             {
-                if (step.Event != "terminate")
+                if (step.Event != AssertionDeadLock.TERMINATION_EVENT)
                 {
                     if (IsHidden(step.Event))
                     {
@@ -60,7 +61,7 @@ namespace OBLAVIK.RTS.LTS
             Process.GetDiscretEventTransitions(eStep, steps);
             foreach (TickConfiguration step in steps)
             {
-                if (step.Event != "terminate")
+                if (step.Event != AssertionDeadLock.TERMINATION_EVENT)
                 {
                     if (IsHidden(step.Event))
                     {

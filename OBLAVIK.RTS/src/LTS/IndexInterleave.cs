@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Ultility;
 
@@ -48,7 +49,7 @@ namespace OBLAVIK.RTS.LTS
                 bool canTerminate = false;
                 foreach (ZoneConfiguration step in Processes[i].MoveOneStep(eStep))
                 {
-                    if (step.Event == "terminate")
+                    if (step.Event == AssertionDeadLock.TERMINATION_EVENT)
                     {
                         canTerminate = true;
                     }
@@ -65,7 +66,7 @@ namespace OBLAVIK.RTS.LTS
             }
             if (terminating == Processes.Count)
             {
-                steps.Add(new ZoneConfiguration(new Stop(), "terminate", null, eStep.GlobalEnv, false, eStep.DBM));
+                steps.Add(new ZoneConfiguration(new Stop(), AssertionDeadLock.TERMINATION_EVENT, null, eStep.GlobalEnv, false, eStep.DBM));
             }
             AddSynchronousSteps(eStep, steps);
             AddJointSteps(eStep, steps);
@@ -125,7 +126,7 @@ namespace OBLAVIK.RTS.LTS
                 Processes[i].GetDiscretEventTransitions(eStep, steps);
                 foreach (TickConfiguration step in steps)
                 {
-                    if (step.Event == "terminate")
+                    if (step.Event == AssertionDeadLock.TERMINATION_EVENT)
                     {
                         canTerminate = true;
                     }
@@ -142,7 +143,7 @@ namespace OBLAVIK.RTS.LTS
             }
             if (terminating == Processes.Count)
             {
-                toReturn.Add(new TickConfiguration(new Stop(), "terminate", null, eStep.GlobalEnv, false, false));
+                toReturn.Add(new TickConfiguration(new Stop(), AssertionDeadLock.TERMINATION_EVENT, null, eStep.GlobalEnv, false, false));
             }
             if (SpecificationBaseHasSynchronousChannel())
             {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.LTS;
 using OBLAVIK.Common.Classes.Ultility;
@@ -63,7 +64,7 @@ namespace OBLAVIK.RTS.LTS
                 Processes[i].GetDiscretEventTransitions(eStep, own);
                 foreach (TickConfiguration step in own)
                 {
-                    if (step.Event != "terminate" && !IsLocal(i, step.Event) && !shared.ContainsKey(step.Event))
+                    if (step.Event != AssertionDeadLock.TERMINATION_EVENT && !IsLocal(i, step.Event) && !shared.ContainsKey(step.Event))
                     {
                         shared.Add(step.Event, Sharing(step.Event));
                     }
@@ -104,7 +105,7 @@ namespace OBLAVIK.RTS.LTS
             {
                 foreach (ZoneConfiguration step in Processes[i].MoveOneStep(eStep))
                 {
-                    if (step.Event != "terminate" && !IsLocal(i, step.Event) && !shared.ContainsKey(step.Event))
+                    if (step.Event != AssertionDeadLock.TERMINATION_EVENT && !IsLocal(i, step.Event) && !shared.ContainsKey(step.Event))
                     {
                         shared.Add(step.Event, Sharing(step.Event));
                     }

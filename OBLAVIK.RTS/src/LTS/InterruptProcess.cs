@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
@@ -59,7 +60,7 @@ namespace OBLAVIK.RTS.LTS
         {
             foreach (T step in steps)
             {
-                if (step.Event != "terminate")
+                if (step.Event != AssertionDeadLock.TERMINATION_EVENT)
                 {
                     step.Process = With(step.Process, SecondProcess);
                 }
@@ -125,7 +126,7 @@ namespace OBLAVIK.RTS.LTS
             FirstProcess.GetDiscretEventTransitions(eStep, steps);
             foreach (TickConfiguration step in steps)
             {
-                if (step.Event != "terminate")
+                if (step.Event != AssertionDeadLock.TERMINATION_EVENT)
                 {
                     step.Process = With(step.Process, SecondProcess);
                 }

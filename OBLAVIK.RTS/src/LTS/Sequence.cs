@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.Common.Classes.LTS;
@@ -27,7 +28,7 @@ namespace OBLAVIK.RTS.LTS
             List<ZoneConfiguration> steps = FirstProcess.MoveOneStep(eStep);
             foreach (ZoneConfiguration step in steps)
             {
-                if (step.Event == "terminate")
+                if (step.Event == AssertionDeadLock.TERMINATION_EVENT)
                 {
                     step.Event = Ultility.TAU;
                     step.Process = SecondProcess;
@@ -66,7 +67,7 @@ namespace OBLAVIK.RTS.LTS
             FirstProcess.GetDiscretEventTransitions(eStep, steps);
             foreach (TickConfiguration step in steps)
             {
-                if (step.Event == "terminate")
+                if (step.Event == AssertionDeadLock.TERMINATION_EVENT)
                 {
                     step.Event = Ultility.TAU;
                     step.Process = SecondProcess;

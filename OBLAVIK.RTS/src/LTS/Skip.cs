@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
 using OBLAVIK.RTS.Assertions;
 
@@ -17,7 +18,7 @@ namespace OBLAVIK.RTS.LTS
         public override List<ZoneConfiguration> MoveOneStep(ZoneConfiguration eStep)
         {
             List<ZoneConfiguration> steps = new List<ZoneConfiguration>(1);
-            steps.Add(new ZoneConfiguration(new Stop(), "terminate", null, eStep.GlobalEnv, false, eStep.DBM));
+            steps.Add(new ZoneConfiguration(new Stop(), AssertionDeadLock.TERMINATION_EVENT, null, eStep.GlobalEnv, false, eStep.DBM));
             return steps;
         }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using OBLAVIK.Common.Classes.Assertion;
 using OBLAVIK.Common.Classes.DataStructure;
 using OBLAVIK.Common.Classes.Expressions;
 using OBLAVIK.Common.Classes.Expressions.ExpressionClass;
@@ -37,7 +38,7 @@ namespace OBLAVIK.RTS.LTS
             DBM zone = eStep.DBM.Clone();
             zone.AddConstraint(TimerID, TimerOperationType.GreaterThanOrEqualTo, Delay(eStep.GlobalEnv));
             List<ZoneConfiguration> steps = new List<ZoneConfiguration>(1);
-            steps.Add(new ZoneConfiguration(new Stop(), "terminate", null, eStep.GlobalEnv, false, zone));
+            steps.Add(new ZoneConfiguration(new Stop(), AssertionDeadLock.TERMINATION_EVENT, null, eStep.GlobalEnv, false, zone));
             return steps;
         }
 
@@ -50,7 +51,7 @@ namespace OBLAVIK.RTS.LTS
         {
             if (Delay(eStep.GlobalEnv) <= 0)
             {
-                toReturn.Add(new TickConfiguration(new Stop(), "terminate", null, eStep.GlobalEnv, false, false));
+                toReturn.Add(new TickConfiguration(new Stop(), AssertionDeadLock.TERMINATION_EVENT, null, eStep.GlobalEnv, false, false));
             }
         }
 
