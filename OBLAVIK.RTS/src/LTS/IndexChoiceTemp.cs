@@ -37,16 +37,18 @@ namespace OBLAVIK.RTS.LTS
                 newDefinitions.Add(newP);
             }
 
+            // The bindings of constMapping other than the index parameters, which the branches bind themselves.
+            Dictionary<string, Expression> outerMapping = new Dictionary<string, Expression>(constMapping);
+            foreach (ParallelDefinition d in newDefinitions)
+            {
+                outerMapping.Remove(d.Parameter);
+            }
+
             // If any definition still holds a variable, no expansion is possible yet, so a new
             // placeholder keeps the partly substituted definitions and body; index names stay unbound.
             if (hasvariable)
             {
-                Dictionary<string, Expression> bodyMapping = new Dictionary<string, Expression>(constMapping);
-                foreach (ParallelDefinition d in newDefinitions)
-                {
-                    bodyMapping.Remove(d.Parameter);
-                }
-                return new IndexChoiceTemp(this.Process.ClearConstant(bodyMapping), newDefinitions);
+                return new IndexChoiceTemp(this.Process.ClearConstant(outerMapping), newDefinitions);
             }
 
 
@@ -93,11 +95,7 @@ namespace OBLAVIK.RTS.LTS
             //Constructed all the required values, now each should produce a processbase
             foreach (List<Expression> eachValue in values)
             {
-                Dictionary<String, Expression> tempDictionary = new Dictionary<string, Expression>(constMapping);
-                foreach (ParallelDefinition d in newDefinitions)
-                {
-                    tempDictionary.Remove(d.Parameter);
-                }
+                Dictionary<String, Expression> tempDictionary = new Dictionary<string, Expression>(outerMapping);
                 for (int i = 0; i < eachValue.Count; i++)
                 {
                     Expression exp = eachValue[i];

@@ -36,16 +36,18 @@ namespace OBLAVIK.RTS.LTS
                 newDefinitions.Add(newP);
             }
 
+            // The bindings of constMapping other than the index parameters, which the branches bind themselves.
+            Dictionary<string, Expression> outerMapping = new Dictionary<string, Expression>(constMapping);
+            foreach (ParallelDefinition d in newDefinitions)
+            {
+                outerMapping.Remove(d.Parameter);
+            }
+
             // Any unresolved definition blocks expansion; a new placeholder keeps the substituted
             // definitions and the Process substituted for non-index names.
             if (hasvariable)
             {
-                Dictionary<string, Expression> bodyMapping = new Dictionary<string, Expression>(constMapping);
-                foreach (ParallelDefinition d in newDefinitions)
-                {
-                    bodyMapping.Remove(d.Parameter);
-                }
-                return new IndexExternalChoiceTemp(this.Process.ClearConstant(bodyMapping), newDefinitions);   
+                return new IndexExternalChoiceTemp(this.Process.ClearConstant(outerMapping), newDefinitions);
             }
 
 
@@ -90,20 +92,13 @@ namespace OBLAVIK.RTS.LTS
             //Constructed all the required values, now each should produce a processbase
             foreach (List<Expression> eachValue in values)
             {
-                Dictionary<String, Expression> tempDictionary = new Dictionary<string, Expression>();
+                Dictionary<String, Expression> tempDictionary = new Dictionary<string, Expression>(outerMapping);
                 for (int i = 0; i < eachValue.Count; i++)
                 {
                     Expression exp = eachValue[i];
                     exp.BuildVars();
                     // Throws if two definitions bind the same Parameter.
                     tempDictionary.Add(newDefinitions[i].Parameter, exp);
-                }
-                foreach (KeyValuePair<string, Expression> pair in constMapping)
-                {
-                    if (!tempDictionary.ContainsKey(pair.Key))
-                    {
-                        tempDictionary.Add(pair.Key, pair.Value);
-                    }
                 }
 
                 // Each branch is Process substituted with this tuple's bindings, plus the entries

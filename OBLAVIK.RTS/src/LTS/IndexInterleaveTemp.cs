@@ -37,16 +37,18 @@ namespace OBLAVIK.RTS.LTS
                 newDefinitions.Add(newP);
             }
 
+            // The bindings of constMapping other than the index parameters, which the branches bind themselves.
+            Dictionary<string, Expression> outerMapping = new Dictionary<string, Expression>(constMapping);
+            foreach (ParallelDefinition d in newDefinitions)
+            {
+                outerMapping.Remove(d.Parameter);
+            }
+
             // With a variable still present the domains are unknown, so a new placeholder is
             // returned with the substituted definitions and the Process substituted for non-index names.
             if (hasvariable)
             {
-                Dictionary<string, Expression> bodyMapping = new Dictionary<string, Expression>(constMapping);
-                foreach (ParallelDefinition p in newDefinitions)
-                {
-                    bodyMapping.Remove(p.Parameter);
-                }
-                return new IndexInterleaveTemp(this.Process.ClearConstant(bodyMapping), newDefinitions);   
+                return new IndexInterleaveTemp(this.Process.ClearConstant(outerMapping), newDefinitions);
             }
 
 
@@ -92,21 +94,13 @@ namespace OBLAVIK.RTS.LTS
             //Constructed all the required values, now each should produce a processbase
             foreach (List<Expression> eachValue in values)
             {
-                Dictionary<String, Expression> tempDictionary = new Dictionary<string, Expression>();
+                Dictionary<String, Expression> tempDictionary = new Dictionary<string, Expression>(outerMapping);
                 for (int i = 0; i < eachValue.Count; i++)
                 {
                     Expression exp = eachValue[i];
                     exp.BuildVars();
                     // Duplicate Parameter names across definitions make Add throw.
                     tempDictionary.Add(newDefinitions[i].Parameter, exp);
-                }
-
-                foreach (KeyValuePair<string, Expression> pair in constMapping)
-                {
-                    if (!tempDictionary.ContainsKey(pair.Key))
-                    {
-                        tempDictionary.Add(pair.Key, pair.Value);
-                    }
                 }
 
                 // Bindings come from this combination, with constMapping supplying the other names.

@@ -37,7 +37,7 @@ namespace OBLAVIK.RTS.LTS
                 newDefinitions.Add(newP);
             }
 
-            // Global constants other than the index parameters, which the branches bind themselves.
+            // The bindings of constMapping other than the index parameters, which the branches bind themselves.
             Dictionary<string, Expression> outerMapping = new Dictionary<string, Expression>(constMapping);
             foreach (ParallelDefinition d in newDefinitions)
             {
