@@ -24,7 +24,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
         {
             ProcessDef = processDef;
             Spec = target;
-            AssertionType = AssertionType.Refinement;
+            AssertionType = AssertionType.TraceRefinement;
         }
 
         public override string ToString()
