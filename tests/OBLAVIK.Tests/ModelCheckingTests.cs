@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using OBLAVIK.ModelChecking.ModelChecking;
 using Xunit;
 
 namespace OBLAVIK.Tests
@@ -68,6 +69,52 @@ namespace OBLAVIK.Tests
             var v = Check("#define N 2;\nchannel c 1;\nP() = c?N -> d.N -> Stop; S() = P() ||| c!1 -> Stop;\n"
                 + "T() = c!1 -> c?y -> d.y -> Stop;\n#assert S() refines T();\n");
             Assert.True(v["S() refines T()"]);
+        }
+
+        /// <summary>Passes every call on to the assertion's own manager, and cancels the assertion at its second state.</summary>
+        sealed class CancelAtSecondVisit : DataManagerBase
+        {
+            readonly AssertionBase assertion;
+            readonly DataManagerBase inner;
+            int visits;
+
+            public CancelAtSecondVisit(AssertionBase assertion)
+            {
+                this.assertion = assertion;
+                inner = assertion.DataManager;
+                ExpressionHashTable = inner.ExpressionHashTable;
+                DefinitionInstanceDatabase = inner.DefinitionInstanceDatabase;
+            }
+
+            public override bool Visit(string state)
+            {
+                if (++visits == 2)
+                    assertion.Cancel();
+                return inner.Visit(state);
+            }
+            public override string InitializeProcessID(string key) => inner.InitializeProcessID(key);
+            public override void VisitWithID(string state, int ID) => inner.VisitWithID(state, ID);
+            public override int GetID(string state) => inner.GetID(state);
+            public override int GetNewID() => inner.GetNewID();
+            public override bool Contains(string state) => inner.Contains(state);
+            public override int GetNoOfStates() => inner.GetNoOfStates();
+        }
+
+        [Fact]
+        public void CancelledRefinementIsNotReportedValid()
+        {
+            var spec = new Specification("var x = 0;\nUp() = [x < 2] up{x = x + 1;} -> Up();\n"
+                + "UpDown() = [x < 2] up{x = x + 1;} -> UpDown() [] [x > 0] down{x = x - 1;} -> UpDown();\n"
+                + "Ends() = a -> Skip; Halts() = a -> Stop;\n"
+                + "#assert Up() srefines <FD> UpDown();\n#assert Ends() refines <FD> Halts();\n", "");
+            Assert.Equal(2, spec.AssertionDatabase.Count);
+            foreach (var a in spec.AssertionDatabase.Values)
+            {
+                a.Initialize(null, spec, FairnessType.NO_FAIRNESS);
+                a.DataManager = new CancelAtSecondVisit(a);
+                a.RunVerification();
+                Assert.False(a.VerificationResult, a.ToString());
+            }
         }
 
         [Fact]

@@ -225,8 +225,8 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                         }
                     }
                 }
-                VerificationResult = true;
             }
+            VerificationResult = true;
         }
 
         public override string GetResultString()

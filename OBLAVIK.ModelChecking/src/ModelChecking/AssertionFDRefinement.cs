@@ -251,15 +251,13 @@ namespace OBLAVIK.ModelChecking.ModelChecking
 
                 }
 
-                // This is overwritten on every iteration. It ends true only if the search finishes
-                // without an early return. A cancel returns with the value from the last completed
-                // iteration.
-                this.VerificationResult = true;
-
 
 
             } //end while
 
+            // Reached only after the search finishes without an early return; a cancel returns
+            // earlier without setting it.
+            this.VerificationResult = true;
         }
 
         public override string GetResultString()

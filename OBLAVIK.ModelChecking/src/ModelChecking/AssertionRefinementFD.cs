@@ -230,10 +230,11 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                     }
                 }
 
-                // Set after each fully checked pair; any failing check returns earlier with false.
-                VerificationResult = true;
-
             }
+
+            // Reached only after every pair is checked; a failing check returns earlier with false,
+            // a cancel returns earlier without setting it.
+            VerificationResult = true;
         }
 
         public override string GetResultString()
