@@ -864,7 +864,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking
                     tried.Add(vmString);
 
                     lts.AddWeakFairness(vmString, vm.GetWeakLiveEvents());
-                    lts.AddWeakFairness(vmString, vm.GetStrongLiveEvents());
+                    lts.AddStrongFairness(vmString, vm.GetStrongLiveEvents());
                     //New feature, Partial Ordered Reduction
                     List<VM> nextvms;
 

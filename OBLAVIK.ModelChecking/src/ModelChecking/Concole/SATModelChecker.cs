@@ -792,7 +792,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
 
                     visitedList.Add(sourceState);
                     result.AddWeakFairness(sourceState, vm.GetWeakLiveEvents());
-                    result.AddWeakFairness(sourceState, vm.GetStrongLiveEvents());
+                    result.AddStrongFairness(sourceState, vm.GetStrongLiveEvents());
 
                     List<VM> nextVMStatesList = null;
 
@@ -840,7 +840,7 @@ namespace OBLAVIK.ModelChecking.ModelChecking.Concole
 
                     visitedList.Add(sourceState);
                     lts.AddWeakFairness(sourceState, vm.GetWeakLiveEvents());
-                    lts.AddWeakFairness(sourceState, vm.GetStrongLiveEvents());
+                    lts.AddStrongFairness(sourceState, vm.GetStrongLiveEvents());
 
                     List<VM> nextVMStatesList = vm.MakeOneMove(null);
                     foreach (VM a in nextVMStatesList)
