@@ -574,15 +574,15 @@ namespace OBLAVIK.Common.Classes.DataStructure
 
         /// <summary>
         /// Reuses Q's variables and transitions, and conjoins equalities between parameter
-        /// variables and the given expressions with Q's initial condition.
+        /// variables (named by parameters) and the given expressions with Q's initial condition.
         /// </summary>
-        public static AutomataBDD ParameterProcess(AutomataBDD Q, List<Expression> exps)//existing states
+        public static AutomataBDD ParameterProcess(AutomataBDD Q, List<string> parameters, List<Expression> exps)//existing states
         {
             AutomataBDD result = new AutomataBDD();
 
             ParamteredProcessSetVariable(Q, result);
 
-            ParamteredProcessSetInit(Q, exps, result);
+            ParamteredProcessSetInit(Q, parameters, exps, result);
 
             ParamteredProcessEncodeTransition(Q, result);
 
@@ -594,13 +594,13 @@ namespace OBLAVIK.Common.Classes.DataStructure
             result.variableIndex.AddRange(Q.variableIndex);
         }
 
-        private static void ParamteredProcessSetInit(AutomataBDD Q, List<Expression> exps, AutomataBDD result)
+        private static void ParamteredProcessSetInit(AutomataBDD Q, List<string> parameters, List<Expression> exps, AutomataBDD result)
         {
             result.initExpression = new BoolConstant(true);
 
             for (int i = 0; i < exps.Count; i++)
             {
-                string varname = string.Empty;
+                string varname = parameters[i];
                 result.initExpression = new PrimitiveApplication("&&", result.initExpression, new PrimitiveApplication("==", new Variable(varname), exps[i]));
             }
 
