@@ -109,6 +109,16 @@ namespace OBLAVIK.Tests
         }
 
         [Fact]
+        public void TwoComponentsWiredToOneProvidedInterfaceShareItsChannels()
+        {
+            var top = TopC.Replace("BlinkC, LedC;", "BlinkC, Blink2C, LedC;").Replace("BlinkC.Toggle -> LedC.Toggle;", "BlinkC.Toggle -> LedC.Toggle;\n  Blink2C.Boot -> MainC.Boot;\n  Blink2C.Toggle -> LedC.Toggle;");
+            var (code, output) = Host(App("Blink2C.nc", BlinkC.Replace("BlinkC", "Blink2C"), "TopC.nc", top.Substring(0, top.IndexOf('#')) + "#assert System reaches LedC_two;\n"), "-m -v");
+            Assert.Equal(0, code);
+            Assert.Contains("BlinkC_LedC_Toggle_E, Blink2C_MainC_Boot_E, Blink2C_LedC_Toggle_C, Blink2C_LedC_Toggle_E,", output);
+            Assert.Contains("Verified System() reaches LedC_two: VALID", output);
+        }
+
+        [Fact]
         public void ForLoopsRunTheirPostStatementsAfterEachPassAndNestWithinEachOther()
         {
             const string LoopC = "module BlinkC {\n  uses interface Boot;\n  uses interface Toggle;\n}\nimplementation {\n  uint8_t total = 0;\n  bool four = false;\n  bool two = false;\n"

@@ -64,8 +64,7 @@ namespace OBLAVIK.NC.LTS.Translator
                 //Create Events and Channels
                 string userCom = wire.User + "_" + wire.UserIntf + "_C";
                 // Channel names are built from component and interface names. Two wires that share
-                // a user and interface, or a provider and interface, produce the same key, and
-                // Dictionary.Add throws on a duplicate.
+                // a user and interface, or a provider and interface, share that channel.
                 string userEvent = wire.User + "_" + wire.UserIntf + "_E";
                 string providerCom = wire.Provider + "_" + wire.ProviderIntf + "_C";
                 string providerEvent = wire.Provider + "_" + wire.ProviderIntf + "_E";
@@ -83,8 +82,8 @@ namespace OBLAVIK.NC.LTS.Translator
 
                     // Command channels are buffered with capacity 1. Event channels below are
                     // created with capacity 0.
-                    Spec.ChannelDatabase.Add(userCom, new ChannelQueue(1));
-                    Spec.ChannelDatabase.Add(providerCom, new ChannelQueue(1));
+                    Spec.ChannelDatabase[userCom] = new ChannelQueue(1);
+                    Spec.ChannelDatabase[providerCom] = new ChannelQueue(1);
 
                     //Write the protocol process
                     DefinitionRef systemRef = new DefinitionRef(crossCom, new Expression[0]);
@@ -122,8 +121,8 @@ namespace OBLAVIK.NC.LTS.Translator
                 if (intfDef.EventNum > 0)
                 {
                     //create channels
-                    Spec.ChannelDatabase.Add(userEvent, new ChannelQueue(0));
-                    Spec.ChannelDatabase.Add(providerEvent, new ChannelQueue(0));
+                    Spec.ChannelDatabase[userEvent] = new ChannelQueue(0);
+                    Spec.ChannelDatabase[providerEvent] = new ChannelQueue(0);
 
                     //Write the protocol process
                     DefinitionRef systemRef = new DefinitionRef(crossEvent, new Expression[0]);
