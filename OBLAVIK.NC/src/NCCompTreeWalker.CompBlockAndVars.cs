@@ -306,8 +306,8 @@ public partial class NCCompTreeWalker : TreeParser
     // varDeclarationElementExpr[NCType type] returns [NCVariable Result] : ^( VAR_DECLAR_ELEMENT_NODE VAR ( mathExpr )? ) ;
     public NCVariable varDeclarationElementExpr(NCType type)  
     {
-        // A fresh variable is created for every call. When there is no initialiser, TypeOfVar and
-        // Value are left at whatever NCVariable sets by default.
+        // A fresh variable is created for every call. When there is no initialiser, Value is left
+        // at whatever NCVariable sets by default.
         NCVariable Result = new NCVariable();
 
         CommonTree VAR8 = null;
@@ -377,10 +377,11 @@ public partial class NCCompTreeWalker : TreeParser
                 }
             }
 
-            // The name and scope are set before the optional initialiser is parsed, so they are
-            // present even when there is no initial value.
+            // The name, scope and type are set before the optional initialiser is parsed, so they
+            // are present even when there is no initial value.
             Result.Name = VAR8.Text;
             Result.Scope = this.Scope;
+            Result.TypeOfVar = type;
 
             // ( mathExpr )?
             int alt3 = 2;
@@ -401,10 +402,6 @@ public partial class NCCompTreeWalker : TreeParser
                     mathExpr9 = mathExpr();
                     state._fsp--;
 
-
-                                // The type is recorded only when an initialiser is present,
-                                // because this assignment sits inside the initialiser branch.
-                                Result.TypeOfVar = type;
 
                                 // The initial value is evaluated once, here, and not kept as an
                                 // expression. Bool variables take GetBoolValue. Every other type

@@ -93,6 +93,11 @@ namespace OBLAVIK.Tests
             Assert.Contains("\\textbf{var} LedC\\_state = 0;\\\\", output);
             Assert.Contains("\\textbf{channel} LedC\\_T 1;\\\\", output);
             Assert.Contains("\\textit{LedC\\_done} $\\widehat{=}$ LedC\\_T?0-$>$LedC\\_Toggle\\_E!0.1-$>$LedC\\_done();\\\\", output);
+
+            // A variable declared without a value and assigned at component level keeps its declared type.
+            (code, output) = Host(App("LedC.nc", LedC.Replace("bool two = false;", "bool two;\n  two = true;")), "-l");
+            Assert.Equal(0, code);
+            Assert.Contains("\\textbf{var} LedC\\_two = true;\\\\", output);
         }
 
         [Fact]
