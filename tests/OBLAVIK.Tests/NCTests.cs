@@ -65,6 +65,15 @@ namespace OBLAVIK.Tests
         }
 
         [Fact]
+        public void AnEmptyModelGivesTheSharedDataLockBackForTheNextParse()
+        {
+            var (code, output) = Host(App("TopC.nc", ""), "-b Parse");
+            Assert.Equal(0, code);
+            Assert.Contains("Clicked the toolbar button Parse.\nParsed TopC.nc with OBLAVIK.NC: processes ; assertions", output.Replace("\r", ""));
+            Assert.DoesNotContain("Please stop verification", output);
+        }
+
+        [Fact]
         public void TheModelCheckingWindowVerifiesEachAssertionOnTheTranslatedProcesses()
         {
             var (code, output) = Host(App(), "-m -v");

@@ -33,6 +33,9 @@ namespace OBLAVIK.NC
             if (Ultility.GrabSharedDataLock())
             {
                 Specification = new Specification(text, options, fileName);
+                // The parse gives the lock back however it ends, but an empty model is not parsed:
+                // the lock is given back here for it.
+                Specification.UnLockSharedData();
                 return Specification;
             }
             MessageBox.Show("Please stop verification or simulation before parsing the model!", "OBLAVIK 2", MessageBoxButtons.OK, MessageBoxIcon.Warning);
