@@ -112,9 +112,9 @@ namespace OBLAVIK.Tests
         /// Parses the model through the facade and runs the assertion as the model-checking window
         /// does (shortest witness traces); the result and the trace.
         /// </summary>
-        static (VerificationResultType Result, string Trace) Check(string model, string assertion)
+        static (VerificationResultType Result, string Trace) Check(string model, string assertion, ModuleFacadeBase facade = null)
         {
-            var spec = new ModuleFacade().ParseSpecification(model, "", "m.csp");
+            var spec = (facade ?? new ModuleFacade()).ParseSpecification(model, "", "m.csp");
             AssertionBase a = spec.AssertionDatabase[assertion];
             spec.LockSharedData(true);
             try
@@ -127,6 +127,18 @@ namespace OBLAVIK.Tests
                 spec.UnLockSharedData();
             }
             return (a.VerificationResult, AssertionBase.TraceToString(a.CounterExampleTrace));
+        }
+
+        [Fact]
+        public void TheLightControlExampleSwitchesTheLightOn()
+        {
+            // the button turns the light on where dim is 0 (the timed model is the PRTS module's)
+            foreach (string model in new[] { OBLAVIK.CSP.Ultility.Examples.Examples.LightControlSystem(), OBLAVIK.CSP.Ultility.Examples.ExamplesForBDD.LightControlSystem() })
+            {
+                var (result, trace) = Check(model + "#define lit on;\n#assert System reaches lit;\n", "System() reaches lit", new OBLAVIK.PRTS.ModuleFacade());
+                Assert.Equal(VerificationResultType.VALID, result);
+                Assert.EndsWith("button.1 -> [if((dim == 0))] -> turnOn>", trace);
+            }
         }
 
         [Fact]

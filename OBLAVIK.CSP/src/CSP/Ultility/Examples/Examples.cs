@@ -27,7 +27,7 @@ namespace OBLAVIK.CSP.Ultility.Examples
             str.AppendLine("");
             str.AppendLine("//the light class");
             str.AppendLine("ButtonPushing = button?1 ->");
-            str.AppendLine("       if (dim > 0) {");
+            str.AppendLine("       if (dim == 0) {");
             str.AppendLine("               TurningOn");
             str.AppendLine("       }");
             str.AppendLine("       else {");

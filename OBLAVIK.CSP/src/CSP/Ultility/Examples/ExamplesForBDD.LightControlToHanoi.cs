@@ -27,7 +27,7 @@ namespace OBLAVIK.CSP.Ultility.Examples
 			builder.AppendLine("");
 			builder.AppendLine("//the light class");
 			builder.AppendLine("ButtonPushing = button?1 ->");
-			builder.AppendLine("       if (dim > 0) {");
+			builder.AppendLine("       if (dim == 0) {");
 			builder.AppendLine("               TurningOn");
 			builder.AppendLine("       }");
 			builder.AppendLine("       else {");
