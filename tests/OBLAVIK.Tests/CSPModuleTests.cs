@@ -130,8 +130,12 @@ namespace OBLAVIK.Tests
         }
 
         [Fact]
-        public void TheLightControlExampleSwitchesTheLightOn()
+        public void TheExampleGeneratorsWriteModelsThatRun()
         {
+            // the board's numbers are in its declared range
+            var (lose, _) = Check(OBLAVIK.CSP.Ultility.Examples.ExamplesForBDD.MineSweeper(), "Game() reaches goal_lose");
+            Assert.Equal(VerificationResultType.VALID, lose);
+
             // the button turns the light on where dim is 0 (the timed model is the PRTS module's)
             foreach (string model in new[] { OBLAVIK.CSP.Ultility.Examples.Examples.LightControlSystem(), OBLAVIK.CSP.Ultility.Examples.ExamplesForBDD.LightControlSystem() })
             {

@@ -248,7 +248,7 @@ namespace OBLAVIK.CSP.Ultility.Examples
 			builder.AppendLine("#define Ro 4; // Number of Rows");
 			builder.AppendLine("#define Co 4; // Number of Columns");
 			builder.AppendLine("");
-			// Mines are -1 so that the board range b..1 covers mines, blanks and the value 1.
+			// Mines are -1 so that the board range b..2 covers mines, blanks and the values 1 and 2.
 			builder.AppendLine("#define b -1; // Indicates a Mine");
 			builder.AppendLine("#define s 0; // Indicates a blank Space");
 			builder.AppendLine("");
@@ -271,7 +271,7 @@ namespace OBLAVIK.CSP.Ultility.Examples
 			builder.AppendLine("");
 			builder.AppendLine("//board[Row][Column] indicates the cell is either a mine, a number or a blank square");
 			builder.AppendLine("//   col number    :0 1 2 3 ");
-			builder.AppendLine("var board[Ro][Co]:{b..1} = [1,b,2,1,");
+			builder.AppendLine("var board[Ro][Co]:{b..2} = [1,b,2,1,");
 			builder.AppendLine("                     1,1,2,b,");
 			builder.AppendLine("                     1,1,1,1,");
 			builder.AppendLine("                     b,1,s,s];");
