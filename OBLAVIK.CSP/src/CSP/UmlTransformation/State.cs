@@ -666,7 +666,12 @@ namespace OBLAVIK.CSP.UmlTransformation
                             // entry part first, a do-activity makes an Interrupt with the activity
                             // first. The casts hold only while that shape stays the same, so
                             // changing how a simple state is built means changing these branches
-                            // too.
+                            // too. A single entry action is a plain prefix there, so it is put in
+                            // that Sequence shape first.
+                            if (childstate.entry.Count == 1 && t is EventPrefix)
+                            {
+                                t = new Sequence(new EventPrefix(((EventPrefix)t).Event, new Skip()), ((EventPrefix)t).Process);
+                            }
                             if (childstate.entry.Count == 0 && childstate.doActivity.Count == 0 && !childstate.hasOutgoingTransition)
                             {
 
