@@ -140,7 +140,7 @@ namespace OBLAVIK.CSP.UmlTransformation
                 }
                 else
                 {
-                    pList.Add(new IndexInterleave(processList));
+                    pList.Add(new IndexInterleave(smProcess));
                 }
                 StateDiagram.AddToTable(MODELNAME, new IndexParallel(pList), null);
             }
@@ -153,8 +153,8 @@ namespace OBLAVIK.CSP.UmlTransformation
                 else
                 {
                     // With several machines the model interleaves smProcess, which holds the
-                    // top-level machines and the entry/exit references. In the dummy branch above,
-                    // processList is used instead.
+                    // top-level machines and the entry/exit references, as the dummy branch above
+                    // does.
                     StateDiagram.AddToTable(MODELNAME, new IndexInterleave(smProcess), null);
                 }
             }
